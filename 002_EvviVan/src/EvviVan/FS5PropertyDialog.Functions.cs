@@ -1,0 +1,874 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using GalriVia;
+using FTLib.Simulation.Parameters;
+using static GalriVia.FTComponent;
+
+namespace EvviVan
+{
+    public partial class FS5PropertyDialog : Form
+    {
+		/// <summary>
+		/// Rebuilds the terminal grid from TSD and keeps the previous selection, matched through
+		/// each row's Tag, which holds the long template reference.
+		/// </summary>
+		private void fillTerminalList(FTComponent.TerminalData TSD)
+		{
+			dataGridView2.SuspendLayout();
+			// Selected ids are collected before the rows are cleared, so the selection can be
+			// restored on the new rows.
+			List<long> selRows = new List<long>();  // Liste der Tag-IDs der selektierten Zeilen
+			if (dataGridView2.SelectedRows != null && dataGridView2.SelectedRows.Count > 0)
+			{
+				foreach (DataGridViewRow row in dataGridView2.SelectedRows)
+				{
+					if ((row.Tag is long)) selRows.Add((long)row.Tag);
+				}
+			}
+			dataGridView2.Rows.Clear();
+
+			// The grid is cleared before this check, so a null TSD or terminal array leaves it
+			// empty rather than stale.
+			if (TSD == null || TSD.terminals == null) return;
+
+			// The attribute value table is filled before any designation or potential label is
+			// read below, so those lookups see current values.
+			FTCircuit.fillAttributeValueTable(circ, prj, dialogContext.evalScope);
+
+			DataGridViewCellStyle gridStyle = new DataGridViewCellStyle();
+			gridStyle.BackColor = Color.FromKnownColor(KnownColor.ControlLight);
+			int cnt = 0, ownIndex = 0;
+
+			List<DataGridViewRow> rows = new List<DataGridViewRow>(TSD.terminals.Length);
+			foreach (FTComponent.TerminalData.clTRM_TPL _TRM_TPL in TSD.terminals)
+			{
+				try
+				{
+					cnt++;
+					DataGridViewTextBoxCell cell1 = new DataGridViewTextBoxCell();
+					cell1.Value = cnt.ToString();
+					cell1.Tag = cnt;
+
+					DataGridViewTextBoxCell cell2 = new DataGridViewTextBoxCell();
+					// circ2 follows the circuit where the project lookup found the component, so
+					// its connectors are searched in that circuit and not only in the dialog's
+					// own.
+					FTCircuit circ2 = circ;
+					FTComponent fTComponent = circ.FindInCircuit(_TRM_TPL.tplRef);
+					if (fTComponent == null && prj != null) fTComponent = prj.FindInCircuit(_TRM_TPL.tplRef, out circ2);
+					if ((fTComponent != null) && (fTComponent.Terminal != null && fTComponent.Terminal.designation != null)) cell2.Value = fTComponent.Terminal.designation;
+					else if (_TRM_TPL.tplName != null) cell2.Value = _TRM_TPL.tplName;
+					DataGridViewComboBoxCell cell3 = new DataGridViewComboBoxCell();
+					if (fTComponent != null && fTComponent.Terminal != null)
+					{
+						cell3.Items.Add("1");
+						cell3.Items.Add("2");
+						cell3.Items.Add("3");
+						cell3.Items.Add("4");
+						cell3.Value = fTComponent.Terminal.level.ToString();
+					}
+					DataGridViewComboBoxCell cell4 = new DataGridViewComboBoxCell();
+
+					#region NameInClose
+					List<NameInCls> lstClosable = new List<NameInCls>();
+					if (fTComponent != null && fTComponent.Terminal != null && fTComponent.Terminal.inClosable != null)
+					{
+						if (fTComponent.Terminal.inClosable.Length > 1)
+						{
+							// With more than one closable connector a blank entry with id -1 comes
+							// first, so "no connection" can be chosen; a single candidate gets no
+							// blank.
+							string noInClosable = " ";
+							cell4.Items.Add(noInClosable);
+							lstClosable.Add(new NameInCls(-1, noInClosable));
+						}
+
+						foreach (long id in fTComponent.Terminal.inClosable)
+						{
+							FTConnector conn1 = circ2.FindConnector(id);
+							if (conn1 == null && prj != null) conn1 = prj.FindConnector(id);
+							if (conn1 != null)
+							{
+								FTComponent comp1 = conn1.component;
+								// A component with a master instance is labelled by the master's
+								// designation.
+								if (conn1.component.HasMasterInstance) comp1 = conn1.component.GetMasterInstance();
+								string item = conn1.designation == null ? comp1.designation : comp1.designation + " : " + conn1.designation;
+								// Electrical points are labelled by their potential label instead
+								// of component and connector designation.
+								if (conn1.component.IsElectricalPoint) item = conn1.component.GetAttributeValue(FTConst.PotentialLabel);
+								if (item == null) item = "";
+								cell4.Items.Add(item);
+								lstClosable.Add(new NameInCls(conn1.ID, item));
+								if (id == fTComponent.Terminal.actInClsble) cell4.Value = item;
+							}
+						}
+						// The Tag list runs parallel to Items, so an entry's text maps back to its
+						// connector id, or -1 for the blank.
+						cell4.Tag = lstClosable;
+						// With fewer than two choices there is nothing to pick, so the drop-down
+						// arrow is hidden.
+						if (lstClosable.Count < 2) cell4.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
+					}
+					else cell4.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
+					#endregion NameInClose
+
+					#region NameOutClose
+					DataGridViewComboBoxCell cell5 = new DataGridViewComboBoxCell();
+					List<NameInCls> lstClosable2 = new List<NameInCls>();
+					if (fTComponent != null && fTComponent.Terminal != null && fTComponent.Terminal.outClosable != null)
+					{
+						if (fTComponent.Terminal.outClosable.Length > 1)
+						{
+							string noInClosable = " ";
+							cell5.Items.Add(noInClosable);
+							lstClosable2.Add(new NameInCls(-1, noInClosable));
+						}
+
+						foreach (long id in fTComponent.Terminal.outClosable)
+						{
+							FTConnector conn1 = circ2.FindConnector(id);
+							if (conn1 == null && prj != null) conn1 = prj.FindConnector(id);
+							if (conn1 != null)
+							{
+								FTComponent comp1 = conn1.component;
+								if (conn1.component.HasMasterInstance) comp1 = conn1.component.GetMasterInstance();
+								string item = conn1.designation == null ? comp1.designation : comp1.designation + " : " + conn1.designation;
+								if (conn1.component.IsElectricalPoint) item = conn1.component.GetAttributeValue(FTConst.PotentialLabel);
+								if (item == null) item = "";
+								cell5.Items.Add(item);
+								lstClosable2.Add(new NameInCls(conn1.ID, item));
+								if (id == fTComponent.Terminal.actOutClsble) cell5.Value = item;
+							}
+						}
+						cell5.Tag = lstClosable2;
+						if (lstClosable2.Count < 2) cell5.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
+					}
+					else cell5.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
+					#endregion NameOutClose
+
+					DataGridViewRow dgrow = new DataGridViewRow();
+
+					DataGridViewButtonCell cell6 = new DataGridViewButtonCell();
+					if (fTComponent != null && fTComponent.ObjectType == FTObject.ObjectType.Terminal && fTComponent.Terminal != null)
+					{
+						cell6.Value = SharedResources.TransProg("~ButtonFind");
+						cell6.Tag = fTComponent.ID;
+						// Only rows for a real terminal get a row Tag, so only they can have their
+						// selection restored.
+						dgrow.Tag = _TRM_TPL.tplRef;
+						// ownIndex ends as the 1-based number of the last terminal row; it becomes
+						// the position slider's minimum, and stays 0 if there is none.
+						ownIndex = cnt;
+					}
+
+					dgrow.Cells.AddRange(new DataGridViewCell[]{ cell1, cell2, cell3, cell4, cell5, cell6 });
+					rows.Add(dgrow);
+					// if only one input is in connectable, set the flag that this combo box is not editable
+					if (cell4.Tag == null || cell4.Items.Count < 2)
+					{
+						cell4.ReadOnly = true;
+						cell4.Style = gridStyle;
+					}
+					if (cell5.Tag == null || cell5.Items.Count < 2)
+					{
+						cell5.ReadOnly = true;
+						cell5.Style = gridStyle;
+					}
+					if (cell6.Tag == null)
+					{
+						cell6.ReadOnly = true;
+						cell6.FlatStyle = FlatStyle.Flat;
+						cell6.Style = gridStyle;
+					}
+				}
+				catch (Exception) { }
+			}
+			// All rows go in with one AddRange instead of one add per row.
+			dataGridView2.Rows.AddRange(rows.ToArray());
+
+			foreach (DataGridViewRow dgrow in dataGridView2.Rows)
+				if (dgrow.Tag != null && dgrow.Tag is long) dgrow.Selected = selRows.Contains((long)dgrow.Tag);
+
+			PositionTrackBar.Minimum = ownIndex;
+			dataGridView2.ResumeLayout();
+			try
+			{
+				// The stored scroll position may be beyond the new row count; the resulting
+				// exception is ignored and the grid keeps its default scroll.
+				dataGridView2.FirstDisplayedScrollingRowIndex = scrollPosition2;
+			}
+			catch { }
+		}
+
+		/// <summary>
+		/// Fills the cable grid and returns the total number of connected wires over all cables, 0
+		/// when CD or its cable list is null.
+		/// </summary>
+		private int fillConnectionList(FTComponent.CableData CD)
+		{
+			if (CD == null) return 0;
+			dataGridView3.SuspendLayout();
+			List<long> selRows = new List<long>();  // Liste der Tag-IDs der selektierten Zeilen
+			if (dataGridView3.SelectedRows != null && dataGridView3.SelectedRows.Count > 0)
+			{
+				foreach(DataGridViewRow row in dataGridView3.SelectedRows)
+				{
+					if ((row.Tag is Int64)) selRows.Add((Int64)row.Tag);
+				}
+			}
+			dataGridView3.Rows.Clear();
+
+			if (CD == null || CD.cables == null) return 0;
+			int sum = 0;
+			FTCircuit.fillAttributeValueTable(circ, prj, dialogContext.evalScope);
+
+			DataGridViewCellStyle gridStyle = new DataGridViewCellStyle();
+			gridStyle.BackColor = Color.FromKnownColor(KnownColor.ControlLight);
+			int cnt = 0;
+			foreach (FTComponent.CableData.clNOD_TPL _NOD_TPL in CD.cables)
+				if (_NOD_TPL.tplRef >= 1L)
+				{
+					try{
+						cnt++;
+						DataGridViewTextBoxCell cell1 = new DataGridViewTextBoxCell();
+						cell1.Value = cnt.ToString();
+						cell1.Tag = cnt;
+
+						DataGridViewTextBoxCell cell2 = new DataGridViewTextBoxCell();
+						FTCircuit circ2 = circ;
+						FTComponent fTComponent = circ.FindInCircuit(_NOD_TPL.tplRef);
+						if (fTComponent == null && prj != null) fTComponent = prj.FindInCircuit(_NOD_TPL.tplRef, out circ2);
+						int caCnt = 0;
+						if (fTComponent != null && fTComponent.Cable != null && fTComponent.Cable.wires != null)
+						{
+							String caName = "";
+							foreach(FTComponent.WireData.clWIRE _WIRE in fTComponent.Cable.wires)
+								if (_WIRE.connectorRef > 0)
+								{
+									caName += _WIRE.name + " ";
+									sum++;
+									caCnt++;
+								}
+							cell2.Value = caName;
+						}
+
+						DataGridViewTextBoxCell cell4 = new DataGridViewTextBoxCell();
+						if (fTComponent != null && fTComponent.Cable != null && fTComponent.Cable.wires != null) cell4.Value = caCnt.ToString();
+
+						DataGridViewRow dgrow = new DataGridViewRow();
+
+						DataGridViewButtonCell cell5 = new DataGridViewButtonCell();
+						if (fTComponent != null)
+						{
+							cell5.Value = SharedResources.TransProg("~ButtonFind");
+							cell5.Tag = fTComponent.ID;
+							// The row Tag is set only for a found component, but the selection
+							// below is matched against tplRef for every row.
+							dgrow.Tag = _NOD_TPL.tplRef;
+						}
+
+						dgrow.Cells.Add(cell1);
+						dgrow.Cells.Add(cell2);
+						dgrow.Cells.Add(cell4);
+						dgrow.Cells.Add(cell5);
+
+						dataGridView3.Rows.Add(dgrow);
+						dgrow.Selected = selRows.Contains((Int64)_NOD_TPL.tplRef);
+
+						// cell2 and cell4 never get a Tag, so they are always read-only and
+						// greyed.
+						if (cell2.Tag == null)
+						{
+							cell2.ReadOnly = true;
+							cell2.Style = gridStyle;
+						}
+						if (cell4.Tag == null)
+						{
+							cell4.ReadOnly = true;
+							cell4.Style = gridStyle;
+						}
+						if (cell5.Tag == null)
+						{
+							cell5.ReadOnly = true;
+							cell5.FlatStyle = FlatStyle.Flat;
+							cell5.Style = gridStyle;
+						}
+					} catch (Exception) { }
+			}
+			dataGridView3.ResumeLayout();
+			return sum;
+		}
+
+		/// <summary>
+		/// Rebuilds the preview from the component id; if the component is no longer in the
+		/// circuit, the dialog closes.
+		/// </summary>
+		public void setComp()
+		{
+			try
+			{
+				FTComponent fTComponent = circ.FindInCircuit(hz_comp_id);
+				if (fTComponent == null)
+				{
+					Close();
+				}
+				else setComp(fTComponent);
+			}
+			catch {}
+		}
+
+		/// <summary>
+		/// Renders a preview of c with all unsaved dialog values applied. Everything is written to
+		/// a deep clone, so c itself stays unchanged.
+		/// </summary>
+		private void setComp(FTComponent c)
+		{
+			using (Graphics g = PreviewBox.CreateGraphics())
+			{
+				try
+				{
+					FTComponent comp_work = c.Clone(true, true, true);
+
+					#region 	//---------- Refresh Textbox from Dialog ----------//
+					if (comp_work.GraphProps.text_box != null)
+					{
+						Font fnt = FontLabel.Font;
+						comp_work.GraphProps.text_box.font_style = fnt.Style;
+						comp_work.GraphProps.text_box.font_name = fnt.Name;
+						comp_work.GraphProps.text_box.height = fnt.Size;
+						comp_work.GraphProps.text_box.color = ColorLabel.Color;
+
+						// The current alignment is the default, so it stays when no radio button
+						// is checked.
+						ComponentGraphics.cHALIGN hash = comp_work.GraphProps.text_box.halign;
+						if (HAlign_Left.Checked) hash = ComponentGraphics.cHALIGN.Left;
+						if (HAlign_Center.Checked) hash = ComponentGraphics.cHALIGN.Center;
+						if (HAlign_Right.Checked) hash = ComponentGraphics.cHALIGN.Right;
+						ComponentGraphics.cVALIGN vash = comp_work.GraphProps.text_box.valign;
+						if (VAlign_Top.Checked) vash = ComponentGraphics.cVALIGN.Top;
+						if (VAlign_Center.Checked) vash = ComponentGraphics.cVALIGN.Center;
+						if (VAlign_Bottom.Checked) vash = ComponentGraphics.cVALIGN.Bottom;
+						comp_work.GraphProps.text_box.halign = hash;
+						comp_work.GraphProps.text_box.valign = vash;
+						comp_work.GraphProps.text_box.visible = VKenner.Checked;
+						comp_work.GraphProps.text_box.fitVisible = !ModeFixed.Checked;
+						comp_work.GraphProps.text_box.isText2BoxX = VTextAsAttribut.Checked;
+
+						if (VTextAsAttribut.Checked)
+						{
+							// Tabs become spaces and the lines are joined and split on '\n', so
+							// every text line is one array element.
+							comp_work.GraphProps.text_box.text = string.Join("\n", tBoxText.Lines).Replace("\t", " ").Split('\n');
+							try
+							{
+								// set link ids from text lines
+								if (comp_work.GraphProps.text_box.text != null && comp_work.GraphProps.text_box.text.Length > 0)
+								{
+									// A new array is made when the line count changes, and link
+									// ids from the old array are dropped; each line found in
+									// AttribLinkIDs gets its id, others stay 0.
+									if (comp_work.GraphProps.text_box.text_lnkIds == null || comp_work.GraphProps.text_box.text_lnkIds.Length != comp_work.GraphProps.text_box.text.Length)
+										comp_work.GraphProps.text_box.text_lnkIds = new long[comp_work.GraphProps.text_box.text.Length];
+									for (int i = 0; i < comp_work.GraphProps.text_box.text.Length; i++)
+										if (AttribLinkIDs.ContainsKey(comp_work.GraphProps.text_box.text[i]))
+											comp_work.GraphProps.text_box.text_lnkIds[i] = AttribLinkIDs[comp_work.GraphProps.text_box.text[i]];
+								}
+							}
+							catch { }
+							try
+							{
+								// set function scope
+								if (functionComboBox.SelectedItem != null && functionComboBox.SelectedItem is FTScopes.FunctionScope)
+								{
+									FTScopes.FunctionScope fscp = (FTScopes.FunctionScope)functionComboBox.SelectedItem;
+									comp_work.GraphProps.text_box.fctScope = fscp.forScope;
+								}
+							}
+							catch { comp_work.GraphProps.text_box.fctScope = null; }
+							// refresh attached textbox parameters from text string
+							FTCircuit.refreshAttached(comp_work, circ, prj, dialogContext.evalScope);
+							// The link button is enabled only when the first text line is linked.
+							if (comp_work.GraphProps.text_box.text_lnkIds != null && comp_work.GraphProps.text_box.text_lnkIds.Length > 0 && comp_work.GraphProps.text_box.text_lnkIds[0] > 0) txBoxLinkBtn.Enabled = true;
+							else txBoxLinkBtn.Enabled = false;
+						}
+						else
+						{
+							// A one-element list holds the clone, so translateAttributes works on
+							// it alone.
+							FTCircuit.ComponentList<FTComponent> circ2 = new FTCircuit.ComponentList<FTComponent>(1, circ.Library);
+							circ2.Add(comp_work);
+							comp_work.GraphProps.text_box.attribs = string.Join("\n", tBoxText.Lines).Replace("\t", " ").Split('\n'); // remove old attributes assignment
+							// Clearing attrIDs drops the old attribute assignment, so it is
+							// rebuilt from the new text.
+							comp_work.GraphProps.text_box.attrIDs = null;
+							if (SharedResources.IsViewMode(SharedResources.ProgramViewMode.CustomLanguages))
+							{
+								try
+								{
+									// set function scope
+									if (functionComboBox.SelectedItem != null && functionComboBox.SelectedItem is FTScopes.FunctionScope)
+									{
+										FTScopes.FunctionScope fscp = (FTScopes.FunctionScope)functionComboBox.SelectedItem;
+										comp_work.GraphProps.text_box.fctScope = fscp.forScope;
+									}
+								}
+								catch { comp_work.GraphProps.text_box.fctScope = null; }
+								SharedResources.CultureContext ccText = SharedResources.GetTextCultureContext(circ, prj);
+								FTCircuit.translateAttributes(circ2, circ, prj, ccText, null);
+							}
+						}
+					}
+					#endregion 	//---------- Refresh Textbox from Dialog ----------//
+
+					#region	//---------- Refresh Bitmap image path from Dialog ----------//
+					if (comp_work.ObjectType == FTObject.ObjectType.Bitmap)
+					{
+						try
+						{
+							if ((!string.IsNullOrEmpty(PngPath.Text)) && File.Exists(PngPath.Text))
+							{
+								// The element size is taken from the image file, so the preview
+								// keeps its pixel proportions.
+								comp_work.GraphProps.Layers[0].elements[0].greyscaleImg = true;
+								comp_work.GraphProps.Layers[0].elements[0].image_link = PngPath.Text;
+								using (Bitmap Bm1 = new Bitmap(PngPath.Text))
+								{
+									comp_work.GraphProps.Layers[0].elements[0].w = Bm1.Size.Width;
+									comp_work.GraphProps.Layers[0].elements[0].h = Bm1.Size.Height;
+								}
+							}
+						}
+						catch { }
+					}
+					#endregion	//---------- Refresh Bitmap image path from Dialog ----------//
+
+					#region	//---------- Refresh Animation Param PIC_x and PIC_CYL_x from Dialog ----------//
+					// The guards keep the ratios at most 1 and avoid division by zero.
+					if ((comp_work.IsElectricalNode || comp_work.IsHydraulicPoint) && ps_bitmap_w > 0.0 && ps_bitmap_h <= ps_bitmap_w && ps_point_w <= ps_bitmap_h && ps_point_w < ps_bitmap_w / 2)
+					{
+						foreach (ComponentGraphics.LayerParams c1 in comp_work.GraphProps.Layers)
+							if (c1.Animations != null)
+								if (!string.IsNullOrEmpty(c1.Animations.PneumValve.Param) && (c1.Animations.PneumValve.Param == "PIC_x"))
+								{
+									// e.g. bitmap 40 wide and 20 high with multiplier 90 gives an
+									// angle of 20/40*90 = 45.
+									double val = ps_bitmap_h / ps_bitmap_w * c1.Animations.PneumValve.Multiplier;
+									if (!FTCompare.IsEqual(c1.angle, val)) c1.angle = val;
+								}
+								else if (!string.IsNullOrEmpty(c1.Animations.PneumValve.Param) && (c1.Animations.PneumValve.Param == "PIC_x1"))
+								{
+									// e.g. point width 5, bitmap width 40, multiplier 90 gives
+									// 5*2/40*90 = 22.5.
+									double val = ps_point_w * 2 / ps_bitmap_w * c1.Animations.PneumValve.Multiplier;
+									if (!FTCompare.IsEqual(c1.angle, val)) c1.angle = val;
+								}
+					}
+
+					if (comp_work.IsElectricalLine && ps_bitmap_w > 0.0 &&  ps_bitmap_h <= ps_bitmap_w)
+					{
+						foreach (ComponentGraphics.LayerParams c1 in comp_work.GraphProps.Layers)
+							if (c1.Animations != null)
+								if (!string.IsNullOrEmpty(c1.Animations.PneumValve.Param) && (c1.Animations.PneumValve.Param == "PIC_CYL_x"))
+								{
+									double val = ps_bitmap_h / ps_bitmap_w * c1.Animations.PneumValve.Multiplier;
+									if (!FTCompare.IsEqual(c1.angle, val)) c1.angle = val;
+								}
+
+					}
+					#endregion	//---------- Refresh Animation Param PIC_x and PIC_CYL_x from Dialog ----------//
+
+					#region	//---------- Set animation parameters to there initial position so a correct bitmap image can be draw ----------//
+					// Actuators and presenters are drawn at their unactuated position, so the
+					// preview shows the rest state.
+					if (comp_work.IsPneumActuatorOrTransmitter || comp_work.IsPresenter )
+						comp_work.attributes.setAttribute("posNoActuated",0);
+					#endregion	//---------- Set animation parameters to there initial position so a correct bitmap image can be draw ----------//
+
+					#region 	//---------- Refresh Component Parameters from Dialog ControlList ----------//
+					comp_work.RefreshParameters(new FTComponent.GetParamValueDelegate(getParamValue));
+					if (ctrlList != null)
+					{
+						try
+						{
+							//get value in all controls
+							foreach (FS5PropertyControlManual.PContainer c1 in ctrlList)
+							{
+								FTParameter param = comp_work.attributes.FindParameter(c1.Ident);
+								if (param != null)
+								{
+									// Edit mode is taken from the controller settings before the
+									// value is written.
+									if (controller_props.ContainsKey(param.name)) param.inEditMode = controller_props[param.name];
+									if (param is FTParameterReal)
+									{
+										double v;
+										// Commas become dots and parsing uses IC, so "1,5" and
+										// "1.5" both read as 1.5. An out-of-range or unparsable
+										// value keeps the old value, but the selected unit still
+										// applies.
+										if (double.TryParse(c1.Value.Replace(",", "."), NumberStyles.Float, IC, out v))
+										{
+											if (v >= param.GetMinValue(c1.Unit) && v <= param.GetMaxValue(c1.Unit)) param.SetValue(v, c1.Unit);
+											else param.unit.SetUnit(c1.Unit);
+										}
+										else param.unit.SetUnit(c1.Unit);
+									}
+									else if (param is FTParameterInt)
+									{
+										int v;
+										if (int.TryParse(c1.Value, out v))
+										{
+											// Combo boxes and the default layout skip the range
+											// check, since their values come from a fixed item
+											// list.
+											if ((v >= param.GetMinValue(c1.Unit) && v <= param.GetMaxValue(c1.Unit)) || (c1.LayoutStyle == FS5PropertyControlManual.LayoutStyle.ComboBox || c1.LayoutStyle == default(FS5PropertyControlManual.LayoutStyle)))
+												param.SetValue(v, c1.Unit);
+											else param.unit.SetUnit(c1.Unit);
+										}
+										else param.unit.SetUnit(c1.Unit);
+									}
+								}
+							}
+							try
+							{
+								// Eval the property handlers when control values changed
+								FTEventHandler[] evl = comp_work.GetHandlers(evalScope);
+								if (evl != null && evl.Length > 0)
+								{
+									// Any handler returning true marks the clone for 180-degree
+									// rotation; false never clears it.
+									foreach (FTEventHandler handler in evl)
+										if (handler.Eval(true, handler.Script, comp_work.attributes.Parameter, new PointD(), comp_work.GraphProps, comp_work.GraphProps.posX, comp_work.GraphProps.posY,
+													new PointD(), 0, null, null, null))
+											comp_work.GraphProps.rotate180 = ComponentGraphics.Rotate180.Yes;
+								}
+							}
+							catch { }
+
+							//update presenter
+							comp_work.setTexts(null, null, null, 1.0, 1.0, new Point(), true, FTCircuit.Conn2Attribs.None, circ.edge_percision, null);
+							comp_work.PresenterRefresh(); // refresh presenter with present parameters
+						}
+						catch { }
+					}
+
+					// set waveform for Counter or Bistabil
+					if (waveFormBox != null)
+					{
+						try
+						{
+							if (ctrlList != null)
+							{
+								FS5PropertyControlManual.PContainer c1 = findCptrlValues("waveForm");
+								// A waveForm value that is not an integer throws, and that skips
+								// the presenter refresh below.
+								if (c1 != null) comp_work.attributes.setAttribute("waveForm", int.Parse(c1.Value));
+
+								//update presenter
+								comp_work.setTexts(null, null, null, 1.0, 1.0, new Point(), true, FTCircuit.Conn2Attribs.None, circ.edge_percision, null);
+								comp_work.PresenterRefresh(); // refresh presenter with present parameters
+							}
+						}
+						catch { }
+					}
+
+					if (tbArrowText != null)
+					{
+						try
+						{
+							FTConnector arrowConn = comp_work.FindConnectorByName("A");
+							if (arrowConn != null) arrowConn.label = tbArrowText.tbArrowText.Text;
+						}
+						catch { }
+					}
+					#endregion 	//---------- Refresh Component Parameters from Dialog ControlList ----------//
+
+					#region	//---------- Refresh Component Position and Angle ----------//
+					try
+					{
+						if (tbXpos.Text.Length > 0)
+						{
+							// Positions accept a comma or dot as decimal mark; unparsable text
+							// keeps the clone's value.
+							double xPos = Double.Parse(tbXpos.Text.Replace(',', '.'), IC);
+							comp_work.GraphProps.posX = xPos;
+						}
+					}
+					catch { }
+					try
+					{
+						if (tbYpos.Text.Length > 0)
+						{
+							double yPos = Double.Parse(tbYpos.Text.Replace(',', '.'), IC);
+							comp_work.GraphProps.posY = yPos;
+						}
+					}
+					catch { }
+					try
+					{
+						if (tbGrad.Text.Length > 0)
+						{
+							double nRotation = Double.Parse(tbGrad.Text.Replace(',', '.'), IC);
+							comp_work.GraphProps.rotation = nRotation;
+						}
+					}
+					catch { }
+					#endregion	//---------- Refresh Component Position and Angle ----------//
+
+					#region 	//---------- Refresh component Size ----------//
+					if (comp_work.ObjectType == FTObject.ObjectType.Text)
+					{
+						ComponentGraphics.LayerParams.GraphElements[] einfache;
+						einfache = comp_work.GraphProps.Layers[0].elements;
+						try
+						{
+							if (tbSizeX.Text.Length > 0)
+							{
+								// Size fields are converted to millimetres with their dimension
+								// label before they are stored.
+								double sizeW = lblToMilimeter(tbSizeX.Text, sizeW_dim);
+								einfache[0].w = sizeW;
+							}
+						}
+						catch (Exception) { }
+						try
+						{
+							if (tbSizeY.Text.Length > 0)
+							{
+								double sizeH = lblToMilimeter(tbSizeY.Text, sizeH_dim);
+								einfache[0].h = sizeH;
+							}
+						}
+						catch (Exception) { }
+					}
+					#endregion 	//---------- Refresh component Size ----------//
+
+					#region 	//---------- Refresh Length for lines ----------//
+					if (comp_work.ObjectType == FTObject.ObjectType.Line)
+					{
+						ComponentGraphics.LayerParams.GraphElements[] lines;
+						lines = comp_work.GraphProps.Layers[0].elements;
+						try
+						{
+							if (tbLenX.Text.Length > 0)
+							{
+								double nx = Double.Parse(tbLenX.Text.Replace(',', '.'), IC);
+								lines[0].dx1 = nx;
+							}
+						}
+						catch (Exception) { }
+						try
+						{
+							if (tbLenY.Text.Length > 0)
+							{
+								double ny = Double.Parse(tbLenY.Text.Replace(',', '.'), IC);
+								lines[0].end = ny;
+							}
+						}
+						catch (Exception) { }
+						try
+						{
+							if (tbSizeX.Text.Length > 0)
+							{
+								double sizeW = lblToMilimeter(tbSizeX.Text, sizeW_dim);
+								lines[0].r1 = sizeW;
+							}
+						}
+						catch (Exception) { }
+						try
+						{
+							if (tbSizeY.Text.Length > 0)
+							{
+								double sizeH = lblToMilimeter(tbSizeY.Text, sizeH_dim);
+								lines[0].r2 = sizeH;
+							}
+						}
+						catch (Exception) { }
+
+						// add endpoint segments if length > 0
+						if (!FTCompare.IsZero(lines[0].dx1) || !FTCompare.IsZero(lines[0].end))
+						{
+							ComponentGraphics.LayerParams.GraphElements[] elements2 = new ComponentGraphics.LayerParams.GraphElements[1];
+
+							elements2[0].SetLine(new PointD(lines[0].x1, lines[0].y1), lines[0].r1, lines[0].r2, lines[0].dx1, lines[0].end, lines[0].angle, lines[0].thickness,
+								lines[0].lineColor, lines[0].FillColor, lines[0].style, lines[0].start_cap, lines[0].end_cap, !lines[0].outline);
+
+							comp_work.GraphProps.Layers[0].AddElements(elements2);
+						}
+					}
+					#endregion 	//---------- Refresh length for lines ----------//
+
+					#region 	//---------- Refresh color, transparency, outline, thickness, line style, caps and FillMode from dialog ----------//
+					try
+					{
+						if (btnCol.Visible && comp_work.GraphProps.Layers[0].elementCount == 1)
+						{
+							// With a single element the group colour is made transparent, so the
+							// element's own line and fill colours show.
+							comp_work.GraphProps.color = Color.Transparent;
+							ComponentGraphics.LayerParams.GraphElements[] einfache = comp_work.GraphProps.Layers[0].elements;
+							einfache[0].color = colBox.color;
+							if (btnCol.Enabled == true) einfache[0].FillColor = btnCol.color;
+							else einfache[0].FillColor = Color.Transparent;
+						}
+						else if (colBox.Enabled && !FTCompare.IsEqualColor(colBox.color, comp_work.GraphProps.color)) comp_work.GraphProps.color = colBox.color;
+					}
+					catch {}
+					try
+					{
+						if (outline.Visible && comp_work.GraphProps.Layers[0].elementCount == 1)
+						{
+							ComponentGraphics.LayerParams.GraphElements[] einfache = comp_work.GraphProps.Layers[0].elements;
+							einfache[0].outline = outline_gp.Checked;
+						}
+					}
+					catch { }
+					try
+					{
+						if (fillModeBox.Visible && comp_work.GraphProps.Layers[0].elementCount == 1)
+						{
+							if (fillModeCheck.Checked) comp_work.GraphProps.Layers[0].SetFillMode(fillModeBox.fillMode, 1.0, fillOption.Checked);
+							else comp_work.GraphProps.Layers[0].SetFillMode(null, 1.0, fillOption.Checked);
+						}
+					}
+					catch { }
+					try
+					{
+						if (UI_Thickness.Visible && comp_work.GraphProps.Layers[0].elementCount == 1)
+						{
+							ComponentGraphics.LayerParams.GraphElements[] einfache = comp_work.GraphProps.Layers[0].elements;
+							einfache[0].thickness = UI_Thickness.thickness;
+						}
+					}
+					catch { }
+					try
+					{
+						if (lineStyle.Visible && comp_work.GraphProps.Layers[0].elementCount == 1)
+						{
+							ComponentGraphics.LayerParams.GraphElements[] einfache = comp_work.GraphProps.Layers[0].elements;
+							einfache[0].style = lineStyle.style;
+						}
+					}
+					catch { }
+					try
+					{
+						if (UI_lStartCap.Visible && comp_work.GraphProps.Layers[0].elementCount == 1)
+						{
+							ComponentGraphics.LayerParams.GraphElements[] einfache = comp_work.GraphProps.Layers[0].elements;
+							einfache[0].start_cap = UI_lStartCap.cap;
+						}
+					}
+					catch { }
+					try
+					{
+						if (UI_lEndCap.Visible && comp_work.GraphProps.Layers[0].elementCount == 1)
+						{
+							ComponentGraphics.LayerParams.GraphElements[] einfache = comp_work.GraphProps.Layers[0].elements;
+							einfache[0].end_cap = UI_lEndCap.cap;
+						}
+					}
+					catch { }
+					#endregion 	//---------- Refresh color, transparency, outline, thickness, line style, caps and FillMode from dialog ----------//
+
+					#region 	//---------- correct text box Origin if valign is defined below 2D object and refresh label extend ----------//
+					PointD new_origin = comp_work.GraphProps.origin;
+					if (comp_work.GraphProps.text_box != null)
+					{
+						// The text origin moves down by the object height for bottom alignment and
+						// half of it for centre; e.g. height 10 moves it by 10 or 5.
+						if (comp_work.GraphProps.text_box.valign == ComponentGraphics.cVALIGN.Bottom) new_origin.Y += comp_work.GraphProps.extent.Height;
+						else if (comp_work.GraphProps.text_box.valign == ComponentGraphics.cVALIGN.Center) new_origin.Y += comp_work.GraphProps.extent.Height / 2;
+
+						RectangleD nExtend = comp_work.GraphProps.text_box.Calc(new_origin);
+						// Only Y, height and width are taken from the calculated text box; origin
+						// X stays.
+						comp_work.GraphProps.origin.Y = nExtend.Y;
+						comp_work.GraphProps.extent.Height = nExtend.Height;
+						comp_work.GraphProps.extent.Width = nExtend.Width;
+					}
+					#endregion 	//---------- correct text box Origin if valign is defined below 2D object and refresh label extend ----------//
+
+					#region	//---------- Refresh connector labels from Dialog ----------//
+					if (portTabControl.TabPages.Contains(tpConnectors))
+					{
+						foreach (Control ctrl in portFlowLayout.Controls)
+							if (ctrl is LabelCtrl.PortLabel)
+							{
+								LabelCtrl.PortLabel b = (LabelCtrl.PortLabel)ctrl;
+								// Only modified port labels are copied; the original and the clone
+								// are both passed.
+								if (b.Modified) getSetPort(c, comp_work, b.Port);
+							}
+					}
+					#endregion	//---------- Refresh connector labels from Dialog ----------//
+
+					if ((TabPageSymbolVariants != null) && (varTabControl != null))
+						comp_SwitchSymbol(comp_work);
+
+					if (comp_work.ObjectType == FTObject.ObjectType.PixParts)
+					{
+						try
+						{
+							Bitmap Bmg = picParts.GenParts();
+							if (Bmg != null)
+							{
+								// The parts image is centred on white; e.g. preview width 200 and
+								// image 120 place it at x = 40.
+								Bitmap Bm1 = new Bitmap(PreviewBox.ClientSize.Width, PreviewBox.ClientSize.Height);
+								using (Graphics g1 = Graphics.FromImage(Bm1)) //"using", damit das Image wieder freigegeben wird, sonst gibt es ein Speicherleck
+								{
+									g1.Clear(Color.White);
+									g1.DrawImage((Image)Bmg, (Bm1.Width - Bmg.Width) / 2, (Bm1.Height - Bmg.Height) / 2);
+									PreviewBox.Image = Bm1;
+								}
+							}
+						}
+						catch { }
+					}
+					else
+					{
+						#region 	//---------- refresh presenter ----------//
+						comp_work.PresenterRefresh();
+						#endregion 	//---------- refresh presenter ----------//
+
+						#region 	//---------- create a bitmap image for preview box ----------//
+						Bitmap Bm = comp_work.GetBitmap(g, PreviewBox.ClientSize.Width, PreviewBox.ClientSize.Height, 0.0);
+						PreviewBox.Image = Bm;
+						#endregion 	//---------- create a bitmap image for preview box ----------//
+					}
+				}
+				catch { }
+			}
+		}
+
+        #region ---------- find a value for a control in the control list ----------//
+        /// <summary>
+        /// Callback for RefreshParameters. It reads the dialog's controls when they exist,
+        /// otherwise the component's stored parameter, and returns null when neither has a value.
+        /// </summary>
+        public string getParamValue(FTComponent comp, string param)
+        {
+            try
+            {
+                if (ctrlList != null)
+                {
+                    FS5PropertyControlManual.PContainer c1 = findCptrlValues(param);
+                    if (c1 != null && c1.Value != null) return c1.Value;
+                }
+                else
+                {
+                    FTParameter c = comp.attributes.FindParameter(param);
+                    if (c != null) return c.getValueString();
+                }
+            }
+            catch { }
+            return null;
+        }
+        #endregion ---------- find a value for a control in the control list ----------//
+    }
+}

@@ -1,0 +1,760 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using EvviVan.Controls;
+using GalriVia;
+using FTLib.Controls;
+using ImageWriters;
+
+namespace EvviVan
+{
+	public partial class FluidConsole : Form
+	{
+		/// <summary>
+		/// Streams each bitmap strip in _image_list into one output file of `lines` rows. The
+		/// writer is created from the first strip's width, and res is used for both axes. Returns
+		/// false for an unknown format or on any exception.
+		/// </summary>
+		unsafe static bool SaveTIFFFile(string file_name, List<MemoryStream> _image_list, int lines, int res, int _BitsPerPixel, string format, bool alpha, BackgroundWorker bw)
+		{
+			try
+			{
+				int count = 0;
+				ImageWriter wrtr = null;
+				byte[] buffer = null;
+				byte[] data = null;
+				foreach (MemoryStream ms in _image_list)
+				{
+					using (Bitmap _buffer_img = new Bitmap(ms))
+					{
+						int height = _buffer_img.Height;
+						int width = _buffer_img.Width;
+						if (wrtr == null)
+						{
+							buffer = new byte[(width * 3)];
+							if (format == "TIF")
+							{
+								PixelSpec pixelspec = PixelSpec.Color24bpp;
+								// Bit depth thresholds: 16 or more keeps 24bpp, 8–15 gives 8bpp,
+								// 4–7 gives 4bpp, and below 4 gives 1bpp.
+								if (_BitsPerPixel < 16) pixelspec = PixelSpec.Color8bpp;
+								if (_BitsPerPixel < 8) pixelspec = PixelSpec.Color4bpp;
+								if (_BitsPerPixel < 4) pixelspec = PixelSpec.Color1bpp;
+								wrtr = new TIFFWriter(_buffer_img.Width, lines, pixelspec, false, false, file_name, true, res, res);
+							}
+							else if (format == "PNG")
+							{
+								PixelSpec pixelspec = alpha ? PixelSpec.Color32bpp : PixelSpec.Color24bpp;
+								if (_BitsPerPixel < 16) pixelspec = PixelSpec.Color8bpp;
+								if (_BitsPerPixel < 8) pixelspec = PixelSpec.Color4bpp;
+								if (_BitsPerPixel < 4) pixelspec = PixelSpec.Color1bpp;
+								wrtr = new PNGWriter(_buffer_img.Width, lines, pixelspec, alpha, false, file_name, res, res, 1);
+							}
+							else if (format == "JPG")
+							{
+								// JPG always uses 24bpp and GIF always uses 8bpp, whatever
+								// _BitsPerPixel is.
+								PixelSpec pixelspec = PixelSpec.Color24bpp;
+								wrtr = new JPEGWriter(_buffer_img.Width, lines, pixelspec, false, false, file_name, (short)res, (short)res, 90, false);
+							}
+							else if (format == "GIF")
+							{
+								PixelSpec pixelspec = PixelSpec.Color8bpp;
+								wrtr = new GIFWriter(_buffer_img.Width, lines, pixelspec, false, false, file_name);
+							}
+							else if (format == "BMP")
+							{
+								PixelSpec pixelspec = PixelSpec.Color24bpp;
+								if (_BitsPerPixel < 16) pixelspec = PixelSpec.Color8bpp;
+								if (_BitsPerPixel < 8) pixelspec = PixelSpec.Color4bpp;
+								if (_BitsPerPixel < 4) pixelspec = PixelSpec.Color1bpp;
+								wrtr = new BMPWriter(_buffer_img.Width, lines, pixelspec, false, false, file_name, res, res);
+							}
+						}
+
+						if (wrtr == null) return false;
+						if (wrtr.IsOpen)
+						{
+							data = BitmapUtils.GetBitmapBGRData(_buffer_img, data);
+							if (format == "PNG" && alpha)
+							{
+								buffer = new byte[width * 4];
+								if (data.Length >= _buffer_img.Width * _buffer_img.Height * 3)
+								{
+									// Per-row padding is derived from the total size. For example,
+									// width 10 and 320 bytes over 10 rows gives 32 - 30 = 2 bytes.
+									// The next check rejects lengths that don't divide evenly;
+									// such a strip is skipped without writing any rows.
+									int padding = data.Length / _buffer_img.Height - _buffer_img.Width * 3;
+									if (data.Length == (_buffer_img.Width * 3 + padding) * _buffer_img.Height)
+									{
+										fixed (byte* data_ptr = data)
+										{
+											byte* ptr = data_ptr;
+											for (int i = 0; i < height; ++i)
+											{
+												fixed (byte* buf_ptr = buffer)
+												{
+													byte* bptr = buf_ptr + 3;
+													for (int j = 0; j < width; ++j)
+													{
+														// Only pure white (all three channels 0xFF) gets
+														// alpha 0x00, so white background becomes
+														// transparent and every other colour stays opaque.
+														if (ptr[0] != 0xFF || ptr[1] != 0xFF || ptr[2] != 0xFF)
+														{
+															*bptr-- = 0xFF;
+														}
+														else
+														{
+															*bptr-- = 0x00;
+														}
+														*bptr-- = *ptr++;
+														*bptr-- = *ptr++;
+														*bptr = *ptr++;
+														// The alpha row is RGBA, 4 bytes per pixel: after
+														// writing offsets 3, 2, 1 and 0, bptr sits at offset
+														// 0, so +7 lands on offset 3 of the next pixel.
+														bptr += 7;
+													}
+												}
+												ptr += padding;
+												if (wrtr != null) wrtr.AppendScanline(buffer);
+												// count runs across all strips, so rows in the last
+												// strip beyond `lines` are never written.
+												// Cancellation is checked after every row.
+												if (++count >= lines) goto endit;
+												if (bw != null && bw.CancellationPending) goto endit;
+											}
+										}
+									}
+								}
+								// The alpha path has already handled this strip, so the 24-bit
+								// path below must not run for it.
+								continue;
+							}
+							if (data.Length >= _buffer_img.Width * _buffer_img.Height * 3)
+							{
+								int padding = data.Length / _buffer_img.Height - _buffer_img.Width * 3;
+								if (data.Length == (_buffer_img.Width * 3 + padding) * _buffer_img.Height)
+								{
+									fixed (byte* data_ptr = data)
+									{
+										byte* ptr = data_ptr;
+
+										for (int i = 0; i < height; ++i)
+										{
+											fixed (byte* buf_ptr = buffer)
+											{
+												// Writing backwards from offset 2 turns each BGR
+												// source pixel into RGB order; bptr ends at offset
+												// 0, so +5 reaches offset 2 of the next pixel.
+												byte* bptr = buf_ptr + 2;
+												for (int j = 0; j < width; ++j)
+												{
+													*bptr-- = *ptr++;
+													*bptr-- = *ptr++;
+													*bptr = *ptr++;
+													bptr += 5;
+												}
+											}
+											ptr += padding;
+											if (wrtr != null) wrtr.AppendScanline(buffer);
+											if (++count >= lines) goto endit;
+											if (bw != null && bw.CancellationPending) goto endit;
+										}
+									}
+								}
+							}
+						}
+					}
+				}
+
+			// With an empty list, wrtr is still null here; the catch then makes the result false.
+			endit:
+				if (wrtr.IsOpen)
+				{
+					wrtr.Close();
+					return true;
+				}
+			}
+			catch
+			{
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// The returned bitmap is what the completion handler disposes, and a null return is
+		/// reported there as a failed save. For the strip path, bmp must be non-null because its
+		/// resolution is read.
+		/// </summary>
+		static Bitmap SaveImage(string file_name, string format, Bitmap bmp, List<MemoryStream> _image_list, int lines, int _BitsPerPixel, bool alpha, BackgroundWorker bw)
+		{
+			try
+			{
+				if (_image_list != null)
+				{
+					SaveTIFFFile(file_name, _image_list, lines, (int)bmp.VerticalResolution, _BitsPerPixel, format, alpha, bw);
+					// A cancelled export leaves a partial file, so it is removed.
+					if (bw != null && bw.CancellationPending) File.Delete(file_name);
+				}
+				else if (bmp != null)
+				{
+					if (_BitsPerPixel < 16)
+					{
+						try
+						{
+							// The converted bitmap replaces bmp and the original is disposed, so
+							// the caller must only use the returned bitmap. The resolution is
+							// copied so the saved file keeps its DPI.
+							Bitmap bmp_tmp = BitmapUtils.ConvertTo1bit(bmp, _BitsPerPixel);
+							if (bmp_tmp != null && bmp_tmp != bmp)
+							{
+								bmp_tmp.SetResolution(bmp.HorizontalResolution, bmp.VerticalResolution);
+								bmp.Dispose();
+								bmp = bmp_tmp;
+							}
+						}
+						catch
+						{
+
+						}
+					}
+
+					if (bw == null || !bw.CancellationPending)
+						if (format == "BMP") bmp.Save(file_name, System.Drawing.Imaging.ImageFormat.Bmp);
+						else if (format == "GIF") bmp.Save(file_name, System.Drawing.Imaging.ImageFormat.Gif);
+						else if (format == "PNG") bmp.Save(file_name, System.Drawing.Imaging.ImageFormat.Png);
+						else if (format == "TIF") bmp.Save(file_name, System.Drawing.Imaging.ImageFormat.Tiff);
+						else if (format == "JPG") bmp.Save(file_name, System.Drawing.Imaging.ImageFormat.Jpeg);
+				}
+			}
+			catch
+			{
+			}
+			return bmp;
+		}
+
+		void saveDiagramBackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+		{
+			Bitmap image = (Bitmap)e.Result;
+			if (image != null) image.Dispose();
+			else
+			{
+				MessageBox.Show(SharedResources.TransProg("~MessageFailedToSaveFile"), "FluidSIM", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+			// On cancel the progress window is left open; it is only closed after a completed run.
+			if (e.Cancelled) return;
+			if (lpw != null)
+			{
+				lpw.DialogResult = DialogResult.OK;
+				lpw.Close();
+			}
+		}
+
+		protected override void OnMouseWheel(MouseEventArgs e)
+		{
+			SendMouseWheelEvent(e);
+		}
+
+		public void SendMouseWheelEvent(MouseEventArgs e)
+		{
+			// The panel under the screen cursor receives the wheel, not the focused control. A
+			// component library takes precedence over a diagram.
+			ComponentLibraryWindow clw = GetComponentLibraryWindowAtPos(Cursor.Position);
+			if (clw != null)
+			{
+				clw.ProcessMouseWheel(e);
+				return;
+			}
+			DiagramWindow dw = GetDiagramWindowAtPos(Cursor.Position);
+			if (dw != null) dw.ProcessMouseWheel(e);
+		}
+
+		public void DockDiagram(Form frm, Panel panel)
+		{
+			if (frm != null)
+			{
+				// An MDI parent makes the form non-top-level; a top-level form cannot be added to
+				// a panel's Controls.
+				frm.MdiParent = new FluidConsole.MdiHostForm();
+				panel.Controls.Add(frm);
+				frm.Parent = panel;
+				frm.ShowInTaskbar = false;
+				frm.Dock = DockStyle.Fill;
+				if (!panel.Controls.Contains(frm)) panel.Controls.Add(frm);
+				frm.FormBorderStyle = FormBorderStyle.FixedToolWindow;
+				// The panel width is restored from the stored value before the form is sized to
+				// it.
+				if (panel == CompLibPanel1) panel.Width = CompLibPanel1Width;
+				if (panel == CompLibPanel2) panel.Width = CompLibPanel2Width;
+				frm.Width = panel.Width;
+				panel.Visible = true;
+				if (panel == CompLibPanel1) CompLibTab1.Checked = frm is ComponentLibraryWindow;
+				if (panel == CompLibPanel2) CompLibTab2.Checked = frm is ComponentLibraryWindow;
+				if (frm is ComponentLibraryWindow)
+				{
+					if (panel == CompLibPanel1)
+					{
+						CompLibTab1.Enabled = CompLibTab1.Visible = toolStripSeparator2.Visible = true;
+						// Tag links the docked form to its tab button. The settings flags record
+						// which panel holds which tool window.
+						frm.Tag = CompLibTab1;
+						settings.cllper = true;
+					}
+					if (panel == CompLibPanel2)
+					{
+						CompLibTab2.Enabled = CompLibTab2.Visible = toolStripSeparator5.Visible = true;
+						frm.Tag = CompLibTab2;
+						settings.cllper2 = true;
+					}
+				}
+				if (panel == CompLibPanel1) ProjectFilesTab1.Checked = frm is ProjectTreeWindow;
+				if (panel == CompLibPanel2) ProjectFilesTab2.Checked = frm is ProjectTreeWindow;
+				if (frm is ProjectTreeWindow)
+				{
+					if (panel == CompLibPanel1)
+					{
+						ProjectFilesTab1.Enabled = ProjectFilesTab1.Visible = toolStripSeparator4.Visible = true;
+						frm.Tag = ProjectFilesTab1;
+						settings.prjper = true;
+					}
+					if (panel == CompLibPanel2)
+					{
+						ProjectFilesTab2.Enabled = ProjectFilesTab2.Visible = toolStripSeparator7.Visible = true;
+						frm.Tag = ProjectFilesTab2;
+						settings.prjper2 = true;
+					}
+				}
+				if (panel == CompLibPanel1) ObjectBrowserTab1.Checked = frm is ObjectBrowserWindow;
+				if (panel == CompLibPanel2) ObjectBrowserTab2.Checked = frm is ObjectBrowserWindow;
+				if (frm is ObjectBrowserWindow)
+				{
+					if (panel == CompLibPanel1)
+					{
+						ObjectBrowserTab1.Enabled = ObjectBrowserTab1.Visible = toolStripSeparator8.Visible = true;
+						frm.Tag = ObjectBrowserTab1;
+						settings.objbper = true;
+					}
+					if (panel == CompLibPanel2)
+					{
+						ObjectBrowserTab2.Enabled = ObjectBrowserTab2.Visible = toolStripSeparator8.Visible = true;
+						frm.Tag = ObjectBrowserTab2;
+						settings.objbper2 = true;
+					}
+				}
+				// A panel shows one tool window at a time; the others stay in Controls but hidden.
+				foreach (Form f in panel.Controls)
+				{
+					if (f != frm) f.Hide();
+				}
+				frm.Show();
+				if (panel == CompLibPanel1)
+				{
+					CompLibTabClose1.Show();
+					toolStrip2.Show();
+				}
+				if (panel == CompLibPanel2)
+				{
+					CompLibTabClose2.Show();
+					toolStrip4.Show();
+				}
+				UpdateToolStripStatus();
+			}
+		}
+
+		public static void FixupWindow(Form frm)
+		{
+			frm.Icon = SharedResources.icn;
+			frm.ShowIcon = true;
+			frm.ShowInTaskbar = true;
+		}
+
+		public void UnDockDiagram(Form frm, Panel panel)
+		{
+			if (frm != null)
+			{
+				// Only a form currently docked in this panel is detached; otherwise only the
+				// toolbar state is refreshed.
+				if (frm.Parent == panel)
+				{
+					// The screen position is taken before unparenting, so the floating window
+					// appears where it was docked.
+					System.Drawing.Point newpos = panel.PointToScreen(frm.Location);
+					frm.Parent = null;
+					frm.MdiParent = new FluidConsole.MdiHostForm();
+					frm.Tag = null;
+					frm.MdiParent = null;
+					frm.Location = newpos;
+					if (panel.Controls.Contains(frm)) panel.Controls.Remove(frm);
+
+					FixupWindow(frm);
+
+					if (panel == CompLibPanel1)
+					{
+						if (frm is ComponentLibraryWindow)
+						{
+							CompLibTab1.Enabled = false;
+							CompLibTab1.Checked = false;
+							// Both panels' flags are cleared because a floating window is docked
+							// in neither.
+							settings.cllper = settings.cllper2 = false;
+						}
+						if (frm is ProjectTreeWindow)
+						{
+							ProjectFilesTab1.Enabled = false;
+							ProjectFilesTab1.Checked = false;
+							settings.prjper = settings.prjper2 = false;
+						}
+						if (frm is ObjectBrowserWindow)
+						{
+							ObjectBrowserTab1.Enabled = false;
+							ObjectBrowserTab1.Checked = false;
+							settings.objbper = settings.objbper2 = false;
+						}
+						// The panel falls back to the next still-docked window in the order
+						// library, project files, object browser. If none is left, the close
+						// button is hidden.
+						if (CompLibTab1.Enabled) DockDiagram(clbw, panel);
+						else if (ProjectFilesTab1.Enabled) DockDiagram(prj_wnd, panel);
+						else if (ObjectBrowserTab1.Enabled) DockDiagram(obj_wnd, panel);
+						else CompLibTabClose1.Hide();
+						if (frm.WindowState != FormWindowState.Normal)
+						{
+							frm.WindowState = FormWindowState.Normal;
+						}
+					}
+					if (panel == CompLibPanel2)
+					{
+						if (frm is ComponentLibraryWindow)
+						{
+							CompLibTab2.Enabled = false;
+							CompLibTab2.Checked = false;
+							settings.cllper = settings.cllper2 = false;
+						}
+						if (frm is ProjectTreeWindow)
+						{
+							ProjectFilesTab2.Enabled = false;
+							ProjectFilesTab2.Checked = false;
+							settings.prjper = settings.prjper2 = false;
+						}
+						if (frm is ObjectBrowserWindow)
+						{
+							ObjectBrowserTab2.Enabled = false;
+							ObjectBrowserTab2.Checked = false;
+							settings.objbper = settings.objbper2 = false;
+						}
+						if (CompLibTab2.Enabled) DockDiagram(clbw, panel);
+						else if (ProjectFilesTab2.Enabled) DockDiagram(prj_wnd, panel);
+						else if (ObjectBrowserTab2.Enabled) DockDiagram(obj_wnd, panel);
+						else CompLibTabClose2.Hide();
+						if (frm.WindowState != FormWindowState.Normal)
+						{
+							frm.WindowState = FormWindowState.Normal;
+						}
+					}
+					SetDiagramWindowsPos();
+					frm.FormBorderStyle = FormBorderStyle.SizableToolWindow;
+					// The floating position and size are stored after the border style change, so
+					// they reflect the tool-window frame.
+					if (frm is ComponentLibraryWindow)
+					{
+						settings.clbp = frm.Location;
+						settings.clbsz = frm.Size;
+					}
+					if (frm is ProjectTreeWindow)
+					{
+						settings.prjp = frm.Location;
+						settings.prjsz = frm.Size;
+					}
+					if (frm is ObjectBrowserWindow)
+					{
+						settings.objbp = frm.Location;
+						settings.objbsz = frm.Size;
+					}
+					frm.Activate();
+					frm.BringToFront();
+				}
+				UpdateToolStripStatus();
+			}
+		}
+
+		void tabControl2_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			// Tab selection changes made while the tabs are rebuilt must not activate windows.
+			if (!updating_tabs)
+			{
+				try
+				{
+					if (tabControl2.SelectedTab != null)
+					{
+						string path = tabControl2.SelectedTab.ToolTipText;
+						// Tag holds the window id as a long, with the tooltip path as a fallback.
+						// A Tag of another type throws, and the catch ignores it.
+						DiagramWindow dw = GetDiagramWindowById((long)tabControl2.SelectedTab.Tag);
+						if (dw == null) dw = GetDiagramWindowByPath(path);
+						if (dw != null && dw != DiagramWnd) dw.Activate();
+					}
+				}
+				catch
+				{
+				}
+			}
+		}
+
+		public string SetStatusText(string text)
+		{
+			return toolStripStatusLabel5.Text = text;
+		}
+
+		public string SetStatusText2(string text)
+		{
+			toolStripStatusLabel6.Text = text;
+			return text;
+		}
+
+		void FluidConsole_DragDrop(object sender, DragEventArgs e)
+		{
+			if (e.Data.GetDataPresent(DataFormats.FileDrop))
+			{
+				string[] s = ((string[])e.Data.GetData(DataFormats.FileDrop));
+				foreach (string ss in s)
+				{
+					try
+					{
+						bool new_file = false;
+						// The third argument is true only for a single dropped file. The first
+						// exception stops the remaining files.
+						DiagramWindow w = OpenFile(ss, out new_file, (s.Length < 2), true);
+						if (w != null && !new_file) CreateImportedTabDocuments(ss);
+					}
+					catch (Exception ex)
+					{
+						MessageBox.Show(ex.Message);
+						break;
+					}
+				}
+			}
+		}
+
+		void FluidConsole_DragEnter(object sender, DragEventArgs e)
+		{
+			if (e.Data.GetDataPresent(DataFormats.Bitmap) || e.Data.GetDataPresent(DataFormats.FileDrop))
+			{
+				e.Effect = DragDropEffects.Copy;
+			}
+			else
+			{
+				e.Effect = DragDropEffects.None;
+			}
+		}
+
+		void fileToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			FileLoader fl = new FileLoader(data_record);
+			ImportExportDialog ofn = new ImportExportDialog(new FileLoader.GetBitmapFromFileDelegate(fl.GetBitmapFromFile), false);
+			ofn.LabelPosition = LabelPlacement.Bottom;
+			ofn.ImagePosition = settings.impORB;
+			ofn.OpenFileDialog.InitialDirectory = GetInitialDirectory(".CIRC");
+			ofn.OpenFileDialog.AddExtension = true;
+			ofn.OpenFileDialog.Filter = SharedResources.TransProg("~FileTypeCircuitFiles")+" (*.circ;*.ct)|*.circ;*.ct|"+SharedResources.TransProg("~FileTypeDXFFiles")+" (*.dxf)|*.dxf|"+SharedResources.TransProg("~FileTypeImageFiles")+"|*.jpg;*.jpeg;*.jpe;*.bmp;*.gif;*.tif;*.tiff;*.png|"+SharedResources.TransProg("~FileTypeProjectFiles")+" (*.prj)|*.prj|"+SharedResources.TransProg("~FileTypeAllFiles")+"|*.*";
+			DialogResult result = ofn.ShowDialog(this);
+			string fname = ofn.OpenFileDialog.FileName;
+			// The image position is kept even when the dialog is cancelled.
+			settings.impORB = ofn.ImagePosition;
+			ofn.Dispose();
+
+			if (result == DialogResult.OK)
+			{
+				this.UpdateCaptionText(fname);
+				bool open_existing;
+				DiagramWindow idwx = this.OpenFile(fname, out open_existing, true, true);
+				if (idwx != null && !open_existing) CreateImportedTabDocuments(fname);
+			}
+		}
+
+		public void zoominToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			DiagramWindow p = DiagramWnd;
+			if (p != null) p.ZoomIn(false);
+		}
+
+		public void zoomoutToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			DiagramWindow p = DiagramWnd;
+			if (p != null) p.ZoomOut(false);
+		}
+
+		public void fitToWindowToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			DiagramWindow p = DiagramWnd;
+			if (p != null) p.FitToWindow();
+		}
+
+		public void otherZoomToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			DiagramWindow p = DiagramWnd;
+			if (p != null)
+			{
+				try
+				{
+					p.ZoomNoCenter();
+				}
+				catch
+				{
+				}
+			}
+		}
+
+		void UpdateZoomWindow()
+		{
+			try
+			{
+				string ss = this.DiagramZoomCombo.Text;
+				// The last combo item is the fit-to-window entry, compared case-insensitively.
+				if (ss.ToUpperInvariant() == DiagramZoomCombo.Items[DiagramZoomCombo.Items.Count - 1].ToString().ToUpperInvariant())
+				{
+					if (DiagramWnd != null) DiagramWnd.FitToWindow();
+					return;
+				}
+				// "150 %" becomes "150 " and then "150". float.Parse uses the current culture.
+				ss = ss.Replace("%", "");
+				string[] sa = ss.Split(new char[] { ' ' });
+				try
+				{
+					if (DiagramWnd != null)
+					{
+						double x = float.Parse(sa[0]);
+						// Displayed percentages are scaled by DPI. For example, 100 typed at
+						// dpi_scale 1.5 zooms to 1.5.
+						if (SharedResources.dpi_scale > 1.05) x *= SharedResources.dpi_scale;
+						// The lower zoom bound is exclusive and the upper bound inclusive;
+						// out-of-range or unparsable input turns the text red without zooming.
+						if (x > DiagramWnd.Minzoom * 100 && x <= DiagramWnd.Maxzoom * 100)
+						{
+							DiagramWnd.Zoom(x / 100, false);
+							DiagramZoomCombo.ForeColor = Control.DefaultForeColor;
+						}
+						else DiagramZoomCombo.ForeColor = Color.Red;
+					}
+				}
+				catch
+				{
+					DiagramZoomCombo.ForeColor = Color.Red;
+				}
+			}
+			catch
+			{
+				DiagramZoomCombo.ForeColor = Color.Red;
+			}
+		}
+
+		public bool SetZoomWindow(double z)
+		{
+			// This is the inverse of the scaling in UpdateZoomWindow: zoom 1.5 at dpi_scale 1.5
+			// shows "100 %". Fractions are truncated, so 1.237 shows "123 %".
+			if (SharedResources.dpi_scale > 1.05) z /= SharedResources.dpi_scale;
+			int i = (int)(z * 100);
+			string zmt = i.ToString() + " %";
+			if (DiagramZoomCombo.Text != zmt)
+			{
+				DiagramZoomCombo.ForeColor = Control.DefaultForeColor;
+				DiagramZoomCombo.Text = zmt;
+			}
+			return true;
+		}
+
+		void diagramZoomComboClick(object sender, EventArgs e)
+		{
+			UpdateZoomWindow();
+		}
+
+		void diagramZoomComboKeyPress(object sender, KeyPressEventArgs e)
+		{
+			if (e.KeyChar == '\r')
+			{
+				UpdateZoomWindow();
+				e.Handled = true;
+			}
+		}
+
+		void diagramZoomComboLostFocus(object sender, EventArgs e)
+		{
+			// Clears the red error colour once the combo loses focus.
+			DiagramZoomCombo.ForeColor = Control.DefaultForeColor;
+		}
+
+		void fileToolStripMenuItem_Click1(object sender, EventArgs e)
+		{
+			this.NewDiagram();
+		}
+
+		/// <summary>
+		/// Opens an empty diagram on the current window's data record. Returns null when there is
+		/// no current window or record.
+		/// </summary>
+		DiagramWindow NewDiagram()
+		{
+			DiagramWindow new_idw = null;
+			try
+			{
+				DiagramWindow idw2 = DiagramWnd;
+				if (idw2 != null && idw2.Data_record != null)
+				{
+					DiagramWindow[] idw_list = GetDiagramWindows(idw2.Data_record);
+					if (idw_list != null)
+					{
+						// Picks the smallest MRUIndex from 1 up that no window on this record
+						// uses. For example, indexes 1, 2 and 4 give 3.
+						for (int lld = 1; lld < idw_list.Length + MaxLRUItems; lld++)
+						{
+							bool hit = false;
+							foreach (DiagramWindow w in idw_list) if (w.MRUIndex == lld) { hit = true; break; }
+							if (!hit)
+							{
+								new_idw = new DiagramWindow(this, idw2.Data_record);
+								try
+								{
+									new_idw.MRUIndex = lld;
+									new_idw.UpdateLRU();
+									this.DiagramWindows.Add(new_idw);
+									new_idw.NewDiagram();
+									// The current window is restored before the new one is shown
+									// maximized.
+									if (idw2.WindowState == FormWindowState.Maximized)
+									{
+										idw2.WindowState = FormWindowState.Normal;
+										new_idw.Show();
+										new_idw.WindowState = FormWindowState.Maximized;
+									}
+									else new_idw.Show();
+									if (idw2.DefaultZoom == DiagramWindow._ZoomState.Normal) new_idw.Zoom(DiagramWindow._ZoomState.Normal, true);
+									break;
+								}
+								catch
+								{
+									new_idw.Close();
+									break;
+								}
+							}
+						}
+						UpdateToolStripStatus();
+					}
+				}
+			}
+			catch
+			{
+			}
+			return new_idw;
+		}
+
+		public void refreshTimer_Tick(object state, EventArgs myEventArgs)
+		{
+			RefreshTimerUpdate();
+		}
+	}
+}

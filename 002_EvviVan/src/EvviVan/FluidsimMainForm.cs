@@ -1,0 +1,899 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+using System.Runtime.Remoting.Lifetime;
+using System.Drawing.Imaging;
+using System.Drawing.Printing;
+using BitMiracle.LibTiff.Classic;
+using BitMiracle.LibJpeg;
+using System.Messaging;
+using EvviVan;
+
+using System.Reflection.Emit;
+
+
+namespace EvviVan
+{
+    public partial class FluidSIM : System.Windows.Forms.Form
+    {
+        /// <summary>
+        /// Recomputes the enabled and checked state of every menu item and toolbar button from the
+        /// active diagram, project, library window and settings. It writes to controls only and
+        /// returns early when nothing can be shown. Any exception in the body is swallowed, so a
+        /// failure partway through leaves the items already set in their new state and the rest
+        /// unchanged.
+        /// </summary>
+        public void UpdateSync()
+        {
+            // Once the form is disposed its controls must not be touched, so nothing is done.
+            if (disposed_Renamed) return;
+
+            try
+            {
+                // A tooltip left open over the menu strip would describe an item whose state is
+                // about to change.
+                menuToolTip.Hide(menuStrip1);
+
+                // These flags start false and become true only when the matching check succeeds.
+                // Together they are handed to the diagram's own toolbar at the end, so a flag that
+                // no branch sets stays false there.
+                bool canDelete = false;
+                bool canCutCopy = false;
+                bool canPaste = false;
+                bool canGroup = false;
+                bool canMakeBitmap = false;
+                bool canUngroup = false;
+                bool canMirror = false;
+                bool canRotate = false;
+                bool canAlign = false;
+                bool canEditProperties = false;
+                bool anyComponentSelected = false;
+                bool extraOption = false;
+                bool canDescribeComponent = false;
+                bool canSearchObjects = false;
+                bool canEditDynamicAttributes = false;
+                bool canEditStaticAttributes = false;
+                // True whenever any protection flag is set on the active circuit. Many view and
+                // structure items are disabled by any restriction at all, whatever the flag.
+                bool isRestricted = (diagram != null) && (diagram.Circuit != null) && (diagram.Circuit.protection.forbidden_haemmer_ops != GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NONE);
+
+                GalriVia.FTProject temp = ActiveProject;
+                // The settings supply checked states further down, so without them the method
+                // stops here. It does this before any item is enabled or disabled.
+                if (settings == null) return;
+                // The database user item is only updated after a project path is known and while
+                // the item is available. Otherwise it keeps its current checked state.
+                if ((!string.IsNullOrEmpty(last_project_path)) && (user_database.Available)) user_database.Checked = (GalriVia.SharedResources.RequireDatabaseUser != "XX");
+                MenuItemExpertMode.Checked = settings.ExpertMode;
+                // A missing diagram or circuit counts as stopped, so stopped-only items are not
+                // blocked merely because no circuit is open.
+                bool simulationStopped = ((diagram == null) || (diagram.Circuit == null) || (diagram.Circuit.sim_type == GalriVia.FTCircuit.SimType.None));
+                // Editing is allowed when no circuit is open. With a circuit, it must be unlocked
+                // and must not carry the no-edit flag.
+                bool editAllowed = ((diagram == null) || (diagram.Circuit == null) || ((!diagram.Circuit.is_locked) && ((diagram.Circuit.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOEDIT) == 0)));
+                // The Execute button image is reset to its normal picture whenever the simulation
+                // is not in Start. The image is compared first so it is not reassigned needlessly.
+                // This test does not check the circuit for null; it reads it whenever a diagram
+                // exists.
+                if ((diagram == null) || (diagram.Circuit.sim_type != GalriVia.FTCircuit.SimType.Start))
+                    if (ToolStripButtonExecute.Image != play_norm_bmp) ToolStripButtonExecute.Image = play_norm_bmp;
+
+                // Querying the installed printers can throw. The empty catch keeps the rest of the
+                // update going, but any file item not yet set keeps its old state.
+                try
+                {
+                    bool printerInstalled = (PrinterSettings.InstalledPrinters.Count > 0);
+                    if (diagram != null && diagram.Circuit != null)
+                    {
+                        // Saving requires the circuit to be editable, the simulation to be
+                        // stopped, and the no-save flag to be clear. Save As follows the same
+                        // rule.
+                        bool saveEnabled = editAllowed && simulationStopped && ((diagram.Circuit.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOSAVE) == 0);
+                        ToolStripButtonSave.Enabled = MenuItemSaveFile.Enabled = saveEnabled;
+                        MenuItemSaveFileAs.Enabled = saveEnabled;
+                        MenuItemCloseFile.Enabled = true;
+                        // Printing needs an installed printer and something to print. That is
+                        // either components in the active circuit or at least one circuit in the
+                        // active project.
+                        ToolStripButtonPrint.Enabled = MenuItemPrintFile.Enabled = printerInstalled && ((diagram.Circuit.Components.Count > 0) || ((temp != null) && (temp.pro_info != null) && (temp.pro_info.AllCircuits.Count > 0)));
+                        MenuItemExportCircuit.Enabled = (diagram.Circuit.Components.Count > 0) || ((temp != null) && (temp.pro_info != null) && (temp.pro_info.AllCircuits.Count > 0));
+                        // Page preview, unlike Print, looks only at the active circuit's
+                        // components and ignores project circuits.
+                        MenuItemPagePreview.Enabled = (diagram.Circuit.Components.Count > 0) && printerInstalled;
+                        MenuItemPageSetup.Enabled = printerInstalled;
+                    } else
+                    {
+                        ToolStripButtonSave.Enabled = MenuItemSaveFile.Enabled = false;
+                        MenuItemSaveFileAs.Enabled = false;
+                        MenuItemCloseFile.Enabled = false;
+                        // With no circuit open, only the project's circuits can make Print and
+                        // Export available.
+                        ToolStripButtonPrint.Enabled = MenuItemPrintFile.Enabled = printerInstalled && (temp != null) && (temp.pro_info != null) && (temp.pro_info.AllCircuits.Count > 0);
+                        MenuItemExportCircuit.Enabled = (temp != null) && (temp.pro_info != null) && (temp.pro_info.AllCircuits.Count > 0);
+                        MenuItemPagePreview.Enabled = MenuItemPageSetup.Enabled = false;
+                    }
+                } catch
+                {
+                }
+
+                // Both history drop-downs are rebuilt from scratch on every call, so they are
+                // cleared first. Otherwise entries would pile up on each refresh.
+                ToolStripSplitButtonUndo.DropDownItems.Clear();
+                ToolStripSplitButtonRedo.DropDownItems.Clear();
+                // Undo and redo are offered only while editing is possible. During simulation or
+                // on a locked circuit both are disabled below.
+                if ((diagram != null) && (diagram.Circuit != null) && simulationStopped && editAllowed)
+                {
+                    // The undo entry sits one step before current_haemmer_pos. An empty or null
+                    // text means there is nothing to undo.
+                    string text = diagram.Circuit.get_haemmer_op_text(diagram.Circuit.current_haemmer_pos - 1);
+                    if ((text != null) && (text.Length > 0))
+                    {
+                        MenuItemUndo.Text = GalriVia.SharedResources.TransProg("~MenuItemUndo") + ": " + GalriVia.SharedResources.TransProg(text);
+                        int n = 0;
+                        // Undo entries are listed newest first, walking back from the current
+                        // position. Each item's Name holds its history index so the click handler
+                        // knows how far to undo.
+                        for (int i = diagram.Circuit.current_haemmer_pos - 1; i >= 0; i--)
+                        {
+                            System.Windows.Forms.ToolStripMenuItem item = new System.Windows.Forms.ToolStripMenuItem();
+                            item.Name = i.ToString();
+                            item.Text = GalriVia.SharedResources.TransProg(diagram.Circuit.get_haemmer_op_text(i));
+                            item.Click += new EventHandler(this.UndoHistoryItem_Click);
+                            ToolStripSplitButtonUndo.DropDownItems.Add(item);
+                            // At most 25 entries are listed. For example, with 40 undoable steps
+                            // the list shows 25, then a separator, then a "40 …" item named "0"
+                            // that undoes all the way back.
+                            if (++n >= 25)
+                            {
+                                try
+                                {
+                                    // The summary item is added only when more steps exist than
+                                    // were listed. With exactly 25 steps no separator is shown.
+                                    if (n < diagram.Circuit.current_haemmer_pos)
+                                    {
+                                        System.Windows.Forms.ToolStripSeparator item2 = new System.Windows.Forms.ToolStripSeparator();
+                                        ToolStripSplitButtonUndo.DropDownItems.Add(item2);
+                                        item = new System.Windows.Forms.ToolStripMenuItem();
+                                        item.Name = "0";
+                                        item.Text = diagram.Circuit.current_haemmer_pos.ToString() + " " + GalriVia.SharedResources.TransProg("~MenuItemUndoRedoNActions");
+                                        item.Click += new EventHandler(this.UndoHistoryItem_Click);
+                                        ToolStripSplitButtonUndo.DropDownItems.Add(item);
+                                    }
+                                } catch
+                                {
+                                }
+                                break;
+                            }
+                        }
+                        ToolStripSplitButtonUndo.Enabled = true;
+                        MenuItemUndo.Enabled = true;
+                    } else
+                    {
+                        ToolStripSplitButtonUndo.Enabled = MenuItemUndo.Enabled = false;
+                    }
+                    // The redo entry is the one at current_haemmer_pos itself. Entries run up to,
+                    // but not including, current_haemmer_end_pos.
+                    text = diagram.Circuit.get_haemmer_op_text(diagram.Circuit.current_haemmer_pos);
+                    if ((text != null) && (text.Length > 0))
+                    {
+                        MenuItemRedo.Text = GalriVia.SharedResources.TransProg("~MenuItemRedo") + ": " + GalriVia.SharedResources.TransProg(text);
+                        int n = 0;
+                        for (int i = diagram.Circuit.current_haemmer_pos; i < diagram.Circuit.current_haemmer_end_pos; i++)
+                        {
+                            System.Windows.Forms.ToolStripMenuItem item = new System.Windows.Forms.ToolStripMenuItem();
+                            item.Name = i.ToString();
+                            item.Text = GalriVia.SharedResources.TransProg(diagram.Circuit.get_haemmer_op_text(i));
+                            item.Click += new EventHandler(this.RedoHistoryItem_Click);
+                            ToolStripSplitButtonRedo.DropDownItems.Add(item);
+                            if (++n >= 25)
+                            {
+                                try
+                                {
+                                    // The redo summary item is named end_pos − 1, so clicking it
+                                    // redoes every remaining step. Its text shows how many steps
+                                    // remain.
+                                    if (n < diagram.Circuit.current_haemmer_end_pos - diagram.Circuit.current_haemmer_pos)
+                                    {
+                                        System.Windows.Forms.ToolStripSeparator item2 = new System.Windows.Forms.ToolStripSeparator();
+                                        ToolStripSplitButtonRedo.DropDownItems.Add(item2);
+                                        item = new System.Windows.Forms.ToolStripMenuItem();
+                                        item.Name = (diagram.Circuit.current_haemmer_end_pos - 1).ToString();
+                                        item.Text = (diagram.Circuit.current_haemmer_end_pos - diagram.Circuit.current_haemmer_pos).ToString() + " " + GalriVia.SharedResources.TransProg("~MenuItemUndoRedoNActions");
+                                        item.Click += new EventHandler(this.RedoHistoryItem_Click);
+                                        ToolStripSplitButtonRedo.DropDownItems.Add(item);
+                                    }
+                                } catch
+                                {
+                                }
+                                break;
+                            }
+                        }
+                        ToolStripSplitButtonRedo.Enabled = true;
+                        MenuItemRedo.Enabled = true;
+                    } else
+                    {
+                        ToolStripSplitButtonRedo.Enabled = MenuItemRedo.Enabled = false;
+                    }
+                } else
+                {
+                    ToolStripSplitButtonUndo.Enabled = MenuItemUndo.Enabled = false;
+                    ToolStripSplitButtonRedo.Enabled = MenuItemRedo.Enabled = false;
+                }
+
+                if ((diagram != null) && (diagram.Circuit != null))
+                {
+                    if (simulationStopped && editAllowed)
+                    {
+                        // In drawing mode F12 switches to the parts list, and in parts-list mode
+                        // it switches back. Only one of the two view items holds the shortcut at a
+                        // time, so the key never reaches both.
+                        if (diagram.Draw_Mode == Diagram.DrawMode.Draw)
+                        {
+                            MenuItemViewCircuitDiagram.ShortcutKeys = System.Windows.Forms.Keys.None; MenuItemViewPartsList.ShortcutKeys = System.Windows.Forms.Keys.F12;
+                            if (diagram.Circuit.selected_component_list().Count > 0)
+                            {
+                                canCutCopy = canDelete = true;
+                                ToolStripButtonCut.Enabled = MenuItemCut.Enabled = true;
+                                ToolStripButtonCopy.Enabled = MenuItemCopy.Enabled = true;
+                                MenuItemDelete.Enabled = true;
+                                anyComponentSelected = true;
+                            } else
+                            {
+                                ToolStripButtonCut.Enabled = MenuItemCut.Enabled = false;
+                                ToolStripButtonCopy.Enabled = MenuItemCopy.Enabled = false;
+                                // Without selected components, Delete can still apply to a
+                                // selected line or text. Cut and Copy stay disabled in that case.
+                                if ((diagram.Circuit.find_selected_line(true)) || (diagram.Circuit.find_selected_text(true)))
+                                    MenuItemDelete.Enabled = canDelete = true;
+                                else
+                                    MenuItemDelete.Enabled = false;
+                            }
+                            // A throwaway Haemmer is built only to ask whether the clipboard holds
+                            // circuit data. Image and DXF clipboard content also make Paste
+                            // available.
+                            GalriVia.Haemmer PasteHaemmer = new GalriVia.Haemmer(null);
+                            canPaste = ToolStripButtonPaste.Enabled = MenuItemPaste.Enabled = (PasteHaemmer.IsClipBoardAssimilable()) || (CanPasteImage()) || (CanPasteDxf());
+                        } else
+                        {
+                            MenuItemViewPartsList.ShortcutKeys = System.Windows.Forms.Keys.None; MenuItemViewCircuitDiagram.ShortcutKeys = System.Windows.Forms.Keys.F12;
+                            canCutCopy = canDelete = false;
+                            ToolStripButtonCut.Enabled = MenuItemCut.Enabled = false;
+                            ToolStripButtonCopy.Enabled = MenuItemCopy.Enabled = false;
+                            MenuItemDelete.Enabled = false;
+                            canPaste = ToolStripButtonPaste.Enabled = MenuItemPaste.Enabled = false;
+                        }
+                    } else
+                    {
+                        ToolStripButtonCut.Enabled = MenuItemCut.Enabled = false;
+                        ToolStripButtonCopy.Enabled = MenuItemCopy.Enabled = false;
+                        ToolStripButtonPaste.Enabled = MenuItemPaste.Enabled = false;
+                        MenuItemDelete.Enabled = false;
+                    }
+                } else if ((ActiveMdiChild != null) && (ActiveMdiChild == LibraryWindow))
+                {
+                    // When the component library window is active, only Copy can be enabled, and
+                    // only if a library component is selected.
+                    ToolStripButtonCopy.Enabled = MenuItemCopy.Enabled = LibraryWindow.any_component_is_selected();
+                    ToolStripButtonCut.Enabled = MenuItemCut.Enabled = false;
+                    ToolStripButtonPaste.Enabled = MenuItemPaste.Enabled = false;
+                    MenuItemDelete.Enabled = false;
+                } else
+                {
+                    ToolStripButtonCut.Enabled = MenuItemCut.Enabled = false;
+                    ToolStripButtonCopy.Enabled = MenuItemCopy.Enabled = false;
+                    ToolStripButtonPaste.Enabled = MenuItemPaste.Enabled = false;
+                    MenuItemDelete.Enabled = false;
+                }
+
+                // Each capability query below runs only while editing is possible. In every other
+                // case the flags keep their false default and the items are disabled.
+                if ((diagram != null) && (diagram.Circuit != null) && simulationStopped && editAllowed)
+                {
+                    canGroup = diagram.can_group_selection(true, false, false);
+                    canUngroup = diagram.can_ungroup_selection(true);
+                    // Making a bitmap uses the same grouping test with its third argument set to
+                    // true.
+                    canMakeBitmap = diagram.can_group_selection(true, false, true);
+                }
+                MenuItemGroupComponents.Enabled = canGroup;
+                MenuItemGroupComponentsToolStripMenuItem.Enabled = canGroup;
+                MenuItemUngroup.Enabled = canUngroup;
+                MenuItemTomakeBitmap.Enabled = canMakeBitmap;
+                if ((diagram != null) && (diagram.Circuit != null) && simulationStopped && editAllowed)
+                {
+                    canEditDynamicAttributes = diagram.can_show_attributes(true, true);
+                    canEditStaticAttributes = diagram.can_show_attributes(false, true);
+                }
+                // These repeat the assignments just above with the same values. The attribute
+                // check in between does not change them.
+                MenuItemGroupComponents.Enabled = canGroup;
+                MenuItemGroupComponentsToolStripMenuItem.Enabled = canGroup;
+                MenuItemUngroup.Enabled = canUngroup;
+                MenuItemTomakeBitmap.Enabled = canMakeBitmap;
+                if ((diagram != null) && (diagram.Circuit != null) && simulationStopped && editAllowed)
+                {
+                    canMirror = diagram.can_mirror_selection(1.0, 1.0);
+                    canRotate = diagram.can_rotate_selection(0.0);
+                }
+                ToolStripButtonRotate.Enabled = MenuItemRotate.Enabled = canRotate;
+                MenuItemMirror.Enabled = canMirror;
+                MenuItemMirrorHorizontally.Enabled = ToolStripButtonHMirror.Enabled = canMirror;
+                MenuItemMirrorVertically.Enabled = ToolStripButtonVMirror.Enabled = canMirror;
+                if ((diagram != null) && (diagram.Circuit != null) && simulationStopped && editAllowed)
+                {
+                    canAlign = diagram.can_align_selection(Diagram.Alignment.None);
+                }
+                MenuItemAlign.Enabled = canAlign;
+                ToolStripButtonAlignLeft.Enabled = MenuItemAlignLeft.Enabled = canAlign;
+                ToolStripButtonAlignHCenter.Enabled = MenuItemAlignHCenter.Enabled = canAlign;
+                ToolStripButtonAlignRight.Enabled = MenuItemAlignRight.Enabled = canAlign;
+                ToolStripButtonAlignTop.Enabled = MenuItemAlignTop.Enabled = canAlign;
+                ToolStripButtonAlignVCenter.Enabled = MenuItemAlignVCenter.Enabled = canAlign;
+                ToolStripButtonAlignBottom.Enabled = MenuItemAlignBottom.Enabled = canAlign;
+                MenuItemEnableScale.Checked = ToolStripButtonEnableScale.Checked = scaling_enabled;
+                MenuItemEnableRotate.Checked = ToolStripButtonEnableRotate.Checked = rotation_enabled;
+                MenuItemEditPolyline.Checked = ToolStripButtonEditPolyLine.Checked = polyline_edit_enabled;
+                MenuItemProtectConnectorTexts.Checked = settings.ProtectConnectorTexts;
+                MenuItemConnectAutomatically.Checked = ToolStripButtonConnectAutomatically.Checked = settings.ConnectAutomatically;
+                // The terminal-description and connect-while-there states are refreshed only while
+                // editing is possible. Otherwise they keep their last values.
+                if ((diagram != null) && (diagram.Circuit != null) && simulationStopped && editAllowed)
+                {
+                    ViewMenuShowTerminalDescription.Checked = (diagram != null) && diagram.show_terminal_descriptions();
+                    ViewMenuShowTerminalDescription.Enabled = (diagram != null) && (diagram.Circuit != null) && (diagram.Circuit.Components.Count > 0);
+                    ContextMenuShowTerminalDescription.Checked = (diagram != null) && diagram.show_terminal_descriptions();
+                    ToolsEnableConnectionWhileThere.Checked = (diagram != null) && diagram.connect_while_there_enabled();
+                }
+                ViewMenuPreview.Checked = GalriVia.SharedResources.UseActualComponentForPreview;
+                ViewMenuFluidFilter.Checked = GalriVia.SharedResources.UseActualFluidForFilter;
+
+                if ((diagram != null) && (diagram.Circuit != null))
+                {
+                    // The Draw and plist branches are separate ifs. In any other draw mode, none
+                    // of these view items are touched.
+                    if (diagram.Draw_Mode == Diagram.DrawMode.Draw)
+                    {
+                        MenuItemViewPartsList.Checked = false;
+                        MenuItemViewCircuitDiagram.Checked = true;
+                        MenuItemViewZoomIn.Enabled = ToolStripButtonZoomIn.Enabled = (diagram.get_total_zoom() < diagram.MaxZoom);
+                        MenuItemViewZoomOut.Enabled = ToolStripButtonZoomOut.Enabled = (diagram.get_total_zoom() > diagram.MinZoom);
+                        MenuItemViewFitToWindow.Enabled = ToolStripButtonFitToWindow.Enabled = (diagram.Circuit.Components.Count > 0);
+                        MenuItemViewZoomRect.Enabled = ToolStripButtonZoomRect.Enabled = (diagram.Circuit.Components.Count > 0);
+                        MenuItemViewZoomRect.Checked = ToolStripButtonZoomRect.Checked = diagram.is_zoom_rectangle();
+                        MenuItemViewPreviousView.Enabled = ToolStripButtonLastView.Enabled = diagram.enable_last_view;
+                        // The no-zoom button counts as checked when the total zoom equals the DPI
+                        // scale, which is the 100 % view on this display.
+                        MenuItemViewNoZoom.Enabled = ToolStripButtonNoZoom.Enabled = true; ToolStripButtonNoZoom.Checked = GalriVia.FTCompare.dbl_equ(diagram.get_total_zoom(), GalriVia.SharedResources.dpi_scale);
+                        MenuItemShowGrid.Enabled = ToolStripButtonViewGrid.Enabled = !isRestricted;
+                        MenuItemShowGrid.Checked = ToolStripButtonViewGrid.Checked = diagram.show_grid;
+                        MenuItemShowPageDividers.Enabled = ToolStripButtonViewPageDividers.Enabled = !isRestricted;
+                        MenuItemShowPageDividers.Checked = ToolStripButtonViewPageDividers.Checked = diagram.show_page_dividers;
+                        MenuItemShowRulers.Enabled = ToolStripButtonViewRulers.Enabled = !isRestricted;
+                        MenuItemShowRulers.Checked = ToolStripButtonViewRulers.Checked = diagram.show_rulers;
+                        MenuItemShowPageBorders.Enabled = ToolStripButtonViewPageBorders.Enabled = !isRestricted;
+                        MenuItemShowPageBorders.Checked = ToolStripButtonViewPageBorders.Checked = diagram.print_page_borders;
+                        MenuItemDisplaySwitchingElementsTable.Enabled = true;
+                        MenuItemDisplaySwitchingElementsTable.Checked = diagram.Circuit.UseSwitchingElementTable;
+                        MenuItemDisplayConnectorDescriptions.Enabled = true;
+                        MenuItemDisplayConnectorDescriptionsAll.Checked = (diagram.Circuit.terminal_descriptions_visibility == GalriVia.FTCircuit.TERMINAL_DESCRIPTIONS_VISIBILITY.All);
+                        MenuItemDisplayConnectorDescriptionsIndividual.Checked = (diagram.Circuit.terminal_descriptions_visibility == GalriVia.FTCircuit.TERMINAL_DESCRIPTIONS_VISIBILITY.Individual);
+                        MenuItemDisplayConnectorDescriptionsNone.Checked = (diagram.Circuit.terminal_descriptions_visibility == GalriVia.FTCircuit.TERMINAL_DESCRIPTIONS_VISIBILITY.None);
+                        MenuItemDisplayTerminalDirections.Enabled = true;
+                        ViewMenuDirectionArrowsForAllTerminals.Checked = (diagram.Circuit.terminal_direction_arrows_visibility == GalriVia.FTCircuit.TERMINAL_DESCRIPTIONS_VISIBILITY.All);
+                        ViewMenuDirectionArrowsForSelectedTerminals.Checked = (diagram.Circuit.terminal_direction_arrows_visibility == GalriVia.FTCircuit.TERMINAL_DESCRIPTIONS_VISIBILITY.Individual);
+                        ViewMenuDirectionArrowsForNoTerminals.Checked = (diagram.Circuit.terminal_direction_arrows_visibility == GalriVia.FTCircuit.TERMINAL_DESCRIPTIONS_VISIBILITY.None);
+                        SpecialFluidOpticsMenu.Enabled = true;
+                        SpecialFluidOpticsMenu.Checked = diagram.Circuit.UseFluidOpticsProperty;
+                        ViewMenuComponentProperties.Checked = diagram.Circuit.ShowPropWindow;
+                        MenuItemViewGrafcet.Enabled = true;
+                        ViewMenuCircuitDiagnosis.Enabled = true;
+                    }
+                    // The parts list has no zoom or drawing aids, so all of those items are
+                    // disabled and unchecked.
+                    if (diagram.Draw_Mode == Diagram.DrawMode.plist)
+                    {
+                        MenuItemViewPartsList.Checked = true;
+                        MenuItemViewCircuitDiagram.Checked = false;
+                        MenuItemViewZoomIn.Enabled = ToolStripButtonZoomIn.Enabled = false;
+                        MenuItemViewZoomOut.Enabled = ToolStripButtonZoomOut.Enabled = false;
+                        MenuItemViewFitToWindow.Enabled = ToolStripButtonFitToWindow.Enabled = false;
+                        MenuItemViewZoomRect.Enabled = ToolStripButtonZoomRect.Enabled = false;
+                        MenuItemViewZoomRect.Checked = ToolStripButtonZoomRect.Checked = false;
+                        MenuItemViewPreviousView.Enabled = ToolStripButtonLastView.Enabled = false;
+                        MenuItemViewNoZoom.Enabled = ToolStripButtonNoZoom.Enabled = false;
+                        MenuItemShowGrid.Enabled = ToolStripButtonViewGrid.Enabled = false;
+                        MenuItemShowGrid.Checked = ToolStripButtonViewGrid.Checked = false;
+                        MenuItemShowPageBorders.Enabled = ToolStripButtonViewPageBorders.Enabled = false;
+                        MenuItemShowPageBorders.Checked = ToolStripButtonViewPageBorders.Checked = false;
+                        MenuItemDisplaySwitchingElementsTable.Enabled = false;
+                        MenuItemDisplaySwitchingElementsTable.Checked = false;
+                        MenuItemDisplayConnectorDescriptions.Enabled = false;
+                        MenuItemDisplayTerminalDirections.Enabled = false;
+                        SpecialFluidOpticsMenu.Enabled = false;
+                        MenuItemShowPageDividers.Enabled = ToolStripButtonViewPageDividers.Enabled = false;
+                        MenuItemShowPageDividers.Checked = ToolStripButtonViewPageDividers.Checked = false;
+                        MenuItemShowRulers.Enabled = ToolStripButtonViewRulers.Enabled = false;
+                        MenuItemShowRulers.Checked = ToolStripButtonViewRulers.Checked = false;
+                        ViewMenuCircuitDiagnosis.Enabled = false;
+                    }
+                } else
+                {
+                    MenuItemViewZoomIn.Enabled = ToolStripButtonZoomIn.Enabled = false;
+                    MenuItemViewZoomOut.Enabled = ToolStripButtonZoomOut.Enabled = false;
+                    MenuItemViewFitToWindow.Enabled = ToolStripButtonFitToWindow.Enabled = false;
+                    MenuItemViewZoomRect.Enabled = ToolStripButtonZoomRect.Enabled = false;
+                    MenuItemViewZoomRect.Checked = ToolStripButtonZoomRect.Checked = false;
+                    MenuItemViewPreviousView.Enabled = ToolStripButtonLastView.Enabled = false;
+                    MenuItemViewNoZoom.Enabled = ToolStripButtonNoZoom.Enabled = false;
+                    MenuItemShowGrid.Enabled = ToolStripButtonViewGrid.Enabled = false;
+                    MenuItemShowGrid.Checked = ToolStripButtonViewGrid.Checked = false;
+                    MenuItemShowPageBorders.Enabled = ToolStripButtonViewPageBorders.Enabled = false;
+                    MenuItemShowPageBorders.Checked = ToolStripButtonViewPageBorders.Checked = false;
+                    MenuItemShowPageDividers.Enabled = ToolStripButtonViewPageDividers.Enabled = false;
+                    MenuItemShowPageDividers.Checked = ToolStripButtonViewPageDividers.Checked = false;
+                    MenuItemShowRulers.Enabled = ToolStripButtonViewRulers.Enabled = false;
+                    MenuItemShowRulers.Checked = ToolStripButtonViewRulers.Checked = false;
+                    ViewMenuCircuitDiagnosis.Enabled = false;
+                    MenuItemViewGrafcet.Enabled = false;
+                }
+                // Switching between diagram and parts list is blocked by any protection flag.
+                MenuItemViewMode.Enabled = (diagram != null) && !isRestricted;
+                MenuItemViewCircuitDiagram.Enabled = (diagram != null) && !isRestricted;
+                MenuItemViewPartsList.Enabled = (diagram != null) && !isRestricted;
+                MenuItemTerminalSimulation.Enabled = (diagram != null) && (diagram.get_terminal_sim_state() != Didactic.TerminalSimState.None);
+                OptionsMenuCircuitDiagramAlwaysOnTop.Checked = !settings.DisableAlwaysOnTop;
+                toolStripButtonSnapGrid.Checked = settings.SnapGrid;
+                toolStripButtonSnapEndPoint.Checked = settings.SnapEndPoint;
+                toolStripButtonSnapMidPoint.Checked = settings.SnapMidPoint;
+                toolStripButtonSnapCenter.Checked = settings.SnapCenter;
+                toolStripButtonSnapIntersection.Checked = settings.SnapIntersection;
+                toolStripButtonSnapConnector.Checked = settings.SnapConnector;
+                if ((diagram != null) && (diagram.Circuit != null))
+                {
+                    // Draw-tool check marks are refreshed only while stopped and unrestricted. In
+                    // other states the toolbar keeps showing the last tool.
+                    if (simulationStopped && !isRestricted)
+                    {
+                        MenuItemDrawConductionLine.Checked = ToolStripButtonDrawConductionLine.Checked = diagram.is_draw_conduction_line();
+                        MenuItemDrawLine.Checked = ToolStripButtonDrawLine.Checked = diagram.is_draw_line();
+                        MenuItemDrawPolyLine.Checked = ToolStripButtonDrawPolyLine.Checked = diagram.is_draw_polyline();
+                        MenuItemDrawRectangle.Checked = ToolStripButtonDrawRectangle.Checked = diagram.is_draw_rectangle();
+                        MenuItemDrawCircle.Checked = ToolStripButtonDrawCircle.Checked = diagram.is_draw_circle();
+                        MenuItemDrawEllipse.Checked = ToolStripButtonDrawEllipse.Checked = diagram.is_draw_ellipse();
+                        MenuItemDrawText.Checked = ToolStripButtonDrawText.Checked = diagram.is_draw_text();
+                        MenuItemDrawStaticTable.Checked = ToolStripButtonDrawStaticTable.Checked = diagram.is_draw_static_table();
+                        MenuItemDrawImage.Checked = ToolStripButtonDrawImage.Checked = diagram.is_draw_image();
+                        MenuItemDrawPartsList.Checked = ToolStripButtonDrawPartsList.Checked = diagram.is_draw_parts_list();
+                        MenuItemDrawTerminalAssignmentDiagram.Checked = ToolStripButtonDrawListOrTable.Checked = diagram.is_draw_connections_list();
+                        MenuItemDrawCableMap.Checked = diagram.is_draw_cable_map();
+                        MenuItemDrawCableList.Checked = diagram.is_draw_cable_list();
+                        MenuItemDrawTubeList.Checked = diagram.is_draw_tube_list();
+                        MenuItemDrawWiringList.Checked = diagram.is_draw_wiring_list();
+                        MenuItemDimH.Checked = ToolStripButtonDimH.Checked = diagram.is_dim_h();
+                        MenuItemDimV.Checked = ToolStripButtonDimV.Checked = diagram.is_dim_v();
+                        MenuItemDimD.Checked = ToolStripButtonDimD.Checked = diagram.is_dim_d();
+                        MenuItemDimA.Checked = ToolStripButtonDimA.Checked = diagram.is_dim_a();
+                        MenuItemDimF.Checked = ToolStripButtonDimF.Checked = diagram.is_dim_f();
+                        MenuItemDrawTerm.Checked = ToolStripButtonDrawSingleTerminal.Checked = diagram.is_draw_terminal();
+                        MenuItemDrawTerms.Checked = ToolStripButtonDrawMultipleTerminals.Checked = diagram.is_draw_terminals();
+                        MenuItemDrawCable.Checked = ToolStripButtonDrawCable.Checked = diagram.is_draw_cable();
+                        toolStripButtonEditMode.Checked = diagram.is_edit_mode();
+                    }
+                }
+
+                // This is set when a project offers no selectable diagnosis mode. Later it
+                // disables the simulation controls and, on locked circuits, meter insertion.
+                bool need_a_circuit_valdiation_first = false;
+                try
+                {
+                    // Diagnosis
+                    MenuItemShowDiagnosisToolStrip.Checked = settings.ShowDiagnosisToolStrip;
+                    if (GalriVia.SharedResources.IsFeatureEnabled(GalriVia.SharedResources.Feature.Diagnosis))
+                    {
+                        bool activeCircuitAvailable = (diagram != null) && (diagram.Circuit != null);
+
+                        // Stopping the simulation ends repair mode. The menu and toolbar checks
+                        // are cleared together so they stay in step.
+                        if (simulationStopped && MenuItemActivateRepairMode.Checked)
+                        {
+                            deactivate_repair_mode();
+                            MenuItemActivateRepairMode.Checked = toolStripButtonRepair.Checked = false;
+                        }
+
+                        // While the simulation runs, the mode list is frozen. Repair mode is
+                        // offered only when the selected mode has a type and some content.
+                        if (!simulationStopped)
+                        {
+                            DiagnoseItemList.Enabled = false;
+                            bool mode_has_no_content = true;
+                            bool mode_allows_repair = false;
+                            if (DiagnoseItemList.SelectedItem != null && DiagnoseItemList.SelectedItem is GalriVia.ObjectManager.ModeSet.Mode)
+                            {
+                                GalriVia.ObjectManager.ModeSet.Mode mode = (GalriVia.ObjectManager.ModeSet.Mode)DiagnoseItemList.SelectedItem;
+                                mode_has_no_content = mode.content.Count < 1;
+                                if (mode.type != GalriVia.ObjectManager.ModeSet.ModeType.None)
+                                    mode_allows_repair = true;
+                            }
+                            MenuItemActivateRepairMode.Enabled = toolStripButtonRepair.Enabled = mode_allows_repair && !mode_has_no_content;
+                        }
+                        else
+                        {
+                            GalriVia.ObjectManager.ModeSet mset;
+                            GalriVia.FTProject project = get_active_modeset(out mset);
+                            if (project != null)
+                            {
+                                try
+                                {
+                                    // The mode list is rebuilt only when the mode set it was
+                                    // filled from, kept in Tag, differs from the active one. This
+                                    // keeps the user's selection across refreshes.
+                                    if ((DiagnoseItemList.Tag == null) || (!(DiagnoseItemList.Tag is GalriVia.ObjectManager.ModeSet))
+                                        || (!GalriVia.FTCompare.is_equal_modeset((GalriVia.ObjectManager.ModeSet)DiagnoseItemList.Tag, mset)))
+                                    {
+                                        DiagnoseItemList.Items.Clear();
+                                        // A mode set that allows several modes gets a leading "-"
+                                        // entry for selecting no mode.
+                                        if (mset.multiple)
+                                            DiagnoseItemList.Items.Add(new GalriVia.ObjectManager.ModeSet.Mode("-"));
+                                        foreach (GalriVia.ObjectManager.ModeSet.Mode m in mset.modes)
+                                            if (m.Visible)
+                                                DiagnoseItemList.Items.Add(m);
+                                        DiagnoseItemList.Tag = mset;
+                                    }
+                                }
+                                catch
+                                {
+                                }
+                                try
+                                {
+                                    if (!string.IsNullOrEmpty(project.simulation_variant))
+                                    {
+                                        // The project's saved simulation variant is matched by raw
+                                        // title or by translated title, so a name saved under
+                                        // another UI language still matches. Selection is
+                                        // reassigned only when it differs, to avoid raising change
+                                        // events on every refresh.
+                                        foreach (GalriVia.ObjectManager.ModeSet.Mode m in DiagnoseItemList.Items)
+                                            if ((m.Title == project.simulation_variant) || (GalriVia.SharedResources.TransProg(m.Title) == GalriVia.SharedResources.TransProg(project.simulation_variant)))
+                                            {
+                                                if (!GalriVia.FTCompare.is_equal_mode((GalriVia.ObjectManager.ModeSet.Mode)DiagnoseItemList.SelectedItem, m))
+                                                {
+                                                    DiagnoseItemList.SelectedItem = m;
+                                                }
+                                                break;
+                                            }
+                                    }
+                                    // When nothing is selected, the first entry is chosen. An
+                                    // empty list means the circuit must be validated before
+                                    // simulating.
+                                    if (DiagnoseItemList.SelectedIndex < 0)
+                                    {
+                                        if (DiagnoseItemList.Items.Count > 0)
+                                            DiagnoseItemList.SelectedIndex = 0;
+                                        else
+                                            need_a_circuit_valdiation_first = true;
+                                    }
+                                }
+                                catch
+                                {
+                                }
+                            }
+                            else
+                            {
+                                try
+                                {
+                                    DiagnoseItemList.Items.Clear();
+                                    DiagnoseItemList.Items.Add(new GalriVia.ObjectManager.ModeSet.Mode("-"));
+                                    DiagnoseItemList.SelectedIndex = 0;
+                                }
+                                catch
+                                {
+                                }
+                            }
+                            // The list is enabled only when there is a real choice, meaning more
+                            // than one entry.
+                            DiagnoseItemList.Enabled = DiagnoseItemList.Items.Count > 1;
+                            MenuItemActivateRepairMode.Enabled = toolStripButtonRepair.Enabled = false;
+                        }
+                        DiagnosticsMenu.Enabled = activeCircuitAvailable && simulationStopped && (!isRestricted);
+
+                        if (activeCircuitAvailable)
+                        {
+                            MenuItemInsertVirtualVoltageMeter.Checked = ToolStripButtonInsertVoltageMeter.Checked = diagram.is_meter_inserted(GalriVia.FTComponent.ComponentProperty.ValueType.CurrentVoltage);
+                            MenuItemInsertVirtualCurrentMeter.Checked = ToolStripButtonInsertCurrentMeter.Checked = diagram.is_meter_inserted(GalriVia.FTComponent.ComponentProperty.ValueType.CurrentCurrent);
+                            MenuItemInsertVirtualPressureMeter.Checked = ToolStripButtonInsertPressureMeter.Checked = diagram.is_meter_inserted(GalriVia.FTComponent.ComponentProperty.ValueType.AbsolutePressure);
+                            MenuItemInsertVirtualFlowMeter.Checked = ToolStripButtonInsertFlowMeter.Checked = diagram.is_meter_inserted(GalriVia.FTComponent.ComponentProperty.ValueType.PneumaticMassFlow);
+                            MenuItemInsertVirtualUniversalMeter.Checked = ToolStripButtonInsertUniversalMeter.Checked = diagram.is_meter_inserted(GalriVia.FTComponent.ComponentProperty.ValueType.None);
+                            MenuItemActivateRepairMode.Checked = toolStripButtonRepair.Checked = diagram.is_repair_mode_active();
+                        }
+                        // Meters need an open circuit. A circuit that still needs validation must
+                        // be unlocked. A restricted circuit must not carry the full no-edit flag.
+                        bool meter_insertion_enabled = activeCircuitAvailable
+                            && ((!need_a_circuit_valdiation_first) || (!diagram.Circuit.is_locked))
+                            && ((!isRestricted) || ((diagram.Circuit.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOEDIT) != GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOEDIT));
+                        MenuItemInsertVirtualVoltageMeter.Enabled = ToolStripButtonInsertVoltageMeter.Enabled = meter_insertion_enabled;
+                        MenuItemInsertVirtualCurrentMeter.Enabled = ToolStripButtonInsertCurrentMeter.Enabled = meter_insertion_enabled;
+                        MenuItemInsertVirtualPressureMeter.Enabled = ToolStripButtonInsertPressureMeter.Enabled = meter_insertion_enabled;
+                        MenuItemInsertVirtualFlowMeter.Enabled = ToolStripButtonInsertFlowMeter.Enabled = meter_insertion_enabled;
+                        MenuItemInsertVirtualUniversalMeter.Enabled = ToolStripButtonInsertUniversalMeter.Enabled = meter_insertion_enabled;
+                    }
+                } catch
+                {
+                }
+
+                MenuItemViewProject.Checked = prj_wnd != null && prj_wnd.Visible;
+                MenuItemViewProject.Enabled = prj_wnd != null && Projects.Count > 0;
+                // Each tab item and its separator are shown only while the matching window is
+                // docked on that tab, which is recorded in the window's Tag. The Enabled check
+                // comes first, so Tag is not read when the window is null.
+                ProjectFilesTab1.Enabled = ProjectFilesTab1.Visible = ToolStripSeparatorProjectFilesTab1.Visible = (MenuItemViewProject.Enabled && prj_wnd.Tag == ProjectFilesTab1);
+                ProjectFilesTab2.Enabled = ProjectFilesTab2.Visible = ToolStripSeparatorProjectFilesTab2.Visible = (MenuItemViewProject.Enabled && prj_wnd.Tag == ProjectFilesTab2);
+                if (GalriVia.SharedResources.IsFeatureEnabled(GalriVia.SharedResources.Feature.ObjectBrowser))
+                {
+                    MenuItemViewObjectBrowser.Checked = obj_wnd != null && obj_wnd.Visible;
+                    MenuItemViewObjectBrowser.Enabled = obj_wnd != null && Projects.Count > 0;
+                    ObjectBrowserTab1.Enabled = ObjectBrowserTab1.Visible = ToolStripSeparatorObjectBrowserTab1.Visible = (MenuItemViewObjectBrowser.Enabled && obj_wnd.Tag == ObjectBrowserTab1);
+                    ObjectBrowserTab2.Enabled = ObjectBrowserTab2.Visible = ToolStripSeparatorObjectBrowserTab2.Visible = (MenuItemViewObjectBrowser.Enabled && obj_wnd.Tag == ObjectBrowserTab2);
+                }
+                MenuItemViewCompLib.Checked = LibraryWindow != null && LibraryWindow.Visible;
+                MenuItemViewCompLib.Enabled = LibraryWindow != null;
+                CompLibTab1.Enabled = CompLibTab1.Visible = ToolStripSeparatorCompLibTab1.Visible = (MenuItemViewCompLib.Enabled && LibraryWindow.Tag == CompLibTab1);
+                CompLibTab2.Enabled = CompLibTab2.Visible = ToolStripSeparatorCompLibTab2.Visible = (MenuItemViewCompLib.Enabled && LibraryWindow.Tag == CompLibTab2);
+                if ((LibraryWindow != null) && simulationStopped)
+                {
+                    MenuItemRemoveActiveLibrary.Enabled = LibraryWindow.library_can_be_removed(true);
+                    MenuItemRenameActiveLibrary.Enabled = LibraryWindow.library_can_be_renamed(true);
+                    MenuItemDeleteAllComponentsOnLibraryPage.Enabled = LibraryWindow.all_components_on_active_library_page_can_be_deleted(true);
+                } else
+                {
+                    MenuItemRemoveActiveLibrary.Enabled = false;
+                    MenuItemRenameActiveLibrary.Enabled = false;
+                    MenuItemDeleteAllComponentsOnLibraryPage.Enabled = false;
+                }
+                AlwaysOpenProjectInProjectFileBrowserWindowToolStripMenuItem.Checked = !settings.NewProjectWindow;
+                if (diagram != null && diagram.Circuit != null && diagram.Circuit.Components.Count > 0 && simulationStopped && editAllowed)
+                    MenuItemSelectAll.Enabled = true;
+                else
+                    MenuItemSelectAll.Enabled = false;
+
+                bool activeProjectExists = (temp != null) && (temp.pro_info != null);
+                bool simulationActive = (current_sim_type != GalriVia.FTCircuit.SimType.None);
+                MenuItemProjectProps.Enabled = activeProjectExists;
+                ToolStripButtonProjectProps.Enabled = activeProjectExists;
+                MenuItemManageCables.Enabled = activeProjectExists;
+                MenuItemManageCrossReferences.Enabled = activeProjectExists;
+                // Adding or removing the active window is offered only for an unrestricted
+                // diagram. A circuit that already belongs to another open project cannot be added.
+                if (activeProjectExists && (diagram != null) && (!isRestricted))
+                {
+                    bool activeCircuitInProject = (temp != null) && (temp.pro_info != null) && temp.pro_info.ic_way_contains_circuit(diagram.Circuit);
+                    MenuItemAddActiveWindowToProject.Enabled = (!activeCircuitInProject) && (GetProjectNameOfOpenProject(diagram.Circuit) == null);
+                    MenuItemRemoveActiveWindowFromProject.Enabled = activeCircuitInProject;
+                } else
+                {
+                    MenuItemAddActiveWindowToProject.Enabled = false;
+                    MenuItemRemoveActiveWindowFromProject.Enabled = false;
+                }
+                MenuItemProjectSave.Enabled = activeProjectExists && !simulationActive;
+                MenuItemProjectSaveAs.Enabled = activeProjectExists && !simulationActive;
+                // This reads temp.pro_info only after activeProjectExists has confirmed both are
+                // non-null.
+                MenuItemRenumberProjectPages.Enabled = activeProjectExists && (temp.pro_info.AllCircuits.Count > 0);
+                FileProjectsMenuPrint.Enabled = activeProjectExists;
+                FileProjectsMenuPrintPreview.Enabled = activeProjectExists;
+                FileProjectsMenuWwwProto.Enabled = activeProjectExists;
+                FileProjectsMenuReport.Enabled = activeProjectExists;
+                MenuItemSaveProjectAsComponentLibrary.Enabled = activeProjectExists && !simulationActive;
+                MenuItemProjectLanguage.Enabled = activeProjectExists;
+                if (diagram != null)
+                {
+                    MenuItemCircuitProps.Enabled = !isRestricted;
+                    MenuItemPartsListProps.Enabled = true;
+                    MenuItemPaperSize.Enabled = !isRestricted;
+                    MenuItemCheckDrawing.Enabled = ToolStripButtonCheck.Enabled = simulationStopped && editAllowed;
+                    MenuItemCircuitLanguage.Enabled = true;
+                    MenuItemCircuitLanguage.Enabled = true;
+                    UpdateCrossReferenceListToolStripMenuItem.Enabled = true;
+                    MenuItemUpdateSimplVarList.Enabled = !isRestricted;
+                    MenuItemRenumberAll.Enabled = !isRestricted;
+                } else
+                {
+                    MenuItemCircuitProps.Enabled = false;
+                    MenuItemPartsListProps.Enabled = false;
+                    MenuItemPaperSize.Enabled = false;
+                    MenuItemCheckDrawing.Enabled = ToolStripButtonCheck.Enabled = false;
+                    MenuItemCircuitLanguage.Enabled = false;
+                    UpdateCrossReferenceListToolStripMenuItem.Enabled = false;
+                    MenuItemUpdateSimplVarList.Enabled = false;
+                    MenuItemRenumberAll.Enabled = false;
+                }
+
+                // The normal simulation controls are used when neither the no-simulation nor the
+                // SWF-file flag is set. Whether they are enabled depends on the circuit and the
+                // validation state.
+                if ((diagram != null) && (diagram.Circuit != null) && ((diagram.Circuit.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOSIM) == 0) && ((diagram.Circuit.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_SWF_FILE) == 0))
+                {
+                    bool simulationControlsEnabled = true;
+                    if (diagram.Circuit.simulation_disabled || need_a_circuit_valdiation_first) simulationControlsEnabled = false;
+                    MenuItemSimStop.Enabled = MenuItemSimExecute.Enabled = MenuItemSimPause.Enabled = MenuItemSimStepBack.Enabled = MenuItemSimStep.Enabled = MenuItemSimStateChange.Enabled = simulationControlsEnabled;
+                    ToolStripButtonStop.Enabled = ToolStripButtonExecute.Enabled = ToolStripButtonPause.Enabled = ToolStripButtonStepBack.Enabled = ToolStripButtonStep.Enabled = ToolStripButtonStateChange.Enabled = simulationControlsEnabled;
+                    ToolStripButtonExecute.Checked = ((diagram != null) && (diagram.Circuit != null) && (diagram.Circuit.sim_type == GalriVia.FTCircuit.SimType.Start));
+                    ToolStripButtonStep.Checked = ((diagram != null) && (diagram.Circuit != null) && (diagram.Circuit.sim_type == GalriVia.FTCircuit.SimType.Step));
+                    ToolStripButtonStateChange.Checked = ((diagram != null) && (diagram.Circuit != null) && (diagram.Circuit.sim_type == GalriVia.FTCircuit.SimType.StateChange));
+                    ToolStripButtonPause.Checked = ((diagram != null) && (diagram.Circuit != null) && (diagram.Circuit.sim_type == GalriVia.FTCircuit.SimType.Pause));
+                    ToolStripButtonStop.Checked = ((diagram != null) && (diagram.Circuit != null) && simulationStopped);
+                    // Stepping back needs a snapshot index above 1, and forward needs one before
+                    // the last snapshot. With 10 snapshots, index 9 disables Forward.
+                    if (diagram.simulation_snapshots != null)
+                    {
+                        MenuItemSimStepBack.Enabled = ToolStripButtonStepBack.Enabled = (diagram.simulation_snapshot_index > 1);
+                        MenuItemSimForward.Enabled = ToolStripButtonForward.Enabled = (diagram.simulation_snapshots != null) && (diagram.simulation_snapshot_index < diagram.simulation_snapshots.Length - 1);
+                    } else
+                    {
+                        MenuItemSimForward.Enabled = MenuItemSimRewind.Enabled = false;
+                        ToolStripButtonForward.Enabled = ToolStripButtonRewind.Enabled = false;
+                    }
+                } else if ((diagram != null) && (diagram.Circuit != null) && ((diagram.Circuit.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_SWF_FILE) != 0) && (diagram.get_terminal_sim_state() != Didactic.TerminalSimState.None))
+                {
+                    Didactic.TerminalSimState terminal_simu_state = diagram.get_terminal_sim_state();
+                    ToolStripButtonStop.Checked = (terminal_simu_state == Didactic.TerminalSimState.Stop);
+                    ToolStripButtonExecute.Checked = (terminal_simu_state == Didactic.TerminalSimState.Execute);
+                    ToolStripButtonPause.Checked = (terminal_simu_state == Didactic.TerminalSimState.Pause);
+                    ToolStripButtonStop.Enabled = ToolStripButtonExecute.Enabled = ToolStripButtonPause.Enabled = true;
+                    MenuItemSimStop.Enabled = MenuItemSimExecute.Enabled = MenuItemSimPause.Enabled = true;
+                    MenuItemSimStepBack.Enabled = ToolStripButtonStepBack.Enabled = (diagram.simulation_snapshot_index > 1);
+                    MenuItemSimForward.Enabled = ToolStripButtonForward.Enabled = (diagram.simulation_snapshots != null) && (diagram.simulation_snapshot_index < diagram.simulation_snapshots.Length - 1);
+                } else if ((diagram != null) && (diagram.simulation_snapshots != null))
+                {
+                    MenuItemSimStepBack.Enabled = ToolStripButtonStepBack.Enabled = (diagram.simulation_snapshot_index > 1);
+                    MenuItemSimRewind.Enabled = ToolStripButtonRewind.Enabled = (diagram.simulation_snapshot_index > 1);
+                    MenuItemSimForward.Enabled = ToolStripButtonForward.Enabled = (diagram.simulation_snapshot_index < diagram.simulation_snapshots.Length - 1);
+                    ToolStripButtonStop.Checked = ToolStripButtonExecute.Checked = ToolStripButtonPause.Checked = ToolStripButtonForward.Checked = ToolStripButtonRewind.Checked = ToolStripButtonStepBack.Checked = ToolStripButtonStep.Checked = ToolStripButtonStateChange.Checked = false;
+                    ToolStripButtonStop.Enabled = ToolStripButtonExecute.Enabled = ToolStripButtonPause.Enabled = ToolStripButtonStep.Enabled = ToolStripButtonStateChange.Enabled = false;
+                    MenuItemSimStop.Enabled = MenuItemSimExecute.Enabled = MenuItemSimPause.Enabled = MenuItemSimStep.Enabled = MenuItemSimStateChange.Enabled = false;
+                } else
+                {
+                    ToolStripButtonStop.Checked = ToolStripButtonExecute.Checked = ToolStripButtonPause.Checked = ToolStripButtonForward.Checked = ToolStripButtonRewind.Checked = ToolStripButtonStepBack.Checked = ToolStripButtonStep.Checked = ToolStripButtonStateChange.Checked = false;
+                    ToolStripButtonStop.Enabled = ToolStripButtonExecute.Enabled = ToolStripButtonPause.Enabled = ToolStripButtonForward.Enabled = ToolStripButtonRewind.Enabled = ToolStripButtonStepBack.Enabled = ToolStripButtonStep.Enabled = ToolStripButtonStateChange.Enabled = false;
+                    MenuItemSimStop.Enabled = MenuItemSimExecute.Enabled = MenuItemSimPause.Enabled = MenuItemSimForward.Enabled = MenuItemSimRewind.Enabled = MenuItemSimStepBack.Enabled = MenuItemSimStep.Enabled = MenuItemSimStateChange.Enabled = false;
+                }
+
+                if ((diagram != null) && (diagram.Circuit != null))
+                {
+                    MenuItemNewWindow.Enabled = true;
+                    MenuItemSplitWindow.Enabled = true;
+                    MenuItemSplitWindow.Checked = (split_window != null) && (split_window.Visible);
+                    // Close, Close All and Cascade make sense only when more than one diagram
+                    // window is open.
+                    MenuItemCloseWindow.Enabled = (WindowList.Count > 1);
+                    MenuItemCloseAllWindows.Enabled = (WindowList.Count > 1);
+                    MenuItemCascadeWindows.Enabled = (WindowList.Count > 1);
+                    MenuItemCycleWindows.Enabled = true;
+                } else
+                {
+                    MenuItemNewWindow.Enabled = false;
+                    MenuItemSplitWindow.Enabled = false;
+                    MenuItemSplitWindow.Checked = false;
+                    MenuItemCloseWindow.Enabled = false;
+                    MenuItemCloseAllWindows.Enabled = false;
+                    MenuItemCascadeWindows.Enabled = false;
+                    MenuItemCycleWindows.Enabled = false;
+                }
+
+                // Drawing also needs diagram mode and an unlocked circuit. A restricted circuit is
+                // allowed only when the full no-edit flag is not set.
+                bool drawingAllowed = (diagram != null) && (diagram.Circuit != null) && (diagram.Draw_Mode == Diagram.DrawMode.Draw)
+                    && simulationStopped && (!diagram.Circuit.is_locked)
+                    && ((!isRestricted) || ((diagram.Circuit.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOEDIT) != GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOEDIT));
+                if (drawingAllowed)
+                {
+                    // Every draw and insert item is enabled together. The custom database submenu
+                    // is then re-checked so it is not enabled while empty.
+                    foreach (System.Windows.Forms.ToolStripItem item in MenuItemDraw.DropDownItems) item.Enabled = true;
+                    foreach (System.Windows.Forms.ToolStripItem item in DrawToolStrip.Items) item.Enabled = true;
+                    foreach (System.Windows.Forms.ToolStripItem item in DimensionToolStrip.Items) item.Enabled = true;
+                    foreach (System.Windows.Forms.ToolStripItem item in MenuItemInsertObjects.DropDownItems) item.Enabled = true;
+                    MenuItemInsertFromCustomDB.Enabled = (MenuItemInsertFromCustomDB.DropDownItems.Count > 0);
+                } else
+                {
+                    foreach (System.Windows.Forms.ToolStripItem item in MenuItemDraw.DropDownItems) item.Enabled = false;
+                    foreach (System.Windows.Forms.ToolStripItem item in DrawToolStrip.Items) item.Enabled = false;
+                    foreach (System.Windows.Forms.ToolStripItem item in DimensionToolStrip.Items) item.Enabled = false;
+                    foreach (System.Windows.Forms.ToolStripItem item in MenuItemInsertObjects.DropDownItems)
+                    {
+                        // While simulating, the four virtual meters stay insertable even though
+                        // every other insert item is disabled. The universal meter is not among
+                        // them.
+                        if (!simulationStopped && ((item == MenuItemInsertVirtualVoltageMeter) || (item == MenuItemInsertVirtualCurrentMeter) || (item == MenuItemInsertVirtualPressureMeter) || (item == MenuItemInsertVirtualFlowMeter)))
+                        {
+                            item.Enabled = true;
+                            continue;
+                        }
+                        item.Enabled = false;
+                    }
+                }
+
+                update_insert_menus(diagram, false);
+                canEditProperties = (diagram != null) && diagram.can_edit_properties(true);
+                MenuItemProperties.Enabled = canEditProperties;
+                if (GalriVia.SharedResources.ShowToolWindows)
+                {
+                    try
+                    {
+                        // Tool panels are disabled when no circuit is open. They are not
+                        // re-enabled here.
+                        if ((diagram == null) || (diagram.Circuit == null))
+                        {
+                            if ((tool_window_1 != null) && (tool_window_1.tool_panel != null)) tool_window_1.tool_panel.Enabled = false;
+                            if ((tool_window_2 != null) && (tool_window_2.tool_panel != null)) tool_window_2.tool_panel.Enabled = false;
+                            if ((tool_window_3 != null) && (tool_window_3.tool_panel != null)) tool_window_3.tool_panel.Enabled = false;
+                        }
+                    } catch
+                    {
+                    }
+                }
+
+                string choosen_modeset = null;
+                bool all_modesets_equal = true;
+
+                if (diagram != null && diagram.Circuit != null)
+                {
+                    if (simulationStopped)
+                    {
+                        // Component description is offered only when every selected component maps
+                        // to the same mode name. An object-property subclass name overrides the
+                        // component's own name when it is known.
+                        foreach (GalriVia.FTComponent component in diagram.Circuit.Components)
+                        {
+                            if (component.GraphProps.state == GalriVia.FTComponent.ComponentGraphics.State.Selected)
+                            {
+                                string mo_name = component.getModeName();
+                                if (component.x_subclass != null && !string.IsNullOrEmpty(component.x_subclass.MoName) && GalriVia.SharedResources.objectsprops.ContainsKey(component.x_subclass.MoName))
+                                    mo_name = component.x_subclass.MoName;
+                                if (mo_name != null)
+                                {
+                                    if (choosen_modeset == null)
+                                    {
+                                        choosen_modeset = mo_name;
+                                    }
+                                    else if (choosen_modeset != mo_name)
+                                    {
+                                        all_modesets_equal = false;
+                                        break;
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+                // This is false when nothing with a mode name is selected, or when the selection
+                // mixes names.
+                canDescribeComponent = (choosen_modeset != null) && all_modesets_equal;
+                MenuItemComponentDescription.Enabled = canDescribeComponent;
+
+                if (simulation_debug_menu != null)
+                    simulation_debug_menu.Checked = GalriVia.SharedResources.SimDebug;
+
+                if (diagram_sample_menu != null)
+                    diagram_sample_menu.Checked = GalriVia.SharedResources.NoDiagramSamples;
+
+                if (diagram != null)
+                {
+                    bool canEditConnections = diagram.can_edit_connections(true);
+                    canSearchObjects = can_search_objects(true);
+                    // The diagram's own toolbar receives the flags computed above. extraOption is
+                    // always false here.
+                    diagram.activate_toolbar(canCutCopy, canDelete, canPaste, canGroup, canUngroup, canMakeBitmap, canRotate, canAlign, canMirror, canEditProperties, canEditConnections, anyComponentSelected, extraOption, canDescribeComponent, canSearchObjects, canEditDynamicAttributes, canEditStaticAttributes);
+                }
+
+                // Title-bar buttons on every diagram window are closed on each refresh.
+                foreach (Diagram window in WindowList)
+                    window.close_all_title_bar_buttons();
+            } catch
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,1038 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+using GalriVia;
+using FTLib.FTComponent;
+using FTLib.FTComponent.ComponentGraphics;
+using FTPDFlib;
+
+namespace EvviVan
+{
+    public partial class Form1 : Form
+    {
+        /// <summary>
+        /// Exports either the active circuit's current page or every entry of the project's print
+        /// collection to file_name. When no name is given, the user is asked for one first. Returns
+        /// false only when an exception escapes. A cancelled save dialog or an aborted draw still
+        /// returns true.
+        /// </summary>
+        private bool ExportToImages(FTCircuit active_circ, FTDraw.OptionSet options, RectangleD rect, FTProject Project, ExportSettingsForm Dlg, string file_name)
+        {
+            try
+            {
+                DialogResult dr = DialogResult.OK;
+
+                // ask for the file name
+                if (String.IsNullOrEmpty(file_name))
+                {
+                    DiagramTools diagram_tools = new DiagramTools(DrawPanel);
+                    PreviewSaveFileDialog savefiledialog1 = new PreviewSaveFileDialog(new DiagramTools.GetBitmapFromFileDelegate(diagram_tools.GetBitmapFromFile), true);
+                    savefiledialog1.Dialog.FileName = Dlg.filename;
+                    savefiledialog1.SaveFilter = GalriVia.Controls.LoadSaveFilter.Bottom;
+                    savefiledialog1.Dialog.AddExtension = true;
+                    String ext = Dlg.format.ToLower();
+                    savefiledialog1.Dialog.DefaultExt = ext;
+
+                    if (Dlg.format == "DXF")
+                        savefiledialog1.Dialog.Filter = SharedResources.TransProg("~FileTypeDXFFiles") + " (*.dxf)|*.dxf|" + 
+                                                      SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+                    else
+                        savefiledialog1.Dialog.Filter = SharedResources.TransProg("~FileTypeImageFiles") + " (*." + ext + ")|*." + ext + "|" +
+                                                      SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+
+                    dr = savefiledialog1.ShowDialog(this);
+                    file_name = savefiledialog1.Dialog.FileName;
+                    savefiledialog1.Dispose();
+                }
+
+                if (dr == DialogResult.OK)
+                {
+                    // True only for PDF. Component-type circuits then render through the shared
+                    // DrawPanel into PDF pages instead of only saving the bitmap.
+                    bool pdf_multiple_pages = Dlg.format == "PDF";
+
+                    // create list of circ + page_nr
+                    List<FTCircuit.DrawCircuit> draw_collection = new List<FTCircuit.DrawCircuit>();
+                    // When printing a selection with no project or no print collection, the list
+                    // stays empty.
+                    if (Dlg.selection_for_print)
+                    {
+                        if (Dlg.prj != null && Dlg.prj.print_collection != null)
+                        {
+                            foreach (FTCircuit.DrawCircuit elem in Dlg.prj.print_collection)
+                                draw_collection.Add(elem);
+                        }
+                    }
+                    else
+                    {
+                        // single circuit
+                        draw_collection.Add(new FTCircuit.DrawCircuit(active_circ, active_circ.GetDrawPage(ActiveEditor.ActivePage)));
+                    }
+
+                    int nr = 1;
+                    string current_file = file_name;
+
+                    FTCircuit.DrawCircuit last = draw_collection[draw_collection.Count - 1];
+
+                    // The native PDF handle is kept here between circuits. Before each draw it is
+                    // written back into SharedResources.PDF and cleared again afterwards.
+                    // CopyConfigToDialog appends a page when the handle is non-zero and starts a
+                    // new document when it is zero. So carrying the handle forward is what turns
+                    // all circuits into one document.
+                    IntPtr org_pdf = SharedResources.PDF;
+
+                    m_progress = new FTProgressBox(SharedResources.TransProg("~TitlePleaseWait"));
+                    m_progress.Show(this);
+                    m_progress.SetValue(0);
+                    int cnt = 0;
+                    int sz = draw_collection.Count;
+                    int repeats = 1;
+                    bool aborted = false;
+                    SharedResources.PDFCreateDTCMap = false;
+                    SharedResources.PDFCreateDTCMapPage = 0;
+                    SharedResources.PDFCreateDTCMapColor = Color.Transparent;
+                    // A reference map needs two passes. In the first pass, PDFCreateDTCMap makes
+                    // the page helpers only count pages and record which page each circuit lands
+                    // on. The second pass renders for real. It is only done for PDF exports with
+                    // more than one circuit and with all PDF link settings enabled.
+                    if (SharedResources.IsEnabled(SharedResources.Setting.ExportPDF) && SharedResources.PDFEnabled && SharedResources.IsEnabled(SharedResources.Setting.ExportPDFLinks) &&
+                        Dlg.format == "PDF" && sz > 1 && Dlg.CreateReferenceMap)
+                    {
+                        SharedResources.PDFCreateDTCMap = true;
+                        repeats = 2;
+                        SharedResources.PDFObjectRefPages = new Dictionary<long, int>();
+                        if (Dlg.ColorizeReferences) 
+                            SharedResources.PDFCreateDTCMapColor = Dlg.ReferenceColor;
+                    }
+                    for (int cntr = 0; cntr < repeats; cntr++)
+                    {
+                        foreach (FTCircuit.DrawCircuit draw_elem in draw_collection)
+                        {
+                            FTCircuit circ = draw_elem.circ;
+                            long active_page = draw_elem.active_page;
+
+                            if (circ.CircuitType == FTCircuit.ENUM_CircuitType.Schematic)
+                            {
+                                int backup_page = circ.CurrentPage;
+                                circ.CurrentPage = 0;
+
+                                // Uses <= so the loop runs GetNbPages() + 1 times, covering pages
+                                // 0 through GetNbPages().
+                                while ((circ.CurrentPage <= circ.GetNbPages()))
+                                {
+                                    List<GalriVia.DiagramTools.Kkigou_dbase> ki_nyu_db_data = null;
+                                    SharedResources.CEntry tmpEntry = null;
+                                    string ki_nyu_filename = circ.GetKikiFileName(Project);
+                                    // The ki_nyu data is read once per file name and cached in
+                                    // g_KiNyuArray. ReadDkiDb runs outside the lock, so two
+                                    // callers may both read the file, but the second check inside
+                                    // the lock keeps only the first result. A null result is not
+                                    // cached and will be read again next time.
+                                    if (!g_KiNyuArray.ContainsKey(ki_nyu_filename))
+                                    {
+                                        // read the ki_nyu_db once and cache it
+                                        var xx = ReadDkiDb(ki_nyu_filename);
+                                        if(xx!=null)
+                                        {
+                                            var locked = false;
+                                            try
+                                            {
+                                                Monitor.Enter(g_KiNyuArray, ref locked);
+                                                if (!g_KiNyuArray.ContainsKey(ki_nyu_filename))
+                                                    g_KiNyuArray.Add(ki_nyu_filename, xx);
+                                            }
+                                            finally
+                                            {
+                                                if(locked)
+                                                    Monitor.Exit(g_KiNyuArray);
+                                            }
+                                        }
+                                    }
+                                    // Looked up again because the file may have failed to read. In
+                                    // that case ki_nyu_db_data stays null.
+                                    if (g_KiNyuArray.ContainsKey(ki_nyu_filename))
+                                        ki_nyu_db_data = (List<GalriVia.DiagramTools.Kkigou_dbase>)g_KiNyuArray[ki_nyu_filename];
+
+                                    tmpEntry = SharedResources.PerformLocalCircuitReferences(circ, Project);
+                                    FTCircuit.UpdateReferences(circ.Components, circ, Project, ki_nyu_db_data, tmpEntry,
+                                                               ki_nyu_filename, null);
+                                    FTCircuit.UpdateTagnumbers(circ.Components, circ, Project, out bool _, tmpEntry,
+                                                               null, AppSettings.TagNumberMode, null);
+                                    FTCircuit.PrepareDrawPanel(circ, Project, DrawPanel);
+                                    options.ParentCircuitEditorConnectionList = circ.CircuitEditorConnectionList;
+                                    rect = circ.GetRealExtent(active_page, options);
+                                    rect.Inflate(4, 4);
+                                    Dlg.SetExtent((int)rect.Width, (int)rect.Height);
+
+                                    // Restores the handle before the draw. After the draw, the
+                                    // handle is read back. If DrawCircuit closed the document
+                                    // (single-page PDF), it reads back as zero, and the next
+                                    // circuit starts a fresh file.
+                                    SharedResources.PDF = org_pdf;
+                                    // Saving in the background is only allowed when exactly one
+                                    // circuit is exported. With several circuits, each file is
+                                    // written before the next is drawn. A false return means the
+                                    // user pressed Cancel on an error message, and the whole
+                                    // export stops.
+                                    if (DrawCircuit(circ, active_page, current_file, Dlg, Dlg.selection_for_print ? Path.GetFileNameWithoutExtension(Project.file_name) : circ.description, sz == 1))
+                                    {
+                                        org_pdf = SharedResources.PDF;
+                                        SharedResources.PDF = IntPtr.Zero;
+
+                                        if (!Dlg.MultiPagePDF || Dlg.format != "PDF")
+                                        {
+                                            nr++;
+                                            // Numbered files are derived from the chosen name. For
+                                            // example, with "c:\out\plan.png", the first file is
+                                            // plan.png, then plan_2.png, plan_3.png and so on.
+                                            // This happens for every format except a multi-page
+                                            // PDF, where all pages go to one file.
+                                            current_file = Path.GetFileNameWithoutExtension(file_name) + "_" + nr.ToString();
+                                            current_file = Path.Combine(Path.GetDirectoryName(file_name),
+                                                                        current_file + Path.GetExtension(file_name));
+                                        }
+                                    }
+                                    else
+                                    {
+                                        aborted = true;
+                                        break;
+                                    }
+
+                                    circ.CurrentPage++;
+                                }
+
+                                // Leaves the circuit loop and skips the page restore. The outer
+                                // check then leaves the pass loop as well.
+                                if (aborted)
+                                    break;
+
+                                // Restores the page shown before export, then recalculates and
+                                // redraws, because the export loop changed CurrentPage.
+                                circ.CurrentPage = backup_page;
+                                circ.RecalculateConnections();
+                                circ.SetChangedFlag();
+                                InvalidateAllViews(circ, true);
+                            }
+                            else
+                            {
+                                using (CircuitEditor editor = new CircuitEditor(this, circ))
+                                {
+                                    try
+                                    {
+                                        int dpi = Dlg.res;
+                                        rect = new RectangleD(new PointD(0, 0), editor.Circuit.PDFStandardConform.GetSize());
+                                        int pxW = (int)(rect.Width * dpi / Dlg.res);
+                                        int pxH = (int)(rect.Height * dpi / Dlg.res);
+
+                                        using (Bitmap bm = new Bitmap(pxW, pxH))
+                                        {
+                                            bm.SetResolution(dpi, dpi);
+
+                                            editor.ChangeLayout(CircuitEditor.LayoutMode.Standard, false);
+                                            m_PartsListRow = 0;
+                                            m_PartsListColumn = 0;
+                                            rect.Inflate(4, 4);
+                                            // Picks the zoom that makes the inflated extent fit
+                                            // the bitmap on both axes.
+                                            ExportZoom = System.Math.Min(bm.Width / rect.Width, bm.Height / rect.Height);
+
+                                            Rectangle v = rect.ToRectangle();
+
+                                            using (Graphics gr = Graphics.FromImage(bm))
+                                            {
+                                                // Double buffering and the shared DrawPanel are
+                                                // forced on for PDF output and restored after the
+                                                // page loop.
+                                                bool double_buffering = SharedResources.m_DoubleBufferingEnabled;
+                                                if (pdf_multiple_pages)
+                                                {
+                                                    SharedResources.m_DoubleBufferingEnabled = true;
+                                                    if (SharedResources.DrawPanel == null)
+                                                        SharedResources.DrawPanel = new BasicDraw();
+                                                }
+
+                                                bool more_pages;
+                                                do
+                                                {
+                                                    gr.Clear(Color.White);
+                                                    SharedResources.PDF = org_pdf;
+
+                                                    if (pdf_multiple_pages)
+                                                    {
+                                                        int org_dpi = Dlg.res;	// org dialog value
+                                                        Dlg.res = dpi;		// dialog value of page
+                                                        // Dlg.res is temporarily set to the page dpi so that
+                                                        // the new PDF page is created at that resolution. It
+                                                        // is restored right after.
+                                                        CopyConfigToDialog(circ, Dlg, Dlg.selection_for_print
+                                                                                          ? Path.GetFileNameWithoutExtension(
+                                                                                                Project.file_name)
+                                                                                          : circ.description);
+                                                        // The export zoom combines resolution and scale. For
+                                                        // example, 300 dpi at 50 % gives 3.0 * 0.5 = 1.5.
+                                                        double actual_zoom = Dlg.scale / 100f; // scale in export dialog
+                                                        // This overrides the fit-to-bitmap ExportZoom
+                                                        // computed above whenever the output is a multi-page
+                                                        // PDF.
+                                                        ExportZoom = (Dlg.res / 100.0) * actual_zoom;
+                                                        Dlg.res = org_dpi;
+                                                    }
+
+                                                    // DrawPage returns true while the parts list still
+                                                    // has rows or columns left. m_PartsListRow and
+                                                    // m_PartsListColumn carry the position, and each
+                                                    // loop iteration emits one more page.
+                                                    more_pages = editor.View.DrawPage(circ.PartsListSettings, circ.Connections, gr, ref m_PartsListRow, ref m_PartsListColumn, v, 
+                                                                                      ExportZoom, false);
+
+                                                    if (pdf_multiple_pages)
+                                                    {
+                                                        // Records the page the circuit lands on, keyed by
+                                                        // circuit ID. The final pass can then resolve
+                                                        // references to it.
+                                                        if (SharedResources.PDFCreateDTCMap && SharedResources.PDFObjectRefPages != null && SharedResources.ExportPDF != null)
+                                                            SharedResources.PDFObjectRefPages[circ.ID] = SharedResources.PDFCreateDTCMapPage;
+                                                        
+                                                        circ.RecalculateConnections();
+                                                        SharedResources.DrawPanel.offsetX = SharedResources.DrawPanel.offsetY = 1.0;
+                                                        SharedResources.ExportDpi = dpi;
+                                                        using (Graphics bmgr2 = CreateGraphics())
+                                                        {
+                                                            SharedResources.DrawPanel.Draw(bmgr2, 0, 0, new RectangleD());
+                                                        }
+
+                                                        SharedResources.DrawPanel.Clear(true);
+                                                    }
+
+                                                    ImageFormat image_format;
+                                                    if (ImageFormats.TryGetImageFormat(Dlg.format, out image_format))
+                                                        bm.Save(current_file, image_format);
+
+                                                    // Takes back the possibly re-created PDF handle and
+                                                    // clears the shared one, matching the schematic
+                                                    // path.
+                                                    org_pdf = SharedResources.PDF;
+                                                    SharedResources.PDF = IntPtr.Zero;
+
+                                                    if (!Dlg.MultiPagePDF || Dlg.format != "PDF")
+                                                    {
+                                                        nr++;
+                                                        current_file = Path.GetFileNameWithoutExtension(file_name) + "_" +
+                                                                       nr.ToString();
+                                                        current_file = Path.Combine(Path.GetDirectoryName(file_name),
+                                                                                    current_file + Path.GetExtension(file_name));
+                                                    }
+                                                }
+                                                while (more_pages);
+
+                                                if (pdf_multiple_pages)
+                                                {
+                                                    SharedResources.m_DoubleBufferingEnabled = double_buffering;
+                                                    SharedResources.DrawPanel = null;
+                                                }
+                                            }
+                                        }
+                                    }
+                                    catch
+                                    {
+                                    }
+                                }
+
+                                circ.RecalculateConnections();
+                                circ.SetChangedFlag();
+                                InvalidateAllViews(circ, true);
+                            }
+
+                            // Progress advances per circuit. With 4 circuits it reads 0, 25, 50,
+                            // 75, and the final SetValue(100) completes it.
+                            if (m_progress != null && sz > 0)
+                                m_progress.SetValue((cnt++ * 100) / sz);
+                        }
+
+                        if (aborted)
+                            break;
+
+                        // The first pass is over, so the next pass writes real page sizes instead
+                        // of counting.
+                        SharedResources.PDFCreateDTCMap = false;
+                    }
+
+                    // The document is closed once at the end, only when nothing was aborted and a
+                    // handle is still open. This is the case for a multi-page PDF.
+                    if (!aborted && org_pdf != IntPtr.Zero)
+                    {
+                        SharedResources.PDF = org_pdf;
+                        PDFclose(file_name);
+                    }
+                }
+
+                if (m_progress != null)
+                {
+                    m_progress.SetValue(100);
+                    m_progress.Close();
+                }
+
+                return true;
+            }
+            catch
+            {
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Creates the managed PDF wrapper alongside the native document when PDF export is
+        /// enabled. The native creator is always called, and its handle is the return value.
+        /// </summary>
+        private static IntPtr FTPDFcreatePDF(int dpi, double widthInCm, double heightInCm)
+        {
+            if (SharedResources.IsEnabled(SharedResources.Setting.ExportPDF))
+            {
+                try
+                {
+                }
+                catch
+                {
+                }
+
+                // Global wrapper
+                SharedResources.ExportPDF = new PDF(widthInCm, heightInCm);
+                SharedResources.ExportPDF.dpi = dpi;
+                SharedResources.ExportPDF.SetPenCap(System.Drawing.Drawing2D.LineCap.Round);
+                if (SharedResources.PDFCreateDTCMapColor != Color.Transparent)
+                    SharedResources.ExportPDF.SetStrokeColor(SharedResources.PDFCreateDTCMapColor, true);
+                else
+                    SharedResources.ExportPDF.SetStrokeColor(-1, -1, -1, -1, true);
+
+                // In the counting pass, the page size is not set. Only the reference-map page
+                // counter advances.
+                if (SharedResources.PDFCreateDTCMap)
+                    SharedResources.PDFCreateDTCMapPage++;
+                else
+                {
+					SharedResources.ExportPDF.SetPageSize();
+                }
+            }
+            return FTPDFcreatePDFX(dpi, widthInCm, heightInCm);
+        }
+
+        /// <summary>
+        /// Appends a page. In the counting pass it only advances the counter. Otherwise it sizes
+        /// the managed wrapper's new page. The native call always runs.
+        /// </summary>
+        private static IntPtr FTPDFnewPage(IntPtr pdf, int dpi, double widthInCm, double heightInCm)
+        {
+            if (SharedResources.IsEnabled(SharedResources.Setting.ExportPDF))
+            {
+                if (SharedResources.PDFCreateDTCMap)
+                    SharedResources.PDFCreateDTCMapPage++;
+                else if (SharedResources.ExportPDF != null)
+                {
+                    SharedResources.ExportPDF.SetPageSize(widthInCm, heightInCm);
+                }
+            }
+            return FTPDFnewPageX(pdf, dpi, widthInCm, heightInCm);
+        }
+
+        /// <summary>
+        /// Drops the managed wrapper, then releases the native handle.
+        /// </summary>
+        private static void FTPDFdeletePDF(IntPtr pdf)
+        {
+            if (SharedResources.IsEnabled(SharedResources.Setting.ExportPDF) && SharedResources.ExportPDF != null)
+                SharedResources.ExportPDF = null;
+            FTPDFdeletePDFX(pdf);
+        }
+
+        /// <summary>
+        /// Returns 0 on success and 1 on failure. When the managed wrapper exists, only it saves.
+        /// </summary>
+        private static int FTPDFsavePDF(IntPtr pdf,
+                                        [MarshalAs(UnmanagedType.LPWStr)] String filename,
+                                        int openPdf)
+        {
+            if (SharedResources.IsEnabled(SharedResources.Setting.ExportPDF))
+            {
+                if (SharedResources.ExportPDF != null)
+                {
+                    if (!SharedResources.ExportPDF.save(filename, !(openPdf == 0)))
+                        return 1;
+                    return 0;
+                }
+                else
+                {
+                    // Without a managed wrapper, the native writer saves beside the requested
+                    // file. For example, "plan.pdf" becomes "plan.old.pdf".
+                    filename = Path.ChangeExtension(filename, ".old.pdf");
+                }
+            }
+            return FTPDFsavePDFX(pdf, filename, openPdf);
+        }
+
+        /// <summary>
+        /// Writes one page of a circuit as DXF, PDF page, WMF or bitmap. Returns false only when
+        /// the user picks Cancel in a failure message, and the caller treats that as an abort.
+        /// </summary>
+        private bool DrawCircuit(FTCircuit circ, long active_page, String file_name, ExportSettingsForm Dlg, String description, bool save_async)
+        {
+            Update();
+
+            // If a background save is still running and cancel was not pressed, that job is
+            // cancelled and this call reports success without drawing.
+            if (m_exportbackgroundworker.IsBusy && !IsCancelBtnPressed(ref m_bCancelExport))
+            {
+                m_exportbackgroundworker.CancelAsync();
+                return true;
+            }
+
+            FTDraw.OptionSet options = new FTDraw.OptionSet(true, true, true, true, true, true, true);
+            options.DesignMode = true;
+            options.Editor = true;
+            options.ParentProject = circ.ParentProject;
+            options.ParentCircuitEditorConnectionList = circ.CircuitEditorConnectionList;
+
+            RectangleD rect = circ.GetRealExtent(active_page, options);
+            rect.Inflate(4, 4);
+
+            // For example, res 300 and scale 50 % give zoom = 3.0 * 0.5 = 1.5.
+            double scale = Dlg.scale / 100f;
+            double width = Math.Abs(Dlg.ImageWidth);
+            double height = Math.Abs(Dlg.ImageHeight);
+            double zoom = Dlg.res / 100.0 * scale;
+
+            if (Dlg.format == "DXF")
+            {
+                DxfImageExport dxf = new DxfImageExport(RegKeyExport, RegKeyImport);
+                if (!dxf.Open(file_name, circ, zoom, options, active_page, Dlg.DxfOptions))
+                {
+                    if (MessageBox.Show(file_name + "\n" + SharedResources.TransProg("~MessageFailedToSaveFile"), "FluidSIM",
+                                        MessageBoxButtons.OKCancel, MessageBoxIcon.Hand) == DialogResult.Cancel)
+                        return false;
+                }
+                else
+                {
+                    AddFileToRecentlyUsed(file_name);
+                }
+                InitForm();
+                return true;
+            }
+            if (Dlg.format == "PDF")
+            {
+                if (SharedResources.PDFEnabled)
+                {
+                    String path = Directory.GetCurrentDirectory();
+                    // The PDF library is run with the program directory as the current directory.
+                    // The previous directory is restored afterwards.
+                    Directory.SetCurrentDirectory(SharedResources.FluidSIM_Directory);
+                    try
+                    {
+                        CopyConfigToDialog(circ, Dlg, description);
+
+                        bool i = SharedResources.m_DoubleBufferingEnabled;
+                        SharedResources.m_DoubleBufferingEnabled = true;
+
+                        if(SharedResources.DrawPanel == null)
+                            SharedResources.DrawPanel = new BasicDraw();
+
+                        using (Graphics gr = CreateGraphics())
+                        {
+                            circ.RecalculateConnections();
+                            SharedResources.DrawPanel.offsetX = SharedResources.DrawPanel.offsetY = 1;
+                            SharedResources.ExportDpi = Dlg.res;
+                            // Stores the zoom without the scale factor, which is res / 100.
+                            SharedResources.ExportScale = zoom / scale;
+                            circ.Draw(gr, active_page, new PointD(0, 0), 
+                                                  SharedResources.DrawPanel.zoom = zoom * 0.9999 / 1.016, false, true, 
+                                                  GetParentProject(circ), GetConnectionList(circ), null);
+                            SharedResources.DrawPanel.Clear(true);
+                        }
+
+                        SharedResources.m_DoubleBufferingEnabled = i;
+                        SharedResources.DrawPanel = null;
+
+						// In single-page mode, every call writes and closes its own file. This
+						// leaves SharedResources.PDF at zero, so the next call starts a new
+						// document.
+						if (!Dlg.MultiPagePDF)
+							PDFclose(file_name);
+					}
+                    catch
+                    {
+                        // After a failure, the handle is dropped so that the next call creates a
+                        // new document.
+                        SharedResources.PDF = new IntPtr(0);
+                        if (MessageBox.Show(file_name + "\n" + SharedResources.TransProg("~MessageFailedToSaveFile"), "FluidSIM",
+                                            MessageBoxButtons.OKCancel, MessageBoxIcon.Hand) == DialogResult.Cancel)
+                            return false;
+                    }
+                    Directory.SetCurrentDirectory(path);
+                }
+                InitForm();
+                return true;
+            }
+
+            try
+            {
+                Bitmap bmp = null;
+                Metafile mf = null;
+                Graphics gr = null;
+                int sections = 1;
+                List<System.IO.MemoryStream> multiple_bitmaps = null;
+
+                if (Dlg.format == "WMF")
+                {
+                    using (var tmpWMFG = ActiveEditor.DrawPanel.CreateGraphics())
+                    {
+                        // The metafile only needs the screen HDC to take its reference resolution,
+                        // so the HDC is released right after construction.
+                        mf = new Metafile(file_name, tmpWMFG.GetHdc());
+                        tmpWMFG.ReleaseHdc();
+                    }
+                    gr = Graphics.FromImage(mf);
+                }
+                else
+                {
+                    PixelFormat pxF = PixelFormat.Format24bppRgb;
+                    if(Dlg.ColorDepth == 16)
+                        pxF = PixelFormat.Format16bppRgb555;
+
+                    while(true) {
+                        try {
+                            // Bitmaps over 1e8 pixels are drawn as horizontal strips so that no
+                            // single bitmap has to hold the whole image. For example, 20000 x
+                            // 10000 = 2e8 pixels, which takes this path. Strips are always 24 bpp,
+                            // even when 16 bpp was requested.
+                            if(sections < 2 && width * height > 1e8)
+                            {
+                                pxF = PixelFormat.Format24bppRgb;
+                                // avoid out of memory
+                                sections *= MaxOpenPassedFilesItems;
+                                // The sections count is multiplied by MaxOpenPassedFilesItems
+                                // until it reaches height * 16. Each continue goes round again
+                                // without allocating anything. Once sections is 2 or more, this
+                                // branch is skipped and the strip bitmap is allocated.
+                                if((sections) < (height * 16)) 
+                                    continue;
+                            }
+                            bmp = new Bitmap((int)width, (int)(height / sections), pxF);
+                            break;
+                        } catch {
+                            // Allocation failed, so the strip count grows again and the bitmap
+                            // becomes 24 bpp. The loop gives up once sections reaches height * 16.
+                            // After that, bmp may still be null.
+                            pxF = PixelFormat.Format24bppRgb;
+                            // avoid out of memory
+                            sections *= MaxOpenPassedFilesItems;
+                            if(sections < (height * 16))
+                                continue;
+                            break;
+                        }
+                    }
+
+                    gr = Graphics.FromImage(bmp);
+                }
+
+                gr.Clear(Color.White);
+                double x = rect.Left;
+                double y = rect.Top;
+
+                if (bmp != null && sections > 1)
+                {
+                    int ind = 0;
+
+                    // convert bitmap into little parts of png fragments
+                    multiple_bitmaps = new List<System.IO.MemoryStream>();
+
+                    while (ind++ <= sections)
+                    {
+                        gr.Clear(Color.White);
+                        // Each strip uses the same draw factor as the single-bitmap path, so the
+                        // assembled strips match an unsplit export.
+                        circ.Draw(gr, active_page, new PointD(x, y),
+                                                            (zoom * 0.9999) / 1.016, false, false, 
+                                                            null, GetConnectionList(circ), null);
+
+                        // keep the PNG fragment in memory
+                        MemoryStream ms = new MemoryStream();
+                        bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                        multiple_bitmaps.Add(ms);
+                        
+                        // Advances the origin by one strip height in circuit units. This is the
+                        // inverse of the factor passed to circ.Draw, so consecutive strips join
+                        // without gaps or overlap. For example, a 1000 px strip at zoom 2 advances
+                        // y by 1000 / 2 / 0.9999 * 1.016 ≈ 508.05.
+                        y += (bmp.Height / zoom / 0.9999) * 1.016;
+                    }
+
+                    gr.Dispose();
+                    gr = null;
+                }
+                else
+                {
+                    circ.Draw(gr, active_page, new PointD(x, y),
+                                                        (zoom * 0.9999) / 1.016, false, false, 
+                                                        null, GetConnectionList(circ), null);
+                    gr.Dispose();
+                    gr = null;
+
+                    try
+                    {
+                        // MakeTransparent() with no argument uses the bottom-left pixel's colour.
+                        // After Clear(Color.White), that pixel is normally white.
+                        if (Dlg.format == "PNG")
+                            bmp.MakeTransparent();
+                    }
+                    catch
+                    {
+                    }
+                }
+                if (mf != null)
+                    mf.Dispose();
+                else if (bmp != null)
+                {
+                    float dpi = Dlg.res;
+                    bmp.SetResolution(dpi, dpi);
+
+                    // In asynchronous mode, the worker takes ownership of bmp. The bitmap is
+                    // disposed here only when no job could be started.
+                    if (save_async)
+                    {
+                        bool cancel_pending = false;
+                        // cancel pending jobs
+                        if (m_exportbackgroundworker.IsBusy)
+                        {
+                            if (!IsCancelBtnPressed(ref m_bCancelExport))
+                            {
+                                m_exportbackgroundworker.CancelAsync();
+                                cancel_pending = true;
+                            }
+                        }
+
+                        if (!cancel_pending && !m_exportbackgroundworker.IsBusy)
+                            m_exportbackgroundworker.RunWorkerAsync(new object[] {file_name, Dlg.format, bmp, multiple_bitmaps, (int)height, Dlg.ColorDepth, AppSettings.DesignMode});
+                        else if (bmp != null)
+                            bmp.Dispose();
+
+                        // Requests cancellation whenever the cancel button has not been pressed.
+                        if (!IsCancelBtnPressed(ref m_bCancelExport))
+                            m_exportbackgroundworker.CancelAsync();
+                    }
+                    else
+                    {
+                        // PDFExporter returns the bitmap it was given, or a replacement, and this
+                        // caller disposes whatever comes back.
+                        bmp = PDFExporter(file_name, Dlg.format, bmp, multiple_bitmaps, (int)height, Dlg.ColorDepth, AppSettings.DesignMode, null);
+                        if (bmp != null)
+                            bmp.Dispose();
+                    }
+                }
+            }
+            catch
+            {
+                if (MessageBox.Show(file_name + "\n" + SharedResources.TransProg("~MessageFailedToSaveFile"), "FluidSIM",
+                                    MessageBoxButtons.OKCancel, MessageBoxIcon.Hand) == DialogResult.Cancel)
+                    return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Saves and frees the current PDF document and resets the shared handle to zero even when
+        /// the save fails. On failure, only a message is shown.
+        /// </summary>
+        private void PDFclose(string file_name)
+        {
+            try
+            {
+                int val = FTPDFsavePDF(SharedResources.PDF, file_name, 0);
+                FTPDFdeletePDF(SharedResources.PDF);
+                SharedResources.PDF = new IntPtr(0);
+
+                if (val != 0)
+                    throw new Exception(file_name);
+
+                AddFileToRecentlyUsed(file_name);
+            }
+            catch
+            {
+                MessageBox.Show(file_name + "\n" + SharedResources.TransProg("~MessageFailedToSaveFile"), "FluidSIM", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+        /// <summary>
+        /// Starts a new PDF document, or appends a page when one is already open, sized from the
+        /// circuit's PDF settings. Errors are swallowed, so the directory restore below always
+        /// runs.
+        /// </summary>
+        private void CopyConfigToDialog(FTCircuit circ, ExportSettingsForm Dlg, String description)
+        {
+            string path = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(SharedResources.FluidSIM_Directory);
+            try
+            {
+                if (SharedResources.PDF != IntPtr.Zero)
+                {
+                    // The sizes are divided by 10 to give the centimetre values the helpers take,
+                    // for example 297 becomes 29.7. Landscape passes Width and Height in order,
+                    // and portrait swaps them.
+                    if (circ.PDFStandardConform.SizeLandscape)
+                        SharedResources.PDF = FTPDFnewPage(SharedResources.PDF, Dlg.res, (circ.PDFStandardConform.Width) / 10.0, (circ.PDFStandardConform.Height) / 10.0);
+                    else
+                        SharedResources.PDF = FTPDFnewPage(SharedResources.PDF, Dlg.res, (circ.PDFStandardConform.Height) / 10.0, (circ.PDFStandardConform.Width) / 10.0);
+
+                }
+                else
+                {
+                    if (circ.PDFStandardConform.SizeLandscape)
+                        SharedResources.PDF = FTPDFcreatePDF(Dlg.res, (circ.PDFStandardConform.Width) / 10.0, (circ.PDFStandardConform.Height) / 10.0);
+                    else
+                        SharedResources.PDF = FTPDFcreatePDF(Dlg.res, (circ.PDFStandardConform.Height) / 10.0, (circ.PDFStandardConform.Width) / 10.0);
+
+                    // Producer and title are set only when a document is created, not for later
+                    // pages.
+                    FTPDFsetProducer(SharedResources.PDF, "FluidSIM (" + CurrentEdition + ")");
+                    FTPDFsetTitle(SharedResources.PDF, description);
+                }
+            }
+            catch
+            {
+            }
+
+            Directory.SetCurrentDirectory(path);
+        }
+
+        #region EventHandlers
+
+        /// <summary>
+        /// Starts the tool that belongs to the menu item. Choosing an item that is already checked
+        /// only unchecks it.
+        /// </summary>
+        private void miAddLineDrawEvent_Handler(ToolStripMenuItem menu_item)
+        {
+            if (ActiveEditor != null && ActiveEditor.Circuit != null)
+            {
+                ActiveEditor.ResetToolMode();
+
+                if (!menu_item.Checked)
+                {
+                    if (menu_item == MenuItemDrawConductionLine)
+                    {
+                        try
+                        {
+                            // A negative width means the conduction-line dialog has not been used
+                            // yet, so it is seeded from the application settings. Later calls
+                            // reuse the last accepted values.
+                            if (m_LastLineWidth < 0)
+                            {
+                                m_LastLineWidth = AppSettings.DefaultLineWidth;
+                                m_LastImperial = AppSettings.ImperialUnit;
+                            }
+
+                            LineDiaDlg LineDlg = new LineDiaDlg(ActiveEditor.Panel, false, true, false, m_LastConductionType, m_LastImperial, m_LastLineWidth, m_bSyncConductor, m_LastSwitchType, m_LastLengthType, m_LastXRatioType, m_MouseEventLengthType, m_iXDefault);
+
+                            bool bOK = true;
+
+                            if (LineDlg.ShowDialog(this) == DialogResult.OK)
+                            {
+                                m_LastConductionType = LineDlg.ConductionTypeIndex;
+                                m_LastLineWidth = LineDlg.distance;
+                                m_LastImperial = LineDlg.unit;
+                                m_bSyncConductor = LineDlg.SyncConductor;
+                                m_LastSwitchType = LineDlg.SwitchTypeIndex;
+                                m_LastLengthType = LineDlg.LengthTypeIndex;
+                                m_MouseEventLengthType = LineDlg.MouseEditorLengthType;
+                                m_LastXRatioType = LineDlg.XRatioType;
+                                m_iXDefault = LineDlg.iXRatioDefault;
+                            }
+                            else
+                                bOK = false;
+
+                            // The line tool starts only when the dialog was confirmed. Cancelling
+                            // keeps the previous remembered values.
+                            if (bOK)
+                                ActiveEditor.AddConductionLine(LineDlg.ConductionType, LineDlg.iSwitchType);
+                        }
+                        catch
+                        {
+                        }
+                    }
+                    else if (menu_item == MenuItemDrawLine)
+                        ActiveEditor.AddStraightLine();
+                    else if (menu_item == MenuItemDrawRectangle)
+                        ActiveEditor.AddRectangle();
+                    else if (menu_item == MenuItemDrawCircle)
+                        ActiveEditor.AddCircle();
+                    else if (menu_item == MenuItemDrawEllipse)
+                        ActiveEditor.AddEllipse();
+                    else if (menu_item == MenuItemDrawText)
+                        ActiveEditor.AddText();
+                    else if (menu_item == MenuItemDrawStaticTable)
+                        ActiveEditor.AddTable();
+                    else if (menu_item == MenuItemDrawImage)
+                        ActiveEditor.AddClipart();
+                    else if (menu_item == MenuItemDrawPartsList)
+                        ActiveEditor.AddPartsList();
+                    else if (menu_item == MenuItemDrawPolyLine)
+                        ActiveEditor.AddPolyLine();
+                    else if (menu_item == MenuItemDrawCable)
+                        ActiveEditor.AddCable();
+                    else if (menu_item == MenuItemDrawTerminalAssignmentDiagram)
+                        ActiveEditor.AddTerminalDiagram();
+                    else if (menu_item == MenuItemDrawCableMap)
+                        ActiveEditor.AddMap();
+                    else if (menu_item == MenuItemDrawCableList)
+                        ActiveEditor.AddCableList();
+                    else if (menu_item == MenuItemDrawTubeList)
+                        ActiveEditor.AddTubeList();
+                    else if (menu_item == MenuItemDrawWiringList)
+                        ActiveEditor.AddWireList();
+                    else if (menu_item == MenuItemDrawTerm)
+                        ActiveEditor.AddTerm();
+                    else if (menu_item == MenuItemDrawTerms)
+                        ActiveEditor.AddTerms();
+                    else if (menu_item == MenuItemDimH)
+                        ActiveEditor.AddDimHorizontal();
+                    else if (menu_item == MenuItemDimV)
+                        ActiveEditor.AddDimVertical();
+                    else if (menu_item == MenuItemDimD)
+                        ActiveEditor.AddDimDiagonal();
+                    else if (menu_item == MenuItemDimA)
+                        ActiveEditor.AddDimAngular();
+                    else if (menu_item == MenuItemDimF)
+                        ActiveEditor.AddRadius();
+                    else if (menu_item == MenuItemInsertVirtualVoltageMeter)
+                        ActiveEditor.AddVirtualMeter(FTComponentData.e_MeasurementValue.CurrentVoltage);
+                    else if (menu_item == MenuItemInsertVirtualCurrentMeter)
+                        ActiveEditor.AddVirtualMeter(FTComponentData.e_MeasurementValue.CurrentCurrent);
+                    else if (menu_item == MenuItemInsertVirtualPressureMeter)
+                        ActiveEditor.AddVirtualMeter(FTComponentData.e_MeasurementValue.AbsolutePressure);
+                    else if (menu_item == MenuItemInsertVirtualFlowMeter)
+                        ActiveEditor.AddVirtualMeter(FTComponentData.e_MeasurementValue.PneumaticMassFlow);
+                    else if (menu_item == MenuItemInsertVirtualUniversalMeter)
+                        ActiveEditor.AddVirtualMeter(FTComponentData.e_MeasurementValue.None);
+                    else if (menu_item == MenuItemActivateRepairMode)
+                        ActiveEditor.AddRepairBox();
+
+                    // Holding Shift while choosing the command flips the new object.
+                    if ((ModifierKeys & Keys.Shift) == Keys.Shift)
+                        ActiveEditor.FlipNew();
+
+                    ActiveEditor.InvalidateAllViews(false);
+                }
+                else
+                    menu_item.Checked = false;
+
+                InitForm();
+            }
+        }
+
+        private void miAddLineDrawEvent_handler(object sender, System.EventArgs e)
+        {
+            // Leaves zoom and pan modes before the tool is reset.
+            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+
+            if (ActiveEditor != null)
+            {
+                ActiveEditor.ResetToolMode();
+                InitForm();
+            }
+        }
+
+        private void miImportDataEvent_Handler(object sender, System.EventArgs e)
+        {
+            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
+        }
+
+        private void miSchaltplanLinieEinfuegenEvent_Handler(object sender, System.EventArgs e)
+        {
+            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
+        }
+
+        private void miHTSchichtEditEinfuegenEvent_Handler(object sender, System.EventArgs e)
+        {
+            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
+        }
+
+        private void miResize_Click(object sender, System.EventArgs e)
+        {
+            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
+        }
+
+        private void miEditieren_Click(object sender, System.EventArgs e)
+        {
+            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
+        }
+
+        private void miEditorWireChange_Click(object sender, System.EventArgs e)
+        {
+            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
+        }
+
+        private void miLinieObjektEinfuegen_Click(object sender, System.EventArgs e)
+        {
+            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
+        }
+
+        private void miAchsenObjektEinfuegen_Click(object sender, System.EventArgs e)
+        {
+            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
+        }
+
+        private void miBemassungsLinieObjektEinfuegen_Click(object sender, System.EventArgs e)
+        {
+            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
+        }
+
+        private void miHTSchichtEditErase_Click(object sender, System.EventArgs e)
+        {
+            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
+        }
+
+        private void miInsertVirtualMeter_Click(object sender, System.EventArgs e)
+        {
+            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
+        }
+
+        private void miInsertTerminal_Click(object sender, System.EventArgs e)
+        {
+            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
+        }
+
+        private void miInsertList_Click(object sender, System.EventArgs e)
+        {
+            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
+        }
+
+        private void miRepairMode_Click(object sender, System.EventArgs e)
+        {
+            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
+        }
+
+        /// <summary>
+        /// The toolbar buttons reuse the menu handlers by passing the matching menu item as the
+        /// sender, because the shared handler dispatches on that item.
+        /// </summary>
+        private void tbEditorLinie_Click(object sender, System.EventArgs e) => miHTSchichtEditEinfuegenEvent_Handler(MenuItemDrawConductionLine, e);
+        private void tbEditorLineObject_Click(object sender, System.EventArgs e) => miImportDataEvent_Handler(MenuItemDrawLine, e);
+        #endregion EventHandlers
+    }
+}

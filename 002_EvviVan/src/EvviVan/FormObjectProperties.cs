@@ -1,0 +1,989 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using GalriVia;
+using FTLib.Model.Parameters;
+
+namespace EvviVan
+{
+    public partial class FormObjectProperties : System.Windows.Forms.Form
+    {
+        /// <summary>
+        /// Adds a small red ellipse at connector idcon to the preview copy so the user can see
+        /// which port is meant. It only acts when the connector belongs to c. Any failure is
+        /// swallowed and leaves the preview unmarked.
+        /// </summary>
+        private void InitPreview(FTComponent c, FTComponent preview_comp, long idcon)
+        {
+            try
+            {
+                GalriVia.FTConnector connector = this.circ.get_connector_by_ID(idcon);
+                if (connector != null && (object)connector.component == (object)c)
+                {
+                    double previewWidth = preview_comp.GraphProps.extent.Width;
+                    Size clientSize = PreviewBox.ClientSize;
+                    // World units per preview pixel on each axis. Taking the larger one keeps the
+                    // marker about 4 pixels across at any zoom. Example: an extent 200 wide in a
+                    // 100-pixel box gives scale 2 and radius 8.
+                    double scaleX = previewWidth / clientSize.Width;
+                    double previewHeight = preview_comp.GraphProps.extent.Height;
+                    clientSize = PreviewBox.ClientSize;
+                    int Height = clientSize.Height;
+                    double scaleY = previewHeight / Height;
+                    double radius = Math.Max(scaleY, scaleX) * 4.0;
+                    double X = connector.GraphProps.position.X;
+                    double Y = connector.GraphProps.position.Y;
+                    // The layers of c and of its preview are matched by index. Stopping at the
+                    // shorter array keeps the index valid for both.
+                    int layerCount = Math.Min(c.GraphProps.Layers.Length, preview_comp.GraphProps.Layers.Length);
+                    for (int index = 0; index < layerCount; ++index)
+                    {
+                        // The connector's layer is found by reference identity, not by name. Only
+                        // the first matching layer gets the marker.
+                        if ((object)c.GraphProps.Layers[index] == (object)connector.layer)
+                        {
+                            FTComponent.ComponentGraphics.GraphicLayer.Primitive marker = new FTComponent.ComponentGraphics.GraphicLayer.Primitive();
+                            marker.SetEllipse(new PointD(X, Y), radius, radius / 2.0, Color.Black, Color.Red, LineStyle.STY_STDLINE, true);
+                            preview_comp.GraphProps.Layers[index].AddPrimitives(new FTComponent.ComponentGraphics.GraphicLayer.Primitive[1]
+                            {
+              marker
+                            });
+                            break;
+                        }
+                    }
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        /// <summary>
+        /// Fills the combo with layers 1..255 and selects the component's layer. Combo index 0 is
+        /// layer 1, so the selected index is layer - 1. If the component no longer exists, the
+        /// dialog closes.
+        /// </summary>
+        private void PopulateLayerList()
+        {
+            try
+            {
+                FTComponent objectById = this.circ.GetComponentById(this.componentId);
+                if (objectById == null)
+                {
+                    this.Close();
+                }
+                else
+                {
+                    this.LayerComboBox.SuspendLayout();
+                    this.LayerComboBox.Items.Clear();
+                    for (int index = 1; index < (int)byte.MaxValue + 1; ++index)
+                    {
+                        // Empty slots are filled in the circuit itself, not just in the list.
+                        // Every listed layer then has a LayerInfo afterwards.
+                        if (this.circ.Layers[index] == null)
+                            this.circ.Layers[index] = new GalriVia.FTCircuit.LayerInfo();
+                        string str = this.circ.Layers[index].description != null ? this.circ.Layers[index].description : "";
+                        this.LayerComboBox.Items.Add((object)(index.ToString() + " " + str));
+                    }
+                    int layer = objectById.GraphProps.layer;
+                    // Values outside 0..255 fall back to layer 1.
+                    if (layer < 0 || layer > (int)byte.MaxValue)
+                        layer = 1;
+                    this.LayerComboBox.SelectedIndex = layer - 1;
+                    this.LayerComboBox.ResumeLayout();
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        /// <summary>
+        /// Called by all three cylinder selectors whenever their choice changes. A cylinder-type
+        /// symbol whose first layer name ends in "0" is the rod-less body (see CT_S_0 below). It
+        /// clears and disables the rod choice; any other type re-enables it with the first rod as
+        /// default.
+        /// </summary>
+        private void CheckValveChanged(SymCtrl.SymbolSelector body)
+        {
+            if (body == this.CylinderTypeSelector)
+            {
+                FTComponent component = this.CylinderTypeSelector.component;
+                if (component != null && component.GraphProps.Layers != null && component.GraphProps.Layers.Length > 0)
+                {
+                    string name = component.GraphProps.Layers[0].name;
+                    if (name.EndsWith("0"))
+                    {
+                        this.PistonRodSelector.component = (FTComponent)null;
+                        this.PistonRodSelector.Enabled = false;
+                    }
+                    else
+                    {
+                        this.PistonRodSelector.Enabled = true;
+                        if (this.PistonRodSelector.component == null)
+                            this.PistonRodSelector.component = (FTComponent)this.PistonRodSelector.elements[0];
+                    }
+                }
+            }
+            this.OnRefreshChanged();
+        }
+
+        /// <summary>
+        /// Rebuilds the cylinder selectors from the template's layers and reads back the current
+        /// choices from c's layer names. isInitializing blocks UpdateComponent while the check
+        /// boxes and selectors are set here. Any exception, including a duplicate template layer
+        /// name on Add, aborts the rest silently; isInitializing is still cleared at the end.
+        /// </summary>
+        private void InitBody(FTComponent c, FTComponent template_comp)
+        {
+            this.isInitializing = true;
+            Dictionary<string, FTComponent> dictionary = new Dictionary<string, FTComponent>();
+            try
+            {
+                this.CylinderTypeSelector.elements = new ArrayList();
+                this.CylinderTypeSelector.draw = new SymCtrl.CallBackDelegate(this.CheckValveChanged);
+                this.PistonSelector.elements = new ArrayList();
+                this.PistonSelector.draw = new SymCtrl.CallBackDelegate(this.CheckValveChanged);
+                this.PistonRodSelector.elements = new ArrayList();
+                this.PistonRodSelector.draw = new SymCtrl.CallBackDelegate(this.CheckValveChanged);
+                this.PistonRodSelector.component = (FTComponent)null;
+                this.CylinderTypeSelector.component = this.PistonSelector.component = (FTComponent)null;
+                this.BodySpringLeftCheckBox.Checked = this.BodySpringRightCheckBox.Checked = false;
+                this.CushioningCheckBox.Checked = this.CushioningAdjustableCheckBox.Checked = this.CushioningShortCheckBox.Checked = false;
+                this.Connection1CheckBox.Checked = true;
+                this.StartPositionTrackBar.Value = 0;
+                foreach (FTComponent.ComponentGraphics.GraphicLayer templateLayer in template_comp.GraphProps.Layers)
+                {
+                    FTComponent part = new FTComponent(FTObject.ObjectType.Component);
+                    part.GraphProps.Layers = new FTComponent.ComponentGraphics.GraphicLayer[1];
+                    // Each template layer becomes a one-layer part whose reference is moved to 0,0
+                    // and whose extent is its own drawn size. This lets the selectors draw it on
+                    // its own.
+                    FTComponent.ComponentGraphics.GraphicLayer partLayer = templateLayer.Clone(true, true);
+                    part.GraphProps.Layers[0] = partLayer;
+                    partLayer.reference_x = partLayer.reference_y = 0.0;
+                    RectangleD realExtent = partLayer.GetRealExtent();
+                    part.GraphProps.extent = new GalriVia.SizeD(realExtent.Width, realExtent.Height);
+                    dictionary.Add(templateLayer.name, part);
+                    if (templateLayer.name.StartsWith("CT_"))
+                        this.CylinderTypeSelector.elements.Add((object)part);
+                    if (templateLayer.name.StartsWith("PS_"))
+                        this.PistonSelector.elements.Add((object)part);
+                    // Damped ("D") and "_5" rod variants are kept out of the rod list. Damping is
+                    // shown by the cylinder type instead and is stripped from the name below.
+                    if (templateLayer.name.StartsWith("PRS_") && (!templateLayer.name.Contains("D") && !templateLayer.name.EndsWith("_5")))
+                        this.PistonRodSelector.elements.Add((object)part);
+                }
+                try
+                {
+                    // Reversed so the selectors list the symbols in the opposite of template
+                    // order. The [0] defaults further down then pick the template's last entry.
+                    this.CylinderTypeSelector.elements.Reverse();
+                    this.PistonSelector.elements.Reverse();
+                    this.PistonRodSelector.elements.Reverse();
+                }
+                catch
+                {
+                }
+                double pistonX = 0.0;
+                double connectionX = 0.0;
+                bool transducer = false;
+                bool damped = false;
+                bool hasRod = false;
+                bool magneticLeft = false;
+                // Only layers that also exist in the template are considered. Name prefixes encode
+                // the features, so renaming a template layer silently drops that feature here.
+                foreach (FTComponent.ComponentGraphics.GraphicLayer layer in c.GraphProps.Layers)
+                {
+                    if (dictionary.ContainsKey(layer.name))
+                    {
+                        if (layer.name.StartsWith("CON"))
+                        {
+                            connectionX = layer.reference_x;
+                            if (layer.name.EndsWith("1"))
+                                this.Connection1CheckBox.Checked = true;
+                            else if (layer.name.EndsWith("1EX"))
+                                this.Connection1ExCheckBox.Checked = true;
+                            else
+                                this.Connection2CheckBox.Checked = true;
+                        }
+                        if (layer.name.StartsWith("MC_") && layer.name.EndsWith("_L"))
+                            magneticLeft = true;
+                        if (layer.name.StartsWith("SPL_"))
+                            this.BodySpringLeftCheckBox.Checked = true;
+                        if (layer.name.StartsWith("SPR_"))
+                            this.BodySpringRightCheckBox.Checked = true;
+                        if (layer.name.StartsWith("CU_"))
+                        {
+                            this.CushioningCheckBox.Checked = true;
+                            if (!layer.name.EndsWith("_1") && !layer.name.EndsWith("_4"))
+                                this.CushioningAdjustableCheckBox.Checked = true;
+                            if (layer.name.EndsWith("_4"))
+                                this.CushioningShortCheckBox.Checked = true;
+                        }
+                        if (layer.name.StartsWith("PS_") || layer.name.StartsWith("PT_"))
+                        {
+                            pistonX = layer.reference_x;
+                            if (layer.name.StartsWith("PT_"))
+                                transducer = true;
+                            // Transducer pistons (PT_) are shown as their plain PS_ counterpart in
+                            // the piston selector.
+                            string strA = layer.name.Replace("PT_", "PS_");
+                            foreach (FTComponent piston in this.PistonSelector.elements)
+                            {
+                                if (piston.GraphProps.Layers[0].name == strA)
+                                {
+                                    this.PistonSelector.component = piston;
+                                    break;
+                                }
+                            }
+                        }
+                        if (layer.name.StartsWith("PRS_") || layer.name.StartsWith("PRT_"))
+                        {
+                            hasRod = true;
+                            if (layer.name.StartsWith("PRT_"))
+                                transducer = true;
+                            if (layer.name.Contains("_D"))
+                                damped = true;
+                            // Transducer and damping/"_C" markers are stripped to find the plain
+                            // rod symbol the selector offers.
+                            string rodName = layer.name.Replace("PRT_", "PRS_");
+                            rodName = rodName.Replace("_D", "");
+                            rodName = rodName.Replace("_C", "");
+                            if (dictionary.ContainsKey(rodName))
+                                this.PistonRodSelector.component = dictionary[rodName];
+                        }
+                    }
+                }
+                try
+                {
+                    // Picks the cylinder type from three flags: rod present, transducer, damped. A
+                    // transducer with damping also splits on whether a left magnetic coupling
+                    // layer was found. A missing key throws and leaves the type to the [0] default
+                    // below.
+                    if (!hasRod)
+                        this.CylinderTypeSelector.component = dictionary["CT_S_0"];
+                    else if (!transducer && !damped)
+                        this.CylinderTypeSelector.component = dictionary["CT_S_1"];
+                    else if (!transducer && damped)
+                        this.CylinderTypeSelector.component = dictionary["CT_S_2"];
+                    else if (transducer && !damped)
+                        this.CylinderTypeSelector.component = dictionary["CT_T_1"];
+                    else if (transducer && damped)
+                        this.CylinderTypeSelector.component = !magneticLeft ? dictionary["CT_T_2_1"] : dictionary["CT_T_2_2"];
+                }
+                catch
+                {
+                }
+                FTParameterReal parameterByName1 = (FTParameterReal)c.Parameters.GetParameterByName("xStart");
+                FTParameterReal parameterByName2 = (FTParameterReal)c.Parameters.GetParameterByName("xMax");
+                // With valid xStart/xMax, the slider runs 0..1000 as the fraction xStart / xMax,
+                // clamped to 0..1. Example: xStart 25 and xMax 100 give Value 250. xMax must be
+                // above 0 to avoid dividing by zero.
+                if (parameterByName1 != null && parameterByName2 != null && parameterByName2.GetMoUnitValue() > 0.0)
+                {
+                    try
+                    {
+                        this.StartPositionTrackBar.Maximum = 1000;
+                        this.StartPositionTrackBar.TickFrequency = this.StartPositionTrackBar.Maximum / 10;
+                        this.StartPositionTrackBar.LargeChange = this.StartPositionTrackBar.Maximum / 10;
+                        this.StartPositionTrackBar.SmallChange = this.StartPositionTrackBar.Maximum / 100;
+                        this.xmax = parameterByName2.GetMoUnitValue();
+                        this.xstart = parameterByName1.GetMoUnitValue();
+                        double ratio = this.xstart / this.xmax;
+                        if (ratio < 0.0)
+                            ratio = 0.0;
+                        if (ratio > 1.0)
+                            ratio = 1.0;
+                        this.StartPositionTrackBar.Value = (int)((double)this.StartPositionTrackBar.Maximum * ratio);
+                    }
+                    catch
+                    {
+                    }
+                }
+                else
+                {
+                    // Without these parameters, the start position is guessed from the drawn
+                    // piston-to-connection distance in steps of 8. Over 8 gives 1 and over 32
+                    // gives 4; 8 or less keeps 0.
+                    double distance = pistonX - connectionX;
+                    if (distance > 32.0)
+                        this.StartPositionTrackBar.Value = 4;
+                    else if (distance > 24.0)
+                        this.StartPositionTrackBar.Value = 3;
+                    else if (distance > 16.0)
+                        this.StartPositionTrackBar.Value = 2;
+                    else if (distance > 8.0)
+                        this.StartPositionTrackBar.Value = 1;
+                }
+                // The two cushioning sub-options only make sense with cushioning on, so they are
+                // cleared and disabled without it.
+                if (!this.CushioningCheckBox.Checked)
+                    this.CushioningAdjustableCheckBox.Checked = this.CushioningShortCheckBox.Checked = false;
+                this.CushioningAdjustableCheckBox.Enabled = this.CushioningShortCheckBox.Enabled = this.CushioningCheckBox.Checked;
+                if (this.CylinderTypeSelector.component == null)
+                    this.CylinderTypeSelector.component = (FTComponent)this.CylinderTypeSelector.elements[0];
+                if (this.PistonSelector.component == null)
+                    this.PistonSelector.component = (FTComponent)this.PistonSelector.elements[0];
+                this.CylinderTypeSelector.Setup();
+                this.PistonSelector.Setup();
+                this.PistonRodSelector.Setup();
+            }
+            catch
+            {
+            }
+            this.isInitializing = false;
+        }
+
+        /// <summary>
+        /// Pushes the dialog state into c. Afterwards it converts the slider back to a stroke
+        /// value: xstart = xmax × Value / Maximum, so Value 250 of 1000 with xmax 100 gives 25.
+        /// Ignored while the selectors are being filled.
+        /// </summary>
+        private void UpdateComponent(FTComponent c, bool remove_lost_connector_obects)
+        {
+            if (this.isInitializing)
+                return;
+            c.UpdateComponentBody(this.circ.Components, remove_lost_connector_obects, this.StartPositionTrackBar.Value, this.StartPositionTrackBar.Maximum, this.Connection1CheckBox.Checked, this.Connection1ExCheckBox.Checked, this.Connection2CheckBox.Checked, this.BodySpringLeftCheckBox.Checked, this.BodySpringRightCheckBox.Checked, this.CushioningCheckBox.Checked, this.CushioningAdjustableCheckBox.Checked, this.CushioningShortCheckBox.Checked, this.CylinderTypeSelector.component, this.PistonSelector.component, this.PistonRodSelector.component);
+            try
+            {
+                if (this.StartPositionTrackBar.Maximum > 0)
+                    this.xstart = this.xmax * (double)this.StartPositionTrackBar.Value / (double)this.StartPositionTrackBar.Maximum;
+            }
+            catch
+            {
+            }
+        }
+
+        /// <summary>
+        /// Rebuilds the valve selectors for a valve with the given pin count and reads back c's
+        /// current layout. Positions 2..4 and all actuators start with a null entry meaning "none",
+        /// while position 1 has no such entry and can never be empty. isInitializing blocks preview
+        /// updates until the end.
+        /// </summary>
+        private void InitAdapter(FTComponent c, FTComponent template_comp, int pins)
+        {
+            this.isInitializing = true;
+            try
+            {
+                this.ValvePosition1Selector.elements = new ArrayList();
+                this.ValvePosition2Selector.elements = new ArrayList();
+                this.ValvePosition2Selector.elements.Add((object)null);
+                this.ValvePosition3Selector.elements = new ArrayList();
+                this.ValvePosition3Selector.elements.Add((object)null);
+                this.ValvePosition4Selector.elements = new ArrayList();
+                this.ValvePosition4Selector.elements.Add((object)null);
+                this.ValvePosition4Selector.component = (FTComponent)null;
+                this.ValvePosition1Selector.component = this.ValvePosition2Selector.component = this.ValvePosition3Selector.component = (FTComponent)null;
+                this.ValvePosition1Selector.draw = this.ValvePosition2Selector.draw = this.ValvePosition3Selector.draw = this.ValvePosition4Selector.draw = new SymCtrl.CallBackDelegate(this.UpdateInletOutletPosition);
+                this.ManualLeftSelector.draw = this.ManualRightSelector.draw = this.ActuationLeftSelector.draw = this.ActuationRightSelector.draw = this.MechanicalLeftSelector.draw = this.MechanicalRightSelector.draw = new SymCtrl.CallBackDelegate(this.UpdatePreview);
+                this.ManualLeftSelector.elements = new ArrayList();
+                this.ManualLeftSelector.elements.Add((object)null);
+                this.ManualRightSelector.elements = new ArrayList();
+                this.ManualRightSelector.elements.Add((object)null);
+                this.ActuationLeftSelector.elements = new ArrayList();
+                this.ActuationLeftSelector.elements.Add((object)null);
+                this.ActuationRightSelector.elements = new ArrayList();
+                this.ActuationRightSelector.elements.Add((object)null);
+                this.MechanicalLeftSelector.elements = new ArrayList();
+                this.MechanicalLeftSelector.elements.Add((object)null);
+                this.MechanicalRightSelector.elements = new ArrayList();
+                this.MechanicalRightSelector.elements.Add((object)null);
+                this.MechanicalLeftSelector.component = (FTComponent)null;
+                this.ManualLeftSelector.component = this.ActuationLeftSelector.component = (FTComponent)null;
+                this.MechanicalRightSelector.component = (FTComponent)null;
+                this.ManualRightSelector.component = this.ActuationRightSelector.component = (FTComponent)null;
+                this.SpringLeftCheckBox.Checked = this.PilotPressureLeftCheckBox.Checked = this.PilotLeftCheckBox.Checked = this.ExternalSupplyLeftCheckBox.Checked = false;
+                this.SpringRightCheckBox.Checked = this.PilotPressureRightCheckBox.Checked = this.PilotRightCheckBox.Checked = this.ExternalSupplyRightCheckBox.Checked = false;
+                this.DominantCheckBox.Checked = false;
+                Dictionary<string, FTComponent> dictionary = new Dictionary<string, FTComponent>();
+                FTComponent part;
+                FTComponent.ComponentGraphics.GraphicLayer partLayer;
+                RectangleD realExtent;
+                foreach (FTComponent.ComponentGraphics.GraphicLayer templateLayer in template_comp.GraphProps.Layers)
+                {
+                    // Layers with these prefixes are never turned into parts, so the EM checks in
+                    // the branches below never match from this loop.
+                    if (!templateLayer.name.StartsWith("APNEUEML") && !templateLayer.name.StartsWith("APNEUEMR") && (!templateLayer.name.StartsWith("AHYDEML") && !templateLayer.name.StartsWith("AHYDEMR")))
+                    {
+                        part = new FTComponent(FTObject.ObjectType.Component);
+                        part.GraphProps.Layers = new FTComponent.ComponentGraphics.GraphicLayer[1];
+                        partLayer = templateLayer.Clone(true, true);
+                        part.GraphProps.Layers[0] = partLayer;
+                        partLayer.reference_x = partLayer.reference_y = 0.0;
+                        realExtent = partLayer.GetRealExtent();
+                        part.GraphProps.extent = new GalriVia.SizeD(realExtent.Width, realExtent.Height);
+                        dictionary.Add(templateLayer.name, part);
+                        // Only body symbols for this pin count ("B<pins>_") are offered, and the
+                        // same part goes to all four position lists.
+                        if (templateLayer.name.StartsWith("B" + pins.ToString() + "_"))
+                        {
+                            this.ValvePosition1Selector.elements.Add((object)part);
+                            this.ValvePosition2Selector.elements.Add((object)part);
+                            this.ValvePosition3Selector.elements.Add((object)part);
+                            this.ValvePosition4Selector.elements.Add((object)part);
+                        }
+                        else if (templateLayer.name.StartsWith("AMANL"))
+                            this.ManualLeftSelector.elements.Add((object)part);
+                        else if (templateLayer.name.StartsWith("AMANR"))
+                            this.ManualRightSelector.elements.Add((object)part);
+                        else if (templateLayer.name.StartsWith("APNEUL") || templateLayer.name.StartsWith("AEML") || (templateLayer.name.StartsWith("APNEUEML") || templateLayer.name.StartsWith("AHYDL")) || templateLayer.name.StartsWith("AHYDEML"))
+                            this.ActuationLeftSelector.elements.Add((object)part);
+                        else if (templateLayer.name.StartsWith("APNEUR") || templateLayer.name.StartsWith("AEMR") || (templateLayer.name.StartsWith("APNEUEMR") || templateLayer.name.StartsWith("AHYDR")) || templateLayer.name.StartsWith("AHYDEMR"))
+                            this.ActuationRightSelector.elements.Add((object)part);
+                        else if (templateLayer.name.StartsWith("AMECHL"))
+                            this.MechanicalLeftSelector.elements.Add((object)part);
+                        else if (templateLayer.name.StartsWith("AMECHR"))
+                            this.MechanicalRightSelector.elements.Add((object)part);
+                    }
+                }
+                try
+                {
+                    // Reversed from index 1 so the leading null "none" entry stays first.
+                    this.ManualLeftSelector.elements.Reverse(1, this.ManualLeftSelector.elements.Count - 1);
+                    this.ManualRightSelector.elements.Reverse(1, this.ManualRightSelector.elements.Count - 1);
+                    this.ActuationLeftSelector.elements.Reverse(1, this.ActuationLeftSelector.elements.Count - 1);
+                    this.ActuationRightSelector.elements.Reverse(1, this.ActuationRightSelector.elements.Count - 1);
+                    this.MechanicalLeftSelector.elements.Reverse(1, this.MechanicalLeftSelector.elements.Count - 1);
+                    this.MechanicalRightSelector.elements.Reverse(1, this.MechanicalRightSelector.elements.Count - 1);
+                }
+                catch
+                {
+                }
+                double connectionX = 0.0;
+                foreach (FTComponent.ComponentGraphics.GraphicLayer layer in c.GraphProps.Layers)
+                {
+                    // The connection layer for this pin count gives the X that marks the initial
+                    // position.
+                    if (dictionary.ContainsKey(layer.name) && layer.name.Equals("CON" + pins.ToString()))
+                    {
+                        connectionX = layer.reference_x;
+                        break;
+                    }
+                }
+                int position = 1;
+                // Body layers fill positions 1..4 in the order they appear in c. A fifth or later
+                // body layer is counted but not shown. A body counts as initial when its reference
+                // X is within 2 units of the connection.
+                foreach (FTComponent.ComponentGraphics.GraphicLayer layer in c.GraphProps.Layers)
+                {
+                    if (dictionary.ContainsKey(layer.name))
+                    {
+                        if (layer.name.StartsWith("B" + pins.ToString() + "_"))
+                        {
+                            switch (position)
+                            {
+                                case 1:
+                                    this.ValvePosition1Selector.component = dictionary[layer.name];
+                                    this.InitialPosition1CheckBox.Checked = Math.Abs(layer.reference_x - connectionX) < 2.0;
+                                    break;
+                                case 2:
+                                    this.ValvePosition2Selector.component = dictionary[layer.name];
+                                    this.InitialPosition2CheckBox.Checked = Math.Abs(layer.reference_x - connectionX) < 2.0;
+                                    break;
+                                case 3:
+                                    this.ValvePosition3Selector.component = dictionary[layer.name];
+                                    this.InitialPosition3CheckBox.Checked = Math.Abs(layer.reference_x - connectionX) < 2.0;
+                                    break;
+                                case 4:
+                                    this.ValvePosition4Selector.component = dictionary[layer.name];
+                                    this.InitialPosition4CheckBox.Checked = Math.Abs(layer.reference_x - connectionX) < 2.0;
+                                    break;
+                            }
+                            ++position;
+                        }
+                        else if (layer.name.StartsWith("AMANL"))
+                            this.ManualLeftSelector.component = dictionary[layer.name];
+                        else if (layer.name.StartsWith("APNEUL") || layer.name.StartsWith("AEML") || (layer.name.StartsWith("APNEUEML") || layer.name.StartsWith("AHYDL")) || layer.name.StartsWith("AHYDEML"))
+                            this.ActuationLeftSelector.component = dictionary[layer.name];
+                        else if (layer.name.StartsWith("AMECHL"))
+                            this.MechanicalLeftSelector.component = dictionary[layer.name];
+                        else if (layer.name.StartsWith("SPL"))
+                            this.SpringLeftCheckBox.Checked = true;
+                        else if (layer.name.StartsWith("PLTL"))
+                            this.PilotLeftCheckBox.Checked = true;
+                        else if (layer.name.StartsWith("PPLTL"))
+                            this.PilotPressureLeftCheckBox.Checked = true;
+                        else if (layer.name.StartsWith("EXTSUPL"))
+                            this.ExternalSupplyLeftCheckBox.Checked = true;
+                        else if (layer.name.StartsWith("DOML"))
+                        {
+                            this.DominantCheckBox.Checked = true;
+                            if (layer.name.Equals("DOML1"))
+                                this.DominantLeftCheckBox.Checked = true;
+                        }
+                        else if (layer.name.StartsWith("AMANR"))
+                            this.ManualRightSelector.component = dictionary[layer.name];
+                        else if (layer.name.StartsWith("APNEUR") || layer.name.StartsWith("AEMR") || (layer.name.StartsWith("APNEUEMR") || layer.name.StartsWith("AHYDR")) || layer.name.StartsWith("AHYDEMR"))
+                            this.ActuationRightSelector.component = dictionary[layer.name];
+                        else if (layer.name.StartsWith("AMECHR"))
+                            this.MechanicalRightSelector.component = dictionary[layer.name];
+                        else if (layer.name.StartsWith("SPR"))
+                            this.SpringRightCheckBox.Checked = true;
+                        else if (layer.name.StartsWith("PLTR"))
+                            this.PilotRightCheckBox.Checked = true;
+                        else if (layer.name.StartsWith("PPLTR"))
+                            this.PilotPressureRightCheckBox.Checked = true;
+                        else if (layer.name.StartsWith("EXTSUPR"))
+                            this.ExternalSupplyRightCheckBox.Checked = true;
+                        else if (layer.name.StartsWith("DOMR"))
+                        {
+                            this.DominantCheckBox.Checked = true;
+                            if (layer.name.Equals("DOMR1"))
+                                this.DominantRightCheckBox.Checked = true;
+                        }
+                    }
+                }
+                int actuated;
+                int initialPosition;
+                // When the valve has an actuated position number and a positive posNoInit, that
+                // position is forced initial. It stays set only if a symbol exists there. The
+                // check boxes for other positions keep what the drawing gave them.
+                if (c.Parameters.TryGetIntValue("posNoActuated", out actuated) && actuated != 0 && (c.Parameters.TryGetIntValue("posNoInit", out initialPosition) && initialPosition > 0))
+                {
+                    switch (initialPosition)
+                    {
+                        case 1:
+                            this.InitialPosition1CheckBox.Checked = this.ValvePosition1Selector.component != null;
+                            break;
+                        case 2:
+                            this.InitialPosition2CheckBox.Checked = this.ValvePosition2Selector.component != null;
+                            break;
+                        case 3:
+                            this.InitialPosition3CheckBox.Checked = this.ValvePosition3Selector.component != null;
+                            break;
+                        case 4:
+                            this.InitialPosition4CheckBox.Checked = this.ValvePosition4Selector.component != null;
+                            break;
+                    }
+                }
+                if (this.ValvePosition1Selector.component == null)
+                    this.ValvePosition1Selector.component = (FTComponent)this.ValvePosition1Selector.elements[0];
+                // External supply only applies to a pilot-operated side.
+                this.ExternalSupplyLeftCheckBox.Enabled = this.PilotLeftCheckBox.Checked || this.PilotPressureLeftCheckBox.Checked;
+                this.ExternalSupplyRightCheckBox.Enabled = this.PilotRightCheckBox.Checked || this.PilotPressureRightCheckBox.Checked;
+                if (!this.DominantCheckBox.Checked)
+                {
+                    this.DominantLeftCheckBox.Checked = this.DominantRightCheckBox.Checked = false;
+                    this.DominantLeftCheckBox.Enabled = this.DominantRightCheckBox.Enabled = false;
+                }
+                this.DominantCheckBox.Enabled = this.EnableServo();
+                this.InitialPosition2CheckBox.Enabled = !(this.ValvePosition2Selector.component == null);
+                this.InitialPosition3CheckBox.Enabled = !(this.ValvePosition3Selector.component == null);
+                this.InitialPosition4CheckBox.Enabled = !(this.ValvePosition4Selector.component == null);
+                this.ValvePosition1Selector.Setup();
+                this.ValvePosition2Selector.Setup();
+                this.ValvePosition3Selector.Setup();
+                this.ValvePosition4Selector.Setup();
+                this.MechanicalLeftSelector.Setup();
+                this.ManualLeftSelector.Setup();
+                this.ActuationLeftSelector.Setup();
+                this.MechanicalRightSelector.Setup();
+                this.ManualRightSelector.Setup();
+                this.ActuationRightSelector.Setup();
+            }
+            catch
+            {
+            }
+            this.isInitializing = false;
+        }
+
+        /// <summary>
+        /// Dominance is offered only with a pilot or a surface-dependent actuator on either side.
+        /// Any exception means it is not offered.
+        /// </summary>
+        private bool EnableServo()
+        {
+            try
+            {
+                return this.PilotLeftCheckBox.Checked || this.PilotRightCheckBox.Checked
+                    || (this.ActuationLeftSelector.component != null && this.ActuationLeftSelector.component.is_surface_dependent)
+                    || (this.ActuationRightSelector.component != null && this.ActuationRightSelector.component.is_surface_dependent);
+            }
+            catch
+            {
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Applies the dialog to c. With exactly one spring and manual actuators on both sides, the
+        /// spring side decides the initial position. A left spring gives position 1; a right spring
+        /// gives the highest filled position. In every other case the check boxes are used as
+        /// ticked.
+        /// </summary>
+        private void UpdatePreview(FTComponent c, int pins, bool remove_lost_connector_objects)
+        {
+            if (this.isInitializing)
+                return;
+            bool initial1 = this.InitialPosition1CheckBox.Checked;
+            bool initial2 = this.InitialPosition2CheckBox.Checked;
+            bool initial3 = this.InitialPosition3CheckBox.Checked;
+            bool initial4 = this.InitialPosition4CheckBox.Checked;
+            if (!this.SpringLeftCheckBox.Checked || !this.SpringRightCheckBox.Checked)
+            {
+                if (!FTComponent.isEmpty(this.ManualLeftSelector.component) && !FTComponent.isEmpty(this.ManualRightSelector.component))
+                {
+                    if (this.SpringLeftCheckBox.Checked)
+                    {
+                        initial1 = true;
+                        initial2 = initial3 = initial4 = false;
+                    }
+                    else if (this.SpringRightCheckBox.Checked)
+                    {
+                        initial1 = initial2 = initial3 = initial4 = false;
+                        if (this.ValvePosition4Selector.component != null)
+                            initial4 = true;
+                        else if (this.ValvePosition3Selector.component != null)
+                            initial3 = true;
+                        else if (this.ValvePosition2Selector.component != null)
+                            initial2 = true;
+                        else if (this.ValvePosition1Selector.component != null)
+                            initial1 = true;
+                    }
+                }
+            }
+            c.UpdateComponentAdapter(this.circ.Components, pins, remove_lost_connector_objects, this.PilotLeftCheckBox.Checked, this.PilotRightCheckBox.Checked, this.PilotPressureLeftCheckBox.Checked, this.PilotPressureRightCheckBox.Checked, this.ExternalSupplyLeftCheckBox.Checked, this.ExternalSupplyRightCheckBox.Checked, this.DominantCheckBox.Checked, this.DominantLeftCheckBox.Checked, this.DominantRightCheckBox.Checked, this.SpringLeftCheckBox.Checked, this.SpringRightCheckBox.Checked, initial1, initial2, initial3, initial4, this.ManualLeftSelector.component, this.ManualRightSelector.component, this.ActuationLeftSelector.component, this.ActuationRightSelector.component, this.MechanicalLeftSelector.component, this.MechanicalRightSelector.component, this.ValvePosition1Selector.component, this.ValvePosition2Selector.component, this.ValvePosition3Selector.component, this.ValvePosition4Selector.component);
+        }
+
+        /// <summary>
+        /// Adds a copy of the part's only layer, shifted right by x.
+        /// </summary>
+        private FTComponent.ComponentGraphics.GraphicLayer DrawClone(ArrayList layers, FTComponent lc, double x)
+        {
+            FTComponent.ComponentGraphics.GraphicLayer layer = lc.GraphProps.Layers[0].Clone(true, true);
+            layer.reference_x += x;
+            layers.Add((object)layer);
+            return layer;
+        }
+
+        /// <summary>
+        /// Appends the part's layer at x, then advances x by its drawn width so the next part sits
+        /// directly after it. count tracks how many were placed.
+        /// </summary>
+        private static void DrawNext(FTComponent body, ArrayList layers, ref double x, ref int count)
+        {
+            FTComponent.ComponentGraphics.GraphicLayer layer = body.GraphProps.Layers[0].Clone(true, true);
+            layer.reference_x += x;
+            RectangleD realExtent = layer.GetRealExtent();
+            layers.Add((object)layer);
+            ++count;
+            x += realExtent.Width;
+        }
+
+        /// <summary>
+        /// Works on a clone with no group parent, rotation or scale. The preview then shows the
+        /// symbol upright at size 1 and the circuit's component is left untouched. false keeps
+        /// connector objects in the preview copy.
+        /// </summary>
+        private void UpdatePreview()
+        {
+            FTComponent componentById = this.circ.GetComponentById(this.componentId);
+            if (componentById == null)
+            {
+                this.Close();
+            }
+            else
+            {
+                FTComponent component = componentById.Clone(true, true, true);
+                component.GroupParent = (FTComponent)null;
+                component.GraphProps.rotation = 0.0;
+                component.GraphProps.scale_x = component.GraphProps.scale_y = 1.0;
+                this.UpdatePreview(component, this.valvePins, false);
+                this.DominantCheckBox.Enabled = this.EnableServo();
+                this.Preview(component);
+            }
+        }
+
+        private void UpdatePreview(object sender, EventArgs e)
+        {
+            this.UpdatePreview();
+        }
+
+        /// <summary>
+        /// A position without a symbol cannot be initial, so its box is cleared and disabled. If no
+        /// later position is initial, position 1 is ticked, so one position is always marked.
+        /// </summary>
+        private void UpdateInletOutletPosition(SymCtrl.SymbolSelector body)
+        {
+            if (body == this.ValvePosition2Selector)
+            {
+                if (body.component == null)
+                    this.InitialPosition2CheckBox.Checked = false;
+                this.InitialPosition2CheckBox.Enabled = !(body.component == null);
+            }
+            else if (body == this.ValvePosition3Selector)
+            {
+                if (body.component == null)
+                    this.InitialPosition3CheckBox.Checked = false;
+                this.InitialPosition3CheckBox.Enabled = !(body.component == null);
+            }
+            else if (body == this.ValvePosition4Selector)
+            {
+                if (body.component == null)
+                    this.InitialPosition4CheckBox.Checked = false;
+                this.InitialPosition4CheckBox.Enabled = !(body.component == null);
+            }
+            if (!this.InitialPosition2CheckBox.Checked && !this.InitialPosition3CheckBox.Checked && !this.InitialPosition4CheckBox.Checked)
+                this.InitialPosition1CheckBox.Checked = true;
+            this.UpdatePreview();
+        }
+
+        private void UpdatePreview(SymCtrl.SymbolSelector body)
+        {
+            this.UpdatePreview();
+        }
+
+        private string ValueToString(double v, System.Windows.Forms.ComboBox ContListUnitLength)
+        {
+            try
+            {
+                // The value is snapped when it is within 1e-12 of a 3-decimal number. This hides
+                // floating-point residue from the unit conversion, so 12.500000000000002 shows as
+                // 12.5. The result is formatted with MyCC, and errors give an empty string.
+                double withUnitLength = FTConvert.PX2ValueWithUnitLength(v, FTConvert.GetFTUnitLength(ContListUnitLength.Text));
+                if (Math.Abs(withUnitLength - Math.Round(withUnitLength, 3)) < 1E-12)
+                    withUnitLength = Math.Round(withUnitLength, 10);
+                return string.Format((IFormatProvider)this.MyCC, "{0:G29}", (object)withUnitLength);
+            }
+            catch
+            {
+            }
+            return "";
+        }
+
+        private double StringToValue(string str, System.Windows.Forms.ComboBox ContListUnitLength)
+        {
+            try
+            {
+                // Commas are turned into points before parsing with MyCC, so either decimal mark
+                // is accepted. An empty string reads as 0, and unparsable text also returns 0.
+                double value = string.IsNullOrEmpty(str) ? 0.0 : double.Parse(str.Replace(',', '.'), (IFormatProvider)this.MyCC);
+                return FTConvert.Value2PX(value, FTConvert.GetFTUnitLength(ContListUnitLength.Text));
+            }
+            catch
+            {
+            }
+            return 0.0;
+        }
+
+        private void InitLengthUnitComboBox(System.Windows.Forms.ComboBox ContListUnitLength)
+        {
+            try
+            {
+                ContListUnitLength.Items.Clear();
+                ContListUnitLength.Items.AddRange((object[])FTConvert.GetUnitLengthList());
+                // The "Modul" default is not offered as a text unit here and is shown as mm
+                // instead.
+                if (this.myEvviVan.Settings.DefaultLengthUnit == FTUnitLength.Unit_Modul)
+                    ContListUnitLength.Text = FTConvert.GetUnitLengthStr(FTUnitLength.Unit_mm);
+                else
+                    ContListUnitLength.Text = FTConvert.GetUnitLengthStr(this.myEvviVan.Settings.DefaultLengthUnit);
+            }
+            catch
+            {
+            }
+        }
+
+        private void InitPressureUnitComboBox(System.Windows.Forms.ComboBox ContListUnitPressure)
+        {
+            ContListUnitPressure.Items.Clear();
+            ContListUnitPressure.Items.AddRange((object[])FTConvert.GetUnitPressureList());
+        }
+
+        private void InitFlowUnitComboBox(System.Windows.Forms.ComboBox ContListUnitFlow)
+        {
+            ContListUnitFlow.Items.Clear();
+            ContListUnitFlow.Items.AddRange((object[])FTConvert.GetUnitFlowList());
+        }
+        public void SetWindowTitle(string id)
+        {
+            this.Text = id + "  " + SharedResources.TransProg("~TitleObjectProperties");
+        }
+
+        /// <summary>
+        /// Only runs with the custom-languages licence. The text-book entry whose identifier equals
+        /// the component's text is selected, otherwise the first entry. The circuit's text-box RTF
+        /// is the fallback when the component has no text of its own.
+        /// </summary>
+        private void SetText(FTComponent comp)
+        {
+            if (!SharedResources.CheckPermission(SharedResources.DSF_Licence.CustomLanguages))
+                return;
+            if (comp.GraphProps.text_box == null)
+            {
+                this.TextTabPage.Visible = false;
+            }
+            else
+            {
+                string str1 = this.circ.get_text_box_rtf(this.prj);
+                try
+                {
+                    if (comp.GraphProps.text_box.text != null)
+                        str1 = comp.GraphProps.text_box.text;
+                }
+                catch
+                {
+                }
+                this.TextBookListBox.Items.Clear();
+                string book_filename = this.circ.get_project_info_file_path(this.prj);
+                try
+                {
+                    FTProject.TextBookItem[] book = SharedResources.ReadSRLBook(book_filename, this.textLanguage);
+                    if (book != null)
+                    {
+                        foreach (FTProject.TextBookItem item in book)
+                        {
+                            this.TextBookListBox.Items.Add((object)item);
+                            if (str1 == item.identifier)
+                                this.TextBookListBox.SelectedItem = (object)item;
+                        }
+                        if (this.TextBookListBox.SelectedIndex < 0)
+                            this.TextBookListBox.SelectedIndex = 0;
+                    }
+                }
+                catch
+                {
+                }
+                // A null text means "no text", which also disables the list. The list is disabled
+                // as well when it is empty.
+                this.TextNoneCheckBox.Checked = comp.GraphProps.text_box.text == null;
+                this.TextBookListBox.Enabled = !this.TextNoneCheckBox.Checked && this.TextBookListBox.Items.Count > 0;
+            }
+        }
+
+        /// <summary>
+        /// The signal editor takes precedence over the curve editor. Null when neither is open.
+        /// </summary>
+        private SignalEditing.SignalCurve CurrentCurve
+        {
+            get
+            {
+                if (this.signalEditor != null)
+                    return this.signalEditor.GetCurve();
+                if (this.curveEditor != null)
+                    return this.curveEditor.Curve;
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Returns the curve's Y at x by straight-line interpolation between bearing points. Before
+        /// the first point it returns the first Y, and past the last point it returns the last Y.
+        /// Any exception gives 0 with ok set to false. Example: points (2,10) and (4,20) at x = 3
+        /// give 10 + 5 × 1 = 15.
+        /// </summary>
+        private double InterpolateCurve(double x, out bool ok)
+        {
+            ok = true;
+            try
+            {
+                // The first segment is measured from this origin point. A curve whose first X is
+                // not 0 therefore only reaches this code when x is beyond that first X.
+                Canvas.CurvePoint previous = new Canvas.CurvePoint(0.0, 0.0);
+                if (this.CurrentCurve.GetBearPoints().Length > 0 && x <= this.CurrentCurve.GetBearPoints()[0].X)
+                    return this.CurrentCurve.GetBearPoints()[0].Y;
+                foreach (Canvas.CurvePoint point in this.CurrentCurve.GetBearPoints())
+                {
+                    // Points that share the previous X are skipped so the slope never divides by
+                    // zero. A vertical step resolves to the later point's segment.
+                    if (point.X >= x && point.X != previous.X)
+                    {
+                        double slope = (point.Y - previous.Y) / (point.X - previous.X);
+                        return previous.Y + slope * (x - previous.X);
+                    }
+                    previous = point;
+                }
+                // x lies past every bearing point, so the last Y is held constant.
+                return previous.Y;
+            }
+            catch
+            {
+            }
+            ok = false;
+            return 0.0;
+        }
+
+        /// <summary>
+        /// Same interpolation as InterpolateCurve. When the repeat box is ticked, x beyond the last
+        /// point wraps back into the curve's span. This reads curveEditor directly, so it needs the
+        /// curve editor; a null editor ends in the catch and returns ok = false.
+        /// </summary>
+        private double InterpolateCurveRepeated(double x, out bool ok)
+        {
+            ok = true;
+            try
+            {
+                Canvas.CurvePoint previous = new Canvas.CurvePoint(0.0, 0.0);
+                if (this.CurrentCurve.GetBearPoints().Length > 0)
+                {
+                    if (x <= this.CurrentCurve.GetBearPoints()[0].X)
+                        return this.CurrentCurve.GetBearPoints()[0].Y;
+                    if (this.curveEditor.RepeatCheckBox.Checked)
+                    {
+                        int last = this.CurrentCurve.GetBearPoints().Length - 1;
+                        // Only x strictly greater than the last X wraps, so x equal to the last X
+                        // keeps the end value. Example: last X = 10, x = 23 becomes 23 % 10 = 3.
+                        if (x > this.CurrentCurve.GetBearPoints()[last].X)
+                            x %= this.CurrentCurve.GetBearPoints()[last].X;
+                    }
+                }
+                foreach (Canvas.CurvePoint point in this.CurrentCurve.GetBearPoints())
+                {
+                    if (point.X >= x && point.X != previous.X)
+                    {
+                        double slope = (point.Y - previous.Y) / (point.X - previous.X);
+                        return previous.Y + slope * (x - previous.X);
+                    }
+                    previous = point;
+                }
+                return previous.Y;
+            }
+            catch
+            {
+            }
+            ok = false;
+            return 0.0;
+        }
+
+        private void MeasureRndSignalChanged(object sender, Canvas.Canvas.CanvasEventArgs e)
+        {
+            this.MeasureRndSignalChanged(sender);
+        }
+
+        /// <summary>
+        /// The X/Y inputs are enabled and filled only when exactly one point is selected; no
+        /// selection or several selected disables them.
+        /// </summary>
+        private void MeasureRndSignalChanged(object sender)
+        {
+            Canvas.Canvas canvas1 = (Canvas.Canvas)sender;
+            Canvas.CurvePoint[] selectedPoints = canvas1.GetSelectedPoints();
+            if (selectedPoints != null && selectedPoints.Length == 1)
+            {
+                if (this.signalEditor != null)
+                {
+                    this.signalEditor.XInput.Active = this.signalEditor.YInput.Active = true;
+                    this.signalEditor.XInput.Update(selectedPoints[0].X, false);
+                    this.signalEditor.YInput.Update(selectedPoints[0].Y, false);
+                }
+                if (this.curveEditor != null)
+                {
+                    this.curveEditor.XInput.Active = this.curveEditor.YInput.Active = true;
+                    this.curveEditor.XInput.Update(selectedPoints[0].X, false);
+                    this.curveEditor.YInput.Update(selectedPoints[0].Y, false);
+                }
+            }
+            else
+            {
+                if (this.signalEditor != null)
+                    this.signalEditor.XInput.Active = this.signalEditor.YInput.Active = false;
+                if (this.curveEditor != null)
+                    this.curveEditor.XInput.Active = this.curveEditor.YInput.Active = false;
+            }
+        }
+    }
+}

@@ -1,0 +1,634 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using GalriVia;
+
+namespace EvviVan
+{
+  public partial class MainFrame : Form
+  {
+    /// <summary>
+    /// Handles the main connector description toggle, the "All" entry and the single-category
+    /// entries. The "All" entry and the single entries must stay consistent: "All" is checked only
+    /// while every mapped entry is checked.
+    /// </summary>
+    private void MenuItemToggleConnectorDescriptions_Click(object sender, EventArgs e)
+    {
+      // Does nothing unless this supervisor mode is active.
+      if (SharedResources.CheckSuperVisorMode(SharedResources.SuperVisorModes.FluidDrawV6))
+      {
+        try
+        {
+          if (sender == MenuToggleConnDescr)
+          {
+            MenuToggleConnDescr.Checked = !MenuToggleConnDescr.Checked;
+            ConnectorDescriptionsVisible = MenuToggleConnDescr.Checked;
+          }
+          else if (sender is ToolStripMenuItem && SelectionMenuItemAssignment.ContainsKey((ToolStripMenuItem)sender))
+          {
+            ToolStripMenuItem menuitem = (ToolStripMenuItem)sender;
+            FTCircuit.ConnectorDescriptionsVisible connectiondescriptions_visible = SelectionMenuItemAssignment[menuitem];
+            if (connectiondescriptions_visible == FTCircuit.ConnectorDescriptionsVisible.All)
+            {
+              // Switching "All" sets every category on or off at once, then mirrors its own check
+              // state onto every mapped submenu entry.
+              menuitem.Checked = !menuitem.Checked;
+              if (menuitem.Checked) SetConnectorDescriptionsVisibleAll(FTCircuit.ConnectorDescriptionsVisible.All);
+              else SetConnectorDescriptionsVisibleAll(FTCircuit.ConnectorDescriptionsVisible.None);
+              foreach (ToolStripItem item in MenuItemDisplayConnectorDescriptions.DropDownItems)
+                if (item is ToolStripMenuItem && SelectionMenuItemAssignment.ContainsKey((ToolStripMenuItem)item))
+                  ((ToolStripMenuItem)item).Checked = menuitem.Checked;
+            }
+            else
+            {
+              // The check state comes from the current visibility of that category, not from the
+              // old menu state, so the menu cannot drift from the circuit.
+              menuitem.Checked = !AreConnectorDescriptionsVisible(connectiondescriptions_visible);
+              if (menuitem.Checked) SetConnectorDescriptionsVisible(connectiondescriptions_visible);
+              else SetConnectorDescriptionsNotVisible(connectiondescriptions_visible);
+              // Only entries present in SelectionMenuItemAssignment count here. Other items in the
+              // dropdown are ignored.
+              bool all_checked = true;
+              foreach (ToolStripItem item in MenuItemDisplayConnectorDescriptions.DropDownItems)
+              {
+                if (item is ToolStripMenuItem && SelectionMenuItemAssignment.ContainsKey((ToolStripMenuItem)item))
+                  if (!((ToolStripMenuItem)item).Checked)
+                  {
+                    all_checked = false;
+                    break;
+                  }
+              }
+              MenuItemDisplayAllConnectorDescriptions.Checked = all_checked;
+              if (all_checked) SetConnectorDescriptionsVisibleAll(FTCircuit.ConnectorDescriptionsVisible.All);
+            }
+          }
+          // The construction position is invalidated before the views are redrawn, so they pick up
+          // the new label layout.
+          if (CurrentView != null)
+          {
+            CurrentView.InvalidateCircuitConstructionGUIPosition();
+            InvalidateAllViews(CurrentView.Circ, true);
+          }
+        }
+        catch
+        {
+        }
+      }
+    }
+
+      private void MenuItemImportFile_Click(object sender, EventArgs e)
+    {
+      if (CurrentView != null) CurrentView.CmdImportFile();
+    }
+
+    private void MenuItemViewConnectionDialog_Click(object sender, EventArgs e)
+    {
+      try
+      {
+        TaskAssistant.Visible = !TaskAssistant.Visible;
+        foreach (ObjectView v in allviews) v.InvalidateAllViews(true);
+        Refresh_All_Menu_CheckStates();
+      }
+      catch
+      {
+      }
+    }
+
+    private void MenuItemSetInternetAdress_Click(object sender, EventArgs e)
+    {
+      CheckRegistration(false);
+    }
+
+    private void MenuItemSetupUnits_Click(object sender, EventArgs e)
+    {
+      try
+      {
+        SetupUnitSystem unitsetup_dlg = new SetupUnitSystem(SharedResources.TransProg("~MenuItemSetupUnits").Replace("...", ""), TaskAssistant.UnitSystem);
+        if (unitsetup_dlg.ShowDialog() == DialogResult.OK) TaskAssistant.UnitSystem = unitsetup_dlg.UnitSystem;
+      }
+      catch
+      {
+      }
+    }
+
+    private void MenuItemShowFileExtensions_Click(object sender, EventArgs e)
+    {
+      try
+      {
+        TaskAssistant.show_file_extensions = !TaskAssistant.show_file_extensions;
+        SharedResources.ShowFileExtensions = TaskAssistant.show_file_extensions;
+        Refresh_All_Menu_CheckStates();
+      }
+      catch
+      {
+      }
+    }
+
+    private void DisableSimulationDebugMessages_Click(object sender, EventArgs e)
+    {
+      SharedResources.SimDebug = !SharedResources.SimDebug;
+      Refresh_All_Menu_CheckStates();
+    }
+
+    private void DisableSampleDataFlowDiagrams_Click(object sender, EventArgs e)
+    {
+      SharedResources.NoDiagramSamples = !SharedResources.NoDiagramSamples;
+      Refresh_All_Menu_CheckStates();
+    }
+    private void MenuItemPasteCircuit_Click(object sender, EventArgs e)
+    {
+      if (CurrentView != null)
+      {
+        CurrentView.CmdPasteCircuit();
+      }
+    }
+    private void MenuItemPasteBitmapFromClipboard_Click(object sender, EventArgs e)
+    {
+      if (CurrentView != null)
+      {
+        CurrentView.CmdPasteObject();
+      }
+    }
+
+    private void MenuItemCutToClipboard_Click(object sender, EventArgs e)
+    {
+    }
+
+    private void MenuItemDebugCheckAllCircuits_Click(object sender, EventArgs e)
+    {
+      try
+      {
+        if (SharedResources.CheckSuperVisorMode(SharedResources.SuperVisorModes.DebugMenu))
+        {
+          // Nothing happens unless the user answers Yes. All open documents are then closed before
+          // the circuits are gathered.
+          if (MessageBox.Show("All Circuits in " + SharedResources.ApplicationDataDriveOldTextPath + " are checked. Proceed?", "Check Circuits", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != System.Windows.Forms.DialogResult.Yes) return;
+          MenuItemCloseAllDocuments_Click(sender, e);
+          // The file list is built only when no check is already pending. A second click while a
+          // list exists does not restart or rescan.
+          if (circuit_files_to_check == null)
+          {
+            TaskAssistant.Messages.FileErrors.Clear();
+            // The search covers every subfolder. An empty folder gives an empty list.
+            string[] filenames = Directory.GetFiles(SharedResources.ApplicationDataDriveOldTextPath, "*.circ", SearchOption.AllDirectories);
+            circuit_files_to_check = new List<string>(filenames);
+          }
+        }
+      }
+      catch
+      {
+      }
+    }
+
+    /// <summary>
+    /// Opens, converts and saves every .circ file below the folder, one at a time. Each view is
+    /// closed after saving, so only one circuit is open at once.
+    /// </summary>
+    private void MenuItemDebugConvertAllCircuits_Click(object sender, EventArgs e)
+    {
+      try
+      {
+        if (SharedResources.CheckSuperVisorMode(SharedResources.SuperVisorModes.DebugMenu))
+        {
+          if (MessageBox.Show("All Circuits in " + SharedResources.ApplicationDataDriveOldTextPath + " are converted. Proceed?", "Convert Circuits", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != System.Windows.Forms.DialogResult.Yes) return;
+          MenuItemCloseAllDocuments_Click(sender, e);
+          // Demo project rebuilding is turned off for the batch and turned back on after the loop.
+          SharedResources.RebuildDemoProjects = false;
+          TaskAssistant.Messages.FileErrors.Clear();
+          string[] filenames = Directory.GetFiles(SharedResources.ApplicationDataDriveOldTextPath, "*.circ", SearchOption.AllDirectories);
+          circuit_files_to_check = new List<string>(filenames);
+          foreach (string fname in circuit_files_to_check)
+          {
+            bool exists;
+            ObjectView OV = OpenCircuitFile(fname, out exists, false,false);
+            // Files that fail to open are skipped without a message.
+            if (OV!=null)
+            {
+              FTCircuit.ChangeProjectReferences(OV.Circ, null, ftmcc_interface);
+              SaveDocument(OV.Circ);
+              OV.Close();
+            }
+          }
+          SharedResources.RebuildDemoProjects = true;
+          // Clearing the list here means no check is left pending after a conversion.
+          circuit_files_to_check = null;
+        }
+      }
+      catch
+      {
+      }
+    }
+    private void MenuItemSelectMode_Click(object sender, EventArgs e)
+    {
+      OutInDoors_design_mode = false;
+      OutInDoors_flowsim_mode = false;
+      OutInDoors_maa_mode = false;
+      OutInDoors_teardown_mode = false;
+      CurrentView.CmdDesignWithoutSimulation();
+    }
+
+    private void MenuItemSwitchToDesignMode_Click(object sender, EventArgs e)
+    {
+      OutInDoors_design_mode = false;
+      OutInDoors_flowsim_mode = false;
+      OutInDoors_maa_mode = false;
+      OutInDoors_teardown_mode = false;
+      SetVisualMode((ToolStripMenuItem)sender);
+    }
+
+    private void MenuItemSwitchToFlowSimMode_Click(object sender, EventArgs e)
+    {
+      OutInDoors_design_mode = false;
+      OutInDoors_flowsim_mode = false;
+      OutInDoors_maa_mode = false;
+      OutInDoors_teardown_mode = false;
+      SetVisualMode((ToolStripMenuItem)sender);
+    }
+
+    private void MenuItemSwitchToMachineApplicationsMode_Click(object sender, EventArgs e)
+    {
+      OutInDoors_design_mode = false;
+      OutInDoors_flowsim_mode = false;
+      OutInDoors_maa_mode = false;
+      OutInDoors_teardown_mode = false;
+      SetVisualMode((ToolStripMenuItem)sender);
+    }
+
+    private void MenuItemSwitchToTeardownMode_Click(object sender, EventArgs e)
+    {
+      OutInDoors_design_mode = false;
+      OutInDoors_flowsim_mode = false;
+      OutInDoors_maa_mode = false;
+      OutInDoors_teardown_mode = false;
+      SetVisualMode((ToolStripMenuItem)sender);
+    }
+
+    /// <summary>
+    /// The three named menu items set the mode directly. Any other sender cycles the mode in the
+    /// order All, Individual, None, then All again.
+    /// </summary>
+    public void SelectionMenuItemReplaceParts_Click(object sender, EventArgs e)
+    {
+      if (CurrentView != null && CurrentView.Circ != null)
+      {
+        FTCircuit circ = CurrentView.Circ;
+        if (sender==GotoParentMenuItem)
+        {
+          circ.ReplacePartsSelection = FTCircuit.ReplacePartsSelections.All;
+        }
+        else if (sender == ChangeReplacePartSelectionToOneItemMenuItem)
+        {
+          circ.ReplacePartsSelection = FTCircuit.ReplacePartsSelections.Individual;
+        }
+        else if (sender == ChangeReplacePartSelectionToNoneMenuItem)
+        {
+          circ.ReplacePartsSelection = FTCircuit.ReplacePartsSelections.None;
+        }
+        else if (circ.ReplacePartsSelection == FTCircuit.ReplacePartsSelections.All)
+        {
+          circ.ReplacePartsSelection = FTCircuit.ReplacePartsSelections.Individual;
+        }
+        else if (circ.ReplacePartsSelection == FTCircuit.ReplacePartsSelections.Individual)
+        {
+          circ.ReplacePartsSelection = FTCircuit.ReplacePartsSelections.None;
+        }
+        else
+        {
+          circ.ReplacePartsSelection = FTCircuit.ReplacePartsSelections.All;
+        }
+      }
+      Refresh_All_Menu_CheckStates();
+      CurrentView.InvalidateAllViews(false);
+    }
+
+    /// <summary>
+    /// Uses the same cycle as the replacement parts selection, but for connector descriptions.
+    /// </summary>
+    public void SelectionMenuItemReplaceConnDescrParts_Click(object sender, EventArgs e)
+    {
+      if (CurrentView != null && CurrentView.Circ != null)
+      {
+        FTCircuit circ = CurrentView.Circ;
+        if (sender==MenuItemDisplayConnectorDescriptionsAll)
+        {
+          circ.ConnectorDescriptionsSelection = FTCircuit.ReplacePartsSelections.All;
+        }
+        else if (sender == MenuItemDisplayConnectorDescriptionsIndividual)
+        {
+          circ.ConnectorDescriptionsSelection = FTCircuit.ReplacePartsSelections.Individual;
+        }
+        else if (sender == MenuItemDisplayConnectorDescriptionsNone)
+        {
+          circ.ConnectorDescriptionsSelection = FTCircuit.ReplacePartsSelections.None;
+        }
+        else if (circ.ConnectorDescriptionsSelection == FTCircuit.ReplacePartsSelections.All)
+        {
+          circ.ConnectorDescriptionsSelection = FTCircuit.ReplacePartsSelections.Individual;
+        }
+        else if (circ.ConnectorDescriptionsSelection == FTCircuit.ReplacePartsSelections.Individual)
+        {
+          circ.ConnectorDescriptionsSelection = FTCircuit.ReplacePartsSelections.None;
+        }
+        else
+        {
+          circ.ConnectorDescriptionsSelection = FTCircuit.ReplacePartsSelections.All;
+        }
+        FTCircuit.ReplacePartsSelections sel = circ.ConnectorDescriptionsSelection;
+        // For All, the non-virtual components and replacement parts of every component are
+        // gathered in a separate list first. They are appended after the loop because adding while
+        // iterating Components would change the collection being enumerated.
+        if (sel == FTCircuit.ReplacePartsSelections.All)
+        {
+          FTCircuit.ListWithFireEvent<FTComponent> new_ranges=new FTCircuit.ListWithFireEvent<FTComponent>();
+          foreach (FTComponent comp in CurrentView.Circ.Components)
+          {
+            FTComponent[] comp_list = comp.GetNonVirtualComponents_and_ReplacementParts(TaskAssistant.ReplacementPartsSettings, false, circ.CircuitDesignMode, ftmcc_interface);
+            if (comp_list!=null) new_ranges.AddRange(comp_list);
+          }
+          CurrentView.Circ.Components.AddRange(new_ranges);
+        }
+          foreach (FTComponent comp in CurrentView.Circ.Components)
+          {
+            foreach (FTConnector con in comp)
+            {
+              // A label is visible for All, or for Individual when its own visible_sel flag is
+              // set. With None every label is hidden.
+              if (con.ConnDescr!=null) 
+                con.ConnDescr.GraphProps.visible = (sel==FTCircuit.ReplacePartsSelections.All || sel==FTCircuit.ReplacePartsSelections.Individual && con.ConnDescr.GraphProps.visible_sel);
+            }
+          }
+        CurrentView.Circ.SetChangedFlag();
+        Refresh_All_Menu_CheckStates();
+        CurrentView.InvalidateAllViews(false);
+      }
+    }
+
+    private void SelectionReplaceParts_Click(object sender, EventArgs e)
+    {
+      CmdSelectedPartsToSingleParts(CurrentProject);
+    }
+
+    private void SelectionMerge_Children_Click(object sender, EventArgs e)
+    {
+      // A second click while merging is checked acts as a cancel and returns without showing the
+      // filter dialog.
+      if (ReplacePartsMergeChildren.Checked)
+      {
+        ReplacePartsMergeChildren.Checked = false;
+        CurrentView.CancelDistributogramGeneration();
+        Refresh_All_Menu_CheckStates();
+        return;
+      }
+      try
+      {
+        if (CurrentView != null && CurrentView.Circ != null)
+        {
+          ComponentFilter dlg = new ComponentFilter(CurrentView.PNUModellBibliothek,false,false,true,0, TaskAssistant.ComponentFilterSettings ,TaskAssistant.GetComponentReplacementFilter(CurrentView.Circ.CircuitDesignMode),FTComponent.ComponentGraphics.eGraphSize.Undefined,  FTComponent.ComponentGraphics.eGraphSize.Undefined,false,false,false,false);
+          if (dlg.ShowDialog(this)==DialogResult.OK)
+          {
+            CurrentView.CancelDistributogramGeneration();
+            // The merge runs only if the item was not checked in the meantime.
+            if (!ReplacePartsMergeChildren.Checked)
+            {
+              CurrentView.CmdMergePartsFromSelectionrecursively(dlg.selectiondata_filters, dlg.FilterCbxAKB);
+              CurrentView.InvalidateAllViews(false);
+            }
+            Refresh_All_Menu_CheckStates();
+
+          }
+        }
+      }
+      catch
+      {
+      }
+    }
+
+    /// <summary>
+    /// Copies a circuit from one project into another. Returns the copy, or null when either
+    /// project password check fails or any step throws; on a throw a message is shown.
+    /// </summary>
+    public FTCircuit MergePartsFromFTCircuit(FTCircuit circ, FTProject src_prj, FTProject dest_prj)
+    {
+      string circ_filename = "";
+      try
+      {
+        if (!CheckProjectPassword(src_prj, circ))
+        {
+          return null;
+        }
+        if (!CheckProjectPassword(dest_prj, null))
+        {
+          return null;
+        }
+        // The copy is made by writing the circuit to a temporary PNU XML file and loading it back,
+        // so the new circuit shares no objects with the source.
+        c_PNU_converter_and_loader loader = new c_PNU_converter_and_loader(ftmcc_interface);
+        // Saving changes the file name, the file dates and the changed flag of the source circuit,
+        // so they are kept here and written back after the save. Without this the source would
+        // look as if it had been saved to the temporary file.
+        string temp_file = circ.file_name;
+        long temp_date = circ.FileDateModified;
+        long temp_date2 = circ.FileDateFirstSaved;
+        circ_filename = Path.GetTempFileName();
+        bool modified = circ.circ_changed;
+        loader.SaveFTCircuitInPNUXMLTextFile(circ_filename, circ, src_prj==null?null:src_prj.file_name, false, true);
+        circ.circ_changed = modified;
+        circ.file_name = temp_file;
+        circ.FileDateModified = temp_date;
+        circ.FileDateFirstSaved = temp_date2;
+        // These stay null when there is no destination project, and then the renaming of terminal
+        // strips and harnesses below is skipped.
+        Dictionary<string, bool> terminalstripnames_in_prj = null;
+        Dictionary<string, bool> cablebundlenames_in_prj = null;
+        if (dest_prj!=null)
+        {
+          terminalstripnames_in_prj = dest_prj.GetTerminalStripDesignations();
+          cablebundlenames_in_prj = dest_prj.GetCableBundleDesignations();
+        }
+        // The file is loaded against the destination project's file name, so the copy resolves its
+        // references in the new project.
+        FTCircuit new_circ = loader.LoadFTCircuitFromPNUXMLTextFile(circ_filename, dest_prj==null?null:dest_prj.file_name);
+        // The copy has never been saved in its new place, so it is marked as changed.
+        new_circ.circ_changed = true;
+        foreach (FTComponent comp in new_circ.Components)
+        {
+          // Non-component objects whose designation starts with "?" get "?" plus their ID, so they
+          // cannot clash with such designations already in the destination. For example, ID 17
+          // gives "?17".
+          if (comp.ftype!=FTObject.ObjectType.Component && comp.designation.StartsWith("?"))
+          {
+            comp.designation = "?" + comp.ID.ToString();
+            if (comp.extension.HasDesignation) comp.extension.Designation = "?" + comp.ID.ToString();
+          }
+          // A terminal strip name that already exists in the destination gets "_1", "_2" and so on
+          // until it is free. For example, if "X1" and "X1_1" are taken, the result is "X1_2". The
+          // extension designation is used when there is one; otherwise the plain designation is
+          // used.
+          if (terminalstripnames_in_prj != null && comp.ftype == FTObject.ObjectType.TerminalStrip)
+          {
+            if (comp.extension.HasDesignation)
+            {
+              string comp_packageid = comp.extension.Designation;
+              // The counter starts at 1 and is post-incremented, so the first candidate tried is
+              // the name plus "_1".
+              int cnt = 1;
+              while (terminalstripnames_in_prj.ContainsKey(comp_packageid)) comp_packageid = comp.extension.Designation + "_" + cnt++;
+              comp.extension.Designation = comp_packageid;
+            }
+            else
+            {
+              string comp_packageid = comp.designation;
+              int cnt = 1;
+              while (terminalstripnames_in_prj.ContainsKey(comp_packageid)) comp_packageid = comp.designation + "_" + cnt++;
+              comp.designation = comp_packageid;
+            }
+          }
+          // Harnesses follow the same suffix rule, checked against the cable bundle names of the
+          // destination.
+          if (cablebundlenames_in_prj != null && comp.ftype == FTObject.ObjectType.Harness)
+          {
+            if (comp.extension.HasDesignation)
+            {
+              string comp_packageid = comp.extension.Designation;
+              int cnt = 1;
+              while (cablebundlenames_in_prj.ContainsKey(comp_packageid)) comp_packageid = comp.extension.Designation + "_" + cnt++;
+              comp.extension.Designation = comp_packageid;
+            }
+            else
+            {
+              string comp_packageid = comp.designation;
+              int cnt = 1;
+              while (cablebundlenames_in_prj.ContainsKey(comp_packageid)) comp_packageid = comp.designation + "_" + cnt++;
+              comp.designation = comp_packageid;
+            }
+          }
+        }
+        // Runs after loading so the copied circuit's project references are rebuilt for the
+        // destination.
+        FTCircuit.ChangeProjectReferences(new_circ,null,ftmcc_interface);
+        // A failure to delete the temporary file is ignored, so it never discards a copy that was
+        // already built.
+        try { File.Delete(circ_filename); } catch { }
+        return new_circ;
+      }
+      catch
+      {
+        MessageBox.Show(circ_filename + "\n" + SharedResources.TransProg("~MessageFailedToSaveFile"), "FluidSIM", MessageBoxButtons.OK, MessageBoxIcon.Error);
+      }
+      return null;
+    }
+
+    private void MenuItemObjectBrowserTab_Click(object sender, EventArgs e)
+    {
+      ToggleObjectBrowser();
+    }
+    public void ToggleObjectBrowser()
+    {
+      if (obj_wnd != null)
+      {
+        // When the browser is docked in a tab panel, its toolstrip button decides the toggle. When
+        // it floats, the menu check state decides.
+        if (obj_wnd.Parent is Panel)
+        {
+          Panel parent=(Panel)obj_wnd.Parent;
+          ToolStripButton tsb=(ToolStripButton)obj_wnd.Tag;
+          // A disabled tab button blocks the toggle.
+          if (parent!=null && tsb!=null && tsb.Enabled)
+          {
+            if (obj_wnd.Visible)
+            {
+              WriteTabToolStripState(0, parent);
+              tsb.Checked=false;
+            }
+            else
+            {
+              // Only one form per panel is shown. The other docked forms are hidden first.
+              foreach (Form frm in parent.Controls) if (frm!=obj_wnd) frm.Hide();
+              obj_wnd.Show();
+              if (parent==TaskAssistant1)
+              {
+                WriteTabToolStripState(taskassistant_tabstripbutton_idx1, obj_wnd.Parent);
+                // The Checked state of exactly one of the three tab buttons follows the button of
+                // the browser.
+                ObjectBrowserTab1.Checked=(tsb==ObjectBrowserTab1);
+                CompLibTab1.Checked=(tsb==CompLibTab1);
+                ProjectFilesTab1.Checked = (tsb == ProjectFilesTab1);
+              }
+              if (parent==TaskAssistant2)
+              {
+                WriteTabToolStripState(taskassistant_tabstripbutton_idx2, obj_wnd.Parent);
+                ObjectBrowserTab2.Checked=(tsb==ObjectBrowserTab2);
+                CompLibTab2.Checked=(tsb==CompLibTab2);
+                ProjectFilesTab2.Checked = (tsb == ProjectFilesTab2);
+              }
+            }
+          }
+        }
+        else
+        {
+          if (MenuItemViewObjectBrowser.Checked) obj_wnd.Hide();
+          else obj_wnd.Show();
+        }
+        Refresh_All_Menu_CheckStates();
+      }
+    }
+    private void MenuItemCheckInternetConnection_Click(object sender, EventArgs e)
+    {
+      try
+      {
+        CheckRegistration(true);
+        bool internet_connection;
+        // The first call only checks for an update. The download runs only after the user agrees,
+        // through the second call with both flags set.
+        bool new_update_available = NewUpdateAvailable(false, false, out internet_connection);
+        if (new_update_available)
+        {
+          if (MessageBox.Show(SharedResources.TransProg("~MessageNewUpdateAvailable") + "\n" + SharedResources.TransProg("~QuestionDownloadNewUpdateNow"), "FluidSIM " + Application.ProductVersion.ToString(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+          {
+            NewUpdateAvailable(true, true, out internet_connection);
+          }
+        }
+        else
+        {
+          if (internet_connection) MessageBox.Show(SharedResources.TransProg("~MessageNoInternetConnectionAvailable"), "FluidSIM " + Application.ProductVersion.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+          else MessageBox.Show(SharedResources.TransProg("~MessageNoUpdateAvailable"), "FluidSIM " + Application.ProductVersion.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+      }
+      catch
+      {
+      }
+    }
+
+    /// <summary>
+    /// Starts the registration program if it exists beside the application. With
+    /// only_if_not_registered set, a present registration registry key means the program is not
+    /// started. Every error is ignored.
+    /// </summary>
+    private static void CheckRegistration(bool only_if_not_registered)
+    {
+      try
+      {
+        bool do_register = true;
+        string registration_app_filename = Path.Combine(SharedResources.ApplicationDirectoryPath, "RegisterFluidSIM.exe");
+        if (File.Exists(registration_app_filename))
+        {
+          if (only_if_not_registered)
+          {
+            Microsoft.Win32.RegistryKey regkeys = RegistryAccess.OpenSubKey(@"Software\Zallevia Didactic\Register");
+            if (regkeys != null)
+            {
+              regkeys.Close();
+              do_register = false;
+            }
+          }
+          if (do_register) Process.Start(new ProcessStartInfo(registration_app_filename) { Arguments = SharedResources.SuperVisorModeRegisterCommandLine });
+        }
+      }
+      catch
+      {
+      }
+    }
+  }
+}

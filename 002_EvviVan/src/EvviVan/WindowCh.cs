@@ -1,0 +1,1125 @@
+#region Using directives
+
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Security.Cryptography;
+using System.Windows.Forms;
+
+using GalriVia;
+
+#endregion
+
+namespace EvviVan
+{
+  /// <summary>
+  /// An wrapper for MDI-child window.
+  /// </summary>
+  public partial class WindowCh : Form
+  {
+    /// <summary>
+    /// Handles a double click in the edit area.
+    /// </summary>
+    /// <param name="sender">The panel.</param>
+    /// <param name="e">The <see cref="System.Windows.Forms.MouseEventArgs"/> instance containing the event data.</param>
+    private void DrawPanel_MouseDoubleClick(object sender, MouseEventArgs e)
+    {
+      // In kiosk mode, double clicks are ignored while a main-window dialog is open.
+      if (SharedResources.kiosk_mode && MainWnd.dialog_open) return;
+      // While the circuit is not stopped, a double click only operates the component in _f2b6_ if
+      // it is operable. It never edits.
+      if (_f288_ != null && _f288_.run_state != FTCircuit.RunState.Stopped)
+      {
+        if (_f2b6_ != null && _f2b6_.is_operable) ParentWnd.operate_component(_f2b6_);
+        return;
+      }
+      // Editing is blocked on read-only circuits and on workbenches flagged WBT_NOEDIT.
+      if (_f288_.read_only || (_f288_.workbench.flags & WorkbenchFlags.WBT_NOEDIT) != 0) return;
+      if (_f288_ != null && _f288_.Components != null)
+      {
+        foreach (FTComponent comp in _f288_.Components)
+          comp.GraphProps.reset_highlight();
+      }
+      _f288_.clear_temp_state();
+      if (_f296_ == EditMode.ET_READ_ONLY) return;
+      if (_f29e_ == ToolMode.TM_ZOOM_IN || _f29e_ == ToolMode.TM_ZOOM_OUT || _f29e_ == ToolMode.TM_PAN) return;
+
+      _f2c1_ = _f2c2_ = null;
+      _f2ac_ = null;
+      _f2ad_ = null;
+
+      // The mouse position minus the panel offset, divided by zoom below, gives circuit
+      // coordinates. e.X 250 with offset 50 and zoom 2 yields 100.
+      Point offset = _f2fb_;
+      int x = e.X - offset.X;
+      int y = e.Y - offset.Y;
+
+      // rotate a component with control + double click
+      if ((Control.ModifierKeys & Keys.Control) != 0)
+      {
+        FTComponent hit = get_component_at(x / zoom, y / zoom, zoom, out _f2be_, out _f2bf_, out _f2c0_, false, false, true, false, (Panel)sender);
+        if (hit != null)
+        {
+          deselect_all();
+          // Static components are not rotated, but the selection has already been cleared by this
+          // point.
+          if ((hit.GraphProps.flags & FTComponent.ComponentGraphics.GraphicFlags.Static) != 0) return;
+          // Only the hit component is selected, so Rotate turns just that one.
+          hit.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
+          _f296_ = EditMode.ET_EDIT;
+          try
+          {
+            // Rotate opens undo mode but leaves closing it to this caller. It is ended as a rotate
+            // action on success and cancelled when nothing was turned or on failure.
+            if (Rotate(90))
+            {
+              _f288_.end_undo_action("~ActionRotateObjects", true);
+              _f288_.SetChangedFlag();
+              InvalidateAllViews(false);
+            }
+            else
+              _f288_.cancel_undo_action();
+            ParentWnd.Update_componentbox();
+          }
+          catch
+          {
+            _f288_.cancel_undo_action();
+          }
+          return;
+        }
+        _f288_.SetChangedFlag();
+      }
+      // Any pending undo action is dropped before a property dialog opens.
+      _f288_.cancel_undo_action();
+      _f296_ = EditMode.ET_EDIT;
+
+      // Hits are tested in order: connectors, then lines, then components. A connector on a
+      // component therefore opens the connector dialog.
+      FTConnector connector = get_connector_at(x / zoom, y / zoom, false, true, FTObject.Kind.NA);
+      if (connector != null)
+      {
+        // A connector of a Terminal opens the terminal's component dialog instead.
+        if (connector.component != null && connector.component.id_class == FTObject.ObjectType.Terminal)
+        {
+          select_comp_for_edit(connector.component);
+          return;
+        }
+        select_connector_for_edit(connector);
+        return;
+      }
+
+      FTLine line = get_line_at(x / zoom, y / zoom, out _f2b0_, false, null, FTObject.Kind.NA);
+      if (line != null)
+      {
+        select_line_for_edit(line);
+        return;
+      }
+
+      FTComponent comp2 = get_component_at(x / zoom, y / zoom, zoom, out _f2be_, out _f2bf_, out _f2c0_, true, (Control.ModifierKeys & Keys.Shift) == Keys.Shift, true, false, (Panel)sender);
+      if (comp2 != null)
+      {
+        try
+        {
+          // a text attached to a connector edits its owner
+          if (ParentWnd.project_options.edit_owner_of_texts || ParentWnd.project_options.edit_owner_always)
+            if (_f2b6_ != null && comp2.ID == _f2b6_.ID && comp2.id_class == FTObject.ObjectType.Text)
+              if (DateTime.Now.Subtract(_f46b_).TotalMilliseconds < 400 || _f288_.get_selected_components(2).Count != 1 || ParentWnd.project_options.edit_owner_always)
+              {
+                // Read before comp2 is replaced, so the owner takes on the same selection state as
+                // the clicked text.
+                FTComponent.ComponentGraphics.State state = comp2.GraphProps.state;
+                if (comp2.conn_line is FTConnector)
+                {
+                  FTConnector owner = (FTConnector)comp2.conn_line;
+                  // A connector owner inside a macro leads to the macro itself, not to the inner
+                  // component.
+                  if (owner.component.GetMaster().is_macro)
+                    comp2 = owner.component.GetMaster();
+                  else
+                    comp2 = owner.component;
+                  comp2.set_state(state, ParentWnd.selection_color, ParentWnd.highlight_color, _f288_.active_layer);
+                }
+              }
+        }
+        catch
+        {
+        }
+        // If resolving the owner fails, comp2 stays the hit text, and that text is edited.
+        select_comp_for_edit(comp2);
+        return;
+      }
+      _f288_.SetChangedFlag();
+    }
+
+    /// <summary>
+    /// Opens the property dialog for the selected objects.
+    /// </summary>
+    /// <param name="just_check">if set to <c>true</c> only checks whether something can be edited.</param>
+    /// <returns></returns>	
+    public bool edit_selection(bool just_check)
+    {
+      try
+      {
+        // count selected components, connectors, lines
+
+        int count = 0;
+        FTCircuit.StopwatchList<FTComponent> comps = _f288_.get_selected_components(just_check ? 2 : -1);
+        count += comps.Count;
+        List < FTLine > lines = _f288_.get_selected_lines(just_check ? 2 : -1);
+        count += lines.Count;
+        List < FTConnector > connectors = _f288_.get_selected_connectors_or_measurement_tips(2);
+        count += connectors.Count;
+
+        if (count > 0)
+        {
+          // For a check it is enough that anything is selected; no dialog opens.
+          if (just_check) return (true);
+  
+          FTCircuit.StopwatchList<FTComponent> comps_media= _f288_.GetSelected_Components_Sequentially();
+
+          // a macro with a single inner component
+
+          try
+          {
+            if (comps_media.Count == 1 && comps_media[0].lineType)
+            {
+              // A copy is filtered, so the loop can keep walking exemplarComponents while entries
+              // are removed.
+              FTCircuit.StopwatchList<FTComponent> comps_media2 = new FTCircuit.StopwatchList<FTComponent>(comps_media[0].exemplarComponents);
+
+              // ignore attached and connected components
+              foreach (FTComponent obj in comps_media[0].exemplarComponents)
+              {
+                // Inner components attached to another object, or reached through a connector of
+                // one, are not candidates.
+                if (obj.conn_line != null)
+                  comps_media2.Remove(obj);
+                foreach (FTConnector c1 in obj)
+                {
+                  FTComponent comp1 = c1.get_comp_by_connection(comps_media2);
+                  if (comp1 != null)
+                    comps_media2.Remove(comp1);
+                }
+              }
+            
+              // Only when exactly one inner component remains is it edited in place of the macro.
+              if (comps_media2.Count == 1)
+                comps_media = comps_media2;
+            }
+          }
+          catch
+          {
+          }
+          if (comps_media.Count == 1 && lines.Count < 1)
+          {
+            // A single plain group is not edited directly, but a macro is. Non-macro groups fall
+            // through to the multiple-object path, where they are skipped.
+            if (comps_media[0].id_class != FTObject.ObjectType.Group || comps_media[0].is_macro)  // group bypass
+            {
+              comps = comps_media;
+              count = 1;
+            }
+          }
+            
+          // For a lone line with no components, comps is emptied so the single-object branch picks
+          // the line.
+          if (lines.Count==1 && comps_media.Count<1)    		// single line
+          {
+            comps.Clear();
+            count = 1;
+          }
+
+          if (count == 1)		// single object
+          {
+            // With one object, components take precedence over lines, and lines over connectors.
+            if (comps.Count == 1)
+            {
+              select_comp_for_edit(comps[0]);
+            }
+            else if (lines.Count == 1)
+            {
+              select_line_for_edit(lines[0]);
+            }
+            else if (connectors.Count == 1)
+            {
+              select_connector_for_edit(connectors[0]);
+            }
+          }
+          else			// multiple objects
+          {
+            // Connectors are not part of the multi-object dialog. If only plain groups are
+            // selected, no dialog opens, yet the method still reports true.
+            List < FTObject > l = new List<FTObject>(comps.Count);
+            foreach (FTComponent comp in comps)
+            {
+              if (comp.id_class != FTObject.ObjectType.Group || comp.is_macro)  // group bypass
+              {
+                l.Add(comp);
+              }
+            }
+            foreach (FTLine li in lines)
+            {
+              l.Add(li);
+            }
+            if (l.Count> 0)
+            {
+              select_for_edit(l.ToArray());
+            }
+          }
+          return (true);
+        }
+      }
+      catch
+      {
+      }
+      // Returns false when nothing is selected or when anything above throws.
+      return (false);
+    }
+
+    /// <summary>
+    /// Opens the line for editing.
+    /// </summary>
+    /// <param name="l">The line.</param>
+    public void select_line_for_edit(FTLine l)
+    {
+      ParentWnd.select_line_for_edit(_f288_,l);
+    }
+
+    /// <summary>
+    /// Opens the component for editing in the main window.
+    /// </summary>
+    /// <param name="c">The component.</param>
+    private void select_foe_edit(FTComponent c)
+    {
+      ParentWnd.select_foe_edit(_f288_,c);
+    }
+
+    /// <summary>
+    /// Opens the graphic properties dialog for several objects.
+    /// </summary>
+    /// <param name="objects">Objects array.</param>
+    public void select_for_edit(FTObject[] objects)
+    {
+      SetCapture(false);
+
+      if (objects != null && objects.Length > 0)
+      {
+        // The undo state is saved before the dialog, so Cancel or an exception can roll back what
+        // the dialog changed.
+        _f288_.start_undo_action();
+        _f288_.save_undo_state(true);
+        
+        try
+        {
+          SectionGraphicProps dlg = new SectionGraphicProps(ParentWnd, _f288_, objects);
+          if (dlg.ShowDialog() == DialogResult.OK)
+          {
+            _f288_.end_undo_action("~ActionEditComponentProperties", true);
+          }
+          else
+          {
+            _f288_.cancel_undo_action();
+          }
+
+          InvalidateAllViews(false);
+          ParentWnd.Update_componentbox();
+
+        }
+
+        catch
+        {
+          _f288_.cancel_undo_action();
+        }
+        // Undo mode is closed on every path, including after an exception.
+        _f288_.end_undo_mode();
+      }
+    }
+
+    /// <summary>
+    /// Activates a window showing the circuit for editing.
+    /// </summary>
+    /// <param name="circ">The circuit.</param>
+    public void select_circ_for_edit(FTCircuit circ)
+    {
+      // An edit window already showing circ is reused. Null entries in windows_cascade are
+      // skipped.
+      foreach (WindowCh ch in ParentWnd.windows_cascade)
+      {
+        if (ch == null) continue;
+        if (ch._f288_ == circ && ch._f2a0_ == WindowType.CT_EDIT)
+        {
+          ch.FitToWindow();
+          ch.Activate();
+          return;
+        }
+      }
+
+      WindowCh open_wnd = this;
+
+      // only open from project
+      if (circ != _f288_)
+      {
+        // Another window is opened, by file name, only for a circuit other than this window's own.
+        bool first_time;
+        open_wnd = ParentWnd.open_window(circ.file_name, out first_time, true, false);
+      }
+      // Stops if no window was opened or if the opened window holds a different circuit.
+      if (open_wnd==null || open_wnd._f288_!=circ)
+        return;
+      open_wnd.set_edit_mode(WindowType.CT_EDIT_COMPONENT, true);
+      open_wnd.FitToWindow();
+    }
+
+    /// <summary>
+    /// Deletes a measuring tip of a component or starts placing a new one.
+    /// </summary>
+    /// <param name="comp">The component .</param>
+    /// <param name="type">Negative: tip to delete; positive: number of the tip to place.</param>
+    /// <returns>The number of the tip being placed, or 0.</returns>
+    public int set_edit_mode_and_comp(FTComponent comp, int type)
+    {
+      // Measuring tips are handled only in the Diagnosis program state.
+      if (SharedResources.do_program(SharedResources.ProgramState.Diagnosis))
+      {
+        try
+        {
+          if (comp != null)
+          {
+            if (type < 0)
+            {
+              // A negative type is a one-based tip number: -1 clears mtips[0] and -3 clears
+              // mtips[2].
+              type = -type - 1;
+              if (comp.comp_props.mtips.Length > type)
+              {
+                _f288_.save_undo_state(true);
+                comp.comp_props.mtips[type] = 0;
+                comp.comp_props.extern_num_mtips = 0;
+                _f288_.end_undo_action("~DeleteMeasuringTip", true);
+              }
+              ParentWnd.InvalidateAllViews(_f288_, true);
+            }//add one new tip
+            else
+            {
+              // A positive type is one-based too, so type 2 resets mtips[1] before that tip is
+              // placed again. Only 1 to 3 set a placing mode.
+              comp.comp_props.mtips[type - 1] = 0;
+              _f29c_ = comp.ID;
+
+              if (type == 1) _f296_ = EditMode.ET_SET_MEASURE_TIPS_1;
+              if (type == 2) _f296_ = EditMode.ET_SET_MEASURE_TIPS_2;
+              if (type == 3) _f296_ = EditMode.ET_SET_MEASURE_TIPS_3;
+
+              if (calc_coordinates()) ParentWnd.block_diagram_modified = false;
+            }
+          }
+        }
+        catch
+        {
+        }
+      }
+      // The result is read from _f296_, so it reports the tip being placed even when this call
+      // changed nothing or the program is not in the Diagnosis state.
+      if (_f296_ == EditMode.ET_SET_MEASURE_TIPS_1) return (1);
+      if (_f296_ == EditMode.ET_SET_MEASURE_TIPS_2) return (2);
+      if (_f296_ == EditMode.ET_SET_MEASURE_TIPS_3) return (3);
+      return (0);
+    }
+
+    /// <summary>
+    /// Redraws the views while animations are running.
+    /// </summary>
+    /// <param name="sender">The sender.</param>
+    /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
+    private void refresh_timer_Tick(object sender, System.EventArgs e)
+    {
+      try
+      {
+        // refresh only while animated components are running
+        if (SharedResources.animation_timer_running || (_f288_ != null && _f288_.animation_timer_running))
+        {
+          if (DrawPanel != null)
+          {
+            DrawPanel.Invalidate(true);
+            // Update paints at once instead of waiting for the queued paint message, so frames are
+            // not merged. Invalidate(true) also covers child controls.
+            DrawPanel.Update();
+          }
+        }
+      }
+      catch
+      {
+      }
+      // The status time and the other views are refreshed on every tick, whether or not an
+      // animation runs.
+      if (this.ParentWnd != null && ParentWnd != null)
+        ParentWnd.show_time_status_text();
+      if (_f2a7_ > 0 && _f2a5_ != null)
+        _f2a5_.Invalidate(false);
+      if (_f2a8_ != null)
+        _f2a8_.Invalidate(false);
+      if (_f2aa_ != null)
+        _f2aa_.Invalidate(false);
+    }
+
+    /// <summary>
+    /// Aligns the selected objects.
+    /// </summary>
+    /// <param name="type">The alignment; <c>OrderType.Check</c> only checks whether aligning is possible.</param>
+    /// <returns></returns>
+    public bool Align(OrderType type)
+    {
+      if (_f288_ != null)
+      {
+        _f288_.clear_boding_line_register();
+        FTCircuit.StopwatchList<FTComponent> components = _f288_.get_selected_top_components();
+        FTCircuit.StopwatchList<FTComponent> attached = new FTCircuit.StopwatchList<FTComponent>();
+        foreach (FTComponent comp in components)
+        {
+          if (comp.conn_line != null)
+          {
+            try
+            {
+              // objects attached to a selected owner move with it
+              if (comp.conn_line is FTComponent && ((FTComponent)comp.conn_line).GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
+                attached.Add(comp);
+              else if (comp.conn_line is FTConnector && ((FTConnector)comp.conn_line).component.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
+                attached.Add(comp);
+            }
+            catch
+            {
+            }
+          }
+        }
+        // Objects attached to a selected owner are dropped here. They then neither count toward
+        // the two objects needed for aligning nor get moved twice, since the owner's move carries
+        // them.
+        foreach (FTComponent comp in attached)
+          components.Remove(comp);
+        if (components.Count > 1)
+        {
+          if (type == OrderType.Check)
+          {
+            int count = 0;
+            foreach (FTComponent comp in components)
+            {
+              if (is_alignable(comp))
+              {
+                count++;
+                if (count > 1)
+                  return true;
+              }
+            }
+            return false;
+          }
+
+          FTComponent.ComponentGraphics.ExtentCalc.Options options =
+            new FTComponent.ComponentGraphics.ExtentCalc.Options(true, true, true, true, true, true, true);
+          // The bounds are seeded from the first component's extent, and the loop below only
+          // widens them.
+          RectangleD first = components[0].GraphProps.GetRealExtent(options);
+          double left = first.Left;
+          double right = left + first.Width;
+          double top = first.Top;
+          double bottom = top + first.Height;
+
+          foreach (FTComponent comp in components)
+          {
+            if (is_alignable(comp))
+            {
+              RectangleD ext = comp.GraphProps.GetRealExtent(options);
+              double l = ext.Left;
+              double r = l + ext.Width;
+              double t = ext.Top;
+              double b = t + ext.Height;
+              if (l < left) left = l;
+              if (r > right) right = r;
+              if (t < top) top = t;
+              if (b > bottom) bottom = b;
+            }
+          }
+
+          _f288_.start_undo_mode();
+
+          foreach (FTComponent comp in components)
+          {
+            RectangleD ext = comp.GraphProps.GetRealExtent(options);
+            double l = ext.Left;
+            double r = l + ext.Width;
+            double t = ext.Top;
+            double b = t + ext.Height;
+            double dx = 0;
+            double dy = 0;
+
+            if (type == OrderType.Left)
+              dx = left - l;
+            else if (type == OrderType.Center)
+              dx = (right - r + left - l) / 2;
+            else if (type == OrderType.Right)
+              dx = right - r;
+            else if (type == OrderType.Top)
+              dy = top - t;
+            else if (type == OrderType.Middle)
+              dy = (bottom - b + top - t) / 2;
+            else if (type == OrderType.Bottom)
+              dy = bottom - b;
+
+            // Objects already in place within tolerance are left untouched, together with their
+            // attached objects.
+            if (!FTCompare.is_equal(dx, 0f) || !FTCompare.is_equal(dy, 0f))
+            {
+              comp.GraphProps.move_by(dx, dy);
+              // Attached objects shift by the same offset as their owner, so they keep their place
+              // relative to it.
+              FTCircuit.StopwatchList<FTComponent> attached_comps = comp.get_attached_components();
+              foreach (FTComponent attached_comp in attached_comps)
+                attached_comp.GraphProps.move_by(dx, dy);
+            }
+          }
+
+          // All selected components, not just the top ones, get their status text refreshed.
+          components = _f288_.get_selected_components();
+          foreach (FTComponent comp in components)
+            _f288_.SetStatusText(null, new SetStatusTextDelegate(ParentWnd.SetStatusText), comp);
+
+          _f288_.end_undo_action("~ActionAlignObjects", true);
+          _f288_.SetChangedFlag();
+          InvalidateAllViews(false);
+        }
+      }
+      return false;
+    }
+
+    /// <summary>
+    /// Groups the selected objects, optionally as macro or cross-reference.
+    /// </summary>
+    /// <param name="only_check">if set to <c>true</c> only checks whether grouping is possible.</param>
+    /// <param name="create_macro">if set to <c>true</c> creates a macro object.</param>
+    /// <param name="cross_reference">if set to <c>true</c> creates a cross-reference object.</param>
+    /// <returns></returns>
+    public bool Group(bool only_check, bool create_macro, bool cross_reference)
+    {
+      if (_f288_ != null)
+      {
+        FTCircuit.StopwatchList<FTComponent> components = _f288_.get_selected_top_components();
+        if (cross_reference && components.Count > 0)
+        {
+          foreach (FTComponent comp in components)
+          {
+            // A cross-reference cannot wrap any object whose macro name is found in the macro
+            // library.
+            if (comp.macro_info != null && comp.macro_info.MoName != null && ParentWnd.macro_library.find_macro(comp.macro_info.MoName) != null)
+              return false;
+          }
+          if (only_check)
+          {
+            // The check allows a single component unless it already is a cross-reference object.
+            // Creating one still needs more than one component below.
+            if (components.Count == 1 && components[0].is_cross_reference_object)
+              return false;
+            return true;
+          }
+        }
+        if (components.Count > 1)
+        {
+          if (only_check)
+            return true;
+
+          try
+          {
+            if (create_macro)
+            {
+              bool contains_macro = false;
+              foreach (FTComponent comp in components)
+              {
+                if (comp.macro_info != null && comp.macro_info.MoName != null && ParentWnd.macro_library.find_macro(comp.macro_info.MoName) != null)
+                {
+                  contains_macro = true;
+                  break;
+                }
+              }
+              if (contains_macro)
+              {
+                string question = SharedResources.TransProg("~QuestionCreateGroupInsteadOfMacro");
+                // Each ". " becomes a line break, so every sentence stands on its own line in the
+                // box.
+                question = question.Replace(". ", Environment.NewLine);
+                DialogResult answer = MessageBox.Show(question, "FluidSIM", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                // Cancel aborts, Yes creates a plain group, and No keeps creating the macro.
+                if (answer == DialogResult.Cancel)
+                  return false;
+                if (answer == DialogResult.Yes)
+                  create_macro = false;
+              }
+            }
+          }
+          catch
+          {
+          }
+
+          if (create_macro)
+            _f288_.end_undo_action("~ActionCreateMacroObject", true);
+          else
+            _f288_.end_undo_action("~ActionGroupObjects", true);
+          _f288_.SetChangedFlag();
+
+          FTComponent group = new FTComponent(FTObject.ObjectType.Group, _f288_.get_comp_by_ID(_f2a7_));
+          group.exemplarComponents = components;
+          group.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
+          if (create_macro || cross_reference)
+          {
+            // The new object goes to the active layer only while the layer is not locked.
+            if (!_f288_.layer_locked)
+              group.GraphProps.layer = _f288_.active_layer;
+            if (create_macro)
+              group.is_macro = true;
+            if (cross_reference)
+              group.is_cross_reference_object = true;
+          }
+          _f288_.Components.Add(group);
+          // The list is re-sorted after the group is added, and update_members runs after that.
+          FTCircuit.sort_components(_f288_.Components);
+          group.update_members();
+          InvalidateAllViews(false);
+          return true;
+        }
+      }
+      return false;
+    }
+
+    /// <summary>
+    /// Dissolves the selected groups.
+    /// </summary>
+    /// <param name="only_check">if set to <c>true</c> only checks whether ungrouping is possible.</param>
+    /// <returns></returns>
+    public bool Ungroup(bool only_check)
+    {
+      if (_f288_ != null)
+      {
+        List<FTComponent> groups = _f288_.get_selected_groups();
+        if (groups.Count > 0)
+        {
+          if (only_check)
+            return true;
+
+          foreach (FTComponent group in groups)
+          {
+            // Empty or locked groups are left as they are, yet the method still records the
+            // ungroup action and returns true.
+            if (group.exemplarComponents != null && group.exemplarComponents.Count > 0 && !group.is_locked)
+            {
+              if (group.is_cross_reference_object)
+              {
+                FTComponent reference = group.get_reference_text();
+                FTComponent target = group.get_target_text();
+                if (reference != null)
+                {
+                  if (!reference.GraphProps.text_box.uses_attributes)
+                  {
+                    // The first text line, or an empty string, is kept as the Reference attribute,
+                    // so the text stays attribute-driven once the group is gone.
+                    string text = !(reference.GraphProps.text_box == null || reference.GraphProps.text_box.lines == null || reference.GraphProps.text_box.lines.Length <= 0) ? reference.GraphProps.text_box.lines[0] : "";
+                    reference.SetAttribute("Reference", text, "");
+                    reference.GraphProps.text_box.attribute_names = new string[] { "Reference" };
+                    reference.GraphProps.text_box.uses_attributes = true;
+                  }
+                  // An existing Label is kept; only a missing one takes the group description.
+                  if (reference.GetAttributeValue("Label") == null)
+                    reference.SetAttribute("Label", group.description, "");
+                }
+                if (target != null)
+                {
+                  if (!target.GraphProps.text_box.uses_attributes)
+                  {
+                    string text = !(target.GraphProps.text_box == null || target.GraphProps.text_box.lines == null || target.GraphProps.text_box.lines.Length <= 0) ? target.GraphProps.text_box.lines[0] : "";
+                    target.SetAttribute("Target", text, "");
+                    target.GraphProps.text_box.attribute_names = new string[] { "Target" };
+                    target.GraphProps.text_box.uses_attributes = true;
+                  }
+                  if (target.GetAttributeValue("Label") == null)
+                    target.SetAttribute("Label", group.description, "");
+                }
+              }
+
+              foreach (FTComponent member in group.exemplarComponents)
+              {
+                // Members are cut loose from the group before the group is deleted.
+                member.GroupParent = null;
+                member.GraphProps.group_graphics = null;
+                if (group.is_cross_reference_object && member.GraphProps.text_box != null && member.GraphProps.text_box.uses_attributes)
+                {
+                  string reference_text = member.GetAttributeValue("Reference");
+                  string target_text = member.GetAttributeValue("Target");
+                  // Only attributes that are present but empty get the translated placeholder. A
+                  // missing one (null) stays missing.
+                  if (reference_text != null && reference_text.Length < 1)
+                    member.SetAttribute("Reference", SharedResources.TransProg("~LabelText"), "Text");
+                  if (target_text != null && target_text.Length < 1)
+                    member.SetAttribute("Target", SharedResources.TransProg("~LabelTargetText"), "Target Text");
+                }
+              }
+
+              // hand the attributes over to the first text member
+              if (group.DKI != null)
+              {
+                try
+                {
+                  foreach (FTComponent.ComponentAttribute attr in group.DKI)
+                  {
+                    if (attr != null && attr.text_component != null)
+                    {
+                      FTComponent owner = attr.text_component;
+                      if (owner.GraphProps.text_box != null)
+                      {
+                        // The first attribute whose text component has a text box hands the
+                        // group's DKI data to that component. The break limits this to one owner.
+                        attr.text_component = null;
+                        owner.DKI = group.DKI;
+                        owner.dki_source = group.dki_source;
+                        owner.is_dki_holder = group.is_dki_holder;
+                        owner.designation = group.designation;
+                        // The attribute name is rewritten only when the text box shows exactly one
+                        // attribute.
+                        if (owner.GraphProps.text_box.attribute_names.Length == 1)
+                          owner.GraphProps.text_box.attribute_names[0] = owner.designation + FTConst.LABEL_SUFFIX;
+                        owner.conn_line = null;
+                        try
+                        {
+                          // Members listed in dki_members lose their holder flag, so only the new
+                          // owner holds the data.
+                          foreach (FTComponent linked in group.dki_members)
+                            linked.is_dki_holder = false;
+                        }
+                        catch
+                        {
+                        }
+                        break;
+                      }
+                    }
+                  }
+                }
+                catch
+                {
+                }
+              }
+              _f288_.Delete(group);
+            }
+          }
+          _f288_.end_undo_action("~ActionUnGroupObjects", true);
+          _f288_.SetChangedFlag();
+          // Connections are rebuilt once, after all groups have been deleted.
+          _f288_.update_connections();
+          InvalidateAllViews(false);
+          return true;
+        }
+      }
+      return false;
+    }
+
+    /// <summary>
+    /// Rotates the selected objects by the given angle.
+    /// </summary>
+    /// <param name="deg">The angle in degrees.</param>
+    /// <returns></returns>
+    public bool Rotate(double deg)
+    {
+      if (_f288_ != null)
+      {
+        _f288_.clear_boding_line_register();
+
+        FTCircuit.StopwatchList<FTComponent> comps = _f288_.get_selected_top_components();
+        if (comps.Count > 0)
+        {
+          // A zero angle counts as done without opening undo mode, so no undo entry is made.
+          if (FTCompare.is_equal(deg, 0f))
+            return true;
+          // Undo mode is opened here but not closed; the caller ends or cancels the action.
+          _f288_.start_undo_mode();
+
+          foreach (FTComponent comp in comps)
+          {
+            // Objects attached to another selected object are turned by their owner's transform.
+            // Those on a line or on an unselected owner are turned on their own.
+            if (comp.conn_line == null || (
+              (comp.conn_line is FTComponent && !comps.Contains(((FTComponent)comp.conn_line).GetMaster())) ||
+              (comp.conn_line is FTConnector && !comps.Contains(((FTConnector)comp.conn_line).component.GetMaster()))
+              || comp.conn_line is FTLine))
+            {
+              // The pivot is the centre of the object's own box: origin (10, 20) with extent 40 x
+              // 20 gives (30, 30).
+              double x = comp.GraphProps.origin.X + comp.GraphProps.extent.Width / 2;
+              double y = comp.GraphProps.origin.Y + comp.GraphProps.extent.Height / 2;
+
+              comp.rotate_for_deg(deg, x, y, true);
+
+              // Groups transform their members; other objects transform around the pivot.
+              if (comp.exemplarComponents != null && comp.exemplarComponents.Count > 0)
+              {
+                comp.members_transform(1, 1, deg, _f288_.Components);
+              }
+              else
+                comp.transform_by(1, 1, deg, x, y, _f288_.Components);
+            }
+          }
+
+          // adjust connection lines inside groups
+          comps = _f288_.get_selected_components();
+          // A connection line between two members of the same group is straightened to the new
+          // angle.
+          foreach (FTComponent comp in comps)
+          {
+            foreach (FTConnector conn in comp)
+              if (conn.connection != null && conn.line != null && comp.GroupParent != null && conn.connection.component.GroupParent == comp.GroupParent)
+                conn.line.straight_line(deg);
+          }
+
+          foreach (FTComponent comp in comps)
+            _f288_.SetStatusText(null, new SetStatusTextDelegate(ParentWnd.SetStatusText), comp);
+
+          return (true);
+        }
+      }
+      return (false);
+    }
+
+    /// <summary>
+    /// Mirror the specified x scale.
+    /// </summary>
+    /// <param name="x_scale">The x scale.</param>
+    /// <param name="y_scale">The y scale.</param>
+    /// <returns></returns>
+    public bool Mirror(double x_scale, double y_scale)
+    {
+      if (_f288_ != null)
+      {
+        _f288_.clear_boding_line_register();
+
+        FTCircuit.StopwatchList<FTComponent> comps = _f288_.get_selected_top_components();
+        if (comps.Count > 0)
+        {
+          // A scale of (1, 1) changes nothing and returns true without an undo entry.
+          if (FTCompare.is_equal(x_scale, 1f) && FTCompare.is_equal(y_scale, 1f))
+            return true;
+
+          _f288_.start_undo_mode();
+
+          foreach (FTComponent comp in comps)
+          {
+            if (comp.conn_line == null || (
+              (comp.conn_line is FTComponent && !comps.Contains(((FTComponent)comp.conn_line).GetMaster())) ||
+              (comp.conn_line is FTConnector && !comps.Contains(((FTConnector)comp.conn_line).component.GetMaster()))
+              ))
+            {
+              double x = comp.GraphProps.origin.X + comp.GraphProps.extent.Width / 2;
+              double y = comp.GraphProps.origin.Y + comp.GraphProps.extent.Height / 2;
+
+              comp.mirror_for_deg(x_scale, y_scale, x, y, true);
+
+              if (comp.exemplarComponents != null && comp.exemplarComponents.Count > 0)
+              {
+                comp.members_transform(x_scale, y_scale, 0, _f288_.Components);
+              }
+              else
+                comp.transform_by(x_scale, y_scale, 0, x, y, _f288_.Components);
+            }
+          }
+
+          // adjust connection lines inside groups
+          comps = _f288_.get_selected_components();
+          foreach (FTComponent comp in comps)
+          {
+            foreach (FTConnector conn in comp)
+              if (conn.connection != null && conn.line != null && comp.GroupParent != null && conn.connection.component.GroupParent == comp.GroupParent)
+                conn.line.mirror(x_scale, y_scale);
+          }
+
+          foreach (FTComponent comp in comps)
+            _f288_.SetStatusText(null, new SetStatusTextDelegate(ParentWnd.SetStatusText), comp);
+
+          // Unlike Rotate, Mirror closes its own undo action.
+          _f288_.end_undo_action("~ActionMirrorObjects", true);
+          _f288_.SetChangedFlag();
+          InvalidateAllViews(false);
+
+          return (true);
+        }
+      }
+      return (false);
+
+    }
+
+    /// <summary>
+    /// Run delayed rotate after mouse delay.
+    /// </summary>
+    /// <param name="sender">The sender.</param>
+    /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
+    private void rotate_delayed(object sender, System.EventArgs e)
+    {
+      Rotate_cw(false);
+    }
+
+    /// <summary>
+    /// Handles select of items in a menu.
+    /// </summary>
+    /// <param name="sender">The sender.</param>
+    /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
+    private void open_sub_component_menu_item(object sender, System.EventArgs e)
+    {
+      try
+      {
+        ToolStripMenuItem menu_item = (ToolStripMenuItem)sender;
+        // Tag holds the component ID as a long; other tags are ignored.
+        if (menu_item.Tag != null && menu_item.Tag is long)
+        {
+          long component_id = (long)menu_item.Tag;
+          FTComponent comp = _f288_.get_comp_by_ID(component_id);
+
+          FTProject prj=ParentWnd.get_parent_project(_f288_);
+
+          // An ID not found in this circuit is looked up across the project's cached files.
+          if(comp==null && prj!=null && prj.file_cache!=null)
+          {
+            FTCircuit circ = null;
+            comp = prj.get_comp_by_ID(component_id,out circ);
+          }
+          if (comp != null)
+            ParentWnd.work_area_edit_sub_component(comp);
+        }
+      }
+      catch
+      {
+      }
+    }
+
+    /// <summary>
+    /// Inserts an cross refernce menu item.
+    /// </summary>
+    /// <param name="sender">The sender.</param>
+    /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
+    private void insert_cross_refernce_menu_item(object sender, System.EventArgs e)
+    {
+      try
+      {
+        ToolStripMenuItem menu_item = (ToolStripMenuItem)sender;
+        // The item's Tag is the linked component's ID. Its parent item's Tag is the ID of the
+        // component in this circuit that receives the text.
+        if (menu_item.Tag != null && menu_item.Tag is long && menu_item.OwnerItem.Tag != null && menu_item.OwnerItem.Tag is long)
+        {
+          // parent
+          long big_comp_id = (long)menu_item.OwnerItem.Tag;
+          FTComponent big_comp = _f288_.get_comp_by_ID(big_comp_id);
+
+          long component_id = (long)menu_item.Tag;
+          FTCircuit comp_circ = _f288_;
+          FTComponent comp = _f288_.get_comp_by_ID(component_id);
+          FTProject prj = ParentWnd.get_parent_project(_f288_);
+
+          if (comp == null && prj != null && prj.file_cache != null)
+          {
+            // The linked component may sit in another circuit of the project, and comp_circ then
+            // names that circuit for the text.
+            comp = prj.get_comp_by_ID(component_id, out comp_circ);
+          }
+          if (comp != null && big_comp != null)
+          {
+            // find free space
+            FTComponent.ComponentGraphics.HAlign Halign = FTComponent.ComponentGraphics.HAlign.Left;
+            FTComponent.ComponentGraphics.VAlign Valign = FTComponent.ComponentGraphics.VAlign.Center;
+
+            FTComponent text_comp = new FTComponent(FTObject.ObjectType.Text);
+            text_comp.GraphProps.extent.Width = 10;
+            text_comp.GraphProps.extent.Height = 10;
+
+            RectangleD mrg = big_comp.GraphProps.get_bounds();
+
+            // The default place is 10 units right of the parent's bounds at half height. Right
+            // 200, Top 40 and Height 60 give (210, 70).
+            text_comp.GraphProps.origin = new PointD(mrg.Right+10, mrg.Top + mrg.Height / 2);
+
+            // The connector linked to the target decides the side. Left puts the text 10 units to
+            // the left, right-aligned. Top puts it 20 above and Bottom 10 below, both centered.
+            // Any other side keeps the right-hand default.
+            foreach (FTConnector connector in big_comp)
+            {
+              if (connector.link != null && connector.link.component_id == component_id)
+              {
+                if (connector.get_line_func() == FTConnector.Pos.Left)
+                {
+                  Halign = FTComponent.ComponentGraphics.HAlign.Right;
+                  text_comp.GraphProps.origin = new PointD(mrg.Left - 10, mrg.Top + mrg.Height / 2);
+                }
+                if (connector.get_line_func() == FTConnector.Pos.Top)
+                {
+                  Halign = FTComponent.ComponentGraphics.HAlign.Center;
+                  text_comp.GraphProps.origin = new PointD(mrg.Left + (mrg.Width / 2), mrg.Top - 20);
+                }
+                if (connector.get_line_func() == FTConnector.Pos.Bottom)
+                {
+                  Halign = FTComponent.ComponentGraphics.HAlign.Center;
+                  text_comp.GraphProps.origin = new PointD(mrg.Left + (mrg.Width / 2), mrg.Bottom + 10);
+                }
+                break;
+              }
+            }
+						double font_height = ParentWnd.project_options.init_object_font_size_px;
+            // avoid overlapping existing texts
+						
+						foreach (FTComponent comp1 in _f288_.Components)
+            {
+              if (comp1.GraphProps.text_box != null)
+              {
+                RectangleD third_mrg = comp1.GraphProps.GetRealExtent();
+                // Existing text counts as overlapping when the new text, taken as one font height
+                // tall and about 50 units wide, comes within 4 units of it vertically and meets it
+                // horizontally. The new text then moves to 4 units below it.
+                if (text_comp.GraphProps.origin.Y + font_height > third_mrg.Top-4 &&
+                  text_comp.GraphProps.origin.Y < third_mrg.Bottom+4 &&
+                  text_comp.GraphProps.origin.X + 50 > third_mrg.Left &&
+                  text_comp.GraphProps.origin.X < third_mrg.Right)
+                {
+                  text_comp.GraphProps.origin.Y = third_mrg.Bottom+4;
+                }
+              }
+            }
+            // same layer as the parent
+            text_comp.GraphProps.layer = big_comp.GraphProps.layer;
+
+            string[] text = new string[1];
+            // With a project, the text names the circuit as well: circuit name, a dot, the
+            // designation, then the suffix.
+            if (prj != null)
+              text[0] = prj.file_cache.get_circuit_name(comp_circ) + "." + comp.designation + FTConst.EXTERNAL_DESIGNATION_SUFFIX;
+            else
+              text[0] = comp.designation + FTConst.EXTERNAL_DESIGNATION_SUFFIX;
+            text_comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(text, "Arial", font_height, FontStyle.Regular, 0,
+                Color.Black, Halign, Valign, FTComponent.ComponentGraphics.FTTextBox.TextType.TT_CROSS_REFERENCE_TEXT);
+            // The text records the linked component's ID.
+            text_comp.GraphProps.text_box.connected_object = new long[] { component_id };
+            text_comp.is_cross_reference_object = true;
+            text_comp.GraphProps.set_highlight(FTComponent.ComponentGraphics.HighlightMode.AnimatedHighlighted);
+
+            // The text is attached to the parent and listed in its cross_references.
+            text_comp.conn_line = big_comp;
+            if (big_comp.cross_references == null)
+              big_comp.cross_references = new List<FTComponent>();
+            big_comp.cross_references.Add(text_comp);
+
+            // The undo state is saved before the text is added, so it records the circuit without
+            // the text.
+            _f288_.save_undo_state();
+            _f288_.Components.Add(text_comp);
+
+            _f288_.end_undo_action("~MenuItemInsertCrossReference", true);
+            _f288_.SetChangedFlag();
+            ParentWnd.Update_componentbox();
+          }
+        }
+      }
+      catch
+      {
+      }
+    }
+
+  }
+}

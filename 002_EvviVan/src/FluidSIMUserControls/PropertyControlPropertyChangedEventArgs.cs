@@ -1,0 +1,35 @@
+using System;
+using TBN20;
+namespace FluidSIMUserControls
+{
+	/// <summary>
+	/// Summary description for PropertyControlPropertyChangedEventArgs.
+	/// </summary>
+	public class PropertyControlPropertyChangedEventArgs:EventArgs
+	{
+		/// <summary>
+		/// Set only by the constructor, so the event data cannot change after it is raised.
+		/// </summary>
+		private string ident;
+		private string newValue;
+		public string NewValue
+		{
+			get{ return newValue;}
+		}//End NewValue
+
+		public string Ident
+		{
+			get{ return ident;}
+		}
+		/// <summary>
+		/// Both values are stored as given, with no null check; listeners get the new value as text
+		/// and must parse it themselves.
+		/// </summary>
+		public PropertyControlPropertyChangedEventArgs(string ident, string newValue)
+		{
+			this.ident=ident;
+			this.newValue=newValue;
+			
+		}
+	}
+}

@@ -1,0 +1,972 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Text;
+using System.Xml;
+using System.Xml.XPath;
+using System.IO;
+using System.Windows.Forms;
+using System.IO.Compression;
+using System.Drawing;
+using System.Management;
+using System.ComponentModel;
+using System.Security.Cryptography;
+using System.Data.Common;
+
+namespace GalriVia
+{
+    public partial class FTFileWrite
+    {
+        #region private write functions
+
+        /// <summary>
+        /// Writes one layer as an element. Most attributes are omitted when equal to defaults, so
+        /// the reader must apply the same defaults. In symbol mode the layer's connector names are
+        /// rewritten.
+        /// </summary>
+        private void Write_FTComponentGraphics( bool only_symbol_graphics, bool save_selection_flag, Dictionary<string, int> bin_ref, Dictionary<long, int> dict_IDtoConnIdx, FTComponent.ComponentGraphics.FTComponentLayer layer)
+        {
+            WriteStartElement(_f358d_);
+            WriteAttribute(_f35d0_, layer.name);
+            if (!String.IsNullOrEmpty(layer.description))
+                WriteAttribute(_f3613_, layer.description);
+
+            if (layer._flipped)
+                WriteAttribute(_f3664_, true);
+            if (layer.Hatching != null)
+            {
+                WriteAttribute(_f36de_, true);
+                // Hatching values are written only where they differ from a freshly constructed
+                // hatching. Changing that type's defaults changes how existing files read.
+                FTComponent.ComponentGraphics.FTComponentLayer.FTComponentLayerHatching def_hatch = new FTComponent.ComponentGraphics.FTComponentLayer.FTComponentLayerHatching();
+                if (!FTCompare.Equals(def_hatch.angle, layer.Hatching.angle)) WriteAttribute(_f36df_, layer.Hatching.angle);
+                if (!FTCompare.Equals(def_hatch.col, layer.Hatching.col)) WriteAttribute(_f36e0_, layer.Hatching.col);
+                if (!FTCompare.Equals(def_hatch.spacing,layer.Hatching.spacing)) WriteAttribute(_f36e1_, layer.Hatching.spacing);
+                if (def_hatch.style != layer.Hatching.style) WriteAttribute(_f36e2_, layer.Hatching.style);
+                if (!FTCompare.Equals(def_hatch.thickness,layer.Hatching.thickness)) WriteAttribute(_f36e3_, layer.Hatching.thickness);
+            }
+
+            if (layer.Animations != null)
+            {
+                // Each animation axis is written as a variable and multiplier pair: both or
+                // neither.
+                if (!string.IsNullOrEmpty(layer.Animations.ScaleX._Variable) && !FTCompare.Equals(layer.Animations.ScaleX.Multiplier) )
+                {
+                    WriteAttribute("pic-var-sx", layer.Animations.ScaleX._Variable);
+                    WriteAttribute("multiplier-sx", layer.Animations.ScaleX.Multiplier );
+                }
+                if (!string.IsNullOrEmpty(layer.Animations.ScaleY._Variable) && !FTCompare.Equals(layer.Animations.ScaleY.Multiplier) )
+                {
+                    WriteAttribute("pic-var-sy", layer.Animations.ScaleY._Variable);
+                    WriteAttribute("multiplier-sy", layer.Animations.ScaleY.Multiplier );
+                }
+                if (!string.IsNullOrEmpty(layer.Animations.Rotation._Variable) && !FTCompare.Equals(layer.Animations.Rotation.Multiplier) )
+                {
+                    WriteAttribute("pic-var-rot", layer.Animations.Rotation._Variable);
+                    WriteAttribute("multiplier-rot", layer.Animations.Rotation.Multiplier );
+                }
+                if (!string.IsNullOrEmpty(layer.Animations.OffsetX._Variable) && !FTCompare.Equals(layer.Animations.OffsetX.Multiplier))
+                {
+                    WriteAttribute("pic-var-ox", layer.Animations.OffsetX._Variable);
+                    WriteAttribute("multiplier-ox", layer.Animations.OffsetX.Multiplier );
+                }
+                if (!string.IsNullOrEmpty(layer.Animations.OffsetY._Variable) && !FTCompare.Equals(layer.Animations.OffsetY.Multiplier))
+                {
+                    WriteAttribute("pic-var-oy", layer.Animations.OffsetY._Variable);
+                    WriteAttribute("multiplier-oy", layer.Animations.OffsetY.Multiplier );
+                }
+            }
+            if (!FTCompare.Equals(layer.reference_x)) WriteAttribute(_f3587_, layer.reference_x);
+            if (!FTCompare.Equals(layer.reference_y)) WriteAttribute(_f3588_, layer.reference_y);
+
+            // Visibility is written only when false.
+            if (!layer.visible) WriteAttribute(_f3630_, layer.visible);
+
+            // Clipping is written only for a positive width and height; an empty rectangle leaves
+            // no attributes.
+            if (layer._clipping.Width > 0 && layer._clipping.Height > 0)
+            {
+                WriteAttribute("clipping-x", layer._clipping.X);
+                WriteAttribute("clipping-y", layer._clipping.Y);
+                WriteAttribute("clipping-w", layer._clipping.Width);
+                WriteAttribute("clipping-h", layer._clipping.Height);
+            }
+            // The layer scale is written only outside symbol mode, and only when not 1.
+            if (!only_symbol_graphics)
+            {
+                if (!FTCompare.Equals(layer._dx,1f)) WriteAttribute(_f3589_, layer._dx);
+                if (!FTCompare.Equals(layer._dy,1f)) WriteAttribute(_f358a_, layer._dy);
+            }
+            else
+            {
+                // In symbol mode, connectors are renamed "1", "2", ... in layer order, overwriting
+                // their names. This must happen before the ID-to-name table below is built, so
+                // graphic objects refer to the new names.
+                if (layer._connectors != null)
+                {
+                    int idx = 1;
+                    foreach (FTConnector conn in layer._connectors)
+                    {
+                        conn.name = idx.ToString();
+                        idx++;
+                    }
+                }
+            }
+            // fist write outlines and texts, then connectors!
+            if (layer._graphics != null && layer._graphics.Length > 0)
+            {
+                Hashtable code_ident_code = null;
+                if (only_symbol_graphics && layer._connectors != null)
+                {
+                    // Hashtable.Add throws on a repeated connector ID, which aborts the write.
+                    code_ident_code = new Hashtable(layer._connectors.Length);
+                    foreach (FTConnector conn in layer._connectors)
+                        code_ident_code.Add(conn.ID, conn.name);
+                }
+                // write graphical objects
+                foreach (FTComponent.ComponentGraphics.FTComponentLayer.FTGraphicObject go in layer._graphics)
+                    Write_FTGraphicObject(go,bin_ref,code_ident_code);
+            }
+
+            if (layer._connectors != null)
+            {  // write connectors
+                // The index starts at 1 like the names assigned above, so in symbol mode each
+                // connector's name equals its index. dict_IDtoConnIdx belongs to the caller, and a
+                // repeated ID keeps the last index.
+                int i = 1;
+                foreach (FTConnector conn in  layer._connectors)
+                {
+                    dict_IDtoConnIdx[conn.ID] = i;
+                    Write_FTConnector(conn,i++, save_selection_flag);
+                }
+            }
+            output.WriteEndElement();
+        } // Write_FTComponentGraphics
+
+        private void Write_ScrewOptions(FTProjectOptions._ScrewOptions so)
+        {
+            WriteStartElement(_f35b4_);
+            WriteAttribute(_f3627_, so.inherit);
+
+            // The inherit, gravity and density flags are always written. The remaining values are
+            // written only when they differ from a new _ScrewOptions.
+            WriteAttribute(_f35b5_, so._use_gravity);
+            WriteAttribute(_f35b6_, so._gravity_x);
+            WriteAttribute(_f35b7_, so._gravity_y);
+            WriteAttribute(_f35b8_, so._use_density);
+
+            FTProjectOptions._ScrewOptions _default = new FTProjectOptions._ScrewOptions();
+            if (!FTCompare.Equals(_default._screw_length, so._screw_length)) WriteAttribute(_f35c4_, so._screw_length);
+            if (!FTCompare.Equals(_default._screw_delta, so._screw_delta)) WriteAttribute(_f35c5_, so._screw_delta);
+            if (!FTCompare.Equals(_default._screw_delta_rad, so._screw_delta_rad)) WriteAttribute(_f35c6_, so._screw_delta_rad);
+            if (!FTCompare.Equals(_default._tau, so._tau)) WriteAttribute(_f35c7_, so._tau);
+            if (!FTCompare.Equals(_default._kv_single, so._kv_single)) WriteAttribute(_f35c8_, so._kv_single);
+            if (!FTCompare.Equals(_default._proportion, so._proportion)) WriteAttribute(_f35c9_, so._proportion);
+            if (!FTCompare.Equals(_default._delta, so._delta)) WriteAttribute(_f35ca_, so._delta);
+            if (!FTCompare.Equals(_default._deltap, so._deltap)) WriteAttribute(_f35cb_, so._deltap);
+            // Written only when false, so a missing attribute means true.
+            if (!so._use_differential_angle) WriteAttribute(_f35cc_, so._use_differential_angle);
+            if (!FTCompare.Equals(_default._pressure_delta, so._pressure_delta)) WriteAttribute(_f35cd_, so._differential_angle);
+            if (!FTCompare.Equals(_default._screw_length, so._differential_angle)) WriteAttribute(_f35ce_, so._differential_angle);
+
+            WriteAttribute(_f35b9_, so._find_confluent_solution);
+            
+            output.WriteEndElement();
+        }
+
+        private void Write_Turbine(FTProjectOptions._Turbine elbow)
+        {
+            WriteStartElement(_f35ba_);
+            WriteAttribute(_f3627_, elbow.inherit);
+            // The turbine type is stored as its integer value. Renumbering the enum would change
+            // the meaning of saved files.
+            WriteAttribute(_f35bb_, (int)elbow._turbine_type);
+            WriteAttribute(_f35bc_, elbow._rel_bernoulli);
+            WriteAttribute(_f3717_, elbow._use_outflow_angles);
+            WriteAttribute(_f3718_, elbow._use_blade_coeff);
+
+            FTProjectOptions._Turbine _default = new FTProjectOptions._Turbine();
+
+            if (!FTCompare.Equals(_default._exit_x, elbow._exit_x)) WriteAttribute(_f35bd_, elbow._exit_x);
+            if (!FTCompare.Equals(_default._exit_y, elbow._exit_y)) WriteAttribute(_f35be_, elbow._exit_y);
+            if (!FTCompare.Equals(_default._blade_coeff, elbow._blade_coeff)) WriteAttribute(_f35bf_, elbow._blade_coeff);
+            if (!FTCompare.Equals(_default._blade_coeff2, elbow._blade_coeff2)) WriteAttribute(_f35c0_, elbow._blade_coeff2);
+            if (!FTCompare.Equals(_default._convergent_angle, elbow._convergent_angle)) WriteAttribute(_f35c1_, elbow._convergent_angle);
+
+            output.WriteEndElement();
+        }
+
+        private void Write_ElectricOptions(FTProjectOptions._ElectricOptions eo)
+        {
+            WriteStartElement(_f35c2_);
+            WriteAttribute(_f3627_, eo.inherit);
+            Write_OptionValue(eo._voltage);
+            Write_OptionValue(eo._current);
+            output.WriteEndElement();
+        }
+
+        private void Write_FluidOptions(FTProjectOptions._FluidOptions _fo)
+        {
+            WriteStartElement(_f35c3_);
+            WriteAttribute(_f3627_, _fo.inherit);
+
+            Write_OptionValue(_fo.init_temp);
+            Write_OptionValue(_fo.density40);
+            Write_OptionValue(_fo.density100);
+            Write_OptionValue(_fo.kin_visco40);
+            Write_OptionValue(_fo.kin_visco100);
+            Write_OptionValue(_fo.bulk_mod_sim);
+            Write_OptionValue(_fo.spec_heat);
+            output.WriteEndElement();
+        }
+
+        private void Write_FluidProperties(DesignationFormat _des)
+        {
+            // Nothing is written when the designation equals a default DesignationFormat.
+            if (!_des.Equals(new DesignationFormat()))
+            {
+                WriteStartElement(_f3535_);
+                WriteAttribute(_f3627_, _des.inherit);
+
+                if (!String.IsNullOrEmpty(_des.fluidic)) WriteAttribute(_f352c_, _des.fluidic);
+                if (!String.IsNullOrEmpty(_des.electric)) WriteAttribute(_f352d_, _des.electric);
+                if (!String.IsNullOrEmpty(_des.mechanical)) WriteAttribute(_f3534_, _des.mechanical);
+
+                DesignationFormat _dflt_des = new DesignationFormat();
+
+                // fluid_designation is always written; the other flags only when they differ from
+                // the default.
+                WriteAttribute(_f3628_, _des.fluid_designation);
+                if (_des.pneumatic_designation != _dflt_des.pneumatic_designation) WriteAttribute(_f3629_, _des.pneumatic_designation);
+                if (_des.use_std2325_1 != _dflt_des.use_std2325_1) WriteAttribute(_f362a_, _des.use_std2325_1);
+                if (_des.use_std2325_2 != _dflt_des.use_std2325_2) WriteAttribute(_f362b_, _des.use_std2325_2);
+
+                output.WriteEndElement();
+            }
+        }
+
+        #endregion
+        
+        
+        public bool WriteFTFile(string filename, FTCircuit circuit, string superior_xml_path, bool only_symbol_graphics, bool compress_file)
+        {
+            return WriteFTFile(filename, circuit, superior_xml_path, only_symbol_graphics, compress_file, false, null);
+        }
+
+        /// <summary>
+        /// Writes a project node and, recursively, its child nodes. A failed sub-circuit or child
+        /// sets the result to false, but writing continues. An exception returns false at once and
+        /// can leave elements open.
+        /// </summary>
+        private bool Write_FTProjectNode(FTTreeNode tree, string superior_xml_path, bool _export_sub_circuits, bool compress_file, _FTCircuitWindow.SetProgressBarValueDelegate set_progress_val, int all_c, ref int count)
+        {
+            bool ok = true;
+            try
+            {
+                _f371a_ = compress_file;
+                WriteStartElement(_f359b_);
+                WriteAttribute(_f3577_, _f3614_);
+                if (tree.Circuits != null) output.WriteAttributeString(_f3618_, tree.Circuits.Count.ToString());
+                if (tree.AllCircuits != null) output.WriteAttributeString(_f3619_, tree.AllCircuits.Count.ToString());
+
+                output.WriteAttributeString(_f35ef_, tree.text);
+
+                    WriteStartElement(_f36ad_);
+                    WriteAttribute(_f36af_, FTConvert.PixtoCM(1.5 * tree._scale_delta, tree._scale));
+                    WriteAttribute(_f3686_, tree._scale);
+                    if (tree._auto_scale) WriteAttribute(_f3627_, true);
+                    output.WriteEndElement(); 
+                    
+                    // 0.25 mm is 0.25 / 25.4 ≈ 0.0098425 in. With _scale_delta = 1, the first
+                    // value is 0.25 / 1.5 ≈ 0.1667.
+                    output.WriteComment(String.Format(_f3a_, "Unit conversion: 1 = {0} M = {1} mm = {2} in", 0.25 / (1.5 * tree._scale_delta), 0.25, 0.0098425197));
+
+                // The script element is written when it has a file name or is marked as default.
+                if (tree._preview_script != null)
+                    if (!String.IsNullOrEmpty(tree._preview_script.file_name) || tree._preview_script._is_default)
+                    {
+                        WriteStartElement(_f361a_);
+                        if (!String.IsNullOrEmpty(tree._preview_script.file_name))
+                            WriteAttribute(_f359e_, WritePath(tree._preview_script.file_name, superior_xml_path));
+                        if (tree._preview_script._is_default)
+                            WriteAttribute(_f3627_, true);
+                        output.WriteEndElement();
+                    }
+                Write_ScrewOptions(tree.screw_options);
+                Write_Turbine(tree.turbine);
+                Write_ElectricOptions(tree.electric_options);
+                Write_FluidOptions(tree.fluid_options);
+                Write_FluidProperties(tree.fluid_properties);
+
+                // Custom attributes are tested only for null, so an empty string is still written.
+                // The comment, requirement and applicability texts below are skipped when empty.
+                if (tree.custom_attr_1 != null || tree.custom_attr_2 != null||tree.custom_attr_3!=null)
+                {
+                    WriteStartElement(_f3604_);
+                    if (tree.custom_attr_1 != null) WriteAttribute(_f3605_, tree.custom_attr_1);
+                    if (tree.custom_attr_2 != null) WriteAttribute(_f3606_, tree.custom_attr_2);
+                    if (tree.custom_attr_3 != null) WriteAttribute(_f3608_, tree.custom_attr_3);
+                    output.WriteEndElement();
+                }
+
+                if (tree.implementation_note!=null)
+                {
+                    WriteStartElement(_f3536_);
+                    WriteAttribute(_f3537_, tree.implementation_note);
+                    if (tree.is_inactive) WriteAttribute(_f3603_, tree.is_inactive);
+                    output.WriteEndElement();
+                }
+
+                if (!string.IsNullOrEmpty(tree.user_comment))
+                {
+                    WriteStartElement(_f3691_);
+                    WriteAttribute(_f35d0_, tree.user_comment);
+                    output.WriteEndElement();
+                }
+
+                if (!string.IsNullOrEmpty(tree.requirement))
+                {
+                    WriteStartElement(_f3692_);
+                    WriteAttribute(_f35d0_, tree.requirement);
+                    output.WriteEndElement();
+                }
+
+                if (!string.IsNullOrEmpty(tree.area_of_applicability))
+                {
+                    WriteStartElement(_f3693_);
+                    WriteAttribute(_f359e_, WritePath(tree.area_of_applicability, superior_xml_path));
+                    output.WriteEndElement();
+                }
+
+                if (tree.attributes != null) 
+                {
+                    // write custom attributes
+                    WriteStartElement(_f35fc_);
+                    foreach (FTComponent.ComponentAttribute at in tree.attributes)
+                    {
+                        // Only attributes that are not inherited are written. The element itself
+                        // is written even when none remain.
+                        if(at.inherited==false)
+                            Write_ComponentAttribute(at, false);
+                    }
+                    output.WriteEndElement();
+                }
+
+                if (tree.Circuits != null)
+                {
+                    foreach (FTCircuit circ in tree.Circuits)
+                    {
+                        if (set_progress_val != null)
+                        {
+                            if (count++ % 10 == 0)                            
+                            {
+                                // count is shared by reference across the whole node tree, so the
+                                // percentage covers all circuits. Progress is reported on every
+                                // tenth circuit, using the count after the increment. With all_c =
+                                // 200, calls at counts 1, 11 and 21 report 0, 5 and 10. An all_c
+                                // below 1 reports 0 instead of dividing by zero.
+                                int prz = all_c < 1 ? 0 : count * 100 / all_c;
+                                set_progress_val(prz);
+                            }
+                        }
+
+                        // When true, each circuit is embedded inline. Otherwise only its path is
+                        // written, and a circuit without a file name is dropped.
+                        if (_export_sub_circuits)
+                        {
+                            WriteStartElement(_f3615_);
+                            if (!string.IsNullOrEmpty(circ.file_name))
+                                if (_f3725_)
+                                {
+                                    string tmp = Path.GetFileName(circ.file_name);
+                                    if (tmp.Contains("_"))
+                                        tmp = System.Text.RegularExpressions.Regex.Replace(tmp, @"_\d", "");
+                                    output.WriteAttributeString(_f35ef_, tmp);
+                                }
+                                else
+                                {
+                                    output.WriteAttributeString(_f35ef_, WritePath(circ.file_name, superior_xml_path));
+                                }
+                            // A failed sub-circuit marks the result false, but the loop continues.
+                            if (!WriteFTFile(null, circ, superior_xml_path, false, compress_file)) ok = false;
+                            output.WriteEndElement();
+                        }
+                        else
+                            if (circ.file_name != null)
+                            {
+                                WriteStartElement(_f3617_);
+                                output.WriteAttributeString(_f359e_, WritePath(circ.file_name, superior_xml_path));
+                                output.WriteEndElement();
+                            }
+                    }
+                }
+
+                if (tree._childNodes != null)
+                {
+                    foreach (FTTreeNode nd in tree._childNodes)
+                        if (!Write_FTProjectNode(nd, superior_xml_path, _export_sub_circuits, compress_file, set_progress_val, all_c, ref count)) ok = false;
+                }
+
+                output.WriteEndElement(); // project
+            }
+            catch 
+            {
+                return false;
+            }
+            return ok;
+        }
+
+        /// <summary>
+        /// Writes the project to filename, optionally gzip-compressed and encrypted. Returns false
+        /// for a null project or filename, on any error, or when verification of the written file
+        /// fails.
+        /// </summary>
+        public bool WriteFTProject(string filename, FTProject prj, bool compress_file, _FTCircuitWindow.SetProgressBarValueDelegate set_progress_val)
+        {
+            if (prj == null) return false;
+
+            bool ok = true;
+            try
+            {
+                bool _export_subcircs_as_Relative_ref = prj._export_subcircs_as_Relative_ref;
+                bool _encrypt = false;
+                if (filename != null)
+                {
+                    // A password forces compression, because encryption is applied only by
+                    // wrapping the compressed stream. An uncompressed file is never encrypted.
+                    if (prj.circuit.password != null && prj.circuit.password.Length > 0)
+                        _encrypt = compress_file = true;
+                }
+                _f371a_ = compress_file;
+                XmlWriterSettings settings = new XmlWriterSettings(); // create default settings
+                settings.Indent = true;
+                try
+                {
+                    FileStream fs = null;
+                    FTCryptoStream cr = null;
+                    GZipStream compress_stream = null;
+                    GC.Collect();
+                    if (filename != null)
+                    {
+                        if (File.Exists(filename))
+                        {
+                            // A read-only target is never overwritten; the method returns false.
+                            if ((File.GetAttributes(filename) & FileAttributes.ReadOnly) == FileAttributes.ReadOnly) return false;
+                            try
+                            {
+                                // Clearing attributes such as Hidden lets the file be overwritten
+                                // on create. A failure here is ignored and left to the open below.
+                                File.SetAttributes(filename, FileAttributes.Normal);
+                            }
+                            catch
+                            {
+                            }
+                        }
+                        if (compress_file)
+                        {
+                            fs = new FileStream(filename, FileMode.Create);
+                            if (_encrypt)
+                            {
+                                // The header bytes go to the file before the crypto stream is
+                                // attached. They stay unencrypted, ahead of the encrypted and
+                                // compressed body.
+                                fs.Write(SharedResources.FTNET_FMF, 0, SharedResources.FTNET_FMF.Length);
+                                cr = GetCryptoStream(fs, prj.circuit.password);
+                                // leaveOpen is true, so the crypto stream and the file stay open
+                                // after the gzip stream closes. Both are closed explicitly after
+                                // the XML is finished.
+                                compress_stream = new GZipStream(cr._cryptostream, CompressionMode.Compress, true);
+                            }
+                            else
+                                compress_stream = new GZipStream(fs, CompressionMode.Compress, true);
+                        }
+
+                        if (compress_file)
+                            output = XmlWriter.Create(compress_stream, settings);
+                        else
+                            output = XmlWriter.Create(filename, settings);
+
+                        output.WriteStartDocument();
+                        // Version 2 is the base. The option flags raise it to 5, 4 or 3, checked
+                        // in that order, and the features actually used can raise it further. The
+                        // number is appended to the root element name, so a result of 4 ends the
+                        // name in "4".
+                        int _version = 2;
+                        if (prj._FTOptions22) _version = 5; else if (prj._parallel_Solvers_for_PC) _version = 4; 
+                        else if (prj._ExportSkinTypes) _version = 3;
+                        int o = prj.UsedFeaturesVersion(_f809_);
+                        if (o > _version) _version = o;
+                        WriteStartElement(_f3594_ + _version.ToString());
+                        if (_f254a_ != null) WriteAttribute(_f3597_, _f254a_);
+                        if (_f13be_ != null) WriteAttribute(_f3598_, _f13be_);
+                        // writes the original file name that got opened so that we can convert relative file names again afterwards to absolute
+                        Write_OrgFileName(filename);
+
+                        if (prj.circuit != null)
+                        {
+                            int all_c = prj.circuit.AllCircuits != null ? prj.circuit.AllCircuits.Count : 0;
+                            int count = 0;
+                            // The file's directory is the base for relative paths written for
+                            // sub-circuits and scripts.
+                            if (!Write_FTProjectNode(prj.circuit, Path.GetDirectoryName(filename), _export_subcircs_as_Relative_ref, compress_file, set_progress_val, all_c, ref count)) ok = false;
+                        }
+
+                        output.WriteEndElement();
+                        output.WriteEndDocument();
+                        output.Flush();
+                        output.Close();
+
+                        if (compress_file)
+                        {
+                            if (compress_stream != null)
+                            {
+                                // Close order matters. The gzip stream goes first so its final
+                                // block reaches the crypto stream. The crypto stream goes next so
+                                // its last block reaches the file, and the file goes last. The
+                                // gzip stream was opened with leaveOpen, so closing it does not
+                                // close the streams beneath it.
+                                compress_stream.Close();
+                                compress_stream.Dispose();
+                            }
+                            if (cr != null)
+                            {
+                                cr.Close();
+                                cr.Dispose();
+                            }
+                            fs.Close();
+                        }
+                        // after the file is written, check if it really is a valid file
+
+                        if (filename != null && File.Exists(filename) && SharedResources.VerifyFileWrite)
+                            try
+                            {
+                                byte[] b = LoadFTNETBinaryDataFile(filename, prj.circuit.password);
+                                // The saved file is read back. A null result or fewer than 100
+                                // bytes counts as failure and returns false at once.
+                                if (b == null || b.Length <100) return false;
+                                // Uncompressed XML must end with the root's closing '>' (byte 62),
+                                // so a truncated write fails this check. Compressed files get only
+                                // the length check.
+                                if(!compress_file && b[b.Length-1]!=62) ok=false;
+                            }
+                            catch
+                            {
+                                ok = false;
+                            }
+
+                        // A null filename skips the whole write and falls through to return false.
+                        return ok;
+                    }
+                }
+                catch
+                {
+                }
+            }
+            catch
+            {
+            }
+            return false; // error
+        }
+
+        /// <summary>
+        /// Builds clipboard XML from a mixed list of layer arrays, layers, connectors, graphic
+        /// objects, circuits and attributes. Connectors in the list are renamed. Returns null on
+        /// any error.
+        /// </summary>
+        public string WriteFTDataforClipboard(ArrayList tt, bool write_plain_mode)
+        {
+            XmlWriterSettings settings = new XmlWriterSettings(); // create default settings
+            settings.Indent = true;
+            
+            string ret;
+            try
+            {
+                StringBuilder _clipboard_strbuilder = new StringBuilder();
+                output = XmlWriter.Create(_clipboard_strbuilder, settings);
+
+                output.WriteStartDocument();
+                WriteStartElement(_f3594_);
+                if (_f254a_ != null)
+                    WriteAttribute(_f3597_, _f254a_);
+                if (_f13be_ != null)
+                    WriteAttribute(_f3598_, _f13be_);
+
+                // write original file name
+                Write_OrgFileName("Clipboard");
+
+                WriteStartElement(_f359b_);
+                WriteAttribute(_f3577_, _f3719_);
+                WriteAttribute(_f3583_, SharedResources.softwarebuild);
+
+                if (tt != null && tt.Count > 0)
+                {
+                    // create the hash table for faster automatic selection of Connector names
+                    Hashtable code_ident_code = null;
+                    code_ident_code = new Hashtable(tt.Count);
+                    // Layer arrays are written first, each with its own fresh binary-reference and
+                    // connector-index dictionaries.
+                    foreach (object o in tt)
+                        if (o is FTComponent.ComponentGraphics.FTComponentLayer[])
+                        {
+                            Dictionary<string, int> bin_ref = new Dictionary<string, int>();
+                            Dictionary<long, int> dict_IDtoConnIdx = new Dictionary<long, int>();
+                            foreach (FTComponent.ComponentGraphics.FTComponentLayer cl in (FTComponent.ComponentGraphics.FTComponentLayer[])o)
+                                Write_FTComponentGraphics(true, false, bin_ref, dict_IDtoConnIdx, cl);
+                        }
+
+                    // Only the first single layer supplies the component info block; later ones
+                    // are ignored.
+                    foreach (object o in tt)
+                        if (o is FTComponent.ComponentGraphics.FTComponentLayer)
+                        {
+                            WriteStartElement(_f35f0_);
+                            WriteAttribute(_f35ef_, ((FTComponent.ComponentGraphics.FTComponentLayer)o).name);
+                            WriteAttribute(_f3613_, ((FTComponent.ComponentGraphics.FTComponentLayer)o).description);
+                            WriteAttribute(_f3587_, ((FTComponent.ComponentGraphics.FTComponentLayer)o).reference_x);
+                            WriteAttribute(_f3588_, ((FTComponent.ComponentGraphics.FTComponentLayer)o).reference_y);
+                            output.WriteEndElement(); // ~component
+                            break;// only one component info block allowed
+                        }
+
+                    // automatically attach the designation for upcoming connectors
+                    int i= 100000;
+                    foreach (object o in tt)
+                        if (o is FTConnector)
+                        {
+                            FTConnector conn = (FTConnector)o;
+                            conn.name = i.ToString();
+                            i++;
+                            // A repeated connector ID throws here, and the catch turns that into a
+                            // null result.
+                            code_ident_code.Add(conn.ID, conn.name);
+                        }
+
+                    // Restarts at 100000 so each connector's written index matches the name given
+                    // above.
+                    i = 100000;
+                    foreach (object o in tt)
+                        if (o is FTComponent.ComponentGraphics.FTComponentLayer.FTGraphicObject)
+                        {
+                            FTComponent.ComponentGraphics.FTComponentLayer.FTGraphicObject go = (FTComponent.ComponentGraphics.FTComponentLayer.FTGraphicObject)o;
+                            Write_FTGraphicObject(go, null, code_ident_code);
+                        }
+                        else 
+                            if (o is FTConnector)
+                                Write_FTConnector((FTConnector)o, i++, false);
+                            else if (o is FTCircuit)
+                                    WriteFTFile(null, (FTCircuit)o, null, false, false);
+                            else if (o is FTComponent.ComponentAttribute)
+                                Write_ComponentAttribute((FTComponent.ComponentAttribute)o,false);
+                }
+                output.WriteEndElement();
+                output.WriteEndElement();
+                output.WriteEndDocument();
+                
+                output.Flush();
+                output.Close();
+                ret=_clipboard_strbuilder.ToString();
+            }
+            catch
+            {
+                return null;
+            }
+            return ret;
+        }
+
+
+        public bool WriteFTDataForClipboard(System.Windows.Forms.DataObject DataObj, ArrayList tt, bool write_plain_mode)
+        {
+            XmlWriterSettings settings = new XmlWriterSettings(); // create default settings
+            settings.Indent = true;
+            try
+            {
+                string clipboard = WriteFTDataforClipboard(tt, write_plain_mode);
+                // Plain mode puts the XML on the clipboard as text; otherwise it goes under the
+                // application's own format.
+                if (write_plain_mode)
+                    DataObj.SetData(DataFormats.Text, clipboard);
+                else
+                    DataObj.SetData(FTClipBoardDataFormat, clipboard);
+                
+                return true;
+            }
+            catch
+            {
+            }
+            return false; // error
+        }
+
+        /// <summary>
+        /// Writes the parts list as an HTML order form, with the first line treated as the header.
+        /// The index arguments pick which columns become input fields. Returns false for a null
+        /// filename or on any error.
+        /// </summary>
+        public bool WriteMatrix(string filename, List<string[]> lines,
+            int screw_index, int ident_code_1_index, int ident_code_2_index, int qty_index)
+        {
+            XmlWriterSettings settings = new XmlWriterSettings(); // create default settings
+            settings.Indent = true;
+            try
+            {
+                if (filename != null)
+                {
+                    output = XmlWriter.Create(filename, settings);
+                    output.WriteStartDocument();
+                    WriteStartElement("html");
+                    WriteStartElement("head");
+                    WriteStartElement("title");
+                    output.WriteRaw(FTConst.Zallevia);
+                    output.WriteEndElement();
+                    WriteStartElement("style");
+                    output.WriteRaw("td {font-family: Arial; font-size: 8pt}");
+                    output.WriteEndElement();
+                    output.WriteEndElement();  // head
+                    WriteStartElement("body"); // document root 
+                    WriteStartElement("form");
+                    WriteAttribute("name", "Export");
+                    WriteAttribute("method", "post");
+                    WriteAttribute("action", "https://ssp.zallevia.com/addtobasket/wrap");
+                    WriteStartElement("table");
+                    WriteAttribute("border", "0");
+                    int row_number = 0;
+                    int row_index = 0;
+                    int xm_index = -1;
+                    foreach (string[] ss in lines)
+                    {
+                        int col_number = 0;
+                        WriteStartElement("tr");
+                        // The header row is grey, odd data rows are shaded, and even rows have no
+                        // background.
+                        if (row_index == 0)
+                            WriteAttribute("bgcolor", "#CCCCCC");
+                        else if (row_index % 2 == 1)
+                            WriteAttribute("bgcolor", "#DCEBF6");
+
+                        foreach (string s in ss)
+                        {
+                            // Empty or null cells become a raw non-breaking space so the table
+                            // cell is not collapsed. Real text goes through WriteString and is
+                            // escaped.
+                            string ss1 = (s != null) && s.Length >= 1 ? s : "&nbsp;";
+
+                            WriteStartElement("td");
+                            // Any header cell containing "x-" or "X-" marks that column. If
+                            // several do, the last one wins; if none do, xm_index stays -1.
+                            if (row_index == 0) // header definition in first line - find the colum definitions
+                                if(s != null && (s.Contains("x-") || s.Contains("X-")))
+                                    xm_index = col_number;                            
+                            
+                            // Empty cells were replaced by "&nbsp;", which starts with "&", so
+                            // they never become input fields. The checks run in this order, so if
+                            // two index arguments name the same column, the earlier check wins. An
+                            // index of -1 never matches.
+                            if (row_index > 0 && col_number == ident_code_1_index && !ss1.StartsWith("&"))
+                            {
+                                WriteStartElement("input");
+                                WriteAttribute("type", "text");
+                                // Field names carry the row number, e.g. "ic1_3" for the fourth
+                                // line. The header is row 0, so data fields start at 1.
+                                WriteAttribute("name", "ic1_" + row_number.ToString());
+                                WriteAttribute("value", ss1);
+                                output.WriteEndElement();
+                            }
+                            else if (row_index > 0 && col_number == ident_code_2_index && !ss1.StartsWith("&"))
+                            {
+                                WriteStartElement("input");
+                                WriteAttribute("type", "text");
+                                WriteAttribute("name", "ic2_" + row_number.ToString());
+                                WriteAttribute("value", ss1);
+                                output.WriteEndElement();
+                            }
+                            else if (row_index > 0 && col_number == xm_index && !ss1.StartsWith("&"))
+                            {
+                                WriteStartElement("input");
+                                WriteAttribute("type", "text");
+                                WriteAttribute("name", "xm_" + row_number.ToString());
+                                WriteAttribute("value", ss1);
+                                output.WriteEndElement();
+                            }
+                            else if (row_index > 0 && col_number == screw_index && !ss1.StartsWith("&"))
+                            {
+                                WriteStartElement("input");
+                                WriteAttribute("type", "text");
+                                WriteAttribute("name", "m_" + row_number.ToString());
+                                WriteAttribute("value", ss1);
+                                output.WriteEndElement();
+                                // Without a quantity column, each part gets a hidden quantity of
+                                // 1.
+                                if (qty_index < 0)
+                                {
+                                    WriteStartElement("input");
+                                    WriteAttribute("type", "hidden");
+                                    WriteAttribute("name", "q_" + row_number.ToString());
+                                    WriteAttribute("value", "1");
+                                    output.WriteEndElement();
+                                }
+                            }
+                            else if (row_index > 0 && col_number == qty_index && !ss1.StartsWith("&"))
+                            {
+                                WriteStartElement("input");
+                                WriteAttribute("type", "text");
+                                WriteAttribute("name", "q_" + row_number.ToString());
+                                WriteAttribute("value", ss1);
+                                output.WriteEndElement();
+                            }
+                            else if (s != null && s.Length >= 1)
+                                output.WriteString(s);
+                            else
+                                output.WriteRaw(ss1);
+                            output.WriteEndElement();// column
+                            col_number++;
+                        }
+
+                        output.WriteEndElement(); // row
+                        row_index++;
+                        row_number++;
+                    }
+                    output.WriteEndElement(); // table
+
+
+                    WriteStartElement("input");
+                    WriteAttribute("type", "hidden");
+                    WriteAttribute("name", "callerid");
+                    WriteAttribute("value", "fluiddraw");
+                    output.WriteEndElement();
+
+                    WriteStartElement("input");
+                    WriteAttribute("type", "button");
+                    WriteAttribute("value", SharedResources.TransProg("~UploadButton"));
+                    WriteAttribute("onclick", "javascript: document.forms['Export'].submit();");
+                    output.WriteEndElement();
+
+                    output.WriteEndElement(); // form
+                    output.WriteEndElement(); // body
+                    output.WriteEndElement(); // html
+
+                    output.WriteEndDocument();
+
+                    output.Flush();
+                    output.Close();
+                    return true;
+                }
+            }
+            catch
+            {
+            }
+            return false; // error
+        }
+
+        public List<_LineDef> GetLineTableFromFTD(string filename)
+        {
+            List<_LineDef> _lds = new List<_LineDef>();
+
+            if (File.Exists(filename))
+            {
+                try
+                {
+                    input = XmlReader.Create(filename);
+                    while (input.Read())
+                    {
+                        // The loops descend from the root to a project node of the line-table
+                        // type, then to its line entries. The inner loops read to the end of the
+                        // document.
+                        if (input.NodeType == XmlNodeType.Element && input.Name == _f3594_)
+                            // find root element
+                            while (input.Read())
+                                if (input.NodeType == XmlNodeType.Element && input.Name == _f359b_ 
+                                    && ReadStringAttribute(_f3577_,"")==_f3635_)
+                                    while (input.Read())
+                                        if (input.NodeType == XmlNodeType.Element && input.Name == _f3634_)
+                                        {
+                                            string desc = ReadStringAttribute(_f35d0_, "");
+                                            // Entries without a description are skipped.
+                                            if (desc.Length > 0)
+                                            {
+                                                _LineDef linedef = new _LineDef(desc);
+                                                linedef.style = ReadStringAttribute(_f3551_, LineStyle.STY_STDLINE);
+                                                linedef.thickness = ReadDoubleAttribute(_f3555_, _f2545_);
+                                                linedef.airflow_label_start = ReadStringAttribute(_f3552_, _FTCaps.CAP_NONE);
+                                                linedef.airflow_label_end = ReadStringAttribute(_f3553_, _FTCaps.CAP_NONE);
+                                                linedef._Color = ReadColorAttribute(_f3549_, Color.Black);
+                                                linedef._FillColor = ReadColorAttribute(_f3557_, Color.Transparent);
+                                                _lds.Add(linedef);
+                                            }
+                                        }
+                    }
+                }
+                catch
+                {
+                }
+                finally
+                {
+                    // The shared reader is always closed and cleared, even after an error.
+                    if (input != null)
+                        input.Close();
+                    input = null;
+                }
+            }
+            // On a read error, the entries parsed before it are still returned. A missing file
+            // gives an empty list.
+            return _lds;
+        }
+
+        /// <summary>
+        /// Writes the line table in the layout GetLineTableFromFTD reads. Returns false for a null
+        /// filename or on any error.
+        /// </summary>
+        public bool WriteLineTableFromFTD(string filename, List<_LineDef> _lds)
+        {
+            XmlWriterSettings settings = new XmlWriterSettings(); // create default settings
+            settings.Indent = true;
+            try
+            {
+                if (filename != null)
+                {
+                    output = XmlWriter.Create(filename, settings);
+                    output.WriteStartDocument();
+                    WriteStartElement(_f3594_);
+
+                    WriteStartElement(_f359b_);
+                    WriteAttribute(_f3577_, _f3635_);
+
+                    foreach (_LineDef ld in _lds )
+                    {
+                        WriteStartElement(_f3634_);
+                        WriteAttribute(_f35d0_, ld.description );
+                        // Attributes equal to the defaults that GetLineTableFromFTD applies are
+                        // omitted.
+                        if (ld.style != LineStyle.STY_STDLINE)
+                            WriteAttribute(_f3551_, ld.style);
+                        if (ld.thickness != 0d)
+                            WriteAttribute(_f3555_, ld.thickness);
+                        if (ld.airflow_label_start != _FTCaps.CAP_NONE)
+                            WriteAttribute(_f3552_, ld.airflow_label_start);
+                        if (ld.airflow_label_end != _FTCaps.CAP_NONE)
+                            WriteAttribute(_f3553_, ld.airflow_label_end);
+                        // Colors are compared by ARGB because Color equality also compares names,
+                        // so a black built from ARGB values would not equal Color.Black.
+                        if (ld._Color.ToArgb() != Color.Black.ToArgb())
+                            WriteAttribute(_f3549_, ld._Color);
+                        if (ld._FillColor.ToArgb() != Color.Transparent.ToArgb())
+                            WriteAttribute(_f3557_, ld._FillColor);
+                        output.WriteEndElement();
+                    }
+
+                    output.WriteEndElement();
+                    output.WriteEndElement();
+
+                    output.WriteEndDocument();
+
+                    output.Flush();
+                    output.Close();
+                    return true;
+                }
+            }
+            catch
+            {
+            }
+            return false; // error
+        }
+
+    }
+}

@@ -1,0 +1,2343 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+
+namespace GalriVia
+{
+	public class FTTreeNode : System.Collections.IEnumerable
+	{
+		public long ID;
+		public List<FTComponent.ComponentAttribute> attributes;
+		public List<FTTreeNode> nodes;
+		public FTTreeNode Parent;
+		public List<FTCircuit> Circuits;
+		public CircuitCollection AllCircuits;
+		public string text;
+		private string description_value;
+		public string path;
+		private string password_value;
+		public string unplaced_name;
+		public string file_name;
+		public Rectangle draw_rect;
+		public string language;
+		public string labels_font_name;
+		public string labels_font_size;
+		public FTUnitLength length_unit;
+		public bool inherit_node_distance;
+		public string docref_title;
+		public string docref_subject;
+		public string relative_master_path;
+		public bool IsDataFolderNode
+		{
+			get
+			{
+				return this.text == FTConst._ObjectsToBePlaced;
+			}
+		}
+		public string description
+		{
+			get
+			{
+				// The data folder always shows its fixed text, whatever description was set. An
+				// empty or null description also falls back to the node text.
+				if (this.IsDataFolderNode || string.IsNullOrEmpty(this.description_value))
+					return this.text;
+				// Surrounding tab characters are stripped on read only; the stored value keeps
+				// them.
+				return this.description_value.Trim('\t');
+			}
+			set
+			{
+				this.description_value = value;
+			}
+		}
+		public bool IsLocked
+		{
+			get
+			{
+				// A null password means the node is not locked; only an exact match with the
+				// locked marker counts as locked.
+				if (this.password != null)
+					return this.password == SharedResources.LockedPassword;
+				return false;
+			}
+		}
+		public string password
+		{
+			get
+			{
+				return this.password_value;
+			}
+			set
+			{
+				// Once the stored password equals the locked marker, every later assignment is
+				// ignored, so a locked node stays locked for the lifetime of the object.
+				if (this.password != SharedResources.LockedPassword)
+					this.password_value = value;
+			}
+		}
+		public bool InheritsLanguage
+		{
+			get
+			{
+				return string.IsNullOrEmpty(this.language);
+			}
+		}
+		public FTTreeNode Clone(bool new_id)
+		{
+			// MemberwiseClone copies every field, so lists and the format objects would be shared
+			// with the source. The circuit and child-node lists are rebuilt below. Attributes, the
+			// other allowed-modification objects and the format objects stay shared between the
+			// copy and the source.
+			var res = (FTTreeNode)this.MemberwiseClone();
+			if (this.allowed_modifications_host != null)
+				res.allowed_modifications_host = this.allowed_modifications_host.Clone();
+			if (this.Circuits != null)
+			{
+				res.Circuits = new List<FTCircuit>(this.Circuits.Count);
+				foreach (var c in this.Circuits)
+				{
+					// Each circuit is rebuilt from a clone of its content. The per-circuit
+					// settings below are copied one by one onto the new circuit so it matches its
+					// source.
+					var new_circ = new FTCircuit(c.Options, c.Clone(true, new_id, true));
+					new_circ.description = c.description;
+					new_circ.file_name = c.file_name;
+					new_circ.language = c.language;
+					new_circ.length_unit = c.length_unit;
+					new_circ.node_distance = c.node_distance;
+					new_circ.read_only = c.read_only;
+					new_circ.hidden = c.hidden;
+					new_circ.needed = c.needed;
+					new_circ.unplaced = c.unplaced;
+					res.Circuits.Add(new_circ);
+				}
+			}
+			if (this.nodes != null)
+			{
+				res.nodes = new List<FTTreeNode>(this.nodes.Count);
+				foreach (var node in this.nodes)
+				{
+					// Child nodes are cloned recursively. Their Parent still points at the
+					// original child's parent, not at the new copy, because Parent comes from the
+					// memberwise copy.
+					var new_node = node.Clone(new_id);
+					res.nodes.Add(new_node);
+				}
+			}
+			// The clone keeps the source ID, and AllCircuits still wraps the source node, so its
+			// Count reports the source tree's circuits.
+			return res;
+		}
+		public FTTreeNode GetRoot
+		{
+			get
+			{
+				// Walks Parent links up to the node whose Parent is null. A cycle in Parent links
+				// would recurse without end.
+				if (this.Parent != null)
+					return this.Parent.GetRoot;
+				else
+					return this;
+			}
+		}
+		public void AssumeThisTreeNodeAsTheRootAndUpdateViews(FTProject prj)
+		{
+			// A null result leaves the description as it is. Child nodes are still visited.
+			var tuple = SharedResources.GetFormAndRootTreeNode(this, prj);
+			if (tuple != null)
+			{
+				// Lookup failures are swallowed so one bad entry cannot stop the recursive update
+				// of the subtree.
+				try
+				{
+					// The description is looked up by node text. A node whose text is missing from
+					// the table has its description cleared, so it falls back to the node text.
+					if (!string.IsNullOrEmpty(this.text) && tuple.DictTreenodeText2Description.ContainsKey(this.text))
+						this.description = tuple.DictTreenodeText2Description[this.text];
+					else
+						this.description = null;
+				}
+				catch
+				{
+				}
+			}
+			if (this.nodes != null)
+			{
+				foreach (var node in this.nodes)
+					node.AssumeThisTreeNodeAsTheRootAndUpdateViews(prj);
+			}
+		}
+		public bool tvr_collapsed = true;
+		private object lock_obj = new object();
+		/// <summary>
+		/// Each node starts with its own copy of the global defaults, so edits on one node do not
+		/// leak into the shared defaults or into sibling nodes.
+		/// </summary>
+		public AllowedModifications.Host allowed_modifications_host = SharedResources.allowed_modifications_host.Clone();
+		public AllowedModifications.Terminal allowed_modifications_terminal = SharedResources.allowed_modifications_terminal.Clone();
+		public AllowedModifications.TerminalStrip allowed_modifications_terminal_strip = SharedResources.allowed_modifications_terminal_strip.Clone();
+		public AllowedModifications.Cable allowed_modifications_cable = SharedResources.allowed_modifications_cable.Clone();
+		public double node_distance = 1.0;
+		public string docref_comment = "";
+		public bool relative_master_enabled = FTConst.DefaultRelativeMasterEnabled;
+		public DesignationFormat designation_format = new DesignationFormat();
+		public ExtendedFormat extended_format = new ExtendedFormat();
+		public FTTreeNode(FTTreeNode parent)
+		{
+			// Every new node draws a fresh ID. FindNodeByID and the link list rely on these IDs
+			// being distinct within a tree.
+			this.ID = SharedResources.NewID;
+			this.Parent = parent;
+			// AllCircuits counts by enumerating this node, so it always reflects the current
+			// subtree and never needs refreshing.
+			this.AllCircuits = new CircuitCollection(this);
+		}
+		public override string ToString()
+		{
+			return this.text;
+		}
+		/// <summary>
+		/// Adds an empty attribute for every text-box token used by top-level frame components that
+		/// this node does not already define. Tokens beginning with "%" are left out. Existing
+		/// attributes are never removed or changed.
+		/// </summary>
+		public void RebuildInheritedAttributes(FTCircuit.ComponentList<FTComponent> frame_comps)
+		{
+			try
+			{
+				//remember own attribute names
+				var own_attrib_names = new System.Collections.Generic.Dictionary<string, bool>();
+				if (this.attributes != null)
+				{
+					foreach (var attrib in this.attributes)
+						if (!own_attrib_names.ContainsKey(attrib.name))
+							own_attrib_names.Add(attrib.name, true);
+				}
+				foreach (FTComponent comp in frame_comps)
+					if (comp.GraphProps.text_box != null && comp.GraphProps.text_box.use && comp.ParentComp == null)
+						foreach (var token in comp.GraphProps.text_box.token_names)
+							if (!own_attrib_names.ContainsKey(token))
+								if (!token.StartsWith("%"))
+								{
+									if (this.attributes == null)
+										this.attributes = new List<FTComponent.ComponentAttribute>();
+									this.attributes.Add(new FTComponent.ComponentAttribute(token, "", ""));
+								}
+			}
+			catch
+			{
+			}
+		}
+		/// <summary>
+		/// Registers this node, its attributes, its circuits and all descendant nodes in the table
+		/// under their IDs. An entry with the same ID is overwritten.
+		/// </summary>
+		public void AddToCircLinkList(Hashtable list)
+		{
+			list[this.ID] = this;
+			if (this.attributes != null)
+			{
+				foreach (FTComponent.ComponentAttribute c in this.attributes)
+					c.AddToCircLinkList(list, this);
+			}
+			if (this.Circuits != null)
+			{
+				foreach (var circ in this.Circuits)
+					circ.AddToCircLinkList(list);
+			}
+			if (this.nodes != null)
+			{
+				foreach (var node in this.nodes)
+					node.AddToCircLinkList(list);
+			}
+		}
+		/// <summary>
+		/// Returns the settings of the nearest node, from this one upward, whose inherit flag is
+		/// off. If every node up to the root inherits, the shared global object is returned, so
+		/// callers must not change the result.
+		/// </summary>
+		public AllowedModifications.Host TempAllowedMofificationsRecursive
+		{
+			get
+			{
+				if (!this.allowed_modifications_host.inherit)
+					return this.allowed_modifications_host;
+				if (this.Parent != null)
+					return this.Parent.TempAllowedMofificationsRecursive;
+				return SharedResources.allowed_modifications_host;
+			}
+		}
+		public AllowedModifications.Terminal TermAllowedMofificationsRecursive
+		{
+			get
+			{
+				if (!this.allowed_modifications_terminal.inherit)
+					return this.allowed_modifications_terminal;
+				if (this.Parent != null)
+					return this.Parent.TermAllowedMofificationsRecursive;
+				return SharedResources.allowed_modifications_terminal;
+			}
+		}
+		public AllowedModifications.TerminalStrip TermStripAllowedMofificationsRecursive
+		{
+			get
+			{
+				if (!this.allowed_modifications_terminal_strip.inherit)
+					return this.allowed_modifications_terminal_strip;
+				if (this.Parent != null)
+					return this.Parent.TermStripAllowedMofificationsRecursive;
+				return SharedResources.allowed_modifications_terminal_strip;
+			}
+		}
+		public AllowedModifications.Cable CableAllowedMofificationsRecursive
+		{
+			get
+			{
+				if (!this.allowed_modifications_cable.inherit)
+					return this.allowed_modifications_cable;
+				if (this.Parent != null)
+					return this.Parent.CableAllowedMofificationsRecursive;
+				return SharedResources.allowed_modifications_cable;
+			}
+		}
+		/// <summary>
+		/// Depth-first search in child order. Any exception ends the search with null.
+		/// </summary>
+		public FTTreeNode FindNodeByID(long id)
+		{
+			try
+			{
+				if (this.ID == id)
+					return this;
+				if (this.nodes != null)
+				{
+					foreach (var node in this.nodes)
+					{
+						var x = node.FindNodeByID(id);
+						if (x != null)
+							return x;
+					}
+				}
+			}
+			catch
+			{
+			}
+			return null;
+		}
+		/// <summary>
+		/// Finds the node whose own circuit list holds the circuit, by List.Contains, checking this
+		/// node before its children.
+		/// </summary>
+		public FTTreeNode FindNodeByCirc(FTCircuit circ)
+		{
+			try
+			{
+				if (this.Circuits != null)
+				{
+					if (this.Circuits.Contains(circ))
+						return this;
+				}
+				if (this.nodes != null)
+				{
+					foreach (var node in this.nodes)
+					{
+						var x = node.FindNodeByCirc(circ);
+						if (x != null)
+							return x;
+					}
+				}
+			}
+			catch
+			{
+			}
+			return null;
+		}
+		/// <summary>
+		/// Builds the report tree for this node and its subtree and fills the references with
+		/// dotted keys. Example: folder "A" with subfolder "B" holding attribute "X" gives the key
+		/// name_path + ".B.X". The out flag tells the caller whether ref_circ lies anywhere below,
+		/// so the caller can also add short unqualified keys.
+		/// </summary>
+		public FTProject.CircuitTree GetCircuitReferences(FTCircuit ref_circ, FTProject prj, string name_path, FTObject.circ_refs references, out bool includes_ref_circ, bool incl_components, bool incl_terminals, bool incl_cables, bool incl_direct_attribs, bool add_attrib_links, bool add_labels, bool hierarchial_component_view)
+		{
+			// The lock is taken on the reference circuit, so concurrent builds for the same
+			// reference circuit run one at a time.
+			lock (ref_circ)
+			{
+				includes_ref_circ = false;
+				// The node text is the default name. A non-empty description replaces it in the
+				// next step.
+				var circ_tree = new FTProject.CircuitTree(this.text, 0, null, this.GetLanguage());
+				if (!string.IsNullOrEmpty(this.description))
+					circ_tree.name = this.description;
+				var own_attribs = new Hashtable();
+				var own_inherited_attribs = new Hashtable();
+				var tmp_inherited_attribs = new Hashtable();
+				if (incl_direct_attribs && this.attributes != null)
+				{
+					foreach (var attrib in this.attributes)
+					{
+						// Own attributes are reported with their own value. Inherited copies are
+						// kept aside so they can be refreshed from the parent below.
+						if (!attrib.inherited)
+						{
+							if (!own_attribs.ContainsKey(attrib.name))
+								own_attribs.Add(attrib.name, attrib);
+							circ_tree.Attributes.Add(attrib);
+							references.Add(name_path + "." + attrib.name, new FTObject.circ_reference(attrib.ID, attrib.value));
+							if (includes_ref_circ) //include references to parent circuit too!
+								references.Add(attrib.name, new FTObject.circ_reference(attrib.ID, attrib.value));
+						}
+						else
+						{
+							// Hashtable.Add throws on a duplicate name, so two inherited
+							// attributes with the same name end the whole build with an exception.
+							own_inherited_attribs.Add(attrib.name, attrib);
+						}
+					}
+				}
+				// Only the direct parent's list is read, but that list already holds the parent's
+				// own inherited copies from the parent's turn in this same walk, so values flow
+				// down from every level above.
+				if (incl_direct_attribs && this.Parent != null && this.Parent.attributes != null)
+				{
+					foreach (var inherited_attrib in this.Parent.attributes)
+					{
+						// An own attribute with the same name hides the parent's attribute.
+						if (!own_attribs.ContainsKey(inherited_attrib.name))
+						{
+							FTComponent.ComponentAttribute new_attrib;
+							if (!own_inherited_attribs.ContainsKey(inherited_attrib.name))
+							{
+								// The first time, a copy marked as inherited is stored on this
+								// node, so later lookups find it locally and are sent on to the
+								// parent.
+								new_attrib = inherited_attrib.Clone(true);
+								own_inherited_attribs.Add(new_attrib.name, new_attrib);
+								new_attrib.inherited = true;
+								if (this.attributes == null)
+									this.attributes = new List<FTComponent.ComponentAttribute>(this.Parent.attributes.Count);
+								this.attributes.Add(new_attrib);
+							}
+							else
+							{
+								new_attrib = (FTComponent.ComponentAttribute)own_inherited_attribs[inherited_attrib.name];
+								// The stored copy is refreshed on every build so a changed parent
+								// value reaches this node.
+								new_attrib.value = inherited_attrib.value; //refresh value from parent tree node
+								new_attrib.comment = inherited_attrib.comment;
+							}
+							// Remembers which inherited copies are still backed by the parent.
+							// Every inherited copy not seen here is removed below.
+							if (!tmp_inherited_attribs.ContainsKey(new_attrib))
+								tmp_inherited_attribs.Add(new_attrib, true);
+							circ_tree.Attributes.Add(new_attrib);
+							references.Add(name_path + "." + new_attrib.name, new FTObject.circ_reference(new_attrib.ID, new_attrib.value));
+							if (includes_ref_circ) //include references to parent circuit too!
+								references.Add(new_attrib.name, new FTObject.circ_reference(new_attrib.ID, new_attrib.value));
+						}
+					}
+					//delete no-longer needed inherited attribs
+					if (this.attributes != null && this.attributes.Count > 0)
+					{
+						var list = new List<FTComponent.ComponentAttribute>(this.attributes.Count);
+						foreach (var attrib in this.attributes)
+							if (attrib.inherited)
+								if (!tmp_inherited_attribs.ContainsKey(attrib))
+									list.Add(attrib);
+						foreach (var attrib in list)
+							this.attributes.Remove(attrib);
+					}
+
+				}
+				if (this.nodes != null)
+				{
+					foreach (var node in this.nodes)
+						if (!node.IsDataFolderNode) //get references of placed objects only!
+						{
+							bool node_included_ref_circ;
+							circ_tree.children.Add(node.GetCircuitReferences(ref_circ, prj, name_path + "." + node.text, references, out node_included_ref_circ, incl_components, incl_terminals,
+								incl_cables, incl_direct_attribs, add_attrib_links, add_labels, hierarchial_component_view));
+							if (node_included_ref_circ)
+								includes_ref_circ = true;
+						}
+				}
+				if (this.Circuits != null)
+				{
+					foreach (var circ in this.Circuits)
+					{
+						// Reference equality is used, so an equal but distinct circuit object does
+						// not count as the reference circuit.
+						if (object.ReferenceEquals(circ, ref_circ))
+							includes_ref_circ = true;
+						// This node's attributes, now holding refreshed inherited copies, are
+						// handed down as the parent attributes of each circuit.
+						circ_tree = AddCircuitReferences(circ, prj, name_path, references, circ_tree, object.ReferenceEquals(circ, ref_circ),
+							incl_components, incl_terminals, incl_cables, incl_direct_attribs,
+							add_attrib_links, add_labels, hierarchial_component_view, this.attributes);
+					}
+				}
+				return circ_tree;
+			}
+		}
+		/// <summary>
+		/// Adds a subtree for one circuit under the given tree and returns that same tree. Every
+		/// reference key has the form name_path + "." + circuit name + "." + variable. When
+		/// includes_ref_circ is true, each value is also stored under the bare variable name, so
+		/// the reference circuit can use short names.
+		/// </summary>
+		internal static FTProject.CircuitTree AddCircuitReferences(FTCircuit circ, FTProject prj, string name_path, FTObject.circ_refs references, FTProject.CircuitTree tree, bool includes_ref_circ,
+			bool incl_components, bool incl_terminals, bool incl_cables, bool incl_direct_attribs, bool add_attrib_links, bool add_labels, bool hierarchial_component_view,
+			List<FTComponent.ComponentAttribute> parent_attribs)
+		{
+			// Locks the circuit so its components and attributes do not change while they are
+			// read.
+			lock (circ)
+			{
+				var cir_count = circ.GetComponentsCount();
+				// A null or empty path gives keys that start directly with the circuit name, with
+				// no leading dot.
+				if (name_path != null && name_path.Length > 0)
+					name_path += ".";
+				string circ_name = null;
+				// The circuit is named by its description. It falls back to the file name when the
+				// description is empty, so keys stay non-empty for saved circuits.
+				if (circ.description != null && circ.description.Length > 0)
+					circ_name = circ.description;
+				else
+					circ_name = circ.file_name;
+				var circ_tree = new FTProject.CircuitTree(circ_name, circ.file_name);
+				circ_tree.name = circ.name;
+				circ_tree.lang = circ.GetLanguageName(prj);
+				tree.children.Add(circ_tree);
+				var own_attribs = new Hashtable();
+				var own_inherited_attribs = new Hashtable();
+				var tmp_inherited_attribs = new Hashtable();
+
+				//pre-defined vars
+				try
+				{
+					var str = circ.GetIlluminationPanelLength(prj);
+					if (!string.IsNullOrEmpty(str))
+					{
+						var key = name_path + circ_name + "." + FTConst.VarPanelLength;
+						references.Add(key, new FTObject.circ_reference(circ.ID, str));
+						if (includes_ref_circ) //include references to parent circuit too!
+							references.Add(FTConst.VarPanelLength, new FTObject.circ_reference(circ.ID, str));
+						if (incl_direct_attribs)
+							AddIndirectAttrib(circ_tree, circ.ID, FTConst.VarPanelLength, str);
+					}
+					var str2 = circ.GetIlluminationPanelUnit(prj);
+					if (!string.IsNullOrEmpty(str2))
+					{
+						var key = name_path + circ_name + "." + FTConst.VarPanelUnit;
+						references.Add(key, new FTObject.circ_reference(circ.ID, str2));
+						if (includes_ref_circ) //include references to parent circuit too!
+							references.Add(FTConst.VarPanelUnit, new FTObject.circ_reference(circ.ID, str2));
+						if (incl_direct_attribs)
+							AddIndirectAttrib(circ_tree, circ.ID, FTConst.VarPanelUnit, str2);
+					}
+					var str3 = circ.GetIlluminationPanelDepth(prj);
+					if (!string.IsNullOrEmpty(str3))
+					{
+						var key = name_path + circ_name + "." + FTConst.VarPanelDepth;
+						references.Add(key, new FTObject.circ_reference(circ.ID, str3));
+						if (includes_ref_circ) //include references to parent circuit too!
+							references.Add(FTConst.VarPanelDepth, new FTObject.circ_reference(circ.ID, str3));
+						if (incl_direct_attribs)
+							AddIndirectAttrib(circ_tree, circ.ID, FTConst.VarPanelDepth, str3);
+					}
+				}
+				catch
+				{
+				}
+				try
+				{
+					string page_and_hierarchy_no;
+					if (!string.IsNullOrEmpty(circ.index_total_str))
+					{
+						page_and_hierarchy_no = circ.index_total_str;
+						// The position inside the page is appended when the circuit has
+						// components. Example: a total index "3" with index 0 gives "3-1".
+						if (cir_count > 0)
+							page_and_hierarchy_no = circ.index_total_str + "-" + (circ.index + 1);
+						var key = name_path + circ_name + "." + FTConst.VarIndexTotal;
+						references.Add(key, new FTObject.circ_reference(circ.ID, page_and_hierarchy_no));
+						if (includes_ref_circ) //include references to parent circuit too!
+							references.Add(FTConst.VarIndexTotal, new FTObject.circ_reference(circ.ID, page_and_hierarchy_no));
+						if (incl_direct_attribs)
+							AddIndirectAttrib(circ_tree, circ.ID, FTConst.VarIndexTotal, page_and_hierarchy_no);
+					}
+					//circuit description
+					if (!string.IsNullOrEmpty(circ.description))
+					{
+						var key = name_path + circ_name + "." + FTConst.VarDescription;
+						references.Add(key, new FTObject.circ_reference(circ.ID, circ.description));
+						if (includes_ref_circ) //include references to parent circuit too!
+							references.Add(FTConst.VarDescription, new FTObject.circ_reference(circ.ID, circ.description));
+						if (incl_direct_attribs)
+							AddIndirectAttrib(circ_tree, circ.ID, FTConst.VarDescription, circ.description);
+					}
+					//circuit file name
+					if (!string.IsNullOrEmpty(circ.file_name))
+					{
+						var key = name_path + circ_name + "." + FTConst.VarFileName;
+						// GetFileNameWithoutExtension throws on invalid path characters in this
+						// framework; in that case the full file name is stored instead.
+						try
+						{
+							references.Add(key, new FTObject.circ_reference(circ.ID, System.IO.Path.GetFileNameWithoutExtension(circ.file_name)));
+						}
+						catch
+						{
+							references.Add(key, new FTObject.circ_reference(circ.ID, circ.file_name));
+						}
+						// Unlike the other variables, the direct file name attribute is only added
+						// when this is the reference circuit.
+						if (includes_ref_circ)
+						{ //include references to parent circuit too!
+							try
+							{
+								references.Add(FTConst.VarFileName, new FTObject.circ_reference(circ.ID, System.IO.Path.GetFileNameWithoutExtension(circ.file_name)));
+								if (incl_direct_attribs)
+									AddIndirectAttrib(circ_tree, circ.ID, FTConst.VarFileName, System.IO.Path.GetFileNameWithoutExtension(circ.file_name));
+							}
+							catch
+							{
+								references.Add(FTConst.VarFileName, new FTObject.circ_reference(circ.ID, circ.file_name));
+							}
+						}
+					}
+					//circuit path
+					if (!string.IsNullOrEmpty(circ.file_name))
+					{
+						try
+						{
+							var key = name_path + circ_name + "." + FTConst.VarFilePath;
+							references.Add(key, new FTObject.circ_reference(circ.ID, circ.file_name));
+							if (includes_ref_circ) //include references to parent circuit too!
+								references.Add(FTConst.VarFilePath, new FTObject.circ_reference(circ.ID, circ.file_name));
+							if (incl_direct_attribs)
+								AddIndirectAttrib(circ_tree, circ.ID, FTConst.VarFilePath, circ.file_name);
+						}
+						catch
+						{
+						}
+					}
+					//project path
+					if (prj != null && !string.IsNullOrEmpty(prj.file_name) && prj.file_references != null && prj.file_references.IncludesCircuit(circ))
+					{
+						try
+						{
+							var key = name_path + circ_name + "." + FTConst.VarProjectPath;
+							references.Add(key, new FTObject.circ_reference(circ.ID, prj.file_name));
+							if (includes_ref_circ) //include references to parent circuit too!
+								references.Add(FTConst.VarProjectPath, new FTObject.circ_reference(circ.ID, prj.file_name));
+						}
+						catch
+						{
+						}
+						//descriptions of the tree nodes up to the root
+						try
+						{
+							var pn = prj.file_references.GetTreeNodeByCircuit(circ);
+							var attrib_name = FTConst.VarParentDescription;
+							// Level 1 uses the parent-description name. Each further level adds
+							// one more "Parent" word. Example: at depth 2 the name becomes
+							// "%ParentParentDescription", and at depth 3 it becomes
+							// "%ParentParentParentDescription".
+							var depth = 1;
+							while (pn != null)
+							{
+								// A node with an empty description adds no key, but the depth
+								// still advances so the naming of higher levels stays aligned with
+								// their distance.
+								if (!string.IsNullOrEmpty(pn.description))
+								{
+									var key = name_path + circ_name + "." + attrib_name;
+									references.Add(key, new FTObject.circ_reference(circ.ID, pn.description));
+									if (includes_ref_circ) //include references to parent circuit too!
+										references.Add(attrib_name, new FTObject.circ_reference(circ.ID, pn.description));
+								}
+								pn = pn.Parent;
+								depth++;
+								//for next level (1st parent, 2nd parent, 3rd parent...)
+								attrib_name = "%";
+								for (var i = 0; i < depth; i++)
+									attrib_name += "Parent";
+								attrib_name += "Description";
+							}
+						}
+						catch
+						{
+						}
+						try
+						{
+							var key = name_path + circ_name + "." + FTConst.VarProjectDescription;
+							if (!string.IsNullOrEmpty(prj.file_references.description))
+							{
+								references.Add(key, new FTObject.circ_reference(circ.ID, prj.file_references.description));
+								if (includes_ref_circ) //include references to parent circuit too!
+									references.Add(FTConst.VarProjectDescription, new FTObject.circ_reference(circ.ID, prj.file_references.description));
+							}
+						}
+						catch
+						{
+						}
+					}
+					//page number
+					string page_no = FTConst.VarPageNo;
+					// The default is 1 when the circuit is not in the project. Otherwise it is the
+					// number of placed circuits in the whole project, not this circuit's position
+					// in it.
+					int _page_no = 1;
+					try
+					{
+						if (prj != null && prj.file_references != null && prj.file_references.IncludesCircuit(circ))
+						{
+							_page_no = 0;
+							foreach (FTCircuit c in (System.Collections.IEnumerable)prj.file_references)
+								if (!c.unplaced)
+									_page_no++;
+						}
+					}
+					catch
+					{
+						// A failure while counting resets the value to 1 so a page number is still
+						// written.
+						_page_no = 1;
+					}
+					var page_no_str = _page_no.ToString();
+					var key_page_no = name_path + circ_name + "." + page_no;
+					references.Add(key_page_no, new FTObject.circ_reference(circ.ID, page_no_str));
+					if (includes_ref_circ) //include references to parent circuit too!
+						references.Add(page_no, new FTObject.circ_reference(circ.ID, page_no_str));
+				}
+				catch
+				{
+				}
+				//file date(s)
+				try
+				{
+					var filename = circ.file_name;
+					try
+					{
+						// With compiled code in use, the file date comes from the project file
+						// rather than the circuit file.
+						if (prj != null && prj.file_references != null && prj.file_references.IncludesCircuit(circ) && prj.use_compiled_code && prj.file_name != null)
+							filename = prj.file_name;
+					}
+					catch
+					{
+						filename = circ.file_name;
+					}
+					// Dates are only reported for files that exist, so unsaved circuits get no
+					// date keys.
+					if (!string.IsNullOrEmpty(filename) && System.IO.File.Exists(filename))
+					{
+						var datetime = File.GetLastWriteTime(filename);
+						// These strings use the current culture, so the text of date and time keys
+						// depends on the machine's regional settings.
+						var attrib_val = datetime.ToString();
+						var key = name_path + circ_name + "." + FTConst.VarFileDateTime;
+						references.Add(key, new FTObject.circ_reference(circ.ID, attrib_val));
+						if (includes_ref_circ) //include references to parent circuit too!
+							references.Add(FTConst.VarFileDateTime, new FTObject.circ_reference(circ.ID, attrib_val));
+						if (incl_direct_attribs)
+							AddIndirectAttrib(circ_tree, circ.ID, FTConst.VarFileDateTime, attrib_val);
+						attrib_val = datetime.ToShortDateString();
+						key = name_path + circ_name + "." + FTConst.VarFileDate;
+						references.Add(key, new FTObject.circ_reference(circ.ID, attrib_val));
+						if (includes_ref_circ) //include references to parent circuit too!
+							references.Add(FTConst.VarFileDate, new FTObject.circ_reference(circ.ID, attrib_val));
+						if (incl_direct_attribs)
+							AddIndirectAttrib(circ_tree, circ.ID, FTConst.VarFileDate, attrib_val);
+
+						attrib_val = datetime.ToShortTimeString();
+						key = name_path + circ_name + "." + FTConst.VarFileTime;
+						references.Add(key, new FTObject.circ_reference(circ.ID, attrib_val));
+						if (includes_ref_circ) //include references to parent circuit too!
+							references.Add(FTConst.VarFileTime, new FTObject.circ_reference(circ.ID, attrib_val));
+						if (incl_direct_attribs)
+							AddIndirectAttrib(circ_tree, circ.ID, FTConst.VarFileTime, attrib_val);
+					}
+				}
+				catch
+				{
+				}
+				// The same merge as for the node: own attributes win, inherited copies are
+				// refreshed from the parent node, and copies no longer backed by the parent are
+				// removed.
+				if (incl_direct_attribs && circ.attributes != null)
+				{
+					foreach (var attrib in circ.attributes)
+					{
+						if (!attrib.inherited)
+						{
+							if (!own_attribs.ContainsKey(attrib.name))
+								own_attribs.Add(attrib.name, attrib);
+							circ_tree.Attributes.Add(attrib);
+							var key = name_path + circ_name + "." + attrib.name;
+							references.Add(key, new FTObject.circ_reference(attrib.ID, attrib.value));
+							if (includes_ref_circ) //include references to parent circuit too!
+								references.Add(attrib.name, new FTObject.circ_reference(attrib.ID, attrib.value));
+						}
+						else
+						{
+							// A duplicate inherited name throws here, and the whole rest of the
+							// circuit is then skipped.
+							own_inherited_attribs.Add(attrib.name, attrib);
+						}
+					}
+				}
+				if (incl_direct_attribs && parent_attribs != null)
+				{
+					foreach (var inherited_attrib in parent_attribs)
+					{
+						if (!own_attribs.ContainsKey(inherited_attrib.name))
+						{
+							FTComponent.ComponentAttribute new_attrib;
+							if (!own_inherited_attribs.ContainsKey(inherited_attrib.name))
+							{
+								new_attrib = inherited_attrib.Clone(true);
+								own_inherited_attribs.Add(new_attrib.name, new_attrib);
+								new_attrib.inherited = true;
+								if (circ.attributes == null)
+									circ.attributes = new List<FTComponent.ComponentAttribute>(parent_attribs.Count);
+								circ.attributes.Add(new_attrib);
+							}
+							else
+							{
+								new_attrib = (FTComponent.ComponentAttribute)own_inherited_attribs[inherited_attrib.name];
+								new_attrib.value = inherited_attrib.value; //refresh value from parent tree node
+								new_attrib.comment = inherited_attrib.comment;
+							}
+							if (!tmp_inherited_attribs.ContainsKey(new_attrib))
+								tmp_inherited_attribs.Add(new_attrib, true);
+							circ_tree.Attributes.Add(new_attrib);
+							var key = name_path + circ_name + "." + new_attrib.name;
+							references.Add(key, new FTObject.circ_reference(new_attrib.ID, new_attrib.value));
+							if (includes_ref_circ) //include references to parent circuit too!
+								references.Add(new_attrib.name, new FTObject.circ_reference(new_attrib.ID, new_attrib.value));
+						}
+					}
+					//delete no-longer needed inherited attribs
+					if (circ.attributes != null && circ.attributes.Count > 0)
+					{
+						var list = new List<FTComponent.ComponentAttribute>(circ.attributes.Count);
+						foreach (var attrib in circ.attributes)
+							if (attrib.inherited)
+								if (!tmp_inherited_attribs.ContainsKey(attrib))
+									list.Add(attrib);
+						foreach (var attrib in list)
+							circ.attributes.Remove(attrib);
+					}
+				}
+				if (incl_components)
+				{
+					// Maps component IDs to their report nodes so that junction components can be
+					// moved below their parent further down. Terminals are not stored here.
+					var dict = new System.Collections.Generic.Dictionary<long, FTProject.CircuitTree>();
+					foreach (FTComponent comp in circ.Components)
+						if (comp.ParentComp == null)
+							if (string.IsNullOrEmpty(comp.designation) || !comp.designation.StartsWith("$DIV_RULER_COMP"))
+								//comps with auto-generated designation don't occur in ref-lists
+								if (add_attrib_links || comp.designation == null ||
+									comp.designation.Length <= 0 || !comp.designation.StartsWith("?") || comp.isTerminal)
+									if (add_attrib_links || !comp.isPlotWindowDataSerie)
+									{
+										FTProject.CircuitTree comp_tree;
+										if (!comp.isTerminal)
+										{
+											comp_tree = new FTProject.CircuitTree(comp.designation, comp.ID, comp.DKI.description, circ_tree.lang);
+											dict[comp.ID] = comp_tree;
+										}
+										else
+										{
+											//terminals: use name of associated terminal as designation
+											var name = comp.GetAttributeValue(FTConst.AttribTerminalName);
+											if (string.IsNullOrEmpty(name))
+												name = comp.designation;
+											comp_tree = new FTProject.CircuitTree(name, comp.ID, comp.DKI.description, circ_tree.lang);
+										}
+										comp_tree.location = comp.designation_location;
+										bool comp_tree_added = false;
+										// A component with no designation and no attributes is
+										// only added later if it has designated pins.
+										if (!string.IsNullOrEmpty(comp.designation) ||
+											(comp.attributes != null && comp.attributes.Count > 0) ||
+											(comp.DKI != null && comp.DKI.AttributeCount > 0))
+										{
+											circ_tree.children.Add(comp_tree);
+											comp_tree.ParentNode = circ_tree;
+											comp_tree_added = true;
+											//designation attribute for internal lists
+											if (incl_direct_attribs)
+											{
+												var comp_designation = new FTComponent.ComponentAttribute(FTConst.AttribDesignation, SharedResources.TransProg(FTConst.AttribDesignation), comp.designation, "");
+												comp_designation.ID = comp.ID;
+												comp_tree.Attributes.Add(comp_designation);
+												var attrib_name = comp.designation + FTConst.SuffixDesignation;
+												var key = name_path + circ_name + "." + attrib_name;
+												references.Add(key, new FTObject.circ_reference(comp.ID, comp.designation));
+												// Junction nodes always get the short key as well,
+												// so they can be found without the circuit path.
+												if (includes_ref_circ || comp.JunctionInfo.IsJunctionNode) //include references to parent circuit too!
+													references.Add(attrib_name, new FTObject.circ_reference(comp.ID, comp.designation));
+												//location
+												if (!string.IsNullOrEmpty(comp.designation_location))
+												{
+													attrib_name = comp.designation + FTConst.SuffixLocation;
+													key = name_path + circ_name + "." + attrib_name;
+													references.Add(key, new FTObject.circ_reference(comp.ID, comp.designation_location));
+													if (includes_ref_circ || comp.JunctionInfo.IsJunctionNode) //include references to parent circuit too!
+														references.Add(attrib_name, new FTObject.circ_reference(comp.ID, comp.designation_location));
+												}
+												attrib_name = comp.designation + FTConst.SuffixPlace;
+												key = name_path + circ_name + "." + attrib_name;
+												// The place key is written even when the location is
+												// empty, unlike the location key just above.
+												references.Add(key, new FTObject.circ_reference(comp.ID, comp.designation_location));
+												if (includes_ref_circ || comp.JunctionInfo.IsJunctionNode) //include references to parent circuit too!
+													references.Add(attrib_name, new FTObject.circ_reference(comp.ID, comp.designation_location));
+
+												foreach (var pv in comp.ComponentAttributesAndPreDefAttribsForDxOutput)
+												{
+													comp_tree.Attributes.Add(pv);
+													// A non-empty attribute id is preferred over the
+													// display name in the key, which keeps keys stable
+													// across languages.
+													if (pv.id != null && pv.id.Length > 0)
+														attrib_name = comp.designation + "." + pv.id;
+													else
+														attrib_name = comp.designation + "." + pv.name;
+													key = name_path + circ_name + "." + attrib_name;
+													references.Add(key, new FTObject.circ_reference(pv.ID, pv.value));
+													if (includes_ref_circ || comp.JunctionInfo.IsJunctionNode) //include references to parent circuit too!
+														references.Add(attrib_name, new FTObject.circ_reference(pv.ID, pv.value));
+												}
+												if (comp.DKI.attributes != null)
+												{
+													foreach (var a in comp.DKI.attributes)
+													{
+														attrib_name = comp.designation + "." + a.name;
+														key = name_path + circ_name + "." + attrib_name;
+														references.Add(key, new FTObject.circ_reference(a.ID, a.value));
+														if (includes_ref_circ || comp.JunctionInfo.IsJunctionNode) //include references to parent circuit too!
+															references.Add(attrib_name, new FTObject.circ_reference(a.ID, a.value));
+													}
+												}
+											}
+											//rulers with labelling
+											if (add_labels)
+											{
+												if (comp.isRuler)
+												{
+													// Ruler parameters are named by ruler index.
+													// Example: ruler 2 reads "label2", start "x21" and
+													// end "x22", and reports "[start .. end] unit" with
+													// four digits for each value.
+													for (int i = 1; i <= comp.GetRulerCount(); i++)
+													{
+														var label = comp.parameters.GetMetaComment("label" + i);
+														if (!string.IsNullOrEmpty(label))
+														{
+															var xs = (Options.ParameterTypes.FTParameterReal)comp.parameters.GetParameterValue("x" + i + "1");
+															var xe = (Options.ParameterTypes.FTParameterReal)comp.parameters.GetParameterValue("x" + i + "2");
+															var unit_str = xs.unit.GetUnitString();
+															var left = xs.GetAsString(4);
+															var right = xe.GetAsString(4);
+															var ruler = new FTProject.CircuitTreeSimpleAttrib(label, "[" + left + " .. " + right + "] " + unit_str);
+															comp_tree.SimpleAttributes.Add(ruler);
+														}
+													}
+												}
+												//divisions and scalings
+												if (comp.isZoomableWindow || comp.isOutputWindow)
+												{
+													if (comp.CompInfo != null && comp.CompInfo.rulers != null)
+														foreach (FTComponent ruler_comp in comp.CompInfo.rulers)
+														{
+															var tokens = ruler_comp.GetLimitTokens(false);
+															if (tokens != null)
+																foreach (var limit in tokens)
+																	if (!string.IsNullOrEmpty(limit.label))
+																	{
+																		var name = limit.label;
+																		var value = "[" + limit.left + " .. " + limit.right + "] " + FTConvert.GetUnitLengthStr(limit.unit);
+																		var ruler = new FTProject.CircuitTreeSimpleAttrib(name, value);
+																		comp_tree.SimpleAttributes.Add(ruler);
+																	}
+														}
+												}
+											}
+										}
+										if (incl_terminals)
+											//add collection of connectors (=pins) to comp
+											foreach (FTConnector con in comp)
+												if (con.designation != null && con.designation.Length > 0)
+													if (con.terminal == null || !con.terminal.internal_resources)
+													{
+														var pin_tree = new FTProject.CircuitTree(con.designation, con.ID, null, circ_tree.lang);
+														// A component skipped above for having no
+														// designation or attributes is added here once it
+														// has at least one designated pin.
+														if (!comp_tree_added)
+														{
+															circ_tree.children.Add(comp_tree);
+															comp_tree_added = true;
+														}
+														comp_tree.children.Add(pin_tree);
+														//designation attribute for internal lists
+														if (incl_direct_attribs)
+														{
+															var pin_designation = new FTComponent.ComponentAttribute(FTConst.AttribDesignation, SharedResources.TransProg(FTConst.AttribDesignation), con.designation, "");
+															pin_designation.ID = con.ID;
+															pin_tree.Attributes.Add(pin_designation);
+															var attrib_name = comp.designation + "." + con.designation + "." + FTConst.AttribDesignation;
+															var key = name_path + circ_name + "." + attrib_name;
+															references.Add(key, new FTObject.circ_reference(con.ID, con.designation));
+															if (includes_ref_circ || comp.JunctionInfo.IsJunctionNode) //include references to parent circuit too!
+																references.Add(attrib_name, new FTObject.circ_reference(con.ID, con.designation));
+														}
+													}
+									}
+					//recreate circuit structure for referencing: order components below their parent junction
+					if (hierarchial_component_view)
+						if (SharedResources.IsFeatureEnabled(SharedResources.Feature.HierarchicalComponentView))
+						{
+							foreach (FTComponent comp in circ.Components)
+								if (dict.ContainsKey(comp.ID) && comp.JunctionInfo.IsJunctionNode && comp.JunctionInfo.ParentID > 0 && dict.ContainsKey(comp.JunctionInfo.ParentID))
+								{
+									var tree1 = dict[comp.ID];
+									tree1.ParentNode.children.Remove(tree1);
+									var tree2 = dict[comp.JunctionInfo.ParentID];
+									// The component only moves under its parent when its text
+									// starts with the parent's text. Otherwise it has already been
+									// taken out of its old list and is left out of the tree.
+									if (tree1.text.StartsWith(tree2.text))
+									{
+										// The former parent's text is kept so the original
+										// position can still be shown.
+										tree1.parent_text = tree1.ParentNode.text;
+										tree2.children.Add(tree1);
+										tree1.ParentNode = tree2;
+									}
+								}
+						}
+				}
+				if (incl_cables)
+				{
+					//add lines
+					foreach (FTComponent comp in circ.Components)
+					{
+						foreach (FTConnector con in comp)
+							if (con.line != null && con.connection != null)
+							{
+								var line = con.line;
+								if (add_attrib_links || line.designation == null ||
+									line.designation.Length <= 0 || !line.designation.StartsWith("?"))
+									//lines with auto-generated designation don't occur in ref-lists
+									if ((line.designation != null && line.designation.Length > 0) ||
+										(line.attributes != null && line.attributes.Count > 0) ||
+										(line.DKI != null && line.DKI.AttributeCount > 0))
+									{
+										var line_tree = new FTProject.CircuitTree(line.designation, line.ID, line.DKI.description, circ_tree.lang);
+										circ_tree.children.Add(line_tree);
+										//designation attribute for internal lists
+										if (incl_direct_attribs)
+										{
+											var line_designation = new FTComponent.ComponentAttribute(FTConst.AttribDesignation, SharedResources.TransProg(FTConst.AttribDesignation), line.designation, "");
+											line_designation.ID = line.ID;
+											line_tree.Attributes.Add(line_designation);
+											var attrib_name = line.designation + "." + FTConst.AttribDesignation;
+											var key = name_path + circ_name + "." + attrib_name;
+											references.Add(key, new FTObject.circ_reference(line.ID, line.designation));
+											// The junction check uses the component the line was
+											// reached from, not the line itself.
+											if (includes_ref_circ || comp.JunctionInfo.IsJunctionNode) //include references to parent circuit too!
+												references.Add(attrib_name, new FTObject.circ_reference(line.ID, line.designation));
+											if (line.attributes != null)
+											{
+												foreach (var attrib in line.ComponentAttributesAndPreDefAttribsForDxOutput)
+												{
+													line_tree.Attributes.Add(attrib);
+													string attrib_name2;
+													if (attrib.id != null && attrib.id.Length > 0)
+														attrib_name2 = line.designation + "." + attrib.id;
+													else
+														attrib_name2 = line.designation + "." + attrib.name;
+													var key2 = name_path + circ_name + "." + attrib_name2;
+													references.Add(key2, new FTObject.circ_reference(attrib.ID, attrib.value));
+													if (includes_ref_circ || comp.JunctionInfo.IsJunctionNode) //include references to parent circuit too!
+														references.Add(attrib_name2, new FTObject.circ_reference(attrib.ID, attrib.value));
+												}
+											}
+										}
+									}
+							}
+					}
+				}
+			}
+			return tree;
+		}
+		//direct definition of an indirect attribute
+		private static void AddIndirectAttrib(FTProject.CircuitTree circ_tree, long ID, string varPage, string val)
+		{
+			try
+			{
+				// These attributes carry the "PredefVar" marker and the owner's ID, so lists can
+				// tell predefined variables from user attributes.
+				var indir_attrib = new FTComponent.ComponentAttribute(varPage, val, "PredefVar");
+				indir_attrib.ID = ID;
+				circ_tree.Attributes.Add(indir_attrib);
+			}
+			catch
+			{
+			}
+		}
+		/// <summary>
+		/// A null path means the value is inherited. Setting false does nothing; a path has to be
+		/// assigned to stop inheriting.
+		/// </summary>
+		public bool InheritRelativeMasterPath { get { return this.relative_master_path == null; } set { if (value) this.relative_master_path = null; } }
+		public string RelativeMasterPathRecursive
+		{
+			get
+			{
+				if (!this.InheritRelativeMasterPath)
+					return this.relative_master_path;
+				if (this.Parent != null)
+					return this.Parent.RelativeMasterPathRecursive;
+				return SharedResources.relative_master_path;
+			}
+		}
+		public bool RelativeMasterEnabledRecursive
+		{
+			get
+			{
+				// The enabled flag follows the same node as the path, so both settings always come
+				// from one place.
+				if (!this.InheritRelativeMasterPath)
+					return this.relative_master_enabled;
+				if (this.Parent != null)
+					return this.Parent.RelativeMasterEnabledRecursive;
+				return SharedResources.relative_master_enabled;
+			}
+		}
+		public DesignationFormat DesignationFormatRecursive
+		{
+			get
+			{
+				if (!this.designation_format.inherit)
+					return this.designation_format;
+				if (this.Parent != null)
+					return this.Parent.DesignationFormatRecursive;
+				// At the root a fresh default format is built on every call, so changes to the
+				// result are not kept.
+				return new DesignationFormat(true);
+			}
+		}
+		public ExtendedFormat ExtendedFormatRecursive
+		{
+			get
+			{
+				if (!this.extended_format.inherit)
+					return this.extended_format;
+				if (this.Parent != null)
+					return this.Parent.ExtendedFormatRecursive;
+				// Null means no node in the chain sets its own extended format; callers must
+				// handle it.
+				return null;
+			}
+		}
+		public string GetLabelsFontName()
+		{
+			// A node with its own language never inherits the font, even when its font name is
+			// null, so null can be returned.
+			if (this.labels_font_name != null || !this.InheritsLanguage)
+				return this.labels_font_name;
+			if (this.Parent != null)
+				return this.Parent.GetLabelsFontName();
+			if (!this.InheritsLanguage)
+				return "";
+			return SharedResources.DefaultLabelsFontName;
+		}
+		public string GetLabelsFontSize()
+		{
+			if (this.labels_font_size != null || !this.InheritsLanguage)
+				return this.labels_font_size;
+			if (this.Parent != null)
+				return this.Parent.GetLabelsFontSize();
+			if (!this.InheritsLanguage)
+				return "";
+			return SharedResources.DefaultLabelsFontSize;
+		}
+		public string GetLanguage()
+		{
+			if (this.language != null)
+				return this.language;
+			if (this.Parent != null)
+				return this.Parent.GetLanguage();
+			return SharedResources.DefaultLanguage;
+		}
+		public double GetNodeDistance()
+		{
+			// The inherit flag is ignored at the root, which always uses its own value.
+			if (this.inherit_node_distance && this.Parent != null)
+				return this.Parent.GetNodeDistance();
+			return this.node_distance;
+		}
+		/// <summary>
+		/// Pushes this node's distance down to every inheriting subfolder and circuit. A subfolder
+		/// that does not inherit stops the push for its whole subtree.
+		/// </summary>
+		public void UpdateInnerNodeDistanceOfCircuits()
+		{
+			try
+			{
+				if (this.nodes != null)
+				{
+					foreach (var node in this.nodes)
+						if (node.inherit_node_distance)
+						{
+							node.node_distance = this.node_distance;
+							node.UpdateInnerNodeDistanceOfCircuits();
+						}
+				}
+				if (this.Circuits != null)
+				{
+					foreach (var circ in this.Circuits)
+						if (circ.inherit_node_distance)
+						{
+							// The circuit is locked while its distance changes. It is only marked
+							// as changed when the value really differs.
+							circ.Lock();
+							if (circ.SetNodeDistance(this.node_distance))
+								circ.SetChangedFlag();
+							circ.UnLock();
+						}
+				}
+			}
+			catch
+			{
+			}
+		}
+		public FTTreeNode GetDesignationFormatNode()
+		{
+			if (!this.designation_format.inherit)
+				return this;
+			if (this.Parent != null)
+				return this.Parent.GetDesignationFormatNode();
+			return null;
+		}
+		public FTTreeNode GetRelativeMasterPathNode()
+		{
+			if (!this.InheritRelativeMasterPath)
+				return this;
+			if (this.Parent != null)
+				return this.Parent.GetRelativeMasterPathNode();
+			return null;
+		}
+		public string GetDocRefTitle()
+		{
+			if (this.docref_title != null)
+				return this.docref_title;
+			if (this.Parent != null)
+				return this.Parent.GetDocRefTitle();
+			return null;
+		}
+		public string GetDocRefComment()
+		{
+			if (this.docref_comment != null)
+				return this.docref_comment;
+			if (this.Parent != null)
+				return this.Parent.GetDocRefComment();
+			return null;
+		}
+		public string GetDocRefSubject()
+		{
+			if (this.docref_subject != null)
+				return this.docref_subject;
+			if (this.Parent != null)
+				return this.Parent.GetDocRefSubject();
+			return null;
+		}
+		/// <summary>
+		/// Unlike the recursive version, a name missing on this node gives null without asking the
+		/// parent.
+		/// </summary>
+		public string GetAttributeValue(string name)
+		{
+			if (this.attributes != null)
+			{
+				foreach (FTComponent.ComponentAttribute attrib in this.attributes)
+					if (attrib.name == name)
+					{
+						// An inherited copy's stored value may be out of date, so the value is
+						// read from the owner above.
+						if (attrib.inherited && this.Parent != null)
+							return this.Parent.GetAttributeValueRecursive(name);
+						return attrib.value;
+					}
+			}
+			return null;
+		}
+		public bool HasAttribute(string name)
+		{
+			if (this.attributes != null)
+			{
+				foreach (FTComponent.ComponentAttribute attrib in this.attributes)
+					if (attrib.name == name)
+					{
+						return true;
+					}
+			}
+			return false;
+		}
+		public string GetAttributeValueRecursive(string name)
+		{
+			if (this.attributes != null)
+			{
+				foreach (FTComponent.ComponentAttribute attrib in this.attributes)
+					if (attrib.name == name)
+					{
+						if (attrib.inherited && this.Parent != null)
+							return this.Parent.GetAttributeValueRecursive(name);
+						return attrib.value;
+					}
+			}
+			if (this.Parent != null)
+				return this.Parent.GetAttributeValueRecursive(name);
+			return null;
+		}
+		public string GetAttributeCommentRecursive(string name)
+		{
+			if (this.attributes != null)
+			{
+				foreach (FTComponent.ComponentAttribute attrib in this.attributes)
+					if (attrib.name == name)
+					{
+						if (attrib.inherited && this.Parent != null)
+							return this.Parent.GetAttributeCommentRecursive(name);
+						return attrib.comment;
+					}
+			}
+			if (this.Parent != null)
+				return this.Parent.GetAttributeCommentRecursive(name);
+			return null;
+		}
+		/// <summary>
+		/// Returns the nearest node, from this one upward, that holds the attribute as its own
+		/// rather than as an inherited copy.
+		/// </summary>
+		public FTTreeNode GetAttributeOwnerNode(string name)
+		{
+			if (this.attributes != null)
+			{
+				foreach (FTComponent.ComponentAttribute attrib in this.attributes)
+					if (attrib.name == name)
+					{
+						if (attrib.inherited && this.Parent != null)
+							return this.Parent.GetAttributeOwnerNode(name);
+						return this;
+					}
+			}
+			if (this.Parent != null)
+				return this.Parent.GetAttributeOwnerNode(name);
+			return null;
+		}
+		//declared as IEnumerable
+		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+		{
+			if (this.Circuits != null)
+			{
+				foreach (FTCircuit circ in this.Circuits)
+					yield return circ;
+			}
+			if (this.nodes != null)
+			{
+				foreach (FTTreeNode node in this.nodes)
+					//declared as IEnumerable
+					foreach (FTCircuit circ in ((System.Collections.IEnumerable)node))
+						yield return circ;
+			}
+		}
+		public void SetCollapsedRecursive(bool collapsed)
+		{
+			this.tvr_collapsed = collapsed;
+			if (this.nodes != null)
+			{
+				foreach (var node in this.nodes)
+					node.SetCollapsedRecursive(collapsed);
+			}
+		}
+		/// <summary>
+		/// Uses the circuit name at this level, but GetPath for deeper levels, which names circuits
+		/// by description or file name.
+		/// </summary>
+		public string FullCircuitPath(FTCircuit c)
+		{
+			if (this.Circuits != null)
+			{
+				foreach (var ref_circ in this.Circuits)
+					if (object.ReferenceEquals(c, ref_circ))
+					{
+						var desc = ref_circ.name;
+						return this.text + "." + desc;
+					}
+			}
+			if (this.nodes != null)
+			{
+				foreach (var node in this.nodes)
+				{
+					var x = node.GetPath(c);
+					if (x != null)
+						return this.text + "." + x;
+				}
+			}
+			return null;
+		}
+		public string GetPath(FTCircuit c)
+		{
+			if (this.Circuits != null)
+			{
+				foreach (var ref_circ in this.Circuits)
+					if (object.ReferenceEquals(c, ref_circ))
+					{
+						string desc;
+						if (ref_circ.description != null && ref_circ.description.Length > 0)
+							desc = ref_circ.description;
+						else
+							desc = ref_circ.file_name;
+						return this.text + "." + desc;
+					}
+			}
+			if (this.nodes != null)
+			{
+				foreach (var node in this.nodes)
+				{
+					var x = node.GetPath(c);
+					if (x != null)
+						return this.text + "." + x;
+				}
+			}
+			return null;
+		}
+		public string GetFolderPath(FTCircuit c)
+		{
+			if (this.Circuits != null)
+			{
+				foreach (var ref_circ in this.Circuits)
+					if (object.ReferenceEquals(c, ref_circ))
+					{
+						var desc = this.text;
+						// Invalid path characters in a folder text are replaced by '_' so the
+						// result can be used as a relative folder path.
+						foreach (char invalid_char in System.IO.Path.GetInvalidPathChars())
+							desc = desc.Replace(invalid_char, '_');
+						return desc;
+					}
+			}
+			if (this.nodes != null)
+			{
+				foreach (var node in this.nodes)
+				{
+					var x = node.GetFolderPath(c);
+					if (x != null)
+					{
+						var desc = this.text;
+						foreach (char invalid_char in System.IO.Path.GetInvalidPathChars())
+							desc = desc.Replace(invalid_char, '_');
+						return desc + System.IO.Path.DirectorySeparatorChar + x;
+					}
+				}
+			}
+			return null;
+		}
+		public string GetPath(FTTreeNode node)
+		{
+			if (object.ReferenceEquals(node, this))
+				return this.text;
+			if (this.nodes != null)
+			{
+				foreach (var tn in this.nodes)
+				{
+					var x = tn.GetPath(node);
+					if (x != null)
+						return this.text + "." + x;
+				}
+			}
+			return null;
+		}
+		public void SetChangedFlag()
+		{
+			// Checking the count first costs a full walk of the tree, then the loop walks it
+			// again.
+			if (this.AllCircuits.Count > 0)
+			{
+				//declared as IEnumerable
+				foreach (FTCircuit circ in (System.Collections.IEnumerable)this)
+					circ.SetChangedFlag();
+			}
+		}
+		public FTComponent[] GetOptimizationTargetComps()
+		{
+			// One lock per node serialises the collectors below; each circuit is also locked while
+			// its components are read.
+			lock (this.lock_obj)
+			{
+				try
+				{
+					if (this.AllCircuits.Count > 0)
+					{
+						FTCircuit.ComponentList<FTComponent> list = null;
+						//declared as IEnumerable
+						foreach (FTCircuit circ in (System.Collections.IEnumerable)this)
+						{
+							lock (circ)
+							{
+								var comps = circ.GetOptimizationTargetComps();
+								if (comps != null)
+								{
+									if (list == null)
+										list = new FTCircuit.ComponentList<FTComponent>();
+									list.AddRange(comps);
+								}
+							}
+						}
+						// Every collector returns null rather than an empty array when nothing is
+						// found.
+						if (list != null && list.Count > 0)
+							return list.ToArray();
+					}
+				}
+				catch
+				{
+				}
+				return null;
+			}
+		}
+
+		public Dictionary<FTComponent, FTCircuit> GetSwitchComps()
+		{
+			lock (this.lock_obj)
+			{
+				try
+				{
+					if (this.AllCircuits.Count > 0)
+					{
+						Dictionary<FTComponent, FTCircuit> dict = null;
+						//declared as IEnumerable
+						foreach (FTCircuit circ in (System.Collections.IEnumerable)this)
+						{
+							lock (circ)
+							{
+								foreach (FTComponent comp in circ.Components)
+									if (comp.CircCompInfo != null && comp.CircCompInfo.is_switch)
+									{
+										if (dict == null)
+											dict = new Dictionary<FTComponent, FTCircuit>();
+										// Dictionary.Add throws if the same component object is
+										// met twice, and the catch then returns null.
+										dict.Add(comp, circ);
+									}
+							}
+						}
+						if (dict != null && dict.Count > 0)
+							return dict;
+					}
+				}
+				catch
+				{
+				}
+				return null;
+			}
+		}
+
+		public FTComponent[] GetTerminalComps()
+		{
+			return this.GetCompsOfType(FTObject.ObjectType.Terminal);
+		}
+		public FTComponent[] GetTerminalStripComps()
+		{
+			return this.GetCompsOfType(FTObject.ObjectType.TerminalStrip);
+		}
+		public FTComponent[] GetWireComps()
+		{
+			return this.GetCompsOfType(FTObject.ObjectType.Wire);
+		}
+		public FTComponent[] GetCableComps()
+		{
+			return this.GetCompsOfType(FTObject.ObjectType.Cable);
+		}
+		private FTComponent[] GetCompsOfType(FTObject.ObjectType object_type)
+		{
+			lock (this.lock_obj)
+			{
+				try
+				{
+					if (this.AllCircuits.Count > 0)
+					{
+						FTCircuit.ComponentList<FTComponent> list = null;
+						//declared as IEnumerable
+						foreach (FTCircuit circ in (System.Collections.IEnumerable)this)
+						{
+							lock (circ)
+							{
+								foreach (FTComponent comp in circ.Components)
+									if (comp.object_type == object_type)
+									{
+										if (list == null)
+											list = new FTCircuit.ComponentList<FTComponent>();
+										list.Add(comp);
+									}
+							}
+						}
+						if (list != null && list.Count > 0)
+							return list.ToArray();
+					}
+				}
+				catch
+				{
+				}
+				return null;
+			}
+		}
+		public FTComponent[] GetPanelFrameComps()
+		{
+			lock (this.lock_obj)
+			{
+				try
+				{
+					if (this.AllCircuits.Count > 0)
+					{
+						FTCircuit.ComponentList<FTComponent> list = null;
+						//declared as IEnumerable
+						foreach (FTCircuit circ in (System.Collections.IEnumerable)this)
+						{
+							lock (circ)
+							{
+								foreach (FTComponent comp in circ.Components)
+									if (comp.isPanelFrame)
+									{
+										if (list == null)
+											list = new FTCircuit.ComponentList<FTComponent>();
+										list.Add(comp);
+									}
+							}
+						}
+						if (list != null && list.Count > 0)
+							return list.ToArray();
+					}
+				}
+				catch
+				{
+				}
+				return null;
+			}
+		}
+		public Dictionary<string, List<FTComponent>> GetPotentialComps()
+		{
+			lock (this.lock_obj)
+			{
+				try
+				{
+					if (this.AllCircuits.Count > 0)
+					{
+						Dictionary<string, List<FTComponent>> group_comps = null;
+						//declared as IEnumerable
+						foreach (FTCircuit circ in (System.Collections.IEnumerable)this)
+						{
+							lock (circ)
+							{
+								foreach (FTComponent comp in circ.Components)
+									if (comp.object_type == FTObject.ObjectType.Comp && comp.isTerminal)
+									{
+										var group = comp.GetInheritedAttribValue(FTConst.AttribPotential);
+										if (!string.IsNullOrEmpty(group))
+										{
+											List<FTComponent> group_comp_list = null;
+											if (group_comps != null && group_comps.ContainsKey(group))
+												group_comp_list = group_comps[group];
+											else
+											{
+												if (group_comps == null)
+													group_comps = new Dictionary<string, List<FTComponent>>();
+												group_comps.Add(group, group_comp_list = new List<FTComponent>(1));
+											}
+											if (!group_comp_list.Contains(comp))
+												group_comp_list.Add(comp);
+										}
+									}
+							}
+						}
+						if (group_comps != null && group_comps.Count > 0)
+							return group_comps;
+					}
+				}
+				catch
+				{
+				}
+				return null;
+			}
+		}
+		public FTComponent[] GetPlacedComps()
+		{
+			lock (this.lock_obj)
+			{
+				try
+				{
+					if (this.AllCircuits.Count > 0)
+					{
+						FTCircuit.ComponentList<FTComponent> list = null;
+						//declared as IEnumerable
+						foreach (FTCircuit circ in (System.Collections.IEnumerable)this)
+							if (!circ.unplaced)
+							{
+								lock (circ)
+								{
+									foreach (FTComponent comp in circ.Components)
+										if (comp.object_type == FTObject.ObjectType.Comp)
+										{
+											if (list == null)
+												list = new FTCircuit.ComponentList<FTComponent>();
+											list.Add(comp);
+										}
+								}
+							}
+						if (list != null && list.Count > 0)
+							return list.ToArray();
+					}
+				}
+				catch
+				{
+				}
+				return null;
+			}
+		}
+		public FTComponent[] GetCompsCanBeReferenced()
+		{
+			lock (this.lock_obj)
+			{
+				try
+				{
+					if (this.AllCircuits.Count > 0)
+					{
+						var list = new FTCircuit.ComponentList<FTComponent>();
+						//declared as IEnumerable
+						foreach (FTCircuit circ in (System.Collections.IEnumerable)this)
+							if (!circ.unplaced)
+							{
+								lock (circ)
+								{
+									foreach (FTComponent comp in circ.Components)
+										list.Add(comp);
+								}
+							}
+						if (list.Count > 0)
+							return list.ToArray();
+					}
+				}
+				catch
+				{
+				}
+				return null;
+			}
+		}
+
+		public FTConnector[] GetCompatibleConnectors(FTConnector con, FTDomainTools.ConnectionKind kb)
+		{
+			lock (this.lock_obj)
+			{
+				try
+				{
+					if (this.AllCircuits.Count > 0)
+						return FTCircuit.GetCompatibleConnectors(this.GetCompsCanBeReferenced(), con.ID, kb);
+				}
+				catch
+				{
+				}
+				return null;
+			}
+		}
+		public FTComponent[] GetPanelComps()
+		{
+			lock (this.lock_obj)
+			{
+				try
+				{
+					if (this.AllCircuits.Count > 0)
+					{
+						var list = new FTCircuit.ComponentList<FTComponent>();
+						//declared as IEnumerable
+						foreach (FTCircuit circ in (System.Collections.IEnumerable)this)
+						{
+							lock (circ)
+							{
+								foreach (FTComponent comp in circ.Components)
+									if (comp.isPanel)
+										list.Add(comp);
+							}
+						}
+						if (list.Count > 0)
+							return list.ToArray();
+					}
+				}
+				catch
+				{
+				}
+				return null;
+			}
+		}
+		public FTComponent[] GetRulerComps()
+		{
+			lock (this.lock_obj)
+			{
+				try
+				{
+					if (this.AllCircuits.Count > 0)
+					{
+						var list = new FTCircuit.ComponentList<FTComponent>();
+						//declared as IEnumerable
+						foreach (FTCircuit circ in (System.Collections.IEnumerable)this)
+						{
+							lock (circ)
+							{
+								foreach (FTComponent comp in circ.Components)
+									if (comp.isRuler)
+										list.Add(comp);
+							}
+						}
+						if (list.Count > 0)
+							return list.ToArray();
+					}
+				}
+				catch
+				{
+				}
+				return null;
+			}
+		}
+
+		public bool IncludesCircuit(FTCircuit circ)
+		{
+			try
+			{
+				if (this.AllCircuits.Count < 1)
+					return false;
+				//declared as IEnumerable
+				foreach (FTCircuit tn_c in ((System.Collections.IEnumerable)this))
+					if (object.ReferenceEquals(tn_c, circ))
+						return true;
+			}
+			catch
+			{
+			}
+			return false;
+		}
+		public bool IncludesCircuit(string file_name)
+		{
+			try
+			{
+				if (this.AllCircuits.Count < 1)
+					return false;
+				//declared as IEnumerable
+				foreach (FTCircuit tn_c in ((System.Collections.IEnumerable)this))
+					if (tn_c.file_name.ToLowerInvariant() == file_name.ToLowerInvariant())
+						return true;
+			}
+			catch
+			{
+			}
+			return false;
+		}
+		public FTCircuit GetCircuitByFilename(string file_name)
+		{
+			try
+			{
+				if (this.AllCircuits.Count < 1)
+					return null;
+				//declared as IEnumerable
+				foreach (FTCircuit tn_c in ((System.Collections.IEnumerable)this))
+					if (tn_c.file_name.ToLowerInvariant() == file_name.ToLowerInvariant())
+						return tn_c;
+			}
+			catch
+			{
+			}
+			return null;
+		}
+
+		public FTCircuit GetCircuitByShortFilename(string file_name)
+		{
+			try
+			{
+				if (this.AllCircuits.Count < 1)
+					return null;
+				//declared as IEnumerable
+				foreach (FTCircuit circ in ((System.Collections.IEnumerable)this))
+					if (System.IO.Path.GetFileName(circ.file_name).ToLowerInvariant() == file_name.ToLowerInvariant())
+						return circ;
+			}
+			catch
+			{
+			}
+			return null;
+		}
+
+		public bool ContainsNode(string file_name, bool recursive)
+		{
+			try
+			{
+				if (this.nodes == null)
+					return false;
+				// Compares folder texts without case. Direct children are checked before any
+				// deeper level.
+				foreach (var node in this.nodes)
+					if (node.text.ToLowerInvariant() == file_name.ToLowerInvariant())
+						return true;
+				if (recursive)
+				{
+					foreach (var node in this.nodes)
+						if (node.ContainsNode(file_name, true))
+							return true;
+				}
+			}
+			catch
+			{
+			}
+			return false;
+		}
+
+		public bool ContainsNode(FTTreeNode node, bool recursive)
+		{
+			try
+			{
+				if (this.nodes == null)
+					return false;
+				if (this.nodes.Contains(node))
+					return true;
+				if (recursive)
+				{
+					foreach (var child in this.nodes)
+						if (child.ContainsNode(node, true))
+							return true;
+				}
+			}
+			catch
+			{
+			}
+			return false;
+		}
+
+		public bool IsDescendantOf(FTTreeNode node)
+		{
+			if (this.Parent == null)
+				return false;
+			// Compared by reference. A node is never its own descendant.
+			if (object.ReferenceEquals(this.Parent, node))
+				return true;
+			return this.Parent.IsDescendantOf(node);
+		}
+
+		public bool RemoveEmptyCircuits()
+		{
+			bool changed = false;
+			try
+			{
+				if (this.Circuits != null)
+				{
+					var delete_circs = new List<FTCircuit>(this.Circuits.Count);
+					foreach (FTCircuit circ in this.Circuits)
+						if (circ.Components == null || circ.Components.Count < 1)
+							delete_circs.Add(circ);
+					if (delete_circs.Count > 0)
+						changed = true;
+					foreach (FTCircuit circ in delete_circs)
+						this.Circuits.Remove(circ);
+				}
+			}
+			catch
+			{
+			}
+			try
+			{
+				if (this.nodes != null)
+				{
+					foreach (var node in this.nodes)
+						if (node.RemoveEmptyCircuits())
+							changed = true;
+				}
+			}
+			catch
+			{
+			}
+			return changed;
+		}
+		public bool DeleteCircuit(FTCircuit circ)
+		{
+			try
+			{
+				if (this.Circuits != null && this.Circuits.Contains(circ))
+				{
+					try
+					{
+						FTTreeNode _startTreeNode;
+						FTTreeNode rootTreeNode;
+						string treeNodePath;
+						_startTreeNode = this;
+						rootTreeNode = _startTreeNode.GetRoot;
+						treeNodePath = rootTreeNode.GetPath(_startTreeNode);
+						// The root returns false from RenameIndirectAttrib without action, so this
+						// call has no effect.
+						rootTreeNode.RenameIndirectAttrib(treeNodePath + "." + circ.description, circ.description);
+					}
+					catch
+					{
+					}
+					this.Circuits.Remove(circ);
+					return true;
+				}
+				if (this.nodes != null)
+				{
+					foreach (var node in this.nodes)
+						if (node.DeleteCircuit(circ))
+							return true;
+				}
+			}
+			catch
+			{
+			}
+			return false;
+		}
+
+		public bool DeleteNode(FTTreeNode node)
+		{
+			try
+			{
+				if (this.nodes != null && this.nodes.Contains(node))
+				{
+					this.nodes.Remove(node);
+					return true;
+				}
+				if (this.nodes != null)
+				{
+					foreach (var _node in this.nodes)
+						if (_node.DeleteNode(node))
+							return true;
+				}
+			}
+			catch
+			{
+			}
+			return false;
+		}
+
+		public bool DeleteNode(string node)
+		{
+			try
+			{
+				if (this.nodes != null)
+				{
+					foreach (var _node in this.nodes)
+					{
+						// Removing inside the foreach is only possible because the method returns
+						// at once afterwards; continuing the loop after Remove would throw.
+						if (_node.text == node)
+						{
+							this.nodes.Remove(_node);
+							return true;
+						}
+						if (_node.DeleteNode(node))
+							return true;
+					}
+				}
+			}
+			catch
+			{
+			}
+			return false;
+		}
+		public bool ModifyCircuitInsertBefore(FTCircuit circ, int insert_before)
+		{
+			try
+			{
+				// insert_before is taken after the removal, so it indexes the shortened list. A
+				// value above the new count makes Insert throw, the catch returns false, and the
+				// circuit is then missing from the list.
+				if (circ == null || this.Circuits == null || !this.Circuits.Contains(circ) || insert_before < 0)
+					return false;
+				this.Circuits.Remove(circ);
+				this.Circuits.Insert(insert_before, circ);
+				return true;
+			}
+			catch
+			{
+			}
+			return false;
+		}
+
+		public bool ModifyNodeInsertBefore(FTTreeNode node, int insert_before)
+		{
+			try
+			{
+				if (node == null || this.nodes == null || !this.nodes.Contains(node) || insert_before < 0)
+					return false;
+				this.nodes.Remove(node);
+				this.nodes.Insert(insert_before, node);
+				return true;
+			}
+			catch
+			{
+			}
+			return false;
+		}
+		public bool AddCircuit(FTCircuit circ)
+		{
+			// A locked circuit can only be added under a locked root.
+			if (circ.IsLocked && !this.GetRoot.IsLocked)
+				return false;
+			if (this.Circuits == null)
+				this.Circuits = new List<FTCircuit>(1);
+			else
+				if (this.Circuits.Contains(circ))
+				return false;
+			this.Circuits.Add(circ);
+			// Circuits put into the data folder are always marked as unplaced.
+			if (this.IsDataFolderNode)
+				circ.unplaced = true;
+			try
+			{
+				FTTreeNode _startTreeNode;
+				FTTreeNode rootTreeNode;
+				string treeNodePath;
+				_startTreeNode = this;
+				rootTreeNode = _startTreeNode.GetRoot;
+				treeNodePath = rootTreeNode.GetPath(_startTreeNode);
+				if (treeNodePath != null)
+					rootTreeNode.RenameIndirectAttrib(circ.description, treeNodePath + "." + circ.description);
+			}
+			catch
+			{
+			}
+			return true;
+		}
+		public FTCircuit AddCircuit(string file_name, Options options, IO_Options.AskForPasswordDelegate ask_for_password, IO_Options.ShowValidationMessagesDelegate show_validation_messages)
+		{
+			try
+			{
+				//don't insert circuit twice
+				if (this.Circuits != null)
+				{
+					foreach (var circ in this.Circuits)
+						if (file_name.ToUpperInvariant() == circ.file_name.ToUpperInvariant())
+							return null;
+				}
+				var io = new IO_Options(options);
+				io.ask_for_password = ask_for_password;
+				io.show_validation_messages = show_validation_messages;
+				// Text files are never loaded as circuits; they always become placeholders.
+				bool _is_txt = System.IO.Path.GetExtension(file_name).ToLower() == ".txt";
+				var circ_ = _is_txt ? null : io.LoadCircuit(file_name, null);
+				if (circ_ == null && !_is_txt)
+				{
+					circ_ = new FTCircuit(file_name, options);
+					// A circuit built from the file with no components counts as failed and
+					// becomes a placeholder instead.
+					if (circ_.Components.Count < 1)
+						circ_ = null;
+				}
+				if (circ_ == null)
+				{
+					circ_ = new FTCircuit(options);
+					circ_.file_name = file_name;
+					circ_.is_placeholder = true;
+				}
+				if (circ_ != null)
+				{
+					// The result of AddCircuit is not checked, so a circuit refused for locking is
+					// still returned.
+					this.AddCircuit(circ_);
+					if (this.IsDataFolderNode)
+						circ_.unplaced = true;
+					return circ_;
+				}
+			}
+			catch
+			{
+			}
+			return null;
+		}
+		public bool AddNode(FTTreeNode node)
+		{
+			try
+			{
+				if (this.nodes == null)
+					this.nodes = new List<FTTreeNode>(1);
+				else
+					if (this.nodes.Contains(node))
+					return false;
+				this.nodes.Add(node);
+				return true;
+			}
+			catch
+			{
+			}
+			return false;
+		}
+		public FTTreeNode GetDataFolderNode()
+		{
+			try
+			{
+				if (this.nodes != null)
+				{
+					foreach (var node in this.nodes)
+					{
+						if (node.IsDataFolderNode)
+							return node;
+						var x = node.GetDataFolderNode();
+						if (x != null)
+							return x;
+					}
+				}
+			}
+			catch
+			{
+			}
+			return null;
+		}
+		public bool SetUnplacedCircuits(List<FTCircuit> new_unplaced_circuits)
+		{
+			try
+			{
+				var node = this.GetDataFolderNode();
+				// The given list is used as it is, not copied, so later changes by the caller show
+				// up in the data folder.
+				if (node != null)
+					node.Circuits = new_unplaced_circuits;
+				else
+				{
+					if (this.nodes == null)
+						this.nodes = new List<FTTreeNode>(1);
+					// A new data folder is created as a direct child of this node when none exists
+					// anywhere below.
+					node = new FTTreeNode(this);
+					node.text = FTConst._ObjectsToBePlaced;
+					node.Circuits = new_unplaced_circuits;
+					this.nodes.Add(node);
+				}
+				return true;
+			}
+			catch
+			{
+			}
+			return false;
+		}
+		public FTTreeNode GetTreeNodeByCircuit(FTCircuit circ, out int index)
+		{
+			try
+			{
+				if (this.Circuits == null && this.nodes == null)
+				{
+					index = -1;
+					return null;
+				}
+				if (this.Circuits != null)
+				{
+					// The index refers to the position in the returned node's own circuit list, or
+					// -1 when the circuit is not found.
+					index = this.Circuits.IndexOf(circ);
+					if (index >= 0)
+						return this;
+				}
+				if (this.nodes != null)
+				{
+					foreach (var node in this.nodes)
+					{
+						var x = node.GetTreeNodeByCircuit(circ, out index);
+						if (x != null)
+							return x;
+					}
+				}
+			}
+			catch
+			{
+			}
+			index = -1;
+			return null;
+		}
+		public FTTreeNode GetTreeNodeByCircuit(FTCircuit circ)
+		{
+			int index;
+			return this.GetTreeNodeByCircuit(circ, out index);
+		}
+		public FTTreeNode FindNodeByPath(string path, string start)
+		{
+			try
+			{
+				// Paths match without case. Each child is tried with its path field first and then
+				// with its text.
+				if (start.ToLowerInvariant() == path.ToLowerInvariant())
+					return this;
+				if (this.nodes != null)
+				{
+					foreach (var node in this.nodes)
+					{
+						if (node.path != null)
+						{
+							var x = node.FindNodeByPath(path, System.IO.Path.Combine(start, node.path));
+							if (x != null)
+								return x;
+						}
+						if (node.text != null)
+						{
+							var x = node.FindNodeByPath(path, System.IO.Path.Combine(start, node.text));
+							if (x != null)
+								return x;
+						}
+					}
+				}
+			}
+			catch
+			{
+			}
+			return null;
+		}
+		public bool RenameIndirectAttrib(string old_attrib_name, string new_attrib_name) //no circuits here, so no indirect attribs
+		{
+			return false;
+		}
+		public class TextComparer : System.Collections.Generic.IComparer<FTTreeNode>
+		{
+			public int Compare(FTTreeNode a, FTTreeNode b)
+			{
+				// Sorts nodes by their text without case.
+				return string.Compare(a.ToString(), b.ToString(), true);
+			}
+		}
+		public class CircuitCollection
+		{
+			FTTreeNode Node;
+			public CircuitCollection(FTTreeNode node) { this.Node = node; }
+			/// <summary>
+			/// Counts circuits in the whole subtree by enumerating it, so each call takes time
+			/// proportional to the tree size.
+			/// </summary>
+			public int Count
+			{
+				get
+				{
+					var count = 0;
+					//declared as IEnumerable
+					foreach (FTCircuit circ in ((System.Collections.IEnumerable)this.Node))
+						count++;
+					return count;
+				}
+			}
+		}
+	}
+}

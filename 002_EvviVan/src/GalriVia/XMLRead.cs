@@ -1,0 +1,1174 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using System.Xml;
+
+
+using component_description = FTLib.FTComponentLibrary.component_description;
+using FTParameter = FTLib.FTComponentLibrary.component_description.FTParameter;
+using FTParameterReal = FTLib.FTComponentLibrary.component_description.FTParameterReal;
+using SetProgressBarValueDelegate = FTLib.ProgressReporter.SetProgressBarValueDelegate;
+
+namespace GalriVia
+{
+    public partial class XMLRead
+    {
+        /// <summary>
+        /// Returns the first loaded component whose MoName matches and that has the requested
+        /// layer, or null if none matches or any lookup throws.
+        /// </summary>
+        private static FTComponent GetSymbolComponent(string mo_comp, string layer)
+        {
+            try
+            {
+                // The cache is static and shared by all readers. Its key is mo_comp alone, so the
+                // first hit is reused for any later layer name.
+                if (layer_symbol == null) layer_symbol = new Dictionary<string, FTComponent>();
+                // A cached hit skips the scan of every component in every loaded circuit.
+                if (layer_symbol.ContainsKey(mo_comp)) return layer_symbol[mo_comp];
+
+                foreach (FTCircuit circuit in SharedResources.FUCircuitsCollection.CtFileNodeCollection)
+                foreach (FTComponent component in circuit.Components)
+                {
+                    if ((component.ComponentData != null) && (component.ComponentData.MoName == mo_comp) && (component.GraphProps.GetLayer(layer) != null))
+                    {
+                        layer_symbol[mo_comp] = component;
+                        return component;
+                    }
+                }
+            }
+            catch { }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Fills in missing symbol layers on comp by copying them from another loaded component of
+        /// the same MoName that has them.
+        /// </summary>
+        private static void CopyLayerSymbol(FTComponent comp, string mo_comp, string[] layers)
+        {
+            try
+            {
+                // The copy runs only when comp lacks the first listed layer. A component that
+                // already has it is left untouched, even if later layers are missing.
+                if ((comp.ComponentData.MoName == mo_comp) && (comp.GraphProps.GetLayer(layers[0]) == null))
+                {
+                    // The template is looked up by the first layer only. Its other layers are
+                    // copied only where it has them.
+                    FTComponent comp_template = GetSymbolComponent(mo_comp, layers[0]);
+                    if (comp_template != null)
+                    foreach (string name in layers)
+                    {
+                        FTComponent.ComponentGraphics.ComponentPart part = comp_template.GraphProps.GetLayer(name);
+                        if (part != null)
+                        {
+                            FTComponent.ComponentGraphics.ComponentPart new_part = comp.GraphProps.GetNewLayer(name);
+                            // Clone(true, true) gives comp its own primitive array, apart from the
+                            // template's.
+                            new_part.SetGraphicsObjectsArray(part.Clone(true, true).gfx_prim);
+                        }
+                    }
+                }
+            }
+            catch { }
+        }
+
+        /// <summary>
+        /// Returns one FTLine per name, so every reference to the same name in the file resolves to
+        /// one shared object.
+        /// </summary>
+        private FTLine GetLine(Hashtable visited_lines, string _name, string kode_dks)
+        {
+            FTLine line = (FTLine)visited_lines[_name];
+            if (line == null)
+                visited_lines.Add(_name, line = new FTLine());
+
+            // Parameters come from the library description only while the line has none.
+            // Parameters already read are never overwritten.
+            if ((line.ComponentData == null) || (line.ComponentData.Parameter == null) || (line.ComponentData.Parameter.Count < 1))
+            {
+                if (line.ComponentData == null)
+                {
+                    line.ComponentData = new FTComponent.ComponentDescription();
+                    // kode_dks only sets MoName when the line is first created. A line reused from
+                    // visited_lines keeps its earlier MoName.
+                    line.ComponentData.MoName = kode_dks;
+                }
+                component_description _comp_description = null;
+                _comp_description = shared_res.GetComponentDescription(line.ComponentData.MoName);
+                // If the library has no description for MoName, the line keeps its null or empty
+                // parameter list.
+                if (_comp_description != null)
+                    line.ComponentData.Parameter = _comp_description.GetParameterCopy();
+            }
+
+            return line;
+        }
+
+        /// <summary>
+        /// All texts are joined with "|" and translated as one string, then split again on "|". The
+        /// result can therefore hold a different number of entries than the input if the
+        /// translation adds or removes "|".
+        /// </summary>
+        private static string[] TranslateTexts(string[] texts)
+        {
+            try
+            {
+                string all = string.Join("|", texts);
+                Match ma = Regex.Match(all, @"^(?<pre>[""']*)(?<str>.+)(?<post>[""']*)$");
+                if ((ma != null) && (ma.Groups["pre"] != null) && (ma.Groups["str"] != null) && (ma.Groups["post"] != null))
+                {
+                    string _s = ma.Groups["str"].ToString();
+                    // A text starting with "~" is passed through untranslated.
+                    if (!_s.StartsWith("~"))
+                        _s = SharedResources.TransProg(_s);
+
+                    all = ma.Groups["pre"].ToString() + _s + ma.Groups["post"].ToString();
+
+                    return all.Split(("|").ToCharArray());
+                }
+            }
+            catch { }
+
+            // If translation throws, the untranslated input is returned.
+            return texts;
+        }
+
+        private static string TranslateTexts(string text)
+        {
+            try
+            {
+                // Indexing [0] throws if the split yields nothing, and the catch then returns the
+                // original text.
+                return TranslateTexts(new string[] { text })[0];
+            }
+            catch { }
+
+            return text;
+        }
+
+        /// <summary>
+        /// Each attribute falls back to the current field value, so an attribute missing from the
+        /// element leaves that setting unchanged.
+        /// </summary>
+        private void ReadSimulationsModels(FTCircuitSettings._SimulationsModels sim_mod)
+        {
+            sim_mod.inherit = GetAttributeBoolean(A_INHERIT, sim_mod.inherit);
+            sim_mod.relief_valve_model = GetAttributeBoolean(A_MODELL_VB, sim_mod.relief_valve_model);
+            sim_mod.line_model = GetAttributeDouble(A_MODELL_PIPE, sim_mod.line_model);
+            sim_mod.line_leakage = GetAttributeDouble(A_LINE_LEAKAGE, sim_mod.line_leakage);
+            sim_mod.line_leakage2 = GetAttributeBoolean(A_LINE_LEAKAGE2, sim_mod.line_leakage2);
+            sim_mod.line_v_leakage = GetAttributeFloat(A_LINE_V_LEAKAGE, sim_mod.line_v_leakage);
+            sim_mod.line_heat_trans = GetAttributeFloat(A_LINE_HEAT_TRANS, sim_mod.line_heat_trans);
+            sim_mod.heat_exchanger = GetAttributeFloat(A_HEAT_EXCHANGER, sim_mod.heat_exchanger);
+            sim_mod.line_thermal_exchange = GetAttributeFloat(A_LINE_THERMAL_EXCHANGE, sim_mod.line_thermal_exchange);
+            sim_mod.heat_exchanger_fix_temp = GetAttributeFloat(A_HEAT_EXCHANGER_FIX_COOL_TEMP, sim_mod.heat_exchanger_fix_temp);
+            sim_mod.delta_press_eps = GetAttributeFloat(A_DIMENSION_DELTA_PRESS_EPS, sim_mod.delta_press_eps);
+            sim_mod.delta_mass_flow_eps = GetAttributeFloat(A_DIMENSION_DELTA_MASS_FLOW_EPS, sim_mod.delta_mass_flow_eps);
+            sim_mod.delta_temp_eps = GetAttributeFloat(A_DIMENSION_DELTA_TEMP_EPS, sim_mod.delta_temp_eps);
+            sim_mod.check_eps = GetAttributeBoolean(A_DIMENSION_CHECK_EPS, sim_mod.check_eps);
+            sim_mod.delta_volume_eps = GetAttributeFloat(A_DIMENSION_DELTA_VOLUME_EPS, sim_mod.delta_volume_eps);
+            sim_mod.delta_pos_eps = GetAttributeFloat(A_DIMENSION_DELTA_POS_EPS, sim_mod.delta_pos_eps);
+            sim_mod.line_temp_model = GetAttributeBoolean(A_MODELL_LINE_TEMP, sim_mod.line_temp_model);
+        }
+
+        private void ReadGrafcetSettings(FTCircuitSettings._GrafcetSettings grafcet)
+        {
+            grafcet.inherit = GetAttributeBoolean(A_INHERIT, grafcet.inherit);
+            // The stored int is cast to the enum without a range check. A value outside the enum
+            // is kept as is.
+            grafcet.mode = (FTCircuitSettings._GrafcetSettings.GrafcetMode)GetAttributeInt(A_GRAFCET_MODE, (int)grafcet.mode);
+            grafcet.show_step_numbers = GetAttributeBoolean(A_GRAFCET_STEP_NUMBERS, grafcet.show_step_numbers);
+            grafcet.show_transition_conditions = GetAttributeBoolean(A_GRAFCET_TRANS_COND, grafcet.show_transition_conditions);
+            grafcet.show_action_qualifiers = GetAttributeBoolean(A_GRAFCET_ACTION_QUAL, grafcet.show_action_qualifiers);
+            grafcet.step_width = GetAttributeFloat(A_GRAFCET_STEP_WIDTH, grafcet.step_width);
+            grafcet.step_height = GetAttributeFloat(A_GRAFCET_STEP_HEIGHT, grafcet.step_height);
+            grafcet.action_width = GetAttributeFloat(A_GRAFCET_ACTION_WIDTH, grafcet.action_width);
+            grafcet.transition_length = GetAttributeFloat(A_GRAFCET_TRANS_LENGTH, grafcet.transition_length);
+            grafcet.line_spacing = GetAttributeFloat(A_GRAFCET_LINE_SPACING, grafcet.line_spacing);
+        }
+
+        // ###################################################################################################################################
+
+        private void ReadParams(List<FTParameterReal> param_list)
+        {
+            // An empty element has no children and no end tag, so reading further would consume
+            // the parent's content.
+            if (!input.IsEmptyElement)
+            {
+                // Dictionary.Add throws on a repeated name, so the names in param_list must be
+                // unique.
+                Dictionary<string, FTParameterReal> _params = new Dictionary<string, FTParameterReal>();
+                foreach (FTParameterReal p in param_list)
+                    _params.Add(p.name, p);
+
+                // Reads the children of the current element and returns on its end tag, leaving
+                // the reader positioned there for the caller's loop.
+                while (input.Read())
+                {
+                    if (input.NodeType == XmlNodeType.Element)
+                    {
+                        if (input.Name == X_RESET_PARAMS)
+                        {
+                            try
+                            {
+                                string name = Get_Attribute(A_ID, "");
+                                if (_params.ContainsKey(name))
+                                {
+                                    FTParameter param = _params[name];
+                                    if (param != null)
+                                    {
+                                        string unit = Get_Attribute(A_SI_UNIT, "");
+                                        // A missing value attribute sets the parameter to 0 in the
+                                        // given unit. An unknown id is ignored.
+                                        if (param is FTParameterReal) param.SetValue(GetAttributeDouble(A_VALUE, 0), unit);
+                                    }
+                                }
+                            }
+                            catch { }
+                        }
+                        else Skip();
+                    }
+                    else if (input.NodeType == XmlNodeType.EndElement)
+                    {
+                        return;
+                    }
+                }
+            }
+        }
+
+        private void ReadCircuitSimTolParams(FTCircuitSettings._CircuitSimTolParams circ_sim_tol_params)
+        {
+            circ_sim_tol_params.inherit = GetAttributeBoolean(A_INHERIT, circ_sim_tol_params.inherit);
+            // Only raster and resize are matched by id. Entries for other names are ignored.
+            ReadParams(new List<FTParameterReal>() { circ_sim_tol_params.raster, circ_sim_tol_params.resize });
+        }
+
+        private void ReadCircuitDefFluid(FTCircuitSettings._CircuitDefFluid cir_def_fluid)
+        {
+            cir_def_fluid.inherit = GetAttributeBoolean(A_INHERIT, cir_def_fluid.inherit);
+
+            // Entries for names not in this list are ignored.
+            ReadParams(new List<FTParameterReal>() {
+                cir_def_fluid.init_temp, 
+                cir_def_fluid.density40,
+                cir_def_fluid.density100, 
+                cir_def_fluid.kin_visco40,
+                cir_def_fluid.kin_visco100, 
+                cir_def_fluid.bulk_mod_sim, 
+                cir_def_fluid.spec_heat
+            });
+        }
+
+        /// <summary>
+        /// Starts from the defaults of a new DesignationFormat, so missing attributes keep those
+        /// defaults rather than the node's previous values.
+        /// </summary>
+        private DesignationFormat ReadDesignationFormat()
+        {
+            DesignationFormat _val = new DesignationFormat();
+            _val.inherit = GetAttributeBoolean(A_INHERIT, _val.inherit);
+            _val.fluidic = Get_Attribute(A_FORMAT_FLUIDIC, _val.fluidic);
+            _val.electric = Get_Attribute(A_FORMAT_ELECTRIC, _val.electric);
+            _val.file_name = Get_Attribute(A_FORMAT_FILENAME, _val.file_name);
+            _val.statement_list = GetAttributeBoolean(A_FORMAT_STMTLIST, _val.statement_list);
+            _val.bill_of_material = GetAttributeBoolean(A_FORMAT_BOM, _val.bill_of_material);
+            _val.wire_list = GetAttributeBoolean(A_FORMAT_WIRELIST, _val.wire_list);
+            _val.connection_diagram = GetAttributeBoolean(A_FORMAT_CONNDIAG, _val.connection_diagram);
+            return _val;
+        }
+
+        /// <summary>
+        /// Reads the children of a line element up to its end tag. Unknown children are skipped
+        /// whole so the reader stays aligned.
+        /// </summary>
+        private void ReadComponentOrLine(FTLine line, string _name, List<XMLRead.CompDesignationElement> comp_coll)
+        {
+            while (input.Read())
+            {
+                if (input.NodeType == XmlNodeType.Element)
+                {
+                    if (input.Name == X_PARTNR)
+                        line.DKI.part_nr = Get_Attribute(A_VALUE, "");
+                    else
+                    if (input.Name == X_DESIGNATION)
+                    {
+                        line.designation = Get_Attribute(A_VALUE, "");
+                        line.auto_designation = GetAttributeBoolean(A_AUTO_DESIGN, false);
+
+                        // A non-empty format queues the line for designation formatting after the
+                        // whole file is read. Here the attribute argument is null, meaning the
+                        // designation itself.
+                        string format = Get_Attribute(A_FORMAT, "");
+                        if ((format != null) && (format.Length > 0))
+                        {
+                            XMLRead.CompDesignationElement _c = new XMLRead.CompDesignationElement(line, _name, null, format);
+                            comp_coll.Add(_c);
+                        }
+                    }
+                    else
+                    if (input.Name == X_DESCRIPTION)
+                        line.DKI.description = Get_Attribute(A_VALUE, "");
+                    else
+                    if (input.Name == X_INFO)
+                        line.DKI.info = Get_Attribute(A_VALUE, null);
+                    else
+                    if (input.Name == X_WIRE_COLOR)
+                    {
+                        // Wire settings apply only to lines that have a Wire. For other lines the
+                        // element is read and ignored.
+                        if (line.Wire != null)
+                            line.Wire.wire_color = Get_Attribute(A_WIRE_VALUE, "");
+                    }
+                    else
+                    if (input.Name == X_WIRE_TYPE)
+                    {
+                        if (line.Wire != null)
+                            line.Wire.wire_type = Get_Attribute(A_WIRE_VALUE, "");
+                    }
+                    else
+                    if (input.Name == X_NEUTRAL_WIRE)
+                    {
+                        if (line.Wire != null)
+                            line.Wire.neutral_wire = GetAttributeBoolean(A_VALUE, false);
+                    }
+
+                    else
+                    if ((input.Name == X_SIGNAL_PLUG)&&(input.HasAttributes))
+                    {
+                        string _attr_name = Get_Attribute(A_ID, "");
+                        string _attr_type = Get_Attribute(A_NAME, "");
+                        string _attr_value = Get_Attribute(A_VALUE, "");
+                        string _attr_unit = Get_Attribute(A_UNIT, "");
+
+                        // A plug needs a non-empty name (type). Entries without one are ignored.
+                        if ((_attr_type != null)&&(_attr_type.Length > 0)&&(_attr_value!=null))
+                        {
+                            FTComponent.ComponentAttribute _attr = null;
+                            // With an id the attribute goes into DKI under that id. Without an id
+                            // it is appended to the line's own attribute list.
+                            if (!string.IsNullOrEmpty(_attr_name))
+                                _attr = line.DKI.SetAttribute(_attr_name, _attr_type, _attr_value, _attr_unit);
+                            else
+                            {
+                                if (line._attributes == null) line._attributes = new List<FTComponent.ComponentAttribute>();
+
+                                string orig_attr_type = Get_Attribute(A_ORIG_TYPE, "");
+                                // An original type starting with "~" replaces the read type,
+                                // keeping the untranslated key.
+                                if ((orig_attr_type != null) && (orig_attr_type.StartsWith("~"))) _attr_type = orig_attr_type;
+                                _attr = new FTComponent.ComponentAttribute(_attr_type, _attr_value, _attr_unit);
+                                _attr.is_inherited = GetAttributeBoolean(A_INHERITED, false);
+
+                                line._attributes.Add(_attr);
+                            }
+
+                            if ((line != null) && (comp_coll != null))
+                            {
+                                string _format = Get_Attribute(A_FORMAT, "");
+                                if ((_format != null) && (_format.Length > 0))
+                                {
+                                    // The queued element refers to this attribute, so its format
+                                    // is applied to the attribute rather than to the designation.
+                                    XMLRead.CompDesignationElement _c = new XMLRead.CompDesignationElement(line, _name, _attr, _format);
+                                    comp_coll.Add(_c);
+                                }
+                            }
+                        }
+                    }
+                    else
+                        Skip();
+                }
+                else if (input.NodeType == XmlNodeType.EndElement)
+                {
+                    return;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Collects signal-plug attributes up to the end tag. An element without plugs yields an
+        /// empty list, never null.
+        /// </summary>
+        private List<FTComponent.ComponentAttribute> ReadSignalPlugCollection()
+        {
+            List<FTComponent.ComponentAttribute> _coll = new List<FTComponent.ComponentAttribute>();
+            
+            while (input.Read())
+            {
+                if (input.NodeType == XmlNodeType.Element)
+                {
+                    if ((input.Name == X_SIGNAL_PLUG) && (input.HasAttributes))
+                    {
+                        string _attr_name = Get_Attribute(A_ID, "");
+                        string _attr_type = Get_Attribute(A_NAME, "");
+                        string _attr_value = Get_Attribute(A_VALUE, "");
+                        string _attr_unit = Get_Attribute(A_UNIT, "");
+                        // This reads A_INHERIT, unlike A_INHERITED used in ReadComponentOrLine.
+                        bool _inherited = GetAttributeBoolean(A_INHERIT, false);
+                        
+                        if ((_attr_type != null) && (_attr_type.Length > 0) && (_attr_value != null))
+                        {
+                            FTComponent.ComponentAttribute _attr = null;
+                            if (!string.IsNullOrEmpty(_attr_name))
+                            {
+                                string orig_attr_type = Get_Attribute(A_ORIG_TYPE, "");
+                                // The "~" original type is only taken for entries with an id here,
+                                // the reverse of the branch in ReadComponentOrLine.
+                                if ((orig_attr_type != null) && (orig_attr_type.StartsWith("~"))) _attr_type = orig_attr_type;
+
+                                _attr = new FTComponent.ComponentAttribute(
+                                    _attr_name,
+                                    _attr_type,
+                                    _attr_value, 
+                                    _attr_unit
+                                    );
+                            }
+                            else
+                            {
+                                _attr = new FTComponent.ComponentAttribute(_attr_type, _attr_value, _attr_unit);
+                            }
+
+                            _attr.inherited = _inherited;
+
+                            _coll.Add(_attr);
+                        }
+                    }
+                    else
+                        Skip();
+                }
+                else if (input.NodeType == XmlNodeType.EndElement)
+                {
+                    break;
+                }
+            }
+
+            return _coll;
+        }
+
+
+        /// <summary>
+        /// Reclassifies a component from its graphics. Text objects are never changed.
+        /// </summary>
+        private static void UpdateTypeBySymbol(FTComponent new_component)
+        {
+            if (new_component.type != FTObject.ObjectType.Text)
+            {
+
+                // testing to identify classless symbols as LineEndPoints...
+                if ((new_component.GraphProps.Layers != null) && (new_component.GraphProps.Layers.Length == 1))
+                    if ((new_component.GraphProps.Layers[0].get_prim_count < 1) && (new_component.pipes == 2))
+                    {
+                        new_component.type = FTObject.ObjectType.LineEnd;
+                        return;
+                    }
+
+                if (new_component.type == FTObject.ObjectType.Component)
+                {
+                    // Each dimension below 1.0 is raised to 4.0 on its own. For example, 0 x 10
+                    // becomes 4 x 10.
+                    if ((new_component.GraphProps.extent.Width < 1.0) || (new_component.GraphProps.extent.Height < 1.0))
+                    {
+                        if (new_component.GraphProps.extent.Width < 1.0) new_component.GraphProps.extent.Width = 4.0;
+                        if (new_component.GraphProps.extent.Height < 1.0) new_component.GraphProps.extent.Height = 4.0;
+                    }
+
+
+                    // Only a single layer with prim_style 1 is treated as a plain drawing shape.
+                    if ((new_component.GraphProps.Layers != null) && (new_component.GraphProps.Layers.Length == 1) && (new_component.GraphProps.Layers[0].prim_style == 1))
+                    {
+                        // This assumes the layer holds at least one primitive; prims[0] throws on
+                        // an empty array.
+                        FTComponent.ComponentGraphics.ComponentPart.PrimitiveGraphicsObject[] prims = new_component.GraphProps.Layers[0].gfx_prim;
+                        // Arc, ellipse and pie all map to Circle. Each test is independent, so the
+                        // type follows whichever listed kind the first primitive has.
+                        if (prims[0].prim_type == FTComponent.ComponentGraphics.ComponentPart.PrimitiveGraphicsObject.PrimitiveType.Circle) new_component.type = FTObject.ObjectType.Circle;
+                        if (prims[0].prim_type == FTComponent.ComponentGraphics.ComponentPart.PrimitiveGraphicsObject.PrimitiveType.Arc) new_component.type = FTObject.ObjectType.Circle; 
+                        if (prims[0].prim_type == FTComponent.ComponentGraphics.ComponentPart.PrimitiveGraphicsObject.PrimitiveType.Ellipse) new_component.type = FTObject.ObjectType.Circle;
+                        if (prims[0].prim_type == FTComponent.ComponentGraphics.ComponentPart.PrimitiveGraphicsObject.PrimitiveType.Pie) new_component.type = FTObject.ObjectType.Circle;
+                        if (prims[0].prim_type == FTComponent.ComponentGraphics.ComponentPart.PrimitiveGraphicsObject.PrimitiveType.Rectangle) new_component.type = FTObject.ObjectType.Rectangle;
+                        if (prims[0].prim_type == FTComponent.ComponentGraphics.ComponentPart.PrimitiveGraphicsObject.PrimitiveType.Line) new_component.type = FTObject.ObjectType.Line;
+                        if (prims[0].prim_type == FTComponent.ComponentGraphics.ComponentPart.PrimitiveGraphicsObject.PrimitiveType.ArrowLine) new_component.type = FTObject.ObjectType.Arrow;
+                        if (prims[0].prim_type == FTComponent.ComponentGraphics.ComponentPart.PrimitiveGraphicsObject.PrimitiveType.Picture) new_component.type = FTObject.ObjectType.Bitmap;
+                    }
+
+                }
+            }
+
+        }
+
+        /// <summary>
+        /// Expects the reader on a start element and consumes through its matching end tag. Nested
+        /// empty elements have no end tag, so they do not raise depth.
+        /// </summary>
+        private void Skip()
+        {
+            // An empty element is already complete, so the reader stays on it.
+            if (input.IsEmptyElement)
+                return;
+
+            int depth = 1;
+            while (input.Read())
+            {
+                if (input.NodeType == XmlNodeType.Element)
+                {
+                    if (!input.IsEmptyElement)
+                        depth++;
+                }
+                else if (input.NodeType == XmlNodeType.EndElement)
+                {
+                    depth--;
+                    if (depth <= 0)
+                        return;
+                }
+            }
+        }
+
+        private void SkipSubFrame(_SubFrame frame)
+        {
+        }
+
+        /// <summary>
+        /// Reads one circuit group and, recursively, its child groups. Returns on the group's end
+        /// tag, so the caller's loop continues after it.
+        /// </summary>
+        private FTTreeNode ReadCircuitsTreeNode(FTTreeNode parent, string file_dir, FTCircuit[] currently_opened_cts, Dictionary<string, FTCircuit> sym_lib_graphics, SetProgressBarValueDelegate set_progress_val, int count_total, ref int count, ref bool _recalc, bool take_old)
+        {
+            FTTreeNode node = new FTTreeNode(parent);
+
+            if (input.HasAttributes)
+                node.text = Get_Attribute(A_NAME, "");
+
+            if (!input.IsEmptyElement)
+            {
+                // count_total only sizes the list. More circuits than that just grow it.
+                node.Circuits = new List<FTCircuit>(count_total);
+
+                while (input.Read())
+                {
+                    if (input.NodeType == XmlNodeType.Element)
+                    {
+                        #region Update Progress Bar
+
+
+                        if (set_progress_val != null)
+                        {
+                            // count rises once per element across the whole recursion, and
+                            // progress is reported on every 10th. For example, with count_total
+                            // 100 the 11th element reports 11. Files with more elements than
+                            // count_total report over 100.
+                            int new_count = count; count++;
+                            if ((new_count % 10) == 0)
+                            {
+                                int progress = ((count_total < 1) ? 0 : (count * 100 / count_total));
+                                set_progress_val(progress);
+                            }
+                        }
+
+
+                        #endregion
+
+
+                        if (input.Name == X_DISTANCE)
+                        {
+                            // The value is stored divided by 1.5, so the default of 1.5 in mm
+                            // gives UnitToSI(1.5, mm) / 1.5.
+                            double _constant_value = GetAttributeDouble(A_CONSTANT_VALUE, 1.5);
+                            node.distance_unit = GetAttributeUnit(A_SI_UNIT, FTUnitLength.Unit_mm);
+                            node.distance = FTConvert.UnitToSI(_constant_value, node.distance_unit) / 1.5;
+                            // The visibility flag is read from the A_INHERIT attribute.
+                            node.show_distance = GetAttributeBoolean(A_INHERIT, node.show_distance);
+                        }
+                        else
+                        if (input.Name == X_TARGET_FRAME)
+                        {
+                            node.target_frame.file_name = GetAbsPath(Get_Attribute(A_FILENAME, ""), file_dir);
+                            node.target_frame.is_included = GetAttributeBoolean(A_INHERIT, false);
+                            if (!input.IsEmptyElement)
+                                SkipSubFrame(node.target_frame);
+                        }
+                        else
+                        if (input.Name == X_DEFAULT_COMP)
+                            ReadSimulationsModels(node._SimModel);
+                        else
+                        if (input.Name == X_GRAFCET_SETTINGS)
+                            ReadGrafcetSettings(node._GrafcetSettings);
+                        else
+                        if (input.Name == X_RASTER_RESIZE_TOL)
+                            ReadCircuitSimTolParams(node._CircSimTolerance);
+                        else
+                        if (input.Name == X_DEFLUIDDATASET)
+                            ReadCircuitDefFluid(node._CircDefFluid);
+                        else
+                        if (input.Name == X_DESIG_FORMAT)
+                            node._DesignationFormat = ReadDesignationFormat();
+                        else
+                        if (input.Name == X_SUMMARY_SHEET)
+                        {
+                            node.summary_title = Get_Attribute(A_TITLE, null);
+                            node.summary_footer = Get_Attribute(A_FOOTER, null);
+                            node.summary_description_filter = Get_Attribute(A_DESCRIPTION_FILTER, null);
+                        }
+                        else
+                        if (input.Name == X_PRODUCT_CATALOG)
+                        {
+                            node.product_catalog_nr = Get_Attribute(A_CATALOG_NR, null);
+                            // A missing flag takes FTConst.DEFAULT_BOM_SHOW, not the node's
+                            // current value.
+                            node.show_bill_of_material = GetAttributeBoolean(A_BOM_SHOW, FTConst.DEFAULT_BOM_SHOW);
+                        }
+                        #region Read Language Parameters Library File (new version)
+
+                        else
+                        if (input.Name == X_DICTLIST_ROOT)
+                        {
+                        }
+                        else
+                        if (input.Name == X_DICTLIST)
+                            node.lang_param_dictionary_name = Get_Attribute(A_ID, null);
+                        else
+                        if (input.Name == X_DICTLIST_FILE)
+                            node.lang_param_dictionary_file_name_abs = GetAbsPath(Get_Attribute(A_FILENAME, ""), file_dir);
+                        #endregion
+
+                        #region Read Attributes
+
+                        else
+                        if (input.Name == X_LIBRARY_FILE)
+                        {
+                            if (!input.IsEmptyElement)
+                            {
+                                // Despite the element name, this holds the group's signal-plug
+                                // attributes.
+                                node._attributes = ReadSignalPlugCollection();
+                            }
+                        }
+                        #endregion
+
+                        #region Read Library File
+
+                        else
+                        if (input.Name == X_LIBRARY_FILE_PATH)
+                        {
+                            string _s = Get_Attribute(A_FILENAME, "");
+                            if ((_s != null) && (_s.Length > 0))
+                            {
+                                _s = GetAbsPath(_s, file_dir);
+
+                                bool found = false;
+                                // A library already open is reused by case-insensitive full path
+                                // instead of being loaded a second time, so both share one
+                                // FTCircuit.
+                                if (currently_opened_cts != null)
+                                {
+                                    foreach (FTCircuit circ in currently_opened_cts)
+                                    {
+                                        if (_s.ToUpperInvariant() == circ.file_name.ToUpperInvariant())
+                                        {
+                                            node.Circuits.Add(circ);
+                                            found = true;
+                                            break;
+                                        }
+                                    }
+                                }
+
+                                if (!found)
+                                    node.LoadProductLibrary(_s, shared_res, OnFileOK, parent_result);
+                            }
+                        }
+
+                        #endregion
+
+                        #region Read Embedded Symbol
+
+                        else
+                        if (input.Name == X_SIMPLE_COMP_EMBEDDED)
+                        {
+                            if (!input.IsEmptyElement)
+                            {
+                                // Embedded symbols are in the old format, so the project is
+                                // reassembled after reading.
+                                _recalc = true;
+                                string ns = Get_Attribute(A_NAME, "");
+
+                                // Only the file-name part of the stored name is kept. If that
+                                // fails or is empty, the raw name is used.
+                                try { ns = Path.GetFileName(ns); }
+                                catch { ns = null; }
+                                if (string.IsNullOrEmpty(ns)) ns = Get_Attribute(A_NAME, "");
+
+                                string _template = Get_Attribute(A_TEMPLATE2, "");
+                                FTCircuit c = old_simple_read_component(null, file_dir, sym_lib_graphics);
+                                if (c != null)
+                                {
+                                    c.file_name = ns;
+                                    c.template = _template;
+
+                                    try
+                                    {
+                                        // With no name at all, a file name is built from type
+                                        // element and description, for example "Valve_Check" from
+                                        // type "Valve" and description "Check".
+                                        if (string.IsNullOrEmpty(c.file_name))
+                                        {
+                                            string ff_name = c.type_element + "_" + c.description;
+                                            if (!string.IsNullOrEmpty(ff_name))
+                                                c.file_name = FTCircuit.ClearFileName(ff_name);
+                                        }
+                                    }
+                                    catch
+                                    { }
+
+                                    node.LoadProductLibrary(c);
+                                }
+                            }
+                        }
+
+                        #endregion
+
+                        #region Read Sub-Circuit Collection
+
+                        else
+                            if ((input.Name == X_CIRCUIT) &&
+                            (Get_Attribute(A_TYPE, "") == X_CIRCUIT_TYPE_BBL))
+                        {
+                            bool _parallel_mode = false;
+                            if (take_old && (parent == null))
+                            {
+                                string _txt = Get_Attribute(A_NAME, "");
+                                int _n_check = 0;
+                                if (!int.TryParse(_txt.Substring(0, 2), out _n_check))
+                                {
+                                    foreach (char _c in _txt)
+                                        _n_check ^= _c;
+                                }
+                                _parallel_mode = (_n_check % 2) == 0;
+                            }
+
+                            if (take_old && (parent == null))
+                                if ((((set_progress_val == null) && (!_parallel_mode)) || ((set_progress_val != null) && _parallel_mode)))
+                                {
+                                    Skip();
+                                    continue;
+                                }
+
+                            // The recursion shares count and _recalc, so progress and the
+                            // reassemble flag cover the whole tree.
+                            FTTreeNode new_subnode = ReadCircuitsTreeNode(node, file_dir, currently_opened_cts, sym_lib_graphics, set_progress_val, count_total, ref count, ref _recalc, take_old);
+                            if (new_subnode != null)
+                            {
+                                // Children stays null for a group without subgroups.
+                                if (node.Children == null) node.Children = new List<FTTreeNode>(1);
+                                node.Children.Add(new_subnode);
+                            }
+                        }
+
+                        #endregion
+
+                        #region Skip invaild node
+
+                        else
+                            Skip();
+
+                        #endregion
+
+
+                    }
+                    else if (input.NodeType == XmlNodeType.EndElement)
+                    {
+                        return node;
+                    }
+                }
+            }
+
+            return node;
+        }
+
+
+        /// <summary>
+        /// A path with one leading backslash is relative. It is tried against dir_name, then the
+        /// start-up folder, then the current directory, and finally without the backslash. A double
+        /// backslash (UNC) is left as is.
+        /// </summary>
+        private static string GetAbsPath(string file_name, string dir_name)
+        {
+            string abs_file_name = file_name;
+            try
+            {
+                if ((abs_file_name.StartsWith("\\")) && (!abs_file_name.StartsWith("\\\\")))
+                {
+                    if (dir_name != null)
+                        abs_file_name = Path.Combine(dir_name, file_name.Substring(1));
+
+                    if (!File.Exists(abs_file_name))
+                    {
+                        if ((SharedResources.StartUpPath != null) && (Directory.Exists(SharedResources.StartUpPath)))
+                            abs_file_name = Path.Combine(SharedResources.StartUpPath, file_name.Substring(1));
+
+                        if (!File.Exists(abs_file_name))
+                        {
+                            abs_file_name = Path.Combine(Directory.GetCurrentDirectory(), file_name.Substring(1));
+                            if (!File.Exists(abs_file_name))
+                                abs_file_name = file_name.Substring(1);
+                        }
+                    }
+                }
+
+                // The full path is only normalized when the file exists. Otherwise the last
+                // candidate is returned unchanged.
+                if (File.Exists(abs_file_name))
+                    abs_file_name = Path.GetFullPath(abs_file_name);
+            }
+            catch { }
+
+            return abs_file_name;
+        }
+
+        /// <summary>
+        /// Inverse of GetAbsPath: strips the project folder, or else the start-up folder, and keeps
+        /// the leading backslash. For example, dir "C:\P" and "C:\P\a.ct" give "\a.ct".
+        /// </summary>
+        private static string Get_SamePath(string file_name, string dir_name)
+        {
+            string rel_file_name = file_name;
+            try
+            {
+                if ((dir_name != null) && (rel_file_name.StartsWith(dir_name + "\\", StringComparison.InvariantCultureIgnoreCase))) rel_file_name = file_name.Substring(dir_name.Length);
+                else if (rel_file_name.StartsWith(SharedResources.StartUpPath + "\\", StringComparison.InvariantCultureIgnoreCase)) rel_file_name = file_name.Substring(SharedResources.StartUpPath.Length);
+            }
+            catch { }
+
+            return rel_file_name;
+        }
+
+        /// <summary>
+        /// Returns null if the file is missing, cannot be opened or reading throws outside the
+        /// inner block. Errors inside the inner block still return the partly read project.
+        /// </summary>
+        public FTProject Read(string filename, FTCircuit[] currently_opened_cts, Dictionary<string, FTCircuit> sym_lib_graphics, SetProgressBarValueDelegate set_progress_val, bool take_old)
+        {
+            FTProject project = new FTProject(filename);
+            if ((filename == null) || !File.Exists(filename)) return null;
+            try
+            {
+                // An input already set by the caller is used as is, and no file is opened.
+                if ((filename != null) && (input == null))
+                {
+                    if ((OnFileOK != null) && (FlaggedAsReadProtected(filename)))
+                        password = OnFileOK(this, filename);
+
+                    if (!OpenFileAndGotoCTTemplateRoot(filename))
+                        return null;
+                }
+
+                
+                try
+                {
+                    // ReadCircuitTemplateRoot
+                    int count = 0; int count_total = 100;
+                    bool recalc = false;
+
+                    while (input.Read())
+                    {
+                        if ((input.NodeType == XmlNodeType.Element) && (IsCircuitAndNodeNS()))
+                        {
+                            _namespace = Get_Attribute(A_NS, "");
+                            _version = Get_Attribute(A_TEMPLATE_ATTRIB, "");
+
+                            // Only symbol loads check the requested template version. Versions
+                            // below 1.1 switch to legacy mode.
+                            if (sym_lib_graphics != null) // if loaded as symbol
+                            {
+                                _requestedVersion = Get_Attribute("template-version", "");
+                                double requested = 0;
+                                if (double.TryParse(_requestedVersion, System.Globalization.NumberStyles.Float, number_format, out requested))
+                                    if (requested < 1.1)
+                                        isLegacyMode = project.isLegacyMode = true;
+                            }
+
+                            project._namespace = _namespace;
+                            project._version = _version;
+
+                            while (input.Read())
+                            {
+                                if (input.NodeType == XmlNodeType.Element)
+                                {
+                                    if ((input.Name == X_CIRCUIT) &&
+                                        (Get_Attribute(A_TYPE, "") == X_CIRCUIT_TYPE_BBL))
+                                    {
+                                        // The root group's count attribute sets the progress
+                                        // total. It defaults to 100.
+                                        count_total = GetAttributeInt(A_COUNT, count_total);
+                                        project.CtFileNodeCollection = ReadCircuitsTreeNode(null, Path.GetDirectoryName(filename), currently_opened_cts, sym_lib_graphics, set_progress_val, count_total, ref count, ref recalc, take_old);
+                                    }
+                                    else
+                                    if (!IsCircuitAndNodeNS()) Skip();
+                                }
+                                else if (input.NodeType == XmlNodeType.EndElement)
+                                {
+                                    break;
+                                }
+                            }
+                        }
+                        else if (input.NodeType == XmlNodeType.EndElement)
+                        {
+                            break;
+                        }
+                    }
+
+                    // Exclusions are resolved only after the whole tree is read, since they name
+                    // other circuits by path.
+                    project.isSomeCircuitHaveClassicSetting = recalc;
+                    try
+                    {
+                        if (project.CtFileNodeCollection != null)
+                        foreach (FTCircuit c in project.CtFileNodeCollection)
+                        {
+                            if (c.PartsListSettings._ProductLibraryExclusions != null)
+                            {
+                                // Create new
+                                c.PartsListSettings.ProductLibraryParentRecursiveExclusions = new List<long>();
+
+                                foreach (FTCircuit rc in project.CtFileNodeCollection)
+                                {
+                                    try
+                                    {
+                                        // An exclusion may be stored as a relative or an absolute
+                                        // block path, so both forms are matched to find the
+                                        // circuit ID.
+                                        if (c.PartsListSettings._ProductLibraryExclusions.Contains(project.CtFileNodeCollection.SearchAndGetCircuitBlockRelativePath(rc)))
+                                            c.PartsListSettings.ProductLibraryParentRecursiveExclusions.Add(rc.ID);
+                                        else if (c.PartsListSettings._ProductLibraryExclusions.Contains(project.CtFileNodeCollection.SearchAndGetCircuitBlockAbsolutePath(rc)))
+                                            c.PartsListSettings.ProductLibraryParentRecursiveExclusions.Add(rc.ID);
+                                    }
+                                    catch { }
+                                }
+                            }
+                        }
+                    }
+                    catch { }
+
+
+                    // Reassembly runs only when some group held old-format embedded symbols.
+                    if (recalc) project.XMLCircTreeNodeCollection_CheckLegacySettingsAndReassemble();
+
+                    // The first circuit with a project index sets the project's index.
+                    foreach (FTCircuit new_named_block in project.CtFileNodeCollection)
+                        if (!string.IsNullOrEmpty(new_named_block.project_idx))
+                        {
+                            project.project_idx = new_named_block.project_idx;
+                            break;
+                        }
+
+                    if ((password != null) && (project.CtFileNodeCollection != null))
+                    {
+                        project.CtFileNodeCollection.password = password;
+                        if (password == SharedResources.FTPasswordRevert)
+                        {
+                            foreach (FTCircuit c in project.CtFileNodeCollection)
+                                c.password = password;
+                        }
+                    }
+                }
+                catch
+                {
+                }
+                // The reader is closed and cleared so the next Read opens its own file.
+                input.Close();
+                input = null;
+            }
+            catch
+            {
+                return null;
+            }
+            return project;
+        }
+
+        public FTProject Read(string filename, FTCircuit[] currently_opened_cts, Dictionary<string, FTCircuit> sym_lib_graphics)
+        {
+            return (Read(filename, currently_opened_cts, sym_lib_graphics, null, false));
+        }
+
+        public FTProject Read(string filename, FTCircuit[] currently_opened_cts)
+        {
+            return (Read(filename, currently_opened_cts, (Dictionary<string, FTCircuit>)null, null, false));
+        }
+
+
+        /// <summary>
+        /// Builds a library tree from a folder and its subfolders. Cancellation returns null and
+        /// drops everything read so far.
+        /// </summary>
+        public FTTreeNode BuildTreeNodeFromDir(string path, SetProgressBarValueDelegate set_progress_val, int count_total, ref int count, BackgroundWorker worker)
+        {
+            if ((worker != null) && (worker.CancellationPending)) return null;
+
+            if (!Directory.Exists(path))
+                return null;
+
+            FTTreeNode new_node = new FTTreeNode(null);
+            new_node.text = Path.GetFileName(path);
+
+
+            string[] files = Directory.GetFiles(path);
+
+            new_node.Circuits = new List<FTCircuit>(files.Length);
+            foreach (string fname in files)
+            {
+                // Version and namespace are reset so a value from the previous file is not carried
+                // over.
+                _version = null; _namespace = null;
+                if ((worker != null) && (worker.CancellationPending)) return null;
+
+                #region Update Progress Bar
+
+
+                if (set_progress_val != null)
+                {
+                    int new_count = count; count++;
+                    if ((new_count % 10) == 0)
+                    {
+                        int progress = ((count_total < 1) ? 0 : (count * 100 / count_total));
+                        set_progress_val(progress);
+                    }
+                }
+
+
+                #endregion
+
+                FTCircuit node = null;
+                string _extension = Path.GetExtension(fname).ToUpperInvariant();
+                if (_extension == ".CT")
+                    node = new FTCircuit(fname, shared_res);
+                else if ((_extension == ".CIRC") || (_extension == ".XML"))
+                    node = old_simple_read_component(fname, null);
+
+                if (node != null)
+                if (string.Compare(Path.GetFileNameWithoutExtension(fname), "dirinfo", true) == 0)
+                {
+                    if ((node.description != null) && (node.description.Length > 0))
+                        new_node.text = node.description;
+                }
+                else
+                {
+                    // Library circuits loaded from folders are recalculated at scale 1.0.
+                    node.RecalculateDependentValues(1.0);
+                    new_node.LoadProductLibrary(node);
+                }
+
+            }
+
+            string[] dirs = Directory.GetDirectories(path);
+            new_node.Children = new List<FTTreeNode>(dirs.Length);
+            foreach (string s in dirs)
+            {
+                FTTreeNode new_subnode = BuildTreeNodeFromDir(s, set_progress_val, count_total, ref count, worker);
+                if (new_subnode != null)
+                {
+                    new_node.Children.Add(new_subnode);
+                    // Parent is set here because subnodes are built with a null parent.
+                    new_subnode.Parent = new_node;
+                }
+            }
+
+            return new_node;
+        }
+
+        public bool isClipContent()
+        {
+            return Clipboard.ContainsData(FTClipBoardDataFormat);
+        }
+
+        /// <summary>
+        /// Returns null when the clipboard has no data of this format, the data is shorter than 5
+        /// characters, or nothing could be read. Otherwise it returns the pasted components
+        /// rescaled to new_basic_scale.
+        /// </summary>
+        public FTCircuit.CircuitPrimitiveCollection<FTComponent> FTReadClipboxTest(double new_basic_scale)
+        {
+            if (!isClipContent())
+                return null;
+
+            FTCircuit.CircuitPrimitiveCollection<FTComponent> comp_coll = new FTCircuit.CircuitPrimitiveCollection<FTComponent>();
+
+            try
+            {
+                string _clip_data = (string)Clipboard.GetData(FTClipBoardDataFormat);
+                if ((_clip_data == null) || (_clip_data.Length < 5))
+                    return null;
+
+                // A new reader is created only for XML text.
+                if (_clip_data.StartsWith("<?xml", StringComparison.OrdinalIgnoreCase))
+                {
+                    System.IO.StringReader my_string_reader = new System.IO.StringReader(_clip_data);
+                    input = XmlReader.Create(my_string_reader);
+                }
+
+                try
+                {
+                    // ReadCircuitTemplateRoot
+                    while (input.Read())
+                    {
+                        if ((input.NodeType == XmlNodeType.Element) && (IsCircuitAndNodeNS()))
+                        {
+                            while (input.Read())
+                            {
+                                if (input.NodeType == XmlNodeType.Element)
+                                {
+                                    if ((input.Name == X_CIRCUIT) &&
+                                        (Get_Attribute(A_TYPE, "") == X_CIRCUITTYPE_SYMBOLBAR))
+                                    {
+                                        chk_out = GetAttributeInt(A_BMP_TYPE, 0) == SharedResources.NameChkNull;
+
+                                        // Only content holding simple components is returned.
+                                        // Other symbol bars fall through to an empty collection.
+                                        if (_clip_data.Contains(X_SIMPLE_COMPONENT))
+                                        {
+                                            FTCircuit tmp_ct = old_simple_read_component(null, null);
+                                            if (tmp_ct == null) return null;
+                                            tmp_ct.RecalculateDependentValues(new_basic_scale);
+                                            comp_coll.AddRange(tmp_ct.Components);
+                                            // The temporary circuit's file name is cleared, so
+                                            // pasted components carry no link to a file.
+                                            tmp_ct.file_name = "";
+
+                                            return comp_coll;
+                                        }
+                                    }
+                                    else
+                                        Skip();
+                                }
+                                else if (input.NodeType == XmlNodeType.EndElement)
+                                {
+                                    break;
+                                }
+                            }
+                        } 
+                        else if (input.NodeType == XmlNodeType.EndElement)
+                        {
+                            break;
+                        }
+                    }
+                }
+                finally
+                {
+                    // The reader is always closed and cleared, including on the early returns
+                    // above.
+                    input.Close();
+                    input = null;
+                }
+            }
+            catch
+            {
+            }
+            return comp_coll;
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace GalriVia.OS
+{
+    /// <summary>
+    /// Reads installed physical memory through GlobalMemoryStatusEx.
+    /// </summary>
+    public class MemoryInfo
+    {
+        [DllImport("Kernel32.dll")]
+        private static extern int GlobalMemoryStatusEx(ref MyMemoryStatus mem);
+
+        /// <summary>
+        /// Gets the total physical mem.
+        /// </summary>
+        /// <returns></returns>
+        public static long GetTotalPhysicalMem()
+        {
+            try
+            {
+                MyMemoryStatus mem = new MyMemoryStatus();
+                // The API requires dwLength to hold the struct size before the call; the sizeof
+                // needs an unsafe context and unsafe compilation enabled.
+                unsafe { mem.dwLength = sizeof(MyMemoryStatus); }
+                GlobalMemoryStatusEx(ref mem);
+                return mem.ullTotalPhys;
+            }
+            catch 
+            {
+            }
+            // Returns -1 only when an exception is thrown; the API's own return value is not
+            // checked.
+            return -1;
+        }
+
+        /// <summary>
+        /// Field order and widths must match the native MEMORYSTATUSEX layout: two 32-bit fields
+        /// followed by seven 64-bit fields.
+        /// </summary>
+        struct MyMemoryStatus
+        {
+            public int dwLength;
+            public int dwMemoryLoad;
+            public long ullTotalPhys;
+            public long ullAvailPhys;
+            public long ullTotalPageFile;
+            public long ullAvailPageFile;
+            public long ullTotalVirtual;
+            public long ullAvailVirtual;
+            public long ullAvailExtendedVirtual;
+        }
+    }
+
+}

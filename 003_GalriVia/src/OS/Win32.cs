@@ -1,0 +1,130 @@
+using System;
+using System.Text;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace GalriVia.OS
+{
+    /// <summary>
+    /// Thin P/Invoke wrappers over user32 window, capture, message and positioning functions; the
+    /// constants mirror the Win32 values of the same names.
+    /// </summary>
+    public static class Win32
+    {
+        public const int SW_RESTORE = 9;
+        public const int SW_MINIMIZE = 6;
+        /// <summary>
+        /// Horizontal mouse wheel message; the wheel delta sits in the high word of wParam, which
+        /// HIWORD below can extract.
+        /// </summary>
+        public const int WM_MOUSEHWHEEL = 526;
+
+        /// <summary>
+        /// The callback must return true to keep enumerating; returning false stops EnumWindows or
+        /// EnumChildWindows early.
+        /// </summary>
+        public delegate bool EnumWindowsCallBack(IntPtr hWnd, int lParam);
+
+        [DllImport("user32.dll", CharSet = CharSet.Auto)]
+        public static extern IntPtr GetParent(IntPtr hWnd);
+        [DllImport("User32.Dll")]
+        public static extern int GetDlgCtrlID(IntPtr hWndCtl);
+        [DllImport("user32.dll", CharSet = CharSet.Auto, ExactSpelling = true)]
+        public static extern int MapWindowPoints(IntPtr hWnd, IntPtr hWndTo, ref POINT pt, int cPoints);
+        /// <summary>
+        /// The caller owns the StringBuilder and must give it a capacity of at least length, or the
+        /// text written back is cut short.
+        /// </summary>
+        [DllImport("User32.Dll", EntryPoint = "GetWindowText")]
+        public static extern void GetWindowText(IntPtr hWnd, StringBuilder param, int length);
+        [DllImport("User32.Dll", EntryPoint = "GetClassName")]
+        public static extern void GetClassName(IntPtr hWnd, StringBuilder param, int length);
+        [DllImport("user32.Dll", EntryPoint = "EnumChildWindows")]
+        public static extern bool EnumChildWindows(IntPtr hWndParent, EnumWindowsCallBack lpEnumFunc, int lParam);
+        [DllImport("user32.Dll", EntryPoint = "EnumWindows")]
+        public static extern bool EnumWindows(EnumWindowsCallBack lpEnumFunc, int lParam);
+        [DllImport("user32.dll", EntryPoint = "ReleaseCapture", CharSet = CharSet.Auto)]
+        public static extern bool ReleaseCapture();
+        [DllImport("user32.dll", EntryPoint = "SetCapture", CharSet = CharSet.Auto)]
+        public static extern IntPtr SetCapture(IntPtr hWnd);
+        [DllImport("user32.dll", EntryPoint = "ChildWindowFromPointEx", CharSet = CharSet.Auto)]
+        public static extern IntPtr ChildWindowFromPointEx(IntPtr hParent, POINT pt, ChildWindowFromPointFlags flags);
+        /// <summary>
+        /// Bound to the ANSI export, so class and window names are marshalled as ANSI strings
+        /// whatever the CharSet of the other imports.
+        /// </summary>
+        [DllImport("user32.dll", EntryPoint = "FindWindowExA", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall)]
+        public static extern IntPtr FindWindowEx(IntPtr hwndParent, IntPtr hwndChildAfter, string lpszClass, string lpszWindow);
+        [DllImport("user32.dll", EntryPoint = "SetParent")]
+        public static extern IntPtr SetParent(IntPtr hWndChild, IntPtr hWndNewParent);
+        /// <summary>
+        /// The uint and IntPtr overload keeps pointer-sized parameters intact on 64-bit; the int
+        /// overload below narrows them to 32 bits.
+        /// </summary>
+        [DllImport("user32.dll", EntryPoint = "PostMessage", CharSet = CharSet.Auto)]
+        public static extern int PostMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
+        [DllImport("user32.dll", EntryPoint = "PostMessage", CharSet = CharSet.Auto)]
+        public static extern int PostMessage(IntPtr hWnd, int Msg, int wParam, int lParam);
+        [DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = CharSet.Auto)]
+        public static extern int SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
+        [DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = CharSet.Auto)]
+        public static extern int SendMessage(IntPtr hWnd, int Msg, int wParam, int lParam);
+        [DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = CharSet.Auto)]
+        public static extern int SendMessage(IntPtr hWnd, int Msg, int wParam, StringBuilder param);
+        [DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = CharSet.Auto)]
+        public static extern int SendMessage(IntPtr hWnd, int Msg, int wParam, Char[] chars);
+        /// <summary>
+        /// BeginDeferWindowPos, DeferWindowPos and EndDeferWindowPos must be used together: feed
+        /// the handle returned by each DeferWindowPos into the next call, then commit once with
+        /// EndDeferWindowPos.
+        /// </summary>
+        [DllImport("user32.dll", EntryPoint = "BeginDeferWindowPos", CharSet = CharSet.Auto)]
+        public static extern IntPtr BeginDeferWindowPos(int nNumWindows);
+        [DllImport("user32.dll", EntryPoint = "DeferWindowPos", CharSet = CharSet.Auto)]
+        public static extern IntPtr DeferWindowPos(IntPtr hWinPosInfo, IntPtr hWnd, IntPtr hWndInsertAfter, int x, int y, int Width, int Height, SetWindowPosFlags flags);
+        [DllImport("user32.dll", EntryPoint = "EndDeferWindowPos", CharSet = CharSet.Auto)]
+        public static extern bool EndDeferWindowPos(IntPtr hWinPosInfo);
+        [DllImport("user32.dll", EntryPoint = "SetWindowPos", CharSet = CharSet.Auto)]
+        public static extern bool SetWindowPos(IntPtr hWnd, IntPtr hWndInsertAfter, int x, int y, int Width, int Height, SetWindowPosFlags flags);
+        [DllImport("user32.dll", EntryPoint = "GetWindowRect")]
+        public static extern bool GetWindowRect(IntPtr hWnd, ref RECT rect);
+        [DllImport("user32.dll", EntryPoint = "GetClientRect")]
+        public static extern bool GetClientRect(IntPtr hWnd, ref RECT rect);
+        [DllImport("user32.dll", EntryPoint = "GetWindowInfo", SetLastError = true)]
+        public static extern bool GetWindowInfo(IntPtr hWnd, out WINDOWINFO pwi);
+        [DllImport("user32.dll", EntryPoint = "SetForegroundWindow")]
+        public static extern bool SetForegroundWindow(IntPtr hWnd);
+        [DllImport("user32.dll", EntryPoint = "ShowWindow")]
+        public static extern bool ShowWindow(IntPtr hWnd, Int32 nCmdShow);
+        [DllImport("user32.dll", EntryPoint = "IsIconic")]
+        public static extern bool IsIconic(IntPtr hWnd);
+
+        #region LOWORD & HIWORD
+        /// <summary>
+        /// Gets the high-order word of the value.
+        /// </summary>
+        /// <param name="ptr">The pointer.</param>
+        /// <returns></returns>
+        public static int HIWORD(IntPtr ptr)
+        {
+            // ToInt32 throws OverflowException on a 64-bit process if the value does not fit in 32
+            // bits.
+            int dwValue = ptr.ToInt32();
+            // Shift first, then mask, so a negative value does not leak sign bits; for 0x00780000
+            // this gives 0x78 = 120.
+            return dwValue >> 16 & 0XFFFF;
+        }
+        /// <summary>
+        /// Gets the low-order word of the value.
+        /// </summary>
+        /// <param name="ptr">The pointer.</param>
+        /// <returns></returns>
+        public static int LOWORD(IntPtr ptr)
+        {
+            int dwValue = ptr.ToInt32();
+            // Masking keeps only bits 0 to 15; for 0x00780005 this gives 5.
+            return dwValue & 0XFFFF;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,26 @@
+namespace GalriVia
+{
+	/// <summary>
+	/// Named line style preset; the description is what ToString shows, for example in a list.
+	/// </summary>
+	public class _c5a_
+	{
+		public string description = "";
+		public System.Drawing.Color _f101c_ = System.Drawing.Color.Black;
+		/// <summary>
+		/// Background defaults to transparent, so nothing is filled behind the line unless set.
+		/// </summary>
+		public System.Drawing.Color bg_color = System.Drawing.Color.Transparent;
+		public double thickness = _c5b_._f102f_;
+		public LineStyle style = LineStyle.STY_STDLINE;
+		public _f17b6_ _f89a_ = _f17b6_.CAP_NONE;
+		public _f17b6_ _f89b_ = _f17b6_.CAP_NONE;
+
+		public _c5a_(string descr) { description = descr; }
+
+		public override string ToString()
+		{
+			return description;
+		}
+	}
+}

@@ -1,0 +1,1828 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Collections;
+using System.Windows.Forms;
+using LogicNP.EZShellExtensions;
+using System.Drawing;
+using System.Text;
+using System.Data;
+using System.Collections.Generic;
+
+namespace GalriVia
+{
+	public class _cbd_
+	{
+		private static bool is_mono;
+
+		public struct _s29_
+		{
+			public string _f17ca_;
+			public string descr2;
+			public string descr3;
+		}
+
+		private enum ReadStatus
+		{
+			Header = 0,
+			Preview = 1,
+			Objects = 2,
+			Symbols = 3,
+			Connections = 4,
+			Dsd = 5,
+			Binaries = 6,
+		}
+
+		private enum ColorCode
+		{
+			CO_BLACK = 0,
+			CO_WHITE = 16777215,
+			CO_DARKGRAY = 8421504,
+			CO_LIGHTGRAY = 12632256,
+			CO_DARKRED = 128,
+			CO_LIGHTRED = 255,
+			CO_DARKORANGE = 128,
+			CO_LIGHTORANGE = 32896,
+			CO_DARKYELLOW = 32896,
+			CO_LIGHTYELLOW = 65535,
+			CO_DARKGREEN = 32768,
+			CO_LIGHTGREEN = 65280,
+			CO_DARKBLUE = 8388608,
+			CO_LIGHTBLUE = 16711680,
+			CO_DARKVIOLET = 8388736,
+			CO_LIGHTVIOLET = 10485920,
+			CO_MINT = 16776960,
+			CO_PINK = 16711935,
+			CO_BLUEGREEN = 8421376,
+			CO_TRANSPARENT = 16777216,
+			CO_BACKGROUND = 33554432,
+		}
+
+		private enum DxfPrimitive
+		{
+			DXF_NONE = 0,
+			DXF_LINE = 1,
+			DXF_EXTLINE = 2,
+			DXF_CIRCLE = 3,
+			DXF_ARC = 4,
+			DXF_SOLID = 5,
+			DXF_FCIRCLE = 6,
+			DXF_TEXT = 7,
+			DXF_FELLIPSE = 8,
+			DXF_FRECT = 9,
+		}
+
+		private enum ProjectSection
+		{
+			None = 0,
+			Description = 1,
+			User = 2,
+			Customer = 3,
+			Circuits = 4,
+		}
+
+/* ----------------------------------------------------------------------
+	Convert a string read from a standard text file into a
+	line style identifier
+   ----------------------------------------------------------------------*/
+public static LineStyle	_f17b8_(string str)
+{
+	switch(str)
+	{
+		case	"STY_NOLINE":			return LineStyle.STY_NOLINE;
+		case	"STY_STDLINE":			return LineStyle.STY_STDLINE;
+		case	"STY_DASH":				return LineStyle.STY_DASH;
+		case	"STY_DOT":				return LineStyle.STY_DOT;
+		case	"STY_DASHDOT":			return LineStyle.STY_DASHDOT;
+		case	"STY_XOR":				return LineStyle.STY_XOR;
+		case	"STY_STD_END_CORRECTION":	return LineStyle.STY_STD_END_CORRECTION;
+		default:						return LineStyle.STY_STDLINE;
+	}
+}
+
+/* ----------------------------------------------------------------------
+	Convert a line style identifier into a string read from
+	a standard text file
+   ----------------------------------------------------------------------*/
+public static string	_f17b9_(LineStyle style)
+{
+	switch(style)
+	{
+		case	LineStyle.STY_NOLINE:			return "STY_NOLINE";
+		case	LineStyle.STY_STDLINE:			return "STY_STDLINE";
+		case	LineStyle.STY_DASH:				return "STY_DASH";
+		case	LineStyle.STY_DOT:				return "STY_DOT";
+		case	LineStyle.STY_DASHDOT:			return "STY_DASHDOT";
+		case	LineStyle.STY_XOR:				return "STY_XOR";
+		case	LineStyle.STY_STD_END_CORRECTION:return "STY_STD_END_CORRECTION";
+		default:								return "STY_STDLINE";
+	}
+}
+
+/* ----------------------------------------------------------------------
+	Convert a color value read from a string into a .NET Color
+   ----------------------------------------------------------------------*/
+public static Color		_f17be_(int col)
+{
+	int r = (int)(col & 0x000000ff);
+	int gr = (int)((col & 0x0000ff00) >> 8);
+	int b = (int)((col & 0x00ff0000) >> 16);
+	return Color.FromArgb(255,r,gr,b);
+}
+
+
+/* ----------------------------------------------------------------------
+	Assuming that the string str contains the next text line of a file,
+	decrypt the string and return it.
+   ----------------------------------------------------------------------*/
+public static long _f17c1_ = 2;
+public static string _f17c3_(byte[] str)
+{
+	int i, n;
+	long c,d,h,g;
+	byte l,k;
+	if (map_str == null)
+	{
+		map_str = new byte[8,256];
+		map_str_i = new byte[8,256];
+		for (i=0; i<8; i++)
+		{
+			for (k=0; ;k++)
+			{
+				map_str[i,k] = k;
+				if (k == 255) break;
+			}
+			for (k=0; k<=255; k++)
+			{
+				h = (key_table_a[i][3*k+0]-48) * 100 +
+					(key_table_a[i][3*k+1]-48) * 10 +
+					(key_table_a[i][3*k+2]-48);
+				g = (key_table_b[i][3*k+0]-48) * 100 +
+					(key_table_b[i][3*k+1]-48) * 10 +
+					(key_table_b[i][3*k+2]-48);
+				c = h & 0x7f;
+				d = g & 0x7f;
+				if (c != 92 && d != 92 &&
+					c != 34  && d != 34 &&
+					c != 32 && d != 32 &&
+					c != 26 && d != 26 &&
+					c != d && c != 0 && c != 10 && c != 13 &&
+					d != 0 && d != 10 && d != 13)
+				{
+					l = map_str[i,h]; map_str[i,h] = map_str[i,g]; map_str[i,g] = l;
+				}
+				if (k == 255) break;
+			}
+			for (k=0; ;k++)
+			{
+				map_str_i[i,map_str[i,k]] = k;
+				if (k == 255) break;
+			}
+		}
+	}
+	for (n=0; str[n]!=0; n++);
+	string buf = "";
+	for (i=0; i<n; i++)
+	{
+		l = str[i] = map_str_i[n%8,str[i]];
+		buf += (char)l;
+	}
+	return buf;
+}
+
+/* ----------------------------------------------------------------------
+	Load and return a text line from the opened binary file fptr.
+	If the characters in the file are 8 bit encoded convert them to
+	Unicode and return the converted text line.
+	If the file is encrypted, convert the characters with
+	the appropriate decryption procedure.
+   ----------------------------------------------------------------------*/
+public static string _f17b5_(BinaryReader fptr)
+{
+	byte[] buffer = new byte[1000];	// should be enough
+	int n = 0;
+	byte c;
+
+	while ((c=fptr.ReadByte()) != '\n' && c != '\r' && c != 0)
+	{
+		buffer[n++] = c;
+	}
+	while ((c = (byte) fptr.PeekChar()) == '\n' || c == '\r') fptr.ReadByte();
+
+	if (n < 1) return null;		// no chars
+	if (_f17c1_ == 2L)		// use the encryption table
+	{
+		return _f17c3_(buffer);
+	}
+	else if (_f17c1_ == 1L)	// use the 8 bit code page
+	{
+		if((buffer[0] & 0x80) != 0)
+			return ansi_enc.GetString(buffer,0,n);
+		else return ansi_enc.GetString(buffer,0,n);
+	}
+	else
+		return ansi_enc.GetString(buffer,0,n);
+}
+
+
+
+/* ----------------------------------------------------------------------
+   Test, whether the file begins with the expected header: the second
+   word of the first line has to be kind. First the encrypted form is
+   tried, then the plain 8 bit form.
+   ----------------------------------------------------------------------*/
+public static bool _f17c6_(BinaryReader _f79b_, string kind, bool _fbb4_)
+{
+	_f17c1_ = 2;	// try the encrypted form first
+	string line;
+	if ((line = _f17b5_(_f79b_)) != null)
+	{
+		string[] splitstr = line.Split(new char[]{' ','.',':'});
+		if (splitstr.Length > 2)
+		{
+			String s1 = splitstr[0], s2 = splitstr[1]; // not used, but needed to get desired split
+			if (s2 != kind || splitstr.Length != 8)
+			{
+				// obviously this wasn't encrypted -> try the 8 bit charset
+				_f17c1_ = 1;
+
+				_f79b_.BaseStream.Seek(0,SeekOrigin.Begin);
+
+				if ((line = _f17b5_(_f79b_)) != null &&
+					(splitstr = line.Split(new char[]{' ','.',':'})).Length >= 8 &&
+					(s2 = splitstr[1]) == kind)
+				{
+					return true;
+				}
+				else
+				{
+					return false;
+				}
+			}
+			return true;
+		}
+	}
+	return false;
+}
+	
+/* ----------------------------------------------------------------------
+	Load the given circuit file and convert all its contents into
+	FTComponents.
+
+	Kb is the symbol catalog. If none is given, an empty one is created.
+	layers			--	receives the descriptions and settings of the
+						circuit diagram layers (indices 1 to 8)
+	circ_props		--	the descriptions of the circuit
+	_fdeb_			--	the paper format of the circuit file
+	parts_list_options	--	the settings of the parts list
+   ----------------------------------------------------------------------*/
+public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_._c66_[] layers,
+	out _cbd_._s29_ circ_props, out _s15_ _fdeb_, out _c64_._c70_ parts_list_options)
+{
+	// ensure, that there is an existing Kb, because we need it for some checks
+	if(Kb == null) Kb = new _cb3_();
+
+	// initialization
+	circ_props = new _s29_();
+	_fdeb_ = new _s15_();
+	parts_list_options = new _c64_._c70_();
+	_fdeb_._f110c_();
+	bool file_has_sum_attribs_visible = false;
+	Encoding ac = _cc3_._f186f_(_c5b_._f8a4_, ansi_enc);
+	double pw = _c5b_._f102f_;
+
+	try {
+		if (!File.Exists(filename))
+			return null;
+
+	FTComponent._c87_._c89_._s1f_[] pnts = new FTComponent._c87_._c89_._s1f_[20000];	// grows if needed
+	ReadStatus status = ReadStatus.Header;
+
+	_c64_._c65_<FTComponent> list = new _c64_._c65_<FTComponent>();
+	FTComponent[] dxf_prim_list = new FTComponent[100];
+	FTComponent[][] dxf_prim_list_flipped = new FTComponent[18][];
+	FTComponent[] dsd_prim_list = new FTComponent[100];
+
+	Hashtable bit_hash = new Hashtable();
+	Hashtable bin_filenames = new Hashtable();	// key = bitmap data, data = tempfilename
+
+	_c84_[] objs = new _c84_[100];
+
+	int n_prim = 0;
+
+	FileStream fp = new FileStream(filename,FileMode.Open,FileAccess.Read);
+	try {
+	BinaryReader br = new BinaryReader((Stream)fp);
+
+	// check for valid file
+	bool valid_file = _f17c6_(br, "Schaltkreis4", false);
+	if (!valid_file)
+	{
+		fp.Position = 0;
+		valid_file = _f17c6_(br, "Schaltkreis2", false);
+	}
+	if (!valid_file)
+	{
+		fp.Position = 0;
+		valid_file = _f17c6_(br, "Schaltkreis", false);
+	}
+	if (!valid_file)
+	{
+		br.Close();
+		fp.Close();
+		return null;
+	}
+	fp.Seek(0,SeekOrigin.Begin);
+
+	FTComponent fto = null;
+	_c9c_ cod = null;
+	string pl_attrib = null;
+	_c80_ co = null;
+	int nump = 0, diagonal_flipped = 0;
+	_cbe_ bin_reader = new _cbe_();
+	byte[] buffer = new byte[br.BaseStream.Length * 5];
+
+	while (bin_reader.BReadFile(buffer, 4000, br, true) > 0)
+	{
+		if (nump >= pnts.Length - 100)
+		{
+			FTComponent._c87_._c89_._s1f_[] npnts = new FTComponent._c87_._c89_._s1f_[nump + 5000];
+			pnts.CopyTo(npnts, 0);
+			pnts = npnts;
+		}
+		int len = 0;
+		while (buffer[len] != 0) len++;
+		string line = ac.GetString(buffer, 0, len);
+		if (line.Length < 1)
+			continue;
+		string[] splitstr = line.Split(' ');
+
+		if (splitstr[0] == "COMPRESS")
+		{
+			bin_reader.BReadFile(null, 0, br, false);
+			continue;
+		}
+		if (splitstr[0] == "PREVIEW" || splitstr[0] == "COPREVIEW")
+		{
+			status = ReadStatus.Preview;
+			int size = int.Parse(splitstr[1]);
+			if (size > 0)
+			{
+				bin_reader.BReadFile(buffer, 4, br, false);
+				byte[] preview = new byte[size];
+				bin_reader.BReadFile(preview, size, br, false);
+				bin_reader.BReadFile(buffer, 4000, br, true);
+				len = 0;
+				while (buffer[len] != 0) len++;
+				if (ansi_enc.GetString(buffer, 0, len) == "END" + splitstr[0])
+					status = ReadStatus.Objects;
+			}
+			continue;
+		}
+
+		if (splitstr[0] == "DESCR1")
+			circ_props._f17ca_ = line.Substring(7);
+		else if (splitstr[0] == "DESCR2")
+			circ_props.descr2 = line.Substring(7);
+		else if (splitstr[0] == "DESCR3")
+			circ_props.descr3 = line.Substring(7);
+		else if (splitstr[0] == "PAPER_SIZE")
+		{
+			if (splitstr.Length > 5)
+			{
+				_fdeb_._f1103_ = int.Parse(splitstr[2]) != 0;
+				_fdeb_._f1101_ = double.Parse(splitstr[3]);
+				_fdeb_._f1102_ = double.Parse(splitstr[4]);
+				if (int.Parse(splitstr[5]) == 0)
+				{
+					_fdeb_.unit = _f10fb_._e49_;
+					_fdeb_._f1101_ = _fdeb_._f1101_ / 10;
+					_fdeb_._f1102_ = _fdeb_._f1102_ / 10;
+				}
+			}
+		}
+		else if (splitstr[0] == "EXT")
+		{
+			status = ReadStatus.Objects;
+			fto = null;
+			cod = null;
+		}
+		else if (splitstr[0] == "LAYER" && splitstr.Length > 2)
+		{
+			try {
+				int ln = int.Parse(splitstr[1]) + 1;
+				if (ln > 0 && ln <= 8)
+				{
+					string desc = splitstr[2];
+					for (int ii=3; ii<splitstr.Length; ii++)
+						desc += " " + splitstr[ii];
+					layers[ln] = new _c64_._c66_();
+					layers[ln].description = desc;
+				}
+			} catch {}
+		}
+		else if (splitstr[0] == "LAYERFLAGS" && splitstr.Length > 2)
+		{
+			int visible_flags = int.Parse(splitstr[1]);
+			int editable_flags = int.Parse(splitstr[2]);
+			for (int ln=1; ln<=8; ln++)
+			{
+				if (layers[ln] == null)
+					layers[ln] = new _c64_._c66_();
+				layers[ln].visible = (visible_flags & (1 << (ln-1))) != 0;
+				layers[ln].editable = (editable_flags & (1 << (ln-1))) != 0;
+			}
+		}
+		else if (splitstr[0] == "LAYERPENS" && splitstr.Length > 1)
+		{
+			string[] pens = splitstr[1].Split('*');
+			if (pens.Length == 8)
+			{
+				for (int ln=1; ln<=8; ln++)
+				{
+					if (layers[ln] == null)
+						layers[ln] = new _c64_._c66_();
+					layers[ln]._f1018_ = int.Parse(pens[ln-1]) / 2f;
+					if (layers[ln]._f1018_ < pw)
+						layers[ln]._f1018_ = pw;
+				}
+			}
+		}
+		else if (splitstr[0] == "BEGINSYM")
+		{
+			status = ReadStatus.Symbols;
+			fto = null;
+			cod = null;
+		}
+		else if (splitstr[0] == "BEGINDSD")
+		{
+			status = ReadStatus.Dsd;
+			fto = null;
+			cod = null;
+		}
+		else if (splitstr[0] == "BEGINBIN")
+		{
+			status = ReadStatus.Binaries;
+			fto = null;
+			cod = null;
+		}
+		else if (line.StartsWith("0 0 0 # 0 0"))
+		{
+			status = ReadStatus.Connections;
+			fto = null;
+			cod = null;
+		}
+		else if (status != ReadStatus.Objects && line.StartsWith("DXF") && splitstr.Length > 8 && splitstr[1].StartsWith("O"))
+		{
+			status = ReadStatus.Objects;
+			fto = null;
+			cod = null;
+		}
+
+		if (status == ReadStatus.Objects)
+		{
+			if (line[0] == ' ')					// property detail for last object
+			{
+				if (splitstr[1] == "S" && splitstr.Length >= 5)
+				{
+					if (fto != null)
+					{
+						if (splitstr[2].Equals("layer"))
+						{
+							try {
+								int ln = int.Parse(splitstr[4]);
+								if (ln < 0) ln = 0;
+								fto._f138f_.layer = ln;
+							} catch {}
+						}
+						else if (fto._f13cf_==_c84_._f13cd_._cfc_ ||
+								 fto._f13cf_==_c84_._f13cd_._e72_ ||
+								 fto._f13cf_==_c84_._f13cd_._e6a_)
+						{
+							if (fto._f13cf_ == _c84_._f13cd_._e6a_)		// group first must be
+								fto._f159b_ = true;					// resolved from given entries
+
+							if (splitstr[2] == "dxf_prim_list")
+							{
+								int idx = int.Parse(splitstr[4]);
+								if (idx >= dxf_prim_list.Length)
+								{
+									FTComponent[] nlist = new FTComponent[dxf_prim_list.Length * 2 + idx];
+									dxf_prim_list.CopyTo(nlist, 0);
+									dxf_prim_list = nlist;
+									nlist = null;
+								}
+								dxf_prim_list[idx] = fto;
+							}
+							else if (splitstr[2].StartsWith("dxf_prim_list"))
+							{
+								int idx = int.Parse(splitstr[4]);
+								int isLayer = int.Parse(splitstr[2].Substring(13));
+								if(dxf_prim_list_flipped[isLayer] == null) {
+									dxf_prim_list_flipped[isLayer] = new FTComponent[idx+100];
+								} else if (idx >= dxf_prim_list_flipped[isLayer].Length)
+								{
+									FTComponent[] nlist = new FTComponent[dxf_prim_list_flipped[isLayer].Length * 2 + idx];
+									dxf_prim_list_flipped[isLayer].CopyTo(nlist, 0);
+									dxf_prim_list_flipped[isLayer] = nlist;
+									nlist = null;
+								}
+								dxf_prim_list_flipped[isLayer][idx] = fto;
+							}
+							else if (splitstr[2].Equals("part_nr"))
+							{
+								string pn = splitstr[4];
+								if (pn.Length > 0)
+								{
+									fto._f1368_.part_nr = pn;
+									fto._f137a_(_c5b_._f105f_(_cbf_._f1808_, _c5b_._f1046_), pn, "");
+								}
+							}
+							else if (splitstr[2].Equals("dsd_prim_list"))
+							{
+								int idx = int.Parse(splitstr[4]);
+								if (idx >= dsd_prim_list.Length)
+								{
+									FTComponent[] nlist = new FTComponent[dsd_prim_list.Length * 2 + idx];
+									dsd_prim_list.CopyTo(nlist, 0);
+									dsd_prim_list = nlist;
+									nlist = null;
+								}
+								dsd_prim_list[idx] = fto;
+								fto._f13cf_ = _c84_._f13cd_._e72_;
+							}
+							else if (splitstr[2].Equals("sym_name"))
+							{
+								string sn = splitstr[4];
+								fto._f1368_.sym_name = sn;
+							}
+							else if (splitstr[2].Equals("description"))
+							{
+								string desc = line.Substring(17);
+								fto._f1368_.description = desc;
+							}
+							else if (splitstr[2].Equals("enum"))		// component designation
+							{
+								if (line.Length > 10)
+								{
+									string designation = line.Substring(10);
+									if (designation.Length > 0)
+									{
+										fto.designation = designation;
+									}
+								}
+							}
+							else if (splitstr[2].Equals("not_in_partslist"))
+							{
+								fto._f34e_ = !splitstr[4].Equals("T");
+							}
+							else if (splitstr[2].Equals("label"))
+							{
+								if (fto._f13cc_ != null && (fto._f13cc_=="REF1" || fto._f13cc_=="REF2") && fto._f1599_ != null)
+								{
+									fto._f1599_._f13d8_ = splitstr[4];
+									FTComponent fc = fto._f1599_._f1598_[2];
+									if(fc._f13cf_ == _c84_._f13cd_.Text && fc._f138f_._f1562_ != null) {
+										fc._f138f_._f1562_._f1232_ = new String[] { splitstr[4] };
+									}
+								}
+							}
+							else if (splitstr[2].Equals("REF_TEXT"))
+							{
+								if (fto._f13cc_ != null && (fto._f13cc_=="REF1" || fto._f13cc_=="REF2") && fto._f1599_ != null)
+								{
+									FTComponent fc = fto._f1599_._f1598_[1];
+									if(fc._f13cf_ == _c84_._f13cd_.Text && fc._f138f_._f1562_ != null) {
+										string tx = splitstr[4];
+										for(int ii=5; ii<splitstr.Length; ii++) {
+											tx += " " + splitstr[ii];
+										}
+										fc._f138f_._f1562_._f1232_ = new String[] { tx };
+									}
+								}
+							}
+							else if (splitstr[2].Equals("SHOW_BACK_REF"))
+							{
+								if (splitstr[4]=="T" && fto._f13cc_ != null && (fto._f13cc_=="REF1" || fto._f13cc_=="REF2") && fto._f1599_ != null)
+								{
+									fto._f1599_._f13d9_ = true;
+								}
+							}
+						}
+						else if (fto._f13cf_ == _c84_._f13cd_.Text)
+						{
+							try {
+							if (fto._f138f_._f1562_ == null)
+								fto._f138f_._f1562_ = new FTComponent._c87_._c88_();
+							if (splitstr[2].StartsWith("text") && splitstr[3].Equals("S"))
+							{
+								string tx = splitstr[4];
+								for(int ii=5; ii<splitstr.Length; ii++)
+									tx += " " + splitstr[ii];
+								try {
+									fto._f138f_._f1562_._f1232_ = tx.Split('|');
+								} catch {
+									fto._f138f_._f1562_._f1232_ = new String[] {"?"};
+								}
+							}
+							else if (splitstr[2].StartsWith("height") && splitstr[3].Equals("I"))
+							{
+								try {
+								fto._f138f_._f1562_.height = double.Parse(splitstr[4]) * 0.65;
+								} catch {fto._f138f_._f1562_.height = 10;}
+							}
+							else if (splitstr[2].StartsWith("alignment") && splitstr[3].Equals("I"))
+							{
+								try {
+								fto._f138f_._f1562_._f143c_((_f17b7_)int.Parse(splitstr[4]));
+								} catch {}
+							}
+							else if (splitstr[2].StartsWith("color") && splitstr[3].Equals("I"))
+							{
+								try {
+								fto._f138f_._f1562_.color = _f17be_(int.Parse(splitstr[4]));
+								} catch {}
+							}
+							else if (splitstr[2].Equals("text_frame"))
+							{
+								fto._f138f_._f1562_._f34f_ = splitstr[4].Equals("T");
+							}
+							else if (splitstr[2].Equals("not_in_partslist"))
+							{
+								fto._f34e_ = !splitstr[4].Equals("T");
+							}
+							else if (splitstr[2].Equals("font_name"))
+							{
+								try {
+								fto._f138f_._f1562_.font_name = splitstr[4];
+								} catch {}
+							}
+							else if (splitstr[2].Equals("style"))
+							{
+								try {
+								int fstyle = int.Parse(splitstr[4]);
+								if ((fstyle & 2) == 2) fto._f138f_._f1562_._f67a_ |= FontStyle.Bold;
+								if ((fstyle & 4) == 4) fto._f138f_._f1562_._f67a_ |= FontStyle.Italic;
+								if ((fstyle & 8) == 8) fto._f138f_._f1562_._f67a_ |= FontStyle.Underline;
+								if ((fstyle & 16)== 16) fto._f138f_._f1562_._f67a_ |= FontStyle.Strikeout;
+								} catch {}
+							}
+							
+							}
+							catch
+							{}
+						}
+						else if (fto._f13cf_ == _c84_._f13cd_.Bitmap)
+						{
+							if (splitstr[2].StartsWith("file_name") && splitstr[3].Equals("S"))
+							{
+								string filename2 = splitstr[4];
+								for (int ii=5; ii<splitstr.Length; ii++)
+									filename2 += " " + splitstr[ii];
+								if (!bit_hash.ContainsKey(filename2))
+									bit_hash.Add(filename2,fto);
+							}
+							if (splitstr[2].StartsWith("BACKGROUND") && splitstr[3].Equals("B")
+								&& splitstr[4].Equals("T"))
+							{
+								fto._f138f_._f13f1_ = FTComponent._c87_._f13f0_.Background;
+							}
+						}
+						else if (fto._f13cf_ == _c84_._f13cd_._e6b_)		// rectangle
+						{
+							if(splitstr[2].StartsWith("thickness") && splitstr[3].Equals("I")) {
+								// thickness is ignored
+							}
+							else if(splitstr[2] == "COLOR" && splitstr[3] == "I") {
+								pnts[0] = fto._f138f_.Layers[0]._f1525_[0];
+								pnts[0].color = _f17be_(int.Parse(splitstr[4]));
+								fto._f138f_.Layers[0]._f1526_();
+								fto._f138f_._f152a_(pnts, 0, 1);
+							}
+							else if(splitstr[2] == "Style" && splitstr[3] == "I") {
+								pnts[0] = fto._f138f_.Layers[0]._f1525_[0];
+								pnts[0].style = (LineStyle) int.Parse(splitstr[4]);
+								fto._f138f_.Layers[0]._f1526_();
+								fto._f138f_._f152a_(pnts, 0, 1);
+							}
+							else if(splitstr[2] == "filled" && splitstr[3] == "B" && splitstr[4] == "T") {
+								pnts[0] = fto._f138f_.Layers[0]._f1525_[0];
+								pnts[0].bg_color = pnts[0].color;
+								fto._f138f_.Layers[0]._f1526_();
+								fto._f138f_._f152a_(pnts, 0, 1);
+							}
+						}
+						else if (fto._f13cf_ == _c84_._f13cd_._e6d_)		// ellipse
+						{
+							if(splitstr[2].StartsWith("thickness") && splitstr[3].Equals("I")) {
+								// thickness is ignored
+							}
+							else if(splitstr[2] == "COLOR" && splitstr[3] == "I") 
+							{
+								pnts[0] = fto._f138f_.Layers[0]._f1525_[0];
+								pnts[0].color = _f17be_(int.Parse(splitstr[4]));
+								fto._f138f_.Layers[0]._f1526_();
+								fto._f138f_._f152a_(pnts, 0, 1);
+							}
+							else if(splitstr[2] == "Style" && splitstr[3] == "I") 
+							{
+								pnts[0] = fto._f138f_.Layers[0]._f1525_[0];
+								pnts[0].style = (LineStyle) int.Parse(splitstr[4]);
+								fto._f138f_.Layers[0]._f1526_();
+								fto._f138f_._f152a_(pnts, 0, 1);
+							}
+							else if(splitstr[2] == "filled" && splitstr[3] == "B" && splitstr[4] == "T") 
+							{
+								pnts[0] = fto._f138f_.Layers[0]._f1525_[0];
+								pnts[0].bg_color = pnts[0].color;
+								fto._f138f_.Layers[0]._f1526_();
+								fto._f138f_._f152a_(pnts, 0, 1);
+							}
+							else if(splitstr[2] == "b_ang" && splitstr[3] == "F") {
+								pnts[0] = fto._f138f_.Layers[0]._f1525_[0];
+								// rotate by 90 degrees
+								pnts[0]._ffef_ = double.Parse(splitstr[4]) - 90;
+								if(pnts[0]._ffef_ < 0) pnts[0]._ffef_ += 360;
+
+								if (!_cc1_._f1855_(pnts[0]._ffef_))
+								{
+									if (pnts[0]._f1455_ == FTComponent._c87_._c89_._s1f_._f144e_.Circle) {
+										pnts[0]._f1462_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._ffef_, 0,
+											pnts[0].thickness, pnts[0]._f101c_, pnts[0].bg_color, pnts[0].style, _f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+									} else {
+										pnts[0]._f1463_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f1456_, pnts[0]._ffef_, 0, 0,
+											pnts[0].thickness, pnts[0]._f101c_, pnts[0].bg_color, pnts[0].style, _f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+									}
+									fto._f138f_.Layers[0]._f1526_();
+									fto._f138f_._f152a_(pnts, 0, 1);
+								}
+							} else if(splitstr[2] ==  "e_ang" && splitstr[3] == "F") {
+								pnts[0] = fto._f138f_.Layers[0]._f1525_[0];
+								// rotate by 90 degrees
+								pnts[0].end = double.Parse(splitstr[4]) - 90;
+								if(pnts[0].end < 0) pnts[0].end += 360;
+
+								if (!_cc1_._f1854_(pnts[0]._ffef_, pnts[0].end))
+								{
+									if (pnts[0]._f1455_ == FTComponent._c87_._c89_._s1f_._f144e_.Arc) {
+										pnts[0]._f1462_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._ffef_, pnts[0].end,
+											pnts[0].thickness, pnts[0]._f101c_, pnts[0].bg_color, pnts[0].style, _f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+									} else {
+										pnts[0]._f1463_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f1456_, pnts[0]._ffef_, pnts[0].end, 0,
+											pnts[0].thickness, pnts[0]._f101c_, pnts[0].bg_color, pnts[0].style, _f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+									}
+									fto._f138f_.Layers[0]._f1526_();
+									fto._f138f_._f152a_(pnts, 0, 1);
+								}
+								else
+								{
+									if (pnts[0]._f1455_ == FTComponent._c87_._c89_._s1f_._f144e_.Arc) {
+										pnts[0]._f1460_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1,
+											pnts[0].thickness, pnts[0]._f101c_, pnts[0].bg_color, pnts[0].style);
+									} else {
+										pnts[0]._f1461_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f1456_, 0,
+											pnts[0].thickness, pnts[0]._f101c_, pnts[0].bg_color, pnts[0].style);
+									}
+									fto._f138f_.Layers[0]._f1526_();
+									fto._f138f_._f152a_(pnts, 0, 1);
+								}
+							}
+						}
+						else if (fto._f13cf_ == _c84_._f13cd_._e5f_)		// parts list
+						{
+							if (fto._f138f_._f1562_ == null) {
+								fto._f138f_._f1562_ = new FTComponent._c87_._c88_(new String[] {"Parts List"},
+									"Arial", 12, FontStyle.Regular, 0, Color.Black,
+									FTComponent._c87_._f13ee_.Left, FTComponent._c87_._f13ef_.Top,
+									FTComponent._c87_._c88_._f1433_._e5f_);
+							}
+							FTComponent._c87_._c88_ ctext = fto._f138f_._f1562_;
+							parts_list_options = ctext._f118e_;
+
+							if(splitstr[2].StartsWith("no_item_num") && splitstr[3].Equals("B"))
+							{
+								if (splitstr[4].Equals("T"))	// prevents index from adding
+								{
+									file_has_sum_attribs_visible = true;
+									if (parts_list_options._f1163_ != null && parts_list_options._f1163_.Contains(_cbf_._f1817_))
+										parts_list_options._f1163_.Remove(_cbf_._f1817_);
+								}
+							}
+							else if(splitstr[2].StartsWith("sum_list") && splitstr[3].Equals("B"))
+							{
+								if (splitstr[4].Equals("T"))
+									parts_list_options._f1166_ = true;
+							}
+							else if(splitstr[2].StartsWith("sort_mode") && splitstr[3].Equals("I"))
+							{
+								if(splitstr[4].Contains("1"))
+									parts_list_options._f1167_ = true;
+							}
+							else if (splitstr[2].StartsWith("height") && splitstr[3].Equals("I"))
+							{
+								try {
+								parts_list_options._f679_ = double.Parse(splitstr[4]) * 0.55;
+								} catch {}
+							}
+							else if(splitstr[2].StartsWith("PL_FIX_POS") && splitstr[3].Equals("I"))
+							{
+								if(splitstr[4] == "1") {
+									parts_list_options._f67d_ = true;
+								} else if (splitstr[4] == "2") {
+									parts_list_options._f67e_ = true;
+								} else if (splitstr[4] == "3") {
+									parts_list_options._f67d_ = parts_list_options._f67e_ = true;
+								}
+							}
+							else if(splitstr[2].StartsWith("all_prj_files") && splitstr[3].Equals("B"))
+							{
+								// parts list is "sum" type one, evaluate also other circuit files
+								// in same project dir
+								if(splitstr[4].Equals("T"))
+								{
+									parts_list_options._f1159_ = _c64_._c70_._f1158_._e5a_;
+								}
+							}
+						}
+					}
+					else if (cod != null)
+					{
+						if (splitstr[2] == "ex_type" && splitstr[3] == "S")
+						{
+							string ex_type = splitstr[4];
+							if (ex_type == "EX1")
+								cod._f1627_ = _c9c_._f1626_._e95_;
+							else if (ex_type == "EX2")
+								cod._f1627_ = _c9c_._f1626_._e97_;
+							else if (ex_type == "EX3")
+								cod._f1627_ = _c9c_._f1626_._e96_;
+							else if (ex_type == "EX4")
+								cod._f1627_ = _c9c_._f1626_._e98_;
+						}
+						else if (splitstr[2] == "state" && splitstr[3] == "INT")
+						{
+							if (int.Parse(splitstr[4]) == 4)
+								cod._f138f_.visible = false;
+						}
+					}
+				}
+				else if (splitstr[1] == "G" && splitstr.Length >= 1)
+				{
+					if (fto != null)
+					{
+						int i = int.Parse(splitstr[2]);
+						if (i >= 0 && i < n_prim)
+						{
+							if (fto._f1598_ == null)
+								fto._f1598_ = new _c64_._c65_<FTComponent>();
+							fto._f1598_.Add((FTComponent)objs[i]);
+						}
+					}
+				}
+				else if (splitstr[1] == "A" && splitstr.Length >= 1)
+				{
+					if (fto != null)
+					{
+						if (fto._f13cf_ != _c84_._f13cd_._e5f_)
+						{
+							if (fto._f160a_ == null)
+								fto._f160a_ = new System.Collections.Generic.List<FTComponent._c90_>(8);
+							FTComponent._c90_ fav = null;
+							if (fto._f160a_.Count > 0) {
+								fav = fto._f160a_[fto._f160a_.Count-1];
+							}
+							if (fav != null && fav.value.Length < 1) {
+								fav.value = line.Substring(3);
+								if(fav.value.Length < 1) fto._f160a_.Remove(fav);
+							} else {
+								fav = new FTComponent._c90_(line.Substring(3),"","");
+								fto._f160a_.Add(fav);
+							}
+						}
+						else if (line.Length > 3)
+						{
+							// parts list columns: an attribute name followed by its column
+							if (pl_attrib == null)
+							{
+								pl_attrib = line.Substring(3);
+							}
+							else
+							{
+								try {
+									int column = int.Parse(line.Substring(3));
+									if (column >= 0)
+									{
+										if (parts_list_options._f1163_ == null)
+										{
+											parts_list_options._f1163_ = new System.Collections.Generic.List<string>(8);
+											if (!file_has_sum_attribs_visible)
+												parts_list_options._f1163_.Add(_cbf_._f1817_);
+											parts_list_options._f1163_.Add(_cbf_._f181c_);
+											parts_list_options._f1163_.Add(_cbf_._f1816_);
+											parts_list_options._f1162_ = _c64_._c70_._f1161_.ListSelectedAttribs;
+										}
+										string std_name = map_attrib_name(pl_attrib);
+										if (std_name != null)
+											pl_attrib = std_name;
+										if (!parts_list_options._f1163_.Contains(pl_attrib))
+											parts_list_options._f1163_.Add(pl_attrib);
+									}
+								} catch {}
+								pl_attrib = null;
+							}
+						}
+					}
+				}
+				else if (splitstr[1] == "C" && splitstr.Length >= 1)
+				{
+					try {
+					if(fto != null && fto._f138f_._f1562_._f1232_.Length < 2) {
+						int i = int.Parse(splitstr[2]);
+						if (i >= 0 && i < n_prim)
+						{
+							FTComponent cod_link = (FTComponent)objs[i];
+							fto._f15bc_ = cod_link;
+							cod_link._f1369_ = fto;
+							fto._f138f_._f1562_._f1435_ = true;
+							fto._f138f_._f1562_._f142b_ = new String[1];
+							fto._f138f_._f1562_._f142b_[0] = cod_link.designation+"."+_cbf_._f181c_;
+						}
+					}
+					} catch {}
+				}
+			}
+			else if (splitstr.Length > 8 && splitstr[1].StartsWith("O"))	// a new object
+			{
+				int.Parse(splitstr[1].Substring(1));
+				_c84_._f13cd_ kind;
+				if (splitstr[0].Substring(1).StartsWith("Triconnection"))
+					kind = _c84_._f13cd_._e67_;
+				else if (splitstr[0].Contains("Connection"))
+					kind = _c84_._f13cd_.Connector;
+				else if (splitstr[0] == "group")
+					kind = _c84_._f13cd_._e6a_;
+				else if (splitstr[0].StartsWith("TEXT") || splitstr[0].StartsWith("text"))
+					kind = _c84_._f13cd_.Text;
+				else if (splitstr[0].StartsWith("CAD_RECT"))
+					kind = _c84_._f13cd_._e6b_;
+				else if (splitstr[0].StartsWith("CAD_ELLIPSE"))
+					kind = _c84_._f13cd_._e6d_;
+				else if (splitstr[0].StartsWith("PART_LIST"))
+					kind = _c84_._f13cd_._e5f_;
+				else if (splitstr[0].StartsWith("BITMAP"))
+					kind = _c84_._f13cd_.Bitmap;
+				else
+					kind = _c84_._f13cd_._cfc_;
+
+				if (n_prim >= objs.Length)
+				{
+					_c84_[] nobjs = new _c84_[objs.Length * 2];
+					objs.CopyTo(nobjs, 0);
+					objs = nobjs;
+					nobjs = null;
+				}
+
+				if (kind == _c84_._f13cd_.Connector)
+				{
+					_c84_._f13ce_ medium = _c84_._f13ce_._e66_;
+					if (splitstr[0] == "PConnection") medium = _c84_._f13ce_.Pneumatic;
+					if (splitstr[0] == "HConnection") medium = _c84_._f13ce_.Hydraulic;
+					if (splitstr[0] == "EConnection") medium = _c84_._f13ce_.Electric;
+					if (splitstr[0] == "DConnection") medium = _c84_._f13ce_.Digital;
+					if (splitstr[0] == "UEConnection") medium = _c84_._f13ce_._e73_;
+					if (splitstr[0] == "UMConnection") medium = _c84_._f13ce_._e75_;
+					if (splitstr[0] == "UPEConnection") medium = _c84_._f13ce_._e76_;
+					_c9c_ con = new _c9c_(medium);
+					con._f13cc_ = splitstr[0];
+					fto = null;
+					cod = con;
+					con._f138f_._f1623_ = new PointD(long.Parse(splitstr[2])/1024f, long.Parse(splitstr[3])/1024f);
+					con._f138f_.extent = new _sd_(long.Parse(splitstr[4])/1024f, long.Parse(splitstr[5])/1024f)
+						- new _sd_(con._f138f_._f1623_);
+					objs[n_prim++] = con;
+				}
+				else
+				{
+					FTComponent comp = new FTComponent(kind);
+					comp._f13cc_ = splitstr[0];
+					_cb3_._cb4_ sym = Kb._f179a_(comp._f13cc_);
+					if (sym != null)
+						comp._f1606_.MoName = sym._fb2d_;
+					list.Add(comp);
+					cod = null;
+					fto = comp;
+					comp._f138f_.rotation = double.Parse(splitstr[6]);
+					comp._f138f_.origin = new PointD(long.Parse(splitstr[2])/1024f, long.Parse(splitstr[3])/1024f);
+					comp._f138f_.extent = new _sd_(long.Parse(splitstr[4])/1024f, long.Parse(splitstr[5])/1024f)
+						- new _sd_(comp._f138f_.origin);
+					if (_cc1_._f1855_(comp._f138f_.extent.Width))
+						comp._f138f_.extent.Width = 0.5;
+					if (_cc1_._f1855_(comp._f138f_.extent.Height))
+						comp._f138f_.extent.Height = 0.5;
+					if (_cc1_._f1854_(comp._f138f_.rotation, 90f) || _cc1_._f1854_(comp._f138f_.rotation, 270f))
+					{
+						// swap width and height around the center
+						double cx = comp._f138f_.origin.X + comp._f138f_.extent.Width / 2;
+						double cy = comp._f138f_.origin.Y + comp._f138f_.extent.Height / 2;
+						double ow = comp._f138f_.extent.Width;
+						comp._f138f_.extent.Width = comp._f138f_.extent.Height;
+						comp._f138f_.extent.Height = ow;
+						comp._f138f_.origin.X = cx - comp._f138f_.extent.Width / 2;
+						comp._f138f_.origin.Y = cy - comp._f138f_.extent.Height / 2;
+					}
+					if (comp._f13cc_ == "REF1" || comp._f13cc_ == "REF2")
+					{
+						// reference symbols get a group with a label and a reference text
+						FTComponent grp = new FTComponent(_c84_._f13cd_._e6a_);
+						grp._f159b_ = true;
+						grp._f1598_ = new _c64_._c65_<FTComponent>(3, 1);
+						grp._f1598_.Add(comp);
+						comp._f1599_ = grp;
+						grp._f138f_.extent = comp._f138f_.extent;
+						grp._f138f_.origin = comp._f138f_.origin;
+						grp._f159d_ = true;
+
+						FTComponent label = new FTComponent(_c84_._f13cd_.Text);
+						label._f138f_._f1562_ = new FTComponent._c87_._c88_();
+						label._f138f_._f1562_._f1232_ = new String[] { "" };
+						label._f138f_._f1562_._f1435_ = false;
+						label._f138f_._f1562_._f1431_ = FTComponent._c87_._f13ee_.Center;
+						label._f138f_._f1562_._f1432_ = FTComponent._c87_._f13ef_.Bottom;
+						label._f138f_._f1562_.height = 7;
+						grp._f1598_.Add(label);
+						label._f1599_ = grp;
+						label._f138f_.extent = comp._f138f_.extent;
+						label._f138f_.extent.Height /= 2;
+						label._f138f_.origin = comp._f138f_.origin;
+						label._f138f_.origin.Y += 5;
+						list.Add(label);
+
+						FTComponent ref_text = new FTComponent(_c84_._f13cd_.Text);
+						ref_text._f138f_._f1562_ = new FTComponent._c87_._c88_();
+						ref_text._f138f_._f1562_._f1232_ = new String[] { "" };
+						ref_text._f138f_._f1562_._f1435_ = false;
+						ref_text._f138f_._f1562_._f1431_ = FTComponent._c87_._f13ee_.Center;
+						ref_text._f138f_._f1562_._f1432_ = FTComponent._c87_._f13ef_.Bottom;
+						ref_text._f138f_._f1562_.height = 7;
+						ref_text._f138f_._f1562_.color = Color.DarkGray;
+						grp._f1598_.Add(ref_text);
+						ref_text._f1599_ = grp;
+						ref_text._f138f_.extent = comp._f138f_.extent;
+						ref_text._f138f_.extent.Height /= 2;
+						ref_text._f138f_.origin = comp._f138f_.origin;
+						ref_text._f138f_.origin.Y += label._f138f_.extent.Height;
+						list.Add(ref_text);
+						list.Add(grp);
+					}
+					objs[n_prim++] = comp;
+
+					if (kind == _c84_._f13cd_._e6b_)
+					{
+						double x0 = -fto._f138f_.extent.Width / 2;
+						double y0 = -fto._f138f_.extent.Height / 2;
+						pnts[0] = new FTComponent._c87_._c89_._s1f_();
+						pnts[0]._f145e_(new PointD(x0, y0), fto._f138f_.extent, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
+						fto._f138f_._f152a_(pnts, 0, 1);
+					}
+					else if (kind == _c84_._f13cd_._e6d_)
+					{
+						double rx = fto._f138f_.extent.Width / 2;
+						double ry = fto._f138f_.extent.Height / 2;
+						pnts[0] = new FTComponent._c87_._c89_._s1f_();
+						if (_cc1_._f1854_(rx, ry))
+							pnts[0]._f1460_(new PointD(0, 0), rx, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
+						else
+							pnts[0]._f1461_(new PointD(0, 0), rx, ry, 0, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
+						fto._f138f_._f152a_(pnts, 0, 1);
+					}
+					if (kind == _c84_._f13cd_.Bitmap)
+					{
+						double x0 = -fto._f138f_.extent.Width / 2;
+						double y0 = -fto._f138f_.extent.Height / 2;
+						pnts[0] = new FTComponent._c87_._c89_._s1f_();
+						pnts[0]._f145e_(new PointD(x0, y0), fto._f138f_.extent, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
+						fto._f138f_._f13f1_ = FTComponent._c87_._f13f0_.Foreground;
+					}
+				}
+			}
+			else if (splitstr[0] == "L" && cod != null)		// a segment of a connection line
+			{
+				if (cod.line == null)
+				{
+					cod.line = new _c80_();
+					cod.line._f138f_.thickness = pw;
+					cod.line.connector = cod;
+				}
+				double x1 = double.Parse(splitstr[1]) / 1024 - 5;
+				double y1 = double.Parse(splitstr[2]) / 1024 - 5;
+				double x2 = double.Parse(splitstr[3]) / 1024 + 5;
+				double y2 = double.Parse(splitstr[4]) / 1024 + 5;
+				if (cod.line._f138f_.point == null)
+				{
+					cod.line._f138f_.point = new List<PointD>();
+					cod.line._f138f_.point.Add(new PointD(x1, y1));
+				}
+				PointD last = cod.line._f138f_.point[cod.line._f138f_.point.Count - 1];
+				if (!(last.X == x2 && last.Y == y2))
+				{
+					if (cod.line._f138f_.point.Count >= 2)
+					{
+						// drop the last point, if the new one continues the same straight line
+						bool redundant = false;
+						int cnt = cod.line._f138f_.point.Count;
+						PointD q1 = cod.line.Point(cnt - 1);
+						PointD q0 = cod.line.Point(cnt - 2);
+						if (q0.X == x2 && q1.X == x2 && q0.Y < q1.Y && q1.Y < y2) redundant = true;
+						if (q0.X == x2 && q1.X == x2 && q0.Y > q1.Y && q1.Y > y2) redundant = true;
+						if (q0.Y == y2 && q1.Y == y2 && q0.X < q1.X && q1.X < x2) redundant = true;
+						if (q0.Y == y2 && q1.Y == y2 && q0.X > q1.X && q1.X > x2) redundant = true;
+						if (redundant)
+							cod.line._f138f_.point.RemoveAt(cnt - 1);
+					}
+					cod.line._f138f_.point.Add(new PointD(x2, y2));
+				}
+			}
+		}
+		else if (status == ReadStatus.Connections)
+		{
+			if(splitstr[0].StartsWith("gate") && splitstr.Length >= 4)
+			{
+				try {
+				FTComponent co1 = (FTComponent)objs[int.Parse(splitstr[2])];
+				_c9c_ co2 = (_c9c_)objs[int.Parse(splitstr[3])];
+				if (co1._f138f_.Layers.Length < 1)
+					co1._f138f_._f1404_("default");
+				FTComponent._c87_._c89_ layer = co1._f138f_.Layers[0];
+				if(layer.name == null) { _cc4_.Error("layer.name == null"); layer.name = "default"; }
+				co1._f152f_(layer, co2);
+				co2._f138f_._f1623_.X -= co1._f138f_.origin.X + co1._f138f_.extent.Width/2 - co2._f138f_.extent.Width/2;
+				co2._f138f_._f1623_.Y -= co1._f138f_.origin.Y + co1._f138f_.extent.Height/2 - co2._f138f_.extent.Height/2;
+				_cb3_._cb4_ sym;
+				if ((sym=Kb._f179a_(co1._f13cc_)) != null)
+				{
+					String mog;
+					if ((mog = sym._f1794_("ident",layer._f150a_.Length-1)) != null)
+						co2.MoGateMapping = mog;
+				}
+
+				// rotate the gate together with its component
+				if (!_cc1_._f1854_(co1._f138f_.rotation, 0f))
+				{
+					double old_x = co2._f138f_._f1623_.X;
+					double old_y = co2._f138f_._f1623_.Y;
+					co2._f138f_._f1623_.X = _c84_._f13d4_(1, 360 - co1._f138f_.rotation, old_x, old_y);
+					co2._f138f_._f1623_.Y = _c84_._f13d4_(0, 360 - co1._f138f_.rotation, old_x, old_y);
+				}
+				continue;
+				} catch {
+					fp.Close();
+					return null;
+				}
+			}
+			else if (splitstr[0] == "CON" && splitstr.Length >= 4)
+			{
+				try {
+				_c9c_ co1 = (_c9c_)objs[int.Parse(splitstr[2])];
+				_c9c_ co2 = (_c9c_)objs[int.Parse(splitstr[3])];
+				co1.connection = co2;
+				co2.connection = co1;
+				co = co1.line!=null ? co1.line : co2.line;
+				continue;
+				} catch {
+					fp.Close();
+					return null;
+				}
+			}
+			else if(line[0] == ' ' && co != null)
+			{
+				if(splitstr[1] == "S" && splitstr.Length >= 5)
+				{
+					if(splitstr[2] == "Style" && splitstr[3].Equals("I")) {
+						try {
+						co._f138f_.style = (LineStyle)int.Parse(splitstr[4]);
+						} catch {}
+					}
+					if(splitstr[2] == "COLOR" && splitstr[3].Equals("I")) {
+						try {
+						int r = int.Parse(splitstr[4]);
+						Color c = _f17be_(r);
+						co._f138f_.color = c;
+						} catch {}
+					}
+				}
+			}
+		}
+		else if (status == ReadStatus.Symbols)
+		{
+			if (splitstr[0].Length > 0)
+			{
+			DxfPrimitive ct = (DxfPrimitive)(splitstr[0].IndexOfAny("0123456789".ToCharArray(), 0, 1) >= 0 ?
+				int.Parse(splitstr[0]) : 0);
+			if (splitstr.Length == 2 && splitstr[0] == "SYM")
+			{
+				if (fto != null)
+				{
+					fto._f138f_._f152a_(pnts, diagonal_flipped, nump);
+				}
+				nump = 0;
+				diagonal_flipped = 0;
+				fto = dxf_prim_list[int.Parse(splitstr[1])];
+				if(fto == null) {
+					for(int low_index=1; low_index < 18; low_index++) {
+						if(dxf_prim_list_flipped[low_index] != null) {
+							fto = dxf_prim_list_flipped[low_index][int.Parse(splitstr[1])];
+							if(fto != null) {
+								diagonal_flipped = low_index-1;
+								break;
+							}
+						}    
+					}
+				}
+				if(fto == null) {
+					System.Windows.Forms.MessageBox.Show("dxf_mapping");
+				}
+			}
+			else if(ct == DxfPrimitive.DXF_LINE && splitstr.Length >= 4) {
+				double w = fto._f138f_.extent.Width / 2;
+				double h = fto._f138f_.extent.Height / 2;
+				PointD p1 =
+					new PointD(long.Parse(splitstr[1])/1024f - w,long.Parse(splitstr[2])/1024f - h);
+				PointD p2 =
+					new PointD(long.Parse(splitstr[3])/1024f - w,long.Parse(splitstr[4])/1024f - h);
+				if(fto._f138f_._f13e8_) {
+					p1.X = w-p1.X; p2.X = w-p2.X;
+				}
+				if(fto._f138f_.ver_flipped) {
+					p1.Y = h-p1.Y; p2.Y = h-p2.Y;
+				}
+				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
+				pnts[nump++].AddLine(
+					p1.Round(3), p2.Round(3),
+					pw,Color.Black,
+					LineStyle.STY_STDLINE, _f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+			}
+			else if(ct == DxfPrimitive.DXF_EXTLINE && splitstr.Length >= 8) {
+				double w = fto._f138f_.extent.Width / 2;
+				double h = fto._f138f_.extent.Height / 2;
+				PointD p1 = new PointD
+					(long.Parse(splitstr[1])/1024f - w,long.Parse(splitstr[2])/1024f - h);
+				PointD p2 = new PointD
+					(long.Parse(splitstr[3])/1024f - w,long.Parse(splitstr[4])/1024f - h);
+				double width = double.Parse(splitstr[5]);
+				if (width < _c5b_.min_pen_width)
+					width = pw;
+				int col = int.Parse(splitstr[6]);
+				LineStyle style = (LineStyle)int.Parse(splitstr[7]);
+				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
+				pnts[nump++].AddLine(p1,p2,
+					width,_f17be_(col), style, _f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+			}
+			else if(ct == DxfPrimitive.DXF_SOLID && splitstr.Length >= 9) {
+				double w = fto._f138f_.extent.Width / 2;
+				double h = fto._f138f_.extent.Height / 2;
+				double x1 =long.Parse(splitstr[1])/1024f - w, y1 =long.Parse(splitstr[2])/1024f - h;
+				double x2 =long.Parse(splitstr[3])/1024f - w, y2 =long.Parse(splitstr[4])/1024f - h;
+				double x3 =long.Parse(splitstr[5])/1024f - w, y3 =long.Parse(splitstr[6])/1024f - h;
+				double x4 =long.Parse(splitstr[7])/1024f - w, y4 =long.Parse(splitstr[8])/1024f - h;
+				PointD p1 =new PointD(x1,y1), p2=new PointD(x2,y2), p3=new PointD(x3,y3), p4=new PointD(x4,y4);
+				Color col=Color.Black;
+				if(splitstr.Length >= 10) {
+					int rgb = int.Parse(splitstr[9]);
+					col = _f17be_(rgb);
+				}
+				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
+				if(_cc1_._f1854_(p3, p4))
+					pnts[nump++]._f145d_(new PointD[] { p1, p2, p3 }, pw, col, col, LineStyle.STY_STDLINE,
+					_f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+				else
+					pnts[nump++]._f145d_(new PointD[] { p1, p2, p3, p4 }, pw, col, col, LineStyle.STY_STDLINE,
+					_f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+			}
+			else if(ct == DxfPrimitive.DXF_CIRCLE && splitstr.Length >= 6) {
+				double w = fto._f138f_.extent.Width / 2;
+				double h = fto._f138f_.extent.Height / 2;
+				PointD p1 = new PointD
+					(long.Parse(splitstr[1])/1024f - w, long.Parse(splitstr[2])/1024f - h);
+				if(fto._f138f_._f13e8_) {
+					p1.X = w-p1.X;
+				}
+				if(fto._f138f_.ver_flipped) {
+					p1.Y = h-p1.Y;
+				}
+				double dr = double.Parse(splitstr[3]) / 1024;
+				int col = int.Parse(splitstr[4]);
+				LineStyle style = (LineStyle)int.Parse(splitstr[5]);
+				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
+				if(col != 0x00c0c0c0)
+					pnts[nump++]._f1460_
+						(p1, dr, pw, _f17be_(col), Color.Transparent, style);
+				else pnts[nump++]._f1460_
+					(p1, dr, pw, Color.Black, Color.Black, style);
+			}
+			else if(ct == DxfPrimitive.DXF_ARC && splitstr.Length >= 9) {
+				double w = fto._f138f_.extent.Width / 2;
+				double h = fto._f138f_.extent.Height / 2;
+				PointD p1 = new PointD(long.Parse(splitstr[1])/1024f - w,long.Parse(splitstr[2])/1024f - h);
+				if(fto._f138f_._f13e8_) {
+					p1.X = w-p1.X;
+				}
+				if(fto._f138f_.ver_flipped) {
+					p1.Y = h-p1.Y;
+				}
+				double ra = double.Parse(splitstr[3]) / 1024;
+				double b1 = double.Parse(splitstr[4]) / 1024;
+				double b2 = double.Parse(splitstr[5]) / 1024;
+				double w2 = int.Parse(splitstr[6]);
+				if (w2 <= _c5b_.min_pen_width)
+					w2 = pw;
+				int col = int.Parse(splitstr[7]);
+				LineStyle style = (LineStyle)int.Parse(splitstr[8]);
+
+				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
+				pnts[nump++]._f1462_
+					(p1, ra, b1, b2, w2, _f17be_(col), Color.Transparent, style,
+					_f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+			}
+			else if(ct == DxfPrimitive.DXF_TEXT && splitstr.Length >= 9) {
+				double w = fto._f138f_.extent.Width / 2;
+				double h = fto._f138f_.extent.Height / 2;
+				PointD pos = new PointD
+					(long.Parse(splitstr[1])/1024f - w, long.Parse(splitstr[2])/1024f - h);
+				double height = double.Parse(splitstr[3]) * 0.55;
+				_f17b7_ ah = _f17b7_.ADJ_NONE,av = _f17b7_.ADJ_NONE;
+				switch(int.Parse(splitstr[4])) {
+				case 0: ah = _f17b7_.ADJ_LEFT; break;
+				case 2: ah = _f17b7_.ADJ_RIGHT; break;
+				case 1: case 3: case 4: case 5:
+					ah = _f17b7_.ADJ_CENTER; break;
+				}
+				switch(int.Parse(splitstr[5])) {
+				case 0: av = _f17b7_.ADJ_BOTTOM; pos.Y += height/3; break;
+				case 1: av = _f17b7_.ADJ_BOTTOM; break;
+				case 2: av = _f17b7_.ADJ_CENTER; break;
+				case 3: av = _f17b7_.ADJ_TOP; break;
+				}
+				int col = int.Parse(splitstr[6]);
+				double width = double.Parse(splitstr[7]);
+				if(width > 1024) width /= 1024;
+				String tx = splitstr[8];
+				for(int i=9; i<splitstr.Length; i++) {
+					tx += " " + splitstr[i];
+				}
+				String[] label = { tx };
+				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
+				pnts[nump++].AddText(pos, "Arial", FontStyle.Regular, height, ah, av,
+					width, _f17be_(col), Color.Transparent, label);
+			}
+			else if(splitstr.Length == 1 && splitstr[0] == "ENDSYM") {
+				if (fto != null)
+				{
+					fto._f138f_._f152a_(pnts, diagonal_flipped, nump);
+				}
+				nump = 0;
+				fto = null;
+			}
+			}
+		}
+		else if (status == ReadStatus.Dsd)
+		{
+			if (splitstr[0].Length > 0)
+			{
+				if (splitstr.Length == 2 && splitstr[0] == "DSD")
+				{
+					fto = dsd_prim_list[int.Parse(splitstr[1])];
+					if (fto == null)
+					{
+						System.Windows.Forms.MessageBox.Show("dsd_mapping");
+					}
+					else
+					{
+						fto._f138f_._f13e4_ = new System.Collections.ArrayList();
+						fto._f138f_._f13e4_.Add("FluidSIM Schaltkreis2 20. 9.2007 15: 4:38");
+						fto._f138f_._f13e4_.Add("OBJ DXF");
+						fto._f138f_._f13e4_.Add("DXF O00 10240 10240 1786880 172032 0 0 0");
+						fto._f138f_._f13e4_.Add(" S dxf_prim_list V 0");
+						fto._f138f_._f13e4_.Add(" S dsd_prim_list V 0");
+						fto._f138f_._f13e4_.Add("0 0 0 # 0 0 0 0 0 0");
+						fto._f138f_._f13e4_.Add("ENDCT");
+						fto._f138f_._f13e4_.Add("BEGINDSD");
+						fto._f138f_._f13e4_.Add("DSD 0");
+					}
+				}
+				else
+				{
+					if (fto != null)
+					{
+						fto._f138f_._f13e4_.Add(line);
+					}
+					if (splitstr.Length == 1 && splitstr[0] == "ENDDSD")
+					{
+						fto = null;
+					}
+				}
+			}
+		}
+		else if (status == ReadStatus.Binaries && splitstr[0] == "BINFILE")
+		{
+			int n = int.Parse(splitstr[1]);
+			if (n > 0)
+			{
+				bin_reader.BReadFile(buffer, 4000, br, true);
+				len = 0;
+				while (buffer[len] != 0) len++;
+				string filename2 = ansi_enc.GetString(buffer, 0, len);
+				byte[] data = new byte[n];
+				bin_reader.BReadFile(data, n, br, false);
+
+				if ((fto = (FTComponent)bit_hash[filename2]) == null)
+					_cc4_.Error("bin_mapping");
+				else
+				{
+					try
+					{
+						// get the tempfile name, if there's already one
+						// containing the exact same buffer content
+						string fn_n = null;
+						foreach (byte[] buf in bin_filenames.Keys)
+						{
+							if (_cc1_._f184d_(buf, data))
+							{
+								fn_n = (string)bin_filenames[buf];
+								break;
+							}
+						}
+
+						// only create it, if there wasn't one we found
+						if (fn_n == null)
+						{
+							fn_n = Path.GetTempFileName();
+							File.WriteAllBytes(fn_n,data);
+							bin_filenames.Add(data, fn_n);
+						}
+
+						// put it into the place where it belongs to and set a few attributes correctly
+						pnts[0] = new FTComponent._c87_._c89_._s1f_();
+						var bit = new Bitmap(fn_n);
+						var pixsize = bit.Size;
+						bit.Dispose();
+						fto._f138f_._f18f_ = fto._f138f_.extent.Width / pixsize.Width;		// pixel per physical unit
+						fto._f138f_._f190_ = fto._f138f_.extent.Height / pixsize.Height;
+
+						fto._f138f_.origin.X		// center in width
+							= fto._f138f_.origin.X + fto._f138f_.extent.Width/2 - pixsize.Width/2f;
+						fto._f138f_.origin.Y		// center also in height
+							= fto._f138f_.origin.Y + fto._f138f_.extent.Height/2 - pixsize.Height/2f;
+
+						// set the correct filename
+						pnts[0]._f145f_(fn_n,		// the pic
+							new PointD(-pixsize.Width/2f, -pixsize.Height/2f),	// left upper corner
+							new _sd_((SizeF)pixsize), false);	// width, height
+
+						fto._f138f_.extent = new _sd_((SizeF)pixsize);		// no more scaling
+						fto._f138f_._f152a_(pnts, 0, 1);
+					}
+					catch {}
+				}
+			}
+		}
+	}
+	br.Close();
+	fp.Close();
+
+	// move attributes with a known standard name into the component data
+	foreach(FTComponent v in list) {
+		if(v._f160a_ != null) {
+			System.Collections.ArrayList to_rm = new System.Collections.ArrayList();
+			foreach(FTComponent._c90_ fav in v._f160a_) {
+				String top = map_attrib_name(fav.name);
+				if(top != null) {
+					to_rm.Add(fav);
+					v._f1368_._f137a_(top,fav.name,fav.value,fav.comment);
+				}
+			}
+			foreach(FTComponent._c90_ fav in to_rm) {
+				v._f160a_.Remove(fav);
+			}
+		}
+		if (v._f13cf_ == _c84_._f13cd_._e67_ || v._f160b_+v._f1368_._f15f3_ < 1) {
+			v._f34e_ = false;
+		}
+	}
+
+	// backup it
+	parts_list_options = parts_list_options.Clone();
+
+	_c64_._f133b_(list);
+	_c64_._f131e_(list);
+	_c64_._f131a_(list);
+	_c64_._f131c_(list);
+	_c64_._f402_(list, null, false);
+	_c64_._f131a_(list);			// expands circuit bounds
+
+	return list;
+	}
+	catch {
+		fp.Close();
+		return null;
+	}
+	}
+	catch
+	{
+		return null;
+	}
+} // _f17cb_
+
+
+/* ----------------------------------------------------------------------
+	Get the standard attribute name for the given attribute name.
+	No mapping is defined, so null is returned.
+   ----------------------------------------------------------------------*/
+private static string map_attrib_name(string attrib)
+{
+	string h = null;
+	return h;
+} // map_attrib_name
+
+
+/* ----------------------------------------------------------------------
+	Read in all symbol descriptions (*.pic) of the directory path and
+	return a list of components built from them.
+   ----------------------------------------------------------------------*/
+public static System.Collections.ArrayList _f17e8_(string path)
+{
+	System.Collections.ArrayList humao = new System.Collections.ArrayList();
+	FTComponent._c87_._c89_._s1f_[] pnts = new FTComponent._c87_._c89_._s1f_[100000];
+	var nfi = new CultureInfo("en-US",false).NumberFormat;
+	nfi.NumberDecimalSeparator = ".";
+	if(!Directory.Exists(path)) {
+		return null;
+	}
+	string[] files = Directory.GetFiles(path,"*.pic");
+	if(files == null) return null;
+	foreach(string file in files) {
+		In.Open(file);
+		string line;
+		line = In.ReadLine();
+		string[] stuff = line.Split(' ');
+		double width = double.Parse(stuff[0],nfi);
+		double height = double.Parse(stuff[1],nfi);
+		double xofs = double.Parse(stuff[2],nfi);
+		double yofs = double.Parse(stuff[3],nfi);
+		double hwidth = width/2;
+		double hheight = height/2;
+		int nump = 0;
+		double default_thick = _c5b_._f102f_;
+		while (In._f17a9_) {
+			String line2 = In.ReadLine();
+			String[] liner = line2.Split(' ');
+			if(liner.Length >= 5 && liner[0] == "LINE") {
+				double x1 = double.Parse(liner[1],nfi) + xofs - hwidth;
+				double y1 = double.Parse(liner[2],nfi) + yofs - hheight;
+				double x2 = double.Parse(liner[3],nfi) + xofs - hwidth;
+				double y2 = double.Parse(liner[4],nfi) + yofs - hheight;
+
+				PointD p1 = new PointD(x1,y1);
+				PointD p2 = new PointD(x2,y2);
+
+				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
+				pnts[nump++].AddLine(p1,p2,default_thick,Color.Black,LineStyle.STY_STDLINE, _f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+			}
+			else if(liner.Length >= 5 && liner[0]=="DASHEDLINE") {
+				double x1 = double.Parse(liner[1],nfi) + xofs - hwidth;
+				double y1 = double.Parse(liner[2],nfi) + yofs - hheight;
+				double x2 = double.Parse(liner[3],nfi) + xofs - hwidth;
+				double y2 = double.Parse(liner[4],nfi) + yofs - hheight;
+
+				PointD p1 = new PointD(x1,y1);
+				PointD p2 = new PointD(x2,y2);
+
+				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
+				pnts[nump++].AddLine(p1,p2,default_thick,Color.Black,LineStyle.STY_DASH, _f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+			}
+			else if(liner.Length >= 5 && liner[0]=="DOTTEDLINE") {
+				double x1 = double.Parse(liner[1],nfi) + xofs - hwidth;
+				double y1 = double.Parse(liner[2],nfi) + yofs - hheight;
+				double x2 = double.Parse(liner[3],nfi) + xofs - hwidth;
+				double y2 = double.Parse(liner[4],nfi) + yofs - hheight;
+
+				PointD p1 = new PointD(x1,y1);
+				PointD p2 = new PointD(x2,y2);
+
+				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
+				pnts[nump++].AddLine(p1,p2,default_thick,Color.Black,LineStyle.STY_DOT, _f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+			}
+			else if(liner.Length >= 5 && liner[0]=="DASHDOTTEDLINE") {
+				double x1 = double.Parse(liner[1],nfi) + xofs - hwidth;
+				double y1 = double.Parse(liner[2],nfi) + yofs - hheight;
+				double x2 = double.Parse(liner[3],nfi) + xofs - hwidth;
+				double y2 = double.Parse(liner[4],nfi) + yofs - hheight;
+
+				PointD p1 = new PointD(x1,y1);
+				PointD p2 = new PointD(x2,y2);
+
+				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
+				pnts[nump++].AddLine(p1,p2,default_thick,Color.Black,LineStyle.STY_DASHDOT, _f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+			}
+			else if(liner.Length >= 4 && liner[0]=="CIRCLE") {
+				double x1 = double.Parse(liner[1],nfi) + xofs - hwidth;
+				double y1 = double.Parse(liner[2],nfi) + yofs - hheight;
+				double rad = double.Parse(liner[3],nfi);
+
+				PointD p1 = new PointD(x1,y1);
+
+				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
+				pnts[nump++]._f1460_(p1, rad, default_thick, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
+			}
+			else if(liner.Length >= 5 && liner[0]=="FILLEDCIRCLE") {
+				double x1 = double.Parse(liner[1],nfi) + xofs - hwidth;
+				double y1 = double.Parse(liner[2],nfi) + yofs - hheight;
+				double rad = double.Parse(liner[3],nfi);
+
+				PointD p1 = new PointD(x1,y1);
+				int col = int.Parse(liner[4]);
+
+				Color colr = _f17be_(col);
+
+				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
+				pnts[nump++]._f1460_(p1, rad, default_thick, colr, colr, LineStyle.STY_STDLINE);
+			}
+			else if(liner.Length >= 9 && liner[0]=="POLYLINE") {
+				double x1 = double.Parse(liner[1],nfi) + xofs - hwidth;
+				double y1 = double.Parse(liner[2],nfi) + yofs - hheight;
+				double x2 = double.Parse(liner[3],nfi) + xofs - hwidth;
+				double y2 = double.Parse(liner[4],nfi) + yofs - hheight;
+				double x3 = double.Parse(liner[5],nfi) + xofs - hwidth;
+				double y3 = double.Parse(liner[6],nfi) + yofs - hheight;
+				double x4 = double.Parse(liner[7],nfi) + xofs - hwidth;
+				double y4 = double.Parse(liner[8],nfi) + yofs - hheight;
+
+				PointD p1 = new PointD(x1,y1);
+				PointD p2 = new PointD(x2,y2);
+				PointD p3 = new PointD(x3,y3);
+				PointD p4 = new PointD(x4,y4);
+				Color col=Color.Black;
+
+				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
+				if(_cc1_._f1854_(p3, p4))
+					pnts[nump++]._f145d_(new PointD[] { p1, p2, p3 }, default_thick, col, col, LineStyle.STY_STDLINE,
+						_f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+				else pnts[nump++]._f145d_(new PointD[] { p1, p2, p3, p4 }, default_thick, col, col, LineStyle.STY_STDLINE,
+						_f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+			}
+			else if(liner.Length >= 6 && liner[0]=="ARC") {
+				double x = double.Parse(liner[1],nfi) + xofs - hwidth;
+				double y = double.Parse(liner[2],nfi) + yofs - hheight;
+				double rad = double.Parse(liner[3],nfi);
+				double rb = double.Parse(liner[4],nfi);
+				double re = double.Parse(liner[5],nfi);
+
+				PointD p = new PointD(x,y);
+				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
+				pnts[nump++]._f1462_(p, rad, rb, re, default_thick, Color.Black, Color.Transparent, LineStyle.STY_STDLINE,
+					_f17b6_.CAP_NONE, _f17b6_.CAP_NONE);				
+			}
+		}
+		In.Close();
+		FTComponent fout = new FTComponent(_c84_._f13cd_._e66_);
+		fout._f13cc_ = file.Substring(file.LastIndexOf('\\')+1);
+		fout._f138f_.origin = new PointD(0,0);
+		fout._f138f_.extent = new _sd_(width,height);
+		fout._f138f_._f152a_(pnts, 0, nump);
+		humao.Add(fout);
+	}
+
+	return humao;
+} // _f17e8_
+
+
+/* ----------------------------------------------------------------------
+	Read in the specified project file at location path. Use Kb as the
+	symbol catalog. Read in all circuit files listed in the project; a
+	circuit file that can't be found at its given path is searched
+	relative to the project directory and then relative to _f1038_.
+	The description, user and client of the project are taken over.
+	set_progress_val, if given, is called to update a progress bar.
+   ----------------------------------------------------------------------*/
+public static _c63_ _f17eb_(string path, _cc8_ _f86e_, _cb3_ Kb, string _f1038_,
+	_cd3_.SetProgressBarValueDelegate set_progress_val)
+{
+	try
+	{
+		if (File.Exists(path))	// file does exist, so read it
+		{
+			string[] text = File.ReadAllLines(path, System.Text.Encoding.Default);
+			if (text.Length > 0)
+			{
+			string user = null, customer = null, file_description = null;
+			ArrayList files = new ArrayList(text.Length);
+			ProjectSection section = ProjectSection.None;
+			foreach(string line in text) {
+				string t2 = line;
+				if(t2.StartsWith("\"")) t2 = t2.Remove(0,1);		// delete leading "
+				if(t2.EndsWith("\"")) t2 = t2.Remove(t2.Length-1);	// delete trailing "
+				if(section == ProjectSection.Description) {
+					file_description = t2;
+					section = ProjectSection.User;
+				} else if (section == ProjectSection.User) {
+					user = t2;
+					section = ProjectSection.Customer;
+				} else if (section == ProjectSection.Customer) {
+					customer = t2;
+					section = ProjectSection.None;
+				} else if (section == ProjectSection.Circuits) {
+					if(File.Exists(t2)) files.Add(t2);
+					else {
+						// possibly it is an absolute path in the project file, though the
+						// project is no longer on the designated path, so dig to it by
+						// relative location
+						if (t2.StartsWith("\\") || t2.StartsWith("/")) {
+							t2 = t2.TrimStart('\\','/');
+						}
+						var newdir = Path.Combine(Path.GetDirectoryName(path), t2);
+						if(File.Exists(newdir)) files.Add(newdir);
+						else {
+							newdir = Path.Combine(Path.GetDirectoryName(path), Path.GetFileName(t2));
+							if (File.Exists(newdir)) files.Add(newdir);
+							else {
+								if(File.Exists(newdir = Path.Combine(_f1038_, t2))) {
+									files.Add(newdir);
+								}
+							}
+						}
+					}
+				}
+				if(t2 == "[DESCRIPTION]") { section = ProjectSection.Description; continue; }
+				else if(t2 == "[CIRCUIT DIAGRAMS]") { section = ProjectSection.Circuits; continue; }
+				else if(t2.StartsWith("[")) break;
+			}
+			int nProj = 0;
+			if(set_progress_val != null) {
+				int apel;
+				if(files.Count < 1)		// avoid division by zero
+					apel = 0;
+				else apel = nProj * 100 / files.Count;
+				set_progress_val(apel); nProj++;
+			}
+			_c60_ co = new _c60_(null);
+			co._f160a_ = new List<FTComponent._c90_>(3);
+			if (user != null && user.Length > 0) {
+				co._f160a_.Add(new FTComponent._c90_("User",user,""));
+			}
+			if (customer != null && customer.Length > 0) {
+				co._f160a_.Add(new FTComponent._c90_("Client",customer,""));
+			}
+			List<_c64_> circuits = new List<_c64_>(files.Count);
+			foreach(string filename in files) {
+				_c64_ cir;
+				if((cir = new _c64_(filename,_f86e_,Kb)) != null) circuits.Add(cir);
+				if(set_progress_val != null) {
+					int apel;
+					if(files.Count < 1)		// avoid division by zero
+						apel = 0;
+					else apel = nProj * 100 / files.Count;
+					set_progress_val(apel); nProj++;
+				}
+			}
+			co.Circuits = circuits;
+			_c63_ d;
+			(d = new _c63_(co)).file_name = path;
+			if(file_description != null && file_description.Length > 0) d._f10da_.text = file_description;
+			return d;
+			}
+		}
+	} catch {
+		return null;
+	}
+	return null;
+} // _f17eb_
+
+
+static byte[,] map_str = null, map_str_i = null;
+static Encoding ansi_enc = Encoding.GetEncoding(1252);
+
+private static string[] key_table_a = new string[8]
+  {
+	"KEY_TABLE_A_0_PLACEHOLDER",
+	"KEY_TABLE_A_1_PLACEHOLDER",
+	"KEY_TABLE_A_2_PLACEHOLDER",
+	"KEY_TABLE_A_3_PLACEHOLDER",
+	"KEY_TABLE_A_4_PLACEHOLDER",
+	"KEY_TABLE_A_5_PLACEHOLDER",
+	"KEY_TABLE_A_6_PLACEHOLDER",
+	"KEY_TABLE_A_7_PLACEHOLDER"
+  };
+
+private static string[] key_table_b = new string[8]
+  {
+	"KEY_TABLE_B_0_PLACEHOLDER",
+	"KEY_TABLE_B_1_PLACEHOLDER",
+	"KEY_TABLE_B_2_PLACEHOLDER",
+	"KEY_TABLE_B_3_PLACEHOLDER",
+	"KEY_TABLE_B_4_PLACEHOLDER",
+	"KEY_TABLE_B_5_PLACEHOLDER",
+	"KEY_TABLE_B_6_PLACEHOLDER",
+	"KEY_TABLE_B_7_PLACEHOLDER"
+  };
+
+} // _cbd_
+} // GalriVia namespace
