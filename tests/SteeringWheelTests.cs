@@ -6,7 +6,7 @@ public class SteeringWheelTests
     [Fact]
     public void SettingValueRaisesValueChangedAndStaysWithinRange()
     {
-        using (var wheel = new SteeringWheel { Minimum = -1, Maximum = 1 })
+        using (var wheel = new _c279_ { Minimum = -1, Maximum = 1 })
         {
             int raised = 0;
             wheel.ValueChanged += (s, e) => raised++;

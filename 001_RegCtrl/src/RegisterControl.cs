@@ -6,6 +6,7 @@ namespace RegCtrl
     using System.ComponentModel;
     using System.Windows.Forms;
     using System.Drawing;
+    using BelteNia;
 
     public partial class RegisterControl : System.Windows.Forms.UserControl
     {
@@ -111,7 +112,10 @@ namespace RegCtrl
 
         public const string APPNAME = "Registration";
 
-        public const string URL_UPLOAD = "http://registration.example/fluidsim/register5/upload_reg_file.pl?file={0}";
+        // the upload address is a setting (appSettings "RegCtrl.UploadUrl" of the program's .config),
+        // which the host may also set here
+        public static string URL_UPLOAD = System.Configuration.ConfigurationManager.AppSettings["RegCtrl.UploadUrl"]
+            ?? "http://registration.example/fluidsim/register5/upload_reg_file.pl?file={0}";
 
         //link to the privacy information page
         public const string URL_TERMSOFPRIVACY_DE = "https://www.vendor.example/DE-de/unternehmen/datenschutzerklaerung";
@@ -346,7 +350,7 @@ namespace RegCtrl
                     {
                         try
                         {
-                            ProxyCredentials pwd_dlg = new ProxyCredentials();
+                            ProxyCredentials pwd_dlg = new ProxyCredentials(this.ParentForm != null ? this.ParentForm.Icon : null);
                             if (this.proxy_user != null && this.proxy_pwd != null)
                             {
                                 proxy_cred = new System.Net.NetworkCredential(proxy_user = this.proxy_user, proxy_pwd = this.proxy_pwd);
@@ -1070,7 +1074,8 @@ namespace RegCtrl
                     if (xr.IsEmptyElement)
                         return (false);
 
-                    do
+                    // each call reads on from the element it was called at (reading it again would recurse forever)
+                    while (xr.Read())
                     {
                         switch (xr.NodeType)
                         {
@@ -1114,7 +1119,7 @@ namespace RegCtrl
                                 this.LanguageShortcutSelected = languageShortCut;
                                 return (true);
                         }
-                    } while (xr.Read());
+                    }
 
                     return (true);
                 }

@@ -8,7 +8,7 @@ using GalriVia;
 
 namespace GalriVia
 {
-    public static class CompareHelper
+    public static partial class FTCompare
     {
         /// <summary>
         /// The result is positive when v1 is newer, negative when older, and zero when equal. Parts
@@ -16,7 +16,7 @@ namespace GalriVia
         /// longer string is newer, so "1.2" against "1.2.0" gives -1. A null argument or a
         /// non-numeric part throws.
         /// </summary>
-        public static int CompareVersions(string v1, string v2)
+        public static int _f2fc9_(string v1, string v2)
         {
             string[] ss1 = v1.Split('.');
             string[] ss2 = v2.Split('.');
@@ -64,108 +64,9 @@ namespace GalriVia
         }
 
         /// <summary>
-        /// _f1455_ must match exactly. Every other field only needs to agree within the 0.0001
-        /// tolerance of Near.
-        /// </summary>
-        public static bool EqualShapes(FTComponent._c87_._c89_._s1f_ first, FTComponent._c87_._c89_._s1f_ second)
-        {
-            if (first._f1455_ != second._f1455_)
-                return false;
-
-            if (!Near(first.x1, second.x1))
-                return false;
-            if (!Near(first.x2, second.x2))
-                return false;
-            if (!Near(first.y1, second.y1))
-                return false;
-            if (!Near(first.y2, second.y2))
-                return false;
-            if (!Near(first.r1, second.r1))
-                return false;
-            if (!Near(first._f1456_, second._f1456_))
-                return false;
-            if (!Near(first.w, second.w))
-                return false;
-            if (!Near(first.h, second.h))
-                return false;
-            if (!Near(first._ffef_, second._ffef_))
-                return false;
-            if (!Near(first.end, second.end))
-                return false;
-            if (!Near(first._f1457_, second._f1457_))
-                return false;
-            if (!Near(first._f31f_, second._f31f_))
-                return false;
-            if (!Near(first._f32e_, second._f32e_))
-                return false;
-            return true;
-        }
-        /// <summary>
-        /// An array is compared only when it is present on both sides. If it is null on either
-        /// side, it does not affect the result. Any exception gives false.
-        /// </summary>
-        public static bool EqualPathData(_c5e_ pd1, _c5e_ pd2)
-        {
-            try
-            {
-                if (pd1._f1082_ != pd2._f1082_)
-                    return false;
-
-                if (pd1._f1081_ != null && pd2._f1081_ != null)
-                {
-                    if (pd1._f1081_.Length != pd2._f1081_.Length)
-                        return false;
-                    for (int i = 0; i < pd1._f1081_.Length; i++)
-                    {
-                        if (pd1._f1081_[i] != pd2._f1081_[i])
-                            return false;
-                    }
-                }
-
-                if (pd1._f107f_ != null && pd2._f107f_ != null)
-                {
-                    if (pd1._f107f_.Length != pd2._f107f_.Length)
-                        return false;
-                    for (int i = 0; i < pd1._f107f_.Length; i++)
-                    {
-                        if (pd1._f107f_[i] != pd2._f107f_[i])
-                            return false;
-                    }
-                }
-
-                if (pd1._f1080_ != null && pd2._f1080_ != null)
-                {
-                    if (pd1._f1080_.Length != pd2._f1080_.Length)
-                        return false;
-                    for (int i = 0; i < pd1._f1080_.Length; i++)
-                    {
-                        if (!Near(pd1._f1080_[i], pd2._f1080_[i]))
-                            return false;
-                    }
-                }
-
-                if (pd1._f107e_ != null && pd2._f107e_ != null)
-                {
-                    if (pd1._f107e_.Length != pd2._f107e_.Length)
-                        return false;
-                    for (int i = 0; i < pd1._f107e_.Length; i++)
-                    {
-                        if (!Near(pd1._f107e_[i], pd2._f107e_[i]))
-                            return false;
-                    }
-                }
-
-                return true;
-            }
-            catch
-            {
-            }
-            return false;
-        }
-        /// <summary>
         /// The same instance or two nulls are equal. One null against one array is not equal.
         /// </summary>
-        public static bool EqualStrings(string[] a, string[] b)
+        public static bool _f2fd8_(string[] a, string[] b)
         {
             if (a == b)
                 return true;
@@ -181,9 +82,9 @@ namespace GalriVia
             return true;
         }
         /// <summary>
-        /// Unlike EqualStrings, two nulls are not equal here.
+        /// Unlike _f2fd8_, two nulls are not equal here.
         /// </summary>
-        public static bool EqualBytes(byte[] first, byte[] second)
+        public static bool _f2fd9_(byte[] first, byte[] second)
         {
             if (first != null && second != null && first.Length == second.Length)
             {
@@ -217,7 +118,7 @@ namespace GalriVia
             }
             return 0;
         }
-        public static bool EqualFiles(string f1, string f2)
+        public static bool _f2fda_(string f1, string f2)
         {
             if (f1 != null && f2 != null && File.Exists(f1) && File.Exists(f2))
             {
@@ -233,11 +134,11 @@ namespace GalriVia
 
                 byte[] b1 = File.ReadAllBytes(f1);
                 byte[] b2 = File.ReadAllBytes(f2);
-                return EqualBytes(b1, b2);
+                return _f2fd9_(b1, b2);
             }
             return false;
         }
-        public static bool EqualBytesToFile(byte[] b, string f)
+        public static bool _f2fdd_(byte[] b, string f)
         {
             if (b != null && f != null && File.Exists(f))
             {
@@ -247,84 +148,76 @@ namespace GalriVia
                     return false;
 
                 byte[] b2 = File.ReadAllBytes(f);
-                return EqualBytes(b, b2);
+                return _f2fd9_(b, b2);
             }
             return false;
-        }
-        public static bool EqualExportConfigurations(ExportConfiguration first, ExportConfiguration second)
-        {
-            // The reference check also covers both being null. A null first with a non-null second
-            // throws.
-            if (first == second)
-                return true;
-            return first.Equals(second);
         }
 
         /// <summary>
         /// This tolerance is absolute, so it is the same for large and small coordinates.
         /// </summary>
-        public static bool Near(float x, float y)
+        public static bool _f2c54_(float x, float y)
         {
             return Math.Abs(x - y) < 0.0001;
         }
-        public static bool Near(double x, double y)
+        public static bool _f2c54_(double x, double y)
         {
             return Math.Abs(x - y) < 0.0001;
         }
-        public static bool Near(float x, double y)
+        public static bool _f2c54_(float x, double y)
         {
             return Math.Abs(x - y) < 0.0001;
         }
-        public static bool Near(double x, float y)
+        public static bool _f2c54_(double x, float y)
         {
             return Math.Abs(x - y) < 0.0001;
         }
-        public static bool Near(PointD a, PointD b)
+        public static bool _f2c54_(PointD a, PointD b)
         {
             return Math.Abs(a.X - b.X) < 0.0001 && Math.Abs(a.Y - b.Y) < 0.0001;
         }
-        public static bool Near(_sd_ a, _sd_ b)
+        public static bool _f2c54_(_s19_ a, _s19_ b)
         {
             return Math.Abs(a.Width - b.Width) < 0.0001 && Math.Abs(a.Height - b.Height) < 0.0001;
         }
 
         /// <summary>
-        /// IsZero uses a tighter tolerance of 0.000001 than Near's 0.0001.
+        /// _f2fe1_ uses a tighter tolerance of 0.000001 than _f2c54_'s 0.0001.
         /// </summary>
-        public static bool IsZero(double x)
+        public static bool _f2fe1_(double x)
         {
             return Math.Abs(x) < 0.000001;
         }
-        public static bool IsZero(float x)
+        public static bool _f2fe1_(float x)
         {
             return Math.Abs(x) < 0.000001;
         }
-        public static bool IsZero(_sd_ s)
+        public static bool _f2fe1_(_s19_ s)
         {
             return Math.Abs(s.Width) < 0.000001 && Math.Abs(s.Height) < 0.000001;
         }
-        public static bool IsZero(PointD p)
+        public static bool _f2fe1_(PointD p)
         {
             return Math.Abs(p.X) < 0.000001 && Math.Abs(p.Y) < 0.000001;
         }
         /// <summary>
-        /// Unlike Near, the bound here is inclusive.
+        /// Unlike _f2c54_, the bound here is inclusive.
         /// </summary>
-        public static bool NearWithin(double x, double y, double tolerance)
+        public static bool _f2fe2_(double x, double y, double tolerance)
         {
             return Math.Abs(x - y) <= tolerance;
         }
 
-        public static bool NearWithin(PointD a, PointD b, double tolerance)
+        public static bool _f2fe2_(PointD a, PointD b, double tolerance)
         {
-            return Distance(a, b) <= tolerance;
+            return _f2fec_(a, b) <= tolerance;
         }
 
         /// <summary>
         /// Color equality also compares the name and kind. Color.Red and Color.FromArgb(255, 0, 0)
         /// are unequal by ==, but equal by ToArgb.
         /// </summary>
-        public static bool EqualColors(Color col1, Color col2)
+        public static bool _f2fe3_(Color col1, Color col2)
         {
             if (col1 == col2)
                 return true;
@@ -335,7 +228,7 @@ namespace GalriVia
         /// Both angles are brought into 0..360 by whole turns, so -90 becomes 270. Each loop steps
         /// once per turn.
         /// </summary>
-        public static bool EqualAngles(double x, double y)
+        public static bool _f2fe0_(double x, double y)
         {
             for (; x < 0; x += 360)
                 ;
@@ -347,71 +240,15 @@ namespace GalriVia
                 ;
             return Math.Abs(x - y) < 0.0001;
         }
-        public static bool EqualPartsListSettings(_c64_._c70_ pl1, _c64_._c70_ pl2)
-        {
-            if (!EqualColors(pl1._fd7a_, pl2._fd7a_)) return false;
-            if (!EqualColors(pl1._fef0_, pl2._fef0_)) return false;
-            if (!EqualColors(pl1._f67b_, pl2._f67b_)) return false;
-            if (pl1._f1166_ != pl2._f1166_) return false;
-            if (pl1._fd79_ != pl2._fd79_) return false;
-            if (pl1._fd78_ != pl2._fd78_) return false;
-            if (pl1._f1162_ != pl2._f1162_) return false;
-            if (pl1._f1159_ != pl2._f1159_) return false;
-            if (pl1.font_name != pl2.font_name) return false;
-            if (pl1._f679_ != pl2._f679_) return false;
-            if (pl1._f67a_ != pl2._f67a_) return false;
-            // These casts compare references, so separate objects with the same contents count as
-            // different.
-            if ((object)pl1._f1163_ != (object)pl2._f1163_) return false;
-            if ((object)pl1._f115a_ != (object)pl2._f115a_) return false;
-            if (pl1._fd7d_ != pl2._fd7d_) return false;
-            if ((object)pl1.parts_list_column_width != (object)pl2.parts_list_column_width) return false;
-            if (pl1._fd7c_ != pl2._fd7c_) return false;
-            if (pl1._f1167_ != pl2._f1167_) return false;
-            if (pl1._f1164_ != pl2._f1164_) return false;
-            if (pl1._f1165_ != pl2._f1165_) return false;
-            if (pl1._f67e_ != pl2._f67e_) return false;
-            if (pl1._f67d_ != pl2._f67d_) return false;
-            if (pl1._fd7e_ != pl2._fd7e_) return false;
-            return true;
-        }
-        /// <summary>
-        /// Only the properties listed on first are looked up on second. Properties that exist only
-        /// on second are not checked.
-        /// </summary>
-        public static bool EqualComponents(FTComponent first, FTComponent second)
-        {
-            if (first._f160b_ != second._f160b_ || first._f1368_._f15f3_ != second._f1368_._f15f3_)
-                return false;
-
-            if (first._f160a_ != null)
-            {
-                foreach (FTComponent._c90_ p in first._f160a_)
-                {
-                    if (second._f10bb_(p.name) != p.value)
-                        return false;
-                }
-            }
-            if (first._f1368_._f15f4_ != null)
-            {
-                foreach (FTComponent._c90_ p in first._f1368_._f15f4_)
-                {
-                    if (second._f1368_._f10bb_(p.id) != p.value)
-                        return false;
-                }
-            }
-
-            return true;
-        }
-        public static double Distance(PointD first, PointD second)
+        public static double _f2fec_(PointD first, PointD second)
         {
             return Math.Sqrt((first.X - second.X) * (first.X - second.X) + (first.Y - second.Y) * (first.Y - second.Y));
         }
-        public static double Distance(Point first, Point second)
+        public static double _f2fec_(Point first, Point second)
         {
             return Math.Sqrt((first.X - second.X) * (first.X - second.X) + (first.Y - second.Y) * (first.Y - second.Y));
         }
-        public static double Distance(PointF first, PointF second)
+        public static double _f2fec_(PointF first, PointF second)
         {
             return Math.Sqrt((first.X - second.X) * (first.X - second.X) + (first.Y - second.Y) * (first.Y - second.Y));
         }
@@ -420,10 +257,10 @@ namespace GalriVia
         /// This is the perpendicular distance to the infinite line through the two points. A
         /// zero-length line divides by zero.
         /// </summary>
-        public static double Distance(PointD p, _sc_ l)
+        public static double _f2fec_(PointD p, _s17_ l)
         {
-            double x1 = l._f168_.X, y1 = l._f168_.Y;
-            double x2 = l._f169_.X, y2 = l._f169_.Y;
+            double x1 = l.p1.X, y1 = l.p1.Y;
+            double x2 = l.p2.X, y2 = l.p2.Y;
             double x3 = p.X, y3 = p.Y;
             double px = x2 - x1, py = y2 - y1;
             return Math.Abs(py * x3 - px * y3 - x1 * py + y1 * px) / Math.Sqrt(py * py + px * px);
@@ -431,10 +268,10 @@ namespace GalriVia
         /// <summary>
         /// After the swap, d1 is the farther endpoint distance and d2 the nearer one.
         /// </summary>
-        public static double SegmentDistance(PointD p, _sc_ l)
+        public static double _f2fee_(PointD p, _s17_ l)
         {
-            double d1 = Distance(p, l._f168_);
-            double d2 = Distance(p, l._f169_);
+            double d1 = _f2fec_(p, l.p1);
+            double d2 = _f2fec_(p, l.p2);
             if (d1 < d2)
             {
                 double t = d1;
@@ -442,15 +279,15 @@ namespace GalriVia
                 d2 = t;
             }
 
-            double d3 = Distance(l._f168_, l._f169_);
+            double d3 = _f2fec_(l.p1, l.p2);
             // If d1² > d3² + d2², the angle at the nearer endpoint is obtuse, so the projection
             // falls outside the segment and the nearer endpoint is closest. For points (0,0) and
             // (10,0) with p = (-3,4), d1² = 185 and 100 + 25 = 125, so the result is 5.
             if (d1 * d1 > d3 * d3 + d2 * d2)
                 return Math.Min(d1, d2);
 
-            double x1 = l._f168_.X, y1 = l._f168_.Y;
-            double x2 = l._f169_.X, y2 = l._f169_.Y;
+            double x1 = l.p1.X, y1 = l.p1.Y;
+            double x2 = l.p2.X, y2 = l.p2.Y;
             double x3 = p.X, y3 = p.Y;
             double px = x2 - x1, py = y2 - y1;
             return Math.Abs(py * x3 - px * y3 - x1 * py + y1 * px) / Math.Sqrt(py * py + px * px);
@@ -459,11 +296,11 @@ namespace GalriVia
         /// Each segment is written as y = kx + b. Vertical segments have no finite slope, so they
         /// take the separate branches below.
         /// </summary>
-        public static bool SegmentsIntersect(PointD p1a, PointD p1b, PointD p2a, PointD p2b)
+        public static bool _f2fef_(PointD p1a, PointD p1b, PointD p2a, PointD p2b)
         {
             double k1 = (p1a.Y - p1b.Y) / (p1a.X - p1b.X);
             double b1 = p1a.Y - k1 * p1a.X;
-            if (Near(p2a.X, p2b.X))
+            if (_f2c54_(p2a.X, p2b.X))
             {
                 double yy = p2a.X * k1 + b1;
                 return Math.Min(p1a.X, p1b.X) <= p2a.X
@@ -475,7 +312,7 @@ namespace GalriVia
             double k2 = (p2a.Y - p2b.Y) / (p2a.X - p2b.X);
             double b2 = p2a.Y - k2 * p2a.X;
 
-            if (Near(p1a.X, p1b.X))
+            if (_f2c54_(p1a.X, p1b.X))
             {
                 double yy = p1a.X * k2 + b2;
                 return Math.Min(p2a.X, p2b.X) <= p1a.X
@@ -485,9 +322,9 @@ namespace GalriVia
             }
             // Parallel segments meet only on the same line. They then count as meeting when an
             // endpoint of the first lies within the x range of the second.
-            if (Near(k1, k2))
+            if (_f2c54_(k1, k2))
             {
-                if (!Near(b1, b2))
+                if (!_f2c54_(b1, b2))
                     return false;
                 return (p1a.X >= Math.Min(p2a.X, p2b.X) && p1a.X <= Math.Max(p2a.X, p2b.X) ||
                     p1b.X >= Math.Min(p2a.X, p2b.X) && p1b.X <= Math.Max(p2a.X, p2b.X));
@@ -502,9 +339,9 @@ namespace GalriVia
         /// LineCoefficients. A vertical segment is detected from its X values, so its 0,0
         /// coefficients are never used.
         /// </summary>
-        public static bool SegmentsIntersect(PointD p1a, PointD p1b, double slope1, double intercept1, PointD p2a, PointD p2b, double slope2, double intercept2)
+        public static bool _f2fef_(PointD p1a, PointD p1b, double slope1, double intercept1, PointD p2a, PointD p2b, double slope2, double intercept2)
         {
-            if (Near(p2a.X, p2b.X))
+            if (_f2c54_(p2a.X, p2b.X))
             {
                 double yy = p2a.X * slope1 + intercept1;
                 return Math.Min(p1a.X, p1b.X) <= p2a.X
@@ -512,7 +349,7 @@ namespace GalriVia
                     && yy >= Math.Min(p2a.Y, p2b.Y)
                     && yy <= Math.Max(p2a.Y, p2b.Y);
             }
-            if (Near(p1a.X, p1b.X))
+            if (_f2c54_(p1a.X, p1b.X))
             {
                 double yy = p1a.X * slope2 + intercept2;
                 return Math.Min(p2a.X, p2b.X) <= p1a.X
@@ -521,9 +358,9 @@ namespace GalriVia
                     && yy <= Math.Max(p1a.Y, p1b.Y);
             }
 
-            if (Near(slope1, slope2))
+            if (_f2c54_(slope1, slope2))
             {
-                if (!Near(intercept1, intercept2))
+                if (!_f2c54_(intercept1, intercept2))
                     return false;
                 return (p1a.X >= Math.Min(p2a.X, p2b.X) && p1a.X <= Math.Max(p2a.X, p2b.X) ||
                     p1b.X >= Math.Min(p2a.X, p2b.X) && p1b.X <= Math.Max(p2a.X, p2b.X));
@@ -539,9 +376,9 @@ namespace GalriVia
         /// used, which fits the top and bottom edges of an axis-aligned rectangle. Vertical edges
         /// are caught by the first branch.
         /// </summary>
-        public static bool SegmentsIntersect(PointD p1a, PointD p1b, double slope1, double intercept1, PointD p2a, PointD p2b)
+        public static bool _f2fef_(PointD p1a, PointD p1b, double slope1, double intercept1, PointD p2a, PointD p2b)
         {
-            if (Near(p2a.X, p2b.X))
+            if (_f2c54_(p2a.X, p2b.X))
             {
                 double yy = p2a.X * slope1 + intercept1;
                 return Math.Min(p1a.X, p1b.X) <= p2a.X
@@ -549,7 +386,7 @@ namespace GalriVia
                     && yy >= Math.Min(p2a.Y, p2b.Y)
                     && yy <= Math.Max(p2a.Y, p2b.Y);
             }
-            if (Near(p1a.X, p1b.X))
+            if (_f2c54_(p1a.X, p1b.X))
             {
                 return Math.Min(p2a.X, p2b.X) <= p1a.X
                     && Math.Max(p2a.X, p2b.X) >= p1a.X
@@ -557,9 +394,9 @@ namespace GalriVia
                     && p2a.Y <= Math.Max(p1a.Y, p1b.Y);
             }
 
-            if (Near(slope1, 0f))
+            if (_f2c54_(slope1, 0f))
             {
-                if (!Near(intercept1, p2a.Y))
+                if (!_f2c54_(intercept1, p2a.Y))
                     return false;
                 return (p1a.X >= Math.Min(p2a.X, p2b.X) && p1a.X <= Math.Max(p2a.X, p2b.X) ||
                     p1b.X >= Math.Min(p2a.X, p2b.X) && p1b.X <= Math.Max(p2a.X, p2b.X));
@@ -574,7 +411,7 @@ namespace GalriVia
         /// </summary>
         private static void LineCoefficients(PointD start, PointD end, out double m, out double b)
         {
-            if (Near(start.X, end.X))
+            if (_f2c54_(start.X, end.X))
             {
                 m = b = 0;
                 return;
@@ -586,7 +423,7 @@ namespace GalriVia
         /// Both arrays need at least four points, taken in order as the corners. Any pair of
         /// crossing edges means overlap.
         /// </summary>
-        public static bool QuadranglesOverlap(PointD[] first, PointD[] second)
+        public static bool PolygonsIntersect(PointD[] first, PointD[] second)
         {
             double k1, k2, k3, k4, k5, k6, k7, k8;
             double b1, b2, b3, b4, b5, b6, b7, b8;
@@ -600,25 +437,25 @@ namespace GalriVia
             LineCoefficients(second[2], second[3], out k7, out b7);
             LineCoefficients(second[3], second[0], out k8, out b8);
 
-            if (SegmentsIntersect(first[0], first[1], k1, b1, second[0], second[1], k5, b5) ||
-                SegmentsIntersect(first[0], first[1], k1, b1, second[1], second[2], k6, b6) ||
-                SegmentsIntersect(first[0], first[1], k1, b1, second[2], second[3], k7, b7) ||
-                SegmentsIntersect(first[0], first[1], k1, b1, second[3], second[0], k8, b8) ||
+            if (_f2fef_(first[0], first[1], k1, b1, second[0], second[1], k5, b5) ||
+                _f2fef_(first[0], first[1], k1, b1, second[1], second[2], k6, b6) ||
+                _f2fef_(first[0], first[1], k1, b1, second[2], second[3], k7, b7) ||
+                _f2fef_(first[0], first[1], k1, b1, second[3], second[0], k8, b8) ||
 
-                SegmentsIntersect(first[1], first[2], k2, b2, second[0], second[1], k5, b5) ||
-                SegmentsIntersect(first[1], first[2], k2, b2, second[1], second[2], k6, b6) ||
-                SegmentsIntersect(first[1], first[2], k2, b2, second[2], second[3], k7, b7) ||
-                SegmentsIntersect(first[1], first[2], k2, b2, second[3], second[0], k8, b8) ||
+                _f2fef_(first[1], first[2], k2, b2, second[0], second[1], k5, b5) ||
+                _f2fef_(first[1], first[2], k2, b2, second[1], second[2], k6, b6) ||
+                _f2fef_(first[1], first[2], k2, b2, second[2], second[3], k7, b7) ||
+                _f2fef_(first[1], first[2], k2, b2, second[3], second[0], k8, b8) ||
 
-                SegmentsIntersect(first[2], first[3], k3, b3, second[0], second[1], k5, b5) ||
-                SegmentsIntersect(first[2], first[3], k3, b3, second[1], second[2], k6, b6) ||
-                SegmentsIntersect(first[2], first[3], k3, b3, second[2], second[3], k7, b7) ||
-                SegmentsIntersect(first[2], first[3], k3, b3, second[3], second[0], k8, b8) ||
+                _f2fef_(first[2], first[3], k3, b3, second[0], second[1], k5, b5) ||
+                _f2fef_(first[2], first[3], k3, b3, second[1], second[2], k6, b6) ||
+                _f2fef_(first[2], first[3], k3, b3, second[2], second[3], k7, b7) ||
+                _f2fef_(first[2], first[3], k3, b3, second[3], second[0], k8, b8) ||
 
-                SegmentsIntersect(first[3], first[0], k4, b4, second[0], second[1], k5, b5) ||
-                SegmentsIntersect(first[3], first[0], k4, b4, second[1], second[2], k6, b6) ||
-                SegmentsIntersect(first[3], first[0], k4, b4, second[2], second[3], k7, b7) ||
-                SegmentsIntersect(first[3], first[0], k4, b4, second[3], second[0], k8, b8)
+                _f2fef_(first[3], first[0], k4, b4, second[0], second[1], k5, b5) ||
+                _f2fef_(first[3], first[0], k4, b4, second[1], second[2], k6, b6) ||
+                _f2fef_(first[3], first[0], k4, b4, second[2], second[3], k7, b7) ||
+                _f2fef_(first[3], first[0], k4, b4, second[3], second[0], k8, b8)
                 )
                 return true;
 
@@ -633,61 +470,61 @@ namespace GalriVia
             double k, b;
 
             LineCoefficients(second[0], first[0], out k, out b);
-            if (SegmentsIntersect(second[0], first[0], k, b, first[1], first[2], k2, b2) ||
-                SegmentsIntersect(second[0], first[0], k, b, first[2], first[3], k3, b3)
+            if (_f2fef_(second[0], first[0], k, b, first[1], first[2], k2, b2) ||
+                _f2fef_(second[0], first[0], k, b, first[2], first[3], k3, b3)
                 )
                 good1 = true;
             if (!good1)
             {
                 LineCoefficients(second[0], first[1], out k, out b);
-                if (SegmentsIntersect(second[0], first[1], k, b, first[2], first[3], k3, b3) ||
-                    SegmentsIntersect(second[0], first[1], k, b, first[3], first[0], k4, b4)
+                if (_f2fef_(second[0], first[1], k, b, first[2], first[3], k3, b3) ||
+                    _f2fef_(second[0], first[1], k, b, first[3], first[0], k4, b4)
                     )
                     good1 = true;
             }
             if (!good1)
             {
                 LineCoefficients(second[0], first[2], out k, out b);
-                if (SegmentsIntersect(second[0], first[2], k, b, first[0], first[1], k1, b1) ||
-                    SegmentsIntersect(second[0], first[2], k, b, first[3], first[0], k4, b4)
+                if (_f2fef_(second[0], first[2], k, b, first[0], first[1], k1, b1) ||
+                    _f2fef_(second[0], first[2], k, b, first[3], first[0], k4, b4)
                     )
                     good1 = true;
             }
             if (!good1)
             {
                 LineCoefficients(second[0], first[3], out k, out b);
-                if (SegmentsIntersect(second[0], first[3], k, b, first[0], first[1], k1, b1) ||
-                    SegmentsIntersect(second[0], first[3], k, b, first[1], first[2], k2, b2)
+                if (_f2fef_(second[0], first[3], k, b, first[0], first[1], k1, b1) ||
+                    _f2fef_(second[0], first[3], k, b, first[1], first[2], k2, b2)
                     )
                     good1 = true;
             }
 
             LineCoefficients(first[0], second[0], out k, out b);
-            if (SegmentsIntersect(first[0], second[0], k, b, second[1], second[2], k6, b6) ||
-                SegmentsIntersect(first[0], second[0], k, b, second[2], second[3], k7, b7)
+            if (_f2fef_(first[0], second[0], k, b, second[1], second[2], k6, b6) ||
+                _f2fef_(first[0], second[0], k, b, second[2], second[3], k7, b7)
                 )
                 good2 = true;
             if (!good2)
             {
                 LineCoefficients(first[0], second[1], out k, out b);
-                if (SegmentsIntersect(first[0], second[1], k, b, second[2], second[3], k7, b7) ||
-                    SegmentsIntersect(first[0], second[1], k, b, second[3], second[0], k8, b8)
+                if (_f2fef_(first[0], second[1], k, b, second[2], second[3], k7, b7) ||
+                    _f2fef_(first[0], second[1], k, b, second[3], second[0], k8, b8)
                     )
                     good2 = true;
             }
             if (!good2)
             {
                 LineCoefficients(first[0], second[2], out k, out b);
-                if (SegmentsIntersect(first[0], second[2], k, b, second[0], second[1], k5, b5) ||
-                    SegmentsIntersect(first[0], second[2], k, b, second[3], second[0], k8, b8)
+                if (_f2fef_(first[0], second[2], k, b, second[0], second[1], k5, b5) ||
+                    _f2fef_(first[0], second[2], k, b, second[3], second[0], k8, b8)
                     )
                     good2 = true;
             }
             if (!good2)
             {
                 LineCoefficients(first[0], second[3], out k, out b);
-                if (SegmentsIntersect(first[0], second[3], k, b, second[0], second[1], k5, b5) ||
-                    SegmentsIntersect(first[0], second[3], k, b, second[1], second[2], k6, b6)
+                if (_f2fef_(first[0], second[3], k, b, second[0], second[1], k5, b5) ||
+                    _f2fef_(first[0], second[3], k, b, second[1], second[2], k6, b6)
                     )
                     good2 = true;
             }
@@ -698,7 +535,7 @@ namespace GalriVia
         /// <summary>
         /// The rectangle's corners are taken clockwise from Left/Top, with Y growing downward.
         /// </summary>
-        public static bool QuadrangleIntersectsRect(PointD[] p, _se_ r)
+        public static bool PolygonIntersects(PointD[] p, RectangleD r)
         {
             PointD p1 = new PointD(r.Left, r.Top);
             PointD p2 = new PointD(r.Left + r.Width, r.Top);
@@ -720,30 +557,30 @@ namespace GalriVia
             LineCoefficients(p[1], p[2], out k2, out b2);
             LineCoefficients(p[2], p[3], out k3, out b3);
             LineCoefficients(p[3], p[0], out k4, out b4);
-            if (SegmentsIntersect(p[0], p[1], k1, b1, p1, p2) ||
-                SegmentsIntersect(p[0], p[1], k1, b1, p2, p3) ||
-                SegmentsIntersect(p[0], p[1], k1, b1, p3, p4) ||
-                SegmentsIntersect(p[0], p[1], k1, b1, p4, p1) ||
-                SegmentsIntersect(p[1], p[2], k2, b2, p1, p2) ||
-                SegmentsIntersect(p[1], p[2], k2, b2, p2, p3) ||
-                SegmentsIntersect(p[1], p[2], k2, b2, p3, p4) ||
-                SegmentsIntersect(p[1], p[2], k2, b2, p4, p1) ||
-                SegmentsIntersect(p[2], p[3], k3, b3, p1, p2) ||
-                SegmentsIntersect(p[2], p[3], k3, b3, p2, p3) ||
-                SegmentsIntersect(p[2], p[3], k3, b3, p3, p4) ||
-                SegmentsIntersect(p[2], p[3], k3, b3, p4, p1) ||
-                SegmentsIntersect(p[3], p[0], k4, b4, p1, p2) ||
-                SegmentsIntersect(p[3], p[0], k4, b4, p2, p3) ||
-                SegmentsIntersect(p[3], p[0], k4, b4, p3, p4) ||
-                SegmentsIntersect(p[3], p[0], k4, b4, p4, p1)
+            if (_f2fef_(p[0], p[1], k1, b1, p1, p2) ||
+                _f2fef_(p[0], p[1], k1, b1, p2, p3) ||
+                _f2fef_(p[0], p[1], k1, b1, p3, p4) ||
+                _f2fef_(p[0], p[1], k1, b1, p4, p1) ||
+                _f2fef_(p[1], p[2], k2, b2, p1, p2) ||
+                _f2fef_(p[1], p[2], k2, b2, p2, p3) ||
+                _f2fef_(p[1], p[2], k2, b2, p3, p4) ||
+                _f2fef_(p[1], p[2], k2, b2, p4, p1) ||
+                _f2fef_(p[2], p[3], k3, b3, p1, p2) ||
+                _f2fef_(p[2], p[3], k3, b3, p2, p3) ||
+                _f2fef_(p[2], p[3], k3, b3, p3, p4) ||
+                _f2fef_(p[2], p[3], k3, b3, p4, p1) ||
+                _f2fef_(p[3], p[0], k4, b4, p1, p2) ||
+                _f2fef_(p[3], p[0], k4, b4, p2, p3) ||
+                _f2fef_(p[3], p[0], k4, b4, p3, p4) ||
+                _f2fef_(p[3], p[0], k4, b4, p4, p1)
                 )
                 return true;
 
             // A quadrangle that collapses to a line has no interior, so the containment test below
             // is skipped.
-            if (Near(p[0], p[1]) && Near(p[2], p[3]))
+            if (_f2c54_(p[0], p[1]) && _f2c54_(p[2], p[3]))
                 return false;
-            if (Near(p[0], p[3]) && Near(p[1], p[2]))
+            if (_f2c54_(p[0], p[3]) && _f2c54_(p[1], p[2]))
                 return false;
 
             // This checks whether the rectangle's Left/Top corner lies inside the quadrangle,
@@ -752,31 +589,31 @@ namespace GalriVia
 
             double k, b;
             LineCoefficients(p1, p[0], out k, out b);
-            if (SegmentsIntersect(p1, p[0], k, b, p[1], p[2], k2, b2) ||
-                SegmentsIntersect(p1, p[0], k, b, p[2], p[3], k3, b3)
+            if (_f2fef_(p1, p[0], k, b, p[1], p[2], k2, b2) ||
+                _f2fef_(p1, p[0], k, b, p[2], p[3], k3, b3)
                 )
                 good = true;
             if (!good)
             {
                 LineCoefficients(p1, p[1], out k, out b);
-                if (SegmentsIntersect(p1, p[1], k, b, p[2], p[3], k3, b3) ||
-                    SegmentsIntersect(p1, p[1], k, b, p[3], p[0], k4, b4)
+                if (_f2fef_(p1, p[1], k, b, p[2], p[3], k3, b3) ||
+                    _f2fef_(p1, p[1], k, b, p[3], p[0], k4, b4)
                     )
                     good = true;
             }
             if (!good)
             {
                 LineCoefficients(p1, p[2], out k, out b);
-                if (SegmentsIntersect(p1, p[2], k, b, p[0], p[1], k1, b1) ||
-                    SegmentsIntersect(p1, p[2], k, b, p[3], p[0], k4, b4)
+                if (_f2fef_(p1, p[2], k, b, p[0], p[1], k1, b1) ||
+                    _f2fef_(p1, p[2], k, b, p[3], p[0], k4, b4)
                     )
                     good = true;
             }
             if (!good)
             {
                 LineCoefficients(p1, p[3], out k, out b);
-                if (SegmentsIntersect(p1, p[3], k, b, p[0], p[1], k1, b1) ||
-                    SegmentsIntersect(p1, p[3], k, b, p[1], p[2], k2, b2)
+                if (_f2fef_(p1, p[3], k, b, p[0], p[1], k1, b1) ||
+                    _f2fef_(p1, p[3], k, b, p[1], p[2], k2, b2)
                     )
                     good = true;
             }

@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 namespace GalriVia {
 
 	// 文字コード変換
-	public static class Conv {
+	public static partial class FTConvert {
         // 言語名から文字コード取得
         public static System.Text.Encoding GetEncodingForLanguage(string lang, System.Text.Encoding Default) {
             // A language code not listed here returns the caller's Default encoding.
@@ -19,33 +19,33 @@ namespace GalriVia {
         }
 
         // 角度ユニット記号リスト {"°", "rad"}
-        public static string[] AngleUnitNames() {
+        public static string[] _f3016_() {
             return new string[] { "°", "rad" };
         }
 
         // 角度の単位かどうか
-        public static bool IsAngleUnit(string unit) {
-            // Matching is exact and case-sensitive, unlike ParseAngleUnit.
-            List<string> list = new List<string>(Conv.AngleUnitNames());
+        public static bool _f3017_(string unit) {
+            // Matching is exact and case-sensitive, unlike _f3018_.
+            List<string> list = new List<string>(FTConvert._f3016_());
             return list.Contains(unit);
         }
         // [UNITS] セクションの1行テキストからEnumに変換
-        public static _f10fc_ ParseAngleUnit(string text) {
+        public static _f25fc_ _f3018_(string text) {
             if (text != null) {
                 // Lowercasing lets "RAD" or " Rad " parse as well.
                 text = text.Trim().ToLowerInvariant();
-                if (text == "°") { return _f10fc_._e4c_; }
-                else if (text == "rad") { return _f10fc_._e4d_; }
+                if (text == "°") { return _f25fc_._ecb_; }
+                else if (text == "rad") { return _f25fc_._ecc_; }
             }
             // Null or unrecognised text asserts in debug builds only. Release builds silently fall
             // back to degrees.
             Ast.Error("°");
-            return _f10fc_._e4c_;
+            return _f25fc_._ecb_;
         }
         // Enumから文字に変換
-        public static string AngleUnitToString(_f10fc_ unit) {
-            if (unit == _f10fc_._e4c_) { return "°"; }
-            else if (unit == _f10fc_._e4d_) { return "rad"; }
+        public static string _f3019_(_f25fc_ unit) {
+            if (unit == _f25fc_._ecb_) { return "°"; }
+            else if (unit == _f25fc_._ecc_) { return "rad"; }
             else { Ast.Error("unit"); }
             return "°";
         }
@@ -53,12 +53,12 @@ namespace GalriVia {
 
 
         // 長さユニット記号リスト (m, ft を除く)
-        public static string[] LengthUnitNamesShort() {
+        public static string[] GetUnitLengthList() {
             return new string[] { "mm", "cm", "in" };
         }
 
         // 長さユニット記号リスト
-        public static string[] LengthUnitNames() {
+        public static string[] _f2ffe_() {
             return new string[] { "mm", "cm", "m", "in", "ft" };
         }
 
@@ -68,40 +68,40 @@ namespace GalriVia {
         }
 
         // サポートされている長さの単位かどうか
-        public static bool IsLengthUnit(string unit) {
+        public static bool _f2fff_(string unit) {
             // Matching is exact and case-sensitive, so "M" and "MM" are rejected here although
-            // ParseLengthUnit accepts them.
-            List<string> list = new List<string>(Conv.LengthUnitNames());
+            // GetFTUnitLength accepts them.
+            List<string> list = new List<string>(FTConvert._f2ffe_());
             return list.Contains(unit);
         }
 
         // [UNITS] セクションの1行テキストからEnumに変換
-        public static _f10fb_ ParseLengthUnit(string text) {
+        public static FTUnitLength GetFTUnitLength(string text) {
             if (text != null) {
                 text = text.Trim();
                 // Uppercase "M" is checked before lowercasing because it maps to a different enum
                 // value than "m". After ToLowerInvariant the two could no longer be told apart.
-                if (text == "M") { return _f10fb_._e4b_; }
+                if (text == "M") { return FTUnitLength.Unit_Modul; }
                 text = text.ToLowerInvariant();
-                if (text == "mm") { return _f10fb_._e46_; }
-                else if (text == "cm") { return _f10fb_._e47_; }
-                else if (text == "m") { return _f10fb_._e48_; }
-                else if (text == "in") { return _f10fb_._e49_; }
-                else if (text == "ft") { return _f10fb_._e4a_; }
+                if (text == "mm") { return FTUnitLength.Unit_mm; }
+                else if (text == "cm") { return FTUnitLength.Unit_cm; }
+                else if (text == "m") { return FTUnitLength.Unit_m; }
+                else if (text == "in") { return FTUnitLength.Unit_in; }
+                else if (text == "ft") { return FTUnitLength.Unit_ft; }
             }
             // Null or unrecognised text falls back to mm after the debug assertion.
             Ast.Error("_f6dd_");
-            return _f10fb_._e46_;
+            return FTUnitLength.Unit_mm;
         }
 
         // Enumから文字に変換
-        public static string LengthUnitToString(_f10fb_ unit) {
-            if (unit == _f10fb_._e46_) { return "mm"; }
-            else if (unit == _f10fb_._e47_) { return "cm"; }
-            else if (unit == _f10fb_._e48_) { return "m"; }
-            else if (unit == _f10fb_._e49_) { return "in"; }
-            else if (unit == _f10fb_._e4a_) { return "ft"; }
-            else if (unit == _f10fb_._e4b_) { return "M"; }
+        public static string GetUnitLengthStr(FTUnitLength unit) {
+            if (unit == FTUnitLength.Unit_mm) { return "mm"; }
+            else if (unit == FTUnitLength.Unit_cm) { return "cm"; }
+            else if (unit == FTUnitLength.Unit_m) { return "m"; }
+            else if (unit == FTUnitLength.Unit_in) { return "in"; }
+            else if (unit == FTUnitLength.Unit_ft) { return "ft"; }
+            else if (unit == FTUnitLength.Unit_Modul) { return "M"; }
             else { Ast.Error("unit"); }
             return "mm";
         }
@@ -129,63 +129,63 @@ namespace GalriVia {
 
 
         // 指定単位の値をmmに変換
-        public static double ToMillimeters(double value, _f10fb_ unit) {
-            if (unit == _f10fb_._e46_) { return value; }
-            if (unit == _f10fb_._e47_) { return value * 10.0; }
-            if (unit == _f10fb_._e48_) { return value * 100.0; }
-            if (unit == _f10fb_._e49_) { return value * 25.4; }
+        public static double _f3000_(double value, FTUnitLength unit) {
+            if (unit == FTUnitLength.Unit_mm) { return value; }
+            if (unit == FTUnitLength.Unit_cm) { return value * 10.0; }
+            if (unit == FTUnitLength.Unit_m) { return value * 100.0; }
+            if (unit == FTUnitLength.Unit_in) { return value * 25.4; }
             // One foot is 25.4 × 12 = 304.8 mm.
-            if (unit == _f10fb_._e4a_) { return value * 25.4 * 12.0; }
+            if (unit == FTUnitLength.Unit_ft) { return value * 25.4 * 12.0; }
             Ast.Error("unit");
             return value;
         }
 
         // mmの値を指定単位に変換
-        public static double FromMillimeters(double value, _f10fb_ unit) {
-            if (unit == _f10fb_._e46_) { return value; }
-            if (unit == _f10fb_._e47_) { return value / 10.0; }
-            if (unit == _f10fb_._e48_) { return value / 100.0; }
-            if (unit == _f10fb_._e49_) { return value / 25.4; }
-            if (unit == _f10fb_._e4a_) { return value / 25.4 / 12.0; }
+        public static double _f3001_(double value, FTUnitLength unit) {
+            if (unit == FTUnitLength.Unit_mm) { return value; }
+            if (unit == FTUnitLength.Unit_cm) { return value / 10.0; }
+            if (unit == FTUnitLength.Unit_m) { return value / 100.0; }
+            if (unit == FTUnitLength.Unit_in) { return value / 25.4; }
+            if (unit == FTUnitLength.Unit_ft) { return value / 25.4 / 12.0; }
             Ast.Error("unit");
             return value;
         }
 
         // 指定単位の値をインチに変換
-        public static double ToInches(double value, _f10fb_ unit) {
-            if (unit == _f10fb_._e49_) { return value; }
-            if (unit == _f10fb_._e4a_) { return value * 12.0; }
+        public static double ToInches(double value, FTUnitLength unit) {
+            if (unit == FTUnitLength.Unit_in) { return value; }
+            if (unit == FTUnitLength.Unit_ft) { return value * 12.0; }
             // Each branch divides by 25.4 mm per inch, scaled to the unit. For example, 50.8 mm /
             // 25.4 = 2 in.
-            if (unit == _f10fb_._e48_) { return value / 0.254; }
-            if (unit == _f10fb_._e47_) { return value / 2.54; }
-            if (unit == _f10fb_._e46_) { return value / 25.4; }
+            if (unit == FTUnitLength.Unit_m) { return value / 0.254; }
+            if (unit == FTUnitLength.Unit_cm) { return value / 2.54; }
+            if (unit == FTUnitLength.Unit_mm) { return value / 25.4; }
             Ast.Error("unit");
             return value;
         }
 
         // mmの値の1/4を指定単位に変換
-        public static double QuarterFromMillimeters(double value, _f10fb_ unit) {
-            if (unit == _f10fb_._e46_) { return value / 4.0; }
-            if (unit == _f10fb_._e47_) { return value / 40.0; }
-            if (unit == _f10fb_._e48_) { return value / 400.0; }
+        public static double _f3003_(double value, FTUnitLength unit) {
+            if (unit == FTUnitLength.Unit_mm) { return value / 4.0; }
+            if (unit == FTUnitLength.Unit_cm) { return value / 40.0; }
+            if (unit == FTUnitLength.Unit_m) { return value / 400.0; }
             // The value is quartered and then converted. For example, 101.6 mm gives 25.4 mm,
             // which is 1 in.
-            if (unit == _f10fb_._e49_) { return value / 4.0 / 25.4; }
-            if (unit == _f10fb_._e4a_) { return value / 4 / 25.4 / 12.0; }
+            if (unit == FTUnitLength.Unit_in) { return value / 4.0 / 25.4; }
+            if (unit == FTUnitLength.Unit_ft) { return value / 4 / 25.4 / 12.0; }
             Ast.Error("unit");
             return value;
         }
 
         // 指定単位の値の4倍をmmに変換
-        public static double QuadrupleToMillimeters(double value, _f10fb_ unit) {
-            if (unit == _f10fb_._e46_) { return value * 4.0; }
-            if (unit == _f10fb_._e47_) { return value * 40.0; }
-            if (unit == _f10fb_._e48_) { return value * 400.0; }
-            // This is the inverse of QuarterFromMillimeters. For example, 1 in × 4 × 25.4 = 101.6
+        public static double QuadrupleToMillimeters(double value, FTUnitLength unit) {
+            if (unit == FTUnitLength.Unit_mm) { return value * 4.0; }
+            if (unit == FTUnitLength.Unit_cm) { return value * 40.0; }
+            if (unit == FTUnitLength.Unit_m) { return value * 400.0; }
+            // This is the inverse of _f3003_. For example, 1 in × 4 × 25.4 = 101.6
             // mm.
-            if (unit == _f10fb_._e49_) { return value * 4.0 * 25.4; }
-            if (unit == _f10fb_._e4a_) { return value * 4 * 25.4 * 12.0; }
+            if (unit == FTUnitLength.Unit_in) { return value * 4.0 * 25.4; }
+            if (unit == FTUnitLength.Unit_ft) { return value * 4 * 25.4 * 12.0; }
             Ast.Error("unit");
             return value;
         }
@@ -350,7 +350,7 @@ namespace GalriVia {
         // 現時点のTickをusecで返す。
         public static long TickMicroseconds() {
 
-            return GalriVia.OS._cd9_._f1891_();
+            return GalriVia.OS._c1e7_._f1891_();
         }
     }
 

@@ -101,7 +101,7 @@ namespace GalriVia
 				if (_f1017_ != o._f1017_)
 					return false;
 				// Doubles and the font size are compared with the shared helper, not with ==.
-				if (!_cc1_._f1854_(_f1018_, o._f1018_))
+				if (!FTCompare._f2c54_(_f1018_, o._f1018_))
 					return false;
 				
 				if (_f101a_ && _f101b_ != o._f101b_)
@@ -128,7 +128,7 @@ namespace GalriVia
 				if (_f714_ != o._f714_)
 					return false;
 
-				if (!_cc1_._f1857_(color, o.color))
+				if (!FTCompare._f2fe3_(color, o.color))
 					return false;
 
 				// Fonts match when both are null, or when size, style and name all agree.
@@ -136,7 +136,7 @@ namespace GalriVia
 					return false;
 
 				if (font != null && o.font != null) {
-					if (!_cc1_._f1854_((double)font.Size, (double)o.font.Size))
+					if (!FTCompare._f2c54_((double)font.Size, (double)o.font.Size))
 						return false;
 					if (font.Style != o.font.Style)
 						return false;

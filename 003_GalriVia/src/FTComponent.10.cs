@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Collections.Generic;
-using LogicNP.EZShellExtensions;
 using System.Xml.Schema;
 
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using LogicNP.EZShellExtensions;
 using GalriVia;
 
 namespace GalriVia {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Drawing;
 using System.Collections.Generic;
 
-using LogicNP;
 
 namespace GalriVia
 {

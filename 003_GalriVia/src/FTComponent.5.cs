@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using LogicNP.EZShellExtensions;
 namespace GalriVia
 {
 	public partial class FTComponent : _c84_, IEnumerable

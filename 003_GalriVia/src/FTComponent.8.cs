@@ -4,7 +4,7 @@ using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using System.Collections;
 using System.Collections.Generic;
-using CUtilities = FTLib.Utilities;
+using CUtilities = GalriVia.Utilities;
 
 namespace GalriVia
 {

@@ -5,27 +5,52 @@ using System.Drawing;
 
 namespace GalriVia 
 {
+	public delegate void SetStatusTextDelegate(string text);
+
 	// connector(virtual connection) of component
-	public class FTConnector : FTShape
+	public partial class FTConnector : FTObject
 	{
 		public const double SameOriginTolerance = 1d;
 
-		public FTShape.ConnectorType connector_type; // type as specified in circuit editor
-		public Visio_Connector_Info info;
+		public _c297_ _f1d68_; // type as specified in circuit editor
+		public _c144_ _f2b19_;
 		public FTLine line;
 		public FTConnector connection;
 		public FTComponent component;
 		public FTComponent parent_component;
 		public PosCalc calc;
-		public FTComponent.SymbolDef.LayerDef layer;
+		public FTComponent.ComponentGraphics._c12c_ layer;
 		public string name;
 		public string label;
 		public string designation;
 		private string fake_designation;
-		public string MoGateMapping;
+		public string _f2b21_;
+		public FTComponent _f2b1b_;
+		public _f2b1c_ _f2b1d_;
+		public bool _f2b1e_;
+		public bool _f2b06_;
+		public bool _f2b09_;
+		public bool _f2b0a_;
+		public bool _f2b0b_;
+		public bool _f2b23_;
+		public List<FTComponent.ComponentAttribute> _f2ae9_;
+		public _c166_._c167_._c194_[] Parameter;
+
+		// fitting plugged into the connector (blind plug, silencers, exhaust)
+		public enum _f2b1c_
+		{
+			None,
+			_e18f_,
+			_e190_,
+			_e191_,
+			Silencer,
+			_e192_,
+			_e193_,
+			_e194_,
+		}
 
 		// contains information about connectors that have explicitly been declared in the macro
-		public class Visio_Connector_Info
+		public class _c144_
 		{
 			public string name;
 			public string description;
@@ -35,10 +60,20 @@ namespace GalriVia
 			public long y;
 			public long angle;
 			public string user_type;
+			public bool _f2b01_;
+			public long _f2b02_;
+			public long _f2b03_;
+			public bool _f2b04_;
+			public bool _f2b05_;
+			public long _f82_;
+			public string _f85_;
+			public string _f8e2_;
+			public bool _f2431_;
+			public string primitive_symbolic;
 
-			public Visio_Connector_Info Clone()
+			public _c144_ Clone()
 			{
-				var o = (Visio_Connector_Info)MemberwiseClone();
+				var o = (_c144_)MemberwiseClone();
 				return o;
 			}
 
@@ -67,51 +102,69 @@ namespace GalriVia
 			Locked,
 		}
 
-		public class Selection
+		public class _c145_
 		{
 			// relative position of the connector to its origin
-			public PointD ofs;
-			public SizeD extent; // size of outer rect
+			public PointD _f2b0c_;
+			public PointD _f2b0d_;
+			public _f2b0e_ _f2b0f_;
+			public _s19_ extent; // size of outer rect
 			public int Layer;
-			public State state, previous_state;
+			public State state, _f266f_;
 
-			int pstate; // combination of States flags
-			public bool CheckState(States state)
+			int pstate; // combination of _f2670_ flags
+			public bool _f267b_(_f2670_ state)
 			{
 				// True only when all the bits of the given flag are set.
 				return (pstate & (int)state) == (int)state;
 			}
-			public bool CheckState(States[] states)
+			public bool _f267b_(_f2670_[] states)
 			{
-				foreach (States state in states)
+				foreach (_f2670_ state in states)
 				{
-					if (CheckState(state))
+					if (_f267b_(state))
 					{
 						return true;
 					}
 				}
 				return false;
 			}
-			public void AddState(States state)
+			public void _f267c_(_f2670_ state)
 			{
 				pstate |= (int)state;
 			}
-			public void RemoveState(States state)
+			public void _f267d_(_f2670_ state)
 			{
 				pstate &= ~(int)state;
 			}
-			public void ClearStates()
+			public void _f267f_()
 			{
 				pstate = 0;
 			}
-			public Selection Clone()
+			public void _f267e_(int mask)
 			{
-				return (Selection)this.MemberwiseClone();
+				pstate &= mask;
+			}
+			// flags that can be repaired automatically; none for connectors
+			public static int _f2671_ = 0;
+			public bool _f267a_
+			{
+				get
+				{
+					// An empty state counts as false, otherwise every set flag must lie in the mask.
+					if (pstate == 0)
+						return false;
+					return (pstate & _f2671_) == pstate;
+				}
+			}
+			public _c145_ Clone()
+			{
+				return (_c145_)this.MemberwiseClone();
 			}
 
 			public bool visible = true;
 
-			public Selection()
+			public _c145_()
 			{
 			}
 
@@ -124,17 +177,33 @@ namespace GalriVia
 			}
 
 			// additional states
-			public enum States
+			public enum _f2670_
 			{
 				None = 0,
 				Open = 1, // not connected to anything
-				Intersect = 2, // connector is at the same location as another connector
+				ConIntersect = 2, // connector is at the same location as another connector
 				Flagged = 4, // used to mark connectors in macros that don't know about all types of connectors
 				DoubleIds = 8, // connector may represent multiple symbols in the database
+				_f2fef_ = 0x10,
+				AnimatedHighlighted = 0x20,
+				GrafcetConnection = 0x40,
+				IncompatibleConnection = 0x80,
+				OpenDigital = 0x100,
+				OpenElectric = 0x200,
+				OpenHydraulic = 0x400,
+				OpenPneumatic = 0x800,
+			}
+
+			// direction of flow through the connector
+			public enum _f2b0e_
+			{
+				None,
+				In,
+				Out,
 			}
 		}
 
-		public void RegisterIds(Hashtable ids, FTCircuit containing_circ)
+		public void _f2133_(Hashtable ids, FTCircuit containing_circ)
 		{
 			// The negated ID maps to the containing circuit, so the IDs must be positive and
 			// unique in the table. Duplicate keys throw.
@@ -142,13 +211,13 @@ namespace GalriVia
 			ids.Add(-ID, containing_circ);
 			if (line != null)
 			{
-				line.RegisterIds(ids, containing_circ);
+				line._f2133_(ids, containing_circ);
 			}
 		}
 
-		public void Select()
+		public void SelectObject()
 		{
-			selection.state = Selection.State.Selected;
+			GraphProps.state = _c145_.State.Selected;
 		}
 
 		public string EffectiveDesignation
@@ -167,27 +236,27 @@ namespace GalriVia
 			}
 		}
 
-		public Selection selection = new Selection();
+		public _c145_ GraphProps = new _c145_();
 
-		public FTConnector(FTShape.ConnectorType type)
+		public FTConnector(_c297_ type)
 		{
-			this.type = FTShape.Type.Connector;
-			connector_type = type;
-			selection.extent = new SizeD(10, 10);
+			_f26c6_ = ObjectType.Connector;
+			_f1d68_ = type;
+			GraphProps.extent = new _s19_(10, 10);
 		}
 
-		public bool IsGate
+		public bool _f2b24_
 		{
 			get
 			{
 				// only consider free connectors (not connected to a line) and those that are visible
 				return	this.connection == null &&
 						calc == PosCalc.None &&
-						selection.visible;
+						GraphProps.visible;
 			}
 		}
 		// returns a list of all connectors that are at the same origin the connector
-		public List<FTConnector> GetEquivalentConnectors(FTCircuit.ShapeList<FTComponent> comps)
+		public List<FTConnector> _f2b28_(FTCircuit._cee_<FTComponent> comps)
 		{
 			List<FTConnector> cons_at_same_position = null;
 			foreach (FTComponent comp in comps)
@@ -199,7 +268,7 @@ namespace GalriVia
 					{
 						// Connectors count as equivalent when their origins are less than 1 unit
 						// apart. Connectors on the same component are ignored.
-						if (Global.GetDistance(this.Origin, other_con.Origin) < 1d)
+						if (FTCompare._f2fec_(this.Origin, other_con.Origin) < 1d)
 						{
 							if (cons_at_same_position == null)
 							{
@@ -213,15 +282,71 @@ namespace GalriVia
 			// Returns null, not an empty list, when no other connector matches.
 			return cons_at_same_position;
 		}
+		// as above, with the owners and origins of all connectors worked out beforehand
+		public List<FTConnector> _f2b28_(Dictionary<FTConnector, FTComponent> owners, Dictionary<FTConnector, PointD> origins)
+		{
+			List<FTConnector> cons_at_same_position = null;
+			PointD origin = origins[this];
+			foreach (KeyValuePair<FTConnector, FTComponent> other in owners)
+			{
+				if (other.Value != component && FTCompare._f2fec_(origin, origins[other.Key]) < 1d)
+				{
+					if (cons_at_same_position == null)
+					{
+						cons_at_same_position = new List<FTConnector>();
+					}
+					cons_at_same_position.Add(other.Key);
+				}
+			}
+			return cons_at_same_position;
+		}
+		public FTComponent _f2b2d_(Dictionary<FTConnector, FTComponent> owners, Dictionary<FTConnector, PointD> origins)
+		{
+			if (this.connection != null)
+			{
+				return null;
+			}
+			List<FTConnector> equiv_cons = _f2b28_(owners, origins);
+			if (equiv_cons == null || equiv_cons.Count != 1)
+			{
+				return null;
+			}
+			FTComponent other_comp = owners[equiv_cons[0]];
+			if (other_comp.GroupParent != this.component.GroupParent)
+			{
+				return null;
+			}
+			int parent_count = 0;
+			for (FTComponent group = other_comp.GroupParent; group != null; group = group.GroupParent)
+				parent_count++;
+			if (parent_count != 1)
+			{
+				return null;
+			}
+			return other_comp;
+		}
+		// true when a connector of another component lies on this one
+		public bool _f2a6a_(FTCircuit._cee_<FTComponent> comps)
+		{
+			return _f2b28_(comps) != null;
+		}
+		public _c166_._c167_._c194_ _f9bb_(string name)
+		{
+			if (Parameter != null)
+				foreach (_c166_._c167_._c194_ param in Parameter)
+					if (param.name == name)
+						return param;
+			return null;
+		}
 		public bool CompareConnector(FTConnector other_con)
 		{
-			return Global.GetDistance(this.Origin, other_con.Origin) < 1d;
+			return FTCompare._f2fec_(this.Origin, other_con.Origin) < 1d;
 		}
 		/// <summary>
 		/// Returns the line point next to the connector, skipping a point that coincides with the
 		/// component centre. Any failure falls back to the centre.
 		/// </summary>
-		public PointD GetRelevantConnectedPoint()
+		public PointD _f2b2a_()
 		{
 			try
 			{
@@ -229,28 +354,28 @@ namespace GalriVia
 				if (this.connection == null)
 				{
 					// for open lines, return the center of the component
-					return this.component.selection.center;
+					return this.component.GraphProps.center;
 				}
 				else
 				{
 					PointD rel_point;
 					if (this.line != null)
 					{
-						rel_point = this.line.AbsolutePoint(1);
-						if (Global.Pequ(this.component.selection.center, rel_point) && this.line.selection.point.Count > 2)
+						rel_point = this.line._f2691_(1);
+						if (FTCompare._f2c54_(this.component.GraphProps.center, rel_point) && this.line.GraphProps.point.Count > 2)
 						{
-							rel_point = this.line.AbsolutePoint(2);
+							rel_point = this.line._f2691_(2);
 						}
 					}
 					else
 					{
 						// Incoming lines are read from the far end. The point before the last one
 						// is the one adjacent to this connector.
-						int cpoints = this.connection.line.selection.point.Count - 1;
-						rel_point = this.connection.line.AbsolutePoint(cpoints - 1);
-						if (Global.Pequ(this.component.selection.center, rel_point) && cpoints > 1)
+						int cpoints = this.connection.line.GraphProps.point.Count - 1;
+						rel_point = this.connection.line._f2691_(cpoints - 1);
+						if (FTCompare._f2c54_(this.component.GraphProps.center, rel_point) && cpoints > 1)
 						{
-							rel_point = this.connection.line.AbsolutePoint(cpoints - 2);
+							rel_point = this.connection.line._f2691_(cpoints - 2);
 						}
 					}
 					return rel_point;
@@ -259,13 +384,13 @@ namespace GalriVia
 			catch
 			{
 			}
-			return this.component.selection.center;
+			return this.component.GraphProps.center;
 		}
 		/// <summary>
 		/// Returns keypad-style codes: 4 for left, 6 for right, 8 for up, 2 for down, and 5 for
 		/// unconnected or undecided. Horizontal offset wins over vertical.
 		/// </summary>
-		public int GetDirection()
+		public int _f2b2c_()
 		{
 			try
 			{
@@ -276,9 +401,9 @@ namespace GalriVia
 				}
 				else
 				{
-					int comp_center_x = (int)Math.Round(this.component.selection.center.X);
-					int comp_center_y = (int)Math.Round(this.component.selection.center.Y);
-					PointD p = this.GetRelevantConnectedPoint();
+					int comp_center_x = (int)Math.Round(this.component.GraphProps.center.X);
+					int comp_center_y = (int)Math.Round(this.component.GraphProps.center.Y);
+					PointD p = this._f2b2a_();
 					int rel_x = (int)Math.Round(p.X);
 					int rel_y = (int)Math.Round(p.Y);
 					if (rel_x < comp_center_x) //left
@@ -296,14 +421,14 @@ namespace GalriVia
 			}
 			return 5;
 		}
-		public FTComponent GetFirstComponentForMultigate(FTCircuit.ShapeList<FTComponent> component_list)
+		public FTComponent _f2b2d_(FTCircuit._cee_<FTComponent> component_list)
 		{
 			if (this.connection != null)
 			{
 				return null;
 			}
 
-			List<FTConnector> equiv_cons = GetEquivalentConnectors(component_list);
+			List<FTConnector> equiv_cons = _f2b28_(component_list);
 			// Gives null unless exactly one connector of another component shares this position.
 			if (equiv_cons == null || equiv_cons.Count != 1)
 			{
@@ -311,25 +436,28 @@ namespace GalriVia
 				return null;
 			}
 			FTConnector cons_ins = equiv_cons[0];
-			if (cons_ins.component.PredComp != this.component.PredComp)
+			if (cons_ins.component.GroupParent != this.component.GroupParent)
 			{
 				// must belong to the same group
 				return null;
 			}
-			if (cons_ins.component.ParentCount != 1)
+			int parent_count = 0;
+			for (FTComponent group = cons_ins.component.GroupParent; group != null; group = group.GroupParent)
+				parent_count++;
+			if (parent_count != 1)
 			{
 				return null;
 			}
 			return cons_ins.component;
 		}
 
-		public void ConnectTerminalconnector(FTCircuit.ShapeList<FTComponent> new_comps, FTComponent term, Pos pos)
+		public void _f2b2f_(FTCircuit._cee_<FTComponent> new_comps, FTComponent term, Pos pos)
 		{
 			FTComponent comp = this.component; // the symbol component
-			double rot = comp.selection.rotation;
+			double rot = comp.GraphProps.rotation;
 			Pos term_side = pos;
-			FTConnector term_connector = term.GetReferenceConnector();
-			Pos current_symbol_connector_side = term_connector.DetermineDirectionWithoutRotation(false);
+			FTConnector term_connector = term._f2af3_();
+			Pos current_symbol_connector_side = term_connector._f2b40_(false);
 			// Rotates the terminal so its reference connector faces the given side. The side is
 			// measured unrotated and the rotation adds to the symbol's own rotation.
 			if (term_side == Pos.Top)
@@ -381,36 +509,36 @@ namespace GalriVia
 			// against a null connector.
 			if (term_connector != null)
 			{
-				PointD pt = term_connector.selection.ofs;
-				double width = pt.X * comp.selection.scale_x; // can be negative
-				double height = pt.Y * comp.selection.scale_y; // can be negative;
-				double buf_x = FTShape.AdjustBuffer(1, rot, width, height);
-				double buf_y = FTShape.AdjustBuffer(0, rot, width, height);
-				term.selection.scale_x = comp.selection.scale_x;
-				term.selection.scale_y = comp.selection.scale_y;
+				PointD pt = term_connector.GraphProps._f2b0c_;
+				double width = pt.X * comp.GraphProps._f0_; // can be negative
+				double height = pt.Y * comp.GraphProps._f1_; // can be negative;
+				double buf_x = _f26ca_(1, rot, width, height);
+				double buf_y = _f26ca_(0, rot, width, height);
+				term.GraphProps._f0_ = comp.GraphProps._f0_;
+				term.GraphProps._f1_ = comp.GraphProps._f1_;
 				// place the terminal so that its reference connector lies on this connector
-				term.selection.origin = this.Origin +
-						new SizeD(-buf_x - term.selection.extent.Width / 2 + 5, -buf_y - term.selection.extent.Height / 2 + 5);
+				term.GraphProps.origin = this.Origin +
+						new _s19_(-buf_x - term.GraphProps.extent.Width / 2 + 5, -buf_y - term.GraphProps.extent.Height / 2 + 5);
 			}
 
-			term.selection.rotation = rot;
+			term.GraphProps.rotation = rot;
 			new_comps.Add(term);
 
 			// If the symbol has no group yet, one is created that holds the symbol. The terminal
 			// then joins that group.
-			FTComponent parent_comp = comp.PredComp;
+			FTComponent parent_comp = comp.GroupParent;
 			if (parent_comp == null)
 			{
-				parent_comp = new FTComponent(FTShape.Type.GateGroup);
-				parent_comp.selection.layer = comp.selection.layer;
+				parent_comp = new FTComponent(ObjectType._e134_);
+				parent_comp.GraphProps.layer = comp.GraphProps.layer;
 				new_comps.Add(parent_comp);
-				comp.PredComp = parent_comp;
-				parent_comp.Children = new FTCircuit.ShapeList<FTComponent>(2, new_comps.All);
-				parent_comp.Children.Add(comp);
+				comp.GroupParent = parent_comp;
+				parent_comp._f2a35_ = new FTCircuit._cee_<FTComponent>(2, new_comps._f1ddc_);
+				parent_comp._f2a35_.Add(comp);
 			}
-			term.PredComp = parent_comp;
-			parent_comp.Children.Add(term);
-			parent_comp.UpdateInternal();
+			term.GroupParent = parent_comp;
+			parent_comp._f2a35_.Add(term);
+			parent_comp._f2a61_();
 		}
 		
 		public void DrawCrossMarker(Graphics g, Pen pen, double rotation, double onc, double omc, double scale, PointF shift)
@@ -428,11 +556,11 @@ namespace GalriVia
 			p3 = new PointD(x - 4 * scale, y + 5 * scale);
 			p4 = new PointD(x + 4 * scale, y + 5 * scale);
 			//Rotation
-			if (!Global.IsZero(rotation) || !Global.Pequ(onc, 1.0) || !Global.Pequ(omc, 1.0))
+			if (!FTCompare.IsZero(rotation) || !FTCompare._f2c54_(onc, 1.0) || !FTCompare._f2c54_(omc, 1.0))
 			{
-				p2.RotateAt(p1, rotation, onc, omc);
-				p3.RotateAt(p1, rotation, onc, omc);
-				p4.RotateAt(p1, rotation, onc, omc);
+				p2._f24e3_(p1, rotation, onc, omc);
+				p3._f24e3_(p1, rotation, onc, omc);
+				p4._f24e3_(p1, rotation, onc, omc);
 			}
 			else
 			{
@@ -440,8 +568,8 @@ namespace GalriVia
 				p3.RotateAt(p1, rotation); 
 				p4.RotateAt(p1, rotation);
 			}
-			FTComponent.SymbolDef.LayerDef.Painter.DrawLine(g, pen, p1, p2);
-			FTComponent.SymbolDef.LayerDef.Painter.DrawLine(g, pen, p3, p4);
+			g.DrawLine(pen, p1._f24e2_(), p2._f24e2_());
+			g.DrawLine(pen, p3._f24e2_(), p4._f24e2_());
 		}
 		public void DrawArrowMarker(Graphics g, Pen pen, double rotation, double onc, double omc, double scale, PointF shift)
 		{
@@ -455,11 +583,11 @@ namespace GalriVia
 			p2 = new PointD(x - 5 * scale, y);
 			p3 = new PointD(x + 5 * scale, y);
 			p4 = new PointD(x, y + 8 * scale);
-			if (!Global.IsZero(rotation) || !Global.Pequ(onc, 1.0) || !Global.Pequ(omc, 1.0))
+			if (!FTCompare.IsZero(rotation) || !FTCompare._f2c54_(onc, 1.0) || !FTCompare._f2c54_(omc, 1.0))
 			{
-				p2.RotateAt(p1, rotation, onc, omc);
-				p3.RotateAt(p1, rotation, onc, omc);
-				p4.RotateAt(p1, rotation, onc, omc);
+				p2._f24e3_(p1, rotation, onc, omc);
+				p3._f24e3_(p1, rotation, onc, omc);
+				p4._f24e3_(p1, rotation, onc, omc);
 			}
 			else
 			{
@@ -467,9 +595,9 @@ namespace GalriVia
 				p3.RotateAt(p1, rotation);
 				p4.RotateAt(p1, rotation); 
 			}
-			FTComponent.SymbolDef.LayerDef.Painter.DrawLine(g, pen, p2, p3);
-			FTComponent.SymbolDef.LayerDef.Painter.DrawLine(g, pen, p3, p4);
-			FTComponent.SymbolDef.LayerDef.Painter.DrawLine(g, pen, p4, p2);
+			g.DrawLine(pen, p2._f24e2_(), p3._f24e2_());
+			g.DrawLine(pen, p3._f24e2_(), p4._f24e2_());
+			g.DrawLine(pen, p4._f24e2_(), p2._f24e2_());
 		}
 		public void DrawNegatedArrowMarker(Graphics g, Pen pen, double rotation, double onc, double omc, double scale, PointF shift)
 		{
@@ -494,21 +622,21 @@ namespace GalriVia
 			p13 = new PointD(x + 1.5 * scale, y + 12 * scale);
 			PointD p14;
 			p14 = new PointD(x, y + 14.5 * scale);
-			if (!Global.IsZero(rotation) || !Global.Pequ(onc, 1.0) || !Global.Pequ(omc, 1.0))
+			if (!FTCompare.IsZero(rotation) || !FTCompare._f2c54_(onc, 1.0) || !FTCompare._f2c54_(omc, 1.0))
 			{
-				p2.RotateAt(p1, rotation, onc, omc);
-				p3.RotateAt(p1, rotation, onc, omc);
-				p4.RotateAt(p1, rotation, onc, omc);
-				p5.RotateAt(p1, rotation, onc, omc);
-				p6.RotateAt(p1, rotation, onc, omc);
-				p7.RotateAt(p1, rotation, onc, omc);
-				p8.RotateAt(p1, rotation, onc, omc);
-				p9.RotateAt(p1, rotation, onc, omc);
-				p10.RotateAt(p1, rotation, onc, omc);
-				p11.RotateAt(p1, rotation, onc, omc);
-				p12.RotateAt(p1, rotation, onc, omc);
-				p13.RotateAt(p1, rotation, onc, omc);
-				p14.RotateAt(p1, rotation, onc, omc);
+				p2._f24e3_(p1, rotation, onc, omc);
+				p3._f24e3_(p1, rotation, onc, omc);
+				p4._f24e3_(p1, rotation, onc, omc);
+				p5._f24e3_(p1, rotation, onc, omc);
+				p6._f24e3_(p1, rotation, onc, omc);
+				p7._f24e3_(p1, rotation, onc, omc);
+				p8._f24e3_(p1, rotation, onc, omc);
+				p9._f24e3_(p1, rotation, onc, omc);
+				p10._f24e3_(p1, rotation, onc, omc);
+				p11._f24e3_(p1, rotation, onc, omc);
+				p12._f24e3_(p1, rotation, onc, omc);
+				p13._f24e3_(p1, rotation, onc, omc);
+				p14._f24e3_(p1, rotation, onc, omc);
 			}
 			else
 			{
@@ -526,15 +654,15 @@ namespace GalriVia
 				p13.RotateAt(p1, rotation);
 				p14.RotateAt(p1, rotation);
 			}
-			FTComponent.SymbolDef.LayerDef.Painter.DrawLine(g, pen, p2, p3);
-			FTComponent.SymbolDef.LayerDef.Painter.DrawLine(g, pen, p2, p4);
-			FTComponent.SymbolDef.LayerDef.Painter.DrawLine(g, pen, p3, p5);
-			FTComponent.SymbolDef.LayerDef.Painter.DrawLine(g, pen, p4, p5);
-			FTComponent.SymbolDef.LayerDef.Painter.DrawLine(g, pen, p6, p7);
-			FTComponent.SymbolDef.LayerDef.Painter.DrawLine(g, pen, p8, p9);
-			FTComponent.SymbolDef.LayerDef.Painter.DrawLine(g, pen, p10, p11);
-			FTComponent.SymbolDef.LayerDef.Painter.DrawLine(g, pen, p12, p14);
-			FTComponent.SymbolDef.LayerDef.Painter.DrawLine(g, pen, p13, p14);
+			g.DrawLine(pen, p2._f24e2_(), p3._f24e2_());
+			g.DrawLine(pen, p2._f24e2_(), p4._f24e2_());
+			g.DrawLine(pen, p3._f24e2_(), p5._f24e2_());
+			g.DrawLine(pen, p4._f24e2_(), p5._f24e2_());
+			g.DrawLine(pen, p6._f24e2_(), p7._f24e2_());
+			g.DrawLine(pen, p8._f24e2_(), p9._f24e2_());
+			g.DrawLine(pen, p10._f24e2_(), p11._f24e2_());
+			g.DrawLine(pen, p12._f24e2_(), p14._f24e2_());
+			g.DrawLine(pen, p13._f24e2_(), p14._f24e2_());
 		}
 
 		public void Draw(Graphics g, double scale, PointF shift)
@@ -542,7 +670,7 @@ namespace GalriVia
 		}
 
 		/// <summary>
-		/// The clone shares no links. The two objects point at each other through clone_partner so
+		/// The clone shares no links. The two objects point at each other through _f26c4_ so
 		/// references can be remapped.
 		/// </summary>
 		public FTConnector Clone(bool new_id)
@@ -550,16 +678,16 @@ namespace GalriVia
 			// create flat copy
 			FTConnector o = (FTConnector)this.MemberwiseClone();
 			if (new_id)
-				o.ID = IdGenerator.NextId;
+				o.ID = SharedResources._f25c1_;
 
 			//  create deep copies
-			o.selection = this.selection.Clone();
-			if (this.info != null)
+			o.GraphProps = this.GraphProps.Clone();
+			if (this._f2b19_ != null)
 			{
-				o.info = this.info.Clone();
+				o._f2b19_ = this._f2b19_.Clone();
 			}
-			clone_partner = o;
-			o.clone_partner = this;
+			_f26c4_ = o;
+			o._f26c4_ = this;
 
 			// set other references to null
 			o.line = null;
@@ -576,18 +704,18 @@ namespace GalriVia
 		/// component scale and rotation. The result is measured from the centre of the component
 		/// bounds, minus 5 for the connector rectangle.
 		/// </summary>
-		public PointD CalcAbsolutePosition(double comp_rotation, double l_rot, double comp_scale_x, double comp_scale_y, double l_scale_x, double l_scale_y, double l_ref_x, double l_ref_y, Rect comp_bounds)
+		public PointD CalcAbsolutePosition(double comp_rotation, double l_rot, double comp_scale_x, double comp_scale_y, double l_scale_x, double l_scale_y, double l_ref_x, double l_ref_y, RectangleD comp_bounds)
 		{
-			double x = selection.ofs.X * l_scale_x;
-			double y = selection.ofs.Y * l_scale_y;
-			double buf_x = AdjustBuffer(1, l_rot, x, y);
-			double buf_y = AdjustBuffer(0, l_rot, x, y);
+			double x = GraphProps._f2b0c_.X * l_scale_x;
+			double y = GraphProps._f2b0c_.Y * l_scale_y;
+			double buf_x = _f26ca_(1, l_rot, x, y);
+			double buf_y = _f26ca_(0, l_rot, x, y);
 
 			double scaledXOffset = (buf_x + l_ref_x) * comp_scale_x;
 			double scaledYOffset = (buf_y + l_ref_y) * comp_scale_y;
 
-			double newX = AdjustBuffer(1, comp_rotation, scaledXOffset, scaledYOffset);
-			double newY = AdjustBuffer(0, comp_rotation, scaledXOffset, scaledYOffset);
+			double newX = _f26ca_(1, comp_rotation, scaledXOffset, scaledYOffset);
+			double newY = _f26ca_(0, comp_rotation, scaledXOffset, scaledYOffset);
 
 			return new PointD(comp_bounds.X + comp_bounds.Width / 2 + newX - 5, comp_bounds.Y + comp_bounds.Height / 2 + newY - 5);
 		}
@@ -595,25 +723,25 @@ namespace GalriVia
 		{
 			get
 			{
-				return CalcAbsolutePosition(component.selection.rotation, layer.rotation, component.selection.scale_x, component.selection.scale_y, layer.scale_x, layer.scale_y, layer.reference_x, layer.reference_y, component.selection.GetBoundaries());
+				return CalcAbsolutePosition(component.GraphProps.rotation, layer.rotation, component.GraphProps._f0_, component.GraphProps._f1_, layer._f0_, layer._f1_, layer.reference_x, layer.reference_y, component.GraphProps._f2767_());
 			}
 		}
 		public PointD Center
 		{
 			get
 			{
-				PointD p = CalcAbsolutePosition(component.selection.rotation, layer.rotation, component.selection.scale_x, component.selection.scale_y, layer.scale_x, layer.scale_y, layer.reference_x, layer.reference_y, component.selection.GetBoundaries());
-				p.Offset(selection.extent.Width / 2, selection.extent.Height / 2);
+				PointD p = CalcAbsolutePosition(component.GraphProps.rotation, layer.rotation, component.GraphProps._f0_, component.GraphProps._f1_, layer._f0_, layer._f1_, layer.reference_x, layer.reference_y, component.GraphProps._f2767_());
+				p.Offset(GraphProps.extent.Width / 2, GraphProps.extent.Height / 2);
 				return p;
 			}
 		}
-		public PointD Origin_BeforeMove
+		public PointD _f2b37_
 		{
 			get
 			{
 				// Uses the pre-move rotation, scale, reference and bounds, so this gives where the
 				// connector was before the current move.
-				return CalcAbsolutePosition(component.selection.old_rotation, layer.rotation, component.selection.old_scale_x, component.selection.old_scale_y, layer.scale_x, layer.scale_y, layer.reference_x_before_move, layer.reference_y_before_move, component.selection.GetBoundariesBeforeMove(0, 0, 1));
+				return CalcAbsolutePosition(component.GraphProps._f2731_, layer.rotation, component.GraphProps._f272e_, component.GraphProps._f272f_, layer._f0_, layer._f1_, layer._f2886_, layer.reference_y_before_move, component.GraphProps._f2769_(0, 0, 1));
 			}
 		}
 		#endregion
@@ -621,21 +749,21 @@ namespace GalriVia
 		public Pos DetermineDirection(bool exact_edge, bool consider_macro_parent)
 		{
 			// Simple gates and component pins always report Center.
-			if (component.type == FTShape.Type.SimpleGate ||
-				component.type == FTShape.Type.Comppin)
+			if (component._f26c6_ == ObjectType.LineEnd ||
+				component._f26c6_ == ObjectType.Triconnector)
 				return Pos.Center;
 
-			Rect parent_rect = component.selection.DetermineBoundaries();
+			RectangleD parent_rect = component.GraphProps.GetRealExtent();
 			PointD origin = Origin;
 
 			// When determining the dock of a virtual connector the outer boundaries of the macro parent
 			// are used rather than the boundaries of the symbol.
 			origin.Offset(new PointD(5, 5)); // the rectangle of an FTComponent starts at its centre
 
-			if (consider_macro_parent && component.HasMacroParent)
+			if (consider_macro_parent && component.GroupParent != null)
 			{
-				FTComponent macro_parent = component.GetMacroParent();
-				parent_rect = macro_parent.selection.DetermineBoundaries();
+				FTComponent macro_parent = component._f2a52_();
+				parent_rect = macro_parent.GraphProps.GetRealExtent();
 			}
 
 			double size_x1 = Math.Abs(origin.X - parent_rect.Left);
@@ -673,7 +801,7 @@ namespace GalriVia
 			if (top) return Pos.Top;
 			return Pos.Bottom;
 		}
-		public Pos DetermineDirection() //for dock_preference
+		public Pos _f2b38_() //for dock_preference
 		{
 			return DetermineDirection(false, true);
 		}
@@ -681,22 +809,22 @@ namespace GalriVia
 		/// Temporarily resets the rotation and scale to the identity. Restoring them is not
 		/// protected by try/finally, so an exception leaves them changed.
 		/// </summary>
-		public Pos DetermineDirectionWithoutRotation(bool consider_macro_parent)
+		public Pos _f2b40_(bool consider_macro_parent)
 		{
-			double rot = component.selection.rotation;
-			double scale_x =  component.selection.scale_x;
-			double scale_y = component.selection.scale_y;
-			component.selection.rotation = 0;
-			component.selection.scale_x = 1;
-			component.selection.scale_y = 1;
+			double rot = component.GraphProps.rotation;
+			double scale_x =  component.GraphProps._f0_;
+			double scale_y = component.GraphProps._f1_;
+			component.GraphProps.rotation = 0;
+			component.GraphProps._f0_ = 1;
+			component.GraphProps._f1_ = 1;
 			Pos dir = DetermineDirection(false, consider_macro_parent);
-			component.selection.rotation = rot;
-			component.selection.scale_x = scale_x;
-			component.selection.scale_y = scale_y;
+			component.GraphProps.rotation = rot;
+			component.GraphProps._f0_ = scale_x;
+			component.GraphProps._f1_ = scale_y;
 			return dir;
 		}
 		// disconnect connector from component
-		public bool DeleteConnector()
+		public bool _f2b41_()
 		{
 			// Clears both ends of the link. Returns false if nothing was connected.
 			if (connection != null)
@@ -721,9 +849,9 @@ namespace GalriVia
 			// judged by its first segment. Incoming lines are judged by their last segment.
 			foreach (FTConnector con in (IEnumerable)component)
 			{
-				if (con.line != null && con.line.selection.point != null && con.line.selection.point.Count > 1)
+				if (con.line != null && con.line.GraphProps.point != null && con.line.GraphProps.point.Count > 1)
 				{
-					if (Global.Pequ(con.line.Point(0).X, con.line.Point(1).X))
+					if (FTCompare._f2c54_(con.line.Point(0).X, con.line.Point(1).X))
 					{
 						// "vertical"
 						if (con.line.Point(0).Y > con.line.Point(1).Y)
@@ -752,12 +880,12 @@ namespace GalriVia
 				{
 					// for mixed gates, the connector that is connected may be on the other component
 					FTConnector other_con = con.connection;
-					if (other_con != null && other_con.line != null && other_con.line.selection.point != null && other_con.line.selection.point.Count > 1)
+					if (other_con != null && other_con.line != null && other_con.line.GraphProps.point != null && other_con.line.GraphProps.point.Count > 1)
 					{
-						if (Global.Pequ(other_con.line.Point(other_con.line.selection.point.Count - 1).X, other_con.line.Point(other_con.line.selection.point.Count - 2).X))
+						if (FTCompare._f2c54_(other_con.line.Point(other_con.line.GraphProps.point.Count - 1).X, other_con.line.Point(other_con.line.GraphProps.point.Count - 2).X))
 						{
 							// "vertical"
-							if (other_con.line.Point(other_con.line.selection.point.Count - 2).Y < other_con.line.Point(other_con.line.selection.point.Count - 1).Y)
+							if (other_con.line.Point(other_con.line.GraphProps.point.Count - 2).Y < other_con.line.Point(other_con.line.GraphProps.point.Count - 1).Y)
 							{
 								top_is_free = false;
 							}
@@ -769,7 +897,7 @@ namespace GalriVia
 						else
 						{
 							// "horizontal"
-							if (other_con.line.Point(other_con.line.selection.point.Count - 2).X < other_con.line.Point(other_con.line.selection.point.Count - 1).X)
+							if (other_con.line.Point(other_con.line.GraphProps.point.Count - 2).X < other_con.line.Point(other_con.line.GraphProps.point.Count - 1).X)
 							{
 								left_is_free = false;
 							}
@@ -784,7 +912,7 @@ namespace GalriVia
 		}
 
 		// connect connector with drop_con
-		public bool AttachLine(SetStatusTextDelegate set_status_text_method, FTCircuit circ, FTConnector drop_con, bool drop_preview, FTLine drop_line, int sindex1, FTLine drop_line_con, int sindex2, Color color, double thickness, LineStyle style, int layer, double extra_dist_grid)
+		public bool Connect(SetStatusTextDelegate set_status_text_method, FTCircuit circ, FTConnector drop_con, bool drop_preview, FTLine drop_line, int sindex1, FTLine drop_line_con, int sindex2, Color color, double thickness, LineStyle style, _f2e9c_ cap_start, _f2e9c_ cap_end, int layer, double extra_dist_grid)
 		{
 			// true when the direct route is too poor and a detour is drawn instead
 			bool use_detour = false;
@@ -799,12 +927,12 @@ namespace GalriVia
 			if (this.connection == null &&
 				drop_con != null && 
 				this != drop_con && 
-				drop_con.IsGate)
+				drop_con._f2b24_)
 			{
 				FTComponent comp1 = this.component;
 				FTComponent comp2 = drop_con.component;
-				Pos dir1 = DetermineDirection();
-				Pos dir2 = drop_con.DetermineDirection();
+				Pos dir1 = _f2b38_();
+				Pos dir2 = drop_con._f2b38_();
 
 				bool my_UP_is_free = true;
 				bool my_DOWN_is_free = true;
@@ -869,7 +997,7 @@ namespace GalriVia
 				if (drop_line != null && sindex1 > 0) // is there an existing connection at all
 				{
 					PointD ppd = drop_line.Point(sindex1);
-					if (Global.Pequ(ppd.X, drop_line.Point(sindex1 - 1).X)) // end lies on a vertical segment
+					if (FTCompare._f2c54_(ppd.X, drop_line.Point(sindex1 - 1).X)) // end lies on a vertical segment
 					{
 						my_UP_is_free = my_DOWN_is_free = false;
 					}
@@ -881,7 +1009,7 @@ namespace GalriVia
 				if (drop_line_con != null && sindex2 > 0) // is there an existing connection at all
 				{
 					PointD ppd = drop_line_con.Point(sindex2);
-					if (Global.Pequ(ppd.X, drop_line_con.Point(sindex2 - 1).X)) // end lies on a vertical segment
+					if (FTCompare._f2c54_(ppd.X, drop_line_con.Point(sindex2 - 1).X)) // end lies on a vertical segment
 					{
 						other_con_UP_is_free = other_con_DOWN_is_free = false;
 					}
@@ -982,62 +1110,62 @@ namespace GalriVia
 				}
 
 				// prefer the sides that face each other, depending on the relative position of the components
-				if (comp1.selection.origin.X < comp2.selection.origin.X && my_RIGHT_is_free && other_con_LEFT_is_free)
+				if (comp1.GraphProps.origin.X < comp2.GraphProps.origin.X && my_RIGHT_is_free && other_con_LEFT_is_free)
 				{
 					dir1 = Pos.Right;
 					dir2 = Pos.Left;
 				}
-				if (comp1.selection.origin.X > comp2.selection.origin.X && my_LEFT_is_free && other_con_RIGHT_is_free)
+				if (comp1.GraphProps.origin.X > comp2.GraphProps.origin.X && my_LEFT_is_free && other_con_RIGHT_is_free)
 				{
 					dir1 = Pos.Left;
 					dir2 = Pos.Right;
 				}
-				if (comp1.selection.origin.Y < comp2.selection.origin.Y && my_DOWN_is_free && other_con_UP_is_free)
+				if (comp1.GraphProps.origin.Y < comp2.GraphProps.origin.Y && my_DOWN_is_free && other_con_UP_is_free)
 				{
 					dir1 = Pos.Bottom;
 					dir2 = Pos.Top;
 				}
-				if (comp1.selection.origin.Y > comp2.selection.origin.Y && my_UP_is_free && other_con_DOWN_is_free)
+				if (comp1.GraphProps.origin.Y > comp2.GraphProps.origin.Y && my_UP_is_free && other_con_DOWN_is_free)
 				{
 					dir1 = Pos.Top;
 					dir2 = Pos.Bottom;
 				}
-				if (comp1.selection.origin.X < comp2.selection.origin.X && comp1.selection.origin.Y < comp2.selection.origin.Y && my_RIGHT_is_free && other_con_UP_is_free)
+				if (comp1.GraphProps.origin.X < comp2.GraphProps.origin.X && comp1.GraphProps.origin.Y < comp2.GraphProps.origin.Y && my_RIGHT_is_free && other_con_UP_is_free)
 				{
 					dir1 = Pos.Right;
 					dir2 = Pos.Top;
 				}
-				if (comp1.selection.origin.X < comp2.selection.origin.X && comp1.selection.origin.Y < comp2.selection.origin.Y && my_DOWN_is_free && other_con_LEFT_is_free)
+				if (comp1.GraphProps.origin.X < comp2.GraphProps.origin.X && comp1.GraphProps.origin.Y < comp2.GraphProps.origin.Y && my_DOWN_is_free && other_con_LEFT_is_free)
 				{
 					dir1 = Pos.Bottom;
 					dir2 = Pos.Left;
 				}
-				if (comp1.selection.origin.X < comp2.selection.origin.X && comp1.selection.origin.Y > comp2.selection.origin.Y && my_RIGHT_is_free && other_con_DOWN_is_free)
+				if (comp1.GraphProps.origin.X < comp2.GraphProps.origin.X && comp1.GraphProps.origin.Y > comp2.GraphProps.origin.Y && my_RIGHT_is_free && other_con_DOWN_is_free)
 				{
 					dir1 = Pos.Right;
 					dir2 = Pos.Bottom;
 				}
-				if (comp1.selection.origin.X < comp2.selection.origin.X && comp1.selection.origin.Y > comp2.selection.origin.Y && my_UP_is_free && other_con_LEFT_is_free)
+				if (comp1.GraphProps.origin.X < comp2.GraphProps.origin.X && comp1.GraphProps.origin.Y > comp2.GraphProps.origin.Y && my_UP_is_free && other_con_LEFT_is_free)
 				{
 					dir1 = Pos.Top;
 					dir2 = Pos.Left;
 				}
-				if (comp1.selection.origin.X > comp2.selection.origin.X && comp1.selection.origin.Y < comp2.selection.origin.Y && my_LEFT_is_free && other_con_UP_is_free)
+				if (comp1.GraphProps.origin.X > comp2.GraphProps.origin.X && comp1.GraphProps.origin.Y < comp2.GraphProps.origin.Y && my_LEFT_is_free && other_con_UP_is_free)
 				{
 					dir1 = Pos.Left;
 					dir2 = Pos.Top;
 				}
-				if (comp1.selection.origin.X > comp2.selection.origin.X && comp1.selection.origin.Y < comp2.selection.origin.Y && my_DOWN_is_free && other_con_RIGHT_is_free)
+				if (comp1.GraphProps.origin.X > comp2.GraphProps.origin.X && comp1.GraphProps.origin.Y < comp2.GraphProps.origin.Y && my_DOWN_is_free && other_con_RIGHT_is_free)
 				{
 					dir1 = Pos.Bottom;
 					dir2 = Pos.Right;
 				}
-				if (comp1.selection.origin.X > comp2.selection.origin.X && comp1.selection.origin.Y > comp2.selection.origin.Y && my_LEFT_is_free && other_con_DOWN_is_free)
+				if (comp1.GraphProps.origin.X > comp2.GraphProps.origin.X && comp1.GraphProps.origin.Y > comp2.GraphProps.origin.Y && my_LEFT_is_free && other_con_DOWN_is_free)
 				{
 					dir1 = Pos.Left;
 					dir2 = Pos.Bottom;
 				}
-				if (comp1.selection.origin.X > comp2.selection.origin.X && comp1.selection.origin.Y > comp2.selection.origin.Y && my_UP_is_free && other_con_RIGHT_is_free)
+				if (comp1.GraphProps.origin.X > comp2.GraphProps.origin.X && comp1.GraphProps.origin.Y > comp2.GraphProps.origin.Y && my_UP_is_free && other_con_RIGHT_is_free)
 				{
 					dir1 = Pos.Top;
 					dir2 = Pos.Right;
@@ -1059,14 +1187,16 @@ namespace GalriVia
 					if (other_con_DOWN_is_free) dir2 = Pos.Bottom;
 				}
 
-				List<Rect> aux_rects = null;
+				List<RectangleD> aux_rects = null;
 				while (true)
 				{
 					FTLine new_line = new FTLine();
-					new_line.selection.color = color;
-					new_line.selection.thickness = thickness;
-					new_line.selection.style = style;
-					new_line.selection.layer = layer;
+					new_line.GraphProps.color = color;
+					new_line.GraphProps.thickness = thickness;
+					new_line.GraphProps.style = style;
+					new_line.GraphProps.layer = layer;
+					new_line.GraphProps._f2675_ = cap_start;
+					new_line.GraphProps._f2676_ = cap_end;
 					this.line = new_line;
 					new_line.connector = this;
 
@@ -1077,29 +1207,29 @@ namespace GalriVia
 
 					// Lines to a component pin are drawn as a plain L shape. This happens only
 					// outside drop previews.
-					if (drop_con.component.type == FTShape.Type.Comppin && drop_preview == false)
+					if (drop_con.component._f26c6_ == ObjectType.Triconnector && drop_preview == false)
 					{
 						// All points are relative to this connector's Origin. The first point is
 						// always (0,0) and the last is always (x2-x1, y2-y1).
-						new_line.selection.point = new List<PointD>(4);
-						new_line.selection.point.Add(new PointD(0, 0));
+						new_line.GraphProps.point = new List<PointD>(4);
+						new_line.GraphProps.point.Add(new PointD(0, 0));
 						if (dir1 == Pos.Top || dir1 == Pos.Bottom)
 						{
-							new_line.selection.point.Add(new PointD(0, y2 - y1));
+							new_line.GraphProps.point.Add(new PointD(0, y2 - y1));
 						}
 						else
 						{
-							new_line.selection.point.Add(new PointD(x2 - x1, 0));
+							new_line.GraphProps.point.Add(new PointD(x2 - x1, 0));
 						}
-						new_line.selection.point.Add(new PointD(x2 - x1, y2 - y1));
+						new_line.GraphProps.point.Add(new PointD(x2 - x1, y2 - y1));
 					}
 					else if ((dir1 == Pos.Bottom && dir2 == Pos.Top && this.Origin.Y < drop_con.Origin.Y)
 						|| (dir1 == Pos.Top && dir2 == Pos.Bottom && this.Origin.Y > drop_con.Origin.Y)
 						|| (dir1 == Pos.Right && dir2 == Pos.Left && this.Origin.X > drop_con.Origin.X)
 						|| (dir1 == Pos.Left && dir2 == Pos.Right && this.Origin.X < drop_con.Origin.X))
 					{
-						new_line.selection.point = new List<PointD>(6);
-						new_line.selection.point.Add(new PointD(0, 0));
+						new_line.GraphProps.point = new List<PointD>(6);
+						new_line.GraphProps.point.Add(new PointD(0, 0));
 						double extra_dist = 0d;
 						if (dir1 == Pos.Left)
 						{
@@ -1111,23 +1241,23 @@ namespace GalriVia
 						}
 						if (extra_dist != 0)
 						{
-							new_line.selection.point.Add(new PointD(extra_dist, 0));
+							new_line.GraphProps.point.Add(new PointD(extra_dist, 0));
 						}
 						// Vertical facing pairs have no horizontal stand-off. In the detour case
 						// they step out vertically and cross over at half the x distance.
 						if (extra_dist == 0 && use_detour)
 						{
 							double extra_y = (dir1 == Pos.Bottom ? extra_dist_grid : -extra_dist_grid);
-							new_line.selection.point.Add(new PointD(0, extra_y));
-							new_line.selection.point.Add(new PointD((x2 - x1) / 2, extra_y));
-							new_line.selection.point.Add(new PointD((x2 - x1) / 2, (y2 - y1) - extra_y));
-							new_line.selection.point.Add(new PointD(x2 - x1, (y2 - y1) - extra_y));
+							new_line.GraphProps.point.Add(new PointD(0, extra_y));
+							new_line.GraphProps.point.Add(new PointD((x2 - x1) / 2, extra_y));
+							new_line.GraphProps.point.Add(new PointD((x2 - x1) / 2, (y2 - y1) - extra_y));
+							new_line.GraphProps.point.Add(new PointD(x2 - x1, (y2 - y1) - extra_y));
 						}
 						else
 						{
 							// The crossover is at half height. For example, with y1=0 and y2=100
 							// the middle legs run at y=50.
-							new_line.selection.point.Add(new PointD(extra_dist, (y2 - y1) / 2));
+							new_line.GraphProps.point.Add(new PointD(extra_dist, (y2 - y1) / 2));
 							extra_dist = x2 - x1;
 							if (dir2 == Pos.Left)
 							{
@@ -1137,23 +1267,23 @@ namespace GalriVia
 							{
 								extra_dist = x2 - x1 + extra_dist_grid;
 							}
-							new_line.selection.point.Add(new PointD(extra_dist, (y2 - y1) / 2));
+							new_line.GraphProps.point.Add(new PointD(extra_dist, (y2 - y1) / 2));
 							// A final stand-off point is added only when dir2 added a horizontal
 							// offset. Otherwise the point would duplicate the end.
 							if (extra_dist != (x2 - x1))
 							{
-								new_line.selection.point.Add(new PointD(extra_dist, y2 - y1));
+								new_line.GraphProps.point.Add(new PointD(extra_dist, y2 - y1));
 							}
 						}
-						new_line.selection.point.Add(new PointD(x2 - x1, y2 - y1));
+						new_line.GraphProps.point.Add(new PointD(x2 - x1, y2 - y1));
 					}
 					else if ((dir1 == Pos.Right && dir2 == Pos.Left && this.Origin.X < drop_con.Origin.X)
 						|| (dir1 == Pos.Left && dir2 == Pos.Right && this.Origin.X > drop_con.Origin.X)
 						|| (dir1 == Pos.Bottom && dir2 == Pos.Top && this.Origin.Y > drop_con.Origin.Y)
 						|| (dir1 == Pos.Top && dir2 == Pos.Bottom && this.Origin.Y < drop_con.Origin.Y))
 					{
-						new_line.selection.point = new List<PointD>(6);
-						new_line.selection.point.Add(new PointD(0, 0));
+						new_line.GraphProps.point = new List<PointD>(6);
+						new_line.GraphProps.point.Add(new PointD(0, 0));
 						double extra_dist = 0d;
 						if (dir1 == Pos.Top)
 						{
@@ -1165,19 +1295,19 @@ namespace GalriVia
 						}
 						if (extra_dist != 0)
 						{
-							new_line.selection.point.Add(new PointD(0, extra_dist));
+							new_line.GraphProps.point.Add(new PointD(0, extra_dist));
 						}
 						if (extra_dist == 0 && use_detour)
 						{
 							double extra_x = (dir1 == Pos.Right ? extra_dist_grid : -extra_dist_grid);
-							new_line.selection.point.Add(new PointD(extra_x, 0));
-							new_line.selection.point.Add(new PointD(extra_x, (y2 - y1) / 2));
-							new_line.selection.point.Add(new PointD((x2 - x1) - extra_x, (y2 - y1) / 2));
-							new_line.selection.point.Add(new PointD((x2 - x1) - extra_x, y2 - y1));
+							new_line.GraphProps.point.Add(new PointD(extra_x, 0));
+							new_line.GraphProps.point.Add(new PointD(extra_x, (y2 - y1) / 2));
+							new_line.GraphProps.point.Add(new PointD((x2 - x1) - extra_x, (y2 - y1) / 2));
+							new_line.GraphProps.point.Add(new PointD((x2 - x1) - extra_x, y2 - y1));
 						}
 						else
 						{
-							new_line.selection.point.Add(new PointD((x2 - x1) / 2, extra_dist));
+							new_line.GraphProps.point.Add(new PointD((x2 - x1) / 2, extra_dist));
 							extra_dist = y2 - y1;
 							if (dir2 == Pos.Top)
 							{
@@ -1187,162 +1317,162 @@ namespace GalriVia
 							{
 								extra_dist = y2 - y1 + extra_dist_grid;
 							}
-							new_line.selection.point.Add(new PointD((x2 - x1) / 2, extra_dist));
+							new_line.GraphProps.point.Add(new PointD((x2 - x1) / 2, extra_dist));
 							if (extra_dist != (y2 - y1))
 							{
-								new_line.selection.point.Add(new PointD(x2 - x1, extra_dist));
+								new_line.GraphProps.point.Add(new PointD(x2 - x1, extra_dist));
 							}
 						}
-						new_line.selection.point.Add(new PointD(x2 - x1, y2 - y1));
+						new_line.GraphProps.point.Add(new PointD(x2 - x1, y2 - y1));
 					}
 					else if ((dir1 == Pos.Top && dir2 == Pos.Left && this.Origin.Y > drop_con.Origin.Y && this.Origin.X < drop_con.Origin.X)
 						|| (dir1 == Pos.Top && dir2 == Pos.Right && this.Origin.Y > drop_con.Origin.Y && this.Origin.X > drop_con.Origin.X)
 						|| (dir1 == Pos.Bottom && dir2 == Pos.Left && this.Origin.Y < drop_con.Origin.Y && this.Origin.X < drop_con.Origin.X)
 						|| (dir1 == Pos.Bottom && dir2 == Pos.Right && this.Origin.Y < drop_con.Origin.Y && this.Origin.X > drop_con.Origin.X))
 					{
-						new_line.selection.point = new List<PointD>(5);
-						new_line.selection.point.Add(new PointD(0, 0));
+						new_line.GraphProps.point = new List<PointD>(5);
+						new_line.GraphProps.point.Add(new PointD(0, 0));
 						if (use_detour)
 						{
-							new_line.selection.point.Add(new PointD(0, (y2 - y1) / 2));
-							new_line.selection.point.Add(new PointD((x2 - x1) / 2, (y2 - y1) / 2));
-							new_line.selection.point.Add(new PointD((x2 - x1) / 2, y2 - y1));
+							new_line.GraphProps.point.Add(new PointD(0, (y2 - y1) / 2));
+							new_line.GraphProps.point.Add(new PointD((x2 - x1) / 2, (y2 - y1) / 2));
+							new_line.GraphProps.point.Add(new PointD((x2 - x1) / 2, y2 - y1));
 						}
 						else
 						{
-							new_line.selection.point.Add(new PointD(0, y2 - y1));
+							new_line.GraphProps.point.Add(new PointD(0, y2 - y1));
 						}
-						new_line.selection.point.Add(new PointD(x2 - x1, y2 - y1));
+						new_line.GraphProps.point.Add(new PointD(x2 - x1, y2 - y1));
 					}
 					else if ((dir1 == Pos.Left && dir2 == Pos.Top && this.Origin.Y < drop_con.Origin.Y && this.Origin.X > drop_con.Origin.X)
 						|| (dir1 == Pos.Right && dir2 == Pos.Top && this.Origin.Y < drop_con.Origin.Y && this.Origin.X < drop_con.Origin.X)
 						|| (dir1 == Pos.Left && dir2 == Pos.Bottom && this.Origin.Y > drop_con.Origin.Y && this.Origin.X > drop_con.Origin.X)
 						|| (dir1 == Pos.Right && dir2 == Pos.Bottom && this.Origin.Y > drop_con.Origin.Y && this.Origin.X < drop_con.Origin.X))
 					{
-						new_line.selection.point = new List<PointD>(4);
-						new_line.selection.point.Add(new PointD(0, 0));
+						new_line.GraphProps.point = new List<PointD>(4);
+						new_line.GraphProps.point.Add(new PointD(0, 0));
 						if (use_detour)
 						{
-							new_line.selection.point.Add(new PointD((x2 - x1) / 2, 0));
-							new_line.selection.point.Add(new PointD((x2 - x1) / 2, (y2 - y1) / 2));
-							new_line.selection.point.Add(new PointD(x2 - x1, (y2 - y1) / 2));
+							new_line.GraphProps.point.Add(new PointD((x2 - x1) / 2, 0));
+							new_line.GraphProps.point.Add(new PointD((x2 - x1) / 2, (y2 - y1) / 2));
+							new_line.GraphProps.point.Add(new PointD(x2 - x1, (y2 - y1) / 2));
 						}
 						else
 						{
-							new_line.selection.point.Add(new PointD(x2 - x1, 0));
+							new_line.GraphProps.point.Add(new PointD(x2 - x1, 0));
 						}
-						new_line.selection.point.Add(new PointD(x2 - x1, y2 - y1));
+						new_line.GraphProps.point.Add(new PointD(x2 - x1, y2 - y1));
 					}
 					else if (dir1 == Pos.Left && dir2 == Pos.Left)
 					{
-						new_line.selection.point = new List<PointD>(4);
+						new_line.GraphProps.point = new List<PointD>(4);
 						double extra = -extra_dist_grid;
-						new_line.selection.point.Add(new PointD(0, 0));
+						new_line.GraphProps.point.Add(new PointD(0, 0));
 						if (use_detour)
 						{
 							// The outward leg uses the smaller of the two candidates, so the line
 							// always clears both connectors to the left by at least
 							// extra_dist_grid.
-							new_line.selection.point.Add(new PointD(Math.Min((x2 - x1) / 2 + extra, extra), 0));
-							new_line.selection.point.Add(new PointD(Math.Min((x2 - x1) / 2 + extra, extra), (y2 - y1) / 2));
+							new_line.GraphProps.point.Add(new PointD(Math.Min((x2 - x1) / 2 + extra, extra), 0));
+							new_line.GraphProps.point.Add(new PointD(Math.Min((x2 - x1) / 2 + extra, extra), (y2 - y1) / 2));
 							if (this.Origin.X > drop_con.Origin.X)
 							{
-								new_line.selection.point.Add(new PointD(Math.Min(x2 - x1 + extra, extra), (y2 - y1) / 2));
-								new_line.selection.point.Add(new PointD(Math.Min(x2 - x1 + extra, extra), y2 - y1));
+								new_line.GraphProps.point.Add(new PointD(Math.Min(x2 - x1 + extra, extra), (y2 - y1) / 2));
+								new_line.GraphProps.point.Add(new PointD(Math.Min(x2 - x1 + extra, extra), y2 - y1));
 							}
 							else
 							{
-								new_line.selection.point.Add(new PointD((x2 - x1) / 2 + extra, (y2 - y1) / 2));
-								new_line.selection.point.Add(new PointD((x2 - x1) / 2 + extra, y2 - y1));
+								new_line.GraphProps.point.Add(new PointD((x2 - x1) / 2 + extra, (y2 - y1) / 2));
+								new_line.GraphProps.point.Add(new PointD((x2 - x1) / 2 + extra, y2 - y1));
 							}
 						}
 						else
 						{
-							new_line.selection.point.Add(new PointD(Math.Min(x2 - x1 + extra, extra), 0));
-							new_line.selection.point.Add(new PointD(Math.Min(x2 - x1 + extra, extra), y2 - y1));
+							new_line.GraphProps.point.Add(new PointD(Math.Min(x2 - x1 + extra, extra), 0));
+							new_line.GraphProps.point.Add(new PointD(Math.Min(x2 - x1 + extra, extra), y2 - y1));
 						}
-						new_line.selection.point.Add(new PointD(x2 - x1, y2 - y1));
+						new_line.GraphProps.point.Add(new PointD(x2 - x1, y2 - y1));
 					}
 					else if (dir1 == Pos.Right && dir2 == Pos.Right)
 					{
-						new_line.selection.point = new List<PointD>(6);
+						new_line.GraphProps.point = new List<PointD>(6);
 						double extra = extra_dist_grid;
-						new_line.selection.point.Add(new PointD(0, 0));
+						new_line.GraphProps.point.Add(new PointD(0, 0));
 						if (use_detour)
 						{
-							new_line.selection.point.Add(new PointD(Math.Max((x2 - x1) / 2 + extra, extra), 0));
-							new_line.selection.point.Add(new PointD(Math.Max((x2 - x1) / 2 + extra, extra), (y2 - y1) / 2));
+							new_line.GraphProps.point.Add(new PointD(Math.Max((x2 - x1) / 2 + extra, extra), 0));
+							new_line.GraphProps.point.Add(new PointD(Math.Max((x2 - x1) / 2 + extra, extra), (y2 - y1) / 2));
 							if (this.Origin.X < drop_con.Origin.X)
 							{
-								new_line.selection.point.Add(new PointD(Math.Max(x2 - x1 + extra, extra), (y2 - y1) / 2));
-								new_line.selection.point.Add(new PointD(Math.Max(x2 - x1 + extra, extra), y2 - y1));
+								new_line.GraphProps.point.Add(new PointD(Math.Max(x2 - x1 + extra, extra), (y2 - y1) / 2));
+								new_line.GraphProps.point.Add(new PointD(Math.Max(x2 - x1 + extra, extra), y2 - y1));
 							}
 							else
 							{
-								new_line.selection.point.Add(new PointD((x2 - x1) / 2 + extra, (y2 - y1) / 2));
-								new_line.selection.point.Add(new PointD((x2 - x1) / 2 + extra, y2 - y1));
+								new_line.GraphProps.point.Add(new PointD((x2 - x1) / 2 + extra, (y2 - y1) / 2));
+								new_line.GraphProps.point.Add(new PointD((x2 - x1) / 2 + extra, y2 - y1));
 							}
 						}
 						else
 						{
-							new_line.selection.point.Add(new PointD(Math.Max(x2 - x1 + extra, extra), 0));
-							new_line.selection.point.Add(new PointD(Math.Max(x2 - x1 + extra, extra), y2 - y1));
+							new_line.GraphProps.point.Add(new PointD(Math.Max(x2 - x1 + extra, extra), 0));
+							new_line.GraphProps.point.Add(new PointD(Math.Max(x2 - x1 + extra, extra), y2 - y1));
 						}
-						new_line.selection.point.Add(new PointD(x2 - x1, y2 - y1));
+						new_line.GraphProps.point.Add(new PointD(x2 - x1, y2 - y1));
 					}
 					else if (dir1 == Pos.Top && dir2 == Pos.Top)
 					{
-						new_line.selection.point = new List<PointD>(4);
+						new_line.GraphProps.point = new List<PointD>(4);
 						double extra = -extra_dist_grid;
-						new_line.selection.point.Add(new PointD(0, 0));
+						new_line.GraphProps.point.Add(new PointD(0, 0));
 						if (use_detour)
 						{
-							new_line.selection.point.Add(new PointD(0, Math.Min((y2 - y1) / 2 + extra, extra)));
-							new_line.selection.point.Add(new PointD((x2 - x1) / 2, Math.Min((y2 - y1) / 2 + extra, extra)));
+							new_line.GraphProps.point.Add(new PointD(0, Math.Min((y2 - y1) / 2 + extra, extra)));
+							new_line.GraphProps.point.Add(new PointD((x2 - x1) / 2, Math.Min((y2 - y1) / 2 + extra, extra)));
 							if (this.Origin.Y > drop_con.Origin.Y)
 							{
-								new_line.selection.point.Add(new PointD((x2 - x1) / 2, Math.Min(y2 - y1 + extra, extra)));
-								new_line.selection.point.Add(new PointD(x2 - x1, Math.Min(y2 - y1 + extra, extra)));
+								new_line.GraphProps.point.Add(new PointD((x2 - x1) / 2, Math.Min(y2 - y1 + extra, extra)));
+								new_line.GraphProps.point.Add(new PointD(x2 - x1, Math.Min(y2 - y1 + extra, extra)));
 							}
 							else
 							{
-								new_line.selection.point.Add(new PointD((x2 - x1) / 2, (y2 - y1) / 2 + extra));
-								new_line.selection.point.Add(new PointD(x2 - x1, (y2 - y1) / 2 + extra));
+								new_line.GraphProps.point.Add(new PointD((x2 - x1) / 2, (y2 - y1) / 2 + extra));
+								new_line.GraphProps.point.Add(new PointD(x2 - x1, (y2 - y1) / 2 + extra));
 							}
 						}
 						else
 						{
-							new_line.selection.point.Add(new PointD(0, Math.Min(y2 - y1 + extra, extra)));
-							new_line.selection.point.Add(new PointD(x2 - x1, Math.Min(y2 - y1 + extra, extra)));
+							new_line.GraphProps.point.Add(new PointD(0, Math.Min(y2 - y1 + extra, extra)));
+							new_line.GraphProps.point.Add(new PointD(x2 - x1, Math.Min(y2 - y1 + extra, extra)));
 						}
-						new_line.selection.point.Add(new PointD(x2 - x1, y2 - y1));
+						new_line.GraphProps.point.Add(new PointD(x2 - x1, y2 - y1));
 					}
 					else if (dir1 == Pos.Bottom && dir2 == Pos.Bottom)
 					{
-						new_line.selection.point = new List<PointD>(4);
+						new_line.GraphProps.point = new List<PointD>(4);
 						double extra = extra_dist_grid;
-						new_line.selection.point.Add(new PointD(0, 0));
+						new_line.GraphProps.point.Add(new PointD(0, 0));
 						if (use_detour)
 						{
-							new_line.selection.point.Add(new PointD(0, Math.Max((y2 - y1) / 2 + extra, extra)));
-							new_line.selection.point.Add(new PointD((x2 - x1) / 2, Math.Max((y2 - y1) / 2 + extra, extra)));
+							new_line.GraphProps.point.Add(new PointD(0, Math.Max((y2 - y1) / 2 + extra, extra)));
+							new_line.GraphProps.point.Add(new PointD((x2 - x1) / 2, Math.Max((y2 - y1) / 2 + extra, extra)));
 							if (this.Origin.Y < drop_con.Origin.Y)
 							{
-								new_line.selection.point.Add(new PointD((x2 - x1) / 2, Math.Max(y2 - y1 + extra, extra)));
-								new_line.selection.point.Add(new PointD(x2 - x1, Math.Max(y2 - y1 + extra, extra)));
+								new_line.GraphProps.point.Add(new PointD((x2 - x1) / 2, Math.Max(y2 - y1 + extra, extra)));
+								new_line.GraphProps.point.Add(new PointD(x2 - x1, Math.Max(y2 - y1 + extra, extra)));
 							}
 							else
 							{
-								new_line.selection.point.Add(new PointD((x2 - x1) / 2, (y2 - y1) / 2 + extra));
-								new_line.selection.point.Add(new PointD(x2 - x1, (y2 - y1) / 2 + extra));
+								new_line.GraphProps.point.Add(new PointD((x2 - x1) / 2, (y2 - y1) / 2 + extra));
+								new_line.GraphProps.point.Add(new PointD(x2 - x1, (y2 - y1) / 2 + extra));
 							}
 						}
 						else
 						{
-							new_line.selection.point.Add(new PointD(0, Math.Max(y2 - y1 + extra, extra)));
-							new_line.selection.point.Add(new PointD(x2 - x1, Math.Max(y2 - y1 + extra, extra)));
+							new_line.GraphProps.point.Add(new PointD(0, Math.Max(y2 - y1 + extra, extra)));
+							new_line.GraphProps.point.Add(new PointD(x2 - x1, Math.Max(y2 - y1 + extra, extra)));
 						}
-						new_line.selection.point.Add(new PointD(x2 - x1, y2 - y1));
+						new_line.GraphProps.point.Add(new PointD(x2 - x1, y2 - y1));
 					}
 					else if ((dir1 == Pos.Left && (dir2 == Pos.Top || dir2 == Pos.Bottom) && this.Origin.X < drop_con.Origin.X)
 						|| (dir1 == Pos.Right && (dir2 == Pos.Top || dir2 == Pos.Bottom) && this.Origin.X > drop_con.Origin.X)
@@ -1351,12 +1481,12 @@ namespace GalriVia
 					{
 						double extra_dist_buf_x = (dir1 == Pos.Left ? -extra_dist_grid : extra_dist_grid);
 						double extra_dist_buf_y = (dir2 == Pos.Top ? -extra_dist_grid : extra_dist_grid);
-						new_line.selection.point = new List<PointD>(4);
-						new_line.selection.point.Add(new PointD(0, 0));
-						new_line.selection.point.Add(new PointD(extra_dist_buf_x, 0));
-						new_line.selection.point.Add(new PointD(extra_dist_buf_x, (y2 - y1) + extra_dist_buf_y));
-						new_line.selection.point.Add(new PointD(x2 - x1, (y2 - y1) + extra_dist_buf_y));
-						new_line.selection.point.Add(new PointD(x2 - x1, y2 - y1));
+						new_line.GraphProps.point = new List<PointD>(4);
+						new_line.GraphProps.point.Add(new PointD(0, 0));
+						new_line.GraphProps.point.Add(new PointD(extra_dist_buf_x, 0));
+						new_line.GraphProps.point.Add(new PointD(extra_dist_buf_x, (y2 - y1) + extra_dist_buf_y));
+						new_line.GraphProps.point.Add(new PointD(x2 - x1, (y2 - y1) + extra_dist_buf_y));
+						new_line.GraphProps.point.Add(new PointD(x2 - x1, y2 - y1));
 					}
 					else if (((dir1 == Pos.Top || dir1 == Pos.Bottom) && dir2 == Pos.Left && this.Origin.X > drop_con.Origin.X)
 						|| ((dir1 == Pos.Top || dir1 == Pos.Bottom) && dir2 == Pos.Right && this.Origin.X < drop_con.Origin.X)
@@ -1365,57 +1495,57 @@ namespace GalriVia
 					{
 						double extra_dist_buf_y = (dir1 == Pos.Top ? -extra_dist_grid : extra_dist_grid);
 						double extra_dist_buf_x = (dir2 == Pos.Left ? -extra_dist_grid : extra_dist_grid);
-						new_line.selection.point = new List<PointD>(4);
-						new_line.selection.point.Add(new PointD(0, 0));
-						new_line.selection.point.Add(new PointD(0, extra_dist_buf_y));
-						new_line.selection.point.Add(new PointD((x2 - x1) + extra_dist_buf_x, extra_dist_buf_y));
-						new_line.selection.point.Add(new PointD((x2 - x1) + extra_dist_buf_x, y2 - y1));
-						new_line.selection.point.Add(new PointD(x2 - x1, y2 - y1));
+						new_line.GraphProps.point = new List<PointD>(4);
+						new_line.GraphProps.point.Add(new PointD(0, 0));
+						new_line.GraphProps.point.Add(new PointD(0, extra_dist_buf_y));
+						new_line.GraphProps.point.Add(new PointD((x2 - x1) + extra_dist_buf_x, extra_dist_buf_y));
+						new_line.GraphProps.point.Add(new PointD((x2 - x1) + extra_dist_buf_x, y2 - y1));
+						new_line.GraphProps.point.Add(new PointD(x2 - x1, y2 - y1));
 					}
-					else if (!Global.Pequ(x1, x2))
+					else if (!FTCompare._f2c54_(x1, x2))
 					{
-						new_line.selection.point = new List<PointD>(4);
-						new_line.selection.point.Add(new PointD(0, 0));
+						new_line.GraphProps.point = new List<PointD>(4);
+						new_line.GraphProps.point.Add(new PointD(0, 0));
 						if (dir1 == Pos.Top && y2 > y1)
 						{
-							new_line.selection.point.Add(new PointD(0, -extra_dist_grid));
-							new_line.selection.point.Add(new PointD(x2 - x1, -extra_dist_grid));
+							new_line.GraphProps.point.Add(new PointD(0, -extra_dist_grid));
+							new_line.GraphProps.point.Add(new PointD(x2 - x1, -extra_dist_grid));
 						}
 						else
 						{
-							new_line.selection.point.Add(new PointD(0, (y2 - y1) / 2));
-							new_line.selection.point.Add(new PointD(x2 - x1, (y2 - y1) / 2));
+							new_line.GraphProps.point.Add(new PointD(0, (y2 - y1) / 2));
+							new_line.GraphProps.point.Add(new PointD(x2 - x1, (y2 - y1) / 2));
 						}
-						new_line.selection.point.Add(new PointD(x2 - x1, y2 - y1));
+						new_line.GraphProps.point.Add(new PointD(x2 - x1, y2 - y1));
 					}
 					else
 					{
-						new_line.selection.point = new List<PointD>(4);
-						new_line.selection.point.Add(new PointD(0, 0));
+						new_line.GraphProps.point = new List<PointD>(4);
+						new_line.GraphProps.point.Add(new PointD(0, 0));
 						if (dir1 == Pos.Left && x2 > x1)
 						{
-							new_line.selection.point.Add(new PointD(-extra_dist_grid, 0));
-							new_line.selection.point.Add(new PointD(-extra_dist_grid, y2 - y1));
+							new_line.GraphProps.point.Add(new PointD(-extra_dist_grid, 0));
+							new_line.GraphProps.point.Add(new PointD(-extra_dist_grid, y2 - y1));
 						}
 						else
 						{
-							new_line.selection.point.Add(new PointD((x2 - x1) / 2, 0));
-							new_line.selection.point.Add(new PointD((x2 - x1) / 2, y2 - y1));
+							new_line.GraphProps.point.Add(new PointD((x2 - x1) / 2, 0));
+							new_line.GraphProps.point.Add(new PointD((x2 - x1) / 2, y2 - y1));
 						}
-						new_line.selection.point.Add(new PointD(x2 - x1, y2 - y1));
+						new_line.GraphProps.point.Add(new PointD(x2 - x1, y2 - y1));
 					}
 
 					//finish processing
 					this.connection = drop_con;
 					drop_con.connection = this;
 					// Boundaries are recomputed only when both ends are simple gates.
-					if (comp1.type == FTShape.Type.SimpleGate && comp2.type == FTShape.Type.SimpleGate)
+					if (comp1._f26c6_ == ObjectType.LineEnd && comp2._f26c6_ == ObjectType.LineEnd)
 					{ 
-						new_line.UpdateBoundaries();
+						new_line._f26b0_();
 					}
 					// Obstacles are collected after the connection is set, so the result can
 					// depend on the new link. They are kept for AvoidObstacles.
-					aux_rects = circ.CollectObstacles(this, true);
+					aux_rects = circ._f24b2_(this, true, false, 0);
 
 					// The second pass has already built the detour shape, so it stops here instead
 					// of scoring the route again. The loop therefore runs at most twice.
@@ -1428,7 +1558,7 @@ namespace GalriVia
 					// Accepts the direct route only while its cost stays at or below 40000. Each
 					// obstacle crossing costs 1000 per unit of length inside a rectangle, so a few
 					// units through a component is enough to force the detour pass.
-					if (!(_RetakeDistances(new_line.selection.point, new PointD(origin.X + 5, origin.Y + 5), aux_rects) > 40000))
+					if (!(_RetakeDistances(new_line.GraphProps.point, new PointD(origin.X + 5, origin.Y + 5), aux_rects) > 40000))
 					{
 						break;
 					}
@@ -1439,17 +1569,17 @@ namespace GalriVia
 
 				if (use_detour)
 				{
-					this.AvoidObstacles(set_status_text_method, aux_rects);
+					this._f2b70_(set_status_text_method, aux_rects);
 				}
 			}
 			return true;
 		}
-		public FTLine AttachLine(FTConnector drop_con, PointD[] points)
+		public FTLine Connect(FTConnector drop_con, PointD[] points, bool check_free, bool check_gate)
 		{
-			if (this.connection == null &&
+			if ((!check_free || this.connection == null) &&
 				drop_con != null &&
 				this != drop_con &&
-				drop_con.IsGate)
+				(!check_gate || drop_con._f2b24_))
 			{
 				FTComponent comp1 = this.component;
 				FTComponent comp2 = drop_con.component;
@@ -1459,7 +1589,7 @@ namespace GalriVia
 					line.connector = this;
 					if (points != null)
 					{
-						line.selection.point = new List<PointD>(points);
+						line.GraphProps.point = new List<PointD>(points);
 					}
 					connection = drop_con;
 					drop_con.connection = this;
@@ -1469,19 +1599,19 @@ namespace GalriVia
 			}
 			return null;
 		}
-		public void AdjustInvertedITE(FTConnector c_gate, double dx, double dy)
+		public void _f2b52_(FTConnector c_gate, double dx, double dy)
 		{
 			try
 			{
 				// The PointArray length is used as the point count and is assumed to equal the
 				// list count. Any index error is swallowed by the catch below.
-				List<PointD> l = this.line.selection.point;
+				List<PointD> l = this.line.GraphProps.point;
 				int np = l.Count;
-				int ap = this.line.selection.PointArray.Length;
+				int ap = this.line.GraphProps._f2674_.Length;
 				if (np >= 2)
 				{
 					// The line is edited on a clone and the list is replaced afterwards.
-					PointD[] pp_ = (PointD[])line.selection.PointArray.Clone();
+					PointD[] pp_ = (PointD[])line.GraphProps._f2674_.Clone();
 					double p1x = pp_[0].X;
 					double p1y = pp_[0].Y;
 					double p2x = pp_[1].X;
@@ -1515,7 +1645,7 @@ namespace GalriVia
 								{
 									// The x shift is applied from the first horizontal segment
 									// onward, so the vertical stub stays attached to the gate.
-									if (Global.Pequ(pp_[i - 1].Y, pp_[i].Y))
+									if (FTCompare._f2c54_(pp_[i - 1].Y, pp_[i].Y))
 									{
 										has_moved = true;
 									}
@@ -1561,7 +1691,7 @@ namespace GalriVia
 								bool has_moved = false;
 								for (int i = 1; i < ap; i++)
 								{
-									if (Global.Pequ(pp_[i - 1].X, pp_[i].X))
+									if (FTCompare._f2c54_(pp_[i - 1].X, pp_[i].X))
 									{
 										has_moved = true;
 									}
@@ -1610,7 +1740,7 @@ namespace GalriVia
 								int model = -1;
 								for (int i = ap - 1; i > 0; i--)
 								{
-									if (Global.Pequ(pp_[i - 1].Y, pp_[i].Y))
+									if (FTCompare._f2c54_(pp_[i - 1].Y, pp_[i].Y))
 									{
 										has_moved = true;
 										model = i;
@@ -1658,7 +1788,7 @@ namespace GalriVia
 								int model = -1;
 								for (int i = ap - 1; i > 0; i--)
 								{
-									if (Global.Pequ(pp_[i - 1].X, pp_[i].X))
+									if (FTCompare._f2c54_(pp_[i - 1].X, pp_[i].X))
 									{
 										has_moved = true;
 										model = i;
@@ -1716,7 +1846,7 @@ namespace GalriVia
 			
 			e.DrawLines(pen, Pe);
 		}
-		public static void DrawRectangles(Graphics e, Pen pen, Rect[] rects)
+		public static void DrawRectangles(Graphics e, Pen pen, RectangleD[] rects)
 		{
 			var rectsf = new RectangleF[rects.Length];
 			for (int i = 0; i < rectsf.Length; i++)
@@ -1740,21 +1870,21 @@ namespace GalriVia
 			}
 			return hash;
 		}
-		private unsafe static double _RetakeDistances(LineSegment segment, Rect* rects, int rect_count)
+		private unsafe static double _RetakeDistances(_s17_ segment, RectangleD* rects, int rect_count)
 		{
-			bool horizontal_direction = Global.Pequ(segment.source.Y, segment.target.Y);
+			bool horizontal_direction = FTCompare._f2c54_(segment.p1.Y, segment.p2.Y);
 			double cumulated_dist = !horizontal_direction
-				? Math.Abs(segment.source.Y - segment.target.Y)
-				: Math.Abs(segment.source.X - segment.target.X);
+				? Math.Abs(segment.p1.Y - segment.p2.Y)
+				: Math.Abs(segment.p1.X - segment.p2.X);
 
 			for (int i = 0; i < rect_count; i++)
 			{
-				Rect rect = rects[i];
+				RectangleD rect = rects[i];
 				cumulated_dist += IntersectsWith(rect, segment) * 1000;
 			}
 			return cumulated_dist;
 		}
-		private unsafe static double _RetakeDistances(PointD* p_array, int array_len, Rect* rects, int rect_count)
+		private unsafe static double _RetakeDistances(PointD* p_array, int array_len, RectangleD* rects, int rect_count)
 		{
 			double x1, y1;
 
@@ -1765,14 +1895,14 @@ namespace GalriVia
 			{
 				double x2 = p_array[o].X;
 				double y2 = p_array[o].Y;
-				LineSegment l1 = new LineSegment(new PointD(x1, y1), new PointD(x2, y2));
-				bool horizontal_direction = Global.Pequ(y1, y2);
+				_s17_ l1 = new _s17_(new PointD(x1, y1), new PointD(x2, y2));
+				bool horizontal_direction = FTCompare._f2c54_(y1, y2);
 				double distance_diff_between_arraypoints = horizontal_direction
 					? Math.Abs(x1 - x2) : Math.Abs(y1 - y2);
 				cumulated_dist += distance_diff_between_arraypoints;
 				for (int i = 0; i < rect_count; i++)
 				{
-					Rect rect = rects[i];
+					RectangleD rect = rects[i];
 					cumulated_dist += IntersectsWith(rect, l1) * 1000;
 				}
 				x1 = x2;
@@ -1780,7 +1910,7 @@ namespace GalriVia
 			}
 			return cumulated_dist;
 		}
-		private static double _RetakeDistances(List<PointD> p_array, PointD offset, List<Rect> rects)
+		private static double _RetakeDistances(List<PointD> p_array, PointD offset, List<RectangleD> rects)
 		{
 			double x1, y1;
 
@@ -1791,14 +1921,14 @@ namespace GalriVia
 			{
 				double x2 = offset.X + p_array[o].X;
 				double y2 = offset.Y + p_array[o].Y;
-				LineSegment l1 = new LineSegment(new PointD(x1, y1), new PointD(x2, y2));
-				bool horizontal_direction = Global.Pequ(y1, y2);
+				_s17_ l1 = new _s17_(new PointD(x1, y1), new PointD(x2, y2));
+				bool horizontal_direction = FTCompare._f2c54_(y1, y2);
 				double distance_diff_between_arraypoints = horizontal_direction
 					? Math.Abs(x1 - x2) : Math.Abs(y1 - y2);
 				cumulated_dist += distance_diff_between_arraypoints;
 				for (int i = 0; i < rects.Count; i++)
 				{
-					Rect rect = rects[i];
+					RectangleD rect = rects[i];
 					cumulated_dist += IntersectsWith(rect, l1) * 1000;
 				}
 				x1 = x2;
@@ -1806,7 +1936,7 @@ namespace GalriVia
 			}
 			return cumulated_dist;
 		}
-		private static bool Contains(Rect rect, double x, double y)
+		private static bool Contains(RectangleD rect, double x, double y)
 		{
 			//one comparison to the right side of the rectangle and one to the left
 			if (x  < rect.X ||
@@ -1823,17 +1953,17 @@ namespace GalriVia
 			return true;
 		}
 		// length of the part of the segment that runs through the rectangle
-		private static double IntersectsWith(Rect rect, LineSegment l)
+		private static double IntersectsWith(RectangleD rect, _s17_ l)
 		{
-			return IntersectsWith(rect, l.source.X, l.source.Y, l.target.X, l.target.Y);
+			return IntersectsWith(rect, l.p1.X, l.p1.Y, l.p2.X, l.p2.Y);
 		}
 		// length of the part of the segment that runs through the rectangle
-		private static double IntersectsWith(Rect rect, double x1, double y1, double x2, double y2)
+		private static double IntersectsWith(RectangleD rect, double x1, double y1, double x2, double y2)
 		{
-			if (Global.Pequ(x1, x2))
+			if (FTCompare._f2c54_(x1, x2))
 			{
 				// "vertical case"
-				if (Global.Pequ(y1, y2) &&
+				if (FTCompare._f2c54_(y1, y2) &&
 					x1 > rect.X && x1 < rect.X + rect.Width &&
 					y1 > rect.Y && y1 < rect.Y + rect.Height)
 				{
@@ -1869,7 +1999,7 @@ namespace GalriVia
 			else
 			{
 				// "horizontal case"
-				if (Global.Pequ(x1, x2) &&
+				if (FTCompare._f2c54_(x1, x2) &&
 					x1 > rect.X && x1 < rect.X + rect.Width &&
 					y1 > rect.Y && y1 < rect.Y + rect.Height)
 				{
@@ -1900,7 +2030,7 @@ namespace GalriVia
 			}
 			return 0;
 		}
-		private unsafe static double _ApproachLeftFrom(Rect* rects, int rect_count, double x, double y)
+		private unsafe static double _ApproachLeftFrom(RectangleD* rects, int rect_count, double x, double y)
 		{
 			int low = 0;
 			int high = rect_count - 1;
@@ -1924,7 +2054,7 @@ namespace GalriVia
 				moved = false;
 				for (int i = low; i < rect_count; i++)
 				{
-					Rect rect1 = rects[i];
+					RectangleD rect1 = rects[i];
 					if (Contains(rect1, x, y))
 					{
 						// moved is never set to true, so the scan runs only once. A rectangle
@@ -1935,7 +2065,7 @@ namespace GalriVia
 			}
 			return x;
 		}
-		private unsafe static double _ApproachRightFrom(Rect* rects, int rect_count, double x, double y)
+		private unsafe static double _ApproachRightFrom(RectangleD* rects, int rect_count, double x, double y)
 		{
 			int low = 0;
 			int high = rect_count - 1;
@@ -1957,7 +2087,7 @@ namespace GalriVia
 				moved = false;
 				for (int i = low; i < rect_count; i++)
 				{
-					Rect rect1 = rects[i];
+					RectangleD rect1 = rects[i];
 					if (Contains(rect1, x, y))
 					{
 						x = rect1.X + rect1.Width + 8;
@@ -1966,7 +2096,7 @@ namespace GalriVia
 			}
 			return x;
 		}
-		private unsafe static double _ApproachTopFrom(Rect* rects, int rect_count, double x, double y)
+		private unsafe static double _ApproachTopFrom(RectangleD* rects, int rect_count, double x, double y)
 		{
 			int low = 0;
 			int high = rect_count - 1;
@@ -1988,7 +2118,7 @@ namespace GalriVia
 				moved = false;
 				for (int i = low; i < rect_count; i++)
 				{
-					Rect rect1 = rects[i];
+					RectangleD rect1 = rects[i];
 					if (Contains(rect1, x, y))
 					{
 						y = rect1.Y - 8;
@@ -1997,7 +2127,7 @@ namespace GalriVia
 			}
 			return y;
 		}
-		private unsafe static double _ApproachBottomFrom(Rect* rects, int rect_count, double x, double y)
+		private unsafe static double _ApproachBottomFrom(RectangleD* rects, int rect_count, double x, double y)
 		{
 			int low = 0;
 			int high = rect_count - 1;
@@ -2019,7 +2149,7 @@ namespace GalriVia
 				moved = false;
 				for (int i = low; i < rect_count; i++)
 				{
-					Rect rect1 = rects[i];
+					RectangleD rect1 = rects[i];
 					if (Contains(rect1, x, y))
 					{
 						y = rect1.Y + rect1.Height + 8;
@@ -2028,7 +2158,7 @@ namespace GalriVia
 			}
 			return y;
 		}
-		private unsafe static double _ApproachLeftFrom(Rect* rects, int rect_count, double x, double y1, double y2)
+		private unsafe static double _ApproachLeftFrom(RectangleD* rects, int rect_count, double x, double y1, double y2)
 		{
 			int low = 0;
 			int high = rect_count - 1;
@@ -2050,7 +2180,7 @@ namespace GalriVia
 				moved = false;
 				for (int i = low; i < rect_count; i++)
 				{
-					Rect rect1 = rects[i];
+					RectangleD rect1 = rects[i];
 					// The threshold of 5 matches the 5-unit margin in IntersectsWith, so shallow
 					// grazes are ignored.
 					if (IntersectsWith(rect1, x, y1, x, y2) > 5)
@@ -2061,7 +2191,7 @@ namespace GalriVia
 			}
 			return x;
 		}
-		private unsafe static double _ApproachRightFrom(Rect* rects, int rect_count, double x, double y1, double y2)
+		private unsafe static double _ApproachRightFrom(RectangleD* rects, int rect_count, double x, double y1, double y2)
 		{
 			int low = 0;
 			int high = rect_count - 1;
@@ -2083,7 +2213,7 @@ namespace GalriVia
 				moved = false;
 				for (int i = low; i < rect_count; i++)
 				{
-					Rect rect1 = rects[i];
+					RectangleD rect1 = rects[i];
 					if (IntersectsWith(rect1, x, y1, x, y2) > 5)
 					{
 						x = rect1.X + rect1.Width + 8;
@@ -2092,7 +2222,7 @@ namespace GalriVia
 			}
 			return x;
 		}
-		private unsafe static double _ApproachTopFrom(Rect* rects, int rect_count, double x1, double x2, double y)
+		private unsafe static double _ApproachTopFrom(RectangleD* rects, int rect_count, double x1, double x2, double y)
 		{
 			int low = 0;
 			int high = rect_count - 1;
@@ -2114,7 +2244,7 @@ namespace GalriVia
 				moved = false;
 				for (int i = low; i < rect_count; i++)
 				{
-					Rect rect1 = rects[i];
+					RectangleD rect1 = rects[i];
 					if (IntersectsWith(rect1, x1, y, x2, y) > 5)
 					{
 						y = rect1.Y - 8;
@@ -2123,7 +2253,7 @@ namespace GalriVia
 			}
 			return y;
 		}
-		private unsafe static double _ApproachBottomFrom(Rect* rects, int rect_count, double x1, double x2, double y)
+		private unsafe static double _ApproachBottomFrom(RectangleD* rects, int rect_count, double x1, double x2, double y)
 		{
 			int low = 0;
 			int high = rect_count - 1;
@@ -2145,7 +2275,7 @@ namespace GalriVia
 				moved = false;
 				for (int i = low; i < rect_count; i++)
 				{
-					Rect rect1 = rects[i];
+					RectangleD rect1 = rects[i];
 					if (IntersectsWith(rect1, x1, y, x2, y) > 5)
 					{
 						y = rect1.Y + rect1.Height + 8;
@@ -2156,13 +2286,13 @@ namespace GalriVia
 		}
 		
 		// moves the x coordinate of the current point
-		private unsafe static double _UpdateVerticalPointAndAssignNeighbours(PointD* p_array, Rect* rects, int rect_count, double val_before_move, int i, double new_x_coordinate)
+		private unsafe static double _UpdateVerticalPointAndAssignNeighbours(PointD* p_array, RectangleD* rects, int rect_count, double val_before_move, int i, double new_x_coordinate)
 		{
 			// The cost is updated incrementally. The two segments touching point i are subtracted,
 			// the point is moved, and the segments are added back.
-			double cumulated_dist = val_before_move - _RetakeDistances(new LineSegment(p_array[i], p_array[i - 1]), rects, rect_count) - _RetakeDistances(new LineSegment(p_array[i], p_array[i + 1]), rects, rect_count);
+			double cumulated_dist = val_before_move - _RetakeDistances(new _s17_(p_array[i], p_array[i - 1]), rects, rect_count) - _RetakeDistances(new _s17_(p_array[i], p_array[i + 1]), rects, rect_count);
 			p_array[i].X = new_x_coordinate;
-			cumulated_dist += _RetakeDistances(new LineSegment(p_array[i], p_array[i - 1]), rects, rect_count) + _RetakeDistances(new LineSegment(p_array[i], p_array[i + 1]), rects, rect_count);
+			cumulated_dist += _RetakeDistances(new _s17_(p_array[i], p_array[i - 1]), rects, rect_count) + _RetakeDistances(new _s17_(p_array[i], p_array[i + 1]), rects, rect_count);
 			return cumulated_dist;
 		}
 		private unsafe static int _UpdateVerticalPointAndAssignNeighbours_HASH(PointD* p_array, int i, double new_x_coordinate, int hash_before_move)
@@ -2174,11 +2304,11 @@ namespace GalriVia
 			return hash_before_move;
 		}
 		// moves the y coordinate of the current point
-		private unsafe static double _UpdateHorizontalPointAndAssignNeighbours(PointD* p_array, Rect* rects, int rect_count, double val_before_move, int i, double new_y_coordinate)
+		private unsafe static double _UpdateHorizontalPointAndAssignNeighbours(PointD* p_array, RectangleD* rects, int rect_count, double val_before_move, int i, double new_y_coordinate)
 		{
-			double cumulated_dist = val_before_move - _RetakeDistances(new LineSegment(p_array[i], p_array[i - 1]), rects, rect_count) - _RetakeDistances(new LineSegment(p_array[i], p_array[i + 1]), rects, rect_count);
+			double cumulated_dist = val_before_move - _RetakeDistances(new _s17_(p_array[i], p_array[i - 1]), rects, rect_count) - _RetakeDistances(new _s17_(p_array[i], p_array[i + 1]), rects, rect_count);
 			p_array[i].Y = new_y_coordinate;
-			cumulated_dist += _RetakeDistances(new LineSegment(p_array[i], p_array[i - 1]), rects, rect_count) + _RetakeDistances(new LineSegment(p_array[i], p_array[i + 1]), rects, rect_count);
+			cumulated_dist += _RetakeDistances(new _s17_(p_array[i], p_array[i - 1]), rects, rect_count) + _RetakeDistances(new _s17_(p_array[i], p_array[i + 1]), rects, rect_count);
 			return cumulated_dist;
 		}
 		private unsafe static int _UpdateHorizontalPointAndAssignNeighbours_HASH(PointD* p_array, int i, double new_y_coordinate, int hash_before_move)
@@ -2188,13 +2318,13 @@ namespace GalriVia
 			return hash_before_move;
 		}
 		// moves the x coordinate of the current point and its left neighbour
-		private unsafe static double _UpdateVerticalPointAndItsLeftNeighbour(PointD* p_array, Rect* rects, int rect_count, double val_before_move, int i, double new_x_coordinate)
+		private unsafe static double _UpdateVerticalPointAndItsLeftNeighbour(PointD* p_array, RectangleD* rects, int rect_count, double val_before_move, int i, double new_x_coordinate)
 		{
 			// Three segments change when points i and i-1 move together. Here i must be at least 2
 			// and i+1 must exist.
-			double cumulated_dist = val_before_move - _RetakeDistances(new LineSegment(p_array[i], p_array[i - 1]), rects, rect_count) - _RetakeDistances(new LineSegment(p_array[i - 1], p_array[i - 2]), rects, rect_count) - _RetakeDistances(new LineSegment(p_array[i], p_array[i + 1]), rects, rect_count);
+			double cumulated_dist = val_before_move - _RetakeDistances(new _s17_(p_array[i], p_array[i - 1]), rects, rect_count) - _RetakeDistances(new _s17_(p_array[i - 1], p_array[i - 2]), rects, rect_count) - _RetakeDistances(new _s17_(p_array[i], p_array[i + 1]), rects, rect_count);
 			p_array[i].X = p_array[i - 1].X = new_x_coordinate;
-			cumulated_dist += _RetakeDistances(new LineSegment(p_array[i], p_array[i - 1]), rects, rect_count) + _RetakeDistances(new LineSegment(p_array[i - 1], p_array[i - 2]), rects, rect_count) + _RetakeDistances(new LineSegment(p_array[i], p_array[i + 1]), rects, rect_count);
+			cumulated_dist += _RetakeDistances(new _s17_(p_array[i], p_array[i - 1]), rects, rect_count) + _RetakeDistances(new _s17_(p_array[i - 1], p_array[i - 2]), rects, rect_count) + _RetakeDistances(new _s17_(p_array[i], p_array[i + 1]), rects, rect_count);
 			return cumulated_dist;
 		}
 		private unsafe static int _UpdateVerticalPointAndItsLeftNeighbour_HASH(PointD* p_array, int i, double new_x_coordinate, int hash_before_move)
@@ -2206,11 +2336,11 @@ namespace GalriVia
 			return hash_before_move;
 		}
 		// moves the y coordinate of the current point and its left neighbour
-		private unsafe static double _UpdateHorizontalPointAndItsLeftNeighbour(PointD* p_array, Rect* rects, int rect_count, double val_before_move, int i, double new_y_coordinate)
+		private unsafe static double _UpdateHorizontalPointAndItsLeftNeighbour(PointD* p_array, RectangleD* rects, int rect_count, double val_before_move, int i, double new_y_coordinate)
 		{
-			double cumulated_dist = val_before_move - _RetakeDistances(new LineSegment(p_array[i], p_array[i - 1]), rects, rect_count) - _RetakeDistances(new LineSegment(p_array[i - 1], p_array[i - 2]), rects, rect_count) - _RetakeDistances(new LineSegment(p_array[i], p_array[i + 1]), rects, rect_count);
+			double cumulated_dist = val_before_move - _RetakeDistances(new _s17_(p_array[i], p_array[i - 1]), rects, rect_count) - _RetakeDistances(new _s17_(p_array[i - 1], p_array[i - 2]), rects, rect_count) - _RetakeDistances(new _s17_(p_array[i], p_array[i + 1]), rects, rect_count);
 			p_array[i].Y = p_array[i - 1].Y = new_y_coordinate;
-			cumulated_dist += _RetakeDistances(new LineSegment(p_array[i], p_array[i - 1]), rects, rect_count) + _RetakeDistances(new LineSegment(p_array[i - 1], p_array[i - 2]), rects, rect_count) + _RetakeDistances(new LineSegment(p_array[i], p_array[i + 1]), rects, rect_count);
+			cumulated_dist += _RetakeDistances(new _s17_(p_array[i], p_array[i - 1]), rects, rect_count) + _RetakeDistances(new _s17_(p_array[i - 1], p_array[i - 2]), rects, rect_count) + _RetakeDistances(new _s17_(p_array[i], p_array[i + 1]), rects, rect_count);
 			return cumulated_dist;
 		}
 		private unsafe static int _UpdateHorizontalPointAndItsLeftNeighbour_HASH(PointD* p_array, int i, double new_y_coordinate, int hash_before_move)
@@ -2223,7 +2353,7 @@ namespace GalriVia
 		}
 		
 		// flags the cells of the 8x8 grid that the line may intersect
-		private unsafe static void _FlagCellsIntersectingWith(LineSegment line, Rect** rect_grid, bool* rects_flag)
+		private unsafe static void _FlagCellsIntersectingWith(_s17_ line, RectangleD** rect_grid, bool* rects_flag)
 		{
 			// Uses the same fixed 10000×10000 grid of 8×8 cells as AvoidObstacles. The caller's
 			// stackalloc flags start as false.
@@ -2235,7 +2365,7 @@ namespace GalriVia
 				{
 					if (rect_grid[pointer] != null)
 					{
-						Rect rect = new Rect(x * width / 8 - 2, y * height / 8 - 2, width / 8 + 4, height / 8 + 4);
+						RectangleD rect = new RectangleD(x * width / 8 - 2, y * height / 8 - 2, width / 8 + 4, height / 8 + 4);
 						if (IntersectsWith(rect, line) > 0)
 						{
 							rects_flag[pointer] = true;
@@ -2245,7 +2375,7 @@ namespace GalriVia
 				}
 			}
 		}
-		private unsafe static double AvoidObstacles(PointD* p_array, int array_len, int start, Rect* rects, int rect_count, int rek, DistanceCache tree, bool try_swap, ref double best_res, PointD* p_best_points, double val_before_move, int hash_before_move, Rect** rect_grid, Rect* sorted_rects_left, Rect* sorted_rects_right, int lr_rect_count, Rect* sorted_rects_top, Rect* sorted_rects_bottom, int tb_rect_count)
+		private unsafe static double AvoidObstacles(PointD* p_array, int array_len, int start, RectangleD* rects, int rect_count, int rek, DistanceCache tree, bool try_swap, ref double best_res, PointD* p_best_points, double val_before_move, int hash_before_move, RectangleD** rect_grid, RectangleD* sorted_rects_left, RectangleD* sorted_rects_right, int lr_rect_count, RectangleD* sorted_rects_top, RectangleD* sorted_rects_bottom, int tb_rect_count)
 		{
 			// if the move was fully successful stop 
 			if (val_before_move < 1)
@@ -2317,7 +2447,7 @@ namespace GalriVia
 
 				// Only the segment that ends at point i is tested against obstacles. Moving point
 				// i changes both of its adjacent segments.
-				LineSegment xl_2 = new LineSegment(p3, p2);
+				_s17_ xl_2 = new _s17_(p3, p2);
 
 				// test it with other lines to find free places to move stuff to
 				bool* rects_flag = stackalloc bool[64];
@@ -2330,12 +2460,12 @@ namespace GalriVia
 					{
 						if (rects_flag[++pointer])
 						{
-							Rect* rp = rect_grid[pointer];
+							RectangleD* rp = rect_grid[pointer];
 							for (int v = 0; ; )
 							{
-								// Each cell array ends with a default Rect sentinel. A real
+								// Each cell array ends with a default RectangleD sentinel. A real
 								// rectangle at 0,0 with zero height would also end the cell early.
-								Rect rect1 = rp[v++];
+								RectangleD rect1 = rp[v++];
 								// an empty rect terminates the cell
 								if (rect1.X == 0 && rect1.Y == 0 && rect1.Height == 0)
 								{
@@ -2467,13 +2597,13 @@ namespace GalriVia
 			}
 			return best_res;
 		}
-		public unsafe bool AvoidObstacles(SetStatusTextDelegate set_status_text_method, List<Rect> _ins)
+		public unsafe bool _f2b70_(SetStatusTextDelegate set_status_text_method, List<RectangleD> _ins)
 		{
 			try
 			{
-				List<Rect> _va = new List<Rect>(_ins.Count); // rects relevant for moving left/right
-				List<Rect> _ho = new List<Rect>(_ins.Count); // rects relevant for moving up/down
-				foreach (Rect rect in _ins)
+				List<RectangleD> _va = new List<RectangleD>(_ins.Count); // rects relevant for moving left/right
+				List<RectangleD> _ho = new List<RectangleD>(_ins.Count); // rects relevant for moving up/down
+				foreach (RectangleD rect in _ins)
 				{
 					// Rectangles 5 units tall or less cannot block a vertical segment by more than
 					// the 5-unit threshold, so they are left out of the left/right lists.
@@ -2487,16 +2617,16 @@ namespace GalriVia
 					}
 				}
 				// Copies are made before sorting, so each list gets its own order.
-				var _inv = new List<Rect>(_va);
-				var _inh = new List<Rect>(_ho);
+				var _inv = new List<RectangleD>(_va);
+				var _inh = new List<RectangleD>(_ho);
 				_va.Sort(new DescendingLeftComparer());
 				_inv.Sort(new AscendingRightComparer());
 				_ho.Sort(new DescendingTopComparer());
 				_inh.Sort(new AscendingBottomComparer());
-				Rect[] sorted_left = _va.ToArray();
-				Rect[] sorted_right = _inv.ToArray();
-				Rect[] sorted_top = _ho.ToArray();
-				Rect[] sorted_bottom = _inh.ToArray();
+				RectangleD[] sorted_left = _va.ToArray();
+				RectangleD[] sorted_right = _inv.ToArray();
+				RectangleD[] sorted_top = _ho.ToArray();
+				RectangleD[] sorted_bottom = _inh.ToArray();
 				DistanceCache cache = new DistanceCache(10000);
 				FTLine conn_line = line;
 
@@ -2508,13 +2638,13 @@ namespace GalriVia
 
 				// distribute the rects on a sparse 8x8 grid
 				int width = 10000, height = 10000;
-				List<Rect>[] rects_grid = new List<Rect>[64];
+				List<RectangleD>[] rects_grid = new List<RectangleD>[64];
 				for (int x = 0; x < 8; x++)
 				{
 					for (int y = 0; y < 8; y++)
 					{
-						Rect cell_dim = new Rect(x * width / 8 - 2, y * height / 8 - 2, width / 8 + 4, height / 8 + 4);
-						foreach (Rect rect in _ins)
+						RectangleD cell_dim = new RectangleD(x * width / 8 - 2, y * height / 8 - 2, width / 8 + 4, height / 8 + 4);
+						foreach (RectangleD rect in _ins)
 						{
 							if (rect.IntersectsWith(cell_dim))
 							{
@@ -2522,7 +2652,7 @@ namespace GalriVia
 								// order x*8 + y. The two orders agree only for the diagonal cells.
 								if (rects_grid[x + 8 * y] == null)
 								{
-									rects_grid[x + 8 * y] = new List<Rect>();
+									rects_grid[x + 8 * y] = new List<RectangleD>();
 								}
 								rects_grid[x + 8 * y].Add(rect);
 							}
@@ -2531,20 +2661,20 @@ namespace GalriVia
 				}
 
 				double result = 0;
-				int ll = conn_line.selection.point.Count;
+				int ll = conn_line.GraphProps.point.Count;
 				int ll_lo = 0;
 				PointD[] pp = new PointD[ll];
-				foreach (PointD p in conn_line.selection.point)
+				foreach (PointD p in conn_line.GraphProps.point)
 				{
 					pp[ll_lo++] = new PointD(p.X + offset_x, p.Y + offset_y);
 				}
 				int line_length = pp.Length;
 				PointD[] pointd_array_1 = new PointD[line_length];
-				Rect[] ins_array_2_base = _ins.ToArray();
+				RectangleD[] ins_array_2_base = _ins.ToArray();
 				fixed (PointD* p_array_input = pp, p_array_result = pointd_array_1)
 				{
 					int hash1 = _calc_array_hash(p_array_input, line_length);
-					fixed (Rect* ins_array_2 = ins_array_2_base, p_left = sorted_left, p_right = sorted_right, p_top = sorted_top, p_bottom = sorted_bottom)
+					fixed (RectangleD* ins_array_2 = ins_array_2_base, p_left = sorted_left, p_right = sorted_right, p_top = sorted_top, p_bottom = sorted_bottom)
 					{
 						double d1 = _RetakeDistances(p_array_input, line_length, ins_array_2, ins_array_2_base.Length);
 						double best_res = d1;
@@ -2552,16 +2682,16 @@ namespace GalriVia
 						{
 							p_array_result[j] = p_array_input[j];
 						}
-						Rect** rect_grid = stackalloc Rect*[64];
+						RectangleD** rect_grid = stackalloc RectangleD*[64];
 						for (int cell = 0; cell < 64; cell++)
 						{
 							if (rects_grid[cell] != null)
 							{
 								// an empty rect terminates the cell
-								rects_grid[cell].Add(default(Rect));
+								rects_grid[cell].Add(default(RectangleD));
 								// Each cell gets stack memory, which is valid only inside this
 								// method. rect_grid must not be kept after the method returns.
-								Rect* cell_rects = stackalloc Rect[rects_grid[cell].Count];
+								RectangleD* cell_rects = stackalloc RectangleD[rects_grid[cell].Count];
 								for (int k = 0; k < rects_grid[cell].Count; k++)
 								{
 									cell_rects[k] = rects_grid[cell][k];
@@ -2580,10 +2710,10 @@ namespace GalriVia
 				if (result > 0)
 				{
 					set_status_text_method(result.ToString());
-					conn_line.selection.point.Clear();
+					conn_line.GraphProps.point.Clear();
 					for (int o = 0; o < pp.Length; o++)
 					{
-						conn_line.selection.point.Add(new PointD(pointd_array_1[o].X - offset_x, pointd_array_1[o].Y - offset_y));
+						conn_line.GraphProps.point.Add(new PointD(pointd_array_1[o].X - offset_x, pointd_array_1[o].Y - offset_y));
 					}
 				}
 				return true;
@@ -2614,32 +2744,32 @@ namespace GalriVia
 				table[Math.Abs(k) % len] = v;
 			}
 		}
-		public class DescendingLeftComparer : IComparer<Rect>
+		public class DescendingLeftComparer : IComparer<RectangleD>
 		{
-			public int Compare(Rect a, Rect b)
+			public int Compare(RectangleD a, RectangleD b)
 			{
 				// Differences are truncated to int, so rectangles less than 1 unit apart compare
 				// as equal.
 				return -(int)(a.X - b.X);
 			}
 		}
-		public class AscendingRightComparer : IComparer<Rect>
+		public class AscendingRightComparer : IComparer<RectangleD>
 		{
-			public int Compare(Rect a, Rect b)
+			public int Compare(RectangleD a, RectangleD b)
 			{
 				return (int)(a.X + a.Width - b.X - b.Width);
 			}
 		}
-		public class DescendingTopComparer : IComparer<Rect>
+		public class DescendingTopComparer : IComparer<RectangleD>
 		{
-			public int Compare(Rect a, Rect b)
+			public int Compare(RectangleD a, RectangleD b)
 			{
 				return -(int)(a.Y - b.Y);
 			}
 		}
-		public class AscendingBottomComparer : IComparer<Rect>
+		public class AscendingBottomComparer : IComparer<RectangleD>
 		{
-			public int Compare(Rect a, Rect b)
+			public int Compare(RectangleD a, RectangleD b)
 			{
 				return (int)(a.Y + a.Height - b.Y - b.Height);
 			}

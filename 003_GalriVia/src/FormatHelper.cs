@@ -2,7 +2,7 @@ using System;
 
 namespace GalriVia
 {
-    public static class FormatHelper
+    public static class _c1a8_
     {
         public static string Float(double value)
         {

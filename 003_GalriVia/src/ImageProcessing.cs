@@ -143,7 +143,7 @@ namespace GalriVia
 		    for (int i = 0; i < height; i++) {
 			    hatchLines[i] = new Line[lineCounts[i]];
 			    int count = 0; foreach (Line it in lines) {
-				    Point pt = it._f168_;
+				    Point pt = it.p1;
 				    if(pt.Y == i){
 					    hatchLines[i][count++] = it;
 				    }
@@ -158,10 +158,10 @@ namespace GalriVia
 		    int lineIndex = 0;
 		    Line cur_line = (Line)lines[0];
 
-		    Point curr = cur_line._f168_;
+		    Point curr = cur_line.p1;
 		    visited.Add(curr);
 
-		    poly.Add(((Line)lines[0])._f169_);
+		    poly.Add(((Line)lines[0]).p2);
 		    poly.Add(curr);
 
 		    // A negative lineIndex means the current chain ended. The code then looks for a run
@@ -171,23 +171,23 @@ namespace GalriVia
 			    if (lineIndex < 0) {
 			        int i;
 			        for(i = 0; i < i_max; i++) {
-				        if (!visited.ContainsKey(((Line)lines[i])._f168_)) {
+				        if (!visited.ContainsKey(((Line)lines[i]).p1)) {
 					        lineIndex = i;
 					        cur_line = (Line)lines[i];
-					        curr = cur_line._f168_;
+					        curr = cur_line.p1;
 					        left = true;
-					        visited.ContainsKey(((Line)lines[i])._f169_);
-					        poly.Add(cur_line._f168_);
+					        visited.ContainsKey(((Line)lines[i]).p2);
+					        poly.Add(cur_line.p1);
 					        visited.Add(curr);
 					        break;
 				        }
-				        if (!visited.ContainsKey(((Line)lines[i])._f169_)) {
+				        if (!visited.ContainsKey(((Line)lines[i]).p2)) {
 					        lineIndex = i;
 					        cur_line = (Line)lines[i];
-					        curr = cur_line._f169_;
+					        curr = cur_line.p2;
 					        left = false;
-					        visited.ContainsKey(((Line)lines[i])._f168_);
-					        poly.Add(cur_line._f169_);
+					        visited.ContainsKey(((Line)lines[i]).p1);
+					        poly.Add(cur_line.p2);
 					        visited.Add(curr);
 					        break;
 				        }
@@ -243,11 +243,11 @@ namespace GalriVia
 		    }
 
 		    foreach (Line line in lines) {
-                Point start = line._f168_;
+                Point start = line.p1;
                 if ((start.Y % 8) == 0) {
                     Point[] segment = new Point[2];
-                    segment[0] = line._f168_;
-                    segment[1] = line._f169_;
+                    segment[0] = line.p1;
+                    segment[1] = line.p2;
                     polyline_list.Add(segment);
                 }
 		    }
@@ -426,41 +426,41 @@ namespace GalriVia
 		    Point p, q;
 		    ArrayList list;
 
-		    Point pt1 = line._f168_;
+		    Point pt1 = line.p1;
 		    x1 = pt1.X;
-		    Point pt2 = line._f169_;
+		    Point pt2 = line.p2;
 		    x2 = pt2.X;
 
 		    for (i = 0; i < i_max; i++)
 		    {
 			    line2 = (Line)lines[i];
-			    Point pt3 = line._f168_;
-			    if ((pt3.Y + direction) == line2._f168_.Y) {
-				    if (x1 >= line2._f168_.X) {
-					    if (x2 <= line2._f169_.X) {
+			    Point pt3 = line.p1;
+			    if ((pt3.Y + direction) == line2.p1.Y) {
+				    if (x1 >= line2.p1.X) {
+					    if (x2 <= line2.p2.X) {
 						    return false;
 					    }
 				    }
-				    if ((x1 < line2._f168_.X) && (x2 > line2._f168_.X)) {
-					    if (x2 <= line2._f169_.X) {
-						    Point pt4 = line2._f168_;
+				    if ((x1 < line2.p1.X) && (x2 > line2.p1.X)) {
+					    if (x2 <= line2.p2.X) {
+						    Point pt4 = line2.p1;
 						    x2 = pt4.X - 1;
 					    }
 				    }
-				    if ((x2 > line2._f169_.X) && (x1 < line2._f169_.X)) {
-					    if (x1 >= line2._f168_.X) {
-						    Point pt5 = line2._f169_;
+				    if ((x2 > line2.p2.X) && (x1 < line2.p2.X)) {
+					    if (x1 >= line2.p1.X) {
+						    Point pt5 = line2.p2;
 						    x1 = pt5.X + 1;
 					    }
 				    }
-				    if (x1 < line2._f168_.X) {
-					    if (x2 > line2._f169_.X) {
-					        Point pt6 = line._f168_;
-					        Point pt7 = line2._f168_;
-						    line3 = new Line(new Point(x1, pt6.Y), new Point(pt7.X - 1, line._f169_.Y));
+				    if (x1 < line2.p1.X) {
+					    if (x2 > line2.p2.X) {
+					        Point pt6 = line.p1;
+					        Point pt7 = line2.p1;
+						    line3 = new Line(new Point(x1, pt6.Y), new Point(pt7.X - 1, line.p2.Y));
 						    AddSegment(lines, i_max, direction, line3, polylines);
-					        Point pt8 = line2._f169_;
-						    line4 = new Line(new Point(pt8.X + 1, line._f168_.Y), new Point(x2, line._f169_.Y));
+					        Point pt8 = line2.p2;
+						    line4 = new Line(new Point(pt8.X + 1, line.p1.Y), new Point(x2, line.p2.Y));
 						    AddSegment(lines, i_max, direction, line4, polylines);
 						    return true;
 					    }
@@ -471,29 +471,29 @@ namespace GalriVia
 		    // Only spans wider than 1 px are attached. They attach at whichever polyline end is
 		    // near, with p and q ordered so the farther point lands outermost.
 		    if ((x2 - x1) > 1) {
-			    p = new Point(x1, line._f168_.Y);
-			    q = new Point(x2, line._f169_.Y);
+			    p = new Point(x1, line.p1.Y);
+			    q = new Point(x2, line.p2.Y);
 
 			    list = FindByEnd(p, polylines, null);
-			    if ((list != null) && (_cc1_._f185b_((Point)list[list.Count - 2], q) > _cc1_._f185b_((Point)list[list.Count - 2], p))) {
+			    if ((list != null) && (FTCompare._f2fec_((Point)list[list.Count - 2], q) > FTCompare._f2fec_((Point)list[list.Count - 2], p))) {
 				    list.Add(p);
 				    list.Add(q);
 			    }
 
 			    list = FindByStart(p, polylines, null);
-			    if ((list != null) && (_cc1_._f185b_((Point)list[1], q) > _cc1_._f185b_((Point)list[1], p))) {
+			    if ((list != null) && (FTCompare._f2fec_((Point)list[1], q) > FTCompare._f2fec_((Point)list[1], p))) {
 				    list.Insert(0, p);
 				    list.Insert(0, q);
 			    }
 
 			    list = FindByEnd(q, polylines, null);
-			    if ((list != null) && (_cc1_._f185b_((Point)list[list.Count - 2], p) > _cc1_._f185b_((Point)list[list.Count - 2], q))) {
+			    if ((list != null) && (FTCompare._f2fec_((Point)list[list.Count - 2], p) > FTCompare._f2fec_((Point)list[list.Count - 2], q))) {
 				    list.Add(q);
 				    list.Add(p);
 			    }
 
 			    list = FindByStart(q, polylines, null);
-			    if ((list != null) && (_cc1_._f185b_((Point)list[1], p) > _cc1_._f185b_((Point)list[1], q))) {
+			    if ((list != null) && (FTCompare._f2fec_((Point)list[1], p) > FTCompare._f2fec_((Point)list[1], q))) {
 				    list.Insert(0, q);
 				    list.Insert(0, p);
 			    }
@@ -519,9 +519,9 @@ namespace GalriVia
 		    for (int j = firstRow; j <= lastRow; j++) {
 			    for (int i = 0; i < hatch_line_list[j].Length; i++) {
 				    Line line = hatch_line_list[j][i];
-				    if (left && !visited.ContainsKey(line._f168_) ||
-					    !left && !visited.ContainsKey(line._f169_)) {
-					    Point pt = left ? line._f168_ : line._f169_;
+				    if (left && !visited.ContainsKey(line.p1) ||
+					    !left && !visited.ContainsKey(line.p2)) {
+					    Point pt = left ? line.p1 : line.p2;
 					    if (pt != currentPoint) {
 						    int num4 = Math.Abs(pt.X - currentPoint.X);
 						    if (num4 < minDistance) {
@@ -539,7 +539,7 @@ namespace GalriVia
 
 		    if (minDistance < threshold) {
 			    Line line2 = hatch_line_list[x][item];
-			    Point pt2 = left ? line2._f168_ : line2._f169_;
+			    Point pt2 = left ? line2.p1 : line2.p2;
 			    poly.Add(currentPoint = pt2);
 			    cur_line = line2;
 			    visited.Add(pt2);
@@ -689,7 +689,7 @@ namespace GalriVia
 		    if (srcImage == null)
 			    return null;
 
-		    if (_cc1_._f1857_(col1, col2))
+		    if (FTCompare._f2fe3_(col1, col2))
 			    return (Bitmap)srcImage.Clone();
 
 		    if (srcImage.PixelFormat != PixelFormat.Format24bppRgb &&

@@ -36,14 +36,18 @@ namespace GalriVia
         {
             get { return (float)y; }
         }
-        public PointF ToPointF()
+        public PointF _f24e2_()
         {
             return new PointF((float)x, (float)y);
         }
-        public Point ToPoint()
+        public Point ToInt()
         {
             // Math.Round uses banker's rounding by default, so 2.5 gives 2 and 3.5 gives 4.
             return new Point((int)Math.Round(x, 0), (int)Math.Round(y, 0));
+        }
+        public PointF ToFloat()
+        {
+            return _f24e2_();
         }
         public PointD(PointF p)
         {
@@ -61,13 +65,21 @@ namespace GalriVia
             x = px;
             y = py;
         }
-        public static PointD operator +(PointD pt, SizeD sz)
+        public static PointD operator +(PointD pt, _s19_ sz)
         {
             return new PointD(pt.X + sz.Width, pt.Y + sz.Height);
         }
-        public static PointD operator -(PointD pt, SizeD sz)
+        public static PointD operator -(PointD pt, _s19_ sz)
         {
             return new PointD(pt.X - sz.Width, pt.Y - sz.Height);
+        }
+        public static PointD operator +(PointD a, PointD b)
+        {
+            return new PointD(a.X + b.X, a.Y + b.Y);
+        }
+        public static PointD operator -(PointD a, PointD b)
+        {
+            return new PointD(a.X - b.X, a.Y - b.Y);
         }
         public void Offset(PointD p)
         {
@@ -87,19 +99,31 @@ namespace GalriVia
         {
             double dx = x - c.X;
             double dy = y - c.Y;
-            this.x = Trig.RotateX(1, angle, dx, dy) + c.X;
-            this.y = Trig.RotateX(0, angle, dx, dy) + c.Y;
+            this.x = FTObject._f26ca_(1, angle, dx, dy) + c.X;
+            this.y = FTObject._f26ca_(0, angle, dx, dy) + c.Y;
         }
         /// <summary>
         /// Scaling is applied about c before rotating, so the two do not commute here: for scale 2
         /// on x and a 90 degree turn, the scaled x axis ends up along y.
         /// </summary>
-        public void RotateScaleAt(PointD c, double angle, double scaleX, double scaleY)
+        public void _f24e3_(PointD c, double angle, double scaleX, double scaleY)
         {
             double dx = (x - c.X) * scaleX;
             double dy = (y - c.Y) * scaleY;
-            this.x = Trig.RotateX(1, angle, dx, dy) + c.X;
-            this.y = Trig.RotateX(0, angle, dx, dy) + c.Y;
+            this.x = FTObject._f26ca_(1, angle, dx, dy) + c.X;
+            this.y = FTObject._f26ca_(0, angle, dx, dy) + c.Y;
+        }
+
+        /// <summary>
+        /// The inverse of _f24e3_: moves the point into the frame of c, rotated by angle and
+        /// scaled by scaleX and scaleY.
+        /// </summary>
+        public void _f24e4_(PointD c, double angle, double scaleX, double scaleY)
+        {
+            double dx = x - c.X;
+            double dy = y - c.Y;
+            this.x = FTObject._f26ca_(1, -angle, dx, dy) / scaleX + c.X;
+            this.y = FTObject._f26ca_(0, -angle, dx, dy) / scaleY + c.Y;
         }
 
         /// <summary>
@@ -133,7 +157,7 @@ namespace GalriVia
     /// A double-precision size. It mirrors PointD and can be built from a point, so offsets work as
     /// sizes.
     /// </summary>
-    public struct SizeD
+    public struct _s19_
     {
         double w;
         double h;
@@ -163,46 +187,39 @@ namespace GalriVia
         {
             return new SizeF((float)w, (float)h);
         }
-        public Size ToSize()
+        public Size ToInt()
         {
             return new Size((int)Math.Round(w, 0), (int)Math.Round(h, 0));
         }
-        public SizeD(SizeF p)
+        public _s19_(SizeF p)
         {
             w = p.Width;
             h = p.Height;
         }
-        public SizeD(PointD p)
+        public _s19_(PointD p)
         {
             w = p.X;
             h = p.Y;
         }
-        public SizeD(double width, double height)
+        public _s19_(double width, double height)
         {
             w = width;
             h = height;
         }
-        public static SizeD operator +(SizeD pt, SizeD sz)
+        public static _s19_ operator +(_s19_ pt, _s19_ sz)
         {
-            return new SizeD(pt.Width + sz.Width, pt.Height + sz.Height);
+            return new _s19_(pt.Width + sz.Width, pt.Height + sz.Height);
         }
-        public static SizeD operator -(SizeD pt, SizeD sz)
+        public static _s19_ operator -(_s19_ pt, _s19_ sz)
         {
-            return new SizeD(pt.Width - sz.Width, pt.Height - sz.Height);
+            return new _s19_(pt.Width - sz.Width, pt.Height - sz.Height);
         }
     }
     /// <summary>
     /// An integer line segment; it has no behaviour of its own beyond holding its two ends.
     /// </summary>
-    public struct Line
+    public partial struct Line
     {
-        Point start;
-        Point end;
-        public Line(Point a, Point b)
-        {
-            this.start = a;
-            this.end = b;
-        }
         public Point Start
         {
             get { return start; }
@@ -256,19 +273,19 @@ namespace GalriVia
         {
             // Compares with Geometry.IsEqual rather than ==, so the test is not an exact
             // floating-point match.
-            get { PointD p = Start; return Geometry.IsEqual(p.Y, End.Y); }
+            get { PointD p = Start; return FTCompare._f2c54_(p.Y, End.Y); }
         }
         public bool IsVertical
         {
-            get { PointD p = Start; return Geometry.IsEqual(p.X, End.X); }
+            get { PointD p = Start; return FTCompare._f2c54_(p.X, End.X); }
         }
         public double Length
         {
-            get { return Geometry.Distance(Start, End); }
+            get { return FTCompare._f2fec_(Start, End); }
         }
         public bool IntersectsWith(LineD l)
         {
-            return Geometry.Intersects(Start, End, l.Start, l.End);
+            return FTCompare._f2fef_(Start, End, l.Start, l.End);
         }
     }
     #endregion

@@ -5,9 +5,9 @@ using System.IO;
 
 namespace GalriVia
 {
-	public class _c63_
+	public partial class FTProject
 	{
-		public struct _s14_
+		public struct _c1cd_
 		{
 			public string text;
 
@@ -23,9 +23,9 @@ namespace GalriVia
 
 			public ArrayList _f10e2_;
 
-			public List<_c63_._s14_> _f10e3_;
+			public List<FTProject._c1cd_> _f10e3_;
 
-			public _s14_(string name, long id)
+			public _c1cd_(string name, long id)
 			{
 				this.text = name;
 				this._f191_ = name;
@@ -34,10 +34,17 @@ namespace GalriVia
 				this.location = null;
 				this.ID = id;
 				this._f10e2_ = new ArrayList();
-				this._f10e3_ = new List<_c63_._s14_>();
+				this._f10e3_ = new List<FTProject._c1cd_>();
 			}
 
-			public _s14_(string name, string tooltip)
+			public _c1cd_(string name, long id, string location, string lang)
+				: this(name, id)
+			{
+				this.location = location;
+				this.lang = lang;
+			}
+
+			public _c1cd_(string name, string tooltip)
 			{
 				this.text = name;
 				this._f191_ = tooltip;
@@ -46,7 +53,7 @@ namespace GalriVia
 				this._f10e1_ = null;
 				this.ID = 0L;
 				this._f10e2_ = new ArrayList();
-				this._f10e3_ = new List<_c63_._s14_>();
+				this._f10e3_ = new List<FTProject._c1cd_>();
 			}
 		}
 
@@ -54,7 +61,7 @@ namespace GalriVia
 
 		public bool _f10d9_;
 
-		public _c60_ _f10da_;
+		public FTTreeNode _f32a9_;
 
 		private bool filesRenamed;
 
@@ -80,24 +87,24 @@ namespace GalriVia
 
 		private object syncRoot = new object();
 
-		public _c63_(_c60_ tree)
+		public FTProject(FTTreeNode tree)
 		{
-			this._f10da_ = tree;
+			this._f32a9_ = tree;
 		}
 
-		public _c63_(string file)
+		public FTProject(string file)
 		{
 			this.file_name = file;
 		}
 
-		public _c63_ Clone(bool new_id)
+		public FTProject Clone(bool new_id)
 		{
 			// MemberwiseClone copies references, so the copy shares file_name and the list held in
 			// _f10de_ with this object; only the tree is cloned.
-			_c63_ copy = (_c63_)base.MemberwiseClone();
-			if (this._f10da_ != null)
+			FTProject copy = (FTProject)base.MemberwiseClone();
+			if (this._f32a9_ != null)
 			{
-				copy._f10da_ = this._f10da_.Clone(new_id);
+				copy._f32a9_ = this._f32a9_.Clone(new_id);
 			}
 			return copy;
 		}
@@ -105,9 +112,9 @@ namespace GalriVia
 		public bool _f10e4_()
 		{
 			bool result;
-			if (this._f10da_ != null)
+			if (this._f32a9_ != null)
 			{
-				foreach (_c64_ circuit in this._f10da_)
+				foreach (FTCircuit circuit in this._f32a9_)
 				{
 					if (circuit._f1188_)
 					{
@@ -120,7 +127,7 @@ namespace GalriVia
 			return result;
 		}
 
-		public Hashtable _f109e_(_c64_ circuit)
+		public Hashtable _f2133_(FTCircuit circuit)
 		{
 			Object obj = this.syncRoot;
 			Hashtable result;
@@ -131,15 +138,15 @@ namespace GalriVia
                 Hashtable hashtable = new Hashtable(10000);
 				try
 				{
-					if (this._f10da_ != null)
+					if (this._f32a9_ != null)
 					{
-						this._f10da_._f109e_(hashtable);
+						this._f32a9_._f2133_(hashtable);
 					}
 					// The circuit is added on its own only when the tree walk did not already put
 					// its ID in the table.
 					if (!hashtable.Contains(circuit.ID))
 					{
-						circuit._f109e_(hashtable);
+						circuit._f2133_(hashtable);
 					}
 				}
 				catch (Exception)
@@ -150,7 +157,7 @@ namespace GalriVia
 			return result;
 		}
 
-		public void _f10e5_(_c64_ circ, out _c63_._s14_ ref_tree, out _c84_._c86_ references, bool option1, bool option2, bool option3, bool option4, bool add_attrib_links)
+		public void _f10e5_(FTCircuit circ, out FTProject._c1cd_ ref_tree, out FTObject._c127_ references, bool option1, bool option2, bool option3, bool option4, bool add_attrib_links)
 		{
 			Object obj = this.syncRoot;
 			lock (obj)
@@ -158,17 +165,17 @@ namespace GalriVia
 				try
 				{
 					bool flag;
-					references = new _c84_._c86_();
-					ref_tree = new _c63_._s14_(_c5b_._f105d_("~AttributeTree"), 0L);
-					if (this._f10da_ != null)
+					references = new FTObject._c127_();
+					ref_tree = new FTProject._c1cd_(SharedResources._f105d_("~AttributeTree"), 0L);
+					if (this._f32a9_ != null)
 					{
-                        ref_tree._f10e3_.Add(this._f10da_._f10a0_(circ, this, this._f10da_.text, references, out flag, option1, option2, option3, option4, add_attrib_links));
+                        ref_tree._f10e3_.Add(this._f32a9_._f10a0_(circ, this, this._f32a9_.text, references, out flag, option1, option2, option3, option4, add_attrib_links));
 					}
 					// Circuits outside the tree still get a reference tree built for them on their
 					// own, so a free-standing circuit is not skipped.
-					if (this._f10da_ == null || !this._f10da_._f10c8_(circ))
+					if (this._f32a9_ == null || !this._f32a9_._f10c8_(circ))
 					{
-                        ref_tree = _c60_._f10a5_(circ, this, "", references, ref_tree, true, option1, option2, option3, option4, add_attrib_links, null);
+                        ref_tree = FTTreeNode._f10a5_(circ, this, "", references, ref_tree, true, option1, option2, option3, option4, add_attrib_links, null);
 					}
 				}
 				catch (Exception)
@@ -176,16 +183,16 @@ namespace GalriVia
 					// On failure both out values are reset, so callers must check references for
 					// null.
 					references = null;
-					ref_tree = default(_c63_._s14_);
+					ref_tree = default(FTProject._c1cd_);
 				}
 			}
 		}
 
 		public void _f10c1_()
 		{
-			if (this._f10da_ != null)
+			if (this._f32a9_ != null)
 			{
-				foreach (_c64_ circuit in this._f10da_)
+				foreach (FTCircuit circuit in this._f32a9_)
 				{
 					circuit._f10c1_();
 				}
@@ -196,14 +203,14 @@ namespace GalriVia
 		{
 			try
 			{
-				if (this._f10da_ != null)
+				if (this._f32a9_ != null)
 				{
-					foreach (_c64_ circuit in this._f10da_)
+					foreach (FTCircuit circuit in this._f32a9_)
 					{
 						bool flag;
 						bool flag2;
 						bool flag3;
-						_c64_._f400_(circuit._f30a_, circuit, this, out flag, out flag2, out flag3, null);
+						FTCircuit._f400_(circuit._f30a_, circuit, this, out flag, out flag2, out flag3, null);
 					}
 				}
 			}
@@ -216,12 +223,12 @@ namespace GalriVia
 		{
 			try
 			{
-				if (this._f10da_ != null)
+				if (this._f32a9_ != null)
 				{
                     // First pass records every name present, so new names made below never clash
                     // with any name, including one further down the list.
                     Hashtable names = new Hashtable();
-					foreach (_c64_ circuit in this._f10da_)
+					foreach (FTCircuit circuit in this._f32a9_)
 					{
 						// Names are compared in lower case, so files that differ only in case
 						// count as duplicates.
@@ -232,7 +239,7 @@ namespace GalriVia
 						}
 					}
 					Hashtable hashtable = new Hashtable();
-					foreach (_c64_ circuit in this._f10da_)
+					foreach (FTCircuit circuit in this._f32a9_)
 					{
 						string fileName = circuit.file_name.ToLowerInvariant();
 						if (!hashtable.ContainsKey(fileName))
@@ -270,12 +277,12 @@ namespace GalriVia
 			}
 		}
 
-		public bool _f10ea_(_c64_ circ, string file_name, _cc8_ old_kb, _cb3_ ft_KB)
+		public bool _f10ea_(FTCircuit circ, string file_name, _c1b2_ old_kb, _c166_ ft_KB)
 		{
-			if (this._f10da_ != null)
+			if (this._f32a9_ != null)
 			{
 				int index;
-				_c60_ parent = this._f10da_._f10d6_(circ, out index);
+				FTTreeNode parent = this._f32a9_._f10d6_(circ, out index);
 				if (parent != null)
 				{
 					parent.Circuits.Remove(circ);
@@ -297,10 +304,10 @@ namespace GalriVia
 			return false;
 		}
 
-		public bool _f10ea_(_c64_ old_circ, _c64_ new_circ, _cc8_ old_kb, _cb3_ ft_KB)
+		public bool _f10ea_(FTCircuit old_circ, FTCircuit new_circ, _c1b2_ old_kb, _c166_ ft_KB)
 		{
 			int index;
-			_c60_ parent = this._f10da_._f10d6_(old_circ, out index);
+			FTTreeNode parent = this._f32a9_._f10d6_(old_circ, out index);
 			if (parent != null)
 			{
 				parent.Circuits.Remove(old_circ);
@@ -311,15 +318,15 @@ namespace GalriVia
 			return false;
 		}
 
-		public bool _f10ea_(string old_file_name, string new_file_name, _cc8_ old_kb, _cb3_ ft_KB)
+		public bool _f10ea_(string old_file_name, string new_file_name, _c1b2_ old_kb, _c166_ ft_KB)
 		{
 			// File names are compared in upper case, so the match ignores case.
-			foreach (_c64_ circuit in this._f10da_)
+			foreach (FTCircuit circuit in this._f32a9_)
 			{
 				if (old_file_name.ToUpperInvariant() == circuit.file_name.ToUpperInvariant())
 				{
 					int index;
-					_c60_ parent = this._f10da_._f10d6_(circuit, out index);
+					FTTreeNode parent = this._f32a9_._f10d6_(circuit, out index);
 					if (parent != null)
 					{
 						// The old circuit is removed before the new file is loaded; if no loader
@@ -327,11 +334,11 @@ namespace GalriVia
 						// stays filled.
 						parent.Circuits.Remove(circuit);
 						this._f10eb_(old_file_name);
-						_cda_ loader = new _cda_(ft_KB);
-						_c64_ newCircuit = loader._f1b51_(new_file_name, Path.GetDirectoryName(this.file_name));
+						_c1eb_ loader = new _c1eb_(ft_KB);
+						FTCircuit newCircuit = loader._f1b51_(new_file_name, Path.GetDirectoryName(this.file_name));
 						if (newCircuit == null)
 						{
-							newCircuit = new _c64_(new_file_name, old_kb, ft_KB);
+							newCircuit = new FTCircuit(new_file_name, old_kb, ft_KB);
 						}
 						if (newCircuit != null)
 						{
@@ -344,7 +351,7 @@ namespace GalriVia
 			return false;
 		}
 
-		public bool _f10ea_(string file_name, _cc8_ old_kb, _cb3_ ft_KB)
+		public bool _f10ea_(string file_name, _c1b2_ old_kb, _c166_ ft_KB)
 		{
 			// Reloads a file in place by passing the same name as old and new.
 			return this._f10ea_(file_name, file_name, old_kb, ft_KB);
@@ -352,13 +359,13 @@ namespace GalriVia
 
 		public bool _f10eb_(string file_name)
 		{
-			if (this._f10da_ != null)
+			if (this._f32a9_ != null)
 			{
-				foreach (_c64_ circuit in this._f10da_)
+				foreach (FTCircuit circuit in this._f32a9_)
 				{
 					if (file_name.ToUpperInvariant() == circuit.file_name.ToUpperInvariant())
 					{
-						this._f10da_._f10ce_(circuit);
+						this._f32a9_._f10ce_(circuit);
 						return true;
 					}
 				}
@@ -366,35 +373,35 @@ namespace GalriVia
 			return false;
 		}
 
-		public bool _f10ce_(_c64_ circ)
+		public bool _f10ce_(FTCircuit circ)
 		{
 			// Removes only circuits the tree already holds; _f10d2_ below adds only ones it does
 			// not hold.
-			return this._f10da_ != null && this._f10da_._f10c8_(circ) && this._f10da_._f10ce_(circ);
+			return this._f32a9_ != null && this._f32a9_._f10c8_(circ) && this._f32a9_._f10ce_(circ);
 		}
 
-		public bool _f10d2_(_c64_ circ)
+		public bool _f10d2_(FTCircuit circ)
 		{
-			return this._f10da_ != null && !this._f10da_._f10c8_(circ) && this._f10da_._f10d2_(circ);
+			return this._f32a9_ != null && !this._f32a9_._f10c8_(circ) && this._f32a9_._f10d2_(circ);
 		}
 
-		public bool _f10cf_(_c60_ node)
+		public bool _f10cf_(FTTreeNode node)
 		{
-			return this._f10da_ != null && this._f10da_._f10ca_(node, true) && this._f10da_._f10cf_(node);
+			return this._f32a9_ != null && this._f32a9_._f10ca_(node, true) && this._f32a9_._f10cf_(node);
 		}
 
-		public bool _f10d3_(_c60_ node)
+		public bool _f10d3_(FTTreeNode node)
 		{
-			return this._f10da_ != null && !this._f10da_._f10ca_(node, true) && this._f10da_._f10d3_(node);
+			return this._f32a9_ != null && !this._f32a9_._f10ca_(node, true) && this._f32a9_._f10d3_(node);
 		}
 
-		public FTComponent _f1a4_(long id, out _c64_ owner)
+		public FTComponent _f3e2_(long id, out FTCircuit owner)
 		{
-			if (this._f10da_ != null)
+			if (this._f32a9_ != null)
 			{
-				foreach (_c64_ circuit in this._f10da_)
+				foreach (FTCircuit circuit in this._f32a9_)
 				{
-					FTComponent result = circuit._f1a4_(id);
+					FTComponent result = circuit._f3e2_(id);
 					if (result != null)
 					{
 						owner = circuit;
@@ -406,13 +413,13 @@ namespace GalriVia
 			return null;
 		}
 
-		public _c80_ _f1ae_(long id, out _c64_ owner)
+		public FTLine _f3f4_(long id, out FTCircuit owner)
 		{
-			if (this._f10da_ != null)
+			if (this._f32a9_ != null)
 			{
-				foreach (_c64_ circuit in this._f10da_)
+				foreach (FTCircuit circuit in this._f32a9_)
 				{
-					_c80_ result = circuit._f1ae_(id);
+					FTLine result = circuit._f3f4_(id);
 					if (result != null)
 					{
 						owner = circuit;
@@ -424,11 +431,11 @@ namespace GalriVia
 			return null;
 		}
 
-		public FTComponent _f10ec_(long key, out _c64_ owner)
+		public FTComponent _f10ec_(long key, out FTCircuit owner)
 		{
-			if (this._f10da_ != null)
+			if (this._f32a9_ != null)
 			{
-				foreach (_c64_ circuit in this._f10da_)
+				foreach (FTCircuit circuit in this._f32a9_)
 				{
 					FTComponent result = circuit._f10ec_(key);
 					if (result != null)
@@ -442,11 +449,11 @@ namespace GalriVia
 			return null;
 		}
 
-		public FTComponent _fb6e_(string designation, out _c64_ owner)
+		public FTComponent _fb6e_(string designation, out FTCircuit owner)
 		{
-			if (this._f10da_ != null)
+			if (this._f32a9_ != null)
 			{
-				foreach (_c64_ circuit in this._f10da_)
+				foreach (FTCircuit circuit in this._f32a9_)
 				{
 					FTComponent result = circuit._fb6e_(designation, this);
 					if (result != null)
@@ -460,11 +467,11 @@ namespace GalriVia
 			return null;
 		}
 
-		public FTComponent _f10ed_(long key, out _c64_ owner)
+		public FTComponent _f10ed_(long key, out FTCircuit owner)
 		{
-			if (this._f10da_ != null)
+			if (this._f32a9_ != null)
 			{
-				foreach (_c64_ circuit in this._f10da_)
+				foreach (FTCircuit circuit in this._f32a9_)
 				{
 					FTComponent result = circuit._f10ed_(key);
 					if (result != null)
@@ -478,11 +485,11 @@ namespace GalriVia
 			return null;
 		}
 
-		public FTComponent _fb6f_(string designation, out _c64_ owner)
+		public FTComponent _fb6f_(string designation, out FTCircuit owner)
 		{
-			if (this._f10da_ != null)
+			if (this._f32a9_ != null)
 			{
-				foreach (_c64_ circuit in this._f10da_)
+				foreach (FTCircuit circuit in this._f32a9_)
 				{
 					FTComponent result = circuit._fb6f_(designation, this);
 					if (result != null)
@@ -496,16 +503,16 @@ namespace GalriVia
 			return null;
 		}
 
-		public FTComponent[] _fb70_(string designation, out _c64_ owner)
+		public FTComponent[] _fb70_(string designation, out FTCircuit owner)
 		{
 			owner = null;
 			FTComponent[] result;
 			try
 			{
                 var list = new List<FTComponent>();
-				if (this._f10da_ != null)
+				if (this._f32a9_ != null)
 				{
-					foreach (_c64_ circuit in this._f10da_)
+					foreach (FTCircuit circuit in this._f32a9_)
 					{
 						FTComponent[] array = circuit._fb70_(designation);
 						if (array != null && array.Length > 0)
@@ -530,13 +537,13 @@ namespace GalriVia
 			return result;
 		}
 
-		public _c84_ _f10ee_(long id, out _c64_ owner)
+		public FTObject _f10ee_(long id, out FTCircuit owner)
 		{
-			if (this._f10da_ != null)
+			if (this._f32a9_ != null)
 			{
-				foreach (_c64_ circuit in this._f10da_)
+				foreach (FTCircuit circuit in this._f32a9_)
 				{
-					_c84_ result = circuit._f10ee_(id);
+					FTObject result = circuit._f10ee_(id);
 					if (result != null)
 					{
 						owner = circuit;
@@ -548,13 +555,13 @@ namespace GalriVia
 			return null;
 		}
 
-		public FTComponent._c90_ _f509_(long id, out _c84_ ref_obj, out _c64_ owner)
+		public FTComponent.ComponentAttribute _f509_(long id, out FTObject ref_obj, out FTCircuit owner)
 		{
-			if (this._f10da_ != null)
+			if (this._f32a9_ != null)
 			{
-				foreach (_c64_ circuit in this._f10da_)
+				foreach (FTCircuit circuit in this._f32a9_)
 				{
-					FTComponent._c90_ result = circuit._f509_(id, out ref_obj);
+					FTComponent.ComponentAttribute result = circuit._f509_(id, out ref_obj);
 					if (result != null)
 					{
 						owner = circuit;
@@ -567,18 +574,18 @@ namespace GalriVia
 			return null;
 		}
 
-		public _c9c_[] _f10ef_(long id, out _c64_ owner)
+		public FTConnector[] _f10ef_(long id, out FTCircuit owner)
 		{
 			owner = null;
-			_c9c_[] result;
+			FTConnector[] result;
 			try
 			{
-				if (this._f10da_ != null)
+				if (this._f32a9_ != null)
 				{
-                    var list = new List<_c9c_>();
-					foreach (_c64_ circuit in this._f10da_)
+                    var list = new List<FTConnector>();
+					foreach (FTCircuit circuit in this._f32a9_)
 					{
-						_c9c_[] array = circuit._f10ef_(id);
+						FTConnector[] array = circuit._f10ef_(id);
 						if (array != null)
 						{
 							list.AddRange(array);
@@ -598,13 +605,13 @@ namespace GalriVia
 			return result;
 		}
 
-		public _c9c_ _f1b3_(long id)
+		public FTConnector _f3f8_(long id)
 		{
-			if (this._f10da_ != null)
+			if (this._f32a9_ != null)
 			{
-				foreach (_c64_ circuit in this._f10da_)
+				foreach (FTCircuit circuit in this._f32a9_)
 				{
-					_c9c_ result = circuit._f1b3_(id);
+					FTConnector result = circuit._f3f8_(id);
 					if (result != null)
 					{
 						return result;
@@ -614,11 +621,11 @@ namespace GalriVia
 			return null;
 		}
 
-		public _c64_ _f10f1_(long id)
+		public FTCircuit _f10f1_(long id)
 		{
-			if (this._f10da_ != null)
+			if (this._f32a9_ != null)
 			{
-				foreach (_c64_ current in this._f10da_)
+				foreach (FTCircuit current in this._f32a9_)
 				{
 					if (current.ID == id)
 					{
@@ -634,9 +641,9 @@ namespace GalriVia
 			int num = 0;
 			try
 			{
-				if (this._f10da_ != null)
+				if (this._f32a9_ != null)
 				{
-					foreach (_c64_ circuit in this._f10da_)
+					foreach (FTCircuit circuit in this._f32a9_)
 					{
 						int num2;
 						// Values that are empty or not whole numbers are skipped; the result is 0
@@ -657,14 +664,14 @@ namespace GalriVia
 			return num;
 		}
 
-		public _c60_ _f109f_(long id)
+		public FTTreeNode _f109f_(long id)
 		{
-			return (this._f10da_ == null) ? null : this._f10da_._f109f_(id);
+			return (this._f32a9_ == null) ? null : this._f32a9_._f109f_(id);
 		}
 
-		public bool _f10f3_(FileSystemEventArgs e, _cc8_ old_kb, _cb3_ ft_KB)
+		public bool _f10f3_(FileSystemEventArgs e, _c1b2_ old_kb, _c166_ ft_KB)
 		{
-			if (this._f10da_ == null)
+			if (this._f32a9_ == null)
 			{
 				return false;
 			}
@@ -686,7 +693,7 @@ namespace GalriVia
 				{
 					// When no circuit carries the deleted path, a tree node matching it is removed
 					// instead.
-					_c60_ node = this._f10da_._f10d7_(e.FullPath, this.file_name);
+					FTTreeNode node = this._f32a9_._f10d7_(e.FullPath, this.file_name);
 					if (node != null)
 					{
 						result = node.Parent._f1093_.Remove(node);
@@ -697,7 +704,7 @@ namespace GalriVia
 			{
 				if (File.Exists(e.FullPath) && this.file_name != null)
 				{
-					_c60_ node = this._f10da_._f10d7_(directoryName, this.file_name);
+					FTTreeNode node = this._f32a9_._f10d7_(directoryName, this.file_name);
 					if (node != null)
 					{
 						result = (node._f10d2_(e.FullPath, old_kb, ft_KB, null) != null);
@@ -713,9 +720,9 @@ namespace GalriVia
 			return result;
 		}
 
-		public bool _f10f3_(string old_full_path, string new_full_path, _cc8_ old_kb, _cb3_ ft_KB)
+		public bool _f10f3_(string old_full_path, string new_full_path, _c1b2_ old_kb, _c166_ ft_KB)
 		{
-			if (this._f10da_ == null)
+			if (this._f32a9_ == null)
 			{
 				return false;
 			}
@@ -732,11 +739,11 @@ namespace GalriVia
 			return flag;
 		}
 
-		private void ApplyToNode(_c60_ node, _c64_._c65_<FTComponent> components, _c5e_ reference)
+		private void ApplyToNode(FTTreeNode node, FTCircuit._cee_<FTComponent> components, PageDivisionData reference)
 		{
 			if (node.Circuits != null)
 			{
-				foreach (_c64_ circuit in node.Circuits)
+				foreach (FTCircuit circuit in node.Circuits)
 				{
 					if (circuit._f10b2_._f1092_)
 					{
@@ -744,7 +751,7 @@ namespace GalriVia
 						// The offset is applied only for a reference that differs from a freshly
 						// built one and whose flag is set; bounds are negated so the parts move to
 						// the origin.
-						if (reference != null && !_cc1_._f184b_(reference, new _c5e_()) && circuit._f1191_._f1082_)
+						if (reference != null && !FTCompare._f2fd7_(reference, new PageDivisionData()) && circuit._f1191_._f1082_)
 						{
 							circuit._f11d9_(reference, -bounds.Left, -bounds.Top);
 						}
@@ -753,7 +760,7 @@ namespace GalriVia
 			}
 			if (node._f1093_ != null)
 			{
-				foreach (_c60_ child in node._f1093_)
+				foreach (FTTreeNode child in node._f1093_)
 				{
 					if (child._f10b2_._f1092_)
 					{
@@ -763,11 +770,11 @@ namespace GalriVia
 			}
 		}
 
-		private void ResetNode(_c60_ node)
+		private void ResetNode(FTTreeNode node)
 		{
 			if (node.Circuits != null)
 			{
-				foreach (_c64_ circuit in node.Circuits)
+				foreach (FTCircuit circuit in node.Circuits)
 				{
 					if (circuit._f10b2_._f1092_)
 					{
@@ -777,7 +784,7 @@ namespace GalriVia
 			}
 			if (node._f1093_ != null)
 			{
-				foreach (_c60_ child in node._f1093_)
+				foreach (FTTreeNode child in node._f1093_)
 				{
 					if (child._f10b2_._f1092_)
 					{
@@ -787,12 +794,12 @@ namespace GalriVia
 			}
 		}
 
-		public void _f10f5_(_c60_ node, _cc8_ old_kb, _cb3_ ft_KB)
+		public void _f10f5_(FTTreeNode node, _c1b2_ old_kb, _c166_ ft_KB)
 		{
 			try
 			{
-				_cda_ loader = new _cda_(ft_KB);
-				_c64_ source = null;
+				_c1eb_ loader = new _c1eb_(ft_KB);
+				FTCircuit source = null;
 				// A node with no file name resets its circuits; a named file that is missing or
 				// empty leaves them untouched.
 				string text = node._f10b2_.file_name;
@@ -801,12 +808,12 @@ namespace GalriVia
 					source = loader._f1b51_(text, Path.GetDirectoryName(this.file_name));
 					if (source == null)
 					{
-						source = new _c64_(text, old_kb, ft_KB);
+						source = new FTCircuit(text, old_kb, ft_KB);
 					}
 				}
 				if (source != null && source._f30a_ != null && source._f30a_.Count > 0)
 				{
-					_c5e_ reference = null;
+					PageDivisionData reference = null;
 					if (source._f1191_ != null)
 					{
 						reference = source._f1191_;
@@ -823,7 +830,7 @@ namespace GalriVia
 			}
 		}
 
-		private void UpdateNode(_c60_ node, _cc8_ old_kb, _cb3_ ft_KB)
+		private void UpdateNode(FTTreeNode node, _c1b2_ old_kb, _c166_ ft_KB)
 		{
 			try
 			{
@@ -832,7 +839,7 @@ namespace GalriVia
 					this._f10f5_(node, old_kb, ft_KB);
 					if (node._f1093_ != null)
 					{
-						foreach (_c60_ child in node._f1093_)
+						foreach (FTTreeNode child in node._f1093_)
 						{
 							// Only direct children whose flag is false are updated, and each of
 							// those applies itself to its own flagged descendants.
@@ -849,12 +856,12 @@ namespace GalriVia
 			}
 		}
 
-		public void _f10f7_(_cc8_ old_kb, _cb3_ ft_KB)
+		public void _f10f7_(_c1b2_ old_kb, _c166_ ft_KB)
 		{
-			this.UpdateNode(this._f10da_, old_kb, ft_KB);
+			this.UpdateNode(this._f32a9_, old_kb, ft_KB);
 		}
 
-		public void _f10f8_(_c60_ node, List<_cda_._cdd_> entries, string lang)
+		public void _f10f8_(FTTreeNode node, List<_c1eb_._c1f1_> entries, string lang)
 		{
 			try
 			{
@@ -862,7 +869,7 @@ namespace GalriVia
 				{
 					if (node.Circuits != null)
 					{
-						foreach (_c64_ circuit in node.Circuits)
+						foreach (FTCircuit circuit in node.Circuits)
 						{
 							if (circuit._f8a6_ == null)
 							{
@@ -872,7 +879,7 @@ namespace GalriVia
 					}
 					if (node._f1093_ != null)
 					{
-						foreach (_c60_ child in node._f1093_)
+						foreach (FTTreeNode child in node._f1093_)
 						{
 							// Children are only visited when their own value is null, so a set
 							// value stops the walk for that branch.
@@ -889,7 +896,7 @@ namespace GalriVia
 			}
 		}
 
-		public void _f10f9_(_c60_ node)
+		public void _f10f9_(FTTreeNode node)
 		{
 			try
 			{
@@ -897,14 +904,14 @@ namespace GalriVia
 				{
 					if (node.Circuits != null)
 					{
-						foreach (_c64_ circuit in node.Circuits)
+						foreach (FTCircuit circuit in node.Circuits)
 						{
 							circuit._f10f9_(this);
 						}
 					}
 					if (node._f1093_ != null)
 					{
-						foreach (_c60_ child in node._f1093_)
+						foreach (FTTreeNode child in node._f1093_)
 						{
 							this._f10f9_(child);
 						}

@@ -7,7 +7,6 @@ using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using System.ComponentModel.Design;
-using LogicNP.EZShellExtensions;
 
 namespace GalriVia
 {

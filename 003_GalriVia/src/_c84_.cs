@@ -5,17 +5,17 @@ using System.Drawing;
 
 namespace GalriVia
 {
-    public class _c84_
+    public partial class FTObject
     {
-        public class _c85_
+        public class _c126_
         {
-            public long _f13d1_;
+            public long _f4fc_;
 
             public string text;
 
-            public _c85_(long id, string txt)
+            public _c126_(long id, string txt)
             {
-                this._f13d1_ = id;
+                this._f4fc_ = id;
                 this.text = txt;
             }
 
@@ -25,22 +25,22 @@ namespace GalriVia
             }
         }
 
-        public class _c86_ : Hashtable
+        public class _c127_ : Hashtable
         {
             /// <summary>
             /// Add appends to a list per key instead of rejecting a duplicate key, so one key
-            /// collects many _c85_ entries. A value that is not a _c85_ throws
+            /// collects many _c126_ entries. A value that is not a _c126_ throws
             /// InvalidCastException.
             /// </summary>
             public override void Add(object key, object value)
             {
-                List<_c84_._c85_> list = (List<_c84_._c85_>)this[key];
+                List<FTObject._c126_> list = (List<FTObject._c126_>)this[key];
                 if (list == null)
                 {
-                    list = new List<_c84_._c85_>();
+                    list = new List<FTObject._c126_>();
                     base.Add(key, list);
                 }
-                list.Add((_c84_._c85_)value);
+                list.Add((FTObject._c126_)value);
             }
 
             /// <summary>
@@ -49,15 +49,15 @@ namespace GalriVia
             /// </summary>
             public override bool ContainsKey(object key)
             {
-                _cc4_.Error("ContainsKey");
+                System.Diagnostics.Debug.Assert(false, "ContainsKey");
                 return false;
             }
         }
 
-        public enum _f13cd_
+        public enum ObjectType
         {
-            _e66_,
-            _cfc_,
+            NA,
+            Component,
             Line,
             Connector,
             _e67_,
@@ -76,12 +76,45 @@ namespace GalriVia
             _e71_,
             Bitmap,
             _e72_,
-            Table
+            Table,
+            Terminal,
+            TerminalStrip,
+            Cable,
+            FunctionalDiagram,
+            Distributor,
+            Group,
+            Circle,
+            Triconnector,
+            Frame,
+            Comp,
+            Wire,
+            TerminalGroup,
+            Rectangle,
+            PixParts,
+            None,
+            LightBarrier,
+            Label,
+            Harness,
+            ElectricTerminal,
+            Arrow,
+            Ground,
+            _e133_,
+            _e134_,
+            _e135_,
+            _e136_,
+            _e137_,
+            _e138_,
+            _e139_,
+            _e13a_,
+            _e13b_,
+            _e13c_,
+            _ea6_,
+            _f2aa0_
         }
 
-        public enum _f13ce_
+        public enum _c297_
         {
-            _e66_,
+            NA,
             Pneumatic,
             Hydraulic,
             Electric,
@@ -90,20 +123,29 @@ namespace GalriVia
             _e73_,
             _e74_,
             _e75_,
-            _e76_
+            _e76_,
+            Grafcet,
+            Rotational,
+            RotationalLabel,
+            Unspecified,
+            None,
+            _e16b_,
+            _e1d4_,
+            _e1d6_,
+            _e1d7_
         }
 
         public long ID;
 
-        public _c84_ _f13ca_;
+        public FTObject _f26c4_;
 
         private string label;
 
-        public string _f13cc_;
+        public string _f26c5_;
 
-        public _c84_._f13cd_ _f13cf_;
+        public FTObject.ObjectType _f26c6_;
 
-        public string _f2d5_
+        public string _f56b_
         {
             get
             {
@@ -115,34 +157,34 @@ namespace GalriVia
             }
         }
 
-        public bool _f13d0_
+        public bool _f26c7_
         {
             get
             {
-                return this._f13cf_ == _c84_._f13cd_._e6e_ || this._f13cf_ == _c84_._f13cd_._e6f_;
+                return this._f26c6_ == FTObject.ObjectType._e6e_ || this._f26c6_ == FTObject.ObjectType._e6f_;
             }
         }
 
         /// <summary>
         /// Only type _e67_ has interface symbol names. Every other type, and Mechanical-free kinds
-        /// such as _e66_, returns null.
+        /// such as NA, returns null.
         /// </summary>
-        public static string _f13d2_(_c84_._f13cd_ type, _c84_._f13ce_ con_type)
+        public static string _f26c8_(FTObject.ObjectType type, FTObject._c297_ con_type)
         {
-            if (type == _c84_._f13cd_._e67_)
+            if (type == FTObject.ObjectType._e67_)
             {
-                _c84_._f13ce_ kind = con_type;
+                FTObject._c297_ kind = con_type;
                 switch (kind)
                 {
-                    case _c84_._f13ce_.Digital:
+                    case FTObject._c297_.Digital:
                         return "Digital.MultiPin";
-                    case _c84_._f13ce_.Electric:
+                    case FTObject._c297_.Electric:
                         return "ET.Interface.MultiPin";
-                    case _c84_._f13ce_.Pneumatic:
+                    case FTObject._c297_.Pneumatic:
                         return "Pneu.Interface.MultiPin";
-                    case _c84_._f13ce_.Hydraulic:
+                    case FTObject._c297_.Hydraulic:
                         return "Hyd.Interface.MultiPin";
-                    case _c84_._f13ce_.Mechanical:
+                    case FTObject._c297_.Mechanical:
                         return "Mech.Interface.MultiPin";
                 }
             }
@@ -150,10 +192,10 @@ namespace GalriVia
         }
 
         /// <summary>
-        /// Mech.Interface.MultiPin is not listed here, so that name maps to _cfc_ and does not
-        /// round-trip with _f13d2_.
+        /// Mech.Interface.MultiPin is not listed here, so that name maps to Component and does not
+        /// round-trip with _f26c8_.
         /// </summary>
-        public static _c84_._f13cd_ _f13d3_(string name)
+        public static FTObject.ObjectType _f26c9_(string name)
         {
             if (name != null)
             {
@@ -163,10 +205,10 @@ namespace GalriVia
                     case "ET.Interface.MultiPin":
                     case "Pneu.Interface.MultiPin":
                     case "Hyd.Interface.MultiPin":
-                        return _c84_._f13cd_._e67_;
+                        return FTObject.ObjectType._e67_;
                 }
             }
-            return _c84_._f13cd_._cfc_;
+            return FTObject.ObjectType.Component;
         }
 
         /// <summary>
@@ -174,7 +216,7 @@ namespace GalriVia
         /// is scaled by 1000 and truncated, so exact multiples of 90 take the exact branches and
         /// avoid sin/cos rounding; for example, 90 maps (1,0) to (0,-1).
         /// </summary>
-        public static double _f13d4_(int which, double angle, double x, double y)
+        public static double _f26ca_(int which, double angle, double x, double y)
         {
             // Angles such as 89.9999 truncate to 89999 and use the trigonometric path. Multiples
             // such as 450 are not in the table and also fall through to it.
@@ -219,16 +261,16 @@ namespace GalriVia
             return -x * num2 + y * num3;
         }
 
-        public static PointD _f13d6_(double angle, PointD p)
+        public static PointD _f26cc_(double angle, PointD p)
         {
-            return new PointD(_c84_._f13d4_(1, angle, p.X, p.Y), _c84_._f13d4_(0, angle, p.X, p.Y));
+            return new PointD(FTObject._f26ca_(1, angle, p.X, p.Y), FTObject._f26ca_(0, angle, p.X, p.Y));
         }
 
         /// <summary>
         /// Returns the four corners rotated about the rectangle center, in the order top-left,
         /// bottom-left, bottom-right, top-right of the unrotated rectangle.
         /// </summary>
-        public static PointD[] _f13d7_(_se_ rect, double angle)
+        public static PointD[] _f26ce_(RectangleD rect, double angle)
         {
             double num = rect.X + rect.Width / 2.0;
             double num2 = rect.Y + rect.Height / 2.0;
@@ -238,14 +280,14 @@ namespace GalriVia
             double num6 = num5 + rect.Height;
             return new PointD[]
             {
-                new PointD(_c84_._f13d4_(1, angle, num3, num5) + num, _c84_._f13d4_(0, angle, num3, num5) + num2),
-                new PointD(_c84_._f13d4_(1, angle, num3, num6) + num, _c84_._f13d4_(0, angle, num3, num6) + num2),
-                new PointD(_c84_._f13d4_(1, angle, num4, num6) + num, _c84_._f13d4_(0, angle, num4, num6) + num2),
-                new PointD(_c84_._f13d4_(1, angle, num4, num5) + num, _c84_._f13d4_(0, angle, num4, num5) + num2)
+                new PointD(FTObject._f26ca_(1, angle, num3, num5) + num, FTObject._f26ca_(0, angle, num3, num5) + num2),
+                new PointD(FTObject._f26ca_(1, angle, num3, num6) + num, FTObject._f26ca_(0, angle, num3, num6) + num2),
+                new PointD(FTObject._f26ca_(1, angle, num4, num6) + num, FTObject._f26ca_(0, angle, num4, num6) + num2),
+                new PointD(FTObject._f26ca_(1, angle, num4, num5) + num, FTObject._f26ca_(0, angle, num4, num5) + num2)
             };
         }
 
-        public static Point[] _f13d7_(Rectangle rect, double angle)
+        public static Point[] _f26ce_(Rectangle rect, double angle)
         {
             double num = (double)rect.X + (double)rect.Width / 2.0;
             double num2 = (double)rect.Y + (double)rect.Height / 2.0;
@@ -257,20 +299,12 @@ namespace GalriVia
             // to one pixel.
             return new Point[]
             {
-                new Point((int)(_c84_._f13d4_(1, angle, num3, num5) + num), (int)(_c84_._f13d4_(0, angle, num3, num5) + num2)),
-                new Point((int)(_c84_._f13d4_(1, angle, num3, num6) + num), (int)(_c84_._f13d4_(0, angle, num3, num6) + num2)),
-                new Point((int)(_c84_._f13d4_(1, angle, num4, num6) + num), (int)(_c84_._f13d4_(0, angle, num4, num6) + num2)),
-                new Point((int)(_c84_._f13d4_(1, angle, num4, num5) + num), (int)(_c84_._f13d4_(0, angle, num4, num5) + num2))
+                new Point((int)(FTObject._f26ca_(1, angle, num3, num5) + num), (int)(FTObject._f26ca_(0, angle, num3, num5) + num2)),
+                new Point((int)(FTObject._f26ca_(1, angle, num3, num6) + num), (int)(FTObject._f26ca_(0, angle, num3, num6) + num2)),
+                new Point((int)(FTObject._f26ca_(1, angle, num4, num6) + num), (int)(FTObject._f26ca_(0, angle, num4, num6) + num2)),
+                new Point((int)(FTObject._f26ca_(1, angle, num4, num5) + num), (int)(FTObject._f26ca_(0, angle, num4, num5) + num2))
             };
         }
 
-        public _c84_()
-        {
-            this.ID = _c5b_._f1067_;
-        }
-
-        ~_c84_()
-        {
-        }
     }
 }

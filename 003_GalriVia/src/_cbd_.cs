@@ -3,7 +3,6 @@ using System.Globalization;
 using System.IO;
 using System.Collections;
 using System.Windows.Forms;
-using LogicNP.EZShellExtensions;
 using System.Drawing;
 using System.Text;
 using System.Data;

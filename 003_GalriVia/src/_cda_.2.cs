@@ -7,8 +7,6 @@ using System.Drawing;
 using System.Globalization;
 using System.Diagnostics;
 using System.Collections;
-using FTEC;
-using LogicNP.EZShellExtensions;
 
 //--------------------------------------------------------------------------------------------------
 

@@ -4,12 +4,8 @@ using System.IO.Compression;
 using System.Xml;
 using System.Collections;
 using System.Collections.Generic;
-using LogicNP.EZShellExtensions;
 using System.Windows.Forms;
 using System.Drawing;
-using FTLib._e91_;
-using l1 = FTLib._e91_._e9b_;
-using l2 = FTLib._e91_._e9b_._e9d_;
 using System.ComponentModel;
 
 namespace GalriVia

@@ -6,7 +6,7 @@ namespace GalriVia
 	/// Rectangle in double coordinates stored as origin plus size; Right and Bottom are derived, so
 	/// a negative width or height is kept as given and never normalised.
 	/// </summary>
-	public struct _se_
+	public struct RectangleD
 	{
 		double x;
 		double y;
@@ -47,6 +47,13 @@ namespace GalriVia
 		public PointD Origin {
 			get { return new PointD(x, y); }
 		}
+		public PointD Location {
+			get { return new PointD(x, y); }
+			set { x = value.X; y = value.Y; }
+		}
+		public PointD Center {
+			get { return new PointD(x + w / 2.0, y + h / 2.0); }
+		}
 
 		public double Width {
 			get { return w; }
@@ -63,14 +70,14 @@ namespace GalriVia
 		public float _fffa_	{
 			get {  return (float)h;	}
 		}
-		public _sd_ _fffd_ {
-			get { return new _sd_(w, h); }
+		public _s19_ Extent {
+			get { return new _s19_(w, h); }
 		}
 
-		public System.Drawing.RectangleF _fffe_()  {
+		public System.Drawing.RectangleF _f24e6_()  {
 			return new System.Drawing.RectangleF((float)x, (float)y, (float)w, (float)h);
 		}
-		public System.Drawing.Rectangle _ffff_() {
+		public System.Drawing.Rectangle ToRectangle() {
 			return new System.Drawing.Rectangle((int)x, (int)y, (int)w, (int)h);
 		}
 
@@ -85,14 +92,14 @@ namespace GalriVia
 			set { y = value - h; }
 		}
 
-		public _se_(System.Drawing.RectangleF p) 
+		public RectangleD(System.Drawing.RectangleF p) 
 		{
 			x = p.X;
 			y = p.Y;
 			w = p.Width;
 			h = p.Height;
 		}
-		public _se_(PointD p, _sd_ s)
+		public RectangleD(PointD p, _s19_ s)
 		{
 			x = p.X;
 			y = p.Y;
@@ -102,14 +109,14 @@ namespace GalriVia
 		/// <summary>
 		/// Accepts the two corners in any order; (5,8) and (2,3) give x = 2, y = 3, w = 3, h = 5.
 		/// </summary>
-		public _se_(PointD p1, PointD p2)
+		public RectangleD(PointD p1, PointD p2)
 		{
 			x = Math.Min (p1.X, p2.X);
 			y = Math.Min (p1.Y, p2.Y);
 			w = Math.Abs (p2.X - p1.X);
 			h = Math.Abs (p2.Y - p1.Y);
 		}
-		public _se_(double px, double py, double pw, double ph)
+		public RectangleD(double px, double py, double pw, double ph)
 		{
 			x = px;
 			y = py;
@@ -117,41 +124,41 @@ namespace GalriVia
 			h = ph;
 		}
 
-		public bool IntersectsWith(_se_ r)
+		public bool IntersectsWith(RectangleD r)
 		{
-			return _fffe_ ().IntersectsWith(r._fffe_ ());
+			return _f24e6_ ().IntersectsWith(r._f24e6_ ());
 		}
 		public bool IntersectsWith(System.Drawing.RectangleF r)
 		{
-			return _fffe_ ().IntersectsWith(r);
+			return _f24e6_ ().IntersectsWith(r);
 		}	
 		public Boolean Contains(PointD p)
 		{
-			return _fffe_ ().Contains (p._fff4_ ());
+			return _f24e6_ ().Contains (p._f24e2_ ());
 		}
 		/// <summary>
 		/// Returns the length of a horizontal or vertical line that lies inside the rectangle, 1
 		/// for a single point strictly inside, and 0 otherwise.
 		/// </summary>
-		public double IntersectsWith(_sc_ l)
+		public double IntersectsWith(_s17_ l)
 		{
 			double pyt, pyb, pxl, pxr;
 			// Equal X at both ends means a vertical line, or a single point when Y is equal too.
-			if (_cc1_._f1854_ (l._f168_.X, l._f169_.X)) {
-				if (_cc1_._f1854_ (l._f168_.Y, l._f169_.Y)) {
+			if (FTCompare._f2c54_ (l.p1.X, l.p2.X)) {
+				if (FTCompare._f2c54_ (l.p1.Y, l.p2.Y)) {
 					// Strict comparisons, so a line lying on the left or right edge counts as
 					// outside.
-					if (l._f168_.X - 0.0f > X && 
-						l._f168_.X + 0.0f < X + Width) {
-						if (l._f168_.Y - 0.0f > Y && 
-							l._f168_.Y + 0.0f < Y + Height) {
+					if (l.p1.X - 0.0f > X && 
+						l.p1.X + 0.0f < X + Width) {
+						if (l.p1.Y - 0.0f > Y && 
+							l.p1.Y + 0.0f < Y + Height) {
 							return 1;
 						}
 					}
 				} else {
-					if (l._f168_.X - 0.0f > X && l._f168_.X + 0.0f < X + Width) {
-						pyt = Math.Min (l._f168_.Y, l._f169_.Y);
-						pyb = Math.Max (l._f168_.Y, l._f169_.Y);
+					if (l.p1.X - 0.0f > X && l.p1.X + 0.0f < X + Width) {
+						pyt = Math.Min (l.p1.Y, l.p2.Y);
+						pyb = Math.Max (l.p1.Y, l.p2.Y);
 
 						// The Y span is clipped to the rectangle: with Y = 0, Height = 10 and the
 						// line running from 4 to 15, the result is 10 - 4 = 6.
@@ -168,11 +175,11 @@ namespace GalriVia
 				}
 			} else {
 				// With neither X nor Y equal at both ends the line is diagonal and counts as 0.
-				if (_cc1_._f1854_ (l._f168_.X, l._f169_.X))
+				if (FTCompare._f2c54_ (l.p1.X, l.p2.X))
 					return 0;
-				if (l._f168_.Y - 0.0f > Y && l._f168_.Y + 0.0f < Y + Height) {
-					pxl = Math.Min (l._f168_.X, l._f169_.X);
-					pxr = Math.Max (l._f168_.X, l._f169_.X);
+				if (l.p1.Y - 0.0f > Y && l.p1.Y + 0.0f < Y + Height) {
+					pxl = Math.Min (l.p1.X, l.p2.X);
+					pxr = Math.Max (l.p1.X, l.p2.X);
 					// Same clipping along X: with X = 0, Width = 10 and a line from -3 to 7, the
 					// result is 7.
 					if (pxr <= X || pxl >= X + Width)
@@ -188,7 +195,7 @@ namespace GalriVia
 			}
 			return 0;
 		}
-		public void Combine(_se_ r)
+		public void Combine(RectangleD r)
 		{
 			// The old far edges are taken before x and y change, since Width and Height are
 			// recomputed from the new origin.
@@ -214,7 +221,7 @@ namespace GalriVia
 			w += 2 * xw;
 			h += 2 * yh;
 		}
-		public void Inflate(_sd_ size)
+		public void Inflate(_s19_ size)
 		{
 			x -= size.Width;
 			y -= size.Height;

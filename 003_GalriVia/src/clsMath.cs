@@ -381,7 +381,7 @@ namespace GalriVia
         /// <param name="l1"></param>
         /// <param name="l2"></param>
         /// <returns></returns>
-        public static PointD LineIntersection(_sc_ l1, _sc_ l2)
+        public static PointD LineIntersection(_s17_ l1, _s17_ l2)
         {
             // Returns an empty PointD when both lines are vertical, or when any arithmetic throws.
             // Parallel non-vertical lines divide by zero in doubles and give infinity or NaN, not
@@ -391,27 +391,27 @@ namespace GalriVia
             {
                 // A vertical line has no slope, so x is taken from that line and y from the other
                 // line's y = kx + b.
-                if (_cc1_._f1854_(l1._f169_.X, l1._f168_.X))
+                if (FTCompare._f2c54_(l1.p2.X, l1.p1.X))
                 {
-                    if (_cc1_._f1854_(l2._f169_.X, l2._f168_.X)) { return new PointD(); }
-                    double x11 = l1._f169_.X;
-                    double k22 = (l2._f169_.Y - l2._f168_.Y) / (l2._f169_.X - l2._f168_.X);
-                    double b22 = l2._f168_.Y - l2._f168_.X * k22;
+                    if (FTCompare._f2c54_(l2.p2.X, l2.p1.X)) { return new PointD(); }
+                    double x11 = l1.p2.X;
+                    double k22 = (l2.p2.Y - l2.p1.Y) / (l2.p2.X - l2.p1.X);
+                    double b22 = l2.p1.Y - l2.p1.X * k22;
                     r = new PointD(x11, x11 * k22 + b22);
                 }
-                else if (_cc1_._f1854_(l2._f169_.X, l2._f168_.X))
+                else if (FTCompare._f2c54_(l2.p2.X, l2.p1.X))
                 {
-                    double x21 = l2._f169_.X;
-                    double k12 = (l1._f169_.Y - l1._f168_.Y) / (l1._f169_.X - l1._f168_.X);
-                    double b12 = l1._f168_.Y - l1._f168_.X * k12;
+                    double x21 = l2.p2.X;
+                    double k12 = (l1.p2.Y - l1.p1.Y) / (l1.p2.X - l1.p1.X);
+                    double b12 = l1.p1.Y - l1.p1.X * k12;
                     r = new PointD(x21, x21 * k12 + b12);
                 }
                 else
                 {
-                    double k1 = (l1._f169_.Y - l1._f168_.Y) / (l1._f169_.X - l1._f168_.X);
-                    double k2 = (l2._f169_.Y - l2._f168_.Y) / (l2._f169_.X - l2._f168_.X);
-                    double b1 = l1._f168_.Y - l1._f168_.X * k1;
-                    double b2 = l2._f168_.Y - l2._f168_.X * k2;
+                    double k1 = (l1.p2.Y - l1.p1.Y) / (l1.p2.X - l1.p1.X);
+                    double k2 = (l2.p2.Y - l2.p1.Y) / (l2.p2.X - l2.p1.X);
+                    double b1 = l1.p1.Y - l1.p1.X * k1;
+                    double b2 = l2.p1.Y - l2.p1.X * k2;
                     double x = (b2 - b1) / (k1 - k2);
                     r = new PointD(x, x * k1 + b1);
                 }
@@ -476,7 +476,7 @@ namespace GalriVia
         {
             try
             {
-                if (!_cc1_._f1855_(width))
+                if (!FTCompare._f2fe1_(width))
                 {
                     while (angle < 0) angle = angle + 360;
 

@@ -6,6 +6,7 @@ using System.IO.Ports;
 using System.Threading;
 using System.Windows.Forms;
 using System.ComponentModel;
+using FTD2XX_NET;
 
 namespace EasyPort
 {

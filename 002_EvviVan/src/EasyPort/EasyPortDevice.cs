@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.ComponentModel;
+using FTD2XX_NET;
 using System.IO.Ports;
 using System.Threading;
 using System.Windows.Forms;

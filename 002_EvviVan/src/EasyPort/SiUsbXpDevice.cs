@@ -9,7 +9,7 @@ namespace EasyPort
 	/// device handle, and every wrapper method maps a native status of 0 (SI_SUCCESS) to true and
 	/// anything else to false.
 	/// </summary>
-	public class SiUsbXpDevice
+	public class USBXP
 	{
 		public const byte SI_SUCCESS = 0;
 		public const byte SI_DEVICE_NOT_FOUND = 255;
@@ -147,7 +147,7 @@ namespace EasyPort
 		/// lpdwQueueStatus is compared against the SI_RX_* values; SI_RX_NO_OVERRUN and SI_RX_EMPTY
 		/// share 0.
 		/// </summary>
-		public Boolean CheckRXQueue(ref UInt32 lpdwNumBytesInQueue, ref UInt32 lpdwQueueStatus)
+		public Boolean GetStatus(ref UInt32 lpdwNumBytesInQueue, ref UInt32 lpdwQueueStatus)
 		{
 			if (this.handle != IntPtr.Zero)
 				return SI_CheckRXQueue(this.handle, ref lpdwNumBytesInQueue, ref lpdwQueueStatus) == 0;
@@ -158,6 +158,32 @@ namespace EasyPort
 		{
 			if (this.handle != IntPtr.Zero)
 				return SI_SetBaudRate(this.handle, baudRate) == 0;
+			return false;
+		}
+
+		/// <summary>
+		/// The driver's read and write timeouts in milliseconds; they apply to every device.
+		/// </summary>
+		public Boolean SetTimeouts(UInt32 readTimeout, UInt32 writeTimeout)
+		{
+			return SI_SetTimeouts(readTimeout, writeTimeout) == 0;
+		}
+
+		public Boolean SetBaudDivisor(ushort baudDivisor)
+		{
+			if (this.handle != IntPtr.Zero)
+				return SI_SetBaudDivisor(this.handle, baudDivisor) == 0;
+			return false;
+		}
+
+		/// <summary>
+		/// Sets the CTS and RTS mask codes; DTR is held inactive, DSR and DCD are status inputs and
+		/// XON/XOFF is off.
+		/// </summary>
+		public Boolean SetFlowControl(byte ctsMaskCode, byte rtsMaskCode)
+		{
+			if (this.handle != IntPtr.Zero)
+				return SI_SetFlowControl(this.handle, ctsMaskCode, rtsMaskCode, SI_HELD_INACTIVE, SI_STATUS_INPUT, SI_STATUS_INPUT, false) == 0;
 			return false;
 		}
 
@@ -186,7 +212,7 @@ namespace EasyPort
 		/// Native exceptions such as a missing DLL are swallowed, so a false result covers both a
 		/// driver error and a load failure.
 		/// </summary>
-		public Boolean GetPartNumber(out byte lpbPartNum)
+		public Boolean GetSI_PartNumber(out byte lpbPartNum)
 		{
 			lpbPartNum = 0;
 			try
@@ -199,7 +225,7 @@ namespace EasyPort
 			return false;
 		}
 
-		public Boolean GetDeviceProductString(out string ProductStr)
+		public Boolean GetSI_DeviceProductString(out string ProductStr)
 		{
 			ProductStr = string.Empty;
 			try
@@ -222,7 +248,7 @@ namespace EasyPort
 			return false;
 		}
 
-		public Boolean GetDllVersion(out string version)
+		public Boolean GetSI_DLLVersion(out string version)
 		{
 			version = string.Empty;
 			try
@@ -241,7 +267,7 @@ namespace EasyPort
 			return false;
 		}
 
-		public Boolean GetDriverVersion(out string version)
+		public Boolean GetSI_DriverVersion(out string version)
 		{
 			version = string.Empty;
 			try

@@ -7,7 +7,6 @@ using EvviVan;
 using GalriVia;
 using System.IO;
 using System.Data;
-using TBN20;
 
 
 

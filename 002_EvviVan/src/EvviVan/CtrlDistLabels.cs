@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using GalriVia;
 using System.Globalization;
-using FTLib._c154_;
+using static GalriVia._c154_;
 
 namespace EvviVan
 {

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using GalriVia;
-using SelectionEntry = FTLib.PhysicalPropertiesTable.SelectionEntry;
+using SelectionEntry = GalriVia.PhysicalPropertiesTable.SelectionEntry;
 
 namespace EvviVan {
   public partial class DialogProperties : Form {

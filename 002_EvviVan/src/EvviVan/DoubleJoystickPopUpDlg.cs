@@ -123,7 +123,7 @@ namespace EvviVan
         /// Validates one text field and applies it to the wheel, the main parameter and the derived
         /// parameters. Invalid text changes nothing but the font colour.
         /// </summary>
-        private void ApplyText(TextBox textBox, SteeringWheelCtrl.SteeringWheel js, GalriVia._c166_._c167_.FTParameterReal pi, GalriVia._c166_._c167_.FTParameterReal pi1a, GalriVia._c166_._c167_.FTParameterReal pi1, GalriVia._c166_._c167_.FTParameterReal pi11, GalriVia._c166_._c167_.FTParameterReal pi2, GalriVia._c166_._c167_.FTParameterReal pi21)
+        private void ApplyText(TextBox textBox, SteeringWheelCtrl._c279_ js, GalriVia._c166_._c167_.FTParameterReal pi, GalriVia._c166_._c167_.FTParameterReal pi1a, GalriVia._c166_._c167_.FTParameterReal pi1, GalriVia._c166_._c167_.FTParameterReal pi11, GalriVia._c166_._c167_.FTParameterReal pi2, GalriVia._c166_._c167_.FTParameterReal pi21)
         {
             // check if the text is correct
             bool bwrong = false;
@@ -263,8 +263,8 @@ namespace EvviVan
         /// </summary>
         private void InitializeComponent()
         {
-            this.wheelLeft = new SteeringWheelCtrl.SteeringWheel();
-            this.wheelRight = new SteeringWheelCtrl.SteeringWheel();
+            this.wheelLeft = new SteeringWheelCtrl._c279_();
+            this.wheelRight = new SteeringWheelCtrl._c279_();
             this.textLeft = new System.Windows.Forms.TextBox();
             this.textRight = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
@@ -281,10 +281,10 @@ namespace EvviVan
             this.wheelLeft.Maximum = 100D;
             this.wheelLeft.Minimum = 0D;
             this.wheelLeft.Name = "wheelLeft";
-            this.wheelLeft.Orientation = SteeringWheelCtrl.SteeringWheel.Orientations.Clockwise;
+            this.wheelLeft.Orientation = SteeringWheelCtrl._c279_._f43bf_.Clockwise;
             this.wheelLeft.RestAngle = 0D;
             this.wheelLeft.Size = new System.Drawing.Size(150, 75);
-            this.wheelLeft.Style = SteeringWheelCtrl.SteeringWheel.Styles.Improved;
+            this.wheelLeft.Style = SteeringWheelCtrl._c279_._f2de1_._f1025_;
             this.wheelLeft.TabIndex = 1;
             this.wheelLeft.Value = 0D;
             this.wheelLeft.ValueOffset = 0D;
@@ -300,10 +300,10 @@ namespace EvviVan
             this.wheelRight.Maximum = 100D;
             this.wheelRight.Minimum = 0D;
             this.wheelRight.Name = "wheelRight";
-            this.wheelRight.Orientation = SteeringWheelCtrl.SteeringWheel.Orientations.Clockwise;
+            this.wheelRight.Orientation = SteeringWheelCtrl._c279_._f43bf_.Clockwise;
             this.wheelRight.RestAngle = 0D;
             this.wheelRight.Size = new System.Drawing.Size(150, 75);
-            this.wheelRight.Style = SteeringWheelCtrl.SteeringWheel.Styles.Improved;
+            this.wheelRight.Style = SteeringWheelCtrl._c279_._f2de1_._f1025_;
             this.wheelRight.TabIndex = 3;
             this.wheelRight.Value = 0D;
             this.wheelRight.ValueOffset = 0D;
@@ -371,8 +371,8 @@ namespace EvviVan
         #endregion
 
         private System.ComponentModel.IContainer components;
-        private SteeringWheelCtrl.SteeringWheel wheelLeft;
-        private SteeringWheelCtrl.SteeringWheel wheelRight;
+        private SteeringWheelCtrl._c279_ wheelLeft;
+        private SteeringWheelCtrl._c279_ wheelRight;
         private System.Windows.Forms.TextBox textLeft;
         private System.Windows.Forms.TextBox textRight;
         private System.Windows.Forms.Label label1;

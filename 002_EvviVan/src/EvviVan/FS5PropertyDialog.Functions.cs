@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using GalriVia;
-using FTLib.Simulation.Parameters;
 using static GalriVia.FTComponent;
 
 namespace EvviVan

@@ -1,9 +1,7 @@
-using FluidResources;
 using FluidSIMUserControls;
 using FTHatchingControl;
 using GalriVia;
 using LineCtrls;
-using LineType;
 using ManageDataBase;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,7 @@ using Canvas;
 using FluidSIMUserControls;
 
 using GalriVia;
-using FTLib._c166_._c167_;
+using static GalriVia._c166_._c167_;
 
 using System;
 using System.Collections.Generic;

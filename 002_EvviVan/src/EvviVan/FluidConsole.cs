@@ -4,9 +4,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using EvviVan.Controls;
 using GalriVia;
-using FTLib.Controls;
+using static GalriVia.Controls;
 using ImageWriters;
 
 namespace EvviVan

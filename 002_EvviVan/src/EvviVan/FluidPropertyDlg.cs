@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 using GalriVia;
-using FTLib.FTComponent;
+using static GalriVia.FTComponent;
 
 namespace EvviVan
 {

@@ -7,9 +7,8 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using GalriVia;
-using FTLib.FTComponent;
-using FTLib.FTComponent.ComponentGraphics;
-using FTPDFlib;
+using static GalriVia.FTComponent;
+using static GalriVia.FTComponent.ComponentGraphics;
 
 namespace EvviVan
 {

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using GalriVia;
-using FTParameterReal = FTLib.KnowledgeBase.Parameters.FTParameterReal;
+using FTParameterReal = GalriVia._c166_._c167_.FTParameterReal;
 
 namespace EvviVan
 {

@@ -2,10 +2,9 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Globalization;
-using FTLib._c1d4_;
-using FTLib._c362_;
+using static GalriVia._c1d4_;
 using GalriVia;
-using FTLib._c166_._c167_;
+using static GalriVia._c166_._c167_;
 
 namespace EvviVan
 {

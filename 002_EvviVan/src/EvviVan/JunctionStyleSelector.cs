@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using GalriVia;
 using EvviVan.Properties;
-using FTLib.FTComponent;
+using static GalriVia.FTComponent;
 
 
 namespace EvviVan

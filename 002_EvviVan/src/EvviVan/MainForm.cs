@@ -9,15 +9,9 @@ using System.Collections.Generic;
 using System.Messaging;
 
 using GalriVia;
-using FTCommonTools;
 using TortaTro;
 using FTDomainTools;
-using FTPresentationTools;
-using FTNetTools;
-using CircuitDiagram;
-using FunctionDiagramGUI;
 using ManageDataBase;
-using FLUIDSIM5_settings;
 
 namespace EvviVan
 {
@@ -454,7 +448,7 @@ namespace EvviVan
         #endregion
 
         // URLs for updating system
-        internal const string ASUpdateURLTemplateHU = @"http://update.example/fluidsim/update5/get_fluidsim5_update_info.pl?lang=%LANG%&prod=H&version={0}.{1}.{2}.{3}&ct=%CT%&hc=%HC%&pi=%PI%&timestamp={4}";
+        internal static readonly string ASUpdateURLTemplateHU = (System.Configuration.ConfigurationManager.AppSettings["UpdateServer"] ?? "http://update.example") + @"/fluidsim/update5/get_fluidsim5_update_info.pl?lang=%LANG%&prod=H&version={0}.{1}.{2}.{3}&ct=%CT%&hc=%HC%&pi=%PI%&timestamp={4}";
 
         /// <summary>
         /// Format items 0 to 3 take the four parts of the version, for example 5, 7, 0, 12 gives
@@ -462,7 +456,7 @@ namespace EvviVan
         /// items, so string.Format leaves them untouched for separate replacement. A literal brace
         /// added to this template would have to be doubled.
         /// </summary>
-        internal const string ASUpdateURLTemplate = @"http://update.example/fluidsim/update5/get_fluidsim5_update_info.pl?lang=%LANG%&prod=P&version={0}.{1}.{2}.{3}&ct=%CT%&hc=%HC%&pi=%PI%&timestamp={4}";
+        internal static readonly string ASUpdateURLTemplate = (System.Configuration.ConfigurationManager.AppSettings["UpdateServer"] ?? "http://update.example") + @"/fluidsim/update5/get_fluidsim5_update_info.pl?lang=%LANG%&prod=P&version={0}.{1}.{2}.{3}&ct=%CT%&hc=%HC%&pi=%PI%&timestamp={4}";
         /// <summary>
         /// Joins eight fields with a literal carriage return and line feed inside square brackets.
         /// The \r and \n are real control characters because this is a regular string, not a
@@ -651,7 +645,7 @@ namespace EvviVan
         private ToolStripMenuItem toolStripMenuItem37;
         private ToolStripMenuItem toolStripMenuItem38;
         private ToolStripMenuItem toolStripMenuItem39;
-        private TortaTro.FTUpdater updater;
+        private TortaTro.AlroVor updater;
         private GalriVia._c1ca_ globalSettings;
         private GalriVia._c1ca_ currentSettings;
         private GalriVia._c1e5_ ftItem1;

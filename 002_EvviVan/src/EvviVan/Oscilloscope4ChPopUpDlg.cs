@@ -6,7 +6,7 @@ using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 using GalriVia;
-using FTLib._c166_._c167_;
+using static GalriVia._c166_._c167_;
 
 namespace EvviVan {
 	public partial class Oscilloscope4ChPopUpDlg : Form {
@@ -2093,7 +2093,7 @@ namespace EvviVan {
 		/// Returns true only when the mode changed, so that the caller refreshes the wheel
 		/// positions for the new mapping.
 		/// </summary>
-		private static bool ToggleLogScale(SteeringWheelCtrl.SteeringWheelCtrl wheel, ref bool log_scale){
+		private static bool ToggleLogScale(SteeringWheelCtrl._c279_ wheel, ref bool log_scale){
 			if(Control.ModifierKeys==Keys.Control)
 				if(log_scale){
 					log_scale=false;

@@ -45,20 +45,20 @@ namespace EvviVan
 
         /// <summary> Get the ProjectNode currently selected TreeNode belongs to. Or null.
         /// </summary>
-        public EvviVan.FTLib.FTTreeNode SelectedProjectNode {
+        public GalriVia.FTTreeNode SelectedProjectNode {
             get {
                 TreeNode tree = SelectedNode;
-                if ((tree != null) && (tree.Tag != null) && (tree.Tag.GetType() == typeof(EvviVan.FTLib.FTProject)))
-                    return ((EvviVan.FTLib.FTProject)tree.Tag)._f32a9_;
-                if ((tree != null) && (tree.Tag != null) && (tree.Tag.GetType() == typeof(EvviVan.FTLib.FTTreeNode)))
-                    return (EvviVan.FTLib.FTTreeNode)tree.Tag;
+                if ((tree != null) && (tree.Tag != null) && (tree.Tag.GetType() == typeof(GalriVia.FTProject)))
+                    return ((GalriVia.FTProject)tree.Tag)._f32a9_;
+                if ((tree != null) && (tree.Tag != null) && (tree.Tag.GetType() == typeof(GalriVia.FTTreeNode)))
+                    return (GalriVia.FTTreeNode)tree.Tag;
                 return null;
             } //End get
         } //End property
 
         /// <summary> Get the Circuit belonging to the currently selected TreeNode or null if not selected.
         /// </summary>
-        public EvviVan.FTLib.FTCircuit SelectedCircuit {
+        public GalriVia.FTCircuit SelectedCircuit {
             get {
                 TreeNode tree = SelectedNode;
                 // A logo-box node carries a long component ID as its Tag and sits under its
@@ -84,7 +84,7 @@ namespace EvviVan
         } //End property
 
         /// <summary> Select a Circuit node </summary>
-        public void SelectCircuit(EvviVan.FTLib.FTCircuit circ)
+        public void SelectCircuit(GalriVia.FTCircuit circ)
         {
             try
             {
@@ -129,7 +129,7 @@ namespace EvviVan
         {
             try
             {
-                if ((tree.Tag != null) && (tree.Tag is EvviVan.FTLib.FTCircuit) && (((EvviVan.FTLib.FTCircuit)tree.Tag).file_name == file_name))
+                if ((tree.Tag != null) && (tree.Tag is GalriVia.FTCircuit) && (((GalriVia.FTCircuit)tree.Tag).file_name == file_name))
                     return tree;
                 foreach (TreeNode node in tree.Nodes)
                 {
@@ -150,9 +150,9 @@ namespace EvviVan
                 {
                     // A logo-box reference counts only when the circuit's lookup of its ID gives
                     // null; found references are skipped and the search goes on.
-                    if ((node.Tag != null) && (node.Tag is long) && (node.Parent != null) && (node.Parent.Tag != null) && (node.Parent.Tag is EvviVan.FTLib.FTCircuit))
+                    if ((node.Tag != null) && (node.Tag is long) && (node.Parent != null) && (node.Parent.Tag != null) && (node.Parent.Tag is GalriVia.FTCircuit))
                     {
-                        EvviVan.FTLib.FTCircuit circuit = (EvviVan.FTLib.FTCircuit)node.Parent.Tag;
+                        GalriVia.FTCircuit circuit = (GalriVia.FTCircuit)node.Parent.Tag;
                         long id = (long)node.Tag;
                         if (circuit._f3e2_(id) != null)
                             continue;
@@ -165,7 +165,7 @@ namespace EvviVan
             return false;
         } //End ContainsLogoBoxRef()
 
-        private TreeNode[] BuildSubTree(EvviVan.FTLib.FTTreeNode Tree, string projectFileName)
+        private TreeNode[] BuildSubTree(GalriVia.FTTreeNode Tree, string projectFileName)
         {
             if (Tree == null) return null;
             // This folder is left out, so it yields null like an empty folder.
@@ -181,14 +181,14 @@ namespace EvviVan
                     List<TreeNode> list = new List<TreeNode>(circuitCount + childCount);
                     if (circuitCount > 0)
                     {
-                        foreach (EvviVan.FTLib.FTCircuit circuit in Tree.Circuits)
+                        foreach (GalriVia.FTCircuit circuit in Tree.Circuits)
                         {
                             string text = circuit._f211c_;
                             // A description starting with "~" marks a built-in circuit: the
                             // template one is hidden and the others get a translated name.
                             if ((circuit.description != null) && circuit.description.StartsWith("~"))
                             {
-                                if (circuit.description == EvviVan.FTLib.FTConst._f2f9e_)
+                                if (circuit.description == GalriVia.FTConst._f2f9e_)
                                 {
                                     continue; //Don't show templates
                                 }
@@ -232,7 +232,7 @@ namespace EvviVan
                     } //End if circuitCount > 0
                     if (childCount > 0)
                     {
-                        foreach (EvviVan.FTLib.FTTreeNode node in Tree._f3262_)
+                        foreach (GalriVia.FTTreeNode node in Tree._f3262_)
                             if (node != null)
                             {
                                 TreeNode[] sub_list = BuildSubTree(node, projectFileName);
@@ -275,7 +275,7 @@ namespace EvviVan
         /// </summary>
         /// <param name="project">FT_Project to initialize Tree for</param>
         /// <returns>true if sucessfull</returns>
-        public bool UpdateTreeView(EvviVan.FTLib.FTProject project)
+        public bool UpdateTreeView(GalriVia.FTProject project)
         {
             try
             {

@@ -12,8 +12,8 @@ namespace EvviVan
         FTCircuit.StateDiagramComponent diag_comp;
 
         private IContainer components;
-        private SteeringWheel steeringWheelCtrl1;
-        private SteeringWheel steeringWheelCtrl2;
+        private _c279_ steeringWheelCtrl1;
+        private _c279_ steeringWheelCtrl2;
 
         public StateDiagramPopUpDlg(FTCircuit.StateDiagramComponent d)
         {
@@ -64,8 +64,8 @@ namespace EvviVan
 
         private void InitializeComponent()
         {
-            this.steeringWheelCtrl1 = new SteeringWheel();
-            this.steeringWheelCtrl2 = new SteeringWheel();
+            this.steeringWheelCtrl1 = new _c279_();
+            this.steeringWheelCtrl2 = new _c279_();
             this.SuspendLayout();
             // 
             // steeringWheelCtrl1
@@ -78,10 +78,10 @@ namespace EvviVan
             this.steeringWheelCtrl1.Maximum = 100;
             this.steeringWheelCtrl1.Minimum = 0;
             this.steeringWheelCtrl1.Name = "steeringWheelCtrl1";
-            this.steeringWheelCtrl1.Orientation = SteeringWheel.RotationDirection.Clockwise;
+            this.steeringWheelCtrl1.Orientation = _c279_._f43bf_.Clockwise;
             this.steeringWheelCtrl1.AngleOffset = 0;
             this.steeringWheelCtrl1.Size = new Size(150, 150);
-            this.steeringWheelCtrl1.Style = SteeringWheel.WheelStyle.Wheel;
+            this.steeringWheelCtrl1.Style = _c279_._f2de1_.Wheel;
             this.steeringWheelCtrl1.TabIndex = 1;
             this.steeringWheelCtrl1.Value = 0;
             this.steeringWheelCtrl1.StepSize = 0;
@@ -97,10 +97,10 @@ namespace EvviVan
             this.steeringWheelCtrl2.Maximum = 100;
             this.steeringWheelCtrl2.Minimum = 0;
             this.steeringWheelCtrl2.Name = "steeringWheelCtrl2";
-            this.steeringWheelCtrl2.Orientation = SteeringWheel.RotationDirection.Clockwise;
+            this.steeringWheelCtrl2.Orientation = _c279_._f43bf_.Clockwise;
             this.steeringWheelCtrl2.AngleOffset = 0;
             this.steeringWheelCtrl2.Size = new Size(150, 150);
-            this.steeringWheelCtrl2.Style = SteeringWheel.WheelStyle.Wheel;
+            this.steeringWheelCtrl2.Style = _c279_._f2de1_.Wheel;
             this.steeringWheelCtrl2.TabIndex = 2;
             this.steeringWheelCtrl2.Value = 0;
             this.steeringWheelCtrl2.StepSize = 0;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using SteeringWheelCtrl;
 
 using GalriVia;
-using FTParameterReal = FTLib.Parameters.Numeric.FTParameterReal;
+using FTParameterReal = GalriVia._c166_._c167_.FTParameterReal;
 
 namespace EvviVan
 {
@@ -175,7 +175,7 @@ namespace EvviVan
         private void InitializeComponent()
         {
 			this.components = new System.ComponentModel.Container();
-			this.steeringWheel1 = new SteeringWheel();
+			this.steeringWheel1 = new _c279_();
 			this.label3 = new System.Windows.Forms.Label();
 			this.label2 = new System.Windows.Forms.Label();
 			this.timer = new System.Windows.Forms.Timer(this.components);
@@ -192,10 +192,10 @@ namespace EvviVan
 			this.steeringWheel1.Maximum = 100;
 			this.steeringWheel1.Minimum = 0;
 			this.steeringWheel1.Name = "steeringWheel1";
-			this.steeringWheel1.Orientation = SteeringWheel.Direction.Clockwise;
+			this.steeringWheel1.Orientation = _c279_._f43bf_.Clockwise;
 			this.steeringWheel1.ScaleDivisions = 0;
 			this.steeringWheel1.Size = new System.Drawing.Size(150, 150);
-			this.steeringWheel1.Style = SteeringWheel.BoardStyle.Wheel;
+			this.steeringWheel1.Style = _c279_._f2de1_.Wheel;
 			this.steeringWheel1.TabIndex = 2;
 			this.steeringWheel1.Value = 0;
 			this.steeringWheel1.ValueDegree = 0;
@@ -254,7 +254,7 @@ namespace EvviVan
 
 		}
 
-		private SteeringWheel steeringWheel1;
+		private _c279_ steeringWheel1;
 
         private System.ComponentModel.IContainer components;
 		private Label label3;

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using EvviVan.FTControls;
 
 namespace EvviVan
 {

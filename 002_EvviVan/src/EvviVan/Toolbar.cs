@@ -10,7 +10,6 @@ using System.IO;
 using System.Xml;
 using System.Resources;
 using System.Runtime.InteropServices;
-using TBN20;
 using GalriVia;
 
 namespace EvviVan

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
 using GalriVia;
-using FTLib.Controls;
+using static GalriVia.Controls;
 using ValdeVan.EvviVan.Table.Controls;
 using ValdeVan.EvviVan.Table.Base;
 

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using GalriVia;
-using FTLib.Compression;
 using FTControls;
 
 namespace EvviVan

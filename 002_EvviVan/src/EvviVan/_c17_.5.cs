@@ -3,8 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using SettingInterface;
-using FluidSIM5;
 using static GalriVia.FTComponent;
 
 namespace EvviVan

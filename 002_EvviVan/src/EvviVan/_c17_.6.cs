@@ -5,11 +5,8 @@ using System.Collections;
 using System.Collections.Generic;
 using BitMiracle.LibJpeg;
 using BitMiracle.LibTiff.Classic;
-using Pdf2Text;
-using FTDALib;
 using EvviVan;
 using GalriVia;
-using FluidControls;
 namespace EvviVan
 {
  public partial class _c17_:System.Windows.Forms.Form
@@ -364,7 +361,7 @@ namespace EvviVan
           }
           else
            _f2c1_.GraphProps.origin=new PointD(moveX-6.0,moveY-6.0);
-          if(conn.Connect(new EvviVan.FTLib.SetStatusTextDelegate(ParentWnd._f1354_),_f288_,movC2,true,null,0,_f2af_,_f2b0_,ParentWnd._f11e2_._f10fb_,ParentWnd._f11e2_._f10f9_,ParentWnd._f11e2_._f10fa_,ParentWnd._f11e2_._f10fe_,ParentWnd._f11e2_._f10ff_,(_f288_._f2098_ ? 1 : _f288_._f2097_),ParentWnd._f11e2_._f112e_(_f288_._f1ddc_)))
+          if(conn.Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f1354_),_f288_,movC2,true,null,0,_f2af_,_f2b0_,ParentWnd._f11e2_._f10fb_,ParentWnd._f11e2_._f10f9_,ParentWnd._f11e2_._f10fa_,ParentWnd._f11e2_._f10fe_,ParentWnd._f11e2_._f10ff_,(_f288_._f2098_ ? 1 : _f288_._f2097_),ParentWnd._f11e2_._f112e_(_f288_._f1ddc_)))
           {
            FTLine line=conn.line;
            line._f26c3_();
@@ -436,7 +433,7 @@ namespace EvviVan
           _f2c1_.GraphProps.origin.X=_f2c2_.GraphProps.origin.X;
          if(Math.Abs(_f2c1_.GraphProps.origin.Y-_f2c2_.GraphProps.origin.Y)<5.0)
           _f2c1_.GraphProps.origin.Y=_f2c2_.GraphProps.origin.Y;
-         movC3.Connect(new EvviVan.FTLib.SetStatusTextDelegate(ParentWnd._f1354_),_f288_,movC2,true,lineconn,pointidx,_f2af_,_f2b0_,ParentWnd._f11e2_._f10fb_,ParentWnd._f11e2_._f10f9_,ParentWnd._f11e2_._f10fa_,ParentWnd._f11e2_._f10fe_,ParentWnd._f11e2_._f10ff_,(_f288_._f2098_ ? 1 : _f288_._f2097_),ParentWnd._f11e2_._f112e_(_f288_._f1ddc_));
+         movC3.Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f1354_),_f288_,movC2,true,lineconn,pointidx,_f2af_,_f2b0_,ParentWnd._f11e2_._f10fb_,ParentWnd._f11e2_._f10f9_,ParentWnd._f11e2_._f10fa_,ParentWnd._f11e2_._f10fe_,ParentWnd._f11e2_._f10ff_,(_f288_._f2098_ ? 1 : _f288_._f2097_),ParentWnd._f11e2_._f112e_(_f288_._f1ddc_));
          FTLine line=movC3.line;
          line._f26c3_();
          _f2fd_=_f2c6_;
@@ -962,22 +959,22 @@ namespace EvviVan
          // not its connector; a new connector from _f2b6_ when _f26ee_ is set; otherwise the free
          // end movC2.
          if(_f2ae_!=null && _f2ae_!=conn && _f2ae_._f2b24_==true)
-          conn.Connect(new EvviVan.FTLib.SetStatusTextDelegate(ParentWnd._f1354_),_f288_,_f2ae_,true,null,0,null,0,ParentWnd._f11e2_._f10fb_,ParentWnd._f11e2_._f10f9_,ParentWnd._f11e2_._f10fa_,ParentWnd._f11e2_._f10fe_,ParentWnd._f11e2_._f10ff_,(_f288_._f2098_ ? 1 : _f288_._f2097_),ParentWnd._f11e2_._f112e_(_f288_._f1ddc_));
+          conn.Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f1354_),_f288_,_f2ae_,true,null,0,null,0,ParentWnd._f11e2_._f10fb_,ParentWnd._f11e2_._f10f9_,ParentWnd._f11e2_._f10fa_,ParentWnd._f11e2_._f10fe_,ParentWnd._f11e2_._f10ff_,(_f288_._f2098_ ? 1 : _f288_._f2097_),ParentWnd._f11e2_._f112e_(_f288_._f1ddc_));
          else if(_f2af_!=null && _f2ac_!=_f2af_.connector)
          {
           FTComponent connComp=conn.component;
           // In mode _e5_, an _e133_ component is not reconnected while dx equals its origin X.
           if(_f296_!=EditMode._e5_ || connComp._f26c6_!=FTObject.ObjectType._e133_ || !FTCompare._f2c54_(dx,connComp.GraphProps.origin.X))
-           conn.Connect(new EvviVan.FTLib.SetStatusTextDelegate(ParentWnd._f1354_),_f288_,movC2,(_f2af_!=null),null,0,_f2af_,_f2b0_,ParentWnd._f11e2_._f10fb_,ParentWnd._f11e2_._f10f9_,ParentWnd._f11e2_._f10fa_,ParentWnd._f11e2_._f10fe_,ParentWnd._f11e2_._f10ff_,(_f288_._f2098_ ? 1 : _f288_._f2097_),ParentWnd._f11e2_._f112e_(_f288_._f1ddc_));
+           conn.Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f1354_),_f288_,movC2,(_f2af_!=null),null,0,_f2af_,_f2b0_,ParentWnd._f11e2_._f10fb_,ParentWnd._f11e2_._f10f9_,ParentWnd._f11e2_._f10fa_,ParentWnd._f11e2_._f10fe_,ParentWnd._f11e2_._f10ff_,(_f288_._f2098_ ? 1 : _f288_._f2097_),ParentWnd._f11e2_._f112e_(_f288_._f1ddc_));
          }
          else if(_f2b6_!=null && _f2b6_._f26ee_)
          {
           _f2ae_=_f2b6_._f2b00_();
           _f2ae_.GraphProps.visible=true;
-          conn.Connect(new EvviVan.FTLib.SetStatusTextDelegate(ParentWnd._f1354_),_f288_,_f2ae_,true,null,0,null,0,ParentWnd._f11e2_._f10fb_,ParentWnd._f11e2_._f10f9_,ParentWnd._f11e2_._f10fa_,ParentWnd._f11e2_._f10fe_,ParentWnd._f11e2_._f10ff_,(_f288_._f2098_ ? 1 : _f288_._f2097_),ParentWnd._f11e2_._f112e_(_f288_._f1ddc_));
+          conn.Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f1354_),_f288_,_f2ae_,true,null,0,null,0,ParentWnd._f11e2_._f10fb_,ParentWnd._f11e2_._f10f9_,ParentWnd._f11e2_._f10fa_,ParentWnd._f11e2_._f10fe_,ParentWnd._f11e2_._f10ff_,(_f288_._f2098_ ? 1 : _f288_._f2097_),ParentWnd._f11e2_._f112e_(_f288_._f1ddc_));
          }
          else
-          conn.Connect(new EvviVan.FTLib.SetStatusTextDelegate(ParentWnd._f1354_),_f288_,movC2,(_f2af_!=null),null,0,null,0,ParentWnd._f11e2_._f10fb_,ParentWnd._f11e2_._f10f9_,ParentWnd._f11e2_._f10fa_,ParentWnd._f11e2_._f10fe_,ParentWnd._f11e2_._f10ff_,(_f288_._f2098_ ? 1 : _f288_._f2097_),ParentWnd._f11e2_._f112e_(_f288_._f1ddc_));
+          conn.Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f1354_),_f288_,movC2,(_f2af_!=null),null,0,null,0,ParentWnd._f11e2_._f10fb_,ParentWnd._f11e2_._f10f9_,ParentWnd._f11e2_._f10fa_,ParentWnd._f11e2_._f10fe_,ParentWnd._f11e2_._f10ff_,(_f288_._f2098_ ? 1 : _f288_._f2097_),ParentWnd._f11e2_._f112e_(_f288_._f1ddc_));
          if(conn.line!=null)
          {
           FTLine line=conn.line;

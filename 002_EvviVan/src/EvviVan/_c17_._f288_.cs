@@ -5,13 +5,6 @@ using System.Drawing;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using GalriVia;
-using FTLib._f2564_;
-using FTLib._c20_;
-using FTLib._c17_;
-using FTLib._c168_;
-using FTLib._c1a2_._c1a3_;
-using FTLib._c1a2_;
-using FTLib._c1c7_;
 using FTControls;
 using PartsListCtrl;
 

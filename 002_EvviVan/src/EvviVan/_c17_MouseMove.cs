@@ -12,9 +12,9 @@ namespace EvviVan {
 #pragma warning disable 0114, 0219, 0162, 0168, 0169, 0414, 0465
 
 	using GalriVia;
-	using FTParameter = FTLib._c166_._c167_._c194_;
-	using FTParameterCable = FTLib._c166_._c167_._c19a_;
-	using FTParameterReal = FTLib._c166_._c167_.FTParameterReal;
+	using FTParameter = GalriVia._c166_._c167_._c194_;
+	using FTParameterCable = GalriVia._c166_._c167_._c19a_;
+	using FTParameterReal = GalriVia._c166_._c167_.FTParameterReal;
 
 	public partial class _c17_ : Form {
 		/// <summary>

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using GalriVia;
-using FTParameterConfigurator = FTLib._c166_._c167_;
+using FTParameterConfigurator = GalriVia._c166_._c167_;
 
 namespace EvviVan {
   public partial class _c22_ : Form {

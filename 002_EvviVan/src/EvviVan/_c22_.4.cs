@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Globalization;
 using GalriVia;
-using FTLib._c166_._c167_;
+using static GalriVia._c166_._c167_;
 using Canvas;
 
 namespace EvviVan

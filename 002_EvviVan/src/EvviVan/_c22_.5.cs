@@ -7,10 +7,7 @@ using Microsoft.Win32;
 using System.Globalization;
 using System.IO;
 using GalriVia;
-using PELBEDORCircuit;
-using PELBEDORControls;
-using EvviVan.FS5PropertyControlManual;
-using Themes = TBN20.Controls.Themes;
+using FS5PropertyControlManual;
 
 namespace EvviVan
 {

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using GalriVia;
-using FTLib._cec_;
+using static GalriVia._cec_;
 using FS5PropertyControlManual;
 
 namespace EvviVan

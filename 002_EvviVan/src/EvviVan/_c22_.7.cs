@@ -7,25 +7,11 @@ using System.Diagnostics;
 using System.Management;
 using System.Globalization;
 
-using FluidSIM4.Tools;
-using FluidSIM4.GI;
 using GalriVia;
-using FTLib._c166_._c167_._c622_;
-using FTLib._c166_;
-using FTLib._c166_._c167_;
-using FTLib._c129_;
-using FTLib._c773_;
-using _c7dc_;
-using _c640_;
-using FluidSIM4.IO;
-using FluidSIM4.Render;
-using _c789_;
-using FluidSIM4.GraphTools;
-using _c662_;
-using _c159_;
+using static GalriVia._c166_;
+using static GalriVia._c166_._c167_;
 using FS5PropertyControlManual;
-using EvviVan._c5a_;
-using FTParameter = FTLib._c166_._c167_._c194_;
+using FTParameter = GalriVia._c166_._c167_._c194_;
 
 namespace EvviVan
 {

@@ -8,10 +8,7 @@ using System.Windows.Forms;
 
 using EvviVan;
 using GalriVia;
-using FTLib._c166_._c167_;
-using FTLib._c166_._c167_._c287_;
-using FTLib._c166_._c167_._e352_;
-using FTLib._c166_._c167_._c85_._c194_;
+using static GalriVia._c166_._c167_;
 using FS5PropertyControlManual;
 
 namespace EvviVan {

@@ -10,8 +10,8 @@ using Canvas;
 using FS5PropertyControlManual;
 using FluidSIMUserControls;
 using GalriVia;
-using FTLib._c166_;
-using FTLib._c166_._c167_;
+using static GalriVia._c166_;
+using static GalriVia._c166_._c167_;
 
 
 namespace EvviVan

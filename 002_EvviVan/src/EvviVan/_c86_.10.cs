@@ -12,7 +12,7 @@ using System.Messaging;
 
 using GalriVia;
 using GalriVia.OS;
-using FTLib.Controls;
+using static GalriVia.Controls;
 
 namespace EvviVan
 {

@@ -11,8 +11,6 @@ using System.Windows.Forms;
 
 using GalriVia;
 
-using CH.CLOGS;					// TBN
-using FTUpdates;				// TBN
 
 
 

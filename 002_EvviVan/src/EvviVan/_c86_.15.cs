@@ -9,7 +9,6 @@ namespace EvviVan
     using System.Collections.Generic;
     using System.IO;
     using System.Globalization;
-    using TBN20;
     using GalriVia;
 
     public partial class _c86_

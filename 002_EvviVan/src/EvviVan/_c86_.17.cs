@@ -14,7 +14,7 @@ using System.Xml;
 using GalriVia;
 using TortaTro;
 using ManageDataBase;
-using FTCom = FTLib._c1eb_._c1f1_;
+using FTCom = GalriVia._c1eb_._c1f1_;
 namespace EvviVan {
 	/// <summary>
 	///	Верхнее главное окно приложения

@@ -11,30 +11,18 @@
     using System.Management;
 
     using GalriVia;
-    using FTLib.Controls;
-    using FTLib.InitializerLib;
-    using FTLib.FTComponent;
-    using FunctionDiagramGUI;
+    using static GalriVia.Controls;
+    using static GalriVia.FTComponent;
     using FTDomainTools;
-    using PackagingDescriptionsDBLib;
-    using FTNetworkExport;
-    using FTLib.FTComponent.ComponentGraphics;
-    using FTLib.FTComponent.ComponentDrawing;
+    using static GalriVia.FTComponent.ComponentGraphics;
     using ManageDataBase;
     using static GalriVia.FTComponent.ComponentGraphics._c12c_._c129_.Electrical_device_types;
     using PartsListCtrl;
-    using Terminal20;
-    using CableMaps;
     using ValdeVan.EvviVan.Database;
-    using CableTables;
     using ValdeVan.EvviVan.Database.Components;
     using ValdeVan.EvviVan.Database.Interfaces;
     using ValdeVan.EvviVan.Database.Components.FieldBus;
     using ValdeVan.EvviVan.Questions;
-    using FTDomainTools.Ribbon;
-    using PartsListCtrl.FolderManagement;
-    using CableEditor;
-    using FTLib.FTComponent.ComponentGraphics.GraphProps;
 
     #endregion
 

@@ -8,22 +8,12 @@ using System.Drawing.Printing;
 using System.Xml.Serialization;
 using System.Threading;
 using GalriVia;
-using FTLib._c1d2_;
 using static GalriVia._c1d4_;
-using FTLib._c192_;
-using FTLib._c1d8_;
 using static GalriVia._c166_._c167_;
-using FTLib._c1e5_._c1e6_;
-using FTLib._c134_;
-using TBN20;
 using GalriVia.OS;
-using EvviVan._c8c_;
-using FTLib._c17a_;
-using FTLib._c1ca_;
+using static GalriVia._c1ca_;
 using System.Drawing;
 using System.Management;
-using FTLib._c8_;
-using static EvviVan._915_._91b_;
 
 namespace EvviVan
 {

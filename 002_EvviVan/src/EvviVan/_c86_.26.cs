@@ -11,13 +11,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Win32;
 using Microsoft.CSharp;
-using MostFunctions;
 using GalriVia;
-using FTLib.FTGraphic;
-using FTLib.Components;
-using PaintEngine;
 using BitMiracle.LibTiff.Classic;
-using FTLib.FTPhysics;
 
 namespace EvviVan
 {

@@ -1,9 +1,7 @@
 using BitMiracle.LibJpeg;
 using BitMiracle.LibTiff.Classic;
-using EvviVan.EasyPort;
 using FTDomainTools;
 using GalriVia;
-using FTMath;
 using Microsoft.Win32;
 using System;
 using System.Collections.Concurrent;

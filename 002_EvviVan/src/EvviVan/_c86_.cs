@@ -21,7 +21,6 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 
 using GalriVia;
-using FTLib._c1fb_;
 
 using TortaTro;
 
@@ -177,10 +176,10 @@ namespace EvviVan {
                 // The updater is created once and its three events are wired once. Creating it
                 // again would attach the handlers a second time and repeat every dialog.
                 if (this._f10ce_ == null) {
-                    this._f10ce_ = new FTUpdater(this, Application.ExecutablePath);
-                    this._f10ce_.FTUpdateCheckUpdateCompleted += new EventHandler<RunWorkerCompletedEventArgs>(_f10d5_);
-                    this._f10ce_.FTUpdateDownloadCompleted += new EventHandler<FTUpdater.FTUpdateDownloadCompletedEventArgs>(_f10d6_);
-                    this._f10ce_.FTUpdateProgressChanged += new EventHandler<System.Net.DownloadProgressChangedEventArgs>(_f10d7_);
+                    this._f10ce_ = new AlroVor(this, Application.ExecutablePath);
+                    this._f10ce_.AlroVoCheckUpdateCompleted += new EventHandler<RunWorkerCompletedEventArgs>(_f10d5_);
+                    this._f10ce_.AlroVoDownloadCompleted += new EventHandler<AlroVor.AlroVoDownloadCompletedEventArgs>(_f10d6_);
+                    this._f10ce_.AlroVoProgressChanged += new EventHandler<System.Net.DownloadProgressChangedEventArgs>(_f10d7_);
                 }
                 if (async)
                     this._f10ce_.CheckUpdateAsync(ASUpdateURL, ASUpdateReturnTemplate, auto_download);
@@ -257,16 +256,16 @@ namespace EvviVan {
                 }
             }
         }
-        private void _f10d6_ (object sender, FTUpdater.FTUpdateDownloadCompletedEventArgs e) {
+        private void _f10d6_ (object sender, AlroVor.AlroVoDownloadCompletedEventArgs e) {
             try {
                 // The progress bar and its label are hidden as soon as the download finishes,
                 // whatever the user answers.
                 this._f177f_.Visible = this._f1780_.Visible = false;
                 if (_f10ce_ != null) {
-                    lock (e.ftUpdate.Locker) {
+                    lock (e.alroVo.Locker) {
                         try {
                             DialogResult rdr = System.Windows.Forms.MessageBox.Show(SharedResources.TransProg("~MessageNewUpdateAvailable") + "\n" + SharedResources.TransProg("~QuestionInstallNewUpdateNow"), "FluidSIM " + _f10ce_.GetLocalVersionString(), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                            if (rdr == System.Windows.Forms.DialogResult.Yes && System.IO.File.Exists(e.ftUpdate.Update.LocalFullPath)) {
+                            if (rdr == System.Windows.Forms.DialogResult.Yes && System.IO.File.Exists(e.alroVo.Update.LocalFullPath)) {
                                 this._f10f4_ = true;
                                 this.Close();
                                 return;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Resources;
 
-using TBN20;
 using GalriVia;
 
 namespace EvviVan

@@ -7,8 +7,8 @@ namespace EvviVan
     using System.Globalization;
     using System.Windows.Forms;
     using GalriVia;
-    using FTLib._c166_;
-    using FTLib._c166_._c167_;
+    using static GalriVia._c166_;
+    using static GalriVia._c166_._c167_;
     using static GalriVia._c166_._c167_._c171_;
 
     /// <summary>

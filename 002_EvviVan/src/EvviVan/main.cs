@@ -10,7 +10,6 @@ using System.Threading;
 using Microsoft.Win32;
 using System.Collections.Generic;
 using System.Linq;
-using Pngcs;
 using BitMiracle.LibTiff.Classic;
 using GalriVia;
 

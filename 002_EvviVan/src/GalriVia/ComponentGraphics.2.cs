@@ -849,7 +849,7 @@ namespace GalriVia
 									_f1034_ = new double[nL];
 									for (int i = 0; i < nL; i++)
 									{
-										SizeF layoutSize = new SizeF(Math.Abs(x2 - x1) * 10, Math.Abs(y2 - y1) * 10);
+										SizeF layoutSize = new SizeF((float)(Math.Abs(x2 - x1) * 10), (float)(Math.Abs(y2 - y1) * 10));
 										SizeF size = e.MeasureString(_f2230_[i], ef);
 										_f1034_[i] = size.Width * Math.Abs(_f279e_);
 

@@ -1,4 +1,3 @@
-using TBN20;
 
 namespace GalriVia
 {

@@ -7,7 +7,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Drawing;
 using GalriVia;
-using ShellLic;
 
 namespace GalriVia
 {
@@ -533,7 +532,7 @@ namespace GalriVia
         public int _f220a_(string operation, bool _f1259_)
         {
             // Only in normal mode is a step stored; -1 means nothing was recorded.
-            if (_f203a_ != _f2039_.Normal) return -1;
+            if (_f203a_ != _f2039_.None) return -1;
             if (_f2151_ == null) _f2151_ = new _s16_[_f2113_];
             if (_f501_ < 0 || _f501_ >= _f2151_.Length || pending_undo_data == null) return -1;
 
@@ -637,7 +636,7 @@ namespace GalriVia
                 _f2174_ = (_f501_ != _f2152_);
 
                 _f212c_ = true;
-                Components = _f12af_(Components, this);
+                Components = ApplyDrawingFrameRuler(Components, this);
                 SetChangedFlag();
             }
             finally
@@ -713,7 +712,7 @@ namespace GalriVia
                 _f2174_ = (_f501_ != _f2152_);
 
                 _f212c_ = true;
-                Components = _f12af_(Components, this);
+                Components = ApplyDrawingFrameRuler(Components, this);
                 SetChangedFlag();
             }
             finally

@@ -3,16 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using System.ComponentModel;
-using System.Management;
 using Microsoft.Win32;
-using diff;
 using System.IO;
-using BitMiracle.LibTiff.Classic;
-using SharedResources.Common;
-using ChartContainer.Drawing;
-using ElectricalEngineering;
 using System.Numerics;
-using Chart;
 using System.Threading;
 namespace GalriVia
 {

@@ -45,7 +45,7 @@ namespace GalriVia
                     if (_f239b_ == null)
                     {
                         _f239b_ = new BackgroundWorker();
-                        _f239b_.DoWork += new DoWorkEventHandler(_f239c_);
+                        _f239b_.DoWork += new DoWorkEventHandler(CapacitorMotorWorker_DoWork);
                     }
                     // When the background worker is already busy with another motor, this request
                     // is dropped, not queued; the caller gets -10 and must ask again later.

@@ -118,7 +118,7 @@ namespace GalriVia
                             double R, L_af, L, B_m, C_m, J;
                             bool _rpm_ref_given, _i_ref_given;
                             double _rpm_ref, _i_ref;
-                            int result = _f22dd_(ref status, ref runtime, p, P, U, I, N, n_0, T_N, f, out R, out L_af, out L, out B_m, out C_m, out J, out _rpm_ref_given, out _i_ref_given, out _rpm_ref, out _i_ref);
+                            int result = GetUniversalMotorParameters(ref status, ref runtime, p, P, U, I, N, n_0, T_N, f, out R, out L_af, out L, out B_m, out C_m, out J, out _rpm_ref_given, out _i_ref_given, out _rpm_ref, out _i_ref);
                             asynctime += runtime;
 
                             System.IO.Directory.SetCurrentDirectory(CurDir); CurDir = null;
@@ -167,7 +167,7 @@ namespace GalriVia
                             double rpm_ref, i1_ref;
                             // This type takes resistances, inductances and an initial capacitance
                             // rather than rated data.
-                            int result = _f22df_(ref status, ref runtime, R_1, R_2, L_1, L_2, C1_initial, out R_a, out k, out B_m, out C_m, out J, out rpm_given, out i1_given, out rpm_ref, out i1_ref);
+                            int result = GetPermanentMagnetMotorParameters(ref status, ref runtime, R_1, R_2, L_1, L_2, C1_initial, out R_a, out k, out B_m, out C_m, out J, out rpm_given, out i1_given, out rpm_ref, out i1_ref);
                             asynctime += runtime;
 
                             System.IO.Directory.SetCurrentDirectory(CurDir); CurDir = null;
@@ -208,7 +208,7 @@ namespace GalriVia
                             double R_f, R_a, L_af, B_m, C_m, J;
                             bool _rpm_ref_given, _i_ref_given, _i_f_ref_given;
                             double _rpm_ref, _i_ref, _i_f_ref;
-                            int result = _f22e0_(ref status, ref runtime, P, U, I_a, N, n_0, T_N, f, out R_f, out R_a, out L_af, out B_m, out C_m, out J, out _rpm_ref_given, out _i_ref_given, out _i_f_ref_given, out _rpm_ref, out _i_ref, out _i_f_ref);
+                            int result = GetShuntMotorParameters(ref status, ref runtime, P, U, I_a, N, n_0, T_N, f, out R_f, out R_a, out L_af, out B_m, out C_m, out J, out _rpm_ref_given, out _i_ref_given, out _i_f_ref_given, out _rpm_ref, out _i_ref, out _i_f_ref);
                             asynctime += runtime;
 
                             System.IO.Directory.SetCurrentDirectory(CurDir); CurDir = null;
@@ -253,7 +253,7 @@ namespace GalriVia
                             double R_f, R_a, L_af, B_m, C_m, J;
                             bool _rpm_ref_given, _i_ref_given;
                             double _rpm_ref, _i_ref;
-                            int result = _f22e3_(ref status, ref runtime, P, U, I_a, N, n_0, out R_f, out R_a, out L_af, out B_m, out C_m, out J, out _rpm_ref_given, out _i_ref_given, out _rpm_ref, out _i_ref);
+                            int result = GetSeriesMotorParameters(ref status, ref runtime, P, U, I_a, N, n_0, out R_f, out R_a, out L_af, out B_m, out C_m, out J, out _rpm_ref_given, out _i_ref_given, out _rpm_ref, out _i_ref);
                             asynctime += runtime;
 
                             System.IO.Directory.SetCurrentDirectory(CurDir); CurDir = null;
@@ -305,8 +305,8 @@ namespace GalriVia
                             double _rpm_ref, _i_ref;
                             // The _f22e3_ path takes no T_N or f, so those values are read but not
                             // used in this case.
-                            if (settingType == 1) result = _f22e3_(ref status, ref runtime, P, U, I_a, N, n_0, out R_f, out R_a, out L_af, out B_m, out C_m, out J, out _rpm_ref_given, out _i_ref_given, out _rpm_ref, out _i_ref);
-                            else result = _f22e0_(ref status, ref runtime, P, U, I_a, N, n_0, T_N, f, out R_f, out R_a, out L_af, out B_m, out C_m, out J, out _rpm_ref_given, out _i_ref_given, out _i_f_ref_given, out _rpm_ref, out _i_ref, out _i_f_ref);
+                            if (settingType == 1) result = GetSeriesMotorParameters(ref status, ref runtime, P, U, I_a, N, n_0, out R_f, out R_a, out L_af, out B_m, out C_m, out J, out _rpm_ref_given, out _i_ref_given, out _rpm_ref, out _i_ref);
+                            else result = GetShuntMotorParameters(ref status, ref runtime, P, U, I_a, N, n_0, T_N, f, out R_f, out R_a, out L_af, out B_m, out C_m, out J, out _rpm_ref_given, out _i_ref_given, out _i_f_ref_given, out _rpm_ref, out _i_ref, out _i_f_ref);
                             asynctime += runtime;
 
                             System.IO.Directory.SetCurrentDirectory(CurDir); CurDir = null;

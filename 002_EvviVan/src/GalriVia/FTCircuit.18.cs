@@ -18,7 +18,7 @@ namespace GalriVia
         /// <param name="modified">Set to true if something was changed</param>
         /// <param name="worker">Background worker or null</param>
         /// <returns>List of components, null if cancelled</returns>
-        public static _cee_<FTComponent> FixCircuitWireDesignation(_cee_<FTComponent> comps, FTCircuit ref_circ,
+        public static _cee_<FTComponent> _f23ff_(_cee_<FTComponent> comps, FTCircuit ref_circ,
                                                              FTProject prj, ref bool modified, BackgroundWorker worker)
         {
             try
@@ -132,7 +132,7 @@ namespace GalriVia
         /// <param name="comps">Komponenten</param>
         /// <param name="ref_circ">Seite</param>
         /// <returns>Komponenten, null bei Abbruch</returns>
-        public static _cee_<FTComponent> UpdateComponentDesignations(_cee_<FTComponent> comps, FTCircuit ref_circ, ref bool modified /*Schalter, falls sich etwas ändert*/, BackgroundWorker worker)
+        public static _cee_<FTComponent> _f2402_(_cee_<FTComponent> comps, FTCircuit ref_circ, ref bool modified /*Schalter, falls sich etwas ändert*/, BackgroundWorker worker)
         {
             foreach (FTComponent s_comp in comps)
             {
@@ -142,22 +142,22 @@ namespace GalriVia
                 if (!s_comp._f2a4e_ && !s_comp._f2a57_ && s_comp._f2aca_(ref_circ._f2126_, ref_circ.description))
                     s_comp.changed = modified = true;
             }
-            // _f12af_ runs only after every component was handled, and only if nothing cancelled.
-            comps = _f12af_(comps, ref_circ);
+            // ApplyDrawingFrameRuler runs only after every component was handled, and only if nothing cancelled.
+            comps = ApplyDrawingFrameRuler(comps, ref_circ);
             return (comps);
         }
 
-        public static _cee_<FTComponent> FixCableDiagrams(_cee_<FTComponent> comps, FTCircuit ref_circ,
+        public static _cee_<FTComponent> _f240f_(_cee_<FTComponent> comps, FTCircuit ref_circ,
                                            FTProject prj, ref bool modified,
                                            double line_font_size, BackgroundWorker worker)
         {
             FTProject._c1cd_ node_root = new FTProject._c1cd_();
             // Null IDs and references make the called overload collect them itself.
-            return FTCircuit.FixCableDiagrams(comps, ref_circ, prj, null, null, node_root,
+            return FTCircuit._f240f_(comps, ref_circ, prj, null, null, node_root,
                                      ref modified, line_font_size, worker);
         }
 
-        public static _cee_<FTComponent> FixCableDiagrams(_cee_<FTComponent> comps, FTCircuit ref_circ,
+        public static _cee_<FTComponent> _f240f_(_cee_<FTComponent> comps, FTCircuit ref_circ,
                                            FTProject prj, Hashtable ht_ObjID, FTObject._c127_ references,
                                            FTProject._c1cd_ ref_tree, ref bool modified,
                                            double line_font_size, BackgroundWorker worker)
@@ -604,7 +604,7 @@ namespace GalriVia
                                     if (wire.Wire._f264f_ == targets[i_comp].ID) end_conn = targets[i_comp];
                                 }
                                 if (targets.Count == 1) end_conn = targets[0];
-                                if (end_conn == null && !string.IsNullOrEmpty(wire.Wire._f2652_)) end_conn = FTCircuit.FindConnectorByReference(objectsById, references, wire.Wire._f2652_, targets);
+                                if (end_conn == null && !string.IsNullOrEmpty(wire.Wire._f2652_)) end_conn = FTCircuit._f241c_(objectsById, references, wire.Wire._f2652_, targets);
                                 if (end_conn != null)
                                 {
                                     wire.Wire._f264f_ = end_conn.ID;
@@ -619,7 +619,7 @@ namespace GalriVia
                                     if (objectsById.ContainsKey(-end_conn.ID) && objectsById[-end_conn.ID] is FTCircuit)
                                     {
                                         FTCircuit end_circ = (FTCircuit)objectsById[-end_conn.ID];
-                                        if (end_circ != circ) wire.Wire._f2652_ = FTCircuit.GetModifiedReference(prj, end_conn, end_circ);
+                                        if (end_circ != circ) wire.Wire._f2652_ = FTCircuit._f241b_(prj, end_conn, end_circ);
                                         else wire.Wire._f2652_ = "O" + end_conn.component.ID + "." + end_conn._f2b21_;
                                         wire.Wire._f2650_ = _f2261_(end_conn.component, end_circ._f2126_);
                                         wire.Wire._f2651_ = end_circ._f211e_;
@@ -641,7 +641,7 @@ namespace GalriVia
                                     if (wire.Wire._f2649_ == targets[i_comp].ID) start_conn = targets[i_comp];
                                 }
                                 if (targets.Count == 1) start_conn = targets[0];
-                                if (start_conn == null && !string.IsNullOrEmpty(wire.Wire._f264c_)) start_conn = FTCircuit.FindConnectorByReference(objectsById, references,
+                                if (start_conn == null && !string.IsNullOrEmpty(wire.Wire._f264c_)) start_conn = FTCircuit._f241c_(objectsById, references,
                                            wire.Wire._f264c_, targets);
                                 if (start_conn != null)
                                 {
@@ -653,7 +653,7 @@ namespace GalriVia
                                     if (objectsById.ContainsKey(-start_conn.ID) && objectsById[-start_conn.ID] is FTCircuit)
                                     {
                                         FTCircuit start_circ = (FTCircuit)objectsById[-start_conn.ID];
-                                        if (start_circ != circ) wire.Wire._f264c_ = FTCircuit.GetModifiedReference(prj, start_conn, start_circ);
+                                        if (start_circ != circ) wire.Wire._f264c_ = FTCircuit._f241b_(prj, start_conn, start_circ);
                                         else wire.Wire._f264c_ = "O" + start_conn.component.ID + "." + start_conn._f2b21_;
                                         wire.Wire._f264a_ = _f2261_(start_conn.component, start_circ._f2126_);
                                         wire.Wire._f264b_ = start_circ._f211e_;
@@ -688,7 +688,7 @@ namespace GalriVia
         /// <param name="tcon">Anschluss</param>
         /// <param name="circuit">Seite des Anschlusses</param>
         /// <returns>Querverweis oder null</returns>
-        public static string GetModifiedReference(FTProject prj, FTConnector tcon, FTCircuit circuit)
+        public static string _f241b_(FTProject prj, FTConnector tcon, FTCircuit circuit)
         {
             try
             {
@@ -712,7 +712,7 @@ namespace GalriVia
             return (null);
         }
 
-        private static FTConnector FindConnectorByReference(Hashtable ht_ID, Hashtable references, string reference,
+        private static FTConnector _f241c_(Hashtable ht_ID, Hashtable references, string reference,
                                                             List<FTConnector> candidates)
         {
             FTConnector result = null;

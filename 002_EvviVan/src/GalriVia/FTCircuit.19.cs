@@ -415,7 +415,7 @@ namespace GalriVia
 		/// <summary>
 		/// Update line wires of components.
 		/// </summary>
-		public static void _f744_(FTCircuit circ, FTProject prj, FTCircuit._c166_ options) 
+		public static void _f744_(FTCircuit circ, FTProject prj, _c166_ options) 
 		{
 			bool changed, updated, modified;
 			bool allowed = true;
@@ -426,7 +426,7 @@ namespace GalriVia
 		/// <summary>
 		/// Update line wire of component.
 		/// </summary>
-		public static void _f744_(FTComponent comp, FTCircuit circ, FTProject prj, FTCircuit._c166_ options)
+		public static void _f744_(FTComponent comp, FTCircuit circ, FTProject prj, _c166_ options)
 		{
 			FTCircuit._cee_<FTComponent> list = new _cee_<FTComponent>(1, circ._f1ddc_);
 			list.Add(comp);
@@ -441,7 +441,7 @@ namespace GalriVia
 		/// Update line wires of component list.
 		/// </summary>
 		public static FTCircuit._cee_<FTComponent> _f744_(FTCircuit._cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj,
-				FTCircuit._c166_ options, out bool changed, out bool updated, out bool modified,
+				_c166_ options, out bool changed, out bool updated, out bool modified,
 				ref bool allowed, BackgroundWorker worker)
 		{
 			changed = updated = modified = false;

@@ -11,7 +11,6 @@ using System.Xml.Serialization;
 using System.ComponentModel;
 
 
-using TBN20;
 
 namespace GalriVia
 {
@@ -32,10 +31,10 @@ namespace GalriVia
 		/// applyChanges set to false. Returns null if the worker cancels. Any exception is
 		/// swallowed and the input list is returned.
 		/// </summary>
-		public static _cee_<FTComponent> UpdateActuations(_cee_<FTComponent> Components, FTCircuit ref_circ, FTProject prj, ref bool applyChanges, 
+		public static _cee_<FTComponent> _f205d_(_cee_<FTComponent> Components, FTCircuit ref_circ, FTProject prj, ref bool applyChanges, 
 			_c166_ library, BackgroundWorker worker)
 		{try{
-			CosimulationMode mode = ref_circ._f203a_;
+			CosimulationMode mode = ref_circ.cosimulation_mode;
 
 			List<FTComponent> mcb = new List<FTComponent>(); // moving component body
 			List<FTComponent> fcb = new List<FTComponent>(); // distance rule
@@ -844,7 +843,7 @@ namespace GalriVia
 		/// that (x,y) is the center, and width and height are swapped for nonzero rotations.
 		/// Returns null on any error.
 		/// </summary>
-		public FTComponent AddTerminal(FTObject._c297_ domain, double x, double y, double rot, FTComponent template)
+		public FTComponent _f206c_(FTObject._c297_ domain, double x, double y, double rot, FTComponent template)
 		{
 			FTComponent c = null;
 			try{
@@ -973,7 +972,7 @@ namespace GalriVia
 		/// named strips only, of the strip matching designation. A later match replaces an earlier
 		/// one only if it contains tsd_id. Returns -1 if there is no match.
 		/// </summary>
-		public static int GetTerminalStrips(FTProject prj, FTCircuit circ, string designation, long tsd_id, List<string> designations)
+		public static int _f2070_(FTProject prj, FTCircuit circ, string designation, long tsd_id, List<string> designations)
 		{
 			int e = -1;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Management;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Xml.Schema;

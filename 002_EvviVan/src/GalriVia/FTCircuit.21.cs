@@ -15,13 +15,13 @@ namespace GalriVia
         /// or skipped). Any exception inside the checks is swallowed and the list is still
         /// returned, so a failing check leaves only the flags set before it.
         /// </summary>
-        public static FTCircuit.ObjectList<FTComponent> CheckForWarnings(
-            FTCircuit.ObjectList<FTComponent> comps,
+        public static FTCircuit._cee_<FTComponent> _f243f_(
+            FTCircuit._cee_<FTComponent> comps,
             FTCircuit ref_circ,
-            FTDomainTools.ConnectionBrowser kb,
-            SizeD paper,
+            FTDomainTools._c210_ kb,
+            _s19_ paper,
             FTProject prj,
-            FTCircuit.Warnings warnings,
+            FTCircuit._c11a_ warnings,
             System.ComponentModel.BackgroundWorker bw)
         {
             // The outer catch swallows every exception, so a failure in one check silently stops
@@ -30,7 +30,7 @@ namespace GalriVia
             {
                 // Circuits whose boundary type carries the no-edit bit are not checked at all and
                 // keep whatever flags they already have.
-                if ((ref_circ.GenProps.boundary_type & BoundaryType.WBT_NOEDIT) != 0)
+                if ((ref_circ._f1ba5_._f261b_ & _f2616_.WBT_NOEDIT) != 0)
                     return comps;
 
                 // Unconnected fluid connectors and all visible connectors, grouped by their rounded position
@@ -61,8 +61,8 @@ namespace GalriVia
                         // hydraulic check below, because that check reads this map to decide
                         // whether another open connector sits on the same point. Distributors are
                         // left out so their connectors never count as partners.
-                        if (con.GraphProps.visible && con.connection == null && comp.object_type != FTObject.ObjectType.Distributor
-                            && (con.con_type == FTObject.ConnectorType.Pneumatic || con.con_type == FTObject.ConnectorType.Hydraulic))
+                        if (con.GraphProps.visible && con.connection == null && comp._f26c6_ != FTObject.ObjectType.Distributor
+                            && (con._f1d68_ == FTObject._c297_.Pneumatic || con._f1d68_ == FTObject._c297_.Hydraulic))
                         {
                             List<FTConnector> open_list;
                             if (open_connectors.ContainsKey(grid_pos))
@@ -92,44 +92,44 @@ namespace GalriVia
                         return null;
 
                     // Reset the warning flags, keeping only the animation highlight
-                    if (comp.GraphProps.HasFlag(FTComponent.ComponentGraphics.Flags.AnimatedHighlighted))
+                    if (comp.GraphProps._f267b_(FTComponent.ComponentGraphics._f2670_.AnimatedHighlighted))
                     {
                         // Clearing all flags and then setting the highlight again keeps an
                         // animation highlight alive while dropping every warning flag from the
                         // previous run.
-                        comp.GraphProps.ClearFlags();
-                        comp.GraphProps.SetFlag(FTComponent.ComponentGraphics.Flags.AnimatedHighlighted);
+                        comp.GraphProps._f267f_();
+                        comp.GraphProps._f267c_(FTComponent.ComponentGraphics._f2670_.AnimatedHighlighted);
                     }
                     else
-                        comp.GraphProps.ClearFlags();
+                        comp.GraphProps._f267f_();
 
                     foreach (FTConnector con in comp)
                     {
-                        if (con.GraphProps.HasFlag(FTConnector.ConnectorGraphics.Flags.AnimatedHighlighted))
+                        if (con.GraphProps._f267b_(FTConnector._c145_._f2670_.AnimatedHighlighted))
                         {
-                            con.GraphProps.ClearFlags();
-                            con.GraphProps.SetFlag(FTConnector.ConnectorGraphics.Flags.AnimatedHighlighted);
+                            con.GraphProps._f267f_();
+                            con.GraphProps._f267c_(FTConnector._c145_._f2670_.AnimatedHighlighted);
                         }
                         else
-                            con.GraphProps.ClearFlags();
+                            con.GraphProps._f267f_();
 
                         // The line flags are reset through the connector that owns the line, so a
                         // line reached by no connector in this list keeps its old flags.
                         if (con.line != null)
                         {
-                            if (con.line.GraphProps.HasFlag(FTLine.LineGraphics.Flags.AnimatedHighlighted))
+                            if (con.line.GraphProps._f267b_(FTLine._c124_._f2670_.AnimatedHighlighted))
                             {
-                                con.line.GraphProps.ClearFlags();
-                                con.line.GraphProps.SetFlag(FTLine.LineGraphics.Flags.AnimatedHighlighted);
+                                con.line.GraphProps._f267f_();
+                                con.line.GraphProps._f267c_(FTLine._c124_._f2670_.AnimatedHighlighted);
                             }
                             else
-                                con.line.GraphProps.ClearFlags();
+                                con.line.GraphProps._f267f_();
                         }
 
                         // Open pneumatic and hydraulic connectors
-                        if ((warnings.OpenPneumatic.enabled || warnings.OpenHydraulic.enabled)
-                            && con.GraphProps.visible && con.connection == null && comp.object_type != FTObject.ObjectType.Distributor
-                            && (con.con_type == FTObject.ConnectorType.Pneumatic || con.con_type == FTObject.ConnectorType.Hydraulic))
+                        if ((warnings._f244d_._f2441_ || warnings._f244e_._f2441_)
+                            && con.GraphProps.visible && con.connection == null && comp._f26c6_ != FTObject.ObjectType.Distributor
+                            && (con._f1d68_ == FTObject._c297_.Pneumatic || con._f1d68_ == FTObject._c297_.Hydraulic))
                         {
                             // Plugged connectors and connectors whose definition does not require
                             // a connection are never reported as open.
@@ -149,7 +149,7 @@ namespace GalriVia
                                 {
                                     if (ReferenceEquals(other, con))
                                         continue;
-                                    if (other == null || con.con_type != other.con_type || other.connection != null)
+                                    if (other == null || con._f1d68_ != other._f1d68_ || other.connection != null)
                                     {
                                         joined = false;
                                         break;
@@ -160,17 +160,17 @@ namespace GalriVia
 
                             if (!joined)
                             {
-                                if (warnings.OpenPneumatic.enabled && con.con_type == FTObject.ConnectorType.Pneumatic)
-                                    con.GraphProps.SetFlag(warnings.OpenPneumatic.con_flag);
-                                if (warnings.OpenHydraulic.enabled && con.con_type == FTObject.ConnectorType.Hydraulic)
-                                    con.GraphProps.SetFlag(warnings.OpenHydraulic.con_flag);
+                                if (warnings._f244d_._f2441_ && con._f1d68_ == FTObject._c297_.Pneumatic)
+                                    con.GraphProps._f267c_(warnings._f244d_._f2445_);
+                                if (warnings._f244e_._f2441_ && con._f1d68_ == FTObject._c297_.Hydraulic)
+                                    con.GraphProps._f267c_(warnings._f244e_._f2445_);
                             }
                         }
 
                         // Open electric and digital connectors
-                        if ((warnings.OpenElectric.enabled || warnings.OpenDigital.enabled)
-                            && con.GraphProps.visible && con.connection == null && comp.object_type != FTObject.ObjectType.Distributor
-                            && (con.con_type == FTObject.ConnectorType.Electric || con.con_type == FTObject.ConnectorType.Digital))
+                        if ((warnings._f244f_._f2441_ || warnings._f2450_._f2441_)
+                            && con.GraphProps.visible && con.connection == null && comp._f26c6_ != FTObject.ObjectType.Distributor
+                            && (con._f1d68_ == FTObject._c297_.Electric || con._f1d68_ == FTObject._c297_.Digital))
                         {
                             // The map only holds pneumatic and hydraulic connectors, so an
                             // electric or digital connector finds partners only if its rounded
@@ -185,7 +185,7 @@ namespace GalriVia
                                 {
                                     if (ReferenceEquals(other, con))
                                         continue;
-                                    if (other == null || con.con_type != other.con_type || other.connection != null)
+                                    if (other == null || con._f1d68_ != other._f1d68_ || other.connection != null)
                                     {
                                         joined = false;
                                         break;
@@ -196,21 +196,21 @@ namespace GalriVia
 
                             if (!joined)
                             {
-                                if (warnings.OpenElectric.enabled && con.con_type == FTObject.ConnectorType.Electric)
-                                    con.GraphProps.SetFlag(warnings.OpenElectric.con_flag);
-                                if (warnings.OpenDigital.enabled && con.con_type == FTObject.ConnectorType.Digital)
-                                    con.GraphProps.SetFlag(warnings.OpenDigital.con_flag);
+                                if (warnings._f244f_._f2441_ && con._f1d68_ == FTObject._c297_.Electric)
+                                    con.GraphProps._f267c_(warnings._f244f_._f2445_);
+                                if (warnings._f2450_._f2441_ && con._f1d68_ == FTObject._c297_.Digital)
+                                    con.GraphProps._f267c_(warnings._f2450_._f2445_);
                             }
                         }
 
                         // Connections between connectors of different types
-                        if (warnings.IncompatibleConnections.enabled)
+                        if (warnings._f2453_._f2441_)
                         {
                             // A made connection between connectors of different types is
                             // incompatible only when this connector is visible; the point check
                             // below applies to hidden ones too.
                             bool compatible = true;
-                            if (con.GraphProps.visible && con.connection != null && con.con_type != con.connection.con_type)
+                            if (con.GraphProps.visible && con.connection != null && con._f1d68_ != con.connection._f1d68_)
                                 compatible = false;
 
                             if (con.connection == null)
@@ -224,7 +224,7 @@ namespace GalriVia
                                         // fluid connector of a different type on the same rounded
                                         // point makes it incompatible, and the scan stops at the
                                         // first such partner.
-                                        if (!ReferenceEquals(other, con) && other != null && con.con_type != other.con_type)
+                                        if (!ReferenceEquals(other, con) && other != null && con._f1d68_ != other._f1d68_)
                                         {
                                             compatible = false;
                                             break;
@@ -235,18 +235,18 @@ namespace GalriVia
 
                             if (!compatible)
                             {
-                                con.GraphProps.SetFlag(warnings.IncompatibleConnections.con_flag);
+                                con.GraphProps._f267c_(warnings._f2453_._f2445_);
                                 if (con.line != null)
-                                    con.line.GraphProps.SetFlag(warnings.IncompatibleConnections.line_flag);
+                                    con.line.GraphProps._f267c_(warnings._f2453_._f2446_);
                                 // Both lines are flagged so the fault shows at each end of the
                                 // connection.
                                 if (con.connection != null && con.connection.line != null)
-                                    con.connection.line.GraphProps.SetFlag(warnings.IncompatibleConnections.line_flag);
+                                    con.connection.line.GraphProps._f267c_(warnings._f2453_._f2446_);
                             }
                         }
 
                         // Connectors lying close to, but not on, a connector of another component
-                        if (warnings.Overlapping.enabled && con.GraphProps.visible)
+                        if (warnings._f244a_._f2441_ && con.GraphProps.visible)
                         {
                             // Looks for visible connectors of other unrelated components on the
                             // same sheet within the square of plus or minus 7 grid units around
@@ -286,9 +286,9 @@ namespace GalriVia
                                                 // Distributor connectors are never flagged
                                                 // themselves; only the distributor component gets
                                                 // the overlap flag.
-                                                if (other.component.object_type != FTObject.ObjectType.Distributor)
-                                                    other.GraphProps.SetFlag(warnings.Overlapping.con_flag);
-                                                other.component.GraphProps.SetFlag(warnings.Overlapping.comp_flag);
+                                                if (other.component._f26c6_ != FTObject.ObjectType.Distributor)
+                                                    other.GraphProps._f267c_(warnings._f244a_._f2445_);
+                                                other.component.GraphProps._f267c_(warnings._f244a_._f2444_);
                                                 free = false;
                                             }
                                         }
@@ -298,25 +298,25 @@ namespace GalriVia
 
                             if (!free)
                             {
-                                if (comp.object_type != FTObject.ObjectType.Distributor)
-                                    con.GraphProps.SetFlag(warnings.Overlapping.con_flag);
-                                comp.GraphProps.SetFlag(warnings.Overlapping.comp_flag);
+                                if (comp._f26c6_ != FTObject.ObjectType.Distributor)
+                                    con.GraphProps._f267c_(warnings._f244a_._f2445_);
+                                comp.GraphProps._f267c_(warnings._f244a_._f2444_);
                             }
                         }
                     }
                 }
 
                 // Repeated designations and multiple links
-                if (warnings.DuplicateDesignations.enabled || warnings.MultipleLinks.enabled)
+                if (warnings._f2447_._f2441_ || warnings.MultipleLinks._f2441_)
                 {
                     // Designations and link IDs are gathered from the components checked here and,
                     // further down, from all other sheets of the project, so duplicates across
                     // sheets are found. Only the components checked here become candidates and can
                     // be flagged.
-                    var by_designation = new Dictionary<string, ObjectList<FTComponent>>();
+                    var by_designation = new Dictionary<string, _cee_<FTComponent>>();
                     var by_id = new Dictionary<long, FTComponent>(comps.Count);
-                    var candidates = new ObjectList<FTComponent>();
-                    var by_link = new Dictionary<long, ObjectList<FTComponent>>();
+                    var candidates = new _cee_<FTComponent>();
+                    var by_link = new Dictionary<long, _cee_<FTComponent>>();
 
                     foreach (FTComponent comp in comps)
                     {
@@ -324,16 +324,16 @@ namespace GalriVia
                         // Slaves, cross-reference objects, copies, frames and placeholders are
                         // left out because they repeat designations on purpose.
                         if (comp.master == null && !comp.is_cross_reference_object && !comp.is_copy
-                            && comp.object_type != FTObject.ObjectType.Frame && !comp.is_placeholder)
+                            && comp._f26c6_ != FTObject.ObjectType.Frame && !comp.is_placeholder)
                         {
                             candidates.Add(comp);
                             CollectDesignations(by_designation, by_link, comp);
                         }
                     }
 
-                    if (prj != null && prj.Sheets != null)
+                    if (prj != null && prj._f32a9_ != null)
                     {
-                        FTComponent[] project_comps = prj.Sheets.GetComponents();
+                        FTComponent[] project_comps = prj._f32a9_.GetComponents();
                         if (project_comps != null)
                         {
                             foreach (FTComponent comp in project_comps)
@@ -344,13 +344,13 @@ namespace GalriVia
                                 // designations are not counted twice, which would report every
                                 // designation as duplicated.
                                 if (!by_id.ContainsKey(comp.ID) && comp.master == null && !comp.is_cross_reference_object && !comp.is_copy
-                                    && comp.object_type != FTObject.ObjectType.Frame && !comp.is_placeholder)
+                                    && comp._f26c6_ != FTObject.ObjectType.Frame && !comp.is_placeholder)
                                     CollectDesignations(by_designation, by_link, comp);
                             }
                         }
                     }
 
-                    if (warnings.DuplicateDesignations.enabled)
+                    if (warnings._f2447_._f2441_)
                     {
                         // Collects components whose designation may clash; the exporter and
                         // designation checker below decide which really do. Used as a set, the
@@ -478,9 +478,9 @@ namespace GalriVia
                                                     // clash belongs to the whole component, so the
                                                     // component is flagged instead of the connector.
                                                     if (con.definition != null && con.definition.is_component_level)
-                                                        con.component.GraphProps.SetFlag(warnings.DuplicateDesignations.comp_flag);
+                                                        con.component.GraphProps._f267c_(warnings._f2447_._f2444_);
                                                     else
-                                                        con.GraphProps.SetFlag(warnings.DuplicateDesignations.con_flag);
+                                                        con.GraphProps._f267c_(warnings._f2447_._f2445_);
                                                 }
                                             }
                                             else
@@ -497,7 +497,7 @@ namespace GalriVia
                                                 {
                                                     FTComponent comp = comp_by_id[id];
                                                     if (comp != null)
-                                                        comp.GraphProps.SetFlag(warnings.DuplicateDesignations.comp_flag);
+                                                        comp.GraphProps._f267c_(warnings._f2447_._f2444_);
                                                 }
                                             }
                                         }
@@ -517,7 +517,7 @@ namespace GalriVia
                                             {
                                                 FTComponent comp = comp_by_id[id];
                                                 if (comp != null)
-                                                    comp.GraphProps.SetFlag(warnings.DuplicateDesignations.comp_flag);
+                                                    comp.GraphProps._f267c_(warnings._f2447_._f2444_);
                                             }
                                         }
                                     }
@@ -532,20 +532,20 @@ namespace GalriVia
                     // A link ID seen on more than one component marks the linked target, when it
                     // is in this list, and every linker in this list. Components from other sheets
                     // add to the count but are never flagged.
-                    if (warnings.MultipleLinks.enabled)
+                    if (warnings.MultipleLinks._f2441_)
                     {
                         foreach (long id in by_link.Keys)
                         {
-                            ObjectList<FTComponent> linked = by_link[id];
+                            _cee_<FTComponent> linked = by_link[id];
                             if (linked.Count > 1)
                             {
                                 try
                                 {
                                     if (by_id.ContainsKey(id))
-                                        by_id[id].GraphProps.SetFlag(warnings.MultipleLinks.comp_flag);
+                                        by_id[id].GraphProps._f267c_(warnings.MultipleLinks._f2444_);
                                     foreach (FTComponent comp in linked)
                                         if (by_id.ContainsKey(comp.ID))
-                                            comp.GraphProps.SetFlag(warnings.MultipleLinks.comp_flag);
+                                            comp.GraphProps._f267c_(warnings.MultipleLinks._f2444_);
                                 }
                                 catch
                                 {
@@ -556,7 +556,7 @@ namespace GalriVia
                 }
 
                 // Texts that still show their default value
-                if (warnings.DefaultTexts.enabled)
+                if (warnings.DefaultTexts._f2441_)
                 {
                     foreach (FTComponent comp in comps)
                     {
@@ -576,7 +576,7 @@ namespace GalriVia
                                     // the same text without the tab is not reported.
                                     if (box.texts[n] != null && box.texts[n].EndsWith("\t") && box.texts[n].TrimEnd('\t') == box.default_texts[n])
                                     {
-                                        comp.GraphProps.SetFlag(warnings.DefaultTexts.comp_flag);
+                                        comp.GraphProps._f267c_(warnings.DefaultTexts._f2444_);
                                         break;
                                     }
                                 }
@@ -589,7 +589,7 @@ namespace GalriVia
                 }
 
                 // Texts that differ from their default value
-                if (warnings.ModifiedTexts.enabled)
+                if (warnings.ModifiedTexts._f2441_)
                 {
                     foreach (FTComponent comp in comps)
                     {
@@ -607,7 +607,7 @@ namespace GalriVia
                                     // since their shown text is expected to differ.
                                     if (box.texts[n] != default_text && !string.IsNullOrEmpty(default_text) && !FTCompare.IsVariable(default_text))
                                     {
-                                        comp.GraphProps.SetFlag(warnings.ModifiedTexts.comp_flag);
+                                        comp.GraphProps._f267c_(warnings.ModifiedTexts._f2444_);
                                         break;
                                     }
                                 }
@@ -620,7 +620,7 @@ namespace GalriVia
                 }
 
                 // Unresolved placeholders and missing images
-                if (warnings.Unresolved.enabled)
+                if (warnings._f2449_._f2441_)
                 {
                     foreach (FTComponent comp in comps)
                     {
@@ -638,11 +638,11 @@ namespace GalriVia
                                         // A text framed in angle brackets is a placeholder that
                                         // was not replaced.
                                         if (box.texts[n] != null && box.texts[n].StartsWith("<") && box.texts[n].EndsWith(">"))
-                                            comp.GraphProps.SetFlag(warnings.Unresolved.comp_flag);
+                                            comp.GraphProps._f267c_(warnings._f2449_._f2444_);
                                     }
                                 }
                             }
-                            else if (comp.object_type == FTObject.ObjectType.Bitmap && comp.GraphProps.Layers[0].get_prim_count > 0
+                            else if (comp._f26c6_ == FTObject.ObjectType.Bitmap && comp.GraphProps.Layers[0].get_prim_count > 0
                                 && comp.GraphProps.Layers[0].prims[0].is_image && comp.GraphProps.Layers[0].prims[0].image_link != null)
                             {
                                 string path = comp.GraphProps.Layers[0].prims[0].image_link;
@@ -654,7 +654,7 @@ namespace GalriVia
                                 // A path that does not exist, or cannot be checked, flags the
                                 // image as unresolved.
                                 if (!File.Exists(path))
-                                    comp.GraphProps.SetFlag(warnings.Unresolved.comp_flag);
+                                    comp.GraphProps._f267c_(warnings._f2449_._f2444_);
                             }
                         }
                         catch
@@ -663,7 +663,7 @@ namespace GalriVia
                     }
                 }
 
-                if (warnings.InvalidReferences.enabled)
+                if (warnings.InvalidReferences._f2441_)
                 {
                     foreach (FTComponent comp in comps)
                     {
@@ -674,7 +674,7 @@ namespace GalriVia
                             // Components whose reference or link cannot be resolved within this
                             // circuit or the project are flagged.
                             if (comp.HasInvalidReference(ref_circ, prj) || comp.HasInvalidLink(ref_circ, prj))
-                                comp.GraphProps.SetFlag(warnings.InvalidReferences.comp_flag);
+                                comp.GraphProps._f267c_(warnings.InvalidReferences._f2444_);
                         }
                         catch
                         {
@@ -688,7 +688,7 @@ namespace GalriVia
                 var bounds = new Dictionary<long, RectangleD>(comps.Count);
 
                 // Objects outside the paper
-                if (warnings.OutsidePaper.enabled)
+                if (warnings._f2451_._f2441_)
                 {
                     foreach (FTComponent comp in comps)
                     {
@@ -758,38 +758,38 @@ namespace GalriVia
                         // The flag goes on the topmost component so a part lying outside marks the
                         // whole group.
                         if (outside)
-                            comp.GetTopComponent().GraphProps.SetFlag(warnings.OutsidePaper.comp_flag);
+                            comp.GetTopComponent().GraphProps._f267c_(warnings._f2451_._f2444_);
                     }
                 }
 
-                if (warnings.InvalidTerminals.enabled)
+                if (warnings._f2455_._f2441_)
                 {
                     foreach (FTComponent comp in comps)
                     {
                         if (bw != null && bw.CancellationPending)
                             return null;
                         // A terminal needs a position of at least 1 and a designation.
-                        if (comp.object_type == FTObject.ObjectType.Terminal && comp.Terminal != null
+                        if (comp._f26c6_ == FTObject.ObjectType.Terminal && comp.Terminal != null
                             && (comp.Terminal.position < 1 || string.IsNullOrEmpty(comp.Terminal.designation)))
-                            comp.GraphProps.SetFlag(warnings.InvalidTerminals.comp_flag);
+                            comp.GraphProps._f267c_(warnings._f2455_._f2444_);
                     }
                 }
 
                 // Cables without a duct or routed through an overfilled duct
-                if (warnings.InvalidCables.enabled)
+                if (warnings._f2456_._f2441_)
                 {
                     FTComponent[] ducts;
                     FTComponent[] cables;
                     // Ducts and cables come from the whole project when this circuit is one of its
                     // sheets, so cables routed on other sheets count too.
-                    if (prj != null && prj.Sheets != null && prj.Sheets.Contains(ref_circ))
-                        ducts = prj.Sheets.GetDucts();
+                    if (prj != null && prj._f32a9_ != null && prj._f32a9_.Contains(ref_circ))
+                        ducts = prj._f32a9_.GetDucts();
                     else
                         ducts = ref_circ.GetDucts();
-                    if (prj != null && prj.Sheets != null && prj.Sheets.Contains(ref_circ))
-                        cables = prj.Sheets.GetCables();
+                    if (prj != null && prj._f32a9_ != null && prj._f32a9_.Contains(ref_circ))
+                        cables = prj._f32a9_._f229b_();
                     else
-                        cables = ref_circ.GetCables();
+                        cables = ref_circ._f229b_();
 
                     var cable_by_id = new Hashtable();
                     if (cables != null)
@@ -847,14 +847,14 @@ namespace GalriVia
                             return null;
                         // Virtual cables are never reported. A real cable is reported if it names
                         // no duct or if it is not routed through a duct that has room.
-                        if (comp.object_type == FTObject.ObjectType.Cable && comp.Cable != null && !comp.Cable.is_virtual
+                        if (comp._f26c6_ == FTObject.ObjectType.Cable && comp.Cable != null && !comp.Cable.is_virtual
                             && (string.IsNullOrEmpty(comp.Cable.duct) || !routed.ContainsKey(comp.ID)))
-                            comp.GraphProps.SetFlag(warnings.InvalidCables.comp_flag);
+                            comp.GraphProps._f267c_(warnings._f2456_._f2444_);
                     }
                 }
 
                 // Overlapping components
-                if (warnings.Overlapping.enabled)
+                if (warnings._f244a_._f2441_)
                 {
                     // Each pair is tested once, with the second index always after the first. Text
                     // without a frame, placeholders and components that opt out of the overlap
@@ -866,7 +866,7 @@ namespace GalriVia
                             continue;
                         if (bw != null && bw.CancellationPending)
                             return null;
-                        if (first.object_type == FTObject.ObjectType.Text && !first.has_frame)
+                        if (first._f26c6_ == FTObject.ObjectType.Text && !first.has_frame)
                             continue;
                         if (first.is_placeholder || !first.check_overlap)
                             continue;
@@ -881,7 +881,7 @@ namespace GalriVia
                         }
                         // Distributors are shrunk by 6 units per side and other components by 1,
                         // so items that merely touch are not reported.
-                        if (first.object_type == FTObject.ObjectType.Distributor)
+                        if (first._f26c6_ == FTObject.ObjectType.Distributor)
                             first_rect.Inflate(-6d, -6d);
                         else
                             first_rect.Inflate(-1d, -1d);
@@ -899,7 +899,7 @@ namespace GalriVia
                                 return null;
                             if (!ReferenceEquals(first.Owner, second.Owner))
                                 continue;
-                            if (second.object_type == FTObject.ObjectType.Text && !second.has_frame)
+                            if (second._f26c6_ == FTObject.ObjectType.Text && !second.has_frame)
                                 continue;
                             if (second.is_placeholder || !second.check_overlap)
                                 continue;
@@ -912,7 +912,7 @@ namespace GalriVia
                                 second_rect = second.GraphProps.GetBoundingBox();
                                 bounds.Add(second.ID, second_rect);
                             }
-                            if (second.object_type == FTObject.ObjectType.Distributor)
+                            if (second._f26c6_ == FTObject.ObjectType.Distributor)
                                 second_rect.Inflate(-6d, -6d);
                             else
                                 second_rect.Inflate(-1d, -1d);
@@ -938,15 +938,15 @@ namespace GalriVia
                                 // A box overlap between a distributor and a component is confirmed
                                 // against the component's shapes, because a distributor often sits
                                 // inside a symbol's bounding box without touching its drawing.
-                                if (first.object_type == FTObject.ObjectType.Distributor && second.object_type == FTObject.ObjectType.Component && second.GraphProps.Layers != null)
+                                if (first._f26c6_ == FTObject.ObjectType.Distributor && second._f26c6_ == FTObject.ObjectType.Component && second.GraphProps.Layers != null)
                                     hit = CheckShapeOverlap(first, second);
-                                else if (second.object_type == FTObject.ObjectType.Distributor && first.object_type == FTObject.ObjectType.Component && first.GraphProps.Layers != null)
+                                else if (second._f26c6_ == FTObject.ObjectType.Distributor && first._f26c6_ == FTObject.ObjectType.Component && first.GraphProps.Layers != null)
                                     hit = CheckShapeOverlap(second, first);
 
                                 if (hit)
                                 {
-                                    first.GraphProps.SetFlag(warnings.Overlapping.comp_flag);
-                                    second.GraphProps.SetFlag(warnings.Overlapping.comp_flag);
+                                    first.GraphProps._f267c_(warnings._f244a_._f2444_);
+                                    second.GraphProps._f267c_(warnings._f244a_._f2444_);
                                 }
                             }
                         }
@@ -962,7 +962,7 @@ namespace GalriVia
                         continue;
                     if (bw != null && bw.CancellationPending)
                         return null;
-                    if (comp.object_type == FTObject.ObjectType.Text || comp.ConnectorCount <= 0)
+                    if (comp._f26c6_ == FTObject.ObjectType.Text || comp.ConnectorCount <= 0)
                         continue;
 
                     foreach (FTConnector con in comp)
@@ -1010,11 +1010,11 @@ namespace GalriVia
                                 {
                                     if (bw != null && bw.CancellationPending)
                                         return null;
-                                    if (!other.GraphProps.visible || other.object_type == FTObject.ObjectType.Text || other.ConnectorCount <= 0
+                                    if (!other.GraphProps.visible || other._f26c6_ == FTObject.ObjectType.Text || other.ConnectorCount <= 0
                                         || !ReferenceEquals(comp.Owner, other.Owner))
                                         continue;
 
-                                    if (warnings.Overlapping.enabled && !ReferenceEquals(comp, other) && !ReferenceEquals(con.connection.component, other))
+                                    if (warnings._f244a_._f2441_ && !ReferenceEquals(comp, other) && !ReferenceEquals(con.connection.component, other))
                                     {
                                         RectangleD other_rect;
                                         if (bounds.ContainsKey(other.ID))
@@ -1051,17 +1051,17 @@ namespace GalriVia
                                             // For a component with drawn shapes the hit is
                                             // confirmed against the shapes, so a line through
                                             // empty parts of the box is not reported.
-                                            if (other.object_type == FTObject.ObjectType.Component && other.GraphProps.Layers != null)
+                                            if (other._f26c6_ == FTObject.ObjectType.Component && other.GraphProps.Layers != null)
                                                 hit = CheckShapeOverlap(con.line.GetSegment(seg), other);
                                             if (hit)
                                             {
-                                                con.line.GraphProps.SetFlag(warnings.Overlapping.line_flag);
-                                                other.GraphProps.SetFlag(warnings.Overlapping.comp_flag);
+                                                con.line.GraphProps._f267c_(warnings._f244a_._f2446_);
+                                                other.GraphProps._f267c_(warnings._f244a_._f2444_);
                                             }
                                         }
                                     }
 
-                                    if (warnings.LineOverConnector.enabled)
+                                    if (warnings._f244c_._f2441_)
                                     {
                                         foreach (FTConnector other_con in other)
                                         {
@@ -1069,7 +1069,7 @@ namespace GalriVia
                                             // and connectors of distributors and line ends, which
                                             // lines are meant to pass through.
                                             if (ReferenceEquals(con, other_con) || !other_con.GraphProps.visible || ReferenceEquals(con.connection, other_con)
-                                                || other.object_type == FTObject.ObjectType.Distributor || other.object_type == FTObject.ObjectType.LineEnd)
+                                                || other._f26c6_ == FTObject.ObjectType.Distributor || other._f26c6_ == FTObject.ObjectType.LineEnd)
                                                 continue;
                                             if (same_place != null && same_place.Contains(other_con))
                                                 continue;
@@ -1096,13 +1096,13 @@ namespace GalriVia
 
                                             if (hit)
                                             {
-                                                con.line.GraphProps.SetFlag(warnings.LineOverConnector.line_flag);
-                                                other_con.GraphProps.SetFlag(warnings.LineOverConnector.con_flag);
+                                                con.line.GraphProps._f267c_(warnings._f244c_._f2446_);
+                                                other_con.GraphProps._f267c_(warnings._f244c_._f2445_);
                                             }
                                         }
                                     }
 
-                                    if (warnings.OverlappingLines.enabled)
+                                    if (warnings._f244b_._f2441_)
                                     {
                                         foreach (FTConnector other_con in other)
                                         {
@@ -1135,8 +1135,8 @@ namespace GalriVia
 
                                                 if (vertical_overlap || horizontal_overlap)
                                                 {
-                                                    con.line.GraphProps.SetFlag(warnings.OverlappingLines.line_flag);
-                                                    other_con.line.GraphProps.SetFlag(warnings.OverlappingLines.line_flag);
+                                                    con.line.GraphProps._f267c_(warnings._f244b_._f2446_);
+                                                    other_con.line.GraphProps._f267c_(warnings._f244b_._f2446_);
                                                     // One overlap is enough to flag both lines, so the
                                                     // rest of the other line is not checked.
                                                     break;
@@ -1156,13 +1156,13 @@ namespace GalriVia
                 }
 
                 // Item links shared by more than two objects or left alone
-                if (warnings.ItemLinks.enabled)
+                if (warnings.ItemLinks._f2441_)
                 {
                     FTComponent[] linked;
                     // Linked components come from the whole project when this circuit is a sheet
                     // of it, so a partner on another sheet counts.
-                    if (prj != null && prj.Sheets != null && prj.Sheets.Contains(ref_circ))
-                        linked = prj.Sheets.GetLinkedComponents();
+                    if (prj != null && prj._f32a9_ != null && prj._f32a9_.Contains(ref_circ))
+                        linked = prj._f32a9_.GetLinkedComponents();
                     else
                         linked = ref_circ.GetLinkedComponents();
 
@@ -1191,7 +1191,7 @@ namespace GalriVia
                         {
                             foreach (long id in ids)
                                 if (comp_by_id.ContainsKey(id))
-                                    comp_by_id[id].GraphProps.SetFlag(warnings.ItemLinks.comp_flag);
+                                    comp_by_id[id].GraphProps._f267c_(warnings.ItemLinks._f2444_);
                             continue;
                         }
                         // A key held by a single object has lost its partner and gets the
@@ -1200,7 +1200,7 @@ namespace GalriVia
                         {
                             foreach (long id in ids)
                                 if (comp_by_id.ContainsKey(id))
-                                    comp_by_id[id].GraphProps.SetFlag(FTComponent.ComponentGraphics.Flags.LostLink);
+                                    comp_by_id[id].GraphProps._f267c_(FTComponent.ComponentGraphics._f2670_.LostLink);
                         }
                     }
                 }
@@ -1208,34 +1208,34 @@ namespace GalriVia
                 // Potentials are only known project-wide; outside a project null is passed to the
                 // potential check.
                 Dictionary<string, List<FTComponent>> potentials = null;
-                if (prj != null && prj.Sheets != null && prj.Sheets.Contains(ref_circ))
-                    potentials = prj.Sheets.GetPotentialComps();
+                if (prj != null && prj._f32a9_ != null && prj._f32a9_.Contains(ref_circ))
+                    potentials = prj._f32a9_.GetPotentialComps();
 
                 // The visited set is cleared between checks so each walk starts fresh and does not
                 // skip components reached by an earlier one.
                 var visited = new Dictionary<long, bool>();
-                if (warnings.UnassignedContacts.enabled)
+                if (warnings.UnassignedContacts._f2441_)
                     CheckAssignments(comps, visited, true, null, null, null, null, true);
                 visited.Clear();
-                if (warnings.UnassignedCoils.enabled)
+                if (warnings.UnassignedCoils._f2441_)
                     CheckAssignments(comps, visited, true, null, null, null, null, false);
-                if (warnings.Potentials.enabled)
+                if (warnings.Potentials._f2441_)
                 {
                     visited.Clear();
-                    CheckPotentials(comps, potentials, visited, warnings.Potentials.comp_flag, warnings.Potentials.con_flag);
+                    CheckPotentials(comps, potentials, visited, warnings.Potentials._f2444_, warnings.Potentials._f2445_);
                 }
-                if (warnings.Markers.enabled)
-                    CheckMarkers(comps, warnings.Markers.comp_flag);
+                if (warnings.Markers._f2441_)
+                    CheckMarkers(comps, warnings.Markers._f2444_);
 
-                if (warnings.InvalidParameterSets.enabled)
+                if (warnings._f245d_._f2441_)
                 {
                     // A parameter set of -1 marks a model whose parameter set is invalid.
                     foreach (FTComponent comp in comps)
                         if (comp.Model != null && comp.Model.parameter_set == -1)
-                            comp.GraphProps.SetFlag(FTComponent.ComponentGraphics.Flags.InvalidParameterSet);
+                            comp.GraphProps._f267c_(FTComponent.ComponentGraphics._f2670_.InvalidParameterSet);
                 }
 
-                if (warnings.CorrectedParameters.enabled)
+                if (warnings._f245e_._f2441_)
                 {
                     foreach (FTComponent comp in comps)
                     {
@@ -1243,7 +1243,7 @@ namespace GalriVia
                             continue;
                         foreach (FTModel.Parameters.Entry param in comp.Model.Parameter.Values)
                             if (param.was_corrected)
-                                comp.GraphProps.SetFlag(FTComponent.ComponentGraphics.Flags.CorrectedParameterSet);
+                                comp.GraphProps._f267c_(FTComponent.ComponentGraphics._f2670_.CorrectedParameterSet);
                     }
                 }
             }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using BitMiracle.LibTiff.Classic;
 
 namespace GalriVia
 {

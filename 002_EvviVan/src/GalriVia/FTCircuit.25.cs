@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
-using ValdeVan;
 using System.Windows.Forms;
 using System.Drawing;
-using VectorGraphics;
 using System.Collections;
 using System.IO;
 using System.ComponentModel;
 using System.Xml;
-using FluidSIM.I18n;
 
 namespace GalriVia
 {
@@ -123,7 +120,7 @@ namespace GalriVia
 		{
 			public string description;
 
-			public FluidSIM.StandardGraphics.LineStyle _f1033_ = FluidSIM.StandardGraphics.LineStyle.STY_STDLINE;
+			public LineStyle _f1033_ = LineStyle.STY_STDLINE;
 
 			public double _f393_ = -1;
 
@@ -833,14 +830,14 @@ namespace GalriVia
 						if (plc_id <= 0 || comp.ID == plc_id)
 							if (comp._f2633_ != null && comp._f2633_.Parameter != null)
 					{
-						foreach (TbN._c166_._c167_._c194_ para in comp._f2633_.Parameter.Values)
+						foreach (_c166_._c167_._c194_ para in comp._f2633_.Parameter.Values)
 						{
 							if (comp.ID == plc_id)
 							{
 								// With only_parameters, the PLC component keeps the kinds _e1a7_
 								// and State. Other components with _f26e4_ keep only State, and
 								// the rest keep only _e1a7_.
-								if (only_parameters && (para._f2d7d_ != TbN._c166_._c167_._c194_._f2d7c_._e1a7_ && para._f2d7d_ != TbN._c166_._c167_._c194_._f2d7c_.State))
+								if (only_parameters && (para._f2d7d_ != _c166_._c167_._c194_._f2d7c_._e1a7_ && para._f2d7d_ != _c166_._c167_._c194_._f2d7c_.State))
 									continue;
 							}
 							else
@@ -848,7 +845,7 @@ namespace GalriVia
 								// Das Standardverhalten haben wir ge√§ndert.
 								// Bisher wurde always_draw immer angezeigt und nie in der Parameteranzeige
 								// Jetzt wird always_draw bei der Parameteranzeige behandelt.
-								if (!comp._f26e4_ && only_parameters && (para._f2d7d_ != TbN._c166_._c167_._c194_._f2d7c_._e1a7_) || comp._f26e4_ && only_parameters && (para._f2d7d_ != TbN._c166_._c167_._c194_._f2d7c_.State))
+								if (!comp._f26e4_ && only_parameters && (para._f2d7d_ != _c166_._c167_._c194_._f2d7c_._e1a7_) || comp._f26e4_ && only_parameters && (para._f2d7d_ != _c166_._c167_._c194_._f2d7c_.State))
 									continue;
 							}
 							// _f8d2_ must lie between 1 and available_states, so allow_backward

@@ -941,7 +941,7 @@ namespace GalriVia
                       it_cnt = 0;
                       stableCnt = 0;
                       fromZero = true;
-                      this._f2313_(N2, 2, I2, _f22e8_, R_s + hi, R_r, L_ms, L_ls, L_lr);
+                      this.RestoreSolution(N2, 2, I2, _f22e8_, R_s + hi, R_r, L_ms, L_ls, L_lr);
                       restart = true;
                       break;
                     }

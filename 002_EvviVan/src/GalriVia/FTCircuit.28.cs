@@ -65,7 +65,7 @@ namespace GalriVia
                     _f22ea_ = true;
                 }
                 // J depends on P, so it must be computed after P has been clamped.
-                J = _f22db_(P_out_ref, P);
+                J = EstimateMomentOfInertia(P_out_ref, P);
                 // Synchronous speed in rpm is 120*f/P; for 50 Hz and 4 poles that is 1500 rpm.
                 double synchronousSpeed = freq * 60 / P * 2;
                 // A rated speed above synchronous speed or below 80 % of it is not accepted for a

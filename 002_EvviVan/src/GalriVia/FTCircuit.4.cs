@@ -4,7 +4,6 @@ namespace GalriVia
 	using System.Windows.Forms;
 	using System.Collections;
 	using System.IO;
-	using TBN;
 	using System.Collections.Generic;
 	
 	public partial class FTCircuit

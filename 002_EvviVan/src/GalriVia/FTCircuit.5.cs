@@ -5,7 +5,6 @@ using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
-using System.Messaging;
 
 namespace GalriVia
 {
@@ -109,7 +108,7 @@ namespace GalriVia
             return GetRealExtent(comps, layer, options);
         }
         // for old ones list without connectors
-        public RectangleD GetUpperLayersExtent()                // by selecting layer != 0
+        public RectangleD _f2184_()                // by selecting layer != 0
         {
             // Only layers above 0 are gathered. Layer -1 is passed on because the selection is
             // already done here.
@@ -137,7 +136,7 @@ namespace GalriVia
         /// layer-0 component to layer 1. It returns true and sets the change flags only if at least
         /// one was moved.
         /// </summary>
-        public bool MoveBaseLayerComponents()
+        public bool _f2186_()
         {
             bool upd = false;
             try
@@ -158,7 +157,7 @@ namespace GalriVia
             // If an exception interrupts the loop, components already moved stay on layer 1.
             return upd;
         }
-        public void AdjustPageToFrame()
+        public void _f2187_()
         {
             try
             {
@@ -252,7 +251,7 @@ namespace GalriVia
 
                 // The page is resized to the frame only when _f261a_ is set.
                 if (_f1ba5_._f261a_)
-                    AdjustPageToFrame();
+                    _f2187_();
             }
             catch { }
             return rect_sh;
@@ -260,7 +259,7 @@ namespace GalriVia
 
         // for creating unlisted attributes from text box attribute names
         // (names starting with % are skipped)
-        public void CreateMissingFrameAttributes(FTComponentList frame_comps)
+        public void _f218a_(FTComponentList frame_comps)
         {
             try
             {
@@ -298,7 +297,7 @@ namespace GalriVia
         /// the clone. Column positions shift by offsetX and row positions by offsetY. Example:
         /// {0,100} with offsetX 20 becomes {20,120}.
         /// </summary>
-        public void ApplyPageDivision(PageDivisionData pd, double offsetX, double offsetY)
+        public void _f218b_(PageDivisionData pd, double offsetX, double offsetY)
         {
             if (pd != null)
             {

@@ -171,11 +171,11 @@ namespace GalriVia
 								{
                                     FTComponent.ComponentGraphics._c12c_._s23_ first = 
 										comp.GraphProps.Layers[0]._f28a7_[0];
-                                    _f21ba_ (comp, first.x1, first.y1, verticals, horizontals, passive_points); // Add position of First line point
+                                    AddStaticCompPosition(comp, first.x1, first.y1, verticals, horizontals, passive_points); // Add position of First line point
 
                                     FTComponent.ComponentGraphics._c12c_._s23_ second = 
 										comp.GraphProps.Layers[0]._f28a7_[1];
-                                    _f21ba_ (comp, second.x1, second.y1, verticals, horizontals, passive_points); // Add position of Second line point
+                                    AddStaticCompPosition(comp, second.x1, second.y1, verticals, horizontals, passive_points); // Add position of Second line point
 								}
 
 
@@ -237,7 +237,7 @@ namespace GalriVia
 					    refX / 10000.0 + offsetX, refY / 10000.0 + offsetY), new PointD(0,0), 
                             out crossing, intersections, snap_size, filter); 
                     if(hits!=null && hits.Count > 0)
-						_f21ba_(helper, crossing.X + 5.0, crossing.Y + 5.0, verticals, horizontals, passive_points);
+						AddStaticCompPosition(helper, crossing.X + 5.0, crossing.Y + 5.0, verticals, horizontals, passive_points);
 				}
 				
 				// The binary search in _f21d1_ relies on these lists being sorted ascending.
@@ -265,7 +265,7 @@ namespace GalriVia
                             // The grid check uses the center of the connector's extent, not its
                             // origin.
                             if ((mode & _f2037_.Grid) == _f2037_.Grid)
-                                _f21b6_(new PointD(pos.X + conn.GraphProps.extent.Width / 2.0, 
+                                SnapToGrid(new PointD(pos.X + conn.GraphProps.extent.Width / 2.0, 
                                     pos.Y + conn.GraphProps.extent.Height / 2.0), gridSize, ref dX, ref dY,
                                     ref minVerDist, ref minHorDist, ref exactHit);
 						}
@@ -545,10 +545,10 @@ namespace GalriVia
                     {
                         // A ruler component without a description keeps the full sheet.
                         if (comp.DKI.description == null) break;
-                        _f21a9_(comp, "pd-top", ref topPos, ref top);
-                        _f21a9_(comp, "pd-left", ref leftPos, ref left);
-                        _f21a9_(comp, "pd-bottom", ref bottomPos, ref bottom);
-                        _f21a9_(comp, "pd-right", ref rightPos, ref right);
+                        ReadRulerBorders(comp, "pd-top", ref topPos, ref top);
+                        ReadRulerBorders(comp, "pd-left", ref leftPos, ref left);
+                        ReadRulerBorders(comp, "pd-bottom", ref bottomPos, ref bottom);
+                        ReadRulerBorders(comp, "pd-right", ref rightPos, ref right);
                         break;
                     }
             }

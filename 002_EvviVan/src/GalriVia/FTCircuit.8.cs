@@ -14,14 +14,14 @@ namespace GalriVia
         {
             foreach (FTComponent v in Components)
             {
-                if (v.type == FTObject.ObjectType.Component)
+                if (v._f26c6_ == FTObject.ObjectType._e139_)
                 {
-                    if (v.cable_info != null
-                     && v.cable_info.cables != null)
+                    if (v._e139_ != null
+                     && v._e139_.cables != null)
                     {
-                        foreach (FTComponent.CableInfo.Cable c in v.cable_info.cables)
+                        foreach (FTComponent._c140_._c141_ c in v._e139_.cables)
                         {
-                            if (c.cable_id == cableId) return v;
+                            if (c._f7c_ == cableId) return v;
                         }
                     }
                 }
@@ -31,17 +31,17 @@ namespace GalriVia
 
         public FTComponent FindByDesignation(string designation, FTProject prj)
         {
-            DesignationFormat format = GetDesignationFormat(prj);
+            DesignationFormat format = _f213d_(prj);
             foreach (FTComponent v in Components)
             {
-                if (v.type == FTObject.ObjectType.Component)
+                if (v._f26c6_ == FTObject.ObjectType.Component)
                 {
-                    if (v.DesignationSettings.use_format)
+                    if (v._f2a86_._f2a7f_)
                     {
                         if (v.designation == designation) return v;
                         // With use_format, either the raw or the formatted designation matches.
                         // The formatted one uses empty strings for every extra part.
-                        if (v.FormatDesignation(format, true, "", "", "", "", "", "")
+                        if (v._f2a8d_(format, true, "", "", "", "", "", "")
                             == designation)
                         {
                             return v;
@@ -56,28 +56,28 @@ namespace GalriVia
             return null;
         }
 
-        public FTComponent[] GetComponentsInContainer(long id)
+        public FTComponent[] _f21f0_(long id)
         {
             List<FTComponent> arr = new List<FTComponent>();
             foreach (FTComponent v in Components)
             {
-                if (v.container_id == id) arr.Add(v);
+                if (v._f2a3b_ != null && v._f2a3b_.ID == id) arr.Add(v);
             }
             // No match gives null, not an empty array.
             if (arr.Count > 0) return arr.ToArray();
             else return null;
         }
 
-        public FTConnector[] GetConnectorsAttachedTo(long id)
+        public FTConnector[] _f21f2_(long id)
         {
             List<FTConnector> arr = new List<FTConnector>();
             foreach (FTComponent v in Components)
             {
                 foreach (FTConnector p in v)
                 {
-                    if (p.line_attach != null)
+                    if (p._f2b19_ != null)
                     {
-                        if (p.line_attach.component_id == id)
+                        if (p._f2b19_._f82_ == id)
                         {
                             arr.Add(p);
                         }
@@ -92,7 +92,7 @@ namespace GalriVia
         /// <summary>
         /// Checks each component, then its connectors, then their lines. The first ID match wins.
         /// </summary>
-        public FTObject FindObjectById(long id)
+        public FTObject _f21f3_(long id)
         {
             foreach (FTComponent v in Components)
             {
@@ -115,7 +115,7 @@ namespace GalriVia
         {
             foreach (FTComponent v in Components)
             {
-                foreach (FTComponent.ComponentAttribute f in v.Attributes)
+                foreach (FTComponent.ComponentAttribute f in v._f2ae9_)
                 {
                     if (f.ID == id)
                     {
@@ -127,7 +127,7 @@ namespace GalriVia
                 {
                     if (p.line != null)
                     {
-                        foreach (FTComponent.ComponentAttribute f in p.line.Attributes)
+                        foreach (FTComponent.ComponentAttribute f in p.line._f2ae9_)
                         {
                             if (f.ID == id)
                             {
@@ -177,9 +177,9 @@ namespace GalriVia
                     int width = w > 0 ? w : (int)g.VisibleClipBounds.Width;
                     // A non-positive w or h is read from g, so g must then be non-null.
                     int height = h > 0 ? h : (int)g.VisibleClipBounds.Height;
-                    FTComponent.ComponentGraphics.DrawSettings.ExtentArgs arg = new FTComponent.ComponentGraphics.DrawSettings.ExtentArgs(true, true, true,
+                    FTComponent.ComponentGraphics._c12c_._c12f_ arg = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true,
                         true, true, true, true);
-                    arg.show_selection = true;
+                    arg._f1514_ = true;
                     //Arguments for getting circuit sizes
                     RectangleD r = GetRealExtent(z_index, arg);
 
@@ -217,7 +217,7 @@ namespace GalriVia
                     if (restype < 1)
                         rcl = new Bitmap(width, height);
                     else
-                        rcl = new Bitmap(width, height, SharedResources.PixelFormat(restype));
+                        rcl = new Bitmap(width, height, SharedResources._f25b3_(restype));
 
                     using (Graphics g2 = Graphics.FromImage(rcl))
                     {
@@ -228,11 +228,11 @@ namespace GalriVia
                         double x_offset = -(((zoom2 / rcl_zoom) - r.X) + (((double)cl.Width) - r.Width*rcl_zoom)/rcl_zoom/2);
                         double y_offset = -(((zoom2 / rcl_zoom) - r.Y) + (((double)cl.Height) - r.Height*rcl_zoom)/rcl_zoom/2);
 
-                        PointD offset = new PointD(x_offset, y_offset);
+                        _s19_ offset = new _s19_(x_offset, y_offset);
 
                         // Content is drawn at 99% of the computed zoom. A false result discards
                         // the bitmap and yields null.
-                        if (!Draw(g2, z_index, offset, rcl_zoom*0.99, false, false, bw))
+                        if (!_f21f4_(g2, z_index, offset, rcl_zoom*0.99, false, false, bw))
                         {
                             rcl.Dispose();
                             return null;
@@ -249,33 +249,33 @@ namespace GalriVia
         /// A positive z_index matches visible components on that layer only. Otherwise only visible
         /// components without a layer match.
         /// </summary>
-        private static bool IsVisibleInLayer(FTComponent comp, long z_index)
+        private static bool _f367_(FTComponent comp, long z_index)
         {
             if (z_index > 0)
             {
-                if (comp.layer != null
+                if (comp._f2a3b_ != null
                         && comp.GraphProps.visible)
-                    return comp.layer.ID == z_index;
+                    return comp._f2a3b_.ID == z_index;
             }
             else
             {
                 if (comp.GraphProps.visible)
-                    return comp.layer == null;
+                    return comp._f2a3b_ == null;
             }
             return false;
         }
 
-        public bool Draw(Graphics g, long z_index, PointD offset, double zoom, bool show_selection,
+        public bool _f21f4_(Graphics g, long z_index, _s19_ offset, double zoom, bool show_selection,
             bool use_drawing_cache,
             BackgroundWorker bw)
         {
-            return Draw(g, z_index, offset, zoom, show_selection, use_drawing_cache, null, null, bw);
+            return DrawCircuit(g, z_index, offset, zoom, show_selection, use_drawing_cache, null, null, bw);
         }
 
-        public bool Draw(Graphics g, long z_index, PointD offset, double zoom, bool show_selection, 
+        public bool _f21f4_(Graphics g, long z_index, _s19_ offset, double zoom, bool show_selection, 
             bool use_drawing_cache, FTProject prj, BackgroundWorker bw)
         {
-            return Draw(g, z_index, offset, zoom, show_selection, use_drawing_cache, prj, null, bw);
+            return DrawCircuit(g, z_index, offset, zoom, show_selection, use_drawing_cache, prj, null, bw);
         }
     }
 }

@@ -50,7 +50,7 @@ namespace GalriVia {
 					Dictionary<long, bool> interrupt_last_line_segment;
 					// This is computed before any drawing, because the diagnosis links and the
 					// wire drawing further down both need to know which line ends are cut.
-					this.FindInterruptedLineSegments(out interrupt_first_line_segment, out interrupt_last_line_segment);
+					this._f21fa_(out interrupt_first_line_segment, out interrupt_last_line_segment);
 					// The outer loop walks every ZLocation value, so each component is drawn in
 					// the pass for its own z value, and lower enum values end up underneath.
 					foreach(FTComponent.ComponentGraphics.ZLocation z_location in Enum.GetValues(typeof(FTComponent.ComponentGraphics.ZLocation))) {
@@ -100,8 +100,7 @@ namespace GalriVia {
 												// red.
 												if(comp._e13c_._f2ad9_&&!comp._e13c_._f2ada_)
 													color_=Color.Black;
-												FTComponent.ComponentGraphics._c12c_ gctmp=FTComponent.ComponentGraphics._c12c_._s23_;
-												gctmp.DrawLine(g, SharedResources._f25d7_(color_, line_width*scale), (connector0.Center.X-offset_x)*scale, (connector0.Center.Y-offset_y)*scale, (comp.GraphProps.center.X-offset_x)*scale, (comp.GraphProps.center.Y-offset_y)*scale);
+												FTComponent.ComponentGraphics._c12c_._s23_.DrawLine(g, SharedResources._f25d7_(color_, line_width*scale), (connector0.Center.X-offset_x)*scale, (connector0.Center.Y-offset_y)*scale, (comp.GraphProps.center.X-offset_x)*scale, (comp.GraphProps.center.Y-offset_y)*scale);
 												if(comp._e13c_._f2ad9_) {
 													// The second link takes the opposite colour, red
 													// against black, so it stays distinct from the first
@@ -121,7 +120,7 @@ namespace GalriVia {
 															r2=connector0.line.Point(1)._f24e2_();
 															PointF direction, normal;
 															FTLine._f26af_(1d, true, false, tmpfa, out direction, out normal);
-															gctmp.DrawLine(g, SharedResources._f25d7_(link_color, line_width*scale), (connector0.Center.X-offset_x+direction.X)*scale, (connector0.Center.Y-offset_y+direction.Y)*scale, (comp.GraphProps.center.X-offset_x)*scale, (comp.GraphProps.center.Y-offset_y)*scale);
+															FTComponent.ComponentGraphics._c12c_._s23_.DrawLine(g, SharedResources._f25d7_(link_color, line_width*scale), (connector0.Center.X-offset_x+direction.X)*scale, (connector0.Center.Y-offset_y+direction.Y)*scale, (comp.GraphProps.center.X-offset_x)*scale, (comp.GraphProps.center.Y-offset_y)*scale);
 														}
 													} else if(connector0.connection!=null&&connector0.connection.line!=null&&connector0.connection.line._f268c_>1&&interrupt_last_line_segment.ContainsKey(connector0.connection.line.ID)) {
 														PointF[] tmpfa=new PointF[2];
@@ -131,21 +130,19 @@ namespace GalriVia {
 														r2=connector0.connection.line.Point(connector0.connection.line._f268c_-1)._f24e2_();
 														PointF direction, normal;
 														FTLine._f26af_(1d, false, true, tmpfa, out direction, out normal);
-														gctmp.DrawLine(g, SharedResources._f25d7_(link_color, line_width*scale), (connector0.connection.Center.X-offset_x+normal.X)*scale, (connector0.connection.Center.Y-offset_y+normal.Y)*scale, (comp.GraphProps.center.X-offset_x)*scale, (comp.GraphProps.center.Y-offset_y)*scale);
+														FTComponent.ComponentGraphics._c12c_._s23_.DrawLine(g, SharedResources._f25d7_(link_color, line_width*scale), (connector0.connection.Center.X-offset_x+normal.X)*scale, (connector0.connection.Center.Y-offset_y+normal.Y)*scale, (comp.GraphProps.center.X-offset_x)*scale, (comp.GraphProps.center.Y-offset_y)*scale);
 													}
 												}
 											}
 											if(connector1!=null)
 												if(comp._e13c_._f2adc_>1||comp._e13c_._f2adc_<1) {
 													Color color_=Color.Black;
-													FTComponent.ComponentGraphics._c12c_ gctmp=FTComponent.ComponentGraphics._c12c_._s23_;
-													gctmp.DrawLine(g, SharedResources._f25d7_(color_, line_width*scale, comp._e13c_._f2adc_>1 ? LineStyle.STY_DASHDOT : LineStyle.STY_DEBUG_DOT), (connector1.Center.X-offset_x)*scale, (connector1.Center.Y-offset_y)*scale, (comp.GraphProps.center.X-offset_x)*scale, (comp.GraphProps.center.Y-offset_y)*scale);
+													FTComponent.ComponentGraphics._c12c_._s23_.DrawLine(g, SharedResources._f25d7_(color_, line_width*scale, comp._e13c_._f2adc_>1 ? LineStyle.STY_DASHDOT : LineStyle.STY_DEBUG_DOT), (connector1.Center.X-offset_x)*scale, (connector1.Center.Y-offset_y)*scale, (comp.GraphProps.center.X-offset_x)*scale, (comp.GraphProps.center.Y-offset_y)*scale);
 												}
 											if(connector2!=null)
 												if(comp._e13c_._f2adc_>2||comp._e13c_._f2adc_<1) {
 													Color color_=Color.Blue;
-													FTComponent.ComponentGraphics._c12c_ gctmp=FTComponent.ComponentGraphics._c12c_._s23_;
-													gctmp.DrawLine(g, SharedResources._f25d7_(color_, line_width*scale, comp._e13c_._f2adc_>2 ? LineStyle.STY_DASHDOT : LineStyle.STY_DEBUG_DOT), (connector2.Center.X-offset_x)*scale, (connector2.Center.Y-offset_y)*scale, (comp.GraphProps.center.X-offset_x)*scale, (comp.GraphProps.center.Y-offset_y)*scale);
+													FTComponent.ComponentGraphics._c12c_._s23_.DrawLine(g, SharedResources._f25d7_(color_, line_width*scale, comp._e13c_._f2adc_>2 ? LineStyle.STY_DASHDOT : LineStyle.STY_DEBUG_DOT), (connector2.Center.X-offset_x)*scale, (connector2.Center.Y-offset_y)*scale, (comp.GraphProps.center.X-offset_x)*scale, (comp.GraphProps.center.Y-offset_y)*scale);
 												}
 										}
 									} catch {}
@@ -202,22 +199,19 @@ namespace GalriVia {
 															if(comp.GraphProps._f1100_==FTComponent.ComponentGraphics._f2749_.None) {
 																SolidBrush brush=SharedResources._f25d9_(!FTCompare._f2fe3_(layer_color, Color.Transparent) ? layer_color : Color.Black);
 
-																FTComponent.ComponentGraphics._c12c_ gctmp=FTComponent.ComponentGraphics._c12c_._s23_;
 																// A dot inset by 3 units on each side. For example,
 																// an extent of 20 gives a diameter of 14.
-																gctmp.FillEllipse(g, brush, (float)((comp.GraphProps.origin.X+3d)*scale), (float)((comp.GraphProps.origin.Y+3d)*scale), (float)((comp.GraphProps.extent.Width-6d)*scale), (float)((comp.GraphProps.extent.Height-6d)*scale));
+																FTComponent.ComponentGraphics._c12c_._s23_.FillEllipse(g, brush, (float)((comp.GraphProps.origin.X+3d)*scale), (float)((comp.GraphProps.origin.Y+3d)*scale), (float)((comp.GraphProps.extent.Width-6d)*scale), (float)((comp.GraphProps.extent.Height-6d)*scale));
 															} else if(comp.GraphProps._f1100_==FTComponent.ComponentGraphics._f2749_.Small) {
 																SolidBrush brush=SharedResources._f25d9_(!FTCompare._f2fe3_(layer_color, Color.Transparent) ? layer_color : Color.Black);
 
-																FTComponent.ComponentGraphics._c12c_ gctmp=FTComponent.ComponentGraphics._c12c_._s23_;
 																// The small dot is inset by 4 units. An extent of 20
 																// gives a diameter of 12.
-																gctmp.FillEllipse(g, brush, (float)((comp.GraphProps.origin.X+4d)*scale), (float)((comp.GraphProps.origin.Y+4d)*scale), (float)((comp.GraphProps.extent.Width-8d)*scale), (float)((comp.GraphProps.extent.Height-8d)*scale));
+																FTComponent.ComponentGraphics._c12c_._s23_.FillEllipse(g, brush, (float)((comp.GraphProps.origin.X+4d)*scale), (float)((comp.GraphProps.origin.Y+4d)*scale), (float)((comp.GraphProps.extent.Width-8d)*scale), (float)((comp.GraphProps.extent.Height-8d)*scale));
 															} else if(comp.GraphProps._f1100_==FTComponent.ComponentGraphics._f2749_.Circle) {
 																Pen pen=SharedResources._f25d7_(!FTCompare._f2fe3_(layer_color, Color.Transparent) ? layer_color : Color.Black);
 
-																FTComponent.ComponentGraphics._c12c_ gctmp=FTComponent.ComponentGraphics._c12c_._s23_;
-																gctmp.DrawEllipse(g, pen, (float)((comp.GraphProps.origin.X+3d)*scale), (float)((comp.GraphProps.origin.Y+3d)*scale), (float)((comp.GraphProps.extent.Width-6d)*scale), (float)((comp.GraphProps.extent.Height-6d)*scale));
+																FTComponent.ComponentGraphics._c12c_._s23_.DrawEllipse(g, pen, (float)((comp.GraphProps.origin.X+3d)*scale), (float)((comp.GraphProps.origin.Y+3d)*scale), (float)((comp.GraphProps.extent.Width-6d)*scale), (float)((comp.GraphProps.extent.Height-6d)*scale));
 															}
 														}
 													} else { //other stuff
@@ -442,9 +436,8 @@ namespace GalriVia {
 																Color def_line_color=Color.Black;
 																Color line_color=(!FTCompare._f2fe3_(layer_color, Color.Transparent)) ? layer_color : def_line_color;
 																Pen pen=SharedResources._f25d7_(line_color, SharedResources._f2545_*scale);
-																FTComponent.ComponentGraphics._c12c_ gctmp=FTComponent.ComponentGraphics._c12c_._s23_;
-																gctmp.DrawLine(g, pen, tmpaa0[0], tmpaa0[1]);
-																gctmp.FillPolygon(g, SharedResources._f25d9_(!FTCompare._f2fe3_(layer_color, Color.Transparent) ? layer_color : def_line_color), polygon_);
+																FTComponent.ComponentGraphics._c12c_._s23_.DrawLine(g, pen, tmpaa0[0], tmpaa0[1]);
+																FTComponent.ComponentGraphics._c12c_._s23_.FillPolygon(g, SharedResources._f25d9_(!FTCompare._f2fe3_(layer_color, Color.Transparent) ? layer_color : def_line_color), polygon_);
 															}
 														}
 													}
@@ -494,7 +487,7 @@ namespace GalriVia {
 							}
 					}
 					// Signal links are drawn after all z passes, so they lie over the components.
-					this.DrawSignalLinks(g, new PointD(-offset.Width*scale, -offset.Height*scale), scale);
+					this._f21fb_(g, new PointD(-offset.Width*scale, -offset.Height*scale), scale);
 					if(SharedResources._f252d_!=null) {
 						// The shared overlay is drawn and then cleared once per circuit, after all
 						// items have queued into it.
@@ -516,7 +509,7 @@ namespace GalriVia {
 		/// wire ends at connector 0) should be drawn interrupted for diagnosis. Both maps stay
 		/// empty when diagnosis is off or when an error occurs.
 		/// </summary>
-		public void FindInterruptedLineSegments(out Dictionary<long, bool> interrupt_first_line_segment, out Dictionary<long, bool> interrupt_last_line_segment) {
+		public void _f21fa_(out Dictionary<long, bool> interrupt_first_line_segment, out Dictionary<long, bool> interrupt_last_line_segment) {
 			interrupt_first_line_segment=new Dictionary<long, bool>();
 			interrupt_last_line_segment=new Dictionary<long, bool>();
 			try {
@@ -555,7 +548,7 @@ namespace GalriVia {
 		/// Connects the connectors of components that share a normalised designation with dotted
 		/// lines. Only components whose _f2633_ has a MoName take part.
 		/// </summary>
-		public void DrawSignalLinks(Graphics g, PointD origin_offset, double scale) {
+		public void _f21fb_(Graphics g, PointD origin_offset, double scale) {
 			if(_f2023_) {
 				Dictionary<string, List<PointF>> dict=new Dictionary<string, List<PointF>>();
 				foreach(FTComponent comp in this.Components) {
@@ -603,8 +596,7 @@ namespace GalriVia {
 									points.Add(point);
 									current_point=point;
 								}
-							FTComponent.ComponentGraphics._c12c_ gctmp=FTComponent.ComponentGraphics._c12c_._s23_;
-							gctmp.DrawLines(g, SharedResources._f25d7_(Color.Black, SharedResources._f2545_*scale, LineStyle.STY_DOT), points.ToArray());
+							FTComponent.ComponentGraphics._c12c_._s23_.DrawLines(g, SharedResources._f25d7_(Color.Black, SharedResources._f2545_*scale, LineStyle.STY_DOT), points.ToArray());
 						}
 				}
 			}

@@ -369,7 +369,7 @@ namespace GalriVia
 				if (comps == null) return null;
 				comps = _f226e_(comps, ref_circ, prj, _f1391_, _ff9b_, _f2398_);
 				if (comps == null) return null;
-				comps = _f227f_(comps, ref_circ, prj, _f1391_, _ff9b_, _f2398_);
+				comps = BuildConnectionLists(comps, ref_circ, prj, _f1391_, _ff9b_, _f2398_);
 				if (comps == null) return null;
 				comps = _f224a_(comps, ref_circ, prj, _f1391_, _ff9b_, contact_image_font_size, _f2398_);
 				if (comps == null) return null;
@@ -471,7 +471,7 @@ namespace GalriVia
 									// gets the same default position as a new one.
 									if (table_comp.GraphProps.origin.X < 0 || table_comp.GraphProps.origin.Y < 0)
 									{
-										table_comp.GraphProps.origin = _f206e_(comps, comp, 0.5, 1.0, 0, 20, 0, 1);
+										table_comp.GraphProps.origin = FindLabelPosition(comps, comp, 0.5, 1.0, 0, 20, 0, 1);
 										table_comp.GraphProps.origin.X -= 30;
 									}
 									table_comp.GraphProps.visible = showTables;
@@ -480,7 +480,7 @@ namespace GalriVia
 								{
 									FTComponent ftcomp = new FTComponent(FTObject.ObjectType.Table);
 
-									ftcomp.GraphProps.origin = _f206e_(comps, comp, 0.5, 1.0, 0, 20, 0, 1);
+									ftcomp.GraphProps.origin = FindLabelPosition(comps, comp, 0.5, 1.0, 0, 20, 0, 1);
 									ftcomp.GraphProps.origin.X -= 30;
 									ftcomp.GraphProps.extent.Width = 10;
 									ftcomp.GraphProps.extent.Height = 10;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Management;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;

@@ -1,6 +1,3 @@
-using ValdeVan.FluidLanguage;
-using ValdeVan.EvviVan.Std.Ctrl.Core;
-using ValdeVan.EvviVan.Table.Core;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -34,7 +31,7 @@ namespace GalriVia
 
         public bool _f2024_;
 
-        public FTCircuit._f202a_ _f202b_ = FTCircuit._f202a_._f2025_;
+        public FTCircuit._f202a_ _f202b_ = FTCircuit._f202a_.Individual;
 
         public string _f202d_;
 
@@ -46,7 +43,7 @@ namespace GalriVia
 
         public bool _f2036_;
 
-        public FTCircuit._f2039_ _f203a_ = FTCircuit._f2039_._f203d_;
+        public FTCircuit._f2039_ _f203a_ = FTCircuit._f2039_.None;
 
         public double _f203b_ = 1.0;
 
@@ -131,7 +128,7 @@ namespace GalriVia
 
         public string _f1113_ = null;
 
-        public FTUnitLength _f2131_ = FTUnitLength._f2dbf_;
+        public FTUnitLength _f2131_ = FTUnitLength.Unit_mm;
 
         public bool _f2132_ = false;
 
@@ -359,34 +356,34 @@ namespace GalriVia
         /// The checks are else-if, so each component is added at most once even when it matches
         /// several requested types.
         /// </summary>
-        public List<FTComponent> _f2048_(_f2630_ types)
+        public List<FTComponent> _f2048_(_f2038_ types)
         {
             List<FTComponent> list = new List<FTComponent>();
             try
             {
                 foreach (FTComponent component in Components)
-                    if ((types & _f2630_.MainComponents) == _f2630_.MainComponents && component._f26d3_)
+                    if ((types & _f2038_.MainComponents) == _f2038_.MainComponents && component._f26d3_)
                         list.Add(component);
-                    else if ((types & _f2630_.SecondarySymbols) == _f2630_.SecondarySymbols && component._f26d4_)
+                    else if ((types & _f2038_.SecondaryComponents) == _f2038_.SecondaryComponents && component._f26d4_)
                         list.Add(component);
-                    else if ((types & _f2630_.SubComponents) == _f2630_.SubComponents && component._f26d5_)
+                    else if ((types & _f2038_.SubComponents) == _f2038_.SubComponents && component._f26d5_)
                         list.Add(component);
-                    else if ((types & _f2630_.TerminalStrips) == _f2630_.TerminalStrips && component._f26c6_ == FTObject.ObjectType.TerminalStrip)
+                    else if ((types & _f2038_.TerminalStrips) == _f2038_.TerminalStrips && component._f26c6_ == FTObject.ObjectType.TerminalStrip)
                         list.Add(component);
-                    else if ((types & _f2630_.Terminals) == _f2630_.Terminals && component._f26c6_ == FTObject.ObjectType.Terminal)
+                    else if ((types & _f2038_.Terminals) == _f2038_.Terminals && component._f26c6_ == FTObject.ObjectType.Terminal)
                         list.Add(component);
-                    else if ((types & _f2630_.Cables) == _f2630_.Cables && component._f26c6_ == FTObject.ObjectType._e139_)
+                    else if ((types & _f2038_.Cables) == _f2038_.Cables && component._f26c6_ == FTObject.ObjectType._e139_)
                         list.Add(component);
                     else
                     {
                         // Cross references include objects flagged as such and objects with a
                         // non-empty cross-reference label.
-                        if ((((types & _f2630_.CrossReferences) == _f2630_.CrossReferences) ? (component.is_cross_reference_object || !string.IsNullOrEmpty(component._f26e1_)) : false))
+                        if ((((types & _f2038_.CrossReferences) == _f2038_.CrossReferences) ? (component.is_cross_reference_object || !string.IsNullOrEmpty(component._f26e1_)) : false))
                         {
                             list.Add(component);
                             continue;
                         }
-                        if ((types & _f2630_.Interruptions) == _f2630_.Interruptions && component._f26e3_)
+                        if ((types & _f2038_.Interruptions) == _f2038_.Interruptions && component._f26e3_)
                             list.Add(component);
                     }
             }
@@ -757,7 +754,7 @@ namespace GalriVia
                             num++;
                             if (terminal._f7c_ == term.ID)
                             {
-                                FTComponent _ = terminal._f95_;
+                                _ = terminal._f95_;
                                 terminal._f7c_ = 0L;
                                 terminal._f2a9f_ = true;
                                 terminal._f95_ = null;

@@ -224,7 +224,7 @@ namespace GalriVia
                 R_fd = U_f_max / i_f_max;
 
                 B_m = Math.Sqrt(P_out_ref / 300) * 0.0019;
-                J = FTCircuit._f22db_(P_out_ref, P);
+                J = FTCircuit.EstimateMomentOfInertia(P_out_ref, P);
                 C_m = Math.Sqrt(P_out_ref + 100) / 100000;
                 L_ls = 1.0E-2 / nn;
                 L_mq = L_md = 1 / nn;

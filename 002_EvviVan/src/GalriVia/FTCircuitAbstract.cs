@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Linq.Expressions;
-using System.Management;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using GalriVia.TBN20;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.NetworkInformation;
 

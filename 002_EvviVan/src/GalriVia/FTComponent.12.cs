@@ -1,5 +1,3 @@
-using FluidDraw;
-using FluidMath;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -7,9 +5,7 @@ using System.IO;
 using System.Resources;
 using System.Text;
 using System.Xml.Schema;
-using FTCircuit;
-using FTIO;
-using FTIO.XMLStructures;
+using static GalriVia.FTCircuit;
 
 namespace GalriVia
 {
@@ -892,33 +888,6 @@ namespace GalriVia
         public FTComponent _f29e6_()
         {
             return _f29e4_(true);
-        }
-
-        public struct _s26_
-        {
-            public int number;
-            public string label;
-            public double left;
-            public double right;
-            public FTUnitLength unit;
-        }
-
-        public struct _s24_
-        {
-            public int number;
-            public string label;
-            public double left;
-            public double right;
-            public _f25fc_ unit;
-        }
-
-        public struct _s25_
-        {
-            public int number;
-            public string label;
-            public double left;
-            public double right;
-            public FTUnitLength unit;
         }
 
         /// <summary>

@@ -465,7 +465,7 @@ namespace GalriVia
             return horizontal_page_number + "\t" + vertical_page_number;
         }
 
-        public bool UpdatePageDivisionPath(PageDivisionData page_division, string description)
+        public bool _f2aca_(PageDivisionData page_division, string description)
         {
             string str = GetPageDivisionPath(this, page_division);
             // Returns true only when the stored path changed, including the first time it is set.
@@ -478,7 +478,7 @@ namespace GalriVia
             return false;
         }
 
-        public string GetSlot(string slot)
+        public string _f2adf_(string slot)
         {
             try
             {
@@ -509,7 +509,7 @@ namespace GalriVia
         }
 
         ///<summary>Does this component have logic?</summary>
-        public bool sim_isActive
+        public bool _f2a26_
         {
             // This is false when no logic object exists. Setting the value creates that object on
             // demand.
@@ -609,7 +609,7 @@ namespace GalriVia
             return false;
         }
 
-        public _c166_._c167_.FTEventHandler[] GetLinkChangedHandler(_c166_ handler)
+        public _c166_._c167_.FTEventHandler[] _f2ae5_(_c166_ handler)
         {
             _c166_._c167_ evaluator = null;
             if (_f26c5_ != null) evaluator = handler._f2e0c_(_f26c5_);
@@ -631,7 +631,7 @@ namespace GalriVia
             return null;
         }
         ///<summary>Number of user text attributes</summary>
-        public int AttributeCount
+        public int _f2aea_
         {
             get
             {
@@ -691,7 +691,7 @@ namespace GalriVia
         }
         /// <summary>get user text attribute value</summary>
         /// <param name="name_str">Attribute name</param>
-        public string GetAttributeValueFromInstanceOrTemplate(string name_str)
+        public string _f2aec_(string name_str)
         {
             try
             {
@@ -907,7 +907,7 @@ namespace GalriVia
         }
 
         /// <summary>get the directly dependent components (texts, sub-components, connector lines)</summary>
-        public FTCircuit._cee_<FTComponent> GetChildComponents()
+        public FTCircuit._cee_<FTComponent> _f2aee_()
         {
             FTCircuit._cee_<FTComponent> ret = new FTCircuit._cee_<FTComponent>();
             try
@@ -929,7 +929,7 @@ namespace GalriVia
         }
 
         /// <summary>get all dependent components including those of the linked components</summary>
-        public FTCircuit._cee_<FTComponent> GetAllChildComponents()
+        public FTCircuit._cee_<FTComponent> _f2aef_()
         {
             FTCircuit._cee_<FTComponent> ret = new FTCircuit._cee_<FTComponent>();
             try
@@ -947,7 +947,7 @@ namespace GalriVia
                 {
                     // This recurses into linked components, so the result also holds their texts,
                     // sub-components and connector lines.
-                    foreach (FTComponent linked in _f2a35_) ret.AddRange(linked.GetAllChildComponents());
+                    foreach (FTComponent linked in _f2a35_) ret.AddRange(linked._f2aef_());
                 }
             }
             catch
@@ -1009,7 +1009,7 @@ namespace GalriVia
         /// This counts by walking the enumerator over all layers, so each call costs as much as one
         /// full pass.
         /// </summary>
-        public int Count
+        public int _f2af0_
         {
             get
             {
@@ -1022,7 +1022,7 @@ namespace GalriVia
             }
         }
 
-        public int ConnectCount(FTObject._c297_ target)
+        public int _f2af1_(FTObject._c297_ target)
         {
             int connect_count = 0;
             foreach (FTConnector con in this)
@@ -1054,7 +1054,7 @@ namespace GalriVia
         }
 
         // remove a connector from a component
-        public bool RemoveConnector(FTConnector con)
+        public bool _f2af2_(FTConnector con)
         {
             try
             {
@@ -1092,7 +1092,7 @@ namespace GalriVia
             return true;
         }
 
-        public FTConnector WithOpenConnection()
+        public FTConnector _f2af3_()
         {
             foreach (FTConnector con in this)
             {
@@ -1102,7 +1102,7 @@ namespace GalriVia
             return null;
         }
 
-        public List<FTConnector> AllConnectors()
+        public List<FTConnector> _f2af4_()
         {
             List<FTConnector> ret = new List<FTConnector>();
             foreach (FTConnector con in this)
@@ -1112,7 +1112,7 @@ namespace GalriVia
             return ret;
         }
 
-        public List<FTConnector> OpenConnectors()
+        public List<FTConnector> _f2af5_()
         {
             List<FTConnector> ret = new List<FTConnector>();
             foreach (FTConnector con in this)
@@ -1123,7 +1123,7 @@ namespace GalriVia
             return ret;
         }
 
-        public List<FTConnector> ClosedConnectors()
+        public List<FTConnector> _f2af6_()
         {
             List<FTConnector> ret = new List<FTConnector>();
             foreach (FTConnector con in this)

@@ -5,16 +5,10 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Media;
 using System.Linq;
-using System.Messaging;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
-using FluidSIM5;
-using TBN20;
-using BitMiracle.LibJpeg.Classic;
-using BitMiracle.LibTiff.Classic;
-using Image = TBN20.FTImage;
 
 namespace GalriVia
 {

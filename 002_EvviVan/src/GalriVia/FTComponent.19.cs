@@ -99,7 +99,7 @@ namespace GalriVia
                         // is drawn.
                         if (!FTCompare._f2fe3_(fillColor, Color.Transparent) && xs.Length > 2)
                         {
-                            System.Drawing.Brush fillBrush = SharedResources._f25d9_(fillColor);
+                            System.Drawing.SolidBrush fillBrush = SharedResources._f25d9_(fillColor);
                             FillPolygon(g, fillBrush, screenX, screenY);
                         }
                         if (!FTCompare._f2fe3_(fillColor, color) || thickness > 0)

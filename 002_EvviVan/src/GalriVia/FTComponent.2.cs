@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using _c166_._c167_;
+using static GalriVia._c166_._c167_;
 
 namespace GalriVia
 {

@@ -9,9 +9,9 @@ namespace GalriVia
 	{
 		public partial class ComponentGraphics
 		{
-			public partial class Primitives
+			public partial class _c12c_
 			{
-				public partial struct ParameterSet
+				public partial struct _s23_
 				{
 					/// <summary>
 					/// Draws this primitive onto g. Points go through the local scale
@@ -21,23 +21,23 @@ namespace GalriVia
 					/// handled. Returns false for an empty arc, unusable text, an unknown type, the
 					/// large-image path, or any exception.
 					/// </summary>
-					public bool Draw(Graphics g, PointD ori_point, PointD ref_point, PointD shadow_offset, double d_zoom, double m_zoom, double v_zoom, double u_zoom, double c_rotation, double rotation, double zoom, PointF zoom_center, DrawOptions options)
+					public bool Draw(Graphics g, PointD ori_point, PointD ref_point, PointD shadow_offset, double d_zoom, double m_zoom, double v_zoom, double u_zoom, double c_rotation, double rotation, double zoom, PointF zoom_center, _c12f_ options)
 					{
 						try
 						{
 							// Disabled options force the identity: scale 1 and rotation 0.
-							double _zoom_x = options.enable_zoom ? m_zoom : 1;
-							double _zoom_y = options.enable_zoom ? u_zoom : 1;
-							double _rotation = options.enable_rotation ? rotation : 0;
+							double _zoom_x = options._f2896_ ? m_zoom : 1;
+							double _zoom_y = options._f2896_ ? u_zoom : 1;
+							double _rotation = options._f2897_ ? rotation : 0;
 							double _thickness = this.thickness;
 							// The minimum width applies in model units before zooming. The result
 							// is never negative and is 0 when line widths are disabled; thickness
 							// 2 at zoom 3 gives a 6-pixel pen.
 							if (options.enable_min_width && _thickness < SharedResources.min_pen_width) _thickness = SharedResources.min_pen_width;
-							double _line_thickness = Math.Max(0, options.enable_line_width ? _thickness * zoom : 0);
+							double _line_thickness = Math.Max(0, options._f2893_ ? _thickness * zoom : 0);
 							switch (type)
 							{
-								case PType.Marker:
+								case _f27b7_.Marker:
 									double mx = this.x1;
 									double my = this.y1;
 
@@ -45,10 +45,10 @@ namespace GalriVia
 									// an exact one: a factor whose scaled value truncates to 100
 									// skips the multiply. The same test guards every scale below,
 									// and rotations are skipped when they truncate to 0.
-									if ((int)(_zoom_x * epsilon) != 100) mx = mx * _zoom_x;
-									if ((int)(_zoom_y * epsilon) != 100) my = my * _zoom_y;
+									if ((int)(_zoom_x * _f271d_) != 100) mx = mx * _zoom_x;
+									if ((int)(_zoom_y * _f271d_) != 100) my = my * _zoom_y;
 
-									if ((int)(_rotation * epsilon) != 0)
+									if ((int)(_rotation * _f271d_) != 0)
 									{
 										double tempx0 = mx;
 										double tempy0 = my;
@@ -61,10 +61,10 @@ namespace GalriVia
 									// example, x=2, offset 1 and d_zoom=-1 give (2+1)*(-1)-1=-4,
 									// and the later +offset lands it at -3, the mirror of 3. Every
 									// shape below uses this form.
-									if ((int)(d_zoom * epsilon) != 100) mx = (mx + shadow_offset.X) * d_zoom - shadow_offset.X;
-									if ((int)(v_zoom * epsilon) != 100) my = (my + shadow_offset.Y) * v_zoom - shadow_offset.Y;
+									if ((int)(d_zoom * _f271d_) != 100) mx = (mx + shadow_offset.X) * d_zoom - shadow_offset.X;
+									if ((int)(v_zoom * _f271d_) != 100) my = (my + shadow_offset.Y) * v_zoom - shadow_offset.Y;
 
-									if ((int)(c_rotation * epsilon) != 0)
+									if ((int)(c_rotation * _f271d_) != 0)
 									{
 										double tempx0 = mx;
 										double tempy0 = my;
@@ -78,7 +78,7 @@ namespace GalriVia
 									}
 
 									// Width 0 and the solid style keep the marker a hairline.
-									Pen shape = SharedResources.getWidthPen(zoom, color, 0, LineStyle.STY_STDLINE);
+									Pen shape = SharedResources._f25d7_(zoom, color, 0, LineStyle.STY_STDLINE);
 									// A half-size of 4/zoom model units becomes 4 pixels after the
 									// screen multiply, so the cross is 8x8 pixels at any zoom. The
 									// scale and rotation factors move only its centre.
@@ -90,24 +90,24 @@ namespace GalriVia
 									DrawLine(g, shape, (mx + ori_point.X + ref_point.X + shadow_offset.X) * zoom + zoom_center.X, (nm_y2 + ori_point.Y + ref_point.Y + shadow_offset.Y) * zoom + zoom_center.Y, (nm_x2 + ori_point.X + ref_point.X + shadow_offset.X) * zoom + zoom_center.X, (my + ori_point.Y + ref_point.Y + shadow_offset.Y) * zoom + zoom_center.Y);
 									return true;
 
-								case PType.Line:
+								case _f27b7_.Line:
 									double line_x1 = x1;
 									double line_y1 = y1;
 									double line_x2 = x2;
 									double line_y2 = y2;
 
-									if ((int)(_zoom_x * epsilon) != 100)
+									if ((int)(_zoom_x * _f271d_) != 100)
 									{
 										line_x1 = line_x1 * _zoom_x;
 										line_x2 = line_x2 * _zoom_x;
 									}
-									if ((int)(_zoom_y * epsilon) != 100)
+									if ((int)(_zoom_y * _f271d_) != 100)
 									{
 										line_y1 = line_y1 * _zoom_y;
 										line_y2 = line_y2 * _zoom_y;
 									}
 
-									if ((int)(_rotation * epsilon) != 0)
+									if ((int)(_rotation * _f271d_) != 0)
 									{
 										double tempx0 = line_x1;
 										double tempy0 = line_y1;
@@ -119,19 +119,19 @@ namespace GalriVia
 										line_y2 = FTObject.RotateCoordinate(0, _rotation, tempx1, tempy1);
 									}
 
-									if ((int)(d_zoom * epsilon) != 100)
+									if ((int)(d_zoom * _f271d_) != 100)
 									{
 										line_x1 = (line_x1 + shadow_offset.X) * d_zoom - shadow_offset.X;
 										line_x2 = (line_x2 + shadow_offset.X) * d_zoom - shadow_offset.X;
 									}
 
-									if ((int)(v_zoom * epsilon) != 100)
+									if ((int)(v_zoom * _f271d_) != 100)
 									{
 										line_y1 = (line_y1 + shadow_offset.Y) * v_zoom - shadow_offset.Y;
 										line_y2 = (line_y2 + shadow_offset.Y) * v_zoom - shadow_offset.Y;
 									}
 
-									if ((int)(c_rotation * epsilon) != 0)
+									if ((int)(c_rotation * _f271d_) != 0)
 									{
 										double tempx0 = line_x1;
 										double tempy0 = line_y1;
@@ -143,7 +143,7 @@ namespace GalriVia
 										line_y2 = FTObject.RotateCoordinate(0, c_rotation, tempx1 + shadow_offset.X, tempy1 + shadow_offset.Y) - shadow_offset.Y;
 									}
 
-									Pen lpen = SharedResources.getWidthPen(zoom, color, _line_thickness, options.enable_line_style ? this.style : LineStyle.STY_STDLINE);
+									Pen lpen = SharedResources._f25d7_(zoom, color, _line_thickness, options._f2894_ ? this.style : LineStyle.STY_STDLINE);
 									if (lpen.DashStyle == DashStyle.Custom && dash_phase != 0)
 									{
 										double sum = 0.0;
@@ -152,7 +152,7 @@ namespace GalriVia
 										// summing to 6 and a scaled phase of 14, the offset is 2.
 										// The setter is wrapped so a value the pen rejects does
 										// not stop the line from being drawn.
-										double f_phase = ((float)(dash_phase * options.dash_zoom)) % sum;
+										double f_phase = ((float)(dash_phase * options._f203b_)) % sum;
 										try { lpen.DashOffset = ((float)f_phase); }
 										catch { };
 									}
@@ -174,10 +174,10 @@ namespace GalriVia
 
 									// STY_DASH lines get an extra _PDrawSine pass over the
 									// transformed model coordinates, after the dash offset reset.
-									if (this.style == LineStyle.STY_DASH) _PDrawSine(g, ref ori_point, ref ref_point, ref shadow_offset, zoom, ref zoom_center, lpen, line_x1, line_y1, line_x2, line_y2);
+									if (this.style == LineStyle.STY_DASH) DrawSegmentEnd(g, ref ori_point, ref ref_point, ref shadow_offset, zoom, ref zoom_center, lpen, line_x1, line_y1, line_x2, line_y2);
 
-									if (options.enable_cap)
-										if (this.cap_start != CAP_TYPE.CAP_NONE || this.cap_end != CAP_TYPE.CAP_NONE)
+									if (options._f2895_)
+										if (this._f2675_ != _f2e9c_.CAP_NONE || this._f2676_ != _f2e9c_.CAP_NONE)
 										{
 											double _angle_rot = 0.0;
 											// The cap angle comes from the raw endpoints, before
@@ -197,16 +197,16 @@ namespace GalriVia
 											// The cap size uses the raw thickness, not the clamped
 											// and zoomed _line_thickness. It is 0 when line widths
 											// are disabled.
-											if (this.cap_start != CAP_TYPE.CAP_NONE)
-												_PDrawCapMark(g, lpen, color, new PointD(lxi, lyi), this.cap_start, d_zoom, v_zoom, _pzx, _pzy, options.enable_line_width ? Math.Max(0.0, thickness) : 0.0, _pzr, _angle_rot, c_rotation, _rotation, true, options.enable_cap_fill, options.cap_mark_width_scale);
-											if (this.cap_end != CAP_TYPE.CAP_NONE)
-												_PDrawCapMark(g, lpen, color, new PointD(lxf, lyf), this.cap_end, d_zoom, v_zoom, _pzx, _pzy, options.enable_line_width ? Math.Max(0.0, thickness) : 0.0, _pzr, _angle_rot, c_rotation, _rotation, false, options.enable_cap_fill, options.cap_mark_width_scale);
+											if (this._f2675_ != _f2e9c_.CAP_NONE)
+												_f15c5_(g, lpen, color, new PointD(lxi, lyi), this._f2675_, d_zoom, v_zoom, _pzx, _pzy, options._f2893_ ? Math.Max(0.0, thickness) : 0.0, _pzr, _angle_rot, c_rotation, _rotation, true, options._f289a_, options._f1ddc_);
+											if (this._f2676_ != _f2e9c_.CAP_NONE)
+												_f15c5_(g, lpen, color, new PointD(lxf, lyf), this._f2676_, d_zoom, v_zoom, _pzx, _pzy, options._f2893_ ? Math.Max(0.0, thickness) : 0.0, _pzr, _angle_rot, c_rotation, _rotation, false, options._f289a_, options._f1ddc_);
 										}
 									return true;
-								case PType.Polyline:
-									DrawPolyLine(g, ori_point, ref_point, shadow_offset, d_zoom, v_zoom, c_rotation, zoom, zoom_center, options, _zoom_x, _zoom_y, _rotation, x_points, y_points, color, fill_color, _line_thickness, style, cap_start, cap_end, dash_phase);
+								case _f27b7_._e15e_:
+									DrawPolyLine(g, ori_point, ref_point, shadow_offset, d_zoom, v_zoom, c_rotation, zoom, zoom_center, options, _zoom_x, _zoom_y, _rotation, _f27c3_, _f27c4_, color, _f20c7_, _line_thickness, style, _f2675_, _f2676_, dash_phase);
 									return true;
-								case PType.Rectangle:
+								case _f27b7_.Rectangle:
 									// Corner 0 is (x1,y1), 1 is the opposite (x1+w,y1+h), 2 is
 									// (x1,y1+h) and 3 is (x1+w,y1). Corners 2 and 3 are rebuilt
 									// from one corner's x and the other's y, so 0 and 1 are copied
@@ -219,21 +219,21 @@ namespace GalriVia
 									double pdy2 = y1 + h;
 									double pdx3 = x1 + w;
 									double pdy3 = y1;
-									if ((int)(_zoom_x * epsilon) != 100)
+									if ((int)(_zoom_x * _f271d_) != 100)
 									{
 										pdx0 = pdx0 * _zoom_x;
 										pdx1 = pdx1 * _zoom_x;
 										pdx2 = pdx2 * _zoom_x;
 										pdx3 = pdx3 * _zoom_x;
 									}
-									if ((int)(_zoom_y * epsilon) != 100)
+									if ((int)(_zoom_y * _f271d_) != 100)
 									{
 										pdy0 = pdy0 * _zoom_y;
 										pdy1 = pdy1 * _zoom_y;
 										pdy2 = pdy2 * _zoom_y;
 										pdy3 = pdy3 * _zoom_y;
 									}
-									if ((int)(_rotation * epsilon) != 0)
+									if ((int)(_rotation * _f271d_) != 0)
 									{
 										double tempx0 = pdx0;
 										double tempy0 = pdy0;
@@ -249,7 +249,7 @@ namespace GalriVia
 										pdy3 = FTObject.RotateCoordinate(0, _rotation, tempx1, tempy0);
 									}
 
-									if ((int)(d_zoom * epsilon) != 100)
+									if ((int)(d_zoom * _f271d_) != 100)
 									{
 										pdx0 = (pdx0 + shadow_offset.X) * d_zoom - shadow_offset.X;
 										pdx1 = (pdx1 + shadow_offset.X) * d_zoom - shadow_offset.X;
@@ -257,7 +257,7 @@ namespace GalriVia
 										pdx3 = (pdx3 + shadow_offset.X) * d_zoom - shadow_offset.X;
 									}
 
-									if ((int)(v_zoom * epsilon) != 100)
+									if ((int)(v_zoom * _f271d_) != 100)
 									{
 										pdy0 = (pdy0 + shadow_offset.Y) * v_zoom - shadow_offset.Y;
 										pdy1 = (pdy1 + shadow_offset.Y) * v_zoom - shadow_offset.Y;
@@ -265,7 +265,7 @@ namespace GalriVia
 										pdy3 = (pdy3 + shadow_offset.Y) * v_zoom - shadow_offset.Y;
 									}
 
-									if ((int)(c_rotation * epsilon) != 0)
+									if ((int)(c_rotation * _f271d_) != 0)
 									{
 										double tempx0 = pdx0;
 										double tempy0 = pdy0;
@@ -285,7 +285,7 @@ namespace GalriVia
 									// negative when the rectangle is mirrored.
 									if (FTCompare.FTEqual(_rotation, 0) && FTCompare.FTEqual(c_rotation, 0))
 									{
-										if (this.grad_direction != GratientDirection.NONE)
+										if (this._f27bc_ != GratientDirection.None)
 										{
 											double px = (pdx0 + ori_point.X + ref_point.X + shadow_offset.X) * zoom + zoom_center.X;
 											double py = (pdy0 + ori_point.Y + ref_point.Y + shadow_offset.Y) * zoom + zoom_center.Y;
@@ -299,57 +299,57 @@ namespace GalriVia
 											// and W is the reverse. A negative x scale product
 											// swaps east and west, also in the diagonals; a
 											// negative y product swaps north and south.
-											if (this.grad_direction == GratientDirection.E && !_reverseX || this.grad_direction == GratientDirection.W && _reverseX)
-												_fillRectGradient(g, this.fill_color, bg_color2, LinearGradientMode.Horizontal, px, py, pw, ph);
-											else if (this.grad_direction == GratientDirection.NE && !_reverseX && !_reverseY ||
-													this.grad_direction == GratientDirection.NW && _reverseX && !_reverseY ||
-													this.grad_direction == GratientDirection.SE && !_reverseX && _reverseY ||
-													this.grad_direction == GratientDirection.SW && _reverseX && _reverseY
+											if (this._f27bc_ == GratientDirection.E && !_reverseX || this._f27bc_ == GratientDirection.W && _reverseX)
+												_f27e6_(g, this._f20c7_, bg_color2, LinearGradientMode.Horizontal, px, py, pw, ph);
+											else if (this._f27bc_ == GratientDirection.NE && !_reverseX && !_reverseY ||
+													this._f27bc_ == GratientDirection.NW && _reverseX && !_reverseY ||
+													this._f27bc_ == GratientDirection.SE && !_reverseX && _reverseY ||
+													this._f27bc_ == GratientDirection.SW && _reverseX && _reverseY
 													)
-												_fillRectGradient(g, bg_color2, this.fill_color, LinearGradientMode.BackwardDiagonal, px, py, pw, ph);
-											else if (this.grad_direction == GratientDirection.N && !_reverseY ||
-													this.grad_direction == GratientDirection.S && _reverseY)
-												_fillRectGradient(g, bg_color2, this.fill_color, LinearGradientMode.Vertical, px, py, pw, ph);
-											else if (this.grad_direction == GratientDirection.NW && !_reverseX && !_reverseY ||
-													this.grad_direction == GratientDirection.NE && _reverseX && !_reverseY ||
-													this.grad_direction == GratientDirection.SW && !_reverseX && _reverseY ||
-													this.grad_direction == GratientDirection.SE && _reverseX && _reverseY)
-												_fillRectGradient(g, bg_color2, this.fill_color, LinearGradientMode.ForwardDiagonal, px, py, pw, ph);
-											else if (this.grad_direction == GratientDirection.W && !_reverseX ||
-													this.grad_direction == GratientDirection.E && _reverseX)
-												_fillRectGradient(g, bg_color2, this.fill_color, LinearGradientMode.Horizontal, px, py, pw, ph);
-											else if (this.grad_direction == GratientDirection.SW && !_reverseX && !_reverseY ||
-													this.grad_direction == GratientDirection.SE && _reverseX && !_reverseY ||
-													this.grad_direction == GratientDirection.NW && !_reverseX && _reverseY ||
-													this.grad_direction == GratientDirection.NE && _reverseX && _reverseY)
-												_fillRectGradient(g, this.fill_color, bg_color2, LinearGradientMode.BackwardDiagonal, px, py, pw, ph);
-											else if (this.grad_direction == GratientDirection.S && !_reverseY ||
-													this.grad_direction == GratientDirection.N && _reverseY)
-												_fillRectGradient(g, this.fill_color, bg_color2, LinearGradientMode.Vertical, px, py, pw, ph);
+												_f27e6_(g, bg_color2, this._f20c7_, LinearGradientMode.BackwardDiagonal, px, py, pw, ph);
+											else if (this._f27bc_ == GratientDirection.N && !_reverseY ||
+													this._f27bc_ == GratientDirection.S && _reverseY)
+												_f27e6_(g, bg_color2, this._f20c7_, LinearGradientMode.Vertical, px, py, pw, ph);
+											else if (this._f27bc_ == GratientDirection.NW && !_reverseX && !_reverseY ||
+													this._f27bc_ == GratientDirection.NE && _reverseX && !_reverseY ||
+													this._f27bc_ == GratientDirection.SW && !_reverseX && _reverseY ||
+													this._f27bc_ == GratientDirection.SE && _reverseX && _reverseY)
+												_f27e6_(g, bg_color2, this._f20c7_, LinearGradientMode.ForwardDiagonal, px, py, pw, ph);
+											else if (this._f27bc_ == GratientDirection.W && !_reverseX ||
+													this._f27bc_ == GratientDirection.E && _reverseX)
+												_f27e6_(g, bg_color2, this._f20c7_, LinearGradientMode.Horizontal, px, py, pw, ph);
+											else if (this._f27bc_ == GratientDirection.SW && !_reverseX && !_reverseY ||
+													this._f27bc_ == GratientDirection.SE && _reverseX && !_reverseY ||
+													this._f27bc_ == GratientDirection.NW && !_reverseX && _reverseY ||
+													this._f27bc_ == GratientDirection.NE && _reverseX && _reverseY)
+												_f27e6_(g, this._f20c7_, bg_color2, LinearGradientMode.BackwardDiagonal, px, py, pw, ph);
+											else if (this._f27bc_ == GratientDirection.S && !_reverseY ||
+													this._f27bc_ == GratientDirection.N && _reverseY)
+												_f27e6_(g, this._f20c7_, bg_color2, LinearGradientMode.Vertical, px, py, pw, ph);
 											else // GratientDirection.SE
-												_fillRectGradient(g, this.fill_color, bg_color2, LinearGradientMode.ForwardDiagonal, px, py, pw, ph);
+												_f27e6_(g, this._f20c7_, bg_color2, LinearGradientMode.ForwardDiagonal, px, py, pw, ph);
 
 											// With a gradient, the border is drawn when
 											// stroke_color is set or the pen is wider than 1. The
 											// solid branch instead skips it when stroke matches
 											// fill and the pen is thin.
-											if (!FTCompare.FTIsEmpty(this.stroke_color) || _line_thickness > 1)
+											if (!FTCompare.FTIsEmpty(this.color) || _line_thickness > 1)
 											{
-												Pen spen = SharedResources.getWidthPen(zoom, this.stroke_color, _line_thickness, options.enable_line_style ? this.style : LineStyle.STY_STDLINE);
+												Pen spen = SharedResources._f25d7_(zoom, this.color, _line_thickness, options._f2894_ ? this.style : LineStyle.STY_STDLINE);
 												DrawRectangle(g, spen, (pdx0 + ori_point.X + ref_point.X + shadow_offset.X) * zoom + zoom_center.X, (pdy0 + ori_point.Y + ref_point.Y + shadow_offset.Y) * zoom + zoom_center.Y, (pdx1 - pdx0) * zoom, (pdy1 - pdy0) * zoom);
 											}
 										}
 										else
 										{
-											if (!FTCompare.FTEqual(fill_color, Color.Transparent))
+											if (!FTCompare.FTEqual(_f20c7_, Color.Transparent))
 											{
-												SolidBrush sbrush = SharedResources.getSolidBrush(fill_color);
+												SolidBrush sbrush = SharedResources._f25d9_(_f20c7_);
 												FillRectangle(g, sbrush, (pdx0 + ori_point.X + ref_point.X + shadow_offset.X) * zoom + zoom_center.X, (pdy0 + ori_point.Y + ref_point.Y + shadow_offset.Y) * zoom + zoom_center.Y, (pdx1 - pdx0) * zoom, (pdy1 - pdy0) * zoom);
 											}
 
-											if (!FTCompare.FTEqual(fill_color, this.stroke_color) || _line_thickness > 1)
+											if (!FTCompare.FTEqual(_f20c7_, this.color) || _line_thickness > 1)
 											{
-												Pen spen = SharedResources.getWidthPen(zoom, this.stroke_color, _line_thickness, options.enable_line_style ? this.style : LineStyle.STY_STDLINE);
+												Pen spen = SharedResources._f25d7_(zoom, this.color, _line_thickness, options._f2894_ ? this.style : LineStyle.STY_STDLINE);
 												DrawRectangle(g, spen, (pdx0 + ori_point.X + ref_point.X + shadow_offset.X) * zoom + zoom_center.X, (pdy0 + ori_point.Y + ref_point.Y + shadow_offset.Y) * zoom + zoom_center.Y, (pdx1 - pdx0) * zoom, (pdy1 - pdy0) * zoom);
 											}
 										}
@@ -370,7 +370,7 @@ namespace GalriVia
 
 										PointF[] poly_vertexes = new PointF[5] { new PointF(_px0, _py0), new PointF(_px1, _py1), new PointF(_px2, _py2), new PointF(_px3, _py3), new PointF(_px0, _py0) }; ;
 
-										if (this.grad_direction != GratientDirection.NONE)
+										if (this._f27bc_ != GratientDirection.None)
 										{
 											bool _reverseX = d_zoom * _zoom_x < 0;
 											bool _reverseY = v_zoom * _zoom_y < 0;
@@ -378,54 +378,54 @@ namespace GalriVia
 											// The combined rotation is added to each angle so the
 											// gradient turns with the shape. Colour pairs follow
 											// the same side rule as the unrotated branch.
-											if (this.grad_direction == GratientDirection.E && !_reverseX || this.grad_direction == GratientDirection.W && _reverseX)
-												_fillPolyGradient(g, this.fill_color, bg_color2, poly_vertexes, 0, _rotation + c_rotation);
-											else if (this.grad_direction == GratientDirection.NE && !_reverseX && !_reverseY ||
-													this.grad_direction == GratientDirection.NW && _reverseX && !_reverseY ||
-													this.grad_direction == GratientDirection.SE && !_reverseX && _reverseY ||
-													this.grad_direction == GratientDirection.SW && _reverseX && _reverseY
+											if (this._f27bc_ == GratientDirection.E && !_reverseX || this._f27bc_ == GratientDirection.W && _reverseX)
+												_f27e7_(g, this._f20c7_, bg_color2, poly_vertexes, 0, _rotation + c_rotation);
+											else if (this._f27bc_ == GratientDirection.NE && !_reverseX && !_reverseY ||
+													this._f27bc_ == GratientDirection.NW && _reverseX && !_reverseY ||
+													this._f27bc_ == GratientDirection.SE && !_reverseX && _reverseY ||
+													this._f27bc_ == GratientDirection.SW && _reverseX && _reverseY
 													)
-												_fillPolyGradient(g, bg_color2, this.fill_color, poly_vertexes, -125, _rotation + c_rotation);
-											else if (this.grad_direction == GratientDirection.N && !_reverseY ||
-													this.grad_direction == GratientDirection.S && _reverseY)
-												_fillPolyGradient(g, bg_color2, this.fill_color, poly_vertexes, -90, _rotation + c_rotation);
-											else if (this.grad_direction == GratientDirection.NW && !_reverseX && !_reverseY ||
-													this.grad_direction == GratientDirection.NE && _reverseX && !_reverseY ||
-													this.grad_direction == GratientDirection.SW && !_reverseX && _reverseY ||
-													this.grad_direction == GratientDirection.SE && _reverseX && _reverseY)
-												_fillPolyGradient(g, bg_color2, this.fill_color, poly_vertexes, -45, _rotation + c_rotation);
-											else if (this.grad_direction == GratientDirection.W && !_reverseX ||
-													this.grad_direction == GratientDirection.E && _reverseX)
-												_fillPolyGradient(g, bg_color2, this.fill_color, poly_vertexes, 0, _rotation + c_rotation);
-											else if (this.grad_direction == GratientDirection.SW && !_reverseX && !_reverseY ||
-													this.grad_direction == GratientDirection.SE && _reverseX && !_reverseY ||
-													this.grad_direction == GratientDirection.NW && !_reverseX && _reverseY ||
-													this.grad_direction == GratientDirection.NE && _reverseX && _reverseY)
-												_fillPolyGradient(g, this.fill_color, bg_color2, poly_vertexes, -125, _rotation + c_rotation);
-											else if (this.grad_direction == GratientDirection.S && !_reverseY ||
-													this.grad_direction == GratientDirection.N && _reverseY)
-												_fillPolyGradient(g, this.fill_color, bg_color2, poly_vertexes, -90, _rotation + c_rotation);
+												_f27e7_(g, bg_color2, this._f20c7_, poly_vertexes, -125, _rotation + c_rotation);
+											else if (this._f27bc_ == GratientDirection.N && !_reverseY ||
+													this._f27bc_ == GratientDirection.S && _reverseY)
+												_f27e7_(g, bg_color2, this._f20c7_, poly_vertexes, -90, _rotation + c_rotation);
+											else if (this._f27bc_ == GratientDirection.NW && !_reverseX && !_reverseY ||
+													this._f27bc_ == GratientDirection.NE && _reverseX && !_reverseY ||
+													this._f27bc_ == GratientDirection.SW && !_reverseX && _reverseY ||
+													this._f27bc_ == GratientDirection.SE && _reverseX && _reverseY)
+												_f27e7_(g, bg_color2, this._f20c7_, poly_vertexes, -45, _rotation + c_rotation);
+											else if (this._f27bc_ == GratientDirection.W && !_reverseX ||
+													this._f27bc_ == GratientDirection.E && _reverseX)
+												_f27e7_(g, bg_color2, this._f20c7_, poly_vertexes, 0, _rotation + c_rotation);
+											else if (this._f27bc_ == GratientDirection.SW && !_reverseX && !_reverseY ||
+													this._f27bc_ == GratientDirection.SE && _reverseX && !_reverseY ||
+													this._f27bc_ == GratientDirection.NW && !_reverseX && _reverseY ||
+													this._f27bc_ == GratientDirection.NE && _reverseX && _reverseY)
+												_f27e7_(g, this._f20c7_, bg_color2, poly_vertexes, -125, _rotation + c_rotation);
+											else if (this._f27bc_ == GratientDirection.S && !_reverseY ||
+													this._f27bc_ == GratientDirection.N && _reverseY)
+												_f27e7_(g, this._f20c7_, bg_color2, poly_vertexes, -90, _rotation + c_rotation);
 											else // GratientDirection.SE
-												_fillPolyGradient(g, this.fill_color, bg_color2, poly_vertexes, -45, _rotation + c_rotation);
+												_f27e7_(g, this._f20c7_, bg_color2, poly_vertexes, -45, _rotation + c_rotation);
 
-											if (!FTCompare.FTEqual(this.fill_color, this.stroke_color) || _line_thickness > 1)
+											if (!FTCompare.FTEqual(this._f20c7_, this.color) || _line_thickness > 1)
 											{
-												Pen spen = SharedResources.getWidthPen(zoom, this.stroke_color, _line_thickness, options.enable_line_style ? this.style : LineStyle.STY_STDLINE);
+												Pen spen = SharedResources._f25d7_(zoom, this.color, _line_thickness, options._f2894_ ? this.style : LineStyle.STY_STDLINE);
 												DrawLines(g, spen, poly_vertexes);
 											}
 
 										}
 										else
 										{
-											if (!FTCompare.FTEqual(this.fill_color, Color.Transparent))
+											if (!FTCompare.FTEqual(this._f20c7_, Color.Transparent))
 											{
-												SolidBrush sbrush = SharedResources.getSolidBrush(this.fill_color);
+												SolidBrush sbrush = SharedResources._f25d9_(this._f20c7_);
 												FillPolygon(g, sbrush, poly_vertexes);
 											}
 
-											if (!FTCompare.FTEqual(this.fill_color, this.stroke_color) || _line_thickness > 1)
+											if (!FTCompare.FTEqual(this._f20c7_, this.color) || _line_thickness > 1)
 											{
-												Pen spen = SharedResources.getWidthPen(zoom, this.stroke_color, _line_thickness, options.enable_line_style ? this.style : LineStyle.STY_STDLINE);
+												Pen spen = SharedResources._f25d7_(zoom, this.color, _line_thickness, options._f2894_ ? this.style : LineStyle.STY_STDLINE);
 												DrawLines(g, spen, poly_vertexes);
 											}
 										}
@@ -436,17 +436,17 @@ namespace GalriVia
 									// outline.
 									if (style == LineStyle.STY_DASH)
 									{
-										if ((!FTCompare.FTEqual(this.fill_color, this.stroke_color) || _line_thickness > 1))
+										if ((!FTCompare.FTEqual(this._f20c7_, this.color) || _line_thickness > 1))
 										{
-											Pen spen = SharedResources.getWidthPen(zoom, this.stroke_color, _line_thickness, options.enable_line_style ? this.style : LineStyle.STY_STDLINE);
-											_PDrawSine(g, ref ori_point, ref ref_point, ref shadow_offset, zoom, ref zoom_center, spen, pdx0, pdy0, pdx2, pdy2);
-											_PDrawSine(g, ref ori_point, ref ref_point, ref shadow_offset, zoom, ref zoom_center, spen, pdx2, pdy2, pdx1, pdy1);
-											_PDrawSine(g, ref ori_point, ref ref_point, ref shadow_offset, zoom, ref zoom_center, spen, pdx1, pdy1, pdx3, pdy3);
-											_PDrawSine(g, ref ori_point, ref ref_point, ref shadow_offset, zoom, ref zoom_center, spen, pdx3, pdy3, pdx0, pdy0);
+											Pen spen = SharedResources._f25d7_(zoom, this.color, _line_thickness, options._f2894_ ? this.style : LineStyle.STY_STDLINE);
+											DrawSegmentEnd(g, ref ori_point, ref ref_point, ref shadow_offset, zoom, ref zoom_center, spen, pdx0, pdy0, pdx2, pdy2);
+											DrawSegmentEnd(g, ref ori_point, ref ref_point, ref shadow_offset, zoom, ref zoom_center, spen, pdx2, pdy2, pdx1, pdy1);
+											DrawSegmentEnd(g, ref ori_point, ref ref_point, ref shadow_offset, zoom, ref zoom_center, spen, pdx1, pdy1, pdx3, pdy3);
+											DrawSegmentEnd(g, ref ori_point, ref ref_point, ref shadow_offset, zoom, ref zoom_center, spen, pdx3, pdy3, pdx0, pdy0);
 										}
 									}
 									return true;
-								case PType.Image:
+								case _f27b7_._e15f_:
 									double x10 = this.x1;
 									double y10 = this.y1;
 									double x11 = this.x1 + this.w;
@@ -456,14 +456,14 @@ namespace GalriVia
 									double x13 = this.x1 + this.w;
 									double y13 = this.y1;
 
-									if ((int)(_zoom_x * epsilon) != 100)
+									if ((int)(_zoom_x * _f271d_) != 100)
 									{
 										x10 = x10 * _zoom_x;
 										x11 = x11 * _zoom_x;
 										x12 = x12 * _zoom_x;
 										x13 = x13 * _zoom_x;
 									}
-									if ((int)(_zoom_y * epsilon) != 100)
+									if ((int)(_zoom_y * _f271d_) != 100)
 									{
 										y10 = y10 * _zoom_y;
 										y11 = y11 * _zoom_y;
@@ -471,7 +471,7 @@ namespace GalriVia
 										y13 = y13 * _zoom_y;
 									}
 
-									if ((int)(_rotation * epsilon) != 0)
+									if ((int)(_rotation * _f271d_) != 0)
 									{
 										double tempx0 = x10;
 										double tempy0 = y10;
@@ -487,7 +487,7 @@ namespace GalriVia
 										y13 = FTObject.RotateCoordinate(0, _rotation, tempx1, tempy0);
 									}
 
-									if ((int)(d_zoom * epsilon) != 100)
+									if ((int)(d_zoom * _f271d_) != 100)
 									{
 										x10 = (x10 + shadow_offset.X) * d_zoom - shadow_offset.X;
 										x11 = (x11 + shadow_offset.X) * d_zoom - shadow_offset.X;
@@ -495,7 +495,7 @@ namespace GalriVia
 										x13 = (x13 + shadow_offset.X) * d_zoom - shadow_offset.X;
 									}
 
-									if ((int)(v_zoom * epsilon) != 100)
+									if ((int)(v_zoom * _f271d_) != 100)
 									{
 										y10 = (y10 + shadow_offset.Y) * v_zoom - shadow_offset.Y;
 										y11 = (y11 + shadow_offset.Y) * v_zoom - shadow_offset.Y;
@@ -503,7 +503,7 @@ namespace GalriVia
 										y13 = (y13 + shadow_offset.Y) * v_zoom - shadow_offset.Y;
 									}
 
-									if ((int)(c_rotation * epsilon) != 0)
+									if ((int)(c_rotation * _f271d_) != 0)
 									{
 										double tempx0 = x10;
 										double tempy0 = y10;
@@ -737,9 +737,9 @@ namespace GalriVia
 
 											// A frame in stroke_color is drawn only when
 											// fill_color is not transparent.
-											if (!FTCompare.FTEqual(fill_color, Color.Transparent))
+											if (!FTCompare.FTEqual(_f20c7_, Color.Transparent))
 											{
-												Pen spen = SharedResources.getWidthPen(zoom, this.stroke_color, _line_thickness, options.enable_line_style ? this.style : LineStyle.STY_STDLINE);
+												Pen spen = SharedResources._f25d7_(zoom, this.color, _line_thickness, options._f2894_ ? this.style : LineStyle.STY_STDLINE);
 
 												if (FTCompare.FTEqual(_rotation, 0) && FTCompare.FTEqual(c_rotation, 0))
 													DrawRectangle(g, spen, cx0, cy0, Math.Abs(x11 - x10) * zoom, Math.Abs(y11 - y10) * zoom);
@@ -777,11 +777,11 @@ namespace GalriVia
 									}
 									return true;
 
-								case PType.Ellipse:
-								case PType.Circle:
+								case _f27b7_.Ellipse:
+								case _f27b7_.Circle:
 									// The segment count grows with zoom, the larger radius and the
 									// scale factors, and never drops below 16.
-									int CP = (int)(SharedResources.pi * zoom * Math.Max(this.r1, this.ry_start) / 5 * Math.Max(m_zoom, u_zoom) * Math.Max(_zoom_x, _zoom_y));
+									int CP = (int)(SharedResources.pi * zoom * Math.Max(this.r1, this._f27b0_) / 5 * Math.Max(m_zoom, u_zoom) * Math.Max(_zoom_x, _zoom_y));
 									if (CP < 16) CP = 16;
 									double r_CP = 2 * Math.PI / CP;
 
@@ -793,20 +793,20 @@ namespace GalriVia
 										ex_cord[i] = this.x1 + this.r1 * Math.Cos(_phi);
 										// Subtracting sin makes angles run counter-clockwise on
 										// screen, where y grows downward.
-										ey_cord[i] = this.y1 - this.ry_start * Math.Sin(_phi);
+										ey_cord[i] = this.y1 - this._f27b0_ * Math.Sin(_phi);
 										_phi += r_CP;
 									}
 
 									// angle_rotation turns the outline about the centre (x1,y1)
 									// before the shared transform pipeline.
-									if (!FTCompare.FTEqual(angle_rotation, 0))
+									if (!FTCompare.FTEqual(_f27be_, 0))
 									{
 										for (int i = 0; i < CP; i++)
 										{
 											double tempx0 = ex_cord[i];
 											double tempy0 = ey_cord[i];
-											ex_cord[i] = FTObject.RotateCoordinate(1, angle_rotation, tempx0 - this.x1, tempy0 - this.y1) + this.x1;
-											ey_cord[i] = FTObject.RotateCoordinate(0, angle_rotation, tempx0 - this.x1, tempy0 - this.y1) + this.y1;
+											ex_cord[i] = FTObject.RotateCoordinate(1, _f27be_, tempx0 - this.x1, tempy0 - this.y1) + this.x1;
+											ey_cord[i] = FTObject.RotateCoordinate(0, _f27be_, tempx0 - this.x1, tempy0 - this.y1) + this.y1;
 										}
 									}
 
@@ -814,14 +814,14 @@ namespace GalriVia
 									ex_cord[CP] = ex_cord[0];
 									ey_cord[CP] = ey_cord[0];
 
-									DrawPolyLine(g, ori_point, ref_point, shadow_offset, d_zoom, v_zoom, c_rotation, zoom, zoom_center, options, _zoom_x, _zoom_y, _rotation, ex_cord, ey_cord, color, fill_color, _line_thickness, style, cap_start, cap_end, dash_phase);
+									DrawPolyLine(g, ori_point, ref_point, shadow_offset, d_zoom, v_zoom, c_rotation, zoom, zoom_center, options, _zoom_x, _zoom_y, _rotation, ex_cord, ey_cord, color, _f20c7_, _line_thickness, style, _f2675_, _f2676_, dash_phase);
 									return true;
-								case PType.Arc:
-								case PType.Sector:
+								case _f27b7_.Arc:
+								case _f27b7_._e160_:
 									// Equal start and end draw nothing; this is not read as a full
 									// circle.
-									if (FTCompare.FTEqual(this.start, end)) return false;
-									double _start = start;
+									if (FTCompare.FTEqual(this._f21bf_, end)) return false;
+									double _start = _f21bf_;
 									double _end = end;
 									// A negative r1 mirrors horizontally: the radius becomes
 									// positive and the angles map to 180 - end and 180 - start, so
@@ -831,33 +831,33 @@ namespace GalriVia
 									{
 										this.r1 = -this.r1;
 
-										start = 180 - _end;
+										_f21bf_ = 180 - _end;
 										end = 180 - _start;
 									}
 									// A negative ry_start mirrors vertically: 90..150 becomes
 									// 210..270. _start and _end are reloaded because the block
 									// above may have changed start and end.
-									if (this.ry_start < 0)
+									if (this._f27b0_ < 0)
 									{
-										_start = start;
+										_start = _f21bf_;
 										_end = end;
 
-										this.ry_start = -this.ry_start;
+										this._f27b0_ = -this._f27b0_;
 
-										start = 360 - _end;
+										_f21bf_ = 360 - _end;
 										end = 360 - _start;
 									}
 
 									// The sweep wraps past 360: start 300 and end 30 give 90.
-									double angle = start < end ? end - start : 360 + (end - start);
-									int BP = (int)(SharedResources.pi * angle / 360.0 * 2.0 * zoom * Math.Max(this.r1, this.ry_start) / 10.0 * Math.Max(Math.Abs(m_zoom), Math.Abs(u_zoom)) * Math.Max(Math.Abs(_zoom_x), Math.Abs(_zoom_y)));
+									double angle = _f21bf_ < end ? end - _f21bf_ : 360 + (end - _f21bf_);
+									int BP = (int)(SharedResources.pi * angle / 360.0 * 2.0 * zoom * Math.Max(this.r1, this._f27b0_) / 10.0 * Math.Max(Math.Abs(m_zoom), Math.Abs(u_zoom)) * Math.Max(Math.Abs(_zoom_x), Math.Abs(_zoom_y)));
 									if (BP < 16) BP = 16;
 
 									int added_point = 0;
 									// Filled shapes, or the add-init-point option, get closing
 									// points. An arc repeats its first point, closing along the
 									// chord. A sector adds the centre and then the first point.
-									if (!FTCompare.FTEqual(this.fill_color, Color.Transparent) || options.enable_arc_sector_add_init_point)
+									if (!FTCompare.FTEqual(this._f20c7_, Color.Transparent) || options._f28a2_)
 										if (this.is_arc)
 											added_point = 1;
 										else
@@ -866,9 +866,9 @@ namespace GalriVia
 									double[] ex_cord2 = new double[BP + added_point];
 									double[] ey_cord2 = new double[BP + added_point];
 									double phi0, r_BP;
-									if (FTCompare.FTEqual(this.r1, this.ry_start))
+									if (FTCompare.FTEqual(this.r1, this._f27b0_))
 									{
-										phi0 = start * Math.PI / 180.0;
+										phi0 = _f21bf_ * Math.PI / 180.0;
 										// Dividing by BP - 1 makes the first and last of the BP
 										// points land exactly on start and end. For example, 90
 										// degrees with 16 points steps 6 degrees.
@@ -876,7 +876,7 @@ namespace GalriVia
 									}
 									else
 									{
-										PointD P = Arc_eangles(this.r1, this.ry_start, start, end);
+										PointD P = _f27c5_(this.r1, this._f27b0_, _f21bf_, end);
 										double e0 = P.X;
 										double e1 = P.Y;
 										phi0 = e0;
@@ -888,18 +888,18 @@ namespace GalriVia
 									for (int i = 0; i < BP; i++)
 									{
 										ex_cord2[i] = this.x1 + this.r1 * Math.Cos(phi0);
-										ey_cord2[i] = this.y1 - this.ry_start * Math.Sin(phi0);
+										ey_cord2[i] = this.y1 - this._f27b0_ * Math.Sin(phi0);
 										phi0 += r_BP;
 									}
 
-									if (!FTCompare.FTEqual(angle_rotation, 0))
+									if (!FTCompare.FTEqual(_f27be_, 0))
 									{
 										for (int i = 0; i < BP; i++)
 										{
 											double tempx0 = ex_cord2[i];
 											double tempy0 = ey_cord2[i];
-											ex_cord2[i] = FTObject.RotateCoordinate(1, angle_rotation, tempx0 - this.x1, tempy0 - this.y1) + this.x1;
-											ey_cord2[i] = FTObject.RotateCoordinate(0, angle_rotation, tempx0 - this.x1, tempy0 - this.y1) + this.y1;
+											ex_cord2[i] = FTObject.RotateCoordinate(1, _f27be_, tempx0 - this.x1, tempy0 - this.y1) + this.x1;
+											ey_cord2[i] = FTObject.RotateCoordinate(0, _f27be_, tempx0 - this.x1, tempy0 - this.y1) + this.y1;
 										}
 									}
 									if (added_point > 0)
@@ -913,17 +913,17 @@ namespace GalriVia
 										ey_cord2[BP + added_point - 1] = ey_cord2[0];
 									}
 
-									DrawPolyLine(g, ori_point, ref_point, shadow_offset, d_zoom, v_zoom, c_rotation, zoom, zoom_center, options, _zoom_x, _zoom_y, _rotation, ex_cord2, ey_cord2, color, fill_color, _line_thickness, style, cap_start, cap_end, dash_phase);
+									DrawPolyLine(g, ori_point, ref_point, shadow_offset, d_zoom, v_zoom, c_rotation, zoom, zoom_center, options, _zoom_x, _zoom_y, _rotation, ex_cord2, ey_cord2, color, _f20c7_, _line_thickness, style, _f2675_, _f2676_, dash_phase);
 									return true;
 
-								case PType.Text:
+								case _f27b7_.Text:
 									// text and text_size must be non-null, non-empty and the same
 									// length, with one width per line; otherwise nothing is drawn.
-									if (this.text == null || this.text_size == null || this.text.Length < 1 || this.text_size.Length != this.text.Length) return false;
+									if (this._f2230_ == null || this._f1034_ == null || this._f2230_.Length < 1 || this._f1034_.Length != this._f2230_.Length) return false;
 
-									double __x = this.x_text;
-									double __y = this.y_text;
-									double __s = this.font_size;
+									double __x = this._f5dc_;
+									double __y = this._f5eb_;
+									double __s = this._f97_;
 
 
 									System.Drawing.Drawing2D.GraphicsState m_gs_saved = null;
@@ -940,7 +940,7 @@ namespace GalriVia
 
 									// These are exact comparisons, unlike the truncated tests
 									// above, so any non-zero difference takes the matrix path.
-									if (_zoom_x != 1 || _zoom_y != 1 || _rotation != 0 || d_zoom != 1 || v_zoom != 1 || c_rotation != 0 || angle_rotation != 0)
+									if (_zoom_x != 1 || _zoom_y != 1 || _rotation != 0 || d_zoom != 1 || v_zoom != 1 || c_rotation != 0 || _f27be_ != 0)
 									{
 										// The matrix repeats the point pipeline in device space.
 										// It applies angle_rotation about the text anchor, moves
@@ -948,7 +948,7 @@ namespace GalriVia
 										// rotation, the shadow offset, the d_zoom/v_zoom scale and
 										// c_rotation, and translates back.
 										m_mat = new System.Drawing.Drawing2D.Matrix();
-										m_mat.RotateAt((float)-angle_rotation, new PointF((float)wx1, (float)wy1), MatrixOrder.Append);
+										m_mat.RotateAt((float)-_f27be_, new PointF((float)wx1, (float)wy1), MatrixOrder.Append);
 										m_mat.Translate((float)-wx0, (float)-wy0, MatrixOrder.Append);
 										m_mat.Scale((float)_zoom_x, (float)_zoom_y, MatrixOrder.Append);
 										m_mat.Rotate((float)-_rotation, MatrixOrder.Append);
@@ -984,18 +984,18 @@ namespace GalriVia
 										g.Transform = m_mat;
 									}
 
-									SolidBrush sb = SharedResources.getSolidBrush(this.stroke_color);
-									int text_size_n = this.text_size.Length;
+									SolidBrush sb = SharedResources._f25d9_(this.color);
+									int text_size_n = this._f1034_.Length;
 
 									double dy = 0.0;
 
 									// Each line owns a slot h / n tall. With h 30 and 3 lines,
 									// Center starts at -10 and Bottom at -20.
-									if (align_y == YAlign.Top)
+									if (_f278d_ == _f273b_.Top)
 										dy = 0.0;
-									else if (align_y == YAlign.Center)
+									else if (_f278d_ == _f273b_.Center)
 										dy = (-h + (h / text_size_n)) / 2.0;
-									else if (align_y == YAlign.Bottom)
+									else if (_f278d_ == _f273b_.Bottom)
 										dy = (-h + (h / text_size_n));
 
 									// A negative font size draws the lines in reverse order, with
@@ -1004,31 +1004,31 @@ namespace GalriVia
 									{
 										for (int i = 0; i < text_size_n; i++)
 										{
-											string __text = this.text[i];
+											string __text = this._f2230_[i];
 											if (__text != null && __text.Length > 0)
 											{
 												string[] _text = new string[1];
 												_text[0] = __text;
-												double ww = this.text_size[i];
+												double ww = this._f1034_[i];
 												System.Drawing.Font ft = null;
 												// A text found in text_extra_lines is replaced by
 												// its entry, with literal \n sequences turned into
 												// line breaks. Each sub-line's width is then
 												// measured with a font at the absolute size instead
 												// of taken from text_size.
-												if (options.text_extra_lines != null && options.text_extra_lines.ContainsKey(__text))
+												if (options._f2092_ != null && options._f2092_.ContainsKey(__text))
 												{
-													__text = (string)options.text_extra_lines[__text];
+													__text = (string)options._f2092_[__text];
 													__text = __text.Replace("\\n", "\n");
 													_text = __text.Split('\n');
-													ft = SharedResources.getFont(g, font_name, Math.Abs(__s), this.font_style);
+													ft = SharedResources._f25d3_(g, font_name, Math.Abs(__s), this._fae0_);
 												}
 												double line_extra_size = 0;
 
 												// Center alignment starts multi-line text one font
 												// size above the anchor per extra line, so 3 lines
 												// at size 10 start at -20.
-												if (align_y == YAlign.Center)
+												if (_f278d_ == _f273b_.Center)
 													line_extra_size = -(_text.Length - 1) * __s;
 
 												for (int k = 0; k < _text.Length; k++)
@@ -1039,13 +1039,13 @@ namespace GalriVia
 
 													// Math.Sign(width) carries the sign of width into
 													// the drawn box width.
-													DrawString(g, m_mat, sb, (__x + ori_point.X + ref_point.X + shadow_offset.X) * zoom + ml, (__y + ori_point.Y + ref_point.Y + shadow_offset.Y + dy + line_extra_size) * zoom + mt, ww * zoom * Math.Sign(width), h * zoom, font_name, __s * zoom, align_x, align_y, font_style, __t, false, false);
+													DrawString(g, m_mat, sb, (__x + ori_point.X + ref_point.X + shadow_offset.X) * zoom + ml, (__y + ori_point.Y + ref_point.Y + shadow_offset.Y + dy + line_extra_size) * zoom + mt, ww * zoom * Math.Sign(_f279e_), h * zoom, font_name, __s * zoom, _f278c_, _f278d_, _fae0_, __t, false, false);
 													// The line pitch is 1.7 font sizes plus half a size
 													// per unit of extra_space above 1: size 10 gives 17,
 													// or 22 with extra_space 2. Bottom alignment stacks
 													// lines upward.
-													if (align_y == YAlign.Bottom) line_extra_size -= __s * 1.7 + (extra_space - 1) * __s * 0.5;
-													else line_extra_size += __s * 1.7 + (extra_space - 1) * __s * 0.5;
+													if (_f278d_ == _f273b_.Bottom) line_extra_size -= __s * 1.7 + (_f27c2_ - 1) * __s * 0.5;
+													else line_extra_size += __s * 1.7 + (_f27c2_ - 1) * __s * 0.5;
 												}
 
 											}
@@ -1056,28 +1056,28 @@ namespace GalriVia
 									}
 									else
 									{
-										if (align_y == YAlign.Top) dy += h / text_size_n;
-										if (align_y == YAlign.Bottom) dy -= (h / text_size_n);
+										if (_f278d_ == _f273b_.Top) dy += h / text_size_n;
+										if (_f278d_ == _f273b_.Bottom) dy -= (h / text_size_n);
 
 										for (int i = text_size_n - 1; i >= 0; i--)
 										{
-											string __text = this.text[i];
+											string __text = this._f2230_[i];
 											if (__text != null && __text.Length > 0)
 											{
 												string[] _text = new string[1];
 												_text[0] = __text;
-												double ww = this.text_size[i];
+												double ww = this._f1034_[i];
 												System.Drawing.Font ft = null;
-												if (options.text_extra_lines != null && options.text_extra_lines.ContainsKey(__text))
+												if (options._f2092_ != null && options._f2092_.ContainsKey(__text))
 												{
-													__text = (string)options.text_extra_lines[__text];
+													__text = (string)options._f2092_[__text];
 													__text = __text.Replace("\\n", "\n");
 													_text = __text.Split('\n');
-													ft = SharedResources.getFont(g, font_name, Math.Abs(__s), this.font_style);
+													ft = SharedResources._f25d3_(g, font_name, Math.Abs(__s), this._fae0_);
 												}
 												double line_extra_size = 0;
 
-												if (align_y == YAlign.Center)
+												if (_f278d_ == _f273b_.Center)
 													line_extra_size = -(_text.Length - 1) * __s;
 
 												for (int k = 0; k < _text.Length; k++)
@@ -1086,9 +1086,9 @@ namespace GalriVia
 													if (ft != null)
 														ww = g.MeasureString(__t, ft).Width;
 
-													DrawString(g, m_mat, sb, (__x + ori_point.X + ref_point.X + shadow_offset.X) * zoom + ml, (__y + ori_point.Y + ref_point.Y + shadow_offset.Y + dy + line_extra_size) * zoom + mt, ww * zoom * Math.Sign(width), h * zoom, font_name, __s * zoom, align_x, align_y, font_style, __t, false, false);
-													if (align_y == YAlign.Bottom) line_extra_size -= __s * 1.7 + (extra_space - 1) * __s * 0.5;
-													else line_extra_size += __s * 1.7 + (extra_space - 1) * __s * 0.5;
+													DrawString(g, m_mat, sb, (__x + ori_point.X + ref_point.X + shadow_offset.X) * zoom + ml, (__y + ori_point.Y + ref_point.Y + shadow_offset.Y + dy + line_extra_size) * zoom + mt, ww * zoom * Math.Sign(_f279e_), h * zoom, font_name, __s * zoom, _f278c_, _f278d_, _fae0_, __t, false, false);
+													if (_f278d_ == _f273b_.Bottom) line_extra_size -= __s * 1.7 + (_f27c2_ - 1) * __s * 0.5;
+													else line_extra_size += __s * 1.7 + (_f27c2_ - 1) * __s * 0.5;
 												}
 											}
 											dy += h / text_size_n;

@@ -20,7 +20,7 @@ namespace GalriVia
 					/// hit_point back by the component angle. tolerance serves as a distance, and
 					/// for Arc and _e160_ also as degrees of sweep.
 					/// </summary>
-					public bool HitTest(PointD point, PointD pref, double rotation, double offsetX, double offsetY, double scaleX, double scaleY, bool check_outside, out PointD hit_point, out bool onshape, out int index, double tolerance, _c12f_ options)
+					public bool _f2841_(PointD point, PointD pref, double rotation, double offsetX, double offsetY, double scaleX, double scaleY, bool check_outside, out PointD hit_point, out bool onshape, out int index, double tolerance, _c12f_ options)
 					{
 						double px = point.X;
 						double py = point.Y;

@@ -7,9 +7,9 @@ namespace GalriVia
 	{
 		public partial class ComponentGraphics
 		{
-			public partial class GraphicsItems
+			public partial class _c12c_
 			{
-				public partial struct ComponentGraphicsStruct
+				public partial struct _s23_
 				{
 					/// <summary>
 					/// Snaps the cursor to the nearest end point of a line or segment, the nearest
@@ -19,7 +19,7 @@ namespace GalriVia
 					/// whatever the tolerance. Arc and Ellipses return true only when the nearer
 					/// end is strictly closer than tolerance.
 					/// </summary>
-					public bool DistanceToComponentGraphics(PointD point, PointD pref, double rotation, double offx, double offy, double scalx, double scaly, bool check_outside, out PointD hit_point, List<PointD> points, int index, double tolerance, ComponentHitTestOptions options)
+					public bool _f2856_(PointD point, PointD pref, double rotation, double offx, double offy, double scalx, double scaly, bool check_outside, out PointD hit_point, List<PointD> points, int index, double tolerance, _c12f_ options)
 					{
 						double px = point.X;
 						double py = point.Y;
@@ -27,33 +27,33 @@ namespace GalriVia
 						double ot_y = pref.Y;
 						// When an option is off, its input is replaced by a neutral value: angle
 						// 0, scale 1, offset 0. The angle _f27be_ is never gated by options.
-						double rotat = options.useRotation ? rotation : 0;
-						double _scalx = options.UseScale ? scalx : 1;
-						double _scaly = options.UseScale ? scaly : 1;
-						double _offx = options.UseImagePosition ? offx : 0;
-						double _offy = options.UseImagePosition ? offy : 0;
+						double rotat = options._f2897_ ? rotation : 0;
+						double _scalx = options._f2896_ ? scalx : 1;
+						double _scaly = options._f2896_ ? scaly : 1;
+						double _offx = options._f2898_ ? offx : 0;
+						double _offy = options._f2898_ ? offy : 0;
 						switch (type)
 						{
-							case ComponentGraphicsStructType.Line:
-							case ComponentGraphicsStructType.Lines:
+							case _f27b7_.Line:
+							case _f27b7_._e15e_:
 								// A Lines segment runs from vertex index-1 to vertex index, so
 								// index must lie in 1..Length-1. Outside that range the method
 								// returns false with a default hit point and adds nothing.
-								if ((type == ComponentGraphicsStructType.Lines) && ((index < 1) || (index >= this._f27c3_.Length))) { hit_point = new PointD(); return false; }
+								if ((type == _f27b7_._e15e_) && ((index < 1) || (index >= this._f27c3_.Length))) { hit_point = new PointD(); return false; }
 								// Turns the cursor back by -rotat about (ot_x+_offx, ot_y+_offy)
 								// so it can be compared with unrotated geometry. A product with
-								// dgr that truncates to 0 counts as no rotation. Selector 1 yields
+								// _f271d_ that truncates to 0 counts as no rotation. Selector 1 yields
 								// x and 0 yields y.
-								if ((int)(rotat * dgr) != 0)
+								if ((int)(rotat * _f271d_) != 0)
 								{
-									double p1x = RotateProjectionXY(1, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_x + _offx;
-									double p1y = RotateProjectionXY(0, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_y + _offy;
+									double p1x = _f26ca_(1, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_x + _offx;
+									double p1y = _f26ca_(0, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_y + _offy;
 									px = p1x;
 									py = p1y;
 								}
 								// These writes change the struct's own x1..y2 fields. They are
 								// zeroed again after use.
-								if (type == ComponentGraphicsStructType.Lines)
+								if (type == _f27b7_._e15e_)
 								{
 									x1 = this._f27c3_[index - 1];
 									y1 = this._f27c4_[index - 1];
@@ -66,7 +66,7 @@ namespace GalriVia
 								var py2 = ot_y + y2 * _scaly + _offy;
 								// Clears the borrowed vertex copies so a Lines item keeps 0 in
 								// x1..y2 after the call.
-								if (type == ComponentGraphicsStructType.Lines)
+								if (type == _f27b7_._e15e_)
 								{
 									x1 = y1 = x2 = y2 = 0;
 								}
@@ -98,22 +98,22 @@ namespace GalriVia
 								points.Add(new PointD(px2, py2));
 								hit_point = new PointD(hit_x, hit_y);
 								return true;
-							case ComponentGraphicsStructType.Rectangle:
-							case ComponentGraphicsStructType.Image:
-							case ComponentGraphicsStructType.Text:
+							case _f27b7_.Rectangle:
+							case _f27b7_._e15f_:
+							case _f27b7_.Text:
 								// Two steps in this order: first undo _f27be_ about
 								// (ot+_f5dc_+off, ot+_f5eb_+off), then undo rotat about (ot+off).
-								if ((int)(this._f27be_ * dgr) != 0)
+								if ((int)(this._f27be_ * _f271d_) != 0)
 								{
-									double p1x = RotateProjectionXY(1, -_f27be_, px - ot_x - _f5dc_ - _offx, py - ot_y - _f5eb_ - _offy) + ot_x + _f5dc_ + _offx;
-									double p1y = RotateProjectionXY(0, -_f27be_, px - ot_x - _f5dc_ - _offx, py - ot_y - _f5eb_ - _offy) + ot_y + _f5eb_ + _offy;
+									double p1x = _f26ca_(1, -_f27be_, px - ot_x - _f5dc_ - _offx, py - ot_y - _f5eb_ - _offy) + ot_x + _f5dc_ + _offx;
+									double p1y = _f26ca_(0, -_f27be_, px - ot_x - _f5dc_ - _offx, py - ot_y - _f5eb_ - _offy) + ot_y + _f5eb_ + _offy;
 									px = p1x;
 									py = p1y;
 								}
-								if ((int)(rotat * dgr) != 0)
+								if ((int)(rotat * _f271d_) != 0)
 								{
-									double p1x = RotateProjectionXY(1, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_x + _offx;
-									double p1y = RotateProjectionXY(0, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_y + _offy;
+									double p1x = _f26ca_(1, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_x + _offx;
+									double p1y = _f26ca_(0, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_y + _offy;
 									px = p1x;
 									py = p1y;
 								}
@@ -155,22 +155,22 @@ namespace GalriVia
 								// The choice was made on unrotated corners. Here all four are
 								// turned by _f27be_ about (imagew, imageh) so the result lands
 								// where the item is drawn.
-								if ((int)(this._f27be_ * dgr) != 0)
+								if ((int)(this._f27be_ * _f271d_) != 0)
 								{
-									var temp_x = RotateProjectionXY(1, _f27be_, rx1 - imagew, ry1 - imageh);
-									var temp_y = RotateProjectionXY(0, _f27be_, rx1 - imagew, ry1 - imageh);
+									var temp_x = _f26ca_(1, _f27be_, rx1 - imagew, ry1 - imageh);
+									var temp_y = _f26ca_(0, _f27be_, rx1 - imagew, ry1 - imageh);
 									rx1 = temp_x + imagew;
 									ry1 = temp_y + imageh;
-									temp_x = RotateProjectionXY(1, _f27be_, rx2 - imagew, ry2 - imageh);
-									temp_y = RotateProjectionXY(0, _f27be_, rx2 - imagew, ry2 - imageh);
+									temp_x = _f26ca_(1, _f27be_, rx2 - imagew, ry2 - imageh);
+									temp_y = _f26ca_(0, _f27be_, rx2 - imagew, ry2 - imageh);
 									rx2 = temp_x + imagew;
 									ry2 = temp_y + imageh;
-									temp_x = RotateProjectionXY(1, _f27be_, prect_x1 - imagew, prect_y1 - imageh);
-									temp_y = RotateProjectionXY(0, _f27be_, prect_x1 - imagew, prect_y1 - imageh);
+									temp_x = _f26ca_(1, _f27be_, prect_x1 - imagew, prect_y1 - imageh);
+									temp_y = _f26ca_(0, _f27be_, prect_x1 - imagew, prect_y1 - imageh);
 									prect_x1 = temp_x + imagew;
 									prect_y1 = temp_y + imageh;
-									temp_x = RotateProjectionXY(1, _f27be_, prect_x2 - imagew, prect_y2 - imageh);
-									temp_y = RotateProjectionXY(0, _f27be_, prect_x2 - imagew, prect_y2 - imageh);
+									temp_x = _f26ca_(1, _f27be_, prect_x2 - imagew, prect_y2 - imageh);
+									temp_y = _f26ca_(0, _f27be_, prect_x2 - imagew, prect_y2 - imageh);
 									prect_x2 = temp_x + imagew;
 									prect_y2 = temp_y + imageh;
 								}
@@ -198,11 +198,11 @@ namespace GalriVia
 								}
 								hit_point = new PointD(hx, hy);
 								return true;
-							case ComponentGraphicsStructType.Arc:
-								if ((int)(rotat * dgr) != 0)
+							case _f27b7_.Arc:
+								if ((int)(rotat * _f271d_) != 0)
 								{
-									double p1x = RotateProjectionXY(1, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_x + _offx;
-									double p1y = RotateProjectionXY(0, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_y + _offy;
+									double p1x = _f26ca_(1, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_x + _offx;
+									double p1y = _f26ca_(0, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_y + _offy;
 									px = p1x;
 									py = p1y;
 								}
@@ -210,10 +210,10 @@ namespace GalriVia
 								var cy = ot_y + y1 * _scaly + _offy;
 								// Arc ends are resolved relative to the centre and then shifted by
 								// (cx, cy).
-								var p_start = workResolveArcCoordinates(_f21bf_, _scalx, _scaly);
+								var p_start = _f2830_(_f21bf_, _scalx, _scaly);
 								p_start.X += cx;
 								p_start.Y += cy;
-								var p_end = workResolveArcCoordinates(end, _scalx, _scaly);
+								var p_end = _f2830_(end, _scalx, _scaly);
 								p_end.X += cx;
 								p_end.Y += cy;
 								// Both ends are stored before the tolerance test, so points is
@@ -230,18 +230,18 @@ namespace GalriVia
 									return true;
 								}
 								break;
-							case ComponentGraphicsStructType.Ellipses:
-								if ((int)(this._f27be_ * dgr) != 0)
+							case _f27b7_._e160_:
+								if ((int)(this._f27be_ * _f271d_) != 0)
 								{
-									double p1x = RotateProjectionXY(1, -_f27be_, px - ot_x - x1 - _offx, py - ot_y - y1 - _offy) + ot_x + x1 + _offx;
-									double p1y = RotateProjectionXY(0, -_f27be_, px - ot_x - x1 - _offx, py - ot_y - y1 - _offy) + ot_y + y1 + _offy;
+									double p1x = _f26ca_(1, -_f27be_, px - ot_x - x1 - _offx, py - ot_y - y1 - _offy) + ot_x + x1 + _offx;
+									double p1y = _f26ca_(0, -_f27be_, px - ot_x - x1 - _offx, py - ot_y - y1 - _offy) + ot_y + y1 + _offy;
 									px = p1x;
 									py = p1y;
 								}
-								if ((int)(rotat * dgr) != 0)
+								if ((int)(rotat * _f271d_) != 0)
 								{
-									double p1x = RotateProjectionXY(1, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_x + _offx;
-									double p1y = RotateProjectionXY(0, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_y + _offy;
+									double p1x = _f26ca_(1, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_x + _offx;
+									double p1y = _f26ca_(0, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_y + _offy;
 									px = p1x;
 									py = p1y;
 								}
@@ -250,18 +250,18 @@ namespace GalriVia
 								// Ends are relative to the centre. They are turned by _f27be_
 								// before they are stored, but the nearness test below uses the
 								// unturned values.
-								var e_start = workResolveEllipseCoordinates(_f21bf_, _scalx, _scaly, false);
-								var e_end = workResolveEllipseCoordinates(end, _scalx, _scaly, false);
+								var e_start = _f2827_(_f21bf_, _scalx, _scaly, false);
+								var e_end = _f2827_(end, _scalx, _scaly, false);
 								double sx = e_start.X, sy = e_start.Y;
 								double fx = e_end.X, fy = e_end.Y;
-								if ((int)(this._f27be_ * dgr) != 0)
+								if ((int)(this._f27be_ * _f271d_) != 0)
 								{
-									var temp_sx = RotateProjectionXY(1, _f27be_, sx, sy);
-									var temp_sy = RotateProjectionXY(0, _f27be_, sx, sy);
+									var temp_sx = _f26ca_(1, _f27be_, sx, sy);
+									var temp_sy = _f26ca_(0, _f27be_, sx, sy);
 									sx = temp_sx;
 									sy = temp_sy;
-									var temp_fx = RotateProjectionXY(1, _f27be_, fx, fy);
-									var temp_fy = RotateProjectionXY(0, _f27be_, fx, fy);
+									var temp_fx = _f26ca_(1, _f27be_, fx, fy);
+									var temp_fy = _f26ca_(0, _f27be_, fx, fy);
 									fx = temp_fx;
 									fy = temp_fy;
 								}
@@ -288,26 +288,26 @@ namespace GalriVia
 					/// Tests only Marker items. Every other type returns false with a default hit
 					/// point. There is no candidate list here.
 					/// </summary>
-					public bool DistanceToComponentGraphicsMarkers(PointD point, PointD pref, double rotation, double offx, double offy, double scalx, double scaly, out PointD hit_point, double tolerance, ComponentHitTestOptions options)
+					public bool _f2855_(PointD point, PointD pref, double rotation, double offx, double offy, double scalx, double scaly, out PointD hit_point, double tolerance, _c12f_ options)
 					{
 						double px = point.X;
 						double py = point.Y;
 						double ot_x = pref.X;
 						double ot_y = pref.Y;
-						double rotat = options.useRotation ? rotation : 0;
-						double _scalx = options.UseScale ? scalx : 1;
-						double _scaly = options.UseScale ? scaly : 1;
-						double _offx = options.UseImagePosition ? offx : 0;
-						double _offy = options.UseImagePosition ? offy : 0;
+						double rotat = options._f2897_ ? rotation : 0;
+						double _scalx = options._f2896_ ? scalx : 1;
+						double _scaly = options._f2896_ ? scaly : 1;
+						double _offx = options._f2898_ ? offx : 0;
+						double _offy = options._f2898_ ? offy : 0;
 						switch (type)
 						{
 							// The marker is the single point (x1, y1) after scale and offset. It
 							// is hit only when strictly closer than tolerance.
-							case ComponentGraphicsStructType.Marker:
-								if ((int)(rotat * dgr) != 0)
+							case _f27b7_.Marker:
+								if ((int)(rotat * _f271d_) != 0)
 								{
-									double p1x = RotateProjectionXY(1, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_x + _offx;
-									double p1y = RotateProjectionXY(0, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_y + _offy;
+									double p1x = _f26ca_(1, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_x + _offx;
+									double p1y = _f26ca_(0, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_y + _offy;
 									px = p1x;
 									py = p1y;
 								}
@@ -329,31 +329,31 @@ namespace GalriVia
 					/// round shapes. Unlike the end-point search, every case here requires the
 					/// cursor to be strictly within tolerance.
 					/// </summary>
-					public bool DistanceToComponentGraphicsPoint(PointD point, PointD pref, double rotation, double offx, double offy, double scalx, double scaly, bool check_outside, out PointD hit_point, List<PointD> points, int index, double tolerance, ComponentHitTestOptions options)
+					public bool _f2853_(PointD point, PointD pref, double rotation, double offx, double offy, double scalx, double scaly, bool check_outside, out PointD hit_point, List<PointD> points, int index, double tolerance, _c12f_ options)
 					{
 						double px = point.X;
 						double py = point.Y;
 						double ot_x = pref.X;
 						double ot_y = pref.Y;
-						double rotat = options.useRotation ? rotation : 0;
-						double _scalx = options.UseScale ? scalx : 1;
-						double _scaly = options.UseScale ? scaly : 1;
-						double _offx = options.UseImagePosition ? offx : 0;
-						double _offy = options.UseImagePosition ? offy : 0;
+						double rotat = options._f2897_ ? rotation : 0;
+						double _scalx = options._f2896_ ? scalx : 1;
+						double _scaly = options._f2896_ ? scaly : 1;
+						double _offx = options._f2898_ ? offx : 0;
+						double _offy = options._f2898_ ? offy : 0;
 						switch (type)
 						{
-							case ComponentGraphicsStructType.Line:
-							case ComponentGraphicsStructType.Lines:
-								if ((int)(rotat * dgr) != 0)
+							case _f27b7_.Line:
+							case _f27b7_._e15e_:
+								if ((int)(rotat * _f271d_) != 0)
 								{
-									double p1x = RotateProjectionXY(1, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_x + _offx;
-									double p1y = RotateProjectionXY(0, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_y + _offy;
+									double p1x = _f26ca_(1, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_x + _offx;
+									double p1y = _f26ca_(0, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_y + _offy;
 									px = p1x;
 									py = p1y;
 								}
 								// Unlike DistanceToComponentGraphics, index is not range-checked
 								// here, so it must already lie in 1..Length-1.
-								if (type == ComponentGraphicsStructType.Lines)
+								if (type == _f27b7_._e15e_)
 								{
 									x1 = this._f27c3_[index - 1];
 									y1 = this._f27c4_[index - 1];
@@ -364,7 +364,7 @@ namespace GalriVia
 								var py1 = ot_y + y1 * _scaly + _offy;
 								var px2 = ot_x + x2 * _scalx + _offx;
 								var py2 = ot_y + y2 * _scaly + _offy;
-								if (type == ComponentGraphicsStructType.Lines)
+								if (type == _f27b7_._e15e_)
 								{
 									x1 = y1 = x2 = y2 = 0;
 								}
@@ -378,20 +378,20 @@ namespace GalriVia
 									return true;
 								}
 								break;
-							case ComponentGraphicsStructType.Rectangle:
-							case ComponentGraphicsStructType.Image:
-							case ComponentGraphicsStructType.Text:
-								if ((int)(this._f27be_ * dgr) != 0)
+							case _f27b7_.Rectangle:
+							case _f27b7_._e15f_:
+							case _f27b7_.Text:
+								if ((int)(this._f27be_ * _f271d_) != 0)
 								{
-									double p1x = RotateProjectionXY(1, -_f27be_, px - ot_x - _f5dc_ - _offx, py - ot_y - _f5eb_ - _offy) + ot_x + _f5dc_ + _offx;
-									double p1y = RotateProjectionXY(0, -_f27be_, px - ot_x - _f5dc_ - _offx, py - ot_y - _f5eb_ - _offy) + ot_y + _f5eb_ + _offy;
+									double p1x = _f26ca_(1, -_f27be_, px - ot_x - _f5dc_ - _offx, py - ot_y - _f5eb_ - _offy) + ot_x + _f5dc_ + _offx;
+									double p1y = _f26ca_(0, -_f27be_, px - ot_x - _f5dc_ - _offx, py - ot_y - _f5eb_ - _offy) + ot_y + _f5eb_ + _offy;
 									px = p1x;
 									py = p1y;
 								}
-								if ((int)(rotat * dgr) != 0)
+								if ((int)(rotat * _f271d_) != 0)
 								{
-									double p1x = RotateProjectionXY(1, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_x + _offx;
-									double p1y = RotateProjectionXY(0, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_y + _offy;
+									double p1x = _f26ca_(1, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_x + _offx;
+									double p1y = _f26ca_(0, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_y + _offy;
 									px = p1x;
 									py = p1y;
 								}
@@ -411,50 +411,50 @@ namespace GalriVia
 								// points receives the candidate turned by _f27be_, while the
 								// tolerance test uses the unturned candidate against the
 								// turned-back cursor.
-								if ((int)(this._f27be_ * dgr) != 0)
+								if ((int)(this._f27be_ * _f271d_) != 0)
 								{
-									var true_v_x = RotateProjectionXY(1, this._f27be_, v.X - imagew, v.Y - imageh);
-									var true_v_y = RotateProjectionXY(0, this._f27be_, v.X - imagew, v.Y - imageh);
+									var true_v_x = _f26ca_(1, this._f27be_, v.X - imagew, v.Y - imageh);
+									var true_v_y = _f26ca_(0, this._f27be_, v.X - imagew, v.Y - imageh);
 									points.Add(new PointD(true_v_x + imagew, true_v_y + imageh));
 								}
 								else points.Add(v);
 								if (FTCompare.DistancePoints(p, v) < tolerance)
 								{ hit_p = v; isneed = true; }
 								v = new PointD((rx1 + rx2) / 2, ry1);
-								if ((int)(this._f27be_ * dgr) != 0)
+								if ((int)(this._f27be_ * _f271d_) != 0)
 								{
-									var true_v_x = RotateProjectionXY(1, this._f27be_, v.X - imagew, v.Y - imageh);
-									var true_v_y = RotateProjectionXY(0, this._f27be_, v.X - imagew, v.Y - imageh);
+									var true_v_x = _f26ca_(1, this._f27be_, v.X - imagew, v.Y - imageh);
+									var true_v_y = _f26ca_(0, this._f27be_, v.X - imagew, v.Y - imageh);
 									points.Add(new PointD(true_v_x + imagew, true_v_y + imageh));
 								}
 								else points.Add(v);
 								if (FTCompare.DistancePoints(p, v) < tolerance)
 								{ hit_p = v; isneed = true; }
 								v = new PointD((rx1 + rx2) / 2, ry2);
-								if ((int)(this._f27be_ * dgr) != 0)
+								if ((int)(this._f27be_ * _f271d_) != 0)
 								{
-									var true_v_x = RotateProjectionXY(1, this._f27be_, v.X - imagew, v.Y - imageh);
-									var true_v_y = RotateProjectionXY(0, this._f27be_, v.X - imagew, v.Y - imageh);
+									var true_v_x = _f26ca_(1, this._f27be_, v.X - imagew, v.Y - imageh);
+									var true_v_y = _f26ca_(0, this._f27be_, v.X - imagew, v.Y - imageh);
 									points.Add(new PointD(true_v_x + imagew, true_v_y + imageh));
 								}
 								else points.Add(v);
 								if (FTCompare.DistancePoints(p, v) < tolerance)
 								{ hit_p = v; isneed = true; }
 								v = new PointD(rx1, (ry1 + ry2) / 2);
-								if ((int)(this._f27be_ * dgr) != 0)
+								if ((int)(this._f27be_ * _f271d_) != 0)
 								{
-									var true_v_x = RotateProjectionXY(1, this._f27be_, v.X - imagew, v.Y - imageh);
-									var true_v_y = RotateProjectionXY(0, this._f27be_, v.X - imagew, v.Y - imageh);
+									var true_v_x = _f26ca_(1, this._f27be_, v.X - imagew, v.Y - imageh);
+									var true_v_y = _f26ca_(0, this._f27be_, v.X - imagew, v.Y - imageh);
 									points.Add(new PointD(true_v_x + imagew, true_v_y + imageh));
 								}
 								else points.Add(v);
 								if (FTCompare.DistancePoints(p, v) < tolerance)
 								{ hit_p = v; isneed = true; }
 								v = new PointD(rx2, (ry1 + ry2) / 2);
-								if ((int)(this._f27be_ * dgr) != 0)
+								if ((int)(this._f27be_ * _f271d_) != 0)
 								{
-									var true_v_x = RotateProjectionXY(1, this._f27be_, v.X - imagew, v.Y - imageh);
-									var true_v_y = RotateProjectionXY(0, this._f27be_, v.X - imagew, v.Y - imageh);
+									var true_v_x = _f26ca_(1, this._f27be_, v.X - imagew, v.Y - imageh);
+									var true_v_y = _f26ca_(0, this._f27be_, v.X - imagew, v.Y - imageh);
 									points.Add(new PointD(true_v_x + imagew, true_v_y + imageh));
 								}
 								else points.Add(v);
@@ -466,10 +466,10 @@ namespace GalriVia
 								{
 									var hit_x = hit_p.X - imagew;
 									var hit_y = hit_p.Y - imageh;
-									if ((int)(this._f27be_ * dgr) != 0)
+									if ((int)(this._f27be_ * _f271d_) != 0)
 									{
-										var hx3 = RotateProjectionXY(1, this._f27be_, hit_x, hit_y);
-										var hy3 = RotateProjectionXY(0, this._f27be_, hit_x, hit_y);
+										var hx3 = _f26ca_(1, this._f27be_, hit_x, hit_y);
+										var hy3 = _f26ca_(0, this._f27be_, hit_x, hit_y);
 										hit_x = hx3;
 										hit_y = hy3;
 									}
@@ -477,24 +477,24 @@ namespace GalriVia
 									return true;
 								}
 								break;
-							case ComponentGraphicsStructType.Circle:
-							case ComponentGraphicsStructType.Arc:
-							case ComponentGraphicsStructType.Ellipse:
-							case ComponentGraphicsStructType.Ellipses:
+							case _f27b7_.Circle:
+							case _f27b7_.Arc:
+							case _f27b7_.Ellipse:
+							case _f27b7_._e160_:
 								// Here rotat is undone before _f27be_, the reverse of the
 								// rectangle order. For round shapes the _f27be_ pivot is the
 								// unscaled (x1, y1).
-								if ((int)(rotat * dgr) != 0)
+								if ((int)(rotat * _f271d_) != 0)
 								{
-									double p1x = RotateProjectionXY(1, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_x + _offx;
-									double p1y = RotateProjectionXY(0, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_y + _offy;
+									double p1x = _f26ca_(1, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_x + _offx;
+									double p1y = _f26ca_(0, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_y + _offy;
 									px = p1x;
 									py = p1y;
 								}
-								if ((int)(_f27be_ * dgr) != 0)
+								if ((int)(_f27be_ * _f271d_) != 0)
 								{
-									double p1x = RotateProjectionXY(1, -_f27be_, px - ot_x - x1 - _offx, py - ot_y - y1 - _offy) + ot_x + x1 + _offx;
-									double p1y = RotateProjectionXY(0, -_f27be_, px - ot_x - x1 - _offx, py - ot_y - y1 - _offy) + ot_y + y1 + _offy;
+									double p1x = _f26ca_(1, -_f27be_, px - ot_x - x1 - _offx, py - ot_y - y1 - _offy) + ot_x + x1 + _offx;
+									double p1y = _f26ca_(0, -_f27be_, px - ot_x - x1 - _offx, py - ot_y - y1 - _offy) + ot_y + y1 + _offy;
 									px = p1x;
 									py = p1y;
 								}
@@ -520,10 +520,10 @@ namespace GalriVia
 								// and turned by _f27be_. The last one within tolerance wins.
 								hpx = -r1e;
 								hpy = 0;
-								if ((int)(_f27be_ * dgr) != 0)
+								if ((int)(_f27be_ * _f271d_) != 0)
 								{
-									var _hpx = RotateProjectionXY(1, _f27be_, hpx, hpy);
-									var _hpy = RotateProjectionXY(0, _f27be_, hpx, hpy);
+									var _hpx = _f26ca_(1, _f27be_, hpx, hpy);
+									var _hpy = _f26ca_(0, _f27be_, hpx, hpy);
 									hpx = _hpx;
 									hpy = _hpy;
 								}
@@ -533,7 +533,7 @@ namespace GalriVia
 								// An axis end is kept only when the overload taking the otr_ and
 								// in_index_ outs reports a hit at exactly that point. That call
 								// overwrites hit_point, so both exits below assign it again.
-								if (DistanceToComponentGraphics(p1, pref, rotation, offx, offy, scalx, scaly, check_outside, out hit_point, out otr_, out in_index_, tolerance, options) && FTCompare.PointsEqual(hit_point, p1))
+								if (_f2841_(p1, pref, rotation, offx, offy, scalx, scaly, check_outside, out hit_point, out otr_, out in_index_, tolerance, options) && FTCompare.PointsEqual(hit_point, p1))
 								{
 									points.Add(p1);
 									if (FTCompare.DistancePoints(point, p1) < tolerance)
@@ -545,15 +545,15 @@ namespace GalriVia
 								}
 								hpx = r1e;
 								hpy = 0;
-								if ((int)(_f27be_ * dgr) != 0)
+								if ((int)(_f27be_ * _f271d_) != 0)
 								{
-									var _hpx = RotateProjectionXY(1, _f27be_, hpx, hpy);
-									var _hpy = RotateProjectionXY(0, _f27be_, hpx, hpy);
+									var _hpx = _f26ca_(1, _f27be_, hpx, hpy);
+									var _hpy = _f26ca_(0, _f27be_, hpx, hpy);
 									hpx = _hpx;
 									hpy = _hpy;
 								}
 								p1 = new PointD(hpx + ex, hpy + ey);
-								if (DistanceToComponentGraphics(p1, pref, rotation, offx, offy, scalx, scaly, check_outside, out hit_point, out otr_, out in_index_, tolerance, options) && FTCompare.PointsEqual(hit_point, p1))
+								if (_f2841_(p1, pref, rotation, offx, offy, scalx, scaly, check_outside, out hit_point, out otr_, out in_index_, tolerance, options) && FTCompare.PointsEqual(hit_point, p1))
 								{
 									points.Add(p1);
 									if (FTCompare.DistancePoints(point, p1) < tolerance)
@@ -565,15 +565,15 @@ namespace GalriVia
 								}
 								hpx = 0;
 								hpy = -r2e;
-								if ((int)(_f27be_ * dgr) != 0)
+								if ((int)(_f27be_ * _f271d_) != 0)
 								{
-									var _hpx = RotateProjectionXY(1, _f27be_, hpx, hpy);
-									var _hpy = RotateProjectionXY(0, _f27be_, hpx, hpy);
+									var _hpx = _f26ca_(1, _f27be_, hpx, hpy);
+									var _hpy = _f26ca_(0, _f27be_, hpx, hpy);
 									hpx = _hpx;
 									hpy = _hpy;
 								}
 								p1 = new PointD(hpx + ex, hpy + ey);
-								if (DistanceToComponentGraphics(p1, pref, rotation, offx, offy, scalx, scaly, check_outside, out hit_point, out otr_, out in_index_, tolerance, options) && FTCompare.PointsEqual(hit_point, p1))
+								if (_f2841_(p1, pref, rotation, offx, offy, scalx, scaly, check_outside, out hit_point, out otr_, out in_index_, tolerance, options) && FTCompare.PointsEqual(hit_point, p1))
 								{
 									points.Add(p1);
 									if (FTCompare.DistancePoints(point, p1) < tolerance)
@@ -585,15 +585,15 @@ namespace GalriVia
 								}
 								hpx = 0;
 								hpy = r2e;
-								if ((int)(_f27be_ * dgr) != 0)
+								if ((int)(_f27be_ * _f271d_) != 0)
 								{
-									var _hpx = RotateProjectionXY(1, _f27be_, hpx, hpy);
-									var _hpy = RotateProjectionXY(0, _f27be_, hpx, hpy);
+									var _hpx = _f26ca_(1, _f27be_, hpx, hpy);
+									var _hpy = _f26ca_(0, _f27be_, hpx, hpy);
 									hpx = _hpx;
 									hpy = _hpy;
 								}
 								p1 = new PointD(hpx + ex, hpy + ey);
-								if (DistanceToComponentGraphics(p1, pref, rotation, offx, offy, scalx, scaly, check_outside, out hit_point, out otr_, out in_index_, tolerance, options) && FTCompare.PointsEqual(hit_point, p1))
+								if (_f2841_(p1, pref, rotation, offx, offy, scalx, scaly, check_outside, out hit_point, out otr_, out in_index_, tolerance, options) && FTCompare.PointsEqual(hit_point, p1))
 								{
 									points.Add(p1);
 									if (FTCompare.DistancePoints(point, p1) < tolerance)
@@ -621,34 +621,34 @@ namespace GalriVia
 					/// the centre, turned by _f27be_. All four are stored in points. A corner
 					/// counts only when strictly within tolerance.
 					/// </summary>
-					public bool DistanceToComponentGraphicsCorners(PointD point, PointD pref, double rotation, double offx, double offy, double scalx, double scaly, out PointD hit_point, List<PointD> points, int index, double tolerance, ComponentHitTestOptions options)
+					public bool _f2859_(PointD point, PointD pref, double rotation, double offx, double offy, double scalx, double scaly, out PointD hit_point, List<PointD> points, int index, double tolerance, _c12f_ options)
 					{
 						double px = point.X;
 						double py = point.Y;
 						double ot_x = pref.X;
 						double ot_y = pref.Y;
-						double rotat = options.useRotation ? rotation : 0;
-						double _scalx = options.UseScale ? scalx : 1;
-						double _scaly = options.UseScale ? scaly : 1;
-						double _offx = options.UseImagePosition ? offx : 0;
-						double _offy = options.UseImagePosition ? offy : 0;
+						double rotat = options._f2897_ ? rotation : 0;
+						double _scalx = options._f2896_ ? scalx : 1;
+						double _scaly = options._f2896_ ? scaly : 1;
+						double _offx = options._f2898_ ? offx : 0;
+						double _offy = options._f2898_ ? offy : 0;
 						switch (type)
 						{
-							case ComponentGraphicsStructType.Circle:
-							case ComponentGraphicsStructType.Arc:
-							case ComponentGraphicsStructType.Ellipse:
-							case ComponentGraphicsStructType.Ellipses:
-								if ((int)(rotat * dgr) != 0)
+							case _f27b7_.Circle:
+							case _f27b7_.Arc:
+							case _f27b7_.Ellipse:
+							case _f27b7_._e160_:
+								if ((int)(rotat * _f271d_) != 0)
 								{
-									double p1x = RotateProjectionXY(1, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_x + _offx;
-									double p1y = RotateProjectionXY(0, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_y + _offy;
+									double p1x = _f26ca_(1, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_x + _offx;
+									double p1y = _f26ca_(0, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_y + _offy;
 									px = p1x;
 									py = p1y;
 								}
-								if ((int)(_f27be_ * dgr) != 0)
+								if ((int)(_f27be_ * _f271d_) != 0)
 								{
-									double p1x = RotateProjectionXY(1, -_f27be_, px - ot_x - x1 - _offx, py - ot_y - y1 - _offy) + ot_x + x1 + _offx;
-									double p1y = RotateProjectionXY(0, -_f27be_, px - ot_x - x1 - _offx, py - ot_y - y1 - _offy) + ot_y + y1 + _offy;
+									double p1x = _f26ca_(1, -_f27be_, px - ot_x - x1 - _offx, py - ot_y - y1 - _offy) + ot_x + x1 + _offx;
+									double p1y = _f26ca_(0, -_f27be_, px - ot_x - x1 - _offx, py - ot_y - y1 - _offy) + ot_y + y1 + _offy;
 									px = p1x;
 									py = p1y;
 								}
@@ -663,10 +663,10 @@ namespace GalriVia
 								hpx1 = 0; hpy1 = 0;
 								bool isneed = false;
 								hpx = r1e; hpy = r2e;
-								if ((int)(_f27be_ * dgr) != 0)
+								if ((int)(_f27be_ * _f271d_) != 0)
 								{
-									var hpx2 = RotateProjectionXY(1, _f27be_, hpx, hpy);
-									var hpy2 = RotateProjectionXY(0, _f27be_, hpx, hpy);
+									var hpx2 = _f26ca_(1, _f27be_, hpx, hpy);
+									var hpy2 = _f26ca_(0, _f27be_, hpx, hpy);
 									hpx = hpx2;
 									hpy = hpy2;
 								}
@@ -680,10 +680,10 @@ namespace GalriVia
 									isneed = true;
 								}
 								hpx = r1e; hpy = -r2e;
-								if ((int)(_f27be_ * dgr) != 0)
+								if ((int)(_f27be_ * _f271d_) != 0)
 								{
-									var hpx2 = RotateProjectionXY(1, _f27be_, hpx, hpy);
-									var hpy2 = RotateProjectionXY(0, _f27be_, hpx, hpy);
+									var hpx2 = _f26ca_(1, _f27be_, hpx, hpy);
+									var hpy2 = _f26ca_(0, _f27be_, hpx, hpy);
 									hpx = hpx2;
 									hpy = hpy2;
 								}
@@ -695,10 +695,10 @@ namespace GalriVia
 									isneed = true;
 								}
 								hpx = -r1e; hpy = r2e;
-								if ((int)(_f27be_ * dgr) != 0)
+								if ((int)(_f27be_ * _f271d_) != 0)
 								{
-									var hpx2 = RotateProjectionXY(1, _f27be_, hpx, hpy);
-									var hpy2 = RotateProjectionXY(0, _f27be_, hpx, hpy);
+									var hpx2 = _f26ca_(1, _f27be_, hpx, hpy);
+									var hpy2 = _f26ca_(0, _f27be_, hpx, hpy);
 									hpx = hpx2;
 									hpy = hpy2;
 								}
@@ -710,10 +710,10 @@ namespace GalriVia
 									isneed = true;
 								}
 								hpx = -r1e; hpy = -r2e;
-								if ((int)(_f27be_ * dgr) != 0)
+								if ((int)(_f27be_ * _f271d_) != 0)
 								{
-									var hpx2 = RotateProjectionXY(1, _f27be_, hpx, hpy);
-									var hpy2 = RotateProjectionXY(0, _f27be_, hpx, hpy);
+									var hpx2 = _f26ca_(1, _f27be_, hpx, hpy);
+									var hpy2 = _f26ca_(0, _f27be_, hpx, hpy);
 									hpx = hpx2;
 									hpy = hpy2;
 								}

@@ -31,12 +31,15 @@ namespace GalriVia
 			{
 				Normal			= 0,
 				Selected		= (1 << 0),
-				Animated		= (1 << 1),
+				_f6c5_			= (1 << 1),
 				/// <summary>
 				/// 3 equals Selected | Animated, so a flag test for either bit also matches
 				/// Simulated.
 				/// </summary>
-				Simulated		= 3
+				_f6c6_			= 3,
+				SelectedFirst	= 4,
+				SelectedSecond	= 5,
+				NA				= Normal
 			}
 
 			public enum ZLocation
@@ -74,12 +77,13 @@ namespace GalriVia
 			/// <summary>
 			/// Bit flags; values may be combined.
 			/// </summary>
-			public enum DisplayFlags
+			public enum _f273c_
 			{
 				None			= 0,
 				Static			= (1 << 0),
 				NoZoom			= (1 << 1),
-				NoScroll        = (1 << 2)
+				NoScroll        = (1 << 2),
+				Dynamic			= (1 << 3)
 			}
 
 			public enum JunctionStyle
@@ -117,7 +121,7 @@ namespace GalriVia
 			/// <summary>
 			/// Bit flags, one bit per check category, so several results can be held in one value.
 			/// </summary>
-			public enum CheckFlags
+			public enum _f2670_
 			{
 				None				= 0,
 				Intersect			= (1 << 0),
@@ -143,7 +147,10 @@ namespace GalriVia
 				GrafcetSyntaxError = (1 << 20),
 				TranslatedNumbers = (1 << 21),
 				Repaired = (1 << 22),
-				IncorrectDefect = (1 << 23)
+				IncorrectDefect = (1 << 23),
+				_e9f_ = (1 << 24),
+				_f2c1f_ = (1 << 25),
+				_f2c9f_ = (1 << 26)
 			}
 
 			public partial class _c12c_
@@ -151,9 +158,9 @@ namespace GalriVia
 				/// <summary>
 				/// Sigle piece of geometry.
 				/// </summary>
-				public struct GeometryFactor
+				public struct _s22_
 				{
-					public string Name;
+					public string _f27b3_;
 					public double Multiplier;
 
 				}
@@ -207,19 +214,19 @@ namespace GalriVia
 
 						switch(this.type)
 						{
-							case ShapeType.Marker:
+							case _f27b7_.Marker:
 								this.x1 += x;
 								this.y1 += y;
 								return true;
 
-							case ShapeType.Line:
+							case _f27b7_.Line:
 								this.x1 += x; 
 								this.x2 += x;
 								this.y1 += y; 
 								this.y2 += y;
 								return true;
 
-							case ShapeType.Polygon:
+							case _f27b7_._e15e_:
 								// Each vertex moves in both arrays, so _f27c4_ must be at least as
 								// long as _f27c3_.
 								for(int i = 0; i < this._f27c3_.Length; i++)
@@ -231,16 +238,16 @@ namespace GalriVia
 
 							// These shapes store one anchor point and sizes or radii, so only
 							// x1/y1 move.
-							case ShapeType.Rectangle:
-							case ShapeType.RoundedRectangle:
-							case ShapeType.Circle:
-							case ShapeType.Arc:
-							case ShapeType.Ellipse:
-							case ShapeType.Sector:
+							case _f27b7_.Rectangle:
+							case _f27b7_._e15f_:
+							case _f27b7_.Circle:
+							case _f27b7_.Arc:
+							case _f27b7_.Ellipse:
+							case _f27b7_._e160_:
 								this.x1 += x; this.y1 += y;
 								return true;
 
-							case ShapeType.Text:
+							case _f27b7_.Text:
 								this.x1 += x; this.y1 += y;
 								return true;
 
@@ -258,7 +265,7 @@ namespace GalriVia
 					{
 						switch(type)
 						{
-							case ShapeType.Marker:
+							case _f27b7_.Marker:
 								double _mX= x1 * scaleX;
 								double _mY= y1 * scaleY;
 								// consider rotation
@@ -272,7 +279,7 @@ namespace GalriVia
 								{
 									return new RectangleD(_mX, _mY, 1, 1);
 								}
-							case ShapeType.Line:
+							case _f27b7_.Line:
 								double X1 = x1 * scaleX;
 								double Y1 = y1 * scaleY;
 								double X2 = x2 * scaleX;
@@ -299,7 +306,7 @@ namespace GalriVia
 									// point order and for negative scales.
 									return new RectangleD(Math.Min(X1, X2), Math.Min(Y1, Y2), Math.Abs(X2 - X1), Math.Abs(Y2 - Y1));
 								}
-							case ShapeType.Polygon:
+							case _f27b7_._e15e_:
 								// Vertex 0 seeds the bounds, so an empty coordinate array throws
 								// here. The Y array must be at least as long as the X array.
 								X1 = _f27c3_[0] * scaleX;
@@ -339,9 +346,9 @@ namespace GalriVia
 								}
 								return new RectangleD(_minX, _minY, _maxX-_minX, _maxY-_minY);
 
-							case ShapeType.Rectangle:
-							case ShapeType.RoundedRectangle:
-							case ShapeType.Text:
+							case _f27b7_.Rectangle:
+							case _f27b7_._e15f_:
+							case _f27b7_.Text:
 								X1 = x1 * scaleX;
 								Y1 = y1 * scaleY;
 								// Rectangles and text use the opposite corner (x2, y2), not a
@@ -389,8 +396,8 @@ namespace GalriVia
 								{
 									return new RectangleD(Math.Min(X1, X2p), Math.Min(Y1, Y2p), Math.Abs(X2p - X1), Math.Abs(Y2p - Y1));
 								}
-							case ShapeType.Circle:
-							case ShapeType.Ellipse:
+							case _f27b7_.Circle:
+							case _f27b7_.Ellipse:
 								X1 = x1 * scaleX;
 								Y1 = y1 * scaleY;
 
@@ -432,8 +439,8 @@ namespace GalriVia
 									return new RectangleD(X1-Math.Abs(r1 * scaleX), Y1-Math.Abs(_f27b0_ * scaleY),
 										Math.Abs(2.0 * _repr_x), Math.Abs(2.0 * _repr_y) );
 								}
-							case ShapeType.Arc:
-							case ShapeType.Sector:
+							case _f27b7_.Arc:
+							case _f27b7_._e160_:
 								X1 = x1 * scaleX;
 								Y1 = y1 * scaleY;
 								double _Xr = this.r1 * scaleX;
@@ -618,18 +625,18 @@ namespace GalriVia
 		}
 		#endregion
 
-		private class Segment
+		private class _c130_
 		{
-			public long begin;
+			public long _f21bf_;
 			public long end;
-			public long width;
+			public long _f29cd_;
 			public Color color; 
 			public LineStyle style;
-			public Segment(long b, long e, long w, Color c, LineStyle s)
+			public _c130_(long b, long e, long w, Color c, LineStyle s)
 			{
-				this.begin = b;
+				this._f21bf_ = b;
 				this.end = e;
-				this.width = w;
+				this._f29cd_ = w;
 				this.color = c;
 				this.style = s;
 			}
@@ -651,17 +658,17 @@ namespace GalriVia
 		public partial class _c132_
 		{
 			public string MoName;
-			public bool IsFailure;
+			public bool _f91e_;
 
 			public Dictionary<string, _c166_._c167_._c194_> Parameter;
-			public _c133_ dcUsed;
+			public _c133_ _f29fa_;
 
 
 			/// <summary>
 			/// Matches whole dot-separated segments only. Example: "ET.Actuator.DC_ShuntMotor" has
 			/// class "Actuator" but not "Act". Null or empty names give false.
 			/// </summary>
-			public bool HasClass(string cls)
+			public bool _f29f4_(string cls)
 			{
 				try
 				{
@@ -696,7 +703,7 @@ namespace GalriVia
 				return element;
 			}
 
-			public bool IsCapacitorMotor
+			public bool _f29fb_
 			{
 				get{ return this.MoName!=null && this.MoName.StartsWith("ET.Actuator.CapacitorMotor");}
 			}
@@ -705,21 +712,21 @@ namespace GalriVia
 			/// The setter writes only when the entry already exists; it never creates one. The
 			/// getter returns 1 for other motor types or when the entry is missing.
 			/// </summary>
-			private int CapacitorMotorCalculation
+			private int _f29fc_
 			{
 				set
 				{
 					int val;
-					if(this.IsCapacitorMotor && _f2a21_("params-calculation", out val)) _f2a24_("params-calculation", value);
+					if(this._f29fb_ && _f2a21_("params-calculation", out val)) _f2a24_("params-calculation", value);
 				}
-				get{ int val; return this.IsCapacitorMotor && _f2a21_("params-calculation", out val)? val:1;}
+				get{ int val; return this._f29fb_ && _f2a21_("params-calculation", out val)? val:1;}
 			}
 
 			/// <summary>
 			/// All outputs start at 0. The &amp;&amp; chain stops at the first missing parameter,
 			/// so later outputs keep 0 and the result is false.
 			/// </summary>
-			public bool GetCapacitorMotorParameters(out double P_out_ref, out double rpm_ref, out double U_ref,
+			public bool _f29fd_(out double P_out_ref, out double rpm_ref, out double U_ref,
 				out double freq, out double i_ref, out double C_B)
 			{
 				P_out_ref = rpm_ref = U_ref = freq = i_ref = C_B = 0;
@@ -736,14 +743,14 @@ namespace GalriVia
 			/// Colon-separated values in the order of GetCapacitorMotorParameters. Doubles use the
 			/// current culture. Returns "" for other types, a missing parameter or any exception.
 			/// </summary>
-			private string GetCapacitorMotorParameterString()
+			private string _f29fe_()
 			{
 				try
 				{
-					if(this.IsCapacitorMotor)
+					if(this._f29fb_)
 					{
 						double P_out_ref = 0, rpm_ref = 0, U_ref = 0, freq = 0, i_ref = 0, C_B = 0;
-						if(GetCapacitorMotorParameters(out P_out_ref, out rpm_ref, out U_ref, out freq, out i_ref, out C_B))
+						if(_f29fd_(out P_out_ref, out rpm_ref, out U_ref, out freq, out i_ref, out C_B))
 							return string.Format("{0}:{1}:{2}:{3}:{4}:{5}",
 								P_out_ref, 
 								rpm_ref, 
@@ -757,25 +764,25 @@ namespace GalriVia
 				return "";
 			}
 
-			public bool IsUniversalMotor
+			public bool _f29ff_
 			{
 				get{ return this.MoName!=null && this.MoName.StartsWith("ET.Actuator.UniversalMotor");}
 			}
 
-			private int UniversalMotorCalculation
+			private int _f2a00_
 			{
 				set
 				{
 					int val;
-					if(this.IsUniversalMotor && _f2a21_("params-calculation", out val)) _f2a24_("params-calculation", value);
+					if(this._f29ff_ && _f2a21_("params-calculation", out val)) _f2a24_("params-calculation", value);
 				}
-				get{ int val; return IsUniversalMotor && this._f2a21_("params-calculation", out val)? val:1;}
+				get{ int val; return _f29ff_ && this._f2a21_("params-calculation", out val)? val:1;}
 			}
 
 			/// <summary>
 			/// voltageType is read first; if it is missing, all other outputs stay 0.
 			/// </summary>
-			public bool GetUniversalMotorParameters(out int voltageType, out double P_out_ref, out double rpm_ref, out double n0_nN,
+			public bool _f2a01_(out int voltageType, out double P_out_ref, out double rpm_ref, out double n0_nN,
 				out double U_ref, out double i_ref, out double freq, out double UAC_UDC)
 			{
 				voltageType = 0; P_out_ref = rpm_ref = n0_nN = U_ref = i_ref = freq = UAC_UDC = 0;
@@ -790,17 +797,17 @@ namespace GalriVia
 				return f;
 			}
 
-			private string GetUniversalMotorParameterString()
+			private string _f2a02_()
 			{
 				try
 				{
-					if(this.IsUniversalMotor)
+					if(this._f29ff_)
 					{
 						double P_out_ref = 0, rpm_ref = 0, n0_nN = 0, U_ref = 0, i_ref = 0, freq = 0, UAC_UDC = 0;
 						int voltageType;
 						// Eight fields: voltageType first, then the seven doubles in out-parameter
 						// order.
-						if(GetUniversalMotorParameters(out voltageType, out P_out_ref, out rpm_ref, out n0_nN, out U_ref, out i_ref, out freq, out UAC_UDC))
+						if(_f2a01_(out voltageType, out P_out_ref, out rpm_ref, out n0_nN, out U_ref, out i_ref, out freq, out UAC_UDC))
 							return string.Format("{0}:{1}:{2}:{3}:{4}:{5}:{6}:{7}",
 								voltageType, 
 								P_out_ref, 
@@ -816,22 +823,22 @@ namespace GalriVia
 				return "";
 			}
 
-			public bool IsPermanentMagnetMotor
+			public bool _f2a03_
 			{
 				get{ return this.MoName!=null && this.MoName.StartsWith("ET.Actuator.DC_Motor_PermanentMagnet");}
 			}
 
-			private int PermanentMagnetMotorCalculation
+			private int _f2a04_
 			{
 				set
 				{
 					int val;
-					if(this.IsPermanentMagnetMotor && _f2a21_("params-calculation", out val)) _f2a24_("params-calculation", value);
+					if(this._f2a03_ && _f2a21_("params-calculation", out val)) _f2a24_("params-calculation", value);
 				}
-				get{ int val; return this.IsPermanentMagnetMotor && _f2a21_("params-calculation", out val)? val:1;}
+				get{ int val; return this._f2a03_ && _f2a21_("params-calculation", out val)? val:1;}
 			}
 
-			public bool GetPermanentMagnetMotorParameters(out double P_out_ref, out double rpm_ref, out double n0_nN, out double U_ref, out double i_ref)
+			public bool _f2a05_(out double P_out_ref, out double rpm_ref, out double n0_nN, out double U_ref, out double i_ref)
 			{
 				P_out_ref = rpm_ref = n0_nN = U_ref = i_ref = 0;
 				bool f = _f2a20_("P_out_ref", out P_out_ref);
@@ -842,14 +849,14 @@ namespace GalriVia
 				return f;
 			}
 
-			private string GetPermanentMagnetMotorParameterString()
+			private string _f2a06_()
 			{
 				try
 				{
-					if(this.IsPermanentMagnetMotor)
+					if(this._f2a03_)
 					{
 						double P_out_ref = 0, rpm_ref = 0, n0_nN = 0, U_ref = 0, i_ref = 0;
-						if(GetPermanentMagnetMotorParameters(out P_out_ref, out rpm_ref, out n0_nN, out U_ref, out i_ref))
+						if(_f2a05_(out P_out_ref, out rpm_ref, out n0_nN, out U_ref, out i_ref))
 							return string.Format("{0}:{1}:{2}:{3}:{4}",
 								P_out_ref, 
 								rpm_ref, 
@@ -862,22 +869,22 @@ namespace GalriVia
 				return "";
 			}
 
-			public bool IsShuntMotor
+			public bool _f2a07_
 			{
 				get{ return this.MoName!=null && this.MoName.StartsWith("ET.Actuator.DC_ShuntMotor");}
 			}
 
-			private int ShuntMotorCalculation
+			private int _f2a08_
 			{
 				set
 				{
 					int val;
-					if(this.IsShuntMotor && _f2a21_("params-calculation", out val)) _f2a24_("params-calculation", value);
+					if(this._f2a07_ && _f2a21_("params-calculation", out val)) _f2a24_("params-calculation", value);
 				}
-				get{ int val; return this.IsShuntMotor && _f2a21_("params-calculation", out val)? val:1;}
+				get{ int val; return this._f2a07_ && _f2a21_("params-calculation", out val)? val:1;}
 			}
 
-			public bool GetShuntMotorParameters(out double P_out_ref, out double rpm_ref, out double n0_nN, out double U_a_ref,
+			public bool _f2a09_(out double P_out_ref, out double rpm_ref, out double n0_nN, out double U_a_ref,
 				out double i_a_ref, out double U_f_ref, out double i_f_ref)
 			{
 				P_out_ref = rpm_ref = n0_nN = U_a_ref = i_a_ref = U_f_ref = i_f_ref = 0;
@@ -891,14 +898,14 @@ namespace GalriVia
 				return f;
 			}
 
-			private string GetShuntMotorParameterString()
+			private string _f2a0a_()
 			{
 				try
 				{
-					if(this.IsShuntMotor)
+					if(this._f2a07_)
 					{
 						double P_out_ref = 0, rpm_ref = 0, n0_nN = 0, U_a_ref = 0, i_a_ref = 0, U_f_ref = 0, i_f_ref = 0;
-						if(GetShuntMotorParameters(out P_out_ref, out rpm_ref, out n0_nN, out U_a_ref, out i_a_ref, out U_f_ref, out i_f_ref))
+						if(_f2a09_(out P_out_ref, out rpm_ref, out n0_nN, out U_a_ref, out i_a_ref, out U_f_ref, out i_f_ref))
 							return string.Format("{0}:{1}:{2}:{3}:{4}:{5}:{6}",
 								P_out_ref, rpm_ref, n0_nN,
 								U_a_ref, i_a_ref, U_f_ref,
@@ -909,26 +916,26 @@ namespace GalriVia
 				return "";
 			}
 
-			public bool IsSeparatelyExcitedMotor
+			public bool _f2a0b_
 			{
 				get{ return this.MoName!=null && this.MoName.StartsWith("ET.Actuator.DC_Motor_SeparatelyExcited");}
 			}
 
-			private int SeparatelyExcitedMotorCalculation
+			private int _f2a0c_
 			{
 				set
 				{
 					int val;
-					if(this.IsSeparatelyExcitedMotor && _f2a21_("params-calculation", out val)) _f2a24_("params-calculation", value);
+					if(this._f2a0b_ && _f2a21_("params-calculation", out val)) _f2a24_("params-calculation", value);
 				}
-				get{ int val; return this.IsSeparatelyExcitedMotor && _f2a21_("params-calculation", out val)? val:1;}
+				get{ int val; return this._f2a0b_ && _f2a21_("params-calculation", out val)? val:1;}
 			}
 
 			/// <summary>
 			/// excitation is read last, so a missing excitation still leaves all doubles filled
 			/// while the result is false.
 			/// </summary>
-			public bool GetSeparatelyExcitedMotorParameters(out double P_out_ref, out double rpm_ref, out double n0_nN, out double U_a_ref,
+			public bool _f2a0d_(out double P_out_ref, out double rpm_ref, out double n0_nN, out double U_a_ref,
 				out double i_a_ref, out double U_f_ref, out double i_f_ref, out int excitation)
 			{
 				P_out_ref = rpm_ref = n0_nN = U_a_ref = i_a_ref = U_f_ref = i_f_ref = 0;
@@ -944,15 +951,15 @@ namespace GalriVia
 				return f;
 			}
 
-			private string GetSeparatelyExcitedMotorParameterString()
+			private string _f2a0e_()
 			{
 				try
 				{
-					if(this.IsSeparatelyExcitedMotor)
+					if(this._f2a0b_)
 					{
 						double P_out_ref = 0, rpm_ref = 0, n0_nN = 0, U_a_ref = 0, i_a_ref = 0, U_f_ref = 0, i_f_ref = 0;
 						int excitation = 0;
-						if(GetSeparatelyExcitedMotorParameters(out P_out_ref, out rpm_ref, out n0_nN, out U_a_ref, out i_a_ref, out U_f_ref, out i_f_ref, out excitation))
+						if(_f2a0d_(out P_out_ref, out rpm_ref, out n0_nN, out U_a_ref, out i_a_ref, out U_f_ref, out i_f_ref, out excitation))
 							return string.Format("{0}:{1}:{2}:{3}:{4}:{5}:{6}:{7}",
 								P_out_ref, rpm_ref, n0_nN,
 								U_a_ref, i_a_ref, U_f_ref,
@@ -963,22 +970,22 @@ namespace GalriVia
 				return "";
 			}
 
-			public bool IsSeriesMotor
+			public bool _f2a0f_
 			{
 				get{ return this.MoName!=null && this.MoName.StartsWith("ET.Actuator.DC_SeriesMotor");}
 			}
 
-			private int SeriesMotorCalculation
+			private int _f2a10_
 			{
 				set
 				{
 					int val;
-					if(this.IsSeriesMotor && _f2a21_("params-calculation", out val)) _f2a24_("params-calculation", value);
+					if(this._f2a0f_ && _f2a21_("params-calculation", out val)) _f2a24_("params-calculation", value);
 				}
-				get{ int val; return this.IsSeriesMotor && _f2a21_("params-calculation", out val)? val:1;}
+				get{ int val; return this._f2a0f_ && _f2a21_("params-calculation", out val)? val:1;}
 			}
 
-			public bool GetSeriesMotorParameters(out double P_out_ref, out double rpm_ref, out double n0_nN, out double U_a_ref, out double i_a_ref)
+			public bool _f2a11_(out double P_out_ref, out double rpm_ref, out double n0_nN, out double U_a_ref, out double i_a_ref)
 			{
 				P_out_ref = rpm_ref = n0_nN = U_a_ref = i_a_ref = 0;
 				bool f = _f2a20_("P_out_ref", out P_out_ref);
@@ -989,14 +996,14 @@ namespace GalriVia
 				return f;
 			}
 
-			private string GetSeriesMotorParameterString()
+			private string _f2a12_()
 			{
 				try
 				{
-					if(this.IsSeriesMotor)
+					if(this._f2a0f_)
 					{
 						double P_out_ref = 0, rpm_ref = 0, n0_nN = 0, U_a_ref = 0, i_a_ref = 0;
-						if(GetSeriesMotorParameters(out P_out_ref, out rpm_ref, out n0_nN, out U_a_ref, out i_a_ref))
+						if(_f2a11_(out P_out_ref, out rpm_ref, out n0_nN, out U_a_ref, out i_a_ref))
 							return string.Format("{0}:{1}:{2}:{3}:{4}",
 								P_out_ref, 
 								rpm_ref, 
@@ -1009,26 +1016,26 @@ namespace GalriVia
 				return "";
 			}
 
-			public bool IsInductionMotor
+			public bool _f2a13_
 			{
 				get{ return this.MoName!=null && this.MoName.StartsWith("ET.Actuator.ThreePhaseSquirrelCageInductionMotor");}
 			}
 
-			private int InductionMotorCalculation
+			private int _f2a14_
 			{
 				set
 				{
 					int val;
-					if(this.IsInductionMotor && _f2a21_("params-calculation", out val)) _f2a24_("params-calculation", value);
+					if(this._f2a13_ && _f2a21_("params-calculation", out val)) _f2a24_("params-calculation", value);
 				}
-				get{ int val; return this.IsInductionMotor && _f2a21_("params-calculation", out val)? val:1;}
+				get{ int val; return this._f2a13_ && _f2a21_("params-calculation", out val)? val:1;}
 			}
 
 			/// <summary>
 			/// connectionType is set by the first read, so it needs no separate reset. If it fails,
 			/// the doubles stay 0.
 			/// </summary>
-			public bool GetInductionMotorParameters(out double P_out_ref, out double rpm_ref, out double cos_phi_ref, out double U_ref,
+			public bool _f2a15_(out double P_out_ref, out double rpm_ref, out double cos_phi_ref, out double U_ref,
 				out double freq, out double i_ref, out double T0_TN, out double TB_TN, out int connectionType)
 			{
 				P_out_ref = rpm_ref = cos_phi_ref = U_ref = freq = i_ref = T0_TN = TB_TN = 0;

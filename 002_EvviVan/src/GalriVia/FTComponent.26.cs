@@ -1,9 +1,7 @@
-using FTLibdotNET;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
-using TBn;
 using static GalriVia._c166_._c167_._c18c_;
 using static GalriVia._c166_._c167_._c186_;
 using static GalriVia._c166_._c167_._c188_;

@@ -18,23 +18,23 @@ namespace GalriVia {
         /// catch swallows any exception, so one failing overlay silently drops all overlays after
         /// it in the same pass, but the circuit itself keeps drawing.
         /// </summary>
-        public void Draw(
+        public void _f2911_(
             Graphics g,
-            RectangleT3D extent_3d,
-            BitmapEngine3D engine_3d,
+            _c166_._c167_ extent_3d,
+            _c14b_ engine_3d,
             double zoom,
             double dpi_scale,
             Point center,
             bool is_screen,
-            FTCircuit.DrawingPhase drawing_phase,
-            FTCircuit.GlobalFlowColors gfc_display,
+            FTCircuit._f2039_ drawing_phase,
+            FTCircuit._f202a_ gfc_display,
             FTCircuit circ) {
             try {
                 // With DrawingPhase.None there is no simulation state to show. Pin fills, bars and
                 // red highlights are skipped, while static texts such as pin numbers and labels
                 // still draw.
                 var valid_data =
-                    drawing_phase != FTCircuit.DrawingPhase.None;
+                    drawing_phase != FTCircuit._f2039_.None;
 
                 #region GraphProps.custom_draw
 
@@ -50,28 +50,28 @@ namespace GalriVia {
 
                 // Every overlay in this block is chosen by the model name, so a component without
                 // one gets only the text graphics at the end.
-                if (_sprog.MoName != null) {
+                if (_f2633_.MoName != null) {
                     var format_provider = SharedResources.format_provider;
 
                     #region GRAFCET
 
-                    if (_sprog != null) {
-                        if (_sprog.MoName.StartsWith("ET.PLC.GrafcetPLC_")) {
-                            DrawText(g, engine_3d, zoom, dpi_scale, 13 * zoom, center,
+                    if (_f2633_ != null) {
+                        if (_f2633_.MoName.StartsWith("ET.PLC.GrafcetPLC_")) {
+                            _f28e3_(g, engine_3d, zoom, dpi_scale, 13 * zoom, center,
                                 "GRAFCET PLC", new PointD(),
-                                ComponentGraphics.HAlign.Center,
-                                ComponentGraphics.VAlign.Center);
+                                ComponentGraphics._f273a_.Center,
+                                ComponentGraphics._f273b_.Center);
                             var h = GraphProps.extent.Height / dpi_scale;
                             var w = GraphProps.extent.Width / dpi_scale;
 
                             // The I/O count comes from the model name. When a name holds both
                             // tokens, the 32 check runs last and wins.
                             var n_inputs_outputs = 8;
-                            if (_sprog.MoName.Contains("16I16Q")) {
+                            if (_f2633_.MoName.Contains("16I16Q")) {
                                 n_inputs_outputs = 16;
                             }
 
-                            if (_sprog.MoName.Contains("32I32Q")) {
+                            if (_f2633_.MoName.Contains("32I32Q")) {
                                 n_inputs_outputs = 32;
                             }
 
@@ -92,11 +92,11 @@ namespace GalriVia {
 
                             // The supply labels use index -1, one slot left of I0. 24V goes on the
                             // input row and 0V on the output row.
-                            DrawText(g, engine_3d, zoom, dpi_scale,
+                            _f28e3_(g, engine_3d, zoom, dpi_scale,
                                 center, "24V", new PointD(
                                     (-1 - n_inputs_outputs / 2.0) * dw + dw,
                                     -dh));
-                            DrawText(g, engine_3d, zoom, dpi_scale,
+                            _f28e3_(g, engine_3d, zoom, dpi_scale,
                                 center, "0V", new PointD(
                                     (-1 - n_inputs_outputs / 2.0) * dw + dw,
                                     dh));
@@ -105,40 +105,40 @@ namespace GalriVia {
                                 var pin_name = ("in" + i);
                                 // Only pins the model actually has get a label or fill, so a
                                 // smaller variant does not show phantom pins.
-                                if (_sprog._CheckPin(pin_name) != null) {
+                                if (_f2633_._f9bb_(pin_name) != null) {
                                     // An active input is filled red. Without valid data the label
                                     // still draws, but the pin stays empty.
-                                    if (valid_data && _sprog
-                                                       ._CheckProperty(pin_name)) {
-                                        var pts1 = Pin_GetRectangle(n_inputs_outputs,
+                                    if (valid_data && _f2633_
+                                                       ._f2a1f_(pin_name)) {
+                                        var pts1 = GetBoundsToCenter_X(n_inputs_outputs,
                                             i, -1, 1, zoom, dpi_scale,
                                             center.X, center.Y);
-                                        engine_3d.AddPolygon(color0, pts1);
-                                        engine_3d.AddLines(
+                                        engine_3d._f2b92_(color0, pts1);
+                                        engine_3d._f2b86_(
                                             SharedResources.GetDefaultPen(
                                                 Color.Black, zoom), pts1);
                                     }
 
-                                    DrawText(g, engine_3d, zoom, dpi_scale,
+                                    _f28e3_(g, engine_3d, zoom, dpi_scale,
                                         center, "I" + i, new PointD(
                                             (i - n_inputs_outputs / 2.0) * dw + dw,
                                             -dh));
                                 }
 
                                 var pin_name2 = ("out" + i);
-                                if (_sprog._CheckPin(pin_name2) != null) {
+                                if (_f2633_._f9bb_(pin_name2) != null) {
                                     if (valid_data
-                                        && _sprog._CheckProperty(pin_name2)) {
-                                        var pts2 = Pin_GetRectangle(n_inputs_outputs,
+                                        && _f2633_._f2a1f_(pin_name2)) {
+                                        var pts2 = GetBoundsToCenter_X(n_inputs_outputs,
                                             i, 1, 1, zoom, dpi_scale,
                                             center.X, center.Y);
-                                        engine_3d.AddPolygon(color0, pts2);
-                                        engine_3d.AddLines(
+                                        engine_3d._f2b92_(color0, pts2);
+                                        engine_3d._f2b86_(
                                             SharedResources.GetDefaultPen(
                                                 Color.Black, zoom), pts2);
                                     }
 
-                                    DrawText(g, engine_3d, zoom, dpi_scale,
+                                    _f28e3_(g, engine_3d, zoom, dpi_scale,
                                         center, "Q" + i, new PointD(
                                             (i - n_inputs_outputs / 2.0) * dw + dw,
                                             dh));
@@ -151,14 +151,14 @@ namespace GalriVia {
 
                     #region MultiPin
 
-                    if (_latechtechnik != null) {
-                        if (_latechtechnik.StartsWith("MultiPin")) {
+                    if (_f26c5_ != null) {
+                        if (_f26c5_.StartsWith("MultiPin")) {
                             // The priority text is a translation key. The leading "~" is part of
                             // the key that TransProg resolves.
-                            var s = _sprog._CheckProperty("HardwarePrio")
+                            var s = _f2633_._f2a1f_("HardwarePrio")
                                 ? "~HardwarePriorityActive"
                                 : "~HardwarePriorityInactive";
-                            DrawText(g, engine_3d, zoom, dpi_scale,
+                            _f28e3_(g, engine_3d, zoom, dpi_scale,
                                 7 * zoom, center,
                                 SharedResources.TransProg(s),
                                 new PointD(0, 116));
@@ -167,88 +167,88 @@ namespace GalriVia {
                             // EZP_MOD is zero-based and is shown one-based, so 0 reads "Module 1".
                             // When the property is missing, the text is empty and nothing visible
                             // is drawn at the top.
-                            if (_sprog._CheckProperty(
+                            if (_f2633_._f2a21_(
                                 "EZP_MOD", out int pValueInt)) {
                                 str = "Module " + (pValueInt + 1);
                             }
 
-                            DrawText(g, engine_3d, zoom, dpi_scale,
+                            _f28e3_(g, engine_3d, zoom, dpi_scale,
                                 7 * zoom, center, str,
                                 new PointD(0, -116));
 
                             // Only the low 6 bits of BITMASK are read. Bit i lights left pin i
                             // with a translucent green square 20 units wide, centred on the pin.
-                            if (_sprog._CheckProperty("BITMASK",
+                            if (_f2633_._f2a21_("BITMASK",
                                     out int pValueInt_In)) {
                                 var br = SharedResources.GetDefaultSolidBrush(
                                     Color.FromArgb(192, 0, 255, 0));
                                 for (var i = 0; i < 6; i++) {
                                     if (valid_data && ((pValueInt_In >> i) & 1)
                                                    != 0) {
-                                        var p = Pin_Connect3D(6, i, -1, zoom,
+                                        var p = GetBoundsToCenter_X(6, i, -1, zoom,
                                             dpi_scale, center.X, center.Y);
-                                        engine_3d.AddRectangleF( br,
+                                        engine_3d._f2b8e_( br, new Rectangle(
                                             (int)(p.X - 10 * zoom),
                                             (int)(p.Y - 10 * zoom),
                                             (int)(20 * zoom),
-                                            (int)(20 * zoom));
+                                            (int)(20 * zoom)));
                                     }
 
                                     // Left pins are numbered with even numbers (0, 2, ... 10) and
                                     // right pins with odd ones, so the two sides interleave into
                                     // one 0..11 sequence. The rows are 32 units apart, centred on
                                     // row 3.
-                                    DrawText(g, engine_3d, zoom, dpi_scale,
+                                    _f28e3_(g, engine_3d, zoom, dpi_scale,
                                         center, string.Format("{0}", i * 2),
                                         new PointD(-26, (i - 3) * 32 + 26),
-                                        ComponentGraphics.HAlign.Left,
-                                        ComponentGraphics.VAlign.Bottom);
+                                        ComponentGraphics._f273a_.Left,
+                                        ComponentGraphics._f273b_.Bottom);
 
-                                    var s_left = _sprog._CheckPropertyStr(
+                                    var s_left = _f2633_._f2a22_(
                                         "labelI" + i);
                                     if (!string.IsNullOrEmpty(s_left)) {
-                                        DrawText(g, engine_3d, zoom, dpi_scale, center, s_left,
+                                        _f28e3_(g, engine_3d, zoom, dpi_scale, center, s_left,
                                             new PointD(-21, (i - 3) * 32 + 32 - 2), 
-                                            ComponentGraphics.HAlign.Left,
-                                            ComponentGraphics.VAlign.Center);
+                                            ComponentGraphics._f273a_.Left,
+                                            ComponentGraphics._f273b_.Center);
                                     }
                                 }
                             }
 
                             // BITMASK_OUT works like BITMASK, but on the right-hand pins with a
                             // yellow fill.
-                            if (_sprog._CheckProperty("BITMASK_OUT",
+                            if (_f2633_._f2a21_("BITMASK_OUT",
                                     out int pValueInt_Out)) {
                                 var br = SharedResources.GetDefaultSolidBrush(
                                     Color.FromArgb(192, 255, 255, 0));
                                 for (var i = 0; i < 6; i++) {
                                     if (valid_data && ((pValueInt_Out >> i) & 1)
                                                    != 0) {
-                                        var p = Pin_Connect3D(6, i, 1, zoom,
+                                        var p = GetBoundsToCenter_X(6, i, 1, zoom,
                                             dpi_scale, center.X, center.Y);
-                                        engine_3d.AddRectangleF( br,
+                                        engine_3d._f2b8e_( br, new Rectangle(
                                             (int)(p.X - 10 * zoom),
                                             (int)(p.Y - 10 * zoom),
                                             (int)(20 * zoom),
-                                            (int)(20 * zoom));
+                                            (int)(20 * zoom)));
                                     }
 
-                                    DrawText(g, engine_3d, zoom, dpi_scale,
+                                    _f28e3_(g, engine_3d, zoom, dpi_scale,
                                         center, string.Format("{0}", i * 2 + 1),
                                         new PointD(42, (i - 3) * 32 + 26),
-                                        ComponentGraphics.HAlign.Left,
-                                        ComponentGraphics.VAlign.Bottom);
+                                        ComponentGraphics._f273a_.Left,
+                                        ComponentGraphics._f273b_.Bottom);
 
                                     var s_left =
-                                        _sprog._CheckPropertyStr("labelO" + i);
+                                        _f2633_._f2a22_("labelO" + i);
                                     if (!string.IsNullOrEmpty(s_left)) {
                                         // Right-side labels align right so that they grow inward
                                         // from the right pins, mirroring the left labels.
-                                        DrawText(g, engine_3d, zoom, dpi_scale,
+                                        _f28e3_(g, engine_3d, zoom, dpi_scale,
                                             center, s_left,
                                             new PointD(21, (i - 3) * 32 + 32 + 6),
-                                            ComponentGraphics.HAlign.Right,
-                                            ComponentGraphics.VAlign.Center);
+                                            ComponentGraphics._f273a_.Right,
+                                            ComponentGraphics._f273b_.Center);
                                     }
                                 }
                             }
@@ -259,31 +259,31 @@ namespace GalriVia {
 
                     #region DDE
 
-                    if (_latechtechnik != null) {
-                        if (_latechtechnik.StartsWith("DDEOut")) {
-                            DrawText(g, engine_3d, zoom, dpi_scale,
+                    if (_f26c5_ != null) {
+                        if (_f26c5_.StartsWith("DDEOut")) {
+                            _f28e3_(g, engine_3d, zoom, dpi_scale,
                                 13 * zoom,
                                 center, "FluidSIM Out",
                                 new PointD(0, 18),
-                                ComponentGraphics.HAlign.Center,
-                                ComponentGraphics.VAlign.Center);
+                                ComponentGraphics._f273a_.Center,
+                                ComponentGraphics._f273b_.Center);
 
                             DrawLine(g, engine_3d, zoom, dpi_scale,
                                 new PointD(0, 3), new PointD(0, 32),
                                 center);
                             // Each of the 8 low bits fills the matching bottom pin of the
                             // "FluidSIM Out" block. Higher bits are ignored.
-                            if (_sprog._CheckProperty(
+                            if (_f2633_._f2a21_(
                                 "BITMASK", out int pValueInt_Out)) {
                                 var br = GetDefaultSolidBrushForFlowAnimation();
                                 for (var i = 0; i < 8; i++) {
                                     if (valid_data && ((pValueInt_Out >> i) & 1)
                                                    != 0) {
-                                        var pts1 = Pin_Connect2D(i, -1.0, 1, zoom,
+                                        var pts1 = GetBoundsToCenter_X(i, -1.0, 1, zoom,
                                             dpi_scale, center.X, center.Y,
                                             false);
-                                        engine_3d.AddPolygon( br, pts1);
-                                        engine_3d.AddLines(
+                                        engine_3d._f2b92_( br, pts1);
+                                        engine_3d._f2b86_(
                                             SharedResources.GetDefaultPen(
                                                 Color.Black, zoom),
                                             pts1);
@@ -291,50 +291,50 @@ namespace GalriVia {
 
                                     // Pin numbers are spaced 18 apart around the centre. For
                                     // example, i = 0 gives -63 and i = 7 gives 63.
-                                    DrawText(g, engine_3d, zoom, dpi_scale,
+                                    _f28e3_(g, engine_3d, zoom, dpi_scale,
                                         center, i.ToString(),
                                         new PointD((i - 4) * 18 + 9, -15.5),
-                                        ComponentGraphics.HAlign.Center,
-                                        ComponentGraphics.VAlign.Center);
+                                        ComponentGraphics._f273a_.Center,
+                                        ComponentGraphics._f273b_.Center);
                                 }
                             }
                         }
                     }
 
-                    if (_latechtechnik != null) {
-                        if (_latechtechnik.StartsWith("DDEIn")) {
-                            DrawText(g, engine_3d, zoom, dpi_scale,
+                    if (_f26c5_ != null) {
+                        if (_f26c5_.StartsWith("DDEIn")) {
+                            _f28e3_(g, engine_3d, zoom, dpi_scale,
                                 13 * zoom,
                                 center, "FluidSIM In",
                                 new PointD(0, -18),
-                                ComponentGraphics.HAlign.Center,
-                                ComponentGraphics.VAlign.Center);
+                                ComponentGraphics._f273a_.Center,
+                                ComponentGraphics._f273b_.Center);
                             DrawLine(g, engine_3d, zoom, dpi_scale,
                                 new PointD(0, -32), new PointD(0, -3),
                                 center);
                             // The input block is a mirror of the output block. Pins fill upward
                             // (direction 1.0) and the numbers sit below the centre line.
-                            if (_sprog._CheckProperty(
+                            if (_f2633_._f2a21_(
                                 "BITMASK", out int pValueInt_In)) {
                                 var br = GetDefaultSolidBrushForFlowAnimation();
                                 for (var i = 0; i < 8; i++) {
                                     if (valid_data && ((pValueInt_In >> i) & 1)
                                                    != 0) {
-                                        var pts1 = Pin_Connect2D(i, 1.0, 1, zoom,
+                                        var pts1 = GetBoundsToCenter_X(i, 1.0, 1, zoom,
                                             dpi_scale, center.X, center.Y,
                                             false);
-                                        engine_3d.AddPolygon( br, pts1);
-                                        engine_3d.AddLines(
+                                        engine_3d._f2b92_( br, pts1);
+                                        engine_3d._f2b86_(
                                             SharedResources.GetDefaultPen(
                                                 Color.Black, zoom),
                                             pts1);
                                     }
 
-                                    DrawText(g, engine_3d, zoom, dpi_scale,
+                                    _f28e3_(g, engine_3d, zoom, dpi_scale,
                                         center, i.ToString(),
                                         new PointD((i - 4) * 18 + 9, 15),
-                                        ComponentGraphics.HAlign.Center,
-                                        ComponentGraphics.VAlign.Center);
+                                        ComponentGraphics._f273a_.Center,
+                                        ComponentGraphics._f273b_.Center);
                                 }
                             }
                         }
@@ -344,14 +344,14 @@ namespace GalriVia {
 
                     #region AnaOutput
 
-                    if (_latechtechnik != null) {
-                        if (_latechtechnik.StartsWith("AnaOutput")) {
-                            DrawText(g, engine_3d, zoom, dpi_scale,
+                    if (_f26c5_ != null) {
+                        if (_f26c5_.StartsWith("AnaOutput")) {
+                            _f28e3_(g, engine_3d, zoom, dpi_scale,
                                 13 * zoom,
                                 center, "Analog Out",
                                 new PointD(0, 18),
-                                ComponentGraphics.HAlign.Center,
-                                ComponentGraphics.VAlign.Center);
+                                ComponentGraphics._f273a_.Center,
+                                ComponentGraphics._f273b_.Center);
                             DrawLine(g, engine_3d, zoom, dpi_scale,
                                 new PointD(0, 3), new PointD(0, 32),
                                 center);
@@ -359,9 +359,9 @@ namespace GalriVia {
                             // range_mode 1 selects a bipolar range. It stays 0 when the property
                             // is absent.
                             var preset_range_mode = 0;
-                            _sprog._CheckProperty(
+                            _f2633_._f2a21_(
                                 "range_mode", out preset_range_mode);
-                            if (_sprog._CheckProperty("v1", out double v1)) {
+                            if (_f2633_._f2a20_("v1", out double v1)) {
                                 // In range mode 1 the value is shifted so that the middle of the
                                 // bar is zero. For example, -10 maps to 0, 0 to 5 and 10 to 10.
                                 // The bar length passed below is v1 / 4.
@@ -370,12 +370,12 @@ namespace GalriVia {
                                 if (valid_data)
                                     if (v1 > 0 || (preset_range_mode == 1 && v1 >= 0)) {
                                         var br = GetDefaultSolidBrushForFlowAnimation();
-                                        var pts1 = Pin_Connect2D(1, -1, v1 / 4,
+                                        var pts1 = GetBoundsToCenter_X(1, -1, v1 / 4,
                                             zoom, dpi_scale,
                                             center.X, center.Y,
                                             preset_range_mode == 1);
-                                        engine_3d.AddPolygon( br, pts1);
-                                        engine_3d.AddLines(
+                                        engine_3d._f2b92_( br, pts1);
+                                        engine_3d._f2b86_(
                                             SharedResources.GetDefaultPen(
                                                 Color.Black, zoom),
                                             pts1);
@@ -383,37 +383,37 @@ namespace GalriVia {
 
                                 // The channel label draws whenever the property exists, with or
                                 // without valid data.
-                                DrawText(g, engine_3d, zoom, dpi_scale,
+                                _f28e3_(g, engine_3d, zoom, dpi_scale,
                                     center,
                                     "0",
                                     new PointD(-36, -15.5),
-                                    ComponentGraphics.HAlign.Center,
-                                    ComponentGraphics.VAlign.Center);
+                                    ComponentGraphics._f273a_.Center,
+                                    ComponentGraphics._f273b_.Center);
                             }
 
-                            if (_sprog._CheckProperty("v2", out double v2)) {
+                            if (_f2633_._f2a20_("v2", out double v2)) {
                                 if (preset_range_mode == 1)
                                     v2 = v2 / 2 + 5;
                                 if (valid_data)
                                     if (v2 > 0 || (preset_range_mode == 1 && v2 >= 0)) {
                                         var br = GetDefaultSolidBrushForFlowAnimation();
-                                        var pts1 = Pin_Connect2D(5, -1, v2 / 4,
+                                        var pts1 = GetBoundsToCenter_X(5, -1, v2 / 4,
                                             zoom, dpi_scale,
                                             center.X, center.Y,
                                             preset_range_mode == 1);
-                                        engine_3d.AddPolygon( br, pts1);
-                                        engine_3d.AddLines(
+                                        engine_3d._f2b92_( br, pts1);
+                                        engine_3d._f2b86_(
                                             SharedResources.GetDefaultPen(
                                                 Color.Black, zoom),
                                             pts1);
                                     }
 
-                                DrawText(g, engine_3d, zoom, dpi_scale,
+                                _f28e3_(g, engine_3d, zoom, dpi_scale,
                                     center,
                                     "1",
                                     new PointD(36, -15.5),
-                                    ComponentGraphics.HAlign.Center,
-                                    ComponentGraphics.VAlign.Center);
+                                    ComponentGraphics._f273a_.Center,
+                                    ComponentGraphics._f273b_.Center);
                             }
                         }
                     }
@@ -422,23 +422,23 @@ namespace GalriVia {
 
                     #region AnaInput
 
-                    if (_latechtechnik != null) {
-                        if (_latechtechnik.StartsWith("AnaInput")) {
-                            DrawText(g, engine_3d, zoom, dpi_scale,
+                    if (_f26c5_ != null) {
+                        if (_f26c5_.StartsWith("AnaInput")) {
+                            _f28e3_(g, engine_3d, zoom, dpi_scale,
                                 13 * zoom,
                                 center, "Analog In",
                                 new PointD(0, -18),
-                                ComponentGraphics.HAlign.Center,
-                                ComponentGraphics.VAlign.Center);
+                                ComponentGraphics._f273a_.Center,
+                                ComponentGraphics._f273b_.Center);
                             DrawLine(g, engine_3d, zoom, dpi_scale,
                                 new PointD(0, -32), new PointD(0, -3),
                                 center);
                             // Channels v1..v4 map to pins 0, 2, 4 and 6, and only channels whose
                             // property exists are drawn.
                             for (var i = 0; i < 4; i++)
-                                if (_sprog._CheckProperty($"v{i + 1}",
+                                if (_f2633_._f2a20_($"v{i + 1}",
                                         out double p)) {
-                                    if (_sprog._CheckProperty("range_mode",
+                                    if (_f2633_._f2a21_("range_mode",
                                             out int preset_range_mode)) {
                                         if (preset_range_mode == 1)
                                             p = p / 2 + 5;
@@ -453,12 +453,12 @@ namespace GalriVia {
                                         if (l0 > 0 || (preset_range_mode == 1 && l0 >= 0)) {
                                             var br =
                                                 GetDefaultSolidBrushForFlowAnimation();
-                                            var pts1 = Pin_Connect2D(2 * i, 1, l0 / 49.0,
+                                            var pts1 = GetBoundsToCenter_X(2 * i, 1, l0 / 49.0,
                                                 zoom,
                                                 dpi_scale, center.X, center.Y,
                                                 preset_range_mode == 1);
-                                            engine_3d.AddPolygon( br, pts1);
-                                            engine_3d.AddLines(
+                                            engine_3d._f2b92_( br, pts1);
+                                            engine_3d._f2b86_(
                                                 SharedResources.GetDefaultPen(
                                                     Color.Black, zoom),
                                                 pts1);
@@ -466,12 +466,12 @@ namespace GalriVia {
 
                                     // Channel numbers are 36 apart. For example, i = 0 sits at -54
                                     // and i = 3 at 54.
-                                    DrawText(g, engine_3d, zoom, dpi_scale,
+                                    _f28e3_(g, engine_3d, zoom, dpi_scale,
                                         center,
                                         i.ToString(),
                                         new PointD((i - 2) * 36 + 18, 15),
-                                        ComponentGraphics.HAlign.Center,
-                                        ComponentGraphics.VAlign.Center);
+                                        ComponentGraphics._f273a_.Center,
+                                        ComponentGraphics._f273b_.Center);
                                 }
                         }
                     }
@@ -480,9 +480,9 @@ namespace GalriVia {
 
                     #region Logo
 
-                    if (_sprog.MoName == "Digital.Logo.Switch") {
+                    if (_f2633_.MoName == "Digital.Logo.Switch") {
                         var sLabel = "I";
-                        var conn = _FindConnector("A");
+                        var conn = _f2afc_("A");
                         if (conn != null && !string.IsNullOrEmpty(conn.label)) {
                             sLabel = conn.label;
                             // A numeric suffix is normalised, so "I01" is shown as "I1". A
@@ -496,13 +496,13 @@ namespace GalriVia {
                                 }
                         }
 
-                        DrawText(g, engine_3d, zoom, dpi_scale, center,
+                        _f28e3_(g, engine_3d, zoom, dpi_scale, center,
                             sLabel, new PointD(0, 0));
                     }
 
-                    if (_sprog.MoName == "Digital.Logo.OutputQ") {
+                    if (_f2633_.MoName == "Digital.Logo.OutputQ") {
                         var sLabel = "Q";
-                        var conn = _FindConnector("A");
+                        var conn = _f2afc_("A");
                         if (conn != null && !string.IsNullOrEmpty(conn.label)) {
                             sLabel = conn.label;
                             // The same normalisation applies to outputs, so "Q007" becomes "Q7".
@@ -514,7 +514,7 @@ namespace GalriVia {
                                 }
                         }
 
-                        DrawText(g, engine_3d, zoom, dpi_scale, center,
+                        _f28e3_(g, engine_3d, zoom, dpi_scale, center,
                             sLabel, new PointD(0, 0));
                     }
 
@@ -524,13 +524,13 @@ namespace GalriVia {
 
                     // waveForm 1..5 shows exactly one of the square, sine, triangle, DC or profile
                     // layers. Any other value hides all five. Missing layers are skipped.
-                    if (CB_SHOW_WAVE_FORM && _sprog._CheckProperty("waveForm",
+                    if (CB_SHOW_WAVE_FORM && _f2633_._f2a21_("waveForm",
                             out int preset_waveForm)) {
-                        var wave_square = GraphProps.FindLayerByName("AC_square");
-                        var wave_sinusoid = GraphProps.FindLayerByName("AC_sinusoid");
-                        var wave_triangular = GraphProps.FindLayerByName("AC_triangular");
-                        var wave_dc = GraphProps.FindLayerByName("DC");
-                        var wave_profile = GraphProps.FindLayerByName("Profile");
+                        var wave_square = GraphProps._f2763_("AC_square");
+                        var wave_sinusoid = GraphProps._f2763_("AC_sinusoid");
+                        var wave_triangular = GraphProps._f2763_("AC_triangular");
+                        var wave_dc = GraphProps._f2763_("DC");
+                        var wave_profile = GraphProps._f2763_("Profile");
                         if (wave_square != null)
                             wave_square.visible = (preset_waveForm == 1);
                         if (wave_sinusoid != null)
@@ -549,24 +549,24 @@ namespace GalriVia {
 
                     // The preset voltage is drawn only when the pot property is not already shown
                     // as a property text, so it never appears twice.
-                    if (_sprog.MoName.StartsWith("ET.Source.Pot") &&
-                        GactText(FTConst.SHOW_PROP_PREFIX + "pot") == null &&
-                        _sprog._CheckProperty("pot", out double preset_electricalPotential)) {
+                    if (_f2633_.MoName.StartsWith("ET.Source.Pot") &&
+                        GetAttributeTextComponent(FTConst.SHOW_PROP_PREFIX + "pot") == null &&
+                        _f2633_._f2a20_("pot", out double preset_electricalPotential)) {
                         // The value is rounded to one decimal and then limited to 3 significant
                         // digits. For example, 12.34 shows as "12.3V" and 123.4 as "123V".
                         var s = string.Format(format_provider,
                             "{0:G3}V", Math.Round(preset_electricalPotential, 1));
                         // The ladder variant of the symbol is smaller, so the text uses a smaller
                         // font centred just above the middle.
-                        if (_sprog.MoName.EndsWith("ladder"))
-                            DrawText(g, engine_3d, zoom, dpi_scale,
+                        if (_f2633_.MoName.EndsWith("ladder"))
+                            _f28e3_(g, engine_3d, zoom, dpi_scale,
                                 6.5 * zoom,
                                 center, s,
                                 new PointD(0, -6),
-                                ComponentGraphics.HAlign.Center,
-                                ComponentGraphics.VAlign.Center);
+                                ComponentGraphics._f273a_.Center,
+                                ComponentGraphics._f273b_.Center);
                         else
-                            DrawText(g, engine_3d, zoom, dpi_scale,
+                            _f28e3_(g, engine_3d, zoom, dpi_scale,
                                 center, s, new PointD(-2, -14));
                     }
 
@@ -577,11 +577,11 @@ namespace GalriVia {
                     // Cams are drawn only in the full drawing phase, and only for valves whose
                     // actuated position differs from the initial one.
                     if ((DRAW_CAMS || DRAW_CAMS_IF_ACTUATED) &&
-                        drawing_phase == FTCircuit.DrawingPhase.All) {
+                        drawing_phase == FTCircuit._f2039_.All) {
                         try {
-                            if (_sprog._CheckProperty(
+                            if (_f2633_._f2a21_(
                                     "posNoActuated", out int p0) &&
-                                _sprog._CheckProperty(
+                                _f2633_._f2a21_(
                                     "posNoInit", out int p1) &&
                                 p0 > 0 && p0 != p1) {
                                 // The sign of posNoActuated - posNoInit picks the side: negative
@@ -626,7 +626,7 @@ namespace GalriVia {
                                         .FindLayerByName(name_cam_layer);
                                     if (gfcsrc != null) {
                                         var prop =
-                                            new ComponentGraphics.Layer.DrawingProperty(
+                                            new ComponentGraphics._c12c_.DrawingProperty(
                                                 true, false,
                                                 false, false, true, true,
                                                 true);
@@ -644,7 +644,7 @@ namespace GalriVia {
                                                 new PointD(GraphProps.center.X,
                                                     GraphProps.center.Y),
                                                 new PointD(0, 0),
-                                                GraphProps.GScale, GraphProps.GScaleY,
+                                                GraphProps._f0_, GraphProps._f1_,
                                                 GraphProps.rotation, zoom,
                                                 center, prop, Color.Black);
                                     }
@@ -661,46 +661,46 @@ namespace GalriVia {
                     // All.
                     if (SharedResources.SHOW_PROP_VISCOSITY ==
                         FTCircuit.ShowMode.All) {
-                        if (_sprog.MoName.StartsWith("Pneu.FlowValve.NozzleVariable") &&
-                            _sprog._CheckProperty("nozzle.level",
+                        if (_f2633_.MoName.StartsWith("Pneu.FlowValve.NozzleVariable") &&
+                            _f2633_._f2a20_("nozzle.level",
                                 out double preset_v)) {
                             // Percentages are rounded to one decimal and then limited to 3
                             // significant digits. For example, 45.67 shows as "45.7%".
                             var s = string.Format(format_provider,
                                 "{0:G3}%", Math.Round(preset_v, 1));
-                            DrawText(g, engine_3d, zoom, dpi_scale,
+                            _f28e3_(g, engine_3d, zoom, dpi_scale,
                                 center, s, new PointD(0, -12));
                         }
 
                         // Hydraulic valves need the level property both on the component and on
                         // the model before the value is shown.
-                        if (_sprog.MoName.StartsWith("Hyd.FlowValve.ThrottleValve") &&
+                        if (_f2633_.MoName.StartsWith("Hyd.FlowValve.ThrottleValve") &&
                             _CheckProperty("level") &&
-                            _sprog._CheckProperty("level", out double preset_v2)) {
+                            _f2633_._f2a20_("level", out double preset_v2)) {
                             var s = string.Format(format_provider,
                                 "{0:G3}%", Math.Round(preset_v2, 1));
                             // A portrait symbol gets the text to its right, and a landscape symbol
                             // gets it above.
                             if (GraphProps.extent.Width < GraphProps.extent.Height)
-                                DrawText(g, engine_3d, zoom, dpi_scale,
+                                _f28e3_(g, engine_3d, zoom, dpi_scale,
                                     center, s, new PointD(24, 0));
                             else
-                                DrawText(g, engine_3d, zoom, dpi_scale,
+                                _f28e3_(g, engine_3d, zoom, dpi_scale,
                                     center, s, new PointD(0, -16));
                         }
 
-                        if (_sprog.MoName.StartsWith("Hyd.FlowValve.ShutoffValve") &&
+                        if (_f2633_.MoName.StartsWith("Hyd.FlowValve.ShutoffValve") &&
                             _CheckProperty("level") &&
-                            _sprog._CheckProperty("level", out double preset_v3)) {
+                            _f2633_._f2a20_("level", out double preset_v3)) {
                             var s = string.Format(format_provider,
                                 "{0:G3}%", Math.Round(preset_v3, 1));
-                            DrawText(g, engine_3d, zoom, dpi_scale,
+                            _f28e3_(g, engine_3d, zoom, dpi_scale,
                                 center, s, new PointD(0, -12));
                         }
 
-                        if (_sprog.MoName.StartsWith(
+                        if (_f2633_.MoName.StartsWith(
                                 "Pneu.FlowValve.ThrottleCheckValve") &&
-                            _sprog._CheckProperty("nozzle.level",
+                            _f2633_._f2a20_("nozzle.level",
                                 out double preset_v4)) {
                             var s = string.Format(format_provider,
                                 "{0:G3}%", Math.Round(preset_v4, 1));
@@ -711,15 +711,15 @@ namespace GalriVia {
                                 if (connector._GetDir() ==
                                     FTConnector.Orientation.right)
                                     isFree = false;
-                            DrawText(g, engine_3d, zoom, dpi_scale,
+                            _f28e3_(g, engine_3d, zoom, dpi_scale,
                                 center, s,
                                 isFree ? new PointD(-36, 0) : new PointD(0, -18));
                         }
 
-                        if (_sprog.MoName.StartsWith(
+                        if (_f2633_.MoName.StartsWith(
                                 "Hyd.FlowValve.ThrottleCheckValve") &&
                             _CheckProperty("level") &&
-                            _sprog._CheckProperty("level", out double preset_v5)) {
+                            _f2633_._f2a20_("level", out double preset_v5)) {
                             var s = string.Format(format_provider,
                                 "{0:G3}%", Math.Round(preset_v5, 1));
                             var isFree = true;
@@ -727,18 +727,18 @@ namespace GalriVia {
                                 if (connector._GetDir() ==
                                     FTConnector.Orientation.right)
                                     isFree = false;
-                            DrawText(g, engine_3d, zoom, dpi_scale,
+                            _f28e3_(g, engine_3d, zoom, dpi_scale,
                                 center, s,
                                 isFree ? new PointD(-36, 0) : new PointD(0, -18));
                         }
 
-                        if (_sprog.MoName.StartsWith(
+                        if (_f2633_.MoName.StartsWith(
                                 "Pneu.ValveGroup.TimeDelayValve") &&
-                            _sprog._CheckProperty("nozzle.level",
+                            _f2633_._f2a20_("nozzle.level",
                                 out double preset_v6)) {
                             var s = string.Format(format_provider,
                                 "{0:G3}%", Math.Round(preset_v6, 1));
-                            DrawText(g, engine_3d, zoom,
+                            _f28e3_(g, engine_3d, zoom,
                                 dpi_scale, center, s, new PointD(-57, 23));
                         }
                     }
@@ -750,7 +750,7 @@ namespace GalriVia {
                     if (SharedResources.SHOW_FLOW_VELOCITY ==
                         FTCircuit.ShowMode.All)
                         if (display_flow || display_flowPumpMotor)
-                            if (_CheckProperty("v") && _sprog._CheckProperty(
+                            if (_CheckProperty("v") && _f2633_._f2a20_(
                                     "v", out double preset_v)) {
                                 // This return leaves the whole method, not just this block. When
                                 // printing or without valid data, every later overlay and the text
@@ -774,13 +774,13 @@ namespace GalriVia {
                                 // editable text area.
                                 var x = StrokeTexts.EditableContent.Left + 3;
                                 var y = StrokeTexts.EditableContent.Top + 3;
-                                DrawText(g, engine_3d, zoom, dpi_scale,
+                                _f28e3_(g, engine_3d, zoom, dpi_scale,
                                     8 * f, center,
                                     "v=" + s + unit,
                                     new PointD(-GraphProps.extent.Width / 2 + x,
                                         -GraphProps.extent.Height / 2 + y),
-                                    ComponentGraphics.HAlign.Left,
-                                    ComponentGraphics.VAlign.Center,
+                                    ComponentGraphics._f273a_.Left,
+                                    ComponentGraphics._f273b_.Center,
                                     Color.FromKnownColor(KnownColor.Window));
                             }
 
@@ -791,7 +791,7 @@ namespace GalriVia {
                     if (SharedResources.SHOW_ACCELERATION ==
                         FTCircuit.ShowMode.All)
                         if (display_flow || display_flowPumpMotor)
-                            if (_CheckProperty("a") && _sprog._CheckProperty(
+                            if (_CheckProperty("a") && _f2633_._f2a20_(
                                     "a", out double preset_a)) {
                                 // As with speed, this return ends the whole method when printing
                                 // or without valid data.
@@ -811,13 +811,13 @@ namespace GalriVia {
                                 var x = StrokeTexts.EditableContent.Left + 3;
                                 // The acceleration line sits 12 units below the speed line.
                                 var y = StrokeTexts.EditableContent.Top + 3 + 12;
-                                DrawText(g, engine_3d, zoom, dpi_scale,
+                                _f28e3_(g, engine_3d, zoom, dpi_scale,
                                     8 * f, center,
                                     "a=" + s + unit,
                                     new PointD(-GraphProps.extent.Width / 2 + x,
                                         -GraphProps.extent.Height / 2 + y),
-                                    ComponentGraphics.HAlign.Left,
-                                    ComponentGraphics.VAlign.Center,
+                                    ComponentGraphics._f273a_.Left,
+                                    ComponentGraphics._f273b_.Center,
                                     Color.FromKnownColor(KnownColor.Window));
                             }
 
@@ -830,7 +830,7 @@ namespace GalriVia {
                         SharedResources.SHOW_FORCE == FTCircuit.ShowMode.All)
                         if (display_flow || display_flowPumpMotor)
                             if (_CheckProperty("F")
-                                && _sprog._CheckProperty("F", out double preset_F)) {
+                                && _f2633_._f2a20_("F", out double preset_F)) {
                                 preset_F = FTConvert.FromN(preset_F,
                                     SharedResources.default_F_unit);
                                 // In Individual mode the force is hidden when it is near zero (|F|
@@ -839,7 +839,7 @@ namespace GalriVia {
                                 if (SharedResources.SHOW_FORCE ==
                                     FTCircuit.ShowMode.All ||
                                     Math.Abs(preset_F) > 1e-3 ||
-                                    !_sprog._CheckProperty("use_F_const")) {
+                                    !_f2633_._f2a1f_("use_F_const")) {
                                     var f = zoom < 1.0
                                         ? zoom
                                         : 1.0 + (zoom - 1.0) / 2.0;
@@ -851,7 +851,7 @@ namespace GalriVia {
                                             SharedResources.default_F_unit)
                                         : "";
                                     var prop =
-                                        new ComponentGraphics.Layer.DrawingProperty(
+                                        new ComponentGraphics._c12c_.DrawingProperty(
                                             true, true,
                                             true, false, false, true,
                                             true);
@@ -866,16 +866,16 @@ namespace GalriVia {
                                     // The label starts 8 units past the right edge of the real
                                     // extent, converted back to unscaled units. For example, width
                                     // 60, real width 120 and GScale 2 give 30 + 60 - 60 + 8 = 38.
-                                    DrawText(g, engine_3d, zoom, dpi_scale,
+                                    _f28e3_(g, engine_3d, zoom, dpi_scale,
                                         8 * f, center,
                                         "F=" + s + unit,
                                         new PointD(GraphProps.extent.Width / 2.0 +
                                                    realextent.Width /
-                                                   Math.Abs(GraphProps.GScale) -
+                                                   Math.Abs(GraphProps._f0_) -
                                                    GraphProps.extent.Width + 8,
                                             -4),
-                                        ComponentGraphics.HAlign.Left,
-                                        ComponentGraphics.VAlign.Center,
+                                        ComponentGraphics._f273a_.Left,
+                                        ComponentGraphics._f273b_.Center,
                                         Color.FromKnownColor(KnownColor.Window));
                                 }
                             }
@@ -884,19 +884,19 @@ namespace GalriVia {
 
                     #region SHOW_PROP_OUTPUT_F_AND_SPEED
 
-                    if (_sprog.MoName.StartsWith("Pneu.Actuator.RotaryMotor")) {
+                    if (_f2633_.MoName.StartsWith("Pneu.Actuator.RotaryMotor")) {
                         // This returns from the whole method for rotary motors when printing or
                         // without valid data, so the gauge marks, meters, pin labels and text
                         // graphics are skipped as well.
                         if (!is_screen || !valid_data) return;
-                        if (_sprog._CheckProperty("motor.rpm",
+                        if (_f2633_._f2a20_("motor.rpm",
                                 out double preset_v)) {
                             // Only the magnitude of the speed is shown, so both directions read
                             // the same.
                             preset_v = Math.Abs(preset_v);
                             var s = string.Format(format_provider,
                                 "{0:G4}", Math.Round(preset_v, 1));
-                            DrawText(g, engine_3d, zoom, dpi_scale,
+                            _f28e3_(g, engine_3d, zoom, dpi_scale,
                                 center, s, new PointD(30, 0));
                         }
                     }
@@ -910,15 +910,15 @@ namespace GalriVia {
                     if (_isAnalogGaugeTextAngle)
                         if ((engine_3d != null || g != null)) {
                             var x_max = 180.0;
-                            if (_sprog._CheckProperty("xMax", out x_max) &&
+                            if (_f2633_._f2a20_("xMax", out x_max) &&
                                 x_max > 0) {
                                 var FP_list = _GetAngleScaleMarks(true);
                                 if (FP_list != null && FP_list.Length > 0) {
-                                    var sx = GraphProps.GScale;
-                                    var sy = GraphProps.GScaleY;
+                                    var sx = GraphProps._f0_;
+                                    var sy = GraphProps._f1_;
                                     var z = GraphProps.rotation;
                                     var prop =
-                                        new ComponentGraphics.Layer.DrawingProperty(
+                                        new ComponentGraphics._c12c_.DrawingProperty(
                                             true, true,
                                             true, false, false, true,
                                             true);
@@ -954,11 +954,11 @@ namespace GalriVia {
                                                 labelY * center_to / 180 -
                                                 labelY /
                                                 2);
-                                            DrawText(g, engine_3d, zoom,
+                                            _f28e3_(g, engine_3d, zoom,
                                                 dpi_scale,
                                                 center, fp.label, p0,
-                                                ComponentGraphics.HAlign.Left,
-                                                ComponentGraphics.VAlign.Center,
+                                                ComponentGraphics._f273a_.Left,
+                                                ComponentGraphics._f273b_.Center,
                                                 Color.White);
                                             var tx = (labelX / 2 + 4) * sx;
                                             // A mark narrower than one unit draws as a single
@@ -973,16 +973,16 @@ namespace GalriVia {
                                                 // RotatedX with 1 gives the rotated x and with 0 the
                                                 // rotated y. The result is then offset by the symbol
                                                 // centre, zoomed, and moved to screen coordinates.
-                                                var Xt1 = (RotatedX(1, z, tx,
+                                                var Xt1 = (_f26ca_(1, z, tx,
                                                               ty) +
                                                           center2.X) * zoom + center.X;
-                                                var Yt1 = (RotatedX(0, z, tx,
+                                                var Yt1 = (_f26ca_(0, z, tx,
                                                               ty) +
                                                           center2.Y) * zoom + center.Y;
-                                                var Xt2 = (RotatedX(1, z,
+                                                var Xt2 = (_f26ca_(1, z,
                                                               tx + 8 * sx,
                                                               ty) + center2.X) * zoom + center.X;
-                                                var Yt2 = (RotatedX(0, z,
+                                                var Yt2 = (_f26ca_(0, z,
                                                               tx + 8 * sx,
                                                               ty) + center2.Y) * zoom + center.Y;
                                                 if (engine_3d != null)
@@ -1013,34 +1013,34 @@ namespace GalriVia {
                                                 var ty1 = labelY * sy *
                                                           left / 180 -
                                                           labelY * sy / 2;
-                                                var Xt1 = (RotatedX(1, z, tx,
+                                                var Xt1 = (_f26ca_(1, z, tx,
                                                               ty1) +
                                                           center2.X) * zoom + center.X;
-                                                var Yt1 = (RotatedX(0, z, tx,
+                                                var Yt1 = (_f26ca_(0, z, tx,
                                                               ty1) +
                                                           center2.Y) * zoom + center.Y;
-                                                var Xt2 = (RotatedX(1, z,
+                                                var Xt2 = (_f26ca_(1, z,
                                                               tx + 8 * sx,
                                                               ty1) +
                                                           center2.X) * zoom + center.X;
-                                                var Yt2 = (RotatedX(0, z,
+                                                var Yt2 = (_f26ca_(0, z,
                                                               tx + 8 * sx,
                                                               ty1) +
                                                           center2.Y) * zoom + center.Y;
                                                 var ty2 = labelY * sy *
                                                           right / 180 -
                                                           labelY * sy / 2;
-                                                var Xt3 = (RotatedX(1, z, tx,
+                                                var Xt3 = (_f26ca_(1, z, tx,
                                                               ty2) +
                                                           center2.X) * zoom + center.X;
-                                                var Yt3 = (RotatedX(0, z, tx,
+                                                var Yt3 = (_f26ca_(0, z, tx,
                                                               ty2) +
                                                           center2.Y) * zoom + center.Y;
-                                                var Xt4 = (RotatedX(1, z,
+                                                var Xt4 = (_f26ca_(1, z,
                                                               tx + 8 * sx,
                                                               ty2) +
                                                           center2.X) * zoom + center.X;
-                                                var Yt4 = (RotatedX(0, z,
+                                                var Yt4 = (_f26ca_(0, z,
                                                               tx + 8 * sx,
                                                               ty2) +
                                                           center2.Y) * zoom + center.Y;
@@ -1056,7 +1056,7 @@ namespace GalriVia {
                                                 p[3] = new PointF((float)Xt3,
                                                     (float)Yt3);
                                                 if (engine_3d != null)
-                                                    engine_3d.AddPolygon(
+                                                    engine_3d._f2b92_(
                                                         SharedResources
                                                             .GetDefaultSolidBrush(
                                                                 Color.Black),
@@ -1084,8 +1084,8 @@ namespace GalriVia {
                             // xMax is preferred. Without it, the stroke length plus 5 percent is
                             // used, and the round-scale layout is switched on. For example, a
                             // length of 200 becomes 210.
-                            if (!_sprog._CheckProperty("xMax", out x_max)
-                                && _sprog._CheckProperty("len", out x_max)) {
+                            if (!_f2633_._f2a20_("xMax", out x_max)
+                                && _f2633_._f2a20_("len", out x_max)) {
                                 x_max *= 1.05;
                                 roundScale = true;
                             }
@@ -1095,11 +1095,11 @@ namespace GalriVia {
                             if (x_max > 0) {
                                 var FP_list = _GetLinearScaleMarks(true);
                                 if (FP_list != null && FP_list.Length > 0) {
-                                    var sx = GraphProps.GScale;
-                                    var sy = GraphProps.GScaleY;
+                                    var sx = GraphProps._f0_;
+                                    var sy = GraphProps._f1_;
                                     var z = GraphProps.rotation;
                                     var prop =
-                                        new ComponentGraphics.Layer.DrawingProperty(
+                                        new ComponentGraphics._c12c_.DrawingProperty(
                                             true, true,
                                             true, false, false, true,
                                             true);
@@ -1136,11 +1136,11 @@ namespace GalriVia {
                                             var p0 = new PointD(
                                                 center_to * xScale + xShift, -labelY / 2 -
                                                                       8 + yShift);
-                                            DrawText(g, engine_3d, zoom,
+                                            _f28e3_(g, engine_3d, zoom,
                                                 dpi_scale,
                                                 center, fp.label, p0,
-                                                ComponentGraphics.HAlign.Center,
-                                                ComponentGraphics.VAlign.Bottom,
+                                                ComponentGraphics._f273a_.Center,
+                                                ComponentGraphics._f273b_.Bottom,
                                                 Color.White);
                                             // Ticks start 6 units above the top edge and run 8
                                             // units downward, so they end just under the labels.
@@ -1149,16 +1149,16 @@ namespace GalriVia {
                                                 var tx = (center_to * xScale+ xShift) * sx;
                                                 var center2 =
                                                     GraphProps.center;
-                                                var Xt1 = (RotatedX(1, z, tx,
+                                                var Xt1 = (_f26ca_(1, z, tx,
                                                               ty) +
                                                           center2.X) * zoom + center.X;
-                                                var Yt1 = (RotatedX(0, z, tx,
+                                                var Yt1 = (_f26ca_(0, z, tx,
                                                               ty) +
                                                           center2.Y) * zoom + center.Y;
-                                                var Xt2 = (RotatedX(1, z, tx,
+                                                var Xt2 = (_f26ca_(1, z, tx,
                                                               ty + 8 * sy) +
                                                           center2.X) * zoom + center.X;
-                                                var Yt2 = (RotatedX(0, z, tx,
+                                                var Yt2 = (_f26ca_(0, z, tx,
                                                               ty + 8 * sy) +
                                                           center2.Y) * zoom + center.Y;
                                                 if (engine_3d != null)
@@ -1187,25 +1187,25 @@ namespace GalriVia {
                                                     GraphProps.center;
                                                 var p = new PointF[4];
                                                 var tx1 = (left * xScale + xShift) * sx;
-                                                var Xt1 = (RotatedX(1, z, tx1, ty) +
+                                                var Xt1 = (_f26ca_(1, z, tx1, ty) +
                                                           center2.X) * zoom + center.X;
-                                                var Yt1 = (RotatedX(0, z, tx1, ty) +
+                                                var Yt1 = (_f26ca_(0, z, tx1, ty) +
                                                           center2.Y) * zoom + center.Y;
-                                                var Xt2 = (RotatedX(1, z, tx1,
+                                                var Xt2 = (_f26ca_(1, z, tx1,
                                                               ty + 8 * sy) +
                                                           center2.X) * zoom + center.X;
-                                                var Yt2 = (RotatedX(0, z, tx1,
+                                                var Yt2 = (_f26ca_(0, z, tx1,
                                                               ty + 8 * sy) +
                                                           center2.Y) * zoom + center.Y;
                                                 var tx2 = (right * xScale + xShift) * sx;
-                                                var Xt3 = (RotatedX(1, z, tx2, ty) +
+                                                var Xt3 = (_f26ca_(1, z, tx2, ty) +
                                                           center2.X) * zoom + center.X;
-                                                var Yt3 = (RotatedX(0, z, tx2, ty) +
+                                                var Yt3 = (_f26ca_(0, z, tx2, ty) +
                                                           center2.Y) * zoom + center.Y;
-                                                var Xt4 = (RotatedX(1, z, tx2,
+                                                var Xt4 = (_f26ca_(1, z, tx2,
                                                               ty + 8 * sy) +
                                                           center2.X) * zoom + center.X;
-                                                var Yt4 = (RotatedX(0, z, tx2,
+                                                var Yt4 = (_f26ca_(0, z, tx2,
                                                               ty + 8 * sy) +
                                                           center2.Y) * zoom + center.Y;
                                                 p[0] = new PointF((float)Xt1,
@@ -1217,7 +1217,7 @@ namespace GalriVia {
                                                 p[3] = new PointF((float)Xt3,
                                                     (float)Yt3);
                                                 if (engine_3d != null)
-                                                    engine_3d.AddPolygon(
+                                                    engine_3d._f2b92_(
                                                         SharedResources
                                                             .GetDefaultSolidBrush(
                                                                 Color.Black),
@@ -1238,19 +1238,19 @@ namespace GalriVia {
 
                     #region ELECTRIC_INST Voltmeter
 
-                    if (_sprog.MoName.StartsWith("ET.Sensor.Voltmeter")) {
+                    if (_f2633_.MoName.StartsWith("ET.Sensor.Voltmeter")) {
                         if (!is_screen || !valid_data) return;
                         // The accumulated value is shown only when both CUSTOM_CONVERSION and
                         // ACCUMULATED_VALUE contain a "T" in any case. Otherwise the converted
                         // value is shown.
                         bool enhanced_meaning =
-                            (GetPropertyValueByName("CUSTOM_CONVERSION") != null &&
-                             GetPropertyValueByName("CUSTOM_CONVERSION").ToUpper()
+                            (_f2adf_("CUSTOM_CONVERSION") != null &&
+                             _f2adf_("CUSTOM_CONVERSION").ToUpper()
                                  .Contains("T") &&
-                             GetPropertyValueByName("ACCUMULATED_VALUE") != null &&
-                             GetPropertyValueByName("ACCUMULATED_VALUE").ToUpper()
+                             _f2adf_("ACCUMULATED_VALUE") != null &&
+                             _f2adf_("ACCUMULATED_VALUE").ToUpper()
                                  .Contains("T"));
-                        if (_sprog._CheckProperty(
+                        if (_f2633_._f2a20_(
                             enhanced_meaning ? "vInt" : "vConv", out double pv)) {
                             string sValue;
                             // Values under 100 show two decimals, such as "12.35". Larger values
@@ -1261,7 +1261,7 @@ namespace GalriVia {
                             else
                                 sValue = string.Format(
                                     Math.Round(pv, 0).ToString());
-                            DrawText(g, engine_3d, zoom, dpi_scale,
+                            _f28e3_(g, engine_3d, zoom, dpi_scale,
                                 center, sValue, new PointD(0, -2));
                         }
                     }
@@ -1275,36 +1275,36 @@ namespace GalriVia {
                     if (DRAW_PIN_LABEL)
                         for (var i = 1; i <= 8; i++) {
                             var yLabel = -GraphProps.extent.Height / 2 + (GraphProps.extent.Height - 15) * i / 9;
-                            var labelI = _sprog._CheckPropertyStr(
+                            var labelI = _f2633_._f2a22_(
                                 "LabelIn" + (i - 1));
                             if (!string.IsNullOrEmpty(labelI)) {
                                 var color = Color.Black;
                                 // A label turns red when its pin is active and the data is valid.
-                                if (valid_data && _sprog._CheckProperty("in" + (i - 1))) 
+                                if (valid_data && _f2633_._f2a1f_("in" + (i - 1))) 
                                         color = Color.Red;
-                                DrawText(g, engine_3d, zoom, dpi_scale, center, labelI,
+                                _f28e3_(g, engine_3d, zoom, dpi_scale, center, labelI,
                                     new PointD(-GraphProps.extent.Width / 2 + 18, 24 + yLabel),
-                                    ComponentGraphics.HAlign.Left,
-                                    ComponentGraphics.VAlign.Center,
+                                    ComponentGraphics._f273a_.Left,
+                                    ComponentGraphics._f273b_.Center,
                                     Color.Transparent, color);
                             }
 
                             var labelO =
-                                _sprog._CheckPropertyStr(
+                                _f2633_._f2a22_(
                                     "LabelOut" + (i - 1));
                             if (!string.IsNullOrEmpty(labelO)) {
                                 var color = Color.Black;
-                                if (valid_data && _sprog._CheckProperty("out" + (i - 1)))
+                                if (valid_data && _f2633_._f2a1f_("out" + (i - 1)))
                                             color = Color.Red;
                                 
                                 // Output labels sit 6 units higher than input labels and align
                                 // right against the right edge.
-                                DrawText(g, engine_3d, zoom, dpi_scale,
+                                _f28e3_(g, engine_3d, zoom, dpi_scale,
                                     center, labelO, new PointD(
                                         GraphProps.extent.Width / 2 - 18,
                                         18 + yLabel),
-                                    ComponentGraphics.HAlign.Right,
-                                    ComponentGraphics.VAlign.Center,
+                                    ComponentGraphics._f273a_.Right,
+                                    ComponentGraphics._f273b_.Center,
                                     Color.Transparent, color);
                             }
                         }

@@ -8,7 +8,6 @@ using System.Data;
 using System.Globalization;
 using System.Windows.Forms;
 
-using static FTModel.FTParameters;
 
 namespace GalriVia
 {
@@ -21,13 +20,13 @@ namespace GalriVia
         /// and current on electric ones, and Hi/Lo on digital ones. Each kind is shown for every
         /// connector (All) or only where the connector's show flag is set (Individual).
         /// </summary>
-        public void paint_numbers(Graphics g, bgObj bgraph, double zoom, Point pt)
+        public void paint_numbers(Graphics g, _c14b_ bgraph, double zoom, Point pt)
         {
 
             NumberFormatInfo nfi = SharedResources.uic;
 
             #region Paint 'p' and 'q' values on hydraulic and pneumatic connectors
-            if (SharedResources.p_show != SimMode.No || SharedResources.q_show != SimMode.No)
+            if (SharedResources.p_show != FTCircuit.ShowMode.No || SharedResources.q_show != FTCircuit.ShowMode.No)
             {
                 // Text scale follows zoom below 1 but grows only half as fast above it, so labels
                 // don't swamp the drawing. For example, zoom 3 gives 1 + 2/2 = 2.
@@ -40,7 +39,7 @@ namespace GalriVia
                         // with or below its partner and within 48 units of it, it is skipped so
                         // the label appears only once.
                         if (c.connection != null && c.connection.Parameter != null
-                        && c.connection.component.objType != ObjectType.Ground)
+                        && c.connection.component._f26c6_ != ObjectType.Ground)
                             if (c.Center.Y >= c.connection.Center.Y && FTCompare.distanceOfLinePointFromPoint(c.Center, c.connection.Center) < 48) continue;
 
                         // The try/catch lets any failed lookup fall through to drawing rather than
@@ -49,9 +48,9 @@ namespace GalriVia
                     }
                     catch { }
 
-                    if (c.domain == cnDomain.Hydraulic || c.domain == cnDomain.Pneumatic)
+                    if (c._f1d68_ == _c297_.Hydraulic || c._f1d68_ == _c297_.Pneumatic)
                     {
-                        bool hydr = (c.domain == cnDomain.Hydraulic);
+                        bool hydr = (c._f1d68_ == _c297_.Hydraulic);
 
                         Color backColor = Color.FromArgb(192, Color.FromKnownColor(KnownColor.Window));
                         if (c.Parameter != null)
@@ -59,19 +58,19 @@ namespace GalriVia
                             // Labels are pushed away from the component centre: right-aligned on
                             // the right half, and top-aligned (so growing downward) on the lower
                             // half.
-                            ComponentGraphics.HAlign alx = c.Center.X > GraphProps.center.X ? ComponentGraphics.HAlign.Right : ComponentGraphics.HAlign.Left;
-                            ComponentGraphics.VAlign aly = c.Center.Y > GraphProps.center.Y ? ComponentGraphics.VAlign.Top : ComponentGraphics.VAlign.Bottom;
+                            ComponentGraphics._f273a_ alx = c.Center.X > GraphProps.center.X ? ComponentGraphics._f273a_.Right : ComponentGraphics._f273a_.Left;
+                            ComponentGraphics._f273b_ aly = c.Center.Y > GraphProps.center.Y ? ComponentGraphics._f273b_.Top : ComponentGraphics._f273b_.Bottom;
 
                             // Stacked labels are 12 units apart, stepping down below the centre
                             // and up above it. Dividing by zoom cancels the zoom applied when
                             // drawing, so the on-screen gap scales with oz only.
-                            double dist = oz * ((aly == ComponentGraphics.VAlign.Top) ? 12 : -12) / zoom;
+                            double dist = oz * ((aly == ComponentGraphics._f273b_.Top) ? 12 : -12) / zoom;
                             double y = c.Center.Y;
 
                             foreach (FTParameter p in c.Parameter)
                             {
                                 // Print pressure values
-                                if (SharedResources.p_show == SimMode.All || (SharedResources.p_show == SimMode.Individual && c.show_p))
+                                if (SharedResources.p_show == FTCircuit.ShowMode.All || (SharedResources.p_show == FTCircuit.ShowMode.Individual && c.show_p))
                                 if (p is FTParameterReal && p.name == "p")
                                 {
                                     double val = ((FTParameterReal)p).GetMoUnitValue();
@@ -85,7 +84,7 @@ namespace GalriVia
                                     string u = SharedResources.show_units ? " " + FTConvert.unit_to_string(SharedResources.p_unit) : "";
 
                                     PointD dblc = new PointD(c.Center.X, y);
-                                    PrintText(g, bgraph, zoom, 1.00,
+                                    _f28e3_(g, bgraph, zoom, 1.00,
                                     (8.0 * oz), pt, "p" + sval + u,
                                     dblc, alx, aly, backColor, Color.Black);
 
@@ -93,7 +92,7 @@ namespace GalriVia
                                 }
                                 
                                 // Print mass-/volume flow rate values
-                                if (SharedResources.q_show == SimMode.All || (SharedResources.q_show == SimMode.Individual && c.show_q))
+                                if (SharedResources.q_show == FTCircuit.ShowMode.All || (SharedResources.q_show == FTCircuit.ShowMode.Individual && c.show_q))
                                 if (p is FTParameterReal && p.name == (hydr ? "q" : "m_dot"))
                                 {
                                     var selUnit = (hydr) ? SharedResources.q_unit : SharedResources.m_dot_unit;
@@ -104,7 +103,7 @@ namespace GalriVia
 
                                     PointD dblc = new PointD(c.Center.X, y);
                                     string u = SharedResources.show_units ? " " + unit : "";
-                                    PrintText(g, bgraph, zoom, 1.00,
+                                    _f28e3_(g, bgraph, zoom, 1.00,
                                     (8.0 * oz), pt, "q" + sval + u,
                                     dblc, alx, aly, backColor, Color.Black);
 
@@ -118,7 +117,7 @@ namespace GalriVia
             #endregion
 
             #region Paint 'U' and 'I' values on electrical connectors
-            if (SharedResources.U_show != SimMode.No || SharedResources.I_show != SimMode.No)
+            if (SharedResources.U_show != FTCircuit.ShowMode.No || SharedResources.I_show != FTCircuit.ShowMode.No)
             {
                 double oz = (zoom < 1.0) ? zoom : 1.0 + (zoom - 1.0) / 2;
                 foreach (FTConnector c in this)
@@ -126,19 +125,19 @@ namespace GalriVia
                     try
                     {
                         if (c.connection != null && c.connection.Parameter != null
-                        && c.connection.component.objType != ObjectType.Ground)
+                        && c.connection.component._f26c6_ != ObjectType.Ground)
                             if (c.Center.Y >= c.connection.Center.Y && FTCompare.distanceOfLinePointFromPoint(c.Center, c.connection.Center) < 48) continue;
                     }
                     catch { }
 
-                    if (c.domain == cnDomain.Electric)
+                    if (c._f1d68_ == _c297_.Electric)
                     {
                         // A terminal's own connector carries no values, so its partner's values
                         // are read instead. The current is negated because it is measured from the
                         // partner's side.
                         FTConnector cn = c;
                         double i_factor = 1.0;
-                        if (objType == ObjectType.Terminal && c.connection != null)
+                        if (_f26c6_ == ObjectType.Terminal && c.connection != null)
                         {
                             cn = c.connection;
                             i_factor = -1.0;
@@ -146,16 +145,16 @@ namespace GalriVia
                         Color backColor = Color.FromArgb(192, Color.FromKnownColor(KnownColor.Window));
                         if (cn.Parameter != null)
                         {
-                            ComponentGraphics.HAlign alx = c.Center.X > GraphProps.center.X ? ComponentGraphics.HAlign.Right : ComponentGraphics.HAlign.Left;
-                            ComponentGraphics.VAlign aly = c.Center.Y > GraphProps.center.Y ? ComponentGraphics.VAlign.Top : ComponentGraphics.VAlign.Bottom;
+                            ComponentGraphics._f273a_ alx = c.Center.X > GraphProps.center.X ? ComponentGraphics._f273a_.Right : ComponentGraphics._f273a_.Left;
+                            ComponentGraphics._f273b_ aly = c.Center.Y > GraphProps.center.Y ? ComponentGraphics._f273b_.Top : ComponentGraphics._f273b_.Bottom;
 
-                            double dist = oz * ((aly == ComponentGraphics.VAlign.Top) ? 12 : -12) / zoom;
+                            double dist = oz * ((aly == ComponentGraphics._f273b_.Top) ? 12 : -12) / zoom;
                             double y = c.Center.Y;
 
                             foreach (FTParameter p in cn.Parameter)
                             {
                                 // Print voltage values
-                                if (SharedResources.U_show == SimMode.All || (SharedResources.U_show == SimMode.Individual && c.show_p))
+                                if (SharedResources.U_show == FTCircuit.ShowMode.All || (SharedResources.U_show == FTCircuit.ShowMode.Individual && c.show_p))
                                 if (p is FTParameterReal && p.name == "v")
                                 {
                                     string unit = FTConvert.GetVoltageUnitString(SharedResources.default_U_unit);
@@ -165,7 +164,7 @@ namespace GalriVia
                                     string u = SharedResources.show_units ? " " + unit : "";
 
                                     PointD dblc = new PointD(c.Center.X, y);
-                                    PrintText(g, bgraph, zoom, 1.00,
+                                    _f28e3_(g, bgraph, zoom, 1.00,
                                     (8.0 * oz), pt, "U" + sval + u,
                                     dblc, alx, aly, backColor, Color.Black);
 
@@ -173,7 +172,7 @@ namespace GalriVia
                                 }
                                 
                                 // Print current flow values
-                                if (SharedResources.I_show == SimMode.All || (SharedResources.I_show == SimMode.Individual && c.show_q))
+                                if (SharedResources.I_show == FTCircuit.ShowMode.All || (SharedResources.I_show == FTCircuit.ShowMode.Individual && c.show_q))
                                 if (p is FTParameterReal && p.name == "i")
                                 {
                                     string unit = FTConvert.GetCurrentUnitString(SharedResources.default_I_unit);
@@ -182,7 +181,7 @@ namespace GalriVia
 
                                     PointD dblc = new PointD(c.Center.X, y);
                                     string u = SharedResources.show_units ? " " + unit : "";
-                                    PrintText(g, bgraph, zoom, 1.00,
+                                    _f28e3_(g, bgraph, zoom, 1.00,
                                     (8.0 * oz), pt, "I" + sval + u,
                                     dblc, alx, aly, backColor, Color.Black);
 
@@ -196,7 +195,7 @@ namespace GalriVia
             #endregion
 
             #region Paint 'L' and 'H' values on digital connectors
-            if (SharedResources.D_show != SimMode.No)
+            if (SharedResources.D_show != FTCircuit.ShowMode.No)
             {
                 double oz = (zoom < 1.0) ? zoom : 1.0 + (zoom - 1.0) / 2;
                 foreach (FTConnector c in this)
@@ -204,20 +203,20 @@ namespace GalriVia
                     try
                     {
                         if (c.connection != null && c.connection.Parameter != null
-                        && c.connection.component.objType != ObjectType.Ground)
+                        && c.connection.component._f26c6_ != ObjectType.Ground)
                             if (c.Center.Y >= c.connection.Center.Y && FTCompare.distanceOfLinePointFromPoint(c.Center, c.connection.Center) < 48) continue;
                     }
                     catch { }
 
-                    if (c.domain == cnDomain.Digital)
+                    if (c._f1d68_ == _c297_.Digital)
                     {
                         FTConnector cn = c;
-                        if (objType == ObjectType.Terminal && c.connection != null) cn = c.connection;
+                        if (_f26c6_ == ObjectType.Terminal && c.connection != null) cn = c.connection;
                         Color backColor = Color.FromArgb(192, Color.FromKnownColor(KnownColor.Window));
                         if (cn.Parameter != null)
                         {
-                            ComponentGraphics.HAlign alx = c.Center.X > GraphProps.center.X ? ComponentGraphics.HAlign.Right : ComponentGraphics.HAlign.Left;
-                            ComponentGraphics.VAlign aly = c.Center.Y > GraphProps.center.Y ? ComponentGraphics.VAlign.Top : ComponentGraphics.VAlign.Bottom;
+                            ComponentGraphics._f273a_ alx = c.Center.X > GraphProps.center.X ? ComponentGraphics._f273a_.Right : ComponentGraphics._f273a_.Left;
+                            ComponentGraphics._f273b_ aly = c.Center.Y > GraphProps.center.Y ? ComponentGraphics._f273b_.Top : ComponentGraphics._f273b_.Bottom;
 
                             // Only one digital state is shown per connector, so y is never
                             // advanced.
@@ -225,13 +224,13 @@ namespace GalriVia
 
                             foreach (FTParameter p in cn.Parameter)
                             {
-                                if (SharedResources.D_show == SimMode.All || (SharedResources.D_show == SimMode.Individual && c.show_p))
+                                if (SharedResources.D_show == FTCircuit.ShowMode.All || (SharedResources.D_show == FTCircuit.ShowMode.Individual && c.show_p))
                                 if (p is FTParameterBottom && p.name == "Value")
                                 {
                                     string unit = ((FTParameterBottom)p).GetState() ? "Hi" : "Lo";
 
                                     PointD dblc = new PointD(c.Center.X, y);
-                                    PrintText(g, bgraph, zoom, 1.00,
+                                    _f28e3_(g, bgraph, zoom, 1.00,
                                     (8.0 * oz), pt, unit,
                                     dblc, alx, aly, backColor, Color.Black);
                                 }
@@ -283,74 +282,74 @@ namespace GalriVia
         /// precedence over DDE, and the device port/module view is used only when neither is set.
         /// Each name falls back to its "1"-suffixed variant and then to a fixed word.
         /// </summary>
-        private void PrintAttribute(Graphics g, bgObj bgraph, double zoom, double font_size, PointD p1, PointD p2, Point pt)
+        private void PrintAttribute(Graphics g, _c14b_ bgraph, double zoom, double font_size, PointD p1, PointD p2, Point pt)
         {
             try
             {
-                if (_f2633_.GetBoolValue("OPCMode"))
+                if (_f2633_._f2a1f_("OPCMode"))
                 {
-                    string opc_server = _f2633_.GetStringValue("OPC_SERVER");
-                    if (string.IsNullOrEmpty(opc_server)) opc_server = _f2633_.GetStringValue("OPC_SERVER1");
+                    string opc_server = _f2633_._f2a22_("OPC_SERVER");
+                    if (string.IsNullOrEmpty(opc_server)) opc_server = _f2633_._f2a22_("OPC_SERVER1");
                     if (string.IsNullOrEmpty(opc_server)) opc_server = "OPC";
-                    PrintText(g, bgraph, zoom, font_size, 8.0 * zoom, pt, opc_server, p1,
-                    ComponentGraphics.HAlign.Center, ComponentGraphics.VAlign.Center,
+                    _f28e3_(g, bgraph, zoom, font_size, 8.0 * zoom, pt, opc_server, p1,
+                    ComponentGraphics._f273a_.Center, ComponentGraphics._f273b_.Center,
                     Color.Transparent, Color.Black, false, false, false);
-                    string opc_item = _f2633_.GetStringValue("OPC_ITEM");
-                    if (string.IsNullOrEmpty(opc_item)) opc_item = _f2633_.GetStringValue("OPC_ITEM1");
+                    string opc_item = _f2633_._f2a22_("OPC_ITEM");
+                    if (string.IsNullOrEmpty(opc_item)) opc_item = _f2633_._f2a22_("OPC_ITEM1");
                     if (!string.IsNullOrEmpty(opc_item))
-                        PrintText(g, bgraph, zoom, font_size, 8.0 * zoom, pt, opc_item, p2,
-                        ComponentGraphics.HAlign.Center, ComponentGraphics.VAlign.Center,
+                        _f28e3_(g, bgraph, zoom, font_size, 8.0 * zoom, pt, opc_item, p2,
+                        ComponentGraphics._f273a_.Center, ComponentGraphics._f273b_.Center,
                         Color.Transparent, Color.Black, false, false, false);
                 }
                 else
-	            if (_f2633_.GetBoolValue("DDEMode"))
+	            if (_f2633_._f2a1f_("DDEMode"))
                 {
-                    string dde_topic = _f2633_.GetStringValue("DDE_TOPIC");
-                    if (string.IsNullOrEmpty(dde_topic)) dde_topic = _f2633_.GetStringValue("DDE_TOPIC1");
+                    string dde_topic = _f2633_._f2a22_("DDE_TOPIC");
+                    if (string.IsNullOrEmpty(dde_topic)) dde_topic = _f2633_._f2a22_("DDE_TOPIC1");
                     if (string.IsNullOrEmpty(dde_topic)) dde_topic = "DDE";
                     // A global DDE prefix, when set, is joined to the topic with "::".
                     if (!string.IsNullOrEmpty(SharedResources.dde_prefix)) dde_topic = SharedResources.dde_prefix + "::" + dde_topic;
-                    PrintText(g, bgraph, zoom, font_size, 8.0 * zoom, pt, dde_topic, p1,
-                    ComponentGraphics.HAlign.Center, ComponentGraphics.VAlign.Center,
+                    _f28e3_(g, bgraph, zoom, font_size, 8.0 * zoom, pt, dde_topic, p1,
+                    ComponentGraphics._f273a_.Center, ComponentGraphics._f273b_.Center,
                     Color.Transparent, Color.Black, false, false, false);
-                    string dde_name = _f2633_.GetStringValue("DDE_NAME");
-                    if (string.IsNullOrEmpty(dde_name)) dde_name = _f2633_.GetStringValue("DDE_NAME1");
+                    string dde_name = _f2633_._f2a22_("DDE_NAME");
+                    if (string.IsNullOrEmpty(dde_name)) dde_name = _f2633_._f2a22_("DDE_NAME1");
                     if (!string.IsNullOrEmpty(dde_name))
-                        PrintText(g, bgraph, zoom, font_size, 8.0 * zoom, pt, dde_name, p2,
-                        ComponentGraphics.HAlign.Center, ComponentGraphics.VAlign.Center,
+                        _f28e3_(g, bgraph, zoom, font_size, 8.0 * zoom, pt, dde_name, p2,
+                        ComponentGraphics._f273a_.Center, ComponentGraphics._f273b_.Center,
                         Color.Transparent, Color.Black, false, false, false);
                 }
                 else
                 {
                     Int32 port, auto;
-                    if (_f2633_.GetIntValue("EZP_COM", out port) && _f2633_.GetIntValue("EZP_COM_AUTO", out auto))
+                    if (_f2633_._f2a21_("EZP_COM", out port) && _f2633_._f2a21_("EZP_COM_AUTO", out auto))
                     {
                         // Numbers below 256 are shown as COM ports, others as devices. A port
                         // below 1 means automatic selection, so the auto-detected number is shown,
                         // or just "Auto" when it is 0 or less.
                         string s = (port < 256 ? "COM " : "DEV ") + port.ToString();
                         if (port < 1) s = (auto > 0 ? ((auto < 256 ? "COM " : "DEV ") + auto.ToString() + " (Auto)") : "Auto");
-                        PrintText(g, bgraph, zoom, font_size, 8.0 * zoom, pt, s, p1,
-                        ComponentGraphics.HAlign.Center, ComponentGraphics.VAlign.Center,
+                        _f28e3_(g, bgraph, zoom, font_size, 8.0 * zoom, pt, s, p1,
+                        ComponentGraphics._f273a_.Center, ComponentGraphics._f273b_.Center,
                         Color.Transparent, Color.Black, false, false, false);
                     }
 
                     Int32 mod;
-                    if (_f2633_.GetIntValue("EZP_MOD", out mod))
+                    if (_f2633_._f2a21_("EZP_MOD", out mod))
                     {
                         // Module and port indices are stored zero-based and shown one-based. A
                         // missing EZP_BYTE marks the channel as analog.
                         mod++;
                         string s = "Module " + mod.ToString();
                         Int32 bit;
-                        if (_f2633_.GetIntValue("EZP_BYTE", out bit))
+                        if (_f2633_._f2a21_("EZP_BYTE", out bit))
                         {
                             bit++;
                             s += "  -  Port " + bit.ToString();
                         }
                         else s += "  -  Analog";
-                        PrintText(g, bgraph, zoom, font_size, 8.0 * zoom, pt, s, p2,
-                        ComponentGraphics.HAlign.Center, ComponentGraphics.VAlign.Center,
+                        _f28e3_(g, bgraph, zoom, font_size, 8.0 * zoom, pt, s, p2,
+                        ComponentGraphics._f273a_.Center, ComponentGraphics._f273b_.Center,
                         Color.Transparent, Color.Black, false, false, false);
                     }
                 }
@@ -365,10 +364,10 @@ namespace GalriVia
         /// </summary>
         private SolidBrush ValueBrush()
         {
-            bool conn = _f2633_.GetBoolValue("connected");
+            bool conn = _f2633_._f2a1f_("connected");
             Color col = Color.Red;
             Int32 val;
-            if (_f2633_.GetIntValue(conn ? "connected_col" : "disconnected_col", out val)) 
+            if (_f2633_._f2a21_(conn ? "connected_col" : "disconnected_col", out val)) 
                 col = Color.FromArgb((int)(val & 0x000000FF), (int)((val & 0x0000FF00) >> 8), (int)((val & 0x00FF0000) >> 16));
             return new SolidBrush(col);
         }
@@ -385,9 +384,9 @@ namespace GalriVia
             PointF[] pp = new PointF[4];
             try
             {
-                double xi = 6.0 * GraphProps.unique_x;
-                double xo = 12.0 * amplitude * GraphProps.unique_x - xi;
-                double yi = 6.0 * GraphProps.unique_y;
+                double xi = 6.0 * GraphProps._f0_;
+                double xo = 12.0 * amplitude * GraphProps._f0_ - xi;
+                double yi = 6.0 * GraphProps._f1_;
 
                 yi *= zoom * font_size;
                 xi *= zoom * font_size;
@@ -403,31 +402,31 @@ namespace GalriVia
                 // -63, and bit 4 gives 9.
                 double c = 18 * bit - 72 + 9;
 
-                c *= font_size * GraphProps.unique_x * zoom;
+                c *= font_size * GraphProps._f0_ * zoom;
 
                 // The signed layout shifts by half a step and starts the box at the bit position
                 // instead of 6 units to its left.
                 if (pos_neg)
                 {
-                    c = (18 * bit - 72 + 18) * font_size * GraphProps.unique_x * zoom;
-                    xo = 12.0 * amplitude * GraphProps.unique_x - 15.0 * GraphProps.unique_x;
+                    c = (18 * bit - 72 + 18) * font_size * GraphProps._f0_ * zoom;
+                    xo = 12.0 * amplitude * GraphProps._f0_ - 15.0 * GraphProps._f0_;
                 }
 
                 double f = 15.0 * y_factor * font_size;
-                f *= GraphProps.unique_y * zoom;
+                f *= GraphProps._f1_ * zoom;
 
                 if (pos_neg)
                 {
-                    cpts[0].Offset(PointRotate(this.GraphProps.rotation, new PointD(c, yi + f)));
-                    cpts[1].Offset(PointRotate(this.GraphProps.rotation, new PointD(c, (-yi) + f)));
+                    cpts[0].Offset(_f26cc_(this.GraphProps.rotation, new PointD(c, yi + f)));
+                    cpts[1].Offset(_f26cc_(this.GraphProps.rotation, new PointD(c, (-yi) + f)));
                 }
                 else
                 {
-                    cpts[0].Offset(PointRotate(this.GraphProps.rotation, new PointD(-xi + c, yi + f)));
-                    cpts[1].Offset(PointRotate(this.GraphProps.rotation, new PointD(-xi + c, (-yi) + f)));
+                    cpts[0].Offset(_f26cc_(this.GraphProps.rotation, new PointD(-xi + c, yi + f)));
+                    cpts[1].Offset(_f26cc_(this.GraphProps.rotation, new PointD(-xi + c, (-yi) + f)));
                 }
-                cpts[2].Offset(PointRotate(this.GraphProps.rotation, new PointD(xo + c, (-yi) + f)));
-                cpts[3].Offset(PointRotate(this.GraphProps.rotation, new PointD(xo + c, yi + f)));
+                cpts[2].Offset(_f26cc_(this.GraphProps.rotation, new PointD(xo + c, (-yi) + f)));
+                cpts[3].Offset(_f26cc_(this.GraphProps.rotation, new PointD(xo + c, yi + f)));
 
                 pp[0] = cpts[0].ToFloat();
                 pp[1] = cpts[1].ToFloat();
@@ -457,9 +456,9 @@ namespace GalriVia
                 double l = xh / (dim2 + 1);
                 double xs2 = Math.Round(xw / 3.7);
 
-                double xi = (l / 3.0 + 2.0) * GraphProps.unique_x;
-                double xo = (l / 3.0 + 2.0) * 2.0 * amplitude * GraphProps.unique_x - xi;
-                double yi = l / 3.0 * GraphProps.unique_y;
+                double xi = (l / 3.0 + 2.0) * GraphProps._f0_;
+                double xo = (l / 3.0 + 2.0) * 2.0 * amplitude * GraphProps._f0_ - xi;
+                double yi = l / 3.0 * GraphProps._f1_;
 
                 yi *= zoom * font_size;
                 xi *= zoom * font_size;
@@ -472,15 +471,15 @@ namespace GalriVia
                 cpts[0] = cpts[1] = cpts[2] = cpts[3] = cpoint;
 
                 double c = l * bit - (double)(dim2 * l / 2) + l;
-                c *= font_size * GraphProps.unique_x * zoom;
+                c *= font_size * GraphProps._f0_ * zoom;
 
                 double f = xs2 * y_factor * font_size;
-                f *= GraphProps.unique_y * zoom;
+                f *= GraphProps._f1_ * zoom;
 
-                cpts[0].Offset(PointRotate(this.GraphProps.rotation, new PointD(-xi + c, yi + f)));
-                cpts[1].Offset(PointRotate(this.GraphProps.rotation, new PointD(-xi + c, (-yi) + f)));
-                cpts[2].Offset(PointRotate(this.GraphProps.rotation, new PointD(xo + c, (-yi) + f)));
-                cpts[3].Offset(PointRotate(this.GraphProps.rotation, new PointD(xo + c, yi + f)));
+                cpts[0].Offset(_f26cc_(this.GraphProps.rotation, new PointD(-xi + c, yi + f)));
+                cpts[1].Offset(_f26cc_(this.GraphProps.rotation, new PointD(-xi + c, (-yi) + f)));
+                cpts[2].Offset(_f26cc_(this.GraphProps.rotation, new PointD(xo + c, (-yi) + f)));
+                cpts[3].Offset(_f26cc_(this.GraphProps.rotation, new PointD(xo + c, yi + f)));
 
                 pp[0] = cpts[0].ToFloat();
                 pp[1] = cpts[1].ToFloat();
@@ -504,9 +503,9 @@ namespace GalriVia
             try
             {
 
-                double xi = 6.0 * GraphProps.unique_x;
-                double xo = 12.0 * GraphProps.unique_x - xi;
-                double yi = 6.0 * GraphProps.unique_y;
+                double xi = 6.0 * GraphProps._f0_;
+                double xo = 12.0 * GraphProps._f0_ - xi;
+                double yi = 6.0 * GraphProps._f1_;
 
                 yi *= zoom * font_size;
                 xi *= zoom * font_size;
@@ -517,12 +516,12 @@ namespace GalriVia
 
                 PointD pt = cpoint;
 
-                double c = 34.0 * no * font_size * GraphProps.unique_x * zoom;
+                double c = 34.0 * no * font_size * GraphProps._f0_ * zoom;
 
                 double f = 32 * bit - dim2 * 18 + 44;
-                f *= font_size * GraphProps.unique_y * zoom;
+                f *= font_size * GraphProps._f1_ * zoom;
 
-                pt.Offset(PointRotate(this.GraphProps.rotation, new PointD(c, f)));
+                pt.Offset(_f26cc_(this.GraphProps.rotation, new PointD(c, f)));
 
                 p = pt.ToFloat();
             }
@@ -561,8 +560,8 @@ namespace GalriVia
         /// unique_x/unique_y, then rotates about that centre. The line goes to bgraph when present,
         /// otherwise straight to g.
         /// </summary>
-        private void DrawLine(
-		    Graphics g, bgObj bgraph, double zoom, Point pt, 
+        private void _f2945_(
+		    Graphics g, _c14b_ bgraph, double zoom, Point pt, 
     	    Pen pen,
 		    double x1, double y1, double x2, double y2)
         {
@@ -572,8 +571,8 @@ namespace GalriVia
                 double dx = GraphProps.center.X * zoom;
                 double dy = GraphProps.center.Y * zoom;
 
-                double zx = GraphProps.unique_x;
-                double zy = GraphProps.unique_y;
+                double zx = GraphProps._f0_;
+                double zy = GraphProps._f1_;
                 double itx = pt.X;
                 double ity = pt.Y;
 
@@ -597,7 +596,7 @@ namespace GalriVia
         /// Lines are drawn only when bgraph is present.
         /// </summary>
         private Point[] DrawPointList(
-            Graphics g, bgObj bgraph, double zoom, Point pt, 
+            Graphics g, _c14b_ bgraph, double zoom, Point pt, 
             Pen pen, List<PointF> points, Point[] buffer)
         {
             try
@@ -622,7 +621,7 @@ namespace GalriVia
                     buffer[j++] = p.ToInt();
                 }
 
-                if (bgraph != null) bgraph.AddLines(pen, buffer);
+                if (bgraph != null) bgraph._f2b86_(pen, buffer);
             }
             catch { }
 
@@ -765,7 +764,7 @@ namespace GalriVia
         /// (dark grey into bgraph, light grey on g). dp_pt is a shared list that is cleared and
         /// refilled on every call.
         /// </summary>
-        private void DrawPolyline(Graphics g, bgObj bgraph, double zoom, double draw_offset,
+        private void DrawPolyline(Graphics g, _c14b_ bgraph, double zoom, double draw_offset,
         List<RectangleD> barriers, Point pt, Pen pen, List<PointD> pd)
         {
             try
@@ -779,8 +778,8 @@ namespace GalriVia
                 double dx = GraphProps.center.X * zoom;
                 double dy = GraphProps.center.Y * zoom;
 
-                double zx = GraphProps.unique_x;
-                double zy = GraphProps.unique_y;
+                double zx = GraphProps._f0_;
+                double zy = GraphProps._f1_;
 
                 double itx = pt.X;
                 double ity = pt.Y;
@@ -824,7 +823,7 @@ namespace GalriVia
                 if (lp.Count > 1)
                 {
                     Point[] cpline = lp.ToArray();
-                    if (bgraph != null) bgraph.AddLines(pen, cpline);
+                    if (bgraph != null) bgraph._f2b86_(pen, cpline);
                     else g.DrawLines(pen, cpline);
 
                     foreach (RectangleD p in barriers)
@@ -836,13 +835,13 @@ namespace GalriVia
                         RectangleD brect = new RectangleD(p1.X, p1.Y, p2.X - p1.X + 1.0, p2.Y - p1.Y + 1.0);
                         if (FTCompare.IsZero(rad))
                         {
-                            if (bgraph != null) bgraph.AddRectangle(SharedResources.GetSolidBrush(Color.DarkGray), brect.ToRectangle());
+                            if (bgraph != null) bgraph._f2b8e_(SharedResources.GetSolidBrush(Color.DarkGray), brect.ToRectangle());
                             else g.FillRectangle(SharedResources.GetSolidBrush(Color.LightGray), brect.ToRectangle());
                         }
                         else
                         {
                             Point[] points = FTObject.PointRotate(brect.ToRectangle(), pcenter, rad);
-                            if (bgraph != null) bgraph.AddPolyg(SharedResources.GetSolidBrush(Color.DarkGray), points);
+                            if (bgraph != null) bgraph._f2b92_(SharedResources.GetSolidBrush(Color.DarkGray), points);
                             else g.FillPolygon(SharedResources.GetSolidBrush(Color.LightGray), points);
                         }
                     }
@@ -856,7 +855,7 @@ namespace GalriVia
         /// lying on the line through the last two points, replaces the last point instead. Vertical
         /// last segments are never merged by slope.
         /// </summary>
-        private void AddFilteredPoint(List<PointD> list, PointD p)
+        private void _f2951_(List<PointD> list, PointD p)
         {
             int c = list.Count;
             if (c < 1) { list.Add(p); return; }

@@ -31,12 +31,12 @@ namespace GalriVia
         /// <summary>
         /// Only the count resets; the native block and its capacity are kept for reuse.
         /// </summary>
-        private void CLEAR()
+        private void _f2959_()
         {
             _f2956_ = 0;
         }
 
-        unsafe private void ADD_PT(double x, double y)
+        unsafe private void _f295a_(double x, double y)
         {
             MEM_ALLOC();
 

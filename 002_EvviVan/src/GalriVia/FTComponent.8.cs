@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Globalization;
-using System.Windows;
 using System.Windows.Forms;
 using System.Linq;
 

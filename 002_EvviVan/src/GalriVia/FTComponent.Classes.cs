@@ -8,7 +8,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using GalriVia;
 
-using TBN20;
 
 namespace GalriVia
 {

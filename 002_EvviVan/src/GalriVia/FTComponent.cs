@@ -794,7 +794,7 @@ namespace GalriVia
                     y_pos + label_offset + h / 5.0),
                     font, FontStyle.Regular, 8.0,
                     _f278c_, ADJUSTMENTTYPE.ADJ_CENTER, 0.0,
-                    Color.Black, Color.Transparent, label);
+                    Color.Black, Color.Transparent, new string[] { label });
                 point_list.Add(backlit);
 
                 if (_f5b5_) {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Collections.Generic;
-using BitMiracle.LibTiff.Classic;
 
 namespace GalriVia
 {

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Management;
 using System.Security.Policy;
 using System.Windows.Forms;
 

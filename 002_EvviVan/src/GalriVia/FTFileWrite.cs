@@ -8,7 +8,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.IO.Compression;
 using System.Drawing;
-using System.Management;
 using System.ComponentModel;
 using System.Security.Cryptography;
 using System.Data.Common;

@@ -9,8 +9,8 @@ namespace GalriVia
 	public class FTTreeNode : System.Collections.IEnumerable
 	{
 		public long ID;
-		public List<FTComponent.ComponentAttribute> attributes;
-		public List<FTTreeNode> nodes;
+		public List<FTComponent.ComponentAttribute> _f2ae9_;
+		public List<FTTreeNode> _f3262_;
 		public FTTreeNode Parent;
 		public List<FTCircuit> Circuits;
 		public CircuitCollection AllCircuits;
@@ -21,15 +21,15 @@ namespace GalriVia
 		public string unplaced_name;
 		public string file_name;
 		public Rectangle draw_rect;
-		public string language;
-		public string labels_font_name;
-		public string labels_font_size;
-		public FTUnitLength length_unit;
-		public bool inherit_node_distance;
-		public string docref_title;
-		public string docref_subject;
-		public string relative_master_path;
-		public bool IsDataFolderNode
+		public string _f1112_;
+		public string _f1114_;
+		public string _f1113_;
+		public FTUnitLength _f2131_;
+		public bool _f2132_;
+		public string _f668_;
+		public string _f669_;
+		public string _f110e_;
+		public bool _f3264_
 		{
 			get
 			{
@@ -42,7 +42,7 @@ namespace GalriVia
 			{
 				// The data folder always shows its fixed text, whatever description was set. An
 				// empty or null description also falls back to the node text.
-				if (this.IsDataFolderNode || string.IsNullOrEmpty(this.description_value))
+				if (this._f3264_ || string.IsNullOrEmpty(this.description_value))
 					return this.text;
 				// Surrounding tab characters are stripped on read only; the stored value keeps
 				// them.
@@ -82,7 +82,7 @@ namespace GalriVia
 		{
 			get
 			{
-				return string.IsNullOrEmpty(this.language);
+				return string.IsNullOrEmpty(this._f1112_);
 			}
 		}
 		public FTTreeNode Clone(bool new_id)
@@ -102,12 +102,12 @@ namespace GalriVia
 					// Each circuit is rebuilt from a clone of its content. The per-circuit
 					// settings below are copied one by one onto the new circuit so it matches its
 					// source.
-					var new_circ = new FTCircuit(c.Options, c.Clone(true, new_id, true));
+					var new_circ = new FTCircuit(c._f809_, c.Clone(true, new_id, true));
 					new_circ.description = c.description;
 					new_circ.file_name = c.file_name;
-					new_circ.language = c.language;
-					new_circ.length_unit = c.length_unit;
-					new_circ.node_distance = c.node_distance;
+					new_circ._f1112_ = c._f1112_;
+					new_circ._f2131_ = c._f2131_;
+					new_circ._f1ddc_ = c._f1ddc_;
 					new_circ.read_only = c.read_only;
 					new_circ.hidden = c.hidden;
 					new_circ.needed = c.needed;
@@ -115,35 +115,35 @@ namespace GalriVia
 					res.Circuits.Add(new_circ);
 				}
 			}
-			if (this.nodes != null)
+			if (this._f3262_ != null)
 			{
-				res.nodes = new List<FTTreeNode>(this.nodes.Count);
-				foreach (var node in this.nodes)
+				res._f3262_ = new List<FTTreeNode>(this._f3262_.Count);
+				foreach (var node in this._f3262_)
 				{
 					// Child nodes are cloned recursively. Their Parent still points at the
 					// original child's parent, not at the new copy, because Parent comes from the
 					// memberwise copy.
 					var new_node = node.Clone(new_id);
-					res.nodes.Add(new_node);
+					res._f3262_.Add(new_node);
 				}
 			}
 			// The clone keeps the source ID, and AllCircuits still wraps the source node, so its
 			// Count reports the source tree's circuits.
 			return res;
 		}
-		public FTTreeNode GetRoot
+		public FTTreeNode _f3267_
 		{
 			get
 			{
 				// Walks Parent links up to the node whose Parent is null. A cycle in Parent links
 				// would recurse without end.
 				if (this.Parent != null)
-					return this.Parent.GetRoot;
+					return this.Parent._f3267_;
 				else
 					return this;
 			}
 		}
-		public void AssumeThisTreeNodeAsTheRootAndUpdateViews(FTProject prj)
+		public void _f3268_(FTProject prj)
 		{
 			// A null result leaves the description as it is. Child nodes are still visited.
 			var tuple = SharedResources.GetFormAndRootTreeNode(this, prj);
@@ -164,10 +164,10 @@ namespace GalriVia
 				{
 				}
 			}
-			if (this.nodes != null)
+			if (this._f3262_ != null)
 			{
-				foreach (var node in this.nodes)
-					node.AssumeThisTreeNodeAsTheRootAndUpdateViews(prj);
+				foreach (var node in this._f3262_)
+					node._f3268_(prj);
 			}
 		}
 		public bool tvr_collapsed = true;
@@ -180,16 +180,20 @@ namespace GalriVia
 		public AllowedModifications.Terminal allowed_modifications_terminal = SharedResources.allowed_modifications_terminal.Clone();
 		public AllowedModifications.TerminalStrip allowed_modifications_terminal_strip = SharedResources.allowed_modifications_terminal_strip.Clone();
 		public AllowedModifications.Cable allowed_modifications_cable = SharedResources.allowed_modifications_cable.Clone();
-		public double node_distance = 1.0;
-		public string docref_comment = "";
-		public bool relative_master_enabled = FTConst.DefaultRelativeMasterEnabled;
-		public DesignationFormat designation_format = new DesignationFormat();
-		public ExtendedFormat extended_format = new ExtendedFormat();
+		public double _f1ddc_ = 1.0;
+		public string _f66a_ = "";
+		public bool _f110f_ = FTConst.DefaultRelativeMasterEnabled;
+		public DesignationFormat _f203c_ = new DesignationFormat();
+		public _c122_ _f2125_ = new _c122_();
+		public _c1d4_._c1d5_ _f202e_ = new _c1d4_._c1d5_();
+		public _c1d4_._c1d6_ _f202f_ = new _c1d4_._c1d6_();
+		public _c1d4_._c1d7_ _f2030_ = new _c1d4_._c1d7_();
+		public _c1d4_._c1d8_ _f2031_ = new _c1d4_._c1d8_();
 		public FTTreeNode(FTTreeNode parent)
 		{
 			// Every new node draws a fresh ID. FindNodeByID and the link list rely on these IDs
 			// being distinct within a tree.
-			this.ID = SharedResources.NewID;
+			this.ID = SharedResources._f25c1_;
 			this.Parent = parent;
 			// AllCircuits counts by enumerating this node, so it always reflects the current
 			// subtree and never needs refreshing.
@@ -204,15 +208,15 @@ namespace GalriVia
 		/// this node does not already define. Tokens beginning with "%" are left out. Existing
 		/// attributes are never removed or changed.
 		/// </summary>
-		public void RebuildInheritedAttributes(FTCircuit.ComponentList<FTComponent> frame_comps)
+		public void _f218a_(FTCircuit._cee_<FTComponent> frame_comps)
 		{
 			try
 			{
 				//remember own attribute names
 				var own_attrib_names = new System.Collections.Generic.Dictionary<string, bool>();
-				if (this.attributes != null)
+				if (this._f2ae9_ != null)
 				{
-					foreach (var attrib in this.attributes)
+					foreach (var attrib in this._f2ae9_)
 						if (!own_attrib_names.ContainsKey(attrib.name))
 							own_attrib_names.Add(attrib.name, true);
 				}
@@ -222,9 +226,9 @@ namespace GalriVia
 							if (!own_attrib_names.ContainsKey(token))
 								if (!token.StartsWith("%"))
 								{
-									if (this.attributes == null)
-										this.attributes = new List<FTComponent.ComponentAttribute>();
-									this.attributes.Add(new FTComponent.ComponentAttribute(token, "", ""));
+									if (this._f2ae9_ == null)
+										this._f2ae9_ = new List<FTComponent.ComponentAttribute>();
+									this._f2ae9_.Add(new FTComponent.ComponentAttribute(token, "", ""));
 								}
 			}
 			catch
@@ -238,9 +242,9 @@ namespace GalriVia
 		public void AddToCircLinkList(Hashtable list)
 		{
 			list[this.ID] = this;
-			if (this.attributes != null)
+			if (this._f2ae9_ != null)
 			{
-				foreach (FTComponent.ComponentAttribute c in this.attributes)
+				foreach (FTComponent.ComponentAttribute c in this._f2ae9_)
 					c.AddToCircLinkList(list, this);
 			}
 			if (this.Circuits != null)
@@ -248,9 +252,9 @@ namespace GalriVia
 				foreach (var circ in this.Circuits)
 					circ.AddToCircLinkList(list);
 			}
-			if (this.nodes != null)
+			if (this._f3262_ != null)
 			{
-				foreach (var node in this.nodes)
+				foreach (var node in this._f3262_)
 					node.AddToCircLinkList(list);
 			}
 		}
@@ -306,17 +310,17 @@ namespace GalriVia
 		/// <summary>
 		/// Depth-first search in child order. Any exception ends the search with null.
 		/// </summary>
-		public FTTreeNode FindNodeByID(long id)
+		public FTTreeNode _f326d_(long id)
 		{
 			try
 			{
 				if (this.ID == id)
 					return this;
-				if (this.nodes != null)
+				if (this._f3262_ != null)
 				{
-					foreach (var node in this.nodes)
+					foreach (var node in this._f3262_)
 					{
-						var x = node.FindNodeByID(id);
+						var x = node._f326d_(id);
 						if (x != null)
 							return x;
 					}
@@ -340,9 +344,9 @@ namespace GalriVia
 					if (this.Circuits.Contains(circ))
 						return this;
 				}
-				if (this.nodes != null)
+				if (this._f3262_ != null)
 				{
-					foreach (var node in this.nodes)
+					foreach (var node in this._f3262_)
 					{
 						var x = node.FindNodeByCirc(circ);
 						if (x != null)
@@ -361,7 +365,7 @@ namespace GalriVia
 		/// name_path + ".B.X". The out flag tells the caller whether ref_circ lies anywhere below,
 		/// so the caller can also add short unqualified keys.
 		/// </summary>
-		public FTProject.CircuitTree GetCircuitReferences(FTCircuit ref_circ, FTProject prj, string name_path, FTObject.circ_refs references, out bool includes_ref_circ, bool incl_components, bool incl_terminals, bool incl_cables, bool incl_direct_attribs, bool add_attrib_links, bool add_labels, bool hierarchial_component_view)
+		public FTProject.CircuitTree GetCircuitReferences(FTCircuit ref_circ, FTProject prj, string name_path, FTObject._c127_ references, out bool includes_ref_circ, bool incl_components, bool incl_terminals, bool incl_cables, bool incl_direct_attribs, bool add_attrib_links, bool add_labels, bool hierarchial_component_view)
 		{
 			// The lock is taken on the reference circuit, so concurrent builds for the same
 			// reference circuit run one at a time.
@@ -370,15 +374,15 @@ namespace GalriVia
 				includes_ref_circ = false;
 				// The node text is the default name. A non-empty description replaces it in the
 				// next step.
-				var circ_tree = new FTProject.CircuitTree(this.text, 0, null, this.GetLanguage());
+				var circ_tree = new FTProject.CircuitTree(this.text, 0, null, this._f3286_());
 				if (!string.IsNullOrEmpty(this.description))
 					circ_tree.name = this.description;
 				var own_attribs = new Hashtable();
 				var own_inherited_attribs = new Hashtable();
 				var tmp_inherited_attribs = new Hashtable();
-				if (incl_direct_attribs && this.attributes != null)
+				if (incl_direct_attribs && this._f2ae9_ != null)
 				{
-					foreach (var attrib in this.attributes)
+					foreach (var attrib in this._f2ae9_)
 					{
 						// Own attributes are reported with their own value. Inherited copies are
 						// kept aside so they can be refreshed from the parent below.
@@ -387,9 +391,9 @@ namespace GalriVia
 							if (!own_attribs.ContainsKey(attrib.name))
 								own_attribs.Add(attrib.name, attrib);
 							circ_tree.Attributes.Add(attrib);
-							references.Add(name_path + "." + attrib.name, new FTObject.circ_reference(attrib.ID, attrib.value));
+							references.Add(name_path + "." + attrib.name, new FTObject._c126_(attrib.ID, attrib.value));
 							if (includes_ref_circ) //include references to parent circuit too!
-								references.Add(attrib.name, new FTObject.circ_reference(attrib.ID, attrib.value));
+								references.Add(attrib.name, new FTObject._c126_(attrib.ID, attrib.value));
 						}
 						else
 						{
@@ -402,9 +406,9 @@ namespace GalriVia
 				// Only the direct parent's list is read, but that list already holds the parent's
 				// own inherited copies from the parent's turn in this same walk, so values flow
 				// down from every level above.
-				if (incl_direct_attribs && this.Parent != null && this.Parent.attributes != null)
+				if (incl_direct_attribs && this.Parent != null && this.Parent._f2ae9_ != null)
 				{
-					foreach (var inherited_attrib in this.Parent.attributes)
+					foreach (var inherited_attrib in this.Parent._f2ae9_)
 					{
 						// An own attribute with the same name hides the parent's attribute.
 						if (!own_attribs.ContainsKey(inherited_attrib.name))
@@ -418,9 +422,9 @@ namespace GalriVia
 								new_attrib = inherited_attrib.Clone(true);
 								own_inherited_attribs.Add(new_attrib.name, new_attrib);
 								new_attrib.inherited = true;
-								if (this.attributes == null)
-									this.attributes = new List<FTComponent.ComponentAttribute>(this.Parent.attributes.Count);
-								this.attributes.Add(new_attrib);
+								if (this._f2ae9_ == null)
+									this._f2ae9_ = new List<FTComponent.ComponentAttribute>(this.Parent._f2ae9_.Count);
+								this._f2ae9_.Add(new_attrib);
 							}
 							else
 							{
@@ -435,28 +439,28 @@ namespace GalriVia
 							if (!tmp_inherited_attribs.ContainsKey(new_attrib))
 								tmp_inherited_attribs.Add(new_attrib, true);
 							circ_tree.Attributes.Add(new_attrib);
-							references.Add(name_path + "." + new_attrib.name, new FTObject.circ_reference(new_attrib.ID, new_attrib.value));
+							references.Add(name_path + "." + new_attrib.name, new FTObject._c126_(new_attrib.ID, new_attrib.value));
 							if (includes_ref_circ) //include references to parent circuit too!
-								references.Add(new_attrib.name, new FTObject.circ_reference(new_attrib.ID, new_attrib.value));
+								references.Add(new_attrib.name, new FTObject._c126_(new_attrib.ID, new_attrib.value));
 						}
 					}
 					//delete no-longer needed inherited attribs
-					if (this.attributes != null && this.attributes.Count > 0)
+					if (this._f2ae9_ != null && this._f2ae9_.Count > 0)
 					{
-						var list = new List<FTComponent.ComponentAttribute>(this.attributes.Count);
-						foreach (var attrib in this.attributes)
+						var list = new List<FTComponent.ComponentAttribute>(this._f2ae9_.Count);
+						foreach (var attrib in this._f2ae9_)
 							if (attrib.inherited)
 								if (!tmp_inherited_attribs.ContainsKey(attrib))
 									list.Add(attrib);
 						foreach (var attrib in list)
-							this.attributes.Remove(attrib);
+							this._f2ae9_.Remove(attrib);
 					}
 
 				}
-				if (this.nodes != null)
+				if (this._f3262_ != null)
 				{
-					foreach (var node in this.nodes)
-						if (!node.IsDataFolderNode) //get references of placed objects only!
+					foreach (var node in this._f3262_)
+						if (!node._f3264_) //get references of placed objects only!
 						{
 							bool node_included_ref_circ;
 							circ_tree.children.Add(node.GetCircuitReferences(ref_circ, prj, name_path + "." + node.text, references, out node_included_ref_circ, incl_components, incl_terminals,
@@ -477,7 +481,7 @@ namespace GalriVia
 						// handed down as the parent attributes of each circuit.
 						circ_tree = AddCircuitReferences(circ, prj, name_path, references, circ_tree, object.ReferenceEquals(circ, ref_circ),
 							incl_components, incl_terminals, incl_cables, incl_direct_attribs,
-							add_attrib_links, add_labels, hierarchial_component_view, this.attributes);
+							add_attrib_links, add_labels, hierarchial_component_view, this._f2ae9_);
 					}
 				}
 				return circ_tree;
@@ -489,7 +493,7 @@ namespace GalriVia
 		/// includes_ref_circ is true, each value is also stored under the bare variable name, so
 		/// the reference circuit can use short names.
 		/// </summary>
-		internal static FTProject.CircuitTree AddCircuitReferences(FTCircuit circ, FTProject prj, string name_path, FTObject.circ_refs references, FTProject.CircuitTree tree, bool includes_ref_circ,
+		internal static FTProject.CircuitTree AddCircuitReferences(FTCircuit circ, FTProject prj, string name_path, FTObject._c127_ references, FTProject.CircuitTree tree, bool includes_ref_circ,
 			bool incl_components, bool incl_terminals, bool incl_cables, bool incl_direct_attribs, bool add_attrib_links, bool add_labels, bool hierarchial_component_view,
 			List<FTComponent.ComponentAttribute> parent_attribs)
 		{
@@ -524,9 +528,9 @@ namespace GalriVia
 					if (!string.IsNullOrEmpty(str))
 					{
 						var key = name_path + circ_name + "." + FTConst.VarPanelLength;
-						references.Add(key, new FTObject.circ_reference(circ.ID, str));
+						references.Add(key, new FTObject._c126_(circ.ID, str));
 						if (includes_ref_circ) //include references to parent circuit too!
-							references.Add(FTConst.VarPanelLength, new FTObject.circ_reference(circ.ID, str));
+							references.Add(FTConst.VarPanelLength, new FTObject._c126_(circ.ID, str));
 						if (incl_direct_attribs)
 							AddIndirectAttrib(circ_tree, circ.ID, FTConst.VarPanelLength, str);
 					}
@@ -534,9 +538,9 @@ namespace GalriVia
 					if (!string.IsNullOrEmpty(str2))
 					{
 						var key = name_path + circ_name + "." + FTConst.VarPanelUnit;
-						references.Add(key, new FTObject.circ_reference(circ.ID, str2));
+						references.Add(key, new FTObject._c126_(circ.ID, str2));
 						if (includes_ref_circ) //include references to parent circuit too!
-							references.Add(FTConst.VarPanelUnit, new FTObject.circ_reference(circ.ID, str2));
+							references.Add(FTConst.VarPanelUnit, new FTObject._c126_(circ.ID, str2));
 						if (incl_direct_attribs)
 							AddIndirectAttrib(circ_tree, circ.ID, FTConst.VarPanelUnit, str2);
 					}
@@ -544,9 +548,9 @@ namespace GalriVia
 					if (!string.IsNullOrEmpty(str3))
 					{
 						var key = name_path + circ_name + "." + FTConst.VarPanelDepth;
-						references.Add(key, new FTObject.circ_reference(circ.ID, str3));
+						references.Add(key, new FTObject._c126_(circ.ID, str3));
 						if (includes_ref_circ) //include references to parent circuit too!
-							references.Add(FTConst.VarPanelDepth, new FTObject.circ_reference(circ.ID, str3));
+							references.Add(FTConst.VarPanelDepth, new FTObject._c126_(circ.ID, str3));
 						if (incl_direct_attribs)
 							AddIndirectAttrib(circ_tree, circ.ID, FTConst.VarPanelDepth, str3);
 					}
@@ -565,9 +569,9 @@ namespace GalriVia
 						if (cir_count > 0)
 							page_and_hierarchy_no = circ.index_total_str + "-" + (circ.index + 1);
 						var key = name_path + circ_name + "." + FTConst.VarIndexTotal;
-						references.Add(key, new FTObject.circ_reference(circ.ID, page_and_hierarchy_no));
+						references.Add(key, new FTObject._c126_(circ.ID, page_and_hierarchy_no));
 						if (includes_ref_circ) //include references to parent circuit too!
-							references.Add(FTConst.VarIndexTotal, new FTObject.circ_reference(circ.ID, page_and_hierarchy_no));
+							references.Add(FTConst.VarIndexTotal, new FTObject._c126_(circ.ID, page_and_hierarchy_no));
 						if (incl_direct_attribs)
 							AddIndirectAttrib(circ_tree, circ.ID, FTConst.VarIndexTotal, page_and_hierarchy_no);
 					}
@@ -575,9 +579,9 @@ namespace GalriVia
 					if (!string.IsNullOrEmpty(circ.description))
 					{
 						var key = name_path + circ_name + "." + FTConst.VarDescription;
-						references.Add(key, new FTObject.circ_reference(circ.ID, circ.description));
+						references.Add(key, new FTObject._c126_(circ.ID, circ.description));
 						if (includes_ref_circ) //include references to parent circuit too!
-							references.Add(FTConst.VarDescription, new FTObject.circ_reference(circ.ID, circ.description));
+							references.Add(FTConst.VarDescription, new FTObject._c126_(circ.ID, circ.description));
 						if (incl_direct_attribs)
 							AddIndirectAttrib(circ_tree, circ.ID, FTConst.VarDescription, circ.description);
 					}
@@ -589,11 +593,11 @@ namespace GalriVia
 						// framework; in that case the full file name is stored instead.
 						try
 						{
-							references.Add(key, new FTObject.circ_reference(circ.ID, System.IO.Path.GetFileNameWithoutExtension(circ.file_name)));
+							references.Add(key, new FTObject._c126_(circ.ID, System.IO.Path.GetFileNameWithoutExtension(circ.file_name)));
 						}
 						catch
 						{
-							references.Add(key, new FTObject.circ_reference(circ.ID, circ.file_name));
+							references.Add(key, new FTObject._c126_(circ.ID, circ.file_name));
 						}
 						// Unlike the other variables, the direct file name attribute is only added
 						// when this is the reference circuit.
@@ -601,13 +605,13 @@ namespace GalriVia
 						{ //include references to parent circuit too!
 							try
 							{
-								references.Add(FTConst.VarFileName, new FTObject.circ_reference(circ.ID, System.IO.Path.GetFileNameWithoutExtension(circ.file_name)));
+								references.Add(FTConst.VarFileName, new FTObject._c126_(circ.ID, System.IO.Path.GetFileNameWithoutExtension(circ.file_name)));
 								if (incl_direct_attribs)
 									AddIndirectAttrib(circ_tree, circ.ID, FTConst.VarFileName, System.IO.Path.GetFileNameWithoutExtension(circ.file_name));
 							}
 							catch
 							{
-								references.Add(FTConst.VarFileName, new FTObject.circ_reference(circ.ID, circ.file_name));
+								references.Add(FTConst.VarFileName, new FTObject._c126_(circ.ID, circ.file_name));
 							}
 						}
 					}
@@ -617,9 +621,9 @@ namespace GalriVia
 						try
 						{
 							var key = name_path + circ_name + "." + FTConst.VarFilePath;
-							references.Add(key, new FTObject.circ_reference(circ.ID, circ.file_name));
+							references.Add(key, new FTObject._c126_(circ.ID, circ.file_name));
 							if (includes_ref_circ) //include references to parent circuit too!
-								references.Add(FTConst.VarFilePath, new FTObject.circ_reference(circ.ID, circ.file_name));
+								references.Add(FTConst.VarFilePath, new FTObject._c126_(circ.ID, circ.file_name));
 							if (incl_direct_attribs)
 								AddIndirectAttrib(circ_tree, circ.ID, FTConst.VarFilePath, circ.file_name);
 						}
@@ -628,14 +632,14 @@ namespace GalriVia
 						}
 					}
 					//project path
-					if (prj != null && !string.IsNullOrEmpty(prj.file_name) && prj.file_references != null && prj.file_references.IncludesCircuit(circ))
+					if (prj != null && !string.IsNullOrEmpty(prj.file_name) && prj.file_references != null && prj.file_references._f20b8_(circ))
 					{
 						try
 						{
 							var key = name_path + circ_name + "." + FTConst.VarProjectPath;
-							references.Add(key, new FTObject.circ_reference(circ.ID, prj.file_name));
+							references.Add(key, new FTObject._c126_(circ.ID, prj.file_name));
 							if (includes_ref_circ) //include references to parent circuit too!
-								references.Add(FTConst.VarProjectPath, new FTObject.circ_reference(circ.ID, prj.file_name));
+								references.Add(FTConst.VarProjectPath, new FTObject._c126_(circ.ID, prj.file_name));
 						}
 						catch
 						{
@@ -643,7 +647,7 @@ namespace GalriVia
 						//descriptions of the tree nodes up to the root
 						try
 						{
-							var pn = prj.file_references.GetTreeNodeByCircuit(circ);
+							var pn = prj.file_references._f18f9_(circ);
 							var attrib_name = FTConst.VarParentDescription;
 							// Level 1 uses the parent-description name. Each further level adds
 							// one more "Parent" word. Example: at depth 2 the name becomes
@@ -658,9 +662,9 @@ namespace GalriVia
 								if (!string.IsNullOrEmpty(pn.description))
 								{
 									var key = name_path + circ_name + "." + attrib_name;
-									references.Add(key, new FTObject.circ_reference(circ.ID, pn.description));
+									references.Add(key, new FTObject._c126_(circ.ID, pn.description));
 									if (includes_ref_circ) //include references to parent circuit too!
-										references.Add(attrib_name, new FTObject.circ_reference(circ.ID, pn.description));
+										references.Add(attrib_name, new FTObject._c126_(circ.ID, pn.description));
 								}
 								pn = pn.Parent;
 								depth++;
@@ -679,9 +683,9 @@ namespace GalriVia
 							var key = name_path + circ_name + "." + FTConst.VarProjectDescription;
 							if (!string.IsNullOrEmpty(prj.file_references.description))
 							{
-								references.Add(key, new FTObject.circ_reference(circ.ID, prj.file_references.description));
+								references.Add(key, new FTObject._c126_(circ.ID, prj.file_references.description));
 								if (includes_ref_circ) //include references to parent circuit too!
-									references.Add(FTConst.VarProjectDescription, new FTObject.circ_reference(circ.ID, prj.file_references.description));
+									references.Add(FTConst.VarProjectDescription, new FTObject._c126_(circ.ID, prj.file_references.description));
 							}
 						}
 						catch
@@ -696,7 +700,7 @@ namespace GalriVia
 					int _page_no = 1;
 					try
 					{
-						if (prj != null && prj.file_references != null && prj.file_references.IncludesCircuit(circ))
+						if (prj != null && prj.file_references != null && prj.file_references._f20b8_(circ))
 						{
 							_page_no = 0;
 							foreach (FTCircuit c in (System.Collections.IEnumerable)prj.file_references)
@@ -712,9 +716,9 @@ namespace GalriVia
 					}
 					var page_no_str = _page_no.ToString();
 					var key_page_no = name_path + circ_name + "." + page_no;
-					references.Add(key_page_no, new FTObject.circ_reference(circ.ID, page_no_str));
+					references.Add(key_page_no, new FTObject._c126_(circ.ID, page_no_str));
 					if (includes_ref_circ) //include references to parent circuit too!
-						references.Add(page_no, new FTObject.circ_reference(circ.ID, page_no_str));
+						references.Add(page_no, new FTObject._c126_(circ.ID, page_no_str));
 				}
 				catch
 				{
@@ -727,7 +731,7 @@ namespace GalriVia
 					{
 						// With compiled code in use, the file date comes from the project file
 						// rather than the circuit file.
-						if (prj != null && prj.file_references != null && prj.file_references.IncludesCircuit(circ) && prj.use_compiled_code && prj.file_name != null)
+						if (prj != null && prj.file_references != null && prj.file_references._f20b8_(circ) && prj.use_compiled_code && prj.file_name != null)
 							filename = prj.file_name;
 					}
 					catch
@@ -743,24 +747,24 @@ namespace GalriVia
 						// depends on the machine's regional settings.
 						var attrib_val = datetime.ToString();
 						var key = name_path + circ_name + "." + FTConst.VarFileDateTime;
-						references.Add(key, new FTObject.circ_reference(circ.ID, attrib_val));
+						references.Add(key, new FTObject._c126_(circ.ID, attrib_val));
 						if (includes_ref_circ) //include references to parent circuit too!
-							references.Add(FTConst.VarFileDateTime, new FTObject.circ_reference(circ.ID, attrib_val));
+							references.Add(FTConst.VarFileDateTime, new FTObject._c126_(circ.ID, attrib_val));
 						if (incl_direct_attribs)
 							AddIndirectAttrib(circ_tree, circ.ID, FTConst.VarFileDateTime, attrib_val);
 						attrib_val = datetime.ToShortDateString();
 						key = name_path + circ_name + "." + FTConst.VarFileDate;
-						references.Add(key, new FTObject.circ_reference(circ.ID, attrib_val));
+						references.Add(key, new FTObject._c126_(circ.ID, attrib_val));
 						if (includes_ref_circ) //include references to parent circuit too!
-							references.Add(FTConst.VarFileDate, new FTObject.circ_reference(circ.ID, attrib_val));
+							references.Add(FTConst.VarFileDate, new FTObject._c126_(circ.ID, attrib_val));
 						if (incl_direct_attribs)
 							AddIndirectAttrib(circ_tree, circ.ID, FTConst.VarFileDate, attrib_val);
 
 						attrib_val = datetime.ToShortTimeString();
 						key = name_path + circ_name + "." + FTConst.VarFileTime;
-						references.Add(key, new FTObject.circ_reference(circ.ID, attrib_val));
+						references.Add(key, new FTObject._c126_(circ.ID, attrib_val));
 						if (includes_ref_circ) //include references to parent circuit too!
-							references.Add(FTConst.VarFileTime, new FTObject.circ_reference(circ.ID, attrib_val));
+							references.Add(FTConst.VarFileTime, new FTObject._c126_(circ.ID, attrib_val));
 						if (incl_direct_attribs)
 							AddIndirectAttrib(circ_tree, circ.ID, FTConst.VarFileTime, attrib_val);
 					}
@@ -771,9 +775,9 @@ namespace GalriVia
 				// The same merge as for the node: own attributes win, inherited copies are
 				// refreshed from the parent node, and copies no longer backed by the parent are
 				// removed.
-				if (incl_direct_attribs && circ.attributes != null)
+				if (incl_direct_attribs && circ._f2ae9_ != null)
 				{
-					foreach (var attrib in circ.attributes)
+					foreach (var attrib in circ._f2ae9_)
 					{
 						if (!attrib.inherited)
 						{
@@ -781,9 +785,9 @@ namespace GalriVia
 								own_attribs.Add(attrib.name, attrib);
 							circ_tree.Attributes.Add(attrib);
 							var key = name_path + circ_name + "." + attrib.name;
-							references.Add(key, new FTObject.circ_reference(attrib.ID, attrib.value));
+							references.Add(key, new FTObject._c126_(attrib.ID, attrib.value));
 							if (includes_ref_circ) //include references to parent circuit too!
-								references.Add(attrib.name, new FTObject.circ_reference(attrib.ID, attrib.value));
+								references.Add(attrib.name, new FTObject._c126_(attrib.ID, attrib.value));
 						}
 						else
 						{
@@ -805,9 +809,9 @@ namespace GalriVia
 								new_attrib = inherited_attrib.Clone(true);
 								own_inherited_attribs.Add(new_attrib.name, new_attrib);
 								new_attrib.inherited = true;
-								if (circ.attributes == null)
-									circ.attributes = new List<FTComponent.ComponentAttribute>(parent_attribs.Count);
-								circ.attributes.Add(new_attrib);
+								if (circ._f2ae9_ == null)
+									circ._f2ae9_ = new List<FTComponent.ComponentAttribute>(parent_attribs.Count);
+								circ._f2ae9_.Add(new_attrib);
 							}
 							else
 							{
@@ -819,21 +823,21 @@ namespace GalriVia
 								tmp_inherited_attribs.Add(new_attrib, true);
 							circ_tree.Attributes.Add(new_attrib);
 							var key = name_path + circ_name + "." + new_attrib.name;
-							references.Add(key, new FTObject.circ_reference(new_attrib.ID, new_attrib.value));
+							references.Add(key, new FTObject._c126_(new_attrib.ID, new_attrib.value));
 							if (includes_ref_circ) //include references to parent circuit too!
-								references.Add(new_attrib.name, new FTObject.circ_reference(new_attrib.ID, new_attrib.value));
+								references.Add(new_attrib.name, new FTObject._c126_(new_attrib.ID, new_attrib.value));
 						}
 					}
 					//delete no-longer needed inherited attribs
-					if (circ.attributes != null && circ.attributes.Count > 0)
+					if (circ._f2ae9_ != null && circ._f2ae9_.Count > 0)
 					{
-						var list = new List<FTComponent.ComponentAttribute>(circ.attributes.Count);
-						foreach (var attrib in circ.attributes)
+						var list = new List<FTComponent.ComponentAttribute>(circ._f2ae9_.Count);
+						foreach (var attrib in circ._f2ae9_)
 							if (attrib.inherited)
 								if (!tmp_inherited_attribs.ContainsKey(attrib))
 									list.Add(attrib);
 						foreach (var attrib in list)
-							circ.attributes.Remove(attrib);
+							circ._f2ae9_.Remove(attrib);
 					}
 				}
 				if (incl_components)
@@ -868,7 +872,7 @@ namespace GalriVia
 										// A component with no designation and no attributes is
 										// only added later if it has designated pins.
 										if (!string.IsNullOrEmpty(comp.designation) ||
-											(comp.attributes != null && comp.attributes.Count > 0) ||
+											(comp._f2ae9_ != null && comp._f2ae9_.Count > 0) ||
 											(comp.DKI != null && comp.DKI.AttributeCount > 0))
 										{
 											circ_tree.children.Add(comp_tree);
@@ -882,27 +886,27 @@ namespace GalriVia
 												comp_tree.Attributes.Add(comp_designation);
 												var attrib_name = comp.designation + FTConst.SuffixDesignation;
 												var key = name_path + circ_name + "." + attrib_name;
-												references.Add(key, new FTObject.circ_reference(comp.ID, comp.designation));
+												references.Add(key, new FTObject._c126_(comp.ID, comp.designation));
 												// Junction nodes always get the short key as well,
 												// so they can be found without the circuit path.
 												if (includes_ref_circ || comp.JunctionInfo.IsJunctionNode) //include references to parent circuit too!
-													references.Add(attrib_name, new FTObject.circ_reference(comp.ID, comp.designation));
+													references.Add(attrib_name, new FTObject._c126_(comp.ID, comp.designation));
 												//location
 												if (!string.IsNullOrEmpty(comp.designation_location))
 												{
 													attrib_name = comp.designation + FTConst.SuffixLocation;
 													key = name_path + circ_name + "." + attrib_name;
-													references.Add(key, new FTObject.circ_reference(comp.ID, comp.designation_location));
+													references.Add(key, new FTObject._c126_(comp.ID, comp.designation_location));
 													if (includes_ref_circ || comp.JunctionInfo.IsJunctionNode) //include references to parent circuit too!
-														references.Add(attrib_name, new FTObject.circ_reference(comp.ID, comp.designation_location));
+														references.Add(attrib_name, new FTObject._c126_(comp.ID, comp.designation_location));
 												}
 												attrib_name = comp.designation + FTConst.SuffixPlace;
 												key = name_path + circ_name + "." + attrib_name;
 												// The place key is written even when the location is
 												// empty, unlike the location key just above.
-												references.Add(key, new FTObject.circ_reference(comp.ID, comp.designation_location));
+												references.Add(key, new FTObject._c126_(comp.ID, comp.designation_location));
 												if (includes_ref_circ || comp.JunctionInfo.IsJunctionNode) //include references to parent circuit too!
-													references.Add(attrib_name, new FTObject.circ_reference(comp.ID, comp.designation_location));
+													references.Add(attrib_name, new FTObject._c126_(comp.ID, comp.designation_location));
 
 												foreach (var pv in comp.ComponentAttributesAndPreDefAttribsForDxOutput)
 												{
@@ -915,19 +919,19 @@ namespace GalriVia
 													else
 														attrib_name = comp.designation + "." + pv.name;
 													key = name_path + circ_name + "." + attrib_name;
-													references.Add(key, new FTObject.circ_reference(pv.ID, pv.value));
+													references.Add(key, new FTObject._c126_(pv.ID, pv.value));
 													if (includes_ref_circ || comp.JunctionInfo.IsJunctionNode) //include references to parent circuit too!
-														references.Add(attrib_name, new FTObject.circ_reference(pv.ID, pv.value));
+														references.Add(attrib_name, new FTObject._c126_(pv.ID, pv.value));
 												}
-												if (comp.DKI.attributes != null)
+												if (comp.DKI._f2ae9_ != null)
 												{
-													foreach (var a in comp.DKI.attributes)
+													foreach (var a in comp.DKI._f2ae9_)
 													{
 														attrib_name = comp.designation + "." + a.name;
 														key = name_path + circ_name + "." + attrib_name;
-														references.Add(key, new FTObject.circ_reference(a.ID, a.value));
+														references.Add(key, new FTObject._c126_(a.ID, a.value));
 														if (includes_ref_circ || comp.JunctionInfo.IsJunctionNode) //include references to parent circuit too!
-															references.Add(attrib_name, new FTObject.circ_reference(a.ID, a.value));
+															references.Add(attrib_name, new FTObject._c126_(a.ID, a.value));
 													}
 												}
 											}
@@ -945,8 +949,8 @@ namespace GalriVia
 														var label = comp.parameters.GetMetaComment("label" + i);
 														if (!string.IsNullOrEmpty(label))
 														{
-															var xs = (Options.ParameterTypes.FTParameterReal)comp.parameters.GetParameterValue("x" + i + "1");
-															var xe = (Options.ParameterTypes.FTParameterReal)comp.parameters.GetParameterValue("x" + i + "2");
+															var xs = (_c166_._c167_.FTParameterReal)comp.parameters.GetParameterValue("x" + i + "1");
+															var xe = (_c166_._c167_.FTParameterReal)comp.parameters.GetParameterValue("x" + i + "2");
 															var unit_str = xs.unit.GetUnitString();
 															var left = xs.GetAsString(4);
 															var right = xe.GetAsString(4);
@@ -999,9 +1003,9 @@ namespace GalriVia
 															pin_tree.Attributes.Add(pin_designation);
 															var attrib_name = comp.designation + "." + con.designation + "." + FTConst.AttribDesignation;
 															var key = name_path + circ_name + "." + attrib_name;
-															references.Add(key, new FTObject.circ_reference(con.ID, con.designation));
+															references.Add(key, new FTObject._c126_(con.ID, con.designation));
 															if (includes_ref_circ || comp.JunctionInfo.IsJunctionNode) //include references to parent circuit too!
-																references.Add(attrib_name, new FTObject.circ_reference(con.ID, con.designation));
+																references.Add(attrib_name, new FTObject._c126_(con.ID, con.designation));
 														}
 													}
 									}
@@ -1042,7 +1046,7 @@ namespace GalriVia
 									line.designation.Length <= 0 || !line.designation.StartsWith("?"))
 									//lines with auto-generated designation don't occur in ref-lists
 									if ((line.designation != null && line.designation.Length > 0) ||
-										(line.attributes != null && line.attributes.Count > 0) ||
+										(line._f2ae9_ != null && line._f2ae9_.Count > 0) ||
 										(line.DKI != null && line.DKI.AttributeCount > 0))
 									{
 										var line_tree = new FTProject.CircuitTree(line.designation, line.ID, line.DKI.description, circ_tree.lang);
@@ -1055,12 +1059,12 @@ namespace GalriVia
 											line_tree.Attributes.Add(line_designation);
 											var attrib_name = line.designation + "." + FTConst.AttribDesignation;
 											var key = name_path + circ_name + "." + attrib_name;
-											references.Add(key, new FTObject.circ_reference(line.ID, line.designation));
+											references.Add(key, new FTObject._c126_(line.ID, line.designation));
 											// The junction check uses the component the line was
 											// reached from, not the line itself.
 											if (includes_ref_circ || comp.JunctionInfo.IsJunctionNode) //include references to parent circuit too!
-												references.Add(attrib_name, new FTObject.circ_reference(line.ID, line.designation));
-											if (line.attributes != null)
+												references.Add(attrib_name, new FTObject._c126_(line.ID, line.designation));
+											if (line._f2ae9_ != null)
 											{
 												foreach (var attrib in line.ComponentAttributesAndPreDefAttribsForDxOutput)
 												{
@@ -1071,9 +1075,9 @@ namespace GalriVia
 													else
 														attrib_name2 = line.designation + "." + attrib.name;
 													var key2 = name_path + circ_name + "." + attrib_name2;
-													references.Add(key2, new FTObject.circ_reference(attrib.ID, attrib.value));
+													references.Add(key2, new FTObject._c126_(attrib.ID, attrib.value));
 													if (includes_ref_circ || comp.JunctionInfo.IsJunctionNode) //include references to parent circuit too!
-														references.Add(attrib_name2, new FTObject.circ_reference(attrib.ID, attrib.value));
+														references.Add(attrib_name2, new FTObject._c126_(attrib.ID, attrib.value));
 												}
 											}
 										}
@@ -1103,93 +1107,138 @@ namespace GalriVia
 		/// A null path means the value is inherited. Setting false does nothing; a path has to be
 		/// assigned to stop inheriting.
 		/// </summary>
-		public bool InheritRelativeMasterPath { get { return this.relative_master_path == null; } set { if (value) this.relative_master_path = null; } }
-		public string RelativeMasterPathRecursive
+		public bool _f203d_ { get { return this._f110e_ == null; } set { if (value) this._f110e_ = null; } }
+		public string _f3280_
 		{
 			get
 			{
-				if (!this.InheritRelativeMasterPath)
-					return this.relative_master_path;
+				if (!this._f203d_)
+					return this._f110e_;
 				if (this.Parent != null)
-					return this.Parent.RelativeMasterPathRecursive;
-				return SharedResources.relative_master_path;
+					return this.Parent._f3280_;
+				return SharedResources._f110e_;
 			}
 		}
-		public bool RelativeMasterEnabledRecursive
+		public bool _f3281_
 		{
 			get
 			{
 				// The enabled flag follows the same node as the path, so both settings always come
 				// from one place.
-				if (!this.InheritRelativeMasterPath)
-					return this.relative_master_enabled;
+				if (!this._f203d_)
+					return this._f110f_;
 				if (this.Parent != null)
-					return this.Parent.RelativeMasterEnabledRecursive;
-				return SharedResources.relative_master_enabled;
+					return this.Parent._f3281_;
+				return SharedResources._f110f_;
 			}
 		}
-		public DesignationFormat DesignationFormatRecursive
+		public DesignationFormat _f3282_
 		{
 			get
 			{
-				if (!this.designation_format.inherit)
-					return this.designation_format;
+				if (!this._f203c_.inherit)
+					return this._f203c_;
 				if (this.Parent != null)
-					return this.Parent.DesignationFormatRecursive;
+					return this.Parent._f3282_;
 				// At the root a fresh default format is built on every call, so changes to the
 				// result are not kept.
 				return new DesignationFormat(true);
 			}
 		}
-		public ExtendedFormat ExtendedFormatRecursive
+		// Simulation settings: a node's own value unless it inherits, like _f3282_.
+		public _c1d4_._c1d5_ _f3269_
 		{
 			get
 			{
-				if (!this.extended_format.inherit)
-					return this.extended_format;
+				if (!this._f202e_.inherit)
+					return this._f202e_;
 				if (this.Parent != null)
-					return this.Parent.ExtendedFormatRecursive;
+					return this.Parent._f3269_;
+				return SharedResources._f202e_;
+			}
+		}
+		public _c1d4_._c1d6_ _f326a_
+		{
+			get
+			{
+				if (!this._f202f_.inherit)
+					return this._f202f_;
+				if (this.Parent != null)
+					return this.Parent._f326a_;
+				return SharedResources._f202f_;
+			}
+		}
+		public _c1d4_._c1d7_ _f326b_
+		{
+			get
+			{
+				if (!this._f2030_.inherit)
+					return this._f2030_;
+				if (this.Parent != null)
+					return this.Parent._f326b_;
+				return SharedResources._f2030_;
+			}
+		}
+		public _c1d4_._c1d8_ _f326c_
+		{
+			get
+			{
+				if (!this._f2031_.inherit)
+					return this._f2031_;
+				if (this.Parent != null)
+					return this.Parent._f326c_;
+				return SharedResources._f2031_;
+			}
+		}
+		public _c122_ _f3283_
+		{
+			get
+			{
+				if (!this._f2125_._f25f3_)
+					return this._f2125_;
+				if (this.Parent != null)
+					return this.Parent._f3283_;
 				// Null means no node in the chain sets its own extended format; callers must
 				// handle it.
 				return null;
 			}
 		}
-		public string GetLabelsFontName()
+		public string _f3284_()
 		{
 			// A node with its own language never inherits the font, even when its font name is
 			// null, so null can be returned.
-			if (this.labels_font_name != null || !this.InheritsLanguage)
-				return this.labels_font_name;
+			if (this._f1114_ != null || !this.InheritsLanguage)
+				return this._f1114_;
 			if (this.Parent != null)
-				return this.Parent.GetLabelsFontName();
+				return this.Parent._f3284_();
 			if (!this.InheritsLanguage)
 				return "";
-			return SharedResources.DefaultLabelsFontName;
+			return SharedResources._f259f_;
 		}
-		public string GetLabelsFontSize()
+		public string _f3285_()
 		{
-			if (this.labels_font_size != null || !this.InheritsLanguage)
-				return this.labels_font_size;
+			if (this._f1113_ != null || !this.InheritsLanguage)
+				return this._f1113_;
 			if (this.Parent != null)
-				return this.Parent.GetLabelsFontSize();
+				return this.Parent._f3285_();
 			if (!this.InheritsLanguage)
 				return "";
-			return SharedResources.DefaultLabelsFontSize;
+			return SharedResources._f259e_;
 		}
-		public string GetLanguage()
+		public string _f3286_()
 		{
-			if (this.language != null)
-				return this.language;
+			if (this._f1112_ != null)
+				return this._f1112_;
 			if (this.Parent != null)
-				return this.Parent.GetLanguage();
-			return SharedResources.DefaultLanguage;
+				return this.Parent._f3286_();
+			return SharedResources._f259d_;
 		}
-		public double GetNodeDistance()
+		public double _f3287_()
 		{
 			// The inherit flag is ignored at the root, which always uses its own value.
-			if (this.inherit_node_distance && this.Parent != null)
-				return this.Parent.GetNodeDistance();
-			return this.node_distance;
+			if (this._f2132_ && this.Parent != null)
+				return this.Parent._f3287_();
+			return this._f1ddc_;
 		}
 		/// <summary>
 		/// Pushes this node's distance down to every inheriting subfolder and circuit. A subfolder
@@ -1199,24 +1248,24 @@ namespace GalriVia
 		{
 			try
 			{
-				if (this.nodes != null)
+				if (this._f3262_ != null)
 				{
-					foreach (var node in this.nodes)
-						if (node.inherit_node_distance)
+					foreach (var node in this._f3262_)
+						if (node._f2132_)
 						{
-							node.node_distance = this.node_distance;
+							node._f1ddc_ = this._f1ddc_;
 							node.UpdateInnerNodeDistanceOfCircuits();
 						}
 				}
 				if (this.Circuits != null)
 				{
 					foreach (var circ in this.Circuits)
-						if (circ.inherit_node_distance)
+						if (circ._f2132_)
 						{
 							// The circuit is locked while its distance changes. It is only marked
 							// as changed when the value really differs.
 							circ.Lock();
-							if (circ.SetNodeDistance(this.node_distance))
+							if (circ.SetNodeDistance(this._f1ddc_))
 								circ.SetChangedFlag();
 							circ.UnLock();
 						}
@@ -1226,44 +1275,44 @@ namespace GalriVia
 			{
 			}
 		}
-		public FTTreeNode GetDesignationFormatNode()
+		public FTTreeNode _f3289_()
 		{
-			if (!this.designation_format.inherit)
+			if (!this._f203c_.inherit)
 				return this;
 			if (this.Parent != null)
-				return this.Parent.GetDesignationFormatNode();
+				return this.Parent._f3289_();
 			return null;
 		}
-		public FTTreeNode GetRelativeMasterPathNode()
+		public FTTreeNode _f328a_()
 		{
-			if (!this.InheritRelativeMasterPath)
+			if (!this._f203d_)
 				return this;
 			if (this.Parent != null)
-				return this.Parent.GetRelativeMasterPathNode();
+				return this.Parent._f328a_();
 			return null;
 		}
-		public string GetDocRefTitle()
+		public string _f328b_()
 		{
-			if (this.docref_title != null)
-				return this.docref_title;
+			if (this._f668_ != null)
+				return this._f668_;
 			if (this.Parent != null)
-				return this.Parent.GetDocRefTitle();
+				return this.Parent._f328b_();
 			return null;
 		}
-		public string GetDocRefComment()
+		public string _f328c_()
 		{
-			if (this.docref_comment != null)
-				return this.docref_comment;
+			if (this._f66a_ != null)
+				return this._f66a_;
 			if (this.Parent != null)
-				return this.Parent.GetDocRefComment();
+				return this.Parent._f328c_();
 			return null;
 		}
-		public string GetDocRefSubject()
+		public string _f328d_()
 		{
-			if (this.docref_subject != null)
-				return this.docref_subject;
+			if (this._f669_ != null)
+				return this._f669_;
 			if (this.Parent != null)
-				return this.Parent.GetDocRefSubject();
+				return this.Parent._f328d_();
 			return null;
 		}
 		/// <summary>
@@ -1272,15 +1321,15 @@ namespace GalriVia
 		/// </summary>
 		public string GetAttributeValue(string name)
 		{
-			if (this.attributes != null)
+			if (this._f2ae9_ != null)
 			{
-				foreach (FTComponent.ComponentAttribute attrib in this.attributes)
+				foreach (FTComponent.ComponentAttribute attrib in this._f2ae9_)
 					if (attrib.name == name)
 					{
 						// An inherited copy's stored value may be out of date, so the value is
 						// read from the owner above.
 						if (attrib.inherited && this.Parent != null)
-							return this.Parent.GetAttributeValueRecursive(name);
+							return this.Parent._f328e_(name);
 						return attrib.value;
 					}
 			}
@@ -1288,9 +1337,9 @@ namespace GalriVia
 		}
 		public bool HasAttribute(string name)
 		{
-			if (this.attributes != null)
+			if (this._f2ae9_ != null)
 			{
-				foreach (FTComponent.ComponentAttribute attrib in this.attributes)
+				foreach (FTComponent.ComponentAttribute attrib in this._f2ae9_)
 					if (attrib.name == name)
 					{
 						return true;
@@ -1298,56 +1347,56 @@ namespace GalriVia
 			}
 			return false;
 		}
-		public string GetAttributeValueRecursive(string name)
+		public string _f328e_(string name)
 		{
-			if (this.attributes != null)
+			if (this._f2ae9_ != null)
 			{
-				foreach (FTComponent.ComponentAttribute attrib in this.attributes)
+				foreach (FTComponent.ComponentAttribute attrib in this._f2ae9_)
 					if (attrib.name == name)
 					{
 						if (attrib.inherited && this.Parent != null)
-							return this.Parent.GetAttributeValueRecursive(name);
+							return this.Parent._f328e_(name);
 						return attrib.value;
 					}
 			}
 			if (this.Parent != null)
-				return this.Parent.GetAttributeValueRecursive(name);
+				return this.Parent._f328e_(name);
 			return null;
 		}
-		public string GetAttributeCommentRecursive(string name)
+		public string _f328f_(string name)
 		{
-			if (this.attributes != null)
+			if (this._f2ae9_ != null)
 			{
-				foreach (FTComponent.ComponentAttribute attrib in this.attributes)
+				foreach (FTComponent.ComponentAttribute attrib in this._f2ae9_)
 					if (attrib.name == name)
 					{
 						if (attrib.inherited && this.Parent != null)
-							return this.Parent.GetAttributeCommentRecursive(name);
+							return this.Parent._f328f_(name);
 						return attrib.comment;
 					}
 			}
 			if (this.Parent != null)
-				return this.Parent.GetAttributeCommentRecursive(name);
+				return this.Parent._f328f_(name);
 			return null;
 		}
 		/// <summary>
 		/// Returns the nearest node, from this one upward, that holds the attribute as its own
 		/// rather than as an inherited copy.
 		/// </summary>
-		public FTTreeNode GetAttributeOwnerNode(string name)
+		public FTTreeNode _f3290_(string name)
 		{
-			if (this.attributes != null)
+			if (this._f2ae9_ != null)
 			{
-				foreach (FTComponent.ComponentAttribute attrib in this.attributes)
+				foreach (FTComponent.ComponentAttribute attrib in this._f2ae9_)
 					if (attrib.name == name)
 					{
 						if (attrib.inherited && this.Parent != null)
-							return this.Parent.GetAttributeOwnerNode(name);
+							return this.Parent._f3290_(name);
 						return this;
 					}
 			}
 			if (this.Parent != null)
-				return this.Parent.GetAttributeOwnerNode(name);
+				return this.Parent._f3290_(name);
 			return null;
 		}
 		//declared as IEnumerable
@@ -1358,9 +1407,9 @@ namespace GalriVia
 				foreach (FTCircuit circ in this.Circuits)
 					yield return circ;
 			}
-			if (this.nodes != null)
+			if (this._f3262_ != null)
 			{
-				foreach (FTTreeNode node in this.nodes)
+				foreach (FTTreeNode node in this._f3262_)
 					//declared as IEnumerable
 					foreach (FTCircuit circ in ((System.Collections.IEnumerable)node))
 						yield return circ;
@@ -1369,9 +1418,9 @@ namespace GalriVia
 		public void SetCollapsedRecursive(bool collapsed)
 		{
 			this.tvr_collapsed = collapsed;
-			if (this.nodes != null)
+			if (this._f3262_ != null)
 			{
-				foreach (var node in this.nodes)
+				foreach (var node in this._f3262_)
 					node.SetCollapsedRecursive(collapsed);
 			}
 		}
@@ -1379,7 +1428,7 @@ namespace GalriVia
 		/// Uses the circuit name at this level, but GetPath for deeper levels, which names circuits
 		/// by description or file name.
 		/// </summary>
-		public string FullCircuitPath(FTCircuit c)
+		public string _f3292_(FTCircuit c)
 		{
 			if (this.Circuits != null)
 			{
@@ -1390,18 +1439,18 @@ namespace GalriVia
 						return this.text + "." + desc;
 					}
 			}
-			if (this.nodes != null)
+			if (this._f3262_ != null)
 			{
-				foreach (var node in this.nodes)
+				foreach (var node in this._f3262_)
 				{
-					var x = node.GetPath(c);
+					var x = node._f3293_(c);
 					if (x != null)
 						return this.text + "." + x;
 				}
 			}
 			return null;
 		}
-		public string GetPath(FTCircuit c)
+		public string _f3293_(FTCircuit c)
 		{
 			if (this.Circuits != null)
 			{
@@ -1416,18 +1465,18 @@ namespace GalriVia
 						return this.text + "." + desc;
 					}
 			}
-			if (this.nodes != null)
+			if (this._f3262_ != null)
 			{
-				foreach (var node in this.nodes)
+				foreach (var node in this._f3262_)
 				{
-					var x = node.GetPath(c);
+					var x = node._f3293_(c);
 					if (x != null)
 						return this.text + "." + x;
 				}
 			}
 			return null;
 		}
-		public string GetFolderPath(FTCircuit c)
+		public string _f3294_(FTCircuit c)
 		{
 			if (this.Circuits != null)
 			{
@@ -1442,11 +1491,11 @@ namespace GalriVia
 						return desc;
 					}
 			}
-			if (this.nodes != null)
+			if (this._f3262_ != null)
 			{
-				foreach (var node in this.nodes)
+				foreach (var node in this._f3262_)
 				{
-					var x = node.GetFolderPath(c);
+					var x = node._f3294_(c);
 					if (x != null)
 					{
 						var desc = this.text;
@@ -1458,15 +1507,15 @@ namespace GalriVia
 			}
 			return null;
 		}
-		public string GetPath(FTTreeNode node)
+		public string _f3293_(FTTreeNode node)
 		{
 			if (object.ReferenceEquals(node, this))
 				return this.text;
-			if (this.nodes != null)
+			if (this._f3262_ != null)
 			{
-				foreach (var tn in this.nodes)
+				foreach (var tn in this._f3262_)
 				{
-					var x = tn.GetPath(node);
+					var x = tn._f3293_(node);
 					if (x != null)
 						return this.text + "." + x;
 				}
@@ -1494,7 +1543,7 @@ namespace GalriVia
 				{
 					if (this.AllCircuits.Count > 0)
 					{
-						FTCircuit.ComponentList<FTComponent> list = null;
+						FTCircuit._cee_<FTComponent> list = null;
 						//declared as IEnumerable
 						foreach (FTCircuit circ in (System.Collections.IEnumerable)this)
 						{
@@ -1504,7 +1553,7 @@ namespace GalriVia
 								if (comps != null)
 								{
 									if (list == null)
-										list = new FTCircuit.ComponentList<FTComponent>();
+										list = new FTCircuit._cee_<FTComponent>();
 									list.AddRange(comps);
 								}
 							}
@@ -1562,7 +1611,7 @@ namespace GalriVia
 		{
 			return this.GetCompsOfType(FTObject.ObjectType.Terminal);
 		}
-		public FTComponent[] GetTerminalStripComps()
+		public FTComponent[] _f2297_()
 		{
 			return this.GetCompsOfType(FTObject.ObjectType.TerminalStrip);
 		}
@@ -1570,9 +1619,41 @@ namespace GalriVia
 		{
 			return this.GetCompsOfType(FTObject.ObjectType.Wire);
 		}
-		public FTComponent[] GetCableComps()
+		public FTComponent[] _f229b_()
 		{
 			return this.GetCompsOfType(FTObject.ObjectType.Cable);
+		}
+		public FTComponent[] _f229a_()
+		{
+			return this.GetCompsOfType(FTObject.ObjectType._e139_);
+		}
+		/// <summary>
+		/// The cross-reference objects (_f11f8_) of all circuits of this node and below.
+		/// </summary>
+		public FTComponent[] _f11f8_()
+		{
+			lock (this.lock_obj)
+			{
+				try
+				{
+					FTCircuit._cee_<FTComponent> list = null;
+					foreach (FTCircuit circ in (System.Collections.IEnumerable)this)
+					{
+						FTComponent[] comps = circ._f11f8_();
+						if (comps == null)
+							continue;
+						if (list == null)
+							list = new FTCircuit._cee_<FTComponent>();
+						list.AddRange(comps);
+					}
+					if (list != null && list.Count > 0)
+						return list.ToArray();
+				}
+				catch
+				{
+				}
+				return null;
+			}
 		}
 		private FTComponent[] GetCompsOfType(FTObject.ObjectType object_type)
 		{
@@ -1582,17 +1663,17 @@ namespace GalriVia
 				{
 					if (this.AllCircuits.Count > 0)
 					{
-						FTCircuit.ComponentList<FTComponent> list = null;
+						FTCircuit._cee_<FTComponent> list = null;
 						//declared as IEnumerable
 						foreach (FTCircuit circ in (System.Collections.IEnumerable)this)
 						{
 							lock (circ)
 							{
 								foreach (FTComponent comp in circ.Components)
-									if (comp.object_type == object_type)
+									if (comp._f26c6_ == object_type)
 									{
 										if (list == null)
-											list = new FTCircuit.ComponentList<FTComponent>();
+											list = new FTCircuit._cee_<FTComponent>();
 										list.Add(comp);
 									}
 							}
@@ -1615,7 +1696,7 @@ namespace GalriVia
 				{
 					if (this.AllCircuits.Count > 0)
 					{
-						FTCircuit.ComponentList<FTComponent> list = null;
+						FTCircuit._cee_<FTComponent> list = null;
 						//declared as IEnumerable
 						foreach (FTCircuit circ in (System.Collections.IEnumerable)this)
 						{
@@ -1625,7 +1706,7 @@ namespace GalriVia
 									if (comp.isPanelFrame)
 									{
 										if (list == null)
-											list = new FTCircuit.ComponentList<FTComponent>();
+											list = new FTCircuit._cee_<FTComponent>();
 										list.Add(comp);
 									}
 							}
@@ -1655,7 +1736,7 @@ namespace GalriVia
 							lock (circ)
 							{
 								foreach (FTComponent comp in circ.Components)
-									if (comp.object_type == FTObject.ObjectType.Comp && comp.isTerminal)
+									if (comp._f26c6_ == FTObject.ObjectType.Comp && comp.isTerminal)
 									{
 										var group = comp.GetInheritedAttribValue(FTConst.AttribPotential);
 										if (!string.IsNullOrEmpty(group))
@@ -1685,7 +1766,7 @@ namespace GalriVia
 				return null;
 			}
 		}
-		public FTComponent[] GetPlacedComps()
+		public FTComponent[] _f3297_()
 		{
 			lock (this.lock_obj)
 			{
@@ -1693,7 +1774,7 @@ namespace GalriVia
 				{
 					if (this.AllCircuits.Count > 0)
 					{
-						FTCircuit.ComponentList<FTComponent> list = null;
+						FTCircuit._cee_<FTComponent> list = null;
 						//declared as IEnumerable
 						foreach (FTCircuit circ in (System.Collections.IEnumerable)this)
 							if (!circ.unplaced)
@@ -1701,10 +1782,10 @@ namespace GalriVia
 								lock (circ)
 								{
 									foreach (FTComponent comp in circ.Components)
-										if (comp.object_type == FTObject.ObjectType.Comp)
+										if (comp._f26c6_ == FTObject.ObjectType.Comp)
 										{
 											if (list == null)
-												list = new FTCircuit.ComponentList<FTComponent>();
+												list = new FTCircuit._cee_<FTComponent>();
 											list.Add(comp);
 										}
 								}
@@ -1727,7 +1808,7 @@ namespace GalriVia
 				{
 					if (this.AllCircuits.Count > 0)
 					{
-						var list = new FTCircuit.ComponentList<FTComponent>();
+						var list = new FTCircuit._cee_<FTComponent>();
 						//declared as IEnumerable
 						foreach (FTCircuit circ in (System.Collections.IEnumerable)this)
 							if (!circ.unplaced)
@@ -1772,7 +1853,7 @@ namespace GalriVia
 				{
 					if (this.AllCircuits.Count > 0)
 					{
-						var list = new FTCircuit.ComponentList<FTComponent>();
+						var list = new FTCircuit._cee_<FTComponent>();
 						//declared as IEnumerable
 						foreach (FTCircuit circ in (System.Collections.IEnumerable)this)
 						{
@@ -1801,7 +1882,7 @@ namespace GalriVia
 				{
 					if (this.AllCircuits.Count > 0)
 					{
-						var list = new FTCircuit.ComponentList<FTComponent>();
+						var list = new FTCircuit._cee_<FTComponent>();
 						//declared as IEnumerable
 						foreach (FTCircuit circ in (System.Collections.IEnumerable)this)
 						{
@@ -1823,7 +1904,7 @@ namespace GalriVia
 			}
 		}
 
-		public bool IncludesCircuit(FTCircuit circ)
+		public bool _f20b8_(FTCircuit circ)
 		{
 			try
 			{
@@ -1839,7 +1920,7 @@ namespace GalriVia
 			}
 			return false;
 		}
-		public bool IncludesCircuit(string file_name)
+		public bool _f20b8_(string file_name)
 		{
 			try
 			{
@@ -1855,7 +1936,7 @@ namespace GalriVia
 			}
 			return false;
 		}
-		public FTCircuit GetCircuitByFilename(string file_name)
+		public FTCircuit _f3299_(string file_name)
 		{
 			try
 			{
@@ -1889,21 +1970,21 @@ namespace GalriVia
 			return null;
 		}
 
-		public bool ContainsNode(string file_name, bool recursive)
+		public bool _f329b_(string file_name, bool recursive)
 		{
 			try
 			{
-				if (this.nodes == null)
+				if (this._f3262_ == null)
 					return false;
 				// Compares folder texts without case. Direct children are checked before any
 				// deeper level.
-				foreach (var node in this.nodes)
+				foreach (var node in this._f3262_)
 					if (node.text.ToLowerInvariant() == file_name.ToLowerInvariant())
 						return true;
 				if (recursive)
 				{
-					foreach (var node in this.nodes)
-						if (node.ContainsNode(file_name, true))
+					foreach (var node in this._f3262_)
+						if (node._f329b_(file_name, true))
 							return true;
 				}
 			}
@@ -1913,18 +1994,18 @@ namespace GalriVia
 			return false;
 		}
 
-		public bool ContainsNode(FTTreeNode node, bool recursive)
+		public bool _f329b_(FTTreeNode node, bool recursive)
 		{
 			try
 			{
-				if (this.nodes == null)
+				if (this._f3262_ == null)
 					return false;
-				if (this.nodes.Contains(node))
+				if (this._f3262_.Contains(node))
 					return true;
 				if (recursive)
 				{
-					foreach (var child in this.nodes)
-						if (child.ContainsNode(node, true))
+					foreach (var child in this._f3262_)
+						if (child._f329b_(node, true))
 							return true;
 				}
 			}
@@ -1944,7 +2025,7 @@ namespace GalriVia
 			return this.Parent.IsDescendantOf(node);
 		}
 
-		public bool RemoveEmptyCircuits()
+		public bool _f329d_()
 		{
 			bool changed = false;
 			try
@@ -1966,10 +2047,10 @@ namespace GalriVia
 			}
 			try
 			{
-				if (this.nodes != null)
+				if (this._f3262_ != null)
 				{
-					foreach (var node in this.nodes)
-						if (node.RemoveEmptyCircuits())
+					foreach (var node in this._f3262_)
+						if (node._f329d_())
 							changed = true;
 				}
 			}
@@ -1978,7 +2059,7 @@ namespace GalriVia
 			}
 			return changed;
 		}
-		public bool DeleteCircuit(FTCircuit circ)
+		public bool _f329e_(FTCircuit circ)
 		{
 			try
 			{
@@ -1990,11 +2071,11 @@ namespace GalriVia
 						FTTreeNode rootTreeNode;
 						string treeNodePath;
 						_startTreeNode = this;
-						rootTreeNode = _startTreeNode.GetRoot;
-						treeNodePath = rootTreeNode.GetPath(_startTreeNode);
+						rootTreeNode = _startTreeNode._f3267_;
+						treeNodePath = rootTreeNode._f3293_(_startTreeNode);
 						// The root returns false from RenameIndirectAttrib without action, so this
 						// call has no effect.
-						rootTreeNode.RenameIndirectAttrib(treeNodePath + "." + circ.description, circ.description);
+						rootTreeNode._f217a_(treeNodePath + "." + circ.description, circ.description);
 					}
 					catch
 					{
@@ -2002,10 +2083,10 @@ namespace GalriVia
 					this.Circuits.Remove(circ);
 					return true;
 				}
-				if (this.nodes != null)
+				if (this._f3262_ != null)
 				{
-					foreach (var node in this.nodes)
-						if (node.DeleteCircuit(circ))
+					foreach (var node in this._f3262_)
+						if (node._f329e_(circ))
 							return true;
 				}
 			}
@@ -2015,19 +2096,19 @@ namespace GalriVia
 			return false;
 		}
 
-		public bool DeleteNode(FTTreeNode node)
+		public bool _f329f_(FTTreeNode node)
 		{
 			try
 			{
-				if (this.nodes != null && this.nodes.Contains(node))
+				if (this._f3262_ != null && this._f3262_.Contains(node))
 				{
-					this.nodes.Remove(node);
+					this._f3262_.Remove(node);
 					return true;
 				}
-				if (this.nodes != null)
+				if (this._f3262_ != null)
 				{
-					foreach (var _node in this.nodes)
-						if (_node.DeleteNode(node))
+					foreach (var _node in this._f3262_)
+						if (_node._f329f_(node))
 							return true;
 				}
 			}
@@ -2037,22 +2118,22 @@ namespace GalriVia
 			return false;
 		}
 
-		public bool DeleteNode(string node)
+		public bool _f329f_(string node)
 		{
 			try
 			{
-				if (this.nodes != null)
+				if (this._f3262_ != null)
 				{
-					foreach (var _node in this.nodes)
+					foreach (var _node in this._f3262_)
 					{
 						// Removing inside the foreach is only possible because the method returns
 						// at once afterwards; continuing the loop after Remove would throw.
 						if (_node.text == node)
 						{
-							this.nodes.Remove(_node);
+							this._f3262_.Remove(_node);
 							return true;
 						}
-						if (_node.DeleteNode(node))
+						if (_node._f329f_(node))
 							return true;
 					}
 				}
@@ -2062,7 +2143,7 @@ namespace GalriVia
 			}
 			return false;
 		}
-		public bool ModifyCircuitInsertBefore(FTCircuit circ, int insert_before)
+		public bool _f32a0_(FTCircuit circ, int insert_before)
 		{
 			try
 			{
@@ -2085,10 +2166,10 @@ namespace GalriVia
 		{
 			try
 			{
-				if (node == null || this.nodes == null || !this.nodes.Contains(node) || insert_before < 0)
+				if (node == null || this._f3262_ == null || !this._f3262_.Contains(node) || insert_before < 0)
 					return false;
-				this.nodes.Remove(node);
-				this.nodes.Insert(insert_before, node);
+				this._f3262_.Remove(node);
+				this._f3262_.Insert(insert_before, node);
 				return true;
 			}
 			catch
@@ -2096,10 +2177,10 @@ namespace GalriVia
 			}
 			return false;
 		}
-		public bool AddCircuit(FTCircuit circ)
+		public bool _f32a2_(FTCircuit circ)
 		{
 			// A locked circuit can only be added under a locked root.
-			if (circ.IsLocked && !this.GetRoot.IsLocked)
+			if (circ.IsLocked && !this._f3267_.IsLocked)
 				return false;
 			if (this.Circuits == null)
 				this.Circuits = new List<FTCircuit>(1);
@@ -2108,7 +2189,7 @@ namespace GalriVia
 				return false;
 			this.Circuits.Add(circ);
 			// Circuits put into the data folder are always marked as unplaced.
-			if (this.IsDataFolderNode)
+			if (this._f3264_)
 				circ.unplaced = true;
 			try
 			{
@@ -2116,17 +2197,17 @@ namespace GalriVia
 				FTTreeNode rootTreeNode;
 				string treeNodePath;
 				_startTreeNode = this;
-				rootTreeNode = _startTreeNode.GetRoot;
-				treeNodePath = rootTreeNode.GetPath(_startTreeNode);
+				rootTreeNode = _startTreeNode._f3267_;
+				treeNodePath = rootTreeNode._f3293_(_startTreeNode);
 				if (treeNodePath != null)
-					rootTreeNode.RenameIndirectAttrib(circ.description, treeNodePath + "." + circ.description);
+					rootTreeNode._f217a_(circ.description, treeNodePath + "." + circ.description);
 			}
 			catch
 			{
 			}
 			return true;
 		}
-		public FTCircuit AddCircuit(string file_name, Options options, IO_Options.AskForPasswordDelegate ask_for_password, IO_Options.ShowValidationMessagesDelegate show_validation_messages)
+		public FTCircuit _f32a2_(string file_name, _c166_ options, _c1eb_.AskForPasswordDelegate ask_for_password, _c1eb_.ShowValidationMessagesDelegate show_validation_messages)
 		{
 			try
 			{
@@ -2137,7 +2218,7 @@ namespace GalriVia
 						if (file_name.ToUpperInvariant() == circ.file_name.ToUpperInvariant())
 							return null;
 				}
-				var io = new IO_Options(options);
+				var io = new _c1eb_(options);
 				io.ask_for_password = ask_for_password;
 				io.show_validation_messages = show_validation_messages;
 				// Text files are never loaded as circuits; they always become placeholders.
@@ -2161,8 +2242,8 @@ namespace GalriVia
 				{
 					// The result of AddCircuit is not checked, so a circuit refused for locking is
 					// still returned.
-					this.AddCircuit(circ_);
-					if (this.IsDataFolderNode)
+					this._f32a2_(circ_);
+					if (this._f3264_)
 						circ_.unplaced = true;
 					return circ_;
 				}
@@ -2172,16 +2253,16 @@ namespace GalriVia
 			}
 			return null;
 		}
-		public bool AddNode(FTTreeNode node)
+		public bool _f32a4_(FTTreeNode node)
 		{
 			try
 			{
-				if (this.nodes == null)
-					this.nodes = new List<FTTreeNode>(1);
+				if (this._f3262_ == null)
+					this._f3262_ = new List<FTTreeNode>(1);
 				else
-					if (this.nodes.Contains(node))
+					if (this._f3262_.Contains(node))
 					return false;
-				this.nodes.Add(node);
+				this._f3262_.Add(node);
 				return true;
 			}
 			catch
@@ -2189,17 +2270,17 @@ namespace GalriVia
 			}
 			return false;
 		}
-		public FTTreeNode GetDataFolderNode()
+		public FTTreeNode _f32a5_()
 		{
 			try
 			{
-				if (this.nodes != null)
+				if (this._f3262_ != null)
 				{
-					foreach (var node in this.nodes)
+					foreach (var node in this._f3262_)
 					{
-						if (node.IsDataFolderNode)
+						if (node._f3264_)
 							return node;
-						var x = node.GetDataFolderNode();
+						var x = node._f32a5_();
 						if (x != null)
 							return x;
 					}
@@ -2210,25 +2291,25 @@ namespace GalriVia
 			}
 			return null;
 		}
-		public bool SetUnplacedCircuits(List<FTCircuit> new_unplaced_circuits)
+		public bool _f32a6_(List<FTCircuit> new_unplaced_circuits)
 		{
 			try
 			{
-				var node = this.GetDataFolderNode();
+				var node = this._f32a5_();
 				// The given list is used as it is, not copied, so later changes by the caller show
 				// up in the data folder.
 				if (node != null)
 					node.Circuits = new_unplaced_circuits;
 				else
 				{
-					if (this.nodes == null)
-						this.nodes = new List<FTTreeNode>(1);
+					if (this._f3262_ == null)
+						this._f3262_ = new List<FTTreeNode>(1);
 					// A new data folder is created as a direct child of this node when none exists
 					// anywhere below.
 					node = new FTTreeNode(this);
 					node.text = FTConst._ObjectsToBePlaced;
 					node.Circuits = new_unplaced_circuits;
-					this.nodes.Add(node);
+					this._f3262_.Add(node);
 				}
 				return true;
 			}
@@ -2237,11 +2318,11 @@ namespace GalriVia
 			}
 			return false;
 		}
-		public FTTreeNode GetTreeNodeByCircuit(FTCircuit circ, out int index)
+		public FTTreeNode _f18f9_(FTCircuit circ, out int index)
 		{
 			try
 			{
-				if (this.Circuits == null && this.nodes == null)
+				if (this.Circuits == null && this._f3262_ == null)
 				{
 					index = -1;
 					return null;
@@ -2254,11 +2335,11 @@ namespace GalriVia
 					if (index >= 0)
 						return this;
 				}
-				if (this.nodes != null)
+				if (this._f3262_ != null)
 				{
-					foreach (var node in this.nodes)
+					foreach (var node in this._f3262_)
 					{
-						var x = node.GetTreeNodeByCircuit(circ, out index);
+						var x = node._f18f9_(circ, out index);
 						if (x != null)
 							return x;
 					}
@@ -2270,10 +2351,10 @@ namespace GalriVia
 			index = -1;
 			return null;
 		}
-		public FTTreeNode GetTreeNodeByCircuit(FTCircuit circ)
+		public FTTreeNode _f18f9_(FTCircuit circ)
 		{
 			int index;
-			return this.GetTreeNodeByCircuit(circ, out index);
+			return this._f18f9_(circ, out index);
 		}
 		public FTTreeNode FindNodeByPath(string path, string start)
 		{
@@ -2283,9 +2364,9 @@ namespace GalriVia
 				// with its text.
 				if (start.ToLowerInvariant() == path.ToLowerInvariant())
 					return this;
-				if (this.nodes != null)
+				if (this._f3262_ != null)
 				{
-					foreach (var node in this.nodes)
+					foreach (var node in this._f3262_)
 					{
 						if (node.path != null)
 						{
@@ -2307,7 +2388,7 @@ namespace GalriVia
 			}
 			return null;
 		}
-		public bool RenameIndirectAttrib(string old_attrib_name, string new_attrib_name) //no circuits here, so no indirect attribs
+		public bool _f217a_(string old_attrib_name, string new_attrib_name) //no circuits here, so no indirect attribs
 		{
 			return false;
 		}

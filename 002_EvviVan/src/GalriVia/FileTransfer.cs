@@ -1,7 +1,6 @@
 namespace GalriVia {
     using System.Windows.Forms;
     using System.Xml;
-    using TBN20;
 
     public partial class FileTransfer {
         /// <summary>

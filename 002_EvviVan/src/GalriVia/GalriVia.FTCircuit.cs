@@ -6,7 +6,6 @@ using System.Text.RegularExpressions;
 using System.Drawing;
 using System.IO;
 using System.ComponentModel;
-using TBN;
 
 namespace GalriVia
 {
@@ -15,7 +14,7 @@ namespace GalriVia
 		#region methods
 
 		//-- Build the list -----------------------------------------------------------------
-		private static FTCircuitCollection<FTComponent> BuildConnectionLists(FTCircuitCollection<FTComponent> comps,
+		private static _cee_<FTComponent> BuildConnectionLists(_cee_<FTComponent> comps,
 		                                                        FTCircuit ref_circ,
 		                                                        FTProject prj,
 		                                                        Hashtable lookup,
@@ -35,7 +34,7 @@ namespace GalriVia
 				{
 					//Find used wires
 					if (prj != null && prj._f32a9_ != null && prj._f32a9_._f20b8_(ref_circ)) cables = prj._f32a9_._f229b_();
-					else cables = ref_circ.GetCables();
+					else cables = ref_circ._f229b_();
 					if (cables != null && cables.Length > 0)
 					{
 						foreach (FTComponent c in cables)
@@ -130,7 +129,7 @@ namespace GalriVia
 				long[] tube_keys = new long[tube_lines.Keys.Count];
 				tube_lines.Keys.CopyTo(tube_keys, 0);
 				//-- Update list components -------------------------------------------------------
-				FTCircuitCollection<FTComponent> new_comps = new FTCircuitCollection<FTComponent>();
+				_cee_<FTComponent> new_comps = new _cee_<FTComponent>();
 				foreach (FTComponent cmp in comps)
 				{
 					// A failure here skips only this list component, and the others are still
@@ -557,7 +556,7 @@ namespace GalriVia
 											strw.Write("<style name=\"head\" ");
 											stmp.Append("font=\"" + conlst.font_name + "\" ");
 											stmp.Append("height=\"8\" ");
-											stmp.Append("style=\"" + FTReport._f3760_(conlst._fae0_) + "\" ");
+											stmp.Append("style=\"" + _c1eb_._f3760_(conlst._fae0_) + "\" ");
 											stmp.Append("color=\"" + string.Format("#{0:X8}", conlst._fae1_.ToArgb()) + "\" ");
 											stmp.Append("fill-color=\"" + string.Format("#{0:X8}", conlst.header_bg_color.ToArgb()) + "\" ");
 											stmp.Append("grid-color=\"" + string.Format("#{0:X8}", conlst._f1b2b_.ToArgb()) + "\" ");
@@ -569,7 +568,7 @@ namespace GalriVia
 											strw.Write("<style name=\"default\" ");
 											stmp.Append("font=\"" + conlst.font_name + "\" ");
 											stmp.Append("height=\"8\" ");
-											stmp.Append("style=\"" + FTReport._f3760_(conlst._fae0_) + "\" ");
+											stmp.Append("style=\"" + _c1eb_._f3760_(conlst._fae0_) + "\" ");
 											stmp.Append("color=\"" + string.Format("#{0:X8}", conlst._fae1_.ToArgb()) + "\" ");
 											stmp.Append("grid-color=\"" + string.Format("#{0:X8}", conlst._f1b2b_.ToArgb()) + "\" ");
 											stmp.Append("auto-wrap=\"true\" ");
@@ -710,7 +709,7 @@ namespace GalriVia
 									Stream xslt = table_xml._f3bf5_(strm, false);
 									if (xslt != null)
 									{
-										FTReport rep = new FTReport(null);
+										_c1eb_ rep = new _c1eb_(null);
 										rep._f3723_ = true;
 										if (rep._f3740_(xslt))
 											templ = rep._f384a_(null, null);
@@ -748,10 +747,10 @@ namespace GalriVia
 									FTComponent grp = new FTComponent(FTObject.ObjectType._e134_);
 									grp._f2a4b_ = true;
 									FTComponent empty = new FTComponent(FTObject.ObjectType.Component);
-									grp._f2a35_ = new FTCircuitCollection<FTComponent>(1, comps._f1ddc_);
+									grp._f2a35_ = new _cee_<FTComponent>(1, comps._f1ddc_);
 									grp._f2a35_.Add(empty);
 									empty.GroupParent = grp;
-									templ.Components = new FTCircuitCollection<FTComponent>(2, comps._f1ddc_);
+									templ.Components = new _cee_<FTComponent>(2, comps._f1ddc_);
 									templ.Components.Add(empty);
 									templ.Components.Add(grp);
 								}
@@ -774,9 +773,9 @@ namespace GalriVia
         //--------------------------------------------------------------------
         // Get Terminal Strips
         //--------------------------------------------------------------------
-        public FTComponent[] GetTerminalStrips()
+        public FTComponent[] _f2297_()
 		{
-			FTCircuitCollection<FTComponent> ret = new FTCircuitCollection<FTComponent>();
+			_cee_<FTComponent> ret = new _cee_<FTComponent>();
 			foreach (FTComponent c in Components)
 				if (c._f26c6_ == FTObject.ObjectType.TerminalStrip)
 					ret.Add(c);
@@ -850,27 +849,27 @@ namespace GalriVia
 		}
 
         //-- Get external elements -----------------------------------------------
-        public FTComponent[] GetExternalElements()
+        public FTComponent[] _f229a_()
 		{
-			FTCircuitCollection<FTComponent> ret = new FTCircuitCollection<FTComponent>();
+			_cee_<FTComponent> ret = new _cee_<FTComponent>();
 			foreach (FTComponent c in Components)
 				if (c._f26c6_ == FTObject.ObjectType._e139_)
 					ret.Add(c);
 			return ret.ToArray();
 		}
         //-- Get wire elements ------------------------------------------------------
-        public FTComponent[] GetCables()
+        public FTComponent[] _f229b_()
 		{
-			FTCircuitCollection<FTComponent> ret = new FTCircuitCollection<FTComponent>();
+			_cee_<FTComponent> ret = new _cee_<FTComponent>();
 			foreach (FTComponent c in Components)
 				if (c._f26c6_ == FTObject.ObjectType.Cable)
 					ret.Add(c);
 			return ret.ToArray();
 		}
         //-- Get Profiles ---------------------------------------------------------------
-        public FTComponent[] GetProfiles()
+        public FTComponent[] _f229c_()
 		{
-			FTCircuitCollection<FTComponent> ret = new FTCircuitCollection<FTComponent>();
+			_cee_<FTComponent> ret = new _cee_<FTComponent>();
 			foreach (FTComponent c in Components)
 				if (c._f26e8_)
 					ret.Add(c);

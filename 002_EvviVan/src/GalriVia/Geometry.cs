@@ -257,7 +257,7 @@ namespace GalriVia
 
     // PNEUMATICS structure for int precision lines
     [StructLayout(LayoutKind.Sequential)]
-    public struct Line
+    public partial struct Line
         {
         private System.Drawing.Point start, end;
 

@@ -2352,6 +2352,22 @@ namespace GalriVia
       return brush;
     }
 
+    // Names other callers use for members above; each is the same member, not a copy.
+    public static bool rLCLicenseChecked { get => _f2554_; set => _f2554_ = value; }
+    public static int mainProcessID { get => _f257b_; set => _f257b_ = value; }
+    public static string appPath { get => _f257c_; set => _f257c_ = value; }
+    public static string licInfoDir => _f2592_;
+    public static Pen GetPen(Color color, double width, LineStyle style) => _f25d7_(color, width, style);
+    public static Pen GetDefaultPen(Color color, double zoom) => _f25d7_(zoom, color, 0.0, LineStyle.STY_STDLINE);
+    public static SolidBrush GetDefaultSolidBrush(Color color) => _f25d9_(color);
+
+    // Defaults at the root of the project tree (FTTreeNode)
+    public static AllowedModifications.Host allowed_modifications_host = new AllowedModifications.Host();
+    public static AllowedModifications.Terminal allowed_modifications_terminal = new AllowedModifications.Terminal();
+    public static AllowedModifications.TerminalStrip allowed_modifications_terminal_strip = new AllowedModifications.TerminalStrip();
+    public static AllowedModifications.Cable allowed_modifications_cable = new AllowedModifications.Cable();
+    public static string LockedPassword = "LockedPassword";
+
     /// <summary>
     /// libération des caches de pens, brushs et fonts
     /// </summary>
@@ -2766,4 +2782,84 @@ namespace GalriVia
       public Color color;
     }
   }
+
+  /// <summary>
+  /// Language descriptors of translation tables
+  /// </summary>
+  public partial class _cec_
+  {
+    public struct _sd_
+    {
+      public string ident;
+      public string _f1fdb_;
+      public string _f1fdc_;
+
+      public static int Compare(_sd_ a, _sd_ b) => string.Compare(a.ident, b.ident, StringComparison.Ordinal);
+    }
+  }
+
+  /// <summary>
+  /// Modifications allowed on objects of a project tree node; a node that inherits takes its
+  /// parent's.
+  /// </summary>
+  public static class AllowedModifications
+  {
+    public class Host
+    {
+      public bool inherit = true;
+      public Host Clone() => (Host)MemberwiseClone();
+    }
+
+    public class Terminal
+    {
+      public bool inherit = true;
+      public Terminal Clone() => (Terminal)MemberwiseClone();
+    }
+
+    public class TerminalStrip
+    {
+      public bool inherit = true;
+      public TerminalStrip Clone() => (TerminalStrip)MemberwiseClone();
+    }
+
+    public class Cable
+    {
+      public bool inherit = true;
+      public Cable Clone() => (Cable)MemberwiseClone();
+    }
+  }
+
+  public delegate string CreateDrawingFrameBordersDelegate(string text);
+
+  // Render cache hooks: no caller sets or invokes them, so they carry no parameters.
+  public delegate void RenderLineCacheDelegate();
+  public delegate void RenderLinesCacheDelegate();
+  public delegate void RenderFillTriangleCacheDelegate();
+  public delegate void RenderRectangleCacheDelegate();
+  public delegate void RenderFillRectangleCacheDelegate();
+  public delegate void RenderAlphaRectangleCacheDelegate();
+  public delegate void RenderFillPolygonCacheDelegate();
+  public delegate void RenderEllipseCacheDelegate();
+  public delegate void RenderFillEllipseCacheDelegate();
+  public delegate void RenderAlphaEllipseCacheDelegate();
+  public delegate void RenderTexteCacheDelegate();
+  public delegate void RenderBitmapCacheDelegate();
+  public delegate void DisposeTextureDelegate();
+
+  // Unit choices; only the members callers name are listed, at their positions.
+  public enum _f25f5_ { _eb0_ = 0, _eb2_ = 2, _eb3_ = 3, _eb4_ = 4 }
+  public enum _f25f6_ { _eb5_ = 0 }
+  public enum _f25f7_ { _eb8_ = 0, _eb9_ = 1 }
+  public enum _f25f8_ { _ebb_ = 0, _ebd_ = 2 }
+  public enum _f25f9_ { _ebe_ = 0, _ec1_ = 3, _ec2_ = 4 }
+  public enum _f25fa_ { _ec3_ = 0, _ec4_ = 1, _ec5_ = 2 }
+  public enum _f25fe_ { _ed0_ = 0, _ed3_ = 3, _ed4_ = 4 }
+  public enum _f25ff_ { _ed5_ = 0 }
+  public enum _f2600_ { _ed8_ = 0 }
+  public enum _f2601_ { _edb_ = 0 }
+  public enum _f2602_ { _ede_ = 0 }
+  public enum _f2605_ { _ee8_ = 0 }
+  public enum _f2606_ { _eeb_ = 0 }
+  public enum _f2607_ { _eed_ = 0, _eee_ = 1 }
+  public enum _f2614_ { _e113_ = 0 }
 }

@@ -9,6 +9,7 @@ using System.Threading;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Reflection;
+using FTError = GalriVia._f336a_;
 
 namespace GalriVia
 {

@@ -10,10 +10,10 @@ using System.Windows.Forms;
 using System.Xml;
 
 
-using component_description = FTLib.FTComponentLibrary.component_description;
-using FTParameter = FTLib.FTComponentLibrary.component_description.FTParameter;
-using FTParameterReal = FTLib.FTComponentLibrary.component_description.FTParameterReal;
-using SetProgressBarValueDelegate = FTLib.ProgressReporter.SetProgressBarValueDelegate;
+using component_description = GalriVia._c166_._c167_;
+using FTParameter = GalriVia._c166_._c167_._c194_;
+using FTParameterReal = GalriVia._c166_._c167_.FTParameterReal;
+using SetProgressBarValueDelegate = GalriVia.MethodProgress.SetProgressBarValueDelegate;
 
 namespace GalriVia
 {

@@ -3,11 +3,11 @@ using System.Collections;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
 using GalriVia;
-using FTLib._c1d6_;
-using FTLib._c172_;
+using static GalriVia._c1d4_._c1d6_;
+using static GalriVia._c172_;
 using GalriVia.OS;
-using FTLib._c185_;
-using FTLib._c145_;
+using static GalriVia._c166_._c167_._c171_._c185_;
+using static GalriVia.FTConnector._c145_;
 
 namespace GalriVia
 {

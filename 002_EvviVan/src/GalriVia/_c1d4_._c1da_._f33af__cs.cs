@@ -5,12 +5,6 @@ using System.Data;
 using System.Drawing.Drawing2D;
 using System.IO;
 using EasyPort;
-using FluidDraw;
-using Fluid;
-using BitMiracle.LibTiff.Classic;
-using BitMiracle.LibJpeg;
-using BitMiracle.LibJpeg.Classic;
-using System.Messaging;
 
 namespace GalriVia
 {

@@ -3,12 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using EasyPort;
-using FluidDraw;
-using Fluid;
-using BitMiracle.LibTiff.Classic;
-using BitMiracle.LibJpeg;
-using BitMiracle.LibJpeg.Classic;
-using System.Messaging;
 
 namespace GalriVia
 {

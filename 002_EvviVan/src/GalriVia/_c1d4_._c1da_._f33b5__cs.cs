@@ -7,12 +7,6 @@ using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Threading;
 using EasyPort;
-using FluidDraw;
-using Fluid;
-using BitMiracle.LibTiff.Classic;
-using BitMiracle.LibJpeg;
-using BitMiracle.LibJpeg.Classic;
-using System.Messaging;
 
 namespace GalriVia
 {

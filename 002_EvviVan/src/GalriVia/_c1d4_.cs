@@ -6,7 +6,7 @@ using System.Drawing.Text;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Xml.XPath;
-using _c166_._c167_;
+using static GalriVia._c166_._c167_;
 
 namespace GalriVia
 {

@@ -6,9 +6,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Text.RegularExpressions;
 using System.Xml;
-using BitMiracle.LibTiff.Classic;
-using BitMiracle.LibJpeg;
-using BitMiracle.LibJpeg.Classic;
 namespace GalriVia
 {
 	public partial class _c1eb_

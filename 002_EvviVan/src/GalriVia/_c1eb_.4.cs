@@ -1,4 +1,3 @@
-using BitMiracle.LibTiff.Classic;
 
 using System;
 using System.Collections.Generic;

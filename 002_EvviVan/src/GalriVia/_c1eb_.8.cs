@@ -7,7 +7,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using System.Xml;
-using BitMiracle.LibJpeg;
 using System.ComponentModel;
 
 namespace GalriVia {

@@ -2,6 +2,7 @@ namespace OPCDAItemSearchControl {
     using System;
     using System.Collections.Generic;
     using System.Windows.Forms;
+    using OPCDAServerSearchControl;
 
     /// <summary>
     /// User control to search for OPC DA Items

@@ -4,16 +4,19 @@ namespace SteeringWheelCtrl
 	/// Rotary input control. Value is an unbounded angle in radians, clamped to Minimum..Maximum.
 	/// It is drawn modulo 2π, so a value of 7.0 draws at about 0.72 rad.
 	/// </summary>
-	public class SteeringWheel : System.Windows.Forms.UserControl
+	public partial class _c279_ : System.Windows.Forms.UserControl
 	{
-		public enum WheelStyle
+		/// <summary>
+		/// _f1025_ is the dial (upper half, pivot near the bottom edge) and _e1f5_ the knob.
+		/// </summary>
+		public enum _f2de1_
 		{
-			Dial,
+			_f1025_,
 			Wheel,
-			Knob
+			_e1f5_
 		}
 
-		public enum WheelOrientation
+		public enum _f43bf_
 		{
 			Clockwise,
 			CounterClockwise
@@ -55,9 +58,9 @@ namespace SteeringWheelCtrl
 
 		private bool test;
 
-		private WheelOrientation orientation;
+		private _f43bf_ orientation;
 
-		private WheelStyle style = WheelStyle.Wheel;
+		private _f2de1_ style = _f2de1_.Wheel;
 
 		private System.ComponentModel.IContainer components;
 
@@ -72,7 +75,7 @@ namespace SteeringWheelCtrl
 		{
 			get
 			{
-				if (style == WheelStyle.Wheel || style == WheelStyle.Knob)
+				if (style == _f2de1_.Wheel || style == _f2de1_._e1f5_)
 				{
 					return new System.Drawing.Point(base.Width / 2, base.Height / 2);
 				}
@@ -188,7 +191,7 @@ namespace SteeringWheelCtrl
 			}
 		}
 
-		public WheelOrientation Orientation
+		public _f43bf_ Orientation
 		{
 			get
 			{
@@ -197,7 +200,7 @@ namespace SteeringWheelCtrl
 			set
 			{
 				orientation = value;
-				direction = ((orientation == WheelOrientation.CounterClockwise) ? 1 : (-1));
+				direction = ((orientation == _f43bf_.CounterClockwise) ? 1 : (-1));
 			}
 		}
 
@@ -270,7 +273,7 @@ namespace SteeringWheelCtrl
 			}
 		}
 
-		public WheelStyle Style
+		public _f2de1_ Style
 		{
 			get
 			{
@@ -294,7 +297,7 @@ namespace SteeringWheelCtrl
 			}
 		}
 
-		public SteeringWheel()
+		public _c279_()
 		{
 			InitializeComponent();
 		}
@@ -450,11 +453,11 @@ namespace SteeringWheelCtrl
 		{
 			try
 			{
-				if (style == WheelStyle.Wheel)
+				if (style == _f2de1_.Wheel)
 				{
 					DrawWheel(g, angle, w, h, cx, cy, col, exp);
 				}
-				else if (style == WheelStyle.Knob)
+				else if (style == _f2de1_._e1f5_)
 				{
 					DrawKnob(g, angle, w, h, cx, cy, col, exp);
 				}

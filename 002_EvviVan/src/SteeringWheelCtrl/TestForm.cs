@@ -11,7 +11,7 @@ namespace SteeringWheelCtrl
     public class TestForm : Form
     {
         private IContainer components;
-        private SteeringWheel _steerWheel;
+        private _c279_ _steerWheel;
         private TrackBar trackBar1;
         private Label label1;
 
@@ -49,7 +49,7 @@ namespace SteeringWheelCtrl
         {
             trackBar1 = new TrackBar();
             label1 = new Label();
-            _steerWheel = new SteeringWheel();
+            _steerWheel = new _c279_();
             ((ISupportInitialize)trackBar1).BeginInit();
             SuspendLayout();
             trackBar1.Location = new Point(12, 245);
@@ -71,10 +71,10 @@ namespace SteeringWheelCtrl
             _steerWheel.Maximum = 100d;
             _steerWheel.Minimum = 0d;
             _steerWheel.Name = "_steerWheel";
-            _steerWheel.Orientation = SteeringWheel.WheelOrientation.Clockwise;
+            _steerWheel.Orientation = _c279_._f43bf_.Clockwise;
             _steerWheel.DefaultValue = 0d;
             _steerWheel.Size = new Size(80, 80);
-            _steerWheel.Style = SteeringWheel.WheelStyle.Knob;
+            _steerWheel.Style = _c279_._f2de1_._e1f5_;
             _steerWheel.TabIndex = 0;
             _steerWheel.Value = 0d;
             _steerWheel.ExternalAngle = 0d;

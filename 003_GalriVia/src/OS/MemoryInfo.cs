@@ -1,12 +1,12 @@
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-namespace GalriVia.OS
+namespace GalriVia
 {
     /// <summary>
     /// Reads installed physical memory through GlobalMemoryStatusEx.
     /// </summary>
-    public class MemoryInfo
+    public class _c1ad_
     {
         [DllImport("Kernel32.dll")]
         private static extern int GlobalMemoryStatusEx(ref MyMemoryStatus mem);
@@ -15,7 +15,7 @@ namespace GalriVia.OS
         /// Gets the total physical mem.
         /// </summary>
         /// <returns></returns>
-        public static long GetTotalPhysicalMem()
+        public static long _f30de_()
         {
             try
             {

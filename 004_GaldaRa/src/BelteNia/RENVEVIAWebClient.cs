@@ -21,10 +21,21 @@ namespace BelteNia
 
         private UploadFileCompletedEventArgs fUploadCompletedArgs;
 
-        private static readonly string[] CENTRAL_SERVER_LIST = new string[] { "http://www.licensehub-de.example",
+        private static readonly string[] DEFAULT_CENTRAL_SERVER_LIST = new string[] { "http://www.licensehub-de.example",
                                                                               "http://www.licensehub-us.example/cgi",
                                                                               "http://www.licensehub-ru.example/cgi"
                                                                             };
+
+        // A setting: the value "Servers" of the RENVEVIA key (addresses separated by ';') replaces
+        // the fixed list, so that runs can point at a server on 127.0.0.1.
+        private static string[] CENTRAL_SERVER_LIST
+        {
+            get {
+                string error = null;
+                string servers = RegistryIO.Read<string>(@"HKEY_CURRENT_USER\Software\Zallevia Didactic\RENVEVIA", "Servers", null, ref error);
+                return string.IsNullOrEmpty(servers) ? DEFAULT_CENTRAL_SERVER_LIST : servers.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+            }
+        }
 
         const int RENVEVIA_VERSION = 2;
         const string URLPATH_P = "/software/fluidsim_p5/lic/";

@@ -28,6 +28,9 @@ namespace BelteNia
 		}
 
         private ManagementEventWatcher fWatcher;
+		// Used instead of fWatcher where WMI is missing (Mono): the value is read every half second.
+		private System.Threading.Timer fPollTimer;
+		private object fLastValue;
 		private string fKeyPath;
 		private string fValueName;
         private bool fDisposed;
@@ -43,6 +46,20 @@ namespace BelteNia
 		{
 			fSyncObj = syncObj;
 			fValueName = valueName;
+			try
+			{
+				fStartWmi(hive, keyPath, valueName);
+			}
+			catch (NotImplementedException)
+			{
+				// Mono has neither the user's SID nor the WMI event watcher: the value is polled.
+				fKeyPath = (hive == Hive.LocalMachine ? "HKEY_LOCAL_MACHINE\\" : "HKEY_CURRENT_USER\\") + keyPath;
+				fPollTimer = new System.Threading.Timer(fPoll);
+			}
+		}
+
+		private void fStartWmi(Hive hive, string keyPath, string valueName)
+		{
 
 			string hiveStr;
 			string subKey;
@@ -80,6 +97,12 @@ namespace BelteNia
 
         public void Start()
         {
+			if (fPollTimer != null)
+			{
+				fLastValue = fReadValue();
+				fPollTimer.Change(500, 500);
+				return;
+			}
             try
             {
                 // Start failures are swallowed, so the monitor can stay silent without any error
@@ -94,6 +117,11 @@ namespace BelteNia
 		
         public void Stop()
         {
+			if (fPollTimer != null)
+			{
+				fPollTimer.Change(System.Threading.Timeout.Infinite, System.Threading.Timeout.Infinite);
+				return;
+			}
             fWatcher.Stop();
 			return;
         }
@@ -105,9 +133,40 @@ namespace BelteNia
             { 
                 fWatcher.Dispose();
             }
+            if (fPollTimer != null)
+            {
+                fPollTimer.Dispose();
+            }
             fDisposed = true;
 			return;
         }
+
+		private void fPoll(object state)
+		{
+			// A tick that finds the previous one still busy (a handler showing a dialog) is skipped.
+			if (!System.Threading.Monitor.TryEnter(fPollTimer)) { return; }
+			try
+			{
+				object curVal = fReadValue();
+				if (Equals(curVal, fLastValue)) { return; }
+				fLastValue = curVal;
+				fWatcher_EventArrived(this, null);
+			}
+			catch (Exception ex) when (ex is ObjectDisposedException || ex is InvalidOperationException) { }
+			finally { System.Threading.Monitor.Exit(fPollTimer); }
+		}
+
+		private object fReadValue()
+		{
+			try
+			{
+				return Microsoft.Win32.Registry.GetValue(fKeyPath, fValueName, null);
+			}
+			catch (Exception ex) when (ex is System.Security.SecurityException || ex is System.IO.IOException || ex is ArgumentException)
+			{
+				return null;
+			}
+		}
 
 		private void fWatcher_EventArrived(object sender, EventArrivedEventArgs e)
 		{

@@ -35,6 +35,11 @@ namespace ClientTool
                 return;
             }
 
+            // Mono's named mutexes do not reach other processes, so there another mono process
+            // running this program is looked for.
+            if (noDuplicates && Type.GetType("Mono.Runtime") != null)
+                noDuplicates = !fOtherMonoInstanceRuns();
+
             if (!noDuplicates)
                 return;
 
@@ -63,6 +68,24 @@ namespace ClientTool
             // Keeps the mutex from being collected, which would release it while the application
             // runs.
             GC.KeepAlive(singletonGuard);
+        }
+
+        static bool fOtherMonoInstanceRuns()
+        {
+            string exe = System.IO.Path.GetFileName(System.Reflection.Assembly.GetEntryAssembly().Location);
+            int self = Process.GetCurrentProcess().Id;
+            foreach (Process p in Process.GetProcesses())
+            {
+                try
+                {
+                    string[] args = System.IO.File.ReadAllText("/proc/" + p.Id + "/cmdline").Split('\0');
+                    if (p.Id != self && System.IO.Path.GetFileName(args[0]).StartsWith("mono")
+                        && Array.Exists(args, a => System.IO.Path.GetFileName(a) == exe))
+                        return true;
+                }
+                catch (Exception) { }
+            }
+            return false;
         }
     }
 }

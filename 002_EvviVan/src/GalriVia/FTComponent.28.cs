@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace GalriVia
+{
+    /// <summary>
+    /// Members of FTComponent that its other files use and none of them declares, written from
+    /// those uses.
+    /// </summary>
+    public partial class FTComponent : FTObject, System.Collections.IEnumerable
+    {
+        // The native point buffer of _f295a_/_f2959_ (FTComponent.7): _f2954_ holds _f2956_
+        // doubles (x, y pairs) in a block of _f2955_ doubles, grown by _f2953_ doubles at a time.
+        // It starts empty and is shared, as drawing runs on one thread.
+        private static IntPtr _f2954_ = IntPtr.Zero;
+        private static int _f2955_ = 0;
+        private static int _f2953_ = 1024;
+        private static int _f2956_ = 0;
+
+        /// <summary>
+        /// Enumerates the connectors of every layer, then, for a group (_e134_), its member
+        /// components, as 003's copy of this class does.
+        /// </summary>
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            if (GraphProps != null && GraphProps.Layers != null)
+                foreach (ComponentGraphics._c12c_ layer in GraphProps.Layers)
+                    if (layer != null && layer._f2884_ != null)
+                        foreach (FTConnector con in layer._f2884_)
+                            if (con != null)
+                                yield return con;
+            if (_f26c6_ == FTObject.ObjectType._e134_ && _f2a35_ != null)
+                foreach (FTComponent s in _f2a35_)
+                    yield return s;
+        }
+
+        /// <summary>
+        /// The size of a text in the given font, as drawn on g.
+        /// </summary>
+        private static SizeF _f2952_(Graphics g, Font font, string text)
+        {
+            return g.MeasureString(text, font);
+        }
+
+        // Text overloads that FTComponent.5 calls: the explicit font size or the alignment without
+        // a back colour, with the defaults of the other _f28e3_ overloads (window back colour,
+        // black text, flipped position, no outline, no frame).
+        private void _f28e3_(Graphics g, _c14b_ recorder, double zoom, double scale, Point base_offset, string text, PointD offset, ComponentGraphics._f273a_ h_align, ComponentGraphics._f273b_ v_align)
+        {
+            _f28e3_(g, recorder, zoom, scale, base_offset, text, offset, h_align, v_align, Color.FromKnownColor(KnownColor.Window));
+        }
+
+        private void _f28e3_(Graphics g, _c14b_ recorder, double zoom, double scale, double font_size, Point base_offset, string text, PointD offset)
+        {
+            _f28e3_(g, recorder, zoom, scale, font_size, base_offset, text, offset, ComponentGraphics._f273a_.Center, ComponentGraphics._f273b_.Center);
+        }
+
+        private void _f28e3_(Graphics g, _c14b_ recorder, double zoom, double scale, double font_size, Point base_offset, string text, PointD offset, ComponentGraphics._f273a_ h_align, ComponentGraphics._f273b_ v_align)
+        {
+            _f28e3_(g, recorder, zoom, scale, font_size, base_offset, text, offset, h_align, v_align, Color.FromKnownColor(KnownColor.Window), Color.Black, true, false, false);
+        }
+
+        private void _f28e3_(Graphics g, _c14b_ recorder, double zoom, double scale, double font_size, Point base_offset, string text, PointD offset, ComponentGraphics._f273a_ h_align, ComponentGraphics._f273b_ v_align, Color back_color, Color fore_color)
+        {
+            _f28e3_(g, recorder, zoom, scale, font_size, base_offset, text, offset, h_align, v_align, back_color, fore_color, true, false, false);
+        }
+
+        public partial class _c143_
+        {
+            /// <summary>
+            /// No connectors and no domain, as the reader creates it.
+            /// </summary>
+            public _c143_() : this(null, _c297_.NA)
+            {
+            }
+        }
+
+        public partial class ComponentGraphics
+        {
+            /// <summary>
+            /// The value kept in _f2738_: Normal, _e13d_ (set by FTComponent.9) and _e13e_.
+            /// </summary>
+            public enum _f2736_
+            {
+                Normal = 0,
+                _e13d_ = 1,
+                _e13e_ = 2
+            }
+
+            public partial class _c12c_
+            {
+                public partial struct _s23_
+                {
+                    /// <summary>
+                    /// Offset into a custom dash pattern, in model units; 0 starts the pattern at
+                    /// the first point. Files carry no phase, so it stays 0 unless set.
+                    /// </summary>
+                    public double dash_phase;
+
+                    /// <summary>
+                    /// Arcs (round or elliptic) close along the chord when filled; there is no
+                    /// pie type among _f27b7_.
+                    /// </summary>
+                    public bool is_arc { get { return type == _f27b7_.Arc || type == _f27b7_._e160_; } }
+                }
+            }
+        }
+    }
+}

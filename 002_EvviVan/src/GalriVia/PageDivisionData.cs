@@ -1,0 +1,101 @@
+using System;
+using System.Globalization;
+using System.Text;
+
+namespace GalriVia
+{
+    /// <summary>
+    /// Page division of a drawing sheet: row borders (_f25df_, y) with their labels (_f25e0_) and
+    /// column borders (_f25e1_, x) with their labels (_f25e2_), in drawing units.
+    /// </summary>
+    public class PageDivisionData
+    {
+        public enum DividerCountMode
+        {
+            _ea6_,
+            _ea7_,
+            _ea8_
+        }
+
+        /// <summary>Where the division comes from: set here, _ea9_ own, _eaa_ inherited.</summary>
+        public enum _f25e3_
+        {
+            None,
+            _ea9_,
+            _eaa_
+        }
+
+        public double[] _f25df_ = new double[0];
+
+        public string[] _f25e0_ = new string[0];
+
+        public double[] _f25e1_ = new double[0];
+
+        public string[] _f25e2_ = new string[0];
+
+        public _f25e3_ _f25e4_;
+
+        /// <summary>Descending numbering of the columns (_f25e9_) and rows (_f25ea_).</summary>
+        public bool _f25e9_, _f25ea_;
+
+        public bool _f1ec3_;
+
+        public PageDivisionData Clone()
+        {
+            PageDivisionData result = (PageDivisionData)MemberwiseClone();
+            result._f25df_ = (double[])_f25df_?.Clone();
+            result._f25e0_ = (string[])_f25e0_?.Clone();
+            result._f25e1_ = (double[])_f25e1_?.Clone();
+            result._f25e2_ = (string[])_f25e2_?.Clone();
+            return result;
+        }
+
+        /// <summary>
+        /// Default division of a sheet of the given size: 4 rows labelled A to D and columns of
+        /// about the same size numbered from 1, e.g. 6 columns on a landscape A4 sheet.
+        /// </summary>
+        public void _f25e6_(double width, double height, bool landscape)
+        {
+            double w = landscape ? height : width;
+            double h = landscape ? width : height;
+            if (w <= 0 || h <= 0) return;
+            int rows = 4;
+            int cols = Math.Max(1, (int)Math.Round(rows * w / h));
+            _f25df_ = new double[rows + 1];
+            _f25e0_ = new string[rows];
+            for (int i = 0; i <= rows; i++) _f25df_[i] = h * i / rows;
+            for (int i = 0; i < rows; i++) _f25e0_[i] = ((char)('A' + i)).ToString();
+            _f25e1_ = new double[cols + 1];
+            _f25e2_ = new string[cols];
+            for (int i = 0; i <= cols; i++) _f25e1_[i] = w * i / cols;
+            for (int i = 0; i < cols; i++) _f25e2_[i] = (i + 1).ToString();
+        }
+
+        /// <summary>
+        /// Numbering scheme of a label list, as the drawing frame names it: "a..z", "A..Z" or
+        /// "1..99", taken from the first label.
+        /// </summary>
+        public static string _f25e5_(string[] descriptions)
+        {
+            string first = descriptions != null && descriptions.Length > 0 ? descriptions[0] : null;
+            if (!string.IsNullOrEmpty(first) && char.IsLower(first[0])) return "a..z";
+            if (!string.IsNullOrEmpty(first) && char.IsUpper(first[0])) return "A..Z";
+            return "1..99";
+        }
+
+        /// <summary>
+        /// All borders and labels in one text. A ruler component carries it as its description,
+        /// so an unchanged division is recognised.
+        /// </summary>
+        public override string ToString()
+        {
+            StringBuilder sb = new StringBuilder("$DIV:");
+            foreach (double d in _f25df_ ?? new double[0]) sb.Append(d.ToString(CultureInfo.InvariantCulture)).Append(' ');
+            sb.Append('|').Append(string.Join(",", _f25e0_ ?? new string[0])).Append('|');
+            foreach (double d in _f25e1_ ?? new double[0]) sb.Append(d.ToString(CultureInfo.InvariantCulture)).Append(' ');
+            sb.Append('|').Append(string.Join(",", _f25e2_ ?? new string[0]));
+            sb.Append('|').Append(_f25e9_ ? 1 : 0).Append(_f25ea_ ? 1 : 0);
+            return sb.ToString();
+        }
+    }
+}

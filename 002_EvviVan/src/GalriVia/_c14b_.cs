@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+namespace GalriVia
+{
+    /// <summary>
+    /// A recorded picture: drawing calls are kept with the transform in force and played back by
+    /// Draw, shifted by the draw position minus reference_x/reference_y. zoom, color, the
+    /// rotations and the scales are the keys its owners compare to see whether the picture still
+    /// fits; zoom 0 means it does not. Written from the calls its users make.
+    /// </summary>
+    public class _c14b_
+    {
+        public double zoom;
+        public Color color;
+        public double _f860_;
+        public double _f861_ = 1;
+        public double _f862_ = 1;
+        public double _f2b85_ = 1;
+        public double l_scale_y = 1;
+        public double l_rot;
+        public int reference_x;
+        public int reference_y;
+
+        private readonly List<KeyValuePair<Matrix, Action<Graphics>>> items = new List<KeyValuePair<Matrix, Action<Graphics>>>();
+
+        private void Add(Matrix transform, Action<Graphics> paint)
+        {
+            items.Add(new KeyValuePair<Matrix, Action<Graphics>>(transform == null || transform.IsIdentity ? null : transform.Clone(), paint));
+        }
+
+        /// <summary>
+        /// Forgets the picture; with reset the keys are cleared too, so nothing matches it.
+        /// </summary>
+        public void Clear(bool reset)
+        {
+            items.Clear();
+            if (reset)
+                zoom = 0;
+        }
+
+        /// <summary>
+        /// Plays the picture back with its origin at (x, y); a clip with a size limits it.
+        /// </summary>
+        public void Draw(Graphics g, int x, int y, RectangleD clip)
+        {
+            GraphicsState state = g.Save();
+            try
+            {
+                Matrix current = g.Transform;
+                if (clip.Width > 0 && clip.Height > 0)
+                    g.SetClip(new RectangleF((float)clip.X, (float)clip.Y, (float)clip.Width, (float)clip.Height));
+                foreach (KeyValuePair<Matrix, Action<Graphics>> item in items)
+                {
+                    Matrix m = (item.Key ?? current).Clone();
+                    m.Translate(x - reference_x, y - reference_y, MatrixOrder.Append);
+                    g.Transform = m;
+                    item.Value(g);
+                }
+            }
+            finally
+            {
+                g.Restore(state);
+            }
+        }
+
+        public void AddLine(Pen pen, double x1, double y1, double x2, double y2, Matrix transform = null)
+        {
+            Add(transform, g => g.DrawLine(pen, (float)x1, (float)y1, (float)x2, (float)y2));
+        }
+
+        public void AddLine(Pen pen, PointF p1, PointF p2)
+        {
+            Add(null, g => g.DrawLine(pen, p1, p2));
+        }
+
+        public void AddText(string text, Font font, Brush brush, double x, double y, StringFormat format, Matrix transform, bool outlined = false)
+        {
+            Add(transform, g =>
+            {
+                if (outlined)
+                    FTComponent.ComponentGraphics._c12c_._s23_._f27f5_(g, text, font, (SolidBrush)brush, (int)Math.Round(x), (int)Math.Round(y), format);
+                else
+                    g.DrawString(text, font, brush, (float)x, (float)y, format);
+            });
+        }
+
+        // open polyline
+        public void _f2b86_(Pen pen, PointF[] points)
+        {
+            Add(null, g => g.DrawLines(pen, points));
+        }
+
+        public void _f2b86_(Pen pen, Point[] points)
+        {
+            Add(null, g => g.DrawLines(pen, points));
+        }
+
+        public void _f2b86_(Pen pen, double[] x, double[] y)
+        {
+            _f2b86_(pen, ToPoints(x, y));
+        }
+
+        // polygon outline
+        public void _f2b88_(Pen pen, PointF[] points)
+        {
+            Add(null, g => g.DrawPolygon(pen, points));
+        }
+
+        public void _f2b88_(Pen pen, Point[] points)
+        {
+            Add(null, g => g.DrawPolygon(pen, points));
+        }
+
+        // filled triangle
+        public void _f2b89_(Brush brush, int x1, int y1, int x2, int y2, int x3, int y3)
+        {
+            _f2b92_(brush, new Point[] { new Point(x1, y1), new Point(x2, y2), new Point(x3, y3) });
+        }
+
+        // rectangle from (x1, y1) to (x2, y2) filled with a gradient
+        public void _f2b8c_(Color c1, Color c2, LinearGradientMode mode, int x1, int y1, int x2, int y2, Matrix transform)
+        {
+            Rectangle r = new Rectangle(x1, y1, Math.Max(1, x2 - x1), Math.Max(1, y2 - y1));
+            Add(transform, g =>
+            {
+                using (LinearGradientBrush brush = new LinearGradientBrush(r, c1, c2, mode))
+                    g.FillRectangle(brush, r);
+            });
+        }
+
+        // filled rectangle, by corners or as a rectangle
+        public void _f2b8e_(Brush brush, int x1, int y1, int x2, int y2, Matrix transform = null)
+        {
+            _f2b8e_(brush, new RectangleF(x1, y1, x2 - x1, y2 - y1), transform);
+        }
+
+        public void _f2b8e_(Brush brush, RectangleF rect, Matrix transform = null)
+        {
+            Add(transform, g => g.FillRectangle(brush, rect));
+        }
+
+        // polygon filled with a gradient over bounds at angle degrees
+        public void _f2b90_(Color c1, Color c2, PointF[] points, RectangleD bounds, double angle)
+        {
+            Rectangle r = new Rectangle((int)bounds.X, (int)bounds.Y, Math.Max(1, (int)bounds.Width), Math.Max(1, (int)bounds.Height));
+            Add(null, g =>
+            {
+                using (LinearGradientBrush brush = new LinearGradientBrush(r, c1, c2, (float)angle))
+                    g.FillPolygon(brush, points);
+            });
+        }
+
+        // filled polygon
+        public void _f2b92_(Brush brush, PointF[] points)
+        {
+            Add(null, g => g.FillPolygon(brush, points));
+        }
+
+        public void _f2b92_(Brush brush, Point[] points)
+        {
+            Add(null, g => g.FillPolygon(brush, points));
+        }
+
+        public void _f2b92_(Brush brush, PointD[] points)
+        {
+            PointF[] pts = new PointF[points.Length];
+            for (int i = 0; i < points.Length; i++)
+                pts[i] = new PointF((float)points[i].X, (float)points[i].Y);
+            _f2b92_(brush, pts);
+        }
+
+        public void _f2b92_(Brush brush, double[] x, double[] y)
+        {
+            _f2b92_(brush, ToPoints(x, y));
+        }
+
+        // filled ellipse in the box (x, y, w, h)
+        public void _f2b95_(Brush brush, int x, int y, int w, int h)
+        {
+            Add(null, g => g.FillEllipse(brush, x, y, w, h));
+        }
+
+        // bitmap with its top left corner at (x, y)
+        public void _f2b98_(Image bitmap, double x, double y)
+        {
+            Add(null, g => g.DrawImage(bitmap, (float)x, (float)y));
+        }
+
+        // rectangle outline, by corners or as a rectangle
+        public void _f27c9_(Pen pen, int x1, int y1, int x2, int y2)
+        {
+            _f27c9_(pen, new Rectangle(x1, y1, x2 - x1, y2 - y1));
+        }
+
+        public void _f27c9_(Pen pen, Rectangle rect)
+        {
+            Add(null, g => g.DrawRectangle(pen, rect));
+        }
+
+        // ellipse outline in the box (x, y, w, h)
+        public void _f27cc_(Pen pen, int x, int y, int w, int h)
+        {
+            Add(null, g => g.DrawEllipse(pen, x, y, w, h));
+        }
+
+        private static PointF[] ToPoints(double[] x, double[] y)
+        {
+            PointF[] pts = new PointF[Math.Min(x.Length, y.Length)];
+            for (int i = 0; i < pts.Length; i++)
+                pts[i] = new PointF((float)x[i], (float)y[i]);
+            return pts;
+        }
+    }
+}

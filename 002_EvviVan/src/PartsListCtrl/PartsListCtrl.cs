@@ -1,0 +1,171 @@
+#region Using directives
+
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using GalriVia;
+
+#endregion
+
+namespace PartsListCtrl
+{
+	public delegate void UpdateMenuCallBackDelegate();
+	public delegate void RefreshCallBackDelegate(FTCircuit circ, bool force_refresh);
+	public delegate bool PartsListPropsCallBackDelegate(FTCircuit._c100_ settings, _c205_ ctrl, FTCircuit ref_circ, FTComponent pl_obj);
+	public delegate void PartsListExportCallBackDelegate(_c205_ ctrl, FTCircuit ref_circ);
+	public delegate void SetCircuitViewCallBackDelegate(FTCircuit circ);
+	public delegate bool ResetAllPartsListsDelegate(FTCircuit circ, bool force_refresh);
+	public delegate void AddRequiredShoppingBasketAttribsCallBackDelegate(_c205_ ctrl, FTComponent pl_obj, FTCircuit ref_circ);
+	public delegate void SetChangedFlagCallBackDelegate();
+
+	/// <summary>
+	/// The parts list of a circuit: one row per component with its designation and description.
+	/// </summary>
+	public class _c205_ : UserControl
+	{
+		#region fields
+
+		private UpdateMenuCallBackDelegate update_menu;
+		private RefreshCallBackDelegate refresh;
+		private PartsListPropsCallBackDelegate props;
+		private PartsListExportCallBackDelegate export;
+		private SetCircuitViewCallBackDelegate set_circuit_view;
+		private ResetAllPartsListsDelegate reset_all;
+		private AddRequiredShoppingBasketAttribsCallBackDelegate add_basket_attribs;
+		private SetChangedFlagCallBackDelegate set_changed;
+		private string app_name;
+		private long id;
+		private FTDomainTools._c210_ domain_manager;
+		private ManageDataBase._c98_ data_base;
+
+		private FTCircuit._c100_ settings;
+		private FTCircuit circ;
+		private FTProject prj;
+		private List<GalriVia._c1eb_._c1f1_> dkidb_list;
+		private SharedResources._c11f_ setup_info;
+		private ListView list;
+
+		#endregion
+
+		public _c205_(UpdateMenuCallBackDelegate update_menu, RefreshCallBackDelegate refresh,
+			PartsListPropsCallBackDelegate props, PartsListExportCallBackDelegate export,
+			SetCircuitViewCallBackDelegate set_circuit_view, ResetAllPartsListsDelegate reset_all,
+			AddRequiredShoppingBasketAttribsCallBackDelegate add_basket_attribs, SetChangedFlagCallBackDelegate set_changed,
+			string app_name, long id, FTDomainTools._c210_ domain_manager, ManageDataBase._c98_ data_base)
+		{
+			this.update_menu = update_menu;
+			this.refresh = refresh;
+			this.props = props;
+			this.export = export;
+			this.set_circuit_view = set_circuit_view;
+			this.reset_all = reset_all;
+			this.add_basket_attribs = add_basket_attribs;
+			this.set_changed = set_changed;
+			this.app_name = app_name;
+			this.id = id;
+			this.domain_manager = domain_manager;
+			this.data_base = data_base;
+
+			list = new ListView();
+			list.View = View.Details;
+			list.FullRowSelect = true;
+			list.Dock = DockStyle.Fill;
+			list.Columns.Add(SharedResources.TransProg("~Designation"), 150);
+			list.Columns.Add(SharedResources.TransProg("~Description"), 300);
+			Controls.Add(list);
+		}
+
+		/// <summary>Shows the parts of circ with the given settings.</summary>
+		public void Setup(FTCircuit._c100_ settings, FTCircuit circ, FTProject prj, List<GalriVia._c1eb_._c1f1_> dkidb_list, SharedResources._c11f_ setup_info)
+		{
+			this.settings = settings;
+			this.circ = circ;
+			this.prj = prj;
+			this.dkidb_list = dkidb_list;
+			this.setup_info = setup_info;
+			_f3fc_();
+		}
+
+		/// <summary>Fills the list again from the circuit.</summary>
+		public void _f3fc_()
+		{
+			list.Items.Clear();
+			if (circ == null)
+				return;
+			foreach (string[] row in Rows())
+				list.Items.Add(new ListViewItem(row));
+		}
+
+		private List<string[]> Rows()
+		{
+			List<string[]> rows = new List<string[]>();
+			foreach (FTComponent c in circ.Components)
+				if (!string.IsNullOrEmpty(c.designation))
+					rows.Add(new string[] { c.designation, c.DKI != null ? c.DKI.description : "" });
+			return rows;
+		}
+
+		/// <summary>
+		/// Writes the list as delimited text to file_name, or to the clipboard when file_name is
+		/// null. With selected_only only the selected rows are written.
+		/// </summary>
+		public void _f3a3b_(string file_name, bool header, bool quotation, char delimiter, bool selected_only, Encoding encoding)
+		{
+			StringBuilder sb = new StringBuilder();
+			if (header)
+				AppendRow(sb, new string[] { list.Columns[0].Text, list.Columns[1].Text }, quotation, delimiter);
+			foreach (ListViewItem item in list.Items)
+				if (!selected_only || item.Selected || list.SelectedItems.Count == 0)
+					AppendRow(sb, new string[] { item.SubItems[0].Text, item.SubItems[1].Text }, quotation, delimiter);
+			if (file_name == null)
+				Clipboard.SetText(sb.ToString());
+			else
+				File.WriteAllText(file_name, sb.ToString(), encoding);
+		}
+
+		private static void AppendRow(StringBuilder sb, string[] cells, bool quotation, char delimiter)
+		{
+			for (int i = 0; i < cells.Length; i++)
+			{
+				if (i > 0) sb.Append(delimiter);
+				sb.Append(quotation ? "\"" + cells[i].Replace("\"", "\"\"") + "\"" : cells[i]);
+			}
+			sb.Append("\r\n");
+		}
+
+		/// <summary>
+		/// Prints the rows from row y on into page at the given zoom, under the title. Returns true
+		/// while rows remain for another page; y then holds the next row and x the column.
+		/// </summary>
+		public bool _f2107_(FTCircuit._c100_ settings, string title, Graphics g, ref int x, ref int y, Rectangle page, double zoom, bool skip_indicator_windows)
+		{
+			List<string[]> rows = circ == null ? new List<string[]>() : Rows();
+			using (Font font = new Font(FontFamily.GenericSansSerif, (float)(10.0 * zoom)))
+			{
+				float line = font.GetHeight(g);
+				float top = page.Top;
+				if (!string.IsNullOrEmpty(title))
+				{
+					g.DrawString(title, font, Brushes.Black, page.Left, top);
+					top += 2 * line;
+				}
+				float column = page.Width / 3f;
+				while (y < rows.Count)
+				{
+					if (top + line > page.Bottom)
+						return true;
+					g.DrawString(rows[y][0], font, Brushes.Black, page.Left, top);
+					g.DrawString(rows[y][1], font, Brushes.Black, page.Left + column, top);
+					top += line;
+					y++;
+				}
+			}
+			x = 0;
+			y = 0;
+			return false;
+		}
+	}
+}

@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests drive the tray program from inside.
+[assembly: InternalsVisibleTo("Tests")]
