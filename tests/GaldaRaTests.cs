@@ -72,7 +72,7 @@ public class GaldaRaTests
 
     static TrayApp StartTray() => Ui(() => { var tray = new TrayApp(); tray.Show(); return tray; });
 
-    static void CloseTray(TrayApp tray) => Ui(() => { tray.Close(); tray.Dispose(); });
+    static void CloseTray(TrayApp tray) => Ui(() => tray.Close());
 
     // The state after the licence server has signed the user in and reserved a licence for
     // FluidSIM-P: the stand-in never gets there, so the test begins there.
@@ -137,11 +137,12 @@ public class GaldaRaTests
     {
         string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RENVEVIAClient.exe");
         string logDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Contoso Software", "RENVEVIA Client", "log");
-        DateTime started = DateTime.Now.AddSeconds(-1);
+        Directory.CreateDirectory(logDir);
+        string[] oldLogs = Directory.GetFiles(logDir);
         Process first = Process.Start("mono", "\"" + exe + "\""), main = null;
         try
         {
-            string log = WaitFor(() => Directory.Exists(logDir) ? Directory.GetFiles(logDir).FirstOrDefault(f => File.GetCreationTime(f) >= started) : null);
+            string log = WaitFor(() => Directory.GetFiles(logDir).Except(oldLogs).FirstOrDefault());
             Process second = Process.Start("mono", "\"" + exe + "\"");
             Assert.True(second.WaitForExit(15000));
             Assert.False(first.HasExited);
@@ -282,11 +283,11 @@ public class GaldaRaTests
                 string saved = Path.Combine(Path.GetTempPath(), "saved-reply.txt");
                 File.Delete(saved);
                 UiBegin(() => chatWindow.DownloadFileAttachment("file:#1"));
-                Form save = OpenForm(f => f.GetType().Name.Contains("FileDialog"));
+                Form save = OpenForm(f => f.Text == "Save As");
                 Ui(() =>
                 {
-                    save.Controls.Find("fileNameComboBox", true).Cast<Control>().Single().Text = saved;
-                    save.Controls.Cast<Control>().OfType<Button>().First(b => b.Text.Contains("Save")).PerformClick();
+                    save.Controls.OfType<ComboBox>().First(c => c.Text == "reply.txt").Text = saved;
+                    save.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
                 });
                 WaitUntil(() => (string)Registry.GetValue(RenveviaKey + @"\Chat", "FileDownload", null) == saved);
                 Assert.Equal("admin file", File.ReadAllText(saved));

@@ -65,7 +65,7 @@ namespace GalriVia
         drawY = (e.Bounds.Y) + (((ComboBox)sender).Height / 2) - 2;
         StringFormat drawFormat = new StringFormat();
         drawFormat.LineAlignment = StringAlignment.Center;
-        e.Graphics.DrawString(_c5b_._f105d_(selected_item), e.Font, new System.Drawing.SolidBrush(Color.Black),
+        e.Graphics.DrawString(SharedResources._f25bb_(selected_item), e.Font, new System.Drawing.SolidBrush(Color.Black),
                               new PointF(2, drawY), drawFormat);
         return;
       }
@@ -109,7 +109,7 @@ namespace GalriVia
             drawY = (cellBounds.Y) + (cellBounds.Height / 2);
             StringFormat drawFormat = new StringFormat();
             drawFormat.LineAlignment = StringAlignment.Center;
-            graphics.DrawString(_c5b_._f105d_(selected_item), cellStyle.Font, new System.Drawing.SolidBrush(cellStyle.ForeColor),
+            graphics.DrawString(SharedResources._f25bb_(selected_item), cellStyle.Font, new System.Drawing.SolidBrush(cellStyle.ForeColor),
                                     new PointF(cellBounds.X + 2, drawY), drawFormat);
           }
           else

@@ -69,49 +69,49 @@ namespace GalriVia
         {
             try
             {
-                if (pd1._f1082_ != pd2._f1082_)
+                if (pd1._f1ec3_ != pd2._f1ec3_)
                     return false;
 
-                if (pd1._f1081_ != null && pd2._f1081_ != null)
+                if (pd1._f25e2_ != null && pd2._f25e2_ != null)
                 {
-                    if (pd1._f1081_.Length != pd2._f1081_.Length)
+                    if (pd1._f25e2_.Length != pd2._f25e2_.Length)
                         return false;
-                    for (int i = 0; i < pd1._f1081_.Length; i++)
+                    for (int i = 0; i < pd1._f25e2_.Length; i++)
                     {
-                        if (pd1._f1081_[i] != pd2._f1081_[i])
+                        if (pd1._f25e2_[i] != pd2._f25e2_[i])
                             return false;
                     }
                 }
 
-                if (pd1._f107f_ != null && pd2._f107f_ != null)
+                if (pd1._f25e0_ != null && pd2._f25e0_ != null)
                 {
-                    if (pd1._f107f_.Length != pd2._f107f_.Length)
+                    if (pd1._f25e0_.Length != pd2._f25e0_.Length)
                         return false;
-                    for (int i = 0; i < pd1._f107f_.Length; i++)
+                    for (int i = 0; i < pd1._f25e0_.Length; i++)
                     {
-                        if (pd1._f107f_[i] != pd2._f107f_[i])
+                        if (pd1._f25e0_[i] != pd2._f25e0_[i])
                             return false;
                     }
                 }
 
-                if (pd1._f1080_ != null && pd2._f1080_ != null)
+                if (pd1._f25e1_ != null && pd2._f25e1_ != null)
                 {
-                    if (pd1._f1080_.Length != pd2._f1080_.Length)
+                    if (pd1._f25e1_.Length != pd2._f25e1_.Length)
                         return false;
-                    for (int i = 0; i < pd1._f1080_.Length; i++)
+                    for (int i = 0; i < pd1._f25e1_.Length; i++)
                     {
-                        if (!_f2c54_(pd1._f1080_[i], pd2._f1080_[i]))
+                        if (!_f2c54_(pd1._f25e1_[i], pd2._f25e1_[i]))
                             return false;
                     }
                 }
 
-                if (pd1._f107e_ != null && pd2._f107e_ != null)
+                if (pd1._f25df_ != null && pd2._f25df_ != null)
                 {
-                    if (pd1._f107e_.Length != pd2._f107e_.Length)
+                    if (pd1._f25df_.Length != pd2._f25df_.Length)
                         return false;
-                    for (int i = 0; i < pd1._f107e_.Length; i++)
+                    for (int i = 0; i < pd1._f25df_.Length; i++)
                     {
-                        if (!_f2c54_(pd1._f107e_[i], pd2._f107e_[i]))
+                        if (!_f2c54_(pd1._f25df_[i], pd2._f25df_[i]))
                             return false;
                     }
                 }
@@ -135,30 +135,30 @@ namespace GalriVia
 
         public static bool _f2fe6_(FTCircuit._c100_ pl1, FTCircuit._c100_ pl2)
         {
-            if (!_f2fe3_(pl1._fd7a_, pl2._fd7a_)) return false;
-            if (!_f2fe3_(pl1._fef0_, pl2._fef0_)) return false;
-            if (!_f2fe3_(pl1._f67b_, pl2._f67b_)) return false;
-            if (pl1._f1166_ != pl2._f1166_) return false;
-            if (pl1._fd79_ != pl2._fd79_) return false;
-            if (pl1._fd78_ != pl2._fd78_) return false;
-            if (pl1._f1162_ != pl2._f1162_) return false;
-            if (pl1._f1159_ != pl2._f1159_) return false;
+            if (!_f2fe3_(pl1._f1b2b_, pl2._f1b2b_)) return false;
+            if (!_f2fe3_(pl1.header_bg_color, pl2.header_bg_color)) return false;
+            if (!_f2fe3_(pl1._fae1_, pl2._fae1_)) return false;
+            if (pl1._f20f4_ != pl2._f20f4_) return false;
+            if (pl1._f1b2a_ != pl2._f1b2a_) return false;
+            if (pl1._f1b29_ != pl2._f1b29_) return false;
+            if (pl1._f20ef_ != pl2._f20ef_) return false;
+            if (pl1._f20b3_ != pl2._f20b3_) return false;
             if (pl1.font_name != pl2.font_name) return false;
-            if (pl1._f679_ != pl2._f679_) return false;
-            if (pl1._f67a_ != pl2._f67a_) return false;
+            if (pl1._fadf_ != pl2._fadf_) return false;
+            if (pl1._fae0_ != pl2._fae0_) return false;
             // These casts compare references, so separate objects with the same contents count as
             // different.
-            if ((object)pl1._f1163_ != (object)pl2._f1163_) return false;
-            if ((object)pl1._f115a_ != (object)pl2._f115a_) return false;
-            if (pl1._fd7d_ != pl2._fd7d_) return false;
+            if ((object)pl1._f20f0_ != (object)pl2._f20f0_) return false;
+            if ((object)pl1._f20b5_ != (object)pl2._f20b5_) return false;
+            if (pl1._f1b2e_ != pl2._f1b2e_) return false;
             if ((object)pl1.parts_list_column_width != (object)pl2.parts_list_column_width) return false;
-            if (pl1._fd7c_ != pl2._fd7c_) return false;
-            if (pl1._f1167_ != pl2._f1167_) return false;
-            if (pl1._f1164_ != pl2._f1164_) return false;
-            if (pl1._f1165_ != pl2._f1165_) return false;
-            if (pl1._f67e_ != pl2._f67e_) return false;
-            if (pl1._f67d_ != pl2._f67d_) return false;
-            if (pl1._fd7e_ != pl2._fd7e_) return false;
+            if (pl1._f1b2d_ != pl2._f1b2d_) return false;
+            if (pl1._f20f5_ != pl2._f20f5_) return false;
+            if (pl1._f20f2_ != pl2._f20f2_) return false;
+            if (pl1._f20f3_ != pl2._f20f3_) return false;
+            if (pl1._f519_ != pl2._f519_) return false;
+            if (pl1._f518_ != pl2._f518_) return false;
+            if (pl1._f1b2f_ != pl2._f1b2f_) return false;
             return true;
         }
 
@@ -168,27 +168,35 @@ namespace GalriVia
         /// </summary>
         public static bool _f2feb_(FTComponent first, FTComponent second)
         {
-            if (first._f160b_ != second._f160b_ || first._f1368_._f15f3_ != second._f1368_._f15f3_)
+            if (first._f2aea_ != second._f2aea_ || first.DKI._f2aad_ != second.DKI._f2aad_)
                 return false;
 
-            if (first._f160a_ != null)
+            if (first._f2ae9_ != null)
             {
-                foreach (FTComponent._c90_ p in first._f160a_)
+                foreach (FTComponent.ComponentAttribute p in first._f2ae9_)
                 {
-                    if (second._f10bb_(p.name) != p.value)
+                    if (second.GetAttributeValue(p.name) != p.value)
                         return false;
                 }
             }
-            if (first._f1368_._f15f4_ != null)
+            if (first.DKI._f2aae_ != null)
             {
-                foreach (FTComponent._c90_ p in first._f1368_._f15f4_)
+                foreach (FTComponent.ComponentAttribute p in first.DKI._f2aae_)
                 {
-                    if (second._f1368_._f10bb_(p.id) != p.value)
+                    if (second.DKI.GetAttributeValue(p.id) != p.value)
                         return false;
                 }
             }
 
             return true;
+        }
+
+        /// <summary>
+        /// As _f2feb_, checked from both sides.
+        /// </summary>
+        public static bool _f2fea_(FTComponent first, FTComponent second)
+        {
+            return _f2feb_(first, second) && _f2feb_(second, first);
         }
     }
 }

@@ -3,11 +3,11 @@ namespace GalriVia
   /// <summary>
   /// Connector entry of a component definition, with its symbol, count and visibility.
   /// </summary>
-  public class ConnectorDef
+  public class _c19d_
   {
     public string symbol;
     public string connector;
     public int count;
-    public bool visible;
+    public bool _f2e10_;
   }
 }

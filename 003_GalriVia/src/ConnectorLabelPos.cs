@@ -5,11 +5,11 @@ namespace GalriVia
   /// <summary>
   /// Label placement for a connector: position, rotation angle and alignments.
   /// </summary>
-  public class ConnectorLabelPos
+  public class _c19f_
   {
-    public PointD position;
+    public PointD _f2e11_;
     public double angle;
-    public FTComponent._c87_._f13ee_ horizontalAlignment;
-    public FTComponent._c87_._f13ef_ verticalAlignment;
+    public FTComponent.ComponentGraphics._f273a_ _f278c_;
+    public FTComponent.ComponentGraphics._f273b_ _f278d_;
   }
 }

@@ -9,11 +9,11 @@ namespace GalriVia
 		public bool inherit = true;
 		public string fluidic; 
 		public string electric; 
-		public string _f110d_;
-		public bool _f907_ = _cbf_._f1830_;
-		public bool _f908_ = _cbf_._f1831_;
-		public bool _f974_ = _cbf_._f1832_;
-		public bool _f975_ = _cbf_._f1833_;
+		public string _f262f_;
+		public bool _f11b1_ = FTConst._f2fb1_;
+		public bool _f11b2_ = FTConst._f2fb2_;
+		public bool _f1255_ = FTConst._f2fb3_;
+		public bool _f1256_ = FTConst._f2fb4_;
 		public DesignationFormat Clone()
 		{
 			return (DesignationFormat)base.MemberwiseClone();
@@ -44,35 +44,35 @@ namespace GalriVia
 					}
 					else
 					{
-						bool flag4 = this._f110d_ != fmt._f110d_;
+						bool flag4 = this._f262f_ != fmt._f262f_;
 						if (flag4)
 						{
 							result = false;
 						}
 						else
 						{
-							bool flag5 = this._f907_ != fmt._f907_;
+							bool flag5 = this._f11b1_ != fmt._f11b1_;
 							if (flag5)
 							{
 								result = false;
 							}
 							else
 							{
-								bool flag6 = this._f908_ != fmt._f908_;
+								bool flag6 = this._f11b2_ != fmt._f11b2_;
 								if (flag6)
 								{
 									result = false;
 								}
 								else
 								{
-									bool flag7 = this._f974_ != fmt._f974_;
+									bool flag7 = this._f1255_ != fmt._f1255_;
 									if (flag7)
 									{
 										result = false;
 									}
 									else
 									{
-										result = (this._f975_ == fmt._f975_);
+										result = (this._f1256_ == fmt._f1256_);
 									}
 								}
 							}
@@ -85,21 +85,21 @@ namespace GalriVia
 		public DesignationFormat()
 		{
 			this.inherit = true;
-			this._f907_ = _cbf_._f1830_;
-			this._f908_ = _cbf_._f1831_;
-			this._f974_ = _cbf_._f1832_;
-			this._f975_ = _cbf_._f1833_;
+			this._f11b1_ = FTConst._f2fb1_;
+			this._f11b2_ = FTConst._f2fb2_;
+			this._f1255_ = FTConst._f2fb3_;
+			this._f1256_ = FTConst._f2fb4_;
 		}
 		public DesignationFormat(string f, string e, string u, bool ffl, bool fel, bool fus, bool ffr)
 		{
 			this.inherit = false;
 			this.fluidic = f;
 			this.electric = e;
-			this._f110d_ = u;
-			this._f907_ = ffl;
-			this._f908_ = fel;
-			this._f974_ = fus;
-			this._f975_ = ffr;
+			this._f262f_ = u;
+			this._f11b1_ = ffl;
+			this._f11b2_ = fel;
+			this._f1255_ = fus;
+			this._f1256_ = ffr;
 		}
 		public DesignationFormat(bool set_to_user_defaults)
 		{
@@ -107,13 +107,13 @@ namespace GalriVia
 			if (set_to_user_defaults)
 			{
 				this.inherit = false;
-				this.fluidic = _c5b_._f89e_;
-				this.electric = _c5b_._f89f_;
-				this._f110d_ = _c5b_._f8a0_;
-				this._f907_ = _c5b_._f907_;
-				this._f908_ = _c5b_._f908_;
-				this._f974_ = _c5b_._f909_;
-				this._f975_ = _c5b_._f90a_;
+				this.fluidic = SharedResources._f1106_;
+				this.electric = SharedResources._f1107_;
+				this._f262f_ = SharedResources._f1108_;
+				this._f11b1_ = SharedResources._f11b1_;
+				this._f11b2_ = SharedResources._f11b2_;
+				this._f1255_ = SharedResources._f11b3_;
+				this._f1256_ = SharedResources._f11b4_;
 			}
 		}
 	}

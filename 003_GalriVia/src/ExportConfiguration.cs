@@ -18,7 +18,7 @@ namespace GalriVia
 		public bool _f1015_ = false;
 		public bool _f1016_ = false;
 		public bool _f1017_ = false;
-		public double _f1018_ = _c5b_._f102f_;
+		public double _f1018_ = SharedResources._f2545_;
 
 		public int _f70b_, _f70c_, _f70d_, _f70e_;
 		public int _f18f_ = 100, _f190_ = 100;

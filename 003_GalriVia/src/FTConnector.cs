@@ -25,6 +25,8 @@ namespace GalriVia
 		public string designation;
 		private string fake_designation;
 		public string _f2b21_;
+		// gate name of the connector in the simulation model (e.g. "GC_T_A", "SEL", "PL")
+		public string MoGateMapping;
 		public FTComponent _f2b1b_;
 		public _f2b1c_ _f2b1d_;
 		public bool _f2b1e_;
@@ -451,6 +453,19 @@ namespace GalriVia
 			return cons_ins.component;
 		}
 
+		// connects this connector to the free connector of comp that lies on the same position
+		public void _f2b25_(FTComponent comp, FTCircuit._cee_<FTComponent> comps)
+		{
+			foreach (FTConnector con in comp)
+			{
+				if (con.connection == null && FTCompare._f2fec_(this.Origin, con.Origin) < SameOriginTolerance)
+				{
+					Connect(con, new PointD[] { this.Origin, con.Origin }, true, false);
+					return;
+				}
+			}
+		}
+
 		public void _f2b2f_(FTCircuit._cee_<FTComponent> new_comps, FTComponent term, Pos pos)
 		{
 			FTComponent comp = this.component; // the symbol component
@@ -556,7 +571,7 @@ namespace GalriVia
 			p3 = new PointD(x - 4 * scale, y + 5 * scale);
 			p4 = new PointD(x + 4 * scale, y + 5 * scale);
 			//Rotation
-			if (!FTCompare.IsZero(rotation) || !FTCompare._f2c54_(onc, 1.0) || !FTCompare._f2c54_(omc, 1.0))
+			if (!FTCompare._f2fe1_(rotation) || !FTCompare._f2c54_(onc, 1.0) || !FTCompare._f2c54_(omc, 1.0))
 			{
 				p2._f24e3_(p1, rotation, onc, omc);
 				p3._f24e3_(p1, rotation, onc, omc);
@@ -583,7 +598,7 @@ namespace GalriVia
 			p2 = new PointD(x - 5 * scale, y);
 			p3 = new PointD(x + 5 * scale, y);
 			p4 = new PointD(x, y + 8 * scale);
-			if (!FTCompare.IsZero(rotation) || !FTCompare._f2c54_(onc, 1.0) || !FTCompare._f2c54_(omc, 1.0))
+			if (!FTCompare._f2fe1_(rotation) || !FTCompare._f2c54_(onc, 1.0) || !FTCompare._f2c54_(omc, 1.0))
 			{
 				p2._f24e3_(p1, rotation, onc, omc);
 				p3._f24e3_(p1, rotation, onc, omc);
@@ -622,7 +637,7 @@ namespace GalriVia
 			p13 = new PointD(x + 1.5 * scale, y + 12 * scale);
 			PointD p14;
 			p14 = new PointD(x, y + 14.5 * scale);
-			if (!FTCompare.IsZero(rotation) || !FTCompare._f2c54_(onc, 1.0) || !FTCompare._f2c54_(omc, 1.0))
+			if (!FTCompare._f2fe1_(rotation) || !FTCompare._f2c54_(onc, 1.0) || !FTCompare._f2c54_(omc, 1.0))
 			{
 				p2._f24e3_(p1, rotation, onc, omc);
 				p3._f24e3_(p1, rotation, onc, omc);

@@ -59,7 +59,7 @@ namespace GalriVia
                 // Accepts only an unpadded buffer whose bit count equals width*height*bits per
                 // pixel. Stride padding from BitmapToBytes makes the lengths differ unless each
                 // row is already a multiple of 4 bytes.
-                if ((data.Length * 8) == width * height * _c5b_._f105c_(pixel_format))
+                if ((data.Length * 8) == width * height * SharedResources._f25b4_(pixel_format))
                 {
                     Bitmap dstImg = new Bitmap(width, height, pixel_format);
                     BitmapData bmpData = dstImg.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadWrite, dstImg.PixelFormat);

@@ -67,7 +67,7 @@ namespace GalriVia
                 System.Drawing.StringFormat sf = new System.Drawing.StringFormat();
                 sf.LineAlignment = System.Drawing.StringAlignment.Center;
 
-                e.Graphics.DrawString(_c5b_._f105d_(myStr),
+                e.Graphics.DrawString(SharedResources._f25bb_(myStr),
                     e.Font,
                     new System.Drawing.SolidBrush(System.Drawing.Color.Black),
                             2, textY, sf);
@@ -126,7 +126,7 @@ namespace GalriVia
                         System.Drawing.StringFormat sf = new System.Drawing.StringFormat();
                         sf.LineAlignment = System.Drawing.StringAlignment.Center;
 
-                        graphics.DrawString(_c5b_._f105d_(text),
+                        graphics.DrawString(SharedResources._f25bb_(text),
                             cellStyle.Font,
                             new System.Drawing.SolidBrush(cellStyle.ForeColor),
                             cellBounds.X + 2, textY, sf);

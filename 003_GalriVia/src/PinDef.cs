@@ -3,7 +3,7 @@ namespace GalriVia
   /// <summary>
   /// Pin definition: a type plus up to three pin names.
   /// </summary>
-  public class PinDef
+  public class _c19e_
   {
     public string type;
     public string pin1;

@@ -11,10 +11,10 @@ namespace GalriVia
 		/// Background defaults to transparent, so nothing is filled behind the line unless set.
 		/// </summary>
 		public System.Drawing.Color bg_color = System.Drawing.Color.Transparent;
-		public double thickness = _c5b_._f102f_;
+		public double thickness = SharedResources._f2545_;
 		public LineStyle style = LineStyle.STY_STDLINE;
-		public _f17b6_ _f89a_ = _f17b6_.CAP_NONE;
-		public _f17b6_ _f89b_ = _f17b6_.CAP_NONE;
+		public _f2e9c_ _f89a_ = _f2e9c_.CAP_NONE;
+		public _f2e9c_ _f89b_ = _f2e9c_.CAP_NONE;
 
 		public _c5a_(string descr) { description = descr; }
 

@@ -7,7 +7,7 @@ namespace GalriVia
 {
 	public partial class FTProject
 	{
-		public struct _c1cd_
+		public class _c1cd_
 		{
 			public string text;
 
@@ -24,6 +24,17 @@ namespace GalriVia
 			public ArrayList _f10e2_;
 
 			public List<FTProject._c1cd_> _f10e3_;
+
+			/// <summary>The node this one was added under, and its text before a move.</summary>
+			public FTProject._c1cd_ ParentNode;
+
+			public string parent_text;
+
+			public _c1cd_()
+			{
+				this._f10e2_ = new ArrayList();
+				this._f10e3_ = new List<FTProject._c1cd_>();
+			}
 
 			public _c1cd_(string name, long id)
 			{
@@ -69,7 +80,7 @@ namespace GalriVia
 
 		public bool _f10dd_;
 
-		public bool _fafc_;
+		public bool _f14ef_;
 
 		public ArrayList _f10de_;
 
@@ -109,14 +120,14 @@ namespace GalriVia
 			return copy;
 		}
 
-		public bool _f10e4_()
+		public bool _f32b2_()
 		{
 			bool result;
 			if (this._f32a9_ != null)
 			{
 				foreach (FTCircuit circuit in this._f32a9_)
 				{
-					if (circuit._f1188_)
+					if (circuit._f211a_)
 					{
 						result = true;
 						return result;
@@ -157,7 +168,7 @@ namespace GalriVia
 			return result;
 		}
 
-		public void _f10e5_(FTCircuit circ, out FTProject._c1cd_ ref_tree, out FTObject._c127_ references, bool option1, bool option2, bool option3, bool option4, bool add_attrib_links)
+		public void CollectReferences(FTCircuit circ, out FTProject._c1cd_ ref_tree, out FTObject._c127_ references, bool option1, bool option2, bool option3, bool option4, bool add_attrib_links, bool add_labels, bool hierarchial_component_view)
 		{
 			Object obj = this.syncRoot;
 			lock (obj)
@@ -166,16 +177,16 @@ namespace GalriVia
 				{
 					bool flag;
 					references = new FTObject._c127_();
-					ref_tree = new FTProject._c1cd_(SharedResources._f105d_("~AttributeTree"), 0L);
+					ref_tree = new FTProject._c1cd_(SharedResources._f25bb_("~AttributeTree"), 0L);
 					if (this._f32a9_ != null)
 					{
-                        ref_tree._f10e3_.Add(this._f32a9_._f10a0_(circ, this, this._f32a9_.text, references, out flag, option1, option2, option3, option4, add_attrib_links));
+                        ref_tree._f10e3_.Add(this._f32a9_.GetCircuitReferences(circ, this, this._f32a9_.text, references, out flag, option1, option2, option3, option4, add_attrib_links, add_labels, hierarchial_component_view));
 					}
 					// Circuits outside the tree still get a reference tree built for them on their
 					// own, so a free-standing circuit is not skipped.
-					if (this._f32a9_ == null || !this._f32a9_._f10c8_(circ))
+					if (this._f32a9_ == null || !this._f32a9_._f20b8_(circ))
 					{
-                        ref_tree = FTTreeNode._f10a5_(circ, this, "", references, ref_tree, true, option1, option2, option3, option4, add_attrib_links, null);
+                        ref_tree = FTTreeNode.AddCircuitReferences(circ, this, "", references, ref_tree, true, option1, option2, option3, option4, add_attrib_links, add_labels, hierarchial_component_view, null);
 					}
 				}
 				catch (Exception)
@@ -188,18 +199,18 @@ namespace GalriVia
 			}
 		}
 
-		public void _f10c1_()
+		public void SetChangedFlag()
 		{
 			if (this._f32a9_ != null)
 			{
 				foreach (FTCircuit circuit in this._f32a9_)
 				{
-					circuit._f10c1_();
+					circuit.SetChangedFlag();
 				}
 			}
 		}
 
-		public void _f400_()
+		public void _f744_(_c166_ options)
 		{
 			try
 			{
@@ -207,10 +218,7 @@ namespace GalriVia
 				{
 					foreach (FTCircuit circuit in this._f32a9_)
 					{
-						bool flag;
-						bool flag2;
-						bool flag3;
-						FTCircuit._f400_(circuit._f30a_, circuit, this, out flag, out flag2, out flag3, null);
+						FTCircuit._f744_(circuit, this, options);
 					}
 				}
 			}
@@ -282,14 +290,14 @@ namespace GalriVia
 			if (this._f32a9_ != null)
 			{
 				int index;
-				FTTreeNode parent = this._f32a9_._f10d6_(circ, out index);
+				FTTreeNode parent = this._f32a9_._f18f9_(circ, out index);
 				if (parent != null)
 				{
 					parent.Circuits.Remove(circ);
 					// Removing by file name may take a different entry that shares the name, so
 					// the saved index can pass the end of the list; it is checked before
 					// inserting.
-					this._f10eb_(file_name);
+					this._f32b7_(file_name);
 					if (index <= parent.Circuits.Count)
 					{
 						parent.Circuits.Insert(index, circ);
@@ -307,11 +315,11 @@ namespace GalriVia
 		public bool _f10ea_(FTCircuit old_circ, FTCircuit new_circ, _c1b2_ old_kb, _c166_ ft_KB)
 		{
 			int index;
-			FTTreeNode parent = this._f32a9_._f10d6_(old_circ, out index);
+			FTTreeNode parent = this._f32a9_._f18f9_(old_circ, out index);
 			if (parent != null)
 			{
 				parent.Circuits.Remove(old_circ);
-				this._f10eb_(old_circ.file_name);
+				this._f32b7_(old_circ.file_name);
 				parent.Circuits.Insert(index, new_circ);
 				return new_circ != null;
 			}
@@ -326,19 +334,19 @@ namespace GalriVia
 				if (old_file_name.ToUpperInvariant() == circuit.file_name.ToUpperInvariant())
 				{
 					int index;
-					FTTreeNode parent = this._f32a9_._f10d6_(circuit, out index);
+					FTTreeNode parent = this._f32a9_._f18f9_(circuit, out index);
 					if (parent != null)
 					{
 						// The old circuit is removed before the new file is loaded; if no loader
 						// result comes back, a new circuit is built from the file name so the slot
 						// stays filled.
 						parent.Circuits.Remove(circuit);
-						this._f10eb_(old_file_name);
+						this._f32b7_(old_file_name);
 						_c1eb_ loader = new _c1eb_(ft_KB);
-						FTCircuit newCircuit = loader._f1b51_(new_file_name, Path.GetDirectoryName(this.file_name));
+						FTCircuit newCircuit = loader._f384a_(new_file_name, Path.GetDirectoryName(this.file_name));
 						if (newCircuit == null)
 						{
-							newCircuit = new FTCircuit(new_file_name, old_kb, ft_KB);
+							newCircuit = new FTCircuit(new_file_name, ft_KB);
 						}
 						if (newCircuit != null)
 						{
@@ -357,7 +365,7 @@ namespace GalriVia
 			return this._f10ea_(file_name, file_name, old_kb, ft_KB);
 		}
 
-		public bool _f10eb_(string file_name)
+		public bool _f32b7_(string file_name)
 		{
 			if (this._f32a9_ != null)
 			{
@@ -365,7 +373,7 @@ namespace GalriVia
 				{
 					if (file_name.ToUpperInvariant() == circuit.file_name.ToUpperInvariant())
 					{
-						this._f32a9_._f10ce_(circuit);
+						this._f32a9_._f329e_(circuit);
 						return true;
 					}
 				}
@@ -373,26 +381,26 @@ namespace GalriVia
 			return false;
 		}
 
-		public bool _f10ce_(FTCircuit circ)
+		public bool _f329e_(FTCircuit circ)
 		{
 			// Removes only circuits the tree already holds; _f10d2_ below adds only ones it does
 			// not hold.
-			return this._f32a9_ != null && this._f32a9_._f10c8_(circ) && this._f32a9_._f10ce_(circ);
+			return this._f32a9_ != null && this._f32a9_._f20b8_(circ) && this._f32a9_._f329e_(circ);
 		}
 
-		public bool _f10d2_(FTCircuit circ)
+		public bool _f32a2_(FTCircuit circ)
 		{
-			return this._f32a9_ != null && !this._f32a9_._f10c8_(circ) && this._f32a9_._f10d2_(circ);
+			return this._f32a9_ != null && !this._f32a9_._f20b8_(circ) && this._f32a9_._f32a2_(circ);
 		}
 
-		public bool _f10cf_(FTTreeNode node)
+		public bool _f329f_(FTTreeNode node)
 		{
-			return this._f32a9_ != null && this._f32a9_._f10ca_(node, true) && this._f32a9_._f10cf_(node);
+			return this._f32a9_ != null && this._f32a9_._f329b_(node, true) && this._f32a9_._f329f_(node);
 		}
 
-		public bool _f10d3_(FTTreeNode node)
+		public bool _f32a4_(FTTreeNode node)
 		{
-			return this._f32a9_ != null && !this._f32a9_._f10ca_(node, true) && this._f32a9_._f10d3_(node);
+			return this._f32a9_ != null && !this._f32a9_._f329b_(node, true) && this._f32a9_._f32a4_(node);
 		}
 
 		public FTComponent _f3e2_(long id, out FTCircuit owner)
@@ -431,13 +439,13 @@ namespace GalriVia
 			return null;
 		}
 
-		public FTComponent _f10ec_(long key, out FTCircuit owner)
+		public FTComponent _f21ee_(long key, out FTCircuit owner)
 		{
 			if (this._f32a9_ != null)
 			{
 				foreach (FTCircuit circuit in this._f32a9_)
 				{
-					FTComponent result = circuit._f10ec_(key);
+					FTComponent result = circuit._f21ee_(key);
 					if (result != null)
 					{
 						owner = circuit;
@@ -449,13 +457,13 @@ namespace GalriVia
 			return null;
 		}
 
-		public FTComponent _fb6e_(string designation, out FTCircuit owner)
+		public FTComponent _f159e_(string designation, out FTCircuit owner)
 		{
 			if (this._f32a9_ != null)
 			{
 				foreach (FTCircuit circuit in this._f32a9_)
 				{
-					FTComponent result = circuit._fb6e_(designation, this);
+					FTComponent result = circuit._f159e_(designation, this);
 					if (result != null)
 					{
 						owner = circuit;
@@ -467,13 +475,13 @@ namespace GalriVia
 			return null;
 		}
 
-		public FTComponent _f10ed_(long key, out FTCircuit owner)
+		public FTComponent FindComponentByCable(long key, out FTCircuit owner)
 		{
 			if (this._f32a9_ != null)
 			{
 				foreach (FTCircuit circuit in this._f32a9_)
 				{
-					FTComponent result = circuit._f10ed_(key);
+					FTComponent result = circuit.FindComponentByCable(key);
 					if (result != null)
 					{
 						owner = circuit;
@@ -485,13 +493,13 @@ namespace GalriVia
 			return null;
 		}
 
-		public FTComponent _fb6f_(string designation, out FTCircuit owner)
+		public FTComponent FindByDesignation(string designation, out FTCircuit owner)
 		{
 			if (this._f32a9_ != null)
 			{
 				foreach (FTCircuit circuit in this._f32a9_)
 				{
-					FTComponent result = circuit._fb6f_(designation, this);
+					FTComponent result = circuit.FindByDesignation(designation, this);
 					if (result != null)
 					{
 						owner = circuit;
@@ -503,7 +511,7 @@ namespace GalriVia
 			return null;
 		}
 
-		public FTComponent[] _fb70_(string designation, out FTCircuit owner)
+		public FTComponent[] _f15a0_(string designation, out FTCircuit owner)
 		{
 			owner = null;
 			FTComponent[] result;
@@ -514,7 +522,7 @@ namespace GalriVia
 				{
 					foreach (FTCircuit circuit in this._f32a9_)
 					{
-						FTComponent[] array = circuit._fb70_(designation);
+						FTComponent[] array = circuit._f15a0_(designation);
 						if (array != null && array.Length > 0)
 						{
 							// Owner is the first circuit that matched, while the array gathers
@@ -537,13 +545,13 @@ namespace GalriVia
 			return result;
 		}
 
-		public FTObject _f10ee_(long id, out FTCircuit owner)
+		public FTObject _f21f3_(long id, out FTCircuit owner)
 		{
 			if (this._f32a9_ != null)
 			{
 				foreach (FTCircuit circuit in this._f32a9_)
 				{
-					FTObject result = circuit._f10ee_(id);
+					FTObject result = circuit._f21f3_(id);
 					if (result != null)
 					{
 						owner = circuit;
@@ -555,13 +563,13 @@ namespace GalriVia
 			return null;
 		}
 
-		public FTComponent.ComponentAttribute _f509_(long id, out FTObject ref_obj, out FTCircuit owner)
+		public FTComponent.ComponentAttribute FindAttributeById(long id, out FTObject ref_obj, out FTCircuit owner)
 		{
 			if (this._f32a9_ != null)
 			{
 				foreach (FTCircuit circuit in this._f32a9_)
 				{
-					FTComponent.ComponentAttribute result = circuit._f509_(id, out ref_obj);
+					FTComponent.ComponentAttribute result = circuit.FindAttributeById(id, out ref_obj);
 					if (result != null)
 					{
 						owner = circuit;
@@ -574,7 +582,51 @@ namespace GalriVia
 			return null;
 		}
 
-		public FTConnector[] _f10ef_(long id, out FTCircuit owner)
+		/// <summary>
+		/// As _f21f2_, for the components whose _f2a3b_ has the ID.
+		/// </summary>
+		public FTComponent[] _f21f0_(long id, out FTCircuit owner)
+		{
+			owner = null;
+			if (this._f32a9_ != null)
+			{
+				var list = new List<FTComponent>();
+				foreach (FTCircuit circuit in this._f32a9_)
+				{
+					FTComponent[] array = circuit._f21f0_(id);
+					if (array != null)
+					{
+						list.AddRange(array);
+						owner = circuit;
+					}
+				}
+				return (list.Count > 0) ? list.ToArray() : null;
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// The circuit of every component in the tree, keyed by the component ID, so lookups need
+		/// not search every circuit.
+		/// </summary>
+		public Dictionary<long, FTCircuit> GetComponetCircuits()
+		{
+			var result = new Dictionary<long, FTCircuit>();
+			if (this._f32a9_ != null)
+			{
+				foreach (FTCircuit circuit in this._f32a9_)
+				{
+					if (circuit.Components != null)
+					{
+						foreach (FTComponent comp in circuit.Components)
+							result[comp.ID] = circuit;
+					}
+				}
+			}
+			return result;
+		}
+
+		public FTConnector[] _f21f2_(long id, out FTCircuit owner)
 		{
 			owner = null;
 			FTConnector[] result;
@@ -585,7 +637,7 @@ namespace GalriVia
                     var list = new List<FTConnector>();
 					foreach (FTCircuit circuit in this._f32a9_)
 					{
-						FTConnector[] array = circuit._f10ef_(id);
+						FTConnector[] array = circuit._f21f2_(id);
 						if (array != null)
 						{
 							list.AddRange(array);
@@ -621,7 +673,7 @@ namespace GalriVia
 			return null;
 		}
 
-		public FTCircuit _f10f1_(long id)
+		public FTCircuit _f32c0_(long id)
 		{
 			if (this._f32a9_ != null)
 			{
@@ -636,7 +688,7 @@ namespace GalriVia
 			return null;
 		}
 
-		public int _f10f2_()
+		public int _f32c3_()
 		{
 			int num = 0;
 			try
@@ -648,7 +700,7 @@ namespace GalriVia
 						int num2;
 						// Values that are empty or not whole numbers are skipped; the result is 0
 						// when no circuit has a number.
-						if (!string.IsNullOrEmpty(circuit._f118a_) && int.TryParse(circuit._f118a_, out num2))
+						if (!string.IsNullOrEmpty(circuit._f211d_) && int.TryParse(circuit._f211d_, out num2))
 						{
 							if (num2 > num)
 							{
@@ -664,9 +716,9 @@ namespace GalriVia
 			return num;
 		}
 
-		public FTTreeNode _f109f_(long id)
+		public FTTreeNode _f326d_(long id)
 		{
-			return (this._f32a9_ == null) ? null : this._f32a9_._f109f_(id);
+			return (this._f32a9_ == null) ? null : this._f32a9_._f326d_(id);
 		}
 
 		public bool _f10f3_(FileSystemEventArgs e, _c1b2_ old_kb, _c166_ ft_KB)
@@ -688,15 +740,15 @@ namespace GalriVia
 			}
 			else if ((e.ChangeType & WatcherChangeTypes.Deleted) != 0)
 			{
-				result = this._f10eb_(e.FullPath);
+				result = this._f32b7_(e.FullPath);
 				if (!result)
 				{
 					// When no circuit carries the deleted path, a tree node matching it is removed
 					// instead.
-					FTTreeNode node = this._f32a9_._f10d7_(e.FullPath, this.file_name);
+					FTTreeNode node = this._f32a9_.FindNodeByPath(e.FullPath, this.file_name);
 					if (node != null)
 					{
-						result = node.Parent._f1093_.Remove(node);
+						result = node.Parent._f3262_.Remove(node);
 					}
 				}
 			}
@@ -704,10 +756,10 @@ namespace GalriVia
 			{
 				if (File.Exists(e.FullPath) && this.file_name != null)
 				{
-					FTTreeNode node = this._f32a9_._f10d7_(directoryName, this.file_name);
+					FTTreeNode node = this._f32a9_.FindNodeByPath(directoryName, this.file_name);
 					if (node != null)
 					{
-						result = (node._f10d2_(e.FullPath, old_kb, ft_KB, null) != null);
+						result = (node._f32a2_(e.FullPath, ft_KB, null, null) != null);
 					}
 				}
 				else if (Directory.Exists(e.FullPath) && this.file_name != null)
@@ -745,24 +797,24 @@ namespace GalriVia
 			{
 				foreach (FTCircuit circuit in node.Circuits)
 				{
-					if (circuit._f10b2_._f1092_)
+					if (circuit._f2125_._f25f3_)
 					{
-						_se_ bounds = circuit._f11d6_(components);
+						RectangleD bounds = circuit.SetDrawingFrameComponents(components, circuit._f2125_._f25f2_);
 						// The offset is applied only for a reference that differs from a freshly
 						// built one and whose flag is set; bounds are negated so the parts move to
 						// the origin.
-						if (reference != null && !FTCompare._f2fd7_(reference, new PageDivisionData()) && circuit._f1191_._f1082_)
+						if (reference != null && !FTCompare._f2fd7_(reference, new PageDivisionData()) && circuit._f2126_._f1ec3_)
 						{
-							circuit._f11d9_(reference, -bounds.Left, -bounds.Top);
+							circuit._f218b_(reference, -bounds.Left, -bounds.Top);
 						}
 					}
 				}
 			}
-			if (node._f1093_ != null)
+			if (node._f3262_ != null)
 			{
-				foreach (FTTreeNode child in node._f1093_)
+				foreach (FTTreeNode child in node._f3262_)
 				{
-					if (child._f10b2_._f1092_)
+					if (child._f2125_._f25f3_)
 					{
 						this.ApplyToNode(child, components, reference);
 					}
@@ -776,17 +828,17 @@ namespace GalriVia
 			{
 				foreach (FTCircuit circuit in node.Circuits)
 				{
-					if (circuit._f10b2_._f1092_)
+					if (circuit._f2125_._f25f3_)
 					{
-						circuit._f11c9_(0);
+						circuit._f2178_(0);
 					}
 				}
 			}
-			if (node._f1093_ != null)
+			if (node._f3262_ != null)
 			{
-				foreach (FTTreeNode child in node._f1093_)
+				foreach (FTTreeNode child in node._f3262_)
 				{
-					if (child._f10b2_._f1092_)
+					if (child._f2125_._f25f3_)
 					{
 						this.ResetNode(child);
 					}
@@ -794,7 +846,7 @@ namespace GalriVia
 			}
 		}
 
-		public void _f10f5_(FTTreeNode node, _c1b2_ old_kb, _c166_ ft_KB)
+		public void _f32c5_(FTTreeNode node, _c1b2_ old_kb, _c166_ ft_KB)
 		{
 			try
 			{
@@ -802,23 +854,23 @@ namespace GalriVia
 				FTCircuit source = null;
 				// A node with no file name resets its circuits; a named file that is missing or
 				// empty leaves them untouched.
-				string text = node._f10b2_.file_name;
+				string text = node._f2125_.file_name;
 				if (text != null && text.Length > 0 && File.Exists(text))
 				{
-					source = loader._f1b51_(text, Path.GetDirectoryName(this.file_name));
+					source = loader._f384a_(text, Path.GetDirectoryName(this.file_name));
 					if (source == null)
 					{
-						source = new FTCircuit(text, old_kb, ft_KB);
+						source = new FTCircuit(text, ft_KB);
 					}
 				}
-				if (source != null && source._f30a_ != null && source._f30a_.Count > 0)
+				if (source != null && source.Components != null && source.Components.Count > 0)
 				{
 					PageDivisionData reference = null;
-					if (source._f1191_ != null)
+					if (source._f2126_ != null)
 					{
-						reference = source._f1191_;
+						reference = source._f2126_;
 					}
-					this.ApplyToNode(node, source._f30a_, reference);
+					this.ApplyToNode(node, source.Components, reference);
 				}
 				else if (text == null || text.Length < 1)
 				{
@@ -836,16 +888,16 @@ namespace GalriVia
 			{
 				if (node != null)
 				{
-					this._f10f5_(node, old_kb, ft_KB);
-					if (node._f1093_ != null)
+					this._f32c5_(node, old_kb, ft_KB);
+					if (node._f3262_ != null)
 					{
-						foreach (FTTreeNode child in node._f1093_)
+						foreach (FTTreeNode child in node._f3262_)
 						{
 							// Only direct children whose flag is false are updated, and each of
 							// those applies itself to its own flagged descendants.
-							if (!child._f10b2_._f1092_)
+							if (!child._f2125_._f25f3_)
 							{
-								this._f10f5_(child, old_kb, ft_KB);
+								this._f32c5_(child, old_kb, ft_KB);
 							}
 						}
 					}
@@ -861,7 +913,7 @@ namespace GalriVia
 			this.UpdateNode(this._f32a9_, old_kb, ft_KB);
 		}
 
-		public void _f10f8_(FTTreeNode node, List<_c1eb_._c1f1_> entries, string lang)
+		public void _f32c8_(FTTreeNode node, List<_c1eb_._c1f1_> entries, string lang)
 		{
 			try
 			{
@@ -871,21 +923,21 @@ namespace GalriVia
 					{
 						foreach (FTCircuit circuit in node.Circuits)
 						{
-							if (circuit._f8a6_ == null)
+							if (circuit._f1112_ == null)
 							{
-								circuit._f3af_(entries, lang);
+								circuit._f6e4_(entries, lang);
 							}
 						}
 					}
-					if (node._f1093_ != null)
+					if (node._f3262_ != null)
 					{
-						foreach (FTTreeNode child in node._f1093_)
+						foreach (FTTreeNode child in node._f3262_)
 						{
 							// Children are only visited when their own value is null, so a set
 							// value stops the walk for that branch.
-							if (child._f8a6_ == null)
+							if (child._f1112_ == null)
 							{
-								this._f10f8_(child, entries, lang);
+								this._f32c8_(child, entries, lang);
 							}
 						}
 					}
@@ -906,12 +958,12 @@ namespace GalriVia
 					{
 						foreach (FTCircuit circuit in node.Circuits)
 						{
-							circuit._f10f9_(this);
+							circuit._f2087_(this);
 						}
 					}
-					if (node._f1093_ != null)
+					if (node._f3262_ != null)
 					{
-						foreach (FTTreeNode child in node._f1093_)
+						foreach (FTTreeNode child in node._f3262_)
 						{
 							this._f10f9_(child);
 						}

@@ -5,9 +5,9 @@ namespace GalriVia
     /// <summary>
     /// Summary description for clsMath.
     /// </summary>
-    public class clsMath
+    public partial class _c1b1_
     {
-        public clsMath()
+        public _c1b1_()
         {
         }
 
@@ -369,7 +369,7 @@ namespace GalriVia
         /// <param name="zreal">Receives the real parts of the roots.</param>
         /// <param name="zimag">Receives the imaginary parts of the roots.</param>
         /// <returns>0 on success, 1 on invalid input, 2 if the iteration did not converge.</returns>
-        public static int PolyRoots(int n, double[] a, ref double[] zreal, ref double[] zimag)
+        public static int _f30f9_(int n, double[] a, ref double[] zreal, ref double[] zimag)
         {
             // No scaling. Uses a fixed starting radius of 0.125 and at most 500 steps per root.
             return FindRoots(n, a, 0, ref zreal, ref zimag, 0.125, 500);
@@ -381,7 +381,7 @@ namespace GalriVia
         /// <param name="l1"></param>
         /// <param name="l2"></param>
         /// <returns></returns>
-        public static PointD LineIntersection(_s17_ l1, _s17_ l2)
+        public static PointD _f30fa_(_s17_ l1, _s17_ l2)
         {
             // Returns an empty PointD when both lines are vertical, or when any arithmetic throws.
             // Parallel non-vertical lines divide by zero in doubles and give infinity or NaN, not

@@ -86,7 +86,7 @@ namespace EvviVan
 					{
 						int n16 = 136;
 						GalriVia.SharedResources.appPath = Path.GetFullPath(Path.GetDirectoryName(Application.ExecutablePath) + "\\..");
-						GalriVia.ext.GetWibuInfo(GalriVia.SharedResources.licInfoDir, null, -n16);
+						GalriVia._c1e6_.GetWibuInfo(GalriVia.SharedResources.licInfoDir, null, -n16);
 						return;
 					}
 					else if (args[0] == "--register")
@@ -162,11 +162,11 @@ namespace EvviVan
 				String licPath = GetRENVEVIAClientPath(Application.ExecutablePath);
 				if (licPath != null)
 				{
-					ext.wibuapi_t licNum = ext.wibuapi_t.UsServiceCounter;
+					_c1e6_._f34de_ licNum = _c1e6_._f34de_.UsServiceCounter;
 					int service1, service2;
 					uint service3, service4;
 
-					if (ext.GetWibuServiceInfo((int)licNum, ProductInfo.GetProductCode(), null, out service1, out service2, out service3, out service4) == 0 && service1 > 0)
+					if (_c1e6_._f34e6_((int)licNum, ProductInfo.GetProductCode(), null, out service1, out service2, out service3, out service4) == 0 && service1 > 0)
 					{
 						// Permission from License for using LAN 
 						GalriVia.SharedResources.rLCLicenseChecked = true;
@@ -209,12 +209,12 @@ namespace EvviVan
 
 			try
 			{
-				Application.Run(new MainForm( args) );
+				Application.Run(new _c86_( args) );
 			}
 			catch ( Exception )
 			{}
 
-			GalriVia.ext.GetWibuInfo( System.Windows.Forms.Application.ExecutablePath, 10);
+			GalriVia._c1e6_.GetWibuInfo( System.Windows.Forms.Application.ExecutablePath, 10);
 
 			if (wasCodeMeterStarted)
 			{
@@ -231,7 +231,7 @@ namespace EvviVan
 						{
 							if (integratedDriveList[n16].Name.ToUpper() == codeMeterDeviceId)
 							{
-								if (!GalriVia.ext.use64BitLibrary && (integratedDriveList[n16].DriveType != DriveType.Removable))
+								if (!GalriVia._c1e6_.use64BitLibrary && (integratedDriveList[n16].DriveType != DriveType.Removable))
 									break;
 
 								codeMeterProcList[0].Kill();

@@ -7,7 +7,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-    public partial class ComponentsLines : Form
+    public partial class _c86_ : Form
     {
         /// <summary>
         /// Makes sure a component has a designation text object. When the component owns

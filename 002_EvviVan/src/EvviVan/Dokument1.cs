@@ -11,7 +11,7 @@ using static GalriVia.SharedResources;
 
 namespace EvviVan
 {
-    public partial class Dokument1 : Form
+    public partial class _c86_ : Form
     {
 
         private void DrawPolyLine_Click(object sender, System.EventArgs e)

@@ -15,7 +15,7 @@ namespace EvviVan
         private double percentToAngle = 0.015707963267948967;
 
         private Point popupLocation;
-        private FluidIDE.FrameNormal parentFrame;
+        private _c86_ parentFrame;
         private GalriVia.FTCircuit circ;
         private GalriVia.FTComponent comp;
         private GalriVia._c1d4_._c1da_ drawContext;
@@ -35,7 +35,7 @@ namespace EvviVan
 
 
         public DoubleJoystickPopUpDlg(
-            string title, FluidIDE.FrameNormal parent_wnd, GalriVia._c1d4_._c1da_ context, GalriVia.FTCircuit ref_circ, GalriVia.FTComponent c,
+            string title, _c86_ parent_wnd, GalriVia._c1d4_._c1da_ context, GalriVia.FTCircuit ref_circ, GalriVia.FTComponent c,
             GalriVia._c166_._c167_.FTParameterReal pl,
             GalriVia._c166_._c167_.FTParameterReal p1,
             GalriVia._c166_._c167_.FTParameterReal p11,

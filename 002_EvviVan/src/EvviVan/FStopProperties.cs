@@ -25,7 +25,7 @@ namespace EvviVan
 		private FTCircuit circ;
 		private FTCircuit local_circ;
 		private FTProject prj;
-		private OFluid m_parent_wnd;
+		private _c86_ m_parent_wnd;
 		private LibraryGUI m_parent_lib_wnd;
 		private double old_left_cx;
 		private double old_top_cy;
@@ -442,7 +442,7 @@ namespace EvviVan
 			}
 		}
 
-		public FStopProperties(FTCircuit ref_circ, long id, FTResources.FTComponentClass cls, FTResources kb, OFluid parent_wnd, LibraryGUI parent_lib_wnd, LanguageFiles.LanguageFileInfo[] dlangs, StopTabPage activated_tab, ManageDataBase.ManageMetaDataDialog Dlg, FTCircuit ic = null, long is_id = 0L)
+		public FStopProperties(FTCircuit ref_circ, long id, FTResources.FTComponentClass cls, FTResources kb, _c86_ parent_wnd, LibraryGUI parent_lib_wnd, LanguageFiles.LanguageFileInfo[] dlangs, StopTabPage activated_tab, ManageDataBase.ManageMetaDataDialog Dlg, FTCircuit ic = null, long is_id = 0L)
 		{
 			// SetComponents runs before the try, so the controls used below already exist even if
 			// the rest of setup fails.

@@ -13,7 +13,7 @@ using EvviVan;
 
 
 namespace EvviVan { 
-	public partial class FTFormMain : System.Windows.Forms.Form
+	public partial class _c86_ : System.Windows.Forms.Form
 	{
 		#region GraphProps_Create_ToolStrip
 

@@ -20,7 +20,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-    public partial class FluidAppForm : System.Windows.Forms.Form
+    public partial class _c86_ : System.Windows.Forms.Form
     {
         public partial class _c89_
         {
@@ -331,7 +331,7 @@ namespace EvviVan
             /// This starts one minute in the past, so a check based on elapsed time can run at
             /// once.
             /// </summary>
-            public DateTime last_info_dt = DateTime.Now.Subtract(new TimeSpan(0, 1, 0)); // set back 1 minute
+            public DateTime _f128b_ = DateTime.Now.Subtract(new TimeSpan(0, 1, 0)); // set back 1 minute
 
             public int current_lic_index = 0x1c8;
             private string key;
@@ -351,8 +351,8 @@ namespace EvviVan
 
             public bool not_first_attempt = true;
 
-            public ToolStripMenuItem menu_RLAstatus;
-            public ToolStripMenuItem menu_RLAinfo;
+            public ToolStripMenuItem _f128f_;
+            public ToolStripMenuItem _f1290_;
 
             private CallProgressProcedureDelegate app_callback;
             private Random random;
@@ -514,7 +514,7 @@ namespace EvviVan
 
             // returns either a string with the license count or null (-> cancelled 
             //								 or set server_not_available to true -> server  not avaliable
-            public string WaitForLicenseCount(ref bool server_not_available)
+            public string _f1293_(ref bool server_not_available)
             {
                 try
                 {
@@ -748,31 +748,31 @@ namespace EvviVan
 
         public class LayoutValues
         {
-            public int value1;
-            public int value2;
-            public int value3;
-            public int value4;
-            public int value5;
-            public int value6;
-            public int value7;
-            public int value8;
-            public int value9;
+            public int _f12b4_;
+            public int _f12b5_;
+            public int _f12b6_;
+            public int _f12b7_;
+            public int _f12b8_;
+            public int _f12b9_;
+            public int _f12ba_;
+            public int _f12bb_;
+            public int _f12bc_;
 
-            public bool option1 = true;
-            public bool option2 = true;
-            public bool option3	= true;
-            public bool option4= true;
+            public bool _f12b0_ = true;
+            public bool _f12b1_ = true;
+            public bool _f12b2_	= true;
+            public bool _f12b3_= true;
         }
 
-        public class LicenseInfo
+        public class _c8e_
         {
             public string domain;
             public _c1e6_._f34de_ lic;
             public int total;
             public int used;
-            public int index = -1;
-            public int reserved;
-            public uint flags;
+            public int _f82f_ = -1;
+            public int _f12be_;
+            public uint _f12bf_;
         }
 
         public enum MarkerStyle

@@ -10,7 +10,7 @@ using ImageWriters;
 
 namespace EvviVan
 {
-	public partial class FluidConsole : Form
+	public partial class _c86_ : Form
 	{
 		/// <summary>
 		/// Streams each bitmap strip in _image_list into one output file of `lines` rows. The
@@ -280,7 +280,7 @@ namespace EvviVan
 			{
 				// An MDI parent makes the form non-top-level; a top-level form cannot be added to
 				// a panel's Controls.
-				frm.MdiParent = new FluidConsole.MdiHostForm();
+				frm.MdiParent = new _c86_.MdiContainerForm();
 				panel.Controls.Add(frm);
 				frm.Parent = panel;
 				frm.ShowInTaskbar = false;
@@ -385,7 +385,7 @@ namespace EvviVan
 					// appears where it was docked.
 					System.Drawing.Point newpos = panel.PointToScreen(frm.Location);
 					frm.Parent = null;
-					frm.MdiParent = new FluidConsole.MdiHostForm();
+					frm.MdiParent = new _c86_.MdiContainerForm();
 					frm.Tag = null;
 					frm.MdiParent = null;
 					frm.Location = newpos;

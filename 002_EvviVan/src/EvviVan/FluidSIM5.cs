@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace EvviVan
 {
-    public partial class FluidSIM5 : Form
+    public partial class _c86_ : Form
     {
         /// <summary>
         /// useUserOverride false ignores the user's regional settings, so numbers always use "."

@@ -15,7 +15,7 @@ using System.Reflection.Emit;
 
 namespace EvviVan
 {
-    public partial class FluidSIM : System.Windows.Forms.Form
+    public partial class _c86_ : System.Windows.Forms.Form
     {
         /// <summary>
         /// Recomputes the enabled and checked state of every menu item and toolbar button from the
@@ -24,7 +24,7 @@ namespace EvviVan
         /// failure partway through leaves the items already set in their new state and the rest
         /// unchanged.
         /// </summary>
-        public void UpdateSync()
+        public void _f121a_()
         {
             // Once the form is disposed its controls must not be touched, so nothing is done.
             if (disposed_Renamed) return;

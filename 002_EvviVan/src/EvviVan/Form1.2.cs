@@ -12,7 +12,7 @@ using static GalriVia.FTComponent.ComponentGraphics;
 
 namespace EvviVan
 {
-    public partial class Form1 : Form
+    public partial class _c86_ : Form
     {
         /// <summary>
         /// Exports either the active circuit's current page or every entry of the project's print

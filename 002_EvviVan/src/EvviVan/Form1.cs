@@ -18,7 +18,7 @@ using System.Runtime.CompilerServices;
 using GalriVia;
 namespace EvviVan
 {
-    public partial class Form1 : System.Windows.Forms.Form
+    public partial class _c86_ : System.Windows.Forms.Form
     {
         private void AutoSaveTiff(FTCircuit circ, FTProject prj)
         {

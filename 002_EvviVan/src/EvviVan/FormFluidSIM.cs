@@ -6,7 +6,7 @@ using Microsoft.Win32;
 
 namespace EvviVan
 {
-	public partial class FormFluidSIM : System.Windows.Forms.Form
+	public partial class _c86_ : System.Windows.Forms.Form
 	{
 		/// <summary>
 		/// Fixed en-US format that ignores user overrides, so the decimal separator stays '.'

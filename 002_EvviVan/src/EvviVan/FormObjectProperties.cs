@@ -165,7 +165,7 @@ namespace EvviVan
                     part.GraphProps.Layers[0] = partLayer;
                     partLayer.reference_x = partLayer.reference_y = 0.0;
                     RectangleD realExtent = partLayer.GetRealExtent();
-                    part.GraphProps.extent = new GalriVia.SizeD(realExtent.Width, realExtent.Height);
+                    part.GraphProps.extent = new GalriVia._s19_(realExtent.Width, realExtent.Height);
                     dictionary.Add(templateLayer.name, part);
                     if (templateLayer.name.StartsWith("CT_"))
                         this.CylinderTypeSelector.elements.Add((object)part);
@@ -414,7 +414,7 @@ namespace EvviVan
                         part.GraphProps.Layers[0] = partLayer;
                         partLayer.reference_x = partLayer.reference_y = 0.0;
                         realExtent = partLayer.GetRealExtent();
-                        part.GraphProps.extent = new GalriVia.SizeD(realExtent.Width, realExtent.Height);
+                        part.GraphProps.extent = new GalriVia._s19_(realExtent.Width, realExtent.Height);
                         dictionary.Add(templateLayer.name, part);
                         // Only body symbols for this pin count ("B<pins>_") are offered, and the
                         // same part goes to all four position lists.

@@ -13,7 +13,7 @@ namespace EvviVan
 		FTProject prj;
 		bool init;
 		long ID;
-		FluidSIM main_form_parent;
+		_c86_ main_form_parent;
 		List<TabPage> _hidden_tabpages = new List<TabPage>();
 
 		private System.ComponentModel.IContainer components = null;
@@ -34,7 +34,7 @@ namespace EvviVan
 			get { return ID; }
 		}
 
-		public GrafcetPropsDlg(FTCircuit ref_circ, long id, FluidSIM parent_wnd)
+		public GrafcetPropsDlg(FTCircuit ref_circ, long id, _c86_ parent_wnd)
 		{
 			InitializeComponent();
 			SharedResources.TranslateControls(this);

@@ -18,7 +18,7 @@ namespace EvviVan
     /// <summary>
     /// Main form of the EvviVan application
     /// </summary>
-    public partial class MainForm : System.Windows.Forms.Form
+    public partial class _c86_ : System.Windows.Forms.Form
     {
         // this zoom factor affects the gui 
         internal int zoomFactor;
@@ -33,9 +33,9 @@ namespace EvviVan
         /// These domain objects are shared by the editor, so replacing one while circuits are open
         /// changes what the open circuits use.
         /// </summary>
-        public GalriVia._c166_ symbolManager;
+        public GalriVia._c166_ _f809_;
         public Dictionary<string, GalriVia._c1a0_> FTSymbolSpecs;
-        public FTDomainTools._c210_ domainManager;
+        public FTDomainTools._c210_ _f10b3_;
         // paste inside file menu
         private System.Windows.Forms.ToolStripMenuItem MenuItemFilePaste;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
@@ -645,15 +645,15 @@ namespace EvviVan
         private ToolStripMenuItem toolStripMenuItem37;
         private ToolStripMenuItem toolStripMenuItem38;
         private ToolStripMenuItem toolStripMenuItem39;
-        private TortaTro.AlroVor updater;
-        private GalriVia._c1ca_ globalSettings;
-        private GalriVia._c1ca_ currentSettings;
-        private GalriVia._c1e5_ ftItem1;
-        private GalriVia._c1e5_ ftItem2;
-        private GalriVia._c1e5_ ftItem3;
-        private GalriVia._c1e5_ ftItem4;
-        private GalriVia._c1e5_ ftItem5;
-        private _c9b_ helper;
+        private TortaTro.AlroVor _f10ce_;
+        private GalriVia._c1ca_ _f10cf_;
+        private GalriVia._c1ca_ _f6da_;
+        private _c1e5_ _f10d8_;
+        private _c1e5_ _f10d9_;
+        private _c1e5_ _f10da_;
+        private _c1e5_ _f10db_;
+        private _c1e5_ _f10dc_;
+        private _c9b_ _f10dd_;
         /// <summary>
         /// Tick values are stored as long, because DateTime ticks do not fit in an int.
         /// </summary>
@@ -664,7 +664,7 @@ namespace EvviVan
         /// </summary>
         private bool updateChecked;
         private bool updateRunning;
-        public _c20_ libraryManager;
+        public _c20_ _f806_;
         private _cb0_ prj_wnd;
         private ObjectBrowserWindow obj_wnd;
         private ToolStripContainer toolStripContainer1;
@@ -970,12 +970,12 @@ namespace EvviVan
         private bool toolsDisabled;
         // tool (button) arrays for possible disabling and reenabling 
         private ToolStrip[] toolStrips;
-        public MainForm._c88_ optionsHandler;
-        public MainForm._c89_ startupHandler;
+        public _c86_._c88_ _f11e2_;
+        public _c86_._c89_ _f11e6_;
         // dialog handling SelectDataBase
-        public ManageDataBase._c8b_ selectDataBaseDialog;
-        public MainForm.WindowLayout windowLayout;
-        public string[] startupArgs;
+        public ManageDataBase._c8b_ _f11eb_;
+        public _c86_.WindowLayout _f11f4_;
+        public string[] _f11f7_;
         private ToolStripSeparator toolStripSeparator80;
         private ToolStripSeparator toolStripSeparator81;
         /// <summary>
@@ -1015,9 +1015,9 @@ namespace EvviVan
         /// </summary>
         private GalriVia._cec_._sd_[] insertedFilesBackup;
         public string[] insertedFileNames;
-        private RENVEVIA renvevia1;
-        private RENVEVIA renvevia2;
-        private RENVEVIA renvevia3;
+        private RENVEVIA _f1286_;
+        private RENVEVIA _f1287_;
+        private RENVEVIA _f1288_;
         private string[] fileList;
         private ToolStripSeparator toolStripSeparator83;
         
@@ -1052,8 +1052,8 @@ namespace EvviVan
         private int captureHeight;
 
         // the ones that save the clipboard to the sample import for the support email form components
-        private List<GalriVia.FTCircuit._cef_> clipboardSamples;
-        private _cad_ supportMailForm;
+        private List<GalriVia.FTCircuit._cef_> _f17c1_;
+        private _cad_ _f147b_;
 
         // Used for the actual diagram form 
         private GalriVia.FTCircuit actualCircuit;
@@ -1083,7 +1083,7 @@ namespace EvviVan
         private Dictionary<GalriVia.FTComponent.ComponentGraphics._f2749_, Bitmap> tri_con_bitmaps_norm;
         private Dictionary<GalriVia.FTComponent.ComponentGraphics._f2749_, Bitmap> tri_con_bitmaps_sel;
         // message queue for quick rebuild calls from outside
-        MessageQueue messageQueue;
+        MessageQueue _f15e7_;
 
         // for debugging or running tests
         public bool testMode;

@@ -7,7 +7,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-  public partial class MainFrame : Form
+  public partial class _c86_ : Form
   {
     /// <summary>
     /// Handles the main connector description toggle, the "All" entry and the single-category

@@ -33,7 +33,7 @@ namespace EvviVan {
                                                          | GalriVia.ObjectTypes.TerminalStrips
                                                          | GalriVia.ObjectTypes.SecondarySymbols;
 
-    private EvviVanForm evviVanForm;
+    private _c86_ evviVanForm;
     
     /// <summary>
     /// Not read anywhere in this class, and the DragEnter and DragDrop handlers are empty.
@@ -108,7 +108,7 @@ namespace EvviVan {
 
     private GalriVia.ObjectTypes object_types = default_object_types;
 
-    public ObjectBrowserWindow(EvviVanForm evvivan_form) {
+    public ObjectBrowserWindow(_c86_ evvivan_form) {
       InitializeComponent();
       SharedResources.TranslateControls(this);
       evviVanForm = evvivan_form;
@@ -473,7 +473,7 @@ namespace EvviVan {
             // unless it is already TopMost at exactly those values.
             if ((!this.TopMost)||((!this.Location.Equals(evviVanForm.inifile.ProjectsBrowserWindowLocation))||(!this.Size.Equals(evviVanForm.inifile.ProjectsBrowserWindowSize)))) {
               this.FormBorderStyle = FormBorderStyle.SizableToolWindow;
-              EvviVanForm.InstallSafeOwnerFor(this);
+              _c86_.InstallSafeOwnerFor(this);
               this.Show();
               this.Location = Location_Ex.FromINIReadableString(evviVanForm.inifile.ProjectsBrowserWindowLocation);
               this.Size = evviVanForm.inifile.ProjectsBrowserWindowSize;

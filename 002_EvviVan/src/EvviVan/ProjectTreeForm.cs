@@ -11,7 +11,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-	public partial class ProjectTreeForm : System.Windows.Forms.Form
+	public partial class _c86_ : System.Windows.Forms.Form
 	{
 		/// <summary>
 		/// Opens a circuit file in a window and returns it, or null when nothing was opened. A

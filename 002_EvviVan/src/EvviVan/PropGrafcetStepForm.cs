@@ -11,10 +11,10 @@ namespace EvviVan
 		private bool dialogLocked;
 		public long ComponentId { get { return componentId; } }
 		private	long componentId;
-		private MainWindow parentWindow;
+		private _c86_ parentWindow;
 		private	GalriVia.FTCircuit			circ;
 		
-		public PropGrafcetStepForm(GalriVia.FTCircuit ref_circ, long id, MainWindow parent_wnd)
+		public PropGrafcetStepForm(GalriVia.FTCircuit ref_circ, long id, _c86_ parent_wnd)
 		{
 			//
 			// Required for Windows Form Designer support

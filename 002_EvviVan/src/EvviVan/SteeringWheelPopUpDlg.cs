@@ -23,7 +23,7 @@ namespace EvviVan
 		int periode_ms = 30;
 
 		Point last_location;
-		MainForm FormMain;
+		_c86_ FormMain;
 		FTCircuit circ;
 		ParameterCache.Entry cache_item;
 
@@ -34,7 +34,7 @@ namespace EvviVan
 		public static NumberFormatInfo NumberFormatEnUs = new CultureInfo("en-US", false).NumberFormat;
 
         //! SteeringWheelPopUpDlg
-        public SteeringWheelPopUpDlg(string title, MainForm form_main, ParameterCache.Entry _cache_item, FTCircuit ref_circ, FTParameterReal p_diff, FTParameterReal p_visible, FTParameterReal p_step, Point location)
+        public SteeringWheelPopUpDlg(string title, _c86_ form_main, ParameterCache.Entry _cache_item, FTCircuit ref_circ, FTParameterReal p_diff, FTParameterReal p_visible, FTParameterReal p_step, Point location)
         {
             InitializeComponent();
 			SharedResources.TranslateControls(this);

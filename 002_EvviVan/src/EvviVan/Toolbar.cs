@@ -14,7 +14,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-	public partial class Toolbar : System.Windows.Forms.Form
+	public partial class _c86_ : System.Windows.Forms.Form
 	{
         private void _f1674_(object sender, EventArgs e)
         {

@@ -119,13 +119,13 @@ namespace EvviVan
 
 
 
-            AboutBoxFluidDraw2 aboutBox = null;
+            _c0_ aboutBox = null;
             WaitForm waitForm = new WaitForm(waitDialogText);
             waitForm.StartPosition = FormStartPosition.CenterScreen;
             waitForm.Show();
             waitForm.Refresh();
 
-            _f11e2_ = new WindowsApplicationOptions(this, RegKeyOptions, RegKeyOptionsProf);
+            _f11e2_ = new _c88_(this, RegKeyOptions, RegKeyOptionsProf);
 
             bool breadLanguageListFromFile = true;
             GalriVia.SharedResources._f251d_ = _f11e2_._f1122_ ? GalriVia.SharedResources._f2516_ : GalriVia.SharedResources._f2515_;
@@ -509,7 +509,7 @@ namespace EvviVan
                 {
                     try
                     {
-                        _c86_.RENVEVIA._f128a_ = (string)RA.GetValue("GUID", "");
+                        _c86_.RENVEVIA.key_for_hash_calc = (string)RA.GetValue("GUID", "");
                     }
                     catch
                     {

@@ -11,7 +11,7 @@ namespace EvviVan {
 	#region Project window
 	public class _cb0_ : System.Windows.Forms.Form {
 		#region Fields
-		private FluidSIM _sim;
+		private _c86_ _sim;
 		private System.Windows.Forms.TreeNode oldNode;
 
 		private System.ComponentModel.IContainer components;
@@ -75,14 +75,14 @@ namespace EvviVan {
 
 
 
-		public _cb0_(FluidSIM _sim) {
+		public _cb0_(_c86_ _sim) {
 			this.InitializeComponent();
 			SharedResources.TranslateControls(this);
 			this._sim = _sim;
 			if(SharedResources.dpi_scale>1.05) {
 				// Enlarges the tab height by the DPI scale if it is below 22 scaled pixels, e.g. a
 				// scale of 1.5 turns 22 into 33.
-				if(this.tabControl1.ItemSize.Height<(SharedResources.dpi_scale*22)) this.tabControl1.ItemSize=new SizeD(this.tabControl1.ItemSize.Width, this.tabControl1.ItemSize.Height*SharedResources.dpi_scale).ToInt();
+				if(this.tabControl1.ItemSize.Height<(SharedResources.dpi_scale*22)) this.tabControl1.ItemSize=new _s19_(this.tabControl1.ItemSize.Width, this.tabControl1.ItemSize.Height*SharedResources.dpi_scale).ToInt();
 			}
 		}
 
@@ -237,7 +237,7 @@ namespace EvviVan {
 						//show float
 						if(!this.TopMost || (!Location.Equals(this._sim.Options.global_win_arrangement_3_location) || !Size.Equals(this._sim.Options.global_win_arrangement_3_size))) {
 							this.FormBorderStyle=FormBorderStyle.SizableToolWindow;
-							FluidSIM.SetWindowOwner(this);
+							_c86_.SetWindowOwner(this);
 							this.Show();
 							this.Location=DpiHelper.ScaleDpi(this._sim.Options.global_win_arrangement_3_location);
 							this.Size=this._sim.Options.global_win_arrangement_3_size;

@@ -15,7 +15,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-    public partial class Main : Form
+    public partial class _c86_ : Form
     {
 
 
@@ -73,7 +73,7 @@ namespace EvviVan
 
         // Storage for the settigns and properties of EvviVan
 
-        public partial class Settings
+        public partial class _c88_
         {
 
             #region EvviVan Settings
@@ -93,7 +93,7 @@ namespace EvviVan
 
             public bool ShowToolbar = true;
             public bool ShowStatusbar = true;
-            public bool ShowRulers;
+            public bool _f2de_;
 
             private string titleFormat = GalriVia.FTConst._f2fae_;
             public string TitleFormat
@@ -109,7 +109,7 @@ namespace EvviVan
             public string LabelFormat = GalriVia.FTConst._f2faf_;
             public string CounterFormat = GalriVia.FTConst._f2fb0_;
 
-            public bool ShowPageBorders = true;
+            public bool _f2dc_ = true;
             public bool ShowComponentNames = true;
 
             public bool DrawArrowhead;
@@ -135,14 +135,14 @@ namespace EvviVan
 
             public bool ConnectorThicknessFromUnit;
             public bool ShowStartPage = true;
-            public ToolStripRenderMode ToolStripRenderMode = ToolStripRenderMode.System;
-            public GalriVia.FTCircuit._c11a_ CircuitOptions = new GalriVia.FTCircuit._c11a_();
+            public ToolStripRenderMode _f1117_ = ToolStripRenderMode.System;
+            public GalriVia.FTCircuit._c11a_ _fc41_ = new GalriVia.FTCircuit._c11a_();
             public bool AntiAliasing = true;
 
-            public FTUnitLength GridSpacingUnit;
+            public FTUnitLength _f1119_;
             public bool ShowGridPoints = true;
             public double GridSpacing = 3.0;
-            public _f10f5_ GridStyle = _f10f5_.Line;
+            public _f10f5_ _f111a_ = _f10f5_.Line;
             public double PickRadius = 2.5;
             public FTUnitLength PickRadiusUnit;
             public int MaxUndoSteps = 128;
@@ -171,7 +171,7 @@ namespace EvviVan
 
             public readonly bool MaxHideCountActive;
 
-            public GalriVia._f25f4_ OverlapMode;
+            public GalriVia._f25f4_ _f112a_;
             public bool ExtendDirectedElements;
             public bool ShowLineJumps = true;
 
@@ -181,15 +181,15 @@ namespace EvviVan
             /// </summary>
             private double GridSpacingInInches(double moduleSize)
             {
-                if (GridSpacingUnit == FTUnitLength.Unit_in)
+                if (_f1119_ == FTUnitLength.Unit_in)
                     return GridSpacing;
-                if (GridSpacingUnit == FTUnitLength.Unit_cm)
+                if (_f1119_ == FTUnitLength.Unit_cm)
                     return GridSpacing / 2.54;
-                if (GridSpacingUnit == FTUnitLength.Unit_mm)
+                if (_f1119_ == FTUnitLength.Unit_mm)
                     return GridSpacing / 25.4;
                 // One module is taken as 1.5 times moduleSize millimetres. For example,
                 // GridSpacing 3 with moduleSize 2 gives 3 / 25.4 * 2 * 1.5 ≈ 0.354 in.
-                if (GridSpacingUnit == FTUnitLength.Unit_Modul)
+                if (_f1119_ == FTUnitLength.Unit_Modul)
                     return GridSpacing / 25.4 * moduleSize * 1.5;
                 return GridSpacing;
             }
@@ -237,7 +237,7 @@ namespace EvviVan
             /// </summary>
             public GalriVia.FTCircuit._f2037_ SnapModes = GalriVia.FTCircuit._f2037_.Grid | GalriVia.FTCircuit._f2037_.Connector;
 
-            public bool SnapToGrid
+            public bool _f1132_
             {
                 get { return (SnapModes & GalriVia.FTCircuit._f2037_.Grid) != 0; }
                 set
@@ -249,7 +249,7 @@ namespace EvviVan
                 }
             }
 
-            public bool SnapToEndPoint
+            public bool _f1133_
             {
                 get { return (SnapModes & GalriVia.FTCircuit._f2037_.EndPoint) != 0; }
                 set
@@ -261,7 +261,7 @@ namespace EvviVan
                 }
             }
 
-            public bool SnapToMidPoint
+            public bool _f1134_
             {
                 get { return (SnapModes & GalriVia.FTCircuit._f2037_.MidPoint) != 0; }
                 set
@@ -273,7 +273,7 @@ namespace EvviVan
                 }
             }
 
-            public bool SnapToCenter
+            public bool _f1135_
             {
                 get { return (SnapModes & GalriVia.FTCircuit._f2037_.Center) != 0; }
                 set
@@ -285,7 +285,7 @@ namespace EvviVan
                 }
             }
 
-            public bool SnapToIntersection
+            public bool _f1136_
             {
                 get { return (SnapModes & GalriVia.FTCircuit._f2037_.Intersection) != 0; }
                 set
@@ -297,7 +297,7 @@ namespace EvviVan
                 }
             }
 
-            public bool SnapToConnector
+            public bool _f1137_
             {
                 get { return (SnapModes & GalriVia.FTCircuit._f2037_.Connector) != 0; }
                 set
@@ -354,8 +354,8 @@ namespace EvviVan
 
             public bool RetryComponentInfo;
 
-            public Point MainWindowLocation = new Point(0, 0);
-            public Size MainWindowSize = new Size(1000, 700);
+            public Point _f115b_ = new Point(0, 0);
+            public Size _f115c_ = new Size(1000, 700);
 
             public bool CopyPropertiesToClipboard;
             public bool CopyWithConnectors;
@@ -398,7 +398,7 @@ namespace EvviVan
             public bool FilterPlugs;
             public bool ShowPlugs = true;
 
-            public bool ExpertMode;
+            public bool _f1122_;
             public bool DebugMode;
 
             public Point PreviewWindowLocation = new Point(-65535, -65535);
@@ -481,25 +481,25 @@ namespace EvviVan
             /// initializers above do not do this, so the shared fields match only after the first
             /// assignment through the property.
             /// </summary>
-            public bool RunProgramOnAdd
+            public bool _f11b1_
             {
                 get { return runProgramOnAdd; }
                 set { runProgramOnAdd = GalriVia.SharedResources._f11b1_ = value; }
             }
 
-            public bool CopyApplicationPath
+            public bool _f11b2_
             {
                 get { return copyApplicationPath; }
                 set { copyApplicationPath = GalriVia.SharedResources._f11b2_ = value; }
             }
 
-            public bool ConfirmDeletion
+            public bool _f11b3_
             {
                 get { return confirmDeletion; }
                 set { confirmDeletion = GalriVia.SharedResources._f11b3_ = value; }
             }
 
-            public bool UpdateAfterMenuSelection
+            public bool _f11b4_
             {
                 get { return updateAfterMenuSelection; }
                 set { updateAfterMenuSelection = GalriVia.SharedResources._f11b4_ = value; }
@@ -553,7 +553,7 @@ namespace EvviVan
             /// DXF files as well. The handler value comes from EvviVan.Document\shellEx\{key}
             /// and is copied to the class that .dxf points at.
             /// </summary>
-            private void RegisterDxfShellExtension(string key)
+            private void _f11d5_(string key)
             {
                 // Any failure, such as lacking write access to HKEY_CLASSES_ROOT, is swallowed, so
                 // the method never throws. Registry changes made before the failure stay in place.

@@ -38,17 +38,17 @@ namespace FS5FunctionDiagram
                 // If the entered text shows the same as the stored pixel value in the current
                 // unit's format, the stored value is returned unchanged, so opening and confirming
                 // without edits does not drift the size through a pixel/unit round trip.
-                if (FTConvert.PX2Value(height, DSD.UnitLengthSelection).ToString(sZeroFormatString)
-                    == FTConvert.PX2Value(FTConvert.Value2PX(temp, DSD.UnitLengthSelection), DSD.UnitLengthSelection).ToString(sZeroFormatString)) return height; // avoid rounding errors
+                if (FTConvert.PX2Value(height, DSD.DsdUnit).ToString(sZeroFormatString)
+                    == FTConvert.PX2Value(FTConvert.Value2PX(temp, DSD.DsdUnit), DSD.DsdUnit).ToString(sZeroFormatString)) return height; // avoid rounding errors
                 // Otherwise the entry is rounded to whole millimetres or to two decimals for other
                 // units before converting to pixels; for example 12.345 becomes 12.35, and 12.5 mm
                 // becomes 13 mm.
-                return FTConvert.Value2PX(Math.Round(temp, DSD.UnitLengthSelection == FTUnitLength.Unit_mm ? 0 : 2, MidpointRounding.AwayFromZero), DSD.UnitLengthSelection);
+                return FTConvert.Value2PX(Math.Round(temp, DSD.DsdUnit == FTUnitLength.Unit_mm ? 0 : 2, MidpointRounding.AwayFromZero), DSD.DsdUnit);
             }
             set
             {
                 height = value;
-                textBoxHeight.Text = FTConvert.PX2Value(height, DSD.UnitLengthSelection).ToString(sZeroFormatString);
+                textBoxHeight.Text = FTConvert.PX2Value(height, DSD.DsdUnit).ToString(sZeroFormatString);
             }
         }
         public double Width
@@ -61,14 +61,14 @@ namespace FS5FunctionDiagram
                 if (!ok) return -1;
                 // Same round-trip check as in Height: an unchanged entry returns the stored pixel
                 // width exactly.
-                if (FTConvert.PX2Value(width, DSD.UnitLengthSelection).ToString(sZeroFormatString)
-                    == FTConvert.PX2Value(FTConvert.Value2PX(temp, DSD.UnitLengthSelection), DSD.UnitLengthSelection).ToString(sZeroFormatString)) return width; // avoid rounding errors
-                return FTConvert.Value2PX(Math.Round(temp, DSD.UnitLengthSelection == FTUnitLength.Unit_mm ? 0 : 2, MidpointRounding.AwayFromZero), DSD.UnitLengthSelection);
+                if (FTConvert.PX2Value(width, DSD.DsdUnit).ToString(sZeroFormatString)
+                    == FTConvert.PX2Value(FTConvert.Value2PX(temp, DSD.DsdUnit), DSD.DsdUnit).ToString(sZeroFormatString)) return width; // avoid rounding errors
+                return FTConvert.Value2PX(Math.Round(temp, DSD.DsdUnit == FTUnitLength.Unit_mm ? 0 : 2, MidpointRounding.AwayFromZero), DSD.DsdUnit);
             }
             set
             {
                 width = value;
-                textBoxWidth.Text = FTConvert.PX2Value(width, DSD.UnitLengthSelection).ToString(sZeroFormatString);
+                textBoxWidth.Text = FTConvert.PX2Value(width, DSD.DsdUnit).ToString(sZeroFormatString);
             }
         }
         public Color TextColor
@@ -161,21 +161,21 @@ namespace FS5FunctionDiagram
         {
             // Millimetres are shown as whole numbers, other units with two decimals; the getters
             // round to the same precision.
-            get { return DSD.UnitLengthSelection == FTUnitLength.Unit_mm ? "0" : "0.00"; }
+            get { return DSD.DsdUnit == FTUnitLength.Unit_mm ? "0" : "0.00"; }
         }
 
         static private double dZeroValue
         {
             // Smallest accepted size: 1 mm, or 1 mm expressed in the current unit and rounded to
             // two decimals.
-            get { return DSD.UnitLengthSelection == FTUnitLength.Unit_mm ? 1 : Math.Round(FTConvert.MM2Value(1, DSD.UnitLengthSelection), 2, MidpointRounding.AwayFromZero); }
+            get { return DSD.DsdUnit == FTUnitLength.Unit_mm ? 1 : Math.Round(FTConvert.MM2Value(1, DSD.DsdUnit), 2, MidpointRounding.AwayFromZero); }
         }
 
         static private double dMaxValue
         {
             // Largest accepted size: 500 mm, or its equivalent in the current unit rounded to two
             // decimals.
-            get { return DSD.UnitLengthSelection == FTUnitLength.Unit_mm ? 500 : Math.Round(FTConvert.MM2Value(500, DSD.UnitLengthSelection), 2, MidpointRounding.AwayFromZero); }
+            get { return DSD.DsdUnit == FTUnitLength.Unit_mm ? 500 : Math.Round(FTConvert.MM2Value(500, DSD.DsdUnit), 2, MidpointRounding.AwayFromZero); }
         }
 
         internal FormTextbox(string text, bool frame, bool negate, HorizontalAlignment halign, VerticalAlignment valign, Color color, 
@@ -198,14 +198,14 @@ namespace FS5FunctionDiagram
             // The Tag links each label to its check box so label_Click can toggle it.
             labelEditNegate.Tag = checkBoxNegate;
             labelEditBorder.Tag = checkBoxBorder;
-            DSD.TranslateForm(this, DSD.TranslateDic, toolTip);
+            DSD.TranslateControls(this, DSD.TranslateDic, toolTip);
             this.help = help;
             // A non-negative position hides the border option.
             if (position >= 0) {
                 this.checkBoxBorder.Visible = this.labelEditBorder.Visible = false;
             }
 
-            switch (DSD.UnitLengthSelection)
+            switch (DSD.DsdUnit)
             {
                 case FTUnitLength.Unit_in:
                     labelUnitWidth.Text = labelUnitHeight.Text = "in";
@@ -225,15 +225,15 @@ namespace FS5FunctionDiagram
             // Width is checked first; only if it passes is Height checked, so one warning shows at
             // a time and focus moves to the offending field. The dialog closes only when both lie
             // within the limits.
-            if ((Width < FTConvert.Value2PX(dZeroValue, DSD.UnitLengthSelection)) || (Width > FTConvert.Value2PX(dMaxValue, DSD.UnitLengthSelection)))
+            if ((Width < FTConvert.Value2PX(dZeroValue, DSD.DsdUnit)) || (Width > FTConvert.Value2PX(dMaxValue, DSD.DsdUnit)))
             {
-                MessageBox.Show(string.Format(FormValve3.caption2, dZeroValue.ToString(sZeroFormatString), dMaxValue.ToString(sZeroFormatString)),
+                MessageBox.Show(string.Format(Translations.MsgDialogValueBetween, dZeroValue.ToString(sZeroFormatString), dMaxValue.ToString(sZeroFormatString)),
                     DSD.TranslateDic.ContainsKey(caption) ? DSD.TranslateDic[caption] : caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 textBoxWidth.Focus(); textBoxWidth.SelectAll();
             }
-            else if ((Height < FTConvert.Value2PX(dZeroValue, DSD.UnitLengthSelection)) || (Height > FTConvert.Value2PX(dMaxValue, DSD.UnitLengthSelection)))
+            else if ((Height < FTConvert.Value2PX(dZeroValue, DSD.DsdUnit)) || (Height > FTConvert.Value2PX(dMaxValue, DSD.DsdUnit)))
             {
-                MessageBox.Show(string.Format(FormValve3.caption2, dZeroValue.ToString(sZeroFormatString), dMaxValue.ToString(sZeroFormatString)),
+                MessageBox.Show(string.Format(Translations.MsgDialogValueBetween, dZeroValue.ToString(sZeroFormatString), dMaxValue.ToString(sZeroFormatString)),
                     DSD.TranslateDic.ContainsKey(caption) ? DSD.TranslateDic[caption] : caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 textBoxHeight.Focus(); textBoxHeight.SelectAll();
             }

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using TBN20;
 
 #pragma warning disable IDE1006 // Naming Styles
 namespace FS5FunctionDiagram

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using TBN20;
 
 #pragma warning disable IDE1006 // Naming Styles
 namespace FS5FunctionDiagram
@@ -112,7 +111,7 @@ namespace FS5FunctionDiagram
             // Runs after the checkboxes and alignments are set. The "~" texts set in the designer
             // are keys that this call is given together with the translation table and the
             // tooltip.
-            DSD._f46cd_(this, DSD.TranslateDic, toolTip);
+            DSD.TranslateControls(this, DSD.TranslateDic, toolTip);
             this.openHelp = openHelp;
         }
 

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using FTControls;
 using GalriVia;
 using FTIOBase;
 
@@ -19,17 +18,17 @@ namespace FTHatchingControl
 
         private System.ComponentModel.IContainer components;
         private List<FTHatchingShape> m_Hatching;
-        private FTHatchingSettings m_Settings;
+        private _c1a3_ m_Settings;
         private System.Windows.Forms.Button BrowseHatchingSettingsButton;
         private System.Windows.Forms.PictureBox HatchingPreview;
         private EventHandler ValueChangedEvent;
         // user code
-        public HatchingCallBackDelegate HatchingUpdateCallBack;
+        public HatchingCallBackDelegate _f448b_;
         /// <summary>
         /// Called with true before the dialog opens and with false after it closes, whether or not
         /// the user pressed OK.
         /// </summary>
-        public ActivateCallBackDelegate perform_N2M_init;
+        public ActivateCallBackDelegate _f39ed_;
 
         #endregion
 
@@ -44,7 +43,7 @@ namespace FTHatchingControl
                 SharedResources.TranslateControls(this);
                 // Default settings give the preview something to draw. If this fails, the
                 // exception is swallowed and the control stays usable without a preview.
-                this.m_Settings = new FTHatchingSettings();
+                this.m_Settings = new _c1a3_();
                 UpdateHatching();
             }
             catch (Exception) { }
@@ -54,7 +53,7 @@ namespace FTHatchingControl
 
         #region Properties
 
-        public FTHatchingSettings HatchingSettings
+        public _c1a3_ _f448a_
         {
             get 
             { return this.m_Settings; }
@@ -74,28 +73,28 @@ namespace FTHatchingControl
 
         private void BrowseButton_Click(object sender, EventArgs e)
         {
-            if (perform_N2M_init != null) perform_N2M_init(true);
+            if (_f39ed_ != null) _f39ed_(true);
 
             HatchingDialog dlg = new HatchingDialog();
             // The dialog edits a clone, so Cancel leaves the current settings untouched.
-            dlg.HatchingSettings = this.HatchingSettings.Clone();
+            dlg.settings = this._f448a_.Clone();
             if (dlg.ShowDialog(this) == DialogResult.OK)
             {
-                this.HatchingSettings = dlg.HatchingSettings;
+                this._f448a_ = dlg.settings;
                 // C# % keeps the sign: 370 becomes 10, 725 becomes 5, and -30 stays -30.
-                this.HatchingSettings.Angle = this.HatchingSettings.Angle % 360.0;
+                this._f448a_.Angle = this._f448a_.Angle % 360.0;
 
                 UpdateHatching();
 
                 // send hatching changes back to the main program via the user callback
-                if (HatchingUpdateCallBack != null)
-                    HatchingUpdateCallBack(HatchingSettings);
+                if (_f448b_ != null)
+                    _f448b_(_f448a_);
 
                 if (ValueChangedEvent != null)
                     ValueChangedEvent(this, new EventArgs());
             }
 
-            if (perform_N2M_init != null) perform_N2M_init(false);
+            if (_f39ed_ != null) _f39ed_(false);
         }
 
         private void HatchingControl_Load(object sender, EventArgs e)
@@ -132,11 +131,11 @@ namespace FTHatchingControl
         {
             // Runs outside the try because CalculatePreviewHatching catches its own exceptions and
             // never returns null.
-            m_Hatching = CalculatePreviewHatching(HatchingSettings, HatchingPreview.Size);
+            m_Hatching = CalculatePreviewHatching(_f448a_, HatchingPreview.Size);
 
             try
             {
-                DrawHatching(HatchingPreview, HatchingSettings, m_Hatching);
+                DrawHatching(HatchingPreview, _f448a_, m_Hatching);
             }
             catch (Exception)
             {
@@ -148,7 +147,7 @@ namespace FTHatchingControl
         /// Hatches a rectangle the size of the drawing area, with the gap scaled by dpi_scale.
         /// Returns an empty list for null settings or on any failure.
         /// </summary>
-        public static List<FTHatchingShape> CalculatePreviewHatching(FTHatchingSettings settings, Size drawingAreaSize)
+        public static List<FTHatchingShape> CalculatePreviewHatching(_c1a3_ settings, Size drawingAreaSize)
         {  
             List<FTHatchingShape> hatching = new List<FTHatchingShape>();
 
@@ -175,7 +174,7 @@ namespace FTHatchingControl
         /// Renders into a new bitmap and swaps it into the picture box. A disabled box is only
         /// cleared in the Control color.
         /// </summary>
-        public static void DrawHatching(PictureBox picture_box, FTHatchingSettings settings, List<FTHatchingShape> m_Hatching)
+        public static void DrawHatching(PictureBox picture_box, _c1a3_ settings, List<FTHatchingShape> m_Hatching)
         {
             if (m_Hatching == null || picture_box == null || settings == null) return;
 
@@ -190,7 +189,7 @@ namespace FTHatchingControl
                         if (picture_box.Enabled)
                         {   // draw signs
                             g.Clear(Color.FromKnownColor(KnownColor.Window));
-                            Pen pen = SharedResources.GetPen(settings.LineColor, (settings.LineWidth * SharedResources.dpi_scale), settings.LineStyle);
+                            Pen pen = SharedResources.GetPen(settings._f2e7c_, (settings._f2e7f_ * SharedResources.dpi_scale), settings.LineStyle);
 
                             foreach (FTHatchingShape shape in m_Hatching)
                             {
@@ -296,7 +295,7 @@ namespace FTHatchingControl
         #endregion
 
         /// <summary>
-        /// Raised only after the dialog closes with OK, following HatchingUpdateCallBack.
+        /// Raised only after the dialog closes with OK, following _f448b_.
         /// </summary>
         public event EventHandler ValueChanged
         {

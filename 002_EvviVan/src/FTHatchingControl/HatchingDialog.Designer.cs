@@ -29,9 +29,9 @@ namespace FTHatchingControl
             this.textAngle = new System.Windows.Forms.TextBox();
             this.textSpacing = new System.Windows.Forms.TextBox();
             this.comboUnit = new System.Windows.Forms.ComboBox();
-            this.colorEditor1 = new LineCtrls.FTUIColorEditor();
+            this.colorEditor1 = new LineCtrls._c200_();
             this.lineStytleControl = new LineCtrls.LineStyleControl();
-            this.thicknessEditor1 = new LineCtrls.FTThicknessEditor();
+            this.thicknessEditor1 = new LineCtrls._c203_();
             this.pictPreview = new System.Windows.Forms.PictureBox();
             ((System.ComponentModel.ISupportInitialize)(this.pictPreview)).BeginInit();
             this.SuspendLayout();
@@ -224,9 +224,9 @@ namespace FTHatchingControl
         private System.Windows.Forms.TextBox textAngle;
         private System.Windows.Forms.TextBox textSpacing;
         private System.Windows.Forms.ComboBox comboUnit;
-        private LineCtrls.FTUIColorEditor colorEditor1;
+        private LineCtrls._c200_ colorEditor1;
         private LineCtrls.LineStyleControl lineStytleControl;
-        private LineCtrls.FTThicknessEditor thicknessEditor1;
+        private LineCtrls._c203_ thicknessEditor1;
         private System.Windows.Forms.PictureBox pictPreview;
     }
 }

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 using GalriVia;
+using FTIOBase;
 
 #endregion
 
@@ -15,9 +16,9 @@ namespace FTHatchingControl
     {
         private List<FTHatchingShape> m_Hatching;
 
-        private FTHatchingSettings _settings;
+        private _c1a3_ _settings;
 
-        public FTHatchingSettings settings
+        public _c1a3_ settings
         {
             get => _settings;
             set
@@ -36,7 +37,7 @@ namespace FTHatchingControl
             try
             {
                 SharedResources.TranslateControls(this);
-                thicknessEditor1.thicknessList = SharedResources.thickness_list();
+                thicknessEditor1._f3a06_ = SharedResources.thickness_list();
                 // The unit list must be filled before settings is assigned, because the drop-down
                 // list only selects text that matches an item.
                 var list = FTConvert.GetUnitLengthList();
@@ -53,12 +54,12 @@ namespace FTHatchingControl
             {
                 if (_settings != null)
                 {
-                    colorEditor1.color = _settings.color;
+                    colorEditor1.color = _settings._f2e7c_;
                     lineStytleControl.style = _settings.LineStyle;
-                    thicknessEditor1.thickness = _settings.thickness;
+                    thicknessEditor1.thickness = _settings._f2e7f_;
                     textAngle.Text = _settings.Angle.ToString();
-                    textSpacing.Text = _settings.Spacing.ToString();
-                    comboUnit.Text = _settings.sSpacingUnit;
+                    textSpacing.Text = _settings._f2e82_.ToString();
+                    comboUnit.Text = _settings._f2e84_;
                 }
             }
             catch (Exception)
@@ -189,7 +190,7 @@ namespace FTHatchingControl
         {
             try
             {
-                _settings.color = colorEditor1.color;
+                _settings._f2e7c_ = colorEditor1.color;
             }
             catch (Exception)
             {
@@ -211,7 +212,7 @@ namespace FTHatchingControl
         {
             try
             {
-                _settings.thickness = thicknessEditor1.thickness;
+                _settings._f2e7f_ = thicknessEditor1.thickness;
             }
             catch (Exception)
             {
@@ -251,9 +252,9 @@ namespace FTHatchingControl
                 // Unparsable text stores 5 so the preview can still draw; OK stays disabled
                 // through EnableOK.
                 if (isNum)
-                    _settings.Spacing = dblSpacing;
+                    _settings._f2e82_ = dblSpacing;
                 else
-                    _settings.Spacing = 5;
+                    _settings._f2e82_ = 5;
             }
             catch (Exception)
             {
@@ -266,7 +267,7 @@ namespace FTHatchingControl
         {
             try
             {
-                _settings.sSpacingUnit = comboUnit.Text;
+                _settings._f2e84_ = comboUnit.Text;
             }
             catch (Exception)
             {

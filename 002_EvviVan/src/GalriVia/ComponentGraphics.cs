@@ -298,9 +298,9 @@ namespace GalriVia
 
                         switch (cap)
                         {
-                            case FTBase._f2e9c_.CAP_ARROW1:
-                            case FTBase._f2e9c_.CAP_ARROW2:
-                            case FTBase._f2e9c_.CAP_ARROW3:
+                            case _f2e9c_.CAP_ARROW1:
+                            case _f2e9c_.CAP_ARROW2:
+                            case _f2e9c_.CAP_ARROW3:
                                 {
                                     double zoom_x = zoom;
                                     double zoom_y = zoom;
@@ -314,7 +314,7 @@ namespace GalriVia
                                     // If _f27d0_ has a magnitude above 10, no arrow is drawn at
                                     // all.
                                     if (Math.Abs(_f27d0_) > 10.0) return;
-                                    if (cap == FTBase._f2e9c_.CAP_ARROW1)
+                                    if (cap == _f2e9c_.CAP_ARROW1)
                                     {
                                         rad1 = _f27d1_;
                                         rad2 = _f27d2_;
@@ -322,8 +322,8 @@ namespace GalriVia
                                         // before cap_scale is applied.
                                         if (zoom < 2.0) rad2 += 0.2;
                                     }
-                                    if (cap == FTBase._f2e9c_.CAP_ARROW2) rad1 = _f27d3_;
-                                    if (cap == FTBase._f2e9c_.CAP_ARROW3)
+                                    if (cap == _f2e9c_.CAP_ARROW2) rad1 = _f27d3_;
+                                    if (cap == _f2e9c_.CAP_ARROW3)
                                     {
                                         rad1 = _f27d4_;
                                         rad2 = _f27d5_;
@@ -551,17 +551,17 @@ namespace GalriVia
                                 }
                                 break;
 
-                            case FTBase._f2e9c_.CAP_BLIND_PLUG0:
-                            case FTBase._f2e9c_.CAP_BLIND_PLUG1:
-                            case FTBase._f2e9c_.CAP_BLIND_PLUG2:
+                            case _f2e9c_.CAP_BLIND_PLUG0:
+                            case _f2e9c_.CAP_BLIND_PLUG1:
+                            case _f2e9c_.CAP_BLIND_PLUG2:
                                 {
                                     // Plug half-lengths are 1.875, 2.5 and 3.75, that is 3/4, 1
                                     // and 3/2 of the middle size. The plug is one stroke across
                                     // the line end, 2*rad*zoom long. For example, 2.5 at zoom 1.5
                                     // runs from -3.75 to 3.75.
                                     double rad = 2.5;
-                                    if (cap == FTBase._f2e9c_.CAP_BLIND_PLUG0) rad = 1.875;
-                                    else if (cap == FTBase._f2e9c_.CAP_BLIND_PLUG2) rad = 3.75;
+                                    if (cap == _f2e9c_.CAP_BLIND_PLUG0) rad = 1.875;
+                                    else if (cap == _f2e9c_.CAP_BLIND_PLUG2) rad = 3.75;
                                     rad *= cap_scale;
                                     // Half the stroke is added only when SharedResources._f253f_
                                     // passes the _f2c54_ check against 1.

@@ -8,7 +8,7 @@ using System.Xml;
 
 namespace GalriVia
 {
-    public partial class DataModel
+    public partial class _c1eb_
     {
         #region DITO-classes
 
@@ -16,23 +16,23 @@ namespace GalriVia
         /// Keeps the algorithm object together with the stream so its key material can be cleared
         /// when the stream is closed, disposed or finalized.
         /// </summary>
-        public class CryptoStreamHolder : IDisposable
+        public class _c1ed_ : IDisposable
         {
             private RijndaelManaged aesAlg = null;
 
-            public CryptoStream cryptoStream;
+            public CryptoStream _f1b39_;
 
-            public CryptoStreamHolder(Stream stream, ICryptoTransform transform, CryptoStreamMode mode, RijndaelManaged aesAlg)
+            public _c1ed_(Stream stream, ICryptoTransform transform, CryptoStreamMode mode, RijndaelManaged aesAlg)
             {
                 this.aesAlg = aesAlg;
-                cryptoStream = new CryptoStream(stream, transform, mode);
+                _f1b39_ = new CryptoStream(stream, transform, mode);
             }
 
             /// <summary>
-            /// Clears only the algorithm. cryptoStream is not touched here, since other managed
+            /// Clears only the algorithm. _f1b39_ is not touched here, since other managed
             /// objects may already be finalized when a finalizer runs.
             /// </summary>
-            ~CryptoStreamHolder()
+            ~_c1ed_()
             {
                 if (aesAlg != null)
                 {
@@ -55,7 +55,7 @@ namespace GalriVia
                 // never throws.
                 try
                 {
-                    cryptoStream.Dispose();
+                    _f1b39_.Dispose();
                 }
                 catch
                 {
@@ -74,7 +74,7 @@ namespace GalriVia
                 // throws.
                 try
                 {
-                    cryptoStream.Close();
+                    _f1b39_.Close();
                 }
                 catch
                 {
@@ -615,77 +615,77 @@ namespace GalriVia
         /// en-US with user overrides turned off, so numbers use '.' as decimal separator whatever
         /// the machine's regional settings.
         /// </summary>
-        private static System.Globalization.NumberFormatInfo nfi =
+        private static System.Globalization.NumberFormatInfo _f3a_ =
             new System.Globalization.CultureInfo("en-US", false).NumberFormat;
 
         private static System.Collections.Generic.Dictionary<string, FTComponent> layer_symbol
             = null;
 
         /// <summary>
-        /// Static, so shared by all DataModel instances; LoadTypeDescriptions replaces both tables
+        /// Static, so shared by all DataModel instances; _f3914_ replaces both tables
         /// on each call.
         /// </summary>
         public static Dictionary<string, Dictionary<string, int>> enumerations = new Dictionary<string, Dictionary<string, int>>();
         public static Dictionary<string, Dictionary<string, string>> aliases = new Dictionary<string, Dictionary<string, string>>();
 
-        private struct ConnectorRef
+        private struct _s4e_
         {
             public FTConnector con;
-            public string id;
+            public string _f37b5_;
 
-            public ConnectorRef(FTConnector c, string id)
+            public _s4e_(FTConnector c, string id)
             {
                 con = c;
-                this.id = id;
+                this._f37b5_ = id;
             }
         }
 
-        private struct AttributeRef
+        private struct _s4f_
         {
             public FTComponent comp;
             public FTComponent.ComponentAttribute attrib;
-            public string id;
+            public string _f37b5_;
 
-            public AttributeRef(FTComponent c, FTComponent.ComponentAttribute a, string id)
+            public _s4f_(FTComponent c, FTComponent.ComponentAttribute a, string id)
             {
                 comp = c;
                 attrib = a;
-                this.id = id;
+                this._f37b5_ = id;
             }
         }
 
         /// <summary>
         /// Unlike the other reference pairs, the id here is a long, not a string.
         /// </summary>
-        private struct ComponentRef
+        private struct _s50_
         {
             public FTComponent comp;
-            public long id;
+            public long _f37b5_;
 
-            public ComponentRef(FTComponent c, long id)
+            public _s50_(FTComponent c, long id)
             {
                 comp = c;
-                this.id = id;
+                this._f37b5_ = id;
             }
         }
 
-        private struct LineAttributeRef
+        private struct _s51_
         {
-            public string name;
+            public string _f37b6_;
             public FTLine line;
             public FTComponent.ComponentAttribute attrib;
-            public string id;
+            public string _f37b5_;
 
-            public LineAttributeRef(FTLine l, string name, FTComponent.ComponentAttribute a, string id)
+            public _s51_(FTLine l, string name, FTComponent.ComponentAttribute a, string id)
             {
                 line = l;
-                this.name = name;
+                this._f37b6_ = name;
                 attrib = a;
-                this.id = id;
+                this._f37b5_ = id;
             }
         }
 
-        public _c166_ LoadTypeDescriptions(string filename)
+        public _c166_ _f3914_(string filename)
         {
             try
             {
@@ -904,10 +904,10 @@ namespace GalriVia
         }
 
         /// <summary>
-        /// Adds classes from an XML string to the object built by LoadTypeDescriptions. Returns
+        /// Adds classes from an XML string to the object built by _f3914_. Returns
         /// null when there is no such object.
         /// </summary>
-        public _c166_ LoadEmbeddedTypeDescriptions(string embedded_str)
+        public _c166_ _f3906_(string embedded_str)
         {
             try
             {
@@ -993,7 +993,7 @@ namespace GalriVia
         /// DXF reader for .dxf files, the FTCircuit constructor, and last the file as a plain
         /// image. Any failure yields null rather than an exception.
         /// </summary>
-        public Bitmap GetPreviewBitmap(string filename, System.Drawing.Graphics g, int w, int h, bool force_width, System.ComponentModel.BackgroundWorker worker)
+        public Bitmap _f2cd8_(string filename, System.Drawing.Graphics g, int w, int h, bool force_width, System.ComponentModel.BackgroundWorker worker)
         {
             if (string.IsNullOrEmpty(filename)) return null;
             try
@@ -1106,35 +1106,35 @@ namespace GalriVia
             return null;
         }
 
-        public Bitmap GetPreviewBitmap(string filename, int w, int h, System.ComponentModel.BackgroundWorker worker)
+        public Bitmap _f2cd8_(string filename, int w, int h, System.ComponentModel.BackgroundWorker worker)
         {
-            return GetPreviewBitmap(filename, null, w, h, false, worker);
+            return _f2cd8_(filename, null, w, h, false, worker);
         }
 
-        public Bitmap GetPreviewBitmap(string filename, System.Drawing.Graphics g, int w, int h)
+        public Bitmap _f2cd8_(string filename, System.Drawing.Graphics g, int w, int h)
         {
-            return GetPreviewBitmap(filename, g, w, h, false, null);
+            return _f2cd8_(filename, g, w, h, false, null);
         }
 
-        public Bitmap GetPreviewBitmap(string filename, int w, int h)
+        public Bitmap _f2cd8_(string filename, int w, int h)
         {
-            return GetPreviewBitmap(filename, null, w, h, false, null);
+            return _f2cd8_(filename, null, w, h, false, null);
         }
 
         /// <summary>
         /// Fits into a w by w square, with force_width set.
         /// </summary>
-        public Bitmap GetPreviewBitmap(string filename, int w)
+        public Bitmap _f2cd8_(string filename, int w)
         {
-            return GetPreviewBitmap(filename, null, w, w, true, null);
+            return _f2cd8_(filename, null, w, w, true, null);
         }
 
-        public Bitmap GetPreviewBitmap(string filename, System.Drawing.Graphics g)
+        public Bitmap _f2cd8_(string filename, System.Drawing.Graphics g)
         {
-            return GetPreviewBitmap(filename, g, -1, -1, false, null);
+            return _f2cd8_(filename, g, -1, -1, false, null);
         }
 
-        public class TextPlacement
+        public class _c1ee_
         {
             public FTObject obj;
             public String attrib;
@@ -1187,7 +1187,7 @@ namespace GalriVia
             /// Parameters map by position, not by name: x_ins and y_ins go to the screen offsets, f
             /// to frame, fl to skip_editing, and h, given last, to height.
             /// </summary>
-            public TextPlacement(FTObject c, String a, double x_off, double y_off, double r,
+            public _c1ee_(FTObject c, String a, double x_off, double y_off, double r,
                 FTComponent.ComponentGraphics._f273a_ ha, FTComponent.ComponentGraphics._f273b_ va,
                 double x_ins, double y_ins,
                 bool f, bool fl, double h)
@@ -1207,13 +1207,13 @@ namespace GalriVia
             }
         }
 
-        public class ConnectorLabel
+        public class _c1ef_
         {
             public FTConnector con;
             public string designation;
             public double height;
 
-            public ConnectorLabel(FTConnector c, string d, double h)
+            public _c1ef_(FTConnector c, string d, double h)
             {
                 con = c;
                 designation = d;
@@ -1221,13 +1221,13 @@ namespace GalriVia
             }
         }
 
-        public class ProductCatalog
+        public class _c1f0_
         {
             public string file_name;
 
-            public List<CatalogItem> list;
+            public List<_c1f1_> list;
 
-            public ProductCatalog(string file, List<CatalogItem> l)
+            public _c1f0_(string file, List<_c1f1_> l)
             {
                 file_name = file;
                 list = l;
@@ -1235,7 +1235,7 @@ namespace GalriVia
 
             public override string ToString()
             {
-                // Without a file name the label comes from the translated "~LabelProductCatalogue"
+                // Without a file name the _f13b9_ comes from the translated "~LabelProductCatalogue"
                 // text with a fixed prefix.
                 if (file_name != null)
                     return Path.GetFileNameWithoutExtension(file_name);
@@ -1244,35 +1244,35 @@ namespace GalriVia
         }
 
         /// <summary>
-        /// Each key string (part number, symbol, type, cross reference, item number) is kept in
+        /// Each _f37f2_ string (part number, symbol, type, cross reference, item number) is kept in
         /// three forms: as set, upper-cased with the invariant culture, and upper-cased with '-'
         /// and '/' removed. Example: "ab-12/c" gives "AB-12/C" and "AB12C".
         /// </summary>
-        public class CatalogItem
+        public class _c1f1_
         {
-            public string type_descr_file;
+            public string _f2aab_;
 
             private string partno_raw;
             private string partno_up;
             private string partno_ns;
 
-            public List<SymbolEntry> symbols;
+            public List<_c1f2_> _fbf9_;
 
             private string sym_raw;
             private string sym_up;
             private string sym_ns;
 
-            public double pressure;
-            public double flow;
+            public double _f37fd_;
+            public double _f37fe_;
 
-            public string repair_sets;
-            public string accessories;
+            public string _f37ff_;
+            public string _f3800_;
 
-            public double rod_diameter;
-            public double seal_diameter;
-            public double extra_diameter;
+            public double _f3801_;
+            public double _f3802_;
+            public double _f3803_;
 
-            public string variant;
+            public string _f3804_;
 
             private string type_raw;
             private string type_up;
@@ -1291,29 +1291,30 @@ namespace GalriVia
 
             public string catalog_id;
 
-            public bool size_data;
-            public bool optional;
+            public bool _f14c4_;
+            public bool _f3816_;
 
-            public uint required_amount;
+            public uint _f3817_;
             public uint count;
 
-            public Double min_x;
-            public string unit;
-            public string hydraulic_symbol;
-            public string electric_symbol;
+            public Double _f3818_;
+            public string _f14cc_;
+            public string _f942_;
+            public string _f943_;
 
-            public double controller_mode;
+            public double _ffd3_;
             public int offset;
-            public List<int> x_override;
+            public List<int> _f381a_;
             public string accessory_part_nos;
-            public List<string[]> extra_data;
+            public List<string[]> _f14cd_;
 
             public System.Drawing.Color color;
-            public System.Drawing.Color bg_color;
+            public System.Drawing.Color _f20c7_;
+            public System.Drawing.Color _f381b_;
             public System.Drawing.Color color_s;
 
             public System.Drawing.Color bg_color_s;
-            public string info_id;
+            public string _ffd6_;
 
             public string partno
             {
@@ -1321,7 +1322,7 @@ namespace GalriVia
                 set
                 {
                     // The setter calls ToUpperInvariant on value, so null throws
-                    // NullReferenceException. The same holds for type, xref and item_no, while sym
+                    // NullReferenceException. The same holds for type, _f14c9_ and _f14ca_, while sym
                     // accepts null.
                     partno_raw = value;
                     partno_up = value.ToUpperInvariant();
@@ -1332,7 +1333,7 @@ namespace GalriVia
                 }
             }
 
-            public string partno_upper
+            public string _f37f6_
             {
                 get { return partno_up; }
             }
@@ -1396,7 +1397,7 @@ namespace GalriVia
                 get { return type_ns; }
             }
 
-            public double weight
+            public double _f14cb_
             {
                 get { return weight_raw; }
                 set
@@ -1408,12 +1409,12 @@ namespace GalriVia
                 }
             }
 
-            public string weight_text
+            public string _f380b_
             {
                 get { return weight_str; }
             }
 
-            public string xref
+            public string _f14c9_
             {
                 get { return xref_raw; }
                 set
@@ -1435,7 +1436,7 @@ namespace GalriVia
                 get { return xref_ns; }
             }
 
-            public string item_no
+            public string _f14ca_
             {
                 get { return item_raw; }
                 set
@@ -1457,65 +1458,65 @@ namespace GalriVia
                 get { return item_ns; }
             }
 
-            public void Reset()
+            public void _fb44_()
             {
                 // The chained assignment passes "" through every setter, so the upper forms become
-                // "" too. flow, the diameters, count, optional, min_x, controller_mode and
-                // type_descr_file are left as they were.
-                partno = sym = repair_sets = accessories = variant = type = xref = item_no = catalog_id = unit = hydraulic_symbol = electric_symbol = info_id = info_id_s = "";
-                symbols = null;
-                size_data = true;
-                pressure = -1.0;
+                // "" too. _f37fe_, the diameters, count, _f3816_, _f3818_, _ffd3_ and
+                // _f2aab_ are left as they were.
+                partno = sym = _f37ff_ = _f3800_ = _f3804_ = type = _f14c9_ = _f14ca_ = catalog_id = _f14cc_ = _f942_ = _f943_ = _ffd6_ = info_id_s = "";
+                _fbf9_ = null;
+                _f14c4_ = true;
+                _f37fd_ = -1.0;
                 offset = 0;
-                required_amount = 1;
-                weight = 1;
-                x_override = null;
+                _f3817_ = 1;
+                _f14cb_ = 1;
+                _f381a_ = null;
                 accessory_part_nos = null;
-                extra_data = null;
-                color = bg_color = color_s = bg_color_s = System.Drawing.Color.Transparent;
+                _f14cd_ = null;
+                color = _f20c7_ = color_s = bg_color_s = System.Drawing.Color.Transparent;
             }
 
-            public CatalogItem Clone()
+            public _c1f1_ Clone()
             {
-                // Shallow copy: the symbols, x_override and extra_data lists are shared with the
+                // Shallow copy: the _fbf9_, _f381a_ and _f14cd_ lists are shared with the
                 // original, so changing their contents affects both items.
-                return (CatalogItem) MemberwiseClone();
+                return (_c1f1_) MemberwiseClone();
             }
 
-            public class SymbolEntry
+            public class _c1f2_
             {
-                public string key;
-                public string source;
-                public string hydraulic_symbol;
+                public string _f37f2_;
+                public string _f37f3_;
+                public string _f942_;
                 public override string ToString()
                 {
-                    // Null when source was never set.
-                    return source;
+                    // Null when _f37f3_ was never set.
+                    return _f37f3_;
                 }
 
-                public SymbolEntry Clone()
+                public _c1f2_ Clone()
                 {
-                    return (SymbolEntry) MemberwiseClone();
+                    return (_c1f2_) MemberwiseClone();
                 }
             }
         }
 
-        private partial class LibraryClass
+        private partial class _c1f3_
         {
             public string name;
 
-            public string label;
-            public string description;
+            public string _f13b9_;
+            public string _f1239_;
 
-            public LibraryClass parent;
-            public List<LibraryClass> children = new List<LibraryClass>();
-            public List<_c1b2_._c1b3_._c1b4_> attributes = new List<_c1b2_._c1b3_._c1b4_>();
-            private System.Collections.ArrayList excluded_attribs = new System.Collections.ArrayList();
+            public _c1f3_ _f2d23_;
+            public List<_c1f3_> _f38ce_ = new List<_c1f3_>();
+            public List<_c1b2_._c1b3_._c1b4_> _f3924_ = new List<_c1b2_._c1b3_._c1b4_>();
+            private System.Collections.ArrayList _f38cf_ = new System.Collections.ArrayList();
 
             /// <summary>
-            /// Each instance builds its own copy of these names in excluded_attribs.
+            /// Each instance builds its own copy of these names in _f38cf_.
             /// </summary>
-            public LibraryClass()
+            public _c1f3_()
             {
                 string[] excluded =
                 {
@@ -1531,25 +1532,25 @@ namespace GalriVia
                     "bitmap",
                     "index_name"
                 };
-                excluded_attribs.AddRange(excluded);
+                _f38cf_.AddRange(excluded);
             }
 
             /// <summary>
-            /// Looks only at this class's own attributes, not the parent's. A missing name returns
+            /// Looks only at this class's own _f3924_, not the _f2d23_'s. A missing name returns
             /// 0, which cannot be told apart from a stored 0.
             /// </summary>
-            private int GetIntValue(string attrib_name)
+            private int _f199e_(string attrib_name)
             {
-                foreach (_c1b2_._c1b3_._c1b4_ attrib in attributes)
+                foreach (_c1b2_._c1b3_._c1b4_ attrib in _f3924_)
                     if (attrib.name == attrib_name)
                         return attrib._f2dfd_;
 
                 return 0;
             }
 
-            private int GetIntValue(string attrib_name, int n)
+            private int _f199e_(string attrib_name, int n)
             {
-                foreach (_c1b2_._c1b3_._c1b4_ attrib in attributes)
+                foreach (_c1b2_._c1b3_._c1b4_ attrib in _f3924_)
                     if (attrib.name == attrib_name)
                     {
                         // An index outside the value list gives 0, as a missing attribute does;
@@ -1565,11 +1566,11 @@ namespace GalriVia
             }
 
             /// <summary>
-            /// Own attributes only; a missing name gives 0.
+            /// Own _f3924_ only; a missing name gives 0.
             /// </summary>
-            private int GetValueCount(string attrib_name)
+            private int _f38d1_(string attrib_name)
             {
-                foreach (_c1b2_._c1b3_._c1b4_ attrib in attributes)
+                foreach (_c1b2_._c1b3_._c1b4_ attrib in _f3924_)
                     if (attrib.name == attrib_name)
                         return attrib._f2dfc_.Count;
 
@@ -1581,14 +1582,14 @@ namespace GalriVia
             /// checked before its subtree, and the subtree before the next sibling, so the first
             /// match in that order wins.
             /// </summary>
-            public LibraryClass FindClass(string mo_name)
+            public _c1f3_ _f38d2_(string mo_name)
             {
-                if (children.Count > 0)
+                if (_f38ce_.Count > 0)
                 {
-                    foreach (LibraryClass mo in children)
+                    foreach (_c1f3_ mo in _f38ce_)
                     {
                         if (mo.name == mo_name) return mo;
-                        LibraryClass result = mo.FindClass(mo_name);
+                        _c1f3_ result = mo._f38d2_(mo_name);
                         if (result != null) return result;
                     }
                 }
@@ -1596,14 +1597,14 @@ namespace GalriVia
             }
 
             /// <summary>
-            /// Own attributes are searched before the parent chain, so an attribute defined here
+            /// Own _f3924_ are searched before the _f2d23_ chain, so an attribute defined here
             /// hides an inherited one of the same name.
             /// </summary>
-            private _c1b2_._c1b3_._c1b4_ FindAttribute(string attrib_name)
+            private _c1b2_._c1b3_._c1b4_ _f2e02_(string attrib_name)
             {
-                foreach (_c1b2_._c1b3_._c1b4_ xc in attributes)
+                foreach (_c1b2_._c1b3_._c1b4_ xc in _f3924_)
                     if (attrib_name == xc.name) return xc;
-                if (parent != null) return parent.FindAttribute(attrib_name);
+                if (_f2d23_ != null) return _f2d23_._f2e02_(attrib_name);
                 return null;
             }
         }

@@ -218,13 +218,13 @@ namespace GalriVia
                                 PointD cp = _f21b9_(c, x1, y1, -5);
                                 // End points are added only for a partial arc. A span of 360 or
                                 // equal start and end angles is a full shape and has no ends.
-                                if (!FTCompare.IsEqual(prim.end - prim._f21bf_, 360))
-                                    if (!FTCompare.IsEqual(prim.end, prim._f21bf_))
+                                if (!FTCompare._f2c54_(prim.end - prim._f21bf_, 360))
+                                    if (!FTCompare._f2c54_(prim.end, prim._f21bf_))
                                     {
                                         // The circle or ellipse formula is chosen by the radii
                                         // after zoom. A circle drawn with unequal x and y zoom is
                                         // therefore treated as an ellipse.
-                                        if (FTCompare.IsEqual(prim.r1 * c.GraphProps._f0_, prim._f27b0_ * c.GraphProps._f1_))
+                                        if (FTCompare._f2c54_(prim.r1 * c.GraphProps._f0_, prim._f27b0_ * c.GraphProps._f1_))
                                         {
                                             PointD ps = prim._f2830_(prim._f21bf_, 1.0, 1.0);
                                             PointD pe = prim._f2830_(prim.end, 1.0, 1.0);
@@ -257,9 +257,9 @@ namespace GalriVia
                                 // This uses the same full-shape rule as the end points: a 360 span
                                 // or equal angles gives a closed circle or ellipse instead of an
                                 // arc.
-                                if (FTCompare.IsEqual(prim.r1 * c.GraphProps._f0_, prim._f27b0_ * c.GraphProps._f1_))
+                                if (FTCompare._f2c54_(prim.r1 * c.GraphProps._f0_, prim._f27b0_ * c.GraphProps._f1_))
                                 {
-                                    if (FTCompare.IsEqual(prim.end - prim._f21bf_, 360) == true || FTCompare.IsEqual(prim.end, prim._f21bf_) == true)
+                                    if (FTCompare._f2c54_(prim.end - prim._f21bf_, 360) == true || FTCompare._f2c54_(prim.end, prim._f21bf_) == true)
                                         line.AddCircle(p, prim.r1 * c.GraphProps._f0_, 1, Color.Black, Color.Black, LineStyle.STY_STDLINE, true);// closed circle                            
                                     else
                                         line.AddArc(p, prim.r1 * c.GraphProps._f0_, prim._f21bf_, prim.end, 1, Color.Black, Color.Black, LineStyle.STY_STDLINE, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE, true);
@@ -269,7 +269,7 @@ namespace GalriVia
                                     // The ellipse tilt is the primitive's own angle plus the
                                     // component rotation, so the shape stays aligned with the
                                     // drawn part.
-                                    if (FTCompare.IsEqual(prim.end - prim._f21bf_, 360) == true || FTCompare.IsEqual(prim.end, prim._f21bf_) == true)
+                                    if (FTCompare._f2c54_(prim.end - prim._f21bf_, 360) == true || FTCompare._f2c54_(prim.end, prim._f21bf_) == true)
                                         line.AddEllipse(p, prim.r1 * c.GraphProps._f0_, prim._f27b0_ * c.GraphProps._f1_,
                                             prim._f27be_ + c.GraphProps.rotation,
                                             1, Color.Black, Color.Black, LineStyle.STY_STDLINE, true);// closed ellipse                                

@@ -883,7 +883,7 @@ namespace GalriVia
         }
 
         /// <summary>set the graphical state of this component and all dependent objects</summary>
-        public void SetState(ComponentGraphics.State new_state, FTCircuit._f2038_ sel_types, bool selection_active_layer_only, int level)
+        public void _f2688_(ComponentGraphics.State new_state, FTCircuit._f2038_ sel_types, bool selection_active_layer_only, int level)
         {
             GraphProps.state = new_state;
             // Text components whose value is greater than zero pass the state on to nothing else.

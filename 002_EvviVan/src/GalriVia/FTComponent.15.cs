@@ -17,7 +17,7 @@ namespace GalriVia
         static IntPtr Scan_Connector_List_Data = System.Runtime.InteropServices.Marshal.AllocHGlobal(80000);
         static int Scan_Connector_List_Buffer_Count = 10000;
         static int Scan_Connector_List_Count = 0;
-        static FTDomainTools._c209_ Domain_Tools_Instance = null;
+        static FTDomainTools._c209_ _f29e3_ = null;
         #endregion
 
         #region Graphics structures

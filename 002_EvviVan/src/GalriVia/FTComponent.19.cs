@@ -567,7 +567,7 @@ namespace GalriVia
                     /// width and by |hScale|. For example, w = 100, pw = 12, inner widths summing
                     /// to 80 and hScale 1 give 88 / 80 = 1.1.
                     /// </summary>
-                    private static double MeasureCharWidths(Graphics e, double w, _f273a_ alignment,
+                    private static double _f27e8_(Graphics e, double w, _f273a_ alignment,
                         string text, 
                         System.Drawing.Font drawFont, System.Drawing.StringFormat stringFormat, 
                         System.Drawing.SizeF layoutSize, double hScale, out double[] charWidths)
@@ -650,7 +650,7 @@ namespace GalriVia
                         return (Math.Abs(w) - pw) / innerWidth / Math.Abs(hScale);
                     }
 
-                    private static void DrawSpacedString(Graphics e, System.Drawing.SolidBrush brush, 
+                    private static void _f27ee_(Graphics e, System.Drawing.SolidBrush brush, 
                         double x1, double y1, double w, _f273a_ alignment, string text, 
                         System.Drawing.Font drawFont, System.Drawing.StringFormat stringFormat, double[] charWidths, 
                         double scale)
@@ -875,7 +875,7 @@ namespace GalriVia
                                 try
                                 {
                                     double[] charWidths;
-                                    double scale = MeasureCharWidths(e, w, _f278c_, text, drawFont, stringFormat, layoutSize, i_hscale, out charWidths);
+                                    double scale = _f27e8_(e, w, _f278c_, text, drawFont, stringFormat, layoutSize, i_hscale, out charWidths);
 
                                     // graphic spacing
                                     // text will not fit so scale it down a bit in a fixed centered way
@@ -889,10 +889,10 @@ namespace GalriVia
                                         for (int index = 0; index < charWidths.Length; index++)
                                             charWidths[index] /= SharedResources._f253f_;
 
-                                        DrawSpacedString(e, _f3a0_, x1, y1, w, _f278c_, text, drawFont, stringFormat, charWidths, 0.9);
+                                        _f27ee_(e, _f3a0_, x1, y1, w, _f278c_, text, drawFont, stringFormat, charWidths, 0.9);
                                     }
                                     else
-                                        DrawSpacedString(e, _f3a0_, x1, y1, w, _f278c_, text, drawFont, stringFormat, charWidths, scale);
+                                        _f27ee_(e, _f3a0_, x1, y1, w, _f278c_, text, drawFont, stringFormat, charWidths, scale);
                                 }
                                 finally
                                 {

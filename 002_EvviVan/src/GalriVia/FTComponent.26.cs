@@ -5,7 +5,6 @@ using System.Drawing;
 using static GalriVia._c166_._c167_._c18c_;
 using static GalriVia._c166_._c167_._c186_;
 using static GalriVia._c166_._c167_._c188_;
-using static GalriVia._f31af_._f31b5_;
 using static GalriVia.FTCircuit;
 
 namespace GalriVia

@@ -317,7 +317,10 @@ namespace GalriVia
 			/// <summary>
 			/// UserDefined.
 			/// </summary>
-			UserDefined
+			UserDefined,
+			FreeInput,
+			ISO1219_Old,
+			Fluidics = _e16b_
 		}
 		/// <summary>
 		/// DelegateMethod.

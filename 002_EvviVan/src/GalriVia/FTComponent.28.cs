@@ -35,14 +35,6 @@ namespace GalriVia
                     yield return s;
         }
 
-        /// <summary>
-        /// The size of a text in the given font, as drawn on g.
-        /// </summary>
-        private static SizeF _f2952_(Graphics g, Font font, string text)
-        {
-            return g.MeasureString(text, font);
-        }
-
         // Text overloads that FTComponent.5 calls: the explicit font size or the alignment without
         // a back colour, with the defaults of the other _f28e3_ overloads (window back colour,
         // black text, flipped position, no outline, no frame).
@@ -66,6 +58,26 @@ namespace GalriVia
             _f28e3_(g, recorder, zoom, scale, font_size, base_offset, text, offset, h_align, v_align, back_color, fore_color, true, false, false);
         }
 
+        /// <summary>
+        /// A black line between two points given as _f28e3_ takes its text offsets: from the
+        /// centre, times scale and the component's scales, turned with the component.
+        /// </summary>
+        private void DrawLine(Graphics g, _c14b_ recorder, double zoom, double scale, PointD p1, PointD p2, Point base_offset)
+        {
+            PointD org = new PointD(GraphProps.center.X * zoom + base_offset.X, GraphProps.center.Y * zoom + base_offset.Y);
+            PointD a = new PointD(org);
+            PointD b = new PointD(org);
+            a.Offset(p1.X * scale * GraphProps._f0_ * zoom, p1.Y * scale * GraphProps._f1_ * zoom);
+            b.Offset(p2.X * scale * GraphProps._f0_ * zoom, p2.Y * scale * GraphProps._f1_ * zoom);
+            a.RotateAt(org, GraphProps.rotation);
+            b.RotateAt(org, GraphProps.rotation);
+            Pen pen = SharedResources._f25d7_(Color.Black, SharedResources._f2545_ * zoom);
+            if (recorder != null)
+                recorder.AddLine(pen, a._f24e2_(), b._f24e2_());
+            else if (g != null)
+                g.DrawLine(pen, a._f24e2_(), b._f24e2_());
+        }
+
         public partial class _c143_
         {
             /// <summary>
@@ -76,8 +88,28 @@ namespace GalriVia
             }
         }
 
+        /// <summary>
+        /// The members of this group; empty when it has none.
+        /// </summary>
+        public FTCircuit._cee_<FTComponent> _f2a56_
+        {
+            get { return _f2a35_ ?? new FTCircuit._cee_<FTComponent>(); }
+        }
+
         public partial class ComponentGraphics
         {
+            /// <summary>
+            /// The check flags that _f267a_ accepts alone, as FTLine's graphics have them:
+            /// DigitalOutputsConnected and DigitalLoop.
+            /// </summary>
+            public static int _f2671_ = (int)(_f2670_.DigitalOutputsConnected | _f2670_.DigitalLoop);
+
+            /// <summary>
+            /// SRTP2 (ftprof2.dll) is tried first; the first failure clears this for good and SRTP
+            /// (ftprof.dll) is used from then on.
+            /// </summary>
+            private static bool _f2758_ = true;
+
             /// <summary>
             /// The value kept in _f2738_: Normal, _e13d_ (set by FTComponent.9) and _e13e_.
             /// </summary>
@@ -92,6 +124,16 @@ namespace GalriVia
             {
                 public partial struct _s23_
                 {
+                    // Arrow cap sizes in model units, as 003's copy of this struct has them: the
+                    // default head (_f27d0_; over 10 draws no arrow), CAP_ARROW1 length and
+                    // half-width, CAP_ARROW2 length, CAP_ARROW3 length and half-width.
+                    private static double _f27d0_ = 1.5;
+                    private static double _f27d1_ = 5;
+                    private static double _f27d2_ = 0.5;
+                    private static double _f27d3_ = 6;
+                    private static double _f27d4_ = 8;
+                    private static double _f27d5_ = 4;
+
                     /// <summary>
                     /// Offset into a custom dash pattern, in model units; 0 starts the pattern at
                     /// the first point. Files carry no phase, so it stays 0 unless set.

@@ -108,7 +108,7 @@ namespace GalriVia
 						}
 						if (!string.IsNullOrEmpty(condition))
 						{
-							_f28e3_(g, _f33e_, zoom, _f1389_, _f2f2_, condition, new PointD(0.0 - GraphProps.extent.Width / 2.0 + 10.0 / Math.Abs(scaleX), 0.0 - GraphProps.extent.Height / 2.0 - 4.0 / Math.Abs(scaleY)), ComponentGraphics._f273a_.Left, ComponentGraphics._f273b_.Bottom, Color.Transparent, bDrawBorder: false, _f2870_: true);
+							_f28e3_(g, _f33e_, zoom, _f1389_, _f2f2_, condition, new PointD(0.0 - GraphProps.extent.Width / 2.0 + 10.0 / Math.Abs(scaleX), 0.0 - GraphProps.extent.Height / 2.0 - 4.0 / Math.Abs(scaleY)), ComponentGraphics._f273a_.Left, ComponentGraphics._f273b_.Bottom, Color.Transparent, false, true);
 						}
 					}
 					string allocation = _f2633_._f2a22_("allocation");
@@ -152,7 +152,7 @@ namespace GalriVia
 					}
 					if (!string.IsNullOrEmpty(allocation))
 					{
-						_f28e3_(g, _f33e_, zoom, _f1389_, _f2f2_, allocation, new PointD(0.0 - GraphProps.extent.Width / 2.0 + 4.0 / Math.Abs(scaleX), 0.0), ComponentGraphics._f273a_.Left, ComponentGraphics._f273b_.Center, Color.Transparent, bDrawBorder: false, _f2870_: true);
+						_f28e3_(g, _f33e_, zoom, _f1389_, _f2f2_, allocation, new PointD(0.0 - GraphProps.extent.Width / 2.0 + 4.0 / Math.Abs(scaleX), 0.0), ComponentGraphics._f273a_.Left, ComponentGraphics._f273b_.Center, Color.Transparent, false, true);
 					}
 				}
 				if (_f26ec_)
@@ -188,7 +188,7 @@ namespace GalriVia
 					}
 					if (flags.Contains("alink"))
 					{
-						_f28e3_(g, _f33e_, zoom, _f1389_, 14.0 * zoom, _f2f2_, "*", new PointD(0.0 - GraphProps.extent.Width / 2.0 - 15.0, 0.0), ComponentGraphics._f273a_.Center, ComponentGraphics._f273b_.Center, Color.Transparent, Color.Black, bIgnore_rxn_func: false, bUse_style_cach: false, bUpdate_style_cach: false);
+						_f28e3_(g, _f33e_, zoom, _f1389_, 14.0 * zoom, _f2f2_, "*", new PointD(0.0 - GraphProps.extent.Width / 2.0 - 15.0, 0.0), ComponentGraphics._f273a_.Center, ComponentGraphics._f273b_.Center, Color.Transparent, Color.Black, false, false, false);
 					}
 					if (active == 1)
 					{
@@ -399,14 +399,14 @@ namespace GalriVia
 					{
 						GraphProps.rotation = 0.0;
 					}
-					_f28e3_(g, _f33e_, zoom, _f1389_, item.size * zoom, _f2f2_, text, new PointD(item._f2ac0_, item._f2ac1_), item._f278c_, item._f278d_, back_color, Color.Black, bIgnore_rxn_func: false, bUse_style_cach: false, item._f2d25_);
+					_f28e3_(g, _f33e_, zoom, _f1389_, item.size * zoom, _f2f2_, text, new PointD(item._f2ac0_, item._f2ac1_), item._f278c_, item._f278d_, back_color, Color.Black, false, false, item._f2d25_);
 					if (SharedResources._f2570_ && item._f2d26_ == _c166_._c167_._c168_._c169_.UnitOnlyBottom)
 					{
-						_f28e3_(g, _f33e_, zoom, _f1389_, item.size * zoom, _f2f2_, _f2633_._f9bb_(item.param).unit.GetUnitString(), new PointD(item._f2ac0_, item._f2ac1_ + item.size * 2.75), item._f278c_, item._f278d_, back_color, Color.Black, bIgnore_rxn_func: false, bUse_style_cach: false, item._f2d25_);
+						_f28e3_(g, _f33e_, zoom, _f1389_, item.size * zoom, _f2f2_, _f2633_._f9bb_(item.param).unit.GetUnitString(), new PointD(item._f2ac0_, item._f2ac1_ + item.size * 2.75), item._f278c_, item._f278d_, back_color, Color.Black, false, false, item._f2d25_);
 					}
 					if (SharedResources._f2570_ && item._f2d26_ == _c166_._c167_._c168_._c169_.UnitOnlyTop)
 					{
-						_f28e3_(g, _f33e_, zoom, _f1389_, item.size * zoom, _f2f2_, _f2633_._f9bb_(item.param).unit.GetUnitString(), new PointD(item._f2ac0_, item._f2ac1_ - item.size * 2.75), item._f278c_, item._f278d_, back_color, Color.Black, bIgnore_rxn_func: false, bUse_style_cach: false, item._f2d25_);
+						_f28e3_(g, _f33e_, zoom, _f1389_, item.size * zoom, _f2f2_, _f2633_._f9bb_(item.param).unit.GetUnitString(), new PointD(item._f2ac0_, item._f2ac1_ - item.size * 2.75), item._f278c_, item._f278d_, back_color, Color.Black, false, false, item._f2d25_);
 					}
 					GraphProps.rotation = rotation;
 				}
@@ -655,7 +655,7 @@ namespace GalriVia
 						}
 						else
 						{
-							_f28e3_(g, _f33e_, zoom, _f1389_, fontSize * 0.8 * zoom, _f2f2_, vd.param, new PointD(vd._f2ac0_, vd._f2ac1_ - vd.size * 0.7), vd._f278c_, vd._f278d_, back_color, Color.Black, bIgnore_rxn_func: false, bUse_style_cach: false, vd._f2d25_);
+							_f28e3_(g, _f33e_, zoom, _f1389_, fontSize * 0.8 * zoom, _f2f2_, vd.param, new PointD(vd._f2ac0_, vd._f2ac1_ - vd.size * 0.7), vd._f278c_, vd._f278d_, back_color, Color.Black, false, false, vd._f2d25_);
 						}
 						offsetY = vd.size * 0.5;
 					}
@@ -670,7 +670,7 @@ namespace GalriVia
 					}
 					else
 					{
-						_f28e3_(g, _f33e_, zoom, _f1389_, fontSize * zoom, _f2f2_, text, new PointD(vd._f2ac0_, vd._f2ac1_ + offsetY), vd._f278c_, vd._f278d_, back_color, Color.Black, bIgnore_rxn_func: false, bUse_style_cach: false, vd._f2d25_);
+						_f28e3_(g, _f33e_, zoom, _f1389_, fontSize * zoom, _f2f2_, text, new PointD(vd._f2ac0_, vd._f2ac1_ + offsetY), vd._f278c_, vd._f278d_, back_color, Color.Black, false, false, vd._f2d25_);
 					}
 					GraphProps.rotation = rotation;
 				}

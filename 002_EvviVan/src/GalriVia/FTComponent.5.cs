@@ -612,21 +612,21 @@ namespace GalriVia {
                                     // overrides both the default cam width and the arrow width.
                                     foreach (var layer in GraphProps.Layers) {
                                         if (s < 0 && layer.name.StartsWith("AMECHL")) {
-                                            cam_width = layer.scale_x;
+                                            cam_width = layer._f0_;
                                             break;
                                         }
 
                                         if (s > 0 && layer.name.StartsWith("AMECHR")) {
-                                            cam_width = layer.scale_x;
+                                            cam_width = layer._f0_;
                                             break;
                                         }
                                     }
 
                                     var gfcsrc = g_mechlayer.GraphProps
-                                        .FindLayerByName(name_cam_layer);
+                                        ._f2763_(name_cam_layer);
                                     if (gfcsrc != null) {
                                         var prop =
-                                            new ComponentGraphics._c12c_.DrawingProperty(
+                                            new ComponentGraphics._c12c_._c12f_(
                                                 true, false,
                                                 false, false, true, true,
                                                 true);
@@ -635,8 +635,8 @@ namespace GalriVia {
                                         var gfcdest = gfcsrc.Clone(true, false);
                                         gfcdest.reference_x = gfcdest.reference_y =
                                             0;
-                                        gfcdest.pos_x = x;
-                                        gfcdest.scale_x = cam_width;
+                                        gfcdest._f3dc_ = x;
+                                        gfcdest._f0_ = cam_width;
                                         // Cams are drawn through GDI+ only. When g is null, no cam
                                         // appears even if engine_3d is set.
                                         if (g != null)
@@ -851,7 +851,7 @@ namespace GalriVia {
                                             SharedResources.default_F_unit)
                                         : "";
                                     var prop =
-                                        new ComponentGraphics._c12c_.DrawingProperty(
+                                        new ComponentGraphics._c12c_._c12f_(
                                             true, true,
                                             true, false, false, true,
                                             true);
@@ -918,7 +918,7 @@ namespace GalriVia {
                                     var sy = GraphProps._f1_;
                                     var z = GraphProps.rotation;
                                     var prop =
-                                        new ComponentGraphics._c12c_.DrawingProperty(
+                                        new ComponentGraphics._c12c_._c12f_(
                                             true, true,
                                             true, false, false, true,
                                             true);
@@ -1099,7 +1099,7 @@ namespace GalriVia {
                                     var sy = GraphProps._f1_;
                                     var z = GraphProps.rotation;
                                     var prop =
-                                        new ComponentGraphics._c12c_.DrawingProperty(
+                                        new ComponentGraphics._c12c_._c12f_(
                                             true, true,
                                             true, false, false, true,
                                             true);
@@ -1315,7 +1315,7 @@ namespace GalriVia {
                 // Text graphics draw last, over the overlays above. They are skipped when an
                 // earlier return has left the method.
                 if (DRAW_TEXT_GRAPHICS)
-                    DisplayTextGraphics(g, extent_3d, engine_3d, zoom, dpi_scale,
+                    _f28f2_(g, extent_3d, engine_3d, zoom, dpi_scale,
                         center, is_screen, drawing_phase, gfc_display, circ,
                         valid_data);
             } catch {

@@ -392,7 +392,7 @@ namespace GalriVia
                 xi *= zoom * font_size;
                 xo *= zoom * font_size;
 
-                Rectangle ext = GraphProps.GetExtent(xs, ys, font_size);
+                Rectangle ext = GraphProps._f2768_(xs, ys, font_size);
                 PointD cpoint = new PointD(ext.Left + ext.Width / 2, ext.Top + ext.Height / 2);
 
                 PointD[] cpts = new PointD[4];
@@ -464,7 +464,7 @@ namespace GalriVia
                 xi *= zoom * font_size;
                 xo *= zoom * font_size;
 
-                Rectangle ext = GraphProps.GetExtent(xs, ys, font_size);
+                Rectangle ext = GraphProps._f2768_(xs, ys, font_size);
                 PointD cpoint = new PointD(ext.Left + ext.Width / 2, ext.Top + ext.Height / 2);
 
                 PointD[] cpts = new PointD[4];
@@ -511,7 +511,7 @@ namespace GalriVia
                 xi *= zoom * font_size;
                 xo *= zoom * font_size;
 
-                Rectangle ext = GraphProps.GetExtent(xs, ys, font_size);
+                Rectangle ext = GraphProps._f2768_(xs, ys, font_size);
                 PointD cpoint = new PointD(ext.Left + ext.Width / 2, ext.Top + ext.Height / 2);
 
                 PointD pt = cpoint;
@@ -541,12 +541,12 @@ namespace GalriVia
             bool rc = true;
             if (_f2ae9_ != null)
                 foreach (ComponentAttribute attrib in _f2ae9_)
-                    if (attrib.visible)
+                    if (attrib._f2a31_)
                     {
                         string aname = attrib.name.Substring(FTConst.cn_entry_name.Length);
                         
-                        if (aname == name && attrib.connection != null)
-                            if (attrib.connection.GraphProps.visible)
+                        if (aname == name && attrib._f2a30_ != null)
+                            if (attrib._f2a30_.GraphProps.visible)
                             {
                                 rc = false;
                                 break;
@@ -764,7 +764,7 @@ namespace GalriVia
         /// (dark grey into bgraph, light grey on g). dp_pt is a shared list that is cleared and
         /// refilled on every call.
         /// </summary>
-        private void DrawPolyline(Graphics g, _c14b_ bgraph, double zoom, double draw_offset,
+        private void _f294d_(Graphics g, _c14b_ bgraph, double zoom, double draw_offset,
         List<RectangleD> barriers, Point pt, Pen pen, List<PointD> pd)
         {
             try

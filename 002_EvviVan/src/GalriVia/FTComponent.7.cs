@@ -62,7 +62,7 @@ namespace GalriVia
         /// <param name="drawFont"></param>
         /// <param name="text"></param>
         /// <returns></returns>
-        static private FTSize GetSize(Graphics g, Font drawFont, string text)
+        static private _s19_ _f2952_(Graphics g, Font drawFont, string text)
         {
             try
             {
@@ -76,7 +76,7 @@ namespace GalriVia
                             // the bare measurement.
                             SizeF a = g.MeasureString(text, drawFont);
                             a.Width += 10f;
-                            return new FTSize(a);
+                            return new _s19_(a.Width, a.Height);
                         }
                     }
                 }
@@ -87,7 +87,7 @@ namespace GalriVia
             }
             // Null graphics, null font, empty text or a failed measurement all give a default
             // size.
-            return new FTSize();
+            return new _s19_();
         }
     }
 }

@@ -14,7 +14,7 @@ using System.Data.Common;
 
 namespace GalriVia
 {
-    public partial class FTFileWrite
+    public partial class _c1eb_
     {
         #region private write functions
 
@@ -23,9 +23,9 @@ namespace GalriVia
         /// the reader must apply the same defaults. In symbol mode the layer's connector names are
         /// rewritten.
         /// </summary>
-        private void Write_FTComponentGraphics( bool only_symbol_graphics, bool save_selection_flag, Dictionary<string, int> bin_ref, Dictionary<long, int> dict_IDtoConnIdx, FTComponent.ComponentGraphics.FTComponentLayer layer)
+        private void _f38a8_( bool only_symbol_graphics, bool save_selection_flag, Dictionary<string, int> bin_ref, Dictionary<long, int> dict_IDtoConnIdx, FTComponent.ComponentGraphics.FTComponentLayer layer)
         {
-            WriteStartElement(_f358d_);
+            _f376e_(_f358d_);
             WriteAttribute(_f35d0_, layer.name);
             if (!String.IsNullOrEmpty(layer.description))
                 WriteAttribute(_f3613_, layer.description);
@@ -140,11 +140,11 @@ namespace GalriVia
                 }
             }
             output.WriteEndElement();
-        } // Write_FTComponentGraphics
+        } // _f38a8_
 
         private void Write_ScrewOptions(FTProjectOptions._ScrewOptions so)
         {
-            WriteStartElement(_f35b4_);
+            _f376e_(_f35b4_);
             WriteAttribute(_f3627_, so.inherit);
 
             // The inherit, gravity and density flags are always written. The remaining values are
@@ -175,7 +175,7 @@ namespace GalriVia
 
         private void Write_Turbine(FTProjectOptions._Turbine elbow)
         {
-            WriteStartElement(_f35ba_);
+            _f376e_(_f35ba_);
             WriteAttribute(_f3627_, elbow.inherit);
             // The turbine type is stored as its integer value. Renumbering the enum would change
             // the meaning of saved files.
@@ -197,7 +197,7 @@ namespace GalriVia
 
         private void Write_ElectricOptions(FTProjectOptions._ElectricOptions eo)
         {
-            WriteStartElement(_f35c2_);
+            _f376e_(_f35c2_);
             WriteAttribute(_f3627_, eo.inherit);
             Write_OptionValue(eo._voltage);
             Write_OptionValue(eo._current);
@@ -206,7 +206,7 @@ namespace GalriVia
 
         private void Write_FluidOptions(FTProjectOptions._FluidOptions _fo)
         {
-            WriteStartElement(_f35c3_);
+            _f376e_(_f35c3_);
             WriteAttribute(_f3627_, _fo.inherit);
 
             Write_OptionValue(_fo.init_temp);
@@ -219,12 +219,12 @@ namespace GalriVia
             output.WriteEndElement();
         }
 
-        private void Write_FluidProperties(DesignationFormat _des)
+        private void _f38ad_(DesignationFormat _des)
         {
             // Nothing is written when the designation equals a default DesignationFormat.
             if (!_des.Equals(new DesignationFormat()))
             {
-                WriteStartElement(_f3535_);
+                _f376e_(_f3535_);
                 WriteAttribute(_f3627_, _des.inherit);
 
                 if (!String.IsNullOrEmpty(_des.fluidic)) WriteAttribute(_f352c_, _des.fluidic);
@@ -263,14 +263,14 @@ namespace GalriVia
             try
             {
                 _f371a_ = compress_file;
-                WriteStartElement(_f359b_);
+                _f376e_(_f359b_);
                 WriteAttribute(_f3577_, _f3614_);
                 if (tree.Circuits != null) output.WriteAttributeString(_f3618_, tree.Circuits.Count.ToString());
                 if (tree.AllCircuits != null) output.WriteAttributeString(_f3619_, tree.AllCircuits.Count.ToString());
 
                 output.WriteAttributeString(_f35ef_, tree.text);
 
-                    WriteStartElement(_f36ad_);
+                    _f376e_(_f36ad_);
                     WriteAttribute(_f36af_, FTConvert.PixtoCM(1.5 * tree._scale_delta, tree._scale));
                     WriteAttribute(_f3686_, tree._scale);
                     if (tree._auto_scale) WriteAttribute(_f3627_, true);
@@ -284,7 +284,7 @@ namespace GalriVia
                 if (tree._preview_script != null)
                     if (!String.IsNullOrEmpty(tree._preview_script.file_name) || tree._preview_script._is_default)
                     {
-                        WriteStartElement(_f361a_);
+                        _f376e_(_f361a_);
                         if (!String.IsNullOrEmpty(tree._preview_script.file_name))
                             WriteAttribute(_f359e_, WritePath(tree._preview_script.file_name, superior_xml_path));
                         if (tree._preview_script._is_default)
@@ -295,13 +295,13 @@ namespace GalriVia
                 Write_Turbine(tree.turbine);
                 Write_ElectricOptions(tree.electric_options);
                 Write_FluidOptions(tree.fluid_options);
-                Write_FluidProperties(tree.fluid_properties);
+                _f38ad_(tree.fluid_properties);
 
                 // Custom attributes are tested only for null, so an empty string is still written.
                 // The comment, requirement and applicability texts below are skipped when empty.
                 if (tree.custom_attr_1 != null || tree.custom_attr_2 != null||tree.custom_attr_3!=null)
                 {
-                    WriteStartElement(_f3604_);
+                    _f376e_(_f3604_);
                     if (tree.custom_attr_1 != null) WriteAttribute(_f3605_, tree.custom_attr_1);
                     if (tree.custom_attr_2 != null) WriteAttribute(_f3606_, tree.custom_attr_2);
                     if (tree.custom_attr_3 != null) WriteAttribute(_f3608_, tree.custom_attr_3);
@@ -310,7 +310,7 @@ namespace GalriVia
 
                 if (tree.implementation_note!=null)
                 {
-                    WriteStartElement(_f3536_);
+                    _f376e_(_f3536_);
                     WriteAttribute(_f3537_, tree.implementation_note);
                     if (tree.is_inactive) WriteAttribute(_f3603_, tree.is_inactive);
                     output.WriteEndElement();
@@ -318,30 +318,30 @@ namespace GalriVia
 
                 if (!string.IsNullOrEmpty(tree.user_comment))
                 {
-                    WriteStartElement(_f3691_);
+                    _f376e_(_f3691_);
                     WriteAttribute(_f35d0_, tree.user_comment);
                     output.WriteEndElement();
                 }
 
                 if (!string.IsNullOrEmpty(tree.requirement))
                 {
-                    WriteStartElement(_f3692_);
+                    _f376e_(_f3692_);
                     WriteAttribute(_f35d0_, tree.requirement);
                     output.WriteEndElement();
                 }
 
                 if (!string.IsNullOrEmpty(tree.area_of_applicability))
                 {
-                    WriteStartElement(_f3693_);
+                    _f376e_(_f3693_);
                     WriteAttribute(_f359e_, WritePath(tree.area_of_applicability, superior_xml_path));
                     output.WriteEndElement();
                 }
 
-                if (tree.attributes != null) 
+                if (tree._f2ae9_ != null) 
                 {
                     // write custom attributes
-                    WriteStartElement(_f35fc_);
-                    foreach (FTComponent.ComponentAttribute at in tree.attributes)
+                    _f376e_(_f35fc_);
+                    foreach (FTComponent.ComponentAttribute at in tree._f2ae9_)
                     {
                         // Only attributes that are not inherited are written. The element itself
                         // is written even when none remain.
@@ -373,7 +373,7 @@ namespace GalriVia
                         // written, and a circuit without a file name is dropped.
                         if (_export_sub_circuits)
                         {
-                            WriteStartElement(_f3615_);
+                            _f376e_(_f3615_);
                             if (!string.IsNullOrEmpty(circ.file_name))
                                 if (_f3725_)
                                 {
@@ -393,7 +393,7 @@ namespace GalriVia
                         else
                             if (circ.file_name != null)
                             {
-                                WriteStartElement(_f3617_);
+                                _f376e_(_f3617_);
                                 output.WriteAttributeString(_f359e_, WritePath(circ.file_name, superior_xml_path));
                                 output.WriteEndElement();
                             }
@@ -420,7 +420,7 @@ namespace GalriVia
         /// for a null project or filename, on any error, or when verification of the written file
         /// fails.
         /// </summary>
-        public bool WriteFTProject(string filename, FTProject prj, bool compress_file, _FTCircuitWindow.SetProgressBarValueDelegate set_progress_val)
+        public bool _f38b0_(string filename, FTProject prj, bool compress_file, _FTCircuitWindow.SetProgressBarValueDelegate set_progress_val)
         {
             if (prj == null) return false;
 
@@ -495,7 +495,7 @@ namespace GalriVia
                         else if (prj._ExportSkinTypes) _version = 3;
                         int o = prj.UsedFeaturesVersion(_f809_);
                         if (o > _version) _version = o;
-                        WriteStartElement(_f3594_ + _version.ToString());
+                        _f376e_(_f3594_ + _version.ToString());
                         if (_f254a_ != null) WriteAttribute(_f3597_, _f254a_);
                         if (_f13be_ != null) WriteAttribute(_f3598_, _f13be_);
                         // writes the original file name that got opened so that we can convert relative file names again afterwards to absolute
@@ -584,7 +584,7 @@ namespace GalriVia
                 output = XmlWriter.Create(_clipboard_strbuilder, settings);
 
                 output.WriteStartDocument();
-                WriteStartElement(_f3594_);
+                _f376e_(_f3594_);
                 if (_f254a_ != null)
                     WriteAttribute(_f3597_, _f254a_);
                 if (_f13be_ != null)
@@ -593,7 +593,7 @@ namespace GalriVia
                 // write original file name
                 Write_OrgFileName("Clipboard");
 
-                WriteStartElement(_f359b_);
+                _f376e_(_f359b_);
                 WriteAttribute(_f3577_, _f3719_);
                 WriteAttribute(_f3583_, SharedResources.softwarebuild);
 
@@ -610,7 +610,7 @@ namespace GalriVia
                             Dictionary<string, int> bin_ref = new Dictionary<string, int>();
                             Dictionary<long, int> dict_IDtoConnIdx = new Dictionary<long, int>();
                             foreach (FTComponent.ComponentGraphics.FTComponentLayer cl in (FTComponent.ComponentGraphics.FTComponentLayer[])o)
-                                Write_FTComponentGraphics(true, false, bin_ref, dict_IDtoConnIdx, cl);
+                                _f38a8_(true, false, bin_ref, dict_IDtoConnIdx, cl);
                         }
 
                     // Only the first single layer supplies the component info block; later ones
@@ -618,7 +618,7 @@ namespace GalriVia
                     foreach (object o in tt)
                         if (o is FTComponent.ComponentGraphics.FTComponentLayer)
                         {
-                            WriteStartElement(_f35f0_);
+                            _f376e_(_f35f0_);
                             WriteAttribute(_f35ef_, ((FTComponent.ComponentGraphics.FTComponentLayer)o).name);
                             WriteAttribute(_f3613_, ((FTComponent.ComponentGraphics.FTComponentLayer)o).description);
                             WriteAttribute(_f3587_, ((FTComponent.ComponentGraphics.FTComponentLayer)o).reference_x);
@@ -673,7 +673,7 @@ namespace GalriVia
         }
 
 
-        public bool WriteFTDataForClipboard(System.Windows.Forms.DataObject DataObj, ArrayList tt, bool write_plain_mode)
+        public bool _f38b5_(System.Windows.Forms.DataObject DataObj, ArrayList tt, bool write_plain_mode)
         {
             XmlWriterSettings settings = new XmlWriterSettings(); // create default settings
             settings.Indent = true;
@@ -711,21 +711,21 @@ namespace GalriVia
                 {
                     output = XmlWriter.Create(filename, settings);
                     output.WriteStartDocument();
-                    WriteStartElement("html");
-                    WriteStartElement("head");
-                    WriteStartElement("title");
+                    _f376e_("html");
+                    _f376e_("head");
+                    _f376e_("title");
                     output.WriteRaw(FTConst.Zallevia);
                     output.WriteEndElement();
-                    WriteStartElement("style");
+                    _f376e_("style");
                     output.WriteRaw("td {font-family: Arial; font-size: 8pt}");
                     output.WriteEndElement();
                     output.WriteEndElement();  // head
-                    WriteStartElement("body"); // document root 
-                    WriteStartElement("form");
+                    _f376e_("body"); // document root 
+                    _f376e_("form");
                     WriteAttribute("name", "Export");
                     WriteAttribute("method", "post");
                     WriteAttribute("action", "https://ssp.zallevia.com/addtobasket/wrap");
-                    WriteStartElement("table");
+                    _f376e_("table");
                     WriteAttribute("border", "0");
                     int row_number = 0;
                     int row_index = 0;
@@ -733,7 +733,7 @@ namespace GalriVia
                     foreach (string[] ss in lines)
                     {
                         int col_number = 0;
-                        WriteStartElement("tr");
+                        _f376e_("tr");
                         // The header row is grey, odd data rows are shaded, and even rows have no
                         // background.
                         if (row_index == 0)
@@ -748,7 +748,7 @@ namespace GalriVia
                             // escaped.
                             string ss1 = (s != null) && s.Length >= 1 ? s : "&nbsp;";
 
-                            WriteStartElement("td");
+                            _f376e_("td");
                             // Any header cell containing "x-" or "X-" marks that column. If
                             // several do, the last one wins; if none do, xm_index stays -1.
                             if (row_index == 0) // header definition in first line - find the colum definitions
@@ -761,7 +761,7 @@ namespace GalriVia
                             // index of -1 never matches.
                             if (row_index > 0 && col_number == ident_code_1_index && !ss1.StartsWith("&"))
                             {
-                                WriteStartElement("input");
+                                _f376e_("input");
                                 WriteAttribute("type", "text");
                                 // Field names carry the row number, e.g. "ic1_3" for the fourth
                                 // line. The header is row 0, so data fields start at 1.
@@ -771,7 +771,7 @@ namespace GalriVia
                             }
                             else if (row_index > 0 && col_number == ident_code_2_index && !ss1.StartsWith("&"))
                             {
-                                WriteStartElement("input");
+                                _f376e_("input");
                                 WriteAttribute("type", "text");
                                 WriteAttribute("name", "ic2_" + row_number.ToString());
                                 WriteAttribute("value", ss1);
@@ -779,7 +779,7 @@ namespace GalriVia
                             }
                             else if (row_index > 0 && col_number == xm_index && !ss1.StartsWith("&"))
                             {
-                                WriteStartElement("input");
+                                _f376e_("input");
                                 WriteAttribute("type", "text");
                                 WriteAttribute("name", "xm_" + row_number.ToString());
                                 WriteAttribute("value", ss1);
@@ -787,7 +787,7 @@ namespace GalriVia
                             }
                             else if (row_index > 0 && col_number == screw_index && !ss1.StartsWith("&"))
                             {
-                                WriteStartElement("input");
+                                _f376e_("input");
                                 WriteAttribute("type", "text");
                                 WriteAttribute("name", "m_" + row_number.ToString());
                                 WriteAttribute("value", ss1);
@@ -796,7 +796,7 @@ namespace GalriVia
                                 // 1.
                                 if (qty_index < 0)
                                 {
-                                    WriteStartElement("input");
+                                    _f376e_("input");
                                     WriteAttribute("type", "hidden");
                                     WriteAttribute("name", "q_" + row_number.ToString());
                                     WriteAttribute("value", "1");
@@ -805,7 +805,7 @@ namespace GalriVia
                             }
                             else if (row_index > 0 && col_number == qty_index && !ss1.StartsWith("&"))
                             {
-                                WriteStartElement("input");
+                                _f376e_("input");
                                 WriteAttribute("type", "text");
                                 WriteAttribute("name", "q_" + row_number.ToString());
                                 WriteAttribute("value", ss1);
@@ -826,13 +826,13 @@ namespace GalriVia
                     output.WriteEndElement(); // table
 
 
-                    WriteStartElement("input");
+                    _f376e_("input");
                     WriteAttribute("type", "hidden");
                     WriteAttribute("name", "callerid");
                     WriteAttribute("value", "fluiddraw");
                     output.WriteEndElement();
 
-                    WriteStartElement("input");
+                    _f376e_("input");
                     WriteAttribute("type", "button");
                     WriteAttribute("value", SharedResources.TransProg("~UploadButton"));
                     WriteAttribute("onclick", "javascript: document.forms['Export'].submit();");
@@ -923,14 +923,14 @@ namespace GalriVia
                 {
                     output = XmlWriter.Create(filename, settings);
                     output.WriteStartDocument();
-                    WriteStartElement(_f3594_);
+                    _f376e_(_f3594_);
 
-                    WriteStartElement(_f359b_);
+                    _f376e_(_f359b_);
                     WriteAttribute(_f3577_, _f3635_);
 
                     foreach (_LineDef ld in _lds )
                     {
-                        WriteStartElement(_f3634_);
+                        _f376e_(_f3634_);
                         WriteAttribute(_f35d0_, ld.description );
                         // Attributes equal to the defaults that GetLineTableFromFTD applies are
                         // omitted.

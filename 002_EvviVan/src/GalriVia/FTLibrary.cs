@@ -8,23 +8,23 @@ using GalriVia.OS;
 
 namespace GalriVia
 {
-	public class FTLibrary
+	public class _c166_
 	{
-		public Dictionary<string, FTComponent> components;
+		public Dictionary<string, FTComponent> _f17bc_;
 		public DateTime LastWriteTime = new DateTime(0);
 
-		public class FTComponentType
+		public class _c167_
 		{
-			public FTComponentType(string id, FTComponentType father)
+			public _c167_(string id, _c167_ father)
 			{
 				ident = id;
-				parent = father;
+				_f2d23_ = father;
 				// Full names are dotted paths from the root's children. The root itself is left
 				// out, so a child of root named X is just "X".
-				name = (father != null && father.ident != "root") ? father.name + "." + ident : ident;
+				_f1239_ = (father != null && father.ident != "root") ? father._f1239_ + "." + ident : ident;
 				if (father != null)
 				{
-					if (father.children == null) father.children = new List<FTComponentType>();
+					if (father.children == null) father.children = new List<_c167_>();
 					father.children.Add(this);
 				}
 			}
@@ -32,7 +32,7 @@ namespace GalriVia
 			{
 				try
 				{
-					FTParameter p = Parameter[paramName];
+					_c194_ p = Parameter[paramName];
 					if (p != null) p.mo_value_mapping = mo_value_mapping;
 				}
 				catch { }
@@ -41,7 +41,7 @@ namespace GalriVia
 			{
 				try
 				{
-					FTParameter p = Parameter[paramName];
+					_c194_ p = Parameter[paramName];
 					if (p != null)
 					{
 						p.SetKind(tag_str);
@@ -57,7 +57,7 @@ namespace GalriVia
 			{
 				try
 				{
-					FTParameter p = Parameter[paramName];
+					_c194_ p = Parameter[paramName];
 					if (p != null)
 					{
 						p.sampleIndex = index;
@@ -71,7 +71,7 @@ namespace GalriVia
 			{
 				try
 				{
-					FTParameter p = Parameter[paramName];
+					_c194_ p = Parameter[paramName];
 					if (p != null && p is FTParameterReal)
 					{
 						((FTParameterReal)p).latency = (int)(latency * 1000);
@@ -85,7 +85,7 @@ namespace GalriVia
 			{
 				try
 				{
-					FTParameter p = Parameter[paramName];
+					_c194_ p = Parameter[paramName];
 					if (p != null)
 					{
 						p.Marked = true;
@@ -99,7 +99,7 @@ namespace GalriVia
 			{
 				try
 				{
-					FTParameter p = Parameter[paramName];
+					_c194_ p = Parameter[paramName];
 					if (p != null && p is FTParameterReal)
 					{
 						((FTParameterReal)p).factor = factor;
@@ -109,16 +109,16 @@ namespace GalriVia
 				catch { }
 				return false;
 			}
-			public class ParamItem
+			public class _c16a_
 			{
 				public System.Collections.Generic.Dictionary<string, string> attribs;
 			}
-			public class ParamLeaf : ParamItem
+			public class _c16b_ : _c16a_
 			{
 			}
-			public class ParamGroup : ParamItem
+			public class _c16c_ : _c16a_
 			{
-				public List<ParamItem> parameter;
+				public List<_c16a_> parameter;
 			}
 			#region Parameter
 
@@ -137,7 +137,7 @@ namespace GalriVia
 					Parameter.Add(paramName, new_p);
 					return new_p;
 				}
-				if (parent != null) return parent.GetRealParameter(paramName, old_param_name, false);
+				if (_f2d23_ != null) return _f2d23_.GetRealParameter(paramName, old_param_name, false);
 				return null;
 			}
 			private FTParameterInt GetIntParameter(string paramName, string old_param_name, bool create)
@@ -150,128 +150,128 @@ namespace GalriVia
 					Parameter.Add(paramName, new_p);
 					return new_p;
 				}
-				if (parent != null) return parent.GetIntParameter(paramName, old_param_name, false);
+				if (_f2d23_ != null) return _f2d23_.GetIntParameter(paramName, old_param_name, false);
 				return null;
 			}
-			private FTParameterString GetStringParameter(string paramName, string old_param_name, bool create)
+			private _c199_ GetStringParameter(string paramName, string old_param_name, bool create)
 			{
 				if (Parameter.ContainsKey(paramName))
-					return (Parameter[paramName] is FTParameterString) ? (FTParameterString)Parameter[paramName] : null;
+					return (Parameter[paramName] is _c199_) ? (_c199_)Parameter[paramName] : null;
 				if (create)
 				{
-					FTParameterString new_p = new FTParameterString(paramName, old_param_name, "");
+					_c199_ new_p = new _c199_(paramName, old_param_name, "");
 					Parameter.Add(paramName, new_p);
 					return new_p;
 				}
-				if (parent != null) return parent.GetStringParameter(paramName, old_param_name, false);
+				if (_f2d23_ != null) return _f2d23_.GetStringParameter(paramName, old_param_name, false);
 				return null;
 			}
-			private FTParameterBool GetBoolParameter(string paramName, string old_param_name, bool create)
+			private _c19a_ GetBoolParameter(string paramName, string old_param_name, bool create)
 			{
 				if (Parameter.ContainsKey(paramName))
-					return (Parameter[paramName] is FTParameterBool) ? (FTParameterBool)Parameter[paramName] : null;
+					return (Parameter[paramName] is _c19a_) ? (_c19a_)Parameter[paramName] : null;
 				if (create)
 				{
-					FTParameterBool new_p = new FTParameterBool(paramName, old_param_name, false);
+					_c19a_ new_p = new _c19a_(paramName, old_param_name, false);
 					Parameter.Add(paramName, new_p);
 					return new_p;
 				}
-				if (parent != null) return parent.GetBoolParameter(paramName, old_param_name, false);
+				if (_f2d23_ != null) return _f2d23_.GetBoolParameter(paramName, old_param_name, false);
 				return null;
 			}
 			/// <summary>
 			/// Walks from this type up to the root, and the first entry for a name wins. A child's
 			/// definition therefore shadows the parent's.
 			/// </summary>
-			private Dictionary<string, FTParameter> CollectParams(Dictionary<string, FTParameter> param_list)
+			private Dictionary<string, _c194_> CollectParams(Dictionary<string, _c194_> param_list)
 			{
 				if (Parameter.Count > 0)
 				{
-					foreach (FTParameter p in Parameter.Values)
+					foreach (_c194_ p in Parameter.Values)
 						if (!param_list.ContainsKey(p.name))
 							param_list.Add(p.name, p);
 				}
-				if (parent != null) parent.CollectParams(param_list);
+				if (_f2d23_ != null) _f2d23_.CollectParams(param_list);
 				return param_list;
 			}
 			/// <summary>
 			/// Each type gets independent copies of all inherited parameters, so changing a
 			/// component's values never touches the type definitions.
 			/// </summary>
-			public Dictionary<string, FTParameter> CloneParameters()
+			public Dictionary<string, _c194_> _f3936_()
 			{
-				Dictionary<string, FTParameter> param_list = new Dictionary<string, FTParameter>();
+				Dictionary<string, _c194_> param_list = new Dictionary<string, _c194_>();
 				CollectParams(param_list);
-				Dictionary<string, FTParameter> all_params = new Dictionary<string, FTParameter>(param_list.Count);
+				Dictionary<string, _c194_> all_params = new Dictionary<string, _c194_>(param_list.Count);
 				foreach (string nm in param_list.Keys)
 				{
-					FTParameter new_param = param_list[nm].Clone();
+					_c194_ new_param = param_list[nm].Clone();
 					all_params.Add(nm, new_param);
 				}
 				return all_params;
 			}
-			public SlotValue GetSlot(string slotName, bool create)
+			public _c19b_ GetSlot(string slotName, bool create)
 			{
 				if (Slot.ContainsKey(slotName)) return Slot[slotName];
 				if (create)
 				{
-					SlotValue new_s = new SlotValue(slotName);
+					_c19b_ new_s = new _c19b_(slotName);
 					Slot.Add(slotName, new_s);
 					return new_s;
 				}
-				if (parent != null) return parent.GetSlot(slotName, false);
+				if (_f2d23_ != null) return _f2d23_.GetSlot(slotName, false);
 				return null;
 			}
-			public string GetSlotString(string slotName)
+			public string _f199f_(string slotName)
 			{
-				SlotValue s = GetSlot(slotName, false);
-				if (s != null && s.type == SlotValue.SlotType.STRING)
+				_c19b_ s = GetSlot(slotName, false);
+				if (s != null && s.type == _c19b_.SlotType.STRING)
 					return s.StringValue;
 				return null;
 			}
 			public bool GetSlotBool(string slotName)
 			{
-				SlotValue s = GetSlot(slotName, false);
-				if (s != null && s.type == SlotValue.SlotType.BOOLEAN)
+				_c19b_ s = GetSlot(slotName, false);
+				if (s != null && s.type == _c19b_.SlotType.BOOLEAN)
 					return s.BoolValue;
 				return false;
 			}
-			public string GetSlotString(string slotName, int n)
+			public string _f199f_(string slotName, int n)
 			{
-				SlotValue s = GetSlot(slotName, false);
-				if (s != null && s.type == SlotValue.SlotType.STRING && n >= 0 && n < s.values.Count)
+				_c19b_ s = GetSlot(slotName, false);
+				if (s != null && s.type == _c19b_.SlotType.STRING && n >= 0 && n < s.values.Count)
 					return (string)s.values[n];
 				return null;
 			}
 			public void SetSlotString(string slotName, string value)
 			{
-				SlotValue s = GetSlot(slotName, true);
-				s.type = SlotValue.SlotType.STRING;
+				_c19b_ s = GetSlot(slotName, true);
+				s.type = _c19b_.SlotType.STRING;
 				s.StringValue = value;
 			}
 			public void AddSlotString(string slotName, string value)
 			{
-				SlotValue s = GetSlot(slotName, true);
-				s.type = SlotValue.SlotType.STRING;
+				_c19b_ s = GetSlot(slotName, true);
+				s.type = _c19b_.SlotType.STRING;
 				s.values.Add(value);
 			}
 			public void SetSlotInt(string slotName, int value)
 			{
-				SlotValue s = GetSlot(slotName, true);
-				s.type = SlotValue.SlotType.INT;
+				_c19b_ s = GetSlot(slotName, true);
+				s.type = _c19b_.SlotType.INT;
 				s.IntValue = value;
 			}
 			public void SetSlotBool(string slotName, bool value)
 			{
-				SlotValue s = GetSlot(slotName, true);
-				s.type = SlotValue.SlotType.BOOLEAN;
+				_c19b_ s = GetSlot(slotName, true);
+				s.type = _c19b_.SlotType.BOOLEAN;
 				s.BoolValue = value;
 			}
 
 			#endregion
 
 			public string ident;
-			public string name;
+			public string _f1239_;
 			public string presentation;
 			public string popup;
 			public string title;
@@ -283,10 +283,10 @@ namespace GalriVia
 			public string icon;
 			public string style;
 			public string operation;
-			public FTComponentType parent;				// parent component
-			public List<FTComponentType> children;		// list of sub components
+			public _c167_ _f2d23_;				// _f2d23_ component
+			public List<_c167_> children;		// list of sub components
 
-			public class ExtraField
+			public class _c168_
 			{
 				public string param, condition;
 				public double x, y, size = 10;
@@ -302,58 +302,58 @@ namespace GalriVia
 				public int dead_zone = 6;
 			}
 
-			public List<ExtraField> extraFields;
-			public class LabelSettings
+			public List<_c168_> extraFields;
+			public class _c169_
 			{
 				public bool visible;
 				public double dist = 10, pos = 1, length = 32;
 				public bool label_visible = true;
 			}
 
-			public LabelSettings labelSettings;
+			public _c169_ labelSettings;
 			public string info;
 
 			public List<string> tags;
 			public List<string> categories;
-			public List<ParamItem> items;
-			private ParamItem[] allItems;
+			public List<_c16a_> items;
+			private _c16a_[] allItems;
 			/// <summary>
 			/// The combined list is cached on first use: own items first, then the ancestors'.
 			/// Items added to any level afterwards are not reflected.
 			/// </summary>
-			public ParamItem[] AllItems
+			public _c16a_[] AllItems
 			{
 				get
 				{
 					if (allItems != null) return allItems;
-					List<ParamItem> local = new List<ParamItem>();
+					List<_c16a_> local = new List<_c16a_>();
 					if (items != null)
 						local.AddRange(items);
-					if (parent != null)
-						local.AddRange(parent.AllItems);
+					if (_f2d23_ != null)
+						local.AddRange(_f2d23_.AllItems);
 					allItems = local.ToArray();
 					return allItems;
 				}
 			}
-			public List<ParamItem> extraItems;
-			private ParamItem[] allExtraItems;
-			public ParamItem[] AllExtraItems
+			public List<_c16a_> extraItems;
+			private _c16a_[] allExtraItems;
+			public _c16a_[] AllExtraItems
 			{
 				get
 				{
 					if (allExtraItems != null) return allExtraItems;
-					List<ParamItem> local = new List<ParamItem>();
+					List<_c16a_> local = new List<_c16a_>();
 					if (extraItems != null)
 						local.AddRange(extraItems);
-					if (parent != null)
-						local.AddRange(parent.AllExtraItems);
+					if (_f2d23_ != null)
+						local.AddRange(_f2d23_.AllExtraItems);
 					allExtraItems = local.ToArray();
 					return allExtraItems;
 				}
 			}
 			public List<FTEventHandler> EventHandler;
 			private FTEventHandler[] allEventHandlers;
-			public FTEventHandler[] AllEventHandlers
+			public FTEventHandler[] _f2d38_
 			{
 				get
 				{
@@ -361,33 +361,33 @@ namespace GalriVia
 					List<FTEventHandler> local = new List<FTEventHandler>();
 					if (EventHandler != null)
 						local.AddRange(EventHandler);
-					if (parent != null)
-						local.AddRange(parent.AllEventHandlers);
+					if (_f2d23_ != null)
+						local.AddRange(_f2d23_._f2d38_);
 					allEventHandlers = local.ToArray();
 					return allEventHandlers;
 				}
 			}
-			private ExtraField[] allExtraFields;
-			public ExtraField[] AllExtraFields
+			private _c168_[] allExtraFields;
+			public _c168_[] _f2d3a_
 			{
 				get
 				{
 					if (allExtraFields != null) return allExtraFields;
-					List<ExtraField> local = new List<ExtraField>();
+					List<_c168_> local = new List<_c168_>();
 					if (extraFields != null)
 						local.AddRange(extraFields);
-					if (parent != null)
-						local.AddRange(parent.AllExtraFields);
+					if (_f2d23_ != null)
+						local.AddRange(_f2d23_._f2d3a_);
 					allExtraFields = local.ToArray();
 					return allExtraFields;
 				}
 			}
-			public LabelSettings EffectiveLabelSettings
+			public _c169_ _f2d3b_
 			{
 				get
 				{
 					if (labelSettings != null) return labelSettings;
-					if (parent != null) return parent.labelSettings;
+					if (_f2d23_ != null) return _f2d23_.labelSettings;
 					return null;
 				}
 			}
@@ -396,8 +396,8 @@ namespace GalriVia
 			public string domains = "";
 			public Dictionary<string, string> display_names = new Dictionary<string, string>();
 			public List<Dictionary<string, string>> alias_display_names = new List<Dictionary<string, string>>();
-			public Dictionary<string, SlotValue> Slot = new Dictionary<string, SlotValue>();
-			public Dictionary<string, FTParameter> Parameter = new Dictionary<string, FTParameter>();
+			public Dictionary<string, _c19b_> Slot = new Dictionary<string, _c19b_>();
+			public Dictionary<string, _c194_> Parameter = new Dictionary<string, _c194_>();
 
 			/// <summary>
 			/// Searches normal items, then extra items, and stops at the first leaf whose ident
@@ -407,13 +407,13 @@ namespace GalriVia
 			{
 				try
 				{
-					foreach (ParamItem item in AllItems)
+					foreach (_c16a_ item in AllItems)
 					{
 						string[] en = null, dis = null;
 						GetValueRange(item, p_name, ref range, ref names, ref en, ref dis);
 						if (range != null) return true;
 					}
-					foreach (ParamItem item in AllExtraItems)
+					foreach (_c16a_ item in AllExtraItems)
 					{
 						string[] en = null, dis = null;
 						GetValueRange(item, p_name, ref range, ref names, ref en, ref dis);
@@ -423,16 +423,16 @@ namespace GalriVia
 				catch { }
 				return false;
 			}
-			public bool GetValueRange(ParamItem item, string paramName, ref int[] range, ref string[] names, ref string[] enable, ref string[] disable)
+			public bool GetValueRange(_c16a_ item, string paramName, ref int[] range, ref string[] names, ref string[] enable, ref string[] disable)
 			{
-				if (item is ParamGroup)
+				if (item is _c16c_)
 				{
-					foreach (ParamItem arg in ((ParamGroup)item).parameter)
+					foreach (_c16a_ arg in ((_c16c_)item).parameter)
 						if (GetValueRange(arg, paramName, ref range, ref names, ref enable, ref disable)) return true;
 				}
 				// A matching leaf returns true even without a value-range, which stops the search
 				// of a group. The caller checks range for null.
-				if (item is ParamLeaf && item.attribs != null && item.attribs.ContainsKey("ident") && item.attribs["ident"] == paramName)
+				if (item is _c16b_ && item.attribs != null && item.attribs.ContainsKey("ident") && item.attribs["ident"] == paramName)
 				{
 					if (item.attribs.ContainsKey("value-range"))
 					{
@@ -474,48 +474,48 @@ namespace GalriVia
 
 			public class FTEventHandler
 			{
-				public class Condition
+				public class _c16d_
 				{
-					public Operator op;
+					public _f2d3c_ op;
 					public string param;
 					public string value;
-					public Condition(string p, Operator o, string v) { param = p; value = v; op = o; }
+					public _c16d_(string p, _f2d3c_ o, string v) { param = p; value = v; op = o; }
 				}
-				public class Command
+				public class _c16e_
 				{
 					public Action action;
 					public string param;
 					public string value;
 
 					public string sound { get { return param; } set { param = value; } }
-					public Command(string p, Action o, string v) { param = p; value = v; action = o; }
-					public Command(string p) { sound = p; action = Action.PlaySound; }
+					public _c16e_(string p, Action o, string v) { param = p; value = v; action = o; }
+					public _c16e_(string p) { sound = p; action = Action.PlaySound; }
 				}
-				public class ConditionNode
+				public class _c16f_
 				{
-					public bool isOr;
-					public List<ConditionNode> nodes;
-					public List<Condition> conditions;
+					public bool _f2d3e_;
+					public List<_c16f_> nodes;
+					public List<_c16d_> _f2d3f_;
 				}
-				public class Rule
+				public class _c170_
 				{
-					public ConditionNode condition;
-					public List<Command> thenCommands, elseCommands;
+					public _c16f_ condition;
+					public List<_c16e_> _f2d40_, _f2d41_;
 				}
 				public enum Action
 				{
 					Set,
 					Switch,
 					PlaySound,
-					PlaySoundOff,
-					HideLayer,
-					ShowLayer,
-					Rotate,
-					MovePoints,
-					ScalePoints,
-					Reserved,
-					SetColor,
-					SetBarColors,
+					_e19e_,
+					_e19f_,
+					_e1a0_,
+					_e1a1_,
+					_e1a2_,
+					_e1a3_,
+					_e1a4_,
+					_e1a5_,
+					_e1a6_,
 				}
 				public enum Type
 				{
@@ -526,20 +526,20 @@ namespace GalriVia
 					LinkChanged,
 					ConnectionChanged
 				}
-				public enum Operator
+				public enum _f2d3c_
 				{
 					True,
 					Equals,
-					FallingTo,
-					RisingTo,
-					Greater,
-					Less,
-					GreaterOrEqual,
-					LessOrEqual,
+					_e198_,
+					_e199_,
+					_e19a_,
+					_e19b_,
+					_e19c_,
+					_e19d_,
 				}
 				public Type type;
 				public List<string> vars;
-				public List<Rule> rules;
+				public List<_c170_> _f2d42_;
 
 				public FTEventHandler(string typeName)
 				{
@@ -555,10 +555,10 @@ namespace GalriVia
 				/// the node's outcome is already decided: the first true under OR, or the first
 				/// false under AND.
 				/// </summary>
-				private bool _perf_if_values_equal(bool cond, out bool result, bool isOr)
+				private bool _perf_if_values_equal(bool cond, out bool result, bool _f2d3e_)
 				{
-					if (cond) { result = true; if (isOr) return true; }
-					else { result = false; if (!isOr) return true; }
+					if (cond) { result = true; if (_f2d3e_) return true; }
+					else { result = false; if (!_f2d3e_) return true; }
 					return false;
 				}
 				/// <summary>
@@ -566,12 +566,12 @@ namespace GalriVia
 				/// also stops at the first rule that had a command list for its outcome, even if
 				/// nothing changed.
 				/// </summary>
-				public bool Eval(bool perform_actions, List<Rule> nodes,
-					Dictionary<string, FTParameter> parameters, PointD comp_center, FTComponent.ComponentGraphics g,
+				public bool Eval(bool perform_actions, List<_c170_> nodes,
+					Dictionary<string, _c194_> parameters, PointD comp_center, FTComponent.ComponentGraphics g,
 					double scaleX, double scaleY, PointD mousePos, int controller_button, string controller_var,
 					Dictionary<string, _c1d4_._c1da_._c1dc_> sounds, _c1d4_._c1d5_ global_mouse_pos)
 				{
-					foreach (Rule t in nodes)
+					foreach (_c170_ t in nodes)
 					{
 						bool handled;
 						if (Eval(perform_actions, t, t.condition, parameters, comp_center, g, scaleX, scaleY, mousePos, controller_button, controller_var, sounds, out handled, global_mouse_pos)) return true;
@@ -584,8 +584,8 @@ namespace GalriVia
 				/// commands of the rule. Returns true only if a command actually changed a value or
 				/// graphic. handled reports whether the chosen branch had any commands.
 				/// </summary>
-				public bool Eval(bool perform_actions, Rule so, ConditionNode node,
-					Dictionary<string, FTParameter> parameters, PointD comp_center, FTComponent.ComponentGraphics g,
+				public bool Eval(bool perform_actions, _c170_ so, _c16f_ node,
+					Dictionary<string, _c194_> parameters, PointD comp_center, FTComponent.ComponentGraphics g,
 					double scaleX, double scaleY, PointD mousePos, int controller_button, string controller_var,
 					Dictionary<string, _c1d4_._c1da_._c1dc_> sounds, out bool handled, _c1d4_._c1d5_ global_mouse_pos)
 				{
@@ -593,17 +593,17 @@ namespace GalriVia
 					{
 						bool cmd_true = false;
 						bool eval = false;
-						if (node.conditions != null || node.nodes != null)
+						if (node._f2d3f_ != null || node.nodes != null)
 						{
 							// Start value: true for AND, false for OR. An empty node with no
-							// conditions and no children skips everything and reports not handled.
-							eval = !node.isOr;
-							if (node.conditions != null)
+							// _f2d3f_ and no children skips everything and reports not handled.
+							eval = !node._f2d3e_;
+							if (node._f2d3f_ != null)
 							{
-								foreach (Condition x in node.conditions)
+								foreach (_c16d_ x in node._f2d3f_)
 								{
 									double own_value = 0, own_prev_value = 0, eval_value = 0;
-									if (x.op != Operator.True)
+									if (x.op != _f2d3c_.True)
 									{
 										if (!parameters.ContainsKey(x.param))
 										{
@@ -632,15 +632,15 @@ namespace GalriVia
 											{
 												// A missing ordinary parameter is skipped under OR,
 												// but makes an AND node false at once.
-												if (node.isOr) continue;
+												if (node._f2d3e_) continue;
 												eval = false;
 												break;
 											}
 										}
 										else
 										{
-											FTParameter own_param = parameters[x.param];
-											if (own_param is FTParameterString)
+											_c194_ own_param = parameters[x.param];
+											if (own_param is _c199_)
 											{
 												string str = null;
 												// A value starting with "*" names another parameter.
@@ -648,30 +648,30 @@ namespace GalriVia
 												// own value rather than being compared against it.
 												if (x.value.StartsWith("*"))
 												{
-													FTParameter compare_param = parameters[x.value.Substring(1)];
-													if (compare_param != null && compare_param is FTParameterString)
-														str = compare_param.GetValueString();
+													_c194_ compare_param = parameters[x.value.Substring(1)];
+													if (compare_param != null && compare_param is _c199_)
+														str = compare_param._f2def_();
 												}
-												else str = own_param.GetValueString();
+												else str = own_param._f2def_();
 
 												// Only Equals is supported for string and bool
 												// parameters; other operators leave eval untouched
 												// and move on to the next condition.
-												if (x.op == Operator.Equals && _perf_if_values_equal(str == x.value, out eval, node.isOr)) break;
+												if (x.op == _f2d3c_.Equals && _perf_if_values_equal(str == x.value, out eval, node._f2d3e_)) break;
 												continue;
 											}
-											if (own_param is FTParameterBool)
+											if (own_param is _c19a_)
 											{
-												bool bool_val = false;
+												bool _f2de2_ = false;
 												if (x.value.StartsWith("*"))
 												{
-													FTParameter compare_param = parameters[x.value.Substring(1)];
-													if (compare_param != null && compare_param is FTParameterBool)
-														bool_val = ((FTParameterBool)compare_param).bool_val;
+													_c194_ compare_param = parameters[x.value.Substring(1)];
+													if (compare_param != null && compare_param is _c19a_)
+														_f2de2_ = ((_c19a_)compare_param)._f2de2_;
 												}
-												else bool_val = ((FTParameterBool)own_param).bool_val;
+												else _f2de2_ = ((_c19a_)own_param)._f2de2_;
 
-												if (x.op == Operator.Equals && _perf_if_values_equal(bool_val == bool.Parse(x.value), out eval, node.isOr)) break;
+												if (x.op == _f2d3c_.Equals && _perf_if_values_equal(_f2de2_ == bool.Parse(x.value), out eval, node._f2d3e_)) break;
 												continue;
 											}
 											if (own_param is FTParameterReal || own_param is FTParameterInt)
@@ -681,53 +681,53 @@ namespace GalriVia
 											}
 										}
 									}
-									if (x.op != Operator.True)
+									if (x.op != _f2d3c_.True)
 										if (x.value.StartsWith("*"))
 										{
-											FTParameter compare_param = parameters[x.value.Substring(1)];
+											_c194_ compare_param = parameters[x.value.Substring(1)];
 											if (compare_param != null && (compare_param is FTParameterInt || compare_param is FTParameterReal))
 												eval_value = compare_param.GetValue(null);
 										}
 										else eval_value = double.Parse(x.value.Replace(',', '.'), NumberFormat);
-									if (x.op == Operator.True)
+									if (x.op == _f2d3c_.True)
 									{
-										if (_perf_if_values_equal(true, out eval, node.isOr)) break;
+										if (_perf_if_values_equal(true, out eval, node._f2d3e_)) break;
 									}
-									else if (x.op == Operator.Equals)
+									else if (x.op == _f2d3c_.Equals)
 									{
-										if (_perf_if_values_equal(FTCompare._f2c54_(own_value, eval_value), out eval, node.isOr)) break;
+										if (_perf_if_values_equal(FTCompare._f2c54_(own_value, eval_value), out eval, node._f2d3e_)) break;
 									}
-									else if (x.op == Operator.FallingTo)
+									else if (x.op == _f2d3c_._e198_)
 									{
 										// FallingTo fires only on the step that reaches the target
 										// from above: previous > target and current equal to
 										// target. RisingTo is the mirror case.
-										if (own_prev_value > eval_value && _perf_if_values_equal(FTCompare._f2c54_(own_value, eval_value), out eval, node.isOr)) break;
+										if (own_prev_value > eval_value && _perf_if_values_equal(FTCompare._f2c54_(own_value, eval_value), out eval, node._f2d3e_)) break;
 									}
-									else if (x.op == Operator.RisingTo)
+									else if (x.op == _f2d3c_._e199_)
 									{
-										if (own_prev_value < eval_value && _perf_if_values_equal(FTCompare._f2c54_(own_value, eval_value), out eval, node.isOr)) break;
+										if (own_prev_value < eval_value && _perf_if_values_equal(FTCompare._f2c54_(own_value, eval_value), out eval, node._f2d3e_)) break;
 									}
-									else if (x.op == Operator.Greater)
+									else if (x.op == _f2d3c_._e19a_)
 									{
-										if (_perf_if_values_equal(own_value > eval_value, out eval, node.isOr)) break;
+										if (_perf_if_values_equal(own_value > eval_value, out eval, node._f2d3e_)) break;
 									}
-									else if (x.op == Operator.GreaterOrEqual)
+									else if (x.op == _f2d3c_._e19c_)
 									{
-										if (_perf_if_values_equal(own_value >= eval_value, out eval, node.isOr)) break;
+										if (_perf_if_values_equal(own_value >= eval_value, out eval, node._f2d3e_)) break;
 									}
-									else if (x.op == Operator.Less)
+									else if (x.op == _f2d3c_._e19b_)
 									{
-										if (_perf_if_values_equal(own_value < eval_value, out eval, node.isOr)) break;
+										if (_perf_if_values_equal(own_value < eval_value, out eval, node._f2d3e_)) break;
 									}
-									else if (x.op == Operator.LessOrEqual && _perf_if_values_equal(own_value <= eval_value, out eval, node.isOr))
+									else if (x.op == _f2d3c_._e19d_ && _perf_if_values_equal(own_value <= eval_value, out eval, node._f2d3e_))
 										break;
 								}
 							}
-							if (node.isOr)
+							if (node._f2d3e_)
 							{
 								if (!eval && node.nodes != null)
-									foreach (ConditionNode x in node.nodes)
+									foreach (_c16f_ x in node.nodes)
 									{
 										// Child nodes are evaluated for their truth only; actions
 										// run once, from the top-level call.
@@ -736,21 +736,21 @@ namespace GalriVia
 									}
 							}
 							else if (eval && node.nodes != null)
-								foreach (ConditionNode x in node.nodes)
+								foreach (_c16f_ x in node.nodes)
 								{
 									eval = Eval(false, so, x, parameters, comp_center, g, scaleX, scaleY, mousePos, controller_button, controller_var, sounds, out handled, null);
 									if (!eval) break;
 								}
-							// Condition-only evaluation reports handled = false, so callers keep
-							// checking later rules.
+							// _c16d_-only evaluation reports handled = false, so callers keep
+							// checking later _f2d42_.
 							if (!perform_actions) { handled = false; return eval; }
-							List<Command> ln = eval ? so.thenCommands : so.elseCommands;
+							List<_c16e_> ln = eval ? so._f2d40_ : so._f2d41_;
 							handled = ln != null;
 							// No commands for this outcome leaves handled false, and the next rule
 							// is tried.
 							if (ln == null) return cmd_true;
 
-							foreach (Command x in ln)
+							foreach (_c16e_ x in ln)
 							{
 								// Each command has its own try block, so a malformed command is
 								// skipped without stopping the ones after it.
@@ -763,13 +763,13 @@ namespace GalriVia
 											string val = x.value;
 											if (x.value.StartsWith("*"))
 											{
-												FTParameter vv = parameters[x.value.Substring(1)];
-												if (vv != null) if (vv is FTParameterInt || vv is FTParameterReal || vv is FTParameterString) val = vv.GetValueString();
+												_c194_ vv = parameters[x.value.Substring(1)];
+												if (vv != null) if (vv is FTParameterInt || vv is FTParameterReal || vv is _c199_) val = vv._f2def_();
 											}
-											FTParameter my_p = parameters[x.param];
-											if (my_p is FTParameterString)
+											_c194_ my_p = parameters[x.param];
+											if (my_p is _c199_)
 											{
-												if (((FTParameterString)my_p).SetValue(val)) cmd_true = true;
+												if (((_c199_)my_p).SetValue(val)) cmd_true = true;
 											}
 											else if (my_p is FTParameterInt)
 											{
@@ -777,10 +777,10 @@ namespace GalriVia
 												if (int.TryParse(val, out i) && ((FTParameterInt)my_p).SetValue(i, (string)null))
 													cmd_true = true;
 											}
-											else if (my_p is FTParameterBool)
+											else if (my_p is _c19a_)
 											{
 												bool b;
-												if (bool.TryParse(val, out b) && ((FTParameterBool)my_p).SetValue(b))
+												if (bool.TryParse(val, out b) && ((_c19a_)my_p).SetValue(b))
 													cmd_true = true;
 											}
 											else
@@ -798,14 +798,14 @@ namespace GalriVia
 											// Switch steps the value of posNo by the given amount.
 											// It is applied only if the result stays in
 											// 1..posNoMax. Example: posNo 3 with step -1 sets 2.
-											FTParameter posNo = parameters["posNo"];
-											FTParameter posNoMax = parameters["posNoMax"];
-											FTParameter my_p = parameters[x.param];
+											_c194_ posNo = parameters["posNo"];
+											_c194_ posNoMax = parameters["posNoMax"];
+											_c194_ my_p = parameters[x.param];
 											int val = int.Parse(x.value);
 											if (my_p is FTParameterInt && posNo != null && posNo is FTParameterInt && posNoMax != null && posNoMax is FTParameterInt)
 											{
-												int v = ((FTParameterInt)posNo).int_val + val;
-												if (v > 0 && v <= ((FTParameterInt)posNoMax).int_val && ((FTParameterInt)my_p).SetValue(v, (string)null))
+												int v = ((FTParameterInt)posNo)._f2de3_ + val;
+												if (v > 0 && v <= ((FTParameterInt)posNoMax)._f2de3_ && ((FTParameterInt)my_p).SetValue(v, (string)null))
 													cmd_true = true;
 											}
 										}
@@ -830,7 +830,7 @@ namespace GalriVia
 											}
 										}
 									}
-									else if (x.action == Action.PlaySoundOff)
+									else if (x.action == Action._e19e_)
 									{
 										if (sounds != null && x.sound != null)
 										{
@@ -848,7 +848,7 @@ namespace GalriVia
 											}
 										}
 									}
-									else if (x.action == Action.ShowLayer)
+									else if (x.action == Action._e1a0_)
 									{
 										// With value true, every visible layer is hidden first, so
 										// the named layers become the only visible ones. HideLayer
@@ -864,8 +864,8 @@ namespace GalriVia
 										string prop = x.param;
 										if (prop.StartsWith("*"))
 										{
-											FTParameter compare_param = parameters[prop.Substring(1)];
-											if (compare_param != null) if (compare_param is FTParameterInt || compare_param is FTParameterReal || compare_param is FTParameterString) prop = compare_param.GetValueString();
+											_c194_ compare_param = parameters[prop.Substring(1)];
+											if (compare_param != null) if (compare_param is FTParameterInt || compare_param is FTParameterReal || compare_param is _c199_) prop = compare_param._f2def_();
 										}
 										// Layer lists may be separated by comma, semicolon, space
 										// or tab. Matching ignores case, and "*" matches every
@@ -881,7 +881,7 @@ namespace GalriVia
 														layer.visible = true;
 													}
 									}
-									else if (x.action == Action.HideLayer)
+									else if (x.action == Action._e19f_)
 									{
 										if (bool.Parse(x.value))
 											foreach (FTComponent.ComponentGraphics._c12c_ layer in g.Layers)
@@ -894,8 +894,8 @@ namespace GalriVia
 										string prop = x.param;
 										if (prop.StartsWith("*"))
 										{
-											FTParameter compare_param = parameters[prop.Substring(1)];
-											if (compare_param != null) if (compare_param is FTParameterInt || compare_param is FTParameterReal || compare_param is FTParameterString) prop = compare_param.GetValueString();
+											_c194_ compare_param = parameters[prop.Substring(1)];
+											if (compare_param != null) if (compare_param is FTParameterInt || compare_param is FTParameterReal || compare_param is _c199_) prop = compare_param._f2def_();
 										}
 										string[] sss = prop.Split(",; \t".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 
@@ -908,7 +908,7 @@ namespace GalriVia
 														layer.visible = false;
 													}
 									}
-									else if (x.action == Action.SetColor)
+									else if (x.action == Action._e1a5_)
 									{
 										// The value has four ";"-separated fields: fill colour
 										// index, fill alpha, outline colour index and outline
@@ -920,26 +920,26 @@ namespace GalriVia
 											string color = xx[0];
 											if (color.StartsWith("*"))
 											{
-												FTParameter compare_param = parameters[color.Substring(1)];
-												if (compare_param != null) if (compare_param is FTParameterInt || compare_param is FTParameterReal || compare_param is FTParameterString) color = compare_param.GetValueString();
+												_c194_ compare_param = parameters[color.Substring(1)];
+												if (compare_param != null) if (compare_param is FTParameterInt || compare_param is FTParameterReal || compare_param is _c199_) color = compare_param._f2def_();
 											}
 											string alpha = xx[1];
 											if (alpha.StartsWith("*"))
 											{
-												FTParameter compare_param = parameters[alpha.Substring(1)];
-												if (compare_param != null) if (compare_param is FTParameterInt || compare_param is FTParameterReal || compare_param is FTParameterString) alpha = compare_param.GetValueString();
+												_c194_ compare_param = parameters[alpha.Substring(1)];
+												if (compare_param != null) if (compare_param is FTParameterInt || compare_param is FTParameterReal || compare_param is _c199_) alpha = compare_param._f2def_();
 											}
 											string ofs = xx[2];
 											if (ofs.StartsWith("*"))
 											{
-												FTParameter compare_param = parameters[ofs.Substring(1)];
-												if (compare_param != null) if (compare_param is FTParameterInt || compare_param is FTParameterReal || compare_param is FTParameterString) ofs = compare_param.GetValueString();
+												_c194_ compare_param = parameters[ofs.Substring(1)];
+												if (compare_param != null) if (compare_param is FTParameterInt || compare_param is FTParameterReal || compare_param is _c199_) ofs = compare_param._f2def_();
 											}
 											string ofs_a = xx[3];
 											if (ofs_a.StartsWith("*"))
 											{
-												FTParameter compare_param = parameters[ofs_a.Substring(1)];
-												if (compare_param != null) if (compare_param is FTParameterInt || compare_param is FTParameterReal || compare_param is FTParameterString) ofs_a = compare_param.GetValueString();
+												_c194_ compare_param = parameters[ofs_a.Substring(1)];
+												if (compare_param != null) if (compare_param is FTParameterInt || compare_param is FTParameterReal || compare_param is _c199_) ofs_a = compare_param._f2def_();
 											}
 											int i = 0, io = 0;
 											int.TryParse(color, out i);
@@ -978,7 +978,7 @@ namespace GalriVia
 														}
 										}
 									}
-									else if (x.action == Action.SetBarColors)
+									else if (x.action == Action._e1a6_)
 									{
 										// Fields: movement reference, acceleration reference,
 										// medium type (containing "pneu" or not) and a speed
@@ -994,14 +994,14 @@ namespace GalriVia
 											string set_move = xx[0];
 											if (set_move.StartsWith("*"))
 											{
-												FTParameter compare_param = parameters[set_move.Substring(1)];
+												_c194_ compare_param = parameters[set_move.Substring(1)];
 												if (set_move != null && compare_param is FTParameterReal)
 													move = compare_param.GetMoUnitValue();
 											}
 											string set_accel = xx[1];
 											if (set_accel.StartsWith("*"))
 											{
-												FTParameter compare_param = parameters[set_accel.Substring(1)];
+												_c194_ compare_param = parameters[set_accel.Substring(1)];
 												if (compare_param != null && compare_param is FTParameterReal)
 													accel = compare_param.GetMoUnitValue();
 											}
@@ -1042,7 +1042,7 @@ namespace GalriVia
 														}
 										}
 									}
-									else if (x.action == Action.MovePoints)
+									else if (x.action == Action._e1a2_)
 									{
 										string[] xx = x.value.Split(";".ToCharArray());
 										// The fields are x, y, x-scale and y-scale, each a literal
@@ -1092,7 +1092,7 @@ namespace GalriVia
 															}
 												}
 									}
-									else if (x.action == Action.ScalePoints)
+									else if (x.action == Action._e1a3_)
 									{
 										string[] xx = x.value.Split(";".ToCharArray());
 										// The scale is 1 - v * (1 - s). v = 0 leaves size 1, and v
@@ -1136,7 +1136,7 @@ namespace GalriVia
 															}
 												}
 									}
-									else if (x.action == Action.Rotate)
+									else if (x.action == Action._e1a1_)
 									{
 										string[] xx = x.value.Split(";".ToCharArray());
 										// Angle is the first field times the second. The second
@@ -1167,14 +1167,14 @@ namespace GalriVia
 				/// Reads a literal or a "*" parameter reference. Parse failure keeps default_val,
 				/// and an exception such as an unknown reference returns it.
 				/// </summary>
-				private static double GetValueOrRef(Dictionary<string, FTParameter> parameters, string val_or_ref, double default_val)
+				private static double GetValueOrRef(Dictionary<string, _c194_> parameters, string val_or_ref, double default_val)
 				{
 					try
 					{
 						double value = default_val;
 						if (val_or_ref.StartsWith("*"))
 						{
-							FTParameter compare_param = parameters[val_or_ref.Substring(1)];
+							_c194_ compare_param = parameters[val_or_ref.Substring(1)];
 							if (compare_param != null) value = compare_param.GetValue(null);
 						}
 						else double.TryParse(val_or_ref, out value);
@@ -1189,90 +1189,90 @@ namespace GalriVia
 			#endregion
 			#region Unit
 
-			public class ParameterUnit
+			public class _c171_
 			{
 				/// <summary>
 				/// The unit string is matched against each family in order, and the first match
 				/// wins. An unrecognised string gives the base unit, which passes values through
 				/// unchanged.
 				/// </summary>
-				public static ParameterUnit GetParameterUnit(string unit_str)
+				public static _c171_ GetParameterUnit(string unit_str)
 				{
 					if (FTConvert._f2fff_(unit_str))
-						return new LengthUnit(unit_str);
+						return new _c172_(unit_str);
 					if (FTConvert._f3005_(unit_str))
-						return new UnitType02(unit_str);
+						return new _c173_(unit_str);
 					if (FTConvert._f3017_(unit_str))
-						return new UnitType03(unit_str);
+						return new _c174_(unit_str);
 					if (FTConvert._f300b_(unit_str))
-						return new UnitType04(unit_str);
+						return new _c175_(unit_str);
 					if (FTConvert._f3011_(unit_str))
-						return new UnitType05(unit_str);
+						return new _c176_(unit_str);
 					if (FTConvert._f301d_(unit_str))
-						return new UnitType06(unit_str);
+						return new _c177_(unit_str);
 					if (FTConvert._f3023_(unit_str))
-						return new UnitType07(unit_str);
+						return new _c178_(unit_str);
 					if (FTConvert._f3029_(unit_str))
-						return new UnitType08(unit_str);
+						return new _c179_(unit_str);
 					if (FTConvert._f302f_(unit_str))
-						return new UnitType09(unit_str);
+						return new _c17a_(unit_str);
 					if (FTConvert._f3035_(unit_str))
-						return new UnitType10(unit_str);
+						return new _c17b_(unit_str);
 					if (FTConvert._f303b_(unit_str))
-						return new PressureUnit(unit_str);
+						return new _c17c_(unit_str);
 					if (FTConvert._f3041_(unit_str))
-						return new UnitType12(unit_str);
+						return new _c17d_(unit_str);
 					if (FTConvert._f3089_(unit_str))
-						return new UnitType33(unit_str);
+						return new _c192_(unit_str);
 					if (FTConvert._f3047_(unit_str))
-						return new UnitType13(unit_str);
+						return new _c17e_(unit_str);
 					if (FTConvert._f304d_(unit_str))
-						return new UnitType14(unit_str);
+						return new _c17f_(unit_str);
 					if (FTConvert._f3053_(unit_str))
-						return new UnitType15(unit_str);
+						return new _c180_(unit_str);
 					if (FTConvert._f3059_(unit_str))
-						return new UnitType16(unit_str);
+						return new _c181_(unit_str);
 					if (FTConvert._f305f_(unit_str))
-						return new UnitType17(unit_str);
+						return new _c182_(unit_str);
 					if (FTConvert._f3065_(unit_str))
-						return new UnitType18(unit_str);
+						return new _c183_(unit_str);
 					if (FTConvert._f306b_(unit_str))
-						return new UnitType20(unit_str);
+						return new _c185_(unit_str);
 					if (FTConvert._f3071_(unit_str))
-						return new UnitType21(unit_str);
+						return new _c186_(unit_str);
 					if (FTConvert._f3077_(unit_str))
-						return new UnitType22(unit_str);
+						return new _c187_(unit_str);
 					if (FTConvert._f3083_(unit_str))
-						return new UnitType23(unit_str);
+						return new _c188_(unit_str);
 					if (FTConvert._f307d_(unit_str))
-						return new UnitType19(unit_str);
+						return new _c184_(unit_str);
 					if (FTConvert._f308f_(unit_str))
-						return new UnitType24(unit_str);
+						return new _c189_(unit_str);
 					if (FTConvert._f3095_(unit_str))
-						return new UnitType25(unit_str);
+						return new _c18a_(unit_str);
 					if (FTConvert._f309b_(unit_str))
-						return new UnitType26(unit_str);
+						return new _c18b_(unit_str);
 					if (FTConvert._f30a1_(unit_str))
-						return new UnitType27(unit_str);
+						return new _c18c_(unit_str);
 					if (FTConvert._f30a7_(unit_str))
-						return new UnitType28(unit_str);
+						return new _c18d_(unit_str);
 					if (FTConvert._f30ad_(unit_str))
-						return new UnitType29(unit_str);
+						return new _c18e_(unit_str);
 					if (FTConvert._f30b3_(unit_str))
-						return new UnitType30(unit_str);
+						return new _c18f_(unit_str);
 					if (FTConvert._f30b9_(unit_str))
-						return new UnitType31(unit_str);
+						return new _c190_(unit_str);
 					if (FTConvert._f30bf_(unit_str))
-						return new UnitType32(unit_str);
+						return new _c191_(unit_str);
 					if (FTConvert._f30c5_(unit_str))
-						return new UnitType34(unit_str);
+						return new _c193_(unit_str);
 
-					return new ParameterUnit();
+					return new _c171_();
 				}
 				/// <summary>
 				/// Converts into the other unit's current unit string via this unit's conversion.
 				/// </summary>
-				public virtual double Convert(double val, ParameterUnit unit) { return GetUnitValue(val, unit.GetUnitString()); }
+				public virtual double Convert(double val, _c171_ unit) { return GetUnitValue(val, unit.GetUnitString()); }
 				public virtual string[] GetUnitStrings()
 				{
 					return null;
@@ -1298,12 +1298,12 @@ namespace GalriVia
 				{
 					return val;
 				}
-				public ParameterUnit Clone()
+				public _c171_ Clone()
 				{
-					return (ParameterUnit)MemberwiseClone();
+					return (_c171_)MemberwiseClone();
 				}
 
-				public class LengthUnit : ParameterUnit
+				public class _c172_ : _c171_
 				{
 					public override bool IsMetric
 					{
@@ -1315,7 +1315,7 @@ namespace GalriVia
 						}
 					}
 					public FTUnitLength kind = FTUnitLength.Unit_m;
-					public LengthUnit(string unit_str) { kind = FTConvert.GetFTUnitLength(unit_str); }
+					public _c172_(string unit_str) { kind = FTConvert.GetFTUnitLength(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert.GetFTUnitLength(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1330,10 +1330,10 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType02 : ParameterUnit
+				public class _c173_ : _c171_
 				{
 					public _f25fb_ kind;
-					public UnitType02(string unit_str) { kind = FTConvert._f3006_(unit_str); }
+					public _c173_(string unit_str) { kind = FTConvert._f3006_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f3006_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1348,10 +1348,10 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType03 : ParameterUnit
+				public class _c174_ : _c171_
 				{
 					public _f25fc_ kind;
-					public UnitType03(string unit_str) { kind = FTConvert._f3018_(unit_str); }
+					public _c174_(string unit_str) { kind = FTConvert._f3018_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f3018_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1366,14 +1366,14 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType04 : ParameterUnit
+				public class _c175_ : _c171_
 				{
 					public _f25fd_ kind = _f25fd_._ece_;
 					public override bool IsMetric
 					{
 						get { return kind != _f25fd_._ecf_; }
 					}
-					public UnitType04(string unit_str) { kind = FTConvert._f300c_(unit_str); }
+					public _c175_(string unit_str) { kind = FTConvert._f300c_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f300c_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1388,7 +1388,7 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType05 : ParameterUnit
+				public class _c176_ : _c171_
 				{
 					public _f25fe_ kind;
 					public override bool IsMetric
@@ -1400,7 +1400,7 @@ namespace GalriVia
 							return true;
 						}
 					}
-					public UnitType05(string unit_str) { kind = FTConvert._f3012_(unit_str); }
+					public _c176_(string unit_str) { kind = FTConvert._f3012_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f3012_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1415,14 +1415,14 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType06 : ParameterUnit
+				public class _c177_ : _c171_
 				{
 					public _f25f5_ kind;
 					public override bool IsMetric
 					{
 						get { return kind != _f25f5_._eb3_ && kind != _f25f5_._eb2_ && kind != _f25f5_._eb4_; }
 					}
-					public UnitType06(string unit_str) { kind = FTConvert._f301e_(unit_str); }
+					public _c177_(string unit_str) { kind = FTConvert._f301e_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f301e_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1437,10 +1437,10 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType07 : ParameterUnit
+				public class _c178_ : _c171_
 				{
 					public _f25f6_ kind;
-					public UnitType07(string unit_str) { kind = FTConvert._f3024_(unit_str); }
+					public _c178_(string unit_str) { kind = FTConvert._f3024_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f3024_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1455,14 +1455,14 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType08 : ParameterUnit
+				public class _c179_ : _c171_
 				{
 					public _f25f7_ kind;
 					public override bool IsMetric
 					{
 						get { return kind != _f25f7_._eb9_; }
 					}
-					public UnitType08(string unit_str) { kind = FTConvert._f302a_(unit_str); }
+					public _c179_(string unit_str) { kind = FTConvert._f302a_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f302a_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1477,14 +1477,14 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType09 : ParameterUnit
+				public class _c17a_ : _c171_
 				{
 					public _f25f8_ kind;
 					public override bool IsMetric
 					{
 						get { return kind != _f25f8_._ebd_; }
 					}
-					public UnitType09(string unit_str) { kind = FTConvert._f3030_(unit_str); }
+					public _c17a_(string unit_str) { kind = FTConvert._f3030_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f3030_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1499,14 +1499,14 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType10 : ParameterUnit
+				public class _c17b_ : _c171_
 				{
 					public _f25f9_ kind = _f25f9_._ec1_;
 					public override bool IsMetric
 					{
 						get { return kind != _f25f9_._ec2_; }
 					}
-					public UnitType10(string unit_str) { kind = FTConvert._f3036_(unit_str); }
+					public _c17b_(string unit_str) { kind = FTConvert._f3036_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f3036_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1521,7 +1521,7 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class PressureUnit : ParameterUnit
+				public class _c17c_ : _c171_
 				{
 					public _f25fa_ kind;
 					public override bool IsMetric
@@ -1533,7 +1533,7 @@ namespace GalriVia
 							return true;
 						}
 					}
-					public PressureUnit(string unit_str) { kind = FTConvert._f303c_(unit_str); }
+					public _c17c_(string unit_str) { kind = FTConvert._f303c_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f303c_(unit_str); }
 					public override string[] GetUnitStrings(bool pneu_units)
 					{
@@ -1552,10 +1552,10 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType12 : ParameterUnit
+				public class _c17d_ : _c171_
 				{
 					public _f25ff_ kind;
-					public UnitType12(string unit_str) { kind = FTConvert._f3042_(unit_str); }
+					public _c17d_(string unit_str) { kind = FTConvert._f3042_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f3042_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1570,10 +1570,10 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType13 : ParameterUnit
+				public class _c17e_ : _c171_
 				{
 					public _f2600_ kind;
-					public UnitType13(string unit_str) { kind = FTConvert._f3048_(unit_str); }
+					public _c17e_(string unit_str) { kind = FTConvert._f3048_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f3048_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1588,10 +1588,10 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType14 : ParameterUnit
+				public class _c17f_ : _c171_
 				{
 					public _f2601_ kind;
-					public UnitType14(string unit_str) { kind = FTConvert._f304e_(unit_str); }
+					public _c17f_(string unit_str) { kind = FTConvert._f304e_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f304e_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1606,10 +1606,10 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType15 : ParameterUnit
+				public class _c180_ : _c171_
 				{
 					public _f2602_ kind;
-					public UnitType15(string unit_str) { kind = FTConvert._f3054_(unit_str); }
+					public _c180_(string unit_str) { kind = FTConvert._f3054_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f3054_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1624,10 +1624,10 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType16 : ParameterUnit
+				public class _c181_ : _c171_
 				{
 					public _f2603_ kind = _f2603_._ee3_;
-					public UnitType16(string unit_str) { kind = FTConvert._f305a_(unit_str); }
+					public _c181_(string unit_str) { kind = FTConvert._f305a_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f305a_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1642,10 +1642,10 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType17 : ParameterUnit
+				public class _c182_ : _c171_
 				{
 					public _f2604_ kind;
-					public UnitType17(string unit_str) { kind = FTConvert._f3060_(unit_str); }
+					public _c182_(string unit_str) { kind = FTConvert._f3060_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f3060_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1660,10 +1660,10 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType18 : ParameterUnit
+				public class _c183_ : _c171_
 				{
 					public _f2608_ kind;
-					public UnitType18(string unit_str) { kind = FTConvert._f3066_(unit_str); }
+					public _c183_(string unit_str) { kind = FTConvert._f3066_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f3066_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1678,7 +1678,7 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType19 : ParameterUnit
+				public class _c184_ : _c171_
 				{
 					public _f260a_ kind;
 					public override bool IsMetric
@@ -1690,7 +1690,7 @@ namespace GalriVia
 							return true;
 						}
 					}
-					public UnitType19(string unit_str) { kind = FTConvert._f307e_(unit_str); }
+					public _c184_(string unit_str) { kind = FTConvert._f307e_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f307e_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1705,10 +1705,10 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType20 : ParameterUnit
+				public class _c185_ : _c171_
 				{
 					public _f2605_ kind;
-					public UnitType20(string unit_str) { kind = FTConvert._f306c_(unit_str); }
+					public _c185_(string unit_str) { kind = FTConvert._f306c_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f306c_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1723,10 +1723,10 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType21 : ParameterUnit
+				public class _c186_ : _c171_
 				{
 					public _f2606_ kind;
-					public UnitType21(string unit_str) { kind = FTConvert._f3072_(unit_str); }
+					public _c186_(string unit_str) { kind = FTConvert._f3072_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f3072_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1741,10 +1741,10 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType22 : ParameterUnit
+				public class _c187_ : _c171_
 				{
 					public _f2607_ kind = _f2607_._eee_;
-					public UnitType22(string unit_str) { kind = FTConvert._f3078_(unit_str); }
+					public _c187_(string unit_str) { kind = FTConvert._f3078_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f3078_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1759,10 +1759,10 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType23 : ParameterUnit
+				public class _c188_ : _c171_
 				{
 					public _f2609_ kind = _f2609_._ef2_;
-					public UnitType23(string unit_str) { kind = FTConvert._f3084_(unit_str); }
+					public _c188_(string unit_str) { kind = FTConvert._f3084_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f3084_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1777,10 +1777,10 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType24 : ParameterUnit
+				public class _c189_ : _c171_
 				{
 					public _f260b_ kind;
-					public UnitType24(string unit_str) { kind = FTConvert._f3090_(unit_str); }
+					public _c189_(string unit_str) { kind = FTConvert._f3090_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f3090_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1795,10 +1795,10 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType25 : ParameterUnit
+				public class _c18a_ : _c171_
 				{
 					public _f260c_ kind = _f260c_._efe_;
-					public UnitType25(string unit_str) { kind = FTConvert._f3096_(unit_str); }
+					public _c18a_(string unit_str) { kind = FTConvert._f3096_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f3096_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1813,10 +1813,10 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType26 : ParameterUnit
+				public class _c18b_ : _c171_
 				{
 					public _f260d_ kind = _f260d_._e100_;
-					public UnitType26(string unit_str) { kind = FTConvert._f309c_(unit_str); }
+					public _c18b_(string unit_str) { kind = FTConvert._f309c_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f309c_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1831,7 +1831,7 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType27 : ParameterUnit
+				public class _c18c_ : _c171_
 				{
 					public _f260e_ kind;
 					public override bool IsMetric
@@ -1843,7 +1843,7 @@ namespace GalriVia
 							return true;
 						}
 					}
-					public UnitType27(string unit_str) { kind = FTConvert._f30a2_(unit_str); }
+					public _c18c_(string unit_str) { kind = FTConvert._f30a2_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f30a2_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1858,7 +1858,7 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType28 : ParameterUnit
+				public class _c18d_ : _c171_
 				{
 					public _f260f_ kind;
 					public override bool IsMetric
@@ -1870,7 +1870,7 @@ namespace GalriVia
 							return true;
 						}
 					}
-					public UnitType28(string unit_str) { kind = FTConvert._f30a8_(unit_str); }
+					public _c18d_(string unit_str) { kind = FTConvert._f30a8_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f30a8_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1885,7 +1885,7 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType29 : ParameterUnit
+				public class _c18e_ : _c171_
 				{
 					public _f2610_ kind;
 					public override bool IsMetric
@@ -1897,7 +1897,7 @@ namespace GalriVia
 							return true;
 						}
 					}
-					public UnitType29(string unit_str) { kind = FTConvert._f30ae_(unit_str); }
+					public _c18e_(string unit_str) { kind = FTConvert._f30ae_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f30ae_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1912,7 +1912,7 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType30 : ParameterUnit
+				public class _c18f_ : _c171_
 				{
 					public _f2611_ kind;
 					public override bool IsMetric
@@ -1924,7 +1924,7 @@ namespace GalriVia
 							return true;
 						}
 					}
-					public UnitType30(string unit_str) { kind = FTConvert._f30b4_(unit_str); }
+					public _c18f_(string unit_str) { kind = FTConvert._f30b4_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f30b4_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1939,14 +1939,14 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType31 : ParameterUnit
+				public class _c190_ : _c171_
 				{
 					public _f2612_ kind;
 					public override bool IsMetric
 					{
 						get { return kind != _f2612_._e111_; }
 					}
-					public UnitType31(string unit_str) { kind = FTConvert._f30ba_(unit_str); }
+					public _c190_(string unit_str) { kind = FTConvert._f30ba_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f30ba_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1961,10 +1961,10 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType32 : ParameterUnit
+				public class _c191_ : _c171_
 				{
 					public _f2613_ kind;
-					public UnitType32(string unit_str) { kind = FTConvert._f30c0_(unit_str); }
+					public _c191_(string unit_str) { kind = FTConvert._f30c0_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f30c0_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1979,10 +1979,10 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType33 : ParameterUnit
+				public class _c192_ : _c171_
 				{
 					public _f2614_ kind;
-					public UnitType33(string unit_str) { kind = FTConvert._f308a_(unit_str); }
+					public _c192_(string unit_str) { kind = FTConvert._f308a_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f308a_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -1997,10 +1997,10 @@ namespace GalriVia
 						return FTConvert.Value2Value(val, kind, unit_str);
 					}
 				}
-				public class UnitType34 : ParameterUnit
+				public class _c193_ : _c171_
 				{
 					public _f2615_ kind;
-					public UnitType34(string unit_str) { kind = FTConvert._f30c6_(unit_str); }
+					public _c193_(string unit_str) { kind = FTConvert._f30c6_(unit_str); }
 					public override void SetUnit(string unit_str) { kind = FTConvert._f30c6_(unit_str); }
 					public override string[] GetUnitStrings()
 					{
@@ -2020,18 +2020,18 @@ namespace GalriVia
 			#endregion
 			#region Parameter
 
-			abstract public class FTParameter
+			abstract public class _c194_
 			{
-				public enum Kind
+				public enum _f2d7c_
 				{
 					Variable,
-					Parameter,
-					Constant,
+					_e1a7_,
+					_e1a8_,
 					Static,
 					State,
 					Output
 				}
-				public Kind kind;
+				public _f2d7c_ _f2d7d_;
 				public string name;
 				public string paramName;
 				public string slotIdent;
@@ -2042,21 +2042,21 @@ namespace GalriVia
 				public int position;
 				public string popup;
 				public string switch_sound;
-				public class ControlInfo
+				public class _c195_
 				{
 					public string format;
 					public string symbol;
 					public int classification;
 					public string label;
-					public ControlInfo Clone()
+					public _c195_ Clone()
 					{
-						return (ControlInfo)MemberwiseClone();
+						return (_c195_)MemberwiseClone();
 					}
 					public int ControllerDeadZone = 5;
 					public double step = double.NaN;
 					public double multiplier = double.NaN;
 				}
-				public ControlInfo control;
+				public _c195_ control;
 				public Dictionary<string, int> mo_value_mapping;
 
 				public override string ToString()
@@ -2068,12 +2068,12 @@ namespace GalriVia
 				public string Symbol
 				{
 					get { return control == null ? null : control.symbol; }
-					set { if (control == null) control = new ControlInfo(); control.symbol = value; }
+					set { if (control == null) control = new _c195_(); control.symbol = value; }
 				}
 				public string Format
 				{
 					get { return control == null ? null : control.format; }
-					set { if (control == null) control = new ControlInfo(); control.format = value; }
+					set { if (control == null) control = new _c195_(); control.format = value; }
 				}
 				public string Label
 				{
@@ -2083,7 +2083,7 @@ namespace GalriVia
 						if (control == null)
 						{
 							if (value == null) return;
-							control = new ControlInfo();
+							control = new _c195_();
 						}
 						control.label = value;
 					}
@@ -2096,7 +2096,7 @@ namespace GalriVia
 						if (control == null)
 						{
 							if (value == 0) return;
-							control = new ControlInfo();
+							control = new _c195_();
 						}
 						control.classification = value;
 					}
@@ -2109,7 +2109,7 @@ namespace GalriVia
 						if (control == null)
 						{
 							if (double.IsNaN(value)) return;
-							control = new ControlInfo();
+							control = new _c195_();
 						}
 						control.step = value;
 					}
@@ -2122,21 +2122,25 @@ namespace GalriVia
 						if (control == null)
 						{
 							if (double.IsNaN(value)) return;
-							control = new ControlInfo();
+							control = new _c195_();
 						}
 						control.multiplier = value;
 					}
 				}
-				public class SampleList : IDisposable, System.Collections.IEnumerable
+				public class _c196_ : IDisposable, System.Collections.IEnumerable
 				{
 					public int refCount;
 					public List<PointD> buffer;
 					public double time;
-					public bool keepSamples;
+					public bool _f2db2_;
 					public double startTime;
+					// display of the series: redraw flag, range (_f422_.._f423_) and the scale and
+					// offset that map it onto the values, with the scaled range _f2dd2_.._f2dd3_
+					public bool _f2db4_;
+					public double _f422_, _f423_ = 1, _f2dd4_ = 1, _f3a7_, _f2dd2_, _f2dd3_ = 1;
 					#region store_data
 
-					unsafe public class NativeStore
+					unsafe public class _c197_
 					{
 						public const int BlockSize = 32000;
 						public const int GrowSize = 10000;
@@ -2292,7 +2296,7 @@ namespace GalriVia
 							Marshal.Copy(new IntPtr[] { p }, 0, add_p, 1);
 							listCount++;
 						}
-						~NativeStore()
+						~_c197_()
 						{
 							Free();
 						}
@@ -2415,7 +2419,7 @@ namespace GalriVia
 								double* pp = (double*)p_f.ToPointer();
 								// Storing -left - 2 keeps the marker below -1 for any left >= 0.
 								// This is what lets IsPolynomial tell this layout apart from raw
-								// samples.
+								// _f20b9_.
 								pp[0] = -left - 2;
 								pp[1] = right;
 								for (int i = 0; i < a.Length; i++) { pp[i + 2] = (double)a[i]; }
@@ -2442,8 +2446,8 @@ namespace GalriVia
 						public delegate IntPtr get_SubInterval_mem_delegate(int count);
 					}
 					#endregion
-					public int intervalsPerSecond = 10;
-					public NativeStore store = new NativeStore();
+					public int _f2d95_ = 10;
+					public _c197_ store = new _c197_();
 					public double reduceLimit = -1;
 					public List<Sample> values = new List<Sample>();
 					public double minValue = double.MaxValue;
@@ -2452,11 +2456,11 @@ namespace GalriVia
 					public double reducedMax = double.MinValue;
 					public double blockTime = 1;
 
-					public SampleList(int intervals_per_second)
+					public _c196_(int intervals_per_second)
 					{
-						intervalsPerSecond = intervals_per_second;
+						_f2d95_ = intervals_per_second;
 					}
-					~SampleList()
+					~_c196_()
 					{
 						Dispose();
 					}
@@ -2498,7 +2502,7 @@ namespace GalriVia
 							// The copy is skipped entirely when no interval is large enough to
 							// gain from reduction.
 							if (!is_candidate) return;
-							NativeStore new_store = new NativeStore();
+							_c197_ new_store = new _c197_();
 							for (int i = 0; i < store.listCount; i++)
 							{
 								if (i >= store.listCount) break;
@@ -2529,7 +2533,7 @@ namespace GalriVia
 							}
 							// The old store is freed only after store points at the new one, so
 							// code reading store under the lock never sees freed memory.
-							NativeStore f = store;
+							_c197_ f = store;
 							store = new_store;
 							f.Free();
 						}
@@ -2558,17 +2562,17 @@ namespace GalriVia
 									// Each resample raises the rate tenfold, capped at 1000 per
 									// second once the last interval holds more than 10000 floats.
 									// Example: 10 becomes 100.
-									int new_ips = intervalsPerSecond * 10;
+									int new_ips = _f2d95_ * 10;
 									if (num_last > 10000) new_ips = 1000;
 									// Returns early when the rate is already at or above the
 									// target, so a list already at 1000 per second is never
 									// resampled again.
-									if (intervalsPerSecond >= new_ips) return;
-									SampleList new_list = new SampleList(new_ips);
+									if (_f2d95_ >= new_ips) return;
+									_c196_ new_list = new _c196_(new_ips);
 									// The new list shares this list's buffer, because Add uses
 									// buffer while building intervals.
 									new_list.buffer = buffer;
-									NativeStore new_store = new_list.store;
+									_c197_ new_store = new_list.store;
 									// The sampling step for polynomial pieces is 1/(num_last*100)
 									// seconds, floored at 1e-8. Example: num_last 2000 gives 5e-6.
 									double xstep = 1.0 / num_last / 100; if (xstep < 0.00000001) xstep = 0.00000001;
@@ -2590,22 +2594,22 @@ namespace GalriVia
 													// Polynomials were fitted in a local coordinate: (t
 													// - i/ips) * ips, where i is the interval index and
 													// ips the old rate. Evaluation must use the same
-													// transform, and that is why intervalsPerSecond is
+													// transform, and that is why _f2d95_ is
 													// only updated after this loop.
-													double val = EvalCoefficients((x - (double)i / intervalsPerSecond) * intervalsPerSecond, p->data, p->count);
+													double val = _f2dc6_((x - (double)i / _f2d95_) * _f2d95_, p->data, p->count);
 													new_list.Add(x, val);
 												}
 												// The right end is added explicitly because the
 												// stepping loop stops before p_right.
-												double last_val = EvalCoefficients((p_right - (double)i / intervalsPerSecond) * intervalsPerSecond, p->data, p->count);
+												double last_val = _f2dc6_((p_right - (double)i / _f2d95_) * _f2d95_, p->data, p->count);
 												new_list.Add(p_right, last_val);
 											}
 											else for (int k = 0; k < p->count; k += 2)
 													new_list.Add(pp[k], pp[k + 1]);
 										}
 									}
-									intervalsPerSecond = new_list.intervalsPerSecond;
-									NativeStore s = store;
+									_f2d95_ = new_list._f2d95_;
+									_c197_ s = store;
 									store = new_store;
 									s.Free();
 									// The store is detached from new_list before new_list is
@@ -2668,7 +2672,7 @@ namespace GalriVia
 					/// The stored layout puts left and right in slots 0 and 1, so the constant term
 					/// is coeff[2] and x multiplies coeff[3].
 					/// </summary>
-					public static double EvalCoefficients(double x, double[] coeff)
+					public static double _f2dc6_(double x, double[] coeff)
 					{
 						double result = coeff[2];
 						double power = x;
@@ -2680,7 +2684,7 @@ namespace GalriVia
 					/// Same evaluation as above, but reading directly from native memory; len
 					/// includes the two header doubles.
 					/// </summary>
-					unsafe public static double EvalCoefficients(double x, IntPtr coeff_ptr, int len)
+					unsafe public static double _f2dc6_(double x, IntPtr coeff_ptr, int len)
 					{
 						double* coeff = (double*)coeff_ptr.ToPointer();
 						double result = coeff[2];
@@ -2709,22 +2713,22 @@ namespace GalriVia
 								// delta is the start time of the interval being built (listCount /
 								// ips). X is mapped to (x - delta) * ips, which keeps values near
 								// 0..1 and the powers well conditioned.
-								double delta = (double)store.listCount / intervalsPerSecond;
-								support[0] = new PointD((points[l].X - delta) * intervalsPerSecond, points[l].Y);
+								double delta = (double)store.listCount / _f2d95_;
+								support[0] = new PointD((points[l].X - delta) * _f2d95_, points[l].Y);
 								for (int i = 1; i < deg; i++)
 								{
 									// Interior support points are spaced by index: for len 20 and
 									// deg 4 these are offsets 5, 10 and 15.
 									PointD p = points[l + (len * i) / deg];
-									support[i] = new PointD((p.X - delta) * intervalsPerSecond, p.Y);
+									support[i] = new PointD((p.X - delta) * _f2d95_, p.Y);
 								}
-								support[deg] = new PointD((points[r].X - delta) * intervalsPerSecond, points[r].Y);
+								support[deg] = new PointD((points[r].X - delta) * _f2d95_, points[r].Y);
 								double[] coeffs = NewtonCoefficients(support);
 								bool compare = coeffs != null;
 								if (compare) for (int i = l; i <= r; i++)
 									{
 										PointD p = points[i];
-										double norm_val = EvalPolynomial((p.X - delta) * intervalsPerSecond, coeffs);
+										double norm_val = EvalPolynomial((p.X - delta) * _f2d95_, coeffs);
 										double diff = norm_val - points[i].Y;
 										double compare_to = 0.00001;
 										// Tolerance is absolute, 1e-5, and tightens to 1e-7 when
@@ -2732,15 +2736,15 @@ namespace GalriVia
 										// are not swamped.
 										if (Math.Abs(points[i].Y) < compare_to * 10) compare_to /= 100;
 										if (Math.Abs(diff) > compare_to) { compare = false; break; }
-										// When the gap between samples exceeds 0.001 / ips, the
+										// When the gap between _f20b9_ exceeds 0.001 / ips, the
 										// curve is also checked at twelve steps inside the gap,
-										// which catches overshoot between samples.
-										if (i > l) if (points[i].X - points[i - 1].X > 0.001 / intervalsPerSecond)
+										// which catches overshoot between _f20b9_.
+										if (i > l) if (points[i].X - points[i - 1].X > 0.001 / _f2d95_)
 											{
 												double step = (points[i].X - points[i - 1].X) / 12;
 												for (double x = points[i - 1].X; x < points[i].X; x += step)
 												{
-													norm_val = EvalPolynomial((x - delta) * intervalsPerSecond, coeffs);
+													norm_val = EvalPolynomial((x - delta) * _f2d95_, coeffs);
 													// These in-gap checks compare against the right-hand
 													// sample's value. A fitted piece must therefore stay
 													// flat within 1e-5 across a gap.
@@ -2804,25 +2808,25 @@ namespace GalriVia
 							// Flushing starts only once t is more than one full slot past the
 							// stored count. The slot in progress is therefore never compressed
 							// early.
-							if ((int)(t * intervalsPerSecond) - 1 > store.listCount)
+							if ((int)(t * _f2d95_) - 1 > store.listCount)
 							{
-								while (values.Count > 0 && (int)(values[values.Count - 1].t * intervalsPerSecond) > store.listCount)
+								while (values.Count > 0 && (int)(values[values.Count - 1].t * _f2d95_) > store.listCount)
 								{
 									// Empty slots before the first buffered sample are filled with
 									// single-point intervals holding that sample's value, so list
 									// index i keeps matching time i / ips.
-									while (store.listCount <= (int)(values[0].t * intervalsPerSecond) - 1)
+									while (store.listCount <= (int)(values[0].t * _f2d95_) - 1)
 									{
 										List<PointD> fill = new List<PointD>(1);
-										fill.Add(new PointD((double)store.listCount / intervalsPerSecond, values[0].v));
+										fill.Add(new PointD((double)store.listCount / _f2d95_, values[0].v));
 										store.AddInterval(fill, values[0].v, values[0].v);
 									}
-									if (values.Count > 0 && (int)(values[values.Count - 1].t * intervalsPerSecond) > store.listCount)
+									if (values.Count > 0 && (int)(values[values.Count - 1].t * _f2d95_) > store.listCount)
 									{
 										buffer.Clear();
 										double min = double.MaxValue, max = double.MinValue;
 										for (int i = 0; i < values.Count; i++)
-											if ((int)(values[i].t * intervalsPerSecond) > store.listCount)
+											if ((int)(values[i].t * _f2d95_) > store.listCount)
 											{
 												// If even the first sample already belongs to a
 												// later slot there is nothing to flush. The inner
@@ -2860,7 +2864,7 @@ namespace GalriVia
 							}
 							catch (Exception xxx)
 							{
-								// Under memory pressure with more than 100000 buffered samples,
+								// Under memory pressure with more than 100000 buffered _f20b9_,
 								// every second sample is kept. The history is thinned rather than
 								// the new sample being lost. The new sample itself is not
 								// re-added.
@@ -2912,16 +2916,16 @@ namespace GalriVia
 				/// count it in refCount. Each assignment also registers this parameter in
 				/// GlobalAllParameters under that dictionary's lock.
 				/// </summary>
-				public SampleList Samples
+				public _c196_ Samples
 				{
-					get { return samples; }
+					get { return _f20b9_; }
 					set
 					{
-						if (samples != null) samples.Dispose();
-						samples = value;
-						if (samples != null)
+						if (_f20b9_ != null) _f20b9_.Dispose();
+						_f20b9_ = value;
+						if (_f20b9_ != null)
 						{
-							samples.refCount++;
+							_f20b9_.refCount++;
 							bool lockTaken = false;
 							try
 							{
@@ -2935,7 +2939,7 @@ namespace GalriVia
 						}
 					}
 				}
-				private SampleList samples;
+				public _c196_ _f20b9_;
 				public bool NoScale
 				{
 					get { return (flags & 0x1) == 0x1; }
@@ -2972,12 +2976,12 @@ namespace GalriVia
 				}
 				/// <summary>
 				/// Recording is tied to Reset: only parameters with sampleIndex &gt;= 0 get a fresh
-				/// SampleList there.
+				/// _c196_ there.
 				/// </summary>
-				public int sampleIndex = -1;                 // samples are recorded if index >= 0
+				public int sampleIndex = -1;                 // _f20b9_ are recorded if index >= 0
 				public double factor = 1.0;
-				public ParameterUnit unit = new ParameterUnit();
-				public ParameterUnit moUnit = new ParameterUnit();
+				public _c171_ unit = new _c171_();
+				public _c171_ _f4f5_ = new _c171_();
 				public int SamplesPerSecond() { return 10; }
 				/// <summary>
 				/// Default flags 0x2 means Hide is on for new parameters until SetParameterKind or
@@ -2990,25 +2994,25 @@ namespace GalriVia
 				/// disposes the list only when the count drops below 1. The unit object is copied,
 				/// so unit changes on the clone stay local. moUnit is shared.
 				/// </summary>
-				public FTParameter Clone()
+				public _c194_ Clone()
 				{
-					FTParameter p = (FTParameter)MemberwiseClone();
+					_c194_ p = (_c194_)MemberwiseClone();
 					p.unit = unit.Clone();
 					if (p.Samples != null) p.Samples.refCount++;
 					return p;
 				}
-				~FTParameter()
+				~_c194_()
 				{
 					try
 					{
 						if (Samples != null)
 						{
-							SampleList s = Samples;
+							_c196_ s = Samples;
 							// Disposal happens only for the last reference; other clones still use
 							// the same native store.
 							if (--s.refCount < 1)
 							{
-								SampleList old = Samples;
+								_c196_ old = Samples;
 								Samples = null;
 								old.Dispose();
 							}
@@ -3031,11 +3035,11 @@ namespace GalriVia
 				virtual public void ResetChanged()
 				{
 				}
-				virtual public bool ValueEqual(FTParameter p)
+				virtual public bool ValueEqual(_c194_ p)
 				{
 					return false;
 				}
-				virtual public bool SetValue(FTParameter p)
+				virtual public bool SetValue(_c194_ p)
 				{
 					return false;
 				}
@@ -3099,7 +3103,7 @@ namespace GalriVia
 								// Three equal values within the same interval slot: instead of
 								// adding a point, the last sample's time is moved forward. This
 								// keeps a flat run as two endpoints.
-								if (Math.Abs(val - val_of_last) < 0.00000001 && (int)(time * Samples.intervalsPerSecond) == (int)(Samples.t(count - 1) * Samples.intervalsPerSecond))
+								if (Math.Abs(val - val_of_last) < 0.00000001 && (int)(time * Samples._f2d95_) == (int)(Samples.t(count - 1) * Samples._f2d95_))
 								{
 									double val_2_before = Samples.v(count - 2);
 									if (Math.Abs(val - val_2_before) < 0.00000001)
@@ -3111,28 +3115,28 @@ namespace GalriVia
 							}
 							Samples.Add(time, val);
 						}
-						if (check_reduce && SharedResources._f2576_(Samples.store, Samples.store.MemorySize, Samples.keepSamples))
+						if (check_reduce && SharedResources._f2576_(Samples.store, Samples.store.MemorySize, Samples._f2db2_))
 						{
-							// With few samples, the most recent 10 seconds are kept unreduced;
-							// with more than 1000 samples, nothing is kept unreduced.
+							// With few _f20b9_, the most recent 10 seconds are kept unreduced;
+							// with more than 1000 _f20b9_, nothing is kept unreduced.
 							double offset = Samples.Count > 1000 ? 0 : 10;
 							// max is the interval index up to which Reduce may collapse data.
 							// Example: time 25 s, offset 10, ips 10 gives 150.
-							int max = (int)((time - offset) * Samples.intervalsPerSecond);
-							if (Samples.reduceLimit < 0 || max < Samples.reduceLimit * Samples.intervalsPerSecond)
-								Samples.Reduce((int)(offset * Samples.intervalsPerSecond), max);
-							// When the memory check fires and keepSamples is false, recording for
+							int max = (int)((time - offset) * Samples._f2d95_);
+							if (Samples.reduceLimit < 0 || max < Samples.reduceLimit * Samples._f2d95_)
+								Samples.Reduce((int)(offset * Samples._f2d95_), max);
+							// When the memory check fires and _f2db2_ is false, recording for
 							// this parameter stops completely and its history is released.
-							if (!Samples.keepSamples)
+							if (!Samples._f2db2_)
 							{
-								SampleList t = Samples;
+								_c196_ t = Samples;
 								Samples = null; t.Dispose();
 								return false;
 							}
 						}
-						// Resampling is considered only after more than 10000 raw samples and
+						// Resampling is considered only after more than 10000 raw _f20b9_ and
 						// while the rate is below the 1000 per second cap.
-						if (check_reduce && Samples.Count > 10000 && Samples.intervalsPerSecond < 1000) Samples.Resample();
+						if (check_reduce && Samples.Count > 10000 && Samples._f2d95_ < 1000) Samples.Resample();
 						return true;
 					}
 					return false;
@@ -3188,21 +3192,21 @@ namespace GalriVia
 				{
 					return 0;
 				}
-				virtual public string GetValueString()
+				virtual public string _f2def_()
 				{
 					return null;
 				}
-				virtual public string GetValueString(int decimals)
+				virtual public string _f2def_(int decimals)
 				{
-					return GetValueString();
+					return _f2def_();
 				}
 				virtual public string GetMeasuringInstrumentValueString(int decimals)
 				{
-					return GetValueString(decimals);
+					return _f2def_(decimals);
 				}
 				virtual public string GetQVValueString(int decimals)
 				{
-					return GetValueString(decimals);
+					return _f2def_(decimals);
 				}
 				virtual public string GetMoUnitValueString(int decimals)
 				{
@@ -3270,16 +3274,16 @@ namespace GalriVia
 				{
 					return GetMoUnitMaxValue();
 				}
-				protected FTParameter()
+				protected _c194_()
 				{
 				}
 				public string GetKindString()
 				{
-					if (kind == Kind.Output) return "output";
-					if (kind == Kind.Constant) return "const";
-					if (kind == Kind.Static) return "static";
-					if (kind == Kind.Parameter) return "parameter";
-					if (kind == Kind.State) return "state";
+					if (_f2d7d_ == _f2d7c_.Output) return "output";
+					if (_f2d7d_ == _f2d7c_._e1a8_) return "const";
+					if (_f2d7d_ == _f2d7c_.Static) return "static";
+					if (_f2d7d_ == _f2d7c_._e1a7_) return "parameter";
+					if (_f2d7d_ == _f2d7c_.State) return "state";
 					return "VAR";
 				}
 				/// <summary>
@@ -3294,72 +3298,72 @@ namespace GalriVia
 				}
 				private void ToMetric(_f25f4_ system)
 				{
-					FTParameter p = this;
-					if (p.unit is ParameterUnit.UnitType10)
+					_c194_ p = this;
+					if (p.unit is _c171_._c17b_)
 						if (system == _f25f4_._eac_) p.ChangeUnit(FTConvert._f3037_(_f25f9_._ebe_));
 						else p.ChangeUnit(FTConvert._f3037_(_f25f9_._ec1_));
-					if (p.unit is ParameterUnit.UnitType27)
+					if (p.unit is _c171_._c18c_)
 						if (system == _f25f4_._eac_) p.ChangeUnit(FTConvert._f30a3_(_f260e_._e104_));
 						else p.ChangeUnit(FTConvert._f30a3_(_f260e_._e102_));
 
 					if (!p.unit.IsMetric)
 					{
-						if (p.unit is ParameterUnit.LengthUnit) p.ChangeUnit(FTConvert.GetUnitLengthStr(FTUnitLength.Unit_cm));
-						if (p.unit is ParameterUnit.UnitType09) p.ChangeUnit(FTConvert._f3031_(_f25f8_._ebb_));
-						if (p.unit is ParameterUnit.UnitType04) p.ChangeUnit(FTConvert._f300d_(_f25fd_._ece_));
-						if (p.unit is ParameterUnit.PressureUnit) p.ChangeUnit(FTConvert._f303d_(_f25fa_._ec3_));
-						if (p.unit is ParameterUnit.UnitType08) p.ChangeUnit(FTConvert._f302b_(_f25f7_._eb8_));
-						if (p.unit is ParameterUnit.UnitType06) p.ChangeUnit(FTConvert._f301f_(_f25f5_._eb0_));
-						if (p.unit is ParameterUnit.UnitType05) p.ChangeUnit(FTConvert._f3013_(_f25fe_._ed0_));
-						if (p.unit is ParameterUnit.UnitType19) p.ChangeUnit(FTConvert._f307f_(_f260a_._ef4_));
-						if (p.unit is ParameterUnit.UnitType28) p.ChangeUnit(FTConvert._f30a9_(_f260f_._e106_));
-						if (p.unit is ParameterUnit.UnitType29) p.ChangeUnit(FTConvert._f30af_(_f2610_._e109_));
-						if (p.unit is ParameterUnit.UnitType30) p.ChangeUnit(FTConvert._f30b5_(_f2611_._e10c_));
-						if (p.unit is ParameterUnit.UnitType31) p.ChangeUnit(FTConvert._f30bb_(_f2612_._e110_));
+						if (p.unit is _c171_._c172_) p.ChangeUnit(FTConvert.GetUnitLengthStr(FTUnitLength.Unit_cm));
+						if (p.unit is _c171_._c17a_) p.ChangeUnit(FTConvert._f3031_(_f25f8_._ebb_));
+						if (p.unit is _c171_._c175_) p.ChangeUnit(FTConvert._f300d_(_f25fd_._ece_));
+						if (p.unit is _c171_._c17c_) p.ChangeUnit(FTConvert._f303d_(_f25fa_._ec3_));
+						if (p.unit is _c171_._c179_) p.ChangeUnit(FTConvert._f302b_(_f25f7_._eb8_));
+						if (p.unit is _c171_._c177_) p.ChangeUnit(FTConvert._f301f_(_f25f5_._eb0_));
+						if (p.unit is _c171_._c176_) p.ChangeUnit(FTConvert._f3013_(_f25fe_._ed0_));
+						if (p.unit is _c171_._c184_) p.ChangeUnit(FTConvert._f307f_(_f260a_._ef4_));
+						if (p.unit is _c171_._c18d_) p.ChangeUnit(FTConvert._f30a9_(_f260f_._e106_));
+						if (p.unit is _c171_._c18e_) p.ChangeUnit(FTConvert._f30af_(_f2610_._e109_));
+						if (p.unit is _c171_._c18f_) p.ChangeUnit(FTConvert._f30b5_(_f2611_._e10c_));
+						if (p.unit is _c171_._c190_) p.ChangeUnit(FTConvert._f30bb_(_f2612_._e110_));
 					}
 				}
 				private void ToImperial(_f25f4_ system)
 				{
-					FTParameter p = this;
-					if (p.unit is ParameterUnit.UnitType27)
+					_c194_ p = this;
+					if (p.unit is _c171_._c18c_)
 						if (system == _f25f4_._ead_) p.ChangeUnit(FTConvert._f30a3_(_f260e_._e105_));
 						else p.ChangeUnit(FTConvert._f30a3_(_f260e_._e103_));
-					if (p.unit is ParameterUnit.PressureUnit)
+					if (p.unit is _c171_._c17c_)
 						if (system == _f25f4_._ead_) p.ChangeUnit(FTConvert._f303d_(_f25fa_._ec4_));
 						else p.ChangeUnit(FTConvert._f303d_(_f25fa_._ec5_));
-					if (p.unit is ParameterUnit.UnitType05)
+					if (p.unit is _c171_._c176_)
 						if (system == _f25f4_._ead_) p.ChangeUnit(FTConvert._f3013_(_f25fe_._ed3_));
 						else p.ChangeUnit(FTConvert._f3013_(_f25fe_._ed4_));
-					if (p.unit is ParameterUnit.UnitType29)
+					if (p.unit is _c171_._c18e_)
 						if (system == _f25f4_._ead_) p.ChangeUnit(FTConvert._f30af_(_f2610_._e10a_));
 						else p.ChangeUnit(FTConvert._f30af_(_f2610_._e10b_));
 
 					if (p.unit.IsMetric)
 					{
-						if (p.unit is ParameterUnit.UnitType10) p.ChangeUnit(FTConvert._f3037_(_f25f9_._ec2_));
-						if (p.unit is ParameterUnit.LengthUnit) p.ChangeUnit(FTConvert.GetUnitLengthStr(FTUnitLength.Unit_in));
-						if (p.unit is ParameterUnit.UnitType09) p.ChangeUnit(FTConvert._f3031_(_f25f8_._ebd_));
-						if (p.unit is ParameterUnit.UnitType04) p.ChangeUnit(FTConvert._f300d_(_f25fd_._ecf_));
-						if (p.unit is ParameterUnit.UnitType08) p.ChangeUnit(FTConvert._f302b_(_f25f7_._eb9_));
-						if (p.unit is ParameterUnit.UnitType06) p.ChangeUnit(FTConvert._f301f_(_f25f5_._eb3_));
-						if (p.unit is ParameterUnit.UnitType19) p.ChangeUnit(FTConvert._f307f_(_f260a_._ef7_));
-						if (p.unit is ParameterUnit.UnitType28) p.ChangeUnit(FTConvert._f30a9_(_f260f_._e108_));
-						if (p.unit is ParameterUnit.UnitType30) p.ChangeUnit(FTConvert._f30b5_(_f2611_._e10e_));
-						if (p.unit is ParameterUnit.UnitType31) p.ChangeUnit(FTConvert._f30bb_(_f2612_._e111_));
+						if (p.unit is _c171_._c17b_) p.ChangeUnit(FTConvert._f3037_(_f25f9_._ec2_));
+						if (p.unit is _c171_._c172_) p.ChangeUnit(FTConvert.GetUnitLengthStr(FTUnitLength.Unit_in));
+						if (p.unit is _c171_._c17a_) p.ChangeUnit(FTConvert._f3031_(_f25f8_._ebd_));
+						if (p.unit is _c171_._c175_) p.ChangeUnit(FTConvert._f300d_(_f25fd_._ecf_));
+						if (p.unit is _c171_._c179_) p.ChangeUnit(FTConvert._f302b_(_f25f7_._eb9_));
+						if (p.unit is _c171_._c177_) p.ChangeUnit(FTConvert._f301f_(_f25f5_._eb3_));
+						if (p.unit is _c171_._c184_) p.ChangeUnit(FTConvert._f307f_(_f260a_._ef7_));
+						if (p.unit is _c171_._c18d_) p.ChangeUnit(FTConvert._f30a9_(_f260f_._e108_));
+						if (p.unit is _c171_._c18f_) p.ChangeUnit(FTConvert._f30b5_(_f2611_._e10e_));
+						if (p.unit is _c171_._c190_) p.ChangeUnit(FTConvert._f30bb_(_f2612_._e111_));
 					}
 				}
 				public void SetKind(string tag_str)
 				{
-					if (tag_str == "output") kind = Kind.Output;
-					else if (tag_str == "const") kind = Kind.Constant;
-					else if (tag_str == "static") kind = Kind.Static;
-					else if (tag_str == "parameter") kind = Kind.Parameter;
-					else if (tag_str == "state") kind = Kind.State;
-					else kind = Kind.Variable;
+					if (tag_str == "output") _f2d7d_ = _f2d7c_.Output;
+					else if (tag_str == "const") _f2d7d_ = _f2d7c_._e1a8_;
+					else if (tag_str == "static") _f2d7d_ = _f2d7c_.Static;
+					else if (tag_str == "parameter") _f2d7d_ = _f2d7c_._e1a7_;
+					else if (tag_str == "state") _f2d7d_ = _f2d7c_.State;
+					else _f2d7d_ = _f2d7c_.Variable;
 				}
 			}
 
-			public class ParameterControl
+			public class _c198_
 			{
 				public enum Style
 				{
@@ -3367,19 +3371,19 @@ namespace GalriVia
 					RadioButton,
 					ComboBox,
 				}
-				public FTParameter param;
+				public _c194_ param;
 				public int[] range;
 				public string[] names;
 				public Dictionary<int, List<string>> enable_events,
 					disable_events;
 				public Style style;
 
-				public ParameterControl(FTParameterReal p)
+				public _c198_(FTParameterReal p)
 				{
 					param = p;
 					style = Style.Slider;
 				}
-				public ParameterControl(FTParameter p, int[] r, string[] n, string[] enable, string[] disable, string s)
+				public _c198_(_c194_ p, int[] r, string[] n, string[] enable, string[] disable, string s)
 				{
 					param = p;
 					range = r;
@@ -3426,7 +3430,7 @@ namespace GalriVia
 				}
 			}
 
-			public class FTParameterReal : FTParameter
+			public class FTParameterReal : _c194_
 			{
 				private double real_val;
 				private double previous_real_val;
@@ -3462,7 +3466,7 @@ namespace GalriVia
 					try { previous_real_val = real_val; }
 					catch { }
 				}
-				public override bool ValueEqual(FTParameter p)
+				public override bool ValueEqual(_c194_ p)
 				{
 					try
 					{
@@ -3476,7 +3480,7 @@ namespace GalriVia
 					catch { }
 					return false;
 				}
-				public override bool SetValue(FTParameter p)
+				public override bool SetValue(_c194_ p)
 				{
 					try
 					{
@@ -3500,7 +3504,7 @@ namespace GalriVia
 					if (sampleIndex >= 0)
 					{
 						if (Samples != null) { Samples.Dispose(); Samples = null; }
-						if (!SharedResources.NoDiagramSamples) Samples = new SampleList(SamplesPerSecond());
+						if (!SharedResources.NoDiagramSamples) Samples = new _c196_(SamplesPerSecond());
 					}
 
 					if (HasStartValue)
@@ -3532,7 +3536,7 @@ namespace GalriVia
 					previous_real_val = real_val;
 					if (Samples != null)
 					{
-						// When the value is unchanged and a latency is set, samples closer
+						// When the value is unchanged and a latency is set, _f20b9_ closer
 						// together than latency milliseconds are skipped. A tick is 100 ns, so
 						// latency * 10000 converts milliseconds to ticks.
 						if (!changed && Samples.Count >= 1 && latency != 0)
@@ -3578,8 +3582,8 @@ namespace GalriVia
 					{
 						unit.SetUnit(unit_str);
 						// The value is converted from the given display unit into the model unit
-						// (moUnit) before it is stored. real_val is always kept in model units.
-						val = unit.Convert(val, moUnit);
+						// (_f4f5_) before it is stored. real_val is always kept in model units.
+						val = unit.Convert(val, _f4f5_);
 					}
 					bool changed = !FTCompare._f2c54_(real_val, val);
 					previous_real_val = real_val;
@@ -3602,7 +3606,7 @@ namespace GalriVia
 					if (!string.IsNullOrEmpty(unit_str))
 					{
 						unit.SetUnit(unit_str);
-						val = unit.Convert(val, moUnit);
+						val = unit.Convert(val, _f4f5_);
 					}
 					ext_value = val;
 				}
@@ -3621,7 +3625,7 @@ namespace GalriVia
 					if (!string.IsNullOrEmpty(unit_str))
 					{
 						unit.SetUnit(unit_str);
-						val = unit.Convert(val, moUnit);
+						val = unit.Convert(val, _f4f5_);
 					}
 					bool changed = !FTCompare._f2c54_(min, val);
 					min = val;
@@ -3632,7 +3636,7 @@ namespace GalriVia
 					if (!string.IsNullOrEmpty(unit_str))
 					{
 						unit.SetUnit(unit_str);
-						val = unit.Convert(val, moUnit);
+						val = unit.Convert(val, _f4f5_);
 					}
 					bool changed = !FTCompare._f2c54_(slider_min, val);
 					slider_min = val;
@@ -3649,7 +3653,7 @@ namespace GalriVia
 					if (!string.IsNullOrEmpty(unit_str))
 					{
 						unit.SetUnit(unit_str);
-						val = unit.Convert(val, moUnit);
+						val = unit.Convert(val, _f4f5_);
 					}
 					bool changed = !FTCompare._f2c54_(max, val);
 					max = val;
@@ -3660,7 +3664,7 @@ namespace GalriVia
 					if (!string.IsNullOrEmpty(unit_str))
 					{
 						unit.SetUnit(unit_str);
-						val = unit.Convert(val, moUnit);
+						val = unit.Convert(val, _f4f5_);
 					}
 					bool changed = !FTCompare._f2c54_(slider_max, val);
 					slider_max = val;
@@ -3677,17 +3681,17 @@ namespace GalriVia
 					if (!string.IsNullOrEmpty(unit_str))
 					{
 						unit.SetUnit(unit_str);
-						val = unit.Convert(val, moUnit);
+						val = unit.Convert(val, _f4f5_);
 					}
 					bool changed = !FTCompare._f2c54_(real_start_val, val);
 					real_start_val = val;
 					return changed;
 				}
-				override public string GetValueString()
+				override public string _f2def_()
 				{
 					// Values are stored in model units, so they are converted to the display unit
 					// before formatting.
-					double val = moUnit.Convert(real_val, unit);
+					double val = _f4f5_.Convert(real_val, unit);
 					// Values above 1 are rounded to 4 decimals and smaller ones to 14, which
 					// removes binary noise before G5 formatting.
 					if (Math.Abs(val) > 1) val = Math.Round(val, 4);
@@ -3704,8 +3708,8 @@ namespace GalriVia
 				}
 				public string GetExtValueString()
 				{
-					if (!UseExtValue) return GetValueString();
-					double val = moUnit.Convert(ext_value, unit);
+					if (!UseExtValue) return _f2def_();
+					double val = _f4f5_.Convert(ext_value, unit);
 					if (Math.Abs(val) > 1) val = Math.Round(val, 4);
 					else val = Math.Round(val, 14);
 					string result = string.Format(NumberFormat, "{0:G5}", val);
@@ -3716,9 +3720,9 @@ namespace GalriVia
 					}
 					return result;
 				}
-				private string GetValueString(double value, int decimals)
+				private string _f2def_(double value, int decimals)
 				{
-					double val = moUnit.Convert(value, unit);
+					double val = _f4f5_.Convert(value, unit);
 					// Negative decimals are format codes: -30 is adaptive (whole numbers from 10,
 					// one decimal from 1, else two), -40 and -41 are lower and upper hex, and any
 					// other negative value is general format.
@@ -3746,19 +3750,19 @@ namespace GalriVia
 					}
 					return result;
 				}
-				public override string GetValueString(int decimals)
+				public override string _f2def_(int decimals)
 				{
-					return GetValueString(real_val, decimals);
+					return _f2def_(real_val, decimals);
 				}
 				public string GetExtValueString(int decimals)
 				{
-					return GetValueString(ext_value, decimals);
+					return _f2def_(ext_value, decimals);
 				}
 				public override string GetQVValueString(int decimals)
 				{
 					try
 					{
-						double converted_ = moUnit.Convert(real_val, unit);
+						double converted_ = _f4f5_.Convert(real_val, unit);
 						if (decimals < 0)
 							return GetMeasuringInstrumentValueString(decimals);
 						double converted = Math.Round(converted_, decimals);
@@ -3787,7 +3791,7 @@ namespace GalriVia
 						return val_str;
 					}
 					catch { }
-					return GetValueString(decimals);
+					return _f2def_(decimals);
 				}
 
 				public override string GetMeasuringInstrumentValueString(int decimals)
@@ -3795,7 +3799,7 @@ namespace GalriVia
 					string val_str;
 					try
 					{
-						double converted_ = moUnit.Convert(real_val, unit);
+						double converted_ = _f4f5_.Convert(real_val, unit);
 
 						if (decimals < 0)
 						{
@@ -3838,7 +3842,7 @@ namespace GalriVia
 						return val_str;
 					}
 					catch { }
-					return GetValueString(decimals);
+					return _f2def_(decimals);
 				}
 				public override string GetMoUnitValueString(int decimals)
 				{
@@ -3860,25 +3864,25 @@ namespace GalriVia
 					bool HideAnyUnits = false;
 					string ret;
 					if (decimals < 0)
-						ret = string.Format(NumberFormat, "{0:G8} .. {1:G8}", moUnit.GetUnitValue(min, unit_str), moUnit.GetUnitValue(max, unit_str));
+						ret = string.Format(NumberFormat, "{0:G8} .. {1:G8}", _f4f5_.GetUnitValue(min, unit_str), _f4f5_.GetUnitValue(max, unit_str));
 					else
-						ret = string.Format(NumberFormat, "{0:G" + (decimals + 1) + "} .. {1:G" + (decimals + 1) + "}", moUnit.GetUnitValue(min, unit_str), moUnit.GetUnitValue(max, unit_str));
+						ret = string.Format(NumberFormat, "{0:G" + (decimals + 1) + "} .. {1:G" + (decimals + 1) + "}", _f4f5_.GetUnitValue(min, unit_str), _f4f5_.GetUnitValue(max, unit_str));
 					if (HideAnyUnits) ret = "(" + ret + " " + unit_str + ")";
 					return ret;
 				}
 				public override string GetSliderMinString(string unit_str, int decimals)
 				{
 					if (decimals < 0)
-						return string.Format(NumberFormat, "{0:G}", moUnit.GetUnitValue(slider_min, unit_str));
+						return string.Format(NumberFormat, "{0:G}", _f4f5_.GetUnitValue(slider_min, unit_str));
 					else
-						return string.Format(NumberFormat, "{0:G" + (decimals + 1) + "}", Math.Round(moUnit.GetUnitValue(slider_min, unit_str), decimals));
+						return string.Format(NumberFormat, "{0:G" + (decimals + 1) + "}", Math.Round(_f4f5_.GetUnitValue(slider_min, unit_str), decimals));
 				}
 				public override string GetSliderMaxString(string unit_str, int decimals)
 				{
 					if (decimals < 0)
-						return string.Format(NumberFormat, "{0:G}", moUnit.GetUnitValue(slider_max, unit_str));
+						return string.Format(NumberFormat, "{0:G}", _f4f5_.GetUnitValue(slider_max, unit_str));
 					else
-						return string.Format(NumberFormat, "{0:G" + (decimals + 1) + "}", Math.Round(moUnit.GetUnitValue(slider_max, unit_str), decimals));
+						return string.Format(NumberFormat, "{0:G" + (decimals + 1) + "}", Math.Round(_f4f5_.GetUnitValue(slider_max, unit_str), decimals));
 				}
 				public override double GetMoUnitValue()
 				{
@@ -3887,12 +3891,12 @@ namespace GalriVia
 				public override double GetValue(string unit_str)
 				{
 					if (string.IsNullOrEmpty(unit_str)) return real_val;
-					return moUnit.GetUnitValue(real_val, unit_str);
+					return _f4f5_.GetUnitValue(real_val, unit_str);
 				}
 				public override double GetPreviousValue(string unit_str)
 				{
 					if (string.IsNullOrEmpty(unit_str)) return previous_real_val;
-					return moUnit.GetUnitValue(previous_real_val, unit_str);
+					return _f4f5_.GetUnitValue(previous_real_val, unit_str);
 				}
 				public override double GetMoUnitMinValue()
 				{
@@ -3901,7 +3905,7 @@ namespace GalriVia
 				public override double GetMinValue(string unit_str)
 				{
 					if (string.IsNullOrEmpty(unit_str)) return min;
-					return moUnit.GetUnitValue(min, unit_str);
+					return _f4f5_.GetUnitValue(min, unit_str);
 				}
 				public override double GetMoUnitMaxValue()
 				{
@@ -3910,7 +3914,7 @@ namespace GalriVia
 				public override double GetMaxValue(string unit_str)
 				{
 					if (string.IsNullOrEmpty(unit_str)) return max;
-					return moUnit.GetUnitValue(max, unit_str);
+					return _f4f5_.GetUnitValue(max, unit_str);
 				}
 				public override double GetSliderMoUnitMinValue()
 				{
@@ -3919,7 +3923,7 @@ namespace GalriVia
 				public override double GetSliderMinValue(string unit_str)
 				{
 					if (string.IsNullOrEmpty(unit_str)) return slider_min;
-					return moUnit.GetUnitValue(slider_min, unit_str);
+					return _f4f5_.GetUnitValue(slider_min, unit_str);
 				}
 				public override double GetSliderMoUnitMaxValue()
 				{
@@ -3928,12 +3932,12 @@ namespace GalriVia
 				public override double GetSliderMaxValue(string unit_str)
 				{
 					if (string.IsNullOrEmpty(unit_str)) return slider_max;
-					return moUnit.GetUnitValue(slider_max, unit_str);
+					return _f4f5_.GetUnitValue(slider_max, unit_str);
 				}
 			}
-			public class FTParameterInt : FTParameter
+			public class FTParameterInt : _c194_
 			{
-				public int int_val = 0;
+				public int _f2de3_ = 0;
 				public int min = 0;
 				public int max = 0;
 				public int slider_min = 0;
@@ -3944,25 +3948,25 @@ namespace GalriVia
 				public FTParameterInt(string slotName, string old_slot_name, int val, int min_val, int max_val, int start_val)
 				{
 					name = slotName; slotIdent = old_slot_name;
-					int_val = val; min = slider_min = min_val; max = slider_max = max_val; int_start_val = start_val;
+					_f2de3_ = val; min = slider_min = min_val; max = slider_max = max_val; int_start_val = start_val;
 					HasStartValue = true;
 				}
 				public FTParameterInt(string slotName, string old_slot_name, int val, int min_val, int max_val)
 				{
 					name = slotName; slotIdent = old_slot_name;
-					int_val = val; min = slider_min = min_val; max = slider_max = max_val;
+					_f2de3_ = val; min = slider_min = min_val; max = slider_max = max_val;
 				}
 				public override bool Reset()
 				{
 					if (sampleIndex >= 0)
 					{
 						if (Samples != null) { Samples.Dispose(); Samples = null; }
-						if (!SharedResources.NoDiagramSamples) Samples = new SampleList(SamplesPerSecond());
+						if (!SharedResources.NoDiagramSamples) Samples = new _c196_(SamplesPerSecond());
 					}
 
-					if (HasStartValue) if (int_val != int_start_val)
+					if (HasStartValue) if (_f2de3_ != int_start_val)
 						{
-							int_val = previous_int_val = int_start_val;
+							_f2de3_ = previous_int_val = int_start_val;
 							return true;
 						}
 					return false;
@@ -3977,45 +3981,45 @@ namespace GalriVia
 						// shows a step instead of a ramp.
 						if (Samples != null && time > 0.000000001) AddSample(time - 0.000000001, previous_int_val);
 					}
-					previous_int_val = int_val;
-					if (Samples != null) AddSample(time, int_val);
+					previous_int_val = _f2de3_;
+					if (Samples != null) AddSample(time, _f2de3_);
 				}
 				public override bool HasChanged()
 				{
-					try { if (int_val != previous_int_val) return true; }
+					try { if (_f2de3_ != previous_int_val) return true; }
 					catch { }
 					return false;
 				}
 				public override void ResetChanged()
 				{
-					try { previous_int_val = int_val; }
+					try { previous_int_val = _f2de3_; }
 					catch { }
 				}
-				public override bool ValueEqual(FTParameter p)
+				public override bool ValueEqual(_c194_ p)
 				{
 					try
 					{
 						if (p is FTParameterInt && unit.GetType() == p.unit.GetType())
 						{
 							FTParameterInt p_ = (FTParameterInt)p;
-							if (int_val != p_.int_val || unit.GetUnitString() != p_.unit.GetUnitString()) return false;
+							if (_f2de3_ != p_._f2de3_ || unit.GetUnitString() != p_.unit.GetUnitString()) return false;
 							return true;
 						}
 					}
 					catch { }
 					return false;
 				}
-				public override bool SetValue(FTParameter p)
+				public override bool SetValue(_c194_ p)
 				{
 					try
 					{
 						if (p is FTParameterInt && unit.GetType() == p.unit.GetType())
 						{
 							FTParameterInt p_ = (FTParameterInt)p;
-							if (int_val != p_.int_val || unit.GetUnitString() != p_.unit.GetUnitString())
+							if (_f2de3_ != p_._f2de3_ || unit.GetUnitString() != p_.unit.GetUnitString())
 							{
-								previous_int_val = int_val;
-								int_val = p_.int_val;
+								previous_int_val = _f2de3_;
+								_f2de3_ = p_._f2de3_;
 								unit.SetUnit(p_.unit.GetUnitString());
 								return true;
 							}
@@ -4026,14 +4030,14 @@ namespace GalriVia
 				}
 				public override bool SetValue(double time, int val)
 				{
-					bool changed = time < 0.01 || int_val != val;
+					bool changed = time < 0.01 || _f2de3_ != val;
 					if (pending)
 					{
 						pending = false;
 						if (Samples != null && time > 0.000000001) AddSample(time - 0.000000001, previous_int_val);
 					}
-					previous_int_val = int_val;
-					int_val = val;
+					previous_int_val = _f2de3_;
+					_f2de3_ = val;
 
 					if (Samples != null)
 					{
@@ -4046,18 +4050,18 @@ namespace GalriVia
 				}
 				override public bool SetValue(int val, string unit_str)
 				{
-					bool changed = int_val != val;
+					bool changed = _f2de3_ != val;
 					unit.SetUnit(unit_str);
-					previous_int_val = int_val;
-					int_val = val;
+					previous_int_val = _f2de3_;
+					_f2de3_ = val;
 					if (changed) pending = true;
 					return changed;
 				}
 				override public bool SetValue(int val)
 				{
-					bool changed = int_val != val;
-					previous_int_val = int_val;
-					int_val = val;
+					bool changed = _f2de3_ != val;
+					previous_int_val = _f2de3_;
+					_f2de3_ = val;
 					if (changed) pending = true;
 					return changed;
 				}
@@ -4066,10 +4070,10 @@ namespace GalriVia
 					// Real input is rounded to the nearest integer, using banker's rounding on .5,
 					// before the change is compared.
 					int val_ = (int)Math.Round(val);
-					bool changed = int_val != val_;
+					bool changed = _f2de3_ != val_;
 					unit.SetUnit(unit_str);
-					previous_int_val = int_val;
-					int_val = val_;
+					previous_int_val = _f2de3_;
+					_f2de3_ = val_;
 					if (changed) pending = true;
 					return changed;
 				}
@@ -4078,9 +4082,9 @@ namespace GalriVia
 				override public bool SetValue(double val)
 				{
 					int val_ = (int)Math.Round(val);
-					bool changed = int_val != val_;
-					previous_int_val = int_val;
-					int_val = val_;
+					bool changed = _f2de3_ != val_;
+					previous_int_val = _f2de3_;
+					_f2de3_ = val_;
 					if (changed) pending = true;
 					return changed;
 				}
@@ -4090,20 +4094,20 @@ namespace GalriVia
 					try { SetValue(int.Parse(text), unit_str); }
 					catch { }
 				}
-				public override string GetValueString()
+				public override string _f2def_()
 				{
-					return int_val.ToString();
+					return _f2de3_.ToString();
 				}
-				public override string GetValueString(int decimals)
+				public override string _f2def_(int decimals)
 				{
-					if (decimals == -40) return string.Format("{0:x}", int_val);
-					else if (decimals == -41) return string.Format("{0:X}", int_val);
-					else return int_val.ToString();
+					if (decimals == -40) return string.Format("{0:x}", _f2de3_);
+					else if (decimals == -41) return string.Format("{0:X}", _f2de3_);
+					else return _f2de3_.ToString();
 				}
 				public override double GetValue(string unit_str)
 				{
-					if (string.IsNullOrEmpty(unit_str)) return int_val;
-					return unit.GetUnitValue(int_val, unit_str);
+					if (string.IsNullOrEmpty(unit_str)) return _f2de3_;
+					return unit.GetUnitValue(_f2de3_, unit_str);
 				}
 				public override double GetPreviousValue(string unit_str)
 				{
@@ -4126,7 +4130,7 @@ namespace GalriVia
 				public override double GetMinValue(string unit_str)
 				{
 					if (string.IsNullOrEmpty(unit_str)) return min;
-					return moUnit.GetUnitValue(min, unit_str);
+					return _f4f5_.GetUnitValue(min, unit_str);
 				}
 				public override double GetMoUnitMaxValue()
 				{
@@ -4135,23 +4139,23 @@ namespace GalriVia
 				public override double GetMaxValue(string unit_str)
 				{
 					if (string.IsNullOrEmpty(unit_str)) return max;
-					return moUnit.GetUnitValue(max, unit_str);
+					return _f4f5_.GetUnitValue(max, unit_str);
 				}
 			}
-			public class FTParameterString : FTParameter
+			public class _c199_ : _c194_
 			{
-				public string str_val = "";
+				public string _f2df7_ = "";
 				public string string_start_val;
 
-				public FTParameterString(string slotName, string old_slot_name, string val)
+				public _c199_(string slotName, string old_slot_name, string val)
 				{
 					name = slotName; slotIdent = old_slot_name;
-					str_val = val;
+					_f2df7_ = val;
 				}
-				public FTParameterString(string slotName, string old_slot_name, string val, string start_val)
+				public _c199_(string slotName, string old_slot_name, string val, string start_val)
 				{
 					name = slotName; slotIdent = old_slot_name;
-					str_val = val;
+					_f2df7_ = val;
 					string_start_val = start_val;
 					HasStartValue = true;
 				}
@@ -4160,12 +4164,12 @@ namespace GalriVia
 					if (sampleIndex >= 0)
 					{
 						if (Samples != null) { Samples.Dispose(); Samples = null; }
-						if (!SharedResources.NoDiagramSamples) Samples = new SampleList(SamplesPerSecond());
+						if (!SharedResources.NoDiagramSamples) Samples = new _c196_(SamplesPerSecond());
 					}
 
-					if (HasStartValue) if (str_val != string_start_val)
+					if (HasStartValue) if (_f2df7_ != string_start_val)
 						{
-							str_val = string_start_val;
+							_f2df7_ = string_start_val;
 							return true;
 						}
 					return false;
@@ -4173,99 +4177,99 @@ namespace GalriVia
 
 				public override void RefreshValue(double time)
 				{
-					SetValue(time, str_val);
+					SetValue(time, _f2df7_);
 				}
 
 				override public bool SetValue(string val)
 				{
-					if (str_val != val)
+					if (_f2df7_ != val)
 					{
-						str_val = val;
+						_f2df7_ = val;
 						return true;
 					}
 					return false;
 				}
 				override public bool SetValue(int val, string unit_str)
 				{
-					string old_val = str_val;
+					string old_val = _f2df7_;
 					if (mo_value_mapping != null)
 					{
 						foreach (string nm in mo_value_mapping.Keys)
-							if (mo_value_mapping[nm] == val) { str_val = nm; break; }
+							if (mo_value_mapping[nm] == val) { _f2df7_ = nm; break; }
 					}
-					else str_val = (val == 0) ? "OPEN" : "CLOSED";
-					return old_val != str_val;
+					else _f2df7_ = (val == 0) ? "OPEN" : "CLOSED";
+					return old_val != _f2df7_;
 				}
 				override public bool SetValue(double time, int val)
 				{
-					string old_val = str_val;
+					string old_val = _f2df7_;
 					if (mo_value_mapping != null)
 					{
 						foreach (string nm in mo_value_mapping.Keys)
-							if (mo_value_mapping[nm] == val) { str_val = nm; break; }
+							if (mo_value_mapping[nm] == val) { _f2df7_ = nm; break; }
 					}
-					else str_val = (val == 0) ? "OPEN" : "CLOSED";
+					else _f2df7_ = (val == 0) ? "OPEN" : "CLOSED";
 					// The string parameter records the raw integer code in its diagram, not the
 					// text.
 					if (Samples != null) AddSample(time, val);
-					return old_val != str_val;
+					return old_val != _f2df7_;
 				}
 				public override void SetValue(string text, string unit_str)
 				{
-					str_val = text;
+					_f2df7_ = text;
 				}
-				public override string GetValueString()
+				public override string _f2def_()
 				{
-					return str_val;
+					return _f2df7_;
 				}
 			}
-			public class FTParameterBool : FTParameter
+			public class _c19a_ : _c194_
 			{
-				public bool bool_val = false;
+				public bool _f2de2_ = false;
 				public bool bool_start_val;
 
-				public FTParameterBool(string slotName, string old_slot_name, bool val)
+				public _c19a_(string slotName, string old_slot_name, bool val)
 				{
 					name = slotName; slotIdent = old_slot_name;
-					bool_val = val;
+					_f2de2_ = val;
 				}
-				public FTParameterBool(string slotName, string old_slot_name, bool val, bool start_val)
+				public _c19a_(string slotName, string old_slot_name, bool val, bool start_val)
 				{
 					name = slotName; slotIdent = old_slot_name;
-					bool_val = val;
+					_f2de2_ = val;
 					bool_start_val = start_val;
 					HasStartValue = true;
 				}
 				public bool IsSet()
 				{
-					return bool_val;
+					return _f2de2_;
 				}
 				public override bool Reset()
 				{
 					if (sampleIndex >= 0)
 					{
 						if (Samples != null) { Samples.Dispose(); Samples = null; }
-						if (!SharedResources.NoDiagramSamples) Samples = new SampleList(SamplesPerSecond());
+						if (!SharedResources.NoDiagramSamples) Samples = new _c196_(SamplesPerSecond());
 					}
 
-					if (HasStartValue) if (bool_val != bool_start_val)
+					if (HasStartValue) if (_f2de2_ != bool_start_val)
 						{
-							bool_val = bool_start_val;
+							_f2de2_ = bool_start_val;
 							return true;
 						}
 					return false;
 				}
 				override public bool SetValue(bool val)
 				{
-					bool changed = bool_val != val;
-					bool_val = val;
+					bool changed = _f2de2_ != val;
+					_f2de2_ = val;
 					return changed;
 				}
 				override public bool SetValue(double time, bool val)
 				{
-					bool changed = time < 0.01 || bool_val != val;
-					bool previous_val = bool_val;
-					bool_val = val;
+					bool changed = time < 0.01 || _f2de2_ != val;
+					bool previous_val = _f2de2_;
+					_f2de2_ = val;
 
 					if (Samples != null)
 					{
@@ -4281,12 +4285,12 @@ namespace GalriVia
 					try { SetValue(bool.Parse(text)); }
 					catch { }
 				}
-				public override string GetValueString()
+				public override string _f2def_()
 				{
-					return bool_val.ToString();
+					return _f2de2_.ToString();
 				}
 			}
-			public class SlotValue
+			public class _c19b_
 			{
 				public enum SlotType
 				{
@@ -4308,14 +4312,14 @@ namespace GalriVia
 				public double DoubleValue { get { return (double)values[0]; } set { if (values.Count == 1) values[0] = value; else { values.Clear(); values.Add(value); } } }
 				public string StringValue { get { return (string)values[0]; } set { if (values.Count == 1) values[0] = value; else { values.Clear(); values.Add(value); } } }
 				public bool BoolValue { get { return (bool)values[0]; } set { if (values.Count == 1) values[0] = value; else { values.Clear(); values.Add(value); } } }
-				public FTComponentType ComponentTypeValue { get { return (FTComponentType)values[0]; } set { if (values.Count == 1) values[0] = value; else { values.Clear(); values.Add(value); } } }
-				public SlotValue(string slotName)
+				public _c167_ ComponentTypeValue { get { return (_c167_)values[0]; } set { if (values.Count == 1) values[0] = value; else { values.Clear(); values.Add(value); } } }
+				public _c19b_(string slotName)
 				{
 					name = slotName;
 				}
 			}
 
-			public static Dictionary<FTParameter, bool> GlobalAllParameters = new Dictionary<FTParameter, bool>();
+			public static Dictionary<_c194_, bool> GlobalAllParameters = new Dictionary<_c194_, bool>();
 			#endregion
 			#region Values
 
@@ -4326,8 +4330,8 @@ namespace GalriVia
 			public FTParameterReal AddParameter(string paramName, string old_param_name, string unit_str, string mo_unit_str, double value, double min, double max)
 			{
 				FTParameterReal p = GetRealParameter(paramName, old_param_name, true);
-				if (!string.IsNullOrEmpty(mo_unit_str)) p.moUnit = ParameterUnit.GetParameterUnit(mo_unit_str);
-				if (!string.IsNullOrEmpty(unit_str)) p.unit = ParameterUnit.GetParameterUnit(unit_str);
+				if (!string.IsNullOrEmpty(mo_unit_str)) p._f4f5_ = _c171_.GetParameterUnit(mo_unit_str);
+				if (!string.IsNullOrEmpty(unit_str)) p.unit = _c171_.GetParameterUnit(unit_str);
 				p.SetValue(value, unit_str);
 				p.SetMinValue(min, unit_str);
 				p.SetMaxValue(max, unit_str);
@@ -4336,8 +4340,8 @@ namespace GalriVia
 			public FTParameterReal AddParameter(string paramName, string old_param_name, string unit_str, string mo_unit_str, double value, double min, double max, double start_value)
 			{
 				FTParameterReal p = GetRealParameter(paramName, old_param_name, true);
-				if (!string.IsNullOrEmpty(mo_unit_str)) p.moUnit = ParameterUnit.GetParameterUnit(mo_unit_str);
-				if (!string.IsNullOrEmpty(unit_str)) p.unit = ParameterUnit.GetParameterUnit(unit_str);
+				if (!string.IsNullOrEmpty(mo_unit_str)) p._f4f5_ = _c171_.GetParameterUnit(mo_unit_str);
+				if (!string.IsNullOrEmpty(unit_str)) p.unit = _c171_.GetParameterUnit(unit_str);
 				p.SetValue(value, unit_str);
 				p.SetMinValue(min, unit_str);
 				p.SetMaxValue(max, unit_str);
@@ -4348,7 +4352,7 @@ namespace GalriVia
 			public FTParameterInt AddParameter(string paramName, string old_param_name, int value, int min, int max)
 			{
 				FTParameterInt p = GetIntParameter(paramName, old_param_name, true);
-				p.int_val = value;
+				p._f2de3_ = value;
 				p.min = min;
 				p.max = max;
 				return p;
@@ -4356,37 +4360,37 @@ namespace GalriVia
 			public FTParameterInt AddParameter(string paramName, string old_param_name, int value, int min, int max, int start_value)
 			{
 				FTParameterInt p = GetIntParameter(paramName, old_param_name, true);
-				p.int_val = value;
+				p._f2de3_ = value;
 				p.min = min;
 				p.max = max;
 				p.int_start_val = start_value;
 				p.HasStartValue = true;
 				return p;
 			}
-			public FTParameterString AddParameter(string paramName, string old_param_name, string value)
+			public _c199_ AddParameter(string paramName, string old_param_name, string value)
 			{
-				FTParameterString p = GetStringParameter(paramName, old_param_name, true);
-				p.str_val = value;
+				_c199_ p = GetStringParameter(paramName, old_param_name, true);
+				p._f2df7_ = value;
 				return p;
 			}
-			public FTParameterString AddParameter(string paramName, string old_param_name, string value, string start_value)
+			public _c199_ AddParameter(string paramName, string old_param_name, string value, string start_value)
 			{
-				FTParameterString p = GetStringParameter(paramName, old_param_name, true);
-				p.str_val = value;
+				_c199_ p = GetStringParameter(paramName, old_param_name, true);
+				p._f2df7_ = value;
 				p.string_start_val = start_value;
 				p.HasStartValue = true;
 				return p;
 			}
-			public FTParameterBool AddParameter(string paramName, string old_param_name, bool value)
+			public _c19a_ AddParameter(string paramName, string old_param_name, bool value)
 			{
-				FTParameterBool p = GetBoolParameter(paramName, old_param_name, true);
-				p.bool_val = value;
+				_c19a_ p = GetBoolParameter(paramName, old_param_name, true);
+				p._f2de2_ = value;
 				return p;
 			}
-			public FTParameterBool AddParameter(string paramName, string old_param_name, bool value, bool start_value)
+			public _c19a_ AddParameter(string paramName, string old_param_name, bool value, bool start_value)
 			{
-				FTParameterBool p = GetBoolParameter(paramName, old_param_name, true);
-				p.bool_val = value;
+				_c19a_ p = GetBoolParameter(paramName, old_param_name, true);
+				p._f2de2_ = value;
 				p.bool_start_val = start_value;
 				p.HasStartValue = true;
 				return p;
@@ -4395,13 +4399,13 @@ namespace GalriVia
 			#endregion
 		}
 
-		public class LibraryRule
+		public class _c19c_
 		{
 			public string componentType;
 			public List<string> moTypes;
 			public string text;
 			public string condition;
-			public LibraryRule(string ct, List<string> mo, string txt, string cd)
+			public _c19c_(string ct, List<string> mo, string txt, string cd)
 			{
 				componentType = ct; moTypes = mo; text = txt; condition = cd;
 			}
@@ -4411,43 +4415,43 @@ namespace GalriVia
 			}
 		}
 
-		public FTComponentType[] ComponentTypes
+		public _c167_[] ComponentTypes
 		{
 			get
 			{
 				try
 				{
-					FTComponentType[] l = new FTComponentType[types.Count];
+					_c167_[] l = new _c167_[types.Count];
 					types.Values.CopyTo(l, 0);
 					return l;
 				}
 				catch { }
-				return new FTComponentType[] { };
+				return new _c167_[] { };
 			}
 		}
-		public bool HasComponentTypes { get { if (types != null) return types.Count > 0; return false; } }
-		public List<LibraryRule> rules = new List<LibraryRule>();
-		public FTComponentType root = new FTComponentType("root", null);
-		private Dictionary<string, FTComponentType> types = new Dictionary<string, FTComponentType>();
+		public bool _f2e0a_ { get { if (types != null) return types.Count > 0; return false; } }
+		public List<_c19c_> _f2d1b_ = new List<_c19c_>();
+		public _c167_ root = new _c167_("root", null);
+		private Dictionary<string, _c167_> types = new Dictionary<string, _c167_>();
 		/// <summary>
 		/// Types are keyed by full dotted name. An existing type is reused only if its version is
 		/// at least the requested one; otherwise a new type replaces it in the table.
 		/// </summary>
-		public FTComponentType GetComponentType(string ident, FTComponentType father, int version, bool create)
+		public _c167_ _f2e07_(string ident, _c167_ father, int version, bool create)
 		{
-			string s_name = father.ident != "root" ? father.name + "." + ident : ident;
-			FTComponentType t = types.ContainsKey(s_name) ? types[s_name] : null;
+			string s_name = father.ident != "root" ? father._f1239_ + "." + ident : ident;
+			_c167_ t = types.ContainsKey(s_name) ? types[s_name] : null;
 			if (t != null && t.version >= version) return t;
 			if (create)
 			{
-				t = new FTComponentType(ident, father);
+				t = new _c167_(ident, father);
 				t.version = version;
 				types[s_name] = t;
 				return t;
 			}
 			return null;
 		}
-		public FTComponentType GetComponentType(string name)
+		public _c167_ _f2e07_(string name)
 		{
 			if (name == null) return null;
 			if (types.ContainsKey(name)) return types[name];
@@ -4457,7 +4461,7 @@ namespace GalriVia
 		{
 			try
 			{
-				FTComponentType mo = GetComponentType(name);
+				_c167_ mo = _f2e07_(name);
 				if (mo.display_names.ContainsKey(SharedResources._f1110_))
 				{
 					string dec = mo.display_names[SharedResources._f1110_];
@@ -4479,24 +4483,24 @@ namespace GalriVia
 			catch { }
 			return null;
 		}
-		private Dictionary<string, FTComponentType> Aliases = new Dictionary<string, FTComponentType>();
+		private Dictionary<string, _c167_> Aliases = new Dictionary<string, _c167_>();
 		/// <summary>
 		/// Results are cached, including misses stored as null, so later lookups of the same alias
 		/// skip the scan. An exact match of the whole alias string is tried before the
 		/// space-separated alias lists.
 		/// </summary>
-		public FTComponentType GetByAlias(string alias)
+		public _c167_ _f2e0c_(string alias)
 		{
 			try
 			{
 				if (string.IsNullOrEmpty(alias)) return null;
 				if (Aliases.ContainsKey(alias)) return Aliases[alias];
-				foreach (FTComponentType m in types.Values) if (m.aliases == alias)
+				foreach (_c167_ m in types.Values) if (m.aliases == alias)
 					{
 						Aliases.Add(alias, m);
 						return m;
 					}
-				foreach (FTComponentType m in types.Values)
+				foreach (_c167_ m in types.Values)
 				{
 					if (m.aliases != null)
 					{
@@ -4513,27 +4517,27 @@ namespace GalriVia
 			catch { }
 			return null;
 		}
-		public FTComponentType GetComponentType(FTComponent comp)
+		public _c167_ _f2e07_(FTComponent comp)
 		{
 			try
 			{
 				if (!string.IsNullOrEmpty(comp._f26c5_))
-					return GetByAlias(comp._f26c5_);
+					return _f2e0c_(comp._f26c5_);
 				else
 				{
 					if (comp._f2633_ != null)
-						return GetComponentType(comp._f2633_.MoName);
+						return _f2e07_(comp._f2633_.MoName);
 				}
 			}
 			catch { }
 			return null;
 		}
-		public FTComponentType GetComponentType(FTLine line)
+		public _c167_ _f2e07_(FTLine line)
 		{
 			try
 			{
 				if (line._f2633_ != null)
-					return GetComponentType(line._f2633_.MoName);
+					return _f2e07_(line._f2633_.MoName);
 			}
 			catch { }
 			return null;

@@ -98,7 +98,9 @@ namespace GalriVia
 				IncompatibleConnection = 0x0040,
 				_e9f_ = 0x0080,
 				Repaired = 0x0100,
-				IncorrectDefect = 0x0200
+				IncorrectDefect = 0x0200,
+				_f2c1f_ = 0x0400,
+				_f2c9f_ = 0x0800
 			}
 			#endregion
 			/// <summary>

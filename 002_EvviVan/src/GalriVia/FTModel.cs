@@ -4,19 +4,19 @@ using System.Text;
 
 namespace GalriVia
 {
-    using FTCircuitComp = FTScript.FTCircuitComp;
-    using FTParameterDescription = FTScript.FTCircuitComp.FTParameterDescription;
-    using FTParameterInt = FTScript.FTCircuitComp.FTParameterInt;
-    using FTParameterReal = FTScript.FTCircuitComp.FTParameterReal;
-    using EasyportCircuit = EasyPort.Easyport.EasyportCircuit;
+    using FTCircuitComp = GalriVia._c166_._c167_;
+    using FTParameterDescription = GalriVia._c166_._c167_._c194_;
+    using FTParameterInt = GalriVia._c166_._c167_.FTParameterInt;
+    using FTParameterReal = GalriVia._c166_._c167_.FTParameterReal;
+    using EasyportCircuit = EasyPort.EPInterface.EasyPortDevice;
 
-    public partial class FTSimulation
+    public partial class _c1d4_
     {
         /// <summary>
         /// FTModel contains the logic for the fluid circuit simulation as well as
         ///  related features such as EasyPort, OPC and DDE I/O.
         /// </summary>
-        public partial class FTModel
+        public partial class _c1da_ : System.Collections.IEnumerable, IDisposable
         {
             #region Methods
 
@@ -25,7 +25,7 @@ namespace GalriVia
             /// board. Returns true only when the board register value actually changed. Any
             /// exception is swallowed and reported as no change.
             /// </summary>
-            bool easyportOut(int i, FTParameterInt param_int, out EasyportCircuit ep)
+            bool _f3442_(int i, FTParameterInt param_int, out EasyportCircuit ep)
             {
                 bool any_change = false;
                 ep = null;
@@ -33,13 +33,13 @@ namespace GalriVia
                 {
                     if (multi_pin_outputs.ContainsKey(i))
                     {
-                        MultiPinOut mp = multi_pin_outputs[i];
-                        FTComponent mp_comp = mp.comp;
+                        _s43_ mp = multi_pin_outputs[i];
+                        FTComponent mp_comp = mp._f33d2_;
                         if (_f291b_.ContainsKey(mp_comp))
                         {
                             int bit = mp.bit;
                             int bitmask, module_no;
-                            if (mp_comp.Parameter.TryGet("BITMASK_OUT", out bitmask))
+                            if (mp_comp._f2633_._f2a21_("BITMASK_OUT", out bitmask))
                             {
                                 FTComponent bit_comp = parameter_components[i];
                                 if (bit_comp != null)
@@ -49,7 +49,7 @@ namespace GalriVia
                                     if (this.relay_mp_module_mapping.ContainsKey(bit_comp.ID))
                                         module_no = this.relay_mp_module_mapping[bit_comp.ID];
                                     else
-                                        bit_comp.Parameter.TryGet("EZP_MOD", out module_no);
+                                        bit_comp._f2633_._f2a21_("EZP_MOD", out module_no);
                                     // Stored module numbers are zero-based, while the device table
                                     // is indexed from 1.
                                     module_no++;
@@ -57,14 +57,14 @@ namespace GalriVia
                                     ep = this.parameter_easyport_outputs[_f291b_[mp_comp]];
                                     // For example, with bit 2 set to on, the mask is ORed with 4;
                                     // with it off, the mask is ANDed with ~4.
-                                    if (param_int.IntValue > 0)
+                                    if (param_int._f2de3_ > 0)
                                         bitmask |= (int)Math.Pow(2, bit);
                                     else
                                         bitmask &= ~(int)Math.Pow(2, bit);
 
                                     // The mask is stored back on the multi-pin component, so bits
                                     // set by other pins are kept between calls.
-                                    mp_comp.Parameter.Set("BITMASK_OUT", bitmask);
+                                    mp_comp._f2633_._f2a24_("BITMASK_OUT", bitmask);
 
                                     if (ep._devices.ContainsKey(module_no))
                                         if (ep._devices[module_no].modbus0.value != (byte)bitmask)
@@ -88,7 +88,7 @@ namespace GalriVia
             /// parent sub-chart, under "ActivatedByStep" in each sub-chart it encloses. A value of
             /// zero or less clears that entry.
             /// </summary>
-            void gamepadOut(int i, FTParameterInt param_int)
+            void _f3443_(int i, FTParameterInt param_int)
             {
                 try
                 {
@@ -97,10 +97,10 @@ namespace GalriVia
                     FTComponent comp = parameter_components[i];
                     if (comp.run_by_fluid_circuit)
                     {
-                        string flags = comp.Parameter.GetString("flags");
+                        string flags = comp._f2633_._f2a22_("flags");
                         if (!string.IsNullOrEmpty(flags) && flags.Contains("enclosing"))
                         {
-                            string enclosed_subs = comp.Parameter.GetString("enclosedSubs");
+                            string enclosed_subs = comp._f2633_._f2a22_("enclosedSubs");
                             if (!string.IsNullOrEmpty(enclosed_subs))
                             {
                                 // Sub-chart names may be separated by commas, spaces or
@@ -113,11 +113,11 @@ namespace GalriVia
                                         {
                                             FTComponent bsub = grafcet_sub_graphs[substr];
 
-                                            if (param_int.IntValue > 0)
+                                            if (param_int._f2de3_ > 0)
                                             {
                                                 if (bsub.Slots == null) bsub.Slots = new Dictionary<string, string>();
-                                                string name = comp.Parameter.GetString("name");
-                                                string parent_subg = comp.Parameter.GetString("subGrafcet");
+                                                string name = comp._f2633_._f2a22_("name");
+                                                string parent_subg = comp._f2633_._f2a22_("subGrafcet");
                                                 if (!string.IsNullOrEmpty(parent_subg))
                                                     name = "G" + parent_subg + "." + name;
                                                 if (bsub.Slots.ContainsKey("ActivatedByStep"))
@@ -140,7 +140,7 @@ namespace GalriVia
             /// Applies parameter i to every animated layer of its component and fires its
             /// ValueChanged events. Returns true when the run should pause.
             /// </summary>
-            bool updateComponentAnimations(int i, Dictionary<string, Sound> sounds)
+            bool _f3444_(int i, Dictionary<string, _c1dc_> sounds)
             {
                 bool pause_run = false;
                 try
@@ -240,7 +240,7 @@ namespace GalriVia
                                                         // The connection is dragged by the difference
                                                         // between the new and old centre. For example, a
                                                         // move from (10,5) to (12,5) drags it by (2,0).
-                                                        line_con.DragBy(con, con.Center.X - old_pos.X, con.Center.Y - old_pos.Y);
+                                                        line_con._f2b52_(con, con.Center.X - old_pos.X, con.Center.Y - old_pos.Y);
                                                         // redraw to show changes
                                                         line_con.line.addToUpdate();
                                                     }
@@ -263,10 +263,10 @@ namespace GalriVia
                         if (component_class.ContainsKey(comp))
                         {
                             FTCircuitComp bclass = component_class[comp];
-                            foreach (FTCircuitComp.FTEventHandler eve in bclass.events)
+                            foreach (FTCircuitComp.FTEventHandler eve in bclass._f2d38_)
                                 if (eve.type == FTCircuitComp.FTEventHandler.Type.ValueChanged)
                                     if (eve.vars == null || eve.vars.Contains(parameters[i].name))
-                                        if (eve.Eval(true, eve.panel_args, comp.Parameter.Parameter, comp.GraphProps.center, comp.GraphProps, comp.GraphProps.scaleX, comp.GraphProps.scaleY, new PointD(), 0, null, sounds, this.local_simulation_options[comp]))
+                                        if (eve.Eval(true, eve.panel_args, comp._f2633_.Parameter, comp.GraphProps.center, comp.GraphProps, comp.GraphProps.scaleX, comp.GraphProps.scaleY, new PointD(), 0, null, sounds, this.local_simulation_options[comp]))
                                             any_change = true;
                         }
                         if (comp.editor_fullscreen && parameters[i].name == "active" && parameters[i] is FTParameterInt)
@@ -274,7 +274,7 @@ namespace GalriVia
                             FTParameterInt param_int = (FTParameterInt)parameters[i];
                             // The value 3 of "active" pauses the run only in full-screen editor
                             // mode and only if the component has pause_on_false set.
-                            if (param_int.IntValue == 3)
+                            if (param_int._f2de3_ == 3)
                                 if (comp.Parameter.TryGetBool("pause_on_false"))
                                     pause_run = true;
                         }
@@ -294,7 +294,7 @@ namespace GalriVia
             /// Passes the hash codes of all component graphics to the process-exit handling.
             /// Returns false if this fails.
             /// </summary>
-            bool addCircuitPropertiesForProcessExit()
+            bool _f3445_()
             {
                 try
                 {
@@ -312,7 +312,7 @@ namespace GalriVia
             /// Resets gamepad values
             /// </summary>
             /// <returns></returns>
-            bool resetGamepadValues()
+            bool _f3446_()
             {
                 try
                 {
@@ -336,7 +336,7 @@ namespace GalriVia
                         }
                     foreach (int dev in gamepad_reset.Keys)
                     {
-                        FTGamepad.SendFeedback(dev, 0, 0);
+                        _c1a1_.SendFeedback(dev, 0, 0);
                     }
                     return true;
                 }
@@ -348,7 +348,7 @@ namespace GalriVia
             /// Resets EasyPort board-outputs
             /// </summary>
             /// <returns></returns>
-            bool resetEasyPORTValues()
+            bool _f3448_()
             {
                 try
                 {
@@ -417,7 +417,7 @@ namespace GalriVia
                 return false;
             }
 
-            bool resetOpcValues()
+            bool _f3449_()
             {
                 try
                 {
@@ -443,7 +443,7 @@ namespace GalriVia
                 return false;
             }
 
-            bool resetDdeValues()
+            bool _f344a_()
             {
                 try
                 {
@@ -452,13 +452,13 @@ namespace GalriVia
                     {
                         if (parameter_dde_inputs.ContainsKey(i))
                         {
-                            DDECircuit dde = parameter_dde_inputs[i];
-                            if (dde.Service != null) dde.Service.DeregisterItem(dde.id, dde.Item);
+                            _c1d9_ dde = parameter_dde_inputs[i];
+                            if (dde.Service != null) dde.Service.DeregisterItem(dde.Topic, dde.Item);
                         }
                         if (parameter_dde_outputs.ContainsKey(i))
                         {
-                            DDECircuit dde = parameter_dde_outputs[i];
-                            if (dde.Service != null) dde.Service.DeregisterItem(dde.id, dde.Item);
+                            _c1d9_ dde = parameter_dde_outputs[i];
+                            if (dde.Service != null) dde.Service.DeregisterItem(dde.Topic, dde.Item);
                         }
                     }
                     return success;
@@ -471,7 +471,7 @@ namespace GalriVia
             /// Closes communications with easyport boards.
             /// </summary>
             /// <returns></returns>
-            bool closeEasyportCommunication()
+            bool _f344b_()
             {
                 try
                 {
@@ -504,7 +504,7 @@ namespace GalriVia
             /// ms of the time mark. After that, the flags are cleared so the simulation does not
             /// stall forever.
             /// </summary>
-            bool waitingForEasyPort()
+            bool _f344e_()
             {
                 for (int i = 1; i <= this.parameters.Count; i++)
                     if (parameter_easyport_inputs.ContainsKey(i))
@@ -514,7 +514,7 @@ namespace GalriVia
                         if (comp != null)
                         {
                             int module_no = 0;
-                            comp.Parameter.TryGet("EZP_MOD", out module_no);
+                            comp._f2633_._f2a21_("EZP_MOD", out module_no);
                             module_no = module_no + 1;
                             if (eio.waiting > 0 ||
                                 eio._devices[module_no].modbus0.not_saved ||
@@ -538,7 +538,7 @@ namespace GalriVia
             /// Waiting for sync between computer and boards
             /// </summary>
             /// <returns></returns>
-            bool waitingEasyPortUpdate()
+            bool _f344f_()
             {
                 for (int i = 1; i <= this.parameters.Count; i++)
                 {
@@ -568,7 +568,7 @@ namespace GalriVia
             /// </summary>
             /// <param name="comi">Communication port to read, or 0 for all</param>
             /// <returns></returns>
-            bool updateEasyportInputs(long comi, Dictionary<string, Sound> sounds)
+            bool _f3450_(long comi, Dictionary<string, _c1dc_> sounds)
             {
                 try
                 {
@@ -584,10 +584,10 @@ namespace GalriVia
                                 FTComponent comp = parameter_components[i];
                                 if (comp != null)
                                 {
-                                    comp.Parameter.Set("connected", eio.connected);
-                                    comp.Parameter.Set("EZP_COM_AUTO", eio.com_debug_auto);
+                                    comp._f2633_._f2a24_("connected", eio.connected);
+                                    comp._f2633_._f2a24_("EZP_COM_AUTO", eio.com_debug_auto);
                                     int module_no = 0;
-                                    comp.Parameter.TryGet("EZP_MOD", out module_no);
+                                    comp._f2633_._f2a21_("EZP_MOD", out module_no);
                                     module_no++;
 
                                     if (param_desc is FTParameterInt)
@@ -601,26 +601,26 @@ namespace GalriVia
                                                 int byte_val;
                                                 // An EZP_BYTE value of 1 selects the second input
                                                 // byte. Any other value, or none, selects the first.
-                                                if (comp.Parameter.TryGet("EZP_BYTE", out byte_val) && byte_val == 1)
+                                                if (comp._f2633_._f2a21_("EZP_BYTE", out byte_val) && byte_val == 1)
                                                 {
                                                     byte new_value = eio._devices[module_no].modbus1_in._read_tmp_value();
-                                                    if (new_value >= 0 && new_value < 256 && param_int.IntValue != (int)new_value)
+                                                    if (new_value >= 0 && new_value < 256 && param_int._f2de3_ != (int)new_value)
                                                     {
-                                                        param_int.IntValue = new_value;
+                                                        param_int._f2de3_ = new_value;
                                                         any_change = true;
                                                     }
                                                 }
                                                 else
                                                 {
                                                     byte new_value = eio._devices[module_no].modbus0_in._read_tmp_value();
-                                                    if (new_value >= 0 && new_value < 256 && param_int.IntValue != (int)new_value)
+                                                    if (new_value >= 0 && new_value < 256 && param_int._f2de3_ != (int)new_value)
                                                     {
-                                                        param_int.IntValue = new_value;
+                                                        param_int._f2de3_ = new_value;
                                                         any_change = true;
                                                         // Only the first input byte is forwarded to
                                                         // multi-pin switches.
                                                         if (comp.Parameter.MoName.Contains("ET.IO.MultiPin"))
-                                                            treatInputToMultiPin(comp, new_value, sounds);
+                                                            _f3452_(comp, new_value, sounds);
                                                     }
                                                 }
                                             }
@@ -687,7 +687,7 @@ namespace GalriVia
             /// with labelI&lt;i&gt; when the bit is set, and MouseUp when it is clear. The
             /// multi-pin component itself is skipped.
             /// </summary>
-            void treatInputToMultiPin(FTComponent comp, byte _new, Dictionary<string, Sound> sounds)
+            void _f3452_(FTComponent comp, byte _new, Dictionary<string, _c1dc_> sounds)
             {
                 try
                 {
@@ -695,7 +695,7 @@ namespace GalriVia
                     {
                         for (int i = 0; i < 6; i++)
                         {
-                            string label = comp.Parameter.GetString("labelI" + i.ToString());
+                            string label = comp._f2633_._f2a22_("labelI" + i.ToString());
                             int remainder = (int)Math.Pow(2, i);
                             FTCircuitComp.FTEventHandler.Type eve_type = FTCircuitComp.FTEventHandler.Type.MouseDown;
                             if ((remainder & _new) == 0)
@@ -706,9 +706,9 @@ namespace GalriVia
                                     if (!Object.ReferenceEquals(comp_switch, comp) && component_class.ContainsKey(comp_switch))
                                     {
                                         FTCircuitComp bclass = component_class[comp_switch];
-                                        foreach (FTCircuitComp.FTEventHandler eve in bclass.events)
+                                        foreach (FTCircuitComp.FTEventHandler eve in bclass._f2d38_)
                                             if (eve.type == eve_type)
-                                                if (eve.Eval(true, eve.panel_args, comp_switch.Parameter.Parameter, new PointD(), comp_switch.GraphProps, comp_switch.GraphProps.scaleX, comp_switch.GraphProps.scaleY, new PointD(), 0, null, sounds, null))
+                                                if (eve.Eval(true, eve.panel_args, comp_switch._f2633_.Parameter, new PointD(), comp_switch.GraphProps, comp_switch.GraphProps.scaleX, comp_switch.GraphProps.scaleY, new PointD(), 0, null, sounds, null))
                                                 {
                                                     comp_switch.GraphProps.force_hover_update = GalriVia.FTComponent.ComponentGraphics.forceHover.now;
                                                 }
@@ -721,7 +721,7 @@ namespace GalriVia
 
             }
 
-            bool updateOpcToInputs()
+            bool _f3453_()
             {
                 bool any_change = false;
                 for (int i = 1; i <= this.parameters.Count; i++)
@@ -732,7 +732,7 @@ namespace GalriVia
                         FTComponent comp = parameter_components[i];
                         if (comp != null)
                         {
-                            comp.Parameter.Set("connected", opc.connected);
+                            comp._f2633_._f2a24_("connected", opc._f2bda_);
                             if (param_desc is FTParameterInt)
                             {
                                 if (comp.Parameter.MoName.Contains("DDEIn"))
@@ -742,9 +742,9 @@ namespace GalriVia
                                         FTParameterInt param_int = (FTParameterInt)param_desc;
                                         string bitmask = opc.GetValue(true);
                                         byte new_value;
-                                        if (byte.TryParse(bitmask, out new_value) && new_value >= 0 && new_value < 256 && param_int.IntValue != (int)new_value)
+                                        if (byte.TryParse(bitmask, out new_value) && new_value >= 0 && new_value < 256 && param_int._f2de3_ != (int)new_value)
                                         {
-                                            param_int.IntValue = new_value;
+                                            param_int._f2de3_ = new_value;
                                             any_change = true;
                                         }
                                     }
@@ -768,7 +768,7 @@ namespace GalriVia
                                             // becomes -10.0.
                                             new_value = new_value / 3276.0;
                                             int range_mode = 0;
-                                            if (comp.Parameter.TryGet("range_mode", out range_mode) && range_mode == 1)
+                                            if (comp._f2633_._f2a21_("range_mode", out range_mode) && range_mode == 1)
                                                 new_value = new_value * 2.0 - 10.0;
                                             if (Math.Abs(param_real.GetMoUnitValue() - new_value) > epsl)
                                             {
@@ -784,18 +784,18 @@ namespace GalriVia
                 return any_change;
             }
 
-            bool updateDdeToInputs()
+            bool _f3454_()
             {
                 bool any_change = false;
                 for (int i = 1; i <= this.parameters.Count; i++)
                     if (parameter_dde_inputs.ContainsKey(i))
                     {
-                        DDECircuit dde = this.parameter_dde_inputs[i];
+                        _c1d9_ dde = this.parameter_dde_inputs[i];
                         FTParameterDescription param_desc = this.parameters[i];
                         FTComponent comp = parameter_components[i];
                         if (comp != null)
                         {
-                            comp.Parameter.Set("connected", dde.IsConnected);
+                            comp._f2633_._f2a24_("connected", dde.IsConnected);
                             if (param_desc is FTParameterInt)
                             {
                                 if (comp.Parameter.MoName.Contains("DDEIn"))
@@ -805,9 +805,9 @@ namespace GalriVia
                                         FTParameterInt param_int = (FTParameterInt)param_desc;
                                         string bitmask = dde.GetNextClientData();
                                         byte new_value;
-                                        if (byte.TryParse(bitmask, out new_value) && new_value >= 0 && new_value < 256 && param_int.IntValue != (int)new_value)
+                                        if (byte.TryParse(bitmask, out new_value) && new_value >= 0 && new_value < 256 && param_int._f2de3_ != (int)new_value)
                                         {
-                                            param_int.IntValue = new_value;
+                                            param_int._f2de3_ = new_value;
                                             any_change = true;
                                         }
                                     }
@@ -827,7 +827,7 @@ namespace GalriVia
                                         {
                                             new_value = new_value / 3276.0;
                                             int range_mode = 0;
-                                            if (comp.Parameter.TryGet("range_mode", out range_mode) && range_mode == 1)
+                                            if (comp._f2633_._f2a21_("range_mode", out range_mode) && range_mode == 1)
                                                 new_value = new_value * 2.0 - 10.0;
                                             if (Math.Abs(param_real.GetMoUnitValue() - new_value) > epsl)
                                             {
@@ -848,7 +848,7 @@ namespace GalriVia
             /// register changed. Only BITMASK, v1 and v2 are handled. A bitmask outside 0 to 255 is
             /// ignored, and analog changes of 0.1 or less are skipped.
             /// </summary>
-            bool OutputPatchEasyport(int i, string name, double value)
+            bool _f3455_(int i, string name, double value)
             {
                 if (this.parameter_easyport_outputs.ContainsKey(i))
                 {
@@ -856,10 +856,10 @@ namespace GalriVia
                     EasyportCircuit eio = this.parameter_easyport_outputs[i];
                     if (comp != null)
                     {
-                        comp.Parameter.Set("connected", eio.connected);
-                        comp.Parameter.Set("EZP_COM_AUTO", eio.com_debug_auto);
+                        comp._f2633_._f2a24_("connected", eio.connected);
+                        comp._f2633_._f2a24_("EZP_COM_AUTO", eio.com_debug_auto);
                         int module_no = 0;
-                        comp.Parameter.TryGet("EZP_MOD", out module_no);
+                        comp._f2633_._f2a21_("EZP_MOD", out module_no);
                         module_no++;
                         if (name == "BITMASK")
                         {
@@ -868,7 +868,7 @@ namespace GalriVia
                             {
                                 int r;
                                 if (
-                                    comp.Parameter.TryGet("EZP_BYTE", out r) && r == 1
+                                    comp._f2633_._f2a21_("EZP_BYTE", out r) && r == 1
                                 )
                                 {
                                     if (eio._devices[module_no].modbus1.value != (byte)new_value)
@@ -905,7 +905,7 @@ namespace GalriVia
                 return false;
             }
 
-            bool OutputPatchOpc(int i, string name, double value)
+            bool _f3456_(int i, string name, double value)
             {
                 if (parameter_opc_outputs.ContainsKey(i))
                 {
@@ -913,7 +913,7 @@ namespace GalriVia
                     cOPCDAReadWrite opc = parameter_opc_outputs[i];
                     if (comp != null)
                     {
-                        comp.Parameter.Set("connected", opc.connected);
+                        comp._f2633_._f2a24_("connected", opc._f2bda_);
                         if (name == "BITMASK")
                         {
                             string bitmask = opc.GetValue(true);
@@ -941,7 +941,7 @@ namespace GalriVia
                                 // rounded to whole volts.
                                 double val_out = Math.Round(count / 3276.0f);
                                 int range_mode = 0;
-                                if (comp.Parameter.TryGet("range_mode", out range_mode) && range_mode == 1)
+                                if (comp._f2633_._f2a21_("range_mode", out range_mode) && range_mode == 1)
                                     val_out = val_out * 2.0 - 10.0;
                                 if (Math.Abs(val_out - value) > 0.1)
                                 {
@@ -964,15 +964,15 @@ namespace GalriVia
             /// Unlike the OPC and board paths, DDE output is appended on every call without
             /// comparing against the old value, so it always returns true for valid names.
             /// </summary>
-            bool OutputPatchDde(int i, string name, double value)
+            bool _f3458_(int i, string name, double value)
             {
                 if (parameter_dde_outputs.ContainsKey(i))
                 {
                     FTComponent comp = parameter_components[i];
-                    DDECircuit dde = parameter_dde_outputs[i];
+                    _c1d9_ dde = parameter_dde_outputs[i];
                     if (comp != null)
                     {
-                        comp.Parameter.Set("connected", dde.IsConnected);
+                        comp._f2633_._f2a24_("connected", dde.IsConnected);
                         if (name == "BITMASK")
                         {
                             int new_value = (int)Math.Round(value);
@@ -985,7 +985,7 @@ namespace GalriVia
                         else if (name == "v1" || name == "v2")
                         {
                             int range_mode = 0;
-                            comp.Parameter.TryGet("range_mode", out range_mode);
+                            comp._f2633_._f2a21_("range_mode", out range_mode);
                             if (range_mode == 1)
                                 value = value / 2.0 + 5.0;
                             dde.AppendServerData(((int)Math.Round(value * 3276.0)).ToString());
@@ -1002,21 +1002,21 @@ namespace GalriVia
             /// </summary>
             /// <param name="time"></param>
             /// <returns></returns>
-            public bool RunSimulation(double time)
+            public bool _f3459_(double time)
             {
                 // A time below 1e-05 counts as zero and restarts the recorded step time, even when
                 // the circuit is not running and the call returns false.
                 if (time < 1e-05)
                     _f3385_ = DateTime.Now;
-                if (_f3384_ != FTCircuit.FTCircuitState.Run)
+                if (_f3384_ != FTCircuit._f2039_._e57_)
                     return false;
 
                 bool lockTaken = false;
                 try
                 {
-                    // The worker object doubles as the lock, so the IsBusy check and
+                    // The _f3390_ object doubles as the lock, so the IsBusy check and
                     // RunWorkerAsync form one step and two callers cannot both start it;
-                    // RunWorkerAsync would throw on a busy worker.
+                    // RunWorkerAsync would throw on a busy _f3390_.
                     System.Threading.Monitor.Enter(_f3390_, ref lockTaken);
                     if (_f3390_.IsBusy)
                         return false;
@@ -1026,7 +1026,7 @@ namespace GalriVia
                         return false;
                     }
 
-                    // This flag is cleared just before the worker starts so the new run does not
+                    // This flag is cleared just before the _f3390_ starts so the new run does not
                     // see a value left over from the previous one.
                     _f20aa_ = false;
                     _f3390_.RunWorkerAsync(time);

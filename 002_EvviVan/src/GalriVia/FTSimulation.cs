@@ -2,6 +2,7 @@ using GalriVia;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Collections;
 
 using System.ComponentModel;
 using GalriVia.OS;
@@ -9,20 +10,20 @@ using FTDomainTools;
 
 namespace GalriVia
 {
-    public partial class FTSimulation
+    public partial class _c1d4_
     {
         #region Internal structures for simulation
-        public partial class FTSimulationParameterUpdate
+        public partial class _c1d7_
         {
             /// <summary>
             /// MemberwiseClone copies only references, so both parameter objects are cloned again
             /// below; otherwise the copy and the original would share and change the same parameter
             /// instances. Any other reference-type member stays shared between the two.
             /// </summary>
-            public FTSimulationParameterUpdate Clone()
+            public _c1d7_ Clone()
             {
                 // Shallow copy
-                FTSimulationParameterUpdate other = (FTSimulationParameterUpdate)MemberwiseClone();
+                _c1d7_ other = (_c1d7_)MemberwiseClone();
 
                 // Manual deep copy
                 other._f335f_ = (_c166_._c167_.FTParameterReal)_f335f_.Clone();
@@ -35,7 +36,7 @@ namespace GalriVia
         /// Fluid property preset. Each value is kept as a bounded parameter with a display unit and
         /// a base unit, so presets can be shown and edited like component parameters.
         /// </summary>
-        public class FTSimulationOption
+        public class _c1d8_
         {
             public bool inherit = true;
             public _c166_._c167_.FTParameterReal init_temp = new _c166_._c167_.FTParameterReal("init_temp", "", 293.15, 263.15, 373.15);
@@ -51,7 +52,7 @@ namespace GalriVia
             /// Chains to the parameterless constructor first, so units, display names and kinds are
             /// set before the preset values are applied through SetValue.
             /// </summary>
-            public FTSimulationOption(string type, double Init_temp, double Density40, double Density100, double Kin_visco40, double Kin_visco100, double Spec_heat, double Bulk_mod_sim) : this()
+            public _c1d8_(string type, double Init_temp, double Density40, double Density100, double Kin_visco40, double Kin_visco100, double Spec_heat, double Bulk_mod_sim) : this()
             {
                 Type = type;
                 init_temp.SetValue(Init_temp);
@@ -68,7 +69,7 @@ namespace GalriVia
             /// hPa to bar differ, so a maintainer must keep the default, minimum and maximum passed
             /// at the fields consistent with whichever unit SetValue expects.
             /// </summary>
-            public FTSimulationOption()
+            public _c1d8_()
             {
                 init_temp.unit = _c166_._c167_._c171_.GetParameterUnit("°C");
                 init_temp._f4f5_ = _c166_._c167_._c171_.GetParameterUnit("K");
@@ -119,10 +120,10 @@ namespace GalriVia
             /// one is cloned again. Any parameter field added later must be added here too, or the
             /// copies will share it.
             /// </summary>
-            public FTSimulationOption Clone()
+            public _c1d8_ Clone()
             {
                 // Shallow copy
-                FTSimulationOption other = (FTSimulationOption)MemberwiseClone();
+                _c1d8_ other = (_c1d8_)MemberwiseClone();
 
                 // Manual deep copy
                 other.init_temp = (_c166_._c167_.FTParameterReal)init_temp.Clone();
@@ -141,7 +142,7 @@ namespace GalriVia
         /// may become available or go away after construction. Every call checks for null instead
         /// of throwing.
         /// </summary>
-        public class FTOutputService
+        public class _c1d9_
         {
             public string Topic;
             public string Item;
@@ -162,7 +163,7 @@ namespace GalriVia
             /// The item is registered only if the DDE service exists at construction time. If the
             /// service appears later, this item stays unregistered.
             /// </summary>
-            public FTOutputService(string topic, string item, int buffer_size)
+            public _c1d9_(string topic, string item, int buffer_size)
             {
                 Topic = topic;
                 Item = item;
@@ -191,7 +192,7 @@ namespace GalriVia
         }
         #endregion
 
-        public partial class FTCircuitSimulation : System.Collections.IEnumerable, IDisposable
+        public partial class _c1da_ : System.Collections.IEnumerable, IDisposable
         {
             /// <summary>
             /// Kept at class level; no code shown here reads it.
@@ -199,7 +200,7 @@ namespace GalriVia
             const int num_steps_per_frame = 500;
             private FTProject project = null;
 
-            public List<FTCircuit> circuits = new List<FTCircuit>();
+            public List<FTCircuit> _f531_ = new List<FTCircuit>();
             /// <summary>
             /// Holds an untouched copy of each circuit's components, taken before AddCircuit
             /// mutates the circuit for the run.
@@ -211,7 +212,7 @@ namespace GalriVia
             /// </summary>
             public Dictionary<long, FTObject> objects = new Dictionary<long, FTObject>();
 
-            public _c15a_._c15b_._c15c_ runtime_info;
+            public _c15a_._c15b_._c15c_ _f337f_;
             private List<FTComponent> diagram_components = new List<FTComponent>();
 
             private SimStateChangedDelegate sim_state_changed_delegate = null;
@@ -231,60 +232,60 @@ namespace GalriVia
             private Dictionary<FTComponent, _c1d5_> local_simulation_options = new Dictionary<FTComponent, _c1d5_>();
             private Dictionary<FTComponent, _c1d6_> local_grafcet_options = new Dictionary<FTComponent, _c1d6_>();
 
-            public FTCircuit._f2039_ sim_state;
-            private _c166_ kernel;
+            public FTCircuit._f2039_ _f3384_;
+            private _c166_ _fc9e_;
             private FTDomainTools._c210_ ftlb;
 
             public DateTime next_step_time = DateTime.Now;
-            public DateTime finish_time = DateTime.Now;
-            public DateTime last_result_time = DateTime.Now;
-            public DateTime chrono_time = DateTime.Now;
-            public DateTime start_time = DateTime.Now;
+            public DateTime _f3386_ = DateTime.Now;
+            public DateTime _f3388_ = DateTime.Now;
+            public DateTime _f3389_ = DateTime.Now;
+            public DateTime _f3385_ = DateTime.Now;
 
             /// <summary>
             /// True while the background step is running. Dispose and StopSimulation depend on this
             /// to avoid touching state during a step.
             /// </summary>
-            public bool simulation_active { get { return worker.IsBusy; } }
-            private System.ComponentModel.BackgroundWorker worker = new System.ComponentModel.BackgroundWorker();
+            public bool simulation_active { get { return _f3390_.IsBusy; } }
+            private System.ComponentModel.BackgroundWorker _f3390_ = new System.ComponentModel.BackgroundWorker();
 
             public int run_mode = 1;
             /// <summary>
             /// The option value is a percentage, so 100 gives a factor of 1.0 and 50 gives 0.5.
             /// </summary>
-            public double speed_factor { get { return simulation_options._f3346_ / 100d; } }
-            public double sim_time = 0.0;
-            public double chrono_cycle = 0.001;
-            public double step_size = 0.001;
-            public _c1d5_ simulation_options;
+            public double speed_factor { get { return _f3387_._f3346_ / 100d; } }
+            public double _f203b_ = 0.0;
+            public double _f3393_ = 0.001;
+            public double _f3395_ = 0.001;
+            public _c1d5_ _f3387_;
             public double start_sim_time = 0.0;
             public double last_sim_time = 0.0;
             public bool pending_request = false;
             public long pending_request_id;
-            private int dll_index = -1;
-            private int chrono_dll_index = -1;
-            private int matrix_dll_index = -1;
-            public int pointer_dll_index = -1;
+            private int _f3375_ = -1;
+            private int _f3398_ = -1;
+            private int _f3341_ = -1;
+            public int _f28ff_ = -1;
             public List<PointD> points = new List<PointD>();
-            private bool no_config_files = true;
+            private bool _f3399_ = true;
             public bool step_completed = false;
             public bool force_update = false;
             public bool update_pending = false;
 
-            private _s42_ native_state;
+            private _s42_ _f3392_;
             public int step_counter;
-            private int[] index_buffer;
-            private int[] index_buffer2;
-            private double[] value_buffer;
-            private byte[] data_buffer;
+            private int[] _f3424_;
+            private int[] _f3425_;
+            private double[] _f3426_;
+            private byte[] _f3427_;
             private int buffer_count;
             private int buffer_count2;
-            private IntPtr native_buffer_a;
-            private int native_buffer_a_size;
-            private IntPtr native_buffer_c;
-            private int native_buffer_c_size;
-            private IntPtr native_buffer_b;
-            private int native_buffer_b_size;
+            private IntPtr _f3362_;
+            private int _f3363_;
+            private IntPtr _f3364_;
+            private int _f3365_;
+            private IntPtr _f3366_;
+            private int _f3367_;
             private string status_text = "";
             private int update_interval = 1000;
 
@@ -292,7 +293,7 @@ namespace GalriVia
             /// The state delegate is stored before circuits are added, so state changes raised
             /// during setup can reach it.
             /// </summary>
-            public FTCircuitSimulation(FTCircuit circ, _c166_ kb, FTDomainTools._c210_ lb, SimStateChangedDelegate std)
+            public _c1da_(FTCircuit circ, _c166_ kb, FTDomainTools._c210_ lb, SimStateChangedDelegate std)
             {
                 sim_state_changed_delegate = std;
                 AddCircuit(circ);
@@ -303,7 +304,7 @@ namespace GalriVia
             /// Every project circuit is added before InitSimulation, and each one passes the same
             /// filters as a single circuit.
             /// </summary>
-            public FTCircuitSimulation(FTProject prj, _c166_ kb, FTDomainTools._c210_ lb, SimStateChangedDelegate std)
+            public _c1da_(FTProject prj, _c166_ kb, FTDomainTools._c210_ lb, SimStateChangedDelegate std)
             {
                 sim_state_changed_delegate = std;
 
@@ -321,7 +322,7 @@ namespace GalriVia
             /// <summary>
             /// The delegate is optional, so a null check comes before the call.
             /// </summary>
-            private void OnSimStateChanged(long new_state)
+            private void _f165e_(long new_state)
             {
                 if (sim_state_changed_delegate != null)
                     sim_state_changed_delegate(new_state);
@@ -333,9 +334,12 @@ namespace GalriVia
             /// </summary>
             public void StopSimulation()
             {
-                sim_state = FTCircuit._f2039_.Stop;
-                if (worker != null && worker.IsBusy)
-                    worker.CancelAsync();
+                _f3384_ = FTCircuit._f2039_.Stop;
+                if (_f3390_ != null && _f3390_.IsBusy)
+                    _f3390_.CancelAsync();
+                foreach (FTCircuit c in _f531_)
+                    c._f203a_ = FTCircuit._f2039_.Stop;
+                _f3386_ = DateTime.Now;
             }
 
             /// <summary>
@@ -346,7 +350,7 @@ namespace GalriVia
             {
                 if (!circ._f2020_)
                 {
-                    circuits.Add(circ);
+                    _f531_.Add(circ);
                     // The clone must be taken before the calls below change the circuit, so that
                     // it keeps the state from before the run.
                     original_circ_comps.Add(circ, circ.Clone(true, false, true));
@@ -400,10 +404,10 @@ namespace GalriVia
             {
                 try
                 {
-                    if (!worker.IsBusy)
+                    if (!_f3390_.IsBusy)
                     {
 
-                        circuits.Clear();
+                        _f531_.Clear();
                         original_circ_comps.Clear();
                         objects.Clear();
                     }
@@ -414,11 +418,11 @@ namespace GalriVia
             /// The finalizer also clears the collections. Exceptions are suppressed, because a
             /// finalizer must not throw.
             /// </summary>
-            ~FTCircuitSimulation()
+            ~_c1da_()
             {
                 try
                 {
-                    circuits.Clear();
+                    _f531_.Clear();
                     original_circ_comps.Clear();
                     objects.Clear();
                 }
@@ -769,9 +773,9 @@ namespace GalriVia
                     if ((i_conn = comp._f2afd_()) != null)
                     {
                         string con_des = i_conn.designation;
-                        if (!string.IsNullOrEmpty(con_des) && this.manual_switch_label_comps.ContainsKey(FTSimulation._f2042_(con_des)))
+                        if (!string.IsNullOrEmpty(con_des) && this.manual_switch_label_comps.ContainsKey(_c1d4_._f2042_(con_des)))
                         {
-                            foreach (FTComponent comp2 in this.manual_switch_label_comps[FTSimulation._f2042_(con_des)])
+                            foreach (FTComponent comp2 in this.manual_switch_label_comps[_c1d4_._f2042_(con_des)])
                             {
                                 // The source component is skipped, so it does not receive its own
                                 // event twice.
@@ -807,18 +811,18 @@ namespace GalriVia
                 bool ret = false;
                 try
                 {
-                    foreach (EasyPort._c25b_._c25c_ par in parameter_easyport_inputs.Values)
+                    foreach (EasyPort.EPInterface.EasyPortDevice par in parameter_easyport_inputs.Values)
                     {
-                        if (par._f41fe_())
+                        if (par._PollReceiveData())
                             ret = true;
                     }
                 }
                 catch { }
                 try
                 {
-                    foreach (EasyPort._c25b_._c25c_ par in parameter_easyport_outputs.Values)
+                    foreach (EasyPort.EPInterface.EasyPortDevice par in parameter_easyport_outputs.Values)
                     {
-                        par._f41ff_();
+                        par._SendQueuedCommands();
                     }
                 }
                 catch { }
@@ -834,20 +838,20 @@ namespace GalriVia
             {
                 if (!Directory.Exists(SharedResources._f2592_))
                     return;
-                if (!no_config_files)
+                if (!_f3399_)
                 {
                     // The current directory is switched only for the version query and restored
                     // afterwards. An exception in between leaves the directory changed.
                     string currentDirectory = Directory.GetCurrentDirectory();
                     Directory.SetCurrentDirectory(SharedResources._f2592_);
-                    FTSimulation.getVersionNumber();
+                    _c1d4_.getVersionNumber();
                     Directory.SetCurrentDirectory(currentDirectory);
                 }
-                kernel = kb;
+                _fc9e_ = kb;
                 ftlb = lb;
-                worker.WorkerSupportsCancellation = true;
-                worker.DoWork += new DoWorkEventHandler(Worker_DoWork);
-                worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(Worker_RunWorkerCompleted);
+                _f3390_.WorkerSupportsCancellation = true;
+                _f3390_.DoWork += new DoWorkEventHandler(Worker_DoWork);
+                _f3390_.RunWorkerCompleted += new RunWorkerCompletedEventHandler(Worker_RunWorkerCompleted);
             }
 
             /// <summary>
@@ -875,7 +879,7 @@ namespace GalriVia
                         e.Result = null;
                     }
 
-                    if (worker.CancellationPending)
+                    if (_f3390_.CancellationPending)
                         e.Cancel = true;
                 }
             }
@@ -884,7 +888,7 @@ namespace GalriVia
             {
                 // Results are used only when the native library indices needed for the current
                 // mode were resolved.
-                if ((no_config_files && matrix_dll_index >= 0 && pointer_dll_index >= 0) || (!no_config_files && dll_index >= 0 && chrono_dll_index >= 0))
+                if ((_f3399_ && _f3341_ >= 0 && _f28ff_ >= 0) || (!_f3399_ && _f3375_ >= 0 && _f3398_ >= 0))
                 {
                     if (!e.Cancelled && e.Result is double)
                     {
@@ -892,12 +896,12 @@ namespace GalriVia
                         // below still runs.
                         if ((double)e.Result >= 0)
                         {
-                            sim_time = (double)e.Result;
-                            last_result_time = DateTime.Now;
-                            last_sim_time = sim_time;
+                            _f203b_ = (double)e.Result;
+                            _f3388_ = DateTime.Now;
+                            last_sim_time = _f203b_;
                         }
                         gamepad_sounds.Clear();
-                        // The || chain short-circuits: once one update returns true, the later
+                        // The || chain short-_f531_: once one update returns true, the later
                         // ones, including gamepad input, are skipped for this step. Sounds are
                         // cleared first, so only sounds from this step are played.
                         if (force_update || this._f3450_(0, gamepad_sounds) || this._f3453_() || this._f3454_() || UpdateGamepadParameters(gamepad_sounds))
@@ -917,9 +921,9 @@ namespace GalriVia
             public void CancelAsync()
             {
                 // This cancels through the native library, not through
-                // BackgroundWorker.CancelAsync, so worker.CancellationPending is not set by this
+                // BackgroundWorker.CancelAsync, so _f3390_.CancellationPending is not set by this
                 // call.
-                FTSimulation.stopSimulation5(pointer_dll_index, 3.0);
+                _c1d4_.stopSimulation5(_f28ff_, 3.0);
             }
 
             public double SelectUpperBound(double min, double max)
@@ -942,11 +946,11 @@ namespace GalriVia
             /// other components use real output parameters whose popup is "scope". Any exception
             /// ends the scan silently.
             /// </summary>
-            private void MarkScopesForUpdate()
+            private void _f345a_()
             {
                 try
                 {
-                    foreach (FTCircuit c in this.circuits)
+                    foreach (FTCircuit c in this._f531_)
                     {
                         foreach (FTComponent co in c.Components)
                         {
@@ -990,12 +994,12 @@ namespace GalriVia
             public List<FTComponent> storage_components = new List<FTComponent>();
             public Dictionary<FTComponent, DateTime> touch_sticked_objects = new Dictionary<FTComponent, DateTime>();
 
-            public Dictionary<long, EasyPort._c25b_._c25c_> parameter_easyport_outputs = new Dictionary<long, EasyPort._c25b_._c25c_>();
-            public Dictionary<long, EasyPort._c25b_._c25c_> parameter_easyport_inputs = new Dictionary<long, EasyPort._c25b_._c25c_>();
+            public Dictionary<long, EasyPort.EPInterface.EasyPortDevice> parameter_easyport_outputs = new Dictionary<long, EasyPort.EPInterface.EasyPortDevice>();
+            public Dictionary<long, EasyPort.EPInterface.EasyPortDevice> parameter_easyport_inputs = new Dictionary<long, EasyPort.EPInterface.EasyPortDevice>();
             public Dictionary<long, cOPCDAReadWrite> parameter_opc_outputs = new Dictionary<long, cOPCDAReadWrite>();
             public Dictionary<long, cOPCDAReadWrite> parameter_opc_inputs = new Dictionary<long, cOPCDAReadWrite>();
-            public Dictionary<long, FTOutputService> parameter_dde_outputs = new Dictionary<long, FTOutputService>();
-            public Dictionary<long, FTOutputService> parameter_dde_inputs = new Dictionary<long, FTOutputService>();
+            public Dictionary<long, _c1d9_> parameter_dde_outputs = new Dictionary<long, _c1d9_>();
+            public Dictionary<long, _c1d9_> parameter_dde_inputs = new Dictionary<long, _c1d9_>();
             public Dictionary<string, List<FTComponent>> manual_switch_label_comps = new Dictionary<string, List<FTComponent>>();
 
             #region support for multi pin relays
@@ -1010,6 +1014,66 @@ namespace GalriVia
             public Dictionary<FTComponent, long> device_components = new Dictionary<FTComponent, long>();
 
             public Dictionary<string, FTComponent> grafcet_sub_graphs = new Dictionary<string, FTComponent>();
+
+            // state of the run shared by the update passes
+            public double _f338b_;
+            public int _f3394_ = 100;
+            private int _f342a_;
+            private int _f342b_;
+            public bool _f338e_;
+            private bool _f338f_;
+            private bool _f338c_;
+            public bool _f3383_;
+            public bool _f20aa_;
+            public bool _f2db2_;
+            private Dictionary<FTComponent, long> _f291b_ = new Dictionary<FTComponent, long>();
+
+            public IEnumerator GetEnumerator()
+            {
+                return EnumerateComponents();
+            }
+
+            /// <summary>
+            /// A multi-pin relay output: the component and its bit.
+            /// </summary>
+            public struct _s43_
+            {
+                public FTComponent _f33d2_;
+                public int bit;
+            }
+
+            /// <summary>
+            /// A monitored connector variable: its model name and the kind of its connector link.
+            /// </summary>
+            public class _c1db_
+            {
+                public string _f33dc_;
+                public string type;
+
+                public _c1db_(string name, FTConnector._c144_ link)
+                {
+                    _f33dc_ = name;
+                    type = link != null ? link._f8e2_ : null;
+                }
+            }
+
+            /// <summary>
+            /// A sound to play in this step and the components (graphics hash codes) asking for
+            /// it; _f3433_ when it is switched off.
+            /// </summary>
+            public class _c1dc_
+            {
+                public string name;
+                public bool _f3433_;
+                public List<long> _f3432_ = new List<long>();
+
+                public _c1dc_(string name, long hash)
+                {
+                    this.name = name;
+                    if (hash == 0) _f3433_ = true;
+                    else _f3432_.Add(hash);
+                }
+            }
         }
     }
 }

@@ -108,10 +108,10 @@ namespace GalriVia
 					new_circ._f1112_ = c._f1112_;
 					new_circ._f2131_ = c._f2131_;
 					new_circ._f1ddc_ = c._f1ddc_;
-					new_circ.read_only = c.read_only;
-					new_circ.hidden = c.hidden;
-					new_circ.needed = c.needed;
-					new_circ.unplaced = c.unplaced;
+					new_circ._f201f_ = c._f201f_;
+					new_circ._f201e_ = c._f201e_;
+					new_circ._f201d_ = c._f201d_;
+					new_circ._f2020_ = c._f2020_;
 					res.Circuits.Add(new_circ);
 				}
 			}
@@ -221,8 +221,8 @@ namespace GalriVia
 							own_attrib_names.Add(attrib.name, true);
 				}
 				foreach (FTComponent comp in frame_comps)
-					if (comp.GraphProps.text_box != null && comp.GraphProps.text_box.use && comp.ParentComp == null)
-						foreach (var token in comp.GraphProps.text_box.token_names)
+					if (comp.GraphProps.text_box != null && comp.GraphProps.text_box._f278e_ && comp._f2a75_ == null)
+						foreach (var token in comp.GraphProps.text_box._f2783_)
 							if (!own_attrib_names.ContainsKey(token))
 								if (!token.StartsWith("%"))
 								{
@@ -239,23 +239,23 @@ namespace GalriVia
 		/// Registers this node, its attributes, its circuits and all descendant nodes in the table
 		/// under their IDs. An entry with the same ID is overwritten.
 		/// </summary>
-		public void AddToCircLinkList(Hashtable list)
+		public void _f2133_(Hashtable list)
 		{
 			list[this.ID] = this;
 			if (this._f2ae9_ != null)
 			{
 				foreach (FTComponent.ComponentAttribute c in this._f2ae9_)
-					c.AddToCircLinkList(list, this);
+					c._f2133_(list, this);
 			}
 			if (this.Circuits != null)
 			{
 				foreach (var circ in this.Circuits)
-					circ.AddToCircLinkList(list);
+					circ._f2133_(list);
 			}
 			if (this._f3262_ != null)
 			{
 				foreach (var node in this._f3262_)
-					node.AddToCircLinkList(list);
+					node._f2133_(list);
 			}
 		}
 		/// <summary>
@@ -365,7 +365,7 @@ namespace GalriVia
 		/// name_path + ".B.X". The out flag tells the caller whether ref_circ lies anywhere below,
 		/// so the caller can also add short unqualified keys.
 		/// </summary>
-		public FTProject.CircuitTree GetCircuitReferences(FTCircuit ref_circ, FTProject prj, string name_path, FTObject._c127_ references, out bool includes_ref_circ, bool incl_components, bool incl_terminals, bool incl_cables, bool incl_direct_attribs, bool add_attrib_links, bool add_labels, bool hierarchial_component_view)
+		public FTProject._c1cd_ GetCircuitReferences(FTCircuit ref_circ, FTProject prj, string name_path, FTObject._c127_ references, out bool includes_ref_circ, bool incl_components, bool incl_terminals, bool incl_cables, bool incl_direct_attribs, bool add_attrib_links, bool add_labels, bool hierarchial_component_view)
 		{
 			// The lock is taken on the reference circuit, so concurrent builds for the same
 			// reference circuit run one at a time.
@@ -374,9 +374,9 @@ namespace GalriVia
 				includes_ref_circ = false;
 				// The node text is the default name. A non-empty description replaces it in the
 				// next step.
-				var circ_tree = new FTProject.CircuitTree(this.text, 0, null, this._f3286_());
+				var circ_tree = new FTProject._c1cd_(this.text, 0, null, this._f3286_());
 				if (!string.IsNullOrEmpty(this.description))
-					circ_tree.name = this.description;
+					circ_tree._f10e1_ = this.description;
 				var own_attribs = new Hashtable();
 				var own_inherited_attribs = new Hashtable();
 				var tmp_inherited_attribs = new Hashtable();
@@ -390,7 +390,7 @@ namespace GalriVia
 						{
 							if (!own_attribs.ContainsKey(attrib.name))
 								own_attribs.Add(attrib.name, attrib);
-							circ_tree.Attributes.Add(attrib);
+							circ_tree._f10e2_.Add(attrib);
 							references.Add(name_path + "." + attrib.name, new FTObject._c126_(attrib.ID, attrib.value));
 							if (includes_ref_circ) //include references to parent circuit too!
 								references.Add(attrib.name, new FTObject._c126_(attrib.ID, attrib.value));
@@ -438,7 +438,7 @@ namespace GalriVia
 							// Every inherited copy not seen here is removed below.
 							if (!tmp_inherited_attribs.ContainsKey(new_attrib))
 								tmp_inherited_attribs.Add(new_attrib, true);
-							circ_tree.Attributes.Add(new_attrib);
+							circ_tree._f10e2_.Add(new_attrib);
 							references.Add(name_path + "." + new_attrib.name, new FTObject._c126_(new_attrib.ID, new_attrib.value));
 							if (includes_ref_circ) //include references to parent circuit too!
 								references.Add(new_attrib.name, new FTObject._c126_(new_attrib.ID, new_attrib.value));
@@ -463,7 +463,7 @@ namespace GalriVia
 						if (!node._f3264_) //get references of placed objects only!
 						{
 							bool node_included_ref_circ;
-							circ_tree.children.Add(node.GetCircuitReferences(ref_circ, prj, name_path + "." + node.text, references, out node_included_ref_circ, incl_components, incl_terminals,
+							circ_tree._f10e3_.Add(node.GetCircuitReferences(ref_circ, prj, name_path + "." + node.text, references, out node_included_ref_circ, incl_components, incl_terminals,
 								incl_cables, incl_direct_attribs, add_attrib_links, add_labels, hierarchial_component_view));
 							if (node_included_ref_circ)
 								includes_ref_circ = true;
@@ -493,7 +493,7 @@ namespace GalriVia
 		/// includes_ref_circ is true, each value is also stored under the bare variable name, so
 		/// the reference circuit can use short names.
 		/// </summary>
-		internal static FTProject.CircuitTree AddCircuitReferences(FTCircuit circ, FTProject prj, string name_path, FTObject._c127_ references, FTProject.CircuitTree tree, bool includes_ref_circ,
+		internal static FTProject._c1cd_ AddCircuitReferences(FTCircuit circ, FTProject prj, string name_path, FTObject._c127_ references, FTProject._c1cd_ tree, bool includes_ref_circ,
 			bool incl_components, bool incl_terminals, bool incl_cables, bool incl_direct_attribs, bool add_attrib_links, bool add_labels, bool hierarchial_component_view,
 			List<FTComponent.ComponentAttribute> parent_attribs)
 		{
@@ -501,7 +501,7 @@ namespace GalriVia
 			// read.
 			lock (circ)
 			{
-				var cir_count = circ.GetComponentsCount();
+				var cir_count = circ._f2056_();
 				// A null or empty path gives keys that start directly with the circuit name, with
 				// no leading dot.
 				if (name_path != null && name_path.Length > 0)
@@ -513,10 +513,10 @@ namespace GalriVia
 					circ_name = circ.description;
 				else
 					circ_name = circ.file_name;
-				var circ_tree = new FTProject.CircuitTree(circ_name, circ.file_name);
-				circ_tree.name = circ.name;
-				circ_tree.lang = circ.GetLanguageName(prj);
-				tree.children.Add(circ_tree);
+				var circ_tree = new FTProject._c1cd_(circ_name, circ.file_name);
+				circ_tree._f10e1_ = circ._f211c_;
+				circ_tree.lang = circ._f2141_(prj);
+				tree._f10e3_.Add(circ_tree);
 				var own_attribs = new Hashtable();
 				var own_inherited_attribs = new Hashtable();
 				var tmp_inherited_attribs = new Hashtable();
@@ -567,7 +567,7 @@ namespace GalriVia
 						// The position inside the page is appended when the circuit has
 						// components. Example: a total index "3" with index 0 gives "3-1".
 						if (cir_count > 0)
-							page_and_hierarchy_no = circ.index_total_str + "-" + (circ.index + 1);
+							page_and_hierarchy_no = circ.index_total_str + "-" + (circ._f1570_ + 1);
 						var key = name_path + circ_name + "." + FTConst.VarIndexTotal;
 						references.Add(key, new FTObject._c126_(circ.ID, page_and_hierarchy_no));
 						if (includes_ref_circ) //include references to parent circuit too!
@@ -632,7 +632,7 @@ namespace GalriVia
 						}
 					}
 					//project path
-					if (prj != null && !string.IsNullOrEmpty(prj.file_name) && prj.file_references != null && prj.file_references._f20b8_(circ))
+					if (prj != null && !string.IsNullOrEmpty(prj.file_name) && prj._f32a9_ != null && prj._f32a9_._f20b8_(circ))
 					{
 						try
 						{
@@ -647,7 +647,7 @@ namespace GalriVia
 						//descriptions of the tree nodes up to the root
 						try
 						{
-							var pn = prj.file_references._f18f9_(circ);
+							var pn = prj._f32a9_._f18f9_(circ);
 							var attrib_name = FTConst.VarParentDescription;
 							// Level 1 uses the parent-description name. Each further level adds
 							// one more "Parent" word. Example: at depth 2 the name becomes
@@ -681,11 +681,11 @@ namespace GalriVia
 						try
 						{
 							var key = name_path + circ_name + "." + FTConst.VarProjectDescription;
-							if (!string.IsNullOrEmpty(prj.file_references.description))
+							if (!string.IsNullOrEmpty(prj._f32a9_.description))
 							{
-								references.Add(key, new FTObject._c126_(circ.ID, prj.file_references.description));
+								references.Add(key, new FTObject._c126_(circ.ID, prj._f32a9_.description));
 								if (includes_ref_circ) //include references to parent circuit too!
-									references.Add(FTConst.VarProjectDescription, new FTObject._c126_(circ.ID, prj.file_references.description));
+									references.Add(FTConst.VarProjectDescription, new FTObject._c126_(circ.ID, prj._f32a9_.description));
 							}
 						}
 						catch
@@ -700,11 +700,11 @@ namespace GalriVia
 					int _page_no = 1;
 					try
 					{
-						if (prj != null && prj.file_references != null && prj.file_references._f20b8_(circ))
+						if (prj != null && prj._f32a9_ != null && prj._f32a9_._f20b8_(circ))
 						{
 							_page_no = 0;
-							foreach (FTCircuit c in (System.Collections.IEnumerable)prj.file_references)
-								if (!c.unplaced)
+							foreach (FTCircuit c in (System.Collections.IEnumerable)prj._f32a9_)
+								if (!c._f2020_)
 									_page_no++;
 						}
 					}
@@ -731,7 +731,7 @@ namespace GalriVia
 					{
 						// With compiled code in use, the file date comes from the project file
 						// rather than the circuit file.
-						if (prj != null && prj.file_references != null && prj.file_references._f20b8_(circ) && prj.use_compiled_code && prj.file_name != null)
+						if (prj != null && prj._f32a9_ != null && prj._f32a9_._f20b8_(circ) && prj._f14ef_ && prj.file_name != null)
 							filename = prj.file_name;
 					}
 					catch
@@ -783,7 +783,7 @@ namespace GalriVia
 						{
 							if (!own_attribs.ContainsKey(attrib.name))
 								own_attribs.Add(attrib.name, attrib);
-							circ_tree.Attributes.Add(attrib);
+							circ_tree._f10e2_.Add(attrib);
 							var key = name_path + circ_name + "." + attrib.name;
 							references.Add(key, new FTObject._c126_(attrib.ID, attrib.value));
 							if (includes_ref_circ) //include references to parent circuit too!
@@ -821,7 +821,7 @@ namespace GalriVia
 							}
 							if (!tmp_inherited_attribs.ContainsKey(new_attrib))
 								tmp_inherited_attribs.Add(new_attrib, true);
-							circ_tree.Attributes.Add(new_attrib);
+							circ_tree._f10e2_.Add(new_attrib);
 							var key = name_path + circ_name + "." + new_attrib.name;
 							references.Add(key, new FTObject._c126_(new_attrib.ID, new_attrib.value));
 							if (includes_ref_circ) //include references to parent circuit too!
@@ -844,19 +844,19 @@ namespace GalriVia
 				{
 					// Maps component IDs to their report nodes so that junction components can be
 					// moved below their parent further down. Terminals are not stored here.
-					var dict = new System.Collections.Generic.Dictionary<long, FTProject.CircuitTree>();
+					var dict = new System.Collections.Generic.Dictionary<long, FTProject._c1cd_>();
 					foreach (FTComponent comp in circ.Components)
-						if (comp.ParentComp == null)
+						if (comp._f2a75_ == null)
 							if (string.IsNullOrEmpty(comp.designation) || !comp.designation.StartsWith("$DIV_RULER_COMP"))
 								//comps with auto-generated designation don't occur in ref-lists
 								if (add_attrib_links || comp.designation == null ||
-									comp.designation.Length <= 0 || !comp.designation.StartsWith("?") || comp.isTerminal)
+									comp.designation.Length <= 0 || !comp.designation.StartsWith("?") || comp._f26e3_)
 									if (add_attrib_links || !comp.isPlotWindowDataSerie)
 									{
-										FTProject.CircuitTree comp_tree;
-										if (!comp.isTerminal)
+										FTProject._c1cd_ comp_tree;
+										if (!comp._f26e3_)
 										{
-											comp_tree = new FTProject.CircuitTree(comp.designation, comp.ID, comp.DKI.description, circ_tree.lang);
+											comp_tree = new FTProject._c1cd_(comp.designation, comp.ID, comp.DKI.description, circ_tree.lang);
 											dict[comp.ID] = comp_tree;
 										}
 										else
@@ -865,7 +865,7 @@ namespace GalriVia
 											var name = comp.GetAttributeValue(FTConst.AttribTerminalName);
 											if (string.IsNullOrEmpty(name))
 												name = comp.designation;
-											comp_tree = new FTProject.CircuitTree(name, comp.ID, comp.DKI.description, circ_tree.lang);
+											comp_tree = new FTProject._c1cd_(name, comp.ID, comp.DKI.description, circ_tree.lang);
 										}
 										comp_tree.location = comp.designation_location;
 										bool comp_tree_added = false;
@@ -873,9 +873,9 @@ namespace GalriVia
 										// only added later if it has designated pins.
 										if (!string.IsNullOrEmpty(comp.designation) ||
 											(comp._f2ae9_ != null && comp._f2ae9_.Count > 0) ||
-											(comp.DKI != null && comp.DKI.AttributeCount > 0))
+											(comp.DKI != null && comp.DKI._f2aad_ > 0))
 										{
-											circ_tree.children.Add(comp_tree);
+											circ_tree._f10e3_.Add(comp_tree);
 											comp_tree.ParentNode = circ_tree;
 											comp_tree_added = true;
 											//designation attribute for internal lists
@@ -883,7 +883,7 @@ namespace GalriVia
 											{
 												var comp_designation = new FTComponent.ComponentAttribute(FTConst.AttribDesignation, SharedResources.TransProg(FTConst.AttribDesignation), comp.designation, "");
 												comp_designation.ID = comp.ID;
-												comp_tree.Attributes.Add(comp_designation);
+												comp_tree._f10e2_.Add(comp_designation);
 												var attrib_name = comp.designation + FTConst.SuffixDesignation;
 												var key = name_path + circ_name + "." + attrib_name;
 												references.Add(key, new FTObject._c126_(comp.ID, comp.designation));
@@ -910,7 +910,7 @@ namespace GalriVia
 
 												foreach (var pv in comp.ComponentAttributesAndPreDefAttribsForDxOutput)
 												{
-													comp_tree.Attributes.Add(pv);
+													comp_tree._f10e2_.Add(pv);
 													// A non-empty attribute id is preferred over the
 													// display name in the key, which keeps keys stable
 													// across languages.
@@ -923,9 +923,9 @@ namespace GalriVia
 													if (includes_ref_circ || comp.JunctionInfo.IsJunctionNode) //include references to parent circuit too!
 														references.Add(attrib_name, new FTObject._c126_(pv.ID, pv.value));
 												}
-												if (comp.DKI._f2ae9_ != null)
+												if (comp.DKI._f2aae_ != null)
 												{
-													foreach (var a in comp.DKI._f2ae9_)
+													foreach (var a in comp.DKI._f2aae_)
 													{
 														attrib_name = comp.designation + "." + a.name;
 														key = name_path + circ_name + "." + attrib_name;
@@ -954,8 +954,8 @@ namespace GalriVia
 															var unit_str = xs.unit.GetUnitString();
 															var left = xs.GetAsString(4);
 															var right = xe.GetAsString(4);
-															var ruler = new FTProject.CircuitTreeSimpleAttrib(label, "[" + left + " .. " + right + "] " + unit_str);
-															comp_tree.SimpleAttributes.Add(ruler);
+															var ruler = new FTProject._c1cd_(label, "[" + left + " .. " + right + "] " + unit_str);
+															comp_tree._f10e3_.Add(ruler);
 														}
 													}
 												}
@@ -972,8 +972,8 @@ namespace GalriVia
 																	{
 																		var name = limit.label;
 																		var value = "[" + limit.left + " .. " + limit.right + "] " + FTConvert.GetUnitLengthStr(limit.unit);
-																		var ruler = new FTProject.CircuitTreeSimpleAttrib(name, value);
-																		comp_tree.SimpleAttributes.Add(ruler);
+																		var ruler = new FTProject._c1cd_(name, value);
+																		comp_tree._f10e3_.Add(ruler);
 																	}
 														}
 												}
@@ -985,22 +985,22 @@ namespace GalriVia
 												if (con.designation != null && con.designation.Length > 0)
 													if (con.terminal == null || !con.terminal.internal_resources)
 													{
-														var pin_tree = new FTProject.CircuitTree(con.designation, con.ID, null, circ_tree.lang);
+														var pin_tree = new FTProject._c1cd_(con.designation, con.ID, null, circ_tree.lang);
 														// A component skipped above for having no
 														// designation or attributes is added here once it
 														// has at least one designated pin.
 														if (!comp_tree_added)
 														{
-															circ_tree.children.Add(comp_tree);
+															circ_tree._f10e3_.Add(comp_tree);
 															comp_tree_added = true;
 														}
-														comp_tree.children.Add(pin_tree);
+														comp_tree._f10e3_.Add(pin_tree);
 														//designation attribute for internal lists
 														if (incl_direct_attribs)
 														{
 															var pin_designation = new FTComponent.ComponentAttribute(FTConst.AttribDesignation, SharedResources.TransProg(FTConst.AttribDesignation), con.designation, "");
 															pin_designation.ID = con.ID;
-															pin_tree.Attributes.Add(pin_designation);
+															pin_tree._f10e2_.Add(pin_designation);
 															var attrib_name = comp.designation + "." + con.designation + "." + FTConst.AttribDesignation;
 															var key = name_path + circ_name + "." + attrib_name;
 															references.Add(key, new FTObject._c126_(con.ID, con.designation));
@@ -1017,7 +1017,7 @@ namespace GalriVia
 								if (dict.ContainsKey(comp.ID) && comp.JunctionInfo.IsJunctionNode && comp.JunctionInfo.ParentID > 0 && dict.ContainsKey(comp.JunctionInfo.ParentID))
 								{
 									var tree1 = dict[comp.ID];
-									tree1.ParentNode.children.Remove(tree1);
+									tree1.ParentNode._f10e3_.Remove(tree1);
 									var tree2 = dict[comp.JunctionInfo.ParentID];
 									// The component only moves under its parent when its text
 									// starts with the parent's text. Otherwise it has already been
@@ -1027,7 +1027,7 @@ namespace GalriVia
 										// The former parent's text is kept so the original
 										// position can still be shown.
 										tree1.parent_text = tree1.ParentNode.text;
-										tree2.children.Add(tree1);
+										tree2._f10e3_.Add(tree1);
 										tree1.ParentNode = tree2;
 									}
 								}
@@ -1047,16 +1047,16 @@ namespace GalriVia
 									//lines with auto-generated designation don't occur in ref-lists
 									if ((line.designation != null && line.designation.Length > 0) ||
 										(line._f2ae9_ != null && line._f2ae9_.Count > 0) ||
-										(line.DKI != null && line.DKI.AttributeCount > 0))
+										(line.DKI != null && line.DKI._f2aad_ > 0))
 									{
-										var line_tree = new FTProject.CircuitTree(line.designation, line.ID, line.DKI.description, circ_tree.lang);
-										circ_tree.children.Add(line_tree);
+										var line_tree = new FTProject._c1cd_(line.designation, line.ID, line.DKI.description, circ_tree.lang);
+										circ_tree._f10e3_.Add(line_tree);
 										//designation attribute for internal lists
 										if (incl_direct_attribs)
 										{
 											var line_designation = new FTComponent.ComponentAttribute(FTConst.AttribDesignation, SharedResources.TransProg(FTConst.AttribDesignation), line.designation, "");
 											line_designation.ID = line.ID;
-											line_tree.Attributes.Add(line_designation);
+											line_tree._f10e2_.Add(line_designation);
 											var attrib_name = line.designation + "." + FTConst.AttribDesignation;
 											var key = name_path + circ_name + "." + attrib_name;
 											references.Add(key, new FTObject._c126_(line.ID, line.designation));
@@ -1068,7 +1068,7 @@ namespace GalriVia
 											{
 												foreach (var attrib in line.ComponentAttributesAndPreDefAttribsForDxOutput)
 												{
-													line_tree.Attributes.Add(attrib);
+													line_tree._f10e2_.Add(attrib);
 													string attrib_name2;
 													if (attrib.id != null && attrib.id.Length > 0)
 														attrib_name2 = line.designation + "." + attrib.id;
@@ -1089,7 +1089,7 @@ namespace GalriVia
 			return tree;
 		}
 		//direct definition of an indirect attribute
-		private static void AddIndirectAttrib(FTProject.CircuitTree circ_tree, long ID, string varPage, string val)
+		private static void AddIndirectAttrib(FTProject._c1cd_ circ_tree, long ID, string varPage, string val)
 		{
 			try
 			{
@@ -1097,7 +1097,7 @@ namespace GalriVia
 				// tell predefined variables from user attributes.
 				var indir_attrib = new FTComponent.ComponentAttribute(varPage, val, "PredefVar");
 				indir_attrib.ID = ID;
-				circ_tree.Attributes.Add(indir_attrib);
+				circ_tree._f10e2_.Add(indir_attrib);
 			}
 			catch
 			{
@@ -1264,10 +1264,10 @@ namespace GalriVia
 						{
 							// The circuit is locked while its distance changes. It is only marked
 							// as changed when the value really differs.
-							circ.Lock();
-							if (circ.SetNodeDistance(this._f1ddc_))
+							circ._f216f_();
+							if (circ._f2146_(this._f1ddc_))
 								circ.SetChangedFlag();
-							circ.UnLock();
+							circ._f2171_();
 						}
 				}
 			}
@@ -1435,7 +1435,7 @@ namespace GalriVia
 				foreach (var ref_circ in this.Circuits)
 					if (object.ReferenceEquals(c, ref_circ))
 					{
-						var desc = ref_circ.name;
+						var desc = ref_circ._f211c_;
 						return this.text + "." + desc;
 					}
 			}
@@ -1736,7 +1736,7 @@ namespace GalriVia
 							lock (circ)
 							{
 								foreach (FTComponent comp in circ.Components)
-									if (comp._f26c6_ == FTObject.ObjectType.Comp && comp.isTerminal)
+									if (comp._f26c6_ == FTObject.ObjectType.Comp && comp._f26e3_)
 									{
 										var group = comp.GetInheritedAttribValue(FTConst.AttribPotential);
 										if (!string.IsNullOrEmpty(group))
@@ -1777,7 +1777,7 @@ namespace GalriVia
 						FTCircuit._cee_<FTComponent> list = null;
 						//declared as IEnumerable
 						foreach (FTCircuit circ in (System.Collections.IEnumerable)this)
-							if (!circ.unplaced)
+							if (!circ._f2020_)
 							{
 								lock (circ)
 								{
@@ -1811,7 +1811,7 @@ namespace GalriVia
 						var list = new FTCircuit._cee_<FTComponent>();
 						//declared as IEnumerable
 						foreach (FTCircuit circ in (System.Collections.IEnumerable)this)
-							if (!circ.unplaced)
+							if (!circ._f2020_)
 							{
 								lock (circ)
 								{
@@ -2180,7 +2180,7 @@ namespace GalriVia
 		public bool _f32a2_(FTCircuit circ)
 		{
 			// A locked circuit can only be added under a locked root.
-			if (circ.IsLocked && !this._f3267_.IsLocked)
+			if (circ._f201b_ && !this._f3267_.IsLocked)
 				return false;
 			if (this.Circuits == null)
 				this.Circuits = new List<FTCircuit>(1);
@@ -2190,7 +2190,7 @@ namespace GalriVia
 			this.Circuits.Add(circ);
 			// Circuits put into the data folder are always marked as unplaced.
 			if (this._f3264_)
-				circ.unplaced = true;
+				circ._f2020_ = true;
 			try
 			{
 				FTTreeNode _startTreeNode;
@@ -2219,11 +2219,11 @@ namespace GalriVia
 							return null;
 				}
 				var io = new _c1eb_(options);
-				io.ask_for_password = ask_for_password;
-				io.show_validation_messages = show_validation_messages;
+				io._f3727_ = ask_for_password;
+				io._f3728_ = show_validation_messages;
 				// Text files are never loaded as circuits; they always become placeholders.
 				bool _is_txt = System.IO.Path.GetExtension(file_name).ToLower() == ".txt";
-				var circ_ = _is_txt ? null : io.LoadCircuit(file_name, null);
+				var circ_ = _is_txt ? null : io._f384a_(file_name, null);
 				if (circ_ == null && !_is_txt)
 				{
 					circ_ = new FTCircuit(file_name, options);
@@ -2244,7 +2244,7 @@ namespace GalriVia
 					// still returned.
 					this._f32a2_(circ_);
 					if (this._f3264_)
-						circ_.unplaced = true;
+						circ_._f2020_ = true;
 					return circ_;
 				}
 			}

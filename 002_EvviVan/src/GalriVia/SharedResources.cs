@@ -2847,6 +2847,9 @@ namespace GalriVia
   public delegate void DisposeTextureDelegate();
 
   // Unit choices; only the members callers name are listed, at their positions.
+  // Unit system: _eab_ metric MPa (the default), _eac_ metric bar, _ead_ imperial US, then the
+  // other imperial ones.
+  public enum _f25f4_ { _eab_ = 0, _eac_ = 1, _ead_ = 2, _eae_ = 3, _eaf_ = 4 }
   public enum _f25f5_ { _eb0_ = 0, _eb2_ = 2, _eb3_ = 3, _eb4_ = 4 }
   public enum _f25f6_ { _eb5_ = 0 }
   public enum _f25f7_ { _eb8_ = 0, _eb9_ = 1 }

@@ -13,9 +13,9 @@ using FTError = GalriVia._f336a_;
 
 namespace GalriVia
 {
-	public partial class SimulationInterface
+	public partial class _c1d4_
 	{
-		public partial class FTSimulation : IDisposable, IEnumerable
+		public partial class _c1da_ : IDisposable, IEnumerable
 		{
             /// <summary>
             /// Collects electric connectors whose open potential is conductively joined to another
@@ -24,7 +24,7 @@ namespace GalriVia
             /// most one entry. Any exception ends the scan silently, leaving the entries found so
             /// far.
             /// </summary>
-            private void GetModifiedEasyPotentials(Dictionary<long, long> potential_shortcuts)
+            private void _f3410_(Dictionary<long, long> potential_shortcuts)
             {
                 // The visit and predecessor sets are reused per start connector and cleared before
                 // each walk, so one walk never sees another's marks.
@@ -32,7 +32,7 @@ namespace GalriVia
                 var predecessors = new Dictionary<string, bool>();
 
                 // The lookup of configuration dips by host valve name is built lazily from the
-                // first circuit that needs it and then reused for all circuits.
+                // first circuit that needs it and then reused for all _f531_.
                 Dictionary<string, List<FTComponent>> switch8ways_via_dip_ventil = null;
 
                 try
@@ -41,15 +41,15 @@ namespace GalriVia
                     {
                         foreach (FTComponent comp in c.Components)
                         {
-                            if(comp.ModelObject != null && comp.ModelObject.MoName != null)
+                            if(comp._f2633_ != null && comp._f2633_.MoName != null)
                             {
-                                string modelica_model_name = comp.ModelObject.MoName;
+                                string modelica_model_name = comp._f2633_.MoName;
                                 if (IsPotentialShortCutSupportedComponent(comp))
                                 {
                                     foreach (FTConnector con in comp)
                                     {
-                                        if (con.ModelObject != null && con.objecttype == FTObject.Objecttype.Electric && con.connection != null && 
-                                            !potential_shortcuts.ContainsKey(con.ID) && IsOpenElectricPotential(comp, con.MoGateMapping))
+                                        if (con.Parameter != null && con._f1d68_ == FTObject._c297_.Electric && con.connection != null && 
+                                            !potential_shortcuts.ContainsKey(con.ID) && IsOpenElectricPotential(comp, con._f2b21_))
                                         {
                                             // Both sets must be empty before GroupConductors, or
                                             // connectors marked by an earlier walk would be left
@@ -63,7 +63,7 @@ namespace GalriVia
                                                 // Dips without a host valve name are left out;
                                                 // several dips on one valve share one list under
                                                 // that name.
-                                                var all_configuration_dips = c.GetComponents(FTObject.Objecttype.NA, false, -1, project);
+                                                var all_configuration_dips = c.GetComponents(FTObject._c297_.NA, false, -1, project);
                                                 if (all_configuration_dips != null)
                                                 {
                                                     foreach (FTComponent cd in all_configuration_dips)
@@ -82,20 +82,20 @@ namespace GalriVia
                                             // No easy-ports manager is passed here, unlike the
                                             // missing-potential scan, so the group holds only
                                             // directly drawn conductors.
-                                            List<FTConnector> cond = FTCircuit.GroupConductors(con, already_visited, predecessors, 
+                                            List<FTConnector> cond = FTCircuit._f22b5_(con, already_visited, predecessors, 
                                                 switch8ways_via_dip_ventil,
                                                 null, true, false, true, false);
                                             foreach (FTConnector cond_con in cond)
-                                                if (cond_con != null && cond_con.component.ModelObject != null && 
-                                                    cond_con.component.ModelObject.MoName != null)
+                                                if (cond_con != null && cond_con.component._f2633_ != null && 
+                                                    cond_con.component._f2633_.MoName != null)
                                                 {
-                                                    string comp_modelica_model_name = cond_con.component.ModelObject.MoName;
+                                                    string comp_modelica_model_name = cond_con.component._f2633_.MoName;
                                                     // The objecttype check tests the start connector,
                                                     // not the grouped one; one matching partner is
                                                     // enough, and the break keeps the key from being
                                                     // added twice.
-                                                    if (IsPotentialShortCutSupportedComponent(cond_con.component) && cond_con.ModelObject != null &&
-                                                        con.objecttype == FTObject.Objecttype.Electric && IsOpenElectricPotential(cond_con.component, cond_con.MoGateMapping))
+                                                    if (IsPotentialShortCutSupportedComponent(cond_con.component) && cond_con.Parameter != null &&
+                                                        con._f1d68_ == FTObject._c297_.Electric && IsOpenElectricPotential(cond_con.component, cond_con._f2b21_))
                                                     {
                                                         potential_shortcuts.Add(con.ID, con.connection.ID);
                                                         break;
@@ -118,7 +118,7 @@ namespace GalriVia
             /// with potential if one is present, otherwise the start connector. Any exception ends
             /// the scan silently.
             /// </summary>
-            private void GetMissingEasyPotentials(Dictionary<long, bool> missing_potential)
+            private void _f3413_(Dictionary<long, bool> missing_potential)
             {
                 var already_visited = new Dictionary<long, List<FTConnector>>();
                 var predecessors = new Dictionary<string, bool>();
@@ -136,9 +136,9 @@ namespace GalriVia
                     {
                         foreach (FTComponent comp in c.Components)
                         {
-                            if (comp.ModelObject != null && comp.ModelObject.MoName != null)
+                            if (comp._f2633_ != null && comp._f2633_.MoName != null)
                             {
-                                string modelica_model_name = comp.ModelObject.MoName;
+                                string modelica_model_name = comp._f2633_.MoName;
 
                                 // Triconnectors are never used as a start point; they are still
                                 // reached as members of other groups.
@@ -146,8 +146,8 @@ namespace GalriVia
                                 {
                                     foreach (FTConnector con in comp)
                                     {
-                                        if (con.connection != null && con.ModelObject != null && 
-                                            con.objecttype == FTObject.Objecttype.Electric && 
+                                        if (con.connection != null && con.Parameter != null && 
+                                            con._f1d68_ == FTObject._c297_.Electric && 
                                             !connections_visited.ContainsKey(con.ID) && !missing_potential.ContainsKey(con.ID))
                                         {
                                             already_visited.Clear();
@@ -156,7 +156,7 @@ namespace GalriVia
                                             if (switch8ways_via_dip_ventil == null)
                                             {
                                                 switch8ways_via_dip_ventil = new Dictionary<string, List<FTComponent>>();
-                                                var all_configuration_dips = c.GetComponents(FTObject.Objecttype.NA, false, -1, project);
+                                                var all_configuration_dips = c.GetComponents(FTObject._c297_.NA, false, -1, project);
                                                 if (all_configuration_dips != null)
                                                 {
                                                     foreach (FTComponent cd in all_configuration_dips)
@@ -173,7 +173,7 @@ namespace GalriVia
                                                 }
                                             }
 
-                                            List<FTConnector> cond = FTCircuit.GroupConductors(con, already_visited, predecessors, 
+                                            List<FTConnector> cond = FTCircuit._f22b5_(con, already_visited, predecessors, 
                                                 switch8ways_via_dip_ventil,
                                                 _fc9e_, true, true, true, false);
 
@@ -181,14 +181,14 @@ namespace GalriVia
                                             // external connections are appended to the group, so a
                                             // potential supplied on the far side of an easy port
                                             // still counts.
-                                            FTEasyPortsManager.FTEasyPort ext_conductors = _fc9e_.GetModelExternalConductors(con.component.ModelObject.MoName);
+                                            FTEasyPortsManager.FTEasyPort ext_conductors = _fc9e_.GetModelExternalConductors(con.component._f2633_.MoName);
                                             if (ext_conductors != null)
                                             {
                                                 foreach(var ez_con in con.component.GetEasyConnectors(con, ext_conductors.ExternalConnections))
                                                 {
-                                                    if (ez_con.objecttype == FTObject.Objecttype.Electric)
+                                                    if (ez_con._f1d68_ == FTObject._c297_.Electric)
                                                     {
-                                                        List<FTConnector> ez_cond = FTCircuit.GroupConductors(ez_con, already_visited, predecessors,
+                                                        List<FTConnector> ez_cond = FTCircuit._f22b5_(ez_con, already_visited, predecessors,
                                                             switch8ways_via_dip_ventil, _fc9e_, true, true, true, false);
                                                         cond.AddRange(ez_cond);
                                                     }
@@ -212,12 +212,12 @@ namespace GalriVia
                                                         break;
                                                     }
 
-                                                    if (cond_con != null && cond_con.component.ModelObject != null && 
-                                                        cond_con.component.ModelObject.MoName != null)
+                                                    if (cond_con != null && cond_con.component._f2633_ != null && 
+                                                        cond_con.component._f2633_.MoName != null)
                                                     {
-                                                        string pred_modelica_model_name = cond_con.component.ModelObject.MoName;
-                                                        if (IsPotentialShortCutSupportedComponent(cond_con.component) && cond_con.ModelObject != null &&
-                                                            con.objecttype == FTObject.Objecttype.Electric && IsOpenElectricPotential(cond_con.component, cond_con.MoGateMapping))
+                                                        string pred_modelica_model_name = cond_con.component._f2633_.MoName;
+                                                        if (IsPotentialShortCutSupportedComponent(cond_con.component) && cond_con.Parameter != null &&
+                                                            con._f1d68_ == FTObject._c297_.Electric && IsOpenElectricPotential(cond_con.component, cond_con._f2b21_))
                                                         {
                                                             contains_supplier = false;
                                                             break;
@@ -263,7 +263,7 @@ namespace GalriVia
             /// Same scan as GetMissingEasyPotentials, but for digital connectors: a group is
             /// reported when none of its members is a closed digital potential.
             /// </summary>
-            private void GetMissingEasyLows(Dictionary<long, bool> missing_lows)
+            private void _f3417_(Dictionary<long, bool> missing_lows)
             {
                 var already_visited = new Dictionary<long, List<FTConnector>>();
                 var predecessors = new Dictionary<string, bool>();
@@ -279,16 +279,16 @@ namespace GalriVia
                     {
                         foreach (FTComponent comp in c.Components)
                         {
-                            if (comp.ModelObject != null && comp.ModelObject.MoName != null)
+                            if (comp._f2633_ != null && comp._f2633_.MoName != null)
                             {
-                                string modelica_model_name = comp.ModelObject.MoName;
+                                string modelica_model_name = comp._f2633_.MoName;
 
                                 if (comp.componenttype != FTObject.ObjectType.Triconnector)
                                 {
                                     foreach (FTConnector con in comp)
                                     {
-                                        if (con.connection != null && con.ModelObject != null && 
-                                            con.objecttype == FTObject.Objecttype.Digital && 
+                                        if (con.connection != null && con.Parameter != null && 
+                                            con._f1d68_ == FTObject._c297_.Digital && 
                                             !connections_visited.ContainsKey(con.ID) && !missing_lows.ContainsKey(con.ID))
                                         {
                                             already_visited.Clear();
@@ -297,7 +297,7 @@ namespace GalriVia
                                             if (switch8ways_via_dip_ventil == null)
                                             {
                                                 switch8ways_via_dip_ventil = new Dictionary<string, List<FTComponent>>();
-                                                var all_configuration_dips = c.GetComponents(FTObject.Objecttype.NA, false, -1, project);
+                                                var all_configuration_dips = c.GetComponents(FTObject._c297_.NA, false, -1, project);
                                                 if (all_configuration_dips != null)
                                                 {
                                                     foreach (FTComponent cd in all_configuration_dips)
@@ -318,7 +318,7 @@ namespace GalriVia
                                             // purpose, so its own closed potential counts too.
                                             // Groups reached through easy-port connections are not
                                             // added in this scan.
-                                            List<FTConnector> cond = FTCircuit.GroupConductors(con, already_visited, predecessors, 
+                                            List<FTConnector> cond = FTCircuit._f22b5_(con, already_visited, predecessors, 
                                                 switch8ways_via_dip_ventil,
                                                 _fc9e_ , true, false, true, false);
                                             cond.Add(con);
@@ -333,14 +333,14 @@ namespace GalriVia
                                                     break;
                                                 }
 
-                                                if (cond_con != null && cond_con.component.ModelObject != null && 
-                                                    cond_con.component.ModelObject.MoName != null)
+                                                if (cond_con != null && cond_con.component._f2633_ != null && 
+                                                    cond_con.component._f2633_.MoName != null)
                                                 {
-                                                    string pred_modelica_model_name = cond_con.component.ModelObject.MoName;
+                                                    string pred_modelica_model_name = cond_con.component._f2633_.MoName;
                                                     // As in the electric scan, the type check tests the
                                                     // start connector, not the grouped one.
-                                                    if (cond_con.ModelObject != null &&
-                                                        con.objecttype == FTObject.Objecttype.Digital && IsClosedDigitalPotential(cond_con.component, cond_con.MoGateMapping))
+                                                    if (cond_con.Parameter != null &&
+                                                        con._f1d68_ == FTObject._c297_.Digital && IsClosedDigitalPotential(cond_con.component, cond_con._f2b21_))
                                                     {
                                                         contains_supplier = false;
                                                         break;
@@ -368,7 +368,7 @@ namespace GalriVia
             /// conductors, back to another pin of the same triconnector. Maps the pin ID to the ID
             /// of its connection. Any exception ends the scan silently.
             /// </summary>
-            private void GetTriconnectorLoops(Dictionary<long, long> triconnector_loops)
+            private void _f3419_(Dictionary<long, long> triconnector_loops)
             {
                 var already_visited = new Dictionary<long, List<FTConnector>>();
                 // The predecessors here are keyed by long, unlike the string keys used in the
@@ -383,13 +383,13 @@ namespace GalriVia
                     {
                         foreach (FTComponent comp in c.Components)
                         {
-                            if (comp.ModelObject != null && comp.ModelObject.MoName != null)
+                            if (comp._f2633_ != null && comp._f2633_.MoName != null)
                             {
                                 if (comp.componenttype == FTObject.ObjectType.Triconnector)
                                 {
                                     foreach (FTConnector con in comp)
                                     {
-                                        if (con.ModelObject != null && con.objecttype == FTObject.Objecttype.Electric && con.line != null && 
+                                        if (con.Parameter != null && con._f1d68_ == FTObject._c297_.Electric && con.line != null && 
                                             !triconnector_loops.ContainsKey(con.ID))
                                         {
                                             already_visited.Clear();
@@ -398,7 +398,7 @@ namespace GalriVia
                                             if (switch8ways_via_dip_ventil == null)
                                             {
                                                 switch8ways_via_dip_ventil = new Dictionary<string, List<FTComponent>>();
-                                                var all_configuration_dips = c.GetComponents(FTObject.Objecttype.NA, false, -1, project);
+                                                var all_configuration_dips = c.GetComponents(FTObject._c297_.NA, false, -1, project);
                                                 if (all_configuration_dips != null)
                                                 {
                                                     foreach (FTComponent cd in all_configuration_dips)
@@ -448,7 +448,7 @@ namespace GalriVia
             /// prefix from the first number listed for the page, e.g. 7 gives "O7_". An empty list
             /// for the page would throw.
             /// </summary>
-            private string GetGrafcetPageError(Dictionary<string, List<long>> grafcet_plc_pages, FTCircuit circ)
+            private string _f341a_(Dictionary<string, List<long>> grafcet_plc_pages, FTCircuit circ)
             {
                 string ret = null;
                 if (grafcet_plc_pages.ContainsKey(circ.pathname))
@@ -461,7 +461,7 @@ namespace GalriVia
             /// name, scaled into that unit where needed. Example: a factor of 1000 turns "V1.p
             /// [bar]" into "(V1.&lt;name&gt;*1000)". Any failure returns the text unchanged.
             /// </summary>
-            private static string ConvertFluidsim4Mapping(Dictionary<string, FTEasyPortsManager.FTEasyPort.FTEasyPortDescription> param_mapping, string debug_info)
+            private static string _f341b_(Dictionary<string, FTEasyPortsManager.FTEasyPort.FTEasyPortDescription> param_mapping, string debug_info)
             {
                 string ret = debug_info;
                 try
@@ -482,7 +482,7 @@ namespace GalriVia
                             // no "*1" is written.
                             double c = par.unit.Convert(1.0, to_unit);
                             if (!FTCompare.IsEqual(c, 1f))
-                                ret = Regex.Replace(ret, Regex.Escape(comp_qv) + @"\s*\[" + Regex.Escape(unit) + @"\]", @"(" + repl_with + @"*" + string.Format(SharedResources.ci, @"{0:G}", c) + @")");
+                                ret = Regex.Replace(ret, Regex.Escape(comp_qv) + @"\s*\[" + Regex.Escape(unit) + @"\]", @"(" + repl_with + @"*" + string.Format(SharedResources._f3a_, @"{0:G}", c) + @")");
                             else
                                 ret = Regex.Replace(ret, Regex.Escape(comp_qv) + @"\s*\[" + Regex.Escape(unit) + @"\]", repl_with);
                         }
@@ -495,7 +495,7 @@ namespace GalriVia
                 return ret;
             }
 
-            private static bool IsWordChar(char c)
+            private static bool _f3420_(char c)
             {
                 return char.IsLetterOrDigit(c) || c == '_' || c == '-' || c == '.';
             }
@@ -505,10 +505,10 @@ namespace GalriVia
             /// the index on by one. It is skipped entirely on the version-5 path, and skipped for
             /// components without a value. Reusing an index throws on the duplicate key.
             /// </summary>
-            private void AddDebugInfoVariable(ref int mapping, List<string> debug_info_variables, FTComponent comp, string var)
+            private void _f3421_(ref int mapping, List<string> debug_info_variables, FTComponent comp, string var)
             {
                 if(this._f3399_) return;
-                FTEasyPortsManager.FTEasyPort.FTEasyPortDescription v = comp.ModelObject.GetProperty("value");
+                FTEasyPortsManager.FTEasyPort.FTEasyPortDescription v = comp._f2633_.GetProperty("value");
                 if (v != null)
                 {
                     parameter_components.Add(mapping, comp);
@@ -534,20 +534,20 @@ namespace GalriVia
                         string[] debug_lines = File.ReadAllLines(debugfile);
                         // The flags are reset only when debug.txt exists; otherwise the flags
                         // already set stay in effect.
-                        SharedResources.SCDebugFlag = DebugFlags.None;
+                        SharedResources.SCDebugFlag = _f33d8_.None;
                         foreach (string line in debug_lines)
                         {
-                            if (line.Trim().StartsWith("PotentialShortCuts")) SharedResources.SCDebugFlag |= DebugFlags.PotentialShortCuts;
-                            else if (line.Trim().StartsWith("GalvanicClusters")) SharedResources.SCDebugFlag |= DebugFlags.GalvanicClusters;
-                            else if (line.Trim().StartsWith("TriconnectorLoops")) SharedResources.SCDebugFlag |= DebugFlags.TriconnectorLoops;
-                            else if (line.Trim().StartsWith("DigitalInputClusters")) SharedResources.SCDebugFlag |= DebugFlags.DigitalInputClusters;
-                            else if (line.Trim().StartsWith("ParallelTriconnectors")) SharedResources.SCDebugFlag |= DebugFlags.ParallelTriconnectors;
+                            if (line.Trim().StartsWith("PotentialShortCuts")) SharedResources.SCDebugFlag |= _f33d8_.PotentialShortCuts;
+                            else if (line.Trim().StartsWith("GalvanicClusters")) SharedResources.SCDebugFlag |= _f33d8_.GalvanicClusters;
+                            else if (line.Trim().StartsWith("TriconnectorLoops")) SharedResources.SCDebugFlag |= _f33d8_.TriconnectorLoops;
+                            else if (line.Trim().StartsWith("DigitalInputClusters")) SharedResources.SCDebugFlag |= _f33d8_.DigitalInputClusters;
+                            else if (line.Trim().StartsWith("ParallelTriconnectors")) SharedResources.SCDebugFlag |= _f33d8_.ParallelTriconnectors;
                         }
                     }
                 }
                 string[] mo;
                 string[] map;
-                if (CreateInputOutput(out mo, out map, out missing_easy_ports, out embedded_models, gamma, SharedResources.SCDebugFlag))
+                if (_f33db_(out mo, out map, out missing_easy_ports, out embedded_models, gamma, SharedResources.SCDebugFlag))
                 {
                     if (mo_file != null && mo != null)
                         File.WriteAllLines(mo_file, mo);
@@ -567,7 +567,7 @@ namespace GalriVia
                 try
                 {
                     if (create_ez_log_file)
-                        EasyPort.EasyPortLog.LogFile = new StringBuilder();
+                        EasyPort.EPInterface._debug_log = new StringBuilder();
                 }
                 catch
                 {
@@ -575,10 +575,10 @@ namespace GalriVia
 
                 string[] mo = null;
                 string[] map = null;
-                string path = System.IO.Path.Combine(SharedResources.path, "Modeling");
+                string path = System.IO.Path.Combine(SharedResources._f257c_, "Modeling");
 
                 foreach (FTCircuit c in _f531_)
-                    c.simulation = FTCircuit.SimStatus.Start;
+                    c._f203a_ = FTCircuit._f2039_.Start;
 
                 Dictionary<string, string> embedded_models;
                 // On the version-5 path, when the Modeling folder is missing, the model and
@@ -589,7 +589,7 @@ namespace GalriVia
                         CreateInputOutput(System.IO.Path.Combine(path, "version5\\test.mo"), System.IO.Path.Combine(path, "version5\\test.map"), 
                             out missing_easy_ports, out embedded_models, gamma);
                     else
-                        CreateInputOutput(out mo, out map, out missing_easy_ports, out embedded_models, gamma, SharedResources.SCDebugFlag);
+                        _f33db_(out mo, out map, out missing_easy_ports, out embedded_models, gamma, SharedResources.SCDebugFlag);
                 }
                 else
                     CreateInputOutput(System.IO.Path.Combine(path, "version4\\test.mo"), System.IO.Path.Combine(path, "version4\\test.map"), 
@@ -602,10 +602,10 @@ namespace GalriVia
                 OnComponentUpdateStart();
 
                 if (gamepad_parameters.Count > 0 || gamepad_outputs.Count > 0)
-                    FTGamepad.InitDevice();
+                    _c1a1_.InitDevice();
 
                 FTError err_code;
-                InstanceInfo instance_info;
+                _s40_ instance_info;
                 if (!_f3399_)
                 {
                     //Version 4:
@@ -613,33 +613,33 @@ namespace GalriVia
                     string model_filename = System.IO.Path.Combine(path, "modelica.mo");
                     // The load order matters: the base library comes first, then aslib, then the
                     // generated test model that uses them.
-                    err_code = SimulationInterface.loadClasses(model_filename, 1);
+                    err_code = _c1d4_.loadClasses(model_filename, 1);
                     if (err_code != FTError.SUCCESS) throw new Exception("loadClasses(\"" + model_filename + "\") failed: " + err_code + "\n\n");
                     Console.WriteLine(model_filename + " loaded.");
 
                     path = System.IO.Path.Combine(path, "Version4\\");
                     model_filename = System.IO.Path.Combine(path, "aslib.mo");
-                    err_code = SimulationInterface.loadClasses(model_filename, 1);
+                    err_code = _c1d4_.loadClasses(model_filename, 1);
                     if (err_code != FTError.SUCCESS) throw new Exception("loadClasses(\"" + model_filename + "\") failed: " + err_code + "\n\n");
                     Console.WriteLine(model_filename + " loaded.");
 
                     model_filename = System.IO.Path.Combine(path, "test.mo");
-                    err_code = SimulationInterface.loadClasses(model_filename, 1);
+                    err_code = _c1d4_.loadClasses(model_filename, 1);
                     if (err_code != FTError.SUCCESS) throw new Exception("loadClasses(\"" + model_filename + "\") failed: " + err_code + "\n\n");
                     Console.WriteLine(model_filename + " loaded.");
 
                     // get class
-                    _f3398_ = SimulationInterface.getClassId("test");
+                    _f3398_ = _c1d4_.getClassId("test");
                     if (_f3398_ < 0) throw new Exception("getClassId(\"test\") failed: " + (FTError)_f3398_ + "\n\n");
                     Console.WriteLine("class 'test' loaded.");
 
                     // instantiate class
-                    _f3375_ = SimulationInterface.instantiate(_f3398_);
+                    _f3375_ = _c1d4_.instantiate(_f3398_);
                     if (_f3375_ < 0) throw new Exception("instantiate failed: " + (FTError)_f3375_ + "\n\n");
                     Console.WriteLine("class instantiated.");
-                    err_code = SimulationInterface.getInstanceInfo(_f3375_, out instance_info);
+                    err_code = _c1d4_.getInstanceInfo(_f3375_, out instance_info);
                     if (err_code != FTError.SUCCESS) throw new Exception("getInstanceInfo failed: " + err_code + "\n\n");
-                    Console.WriteLine("Instance '" + instance_info.name + "' with " + instance_info.variableCount + " variables.");
+                    Console.WriteLine("Instance '" + instance_info.name + "' with " + instance_info._f336c_ + " variables.");
 
                     // On this path the stop-time value is used as the fixed step size, while tEnd
                     // is made practically unbounded so the run continues until it is stopped.
@@ -648,7 +648,7 @@ namespace GalriVia
                     _f3392_.nEquidistantTimeSteps = 0;
                     _f3392_.equidistantTimeStep = 0;
                     _f3392_.equidistantTimeStepLongFloat = 0;
-                    _f3392_.timeTolerance = _f3387_.stepSize0;
+                    _f3392_.timeTolerance = _f3387_._f3345_;
                     _f3392_.stepSize = simulationStopTime;
 
                     _f3392_.tEnd = 1e99;
@@ -657,16 +657,16 @@ namespace GalriVia
                     _f3392_.options = 1;
 
                     // set simulation options
-                    err_code = SimulationInterface.setSimOptions(_f3375_, ref _f3392_);
+                    err_code = _c1d4_.setSimOptions(_f3375_, ref _f3392_);
                     if (err_code != FTError.SUCCESS) throw new Exception("setSimOptions failed: " + err_code + "\n\n");
                     Console.WriteLine("setSimOptions done.");
                     // initialize client interface
-                    err_code = SimulationInterface.initFluidSIM5Interface(_f3375_, 0);
+                    err_code = _c1d4_.initFluidSIM5Interface(_f3375_, 0);
                     if (err_code != FTError.SUCCESS) throw new Exception("initFluidSIM5Interface failed: " + err_code + "\n\n");
                     Console.WriteLine("initFluidSIM5Interface done.");
 
                     // start simulation
-                    err_code = SimulationInterface.startSimulation(_f3375_);
+                    err_code = _c1d4_.startSimulation(_f3375_);
                     if (err_code != FTError.SUCCESS) throw new Exception("startSimulation failed: " + err_code + "\n\n");
                     Console.WriteLine("\nSimulation started.");
                 }
@@ -680,10 +680,10 @@ namespace GalriVia
 
                         // The working directory is changed for the native calls. It is restored
                         // only on success; the catch returns without resetting it.
-                        System.IO.Directory.SetCurrentDirectory(SharedResources.cpath);
+                        System.IO.Directory.SetCurrentDirectory(SharedResources._f2592_);
 
                         // create working directory
-                        _f3341_ = SimulationInterface.newWorkingSpace();
+                        _f3341_ = _c1d4_.newWorkingSpace();
 
                         path = System.IO.Path.Combine(path, "Version5\\");
                         string model_filename = System.IO.Path.Combine(path, "aslib5.mo");
@@ -692,14 +692,14 @@ namespace GalriVia
                         // 0).
                         if(System.IO.File.Exists(model_filename))
                         {
-                            err = SimulationInterface.loadFile(_f3341_, model_filename, 1);
+                            err = _c1d4_.loadFile(_f3341_, model_filename, 1);
                             if (err != 0) throw new Exception("loadFile: " + err + "\n\n");
 
                             // Embedded models are loaded after the library so they can refer to
                             // its classes.
                             foreach (string s in embedded_models.Values)
                             {
-                                err = SimulationInterface.loadFile(_f3341_, s, 0);
+                                err = _c1d4_.loadFile(_f3341_, s, 0);
                                 if (err != 0) throw new Exception("loadFile: " + err + "\n\n");
                             }
                         }
@@ -707,9 +707,9 @@ namespace GalriVia
                         {
                             // load Modelica files here
                             byte[] sc = null;
-                            sc = SharedResources.ReadFileAsByteArray(System.IO.Path.Combine(SharedResources.model_path, "aslib5.bin"));
+                            sc = SharedResources._f25a5_(System.IO.Path.Combine(SharedResources._f2598_, "aslib5.bin"));
                             if (sc != null)
-                                sc = FTDecoder.GetDecodedBytes(sc, sc.Length);
+                                sc = _c1e6_._f34e5_(sc, sc.Length);
                             int l = sc != null ? sc.Length : 0;
 
                             string mc = null;
@@ -717,57 +717,57 @@ namespace GalriVia
                                 mc = Encoding.Default.GetString(sc, 0, l);
                             else
                             {
-                                var lines = SharedResources.ReadFileAsStringArray(System.IO.Path.Combine(SharedResources.model_path, "aslib5.mo"));
+                                var lines = SharedResources._f25a4_(System.IO.Path.Combine(SharedResources._f2598_, "aslib5.mo"));
                                 mc = String.Join("\n", lines);
                             }
 
-                            err = SimulationInterface.loadFile(_f3341_, mc, 0);
+                            err = _c1d4_.loadFile(_f3341_, mc, 0);
 
                             if (err != 0) throw new Exception("loadFile: " + err + "\n\n");
 
                             foreach (string s in embedded_models.Values)
                             {
-                                err = SimulationInterface.loadFile(_f3341_, s, 0);
+                                err = _c1d4_.loadFile(_f3341_, s, 0);
                                 if (err != 0) throw new Exception("loadFile: " + err + "\n\n");
                             }
                         }
 
                         if (mo != null)
                         {
-                            err = SimulationInterface.loadFile(_f3341_, string.Join("\n", mo), 0);
+                            err = _c1d4_.loadFile(_f3341_, string.Join("\n", mo), 0);
                             if (err != 0) throw new Exception("loadFile: " + err + "\n\n");
                         }
                         else
                         {
                             model_filename = System.IO.Path.Combine(path, "test.mo");
-                            err = SimulationInterface.loadFile(_f3341_, model_filename, 1);
+                            err = _c1d4_.loadFile(_f3341_, model_filename, 1);
                             if (err != 0) throw new Exception("loadFile: " + err + "\n\n");
                         }
 
                         // instantiate model
-                        _f28ff_ = SimulationInterface.instantiateModel(_f3341_, "test");
+                        _f28ff_ = _c1d4_.instantiateModel(_f3341_, "test");
                         if (_f28ff_ < 0) return _f28ff_;
 
                         if(SharedResources.SimDebug)
                         {
-                            err = SimulationInterface.logSimulationInteraction(_f28ff_, System.IO.Path.Combine(path, "test.bin"));
+                            err = _c1d4_.logSimulationInteraction(_f28ff_, System.IO.Path.Combine(path, "test.bin"));
                             if (err != 0) throw new Exception("logSimulationInteraction: " + err + "\n\n");
                             // dump HDAE information (for debug purposes only)
-                            err = SimulationInterface.writeHDAE(_f28ff_, System.IO.Path.Combine(path, "hdae.txt "));
+                            err = _c1d4_.writeHDAE(_f28ff_, System.IO.Path.Combine(path, "hdae.txt "));
                             if (err != 0) throw new Exception("writeHDAE: " + err + "\n\n");
                         }
 
                         // set simulation options
-                        err = SimulationInterface.setSimOptions(_f28ff_, 
-                            IntegrationMethod.INTEGRATION_METHOD_AUTO,
-                            0.00000001, 0.00000001, 1, -_f3387_.stepSize0, 1e99
+                        err = _c1d4_.setSimOptions(_f28ff_, 
+                            _f3376_.INTEGRATION_METHOD_AUTO,
+                            0.00000001, 0.00000001, 1, -_f3387_._f3345_, 1e99
                             );
                         _f3394_ = 100;
                         if (err != 0) throw new Exception("setSimOptions: " + err + "\n\n");
 
                         if (map != null)
                         {
-                            err = SimulationInterface.initOutput(_f28ff_, 
+                            err = _c1d4_.initOutput(_f28ff_, 
                                 _f3394_ * 10, _f3394_, string.Join("\n", map), 0, 
                                 out _f342b_, out _f3362_, out _f3363_, out _f3366_, out _f3367_, out _f3364_, out _f3365_);
                             if (err != 0) throw new Exception("initOutput: " + err + "\n\n");
@@ -775,7 +775,7 @@ namespace GalriVia
                         else
                         {
                             // initialize interval for retrieving simulation results
-                            err = SimulationInterface.initOutput(_f28ff_, 
+                            err = _c1d4_.initOutput(_f28ff_, 
                                 _f3394_ * 10, _f3394_, System.IO.Path.Combine(path, "test.map"), 1, 
                                 out _f342b_, out _f3362_, out _f3363_, out _f3366_, out _f3367_, out _f3364_, out _f3365_);
                             if (err != 0) throw new Exception("initOutput: " + err + "\n\n");
@@ -783,14 +783,14 @@ namespace GalriVia
 
                         if (SharedResources.SimDebug)
                         {
-                            err = SimulationInterface.writeResultsAfterSimulationEnd(_f28ff_, System.IO.Path.Combine(path, "test.mat"), 10.0);
+                            err = _c1d4_.writeResultsAfterSimulationEnd(_f28ff_, System.IO.Path.Combine(path, "test.mat"), 10.0);
                             if (err != 0) throw new Exception("writeResultsAfterSimulationEnd: " + err + "\n\n");
                         }
 
                         // mark last written time
                         _f342a_ = _f342b_;
 
-                        err = SimulationInterface.startSimulation5(_f28ff_);
+                        err = _c1d4_.startSimulation5(_f28ff_);
                         if (err != 0) throw new Exception("startSimulation5: " + err + "\n\n");
 
                         System.IO.Directory.SetCurrentDirectory(oldpath);
@@ -802,7 +802,7 @@ namespace GalriVia
                     }
                 }
 
-                // Holds the background worker's monitor while the first update runs, so the worker
+                // Holds the background _f3390_'s monitor while the first update runs, so the _f3390_
                 // cannot interleave with it. The lock is released only if it was actually taken.
                 bool simstarted_lock = false;
                 BackgroundWorker simstarted = _f3390_;
@@ -818,7 +818,7 @@ namespace GalriVia
                             // Every multi-pin input switch that has a "mode" parameter is set to 0
                             // before the first component pass.
                             foreach (FTComponent c in cl)
-                                if (c.ModelObject.Parameter.ContainsKey("mode")) c.ModelObject.SetProperty("mode", 0);
+                                if (c._f2633_.Parameter.ContainsKey("mode")) c._f2633_._f2a24_("mode", 0);
                         }
                     }
                     catch
@@ -839,13 +839,6 @@ namespace GalriVia
 
             #region Update methods
 
-            public void StopSimulation()
-            {
-                foreach (FTCircuit c in _f531_)
-                    c.simulation = FTCircuit.SimStatus.Stop;
-                _f3386_ = DateTime.Now;
-            }
-
             /// <summary>
             /// When a connector has no routed line, its counterpart's line is rerouted instead. The
             /// path is broken at vertices before and after routing so the new route gets its own
@@ -863,7 +856,7 @@ namespace GalriVia
                     if (p != null && p.line != null && p.line.GraphProps.point != null)
                     {
                         p.line.BreakLinePathWithVertices();
-                        p.RouteLine(null, new List<RectangleD>());
+                        p._f2b70_(null, new List<RectangleD>());
                         p.line.BreakLinePathWithVertices();
                     }
                 }

@@ -17,154 +17,24 @@ using SetProgressBarValueDelegate = GalriVia.MethodProgress.SetProgressBarValueD
 
 namespace GalriVia
 {
-    public partial class XMLRead
+    public partial class _c1eb_
     {
-        /// <summary>
-        /// Returns the first loaded component whose MoName matches and that has the requested
-        /// layer, or null if none matches or any lookup throws.
-        /// </summary>
-        private static FTComponent GetSymbolComponent(string mo_comp, string layer)
-        {
-            try
-            {
-                // The cache is static and shared by all readers. Its key is mo_comp alone, so the
-                // first hit is reused for any later layer name.
-                if (layer_symbol == null) layer_symbol = new Dictionary<string, FTComponent>();
-                // A cached hit skips the scan of every component in every loaded circuit.
-                if (layer_symbol.ContainsKey(mo_comp)) return layer_symbol[mo_comp];
 
-                foreach (FTCircuit circuit in SharedResources.FUCircuitsCollection.CtFileNodeCollection)
-                foreach (FTComponent component in circuit.Components)
-                {
-                    if ((component.ComponentData != null) && (component.ComponentData.MoName == mo_comp) && (component.GraphProps.GetLayer(layer) != null))
-                    {
-                        layer_symbol[mo_comp] = component;
-                        return component;
-                    }
-                }
-            }
-            catch { }
 
-            return null;
-        }
 
-        /// <summary>
-        /// Fills in missing symbol layers on comp by copying them from another loaded component of
-        /// the same MoName that has them.
-        /// </summary>
-        private static void CopyLayerSymbol(FTComponent comp, string mo_comp, string[] layers)
-        {
-            try
-            {
-                // The copy runs only when comp lacks the first listed layer. A component that
-                // already has it is left untouched, even if later layers are missing.
-                if ((comp.ComponentData.MoName == mo_comp) && (comp.GraphProps.GetLayer(layers[0]) == null))
-                {
-                    // The template is looked up by the first layer only. Its other layers are
-                    // copied only where it has them.
-                    FTComponent comp_template = GetSymbolComponent(mo_comp, layers[0]);
-                    if (comp_template != null)
-                    foreach (string name in layers)
-                    {
-                        FTComponent.ComponentGraphics.ComponentPart part = comp_template.GraphProps.GetLayer(name);
-                        if (part != null)
-                        {
-                            FTComponent.ComponentGraphics.ComponentPart new_part = comp.GraphProps.GetNewLayer(name);
-                            // Clone(true, true) gives comp its own primitive array, apart from the
-                            // template's.
-                            new_part.SetGraphicsObjectsArray(part.Clone(true, true).gfx_prim);
-                        }
-                    }
-                }
-            }
-            catch { }
-        }
 
-        /// <summary>
-        /// Returns one FTLine per name, so every reference to the same name in the file resolves to
-        /// one shared object.
-        /// </summary>
-        private FTLine GetLine(Hashtable visited_lines, string _name, string kode_dks)
-        {
-            FTLine line = (FTLine)visited_lines[_name];
-            if (line == null)
-                visited_lines.Add(_name, line = new FTLine());
-
-            // Parameters come from the library description only while the line has none.
-            // Parameters already read are never overwritten.
-            if ((line.ComponentData == null) || (line.ComponentData.Parameter == null) || (line.ComponentData.Parameter.Count < 1))
-            {
-                if (line.ComponentData == null)
-                {
-                    line.ComponentData = new FTComponent.ComponentDescription();
-                    // kode_dks only sets MoName when the line is first created. A line reused from
-                    // visited_lines keeps its earlier MoName.
-                    line.ComponentData.MoName = kode_dks;
-                }
-                component_description _comp_description = null;
-                _comp_description = shared_res.GetComponentDescription(line.ComponentData.MoName);
-                // If the library has no description for MoName, the line keeps its null or empty
-                // parameter list.
-                if (_comp_description != null)
-                    line.ComponentData.Parameter = _comp_description.GetParameterCopy();
-            }
-
-            return line;
-        }
-
-        /// <summary>
-        /// All texts are joined with "|" and translated as one string, then split again on "|". The
-        /// result can therefore hold a different number of entries than the input if the
-        /// translation adds or removes "|".
-        /// </summary>
-        private static string[] TranslateTexts(string[] texts)
-        {
-            try
-            {
-                string all = string.Join("|", texts);
-                Match ma = Regex.Match(all, @"^(?<pre>[""']*)(?<str>.+)(?<post>[""']*)$");
-                if ((ma != null) && (ma.Groups["pre"] != null) && (ma.Groups["str"] != null) && (ma.Groups["post"] != null))
-                {
-                    string _s = ma.Groups["str"].ToString();
-                    // A text starting with "~" is passed through untranslated.
-                    if (!_s.StartsWith("~"))
-                        _s = SharedResources.TransProg(_s);
-
-                    all = ma.Groups["pre"].ToString() + _s + ma.Groups["post"].ToString();
-
-                    return all.Split(("|").ToCharArray());
-                }
-            }
-            catch { }
-
-            // If translation throws, the untranslated input is returned.
-            return texts;
-        }
-
-        private static string TranslateTexts(string text)
-        {
-            try
-            {
-                // Indexing [0] throws if the split yields nothing, and the catch then returns the
-                // original text.
-                return TranslateTexts(new string[] { text })[0];
-            }
-            catch { }
-
-            return text;
-        }
 
         /// <summary>
         /// Each attribute falls back to the current field value, so an attribute missing from the
         /// element leaves that setting unchanged.
         /// </summary>
-        private void ReadSimulationsModels(FTCircuitSettings._SimulationsModels sim_mod)
+        private void _f386c_(_c1d4_._c1d5_ sim_mod)
         {
-            sim_mod.inherit = GetAttributeBoolean(A_INHERIT, sim_mod.inherit);
-            sim_mod.relief_valve_model = GetAttributeBoolean(A_MODELL_VB, sim_mod.relief_valve_model);
-            sim_mod.line_model = GetAttributeDouble(A_MODELL_PIPE, sim_mod.line_model);
-            sim_mod.line_leakage = GetAttributeDouble(A_LINE_LEAKAGE, sim_mod.line_leakage);
-            sim_mod.line_leakage2 = GetAttributeBoolean(A_LINE_LEAKAGE2, sim_mod.line_leakage2);
+            sim_mod.inherit = _f3791_(A_INHERIT, sim_mod.inherit);
+            sim_mod.relief_valve_model = _f3791_(A_MODELL_VB, sim_mod.relief_valve_model);
+            sim_mod.line_model = _f376f_(A_MODELL_PIPE, sim_mod.line_model);
+            sim_mod.line_leakage = _f376f_(A_LINE_LEAKAGE, sim_mod.line_leakage);
+            sim_mod.line_leakage2 = _f3791_(A_LINE_LEAKAGE2, sim_mod.line_leakage2);
             sim_mod.line_v_leakage = GetAttributeFloat(A_LINE_V_LEAKAGE, sim_mod.line_v_leakage);
             sim_mod.line_heat_trans = GetAttributeFloat(A_LINE_HEAT_TRANS, sim_mod.line_heat_trans);
             sim_mod.heat_exchanger = GetAttributeFloat(A_HEAT_EXCHANGER, sim_mod.heat_exchanger);
@@ -173,21 +43,21 @@ namespace GalriVia
             sim_mod.delta_press_eps = GetAttributeFloat(A_DIMENSION_DELTA_PRESS_EPS, sim_mod.delta_press_eps);
             sim_mod.delta_mass_flow_eps = GetAttributeFloat(A_DIMENSION_DELTA_MASS_FLOW_EPS, sim_mod.delta_mass_flow_eps);
             sim_mod.delta_temp_eps = GetAttributeFloat(A_DIMENSION_DELTA_TEMP_EPS, sim_mod.delta_temp_eps);
-            sim_mod.check_eps = GetAttributeBoolean(A_DIMENSION_CHECK_EPS, sim_mod.check_eps);
+            sim_mod.check_eps = _f3791_(A_DIMENSION_CHECK_EPS, sim_mod.check_eps);
             sim_mod.delta_volume_eps = GetAttributeFloat(A_DIMENSION_DELTA_VOLUME_EPS, sim_mod.delta_volume_eps);
             sim_mod.delta_pos_eps = GetAttributeFloat(A_DIMENSION_DELTA_POS_EPS, sim_mod.delta_pos_eps);
-            sim_mod.line_temp_model = GetAttributeBoolean(A_MODELL_LINE_TEMP, sim_mod.line_temp_model);
+            sim_mod.line_temp_model = _f3791_(A_MODELL_LINE_TEMP, sim_mod.line_temp_model);
         }
 
-        private void ReadGrafcetSettings(FTCircuitSettings._GrafcetSettings grafcet)
+        private void _f386d_(_c1d4_._c1d6_ grafcet)
         {
-            grafcet.inherit = GetAttributeBoolean(A_INHERIT, grafcet.inherit);
+            grafcet.inherit = _f3791_(A_INHERIT, grafcet.inherit);
             // The stored int is cast to the enum without a range check. A value outside the enum
             // is kept as is.
-            grafcet.mode = (FTCircuitSettings._GrafcetSettings.GrafcetMode)GetAttributeInt(A_GRAFCET_MODE, (int)grafcet.mode);
-            grafcet.show_step_numbers = GetAttributeBoolean(A_GRAFCET_STEP_NUMBERS, grafcet.show_step_numbers);
-            grafcet.show_transition_conditions = GetAttributeBoolean(A_GRAFCET_TRANS_COND, grafcet.show_transition_conditions);
-            grafcet.show_action_qualifiers = GetAttributeBoolean(A_GRAFCET_ACTION_QUAL, grafcet.show_action_qualifiers);
+            grafcet.mode = (_c1d4_._c1d6_.GrafcetMode)_f378c_(A_GRAFCET_MODE, (int)grafcet.mode);
+            grafcet.show_step_numbers = _f3791_(A_GRAFCET_STEP_NUMBERS, grafcet.show_step_numbers);
+            grafcet.show_transition_conditions = _f3791_(A_GRAFCET_TRANS_COND, grafcet.show_transition_conditions);
+            grafcet.show_action_qualifiers = _f3791_(A_GRAFCET_ACTION_QUAL, grafcet.show_action_qualifiers);
             grafcet.step_width = GetAttributeFloat(A_GRAFCET_STEP_WIDTH, grafcet.step_width);
             grafcet.step_height = GetAttributeFloat(A_GRAFCET_STEP_HEIGHT, grafcet.step_height);
             grafcet.action_width = GetAttributeFloat(A_GRAFCET_ACTION_WIDTH, grafcet.action_width);
@@ -197,7 +67,7 @@ namespace GalriVia
 
         // ###################################################################################################################################
 
-        private void ReadParams(List<FTParameterReal> param_list)
+        private void _f386e_(List<FTParameterReal> param_list)
         {
             // An empty element has no children and no end tag, so reading further would consume
             // the parent's content.
@@ -219,22 +89,22 @@ namespace GalriVia
                         {
                             try
                             {
-                                string name = Get_Attribute(A_ID, "");
+                                string name = _f3775_(A_ID, "");
                                 if (_params.ContainsKey(name))
                                 {
                                     FTParameter param = _params[name];
                                     if (param != null)
                                     {
-                                        string unit = Get_Attribute(A_SI_UNIT, "");
+                                        string unit = _f3775_(A_SI_UNIT, "");
                                         // A missing value attribute sets the parameter to 0 in the
                                         // given unit. An unknown id is ignored.
-                                        if (param is FTParameterReal) param.SetValue(GetAttributeDouble(A_VALUE, 0), unit);
+                                        if (param is FTParameterReal) param.SetValue(_f376f_(A_VALUE, 0), unit);
                                     }
                                 }
                             }
                             catch { }
                         }
-                        else Skip();
+                        else _f3873_();
                     }
                     else if (input.NodeType == XmlNodeType.EndElement)
                     {
@@ -244,19 +114,19 @@ namespace GalriVia
             }
         }
 
-        private void ReadCircuitSimTolParams(FTCircuitSettings._CircuitSimTolParams circ_sim_tol_params)
+        private void _f386f_(_c1d4_._c1d7_ circ_sim_tol_params)
         {
-            circ_sim_tol_params.inherit = GetAttributeBoolean(A_INHERIT, circ_sim_tol_params.inherit);
+            circ_sim_tol_params.inherit = _f3791_(A_INHERIT, circ_sim_tol_params.inherit);
             // Only raster and resize are matched by id. Entries for other names are ignored.
-            ReadParams(new List<FTParameterReal>() { circ_sim_tol_params.raster, circ_sim_tol_params.resize });
+            _f386e_(new List<FTParameterReal>() { circ_sim_tol_params._f335f_, circ_sim_tol_params._f3360_ });
         }
 
-        private void ReadCircuitDefFluid(FTCircuitSettings._CircuitDefFluid cir_def_fluid)
+        private void _f3870_(_c1d4_._c1d8_ cir_def_fluid)
         {
-            cir_def_fluid.inherit = GetAttributeBoolean(A_INHERIT, cir_def_fluid.inherit);
+            cir_def_fluid.inherit = _f3791_(A_INHERIT, cir_def_fluid.inherit);
 
             // Entries for names not in this list are ignored.
-            ReadParams(new List<FTParameterReal>() {
+            _f386e_(new List<FTParameterReal>() {
                 cir_def_fluid.init_temp, 
                 cir_def_fluid.density40,
                 cir_def_fluid.density100, 
@@ -271,17 +141,17 @@ namespace GalriVia
         /// Starts from the defaults of a new DesignationFormat, so missing attributes keep those
         /// defaults rather than the node's previous values.
         /// </summary>
-        private DesignationFormat ReadDesignationFormat()
+        private DesignationFormat _f3871_()
         {
             DesignationFormat _val = new DesignationFormat();
-            _val.inherit = GetAttributeBoolean(A_INHERIT, _val.inherit);
-            _val.fluidic = Get_Attribute(A_FORMAT_FLUIDIC, _val.fluidic);
-            _val.electric = Get_Attribute(A_FORMAT_ELECTRIC, _val.electric);
-            _val.file_name = Get_Attribute(A_FORMAT_FILENAME, _val.file_name);
-            _val.statement_list = GetAttributeBoolean(A_FORMAT_STMTLIST, _val.statement_list);
-            _val.bill_of_material = GetAttributeBoolean(A_FORMAT_BOM, _val.bill_of_material);
-            _val.wire_list = GetAttributeBoolean(A_FORMAT_WIRELIST, _val.wire_list);
-            _val.connection_diagram = GetAttributeBoolean(A_FORMAT_CONNDIAG, _val.connection_diagram);
+            _val.inherit = _f3791_(A_INHERIT, _val.inherit);
+            _val.fluidic = _f3775_(A_FORMAT_FLUIDIC, _val.fluidic);
+            _val.electric = _f3775_(A_FORMAT_ELECTRIC, _val.electric);
+            _val.file_name = _f3775_(A_FORMAT_FILENAME, _val.file_name);
+            _val.statement_list = _f3791_(A_FORMAT_STMTLIST, _val.statement_list);
+            _val.bill_of_material = _f3791_(A_FORMAT_BOM, _val.bill_of_material);
+            _val.wire_list = _f3791_(A_FORMAT_WIRELIST, _val.wire_list);
+            _val.connection_diagram = _f3791_(A_FORMAT_CONNDIAG, _val.connection_diagram);
             return _val;
         }
 
@@ -289,64 +159,64 @@ namespace GalriVia
         /// Reads the children of a line element up to its end tag. Unknown children are skipped
         /// whole so the reader stays aligned.
         /// </summary>
-        private void ReadComponentOrLine(FTLine line, string _name, List<XMLRead.CompDesignationElement> comp_coll)
+        private void ReadComponentOrLine(FTLine line, string _name, List<_c1eb_.CompDesignationElement> comp_coll)
         {
             while (input.Read())
             {
                 if (input.NodeType == XmlNodeType.Element)
                 {
                     if (input.Name == X_PARTNR)
-                        line.DKI.part_nr = Get_Attribute(A_VALUE, "");
+                        line.DKI.part_nr = _f3775_(A_VALUE, "");
                     else
                     if (input.Name == X_DESIGNATION)
                     {
-                        line.designation = Get_Attribute(A_VALUE, "");
-                        line.auto_designation = GetAttributeBoolean(A_AUTO_DESIGN, false);
+                        line.designation = _f3775_(A_VALUE, "");
+                        line.auto_designation = _f3791_(A_AUTO_DESIGN, false);
 
                         // A non-empty format queues the line for designation formatting after the
                         // whole file is read. Here the attribute argument is null, meaning the
                         // designation itself.
-                        string format = Get_Attribute(A_FORMAT, "");
+                        string format = _f3775_(A_FORMAT, "");
                         if ((format != null) && (format.Length > 0))
                         {
-                            XMLRead.CompDesignationElement _c = new XMLRead.CompDesignationElement(line, _name, null, format);
+                            _c1eb_.CompDesignationElement _c = new _c1eb_.CompDesignationElement(line, _name, null, format);
                             comp_coll.Add(_c);
                         }
                     }
                     else
                     if (input.Name == X_DESCRIPTION)
-                        line.DKI.description = Get_Attribute(A_VALUE, "");
+                        line.DKI.description = _f3775_(A_VALUE, "");
                     else
                     if (input.Name == X_INFO)
-                        line.DKI.info = Get_Attribute(A_VALUE, null);
+                        line.DKI.info = _f3775_(A_VALUE, null);
                     else
                     if (input.Name == X_WIRE_COLOR)
                     {
                         // Wire settings apply only to lines that have a Wire. For other lines the
                         // element is read and ignored.
                         if (line.Wire != null)
-                            line.Wire.wire_color = Get_Attribute(A_WIRE_VALUE, "");
+                            line.Wire.wire_color = _f3775_(A_WIRE_VALUE, "");
                     }
                     else
                     if (input.Name == X_WIRE_TYPE)
                     {
                         if (line.Wire != null)
-                            line.Wire.wire_type = Get_Attribute(A_WIRE_VALUE, "");
+                            line.Wire.wire_type = _f3775_(A_WIRE_VALUE, "");
                     }
                     else
                     if (input.Name == X_NEUTRAL_WIRE)
                     {
                         if (line.Wire != null)
-                            line.Wire.neutral_wire = GetAttributeBoolean(A_VALUE, false);
+                            line.Wire.neutral_wire = _f3791_(A_VALUE, false);
                     }
 
                     else
                     if ((input.Name == X_SIGNAL_PLUG)&&(input.HasAttributes))
                     {
-                        string _attr_name = Get_Attribute(A_ID, "");
-                        string _attr_type = Get_Attribute(A_NAME, "");
-                        string _attr_value = Get_Attribute(A_VALUE, "");
-                        string _attr_unit = Get_Attribute(A_UNIT, "");
+                        string _attr_name = _f3775_(A_ID, "");
+                        string _attr_type = _f3775_(A_NAME, "");
+                        string _attr_value = _f3775_(A_VALUE, "");
+                        string _attr_unit = _f3775_(A_UNIT, "");
 
                         // A plug needs a non-empty name (type). Entries without one are ignored.
                         if ((_attr_type != null)&&(_attr_type.Length > 0)&&(_attr_value!=null))
@@ -360,31 +230,31 @@ namespace GalriVia
                             {
                                 if (line._attributes == null) line._attributes = new List<FTComponent.ComponentAttribute>();
 
-                                string orig_attr_type = Get_Attribute(A_ORIG_TYPE, "");
+                                string orig_attr_type = _f3775_(A_ORIG_TYPE, "");
                                 // An original type starting with "~" replaces the read type,
                                 // keeping the untranslated key.
                                 if ((orig_attr_type != null) && (orig_attr_type.StartsWith("~"))) _attr_type = orig_attr_type;
                                 _attr = new FTComponent.ComponentAttribute(_attr_type, _attr_value, _attr_unit);
-                                _attr.is_inherited = GetAttributeBoolean(A_INHERITED, false);
+                                _attr.is_inherited = _f3791_(A_INHERITED, false);
 
                                 line._attributes.Add(_attr);
                             }
 
                             if ((line != null) && (comp_coll != null))
                             {
-                                string _format = Get_Attribute(A_FORMAT, "");
+                                string _format = _f3775_(A_FORMAT, "");
                                 if ((_format != null) && (_format.Length > 0))
                                 {
                                     // The queued element refers to this attribute, so its format
                                     // is applied to the attribute rather than to the designation.
-                                    XMLRead.CompDesignationElement _c = new XMLRead.CompDesignationElement(line, _name, _attr, _format);
+                                    _c1eb_.CompDesignationElement _c = new _c1eb_.CompDesignationElement(line, _name, _attr, _format);
                                     comp_coll.Add(_c);
                                 }
                             }
                         }
                     }
                     else
-                        Skip();
+                        _f3873_();
                 }
                 else if (input.NodeType == XmlNodeType.EndElement)
                 {
@@ -407,19 +277,19 @@ namespace GalriVia
                 {
                     if ((input.Name == X_SIGNAL_PLUG) && (input.HasAttributes))
                     {
-                        string _attr_name = Get_Attribute(A_ID, "");
-                        string _attr_type = Get_Attribute(A_NAME, "");
-                        string _attr_value = Get_Attribute(A_VALUE, "");
-                        string _attr_unit = Get_Attribute(A_UNIT, "");
+                        string _attr_name = _f3775_(A_ID, "");
+                        string _attr_type = _f3775_(A_NAME, "");
+                        string _attr_value = _f3775_(A_VALUE, "");
+                        string _attr_unit = _f3775_(A_UNIT, "");
                         // This reads A_INHERIT, unlike A_INHERITED used in ReadComponentOrLine.
-                        bool _inherited = GetAttributeBoolean(A_INHERIT, false);
+                        bool _inherited = _f3791_(A_INHERIT, false);
                         
                         if ((_attr_type != null) && (_attr_type.Length > 0) && (_attr_value != null))
                         {
                             FTComponent.ComponentAttribute _attr = null;
                             if (!string.IsNullOrEmpty(_attr_name))
                             {
-                                string orig_attr_type = Get_Attribute(A_ORIG_TYPE, "");
+                                string orig_attr_type = _f3775_(A_ORIG_TYPE, "");
                                 // The "~" original type is only taken for entries with an id here,
                                 // the reverse of the branch in ReadComponentOrLine.
                                 if ((orig_attr_type != null) && (orig_attr_type.StartsWith("~"))) _attr_type = orig_attr_type;
@@ -442,7 +312,7 @@ namespace GalriVia
                         }
                     }
                     else
-                        Skip();
+                        _f3873_();
                 }
                 else if (input.NodeType == XmlNodeType.EndElement)
                 {
@@ -457,7 +327,7 @@ namespace GalriVia
         /// <summary>
         /// Reclassifies a component from its graphics. Text objects are never changed.
         /// </summary>
-        private static void UpdateTypeBySymbol(FTComponent new_component)
+        private static void _f3872_(FTComponent new_component)
         {
             if (new_component.type != FTObject.ObjectType.Text)
             {
@@ -504,32 +374,6 @@ namespace GalriVia
 
         }
 
-        /// <summary>
-        /// Expects the reader on a start element and consumes through its matching end tag. Nested
-        /// empty elements have no end tag, so they do not raise depth.
-        /// </summary>
-        private void Skip()
-        {
-            // An empty element is already complete, so the reader stays on it.
-            if (input.IsEmptyElement)
-                return;
-
-            int depth = 1;
-            while (input.Read())
-            {
-                if (input.NodeType == XmlNodeType.Element)
-                {
-                    if (!input.IsEmptyElement)
-                        depth++;
-                }
-                else if (input.NodeType == XmlNodeType.EndElement)
-                {
-                    depth--;
-                    if (depth <= 0)
-                        return;
-                }
-            }
-        }
 
         private void SkipSubFrame(_SubFrame frame)
         {
@@ -544,7 +388,7 @@ namespace GalriVia
             FTTreeNode node = new FTTreeNode(parent);
 
             if (input.HasAttributes)
-                node.text = Get_Attribute(A_NAME, "");
+                node.text = _f3775_(A_NAME, "");
 
             if (!input.IsEmptyElement)
             {
@@ -580,49 +424,49 @@ namespace GalriVia
                         {
                             // The value is stored divided by 1.5, so the default of 1.5 in mm
                             // gives UnitToSI(1.5, mm) / 1.5.
-                            double _constant_value = GetAttributeDouble(A_CONSTANT_VALUE, 1.5);
+                            double _constant_value = _f376f_(A_CONSTANT_VALUE, 1.5);
                             node.distance_unit = GetAttributeUnit(A_SI_UNIT, FTUnitLength.Unit_mm);
                             node.distance = FTConvert.UnitToSI(_constant_value, node.distance_unit) / 1.5;
                             // The visibility flag is read from the A_INHERIT attribute.
-                            node.show_distance = GetAttributeBoolean(A_INHERIT, node.show_distance);
+                            node.show_distance = _f3791_(A_INHERIT, node.show_distance);
                         }
                         else
                         if (input.Name == X_TARGET_FRAME)
                         {
-                            node.target_frame.file_name = GetAbsPath(Get_Attribute(A_FILENAME, ""), file_dir);
-                            node.target_frame.is_included = GetAttributeBoolean(A_INHERIT, false);
+                            node.target_frame.file_name = GetAbsPath(_f3775_(A_FILENAME, ""), file_dir);
+                            node.target_frame.is_included = _f3791_(A_INHERIT, false);
                             if (!input.IsEmptyElement)
                                 SkipSubFrame(node.target_frame);
                         }
                         else
                         if (input.Name == X_DEFAULT_COMP)
-                            ReadSimulationsModels(node._SimModel);
+                            _f386c_(node._SimModel);
                         else
                         if (input.Name == X_GRAFCET_SETTINGS)
-                            ReadGrafcetSettings(node._GrafcetSettings);
+                            _f386d_(node._GrafcetSettings);
                         else
                         if (input.Name == X_RASTER_RESIZE_TOL)
-                            ReadCircuitSimTolParams(node._CircSimTolerance);
+                            _f386f_(node._CircSimTolerance);
                         else
                         if (input.Name == X_DEFLUIDDATASET)
-                            ReadCircuitDefFluid(node._CircDefFluid);
+                            _f3870_(node._CircDefFluid);
                         else
                         if (input.Name == X_DESIG_FORMAT)
-                            node._DesignationFormat = ReadDesignationFormat();
+                            node._DesignationFormat = _f3871_();
                         else
                         if (input.Name == X_SUMMARY_SHEET)
                         {
-                            node.summary_title = Get_Attribute(A_TITLE, null);
-                            node.summary_footer = Get_Attribute(A_FOOTER, null);
-                            node.summary_description_filter = Get_Attribute(A_DESCRIPTION_FILTER, null);
+                            node.summary_title = _f3775_(A_TITLE, null);
+                            node.summary_footer = _f3775_(A_FOOTER, null);
+                            node.summary_description_filter = _f3775_(A_DESCRIPTION_FILTER, null);
                         }
                         else
                         if (input.Name == X_PRODUCT_CATALOG)
                         {
-                            node.product_catalog_nr = Get_Attribute(A_CATALOG_NR, null);
+                            node.product_catalog_nr = _f3775_(A_CATALOG_NR, null);
                             // A missing flag takes FTConst.DEFAULT_BOM_SHOW, not the node's
                             // current value.
-                            node.show_bill_of_material = GetAttributeBoolean(A_BOM_SHOW, FTConst.DEFAULT_BOM_SHOW);
+                            node.show_bill_of_material = _f3791_(A_BOM_SHOW, FTConst.DEFAULT_BOM_SHOW);
                         }
                         #region Read Language Parameters Library File (new version)
 
@@ -632,10 +476,10 @@ namespace GalriVia
                         }
                         else
                         if (input.Name == X_DICTLIST)
-                            node.lang_param_dictionary_name = Get_Attribute(A_ID, null);
+                            node.lang_param_dictionary_name = _f3775_(A_ID, null);
                         else
                         if (input.Name == X_DICTLIST_FILE)
-                            node.lang_param_dictionary_file_name_abs = GetAbsPath(Get_Attribute(A_FILENAME, ""), file_dir);
+                            node.lang_param_dictionary_file_name_abs = GetAbsPath(_f3775_(A_FILENAME, ""), file_dir);
                         #endregion
 
                         #region Read Attributes
@@ -657,7 +501,7 @@ namespace GalriVia
                         else
                         if (input.Name == X_LIBRARY_FILE_PATH)
                         {
-                            string _s = Get_Attribute(A_FILENAME, "");
+                            string _s = _f3775_(A_FILENAME, "");
                             if ((_s != null) && (_s.Length > 0))
                             {
                                 _s = GetAbsPath(_s, file_dir);
@@ -696,15 +540,15 @@ namespace GalriVia
                                 // Embedded symbols are in the old format, so the project is
                                 // reassembled after reading.
                                 _recalc = true;
-                                string ns = Get_Attribute(A_NAME, "");
+                                string ns = _f3775_(A_NAME, "");
 
                                 // Only the file-name part of the stored name is kept. If that
                                 // fails or is empty, the raw name is used.
                                 try { ns = Path.GetFileName(ns); }
                                 catch { ns = null; }
-                                if (string.IsNullOrEmpty(ns)) ns = Get_Attribute(A_NAME, "");
+                                if (string.IsNullOrEmpty(ns)) ns = _f3775_(A_NAME, "");
 
-                                string _template = Get_Attribute(A_TEMPLATE2, "");
+                                string _template = _f3775_(A_TEMPLATE2, "");
                                 FTCircuit c = old_simple_read_component(null, file_dir, sym_lib_graphics);
                                 if (c != null)
                                 {
@@ -737,12 +581,12 @@ namespace GalriVia
 
                         else
                             if ((input.Name == X_CIRCUIT) &&
-                            (Get_Attribute(A_TYPE, "") == X_CIRCUIT_TYPE_BBL))
+                            (_f3775_(A_TYPE, "") == X_CIRCUIT_TYPE_BBL))
                         {
                             bool _parallel_mode = false;
                             if (take_old && (parent == null))
                             {
-                                string _txt = Get_Attribute(A_NAME, "");
+                                string _txt = _f3775_(A_NAME, "");
                                 int _n_check = 0;
                                 if (!int.TryParse(_txt.Substring(0, 2), out _n_check))
                                 {
@@ -755,7 +599,7 @@ namespace GalriVia
                             if (take_old && (parent == null))
                                 if ((((set_progress_val == null) && (!_parallel_mode)) || ((set_progress_val != null) && _parallel_mode)))
                                 {
-                                    Skip();
+                                    _f3873_();
                                     continue;
                                 }
 
@@ -765,8 +609,8 @@ namespace GalriVia
                             if (new_subnode != null)
                             {
                                 // Children stays null for a group without subgroups.
-                                if (node.Children == null) node.Children = new List<FTTreeNode>(1);
-                                node.Children.Add(new_subnode);
+                                if (node._f3262_ == null) node._f3262_ = new List<FTTreeNode>(1);
+                                node._f3262_.Add(new_subnode);
                             }
                         }
 
@@ -775,7 +619,7 @@ namespace GalriVia
                         #region Skip invaild node
 
                         else
-                            Skip();
+                            _f3873_();
 
                         #endregion
 
@@ -792,67 +636,13 @@ namespace GalriVia
         }
 
 
-        /// <summary>
-        /// A path with one leading backslash is relative. It is tried against dir_name, then the
-        /// start-up folder, then the current directory, and finally without the backslash. A double
-        /// backslash (UNC) is left as is.
-        /// </summary>
-        private static string GetAbsPath(string file_name, string dir_name)
-        {
-            string abs_file_name = file_name;
-            try
-            {
-                if ((abs_file_name.StartsWith("\\")) && (!abs_file_name.StartsWith("\\\\")))
-                {
-                    if (dir_name != null)
-                        abs_file_name = Path.Combine(dir_name, file_name.Substring(1));
 
-                    if (!File.Exists(abs_file_name))
-                    {
-                        if ((SharedResources.StartUpPath != null) && (Directory.Exists(SharedResources.StartUpPath)))
-                            abs_file_name = Path.Combine(SharedResources.StartUpPath, file_name.Substring(1));
-
-                        if (!File.Exists(abs_file_name))
-                        {
-                            abs_file_name = Path.Combine(Directory.GetCurrentDirectory(), file_name.Substring(1));
-                            if (!File.Exists(abs_file_name))
-                                abs_file_name = file_name.Substring(1);
-                        }
-                    }
-                }
-
-                // The full path is only normalized when the file exists. Otherwise the last
-                // candidate is returned unchanged.
-                if (File.Exists(abs_file_name))
-                    abs_file_name = Path.GetFullPath(abs_file_name);
-            }
-            catch { }
-
-            return abs_file_name;
-        }
-
-        /// <summary>
-        /// Inverse of GetAbsPath: strips the project folder, or else the start-up folder, and keeps
-        /// the leading backslash. For example, dir "C:\P" and "C:\P\a.ct" give "\a.ct".
-        /// </summary>
-        private static string Get_SamePath(string file_name, string dir_name)
-        {
-            string rel_file_name = file_name;
-            try
-            {
-                if ((dir_name != null) && (rel_file_name.StartsWith(dir_name + "\\", StringComparison.InvariantCultureIgnoreCase))) rel_file_name = file_name.Substring(dir_name.Length);
-                else if (rel_file_name.StartsWith(SharedResources.StartUpPath + "\\", StringComparison.InvariantCultureIgnoreCase)) rel_file_name = file_name.Substring(SharedResources.StartUpPath.Length);
-            }
-            catch { }
-
-            return rel_file_name;
-        }
 
         /// <summary>
         /// Returns null if the file is missing, cannot be opened or reading throws outside the
         /// inner block. Errors inside the inner block still return the partly read project.
         /// </summary>
-        public FTProject Read(string filename, FTCircuit[] currently_opened_cts, Dictionary<string, FTCircuit> sym_lib_graphics, SetProgressBarValueDelegate set_progress_val, bool take_old)
+        public FTProject _f3879_(string filename, FTCircuit[] currently_opened_cts, Dictionary<string, FTCircuit> sym_lib_graphics, SetProgressBarValueDelegate set_progress_val, bool take_old)
         {
             FTProject project = new FTProject(filename);
             if ((filename == null) || !File.Exists(filename)) return null;
@@ -879,14 +669,14 @@ namespace GalriVia
                     {
                         if ((input.NodeType == XmlNodeType.Element) && (IsCircuitAndNodeNS()))
                         {
-                            _namespace = Get_Attribute(A_NS, "");
-                            _version = Get_Attribute(A_TEMPLATE_ATTRIB, "");
+                            _namespace = _f3775_(A_NS, "");
+                            _version = _f3775_(A_TEMPLATE_ATTRIB, "");
 
                             // Only symbol loads check the requested template version. Versions
                             // below 1.1 switch to legacy mode.
                             if (sym_lib_graphics != null) // if loaded as symbol
                             {
-                                _requestedVersion = Get_Attribute("template-version", "");
+                                _requestedVersion = _f3775_("template-version", "");
                                 double requested = 0;
                                 if (double.TryParse(_requestedVersion, System.Globalization.NumberStyles.Float, number_format, out requested))
                                     if (requested < 1.1)
@@ -901,15 +691,15 @@ namespace GalriVia
                                 if (input.NodeType == XmlNodeType.Element)
                                 {
                                     if ((input.Name == X_CIRCUIT) &&
-                                        (Get_Attribute(A_TYPE, "") == X_CIRCUIT_TYPE_BBL))
+                                        (_f3775_(A_TYPE, "") == X_CIRCUIT_TYPE_BBL))
                                     {
                                         // The root group's count attribute sets the progress
                                         // total. It defaults to 100.
-                                        count_total = GetAttributeInt(A_COUNT, count_total);
+                                        count_total = _f378c_(A_COUNT, count_total);
                                         project.CtFileNodeCollection = ReadCircuitsTreeNode(null, Path.GetDirectoryName(filename), currently_opened_cts, sym_lib_graphics, set_progress_val, count_total, ref count, ref recalc, take_old);
                                     }
                                     else
-                                    if (!IsCircuitAndNodeNS()) Skip();
+                                    if (!IsCircuitAndNodeNS()) _f3873_();
                                 }
                                 else if (input.NodeType == XmlNodeType.EndElement)
                                 {
@@ -991,14 +781,14 @@ namespace GalriVia
             return project;
         }
 
-        public FTProject Read(string filename, FTCircuit[] currently_opened_cts, Dictionary<string, FTCircuit> sym_lib_graphics)
+        public FTProject _f3879_(string filename, FTCircuit[] currently_opened_cts, Dictionary<string, FTCircuit> sym_lib_graphics)
         {
-            return (Read(filename, currently_opened_cts, sym_lib_graphics, null, false));
+            return (_f3879_(filename, currently_opened_cts, sym_lib_graphics, null, false));
         }
 
-        public FTProject Read(string filename, FTCircuit[] currently_opened_cts)
+        public FTProject _f3879_(string filename, FTCircuit[] currently_opened_cts)
         {
-            return (Read(filename, currently_opened_cts, (Dictionary<string, FTCircuit>)null, null, false));
+            return (_f3879_(filename, currently_opened_cts, (Dictionary<string, FTCircuit>)null, null, false));
         }
 
 
@@ -1066,13 +856,13 @@ namespace GalriVia
             }
 
             string[] dirs = Directory.GetDirectories(path);
-            new_node.Children = new List<FTTreeNode>(dirs.Length);
+            new_node._f3262_ = new List<FTTreeNode>(dirs.Length);
             foreach (string s in dirs)
             {
                 FTTreeNode new_subnode = BuildTreeNodeFromDir(s, set_progress_val, count_total, ref count, worker);
                 if (new_subnode != null)
                 {
-                    new_node.Children.Add(new_subnode);
+                    new_node._f3262_.Add(new_subnode);
                     // Parent is set here because subnodes are built with a null parent.
                     new_subnode.Parent = new_node;
                 }
@@ -1081,7 +871,7 @@ namespace GalriVia
             return new_node;
         }
 
-        public bool isClipContent()
+        public bool _f387d_()
         {
             return Clipboard.ContainsData(FTClipBoardDataFormat);
         }
@@ -1091,9 +881,9 @@ namespace GalriVia
         /// characters, or nothing could be read. Otherwise it returns the pasted components
         /// rescaled to new_basic_scale.
         /// </summary>
-        public FTCircuit.CircuitPrimitiveCollection<FTComponent> FTReadClipboxTest(double new_basic_scale)
+        public FTCircuit.CircuitPrimitiveCollection<FTComponent> _f387e_(double new_basic_scale)
         {
-            if (!isClipContent())
+            if (!_f387d_())
                 return null;
 
             FTCircuit.CircuitPrimitiveCollection<FTComponent> comp_coll = new FTCircuit.CircuitPrimitiveCollection<FTComponent>();
@@ -1123,9 +913,9 @@ namespace GalriVia
                                 if (input.NodeType == XmlNodeType.Element)
                                 {
                                     if ((input.Name == X_CIRCUIT) &&
-                                        (Get_Attribute(A_TYPE, "") == X_CIRCUITTYPE_SYMBOLBAR))
+                                        (_f3775_(A_TYPE, "") == X_CIRCUITTYPE_SYMBOLBAR))
                                     {
-                                        chk_out = GetAttributeInt(A_BMP_TYPE, 0) == SharedResources.NameChkNull;
+                                        chk_out = _f378c_(A_BMP_TYPE, 0) == SharedResources.NameChkNull;
 
                                         // Only content holding simple components is returned.
                                         // Other symbol bars fall through to an empty collection.
@@ -1143,7 +933,7 @@ namespace GalriVia
                                         }
                                     }
                                     else
-                                        Skip();
+                                        _f3873_();
                                 }
                                 else if (input.NodeType == XmlNodeType.EndElement)
                                 {

@@ -130,7 +130,7 @@ public partial class _c1d4_ {
                 // a negative result as "no step taken", distinct from a time value.
                 if(_f344f_()) return -1;
                 Dictionary<string,_c1dc_> messages=new Dictionary<string,_c1dc_>();
-                Dictionary<EasyPort._c25b_._c25c_,bool> easyport_updates_processed=new Dictionary<EasyPort._c25b_._c25c_,bool>();
+                Dictionary<EasyPort.EPInterface.EasyPortDevice,bool> easyport_updates_processed=new Dictionary<EasyPort.EPInterface.EasyPortDevice,bool>();
                 Dictionary<cOPCDAReadWrite,bool> opc_updates_processed=new Dictionary<cOPCDAReadWrite,bool>();
                 Dictionary<_c1d9_,bool> dde_updates_processed=new Dictionary<_c1d9_,bool>();
                 Dictionary<FTComponent,int> switched_by_grafcet=new Dictionary<FTComponent,int>();
@@ -270,7 +270,7 @@ public partial class _c1d4_ {
                                                         } //if
                                                         //EasyPort Output
                                                         if(_f3455_(data_index,parameter.name,param.GetMoUnitValue())) {
-                                                            EasyPort._c25b_._c25c_ easyport_output=parameter_easyport_outputs[data_index];
+                                                            EasyPort.EPInterface.EasyPortDevice easyport_output=parameter_easyport_outputs[data_index];
                                                             // Many parameters can map to one EasyPort, OPC or
                                                             // DDE output object. The dictionaries collect each
                                                             // object only once, so each gets a single write
@@ -299,7 +299,7 @@ public partial class _c1d4_ {
                                                         } //if
                                                         //EasyPort Output (moduliert wie Wert an Variable der besonderen Parameter)
                                                         if(_f3455_(data_index,parameter.name,param._f2de3_)) {
-                                                            EasyPort._c25b_._c25c_ easyport_output=parameter_easyport_outputs[data_index];
+                                                            EasyPort.EPInterface.EasyPortDevice easyport_output=parameter_easyport_outputs[data_index];
                                                             if(!easyport_updates_processed.ContainsKey(easyport_output)) easyport_updates_processed.Add(easyport_output,true); //Sicherheitsabfrage sind evtl. auch zwei EasyPort-Outputs vorhanden
                                                         } else if(_f3456_(data_index,parameter.name,param._f2de3_)) { //OPC Output
                                                             cOPCDAReadWrite opc=parameter_opc_outputs[data_index];
@@ -309,7 +309,7 @@ public partial class _c1d4_ {
                                                             if(!dde_updates_processed.ContainsKey(dde)) dde_updates_processed.Add(dde,true);
                                                         } //EasyPort Output
                                                         //Rotationsantriebe
-                                                        EasyPort._c25b_._c25c_ rotational_output;
+                                                        EasyPort.EPInterface.EasyPortDevice rotational_output;
                                                         if(_f3442_(data_index,param,out rotational_output)) { //Rotationsantriebe
                                                             if(!easyport_updates_processed.ContainsKey(rotational_output)) easyport_updates_processed.Add(rotational_output,true);
                                                         }
@@ -333,7 +333,7 @@ public partial class _c1d4_ {
                                                     } //if
                                                     //EasyPort Output (moduliert wie Wert an Variable der besonderen Parameter)
                                                     if(_f3455_(data_index,parameter.name,param._f2de3_)) { //EasyPort Output
-                                                        EasyPort._c25b_._c25c_ easyport_output=parameter_easyport_outputs[data_index];
+                                                        EasyPort.EPInterface.EasyPortDevice easyport_output=parameter_easyport_outputs[data_index];
                                                         if(!easyport_updates_processed.ContainsKey(easyport_output)) easyport_updates_processed.Add(easyport_output,true); //Sicherheitsabfrage sind evtl. auch zwei EasyPort-Outputs vorhanden
                                                     } else if(_f3456_(data_index,parameter.name,param._f2de3_)) { //OPC Output
                                                         cOPCDAReadWrite opc=parameter_opc_outputs[data_index];
@@ -343,7 +343,7 @@ public partial class _c1d4_ {
                                                         if(!dde_updates_processed.ContainsKey(dde)) dde_updates_processed.Add(dde,true);
                                                     } //EasyPort Output
                                                     //Rotationsantriebe
-                                                    EasyPort._c25b_._c25c_ rotational_output;
+                                                    EasyPort.EPInterface.EasyPortDevice rotational_output;
                                                     if(_f3442_(data_index,param,out rotational_output)) { //Rotationsantriebe
                                                         if(!easyport_updates_processed.ContainsKey(rotational_output)) easyport_updates_processed.Add(rotational_output,true);
                                                     }
@@ -425,7 +425,7 @@ public partial class _c1d4_ {
                 #endregion
                 //EasyPort-Output darf hier nur geschrieben werden, wenn es *nicht* auch ein Input ist!
                 #region EasyPort outputs
-                foreach(EasyPort._c25b_._c25c_ easyport_output in easyport_updates_processed.Keys)
+                foreach(EasyPort.EPInterface.EasyPortDevice easyport_output in easyport_updates_processed.Keys)
                     if(easyport_output._f41ea_()) easyport_output._fdb4_();
                 #endregion
                 #region gamepad outputs

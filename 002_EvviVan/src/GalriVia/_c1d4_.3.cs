@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using System.Collections.Generic;
 using GalriVia;
 using static GalriVia._c1d4_._c1d6_;
-using static GalriVia._c172_;
 using GalriVia.OS;
 using static GalriVia._c166_._c167_._c171_._c185_;
 using static GalriVia.FTConnector._c145_;
@@ -44,7 +43,7 @@ namespace GalriVia
         /// <summary>
         /// Defines the integration method of a simulation
         /// </summary>
-        public enum IntegrationMethod : int
+        public enum _f3376_ : int
         {
             INTEGRATION_METHOD_AUTO	= 0,
             INTEGRATION_METHOD_FORWARD_EULER = 1,
@@ -138,9 +137,42 @@ namespace GalriVia
 			public int integrationMethod;
         }
 
+        /// <summary>
+        /// Instance name and variable count of an admosim instance, and the native form of it
+        /// </summary>
+        public struct _s40_
+        {
+            public string name;
+            public int _f336c_;
+        }
+
+        public struct _s41_
+        {
+            public IntPtr name;
+            public int _f336c_;
+        }
+
+        /// <summary>
+        /// Time settings of an admosim instance
+        /// </summary>
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
+        public struct _s42_
+        {
+            public int nEquidistantTimeSteps;
+            public double equidistantTimeStep;
+            public double equidistantTimeStepLongFloat;
+            public double timeTolerance;
+            public double stepSize;
+            public double tEnd;
+            public int resultFileIntervalTicks;
+            [MarshalAs(UnmanagedType.LPStr)]
+            public string resultFileName;
+            public int options;
+        }
+
 		public partial class _c1da_ : IEnumerable, IDisposable
 		{
-			public enum CheckType
+			public enum _f33d8_
 			{ 
 				None					= 0, 
 				PotentialShortCuts		= 1,

@@ -31,16 +31,16 @@ namespace GalriVia
                 {
                     // The null check happens before taking the lock because lock on a null
                     // reference throws.
-                    if( EasyPort._c25b_._f41aa_ != null )
+                    if( EasyPort.EPInterface._debug_log != null )
                     {
-                        lock( EasyPort._c25b_._f41aa_ )
+                        lock( EasyPort.EPInterface._debug_log )
                         {
                             // Write log file
                             string log_path = Path.Combine( SharedResources._f257e_, "log.txt" );
                             // The log is written before the reference is cleared, so a failed
                             // write leaves the log object in place for a later attempt.
-                            File.WriteAllText( log_path, EasyPort._c25b_._f41aa_.ToString() );
-                            EasyPort._c25b_._f41aa_ = null;
+                            File.WriteAllText( log_path, EasyPort.EPInterface._debug_log.ToString() );
+                            EasyPort.EPInterface._debug_log = null;
                         }
                     }
                 }

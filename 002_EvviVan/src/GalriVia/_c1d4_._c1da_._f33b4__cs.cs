@@ -26,8 +26,8 @@ namespace GalriVia
                     // time since _f3388_. For example, 2.0 plus 1500 ms gives 3.5.
                     double time = previous_time + elapsed.TotalMilliseconds / 1000;
 
-                    foreach( EasyPort._c25b_._c25c_ device in parameter_easyport_inputs.Values )
-                        if( device._f41d6_ == id )
+                    foreach( EasyPort.EPInterface.EasyPortDevice device in parameter_easyport_inputs.Values )
+                        if( device._com_port == id )
                         {
                             if( _f3450_( id, null ) )
                                 RequestUpdate( time );

@@ -176,7 +176,7 @@ namespace GalriVia
             /// for everything else or on failure. As a side effect it normalises the valve's
             /// graphics before code generation.
             /// </summary>
-            private int PrepareDirectionalValve( FTComponent comp )
+            private int _f33c2_( FTComponent comp )
             {
                 int number = 0;
                 try
@@ -259,7 +259,7 @@ namespace GalriVia
                 return null;
             }
 
-            private void FixConstantPressureSource( FTComponent comp )
+            private void _f33c4_( FTComponent comp )
             {
                 try
                 {
@@ -278,7 +278,7 @@ namespace GalriVia
                             FTConnector test_a = FindEndConnector( con_a, visited );
                             // If the input side leads to the source input, the two mappings are
                             // swapped, and the output side is only tested when that fails.
-                            if( test_a != null && test_a.MoGateMapping == "GC_S_in" )
+                            if( test_a != null && test_a._f2b21_ == "GC_S_in" )
                             {
                                 con_a._f2b21_ = "GC_T_out";
                                 con_b._f2b21_ = "GC_T_in";
@@ -286,7 +286,7 @@ namespace GalriVia
                             }
                             visited.Clear();
                             FTConnector test_b = FindEndConnector( con_b, visited );
-                            if( test_b != null && test_b.MoGateMapping == "GC_S_out" )
+                            if( test_b != null && test_b._f2b21_ == "GC_S_out" )
                             {
                                 con_a._f2b21_ = "GC_T_in";
                                 con_b._f2b21_ = "GC_T_out";
@@ -304,7 +304,7 @@ namespace GalriVia
             /// Returns true when exactly one connector has a parent or the parents differ. Both
             /// without a parent counts as the same, and any failure returns false.
             /// </summary>
-            private bool HaveDifferentParents( FTConnector c1, FTConnector c2 )
+            private bool _f33c5_( FTConnector c1, FTConnector c2 )
             {
                 try
                 {
@@ -322,7 +322,7 @@ namespace GalriVia
             /// <summary>
             /// Returns false only when two sub-grafcets share a name. Exceptions still return true.
             /// </summary>
-            private bool AssignSubGrafcets( FTCircuit circ )
+            private bool _f33c6_( FTCircuit circ )
             {
                 try
                 {
@@ -361,12 +361,12 @@ namespace GalriVia
             /// <summary>
             /// A length difference that can be used as a Comparison so lists sort shortest first.
             /// </summary>
-            public int CompareByLength( string a, string b )
+            public int _f33c7_( string a, string b )
             {
                 return a.Length - b.Length;
             }
             
-            private static List<long> FindCluster( List<List<long>> connect_clusters, long ID )
+            private static List<long> _f33c8_( List<List<long>> connect_clusters, long ID )
             {
                 try
                 {
@@ -468,7 +468,7 @@ namespace GalriVia
                                     string[] s = input.Split( " \t".ToCharArray() );
                                     // The last word of a macro port entry is the output, and the
                                     // earlier words are inputs.
-                                    if( s.Length > 0 && con.MoGateMapping == s[s.Length-1] )
+                                    if( s.Length > 0 && con._f2b21_ == s[s.Length-1] )
                                         return true;
                                 }
                     }
@@ -498,10 +498,10 @@ namespace GalriVia
                                     string[] s = input.Split( " \t".ToCharArray() );
                                     if( s.Length > 0 )
                                     {
-                                        if( con.MoGateMapping == s[s.Length - 1] )
+                                        if( con._f2b21_ == s[s.Length - 1] )
                                             return false;    // This is an output port
                                         foreach( string c_ident in s )
-                                            if( con.MoGateMapping == c_ident )
+                                            if( con._f2b21_ == c_ident )
                                                 return true;
                                     }
                                 }
@@ -515,7 +515,7 @@ namespace GalriVia
                 
             private bool IsMacroPort( string class_name, FTConnector con )
             {
-                if( String.IsNullOrEmpty( class_name ) || String.IsNullOrEmpty( con.MoGateMapping ) )
+                if( String.IsNullOrEmpty( class_name ) || String.IsNullOrEmpty( con._f2b21_ ) )
                     return false;
 
                 for( _c166_._c167_ c = _fc9e_._f2e07_( class_name ) ; c != null ; c = c._f2d23_ ) 
@@ -524,7 +524,7 @@ namespace GalriVia
                         {
                             string[] s = input.Split( " \t".ToCharArray() );
                             foreach( string c_ident in s )
-                                if( c_ident == con.MoGateMapping )
+                                if( c_ident == con._f2b21_ )
                                     return true;
                         }
 
@@ -535,7 +535,7 @@ namespace GalriVia
             /// Polls every 200 ms for up to about 3 seconds and then returns the final connection
             /// state.
             /// </summary>
-            private bool WaitForOpcConnection( cOPCDAReadWrite device )
+            private bool _f33d4_( cOPCDAReadWrite device )
             {
                 try
                 {
@@ -550,7 +550,7 @@ namespace GalriVia
                 return false;
             }
 
-            private bool HasService( _c1d4_._c1d9_ device )
+            private bool _f33d5_( _c1d4_._c1d9_ device )
             {
                 try
                 {
@@ -576,7 +576,7 @@ namespace GalriVia
                 return ");";
             }
 
-            private static string GetConnectSuffix( FTObject._c297_ type )
+            private static string _f33d7_( FTObject._c297_ type )
             {
                 try
                 {
@@ -588,7 +588,7 @@ namespace GalriVia
                 return ");";
             }
 
-            private void AddConnect( List<string> lines, Dictionary<string, bool> connects, string c1, string c2, FTConnector con )
+            private void _f33d9_( List<string> lines, Dictionary<string, bool> connects, string c1, string c2, FTConnector con )
             {
                 string test = c1 + ", " + c2;
                 if( connects.ContainsKey( test ) )
@@ -603,19 +603,19 @@ namespace GalriVia
             /// Collects each device used for either output or input mapping once, using the
             /// dictionary as a set.
             /// </summary>
-            private Dictionary<EasyPort._c25b_._c25c_, bool> GetUsedEPDevices()
+            private Dictionary<EasyPort.EPInterface.EasyPortDevice, bool> GetUsedEPDevices()
             {
-                Dictionary<EasyPort._c25b_._c25c_, bool> devices = new Dictionary<EasyPort._c25b_._c25c_, bool>();
+                Dictionary<EasyPort.EPInterface.EasyPortDevice, bool> devices = new Dictionary<EasyPort.EPInterface.EasyPortDevice, bool>();
                 try
                 {
                     if( parameter_easyport_outputs != null )
                     {
-                        foreach( EasyPort._c25b_._c25c_ d in parameter_easyport_outputs.Values )
+                        foreach( EasyPort.EPInterface.EasyPortDevice d in parameter_easyport_outputs.Values )
                             devices[d] = true;
                     }
                     if( parameter_easyport_inputs != null )
                     {
-                        foreach( EasyPort._c25b_._c25c_ d in parameter_easyport_inputs.Values )
+                        foreach( EasyPort.EPInterface.EasyPortDevice d in parameter_easyport_inputs.Values )
                             devices[d] = true;
                     }
                 }

@@ -554,7 +554,7 @@ namespace GalriVia {
                                 foreach (FTConnector cl in comp) {
                                     // Components flagged _f37f_ get connector variables only for
                                     // their p and n pins.
-                                    if (!comp._f37f_ || cl.MoGateMapping == "p" || cl.MoGateMapping == "n") {
+                                    if (!comp._f37f_ || cl._f2b21_ == "p" || cl._f2b21_ == "n") {
                                         List<_c166_._c167_._c194_> lparams = new List<_c166_._c167_._c194_>();
 
                                         if (cl._f1d68_ == FTObject._c297_.Pneumatic) {
@@ -638,7 +638,7 @@ namespace GalriVia {
                                                     // are not mapped. Every other connector variable
                                                     // gets the next index.
                                                     if ((comp._f26c6_ != FTObject.ObjectType._e133_ && comp._f26c6_ != FTObject.ObjectType.Terminal) || (v_param.name != "q" && v_param.name != "m_dot" && v_param.name != "i")) {
-                                                        String par_name = circuit_name_prefix + comp._f2631_ + "." + cl.MoGateMapping + "." + v_param.name;
+                                                        String par_name = circuit_name_prefix + comp._f2631_ + "." + cl._f2b21_ + "." + v_param.name;
 
                                                         // A repeated index would throw in Add. Index is only
                                                         // ever increased, so each number is used once.
@@ -722,7 +722,7 @@ namespace GalriVia {
                                                 // The alias maps "<_f2a3b_ name>.<pin>" to
                                                 // "<component>.<pin>". aliases.Add throws if one
                                                 // real pin is claimed twice.
-                                                aliases.Add(comp._f2a3b_._f2631_ + "." + def.MoGateMapping, comp._f2631_ + "." + clA.MoGateMapping);
+                                                aliases.Add(comp._f2a3b_._f2631_ + "." + def._f2b21_, comp._f2631_ + "." + clA._f2b21_);
                                             }
                                         }
                                     }
@@ -894,8 +894,8 @@ namespace GalriVia {
                                                             // port, after which missing_easy_ports blocks
                                                             // further attempts.
                                                             if (par.name == "BITMASK" && !missing_easy_ports.ContainsKey(comp.ID)) {
-                                                                EasyPort._c25b_._c25c_._f41ac_ portBitsIn = EasyPort._c25b_._c25c_._f41ac_.DigitalIn1;
-                                                                EasyPort._c25b_._c25c_ iPort = EasyPort._c25b_._f420f_(lComPort, module_address, true, GetUsedEPDevices(), portBitsIn, _f165e_);
+                                                                EasyPort.EPInterface.EasyPortDevice.AttachedObjects portBitsIn = EasyPort.EPInterface.EasyPortDevice.AttachedObjects.DigitalIn1;
+                                                                EasyPort.EPInterface.EasyPortDevice iPort = EasyPort.EPInterface.InitialiseEasyPort(lComPort, module_address, true, GetUsedEPDevices(), portBitsIn, _f165e_);
                                                                 if (iPort != null)
                                                                     parameter_easyport_inputs.Add((long)index, iPort);
                                                                 else {
@@ -908,8 +908,8 @@ namespace GalriVia {
                                                             }
 
                                                             if (par.name == "BITMASK_OUT" && !missing_easy_ports.ContainsKey(comp.ID)) {
-                                                                EasyPort._c25b_._c25c_._f41ac_ portBitsOut = EasyPort._c25b_._c25c_._f41ac_.DigitalOut1;
-                                                                EasyPort._c25b_._c25c_ oPort = EasyPort._c25b_._f420f_(lComPort, module_address, true, GetUsedEPDevices(), portBitsOut, _f165e_);
+                                                                EasyPort.EPInterface.EasyPortDevice.AttachedObjects portBitsOut = EasyPort.EPInterface.EasyPortDevice.AttachedObjects.DigitalOut1;
+                                                                EasyPort.EPInterface.EasyPortDevice oPort = EasyPort.EPInterface.InitialiseEasyPort(lComPort, module_address, true, GetUsedEPDevices(), portBitsOut, _f165e_);
                                                                 if (oPort != null) {
                                                                     parameter_easyport_outputs.Add((long)index, oPort);
                                                                     _f291b_[comp] = (long)index;
@@ -1041,9 +1041,9 @@ namespace GalriVia {
                                                                         if (!missing_easy_ports.ContainsKey(comp.ID)) {
                                                                             // EZP_BYTE 1 selects the second digital byte; any
                                                                             // other value selects the first.
-                                                                            EasyPort._c25b_._c25c_._f41ac_ portBitsOut = (byte_address == 1) ? EasyPort._c25b_._c25c_._f41ac_.DigitalOut2 : EasyPort._c25b_._c25c_._f41ac_.DigitalOut1;
+                                                                            EasyPort.EPInterface.EasyPortDevice.AttachedObjects portBitsOut = (byte_address == 1) ? EasyPort.EPInterface.EasyPortDevice.AttachedObjects.DigitalOut2 : EasyPort.EPInterface.EasyPortDevice.AttachedObjects.DigitalOut1;
                                                                             bool buffered = comp._f2633_._f2a1f_("Buffer");
-                                                                            EasyPort._c25b_._c25c_ oPort = EasyPort._c25b_._f420f_(com_port, ezp_module, buffered, GetUsedEPDevices(), portBitsOut, _f165e_);
+                                                                            EasyPort.EPInterface.EasyPortDevice oPort = EasyPort.EPInterface.InitialiseEasyPort(com_port, ezp_module, buffered, GetUsedEPDevices(), portBitsOut, _f165e_);
                                                                             if (oPort != null)
                                                                                 parameter_easyport_outputs.Add((long)index, oPort);
                                                                             else
@@ -1052,9 +1052,9 @@ namespace GalriVia {
                                                                     }
                                                                     else if (comp._f2633_.MoName.Contains("DDEIn")) {
                                                                         if (!missing_easy_ports.ContainsKey(comp.ID)) {
-                                                                            EasyPort._c25b_._c25c_._f41ac_ portBitsIn = (byte_address == 1) ? EasyPort._c25b_._c25c_._f41ac_.DigitalIn2 : EasyPort._c25b_._c25c_._f41ac_.DigitalIn1;
+                                                                            EasyPort.EPInterface.EasyPortDevice.AttachedObjects portBitsIn = (byte_address == 1) ? EasyPort.EPInterface.EasyPortDevice.AttachedObjects.DigitalIn2 : EasyPort.EPInterface.EasyPortDevice.AttachedObjects.DigitalIn1;
                                                                             bool buffered = comp._f2633_._f2a1f_("Buffer");
-                                                                            EasyPort._c25b_._c25c_ iPort = EasyPort._c25b_._f420f_(com_port, ezp_module, buffered, GetUsedEPDevices(), portBitsIn, _f165e_);
+                                                                            EasyPort.EPInterface.EasyPortDevice iPort = EasyPort.EPInterface.InitialiseEasyPort(com_port, ezp_module, buffered, GetUsedEPDevices(), portBitsIn, _f165e_);
                                                                             if (iPort != null)
                                                                                 parameter_easyport_inputs.Add((long)index, iPort);
                                                                             else
@@ -1066,7 +1066,7 @@ namespace GalriVia {
                                                             else if ((par.name == "v1" || par.name == "v2" || par.name == "v3" || par.name == "v4")) {
                                                                 if (comp._f2633_.MoName.Contains("FluidsimInAnalog")) {
                                                                     if (!missing_easy_ports.ContainsKey(comp.ID)) {
-                                                                        EasyPort._c25b_._c25c_ iPort = EasyPort._c25b_._f420f_(com_port, ezp_module, true, GetUsedEPDevices(), EasyPort._c25b_._c25c_._f41ac_.AnalogIn, _f165e_);
+                                                                        EasyPort.EPInterface.EasyPortDevice iPort = EasyPort.EPInterface.InitialiseEasyPort(com_port, ezp_module, true, GetUsedEPDevices(), EasyPort.EPInterface.EasyPortDevice.AttachedObjects.AnalogIn, _f165e_);
                                                                         if (iPort != null) {
                                                                             parameter_easyport_inputs.Add((long)index, iPort);
                                                                             int iRangeMode = 0;
@@ -1074,7 +1074,7 @@ namespace GalriVia {
                                                                             // port; any other value, or a missing one, clears
                                                                             // it.
                                                                             comp._f2633_._f2a21_("range_mode", out iRangeMode);
-                                                                            iPort._f41b2_ = (iRangeMode == 1);
+                                                                            iPort.feedback_0_20mA = (iRangeMode == 1);
                                                                         }
                                                                         else
                                                                             missing_easy_ports[comp.ID] = true;
@@ -1082,12 +1082,12 @@ namespace GalriVia {
                                                                 }
                                                                 else if (comp._f2633_.MoName.Contains("FluidsimOutAnalog")) {
                                                                     if ((!missing_easy_ports.ContainsKey(comp.ID)) && (par.name == "v1" || par.name == "v2")) {
-                                                                        EasyPort._c25b_._c25c_ oPort = EasyPort._c25b_._f420f_(com_port, ezp_module, true, GetUsedEPDevices(), EasyPort._c25b_._c25c_._f41ac_.AnalogOut, _f165e_);
+                                                                        EasyPort.EPInterface.EasyPortDevice oPort = EasyPort.EPInterface.InitialiseEasyPort(com_port, ezp_module, true, GetUsedEPDevices(), EasyPort.EPInterface.EasyPortDevice.AttachedObjects.AnalogOut, _f165e_);
                                                                         if (oPort != null) {
                                                                             parameter_easyport_outputs.Add((long)index, oPort);
                                                                             int iRangeMode = 0;
                                                                             comp._f2633_._f2a21_("range_mode", out iRangeMode);
-                                                                            oPort._f41b3_ = (iRangeMode == 1);
+                                                                            oPort.output_0_20mA = (iRangeMode == 1);
                                                                         }
                                                                         else
                                                                             missing_easy_ports[comp.ID] = true;
@@ -1432,7 +1432,7 @@ namespace GalriVia {
                                                     grafcet_create_var.Add("Real $" + relay_alias_name + ";");
                                                     grafcet_interruption_temp_variables.Add("\t$" + relay_alias_name + " = if " + comp._f2631_ + ".S.onP then 1 else 0;");
                                                     if (!relay_label_ports.ContainsKey(_f2042_(relay_alias_name)))
-                                                        relay_label_ports.Add(_f2042_(relay_alias_name), circuit_name_prefix + comp._f2631_ + "." + cl.MoGateMapping);
+                                                        relay_label_ports.Add(_f2042_(relay_alias_name), circuit_name_prefix + comp._f2631_ + "." + cl._f2b21_);
                                                 }
                                             }
                                         }
@@ -1452,7 +1452,7 @@ namespace GalriVia {
                                                         // or _f2a26_ and labels already owned by a relay.
                                                         // The first registration of a label wins.
                                                         if (!comp._f2a4a_ && !comp._f2a26_ && !relay_label_ports.ContainsKey(_f2042_(alias_name)) && !monitor_variables.ContainsKey(_f2042_(alias_name))) 
-                                                            monitor_variables.Add(_f2042_(alias_name), new _c1da_._c1db_(circuit_name_prefix + comp._f2631_ + "." + cl.MoGateMapping, cl._f2b19_));
+                                                            monitor_variables.Add(_f2042_(alias_name), new _c1da_._c1db_(circuit_name_prefix + comp._f2631_ + "." + cl._f2b21_, cl._f2b19_));
                                                     }
                                                 }
                                             }
@@ -1467,7 +1467,7 @@ namespace GalriVia {
                                                         grafcet_interruption_temp_variables.Add("\t$" + alias_name + " = if " + comp._f2631_ + ".S.onP then 1 else 0;");
                                                         if (comp._f2633_.MoName != "Animations.ConveyorModule" && !comp._f2a26_ && 
                                                             !relay_label_ports.ContainsKey(_f2042_(alias_name)) && !monitor_variables.ContainsKey(_f2042_(alias_name)) && !rotation_tables.ContainsKey(_f2042_(alias_name)))
-                                                            rotation_tables.Add(_f2042_(alias_name), circuit_name_prefix + comp._f2631_ + "." + cl.MoGateMapping);
+                                                            rotation_tables.Add(_f2042_(alias_name), circuit_name_prefix + comp._f2631_ + "." + cl._f2b21_);
                                                     }
                                                 }
                                             }
@@ -1690,8 +1690,8 @@ namespace GalriVia {
                                         // connected to it later. disabled_connectors.Add throws if
                                         // a connector is handled twice.
                                         if (use_source && (!cl._f2a6a_(cir.Components) || cl.component._f26c6_ == FTObject.ObjectType._e133_) &&
-                                            (!comp._f37f_ || cl.MoGateMapping == "p" || cl.MoGateMapping == "n")) {
-                                            String qvar = "V" + comp._f2631_ + "_" + cl.MoGateMapping;
+                                            (!comp._f37f_ || cl._f2b21_ == "p" || cl._f2b21_ == "n")) {
+                                            String qvar = "V" + comp._f2631_ + "_" + cl._f2b21_;
                                             disabled_connectors.Add(cl, qvar);
 
                                             if (pneumatic) {
@@ -1716,7 +1716,7 @@ namespace GalriVia {
                                                 // further connection also gets a source, so the pin
                                                 // is not left open.
                                                 if (cl.connection.component._f26c6_ == FTObject.ObjectType.LineEnd && !cl.connection._f2a6a_(cir.Components)) {
-                                                    String qvar = "V" + comp._f2631_ + "_" + cl.MoGateMapping;
+                                                    String qvar = "V" + comp._f2631_ + "_" + cl._f2b21_;
                                                     disabled_connectors.Add(cl, qvar);
 
                                                     if (pneumatic) {
@@ -1734,10 +1734,10 @@ namespace GalriVia {
                                         // alias is used when the pin was renamed onto a Logo
                                         // input.
                                         if (electric && galvanic_clusters.ContainsKey(cl.ID)) {
-                                            String qvar = "V" + comp._f2631_ + "_" + cl.MoGateMapping;
-                                            String str = circuit_name_prefix + comp._f2631_ + "." + cl.MoGateMapping + ", " + circuit_name_prefix + qvar + ".p";
-                                            if (aliases.ContainsKey(comp._f2631_ + "." + cl.MoGateMapping)) {
-                                                str = circuit_name_prefix + (string)aliases[comp._f2631_ + "." + cl.MoGateMapping] + ", " + circuit_name_prefix + qvar + ".p";
+                                            String qvar = "V" + comp._f2631_ + "_" + cl._f2b21_;
+                                            String str = circuit_name_prefix + comp._f2631_ + "." + cl._f2b21_ + ", " + circuit_name_prefix + qvar + ".p";
+                                            if (aliases.ContainsKey(comp._f2631_ + "." + cl._f2b21_)) {
+                                                str = circuit_name_prefix + (string)aliases[comp._f2631_ + "." + cl._f2b21_] + ", " + circuit_name_prefix + qvar + ".p";
                                             }
 
                                             gamma0_compo.Add(str);
@@ -1745,8 +1745,8 @@ namespace GalriVia {
                                         }
 
                                         if (digital && digital_input_clusters.ContainsKey(cl.ID)) {
-                                            String qvar = "V" + comp._f2631_ + "_" + cl.MoGateMapping;
-                                            String str = circuit_name_prefix + comp._f2631_ + "." + cl.MoGateMapping + ", " + circuit_name_prefix + qvar + ".Q";
+                                            String qvar = "V" + comp._f2631_ + "_" + cl._f2b21_;
+                                            String str = circuit_name_prefix + comp._f2631_ + "." + cl._f2b21_ + ", " + circuit_name_prefix + qvar + ".Q";
 
                                             gamma1_compo.Add(str);
                                             params_def.Add("\tDigital.Logo.Lo\t" + qvar + "();");
@@ -2035,7 +2035,7 @@ namespace GalriVia {
                                         // reaches a real pin. Connectors of type _e18f_ and
                                         // connectors without a pin name end it.
                                         while (true) { //Merge connections on Line -> Line002 -> Line001 -> Hyd ...
-                                            if (cm._f2b1d_ == FTConnector._f2b1c_._e18f_ || cl.MoGateMapping == null)
+                                            if (cm._f2b1d_ == FTConnector._f2b1c_._e18f_ || cl._f2b21_ == null)
                                                 break;
 
                                             FTConnector cl_c = cm.connection;
@@ -2058,13 +2058,13 @@ namespace GalriVia {
                                                 if ((comp_c._f2633_ != null && comp_c._f2633_.MoName != null) && 
                                                     cm._f1d68_ == cl_c._f1d68_ &&
                                                     (comp_c._f26c6_ == FTObject.ObjectType.Component || comp_c._f26c6_ == FTObject.ObjectType._e133_ || comp_c._f26c6_ == FTObject.ObjectType.Terminal) &&
-                                                    !(cl_c._f2b1d_ == FTConnector._f2b1c_._e18f_) && !(cl_c.MoGateMapping == null)) {
+                                                    !(cl_c._f2b1d_ == FTConnector._f2b1c_._e18f_) && !(cl_c._f2b21_ == null)) {
                                                     
-                                                    string s1 = comp._f2631_ + "." + cl.MoGateMapping;
+                                                    string s1 = comp._f2631_ + "." + cl._f2b21_;
                                                     // Pins of _f37f_ components other than p and n are
                                                     // only connected through an alias. Without one, no
                                                     // connection is made.
-                                                    if (comp._f37f_ && cl.MoGateMapping != "p" && cl.MoGateMapping != "n") {
+                                                    if (comp._f37f_ && cl._f2b21_ != "p" && cl._f2b21_ != "n") {
                                                         if (!aliases.ContainsKey(s1))
                                                             break;
 
@@ -2072,8 +2072,8 @@ namespace GalriVia {
                                                     }
                                                     s1 = circuit_name_prefix + s1;
 
-                                                    string s2 = comp_c._f2631_ + "." + cl_c.MoGateMapping;
-                                                    if (comp_c._f37f_ && cl_c.MoGateMapping != "p" && cl_c.MoGateMapping != "n") {
+                                                    string s2 = comp_c._f2631_ + "." + cl_c._f2b21_;
+                                                    if (comp_c._f37f_ && cl_c._f2b21_ != "p" && cl_c._f2b21_ != "n") {
                                                         if (!aliases.ContainsKey(s2))
                                                             break;
 
@@ -2107,25 +2107,25 @@ namespace GalriVia {
                                                 List<FTConnector> lift_list = cm._f2b28_(connectors_comp, connector_origins);
 
                                                 if (lift_list != null && lift_list.Count == 1 && !_f33c5_(cm, lift_list[0]) && cm._f1d68_ == lift_list[0]._f1d68_) {
-                                                    if (lift_list[0]._f2b1d_ != FTConnector._f2b1c_._e18f_ && lift_list[0].MoGateMapping != null) {
+                                                    if (lift_list[0]._f2b1d_ != FTConnector._f2b1c_._e18f_ && lift_list[0]._f2b21_ != null) {
                                                         if (!con_mapping.ContainsKey(lift_list[0].ID)) {
                                                             con_mapping.Add(lift_list[0].ID, cm.ID);
-                                                            _f33d9_(params_def, connected_pairs, circuit_name_prefix + comp._f2631_ + "." + cl.MoGateMapping, circuit_name_prefix + lift_list[0].component._f2631_ + "." + lift_list[0].MoGateMapping, lift_list[0]);
+                                                            _f33d9_(params_def, connected_pairs, circuit_name_prefix + comp._f2631_ + "." + cl._f2b21_, circuit_name_prefix + lift_list[0].component._f2631_ + "." + lift_list[0]._f2b21_, lift_list[0]);
                                                         }
                                                     }
                                                 } else {
                                                     if (disabled_connectors.ContainsKey(cl))
-                                                        _f33d9_(params_def, connected_pairs, circuit_name_prefix + comp._f2631_ + "." + cl.MoGateMapping, circuit_name_prefix + (string)disabled_connectors[cl] + ".A", cl);
-                                                    else if (comp._f26ec_ && cl.MoGateMapping == "GC_S_in") { // GraphCounters
+                                                        _f33d9_(params_def, connected_pairs, circuit_name_prefix + comp._f2631_ + "." + cl._f2b21_, circuit_name_prefix + (string)disabled_connectors[cl] + ".A", cl);
+                                                    else if (comp._f26ec_ && cl._f2b21_ == "GC_S_in") { // GraphCounters
                                                         FTConnector outConn = comp._f2afc_("GC_S_out");
                                                         if (outConn != null && outConn.connection == null) {
                                                             List<FTConnector> lift_list2 = outConn._f2b28_(connectors_comp, connector_origins);
                                                             if (!_f3399_ && (lift_list2 == null || lift_list2.Count < 1)) {
-                                                                _f33d9_(params_def, connected_pairs, circuit_name_prefix + comp._f2631_ + "." + cl.MoGateMapping, circuit_name_prefix + "Dummy_GRAPHRECT.GC_T_out", cl);
+                                                                _f33d9_(params_def, connected_pairs, circuit_name_prefix + comp._f2631_ + "." + cl._f2b21_, circuit_name_prefix + "Dummy_GRAPHRECT.GC_T_out", cl);
 
                                                             }
                                                         }
-                                                    } else if (comp._f26ee_ && cl.MoGateMapping == "GC_T_out" && cl.connection == null) {  // TransitionCrossings
+                                                    } else if (comp._f26ee_ && cl._f2b21_ == "GC_T_out" && cl.connection == null) {  // TransitionCrossings
                                                         String trans_cross = comp._f2633_._f2a22_("target-info");
                                                         if (!String.IsNullOrEmpty(trans_cross)) {
                                                             String sgn = comp._f2633_._f2a22_("subGrafcet");
@@ -2151,7 +2151,7 @@ namespace GalriVia {
                                                                 if (comp2 != null) {
                                                                     FTConnector outConn = comp2._f2afc_("GC_S_in");
                                                                     if (outConn != null)
-                                                                        _f33d9_(params_def, connected_pairs, circuit_name_prefix + comp._f2631_ + "." + cl.MoGateMapping, circuit_name_prefix + comp2._f2631_ + "." + outConn.MoGateMapping, outConn);
+                                                                        _f33d9_(params_def, connected_pairs, circuit_name_prefix + comp._f2631_ + "." + cl._f2b21_, circuit_name_prefix + comp2._f2631_ + "." + outConn._f2b21_, outConn);
                                                                 }
                                                             }
                                                         }
@@ -2261,7 +2261,7 @@ namespace GalriVia {
                                                 List<long> fr = _f33c8_(reference_list, cl.ID);
                                                 if (fr != null && gamma0_variables_list.ContainsKey(fr)) {
                                                     FTConnector cl_c = (FTConnector)connectors[cl._f2b19_._f82_];
-                                                    _f33d9_(params_def, connected_pairs, circuit_name_prefix + comp._f2631_ + "." + cl.MoGateMapping, (string)sims_circ_mapping[cl_c.component.ID] + cl_c.component._f2631_ + "." + cl_c.MoGateMapping, cl_c);
+                                                    _f33d9_(params_def, connected_pairs, circuit_name_prefix + comp._f2631_ + "." + cl._f2b21_, (string)sims_circ_mapping[cl_c.component.ID] + cl_c.component._f2631_ + "." + cl_c._f2b21_, cl_c);
                                                 }
                                             }
 
@@ -2271,15 +2271,15 @@ namespace GalriVia {
                                                     // sensor connection, so the hardware value drives it
                                                     // alone.
                                                     if (!comm_buffer_in.ContainsKey(_f2042_(cl.designation)))
-                                                        _f33d9_(params_def, connected_pairs, sensor_label_ports[_f2042_(cl.designation)], circuit_name_prefix + comp._f2631_ + "." + cl.MoGateMapping, cl);
+                                                        _f33d9_(params_def, connected_pairs, sensor_label_ports[_f2042_(cl.designation)], circuit_name_prefix + comp._f2631_ + "." + cl._f2b21_, cl);
                                                     continue;
                                                 }
                                                 if ((comp._f2a26_ || comp._f2633_.MoName == "Animations.ConveyorModule") && relay_label_ports.ContainsKey(_f2042_(cl.designation))) {
-                                                    _f33d9_(params_def, connected_pairs, relay_label_ports[_f2042_(cl.designation)], circuit_name_prefix + comp._f2631_ + "." + cl.MoGateMapping, cl);
+                                                    _f33d9_(params_def, connected_pairs, relay_label_ports[_f2042_(cl.designation)], circuit_name_prefix + comp._f2631_ + "." + cl._f2b21_, cl);
                                                     continue;
                                                 }
                                                 if (monitor_variables.ContainsKey(_f2042_(cl.designation))) {
-                                                    String ref_name = circuit_name_prefix + comp._f2631_ + "." + cl.MoGateMapping;
+                                                    String ref_name = circuit_name_prefix + comp._f2631_ + "." + cl._f2b21_;
                                                     // A label is not connected to itself: the stored
                                                     // target is skipped when it equals this connector's
                                                     // own path.
@@ -2289,14 +2289,14 @@ namespace GalriVia {
                                                     }
                                                 }
                                                 if (rotation_tables.ContainsKey(_f2042_(cl.designation))) {
-                                                    String ref_name = circuit_name_prefix + comp._f2631_ + "." + cl.MoGateMapping;
+                                                    String ref_name = circuit_name_prefix + comp._f2631_ + "." + cl._f2b21_;
                                                     if (rotation_tables[_f2042_(cl.designation)] != ref_name) {
                                                         _f33d9_(params_def, connected_pairs, rotation_tables[_f2042_(cl.designation)], ref_name, cl);
                                                         continue;
                                                     }
                                                 }
                                                 if (grafcet_var_out_track.ContainsKey(_f2042_(cl.designation))) {
-                                                    String ref_name = circuit_name_prefix + comp._f2631_ + "." + cl.MoGateMapping;
+                                                    String ref_name = circuit_name_prefix + comp._f2631_ + "." + cl._f2b21_;
                                                     if (grafcet_var_out_track[_f2042_(cl.designation)] != ref_name) {
                                                         _f33d9_(params_def, connected_pairs, grafcet_var_out_track[_f2042_(cl.designation)], ref_name, cl);
                                                         continue;
@@ -2315,7 +2315,7 @@ namespace GalriVia {
                                                                         found = true;
 
                                                                 if (found) {
-                                                                    String ref_name = circuit_name_prefix + comp._f2631_ + "." + cl.MoGateMapping;
+                                                                    String ref_name = circuit_name_prefix + comp._f2631_ + "." + cl._f2b21_;
                                                                     if (monitor_variables[_f2042_(comp.designation)]._f33dc_ != ref_name) {
                                                                         _f33d9_(params_def, connected_pairs, monitor_variables[_f2042_(comp.designation)]._f33dc_, ref_name, cl);
                                                                         continue;
@@ -2350,9 +2350,9 @@ namespace GalriVia {
 
                                         if (!String.IsNullOrEmpty(des_name)) {
                                             if (sensor_label_ports.ContainsKey(_f2042_(des_name)))
-                                                _f33d9_(params_def, connected_pairs, sensor_label_ports[_f2042_(des_name)], circuit_name_prefix + comp._f2631_ + "." + cl.MoGateMapping, cl);
+                                                _f33d9_(params_def, connected_pairs, sensor_label_ports[_f2042_(des_name)], circuit_name_prefix + comp._f2631_ + "." + cl._f2b21_, cl);
                                             else if (grafcet_var_out_track.ContainsKey(_f2042_(cl.designation))) {
-                                                String ref_name = circuit_name_prefix + comp._f2631_ + "." + cl.MoGateMapping;
+                                                String ref_name = circuit_name_prefix + comp._f2631_ + "." + cl._f2b21_;
                                                 if (grafcet_var_out_track[_f2042_(cl.designation)] != ref_name)
                                                     _f33d9_(params_def, connected_pairs, grafcet_var_out_track[_f2042_(cl.designation)], ref_name, cl);
                                             }

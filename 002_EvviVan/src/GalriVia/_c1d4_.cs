@@ -697,7 +697,8 @@ namespace GalriVia
 			{
 				Edit,
 				View,
-				Control
+				Control,
+				None
 			}
 		}
 

@@ -723,7 +723,7 @@ namespace GalriVia
                     if (component.GraphProps._e13b_.components != null &&
                         component.GraphProps._e13b_.components.Count > 0)
                     {
-                        foreach (FTCircuit.CircuitInfo.ComponentInfo com in
+                        foreach (FTCircuit._cfa_.ComponentInfo com in
                                 component.GraphProps._e13b_.components)
                         {
                             _f376e_(_f3571_);
@@ -735,7 +735,7 @@ namespace GalriVia
                             {
                                 // Null entries and entries with an empty _fe8d_ are skipped
                                 // entirely.
-                                foreach (FTCircuit.CircuitInfo.ComponentInfo.ConnectionInfo con in com._f20c6_)
+                                foreach (FTCircuit._cfa_.ComponentInfo.ConnectionInfo con in com._f20c6_)
                                     if (con != null && !string.IsNullOrEmpty(con._fe8d_))
                                     {
                                         _f376e_(_f35dc_);

@@ -776,7 +776,7 @@ namespace GalriVia
                         // A slot whose name is already on the target is merged only when both
                         // types agree or either one is Void. A real type clash keeps the existing
                         // slot and drops the incoming one.
-                        if (((slot.type != existing.type) && (slot.type != _c1b2_._c1b3_._c1b4_.Type.Void)) && (existing.type != _c1b2_._c1b3_._c1b4_.Type.Void))
+                        if (((slot.type != existing.type) && (slot.type != _c1b2_._c1b3_._c1b4_._f310e_.Void)) && (existing.type != _c1b2_._c1b3_._c1b4_._f310e_.Void))
                         {
                             add = false;
                             break;
@@ -787,7 +787,7 @@ namespace GalriVia
                         cur_obj._f3924_.Remove(existing);
                         // A Void incoming slot takes over the existing type and its _f2dfc_ list.
                         // For example, a Void slot met after a typed one becomes typed.
-                        if (slot.type == _c1b2_._c1b3_._c1b4_.Type.Void)
+                        if (slot.type == _c1b2_._c1b3_._c1b4_._f310e_.Void)
                         {
                             slot.type = existing.type;
                             slot._f2dfc_ = existing._f2dfc_;

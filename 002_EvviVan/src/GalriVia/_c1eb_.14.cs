@@ -374,7 +374,7 @@ namespace GalriVia {
 		/// Loads one class and its nested classes; any exception aborts the rest of this class
 		/// silently, keeping what was already set.
 		/// </summary>
-		private void LoadClass(System.Xml.XmlReader input, _c166_._c167_ current_class, System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, int>> enumerations, System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, int>> parent_enum_mapping, System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, string>> aliases) {
+		private void _f3906_(System.Xml.XmlReader input, _c166_._c167_ current_class, System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, int>> enumerations, System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, int>> parent_enum_mapping, System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, string>> aliases) {
 			// Classes marked for exclusion are skipped with their whole subtree.
 			if (_f3791_("exclude-from-release-version", false)) {
 				_f3873_();
@@ -445,7 +445,7 @@ namespace GalriVia {
 						while (input.Read()) {
 							if (input.NodeType == System.Xml.XmlNodeType.Element) {
 								if (input.Name == _f35da_)
-									LoadClass(input, component, enumerations, enum_mapping, aliases);
+									_f3906_(input, component, enumerations, enum_mapping, aliases);
 								else if (input.Name == _f3570_) {
 									string program = _f3775_(_f35d0_, "");
 									string gateNum = _f3775_(_f35ea_, "");

@@ -210,11 +210,11 @@ namespace GalriVia
 			if( !String.IsNullOrEmpty( dock ) )
 			{
 			    if( dock == "left" )
-				obj.GraphProps.dock = FluidDrawLibrary.CDataFormat.ADJUSTMENTTYPE.ADJ_LEFT ;
+				obj.GraphProps.dock = ADJUSTMENTTYPE.ADJ_LEFT ;
 			    if( dock == "right" )
-				obj.GraphProps.dock = FluidDrawLibrary.CDataFormat.ADJUSTMENTTYPE.ADJ_RIGHT ;
+				obj.GraphProps.dock = ADJUSTMENTTYPE.ADJ_RIGHT ;
 			    if( dock == "smart-left" )
-				obj.GraphProps.dock = FluidDrawLibrary.CDataFormat.ADJUSTMENTTYPE.ADJ_SMART_LEFT ;
+				obj.GraphProps.dock = ADJUSTMENTTYPE.ADJ_SMART_LEFT ;
 			}
 
 		    }

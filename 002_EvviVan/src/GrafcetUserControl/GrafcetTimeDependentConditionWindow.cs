@@ -19,7 +19,7 @@ namespace GrafcetUserControl
         public GrafcetTimeDependentConditionWindow()
         {
             InitializeComponent();
-            dicControls = GrafcetUIcontrol.getControlDictionary(this);
+            dicControls = TranslationHelper.getControlDictionary(this);
         }
 
         public void setDicTranslations(Dictionary<string, string> dicT)
@@ -27,7 +27,7 @@ namespace GrafcetUserControl
             // The dictionary is kept so the start label and the combo items can be re-translated
             // later.
             dicTranslations = dicT;
-            GrafcetUIcontrol.setDicTranslations(dicControls, dicTranslations);
+            TranslationHelper.Translate(dicControls, dicTranslations);
         }
 
         public void setData(GetStringTreeDelegate variablesCallback, string startDelayText, string variablesText, string endDelayText, bool timeRestriction, string windowTitle)
@@ -91,7 +91,7 @@ namespace GrafcetUserControl
                 lbl_start.Text = "~StartDelay";
             }
             // The label text is a "~" key, so it has to be translated again after every change.
-            GrafcetUIcontrol.setDicTranslations(lbl_start, dicTranslations);
+            TranslationHelper.Translate(lbl_start, dicTranslations);
         }
 
         private void button_ok_Click(object sender, EventArgs e) => DialogResult = DialogResult.OK;

@@ -17,11 +17,11 @@ namespace GrafcetUserControl
 			this.DrawMode = DrawMode.OwnerDrawFixed;
 		}
 		
-		public ImageComboBox(List<ImageComboItem> items) : this() {
+		public ImageComboBox(List<ComboItem> items) : this() {
 			this.Items.AddRange(items.ToArray());
 		}
 
-		public void AddItems(List<ImageComboItem> items)
+		public void AddItems(List<ComboItem> items)
 		{
 			this.Items.AddRange(items.ToArray());
 		}
@@ -30,10 +30,10 @@ namespace GrafcetUserControl
 		{
 			// Index is -1 when there is no item to paint, for example while the list is empty.
 			if (e.Index < 0 || e.Index >= this.Items.Count) return;
-			ImageComboItem kvp;
-			// Only exact ImageComboItem instances are drawn. Other items, subclasses included,
+			ComboItem kvp;
+			// Only exact ComboItem instances are drawn. Other items, subclasses included,
 			// leave their row unpainted.
-			if (typeof(ImageComboItem) == this.Items[e.Index].GetType()) kvp = this.Items[e.Index] as ImageComboItem;
+			if (typeof(ComboItem) == this.Items[e.Index].GetType()) kvp = this.Items[e.Index] as ComboItem;
 			else return;
 			e.DrawBackground();
 			if (e.State == DrawItemState.Focus)
@@ -47,7 +47,7 @@ namespace GrafcetUserControl
 				{
 					// The text sits right of the icon: a 16x16 bitmap puts it at x 32 and at y
 					// Bounds.Y + 4.
-					e.Graphics.DrawString((this.dicTranslations != null && this.dicTranslations.TryGetValue(kvp.Text, out tr)) ? tr : kvp.Text, e.Font, br, new PointF(((ImageComboItem)kvp).BMP.Width * 2, e.Bounds.Y + ((ImageComboItem)kvp).BMP.Height / 4f));
+					e.Graphics.DrawString((this.dicTranslations != null && this.dicTranslations.TryGetValue(kvp.Text, out tr)) ? tr : kvp.Text, e.Font, br, new PointF(((ComboItem)kvp).BMP.Width * 2, e.Bounds.Y + ((ComboItem)kvp).BMP.Height / 4f));
 					// The returned bitmap is disposed right after drawing, so a fresh one is made
 					// on every paint.
 					using (Bitmap bmp = GalriVia._c164_._f2d02_(kvp.BMP, Color.Black, e.ForeColor))

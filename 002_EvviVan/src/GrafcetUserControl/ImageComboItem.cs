@@ -1,12 +1,12 @@
 using System.Drawing;
 namespace GrafcetUserControl
 {
-  public class ImageComboItem {
+  public class ComboItem {
     public Bitmap BMP { get { return bmp; } set { bmp = value; } }
     public string Text { get { return text; } set { text = value; } }
     public object Tag { get { return tag; } set { tag = value; } }
 
-    public ImageComboItem(string t, Bitmap b) {
+    public ComboItem(string t, Bitmap b) {
       this.text = t;
       this.bmp = b;
       // MakeTransparent changes the caller's bitmap itself, and a null bitmap throws here.

@@ -80,7 +80,7 @@ namespace GrafcetUserControl
 
     public delegate void LockDialogDelegate(bool _val_);
 
-    public class LogicControl : UserControl
+    public class _c27c_ : UserControl
     {
         private GetStringTreeDelegate getVariables;
         private LockDialogDelegate LockDialog;
@@ -106,15 +106,15 @@ namespace GrafcetUserControl
         public void SetVariables(GetStringTreeDelegate callBackVariables, string formulaText)
         {
             // A null argument leaves the current callback or formula in place.
-            if (callBackVariables != null) GetVariables = callBackVariables;
-            if (formulaText != null) TextForula = formulaText;
+            if (callBackVariables != null) _f43f5_ = callBackVariables;
+            if (formulaText != null) _e7e_ = formulaText;
         }
 
-        public GetStringTreeDelegate GetVariables { set { getVariables = value; } }
-        public LockDialogDelegate LockDialogVariables { set { LockDialog = value; } }
-        public string TextForula { set { textBoxFormula.Text = value; } get => textBoxFormula.Text; }
+        public GetStringTreeDelegate _f43f5_ { set { getVariables = value; } }
+        public LockDialogDelegate _f43f8_ { set { LockDialog = value; } }
+        public string _e7e_ { set { textBoxFormula.Text = value; } get => textBoxFormula.Text; }
 
-        public bool ButtonDelayVisible
+        public bool _f4436_
         {
             set
             {
@@ -135,22 +135,22 @@ namespace GrafcetUserControl
             get => ownerDrawButtonDelay.Visible;
         }
 
-        public LogicControl()
+        public _c27c_()
         {
             InitializeComponent();
             // Must run after InitializeComponent so the designer size is stored.
-            // ButtonDelayVisible reads it back from Tag when the button is shown again.
+            // _f4436_ reads it back from Tag when the button is shown again.
             ownerDrawButtonDelay.Tag = new Size(ownerDrawButtonDelay.Size.Width, ownerDrawButtonDelay.Size.Height);
             // Make a table of all control with possible LANG values
-            dicC = LCWindowTranslation.getControlDictionary(this);
+            dicC = TranslationHelper.getControlDictionary(this);
         }
         /// <summary>
         /// The control table built in the constructor is reused; only the translation set changes.
         /// </summary>
-        public void ApplyLang(Dictionary<string, string> dicT)
+        public void _f4411_(Dictionary<string, string> dicT)
         {
             dicTranslations = dicT;
-            LCWindowTranslation.LanguageChange(dicC, dicTranslations);
+            TranslationHelper.Translate(dicC, dicTranslations);
         }
 
         protected override void Dispose(bool disposing)
@@ -161,7 +161,7 @@ namespace GrafcetUserControl
 
         private void InitializeComponent()
         {
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(LogicControl));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(_c27c_));
             panelFormula = new Panel();
             textBoxFormula = new TextBox();
             tableLayoutPanelButtons = new TableLayoutPanel();
@@ -352,13 +352,13 @@ namespace GrafcetUserControl
         {
             GrafcetTimeDependentConditionWindow gdt = new GrafcetTimeDependentConditionWindow();
             if (gdt == null) return;
-            gdt.ApplyLang(dicTranslations);
+            gdt.setDicTranslations(dicTranslations);
             if (getVariables != null) gdt.GetVariables = getVariables;
             // Every lock is paired with the unlock after the modal dialog closes, whatever the
             // result.
             if (LockDialog != null) LockDialog(true);
             if (gdt.ShowDialog() == DialogResult.OK)
-                textBoxFormula.Text = gdt.FinalText;
+                textBoxFormula.Text = gdt.Expression;
             if (LockDialog != null) LockDialog(false);
         }
         private void buttonVariable_Click(object sender, EventArgs e)
@@ -366,9 +366,9 @@ namespace GrafcetUserControl
             if (getVariables == null) return;
             Dictionary<string, string> allV = getVariables(true);
             if (allV == null) return;
-            BrowseVariables vd = new BrowseVariables(allV);
+            GrafcetTreeWindow vd = new GrafcetTreeWindow(allV);
             if (vd == null) return;
-            vd.ApplyLang(dicTranslations);
+            vd.Translate(dicTranslations);
             if (LockDialog != null) LockDialog(true);
             if (vd.ShowDialog() == DialogResult.OK)
             {

@@ -11,7 +11,7 @@ namespace GrafcetUserControl
 	/// Panel for a transition's name, linked label, condition and description. Every edit raises
 	/// PreviewUpdateRequired.
 	/// </summary>
-	public class TransitionPropertiesControl : UserControl
+	public class TransitionUserControl : UserControl
 	{
 		/* FIELDS */
 		private GetStringListDelegate connectionMarkingCallback;
@@ -23,7 +23,7 @@ namespace GrafcetUserControl
 
 		#region public methods
 		
-		public TransitionPropertiesControl() {
+		public TransitionUserControl() {
 			this.InitializeComponent();
 			// This must follow InitializeComponent so the "~" keys are read before any translation
 			// replaces them.
@@ -37,8 +37,8 @@ namespace GrafcetUserControl
 		}
 		
 		public void SetCallbacks(GetStringListDelegate connectionMarkingCallback, GetStringTreeDelegate variablesCallback) {
-			ConnectionMarkingCallback = connectionMarkingCallback;
-			VariablesCallback = variablesCallback;
+			StepListDescription = connectionMarkingCallback;
+			TreeDescription = variablesCallback;
 		}
 
 		/// <summary>
@@ -46,9 +46,9 @@ namespace GrafcetUserControl
 		/// handler, so one call can raise it several times.
 		/// </summary>
 		public void SetValues(string transitionNameText, string connectionMarkingText, string formulaText, string descriptionText, bool showDescription) {
-			TransitionName = transitionNameText;
-			ConnectionMarking = connectionMarkingText;
-			Formula = formulaText;
+			Transitionname = transitionNameText;
+			TargetInfo = connectionMarkingText;
+			Condition = formulaText;
 			Description = descriptionText;
 			ShowDescription = showDescription;
 		}
@@ -57,19 +57,20 @@ namespace GrafcetUserControl
 
 		#region properties
 		
-		public GetStringListDelegate ConnectionMarkingCallback { set { this.connectionMarkingCallback = value; } }
+		public GetStringListDelegate StepListDescription { set { this.connectionMarkingCallback = value; } }
 		/// <summary>
 		/// This callback and LockDialogCallback are handed to the formula control rather than
 		/// stored here.
 		/// </summary>
-		public GetStringTreeDelegate VariablesCallback { set { this.formulaControl._f43f5_ = value; } }
+		public GetStringTreeDelegate TreeDescription { set { this.formulaControl._f43f5_ = value; } }
 		public LockDialogDelegate LockDialogCallback { set { this.formulaControl._f43f8_ = value; } }
-		public string TransitionName { get { return this.nameTextBox.Text; } set { this.nameTextBox.Text = value; } }
-		public string ConnectionMarking { get { return this.connectionMarkingComboBox.Text; } set { this.connectionMarkingComboBox.Text = value; } }
-		public string Formula { get { return this.formulaControl._e7e_; } set { this.formulaControl._e7e_ = value; } }
+		public string Transitionname { get { return this.nameTextBox.Text; } set { this.nameTextBox.Text = value; } }
+		public string TargetInfo { get { return this.connectionMarkingComboBox.Text; } set { this.connectionMarkingComboBox.Text = value; } }
+		public string Condition { get { return this.formulaControl._e7e_; } set { this.formulaControl._e7e_ = value; } }
 		public string Description { get { return this.descriptionTextBox.Text; } set { this.descriptionTextBox.Text = value; } }
 		public bool ShowDescription { get { return this.showDescriptionCheckBox.Checked; } set { this.showDescriptionCheckBox.Checked = value; } }
 		public PictureBox PreviewBox { get { return this.previewPictureBox; } }
+		public bool ShowTargetInfo { get { return this.connectionMarkingGroupBox.Visible; } set { this.connectionMarkingGroupBox.Visible = value; } }
 
 		public bool ShowPreview {
 			get { return this.showPreview; }
@@ -299,7 +300,7 @@ namespace GrafcetUserControl
 			this.Controls.Add(this.previewGroupBox);
 			this.Controls.Add(this.connectionMarkingGroupBox);
 			this.Controls.Add(this.nameGroupBox);
-			this.Name = "TransitionPropertiesControl";
+			this.Name = "TransitionUserControl";
 			this.Size = new Size(676, 294);
 			this.nameGroupBox.ResumeLayout(false);
 			this.nameGroupBox.PerformLayout();

@@ -1,6 +1,6 @@
 namespace GrafcetUserControl
 {
-    partial class _c27b_
+    partial class ActionUserControl
     {
         /// <summary>
         /// Required designer variable.
@@ -28,7 +28,7 @@ namespace GrafcetUserControl
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(_c27b_));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ActionUserControl));
             this.groupBoxType = new System.Windows.Forms.GroupBox();
             this.radioButtonActivationAtClearing = new System.Windows.Forms.RadioButton();
             this.pictureBoxActivationAtClearing = new System.Windows.Forms.PictureBox();
@@ -40,7 +40,7 @@ namespace GrafcetUserControl
             this.radioButtonEventAction = new System.Windows.Forms.RadioButton();
             this.pictureBoxEventAction = new System.Windows.Forms.PictureBox();
             this.groupBoxSelector = new System.Windows.Forms.GroupBox();
-            this.selectorMenu = new GrafcetUserControl._c280_();
+            this.selectorMenu = new GrafcetUserControl.ImageComboBox();
             this.radioButtonConditionalAction = new System.Windows.Forms.RadioButton();
             this.radioButtonSimpleAction = new System.Windows.Forms.RadioButton();
             this.pictureBoxConditionalAction = new System.Windows.Forms.PictureBox();
@@ -55,8 +55,8 @@ namespace GrafcetUserControl
             this.labelGrafcet = new System.Windows.Forms.Label();
             this.comboBoxGrafcet = new System.Windows.Forms.ComboBox();
             this.buttonBrowseSteps = new System.Windows.Forms.Button();
-            this.buttonInit = new GrafcetUserControl._c27d_();
-            this.buttonStar = new GrafcetUserControl._c27d_();
+            this.buttonInit = new GrafcetUserControl.OwnerDrawButton();
+            this.buttonStar = new GrafcetUserControl.OwnerDrawButton();
             this.groupBoxDescriptionAction = new System.Windows.Forms.GroupBox();
             this.checkBoxShowDescriptionAction = new System.Windows.Forms.CheckBox();
             this.textBoxDescriptionAction = new System.Windows.Forms.TextBox();
@@ -418,7 +418,7 @@ namespace GrafcetUserControl
             // buttonInit
             // 
             this.buttonInit.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.buttonInit.DrawText = _f4441_._fb44_;
+            this.buttonInit.DrawText = DrawText.Init;
             this.buttonInit.Location = new System.Drawing.Point(200, 18);
             this.buttonInit.Name = "buttonInit";
             this.buttonInit.Size = new System.Drawing.Size(35, 24);
@@ -429,7 +429,7 @@ namespace GrafcetUserControl
             // buttonStar
             // 
             this.buttonStar.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.buttonStar.DrawText = _f4441_.Star;
+            this.buttonStar.DrawText = DrawText.Star;
             this.buttonStar.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.buttonStar.Location = new System.Drawing.Point(168, 18);
             this.buttonStar.Name = "buttonStar";
@@ -592,7 +592,7 @@ namespace GrafcetUserControl
             this.expressionCondition.TabIndex = 10;
             this.expressionCondition.PreviewUpdateRequired += new System.EventHandler(this.ExpressionPreviewUpdateRequired);
             // 
-            // _c27b_
+            // ActionUserControl
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
@@ -600,7 +600,7 @@ namespace GrafcetUserControl
             this.Controls.Add(this.groupBoxPreview);
             this.Controls.Add(this.groupBoxAction);
             this.Controls.Add(this.groupBoxType);
-            this.Name = "_c27b_";
+            this.Name = "ActionUserControl";
             this.Size = new System.Drawing.Size(677, 495);
             this.Load += new System.EventHandler(this.OnControlLoad);
             this.groupBoxType.ResumeLayout(false);
@@ -654,7 +654,7 @@ namespace GrafcetUserControl
         private System.Windows.Forms.PictureBox pictureBoxPreview;
         private System.Windows.Forms.CheckBox checkBoxShowDescriptionAction;
         private System.Windows.Forms.TextBox textBoxDescriptionAction;
-        private _c280_ selectorMenu;
+        private ImageComboBox selectorMenu;
         private System.Windows.Forms.RadioButton radioButtonForcedControlOrder;
         private System.Windows.Forms.PictureBox pictureBoxForcedControlOrder;
         private System.Windows.Forms.GroupBox groupBoxDescription;
@@ -664,9 +664,9 @@ namespace GrafcetUserControl
         private System.Windows.Forms.Label labelOpeningBracket;
         private System.Windows.Forms.Label labelGrafcet;
         private System.Windows.Forms.ComboBox comboBoxGrafcet;
-        private _c27d_ buttonInit;
+        private OwnerDrawButton buttonInit;
         private System.Windows.Forms.Button buttonBrowseSteps;
-        private _c27d_ buttonStar;
+        private OwnerDrawButton buttonStar;
         private System.Windows.Forms.CheckBox checkBoxShowDescriptionCondition;
         private System.Windows.Forms.TextBox textBoxDescriptionCondition;
         private System.Windows.Forms.GroupBox groupBoxAllocation;

@@ -11,7 +11,7 @@ namespace GrafcetUserControl
 {
     using word_translation = Dictionary<string, string>;
 
-    public partial class _c27b_ : UserControl
+    public partial class ActionUserControl : UserControl
     {
         #region public members
 
@@ -33,10 +33,10 @@ namespace GrafcetUserControl
         public void _f43f3_(GetStringListDelegate stepsCallback, GetStringTreeDelegate variablesCallback, GetStringListDelegate grafcetsCallback, GetStringListDelegate variablesOutputCallback)
         {
 
-            _f43f6_ = grafcetsCallback;
-            _f43f4_ = stepsCallback;
-            _f43f5_ = variablesCallback;
-            _f43f7_ = variablesOutputCallback;
+            FormDescription = grafcetsCallback;
+            RelStepList = stepsCallback;
+            TreeDescription = variablesCallback;
+            VarDescription = variablesOutputCallback;
         }
 
         /// <summary>
@@ -48,30 +48,31 @@ namespace GrafcetUserControl
             string stepsText, bool showDescriptionAction, bool showDescriptionCondition)
         {
 
-            _f43f9_ = action;
-            _f43fa_ = formulaConditionText;
-            _f43fb_ = descriptionConditionText;
-            _f43fc_ = variablesOutputText;
-            _f43fe_ = formulaActionText;
-            _f43fd_ = descriptionActionText;
+            actionType = action;
+            Condition = formulaConditionText;
+            ConditionDescription = descriptionConditionText;
+            Variable = variablesOutputText;
+            Action = formulaActionText;
+            Description = descriptionActionText;
             Grafcet = grafcetText;
             Steps = stepsText;
-            _f43ff_ = showDescriptionAction;
-            _f4400_ = showDescriptionCondition;
+            ShowActionDescription = showDescriptionAction;
+            ShowConditionDescription = showDescriptionCondition;
         }
 
         public PictureBox PreviewBox { get { return pictureBoxPreview; } }
+        public bool ShowPreview { get => !_f4401_; set => _f4401_ = !value; }
 
         /// <summary>
         /// Assigning the steps callback immediately re-evaluates whether the browse button is
         /// enabled.
         /// </summary>
-        public GetStringListDelegate _f43f4_ { set { getSteps = value; _f440f_(this, null); } }
-        public GetStringTreeDelegate _f43f5_ { set { expressionCondition._f43f5_ = expressionAction._f43f5_ = value; } }
-        public GetStringListDelegate _f43f6_ { set => getGrafcets = value; }
-        public GetStringListDelegate _f43f7_ { set => getVariablesOutput = value; }
+        public GetStringListDelegate RelStepList { set { getSteps = value; _f440f_(this, null); } }
+        public GetStringTreeDelegate TreeDescription { set { expressionCondition._f43f5_ = expressionAction._f43f5_ = value; } }
+        public GetStringListDelegate FormDescription { set => getGrafcets = value; }
+        public GetStringListDelegate VarDescription { set => getVariablesOutput = value; }
         public LockDialogDelegate _f43f8_ { set => expressionCondition._f43f8_ = expressionAction._f43f8_ = GetFormLockDel = value; }
-        public Actions _f43f9_
+        public Actions actionType
         {
             get { return checkedRadio; }
             set
@@ -117,19 +118,19 @@ namespace GrafcetUserControl
                 UpdateSelectedControl(refRadio, null);
             }
         }
-        public string _f43fa_ { get => expressionCondition._e7e_; set => expressionCondition._e7e_ = value; }
-        public string _f43fb_ { get => textBoxDescriptionCondition.Text; set => textBoxDescriptionCondition.Text = value; }
-        public string _f43fc_ { get => comboBoxVariableOrOutputAction.Text; set => comboBoxVariableOrOutputAction.Text = value; }
-        public string _f43fd_ { get => textBoxDescriptionAction.Text; set => textBoxDescriptionAction.Text = value; }
-        public string _f43fe_ { get => expressionAction._e7e_; set => expressionAction._e7e_ = value; }
+        public string Condition { get => expressionCondition._e7e_; set => expressionCondition._e7e_ = value; }
+        public string ConditionDescription { get => textBoxDescriptionCondition.Text; set => textBoxDescriptionCondition.Text = value; }
+        public string Variable { get => comboBoxVariableOrOutputAction.Text; set => comboBoxVariableOrOutputAction.Text = value; }
+        public string Description { get => textBoxDescriptionAction.Text; set => textBoxDescriptionAction.Text = value; }
+        public string Action { get => expressionAction._e7e_; set => expressionAction._e7e_ = value; }
         public string Grafcet { get => comboBoxGrafcet.Text; set => comboBoxGrafcet.Text = value; }
         public string Steps { get => textBoxSteps.Text; set => textBoxSteps.Text = value; }
-        public bool _f43ff_
+        public bool ShowActionDescription
         {
             get { return checkBoxShowDescriptionAction.Checked; }
             set { checkBoxShowDescriptionAction.Checked = value; }
         }
-        public bool _f4400_
+        public bool ShowConditionDescription
         {
             get { return checkBoxShowDescriptionCondition.Checked; }
             set { checkBoxShowDescriptionCondition.Checked = value; }
@@ -164,7 +165,7 @@ namespace GrafcetUserControl
                     groupBoxType.Location.Y + groupBoxType.Size.Height + groupBoxType.Margin.Bottom);
             }
         }
-        public bool _f4402_ { get => buttonBrowseSteps.Enabled; set => buttonBrowseSteps.Enabled = value; }
+        public bool StepsSelected { get => buttonBrowseSteps.Enabled; set => buttonBrowseSteps.Enabled = value; }
         #endregion
         #region callbacks
         void UpdateSelectedControl(object sender, System.EventArgs e)
@@ -250,9 +251,9 @@ namespace GrafcetUserControl
                 if (steps == null) return;
                 GrafcetListWindow lw = new GrafcetListWindow(steps);
                 if (lw == null) return;
-                lw._f4411_(dicTranslations);
+                lw.Translate(dicTranslations);
                 lw.Text = "~Steps";
-                _c281_._f4411_(lw, dicTranslations);
+                TranslationHelper.Translate(lw, dicTranslations);
 
                 // The owning form is locked while the modal step list is open and unlocked after
                 // it closes.
@@ -381,11 +382,11 @@ namespace GrafcetUserControl
 
         void SelectorMenuIndexChanged(object sender, System.EventArgs e)
         {
-            // Only items of type _c27f_ whose Tag is a radio have any effect. Any other selection
+            // Only items of type ComboItem whose Tag is a radio have any effect. Any other selection
             // is ignored.
-            _c280_ comboBox = sender as _c280_;
+            ImageComboBox comboBox = sender as ImageComboBox;
             if (comboBox == null) return;
-            _c27f_ item = comboBox.SelectedItem as _c27f_;
+            ComboItem item = comboBox.SelectedItem as ComboItem;
             if (item == null) return;
             RadioButton radioItem = item.Tag as RadioButton;
             if (radioItem != null)
@@ -437,7 +438,7 @@ namespace GrafcetUserControl
         Dictionary<Control, string> dicControls = new Dictionary<Control, string>();
         word_translation dicTranslations = new Dictionary<string, string>();
 
-        public _c27b_()
+        public ActionUserControl()
         {
             InitializeComponent();
 
@@ -457,7 +458,7 @@ namespace GrafcetUserControl
             selectorMenu.Items.AddRange(CreateButtons().ToArray());
             // Collected after InitializeComponent and before the selector menu is moved into the
             // type group.
-            dicControls = _c281_.getControlDictionary(this);
+            dicControls = TranslationHelper.getControlDictionary(this);
             groupBoxType.Controls.Add(selectorMenu);
             // The selector menu takes the position and size of the radio group it replaces in menu
             // mode.
@@ -490,18 +491,18 @@ namespace GrafcetUserControl
         /// it clears the menu selection. Menu order here differs from the controlsCategoryType
         /// order.
         /// </summary>
-        List<_c27f_> CreateButtons()
+        List<ComboItem> CreateButtons()
         {
             ResourceManager rm = new ResourceManager(GetType());
             if (rm == null) return null;
-            List<_c27f_> res = new List<_c27f_>();
+            List<ComboItem> res = new List<ComboItem>();
             if (res == null) return null;
 
             Bitmap bitmap = GetBitmap(rm, "pictureBoxSimpleAction.Image");
-            _c27f_ item;
+            ComboItem item;
             if (bitmap != null)
             {
-                item = new _c27f_("~SimpleAction", bitmap);
+                item = new ComboItem("~SimpleAction", bitmap);
                 radioButtonSimpleAction.Tag = item;
                 item.Tag = radioButtonSimpleAction;
                 res.Add(item);
@@ -509,7 +510,7 @@ namespace GrafcetUserControl
             bitmap = GetBitmap(rm, "pictureBoxConditionalAction.Image");
             if (bitmap != null)
             {
-                item = new _c27f_("~ConditionalAction", bitmap);
+                item = new ComboItem("~ConditionalAction", bitmap);
                 radioButtonConditionalAction.Tag = item;
                 item.Tag = radioButtonConditionalAction;
                 res.Add(item);
@@ -517,7 +518,7 @@ namespace GrafcetUserControl
             bitmap = GetBitmap(rm, "pictureBoxActivationAction.Image");
             if (bitmap != null)
             {
-                item = new _c27f_("~ActivationAction", bitmap);
+                item = new ComboItem("~ActivationAction", bitmap);
                 radioButtonActivationAction.Tag = item;
                 item.Tag = radioButtonActivationAction;
                 res.Add(item);
@@ -525,7 +526,7 @@ namespace GrafcetUserControl
             bitmap = GetBitmap(rm, "pictureBoxDeactivationAction.Image");
             if (bitmap != null)
             {
-                item = new _c27f_("~DeactivationAction", bitmap);
+                item = new ComboItem("~DeactivationAction", bitmap);
                 radioButtonDeactivationAction.Tag = item;
                 item.Tag = radioButtonDeactivationAction;
                 res.Add(item);
@@ -533,7 +534,7 @@ namespace GrafcetUserControl
             bitmap = GetBitmap(rm, "pictureBoxEventAction.Image");
             if (bitmap != null)
             {
-                item = new _c27f_("~EventAction", bitmap);
+                item = new ComboItem("~EventAction", bitmap);
                 radioButtonEventAction.Tag = item;
                 item.Tag = radioButtonEventAction;
                 res.Add(item);
@@ -541,7 +542,7 @@ namespace GrafcetUserControl
             bitmap = GetBitmap(rm, "pictureBoxActivationAtClearing.Image");
             if (bitmap != null)
             {
-                item = new _c27f_("~AtClearing", bitmap);
+                item = new ComboItem("~AtClearing", bitmap);
                 radioButtonActivationAtClearing.Tag = item;
                 item.Tag = radioButtonActivationAtClearing;
                 res.Add(item);
@@ -549,7 +550,7 @@ namespace GrafcetUserControl
             bitmap = GetBitmap(rm, "pictureBoxForcedControlOrder.Image");
             if (bitmap != null)
             {
-                item = new _c27f_("~ForcedControlOrder", bitmap);
+                item = new ComboItem("~ForcedControlOrder", bitmap);
                 radioButtonForcedControlOrder.Tag = item;
                 item.Tag = radioButtonForcedControlOrder;
                 res.Add(item);
@@ -567,7 +568,7 @@ namespace GrafcetUserControl
             dicTranslations = dicT;
 
             selectorMenu.TranslationDictionary = dicT;
-            _c281_._f4411_(dicControls, dicTranslations);
+            TranslationHelper.Translate(dicControls, dicTranslations);
             expressionAction._f4411_(dicT);
             expressionCondition._f4411_(dicT);
             selectorMenu.Refresh();

@@ -7,7 +7,7 @@ using GalriVia;
 
 namespace GrafcetUserControl
 {
-    public class _c27e_ : UserControl
+    public class StepUserControl : UserControl
     {
         #region events
         /// <summary>
@@ -36,22 +36,23 @@ namespace GrafcetUserControl
         public void Initialize(GetStringListDelegate grafcetCallback, string stepNameText, string partGrafcetText, Steps startStep)
         {
 
-            this.GetStringListCallback = grafcetCallback;
-            this.stepName = stepNameText;
+            this.FormDescription = grafcetCallback;
+            this.Stepname = stepNameText;
             this.PartGrafcet = partGrafcetText;
-            this.StartStep = startStep;
+            this.grafstp = startStep;
         }
 
-        public GetStringListDelegate GetStringListCallback { set { getStringListCallback = value; } }
+        public GetStringListDelegate FormDescription { set { getStringListCallback = value; } }
         LockDialogDelegate lockDialogCallback;
         public LockDialogDelegate lockDialogDelegate { set { lockDialogCallback = value; } }
 
         public PictureBox PreviewBox { get { return pbPreview; } }
-        public string stepName { get { return tbName.Text; } set { tbName.Text = value; } }
+        public bool ShowPreview { get { return !isReadOnly; } set { isReadOnly = !value; } }
+        public string Stepname { get { return tbName.Text; } set { tbName.Text = value; } }
         public string PartGrafcet { get { return tbDialogName.Text; } set { tbDialogName.Text = value; } }
 
         Steps checkedRadio;
-        public Steps StartStep 
+        public Steps grafstp 
         { 
             get
             {
@@ -210,7 +211,7 @@ namespace GrafcetUserControl
             GrafcetListWindow dlg = new GrafcetListWindow(list);
             if (dlg == null)
                 return;
-            dlg.Initialize(dicTranslations);
+            dlg.Translate(dicTranslations);
 
             // The host is locked for the whole time the modal list is open and unlocked
             // afterwards, whether the user presses OK or Cancel.
@@ -321,10 +322,10 @@ namespace GrafcetUserControl
         private Dictionary<Control, string> dicControls = new Dictionary<Control, string>();
         private Dictionary<string, string> dicTranslations = new Dictionary<string, string>();
 
-        public _c27e_()
+        public StepUserControl()
         {
             InitializeComponent();
-            dicControls = Utils.getControlDictionary(this);
+            dicControls = TranslationHelper.getControlDictionary(this);
 
             // The designer sets rbSimple.Checked before any handler is attached, so its
             // CheckedChanged never fires during setup. This call sets up the initial state by
@@ -450,7 +451,7 @@ namespace GrafcetUserControl
         {
             dicTranslations = dicT;
             cbType.TranslationDictionary = dicT;
-            Utils.Apply_localization(dicControls, dicTranslations);
+            TranslationHelper.Translate(dicControls, dicTranslations);
             cbType.Refresh();
         }
 
@@ -481,7 +482,7 @@ namespace GrafcetUserControl
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(_c27e_));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(StepUserControl));
             this.gbType = new System.Windows.Forms.GroupBox();
             this.cbType = new ImageComboBox();
             this.rbInitial = new System.Windows.Forms.RadioButton();
@@ -819,7 +820,7 @@ namespace GrafcetUserControl
             this.pbPreview.TabIndex = 0;
             this.pbPreview.TabStop = false;
             // 
-            // _c27e_
+            // StepUserControl
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.gbPreview);
@@ -827,7 +828,7 @@ namespace GrafcetUserControl
             this.Controls.Add(this.gbIncludedPartGrafcets);
             this.Controls.Add(this.gbName);
             this.Controls.Add(this.gbType);
-            this.Name = "_c27e_";
+            this.Name = "StepUserControl";
             this.Size = new System.Drawing.Size(651, 465);
             this.Load += new System.EventHandler(this.Control_Load);
             this.gbType.ResumeLayout(false);

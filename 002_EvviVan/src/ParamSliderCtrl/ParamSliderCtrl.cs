@@ -6,9 +6,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Globalization;
 
-using System.Messaging;
 using GalriVia;
-using FTLib.CFTChartSeriesMngr;
+using FTParameterReal = GalriVia._c166_._c167_.FTParameterReal;
 
 namespace ParamSliderCtrl
 {

@@ -127,4 +127,49 @@ namespace GalriVia.OS
         }
         #endregion
     }
+
+    /// <summary>Flags of ChildWindowFromPointEx (CWP_*).</summary>
+    [Flags]
+    public enum ChildWindowFromPointFlags : uint
+    {
+        CWP_ALL = 0x0000,
+        CWP_SKIPINVISIBLE = 0x0001,
+        CWP_SKIPDISABLED = 0x0002,
+        CWP_SKIPTRANSPARENT = 0x0004
+    }
+
+    /// <summary>Flags of SetWindowPos and DeferWindowPos (SWP_*).</summary>
+    [Flags]
+    public enum SetWindowPosFlags : uint
+    {
+        SWP_NOSIZE = 0x0001,
+        SWP_NOMOVE = 0x0002,
+        SWP_NOZORDER = 0x0004,
+        SWP_NOREDRAW = 0x0008,
+        SWP_NOACTIVATE = 0x0010,
+        SWP_FRAMECHANGED = 0x0020,
+        SWP_SHOWWINDOW = 0x0040,
+        SWP_HIDEWINDOW = 0x0080,
+        SWP_NOCOPYBITS = 0x0100,
+        SWP_NOOWNERZORDER = 0x0200,
+        SWP_NOSENDCHANGING = 0x0400,
+        SWP_DEFERERASE = 0x2000,
+        SWP_ASYNCWINDOWPOS = 0x4000
+    }
+
+    /// <summary>Window information filled by GetWindowInfo.</summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct WINDOWINFO
+    {
+        public uint cbSize;
+        public RECT rcWindow;
+        public RECT rcClient;
+        public uint dwStyle;
+        public uint dwExStyle;
+        public uint dwWindowStatus;
+        public uint cxWindowBorders;
+        public uint cyWindowBorders;
+        public ushort atomWindowType;
+        public ushort wCreatorVersion;
+    }
 }

@@ -68,12 +68,13 @@ namespace GalriVia
         public const string _f2fae_ = "_f2fae_";
         public const string _f2faf_ = "_f2faf_";
         public const string _f2fb0_ = "_f2fb0_";
-        public const string _f2fb1_ = "_f2fb1_";
-        public const string _f2fb2_ = "_f2fb2_";
-        public const string _f2fb3_ = "_f2fb3_";
-        public const string _f2fb4_ = "_f2fb4_";
+        // Switches read as bools by their callers; no value is shown anywhere, so they are off.
+        public const bool _f2fb1_ = false;
+        public const bool _f2fb2_ = false;
+        public const bool _f2fb3_ = false;
+        public const bool _f2fb4_ = false;
         public const string _f2fb5_ = "_f2fb5_";
-        public const string _f2fb6_ = "_f2fb6_";
+        public const bool _f2fb6_ = false;
         public const string _f2fb7_ = "_f2fb7_";
         public const string _f2fb8_ = "_f2fb8_";
         public const string _f2fb9_ = "_f2fb9_";

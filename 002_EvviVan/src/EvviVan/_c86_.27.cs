@@ -1,0 +1,267 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Threading;
+using Microsoft.Win32;
+using GalriVia;
+
+namespace EvviVan
+{
+    // Members of the main window that the code uses and no fragment declares.
+    public partial class _c86_ : System.Windows.Forms.Form
+    {
+        public enum _f10f5_
+        {
+            Line,
+            Point,
+            Cross
+        }
+
+        public partial class _c88_
+        {
+            public bool _f10f8_;
+            public bool _f1102_;
+            public bool _f1104_;
+            public string _f1106_;
+            public string _f1107_;
+            public string _f1108_;
+            public bool _f1109_;
+            public bool _f110a_;
+            public bool _f110b_;
+            public bool _f110c_;
+            public bool _f110d_;
+            public string _f110e_;
+            public bool _f110f_;
+            public string _f1110_;
+            public string _f1112_;
+            public string _f1113_;
+            public string _f1114_;
+            public bool _f1116_;
+            public bool _f1118_;
+            public bool _f111f_;
+            public bool _f1121_;
+            public bool _f1124_;
+            public bool _f1125_;
+            public bool _f1126_;
+            public bool _f1127_;
+            public bool _f1128_;
+            public bool _f1129_;
+            public bool _f112b_;
+            public bool _f112c_;
+            public string _f1138_;
+            public bool _f1139_;
+            public bool _f113a_;
+            public bool _f113b_;
+            public bool _f113c_;
+            public bool _f113d_;
+            public bool _f113e_;
+            public bool _f113f_;
+            public bool _f1140_;
+            public bool _f1141_;
+            public bool _f1142_;
+            public bool _f1143_;
+            public bool _f1144_;
+            public bool _f1145_;
+            public FTUnitLength _f1146_;
+            public bool _f1147_;
+            public int _f1148_;
+            public double _f1149_;
+            public bool _f114a_;
+            public int _f114b_;
+            public bool _f1155_;
+            public bool _f1156_;
+            public bool _f1157_;
+            public bool _f1158_;
+            public bool _f1159_;
+            public bool _f115d_;
+            public bool _f115e_;
+            public bool _f115f_;
+            public bool _f1160_;
+            public int _f1161_;
+            public bool _f1162_;
+            public bool _f1163_;
+            public Point _f1164_;
+            public Size _f1165_;
+            public bool _f1166_;
+            public bool _f1167_;
+            public Dictionary<string, int> _f1168_ = new Dictionary<string, int>();
+            public Dictionary<string, int> _f1169_ = new Dictionary<string, int>();
+            public Dictionary<string, int> _f116a_ = new Dictionary<string, int>();
+            public Dictionary<string, int> _f116b_ = new Dictionary<string, int>();
+            public List<string> _f116c_ = new List<string>();
+            public Point _f116d_;
+            public Size _f116e_;
+            public bool _f116f_;
+            public bool _f1170_;
+            public Dictionary<string, int> _f1171_ = new Dictionary<string, int>();
+            public Dictionary<string, int> _f1172_ = new Dictionary<string, int>();
+            public Point _f1175_;
+            public Size _f1176_;
+            public bool _f1177_;
+            public bool _f1178_;
+            public bool _f1179_;
+            public bool _f117a_;
+            public bool _f117b_;
+            public Point _f117c_;
+            public Size _f117d_;
+            public int _f117e_;
+            public bool _f117f_;
+            public bool _f1180_;
+            public Point _f1181_;
+            public Size _f1182_;
+            public int _f1187_;
+            public int _f1188_;
+            public int _f1189_;
+            public int _f118a_;
+            public double _f118b_;
+            public double _f118c_;
+            public double _f118d_;
+            public double _f118e_;
+            public double _f118f_;
+            public double _f1190_;
+            public double _f1191_;
+            public double _f1192_;
+            public double _f1193_;
+            public double _f1194_;
+            public double _f1195_;
+            public double _f1196_;
+            public double _f1197_;
+            public double _f1198_;
+            public double _f1199_;
+            public GalriVia._c1d4_._c1d5_ _f119b_ = new GalriVia._c1d4_._c1d5_();
+            public GalriVia._c1d4_._c1d6_ _f119c_ = new GalriVia._c1d4_._c1d6_();
+            public GalriVia._c1d4_._c1d7_ _f119d_ = new GalriVia._c1d4_._c1d7_();
+            public GalriVia._c1d4_._c1d8_ _f119e_ = new GalriVia._c1d4_._c1d8_();
+            public bool _f119f_;
+            public bool _f11a0_;
+            public bool _f11a1_;
+            public bool _f11a2_;
+            public bool _f11a3_;
+            public bool _f11a4_;
+            public bool _f11a5_;
+            public string _f11a6_;
+            public bool _f11a7_;
+            public bool _f11a8_;
+            public bool _f11a9_;
+            public string _f11aa_;
+            public int _f11ab_;
+            public bool _f11ac_;
+            public bool _f11b5_;
+            public bool _f11b6_;
+            public char _f11b7_;
+            public int _f11b8_;
+            public int _f11b9_;
+            public int _f11ba_;
+            public int _f11bb_;
+            public int _f11bc_;
+            public int _f11bd_;
+            public int _f11be_;
+            public int _f11bf_;
+            public int _f11c0_;
+            public int _f11c1_;
+            public int _f11c2_;
+            public int _f11c3_;
+            public int _f11c4_;
+            public int _f11c5_;
+            public int _f11c6_;
+            public int _f11c7_;
+            public int _f11c8_;
+            public int _f11c9_;
+            public int _f11ca_;
+            public int _f11cb_;
+            public int _f11cc_;
+            public int _f11cd_;
+            public int _f11ce_;
+            public int _f11d1_;
+            public int _f11d2_;
+            public int _f11d3_;
+            public int _f11d4_;
+            public bool _f2dd_;
+            public bool _f2df_;
+            public bool _f36d_;
+            public double _f38c_;
+            public bool _f391_;
+            public int _f3ec_;
+            public string _f114c_;
+            public string _f114d_;
+            public string _f114e_;
+            public string _f114f_;
+            public string _f1150_;
+            public string _f1151_;
+            public string _f1152_;
+            public string _f1153_;
+            public string _f1154_;
+
+            /// <summary>
+            /// Reads a number that was written as text; a missing or unreadable value gives
+            /// default_value.
+            /// </summary>
+            private static double _f11d7_(RegistryKey key, string name, double default_value)
+            {
+                double value;
+                object o = key.GetValue(name);
+                if (o != null && double.TryParse(o.ToString(), out value))
+                    return value;
+                return default_value;
+            }
+        }
+
+        // Start-up state of the licence search (Load, _f12c1_).
+        private LayoutValues _f12bd_ = new LayoutValues();
+        // Licence server path (HKLM Wibu server key); null asks any server.
+        private string _f10c4_;
+        // Set when start-up closes the window: closing then saves nothing.
+        private bool _f10f3_;
+        // The technologies chosen at start-up.
+        private string[] _f1285_ = new string[0];
+        private int _f10af_;
+
+        /// <summary>
+        /// Starts one background query of the licence counters of lic for domain; _f12c1_ counts
+        /// it back and closes the wait dialog _f10d9_ when none is left.
+        /// </summary>
+        private BackgroundWorker _f12fb_(_c1e6_._f34de_ lic, string domain)
+        {
+            BackgroundWorker worker = new BackgroundWorker();
+            worker.WorkerSupportsCancellation = true;
+            worker.DoWork += new DoWorkEventHandler(_f12c0_);
+            worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_f12c1_);
+            _f12bd_._f12bc_++;
+            _c8e_ info = new _c8e_();
+            info.lic = lic;
+            info.domain = domain;
+            worker.RunWorkerAsync(info);
+            return worker;
+        }
+
+        /// <summary>
+        /// Reads the counters of the licence entry lic: 0 when the licence runtime answered, with
+        /// status the licences and allowed the ones in use. An answer means a licence
+        /// configuration is present.
+        /// </summary>
+        private int WDemoLicenseCounts(_c1e6_._f34de_ lic, out int status, out int allowed, ref bool config_present)
+        {
+            uint licence_no, used;
+            int result = _c1e6_._f34e6_((int)lic, _c0_._f6_(), _f10c4_, out status, out allowed, out licence_no, out used);
+            if (result == 0)
+                config_present = true;
+            return result;
+        }
+
+        /// <summary>
+        /// The licence asked to wait (FTConst._f2fb8_/_f2fb9_): asks again once a second for at
+        /// most seconds seconds and returns the first other answer, or the last one.
+        /// </summary>
+        private string do_the_deadman(int seconds)
+        {
+            string status = _c1e6_.GetWibuInfo(SharedResources._f2592_, _f10c4_, 1);
+            for (int i = 0; i < seconds && (status == FTConst._f2fb8_ || status == FTConst._f2fb9_); i++)
+            {
+                Thread.Sleep(1000);
+                status = _c1e6_.GetWibuInfo(SharedResources._f2592_, _f10c4_, 1);
+            }
+            return status;
+        }
+    }
+}
