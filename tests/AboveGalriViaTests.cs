@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using GrafcetUserControl;
+using LineCtrls;
 using Xunit;
 
 public class AboveGalriViaTests
@@ -61,5 +62,24 @@ public class AboveGalriViaTests
         using (var c = new NaturalComparer())
             names.Sort(c);
         Assert.Equal(new[] { "X1", "X2", "X10" }, names);
+    }
+
+    [Fact]
+    public void ThicknessEditorReportsOnlyAChosenWidth()
+    {
+        using (var editor = new _c203_())
+        {
+            double reported = -1;
+            int changes = 0;
+            editor._f3a06_ = new[] { 0.5, 1.0, 2.0 };
+            editor._f3a05_ = w => reported = w;
+            editor.ValueChanged += (s, e) => changes++;
+            editor.thickness = 1.0;
+            Assert.Equal(0, changes);
+            editor.SelectedIndex = 2;
+            Assert.Equal(2.0, editor.thickness);
+            Assert.Equal(2.0, reported);
+            Assert.Equal(1, changes);
+        }
     }
 }

@@ -10,11 +10,11 @@ using System.Collections.Generic;
 
 namespace GalriVia
 {
-	public class _cbd_
+	public class _c1a4_
 	{
 		private static bool is_mono;
 
-		public struct _s29_
+		public struct _s37_
 		{
 			public string _f17ca_;
 			public string descr2;
@@ -121,7 +121,7 @@ public static string	_f17b9_(LineStyle style)
 /* ----------------------------------------------------------------------
 	Convert a color value read from a string into a .NET Color
    ----------------------------------------------------------------------*/
-public static Color		_f17be_(int col)
+public static Color		_f2ea3_(int col)
 {
 	int r = (int)(col & 0x000000ff);
 	int gr = (int)((col & 0x0000ff00) >> 8);
@@ -275,29 +275,29 @@ public static bool _f17c6_(BinaryReader _f79b_, string kind, bool _fbb4_)
 	_fdeb_			--	the paper format of the circuit file
 	parts_list_options	--	the settings of the parts list
    ----------------------------------------------------------------------*/
-public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_._c66_[] layers,
-	out _cbd_._s29_ circ_props, out _s15_ _fdeb_, out _c64_._c70_ parts_list_options)
+public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, FTCircuit._cf0_[] layers,
+	out _c1a4_._s37_ circ_props, out _s1f_ _fdeb_, out FTCircuit._c100_ parts_list_options)
 {
 	// ensure, that there is an existing Kb, because we need it for some checks
-	if(Kb == null) Kb = new _cb3_();
+	if(Kb == null) Kb = new _c166_();
 
 	// initialization
-	circ_props = new _s29_();
-	_fdeb_ = new _s15_();
-	parts_list_options = new _c64_._c70_();
-	_fdeb_._f110c_();
+	circ_props = new _s37_();
+	_fdeb_ = new _s1f_();
+	parts_list_options = new FTCircuit._c100_();
+	_fdeb_._f2621_();
 	bool file_has_sum_attribs_visible = false;
-	Encoding ac = _cc3_._f186f_(_c5b_._f8a4_, ansi_enc);
-	double pw = _c5b_._f102f_;
+	Encoding ac = FTConvert._f186f_(SharedResources._f1110_, ansi_enc);
+	double pw = SharedResources._f2545_;
 
 	try {
 		if (!File.Exists(filename))
 			return null;
 
-	FTComponent._c87_._c89_._s1f_[] pnts = new FTComponent._c87_._c89_._s1f_[20000];	// grows if needed
+	FTComponent.ComponentGraphics._c12c_._s23_[] pnts = new FTComponent.ComponentGraphics._c12c_._s23_[20000];	// grows if needed
 	ReadStatus status = ReadStatus.Header;
 
-	_c64_._c65_<FTComponent> list = new _c64_._c65_<FTComponent>();
+	FTCircuit._cee_<FTComponent> list = new FTCircuit._cee_<FTComponent>();
 	FTComponent[] dxf_prim_list = new FTComponent[100];
 	FTComponent[][] dxf_prim_list_flipped = new FTComponent[18][];
 	FTComponent[] dsd_prim_list = new FTComponent[100];
@@ -305,7 +305,7 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 	Hashtable bit_hash = new Hashtable();
 	Hashtable bin_filenames = new Hashtable();	// key = bitmap data, data = tempfilename
 
-	_c84_[] objs = new _c84_[100];
+	FTObject[] objs = new FTObject[100];
 
 	int n_prim = 0;
 
@@ -334,9 +334,9 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 	fp.Seek(0,SeekOrigin.Begin);
 
 	FTComponent fto = null;
-	_c9c_ cod = null;
+	FTConnector cod = null;
 	string pl_attrib = null;
-	_c80_ co = null;
+	FTLine co = null;
 	int nump = 0, diagonal_flipped = 0;
 	_cbe_ bin_reader = new _cbe_();
 	byte[] buffer = new byte[br.BaseStream.Length * 5];
@@ -345,7 +345,7 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 	{
 		if (nump >= pnts.Length - 100)
 		{
-			FTComponent._c87_._c89_._s1f_[] npnts = new FTComponent._c87_._c89_._s1f_[nump + 5000];
+			FTComponent.ComponentGraphics._c12c_._s23_[] npnts = new FTComponent.ComponentGraphics._c12c_._s23_[nump + 5000];
 			pnts.CopyTo(npnts, 0);
 			pnts = npnts;
 		}
@@ -389,14 +389,14 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 		{
 			if (splitstr.Length > 5)
 			{
-				_fdeb_._f1103_ = int.Parse(splitstr[2]) != 0;
-				_fdeb_._f1101_ = double.Parse(splitstr[3]);
-				_fdeb_._f1102_ = double.Parse(splitstr[4]);
+				_fdeb_._f2619_ = int.Parse(splitstr[2]) != 0;
+				_fdeb_._f140f_ = double.Parse(splitstr[3]);
+				_fdeb_._f2618_ = double.Parse(splitstr[4]);
 				if (int.Parse(splitstr[5]) == 0)
 				{
-					_fdeb_.unit = _f10fb_._e49_;
-					_fdeb_._f1101_ = _fdeb_._f1101_ / 10;
-					_fdeb_._f1102_ = _fdeb_._f1102_ / 10;
+					_fdeb_.unit = FTUnitLength.Unit_in;
+					_fdeb_._f140f_ = _fdeb_._f140f_ / 10;
+					_fdeb_._f2618_ = _fdeb_._f2618_ / 10;
 				}
 			}
 		}
@@ -415,7 +415,7 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 					string desc = splitstr[2];
 					for (int ii=3; ii<splitstr.Length; ii++)
 						desc += " " + splitstr[ii];
-					layers[ln] = new _c64_._c66_();
+					layers[ln] = new FTCircuit._cf0_();
 					layers[ln].description = desc;
 				}
 			} catch {}
@@ -427,7 +427,7 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 			for (int ln=1; ln<=8; ln++)
 			{
 				if (layers[ln] == null)
-					layers[ln] = new _c64_._c66_();
+					layers[ln] = new FTCircuit._cf0_();
 				layers[ln].visible = (visible_flags & (1 << (ln-1))) != 0;
 				layers[ln].editable = (editable_flags & (1 << (ln-1))) != 0;
 			}
@@ -440,7 +440,7 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 				for (int ln=1; ln<=8; ln++)
 				{
 					if (layers[ln] == null)
-						layers[ln] = new _c64_._c66_();
+						layers[ln] = new FTCircuit._cf0_();
 					layers[ln]._f1018_ = int.Parse(pens[ln-1]) / 2f;
 					if (layers[ln]._f1018_ < pw)
 						layers[ln]._f1018_ = pw;
@@ -491,14 +491,14 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 							try {
 								int ln = int.Parse(splitstr[4]);
 								if (ln < 0) ln = 0;
-								fto._f138f_.layer = ln;
+								fto.GraphProps.layer = ln;
 							} catch {}
 						}
-						else if (fto._f13cf_==_c84_._f13cd_._cfc_ ||
-								 fto._f13cf_==_c84_._f13cd_._e72_ ||
-								 fto._f13cf_==_c84_._f13cd_._e6a_)
+						else if (fto._f26c6_==FTObject.ObjectType._cfc_ ||
+								 fto._f26c6_==FTObject.ObjectType._e72_ ||
+								 fto._f26c6_==FTObject.ObjectType._e6a_)
 						{
-							if (fto._f13cf_ == _c84_._f13cd_._e6a_)		// group first must be
+							if (fto._f26c6_ == FTObject.ObjectType._e6a_)		// group first must be
 								fto._f159b_ = true;					// resolved from given entries
 
 							if (splitstr[2] == "dxf_prim_list")
@@ -534,7 +534,7 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 								if (pn.Length > 0)
 								{
 									fto._f1368_.part_nr = pn;
-									fto._f137a_(_c5b_._f105f_(_cbf_._f1808_, _c5b_._f1046_), pn, "");
+									fto._f137a_(SharedResources._f25b8_(FTConst._f1808_, SharedResources._f259d_), pn, "");
 								}
 							}
 							else if (splitstr[2].Equals("dsd_prim_list"))
@@ -548,7 +548,7 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 									nlist = null;
 								}
 								dsd_prim_list[idx] = fto;
-								fto._f13cf_ = _c84_._f13cd_._e72_;
+								fto._f26c6_ = FTObject.ObjectType._e72_;
 							}
 							else if (splitstr[2].Equals("sym_name"))
 							{
@@ -581,8 +581,8 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 								{
 									fto._f1599_._f13d8_ = splitstr[4];
 									FTComponent fc = fto._f1599_._f1598_[2];
-									if(fc._f13cf_ == _c84_._f13cd_.Text && fc._f138f_._f1562_ != null) {
-										fc._f138f_._f1562_._f1232_ = new String[] { splitstr[4] };
+									if(fc._f26c6_ == FTObject.ObjectType.Text && fc.GraphProps._f1562_ != null) {
+										fc.GraphProps._f1562_._f1232_ = new String[] { splitstr[4] };
 									}
 								}
 							}
@@ -591,12 +591,12 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 								if (fto._f13cc_ != null && (fto._f13cc_=="REF1" || fto._f13cc_=="REF2") && fto._f1599_ != null)
 								{
 									FTComponent fc = fto._f1599_._f1598_[1];
-									if(fc._f13cf_ == _c84_._f13cd_.Text && fc._f138f_._f1562_ != null) {
+									if(fc._f26c6_ == FTObject.ObjectType.Text && fc.GraphProps._f1562_ != null) {
 										string tx = splitstr[4];
 										for(int ii=5; ii<splitstr.Length; ii++) {
 											tx += " " + splitstr[ii];
 										}
-										fc._f138f_._f1562_._f1232_ = new String[] { tx };
+										fc.GraphProps._f1562_._f1232_ = new String[] { tx };
 									}
 								}
 							}
@@ -608,43 +608,43 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 								}
 							}
 						}
-						else if (fto._f13cf_ == _c84_._f13cd_.Text)
+						else if (fto._f26c6_ == FTObject.ObjectType.Text)
 						{
 							try {
-							if (fto._f138f_._f1562_ == null)
-								fto._f138f_._f1562_ = new FTComponent._c87_._c88_();
+							if (fto.GraphProps._f1562_ == null)
+								fto.GraphProps._f1562_ = new FTComponent.ComponentGraphics.FTTextBox();
 							if (splitstr[2].StartsWith("text") && splitstr[3].Equals("S"))
 							{
 								string tx = splitstr[4];
 								for(int ii=5; ii<splitstr.Length; ii++)
 									tx += " " + splitstr[ii];
 								try {
-									fto._f138f_._f1562_._f1232_ = tx.Split('|');
+									fto.GraphProps._f1562_._f1232_ = tx.Split('|');
 								} catch {
-									fto._f138f_._f1562_._f1232_ = new String[] {"?"};
+									fto.GraphProps._f1562_._f1232_ = new String[] {"?"};
 								}
 							}
 							else if (splitstr[2].StartsWith("height") && splitstr[3].Equals("I"))
 							{
 								try {
-								fto._f138f_._f1562_.height = double.Parse(splitstr[4]) * 0.65;
-								} catch {fto._f138f_._f1562_.height = 10;}
+								fto.GraphProps._f1562_.height = double.Parse(splitstr[4]) * 0.65;
+								} catch {fto.GraphProps._f1562_.height = 10;}
 							}
 							else if (splitstr[2].StartsWith("alignment") && splitstr[3].Equals("I"))
 							{
 								try {
-								fto._f138f_._f1562_._f143c_((_f17b7_)int.Parse(splitstr[4]));
+								fto.GraphProps._f1562_._f143c_((ADJUSTMENTTYPE)int.Parse(splitstr[4]));
 								} catch {}
 							}
 							else if (splitstr[2].StartsWith("color") && splitstr[3].Equals("I"))
 							{
 								try {
-								fto._f138f_._f1562_.color = _f17be_(int.Parse(splitstr[4]));
+								fto.GraphProps._f1562_.color = _f2ea3_(int.Parse(splitstr[4]));
 								} catch {}
 							}
 							else if (splitstr[2].Equals("text_frame"))
 							{
-								fto._f138f_._f1562_._f34f_ = splitstr[4].Equals("T");
+								fto.GraphProps._f1562_._f34f_ = splitstr[4].Equals("T");
 							}
 							else if (splitstr[2].Equals("not_in_partslist"))
 							{
@@ -653,17 +653,17 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 							else if (splitstr[2].Equals("font_name"))
 							{
 								try {
-								fto._f138f_._f1562_.font_name = splitstr[4];
+								fto.GraphProps._f1562_.font_name = splitstr[4];
 								} catch {}
 							}
 							else if (splitstr[2].Equals("style"))
 							{
 								try {
 								int fstyle = int.Parse(splitstr[4]);
-								if ((fstyle & 2) == 2) fto._f138f_._f1562_._f67a_ |= FontStyle.Bold;
-								if ((fstyle & 4) == 4) fto._f138f_._f1562_._f67a_ |= FontStyle.Italic;
-								if ((fstyle & 8) == 8) fto._f138f_._f1562_._f67a_ |= FontStyle.Underline;
-								if ((fstyle & 16)== 16) fto._f138f_._f1562_._f67a_ |= FontStyle.Strikeout;
+								if ((fstyle & 2) == 2) fto.GraphProps._f1562_._f67a_ |= FontStyle.Bold;
+								if ((fstyle & 4) == 4) fto.GraphProps._f1562_._f67a_ |= FontStyle.Italic;
+								if ((fstyle & 8) == 8) fto.GraphProps._f1562_._f67a_ |= FontStyle.Underline;
+								if ((fstyle & 16)== 16) fto.GraphProps._f1562_._f67a_ |= FontStyle.Strikeout;
 								} catch {}
 							}
 							
@@ -671,7 +671,7 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 							catch
 							{}
 						}
-						else if (fto._f13cf_ == _c84_._f13cd_.Bitmap)
+						else if (fto._f26c6_ == FTObject.ObjectType.Bitmap)
 						{
 							if (splitstr[2].StartsWith("file_name") && splitstr[3].Equals("S"))
 							{
@@ -684,118 +684,118 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 							if (splitstr[2].StartsWith("BACKGROUND") && splitstr[3].Equals("B")
 								&& splitstr[4].Equals("T"))
 							{
-								fto._f138f_._f13f1_ = FTComponent._c87_._f13f0_.Background;
+								fto.GraphProps._f13f1_ = FTComponent.ComponentGraphics._f13f0_.Background;
 							}
 						}
-						else if (fto._f13cf_ == _c84_._f13cd_._e6b_)		// rectangle
+						else if (fto._f26c6_ == FTObject.ObjectType._e6b_)		// rectangle
 						{
 							if(splitstr[2].StartsWith("thickness") && splitstr[3].Equals("I")) {
 								// thickness is ignored
 							}
 							else if(splitstr[2] == "COLOR" && splitstr[3] == "I") {
-								pnts[0] = fto._f138f_.Layers[0]._f1525_[0];
-								pnts[0].color = _f17be_(int.Parse(splitstr[4]));
-								fto._f138f_.Layers[0]._f1526_();
-								fto._f138f_._f152a_(pnts, 0, 1);
+								pnts[0] = fto.GraphProps.Layers[0]._f1525_[0];
+								pnts[0].color = _f2ea3_(int.Parse(splitstr[4]));
+								fto.GraphProps.Layers[0]._f1526_();
+								fto.GraphProps._f152a_(pnts, 0, 1);
 							}
 							else if(splitstr[2] == "Style" && splitstr[3] == "I") {
-								pnts[0] = fto._f138f_.Layers[0]._f1525_[0];
+								pnts[0] = fto.GraphProps.Layers[0]._f1525_[0];
 								pnts[0].style = (LineStyle) int.Parse(splitstr[4]);
-								fto._f138f_.Layers[0]._f1526_();
-								fto._f138f_._f152a_(pnts, 0, 1);
+								fto.GraphProps.Layers[0]._f1526_();
+								fto.GraphProps._f152a_(pnts, 0, 1);
 							}
 							else if(splitstr[2] == "filled" && splitstr[3] == "B" && splitstr[4] == "T") {
-								pnts[0] = fto._f138f_.Layers[0]._f1525_[0];
+								pnts[0] = fto.GraphProps.Layers[0]._f1525_[0];
 								pnts[0].bg_color = pnts[0].color;
-								fto._f138f_.Layers[0]._f1526_();
-								fto._f138f_._f152a_(pnts, 0, 1);
+								fto.GraphProps.Layers[0]._f1526_();
+								fto.GraphProps._f152a_(pnts, 0, 1);
 							}
 						}
-						else if (fto._f13cf_ == _c84_._f13cd_._e6d_)		// ellipse
+						else if (fto._f26c6_ == FTObject.ObjectType._e6d_)		// ellipse
 						{
 							if(splitstr[2].StartsWith("thickness") && splitstr[3].Equals("I")) {
 								// thickness is ignored
 							}
 							else if(splitstr[2] == "COLOR" && splitstr[3] == "I") 
 							{
-								pnts[0] = fto._f138f_.Layers[0]._f1525_[0];
-								pnts[0].color = _f17be_(int.Parse(splitstr[4]));
-								fto._f138f_.Layers[0]._f1526_();
-								fto._f138f_._f152a_(pnts, 0, 1);
+								pnts[0] = fto.GraphProps.Layers[0]._f1525_[0];
+								pnts[0].color = _f2ea3_(int.Parse(splitstr[4]));
+								fto.GraphProps.Layers[0]._f1526_();
+								fto.GraphProps._f152a_(pnts, 0, 1);
 							}
 							else if(splitstr[2] == "Style" && splitstr[3] == "I") 
 							{
-								pnts[0] = fto._f138f_.Layers[0]._f1525_[0];
+								pnts[0] = fto.GraphProps.Layers[0]._f1525_[0];
 								pnts[0].style = (LineStyle) int.Parse(splitstr[4]);
-								fto._f138f_.Layers[0]._f1526_();
-								fto._f138f_._f152a_(pnts, 0, 1);
+								fto.GraphProps.Layers[0]._f1526_();
+								fto.GraphProps._f152a_(pnts, 0, 1);
 							}
 							else if(splitstr[2] == "filled" && splitstr[3] == "B" && splitstr[4] == "T") 
 							{
-								pnts[0] = fto._f138f_.Layers[0]._f1525_[0];
+								pnts[0] = fto.GraphProps.Layers[0]._f1525_[0];
 								pnts[0].bg_color = pnts[0].color;
-								fto._f138f_.Layers[0]._f1526_();
-								fto._f138f_._f152a_(pnts, 0, 1);
+								fto.GraphProps.Layers[0]._f1526_();
+								fto.GraphProps._f152a_(pnts, 0, 1);
 							}
 							else if(splitstr[2] == "b_ang" && splitstr[3] == "F") {
-								pnts[0] = fto._f138f_.Layers[0]._f1525_[0];
+								pnts[0] = fto.GraphProps.Layers[0]._f1525_[0];
 								// rotate by 90 degrees
 								pnts[0]._ffef_ = double.Parse(splitstr[4]) - 90;
 								if(pnts[0]._ffef_ < 0) pnts[0]._ffef_ += 360;
 
-								if (!_cc1_._f1855_(pnts[0]._ffef_))
+								if (!FTCompare._f2fe1_(pnts[0]._ffef_))
 								{
-									if (pnts[0]._f1455_ == FTComponent._c87_._c89_._s1f_._f144e_.Circle) {
+									if (pnts[0]._f1455_ == FTComponent.ComponentGraphics._c12c_._s23_._f27b7_.Circle) {
 										pnts[0]._f1462_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._ffef_, 0,
-											pnts[0].thickness, pnts[0]._f101c_, pnts[0].bg_color, pnts[0].style, _f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+											pnts[0].thickness, pnts[0]._f101c_, pnts[0].bg_color, pnts[0].style, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 									} else {
 										pnts[0]._f1463_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f1456_, pnts[0]._ffef_, 0, 0,
-											pnts[0].thickness, pnts[0]._f101c_, pnts[0].bg_color, pnts[0].style, _f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+											pnts[0].thickness, pnts[0]._f101c_, pnts[0].bg_color, pnts[0].style, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 									}
-									fto._f138f_.Layers[0]._f1526_();
-									fto._f138f_._f152a_(pnts, 0, 1);
+									fto.GraphProps.Layers[0]._f1526_();
+									fto.GraphProps._f152a_(pnts, 0, 1);
 								}
 							} else if(splitstr[2] ==  "e_ang" && splitstr[3] == "F") {
-								pnts[0] = fto._f138f_.Layers[0]._f1525_[0];
+								pnts[0] = fto.GraphProps.Layers[0]._f1525_[0];
 								// rotate by 90 degrees
 								pnts[0].end = double.Parse(splitstr[4]) - 90;
 								if(pnts[0].end < 0) pnts[0].end += 360;
 
-								if (!_cc1_._f1854_(pnts[0]._ffef_, pnts[0].end))
+								if (!FTCompare._f2c54_(pnts[0]._ffef_, pnts[0].end))
 								{
-									if (pnts[0]._f1455_ == FTComponent._c87_._c89_._s1f_._f144e_.Arc) {
+									if (pnts[0]._f1455_ == FTComponent.ComponentGraphics._c12c_._s23_._f27b7_.Arc) {
 										pnts[0]._f1462_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._ffef_, pnts[0].end,
-											pnts[0].thickness, pnts[0]._f101c_, pnts[0].bg_color, pnts[0].style, _f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+											pnts[0].thickness, pnts[0]._f101c_, pnts[0].bg_color, pnts[0].style, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 									} else {
 										pnts[0]._f1463_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f1456_, pnts[0]._ffef_, pnts[0].end, 0,
-											pnts[0].thickness, pnts[0]._f101c_, pnts[0].bg_color, pnts[0].style, _f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+											pnts[0].thickness, pnts[0]._f101c_, pnts[0].bg_color, pnts[0].style, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 									}
-									fto._f138f_.Layers[0]._f1526_();
-									fto._f138f_._f152a_(pnts, 0, 1);
+									fto.GraphProps.Layers[0]._f1526_();
+									fto.GraphProps._f152a_(pnts, 0, 1);
 								}
 								else
 								{
-									if (pnts[0]._f1455_ == FTComponent._c87_._c89_._s1f_._f144e_.Arc) {
+									if (pnts[0]._f1455_ == FTComponent.ComponentGraphics._c12c_._s23_._f27b7_.Arc) {
 										pnts[0]._f1460_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1,
 											pnts[0].thickness, pnts[0]._f101c_, pnts[0].bg_color, pnts[0].style);
 									} else {
 										pnts[0]._f1461_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f1456_, 0,
 											pnts[0].thickness, pnts[0]._f101c_, pnts[0].bg_color, pnts[0].style);
 									}
-									fto._f138f_.Layers[0]._f1526_();
-									fto._f138f_._f152a_(pnts, 0, 1);
+									fto.GraphProps.Layers[0]._f1526_();
+									fto.GraphProps._f152a_(pnts, 0, 1);
 								}
 							}
 						}
-						else if (fto._f13cf_ == _c84_._f13cd_._e5f_)		// parts list
+						else if (fto._f26c6_ == FTObject.ObjectType._e5f_)		// parts list
 						{
-							if (fto._f138f_._f1562_ == null) {
-								fto._f138f_._f1562_ = new FTComponent._c87_._c88_(new String[] {"Parts List"},
+							if (fto.GraphProps._f1562_ == null) {
+								fto.GraphProps._f1562_ = new FTComponent.ComponentGraphics.FTTextBox(new String[] {"Parts List"},
 									"Arial", 12, FontStyle.Regular, 0, Color.Black,
-									FTComponent._c87_._f13ee_.Left, FTComponent._c87_._f13ef_.Top,
-									FTComponent._c87_._c88_._f1433_._e5f_);
+									FTComponent.ComponentGraphics._f273a_.Left, FTComponent.ComponentGraphics._f273b_.Top,
+									FTComponent.ComponentGraphics.FTTextBox._f1433_._e5f_);
 							}
-							FTComponent._c87_._c88_ ctext = fto._f138f_._f1562_;
+							FTComponent.ComponentGraphics.FTTextBox ctext = fto.GraphProps._f1562_;
 							parts_list_options = ctext._f118e_;
 
 							if(splitstr[2].StartsWith("no_item_num") && splitstr[3].Equals("B"))
@@ -803,8 +803,8 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 								if (splitstr[4].Equals("T"))	// prevents index from adding
 								{
 									file_has_sum_attribs_visible = true;
-									if (parts_list_options._f1163_ != null && parts_list_options._f1163_.Contains(_cbf_._f1817_))
-										parts_list_options._f1163_.Remove(_cbf_._f1817_);
+									if (parts_list_options._f20f0_ != null && parts_list_options._f20f0_.Contains(FTConst._f1817_))
+										parts_list_options._f20f0_.Remove(FTConst._f1817_);
 								}
 							}
 							else if(splitstr[2].StartsWith("sum_list") && splitstr[3].Equals("B"))
@@ -826,11 +826,11 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 							else if(splitstr[2].StartsWith("PL_FIX_POS") && splitstr[3].Equals("I"))
 							{
 								if(splitstr[4] == "1") {
-									parts_list_options._f67d_ = true;
+									parts_list_options._f518_ = true;
 								} else if (splitstr[4] == "2") {
-									parts_list_options._f67e_ = true;
+									parts_list_options._f519_ = true;
 								} else if (splitstr[4] == "3") {
-									parts_list_options._f67d_ = parts_list_options._f67e_ = true;
+									parts_list_options._f518_ = parts_list_options._f519_ = true;
 								}
 							}
 							else if(splitstr[2].StartsWith("all_prj_files") && splitstr[3].Equals("B"))
@@ -839,7 +839,7 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 								// in same project dir
 								if(splitstr[4].Equals("T"))
 								{
-									parts_list_options._f1159_ = _c64_._c70_._f1158_._e5a_;
+									parts_list_options._f1159_ = FTCircuit._c100_._f1158_._e5a_;
 								}
 							}
 						}
@@ -850,18 +850,18 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 						{
 							string ex_type = splitstr[4];
 							if (ex_type == "EX1")
-								cod._f1627_ = _c9c_._f1626_._e95_;
+								cod._f1627_ = FTConnector._f1626_._e95_;
 							else if (ex_type == "EX2")
-								cod._f1627_ = _c9c_._f1626_._e97_;
+								cod._f1627_ = FTConnector._f1626_._e97_;
 							else if (ex_type == "EX3")
-								cod._f1627_ = _c9c_._f1626_._e96_;
+								cod._f1627_ = FTConnector._f1626_._e96_;
 							else if (ex_type == "EX4")
-								cod._f1627_ = _c9c_._f1626_._e98_;
+								cod._f1627_ = FTConnector._f1626_._e98_;
 						}
 						else if (splitstr[2] == "state" && splitstr[3] == "INT")
 						{
 							if (int.Parse(splitstr[4]) == 4)
-								cod._f138f_.visible = false;
+								cod.GraphProps.visible = false;
 						}
 					}
 				}
@@ -873,7 +873,7 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 						if (i >= 0 && i < n_prim)
 						{
 							if (fto._f1598_ == null)
-								fto._f1598_ = new _c64_._c65_<FTComponent>();
+								fto._f1598_ = new FTCircuit._cee_<FTComponent>();
 							fto._f1598_.Add((FTComponent)objs[i]);
 						}
 					}
@@ -882,20 +882,20 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 				{
 					if (fto != null)
 					{
-						if (fto._f13cf_ != _c84_._f13cd_._e5f_)
+						if (fto._f26c6_ != FTObject.ObjectType._e5f_)
 						{
-							if (fto._f160a_ == null)
-								fto._f160a_ = new System.Collections.Generic.List<FTComponent._c90_>(8);
-							FTComponent._c90_ fav = null;
-							if (fto._f160a_.Count > 0) {
-								fav = fto._f160a_[fto._f160a_.Count-1];
+							if (fto._f2ae9_ == null)
+								fto._f2ae9_ = new System.Collections.Generic.List<FTComponent.ComponentAttribute>(8);
+							FTComponent.ComponentAttribute fav = null;
+							if (fto._f2ae9_.Count > 0) {
+								fav = fto._f2ae9_[fto._f2ae9_.Count-1];
 							}
 							if (fav != null && fav.value.Length < 1) {
 								fav.value = line.Substring(3);
-								if(fav.value.Length < 1) fto._f160a_.Remove(fav);
+								if(fav.value.Length < 1) fto._f2ae9_.Remove(fav);
 							} else {
-								fav = new FTComponent._c90_(line.Substring(3),"","");
-								fto._f160a_.Add(fav);
+								fav = new FTComponent.ComponentAttribute(line.Substring(3),"","");
+								fto._f2ae9_.Add(fav);
 							}
 						}
 						else if (line.Length > 3)
@@ -911,20 +911,20 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 									int column = int.Parse(line.Substring(3));
 									if (column >= 0)
 									{
-										if (parts_list_options._f1163_ == null)
+										if (parts_list_options._f20f0_ == null)
 										{
-											parts_list_options._f1163_ = new System.Collections.Generic.List<string>(8);
+											parts_list_options._f20f0_ = new System.Collections.Generic.List<string>(8);
 											if (!file_has_sum_attribs_visible)
-												parts_list_options._f1163_.Add(_cbf_._f1817_);
-											parts_list_options._f1163_.Add(_cbf_._f181c_);
-											parts_list_options._f1163_.Add(_cbf_._f1816_);
-											parts_list_options._f1162_ = _c64_._c70_._f1161_.ListSelectedAttribs;
+												parts_list_options._f20f0_.Add(FTConst._f1817_);
+											parts_list_options._f20f0_.Add(FTConst._f181c_);
+											parts_list_options._f20f0_.Add(FTConst._f1816_);
+											parts_list_options._f1162_ = FTCircuit._c100_._f1161_.ListSelectedAttribs;
 										}
 										string std_name = map_attrib_name(pl_attrib);
 										if (std_name != null)
 											pl_attrib = std_name;
-										if (!parts_list_options._f1163_.Contains(pl_attrib))
-											parts_list_options._f1163_.Add(pl_attrib);
+										if (!parts_list_options._f20f0_.Contains(pl_attrib))
+											parts_list_options._f20f0_.Add(pl_attrib);
 									}
 								} catch {}
 								pl_attrib = null;
@@ -935,16 +935,16 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 				else if (splitstr[1] == "C" && splitstr.Length >= 1)
 				{
 					try {
-					if(fto != null && fto._f138f_._f1562_._f1232_.Length < 2) {
+					if(fto != null && fto.GraphProps._f1562_._f1232_.Length < 2) {
 						int i = int.Parse(splitstr[2]);
 						if (i >= 0 && i < n_prim)
 						{
 							FTComponent cod_link = (FTComponent)objs[i];
-							fto._f15bc_ = cod_link;
+							fto._f2a75_ = cod_link;
 							cod_link._f1369_ = fto;
-							fto._f138f_._f1562_._f1435_ = true;
-							fto._f138f_._f1562_._f142b_ = new String[1];
-							fto._f138f_._f1562_._f142b_[0] = cod_link.designation+"."+_cbf_._f181c_;
+							fto.GraphProps._f1562_._f1435_ = true;
+							fto.GraphProps._f1562_._f142b_ = new String[1];
+							fto.GraphProps._f1562_._f142b_[0] = cod_link.designation+"."+FTConst._f181c_;
 						}
 					}
 					} catch {}
@@ -953,154 +953,154 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 			else if (splitstr.Length > 8 && splitstr[1].StartsWith("O"))	// a new object
 			{
 				int.Parse(splitstr[1].Substring(1));
-				_c84_._f13cd_ kind;
+				FTObject.ObjectType kind;
 				if (splitstr[0].Substring(1).StartsWith("Triconnection"))
-					kind = _c84_._f13cd_._e67_;
+					kind = FTObject.ObjectType._e67_;
 				else if (splitstr[0].Contains("Connection"))
-					kind = _c84_._f13cd_.Connector;
+					kind = FTObject.ObjectType.Connector;
 				else if (splitstr[0] == "group")
-					kind = _c84_._f13cd_._e6a_;
+					kind = FTObject.ObjectType._e6a_;
 				else if (splitstr[0].StartsWith("TEXT") || splitstr[0].StartsWith("text"))
-					kind = _c84_._f13cd_.Text;
+					kind = FTObject.ObjectType.Text;
 				else if (splitstr[0].StartsWith("CAD_RECT"))
-					kind = _c84_._f13cd_._e6b_;
+					kind = FTObject.ObjectType._e6b_;
 				else if (splitstr[0].StartsWith("CAD_ELLIPSE"))
-					kind = _c84_._f13cd_._e6d_;
+					kind = FTObject.ObjectType._e6d_;
 				else if (splitstr[0].StartsWith("PART_LIST"))
-					kind = _c84_._f13cd_._e5f_;
+					kind = FTObject.ObjectType._e5f_;
 				else if (splitstr[0].StartsWith("BITMAP"))
-					kind = _c84_._f13cd_.Bitmap;
+					kind = FTObject.ObjectType.Bitmap;
 				else
-					kind = _c84_._f13cd_._cfc_;
+					kind = FTObject.ObjectType._cfc_;
 
 				if (n_prim >= objs.Length)
 				{
-					_c84_[] nobjs = new _c84_[objs.Length * 2];
+					FTObject[] nobjs = new FTObject[objs.Length * 2];
 					objs.CopyTo(nobjs, 0);
 					objs = nobjs;
 					nobjs = null;
 				}
 
-				if (kind == _c84_._f13cd_.Connector)
+				if (kind == FTObject.ObjectType.Connector)
 				{
-					_c84_._f13ce_ medium = _c84_._f13ce_._e66_;
-					if (splitstr[0] == "PConnection") medium = _c84_._f13ce_.Pneumatic;
-					if (splitstr[0] == "HConnection") medium = _c84_._f13ce_.Hydraulic;
-					if (splitstr[0] == "EConnection") medium = _c84_._f13ce_.Electric;
-					if (splitstr[0] == "DConnection") medium = _c84_._f13ce_.Digital;
-					if (splitstr[0] == "UEConnection") medium = _c84_._f13ce_._e73_;
-					if (splitstr[0] == "UMConnection") medium = _c84_._f13ce_._e75_;
-					if (splitstr[0] == "UPEConnection") medium = _c84_._f13ce_._e76_;
-					_c9c_ con = new _c9c_(medium);
+					FTObject._c297_ medium = FTObject._c297_._e66_;
+					if (splitstr[0] == "PConnection") medium = FTObject._c297_.Pneumatic;
+					if (splitstr[0] == "HConnection") medium = FTObject._c297_.Hydraulic;
+					if (splitstr[0] == "EConnection") medium = FTObject._c297_.Electric;
+					if (splitstr[0] == "DConnection") medium = FTObject._c297_.Digital;
+					if (splitstr[0] == "UEConnection") medium = FTObject._c297_._e73_;
+					if (splitstr[0] == "UMConnection") medium = FTObject._c297_._e75_;
+					if (splitstr[0] == "UPEConnection") medium = FTObject._c297_._e76_;
+					FTConnector con = new FTConnector(medium);
 					con._f13cc_ = splitstr[0];
 					fto = null;
 					cod = con;
-					con._f138f_._f1623_ = new PointD(long.Parse(splitstr[2])/1024f, long.Parse(splitstr[3])/1024f);
-					con._f138f_.extent = new _sd_(long.Parse(splitstr[4])/1024f, long.Parse(splitstr[5])/1024f)
-						- new _sd_(con._f138f_._f1623_);
+					con.GraphProps._f1623_ = new PointD(long.Parse(splitstr[2])/1024f, long.Parse(splitstr[3])/1024f);
+					con.GraphProps.extent = new _s19_(long.Parse(splitstr[4])/1024f, long.Parse(splitstr[5])/1024f)
+						- new _s19_(con.GraphProps._f1623_);
 					objs[n_prim++] = con;
 				}
 				else
 				{
 					FTComponent comp = new FTComponent(kind);
 					comp._f13cc_ = splitstr[0];
-					_cb3_._cb4_ sym = Kb._f179a_(comp._f13cc_);
+					_c166_._c167_ sym = Kb._f179a_(comp._f13cc_);
 					if (sym != null)
 						comp._f1606_.MoName = sym._fb2d_;
 					list.Add(comp);
 					cod = null;
 					fto = comp;
-					comp._f138f_.rotation = double.Parse(splitstr[6]);
-					comp._f138f_.origin = new PointD(long.Parse(splitstr[2])/1024f, long.Parse(splitstr[3])/1024f);
-					comp._f138f_.extent = new _sd_(long.Parse(splitstr[4])/1024f, long.Parse(splitstr[5])/1024f)
-						- new _sd_(comp._f138f_.origin);
-					if (_cc1_._f1855_(comp._f138f_.extent.Width))
-						comp._f138f_.extent.Width = 0.5;
-					if (_cc1_._f1855_(comp._f138f_.extent.Height))
-						comp._f138f_.extent.Height = 0.5;
-					if (_cc1_._f1854_(comp._f138f_.rotation, 90f) || _cc1_._f1854_(comp._f138f_.rotation, 270f))
+					comp.GraphProps.rotation = double.Parse(splitstr[6]);
+					comp.GraphProps.origin = new PointD(long.Parse(splitstr[2])/1024f, long.Parse(splitstr[3])/1024f);
+					comp.GraphProps.extent = new _s19_(long.Parse(splitstr[4])/1024f, long.Parse(splitstr[5])/1024f)
+						- new _s19_(comp.GraphProps.origin);
+					if (FTCompare._f2fe1_(comp.GraphProps.extent.Width))
+						comp.GraphProps.extent.Width = 0.5;
+					if (FTCompare._f2fe1_(comp.GraphProps.extent.Height))
+						comp.GraphProps.extent.Height = 0.5;
+					if (FTCompare._f2c54_(comp.GraphProps.rotation, 90f) || FTCompare._f2c54_(comp.GraphProps.rotation, 270f))
 					{
 						// swap width and height around the center
-						double cx = comp._f138f_.origin.X + comp._f138f_.extent.Width / 2;
-						double cy = comp._f138f_.origin.Y + comp._f138f_.extent.Height / 2;
-						double ow = comp._f138f_.extent.Width;
-						comp._f138f_.extent.Width = comp._f138f_.extent.Height;
-						comp._f138f_.extent.Height = ow;
-						comp._f138f_.origin.X = cx - comp._f138f_.extent.Width / 2;
-						comp._f138f_.origin.Y = cy - comp._f138f_.extent.Height / 2;
+						double cx = comp.GraphProps.origin.X + comp.GraphProps.extent.Width / 2;
+						double cy = comp.GraphProps.origin.Y + comp.GraphProps.extent.Height / 2;
+						double ow = comp.GraphProps.extent.Width;
+						comp.GraphProps.extent.Width = comp.GraphProps.extent.Height;
+						comp.GraphProps.extent.Height = ow;
+						comp.GraphProps.origin.X = cx - comp.GraphProps.extent.Width / 2;
+						comp.GraphProps.origin.Y = cy - comp.GraphProps.extent.Height / 2;
 					}
 					if (comp._f13cc_ == "REF1" || comp._f13cc_ == "REF2")
 					{
 						// reference symbols get a group with a label and a reference text
-						FTComponent grp = new FTComponent(_c84_._f13cd_._e6a_);
+						FTComponent grp = new FTComponent(FTObject.ObjectType._e6a_);
 						grp._f159b_ = true;
-						grp._f1598_ = new _c64_._c65_<FTComponent>(3, 1);
+						grp._f1598_ = new FTCircuit._cee_<FTComponent>(3, 1);
 						grp._f1598_.Add(comp);
 						comp._f1599_ = grp;
-						grp._f138f_.extent = comp._f138f_.extent;
-						grp._f138f_.origin = comp._f138f_.origin;
+						grp.GraphProps.extent = comp.GraphProps.extent;
+						grp.GraphProps.origin = comp.GraphProps.origin;
 						grp._f159d_ = true;
 
-						FTComponent label = new FTComponent(_c84_._f13cd_.Text);
-						label._f138f_._f1562_ = new FTComponent._c87_._c88_();
-						label._f138f_._f1562_._f1232_ = new String[] { "" };
-						label._f138f_._f1562_._f1435_ = false;
-						label._f138f_._f1562_._f1431_ = FTComponent._c87_._f13ee_.Center;
-						label._f138f_._f1562_._f1432_ = FTComponent._c87_._f13ef_.Bottom;
-						label._f138f_._f1562_.height = 7;
+						FTComponent label = new FTComponent(FTObject.ObjectType.Text);
+						label.GraphProps._f1562_ = new FTComponent.ComponentGraphics.FTTextBox();
+						label.GraphProps._f1562_._f1232_ = new String[] { "" };
+						label.GraphProps._f1562_._f1435_ = false;
+						label.GraphProps._f1562_._f1431_ = FTComponent.ComponentGraphics._f273a_.Center;
+						label.GraphProps._f1562_._f1432_ = FTComponent.ComponentGraphics._f273b_.Bottom;
+						label.GraphProps._f1562_.height = 7;
 						grp._f1598_.Add(label);
 						label._f1599_ = grp;
-						label._f138f_.extent = comp._f138f_.extent;
-						label._f138f_.extent.Height /= 2;
-						label._f138f_.origin = comp._f138f_.origin;
-						label._f138f_.origin.Y += 5;
+						label.GraphProps.extent = comp.GraphProps.extent;
+						label.GraphProps.extent.Height /= 2;
+						label.GraphProps.origin = comp.GraphProps.origin;
+						label.GraphProps.origin.Y += 5;
 						list.Add(label);
 
-						FTComponent ref_text = new FTComponent(_c84_._f13cd_.Text);
-						ref_text._f138f_._f1562_ = new FTComponent._c87_._c88_();
-						ref_text._f138f_._f1562_._f1232_ = new String[] { "" };
-						ref_text._f138f_._f1562_._f1435_ = false;
-						ref_text._f138f_._f1562_._f1431_ = FTComponent._c87_._f13ee_.Center;
-						ref_text._f138f_._f1562_._f1432_ = FTComponent._c87_._f13ef_.Bottom;
-						ref_text._f138f_._f1562_.height = 7;
-						ref_text._f138f_._f1562_.color = Color.DarkGray;
+						FTComponent ref_text = new FTComponent(FTObject.ObjectType.Text);
+						ref_text.GraphProps._f1562_ = new FTComponent.ComponentGraphics.FTTextBox();
+						ref_text.GraphProps._f1562_._f1232_ = new String[] { "" };
+						ref_text.GraphProps._f1562_._f1435_ = false;
+						ref_text.GraphProps._f1562_._f1431_ = FTComponent.ComponentGraphics._f273a_.Center;
+						ref_text.GraphProps._f1562_._f1432_ = FTComponent.ComponentGraphics._f273b_.Bottom;
+						ref_text.GraphProps._f1562_.height = 7;
+						ref_text.GraphProps._f1562_.color = Color.DarkGray;
 						grp._f1598_.Add(ref_text);
 						ref_text._f1599_ = grp;
-						ref_text._f138f_.extent = comp._f138f_.extent;
-						ref_text._f138f_.extent.Height /= 2;
-						ref_text._f138f_.origin = comp._f138f_.origin;
-						ref_text._f138f_.origin.Y += label._f138f_.extent.Height;
+						ref_text.GraphProps.extent = comp.GraphProps.extent;
+						ref_text.GraphProps.extent.Height /= 2;
+						ref_text.GraphProps.origin = comp.GraphProps.origin;
+						ref_text.GraphProps.origin.Y += label.GraphProps.extent.Height;
 						list.Add(ref_text);
 						list.Add(grp);
 					}
 					objs[n_prim++] = comp;
 
-					if (kind == _c84_._f13cd_._e6b_)
+					if (kind == FTObject.ObjectType._e6b_)
 					{
-						double x0 = -fto._f138f_.extent.Width / 2;
-						double y0 = -fto._f138f_.extent.Height / 2;
-						pnts[0] = new FTComponent._c87_._c89_._s1f_();
-						pnts[0]._f145e_(new PointD(x0, y0), fto._f138f_.extent, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
-						fto._f138f_._f152a_(pnts, 0, 1);
+						double x0 = -fto.GraphProps.extent.Width / 2;
+						double y0 = -fto.GraphProps.extent.Height / 2;
+						pnts[0] = new FTComponent.ComponentGraphics._c12c_._s23_();
+						pnts[0]._f145e_(new PointD(x0, y0), fto.GraphProps.extent, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
+						fto.GraphProps._f152a_(pnts, 0, 1);
 					}
-					else if (kind == _c84_._f13cd_._e6d_)
+					else if (kind == FTObject.ObjectType._e6d_)
 					{
-						double rx = fto._f138f_.extent.Width / 2;
-						double ry = fto._f138f_.extent.Height / 2;
-						pnts[0] = new FTComponent._c87_._c89_._s1f_();
-						if (_cc1_._f1854_(rx, ry))
+						double rx = fto.GraphProps.extent.Width / 2;
+						double ry = fto.GraphProps.extent.Height / 2;
+						pnts[0] = new FTComponent.ComponentGraphics._c12c_._s23_();
+						if (FTCompare._f2c54_(rx, ry))
 							pnts[0]._f1460_(new PointD(0, 0), rx, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
 						else
 							pnts[0]._f1461_(new PointD(0, 0), rx, ry, 0, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
-						fto._f138f_._f152a_(pnts, 0, 1);
+						fto.GraphProps._f152a_(pnts, 0, 1);
 					}
-					if (kind == _c84_._f13cd_.Bitmap)
+					if (kind == FTObject.ObjectType.Bitmap)
 					{
-						double x0 = -fto._f138f_.extent.Width / 2;
-						double y0 = -fto._f138f_.extent.Height / 2;
-						pnts[0] = new FTComponent._c87_._c89_._s1f_();
-						pnts[0]._f145e_(new PointD(x0, y0), fto._f138f_.extent, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
-						fto._f138f_._f13f1_ = FTComponent._c87_._f13f0_.Foreground;
+						double x0 = -fto.GraphProps.extent.Width / 2;
+						double y0 = -fto.GraphProps.extent.Height / 2;
+						pnts[0] = new FTComponent.ComponentGraphics._c12c_._s23_();
+						pnts[0]._f145e_(new PointD(x0, y0), fto.GraphProps.extent, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
+						fto.GraphProps._f13f1_ = FTComponent.ComponentGraphics._f13f0_.Foreground;
 					}
 				}
 			}
@@ -1108,27 +1108,27 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 			{
 				if (cod.line == null)
 				{
-					cod.line = new _c80_();
-					cod.line._f138f_.thickness = pw;
+					cod.line = new FTLine();
+					cod.line.GraphProps.thickness = pw;
 					cod.line.connector = cod;
 				}
 				double x1 = double.Parse(splitstr[1]) / 1024 - 5;
 				double y1 = double.Parse(splitstr[2]) / 1024 - 5;
 				double x2 = double.Parse(splitstr[3]) / 1024 + 5;
 				double y2 = double.Parse(splitstr[4]) / 1024 + 5;
-				if (cod.line._f138f_.point == null)
+				if (cod.line.GraphProps.point == null)
 				{
-					cod.line._f138f_.point = new List<PointD>();
-					cod.line._f138f_.point.Add(new PointD(x1, y1));
+					cod.line.GraphProps.point = new List<PointD>();
+					cod.line.GraphProps.point.Add(new PointD(x1, y1));
 				}
-				PointD last = cod.line._f138f_.point[cod.line._f138f_.point.Count - 1];
+				PointD last = cod.line.GraphProps.point[cod.line.GraphProps.point.Count - 1];
 				if (!(last.X == x2 && last.Y == y2))
 				{
-					if (cod.line._f138f_.point.Count >= 2)
+					if (cod.line.GraphProps.point.Count >= 2)
 					{
 						// drop the last point, if the new one continues the same straight line
 						bool redundant = false;
-						int cnt = cod.line._f138f_.point.Count;
+						int cnt = cod.line.GraphProps.point.Count;
 						PointD q1 = cod.line.Point(cnt - 1);
 						PointD q0 = cod.line.Point(cnt - 2);
 						if (q0.X == x2 && q1.X == x2 && q0.Y < q1.Y && q1.Y < y2) redundant = true;
@@ -1136,9 +1136,9 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 						if (q0.Y == y2 && q1.Y == y2 && q0.X < q1.X && q1.X < x2) redundant = true;
 						if (q0.Y == y2 && q1.Y == y2 && q0.X > q1.X && q1.X > x2) redundant = true;
 						if (redundant)
-							cod.line._f138f_.point.RemoveAt(cnt - 1);
+							cod.line.GraphProps.point.RemoveAt(cnt - 1);
 					}
-					cod.line._f138f_.point.Add(new PointD(x2, y2));
+					cod.line.GraphProps.point.Add(new PointD(x2, y2));
 				}
 			}
 		}
@@ -1148,15 +1148,15 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 			{
 				try {
 				FTComponent co1 = (FTComponent)objs[int.Parse(splitstr[2])];
-				_c9c_ co2 = (_c9c_)objs[int.Parse(splitstr[3])];
-				if (co1._f138f_.Layers.Length < 1)
-					co1._f138f_._f1404_("default");
-				FTComponent._c87_._c89_ layer = co1._f138f_.Layers[0];
-				if(layer.name == null) { _cc4_.Error("layer.name == null"); layer.name = "default"; }
+				FTConnector co2 = (FTConnector)objs[int.Parse(splitstr[3])];
+				if (co1.GraphProps.Layers.Length < 1)
+					co1.GraphProps._f1404_("default");
+				FTComponent.ComponentGraphics._c12c_ layer = co1.GraphProps.Layers[0];
+				if(layer.name == null) { Ast.Error("layer.name == null"); layer.name = "default"; }
 				co1._f152f_(layer, co2);
-				co2._f138f_._f1623_.X -= co1._f138f_.origin.X + co1._f138f_.extent.Width/2 - co2._f138f_.extent.Width/2;
-				co2._f138f_._f1623_.Y -= co1._f138f_.origin.Y + co1._f138f_.extent.Height/2 - co2._f138f_.extent.Height/2;
-				_cb3_._cb4_ sym;
+				co2.GraphProps._f1623_.X -= co1.GraphProps.origin.X + co1.GraphProps.extent.Width/2 - co2.GraphProps.extent.Width/2;
+				co2.GraphProps._f1623_.Y -= co1.GraphProps.origin.Y + co1.GraphProps.extent.Height/2 - co2.GraphProps.extent.Height/2;
+				_c166_._c167_ sym;
 				if ((sym=Kb._f179a_(co1._f13cc_)) != null)
 				{
 					String mog;
@@ -1165,12 +1165,12 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 				}
 
 				// rotate the gate together with its component
-				if (!_cc1_._f1854_(co1._f138f_.rotation, 0f))
+				if (!FTCompare._f2c54_(co1.GraphProps.rotation, 0f))
 				{
-					double old_x = co2._f138f_._f1623_.X;
-					double old_y = co2._f138f_._f1623_.Y;
-					co2._f138f_._f1623_.X = _c84_._f13d4_(1, 360 - co1._f138f_.rotation, old_x, old_y);
-					co2._f138f_._f1623_.Y = _c84_._f13d4_(0, 360 - co1._f138f_.rotation, old_x, old_y);
+					double old_x = co2.GraphProps._f1623_.X;
+					double old_y = co2.GraphProps._f1623_.Y;
+					co2.GraphProps._f1623_.X = FTObject._f26ca_(1, 360 - co1.GraphProps.rotation, old_x, old_y);
+					co2.GraphProps._f1623_.Y = FTObject._f26ca_(0, 360 - co1.GraphProps.rotation, old_x, old_y);
 				}
 				continue;
 				} catch {
@@ -1181,8 +1181,8 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 			else if (splitstr[0] == "CON" && splitstr.Length >= 4)
 			{
 				try {
-				_c9c_ co1 = (_c9c_)objs[int.Parse(splitstr[2])];
-				_c9c_ co2 = (_c9c_)objs[int.Parse(splitstr[3])];
+				FTConnector co1 = (FTConnector)objs[int.Parse(splitstr[2])];
+				FTConnector co2 = (FTConnector)objs[int.Parse(splitstr[3])];
 				co1.connection = co2;
 				co2.connection = co1;
 				co = co1.line!=null ? co1.line : co2.line;
@@ -1198,14 +1198,14 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 				{
 					if(splitstr[2] == "Style" && splitstr[3].Equals("I")) {
 						try {
-						co._f138f_.style = (LineStyle)int.Parse(splitstr[4]);
+						co.GraphProps.style = (LineStyle)int.Parse(splitstr[4]);
 						} catch {}
 					}
 					if(splitstr[2] == "COLOR" && splitstr[3].Equals("I")) {
 						try {
 						int r = int.Parse(splitstr[4]);
-						Color c = _f17be_(r);
-						co._f138f_.color = c;
+						Color c = _f2ea3_(r);
+						co.GraphProps.color = c;
 						} catch {}
 					}
 				}
@@ -1221,7 +1221,7 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 			{
 				if (fto != null)
 				{
-					fto._f138f_._f152a_(pnts, diagonal_flipped, nump);
+					fto.GraphProps._f152a_(pnts, diagonal_flipped, nump);
 				}
 				nump = 0;
 				diagonal_flipped = 0;
@@ -1242,43 +1242,43 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 				}
 			}
 			else if(ct == DxfPrimitive.DXF_LINE && splitstr.Length >= 4) {
-				double w = fto._f138f_.extent.Width / 2;
-				double h = fto._f138f_.extent.Height / 2;
+				double w = fto.GraphProps.extent.Width / 2;
+				double h = fto.GraphProps.extent.Height / 2;
 				PointD p1 =
 					new PointD(long.Parse(splitstr[1])/1024f - w,long.Parse(splitstr[2])/1024f - h);
 				PointD p2 =
 					new PointD(long.Parse(splitstr[3])/1024f - w,long.Parse(splitstr[4])/1024f - h);
-				if(fto._f138f_._f13e8_) {
+				if(fto.GraphProps._f13e8_) {
 					p1.X = w-p1.X; p2.X = w-p2.X;
 				}
-				if(fto._f138f_.ver_flipped) {
+				if(fto.GraphProps.ver_flipped) {
 					p1.Y = h-p1.Y; p2.Y = h-p2.Y;
 				}
-				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
+				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
 				pnts[nump++].AddLine(
 					p1.Round(3), p2.Round(3),
 					pw,Color.Black,
-					LineStyle.STY_STDLINE, _f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+					LineStyle.STY_STDLINE, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 			}
 			else if(ct == DxfPrimitive.DXF_EXTLINE && splitstr.Length >= 8) {
-				double w = fto._f138f_.extent.Width / 2;
-				double h = fto._f138f_.extent.Height / 2;
+				double w = fto.GraphProps.extent.Width / 2;
+				double h = fto.GraphProps.extent.Height / 2;
 				PointD p1 = new PointD
 					(long.Parse(splitstr[1])/1024f - w,long.Parse(splitstr[2])/1024f - h);
 				PointD p2 = new PointD
 					(long.Parse(splitstr[3])/1024f - w,long.Parse(splitstr[4])/1024f - h);
 				double width = double.Parse(splitstr[5]);
-				if (width < _c5b_.min_pen_width)
+				if (width < SharedResources.min_pen_width)
 					width = pw;
 				int col = int.Parse(splitstr[6]);
 				LineStyle style = (LineStyle)int.Parse(splitstr[7]);
-				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
+				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
 				pnts[nump++].AddLine(p1,p2,
-					width,_f17be_(col), style, _f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+					width,_f2ea3_(col), style, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 			}
 			else if(ct == DxfPrimitive.DXF_SOLID && splitstr.Length >= 9) {
-				double w = fto._f138f_.extent.Width / 2;
-				double h = fto._f138f_.extent.Height / 2;
+				double w = fto.GraphProps.extent.Width / 2;
+				double h = fto.GraphProps.extent.Height / 2;
 				double x1 =long.Parse(splitstr[1])/1024f - w, y1 =long.Parse(splitstr[2])/1024f - h;
 				double x2 =long.Parse(splitstr[3])/1024f - w, y2 =long.Parse(splitstr[4])/1024f - h;
 				double x3 =long.Parse(splitstr[5])/1024f - w, y3 =long.Parse(splitstr[6])/1024f - h;
@@ -1287,79 +1287,79 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 				Color col=Color.Black;
 				if(splitstr.Length >= 10) {
 					int rgb = int.Parse(splitstr[9]);
-					col = _f17be_(rgb);
+					col = _f2ea3_(rgb);
 				}
-				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
-				if(_cc1_._f1854_(p3, p4))
+				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
+				if(FTCompare._f2c54_(p3, p4))
 					pnts[nump++]._f145d_(new PointD[] { p1, p2, p3 }, pw, col, col, LineStyle.STY_STDLINE,
-					_f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+					_f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 				else
 					pnts[nump++]._f145d_(new PointD[] { p1, p2, p3, p4 }, pw, col, col, LineStyle.STY_STDLINE,
-					_f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+					_f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 			}
 			else if(ct == DxfPrimitive.DXF_CIRCLE && splitstr.Length >= 6) {
-				double w = fto._f138f_.extent.Width / 2;
-				double h = fto._f138f_.extent.Height / 2;
+				double w = fto.GraphProps.extent.Width / 2;
+				double h = fto.GraphProps.extent.Height / 2;
 				PointD p1 = new PointD
 					(long.Parse(splitstr[1])/1024f - w, long.Parse(splitstr[2])/1024f - h);
-				if(fto._f138f_._f13e8_) {
+				if(fto.GraphProps._f13e8_) {
 					p1.X = w-p1.X;
 				}
-				if(fto._f138f_.ver_flipped) {
+				if(fto.GraphProps.ver_flipped) {
 					p1.Y = h-p1.Y;
 				}
 				double dr = double.Parse(splitstr[3]) / 1024;
 				int col = int.Parse(splitstr[4]);
 				LineStyle style = (LineStyle)int.Parse(splitstr[5]);
-				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
+				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
 				if(col != 0x00c0c0c0)
 					pnts[nump++]._f1460_
-						(p1, dr, pw, _f17be_(col), Color.Transparent, style);
+						(p1, dr, pw, _f2ea3_(col), Color.Transparent, style);
 				else pnts[nump++]._f1460_
 					(p1, dr, pw, Color.Black, Color.Black, style);
 			}
 			else if(ct == DxfPrimitive.DXF_ARC && splitstr.Length >= 9) {
-				double w = fto._f138f_.extent.Width / 2;
-				double h = fto._f138f_.extent.Height / 2;
+				double w = fto.GraphProps.extent.Width / 2;
+				double h = fto.GraphProps.extent.Height / 2;
 				PointD p1 = new PointD(long.Parse(splitstr[1])/1024f - w,long.Parse(splitstr[2])/1024f - h);
-				if(fto._f138f_._f13e8_) {
+				if(fto.GraphProps._f13e8_) {
 					p1.X = w-p1.X;
 				}
-				if(fto._f138f_.ver_flipped) {
+				if(fto.GraphProps.ver_flipped) {
 					p1.Y = h-p1.Y;
 				}
 				double ra = double.Parse(splitstr[3]) / 1024;
 				double b1 = double.Parse(splitstr[4]) / 1024;
 				double b2 = double.Parse(splitstr[5]) / 1024;
 				double w2 = int.Parse(splitstr[6]);
-				if (w2 <= _c5b_.min_pen_width)
+				if (w2 <= SharedResources.min_pen_width)
 					w2 = pw;
 				int col = int.Parse(splitstr[7]);
 				LineStyle style = (LineStyle)int.Parse(splitstr[8]);
 
-				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
+				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
 				pnts[nump++]._f1462_
-					(p1, ra, b1, b2, w2, _f17be_(col), Color.Transparent, style,
-					_f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+					(p1, ra, b1, b2, w2, _f2ea3_(col), Color.Transparent, style,
+					_f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 			}
 			else if(ct == DxfPrimitive.DXF_TEXT && splitstr.Length >= 9) {
-				double w = fto._f138f_.extent.Width / 2;
-				double h = fto._f138f_.extent.Height / 2;
+				double w = fto.GraphProps.extent.Width / 2;
+				double h = fto.GraphProps.extent.Height / 2;
 				PointD pos = new PointD
 					(long.Parse(splitstr[1])/1024f - w, long.Parse(splitstr[2])/1024f - h);
 				double height = double.Parse(splitstr[3]) * 0.55;
-				_f17b7_ ah = _f17b7_.ADJ_NONE,av = _f17b7_.ADJ_NONE;
+				ADJUSTMENTTYPE ah = ADJUSTMENTTYPE.ADJ_NONE,av = ADJUSTMENTTYPE.ADJ_NONE;
 				switch(int.Parse(splitstr[4])) {
-				case 0: ah = _f17b7_.ADJ_LEFT; break;
-				case 2: ah = _f17b7_.ADJ_RIGHT; break;
+				case 0: ah = ADJUSTMENTTYPE.ADJ_LEFT; break;
+				case 2: ah = ADJUSTMENTTYPE.ADJ_RIGHT; break;
 				case 1: case 3: case 4: case 5:
-					ah = _f17b7_.ADJ_CENTER; break;
+					ah = ADJUSTMENTTYPE.ADJ_CENTER; break;
 				}
 				switch(int.Parse(splitstr[5])) {
-				case 0: av = _f17b7_.ADJ_BOTTOM; pos.Y += height/3; break;
-				case 1: av = _f17b7_.ADJ_BOTTOM; break;
-				case 2: av = _f17b7_.ADJ_CENTER; break;
-				case 3: av = _f17b7_.ADJ_TOP; break;
+				case 0: av = ADJUSTMENTTYPE.ADJ_BOTTOM; pos.Y += height/3; break;
+				case 1: av = ADJUSTMENTTYPE.ADJ_BOTTOM; break;
+				case 2: av = ADJUSTMENTTYPE.ADJ_CENTER; break;
+				case 3: av = ADJUSTMENTTYPE.ADJ_TOP; break;
 				}
 				int col = int.Parse(splitstr[6]);
 				double width = double.Parse(splitstr[7]);
@@ -1369,14 +1369,14 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 					tx += " " + splitstr[i];
 				}
 				String[] label = { tx };
-				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
+				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
 				pnts[nump++].AddText(pos, "Arial", FontStyle.Regular, height, ah, av,
-					width, _f17be_(col), Color.Transparent, label);
+					width, _f2ea3_(col), Color.Transparent, label);
 			}
 			else if(splitstr.Length == 1 && splitstr[0] == "ENDSYM") {
 				if (fto != null)
 				{
-					fto._f138f_._f152a_(pnts, diagonal_flipped, nump);
+					fto.GraphProps._f152a_(pnts, diagonal_flipped, nump);
 				}
 				nump = 0;
 				fto = null;
@@ -1396,23 +1396,23 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 					}
 					else
 					{
-						fto._f138f_._f13e4_ = new System.Collections.ArrayList();
-						fto._f138f_._f13e4_.Add("FluidSIM Schaltkreis2 20. 9.2007 15: 4:38");
-						fto._f138f_._f13e4_.Add("OBJ DXF");
-						fto._f138f_._f13e4_.Add("DXF O00 10240 10240 1786880 172032 0 0 0");
-						fto._f138f_._f13e4_.Add(" S dxf_prim_list V 0");
-						fto._f138f_._f13e4_.Add(" S dsd_prim_list V 0");
-						fto._f138f_._f13e4_.Add("0 0 0 # 0 0 0 0 0 0");
-						fto._f138f_._f13e4_.Add("ENDCT");
-						fto._f138f_._f13e4_.Add("BEGINDSD");
-						fto._f138f_._f13e4_.Add("DSD 0");
+						fto.GraphProps._f13e4_ = new System.Collections.ArrayList();
+						fto.GraphProps._f13e4_.Add("FluidSIM Schaltkreis2 20. 9.2007 15: 4:38");
+						fto.GraphProps._f13e4_.Add("OBJ DXF");
+						fto.GraphProps._f13e4_.Add("DXF O00 10240 10240 1786880 172032 0 0 0");
+						fto.GraphProps._f13e4_.Add(" S dxf_prim_list V 0");
+						fto.GraphProps._f13e4_.Add(" S dsd_prim_list V 0");
+						fto.GraphProps._f13e4_.Add("0 0 0 # 0 0 0 0 0 0");
+						fto.GraphProps._f13e4_.Add("ENDCT");
+						fto.GraphProps._f13e4_.Add("BEGINDSD");
+						fto.GraphProps._f13e4_.Add("DSD 0");
 					}
 				}
 				else
 				{
 					if (fto != null)
 					{
-						fto._f138f_._f13e4_.Add(line);
+						fto.GraphProps._f13e4_.Add(line);
 					}
 					if (splitstr.Length == 1 && splitstr[0] == "ENDDSD")
 					{
@@ -1434,7 +1434,7 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 				bin_reader.BReadFile(data, n, br, false);
 
 				if ((fto = (FTComponent)bit_hash[filename2]) == null)
-					_cc4_.Error("bin_mapping");
+					Ast.Error("bin_mapping");
 				else
 				{
 					try
@@ -1444,7 +1444,7 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 						string fn_n = null;
 						foreach (byte[] buf in bin_filenames.Keys)
 						{
-							if (_cc1_._f184d_(buf, data))
+							if (FTCompare._f184d_(buf, data))
 							{
 								fn_n = (string)bin_filenames[buf];
 								break;
@@ -1460,25 +1460,25 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 						}
 
 						// put it into the place where it belongs to and set a few attributes correctly
-						pnts[0] = new FTComponent._c87_._c89_._s1f_();
+						pnts[0] = new FTComponent.ComponentGraphics._c12c_._s23_();
 						var bit = new Bitmap(fn_n);
 						var pixsize = bit.Size;
 						bit.Dispose();
-						fto._f138f_._f18f_ = fto._f138f_.extent.Width / pixsize.Width;		// pixel per physical unit
-						fto._f138f_._f190_ = fto._f138f_.extent.Height / pixsize.Height;
+						fto.GraphProps._f18f_ = fto.GraphProps.extent.Width / pixsize.Width;		// pixel per physical unit
+						fto.GraphProps._f190_ = fto.GraphProps.extent.Height / pixsize.Height;
 
-						fto._f138f_.origin.X		// center in width
-							= fto._f138f_.origin.X + fto._f138f_.extent.Width/2 - pixsize.Width/2f;
-						fto._f138f_.origin.Y		// center also in height
-							= fto._f138f_.origin.Y + fto._f138f_.extent.Height/2 - pixsize.Height/2f;
+						fto.GraphProps.origin.X		// center in width
+							= fto.GraphProps.origin.X + fto.GraphProps.extent.Width/2 - pixsize.Width/2f;
+						fto.GraphProps.origin.Y		// center also in height
+							= fto.GraphProps.origin.Y + fto.GraphProps.extent.Height/2 - pixsize.Height/2f;
 
 						// set the correct filename
 						pnts[0]._f145f_(fn_n,		// the pic
 							new PointD(-pixsize.Width/2f, -pixsize.Height/2f),	// left upper corner
-							new _sd_((SizeF)pixsize), false);	// width, height
+							new _s19_((SizeF)pixsize), false);	// width, height
 
-						fto._f138f_.extent = new _sd_((SizeF)pixsize);		// no more scaling
-						fto._f138f_._f152a_(pnts, 0, 1);
+						fto.GraphProps.extent = new _s19_((SizeF)pixsize);		// no more scaling
+						fto.GraphProps._f152a_(pnts, 0, 1);
 					}
 					catch {}
 				}
@@ -1490,20 +1490,20 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 
 	// move attributes with a known standard name into the component data
 	foreach(FTComponent v in list) {
-		if(v._f160a_ != null) {
+		if(v._f2ae9_ != null) {
 			System.Collections.ArrayList to_rm = new System.Collections.ArrayList();
-			foreach(FTComponent._c90_ fav in v._f160a_) {
+			foreach(FTComponent.ComponentAttribute fav in v._f2ae9_) {
 				String top = map_attrib_name(fav.name);
 				if(top != null) {
 					to_rm.Add(fav);
 					v._f1368_._f137a_(top,fav.name,fav.value,fav.comment);
 				}
 			}
-			foreach(FTComponent._c90_ fav in to_rm) {
-				v._f160a_.Remove(fav);
+			foreach(FTComponent.ComponentAttribute fav in to_rm) {
+				v._f2ae9_.Remove(fav);
 			}
 		}
-		if (v._f13cf_ == _c84_._f13cd_._e67_ || v._f160b_+v._f1368_._f15f3_ < 1) {
+		if (v._f26c6_ == FTObject.ObjectType._e67_ || v._f2aea_+v._f1368_._f15f3_ < 1) {
 			v._f34e_ = false;
 		}
 	}
@@ -1511,12 +1511,12 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 	// backup it
 	parts_list_options = parts_list_options.Clone();
 
-	_c64_._f133b_(list);
-	_c64_._f131e_(list);
-	_c64_._f131a_(list);
-	_c64_._f131c_(list);
-	_c64_._f402_(list, null, false);
-	_c64_._f131a_(list);			// expands circuit bounds
+	FTCircuit._f133b_(list);
+	FTCircuit._f131e_(list);
+	FTCircuit._f131a_(list);
+	FTCircuit._f131c_(list);
+	FTCircuit._f402_(list, null, false);
+	FTCircuit._f131a_(list);			// expands circuit bounds
 
 	return list;
 	}
@@ -1529,7 +1529,7 @@ public static _c64_._c65_<FTComponent> _f17cb_(string filename, _cb3_ Kb, _c64_.
 	{
 		return null;
 	}
-} // _f17cb_
+} // _f2ebd_
 
 
 /* ----------------------------------------------------------------------
@@ -1550,7 +1550,7 @@ private static string map_attrib_name(string attrib)
 public static System.Collections.ArrayList _f17e8_(string path)
 {
 	System.Collections.ArrayList humao = new System.Collections.ArrayList();
-	FTComponent._c87_._c89_._s1f_[] pnts = new FTComponent._c87_._c89_._s1f_[100000];
+	FTComponent.ComponentGraphics._c12c_._s23_[] pnts = new FTComponent.ComponentGraphics._c12c_._s23_[100000];
 	var nfi = new CultureInfo("en-US",false).NumberFormat;
 	nfi.NumberDecimalSeparator = ".";
 	if(!Directory.Exists(path)) {
@@ -1570,7 +1570,7 @@ public static System.Collections.ArrayList _f17e8_(string path)
 		double hwidth = width/2;
 		double hheight = height/2;
 		int nump = 0;
-		double default_thick = _c5b_._f102f_;
+		double default_thick = SharedResources._f2545_;
 		while (In._f17a9_) {
 			String line2 = In.ReadLine();
 			String[] liner = line2.Split(' ');
@@ -1583,8 +1583,8 @@ public static System.Collections.ArrayList _f17e8_(string path)
 				PointD p1 = new PointD(x1,y1);
 				PointD p2 = new PointD(x2,y2);
 
-				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
-				pnts[nump++].AddLine(p1,p2,default_thick,Color.Black,LineStyle.STY_STDLINE, _f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
+				pnts[nump++].AddLine(p1,p2,default_thick,Color.Black,LineStyle.STY_STDLINE, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 			}
 			else if(liner.Length >= 5 && liner[0]=="DASHEDLINE") {
 				double x1 = double.Parse(liner[1],nfi) + xofs - hwidth;
@@ -1595,8 +1595,8 @@ public static System.Collections.ArrayList _f17e8_(string path)
 				PointD p1 = new PointD(x1,y1);
 				PointD p2 = new PointD(x2,y2);
 
-				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
-				pnts[nump++].AddLine(p1,p2,default_thick,Color.Black,LineStyle.STY_DASH, _f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
+				pnts[nump++].AddLine(p1,p2,default_thick,Color.Black,LineStyle.STY_DASH, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 			}
 			else if(liner.Length >= 5 && liner[0]=="DOTTEDLINE") {
 				double x1 = double.Parse(liner[1],nfi) + xofs - hwidth;
@@ -1607,8 +1607,8 @@ public static System.Collections.ArrayList _f17e8_(string path)
 				PointD p1 = new PointD(x1,y1);
 				PointD p2 = new PointD(x2,y2);
 
-				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
-				pnts[nump++].AddLine(p1,p2,default_thick,Color.Black,LineStyle.STY_DOT, _f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
+				pnts[nump++].AddLine(p1,p2,default_thick,Color.Black,LineStyle.STY_DOT, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 			}
 			else if(liner.Length >= 5 && liner[0]=="DASHDOTTEDLINE") {
 				double x1 = double.Parse(liner[1],nfi) + xofs - hwidth;
@@ -1619,8 +1619,8 @@ public static System.Collections.ArrayList _f17e8_(string path)
 				PointD p1 = new PointD(x1,y1);
 				PointD p2 = new PointD(x2,y2);
 
-				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
-				pnts[nump++].AddLine(p1,p2,default_thick,Color.Black,LineStyle.STY_DASHDOT, _f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
+				pnts[nump++].AddLine(p1,p2,default_thick,Color.Black,LineStyle.STY_DASHDOT, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 			}
 			else if(liner.Length >= 4 && liner[0]=="CIRCLE") {
 				double x1 = double.Parse(liner[1],nfi) + xofs - hwidth;
@@ -1629,7 +1629,7 @@ public static System.Collections.ArrayList _f17e8_(string path)
 
 				PointD p1 = new PointD(x1,y1);
 
-				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
+				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
 				pnts[nump++]._f1460_(p1, rad, default_thick, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
 			}
 			else if(liner.Length >= 5 && liner[0]=="FILLEDCIRCLE") {
@@ -1640,9 +1640,9 @@ public static System.Collections.ArrayList _f17e8_(string path)
 				PointD p1 = new PointD(x1,y1);
 				int col = int.Parse(liner[4]);
 
-				Color colr = _f17be_(col);
+				Color colr = _f2ea3_(col);
 
-				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
+				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
 				pnts[nump++]._f1460_(p1, rad, default_thick, colr, colr, LineStyle.STY_STDLINE);
 			}
 			else if(liner.Length >= 9 && liner[0]=="POLYLINE") {
@@ -1661,12 +1661,12 @@ public static System.Collections.ArrayList _f17e8_(string path)
 				PointD p4 = new PointD(x4,y4);
 				Color col=Color.Black;
 
-				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
-				if(_cc1_._f1854_(p3, p4))
+				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
+				if(FTCompare._f2c54_(p3, p4))
 					pnts[nump++]._f145d_(new PointD[] { p1, p2, p3 }, default_thick, col, col, LineStyle.STY_STDLINE,
-						_f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+						_f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 				else pnts[nump++]._f145d_(new PointD[] { p1, p2, p3, p4 }, default_thick, col, col, LineStyle.STY_STDLINE,
-						_f17b6_.CAP_NONE, _f17b6_.CAP_NONE);
+						_f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 			}
 			else if(liner.Length >= 6 && liner[0]=="ARC") {
 				double x = double.Parse(liner[1],nfi) + xofs - hwidth;
@@ -1676,17 +1676,17 @@ public static System.Collections.ArrayList _f17e8_(string path)
 				double re = double.Parse(liner[5],nfi);
 
 				PointD p = new PointD(x,y);
-				pnts[nump] = new FTComponent._c87_._c89_._s1f_();
+				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
 				pnts[nump++]._f1462_(p, rad, rb, re, default_thick, Color.Black, Color.Transparent, LineStyle.STY_STDLINE,
-					_f17b6_.CAP_NONE, _f17b6_.CAP_NONE);				
+					_f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);				
 			}
 		}
 		In.Close();
-		FTComponent fout = new FTComponent(_c84_._f13cd_._e66_);
+		FTComponent fout = new FTComponent(FTObject.ObjectType._e66_);
 		fout._f13cc_ = file.Substring(file.LastIndexOf('\\')+1);
-		fout._f138f_.origin = new PointD(0,0);
-		fout._f138f_.extent = new _sd_(width,height);
-		fout._f138f_._f152a_(pnts, 0, nump);
+		fout.GraphProps.origin = new PointD(0,0);
+		fout.GraphProps.extent = new _s19_(width,height);
+		fout.GraphProps._f152a_(pnts, 0, nump);
 		humao.Add(fout);
 	}
 
@@ -1702,8 +1702,8 @@ public static System.Collections.ArrayList _f17e8_(string path)
 	The description, user and client of the project are taken over.
 	set_progress_val, if given, is called to update a progress bar.
    ----------------------------------------------------------------------*/
-public static _c63_ _f17eb_(string path, _cc8_ _f86e_, _cb3_ Kb, string _f1038_,
-	_cd3_.SetProgressBarValueDelegate set_progress_val)
+public static FTProject _f17eb_(string path, _c1b2_ _f86e_, _c166_ Kb, string _f1038_,
+	MethodProgress.SetProgressBarValueDelegate set_progress_val)
 {
 	try
 	{
@@ -1762,18 +1762,18 @@ public static _c63_ _f17eb_(string path, _cc8_ _f86e_, _cb3_ Kb, string _f1038_,
 				else apel = nProj * 100 / files.Count;
 				set_progress_val(apel); nProj++;
 			}
-			_c60_ co = new _c60_(null);
-			co._f160a_ = new List<FTComponent._c90_>(3);
+			FTTreeNode co = new FTTreeNode(null);
+			co._f2ae9_ = new List<FTComponent.ComponentAttribute>(3);
 			if (user != null && user.Length > 0) {
-				co._f160a_.Add(new FTComponent._c90_("User",user,""));
+				co._f2ae9_.Add(new FTComponent.ComponentAttribute("User",user,""));
 			}
 			if (customer != null && customer.Length > 0) {
-				co._f160a_.Add(new FTComponent._c90_("Client",customer,""));
+				co._f2ae9_.Add(new FTComponent.ComponentAttribute("Client",customer,""));
 			}
-			List<_c64_> circuits = new List<_c64_>(files.Count);
+			List<FTCircuit> circuits = new List<FTCircuit>(files.Count);
 			foreach(string filename in files) {
-				_c64_ cir;
-				if((cir = new _c64_(filename,_f86e_,Kb)) != null) circuits.Add(cir);
+				FTCircuit cir;
+				if((cir = new FTCircuit(filename,_f86e_,Kb)) != null) circuits.Add(cir);
 				if(set_progress_val != null) {
 					int apel;
 					if(files.Count < 1)		// avoid division by zero
@@ -1783,9 +1783,9 @@ public static _c63_ _f17eb_(string path, _cc8_ _f86e_, _cb3_ Kb, string _f1038_,
 				}
 			}
 			co.Circuits = circuits;
-			_c63_ d;
-			(d = new _c63_(co)).file_name = path;
-			if(file_description != null && file_description.Length > 0) d._f10da_.text = file_description;
+			FTProject d;
+			(d = new FTProject(co)).file_name = path;
+			if(file_description != null && file_description.Length > 0) d._f32a9_.text = file_description;
 			return d;
 			}
 		}
@@ -1823,5 +1823,5 @@ private static string[] key_table_b = new string[8]
 	"KEY_TABLE_B_7_PLACEHOLDER"
   };
 
-} // _cbd_
+} // _c1a4_
 } // GalriVia namespace

@@ -13,7 +13,7 @@ namespace DsgnCtrl
 	/// <summary>
 	/// Control for editing the frame designation formats.
 	/// </summary>
-	public class DesignationFormatControl : UserControl
+	public class _c212_ : UserControl
 	{
 		#region formats
 
@@ -89,7 +89,7 @@ namespace DsgnCtrl
 
 		#region setting of DesignationFormat
 
-		public DesignationFormatControl()
+		public _c212_()
 		{
 			// Required for Windows.Forms Class Composition Designer support
 			InitializeComponent();
@@ -108,7 +108,7 @@ namespace DsgnCtrl
 			this.userFormat2.Items.AddRange(a);
 			this.userFormat3.Items.AddRange(a);
 			this.userFormat4.Items.AddRange(a);
-			// The reset button is hidden until the host sets ShowResetButton.
+			// The reset button is hidden until the host sets _fcf2_.
 			this.resetButton.Visible = false;
 		}
 
@@ -121,7 +121,7 @@ namespace DsgnCtrl
 		/// A null argument keeps the current example value, so callers can override only some of
 		/// them. The preview is refreshed at once.
 		/// </summary>
-		public void SetExampleDefaults(string user_format_prefix_in_def, string user_format_prefix_lc_def, string user_format_id_cn_def, string user_format_prefix_cm_def, string cn_id)
+		public void _f3ad0_(string user_format_prefix_in_def, string user_format_prefix_lc_def, string user_format_id_cn_def, string user_format_prefix_cm_def, string cn_id)
 		{
 			if (user_format_prefix_in_def != null) _user_format_prefix_in = user_format_prefix_in_def;
 			if (user_format_prefix_lc_def != null) _user_format_prefix_lc = user_format_prefix_lc_def;
@@ -165,7 +165,7 @@ namespace DsgnCtrl
 				foreach (Match m in Regex.Matches(format_designation, @"\[[^\[\]]*?\]")) {
 					// The outer pattern admits groups without a %..% token. Then m2 fails, its
 					// groups read as empty, and the row gets empty affixes with no selection.
-					Match m2 = Regex.Match(m.Value, DesignationFormatControl.match_str);
+					Match m2 = Regex.Match(m.Value, _c212_.match_str);
 					n += 1;
 					if      (n == 1) { SetFormatPart(pre1, cb1, post1, m2); }
 					else if (n == 2) { SetFormatPart(pre2, cb2, post2, m2); }
@@ -194,7 +194,7 @@ namespace DsgnCtrl
 		/// A null format changes nothing. Otherwise all three tabs and all four checkboxes are
 		/// taken from the object.
 		/// </summary>
-		public void SetDesignationFormat(GalriVia.DesignationFormat format)
+		public void _f3ad6_(GalriVia.DesignationFormat format)
 		{
 			if (format != null)
 			{
@@ -225,10 +225,10 @@ namespace DsgnCtrl
 			ClearFormat(userPre1, userFormat1, userPost1, userPre2, userFormat2, userPost2, userPre3, userFormat3, userPost3, userPre4, userFormat4, userPost4);
 		}
 
-		public bool FluidicAutomatic { get { return fluidicAutoCheckBox.Checked; } set { fluidicAutoCheckBox.Checked = value; } }
-		public bool ElectricAutomatic { get { return electricAutoCheckBox.Checked; } set { electricAutoCheckBox.Checked = value; } }
-		public bool UserDefinedAutomatic { get { return userAutoCheckBox.Checked; } set { userAutoCheckBox.Checked = value; } }
-		public bool FreeInputAutomatic { get { return freeInputAutoCheckBox.Checked; } set { freeInputAutoCheckBox.Checked = value; } }
+		public bool _f3ad9_ { get { return fluidicAutoCheckBox.Checked; } set { fluidicAutoCheckBox.Checked = value; } }
+		public bool _f3ada_ { get { return electricAutoCheckBox.Checked; } set { electricAutoCheckBox.Checked = value; } }
+		public bool _f3adb_ { get { return userAutoCheckBox.Checked; } set { userAutoCheckBox.Checked = value; } }
+		public bool _f3adc_ { get { return freeInputAutoCheckBox.Checked; } set { freeInputAutoCheckBox.Checked = value; } }
 
 		public string BuildFormatString(TextBox pre1, ComboBox cb1, TextBox post1, TextBox pre2, ComboBox cb2, TextBox post2, TextBox pre3, ComboBox cb3, TextBox post3, TextBox pre4, ComboBox cb4, TextBox post4)
 		{
@@ -242,14 +242,14 @@ namespace DsgnCtrl
 			if (cb4.Text.Length > 0) rc += "[" + pre4.Text + ((FormatItem)cb4.SelectedItem).var + post4.Text + "]";
 			return rc;
 		}
-		public string GetFluidicFormat() { return BuildFormatString(fluidicPre1, fluidicFormat1, fluidicPost1, fluidicPre2, fluidicFormat2, fluidicPost2, fluidicPre3, fluidicFormat3, fluidicPost3, fluidicPre4, fluidicFormat4, fluidicPost4); }
-		public string GetElectricFormat() { return BuildFormatString(electricPre1, electricFormat1, electricPost1, electricPre2, electricFormat2, electricPost2, electricPre3, electricFormat3, electricPost3, electricPre4, electricFormat4, electricPost4); }
-		public string GetUserDefinedFormat() { return BuildFormatString(userPre1, userFormat1, userPost1, userPre2, userFormat2, userPost2, userPre3, userFormat3, userPost3, userPre4, userFormat4, userPost4); }
+		public string _f3ade_() { return BuildFormatString(fluidicPre1, fluidicFormat1, fluidicPost1, fluidicPre2, fluidicFormat2, fluidicPost2, fluidicPre3, fluidicFormat3, fluidicPost3, fluidicPre4, fluidicFormat4, fluidicPost4); }
+		public string _f3adf_() { return BuildFormatString(electricPre1, electricFormat1, electricPost1, electricPre2, electricFormat2, electricPost2, electricPre3, electricFormat3, electricPost3, electricPre4, electricFormat4, electricPost4); }
+		public string _f3ae0_() { return BuildFormatString(userPre1, userFormat1, userPost1, userPre2, userFormat2, userPost2, userPre3, userFormat3, userPost3, userPre4, userFormat4, userPost4); }
 
 		string query_frame_format(string str)
 		{
 			// The preview fills the placeholders with the example values set through
-			// SetExampleDefaults.
+			// _f3ad0_.
 			str = GalriVia.FTComponent._c137_._f2a80_(str, _user_format_prefix_in, _user_format_prefix_lc, null, "\0", _user_format_id_cn, "\0", _user_format_prefix_cm, _user_format_prefix_cn);
 			return str;
 		}
@@ -258,9 +258,9 @@ namespace DsgnCtrl
 		{
 			string str = string.Empty;
 			// Only the visible tab is previewed, so a tab switch must rebuild the example.
-			if (tabControl.SelectedTab == tabFluidics) str = GetFluidicFormat();
-			else if (tabControl.SelectedTab == tabElectric) str = GetElectricFormat();
-			else if (tabControl.SelectedTab == tabUserDefined) str = GetUserDefinedFormat();
+			if (tabControl.SelectedTab == tabFluidics) str = _f3ade_();
+			else if (tabControl.SelectedTab == tabElectric) str = _f3adf_();
+			else if (tabControl.SelectedTab == tabUserDefined) str = _f3ae0_();
 			this.exampleTextBox.Text = query_frame_format(str);
 		}
 
@@ -289,7 +289,7 @@ namespace DsgnCtrl
 		private void AffixChanged(object sender, System.EventArgs e) { set_example(); }
 		private void TabChanged(object sender, System.EventArgs e) { set_example(); }
 
-		public bool ShowResetButton { set { this.resetButton.Visible = value; } }                    // Show/Hide [Reset] button
+		public bool _fcf2_ { set { this.resetButton.Visible = value; } }                    // Show/Hide [Reset] button
 
 		#endregion
 

@@ -596,8 +596,8 @@ namespace EvviVan
                 // This runs on the worker thread, and both scans receive the worker for progress
                 // and cancellation. The result order, COM counts first and device counts second,
                 // is what OnDetectCompleted expects.
-                int[] _l_openPorts1 = _c25b_._f4215_(this.detectWorker);
-                int[] _l_openPorts2 = _c25b_._f4213_(this.detectWorker);
+                int[] _l_openPorts1 = EPInterface.GetAllComPortInfo(this.detectWorker);
+                int[] _l_openPorts2 = EPInterface.GetActiveComPortInfo(this.detectWorker);
 
                 // A cancel requested during the scan discards both results.
                 if (!detectWorker.CancellationPending) e.Result = new object[] { _l_openPorts1, _l_openPorts2 };

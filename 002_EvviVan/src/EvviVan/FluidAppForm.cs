@@ -24,7 +24,7 @@ namespace EvviVan
     {
         public partial class _c89_
         {
-            public class LibraryTabInfo
+            public class _c8a_
             {
                 public string file_name;
                 public List<string> expanded_folders = new List<string>();
@@ -49,7 +49,7 @@ namespace EvviVan
 
                     // Tab subkeys are numbered from 0 in list order. A tab without a file name
                     // still gets its expanded-folders subkey and still uses up an index.
-                    foreach (LibraryTabInfo tbi in _f11e4_)
+                    foreach (_c8a_ tbi in _f11e4_)
                     {
                         if (tbi.file_name != null)
                         {
@@ -105,20 +105,20 @@ namespace EvviVan
 
         public class WindowLayout
         {
-            public struct WindowItem
+            public struct _s7_
             {
                 public string file;
-                public int shw_index;
+                public int _f11ec_;
                 public Point position;
                 public Size size;
-                public bool maximized;
-                public bool minimized;
+                public bool _ff87_;
+                public bool _f11ed_;
                 public int zoom;
-                public int scroll_x;
-                public int scroll_y;
+                public int _f11ee_;
+                public int _f11ef_;
             }
-            public List<WindowItem> windows = new List<WindowItem>();
-            public List<string> project_spec = new List<string>();
+            public List<_s7_> _f11f0_ = new List<_s7_>();
+            public List<string> _f11f1_ = new List<string>();
 
             /// <summary>
             /// Reads Window1, Window2 and so on, up to 999 entries, and stops at the first missing
@@ -133,7 +133,7 @@ namespace EvviVan
                     // load the project spec
                     string project_line = (string)psk.GetValue(RegStringProject, null);
                     // The project spec is stored as a single tab-separated string.
-                    if (!string.IsNullOrEmpty(project_line)) project_spec = new List<string>(project_line.Split(new char[] { '\t' }));
+                    if (!string.IsNullOrEmpty(project_line)) _f11f1_ = new List<string>(project_line.Split(new char[] { '\t' }));
 
                     for (int i = 1; i < 1000; i++)
                     {
@@ -144,11 +144,11 @@ namespace EvviVan
                         }
                         try
                         {
-                            WindowItem item = new WindowItem();
+                            _s7_ item = new _s7_();
                             item.file = file;
 
                             // -0xffff marks a missing position or size. Save leaves these values
-                            // out for minimized windows.
+                            // out for _f11ed_ _f11f0_.
                             int x = (int)psk.GetValue(RegStringWindow + i.ToString() + "X", -0xffff);
                             int y = (int)psk.GetValue(RegStringWindow + i.ToString() + "Y", -0xffff);
                             int width = (int)psk.GetValue(RegStringWindow + i.ToString() + "Width", -0xffff);
@@ -157,25 +157,25 @@ namespace EvviVan
                             // The flags are stored as strings by SetValue(bool). The default false
                             // is not a string, so a missing flag makes the cast throw and the
                             // entry is dropped.
-                            bool maximized = bool.Parse((string)psk.GetValue(RegStringWindow + i.ToString() + "Maximized", false));
-                            bool minimized = bool.Parse((string)psk.GetValue(RegStringWindow + i.ToString() + "Minimized", false));
+                            bool _ff87_ = bool.Parse((string)psk.GetValue(RegStringWindow + i.ToString() + "Maximized", false));
+                            bool _f11ed_ = bool.Parse((string)psk.GetValue(RegStringWindow + i.ToString() + "Minimized", false));
 
-                            int shw_index = (int)psk.GetValue(RegStringWindow + i.ToString() + "ShwIndex", 0);
+                            int _f11ec_ = (int)psk.GetValue(RegStringWindow + i.ToString() + "ShwIndex", 0);
 
                             int zoom = (int)psk.GetValue(RegStringWindow + i.ToString() + "Zoom", 100);
-                            int scroll_x = (int)psk.GetValue(RegStringWindow + i.ToString() + "ScrollX", 0);
-                            int scroll_y = (int)psk.GetValue(RegStringWindow + i.ToString() + "ScrollY", 0);
+                            int _f11ee_ = (int)psk.GetValue(RegStringWindow + i.ToString() + "ScrollX", 0);
+                            int _f11ef_ = (int)psk.GetValue(RegStringWindow + i.ToString() + "ScrollY", 0);
 
                             item.position = new Point(x, y);
                             item.size = new Size(width, height);
-                            item.maximized = maximized;
-                            item.minimized = minimized;
-                            item.shw_index = shw_index;
+                            item._ff87_ = _ff87_;
+                            item._f11ed_ = _f11ed_;
+                            item._f11ec_ = _f11ec_;
                             item.zoom = zoom;
-                            item.scroll_x = scroll_x;
-                            item.scroll_y = scroll_y;
+                            item._f11ee_ = _f11ee_;
+                            item._f11ef_ = _f11ef_;
 
-                            windows.Add(item);
+                            _f11f0_.Add(item);
                         }
                         catch {}
                     }
@@ -201,20 +201,20 @@ namespace EvviVan
                     if (psk != null)
                     {
                         // save the project spec
-                        if (project_spec != null && project_spec.Count > 0) psk.SetValue(RegStringProject, string.Join("\t", project_spec.ToArray()));
+                        if (_f11f1_ != null && _f11f1_.Count > 0) psk.SetValue(RegStringProject, string.Join("\t", _f11f1_.ToArray()));
 
                         int count = 1;
 
-                        foreach (WindowItem item in windows)
+                        foreach (_s7_ item in _f11f0_)
                             if (item.file != null && item.file.Length > 0)
                         {
                             // save file path
                             psk.SetValue(RegStringWindow + count.ToString(), item.file);
-                            psk.SetValue(RegStringWindow + count.ToString() + "Maximized", item.maximized);
-                            psk.SetValue(RegStringWindow + count.ToString() + "Minimized", item.minimized);
+                            psk.SetValue(RegStringWindow + count.ToString() + "Maximized", item._ff87_);
+                            psk.SetValue(RegStringWindow + count.ToString() + "Minimized", item._f11ed_);
 
                             // save the position and size
-                            if (!item.minimized)
+                            if (!item._f11ed_)
                             {
                                 psk.SetValue(RegStringWindow + count.ToString() + "X", item.position.X);
                                 psk.SetValue(RegStringWindow + count.ToString() + "Y", item.position.Y);
@@ -223,12 +223,12 @@ namespace EvviVan
                             }
 
                             psk.SetValue(RegStringWindow + count.ToString() + "Zoom", item.zoom);
-                            psk.SetValue(RegStringWindow + count.ToString() + "ScrollX", item.scroll_x);
-                            psk.SetValue(RegStringWindow + count.ToString() + "ScrollY", item.scroll_y);
+                            psk.SetValue(RegStringWindow + count.ToString() + "ScrollX", item._f11ee_);
+                            psk.SetValue(RegStringWindow + count.ToString() + "ScrollY", item._f11ef_);
 
                             // ShwIndex is written only when it is positive. The loader's default
                             // of 0 covers the case where it is missing.
-                            if (item.shw_index > 0) psk.SetValue(RegStringWindow + count.ToString() + "ShwIndex", item.shw_index);
+                            if (item._f11ec_ > 0) psk.SetValue(RegStringWindow + count.ToString() + "ShwIndex", item._f11ec_);
 
                             count++;
                         }
@@ -746,7 +746,7 @@ namespace EvviVan
         private delegate int[] WaitForGetLicenseInfoDelegate(_c1e6_._f34de_ lic, BackgroundWorker worker);
         private delegate string WaitForWibuDelegate(int timeout_seconds, string server, BackgroundWorker worker);
 
-        public class LayoutValues
+        public class _c8d_
         {
             public int _f12b4_;
             public int _f12b5_;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace EvviVan
 {
-    public partial class GraphEdit : Form
+    public partial class _c17_ : Form
     {
         public void SetMouseOff(Point p, Panel panel)
         {

@@ -97,7 +97,7 @@ namespace EvviVan
         internal const string RegStringFrameDesignationText = "FrameDesignationText";
         
         internal const string RegStringLanguageProgram = "LanguageProgram";
-        internal const string RegStringLanguagePartsList = "LanguagePartsList";
+        internal const string _f44fb_ = "LanguagePartsList";
         internal const string RegStringLanguageProductCatalogue = "LanguageProductCatalogue";
         internal const string RegStringLanguageCustom = "LanguageCustom";
         internal const string RegStringTranslationTable = "TranslationTable";
@@ -261,7 +261,7 @@ namespace EvviVan
         internal const string RegStringWiringListFontSize = "WiringListFontSize";
         internal const string RegStringContactImageFontSize = "ContactImageFontSize";
         internal const string RegStringEnableBackgroundCheck = "EnableBackgroundCheck";
-        internal const string RegStringFileName = "FileName";
+        internal const string _f44f8_ = "FileName";
         internal const string RegStringFolder = "Folder";
         internal const string RegStringSelectedTab = "SelectedTab";
         internal const string RegStringShowAllSymbols = "ShowAllSymbols";
@@ -532,8 +532,8 @@ namespace EvviVan
         private ToolStripSeparator toolStripSeparator8;
         private ToolStripButton ToolStripButtonHelp;
         private ToolStrip toolStrip1;
-        private BackgroundWorker backgroundWorker1;
-        private BackgroundWorker backgroundWorker2;
+        private BackgroundWorker _f16fb_;
+        private BackgroundWorker _f16fc_;
         private ToolStripSeparator toolStripSeparator22;
         private ToolStripSplitButton ToolStripSplitButtonUndo;
         private ToolStripSplitButton ToolStripSplitButtonRedo;
@@ -560,7 +560,7 @@ namespace EvviVan
         private TabPage tabPage2;
         private TabPage tabPage1;
         private TabControl tabControl1;
-        public Panel panel2;
+        public Panel _f7f1_;
         private  Button button1;
         private SaveFileDialog saveFileDialog1;
         private ToolStripMenuItem MenuItemDelete;
@@ -603,10 +603,10 @@ namespace EvviVan
         private ToolStripSeparator toolStripSeparator34;
         private ToolStripMenuItem MenuItemViewPartsList;
         private PrintPreviewDialog printPreview;
-        private System.Drawing.Printing.PrintDocument printDocument1;
+        private System.Drawing.Printing.PrintDocument _f1714_;
         private PrintDialog printDialog1;
         private ToolStripMenuItem MenuItemPageSetup;
-        private PageSetupDialog pageSetupDialog1;
+        private PageSetupDialog _f1716_;
         private ToolStripMenuItem MenuItemViewNoZoom;
         private ToolStripMenuItem MenuItemViewZoomIn;
         private ToolStripMenuItem MenuItemViewZoomOut;
@@ -631,7 +631,7 @@ namespace EvviVan
         /// starting new work.
         /// </summary>
         public bool isBusy;
-        private GalriVia.FTProject currentProject;
+        private GalriVia.FTProject _f10bf_;
         /// <summary>
         /// Holds a file name until it can be opened later, and should be cleared once that open has
         /// been handled.
@@ -683,7 +683,7 @@ namespace EvviVan
         private ToolStripMenuItem toolStripMenuItem40;
         private ToolStripMenuItem toolStripMenuItem41;
         private ToolStripMenuItem toolStripMenuItem42;
-        public Panel panel3;
+        public Panel _f172e_;
         private Button button2;
         private ToolStrip toolStrip7;
         private ToolStripSeparator toolStripSeparator38;
@@ -787,7 +787,7 @@ namespace EvviVan
         private ToolStripMenuItem MenuItemEnableRotate;
         private ToolStripSeparator toolStripSeparator56;
         private ToolStripSeparator toolStripSeparator57;
-        public ToolStripComboBox toolStripComboBox1;
+        public ToolStripComboBox _f1768_;
         private ToolStripMenuItem toolStripMenuItem75;
         private ToolStripSeparator toolStripSeparator58;
         private ToolStripMenuItem toolStripMenuItem76;
@@ -850,8 +850,8 @@ namespace EvviVan
         private ToolStripSeparator toolStripSeparator66;
         private ToolStripMenuItem MenuItemDrawCable;
         private ToolStripButton ToolStripButtonDrawCable;
-        private ToolStripProgressBar toolStripProgressBar1;
-        private ToolStripStatusLabel toolStripStatusLabel3;
+        private ToolStripProgressBar _f177f_;
+        private ToolStripStatusLabel _f1780_;
         private ToolStripMenuItem MenuItemDrawCableList;
         private ToolStripMenuItem MenuItemDrawTubeList;
         private ToolStripSeparator toolStripSeparator67;
@@ -860,7 +860,7 @@ namespace EvviVan
         private ToolStripSeparator toolStripSeparator68;
         private ToolStripMenuItem toolStripMenuItem4;
         private ToolStripSeparator toolStripSeparator69;
-        private ToolStripDropDownButton toolStripDropDownButton1;
+        private ToolStripDropDownButton _f1784_;
         private ToolStripSeparator toolStripSeparator70;
         private ToolStripMenuItem MenuItemDisplayConnectorDescriptions;
         private ToolStripMenuItem MenuItemDisplayConnectorDescriptionsAll;
@@ -969,7 +969,7 @@ namespace EvviVan
         /// </summary>
         private bool toolsDisabled;
         // tool (button) arrays for possible disabling and reenabling 
-        private ToolStrip[] toolStrips;
+        private ToolStrip[] _f10f6_;
         public _c86_._c88_ _f11e2_;
         public _c86_._c89_ _f11e6_;
         // dialog handling SelectDataBase
@@ -989,13 +989,13 @@ namespace EvviVan
         /// </summary>
         private int workerCount;
         private ToolStripSeparator toolStripSeparator82;
-        private BackgroundWorker backgroundWorker3;
-        private BackgroundWorker backgroundWorker4;
-        private BackgroundWorker backgroundWorker5;
-        private BackgroundWorker backgroundWorker6;
-        private BackgroundWorker backgroundWorker7;
-        private BackgroundWorker backgroundWorker8;
-        private BackgroundWorker backgroundWorker9;
+        private BackgroundWorker _f1243_;
+        private BackgroundWorker _f1244_;
+        private BackgroundWorker _f1245_;
+        private BackgroundWorker _f1246_;
+        private BackgroundWorker _f1247_;
+        private BackgroundWorker _f1248_;
+        private BackgroundWorker _f1249_;
         /// <summary>
         /// The progress value should stay between zero and progressMax for the progress bar to show
         /// it correctly.
@@ -1009,7 +1009,7 @@ namespace EvviVan
         private long progressStartTicks;
         private long progressLastTicks;
         // list and last id of files that are directly inserted into file system (circuits and projects)   
-        public GalriVia._cec_._sd_[] insertedFiles;
+        public GalriVia._cec_._sd_[] _f80d_;
         /// <summary>
         /// A backup of insertedFiles, so the list can be restored if the insertion is abandoned.
         /// </summary>
@@ -1100,9 +1100,9 @@ namespace EvviVan
         private ToolStripSeparator toolStripSeparator85;
         private ToolStripMenuItem toolStripMenuItem112;
         private ToolStrip toolStrip12;
-        private ToolStripComboBox toolStripComboBox2;
+        private ToolStripComboBox _f17a9_;
         private ToolStripMenuItem MenuItemDrawStaticTable;
-        private ToolStripComboBox toolStripComboBox3;
+        private ToolStripComboBox _f17ac_;
         private ToolStrip toolStrip13;
         private ToolStripButton toolStripButton5;
         private ToolStripButton toolStripButton6;

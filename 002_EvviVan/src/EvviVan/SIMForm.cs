@@ -9,7 +9,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-	public partial class SIMForm : System.Windows.Forms.Form
+	public partial class _c17_ : System.Windows.Forms.Form
 	{  
 		public class Attrib
 		{
@@ -66,7 +66,7 @@ namespace EvviVan
 							
 							if ( z <= -120 || z >= 120 )
 							{
-								SIMForm simForm = (SIMForm)Parent;
+								_c17_ simForm = (_c17_)Parent;
 								if ( simForm.editMode != EditMode.ADD_TEXT )
 								{
 									int delta = SystemInformation.MouseWheelScrollDelta;
@@ -81,12 +81,12 @@ namespace EvviVan
 							int xPos2 = GalriVia.OS.User32.GETSHORT( m.LParam );
 							int yPos2 = GalriVia.OS.User32.HIWORD( m.LParam );
 							
-							SIMForm simForm1 = (SIMForm)Parent;
+							_c17_ simForm1 = (_c17_)Parent;
 							if ( simForm1.editMode != EditMode.ADD_TEXT )
 							{
 								Point point = simForm1.DrawPanel.PointToClient( new Point( xPos2, yPos2 ) );
 								simForm1.SIMForm_MouseMove( this, new MouseEventArgs( MouseButtons.Left, 1, point.X, point.Y, 0 ) );
-								((SIMForm)Parent).ParentWnd.mouseMoved = true;
+								((_c17_)Parent).ParentWnd.mouseMoved = true;
 							}
 							
 							m.Result = (System.IntPtr)1;
@@ -96,7 +96,7 @@ namespace EvviVan
 							int xPos3 = GalriVia.OS.User32.GETSHORT( m.LParam );
 							int yPos3 = GalriVia.OS.User32.HIWORD( m.LParam );
 							
-							SIMForm simForm11 = (SIMForm)Parent;
+							_c17_ simForm11 = (_c17_)Parent;
 							if ( simForm11.editMode != EditMode.ADD_TEXT )
 							{
 								Point point = simForm11.DrawPanel.PointToClient( new Point( xPos3, yPos3 ) );
@@ -123,7 +123,7 @@ namespace EvviVan
 			
 			public void ZoomWithWheel( MouseEventArgs e )
 			{
-				SIMForm simForm = (SIMForm)Parent;
+				_c17_ simForm = (_c17_)Parent;
 				Keys keys1 = Keys.Control;
 				Keys keys2 = Keys.Shift;
 				
@@ -235,7 +235,7 @@ namespace EvviVan
 			None, Left, Right, Top, Bottom, Grabber1, Grabber3
 		}
 
-		private struct Zoom
+		private struct ZoomSaver
 		{
 			public double zoom;
 			public PointD offs;

@@ -8,7 +8,7 @@ using Microsoft.Win32;
 
 namespace EvviVan
 {
-  public partial class TabFormSim :
+  public partial class _c17_ :
   Form
 	{
 		/// <summary>

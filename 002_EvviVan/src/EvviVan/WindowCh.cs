@@ -16,7 +16,7 @@ namespace EvviVan
   /// <summary>
   /// An wrapper for MDI-child window.
   /// </summary>
-  public partial class WindowCh : Form
+  public partial class _c17_ : Form
   {
     /// <summary>
     /// Handles a double click in the edit area.
@@ -344,7 +344,7 @@ namespace EvviVan
     {
       // An edit window already showing circ is reused. Null entries in windows_cascade are
       // skipped.
-      foreach (WindowCh ch in ParentWnd.windows_cascade)
+      foreach (_c17_ ch in ParentWnd.windows_cascade)
       {
         if (ch == null) continue;
         if (ch._f288_ == circ && ch._f2a0_ == WindowType.CT_EDIT)
@@ -355,7 +355,7 @@ namespace EvviVan
         }
       }
 
-      WindowCh open_wnd = this;
+      _c17_ open_wnd = this;
 
       // only open from project
       if (circ != _f288_)

@@ -263,7 +263,7 @@ namespace EvviVan
                                        
                                         // This call is made only when no other simulation timer
                                         // exists, so it runs once for the first simulation.
-                                        if (SimTimer.Count < 1) EasyPort._c25b_._f4209_();
+                                        if (SimTimer.Count < 1) EasyPort.EPInterface.CloseAllEasyPorts();
                                         Dictionary<long, bool> blockedParts;
                                         int validDeviceInitRes = 0;
                                         // Holding Shift at start asks the device initialisation to

@@ -207,8 +207,6 @@ namespace EvviVan
             }
         }
 
-        // Start-up state of the licence search (Load, _f12c1_).
-        private LayoutValues _f12bd_ = new LayoutValues();
         // Licence server path (HKLM Wibu server key); null asks any server.
         private string _f10c4_;
         // Set when start-up closes the window: closing then saves nothing.
@@ -216,6 +214,16 @@ namespace EvviVan
         // The technologies chosen at start-up.
         private string[] _f1285_ = new string[0];
         private int _f10af_;
+        private System.Windows.Forms.ToolStripMenuItem _f10b1_, _f10b4_, _f10b5_, _f10b6_, _f10b7_, _f10cb_, _f10cc_;
+        private bool _f10e3_;
+        private bool _f10f4_;
+        private int _f1262_;
+        private System.Windows.Forms.Timer _f126f_ = new System.Windows.Forms.Timer();
+        private System.Windows.Forms.Timer _f1270_ = new System.Windows.Forms.Timer();
+        private System.Windows.Forms.Timer _f1271_ = new System.Windows.Forms.Timer();
+        private System.Windows.Forms.Timer _f1272_ = new System.Windows.Forms.Timer();
+        // Technologies installed (pneu, hyd, et, auto).
+        private string[] _f1301_ = new string[0];
 
         /// <summary>
         /// Starts one background query of the licence counters of lic for domain; _f12c1_ counts

@@ -493,7 +493,7 @@ namespace EvviVan
 
 
             _f127b_();
-            _c25b_._f2592_ = SharedResources._f2592_;
+            EasyPort.EPInterface._default_install_path = SharedResources._f2592_;
 
             RENVEVIA _renvevia600 = null;
 
@@ -563,11 +563,11 @@ namespace EvviVan
 
                 // DomainPaths is filled here on every pass and cleared after each count is built.
                 // This keeps entries from a previous pass from counting as installed domains.
-                GetDomainPaths(RegKeyFluidSIM_P, "dida", "pneu", paths, DomainPaths, "~TechnologyPneumatics");
-                GetDomainPaths(RegKeyFluidSIM_H, "dida", "hyd", paths, DomainPaths, "~TechnologyHydraulics");
-                GetDomainPaths(RegKeyFluidSIM_E, "dida", "et", paths, DomainPaths, "~TechnologyElectricsElectronics");
+                _f1302_(RegKeyFluidSIM_P, "dida", "pneu", paths, DomainPaths, "~TechnologyPneumatics");
+                _f1302_(RegKeyFluidSIM_H, "dida", "hyd", paths, DomainPaths, "~TechnologyHydraulics");
+                _f1302_(RegKeyFluidSIM_E, "dida", "et", paths, DomainPaths, "~TechnologyElectricsElectronics");
                 if (GalriVia.SharedResources._f2517_(GalriVia.SharedResources._f2511_.Automotive))
-                    GetDomainPaths(RegKeyFluidSIM_A, "dida", "auto", paths, DomainPaths, "~TechnologyAutomotive");
+                    _f1302_(RegKeyFluidSIM_A, "dida", "auto", paths, DomainPaths, "~TechnologyAutomotive");
 
                 // The per-domain states are reset to 0 and the selection flags to true on each
                 // pass. The TECH= argument below then only clears flags, so a missing argument
@@ -1681,7 +1681,7 @@ namespace EvviVan
             try
             {
                 // "--register" is recognized only as the first argument.
-                if ((_f11f7_ != null) && (_f11f7_.Length > 0) && (_f11f7_[0] == "--register")) _f163e_(false);
+                if ((_f11f7_ != null) && (_f11f7_.Length > 0) && (_f11f7_[0] == "--register")) CheckRegistration(false);
 
             }
             catch

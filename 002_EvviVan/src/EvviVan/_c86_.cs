@@ -490,13 +490,13 @@ namespace EvviVan {
 
             ToolStripMenuItem registerItem = new ToolStripMenuItem();
             registerItem.Text = GalriVia.SharedResources.TransProg("~MenuItemRegisterProduct");
-            registerItem.Click += new EventHandler(_f1621_);
+            registerItem.Click += new EventHandler(MenuItemSetInternetAdress_Click);
             // Inserting at the index of the update item places "register" directly before it.
             MenuItemHelp.DropDownItems.Insert(MenuItemHelp.DropDownItems.IndexOf(MenuItemCheckForUpdates), registerItem);
 
             ToolStripMenuItem unitsItem = new ToolStripMenuItem();
             unitsItem.Text = GalriVia.SharedResources.TransProg("~MenuItemSetupUnits");
-            unitsItem.Click += new EventHandler(_f1622_);
+            unitsItem.Click += new EventHandler(MenuItemSetupUnits_Click);
             // Both inserts go to index 0, so the units item ends up above its separator at the
             // top.
             MenuItemLibrary.DropDownItems.Insert(0, new ToolStripSeparator());

@@ -1,5 +1,4 @@
 using System;
-using TBN20;
 namespace FluidSIMUserControls
 {
 	/// <summary>

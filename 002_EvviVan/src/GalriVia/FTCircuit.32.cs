@@ -10,6 +10,12 @@ namespace GalriVia
         public CosimulationMode cosimulation_mode = CosimulationMode.Simulator;
 
         /// <summary>
+        /// A tree entry whose file could not be loaded as a circuit (a text file or an unreadable
+        /// one); only its file name is kept.
+        /// </summary>
+        public bool is_placeholder;
+
+        /// <summary>
         /// Adds one parts list row per designated main component of circ, each component once
         /// (ht); a row has one cell per column and the component ID as hidden last cell. When
         /// two keys sharing a column hold different values, both are added to splitKeys and false

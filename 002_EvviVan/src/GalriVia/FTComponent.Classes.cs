@@ -9,6 +9,8 @@ using System.Text.RegularExpressions;
 using GalriVia;
 
 
+using static GalriVia._c166_._c167_;
+using FTParameter = GalriVia._c166_._c167_._c194_;
 namespace GalriVia
 {
     public partial class FTComponent : FTObject, IEnumerable

@@ -18,129 +18,6 @@ namespace GalriVia
     {
         #region private write functions
 
-        /// <summary>
-        /// Writes one layer as an element. Most attributes are omitted when equal to defaults, so
-        /// the reader must apply the same defaults. In symbol mode the layer's connector names are
-        /// rewritten.
-        /// </summary>
-        private void _f38a8_( bool only_symbol_graphics, bool save_selection_flag, Dictionary<string, int> bin_ref, Dictionary<long, int> dict_IDtoConnIdx, FTComponent.ComponentGraphics.FTComponentLayer layer)
-        {
-            _f376e_(_f358d_);
-            WriteAttribute(_f35d0_, layer.name);
-            if (!String.IsNullOrEmpty(layer.description))
-                WriteAttribute(_f3613_, layer.description);
-
-            if (layer._flipped)
-                WriteAttribute(_f3664_, true);
-            if (layer.Hatching != null)
-            {
-                WriteAttribute(_f36de_, true);
-                // Hatching values are written only where they differ from a freshly constructed
-                // hatching. Changing that type's defaults changes how existing files read.
-                FTComponent.ComponentGraphics.FTComponentLayer.FTComponentLayerHatching def_hatch = new FTComponent.ComponentGraphics.FTComponentLayer.FTComponentLayerHatching();
-                if (!FTCompare.Equals(def_hatch.angle, layer.Hatching.angle)) WriteAttribute(_f36df_, layer.Hatching.angle);
-                if (!FTCompare.Equals(def_hatch.col, layer.Hatching.col)) WriteAttribute(_f36e0_, layer.Hatching.col);
-                if (!FTCompare.Equals(def_hatch.spacing,layer.Hatching.spacing)) WriteAttribute(_f36e1_, layer.Hatching.spacing);
-                if (def_hatch.style != layer.Hatching.style) WriteAttribute(_f36e2_, layer.Hatching.style);
-                if (!FTCompare.Equals(def_hatch.thickness,layer.Hatching.thickness)) WriteAttribute(_f36e3_, layer.Hatching.thickness);
-            }
-
-            if (layer.Animations != null)
-            {
-                // Each animation axis is written as a variable and multiplier pair: both or
-                // neither.
-                if (!string.IsNullOrEmpty(layer.Animations.ScaleX._Variable) && !FTCompare.Equals(layer.Animations.ScaleX.Multiplier) )
-                {
-                    WriteAttribute("pic-var-sx", layer.Animations.ScaleX._Variable);
-                    WriteAttribute("multiplier-sx", layer.Animations.ScaleX.Multiplier );
-                }
-                if (!string.IsNullOrEmpty(layer.Animations.ScaleY._Variable) && !FTCompare.Equals(layer.Animations.ScaleY.Multiplier) )
-                {
-                    WriteAttribute("pic-var-sy", layer.Animations.ScaleY._Variable);
-                    WriteAttribute("multiplier-sy", layer.Animations.ScaleY.Multiplier );
-                }
-                if (!string.IsNullOrEmpty(layer.Animations.Rotation._Variable) && !FTCompare.Equals(layer.Animations.Rotation.Multiplier) )
-                {
-                    WriteAttribute("pic-var-rot", layer.Animations.Rotation._Variable);
-                    WriteAttribute("multiplier-rot", layer.Animations.Rotation.Multiplier );
-                }
-                if (!string.IsNullOrEmpty(layer.Animations.OffsetX._Variable) && !FTCompare.Equals(layer.Animations.OffsetX.Multiplier))
-                {
-                    WriteAttribute("pic-var-ox", layer.Animations.OffsetX._Variable);
-                    WriteAttribute("multiplier-ox", layer.Animations.OffsetX.Multiplier );
-                }
-                if (!string.IsNullOrEmpty(layer.Animations.OffsetY._Variable) && !FTCompare.Equals(layer.Animations.OffsetY.Multiplier))
-                {
-                    WriteAttribute("pic-var-oy", layer.Animations.OffsetY._Variable);
-                    WriteAttribute("multiplier-oy", layer.Animations.OffsetY.Multiplier );
-                }
-            }
-            if (!FTCompare.Equals(layer.reference_x)) WriteAttribute(_f3587_, layer.reference_x);
-            if (!FTCompare.Equals(layer.reference_y)) WriteAttribute(_f3588_, layer.reference_y);
-
-            // Visibility is written only when false.
-            if (!layer.visible) WriteAttribute(_f3630_, layer.visible);
-
-            // Clipping is written only for a positive width and height; an empty rectangle leaves
-            // no attributes.
-            if (layer._clipping.Width > 0 && layer._clipping.Height > 0)
-            {
-                WriteAttribute("clipping-x", layer._clipping.X);
-                WriteAttribute("clipping-y", layer._clipping.Y);
-                WriteAttribute("clipping-w", layer._clipping.Width);
-                WriteAttribute("clipping-h", layer._clipping.Height);
-            }
-            // The layer scale is written only outside symbol mode, and only when not 1.
-            if (!only_symbol_graphics)
-            {
-                if (!FTCompare.Equals(layer._dx,1f)) WriteAttribute(_f3589_, layer._dx);
-                if (!FTCompare.Equals(layer._dy,1f)) WriteAttribute(_f358a_, layer._dy);
-            }
-            else
-            {
-                // In symbol mode, connectors are renamed "1", "2", ... in layer order, overwriting
-                // their names. This must happen before the ID-to-name table below is built, so
-                // graphic objects refer to the new names.
-                if (layer._connectors != null)
-                {
-                    int idx = 1;
-                    foreach (FTConnector conn in layer._connectors)
-                    {
-                        conn.name = idx.ToString();
-                        idx++;
-                    }
-                }
-            }
-            // fist write outlines and texts, then connectors!
-            if (layer._graphics != null && layer._graphics.Length > 0)
-            {
-                Hashtable code_ident_code = null;
-                if (only_symbol_graphics && layer._connectors != null)
-                {
-                    // Hashtable.Add throws on a repeated connector ID, which aborts the write.
-                    code_ident_code = new Hashtable(layer._connectors.Length);
-                    foreach (FTConnector conn in layer._connectors)
-                        code_ident_code.Add(conn.ID, conn.name);
-                }
-                // write graphical objects
-                foreach (FTComponent.ComponentGraphics.FTComponentLayer.FTGraphicObject go in layer._graphics)
-                    Write_FTGraphicObject(go,bin_ref,code_ident_code);
-            }
-
-            if (layer._connectors != null)
-            {  // write connectors
-                // The index starts at 1 like the names assigned above, so in symbol mode each
-                // connector's name equals its index. dict_IDtoConnIdx belongs to the caller, and a
-                // repeated ID keeps the last index.
-                int i = 1;
-                foreach (FTConnector conn in  layer._connectors)
-                {
-                    dict_IDtoConnIdx[conn.ID] = i;
-                    Write_FTConnector(conn,i++, save_selection_flag);
-                }
-            }
-            output.WriteEndElement();
-        } // _f38a8_
 
         private void Write_ScrewOptions(FTProjectOptions._ScrewOptions so)
         {
@@ -247,10 +124,6 @@ namespace GalriVia
         #endregion
         
         
-        public bool WriteFTFile(string filename, FTCircuit circuit, string superior_xml_path, bool only_symbol_graphics, bool compress_file)
-        {
-            return WriteFTFile(filename, circuit, superior_xml_path, only_symbol_graphics, compress_file, false, null);
-        }
 
         /// <summary>
         /// Writes a project node and, recursively, its child nodes. A failed sub-circuit or child
@@ -387,7 +260,7 @@ namespace GalriVia
                                     output.WriteAttributeString(_f35ef_, WritePath(circ.file_name, superior_xml_path));
                                 }
                             // A failed sub-circuit marks the result false, but the loop continues.
-                            if (!WriteFTFile(null, circ, superior_xml_path, false, compress_file)) ok = false;
+                            if (!_f389a_(null, circ, superior_xml_path, false, compress_file)) ok = false;
                             output.WriteEndElement();
                         }
                         else
@@ -653,7 +526,7 @@ namespace GalriVia
                             if (o is FTConnector)
                                 Write_FTConnector((FTConnector)o, i++, false);
                             else if (o is FTCircuit)
-                                    WriteFTFile(null, (FTCircuit)o, null, false, false);
+                                    _f389a_(null, (FTCircuit)o, null, false, false);
                             else if (o is FTComponent.ComponentAttribute)
                                 Write_ComponentAttribute((FTComponent.ComponentAttribute)o,false);
                 }

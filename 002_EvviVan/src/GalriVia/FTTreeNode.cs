@@ -60,7 +60,7 @@ namespace GalriVia
 				// A null password means the node is not locked; only an exact match with the
 				// locked marker counts as locked.
 				if (this.password != null)
-					return this.password == SharedResources.LockedPassword;
+					return this.password == SharedResources._f2557_;
 				return false;
 			}
 		}
@@ -74,7 +74,7 @@ namespace GalriVia
 			{
 				// Once the stored password equals the locked marker, every later assignment is
 				// ignored, so a locked node stays locked for the lifetime of the object.
-				if (this.password != SharedResources.LockedPassword)
+				if (this.password != SharedResources._f2557_)
 					this.password_value = value;
 			}
 		}
@@ -170,7 +170,7 @@ namespace GalriVia
 					node._f3268_(prj);
 			}
 		}
-		public bool tvr_collapsed = true;
+		public bool _f3263_ = true;
 		private object lock_obj = new object();
 		/// <summary>
 		/// Each node starts with its own copy of the global defaults, so edits on one node do not
@@ -1011,7 +1011,7 @@ namespace GalriVia
 									}
 					//recreate circuit structure for referencing: order components below their parent junction
 					if (hierarchial_component_view)
-						if (SharedResources.IsFeatureEnabled(SharedResources.Feature.HierarchicalComponentView))
+						if (SharedResources._f2517_(SharedResources._f2511_.HierarchicalComponentView))
 						{
 							foreach (FTComponent comp in circ.Components)
 								if (dict.ContainsKey(comp.ID) && comp.JunctionInfo.IsJunctionNode && comp.JunctionInfo.ParentID > 0 && dict.ContainsKey(comp.JunctionInfo.ParentID))
@@ -1417,7 +1417,7 @@ namespace GalriVia
 		}
 		public void SetCollapsedRecursive(bool collapsed)
 		{
-			this.tvr_collapsed = collapsed;
+			this._f3263_ = collapsed;
 			if (this._f3262_ != null)
 			{
 				foreach (var node in this._f3262_)

@@ -959,5 +959,134 @@ namespace GalriVia {
                 else if (input.NodeType == XmlNodeType.EndElement) break;
             }
         }
+
+        /// <summary>
+        /// Writes one layer as an element. Most attributes are omitted when equal to defaults, so
+        /// the reader must apply the same defaults. In symbol mode the layer's connector names are
+        /// rewritten.
+        /// </summary>
+        private void _f38a8_( bool only_symbol_graphics, bool save_selection_flag, Dictionary<string, int> bin_ref, Dictionary<long, int> dict_IDtoConnIdx, FTComponent.ComponentGraphics._c12c_ layer)
+        {
+            _f376e_(_f358d_);
+            _f376b_(_f35d0_, layer.name);
+            if (!String.IsNullOrEmpty(layer.description))
+                _f376b_(_f3613_, layer.description);
+
+            if (layer._f288d_)
+                _f3744_(_f3664_, true);
+            if (layer.Hatching != null)
+            {
+                _f3744_(_f36de_, true);
+                // Hatching values are written only where they differ from a freshly constructed
+                // hatching. Changing that type's defaults changes how existing files read.
+                FTComponent.ComponentGraphics._c12c_._c12e_ def_hatch = new FTComponent.ComponentGraphics._c12c_._c12e_();
+                if (!FTCompare._f2c54_(def_hatch.angle, layer.Hatching.angle)) _f3743_(_f36df_, layer.Hatching.angle);
+                if (!FTCompare._f2fe3_(def_hatch.col, layer.Hatching.col)) _f3749_(_f36e0_, layer.Hatching.col);
+                if (!FTCompare._f2c54_(def_hatch.spacing, layer.Hatching.spacing)) _f3743_(_f36e1_, layer.Hatching.spacing);
+                if (def_hatch.style != layer.Hatching.style) _f374a_(_f36e2_, layer.Hatching.style);
+                if (!FTCompare._f2c54_(def_hatch.thickness, layer.Hatching.thickness)) _f3743_(_f36e3_, layer.Hatching.thickness);
+            }
+
+            if (layer.Animations != null)
+            {
+                // Each animation axis is written as a variable and multiplier pair: both or
+                // neither.
+                if (!string.IsNullOrEmpty(layer.Animations.ScaleX._f27b3_) && !FTCompare._f2fe1_(layer.Animations.ScaleX.Multiplier) )
+                {
+                    _f376b_("pic-var-sx", layer.Animations.ScaleX._f27b3_);
+                    _f3743_("multiplier-sx", layer.Animations.ScaleX.Multiplier );
+                }
+                if (!string.IsNullOrEmpty(layer.Animations.ScaleY._f27b3_) && !FTCompare._f2fe1_(layer.Animations.ScaleY.Multiplier) )
+                {
+                    _f376b_("pic-var-sy", layer.Animations.ScaleY._f27b3_);
+                    _f3743_("multiplier-sy", layer.Animations.ScaleY.Multiplier );
+                }
+                if (!string.IsNullOrEmpty(layer.Animations.Rotation._f27b3_) && !FTCompare._f2fe1_(layer.Animations.Rotation.Multiplier) )
+                {
+                    _f376b_("pic-var-rot", layer.Animations.Rotation._f27b3_);
+                    _f3743_("multiplier-rot", layer.Animations.Rotation.Multiplier );
+                }
+                if (!string.IsNullOrEmpty(layer.Animations._f27b4_._f27b3_) && !FTCompare._f2fe1_(layer.Animations._f27b4_.Multiplier))
+                {
+                    _f376b_("pic-var-ox", layer.Animations._f27b4_._f27b3_);
+                    _f3743_("multiplier-ox", layer.Animations._f27b4_.Multiplier );
+                }
+                if (!string.IsNullOrEmpty(layer.Animations._f27b5_._f27b3_) && !FTCompare._f2fe1_(layer.Animations._f27b5_.Multiplier))
+                {
+                    _f376b_("pic-var-oy", layer.Animations._f27b5_._f27b3_);
+                    _f3743_("multiplier-oy", layer.Animations._f27b5_.Multiplier );
+                }
+            }
+            if (!FTCompare._f2fe1_(layer.reference_x)) _f3743_(_f3587_, layer.reference_x);
+            if (!FTCompare._f2fe1_(layer.reference_y)) _f3743_(_f3588_, layer.reference_y);
+
+            // Visibility is written only when false.
+            if (!layer.visible) _f3744_(_f3630_, layer.visible);
+
+            // Clipping is written only for a positive width and height; an empty rectangle leaves
+            // no attributes.
+            if (layer._f36b_.Width > 0 && layer._f36b_.Height > 0)
+            {
+                _f3743_("clipping-x", layer._f36b_.X);
+                _f3743_("clipping-y", layer._f36b_.Y);
+                _f3743_("clipping-w", layer._f36b_.Width);
+                _f3743_("clipping-h", layer._f36b_.Height);
+            }
+            // The layer scale is written only outside symbol mode, and only when not 1.
+            if (!only_symbol_graphics)
+            {
+                if (!FTCompare._f2c54_(layer._f0_, 1f)) _f3743_(_f3589_, layer._f0_);
+                if (!FTCompare._f2c54_(layer._f1_, 1f)) _f3743_(_f358a_, layer._f1_);
+            }
+            else
+            {
+                // In symbol mode, connectors are renamed "1", "2", ... in layer order, overwriting
+                // their names. This must happen before the ID-to-name table below is built, so
+                // graphic objects refer to the new names.
+                if (layer._f2884_ != null)
+                {
+                    int idx = 1;
+                    foreach (FTConnector conn in layer._f2884_)
+                    {
+                        conn.name = idx.ToString();
+                        idx++;
+                    }
+                }
+            }
+            // fist write outlines and texts, then connectors!
+            if (layer._f28a7_ != null && layer._f28a7_.Length > 0)
+            {
+                Hashtable code_ident_code = null;
+                if (only_symbol_graphics && layer._f2884_ != null)
+                {
+                    // Hashtable.Add throws on a repeated connector ID, which aborts the write.
+                    code_ident_code = new Hashtable(layer._f2884_.Length);
+                    foreach (FTConnector conn in layer._f2884_)
+                        code_ident_code.Add(conn.ID, conn.name);
+                }
+                // write graphical objects
+                foreach (FTComponent.ComponentGraphics._c12c_._s23_ go in layer._f28a7_)
+                    _f3888_(go,bin_ref,code_ident_code);
+            }
+
+            if (layer._f2884_ != null)
+            {  // write connectors
+                // The index starts at 1 like the names assigned above, so in symbol mode each
+                // connector's name equals its index. dict_IDtoConnIdx belongs to the caller, and a
+                // repeated ID keeps the last index.
+                int i = 1;
+                foreach (FTConnector conn in  layer._f2884_)
+                {
+                    dict_IDtoConnIdx[conn.ID] = i;
+                    _f3884_(conn,i++, save_selection_flag);
+                }
+            }
+            output.WriteEndElement();
+        } // _f38a8_
+
+        public bool _f389a_(string filename, FTCircuit circuit, string superior_xml_path, bool only_symbol_graphics, bool compress_file)
+        {
+            return _f389a_(filename, circuit, superior_xml_path, only_symbol_graphics, compress_file, false, null);
+        }
     }
 }

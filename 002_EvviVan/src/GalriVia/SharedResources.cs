@@ -2366,7 +2366,6 @@ namespace GalriVia
     public static AllowedModifications.Terminal allowed_modifications_terminal = new AllowedModifications.Terminal();
     public static AllowedModifications.TerminalStrip allowed_modifications_terminal_strip = new AllowedModifications.TerminalStrip();
     public static AllowedModifications.Cable allowed_modifications_cable = new AllowedModifications.Cable();
-    public static string LockedPassword = "LockedPassword";
 
     /// <summary>
     /// libération des caches de pens, brushs et fonts
@@ -2609,6 +2608,7 @@ namespace GalriVia
       FlexList = 1L << 36,
       Automotive = 1L << 37,
       FluidDrawV6 = 1L << 38,
+      HierarchicalComponentView = 1L << 39,
       /// <summary>
       /// Covers the low 40 bits, which includes bits not named above.
       /// </summary>

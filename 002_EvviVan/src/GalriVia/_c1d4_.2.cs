@@ -426,7 +426,7 @@ public partial class _c1d4_ {
                 //EasyPort-Output darf hier nur geschrieben werden, wenn es *nicht* auch ein Input ist!
                 #region EasyPort outputs
                 foreach(EasyPort.EPInterface.EasyPortDevice easyport_output in easyport_updates_processed.Keys)
-                    if(easyport_output._f41ea_()) easyport_output._fdb4_();
+                    if(easyport_output._queue_output_commands()) easyport_output._queue_data();
                 #endregion
                 #region gamepad outputs
                 try {

@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 
 namespace RefCtrl
 {
-public class ReferenceFormatControl : UserControl
+public class _c22c_ : UserControl
 {
   /// <summary>
   /// Pairs the translated display text with the field code written into the format string.
@@ -22,7 +22,7 @@ public class ReferenceFormatControl : UserControl
     }
   };
 
-  public ReferenceFormatControl()
+  public _c22c_()
   {
     InitializeComponent();
     // The same item instances are shared by all six drop-downs. The blank first entry stands for
@@ -46,7 +46,7 @@ public class ReferenceFormatControl : UserControl
     this.ff_DevNameTitleFormat.Items.AddRange(items);
     this.ff_CabNoTitleFormat.Items.AddRange(items);
     this.ff_NameTitleFormat.Items.AddRange(items);
-    // The reset button stays hidden until a host sets ShowResetButton.
+    // The reset button stays hidden until a host sets _fcf2_.
     this.ff_ResetButton.Visible = false;
 
   }
@@ -54,7 +54,7 @@ public class ReferenceFormatControl : UserControl
   /// <summary>
   /// Write-only; the host decides whether resetting to the built-in format is offered.
   /// </summary>
-  public bool ShowResetButton
+  public bool _fcf2_
   {
     set { ff_ResetButton.Visible = value; }
   }
@@ -86,7 +86,7 @@ public class ReferenceFormatControl : UserControl
     post.Text = match.Groups["post"].Value;    
   }
 
-  void SetFormat( 
+  void _f3ad2_( 
   string formatDesignation, // format string for initialising the form
   bool suppressInherited,   // flag indicating NOT to inherit data
   TextBox pre1, ComboBox combo1, TextBox post1, 
@@ -153,10 +153,10 @@ public class ReferenceFormatControl : UserControl
     if (!SharedResources._f2517_(SharedResources._f2511_._c137_)) ff_SuppressInherited.Visible = false;
   }
 
-  public void SetFormat( string formatDesignation, bool suppressInherited )
+  public void _f3ad2_( string formatDesignation, bool suppressInherited )
   {
     // A null format changes nothing, including the suppress-inherited check box.
-    if (formatDesignation != null) SetFormat( formatDesignation, suppressInherited,
+    if (formatDesignation != null) _f3ad2_( formatDesignation, suppressInherited,
     ff_FormatEquipTitle, ff_EquipTitleFormat, ff_EquipOffsetPageNdx,
     ff_FormatDevType, ff_DevTypeTitleFormat, ff_DevTypeOffsetPageNdx,
     ff_FormatShpNo, ff_ShpNoTitleFormat, ff_ShpNoOffsetPageNdx,
@@ -183,7 +183,7 @@ public class ReferenceFormatControl : UserControl
 
 
 
- public string GetFormat()
+ public string _f3add_()
  {
    string format = "";
    // An empty combo text means the blank first item or no selection, so that slot adds nothing.
@@ -203,14 +203,14 @@ public class ReferenceFormatControl : UserControl
    return format;
   }
 
-  public bool GetSuppressInherited()
+  public bool _f3ce2_()
   {
     return ff_SuppressInherited.Checked;
   }
 
   void  UpdatePreview()
   {
-    string label = GetFormat();
+    string label = _f3add_();
     // The preview is rendered from the current format using the stored defaults, not live drawing
     // data.
     ff_Preview.Text = FTCircuit._f2421_(label,false,
@@ -226,7 +226,7 @@ public class ReferenceFormatControl : UserControl
 
   private void LoadFormat( string label, bool suppressInherited )
   {
-    SetFormat( label, suppressInherited );
+    _f3ad2_( label, suppressInherited );
   }
 
   private void OnFormatSelectionChanged(object sender, EventArgs e)

@@ -94,38 +94,46 @@ namespace GalriVia
                 /// </summary>
                 public class _c12f_
                 {
-                    public bool _f1513_;
-                    public bool _f1514_;
-                    public bool _f151b_;
-                    public bool _f151d_;
-                    public bool _f151e_;
-                    public Hashtable _f113a_;
-                    public Hashtable _f151f_;
-                    public bool _f148_;
-                    public bool _f1515_ = true;
-                    public bool _f1516_ = true;
-                    public bool _f1517_ = true;
-                    public bool _f1518_ = true;
-                    public bool _f1519_ = true;
-                    public bool _f151a_ = true;
-                    public bool _f151c_ = true;
-                    public double _f1520_ = -1;
-                    public double _f1098_ = 1;
-                    public Color _f897_ = Color.Transparent;
-                    public bool _f1521_ = true;
+                    public bool _f2891_;
+                    public bool _f2892_;
+                    public bool _f2899_;
+                    public bool _f289b_;
+                    public bool _f289c_;
+                    public Hashtable _f2092_;
+                    public Hashtable _f289d_;
+                    public bool _f36c_;
+                    public bool _f2893_ = true;
+                    public bool _f2894_ = true;
+                    public bool _f2895_ = true;
+                    public bool _f2896_ = true;
+                    public bool _f2897_ = true;
+                    public bool _f2898_ = true;
+                    public bool _f289a_ = true;
+                    public double _f289e_ = -1;
+                    public double _f1ddc_ = 1;
+                    public Color _f10fb_ = Color.Transparent;
+                    public bool _f289f_ = true;
+                    public bool _f288f_;
+                    public bool _f2890_;
+                    public bool _f28a0_ = true;
+                    public bool _f28a1_;
+                    public bool _f28a2_;
+                    public bool _f28a3_ = true;
+                    public double _f203b_ = 1;
+                    public bool enable_min_width;
 
                     /// <summary>
                     /// Constructs drawing options
                     /// </summary>
                     public _c12f_(bool _f82b_, bool _f82a_, bool line_caps, bool scale, bool rotation, bool offset, bool offscreen_context)
                     {
-                        _f1515_ = _f82b_;
-                        _f1516_ = _f82a_;
-                        _f1517_ = line_caps;
-                        _f1518_ = scale;
-                        _f1519_ = rotation;
-                        _f151a_ = offset;
-                        _f151d_ = offscreen_context;
+                        _f2893_ = _f82b_;
+                        _f2894_ = _f82a_;
+                        _f2895_ = line_caps;
+                        _f2896_ = scale;
+                        _f2897_ = rotation;
+                        _f2898_ = offset;
+                        _f289b_ = offscreen_context;
                     }
                 }
             }

@@ -73,7 +73,8 @@ namespace GalriVia
         ADJ_TOP,
         ADJ_BOTTOM,
         ADJ_BASELINE,
-        ADJ_SMART_LEFT
+        ADJ_SMART_LEFT,
+        ADJ_NONE
     }
 
     public enum FTUnitLength

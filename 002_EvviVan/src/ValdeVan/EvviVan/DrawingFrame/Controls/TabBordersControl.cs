@@ -235,7 +235,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
                 checkBoxFoldingMarks.Checked = DrawingFrame.ShowFoldingMarks;
                 // Enabled is taken from the frame on every refresh. UpdateData still writes the
                 // Checked state whether or not the box is enabled.
-                checkBoxFoldingMarks.Enabled = DrawingFrame._f48f5_._f4c37_;
+                checkBoxFoldingMarks.Enabled = DrawingFrame.Drawing._fFoldingMarksPossible;
             }
             catch (Exception ex)
             {

@@ -276,9 +276,9 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
             // Any mode other than the two letter modes shows as "1..99".
             switch (mode)
             {
-                case PageDivisionData.DividerCountMode.LowerCaseLetter:
+                case PageDivisionData.DividerCountMode._ea6_:
                     return "a..z";
-                case PageDivisionData.DividerCountMode.UpperCaseLetter:
+                case PageDivisionData.DividerCountMode._ea7_:
                     return "A..Z";
                 default:
                     return "1..99";
@@ -292,12 +292,12 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
             switch (mode)
             {
                 case "a..z":
-                    return PageDivisionData.DividerCountMode.LowerCaseLetter;
+                    return PageDivisionData.DividerCountMode._ea6_;
                 case "A..Z":
-                    return PageDivisionData.DividerCountMode.UpperCaseLetter;
+                    return PageDivisionData.DividerCountMode._ea7_;
                 case "1..99":
                 default:
-                    return PageDivisionData.DividerCountMode.Number;
+                    return PageDivisionData.DividerCountMode._ea8_;
             }
         }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using ValdeVan.EvviVan.Table.Base;
+using ValdeVan.EvviVan.DrawingFrame.Base;
 using System.Drawing;
 
 namespace ValdeVan.EvviVan.DrawingFrame.Controls

@@ -12,7 +12,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 
         public enum FormSections { Name, ObjectSelection, ColumnSelection, Appearance }
         private FlexListDefinition _listDefinition;
-        public FlexListDefinition ListDefinition
+        public FlexListDefinition _f4c82_
         {
             get { return _listDefinition; }
             set
@@ -82,8 +82,8 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             try
             {
                 if (listDefinition != null)
-                    ListDefinition = listDefinition;
-                else ListDefinition = new FlexListDefinition();
+                    _f4c82_ = listDefinition;
+                else _f4c82_ = new FlexListDefinition();
             }
             catch (Exception)
             {
@@ -171,7 +171,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                 String title = GalriVia.SharedResources.TransProg("~ListTemplate");
                 // The name goes through the same translation as the base title. A null definition
                 // or an empty name leaves only the base title.
-                if (ListDefinition != null) if (!String.IsNullOrEmpty(ListDefinition.Name)) title += ": " + GalriVia.SharedResources.TransProg(ListDefinition.Name);
+                if (_f4c82_ != null) if (!String.IsNullOrEmpty(_f4c82_.Name)) title += ": " + GalriVia.SharedResources.TransProg(_f4c82_.Name);
                 this.Text = title;
             }
             catch (Exception)

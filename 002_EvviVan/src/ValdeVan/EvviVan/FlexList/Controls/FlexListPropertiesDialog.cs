@@ -140,8 +140,8 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 
         public int CustomizingValue
         {
-            get => quickViewCustomizingControl._f4d4b_;
-            set => quickViewCustomizingControl._f4d4b_ = value;
+            get => quickViewCustomizingControl.PaperFormatLinesPerPage;
+            set => quickViewCustomizingControl.PaperFormatLinesPerPage = value;
         }
 
         public double FontSizeFactor
@@ -335,7 +335,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                 var dialogLocation = new Point(int.MinValue, int.MinValue);
                 using (var definitionDialog = new FlexListDefinitionEditingDialog(dialogLocation, _listDefinition, _rootObject))
                 {
-                    definitionDialog.SelectPage(FlexListDefinitionEditingDialog._f49ca_._f4c7c_);
+                    definitionDialog.SelectPage(FlexListDefinitionEditingDialog.FormSections.Name);
 
                     // Only an accepted edit replaces the definition. The setter then pushes it to
                     // the child controls and renames the title.
@@ -428,7 +428,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                     comboBoxDrawingLayer.SelectedIndex = 0;
 
                 // OK stays disabled while the drawing properties control reports _f4e8e_.
-                if (drawingPropertiesControl._f4e8e_)
+                if (drawingPropertiesControl.HasErrors)
                     buttonOK.Enabled = false;
                 else
                     buttonOK.Enabled = true;
@@ -623,7 +623,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             quickViewCustomizingControl.FontSizeFactor = 1d;
             quickViewCustomizingControl._f4c82_ = null;
             quickViewCustomizingControl.Location = new Point(0, 0);
-            quickViewCustomizingControl._f4d4b_ = 0;
+            quickViewCustomizingControl.PaperFormatLinesPerPage = 0;
             quickViewCustomizingControl.MinimumSize = new Size(550, 300);
             quickViewCustomizingControl.Name = "quickViewCustomizingControl";
             quickViewCustomizingControl.NumberOfLinesPerPage = 0;
@@ -649,7 +649,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             drawingPropertiesControl.Anchor_Bottom = false;
             drawingPropertiesControl.Anchor_Right = false;
             drawingPropertiesControl.Dock = DockStyle.Fill;
-            drawingPropertiesControl._f4e8e_ = false;
+            drawingPropertiesControl.HasErrors = false;
             drawingPropertiesControl.Location = new Point(3, 3);
             drawingPropertiesControl.MinimumSize = new Size(550, 300);
             drawingPropertiesControl.Name = "drawingPropertiesControl";

@@ -50,7 +50,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 
 
         #region Public Properties
-        public FlexListDefinition FlexListDefinition
+        public FlexListDefinition _f4c82_
         {
             get { return _flexListDefinition; }
             set
@@ -60,7 +60,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             }
         }
 
-        public IFlexListObject PreviewObject
+        public IFlexListObject _f4d0a_
         {
             get { return _previewObject; }
             set
@@ -201,7 +201,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 
                 // Setting this property to null calls UpdateView, which returns early because the
                 // control is already marked as disposed.
-                FlexListDefinition = null;
+                _f4c82_ = null;
             }
 
             base.Dispose(disposing);
@@ -247,7 +247,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
         {
             try
             {
-                FlexListResult listEvaluation = FlexListEvaluator.Evaluate(_flexListDefinition, PreviewObject, SelectedCircuits);
+                FlexListResult listEvaluation = FlexListEvaluator.Evaluate(_flexListDefinition, _f4d0a_, SelectedCircuits);
 
                 _tableView.SetTable(listEvaluation.Table, false);
 
