@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using FS5FunctionDiagram;
 using System.Windows.Forms;
 using GrafcetUserControl;
 using LineCtrls;
@@ -80,6 +83,37 @@ public class AboveGalriViaTests
             Assert.Equal(2.0, editor.thickness);
             Assert.Equal(2.0, reported);
             Assert.Equal(1, changes);
+        }
+    }
+
+    // Examples of the function-diagram dialogs (no program opens them): each shows what it was given.
+    [Fact]
+    public void DiagramColumnDialogShowsTheColumnSettings()
+    {
+        using (var dialog = new DiagramColumnDialog())
+        {
+            dialog.Init(5, 1, 3, 10, 2, 4, true, false, true, false, true, false, Color.Blue, DashStyle.DashDot, null);
+            Assert.Equal(5, dialog.StateCount);
+            Assert.Equal(1, dialog.BaseState);
+            Assert.Equal(3, dialog.StartColumn);
+            Assert.Equal(4, dialog.StepWidth);
+            Assert.True(dialog.Loop);
+            Assert.Equal(Color.Blue, dialog.LineColor);
+            Assert.Equal(DashStyle.DashDot, dialog.LineStyle);
+        }
+    }
+
+    [Fact]
+    public void RecordTransferTypeFormShowsTheTextStyle()
+    {
+        using (var font = new Font(FontFamily.GenericSansSerif, 9f))
+        using (var form = new RecordTransferTypeForm(font, Color.Red, true, FS5FunctionDiagram.HorizontalAlignment.Centered, VerticalAlignment.Bottom, false, null))
+        {
+            Assert.True(form.DoFrame);
+            Assert.False(form.Negate);
+            Assert.Equal(FS5FunctionDiagram.HorizontalAlignment.Centered, form.HAlign);
+            Assert.Equal(VerticalAlignment.Bottom, form.VAlign);
+            Assert.Equal(Color.Red, form.TextColor);
         }
     }
 }

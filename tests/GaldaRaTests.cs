@@ -22,18 +22,26 @@ public class GaldaRaTests
     const string RenveviaKey = @"HKEY_CURRENT_USER\Software\Zallevia Didactic\RENVEVIA";
     const string FsimPKey = @"HKEY_CURRENT_USER\Software\Zallevia Didactic\FLUIDSIM_P5";
 
-    // All forms live on one UI thread.
-    static readonly Control Sync = StartUiThread();
+    // The tray program of the running test: like Main, each runs its own message loop.
+    static Control Sync;
 
-    static Control StartUiThread()
+    static TrayApp StartTray()
     {
-        Control sync = null;
-        var ready = new ManualResetEvent(false);
-        var thread = new Thread(() => { sync = new Control(); sync.CreateControl(); ready.Set(); Application.Run(); }) { IsBackground = true };
+        TrayApp tray = null;
+        var created = new ManualResetEvent(false);
+        var thread = new Thread(() =>
+        {
+            var sync = new Control();
+            sync.CreateControl();
+            Sync = sync;
+            tray = new TrayApp();
+            created.Set();
+            Application.Run(tray);
+        }) { IsBackground = true };
         thread.SetApartmentState(ApartmentState.STA);
         thread.Start();
-        ready.WaitOne();
-        return sync;
+        created.WaitOne();
+        return tray;
     }
 
     static T Ui<T>(Func<T> f) => (T)Sync.Invoke(f);
@@ -69,8 +77,6 @@ public class GaldaRaTests
         Registry.SetValue(RenveviaKey, "Servers", server.Url);
         return server;
     }
-
-    static TrayApp StartTray() => Ui(() => { var tray = new TrayApp(); tray.Show(); return tray; });
 
     static void CloseTray(TrayApp tray) => Ui(() => tray.Close());
 
@@ -120,7 +126,7 @@ public class GaldaRaTests
     static Process StartFakeMainProgram()
     {
         // A process named like the main program, which the tray program watches for.
-        string fake = Path.Combine(Path.GetTempPath(), "FluidSIM5");
+        string fake = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName, "FluidSIM5");
         File.Copy("/bin/sleep", fake, true);
         return Process.Start(fake, "120");
     }
@@ -174,7 +180,7 @@ public class GaldaRaTests
             TrayApp tray = null;
             try
             {
-                UiBegin(() => { tray = new TrayApp(); tray.Show(); });
+                tray = StartTray();
                 Form login = OpenForm(f => f is LoginWindow);
                 Ui(() =>
                 {
@@ -264,60 +270,37 @@ public class GaldaRaTests
             try
             {
                 ChatWindow chatWindow = BehindLogin(tray);
-                Console.WriteLine("DBG1");
                 Ui(() => Call(tray, "OpenChat", Technology.Pneumatics, null));
-                Console.WriteLine("DBG2");
                 var chat = Ui(() => chatWindow.Controls.Find("ChatControl", true).Cast<ChatControl>().Single());
-                Console.WriteLine("DBG3");
                 Ui(() => { chat.chatEditor.Text = "Hello admin"; Find<Button>(chat, "sendButton").PerformClick(); });
-                Console.WriteLine("DBG4");
                 RENVEVIAWebClient admin = Admin();
-                Console.WriteLine("DBG5");
                 string user = AdminReceives(admin, m => m.ChatMessage == "Hello admin").Sender;
-                Console.WriteLine("DBG6");
 
                 UiBegin(() => chat.UploadFile(TempFile("circuit.txt", "user file")));
-                Console.WriteLine("DBG7");
                 var upload = AdminReceives(admin, m => m.FileAttachments != null).FileAttachments[0];
-                Console.WriteLine("DBG8");
                 Assert.Equal("user file", new WebClient().DownloadString(upload.Server + "/getfile.pl?fileid=" + upload.ID));
-                Console.WriteLine("DBG9");
 
                 string error = null, reply = TempFile("reply.txt", "admin file");
-                Console.WriteLine("DBG10");
                 admin.QueryServer<JsonReply>(null, new JsonSendChatAttachmentQuery(new List<string> { user }, "Admin", "Hello user", "reply.txt", reply, 10),
                     Technology.Pneumatics, "sendmessage.pl", "admin-token", "admin-secret", reply, true, ref error);
-                Console.WriteLine("DBG11");
                 WaitUntil(() => Ui(() => chat.chatOutput.Text).Contains("file:#1"));
-                Console.WriteLine("DBG12");
                 Assert.Contains("Hello user", Ui(() => chat.chatOutput.Text));
-                Console.WriteLine("DBG13");
 
                 string saved = Path.Combine(Path.GetTempPath(), "saved-reply.txt");
-                Console.WriteLine("DBG14");
                 File.Delete(saved);
-                Console.WriteLine("DBG15");
                 UiBegin(() => chatWindow.DownloadFileAttachment("file:#1"));
-                Console.WriteLine("DBG16");
                 Form save = OpenForm(f => f.Text == "Save As");
-                Console.WriteLine("DBG17");
                 Ui(() =>
                 {
                     save.Controls.OfType<ComboBox>().First(c => c.Text == "reply.txt").Text = saved;
-                Console.WriteLine("DBG18");
                     save.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
-                Console.WriteLine("DBG19");
                 });
-                Console.WriteLine("DBG20");
                 WaitUntil(() => (string)Registry.GetValue(RenveviaKey + @"\Chat", "FileDownload", null) == saved);
-                Console.WriteLine("DBG21");
                 Assert.Equal("admin file", File.ReadAllText(saved));
-                Console.WriteLine("DBG22");
             }
             finally
             {
                 CloseTray(tray);
-                Console.WriteLine("DBG23");
             }
         }
     }

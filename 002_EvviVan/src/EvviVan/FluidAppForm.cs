@@ -27,7 +27,7 @@ namespace EvviVan
             public class _c8a_
             {
                 public string file_name;
-                public List<string> expanded_folders = new List<string>();
+                public List<string> _f6e0_ = new List<string>();
             }
 
             public bool SaveOptions(string reg_path, GalriVia.FTProject sel_lib, bool show_all_symbols) // 
@@ -73,7 +73,7 @@ namespace EvviVan
                         {
                             // save expanded folders for this library
                             int i = 1;
-                            foreach (string key in tbi.expanded_folders)
+                            foreach (string key in tbi._f6e0_)
                             {
                                 sk.SetValue(RegStringFolder + i.ToString(), key);
                                 i++;
@@ -148,7 +148,7 @@ namespace EvviVan
                             item.file = file;
 
                             // -0xffff marks a missing position or size. Save leaves these values
-                            // out for _f11ed_ _f11f0_.
+                            // out for minimized windows.
                             int x = (int)psk.GetValue(RegStringWindow + i.ToString() + "X", -0xffff);
                             int y = (int)psk.GetValue(RegStringWindow + i.ToString() + "Y", -0xffff);
                             int width = (int)psk.GetValue(RegStringWindow + i.ToString() + "Width", -0xffff);

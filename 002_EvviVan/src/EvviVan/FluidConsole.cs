@@ -270,7 +270,7 @@ namespace EvviVan
 				clw.ProcessMouseWheel(e);
 				return;
 			}
-			DiagramWindow dw = GetDiagramWindowAtPos(Cursor.Position);
+			_c17_ dw = GetDiagramWindowAtPos(Cursor.Position);
 			if (dw != null) dw.ProcessMouseWheel(e);
 		}
 
@@ -355,12 +355,12 @@ namespace EvviVan
 				if (panel == CompLibPanel1)
 				{
 					CompLibTabClose1.Show();
-					toolStrip2.Show();
+					_f1702_.Show();
 				}
 				if (panel == CompLibPanel2)
 				{
 					CompLibTabClose2.Show();
-					toolStrip4.Show();
+					_f1730_.Show();
 				}
 				UpdateToolStripStatus();
 			}
@@ -373,7 +373,7 @@ namespace EvviVan
 			frm.ShowInTaskbar = true;
 		}
 
-		public void UnDockDiagram(Form frm, Panel panel)
+		public void _f1350_(Form frm, Panel panel)
 		{
 			if (frm != null)
 			{
@@ -494,7 +494,7 @@ namespace EvviVan
 						string path = tabControl2.SelectedTab.ToolTipText;
 						// Tag holds the window id as a long, with the tooltip path as a fallback.
 						// A Tag of another type throws, and the catch ignores it.
-						DiagramWindow dw = GetDiagramWindowById((long)tabControl2.SelectedTab.Tag);
+						_c17_ dw = GetDiagramWindowById((long)tabControl2.SelectedTab.Tag);
 						if (dw == null) dw = GetDiagramWindowByPath(path);
 						if (dw != null && dw != DiagramWnd) dw.Activate();
 					}
@@ -528,7 +528,7 @@ namespace EvviVan
 						bool new_file = false;
 						// The third argument is true only for a single dropped file. The first
 						// exception stops the remaining files.
-						DiagramWindow w = OpenFile(ss, out new_file, (s.Length < 2), true);
+						_c17_ w = OpenFile(ss, out new_file, (s.Length < 2), true);
 						if (w != null && !new_file) CreateImportedTabDocuments(ss);
 					}
 					catch (Exception ex)
@@ -571,32 +571,32 @@ namespace EvviVan
 			{
 				this.UpdateCaptionText(fname);
 				bool open_existing;
-				DiagramWindow idwx = this.OpenFile(fname, out open_existing, true, true);
+				_c17_ idwx = this.OpenFile(fname, out open_existing, true, true);
 				if (idwx != null && !open_existing) CreateImportedTabDocuments(fname);
 			}
 		}
 
 		public void zoominToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			DiagramWindow p = DiagramWnd;
+			_c17_ p = DiagramWnd;
 			if (p != null) p.ZoomIn(false);
 		}
 
 		public void zoomoutToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			DiagramWindow p = DiagramWnd;
+			_c17_ p = DiagramWnd;
 			if (p != null) p.ZoomOut(false);
 		}
 
 		public void fitToWindowToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			DiagramWindow p = DiagramWnd;
+			_c17_ p = DiagramWnd;
 			if (p != null) p.FitToWindow();
 		}
 
 		public void otherZoomToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			DiagramWindow p = DiagramWnd;
+			_c17_ p = DiagramWnd;
 			if (p != null)
 			{
 				try
@@ -696,15 +696,15 @@ namespace EvviVan
 		/// Opens an empty diagram on the current window's data record. Returns null when there is
 		/// no current window or record.
 		/// </summary>
-		DiagramWindow NewDiagram()
+		_c17_ NewDiagram()
 		{
-			DiagramWindow new_idw = null;
+			_c17_ new_idw = null;
 			try
 			{
-				DiagramWindow idw2 = DiagramWnd;
+				_c17_ idw2 = DiagramWnd;
 				if (idw2 != null && idw2.Data_record != null)
 				{
-					DiagramWindow[] idw_list = GetDiagramWindows(idw2.Data_record);
+					_c17_[] idw_list = GetDiagramWindows(idw2.Data_record);
 					if (idw_list != null)
 					{
 						// Picks the smallest MRUIndex from 1 up that no window on this record
@@ -712,10 +712,10 @@ namespace EvviVan
 						for (int lld = 1; lld < idw_list.Length + MaxLRUItems; lld++)
 						{
 							bool hit = false;
-							foreach (DiagramWindow w in idw_list) if (w.MRUIndex == lld) { hit = true; break; }
+							foreach (_c17_ w in idw_list) if (w.MRUIndex == lld) { hit = true; break; }
 							if (!hit)
 							{
-								new_idw = new DiagramWindow(this, idw2.Data_record);
+								new_idw = new _c17_(this, idw2.Data_record);
 								try
 								{
 									new_idw.MRUIndex = lld;
@@ -731,7 +731,7 @@ namespace EvviVan
 										new_idw.WindowState = FormWindowState.Maximized;
 									}
 									else new_idw.Show();
-									if (idw2.DefaultZoom == DiagramWindow._ZoomState.Normal) new_idw.Zoom(DiagramWindow._ZoomState.Normal, true);
+									if (idw2.DefaultZoom == _c17_._ZoomState.Normal) new_idw.Zoom(_c17_._ZoomState.Normal, true);
 									break;
 								}
 								catch

@@ -229,7 +229,7 @@ namespace EvviVan
                         // In drawing mode F12 switches to the parts list, and in parts-list mode
                         // it switches back. Only one of the two view items holds the shortcut at a
                         // time, so the key never reaches both.
-                        if (diagram.Draw_Mode == Diagram.DrawMode.Draw)
+                        if (diagram._f2a0_ == _c17_._f29f_._e35_)
                         {
                             MenuItemViewCircuitDiagram.ShortcutKeys = System.Windows.Forms.Keys.None; MenuItemViewPartsList.ShortcutKeys = System.Windows.Forms.Keys.F12;
                             if (diagram.Circuit.selected_component_list().Count > 0)
@@ -323,7 +323,7 @@ namespace EvviVan
                 MenuItemMirrorVertically.Enabled = ToolStripButtonVMirror.Enabled = canMirror;
                 if ((diagram != null) && (diagram.Circuit != null) && simulationStopped && editAllowed)
                 {
-                    canAlign = diagram.can_align_selection(Diagram.Alignment.None);
+                    canAlign = diagram._f55a_(_c17_._f559_.Check);
                 }
                 MenuItemAlign.Enabled = canAlign;
                 ToolStripButtonAlignLeft.Enabled = MenuItemAlignLeft.Enabled = canAlign;
@@ -353,7 +353,7 @@ namespace EvviVan
                 {
                     // The Draw and plist branches are separate ifs. In any other draw mode, none
                     // of these view items are touched.
-                    if (diagram.Draw_Mode == Diagram.DrawMode.Draw)
+                    if (diagram._f2a0_ == _c17_._f29f_._e35_)
                     {
                         MenuItemViewPartsList.Checked = false;
                         MenuItemViewCircuitDiagram.Checked = true;
@@ -392,7 +392,7 @@ namespace EvviVan
                     }
                     // The parts list has no zoom or drawing aids, so all of those items are
                     // disabled and unchecked.
-                    if (diagram.Draw_Mode == Diagram.DrawMode.plist)
+                    if (diagram._f2a0_ == _c17_._f29f_._e36_)
                     {
                         MenuItemViewPartsList.Checked = true;
                         MenuItemViewCircuitDiagram.Checked = false;
@@ -637,10 +637,10 @@ namespace EvviVan
                     ObjectBrowserTab1.Enabled = ObjectBrowserTab1.Visible = ToolStripSeparatorObjectBrowserTab1.Visible = (MenuItemViewObjectBrowser.Enabled && obj_wnd.Tag == ObjectBrowserTab1);
                     ObjectBrowserTab2.Enabled = ObjectBrowserTab2.Visible = ToolStripSeparatorObjectBrowserTab2.Visible = (MenuItemViewObjectBrowser.Enabled && obj_wnd.Tag == ObjectBrowserTab2);
                 }
-                MenuItemViewCompLib.Checked = LibraryWindow != null && LibraryWindow.Visible;
-                MenuItemViewCompLib.Enabled = LibraryWindow != null;
-                CompLibTab1.Enabled = CompLibTab1.Visible = ToolStripSeparatorCompLibTab1.Visible = (MenuItemViewCompLib.Enabled && LibraryWindow.Tag == CompLibTab1);
-                CompLibTab2.Enabled = CompLibTab2.Visible = ToolStripSeparatorCompLibTab2.Visible = (MenuItemViewCompLib.Enabled && LibraryWindow.Tag == CompLibTab2);
+                _f1728_.Checked = LibraryWindow != null && LibraryWindow.Visible;
+                _f1728_.Enabled = LibraryWindow != null;
+                CompLibTab1.Enabled = CompLibTab1.Visible = ToolStripSeparatorCompLibTab1.Visible = (_f1728_.Enabled && LibraryWindow.Tag == CompLibTab1);
+                CompLibTab2.Enabled = CompLibTab2.Visible = ToolStripSeparatorCompLibTab2.Visible = (_f1728_.Enabled && LibraryWindow.Tag == CompLibTab2);
                 if ((LibraryWindow != null) && simulationStopped)
                 {
                     MenuItemRemoveActiveLibrary.Enabled = LibraryWindow.library_can_be_removed(true);
@@ -784,7 +784,7 @@ namespace EvviVan
 
                 // Drawing also needs diagram mode and an unlocked circuit. A restricted circuit is
                 // allowed only when the full no-edit flag is not set.
-                bool drawingAllowed = (diagram != null) && (diagram.Circuit != null) && (diagram.Draw_Mode == Diagram.DrawMode.Draw)
+                bool drawingAllowed = (diagram != null) && (diagram.Circuit != null) && (diagram._f2a0_ == _c17_._f29f_._e35_)
                     && simulationStopped && (!diagram.Circuit.is_locked)
                     && ((!isRestricted) || ((diagram.Circuit.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOEDIT) != GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOEDIT));
                 if (drawingAllowed)
@@ -889,7 +889,7 @@ namespace EvviVan
                 }
 
                 // Title-bar buttons on every diagram window are closed on each refresh.
-                foreach (Diagram window in WindowList)
+                foreach (_c17_ window in WindowList)
                     window.close_all_title_bar_buttons();
             } catch
             {

@@ -219,7 +219,7 @@ namespace EvviVan
                             }
                             else
                             {
-                                using (CircuitEditor editor = new CircuitEditor(this, circ))
+                                using (_c17_ editor = new _c17_(this, circ))
                                 {
                                     try
                                     {
@@ -232,7 +232,7 @@ namespace EvviVan
                                         {
                                             bm.SetResolution(dpi, dpi);
 
-                                            editor.ChangeLayout(CircuitEditor.LayoutMode.Standard, false);
+                                            editor._f31d_(_c17_._f29f_._e35_, false);
                                             m_PartsListRow = 0;
                                             m_PartsListColumn = 0;
                                             rect.Inflate(4, 4);

@@ -193,7 +193,7 @@ namespace EvviVan
             List<FTCircuit> circuits = new List<FTCircuit>();
             try
             {
-                foreach (ChildForm form in _f10b2_)
+                foreach (_c17_ form in _f10b2_)
                     if (form._f288_ != null && !circuits.Contains(form._f288_))
                         circuits.Add(form._f288_);
 
@@ -221,7 +221,7 @@ namespace EvviVan
             try
             {
                 FTProject prj2 = null;
-                foreach (ChildForm form in _f10b2_)
+                foreach (_c17_ form in _f10b2_)
                     if (form._f288_ != null && _f7d6_(form._f288_) == null)
                     {
                         if (prj2 == null)
@@ -272,7 +272,7 @@ namespace EvviVan
                 System.Collections.ArrayList affected =
                     new System.Collections.ArrayList(_f10b2_.Count);
 
-                foreach (ChildForm form in _f10b2_)
+                foreach (_c17_ form in _f10b2_)
                     if (form._f288_ != null && !affected.Contains(form._f288_)
                         && form._f288_._f2125_ != null
                         && form._f288_._f2125_.file_name != null
@@ -415,12 +415,12 @@ namespace EvviVan
             _f59_ = true;
             try
             {
-                Dictionary<FTCircuit, List<ChildForm>> circs =
-                    new Dictionary<FTCircuit, List<ChildForm>>();
+                Dictionary<FTCircuit, List<_c17_>> circs =
+                    new Dictionary<FTCircuit, List<_c17_>>();
 
                 // Each circuit maps to its windows. Project pages with no window get a null entry,
                 // so later loops must skip nulls.
-                foreach (ChildForm cf in _f10b2_)
+                foreach (_c17_ cf in _f10b2_)
                     if (check_all || cf._f288_ == _f1202_._f288_)
                         if (cf._f2fe_() && cf._f288_ != null)
                         {
@@ -430,7 +430,7 @@ namespace EvviVan
                                     circs[cf._f288_].Add(cf);
                                 else
                                     circs.Add(cf._f288_,
-                                        new List<ChildForm>(new ChildForm[] { cf }));
+                                        new List<_c17_>(new _c17_[] { cf }));
                         }
                 foreach (FTProject prj in Projects)
                     if (prj != null && prj._f32a9_ != null && !prj._f14ef_)
@@ -440,7 +440,7 @@ namespace EvviVan
                                     if (circs.ContainsKey(circ))
                                         circs[circ].Add(null);
                                     else
-                                        circs.Add(circ, new List<ChildForm>(new ChildForm[1]));
+                                        circs.Add(circ, new List<_c17_>(new _c17_[1]));
 
                 bool skip_all_error_messages = false;
                 foreach (FTCircuit circ in circs.Keys)
@@ -499,7 +499,7 @@ namespace EvviVan
                                         n_circ._f2156_(circ);
                                         reload = true;
                                         n_circ._f2174_ = false;
-                                        foreach (ChildForm cf in circs[circ])
+                                        foreach (_c17_ cf in circs[circ])
                                             if (cf != null)
                                                 cf._f288_ = n_circ;
 
@@ -514,7 +514,7 @@ namespace EvviVan
                                         if (services != null && services.Count > 0
                                             && circs[circ].Count > 0)
                                         {
-                                            ChildForm first_form = circs[circ][0];
+                                            _c17_ first_form = circs[circ][0];
                                             if (first_form != null
                                                 && _f14e2_(services, first_form, false, true))
                                                 _f153c_();
@@ -552,10 +552,10 @@ namespace EvviVan
             // Close circuits with same filename
             try
             {
-                ChildForm[] forms = _f1209_(file_name);
+                _c17_[] forms = _f1209_(file_name);
                 if (forms != null && forms.Length > 0)
                 {
-                    foreach (ChildForm form in forms)
+                    foreach (_c17_ form in forms)
                         if (form._f288_.file_name.ToUpperInvariant() ==
                             file_name.ToUpperInvariant())
                             form.Close();
@@ -575,10 +575,10 @@ namespace EvviVan
             // Close circuits with same filename
             try
             {
-                ChildForm[] forms = _f1209_(file_name);
+                _c17_[] forms = _f1209_(file_name);
                 if (forms != null && forms.Length > 0)
                 {
-                    foreach (ChildForm form in forms)
+                    foreach (_c17_ form in forms)
                         if (form._f288_ != except
                             && form._f288_.file_name.ToUpperInvariant() ==
                             file_name.ToUpperInvariant())
@@ -615,7 +615,7 @@ namespace EvviVan
             return o_circ;
         }
 
-        public ChildForm _f13d2_(FTCircuit o_circ, long view_id, bool show_messages)
+        public _c17_ _f13d2_(FTCircuit o_circ, long view_id, bool show_messages)
         {
             try
             {
@@ -652,13 +652,13 @@ namespace EvviVan
                     }
 
                 bool found = false;
-                ChildForm frm = null;
+                _c17_ frm = null;
 
                 try
                 {
                     // An existing window with the same circuit and view is brought to the front
                     // instead of opening a second one.
-                    foreach (ChildForm form in _f10b2_)
+                    foreach (_c17_ form in _f10b2_)
                         if (form._f288_ == o_circ && form._f2a7_ == view_id)
                         {
                             frm = form;
@@ -677,7 +677,7 @@ namespace EvviVan
                             foreach (FTCircuit circ in prj._f32a9_)
                                 if (circ == o_circ)
                                 {
-                                    frm = new ChildForm(this, circ);
+                                    frm = new _c17_(this, circ);
                                     if (frm._f288_ != null)
                                     {
                                         _f10b2_.Add(frm);
@@ -700,7 +700,7 @@ namespace EvviVan
                                             frm.Show();
 
                                         if (lft == FTCircuit._f2123_._ea6_)
-                                            frm._f31d_(ChildForm._f29f_._e36_, false);
+                                            frm._f31d_(_c17_._f29f_._e36_, false);
                                         _f121a_();
                                         if (frm._f288_._f2036_ && show_messages != false)
                                             MessageBox.Show(o_circ.file_name + "\n" +
@@ -771,7 +771,7 @@ namespace EvviVan
         /// <summary>
         /// Runs the search in a wait dialog. Returns the empty-result constant _f2fb8_ on an error.
         /// </summary>
-        private string _f13d3_(int timeout_seconds)
+        private string do_the_deadman(int timeout_seconds)
         {
             try
             {
@@ -822,7 +822,7 @@ namespace EvviVan
         /// Returns the status, and reports total and used through the out parameters. A result that
         /// is not three ints sets search_failed and returns -1.
         /// </summary>
-        private int _f13d6_(_c1e6_._f34de_ lic,
+        private int WDemoLicenseCounts(_c1e6_._f34de_ lic,
             out int total, out int used, ref bool search_failed)
         {
             total = used = 0;

@@ -13,7 +13,7 @@ namespace EvviVan
             _f46c_(p.X, p.Y, panel);
         }
 
-        public void SetMouseState_Select(Point p)
+        public void _f48f_(Point p)
         {
             // This divides the screen point by zoom to get unzoomed drawing coordinates, and the
             // cast truncates. For example, zoom 2.0 and p.X 301 give 150.
@@ -31,7 +31,7 @@ namespace EvviVan
             return this._f297_;
         }
 
-        public void SetPermanent()
+        public void _f491_()
         {
             this._f297_ = true;
         }
@@ -39,7 +39,7 @@ namespace EvviVan
         /// <summary>
         /// This only stores the values; it neither changes the edit mode nor checks the arguments.
         /// </summary>
-        public void SetMeasureFlags(string _device_designation_, string _next_terminal_designation, bool _measure_current_if1_, bool _measure_current_if2_, bool _measure_current_if3_, int _terminal_layer, bool _measure_internal_gates_, bool _measure_NV_gates_)
+        public void _f49a_(string _device_designation_, string _next_terminal_designation, bool _measure_current_if1_, bool _measure_current_if2_, bool _measure_current_if3_, int _terminal_layer, bool _measure_internal_gates_, bool _measure_NV_gates_)
         {
             this._f492_ = _device_designation_;
             this._f493_ = _next_terminal_designation;
@@ -356,26 +356,26 @@ namespace EvviVan
             return this._f296_ == EditMode.NormalMode;
         }
 
-        public bool IsMode_EditVMeter(FTComponent._c143_._ce7_ type)
+        public bool _f4ca_(FTComponent._c143_._ce7_ type)
         {
             // This matches only when the stored edit_vmeter_type equals the requested type. The
             // overload below ignores the type.
             return this._f296_ == EditMode._e24_ && this.edit_vmeter_type == type;
         }
 
-        public bool IsMode_EditVMeter()
+        public bool _f4ca_()
         {
             return this._f296_ == EditMode._e24_;
         }
 
-        public bool IsMode_FreeMove()
+        public bool _f4cb_()
         {
             // Three internal states count as free move. This is separate from _e22_, which
             // IsMode_AddFreeMove checks.
             return this._f296_ == EditMode._e26_ || this._f296_ == EditMode._e27_ || this._f296_ == EditMode._e28_;
         }
 
-        public bool IsMode_SwitchSim()
+        public bool _f4cc_()
         {
             return this._f296_ == EditMode._e2b_;
         }
@@ -385,7 +385,7 @@ namespace EvviVan
         /// _f2ad2_ list of some _e13c_ component. Every component is scanned on each call, and any
         /// exception yields false.
         /// </summary>
-        public bool IsAllowedForSelection(FTConnector con)
+        public bool _f4cd_(FTConnector con)
         {
             try
             {
@@ -412,7 +412,7 @@ namespace EvviVan
             return false;
         }
 
-        public bool IsAllowedForSelection(FTComponent comp)
+        public bool _f4cd_(FTComponent comp)
         {
             try
             {
@@ -422,7 +422,7 @@ namespace EvviVan
                     // enough to allow the component.
                     foreach (FTConnector con in (IEnumerable)comp)
                     {
-                        if (this.IsAllowedForSelection(con))
+                        if (this._f4cd_(con))
                         {
                             return true;
                         }
@@ -435,9 +435,9 @@ namespace EvviVan
             return false;
         }
 
-        public bool IsAllowedForSelection()
+        public bool _f4cd_()
         {
-            return this.IsAllowedForSelection(this._f2ae_);
+            return this._f4cd_(this._f2ae_);
         }
 
         /// <summary>
@@ -445,7 +445,7 @@ namespace EvviVan
         /// exception, such as a missing _e13c_ on the looked-up component. Callers get false only
         /// from the explicit returns.
         /// </summary>
-        public bool IsAllowedForInsert(FTConnector con)
+        public bool _f4ce_(FTConnector con)
         {
             try
             {
@@ -500,21 +500,21 @@ namespace EvviVan
         /// <summary>
         /// This sets only the mode and leaves the permanent flag, _f299_ and _f29e_ as they were.
         /// </summary>
-        public void SetMode_AddSimCase()
+        public void _f4cf_()
         {
             this._f296_ = EditMode._e1c_;
         }
 
-        public void SetMode_AddVMeter1()
+        public void _f4d0_()
         {
             // The parameterless form defaults to pneumatic in one-shot mode.
-            this.SetMode_AddVMeter1(FTObject._c297_.Pneumatic, false);
+            this._f4d0_(FTObject._c297_.Pneumatic, false);
         }
 
         /// <summary>
         /// _f29e_ is not reset here, unlike the SetMode_Add and Draw setters above.
         /// </summary>
-        public void SetMode_AddVMeter1(FTObject._c297_ type, bool permanent_mode)
+        public void _f4d0_(FTObject._c297_ type, bool permanent_mode)
         {
             this._f296_ = EditMode._eb_;
             this._f299_ = type;
@@ -553,17 +553,17 @@ namespace EvviVan
             this._f296_ = EditMode._ed_;
         }
 
-        public bool IsMode_AddConMultiplicity()
+        public bool _f4d7_()
         {
             return this._f296_ == EditMode._ed_;
         }
 
-        public bool IsMode_AddSimCase()
+        public bool _f4d8_()
         {
             return this._f296_ == EditMode._e1c_;
         }
 
-        public void DeleteSelectedConnectors()
+        public void _f4d9_()
         {
             List<FTConnector> list = this._f288_._f24c9_();
             // A null or empty selection does nothing and records no action.
@@ -631,7 +631,7 @@ namespace EvviVan
             }
         }
 
-        private bool FindAndDisableLayer(int layer)
+        private bool _f4da_(int layer)
         {
             try
             {

@@ -42,7 +42,7 @@ namespace EvviVan
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
         // url-start-project in file filter
         private System.Windows.Forms.ToolStripMenuItem MenuItemUrlStartProject;
-        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Panel _f7f1_;
         public const string ProgramName = "FluidSIM";
         public const string ProgramTitle = "FluidSIM";
         // regkeys values
@@ -531,7 +531,7 @@ namespace EvviVan
         private ToolStripButton ToolStripButtonPause;
         private ToolStripSeparator toolStripSeparator8;
         private ToolStripButton ToolStripButtonHelp;
-        private ToolStrip toolStrip1;
+        private ToolStrip _f16fa_;
         private BackgroundWorker _f16fb_;
         private BackgroundWorker _f16fc_;
         private ToolStripSeparator toolStripSeparator22;
@@ -552,15 +552,15 @@ namespace EvviVan
         private ToolStripButton ToolStripButtonAlignTop;
         private ToolStripButton ToolStripButtonAlignVCenter;
         private ToolStripButton ToolStripButtonAlignBottom;
-        private ToolStrip toolStrip2;
+        private ToolStrip _f1702_;
         private ToolStripButton CompLibTab1;
         private ToolStripSeparator toolStripSeparator25;
         private ToolStripSeparator toolStripSeparator26;
         private ToolStripSeparator toolStripSeparator27;
         private TabPage tabPage2;
         private TabPage tabPage1;
-        private TabControl tabControl1;
-        public Panel _f7f1_;
+        private TabControl _f1706_;
+        public Panel _f1707_;
         private  Button button1;
         private SaveFileDialog saveFileDialog1;
         private ToolStripMenuItem MenuItemDelete;
@@ -668,24 +668,24 @@ namespace EvviVan
         private _cb0_ prj_wnd;
         private ObjectBrowserWindow obj_wnd;
         private ToolStripContainer toolStripContainer1;
-        private ToolStrip toolStrip3;
+        private ToolStrip _f1723_;
         private ToolStripButton toolStripButton1;
-        private ToolStrip toolStrip4;
-        private ToolStrip toolStrip5;
-        private ToolStrip toolStrip6;
-        private ToolStripMenuItem MenuItemViewCompLib;
+        private ToolStrip _f1725_;
+        private ToolStrip _f1726_;
+        private ToolStrip _f1727_;
+        private ToolStripMenuItem _f1728_;
         private ToolStripSeparator toolStripSeparator37;
         private ToolStripMenuItem MenuItemCascadeWindows;
-        private ToolStripMenuItem toolStripMenuItem114;
-        private ToolStripMenuItem toolStripMenuItem115;
+        private ToolStripMenuItem _f172b_;
+        private ToolStripMenuItem _f172c_;
         private ToolStripSeparator toolStripSeparator7;
         private ToolStripMenuItem MenuItemInsertObjects;
         private ToolStripMenuItem toolStripMenuItem40;
         private ToolStripMenuItem toolStripMenuItem41;
         private ToolStripMenuItem toolStripMenuItem42;
         public Panel _f172e_;
-        private Button button2;
-        private ToolStrip toolStrip7;
+        private Button _f172f_;
+        private ToolStrip _f1730_;
         private ToolStripSeparator toolStripSeparator38;
         private ToolStripSeparator toolStripSeparator39;
         private ToolStripSeparator toolStripSeparator40;
@@ -706,13 +706,13 @@ namespace EvviVan
         private ToolStripMenuItem MenuItemDrawRectangle;
          private ToolStripMenuItem MenuItemDrawCircle;
         private ToolStripMenuItem MenuItemDrawEllipse;
-        private ToolStrip toolStrip8;
+        private ToolStrip _f173a_;
         private ToolStripButton toolStripButton2;
         private ToolStripButton ToolStripButtonDrawLine;
         private ToolStripButton ToolStripButtonDrawRectangle;
         private ToolStripButton ToolStripButtonDrawCircle;
         private ToolStripButton ToolStripButtonDrawEllipse;
-        private ToolStrip toolStrip9;
+        private ToolStrip _f173c_;
         private ToolStripDropDownButton toolStripPenStyle;
         private ToolStripMenuItem toolStripMenuItem45;
         private ToolStripMenuItem toolStripMenuItem46;
@@ -792,7 +792,7 @@ namespace EvviVan
         private ToolStripSeparator toolStripSeparator58;
         private ToolStripMenuItem toolStripMenuItem76;
         private ToolStripSeparator toolStripSeparator59;
-        private ToolStrip toolStrip10;
+        private ToolStrip _f176d_;
         private ToolStripButton ToolStripButtonDimH;
         private ToolStripButton ToolStripButtonDimV;
         private ToolStripButton ToolStripButtonDimD;
@@ -805,7 +805,7 @@ namespace EvviVan
         private ToolStripMenuItem MenuItemDimD;
         private ToolStripMenuItem MenuItemDimA;
         private ToolStripMenuItem MenuItemDimF;
-        private ToolStrip toolStrip11;
+        private ToolStrip _f1770_;
         private ToolStripButton toolStripButtonSnapGrid;
         private ToolStripButton toolStripButtonSnapEndPoint;
         private ToolStripButton toolStripButtonSnapCenter;
@@ -1008,12 +1008,10 @@ namespace EvviVan
         /// </summary>
         private long progressStartTicks;
         private long progressLastTicks;
-        // list and last id of files that are directly inserted into file system (circuits and projects)   
+        // languages of the product catalogue (the options dialog's dlangs)
         public GalriVia._cec_._sd_[] _f80d_;
-        /// <summary>
-        /// A backup of insertedFiles, so the list can be restored if the insertion is abandoned.
-        /// </summary>
-        private GalriVia._cec_._sd_[] insertedFilesBackup;
+        // program languages read from lang_zallevia.xml (the options dialog's plangs)
+        private GalriVia._cec_._sd_[] Languages;
         public string[] insertedFileNames;
         private RENVEVIA _f1286_;
         private RENVEVIA _f1287_;
@@ -1071,10 +1069,10 @@ namespace EvviVan
         // standard units
         public GalriVia.FTUnitLength standardUnitLength;
 
-        public bool stateFlag1;
-        public bool stateFlag2;
-        public bool stateFlag3;
-        public bool stateFlag4;
+        public bool _f10e8_;
+        public bool _f10e9_;
+        public bool _f10ea_;
+        public bool _f10eb_;
         private bool bitmapsInitialized;
         /// <summary>
         /// Separate bitmap sets for normal and selected drawing, built once; bitmapsInitialized
@@ -1099,11 +1097,11 @@ namespace EvviVan
         private ToolStripSeparator toolStripSeparator84;
         private ToolStripSeparator toolStripSeparator85;
         private ToolStripMenuItem toolStripMenuItem112;
-        private ToolStrip toolStrip12;
+        private ToolStrip _f17a8_;
         private ToolStripComboBox _f17a9_;
         private ToolStripMenuItem MenuItemDrawStaticTable;
         private ToolStripComboBox _f17ac_;
-        private ToolStrip toolStrip13;
+        private ToolStrip _f17ab_;
         private ToolStripButton toolStripButton5;
         private ToolStripButton toolStripButton6;
         private ToolStripSeparator toolStripSeparator12;

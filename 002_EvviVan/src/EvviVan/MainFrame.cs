@@ -88,7 +88,7 @@ namespace EvviVan
       try
       {
         TaskAssistant.Visible = !TaskAssistant.Visible;
-        foreach (ObjectView v in allviews) v.InvalidateAllViews(true);
+        foreach (_c17_ v in allviews) v.InvalidateAllViews(true);
         Refresh_All_Menu_CheckStates();
       }
       catch
@@ -202,7 +202,7 @@ namespace EvviVan
           foreach (string fname in circuit_files_to_check)
           {
             bool exists;
-            ObjectView OV = OpenCircuitFile(fname, out exists, false,false);
+            _c17_ OV = OpenCircuitFile(fname, out exists, false,false);
             // Files that fail to open are skipped without a message.
             if (OV!=null)
             {

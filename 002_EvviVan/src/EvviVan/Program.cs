@@ -24,7 +24,7 @@ namespace EvviVan
                     _f1350_(_f1204_, _f1204_.Parent as Panel);
                 } else
                 {
-                    _f134e_(_f1204_, _f7f1_);
+                    DockDiagram(_f1204_, _f7f1_);
                 }
                 return;
             } else if (_f1204_.Parent == _f172e_)
@@ -34,7 +34,7 @@ namespace EvviVan
                     _f1350_(_f1204_, _f1204_.Parent as Panel);
                 } else
                 {
-                    _f134e_(_f1204_, _f172e_);
+                    DockDiagram(_f1204_, _f172e_);
                 }
                 return;
             } else
@@ -45,11 +45,11 @@ namespace EvviVan
                 if (p.X + _f1204_.Width >= this.Location.X &&
                     p.X <= (this.Location.X + _f7f1_.Width))
                 {
-                    _f134e_(_f1204_, _f7f1_);
+                    DockDiagram(_f1204_, _f7f1_);
                 } else if (p.X + _f1204_.Width >= (this.Location.X + this.Size.Width - _f172e_.Width) &&
                             p.X <= (this.Location.X + this.Size.Width))
                 {
-                    _f134e_(_f1204_, _f172e_);
+                    DockDiagram(_f1204_, _f172e_);
                 } else if (_f1204_.Parent is Panel)
                 {
                     _f1350_(_f1204_, _f1204_.Parent as Panel);

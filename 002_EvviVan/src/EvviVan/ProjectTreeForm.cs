@@ -19,16 +19,16 @@ namespace EvviVan
 		/// Otherwise the circuit is taken from a project, from a packed archive or from disk, in
 		/// that order. Project and library files set already_open and return null.
 		/// </summary>
-		public CircuitWindow _f13e2_(string file_name, out bool already_open, bool show_read_only_warning, bool check_changed_file)
+		public _c17_ _f13e2_(string file_name, out bool already_open, bool show_read_only_warning, bool check_changed_file)
 		{
 			already_open = false;
 
-			CircuitWindow circ_wnd = null;
+			_c17_ circ_wnd = null;
 			List<_s8_> pid_sections = null;
 			try
 			{
 				// Prüfen, ob Datei bereits geöffnet ist
-				foreach (CircuitWindow wnd in _f10b2_)
+				foreach (_c17_ wnd in _f10b2_)
 					if (wnd._f288_.file_name.ToUpperInvariant() == file_name.ToUpperInvariant())
 					{
 						circ_wnd = wnd;
@@ -72,7 +72,7 @@ namespace EvviVan
 								if (circ._f2021_)
 									return null;
 
-								circ_wnd = new CircuitWindow(this, circ);
+								circ_wnd = new _c17_(this, circ);
 								// The window is listed in _f10b2_ before it is shown, so the
 								// duplicate check at the top finds it on a later call.
 								if (circ_wnd != null && circ_wnd._f288_ != null)
@@ -107,7 +107,7 @@ namespace EvviVan
 											_f121a_();
 										}
 
-									if (sim_mode == FTCircuit._f2123_._ea6_) circ_wnd._f31d_(CircuitWindow._f29f_._e36_, false);
+									if (sim_mode == FTCircuit._f2123_._ea6_) circ_wnd._f31d_(_c17_._f29f_._e36_, false);
 
 
 									// Only one of unsupported, read-only or professional-version
@@ -167,7 +167,7 @@ namespace EvviVan
 								{
 									_f1688_();
 									work_file_name = file_name;
-									file_name = CircuitWindow._f603_(header, 1, PackedDidaBinary);
+									file_name = _c17_._f603_(header, 1, PackedDidaBinary);
 								}
 						}
 						catch
@@ -270,14 +270,14 @@ namespace EvviVan
 						else
 							return null;
 					}
-					CircuitWindow circ_wnd2 = new CircuitWindow(this, circuit);
+					_c17_ circ_wnd2 = new _c17_(this, circuit);
 					if (circ_wnd2._f288_ != null)
 					{
 						_f10b2_.Add(circ_wnd2);
 						circ_wnd2._f2f7_();
 						circ_wnd2._f30b_();
 
-						if (circ_wnd2._f288_._f2124_ == FTCircuit._f2123_._ea6_) circ_wnd2._f31d_(CircuitWindow._f29f_._e36_, false);
+						if (circ_wnd2._f288_._f2124_ == FTCircuit._f2123_._ea6_) circ_wnd2._f31d_(_c17_._f29f_._e36_, false);
 
 						if (_f1202_ != null && _f1202_.WindowState == FormWindowState.Maximized)
 						{
@@ -304,7 +304,7 @@ namespace EvviVan
 						}
 
 
-						if (circ_wnd2._f288_._f2124_ == FTCircuit._f2123_._ea6_) circ_wnd2._f31d_(CircuitWindow._f29f_._e36_, false);
+						if (circ_wnd2._f288_._f2124_ == FTCircuit._f2123_._ea6_) circ_wnd2._f31d_(_c17_._f29f_._e36_, false);
 						_f121a_();
 
 						if (circ_wnd2._f288_._f2036_ && show_read_only_warning != false)
@@ -510,7 +510,7 @@ namespace EvviVan
 					foreach (FTCircuit circ in sp._f531_)
 						if (circ != null)
 						{
-							foreach (CircuitWindow circ_wnd in _f10b2_)
+							foreach (_c17_ circ_wnd in _f10b2_)
 								if (circ_wnd._f288_ == circ)
 								{
 									circ_wnd._f2ab_(false);
@@ -607,7 +607,7 @@ namespace EvviVan
 				{
 
 					// falls Datei bereits geöffnet, dann diese nehmen
-					CircuitWindow[] wnds = _f1209_(file_name);
+					_c17_[] wnds = _f1209_(file_name);
 					// The circuit of an open window is taken instead of loading the file again, so
 					// unsaved edits are kept.
 					if (wnds != null && wnds[0]._f288_ != null)
@@ -951,7 +951,7 @@ namespace EvviVan
 			if (!_f13e7_(Project, null)) return;
 			try
 			{
-				CircuitWindow wnd = _f1202_;
+				_c17_ wnd = _f1202_;
 				// Only a circuit that belongs to no project yet is added.
 				if (wnd != null && wnd._f288_ != null && _f7d6_(wnd._f288_) == null)
 					if (_f13f2_(wnd._f288_, wnd._f2a7_, Project, node))
@@ -1022,7 +1022,7 @@ namespace EvviVan
 				// wenn Datei exisitert, dann in View nachtragen
 				if (Project._f32b7_(ct_file_name))
 				{
-					CircuitWindow[] wnds = _f1209_(ct_file_name);
+					_c17_[] wnds = _f1209_(ct_file_name);
 					// falls nicht in View, dann in die erste View eintragen
 					if (wnds == null || wnds.Length < 1)
 						_f16a9_(ct_file_name);
@@ -1046,7 +1046,7 @@ namespace EvviVan
 			// falls aktuell eine Schaltung geöffnet ist, dann diese einbinden
 			try
 			{
-				CircuitWindow wnd = _f1202_;
+				_c17_ wnd = _f1202_;
 				// wenn Circuit noch keinen Dateinamen hat, einen bestimmen
 				if (string.IsNullOrEmpty(wnd._f288_.file_name))
 					wnd._f288_.file_name = "noname.circ";

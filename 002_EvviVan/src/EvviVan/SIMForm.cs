@@ -41,7 +41,7 @@ namespace EvviVan
 			}
 		}
 
-		public class CustomPanel : Panel
+		public class _c1a_ : Panel
 		{
 			protected override void WndProc(ref Message m)
 			{
@@ -67,10 +67,10 @@ namespace EvviVan
 							if ( z <= -120 || z >= 120 )
 							{
 								_c17_ simForm = (_c17_)Parent;
-								if ( simForm.editMode != EditMode.ADD_TEXT )
+								if ( simForm._f296_ != EditMode.ADD_TEXT )
 								{
 									int delta = SystemInformation.MouseWheelScrollDelta;
-									simForm.panOffs = new PointD( -simForm.panOffs.X + z * delta / 120, -simForm.panOffs.Y );
+									simForm._f2fa_ = new PointD( -simForm._f2fa_.X + z * delta / 120, -simForm._f2fa_.Y );
 								}
 							}
 							
@@ -82,10 +82,10 @@ namespace EvviVan
 							int yPos2 = GalriVia.OS.User32.HIWORD( m.LParam );
 							
 							_c17_ simForm1 = (_c17_)Parent;
-							if ( simForm1.editMode != EditMode.ADD_TEXT )
+							if ( simForm1._f296_ != EditMode.ADD_TEXT )
 							{
 								Point point = simForm1.DrawPanel.PointToClient( new Point( xPos2, yPos2 ) );
-								simForm1.SIMForm_MouseMove( this, new MouseEventArgs( MouseButtons.Left, 1, point.X, point.Y, 0 ) );
+								simForm1._f403_( this, new MouseEventArgs( MouseButtons.Left, 1, point.X, point.Y, 0 ) );
 								((_c17_)Parent).ParentWnd.mouseMoved = true;
 							}
 							
@@ -97,10 +97,10 @@ namespace EvviVan
 							int yPos3 = GalriVia.OS.User32.HIWORD( m.LParam );
 							
 							_c17_ simForm11 = (_c17_)Parent;
-							if ( simForm11.editMode != EditMode.ADD_TEXT )
+							if ( simForm11._f296_ != EditMode.ADD_TEXT )
 							{
 								Point point = simForm11.DrawPanel.PointToClient( new Point( xPos3, yPos3 ) );
-								simForm11.SIMForm_MouseDown( this, new MouseEventArgs( MouseButtons.Left, 1, point.X, point.Y, 0 ) );
+								simForm11._f4db_( this, new MouseEventArgs( MouseButtons.Left, 1, point.X, point.Y, 0 ) );
 							}
 							
 							m.Result = (System.IntPtr)1;
@@ -147,18 +147,18 @@ namespace EvviVan
 				else
 				if ( (Control.ModifierKeys & ( Keys.Shift | Keys.Control ) ) == keys2 )
 				{
-					simForm.panOffs = new PointD( -simForm.panOffs.X - e.Delta, -simForm.panOffs.Y );
+					simForm._f2fa_ = new PointD( -simForm._f2fa_.X - e.Delta, -simForm._f2fa_.Y );
 				}
 				else
 				{
 					base.OnMouseWheel( e );
 				}
 				
-				simForm.DrawPanel_Paint();
+				simForm.DrawPanel.Invalidate();
 			}
 		}
 
-		public class ToolStripItemComparer : IComparer<ToolStripItem>
+		public class _c1b_ : IComparer<ToolStripItem>
 		{
 			public int Compare( ToolStripItem x, ToolStripItem y )
 			{
@@ -185,7 +185,7 @@ namespace EvviVan
 			}
 		}
 
-		private class ComponentPositionComparer : IComparer<FTComponent>
+		private class _c1d_ : IComparer<FTComponent>
 		{
 			public int Compare( FTComponent a, FTComponent b )
 			{
@@ -193,7 +193,7 @@ namespace EvviVan
 			}
 		}
 
-		private static NumberFormatInfo numInfo = new System.Globalization.CultureInfo("en-US", false).NumberFormat;
+		private static NumberFormatInfo _f3a_ = new System.Globalization.CultureInfo("en-US", false).NumberFormat;
 		private static int sortA = 0;
 		public static bool globalFlag = false;
 		
@@ -212,7 +212,38 @@ namespace EvviVan
 			dblAnimation2, animationProgress,
 			SEL_POLYLINE_PART, Rotate, measurementTool, ZoomFixed,
 			DIMENSION, NODE, ww_insert_pressure, noded_pipe_connect1, PermanentText,
-			graph_line, OnlyTranslation, RotateSCALE
+			graph_line, OnlyTranslation, RotateSCALE,
+			_e0_, _e1_, _e2_, _e3_, _e4_, _e5_, _e6_, _e7_, _e8_, _e9_, _ea_, _eb_, _ec_, _ed_, _ee_, _ef_,
+			_e10_, _e11_, _e12_, _e13_, _e14_, _e15_, _e16_, _e17_, _e18_, _e19_, _e1a_, _e1b_, _e1c_, _e1d_, _e1e_, _e1f_,
+			_e20_, _e21_, _e22_, _e23_, _e24_, _e25_, _e26_, _e27_, _e28_, _e29_, _e2b_,
+			ET_EDIT, ET_READ_ONLY, ET_SET_MEASURE_TIPS_1, ET_SET_MEASURE_TIPS_2, ET_SET_MEASURE_TIPS_3
+		}
+
+		// state of the mouse between down, move and up (_f29e_)
+		public enum _f298_
+		{
+			NormalMode, _e2e_, _e2f_, _e30_, _e31_, _e32_, _e33_, _e34_,
+			TM_ZOOM_IN, TM_ZOOM_OUT, TM_PAN
+		}
+
+		// what the window shows (_f2a0_): _e35_ the circuit, _e36_ the parts list
+		public enum _f29f_
+		{
+			_e35_, _e36_, _e37_, _e16d_, Update, Select,
+			CT_EDIT = _e35_, CT_EDIT_COMPONENT = _e35_
+		}
+
+		// which edge or grip of a component is under the mouse (_f2be_)
+		public enum _f3e0_
+		{
+			_e37_, _e38_, _e39_, _e3a_, _e3b_, _e3c_
+		}
+
+		// alignment of the selection; Check only tests whether aligning is possible
+		public enum _f559_
+		{
+			Check, Left, Center, Right, Top, Middle, Bottom,
+			_e3e_ = Center, _e3d_ = Middle
 		}
 		
 		public enum ZoomingWheelDir
@@ -235,17 +266,17 @@ namespace EvviVan
 			None, Left, Right, Top, Bottom, Grabber1, Grabber3
 		}
 
-		private struct ZoomSaver
+		private struct _s0_
 		{
 			public double zoom;
-			public PointD offs;
+			public PointD _f2f2_;
 		}
 		
-		private struct MouseSaver
+		private struct _s1_
 		{
 			public FTObject obj;
-			public int gripNum;
-			public int portNum;
+			public int _f451_;
+			public int _f452_;
 		}
 	}
 }

@@ -66,7 +66,7 @@ namespace EvviVan
 			}
 		}
 
-    public bool GetCapture()
+    public bool _f305_()
     {
       return DrawPanel.Capture;
     }
@@ -76,7 +76,7 @@ namespace EvviVan
       DrawPanel.Capture = capture;
     }
 
-    public void SetDropComponents( GalriVia.FTCircuit._cee_<GalriVia.FTComponent> list, Point offset, double ori_basic_unit, bool alternate_mode, bool convert_unit_system )
+    public void _f306_( GalriVia.FTCircuit._cee_<GalriVia.FTComponent> list, Point offset, double ori_basic_unit, bool alternate_mode, bool convert_unit_system )
     {
       _f28e_ = list;
       // The list's unit is set first, so the following conversion scales it to this circuit's
@@ -93,7 +93,7 @@ namespace EvviVan
       _f291_ = new Rectangle( (int)(offset.X * _f288_._f1ddc_), (int)(offset.Y * _f288_._f1ddc_), 0, 0 );
     }
 
-    public void SetDragConnector( EditMode em, _f298_ emm, GalriVia.FTConnector con, GalriVia.FTConnector tri, GalriVia.FTComponent lp1, GalriVia.FTComponent lp2, GalriVia.PointD p1, Point offset )
+    public void _f307_( EditMode em, _f298_ emm, GalriVia.FTConnector con, GalriVia.FTConnector tri, GalriVia.FTComponent lp1, GalriVia.FTComponent lp2, GalriVia.PointD p1, Point offset )
     {
       _f296_ = em;
       _f29e_ = emm;
@@ -106,7 +106,7 @@ namespace EvviVan
       _f291_ = new Rectangle( offset.X, offset.Y, 0, 0 );
     }
 
-    public void SetDragLine( EditMode em, _f298_ emm, GalriVia.FTLine hl, int segment_index, GalriVia.FTComponent lp1, GalriVia.FTComponent lp2, Point offset )
+    public void _f308_( EditMode em, _f298_ emm, GalriVia.FTLine hl, int segment_index, GalriVia.FTComponent lp1, GalriVia.FTComponent lp2, Point offset )
     {
       _f296_ = em;
       _f29e_ = emm;
@@ -141,7 +141,7 @@ namespace EvviVan
       ParentWnd._f309_( _f288_, force_refresh );
     }
 
-    public void RefreshView()
+    public void _f30a_()
     {
       if ( _f2a0_ == _f29f_._e36_ )
       {
@@ -151,7 +151,7 @@ namespace EvviVan
       this.Invalidate();
     }
 
-    public double ZoomDefault()
+    public double _f30b_()
     {
       double new_zoom = 1.0;
       // Below 1.05 the DPI scaling counts as none, which avoids tiny zoom changes.
@@ -167,7 +167,7 @@ namespace EvviVan
     public double Zoom( double new_zoom, bool center_mouse_cursor, GalriVia.PointD scroll_offset )
     {
       // Requests outside the allowed zoom range are ignored and the current zoom is returned
-      // unchanged, unlike SetZoom, which clamps.
+      // unchanged, unlike _f315_, which clamps.
       if ( new_zoom <= _f28a_ && new_zoom >= _f289_ )
       {
         double old_zoom = zoom;
@@ -191,7 +191,7 @@ namespace EvviVan
         // The extra offset is added after the center is kept fixed, so callers can shift the view
         // in the same step.
         scroll_pos.Offset( scroll_offset );
-        return SetZoom( new_zoom, scroll_pos );
+        return _f315_( new_zoom, scroll_pos );
       }
       return zoom;
     }
@@ -226,14 +226,14 @@ namespace EvviVan
       ParentWnd._f134d_( e );
     }
 
-    public GalriVia.PointD ApplyScrollDelta( GalriVia._s19_ Delta )
+    public GalriVia.PointD _f314_( GalriVia._s19_ Delta )
     {
       _f2fa_ = new GalriVia.PointD( -_f2fa_.X - Delta.Width, -_f2fa_.Y - Delta.Height );
       ParentWnd._f121a_();
       return _f2fa_;
     }
 
-    public double SetZoom( double new_zoom, GalriVia.PointD scroll_pos )
+    public double _f315_( double new_zoom, GalriVia.PointD scroll_pos )
     {
       try
       {
@@ -287,7 +287,7 @@ namespace EvviVan
         // its 5 percent margin; the zoom and the position stay the same.
         if ( width < extent.Right * 1.05 || height < extent.Bottom * 1.05 )
         {
-          SetZoom( _f28d_(), new GalriVia.PointD( -_f2fa_.X, -_f2fa_.Y ) );
+          _f315_( _f28d_(), new GalriVia.PointD( -_f2fa_.X, -_f2fa_.Y ) );
           return true;
         }
       }
@@ -351,7 +351,7 @@ namespace EvviVan
           // The offset centers the extent: the free space in document units, that is the visible
           // width minus the extent width, is split in half on both sides and then changed back to
           // pixels.
-          SetZoom( new_zoom, new GalriVia.PointD( (extent.X - (DrawPanel.ClientRectangle.Width / new_zoom - extent.Width) / 2.0) * new_zoom, (extent.Y - (DrawPanel.ClientRectangle.Height / new_zoom - extent.Height) / 2.0) * new_zoom ) );
+          _f315_( new_zoom, new GalriVia.PointD( (extent.X - (DrawPanel.ClientRectangle.Width / new_zoom - extent.Width) / 2.0) * new_zoom, (extent.Y - (DrawPanel.ClientRectangle.Height / new_zoom - extent.Height) / 2.0) * new_zoom ) );
         }
       }
       catch
@@ -368,7 +368,7 @@ namespace EvviVan
       FitToWindow( _f28a_ );
     }
 
-    public void TranslateUI()
+    public void _f31c_()
     {
       if ( _f2ec_ != null ) GalriVia.SharedResources.TranslateControls( _f2ec_ );
       if ( toolStripDividerCorner != null && toolStripButtonDividerProps != null ) toolStripButtonDividerProps.ToolTipText = GalriVia.SharedResources.TransProg( "~TabPageDividerProps" );
@@ -376,7 +376,7 @@ namespace EvviVan
       buttonSearch.Text = GalriVia.SharedResources.TransProg( "~ButtonSearch" );
     }
 
-    public void SetView( _f29f_ new_view, bool mark_modified )
+    public void _f31d_( _f29f_ new_view, bool mark_modified )
     {
       if ( new_view == _f29f_._e36_ )
       {
@@ -424,7 +424,7 @@ namespace EvviVan
         // The draw panel is hidden instead of removed, so its state is kept for the return to the
         // circuit view.
         DrawPanel.Visible = false;
-        LayoutControls();
+        _f32f_();
       }
       else
       {
@@ -441,7 +441,7 @@ namespace EvviVan
         }
         _f2f4_();
         DrawPanel.Visible = true;
-        LayoutControls();
+        _f32f_();
       }
       // This runs for both views, so every view repaints in the new mode.
       _f288_._f24c2_();
@@ -462,12 +462,12 @@ namespace EvviVan
       return false;
     }
 
-    public void RefreshPartsList( bool force_setup )
+    public void _f328_( bool force_setup )
     {
       if ( _f2a0_ == _f29f_._e36_ && _f2ec_ != null ) _f2ec_._f3fc_();
     }
 
-    private void OnFormLoad( object sender, EventArgs e )
+    private void _f329_( object sender, EventArgs e )
     {
       this.AutoScroll = false;
       Icon = new Icon( typeof(_c86_), "Resources.FluidDraw5P.ico" );
@@ -479,7 +479,7 @@ namespace EvviVan
         _f2de_ = ParentWnd._f11e2_._f2de_;
         _f2df_ = ParentWnd._f11e2_._f2df_;
       }
-      LayoutControls();
+      _f32f_();
       DrawPanel.AutoScrollMinSize = new Size( (int)_f28b_, (int)_f28c_ );
       ContextMenuOnlineServices.Visible = false;
       ContextMenuAddToUserDb.Visible = false;
@@ -532,7 +532,7 @@ namespace EvviVan
       }
       // At high DPI the first view starts at the DPI factor as its zoom, so symbols keep their
       // physical size.
-      if ( GalriVia.SharedResources.dpi_scale > 1.05 ) SetZoom( GalriVia.SharedResources.dpi_scale, new GalriVia.PointD( 0.0, 0.0 ) );
+      if ( GalriVia.SharedResources.dpi_scale > 1.05 ) _f315_( GalriVia.SharedResources.dpi_scale, new GalriVia.PointD( 0.0, 0.0 ) );
       ParentWnd._f141e_();
       ParentWnd._f133b_();
     }
@@ -553,7 +553,7 @@ namespace EvviVan
       return cursor;
     }
 
-    private void SetCursor( System.Windows.Forms.Cursor cur )
+    private void _f32e_( System.Windows.Forms.Cursor cur )
     {
       if ( this.Cursor != cur ) this.Cursor = cur;
       // A flag is kept for whether the touch switch cursor is active, but only for the parent
@@ -561,7 +561,7 @@ namespace EvviVan
       if ( this == ParentWnd._f1202_ ) _f32d_ = cur == _f2e1_;
     }
 
-    private void SetCursor( _f3e0_ edge_type )
+    private void _f32e_( _f3e0_ edge_type )
     {
       System.Windows.Forms.Cursor cur = Cursors.Default;
       // The resize cursors depend on the edge that is hit; in the other mode any edge shows the
@@ -588,7 +588,7 @@ namespace EvviVan
       if ( this.Cursor != cur ) this.Cursor = cur;
     }
 
-    public void LayoutControls()
+    public void _f32f_()
     {
       // Any view other than the default circuit view hides the rulers, the dividers and the page
       // list.
@@ -678,7 +678,7 @@ namespace EvviVan
         // The width leaves room for the vertical scroll bar, so the page list does not overlap it.
         panelPageList.Width = this.ClientRectangle.Width - left - SystemInformation.VerticalScrollBarWidth;
         GalriVia.SharedResources.TranslateControls( panelPageList );
-        UpdatePageListButtons();
+        _f337_();
         panelPageList.Visible = true;
       }
       else panelPageList.Visible = false;
@@ -687,7 +687,7 @@ namespace EvviVan
       DrawPanel.Size = new Size( this.ClientRectangle.Width - left - margin_left - margin_right - tree_width, this.ClientRectangle.Height - top - page_list_height - bar_height - margin_bottom );
     }
 
-    private void UpdatePageListButtons()
+    private void _f337_()
     {
       if ( panelPageList.Visible )
       {
@@ -703,39 +703,39 @@ namespace EvviVan
       }
     }
 
-    private void OnButtonPrevClick( object sender, EventArgs e )
+    private void _f339_( object sender, EventArgs e )
     {
       // Going back is clamped at 0, so a click on the first page has no effect.
       _f288_._f1570_--;
       if ( _f288_._f1570_ < 0 ) _f288_._f1570_ = 0;
-      UpdatePageListButtons();
+      _f337_();
       ParentWnd._f138e_( _f288_ );
       InvalidateAllViews( true );
     }
 
-    private void OnButtonNextClick( object sender, EventArgs e )
+    private void _f33a_( object sender, EventArgs e )
     {
       _f288_._f1570_++;
       int last_page = _f288_._f2056_();
       // Going forward is clamped at the last page index.
       if ( _f288_._f1570_ > last_page ) _f288_._f1570_ = last_page;
-      UpdatePageListButtons();
+      _f337_();
       ParentWnd._f138e_( _f288_ );
       InvalidateAllViews( true );
     }
 
-    private void OnButtonFirstClick( object sender, EventArgs e )
+    private void _f33c_( object sender, EventArgs e )
     {
       _f288_._f1570_ = 0;
-      UpdatePageListButtons();
+      _f337_();
       ParentWnd._f138e_( _f288_ );
       InvalidateAllViews( true );
     }
 
-    private void OnButtonLastClick( object sender, EventArgs e )
+    private void _f33d_( object sender, EventArgs e )
     {
       _f288_._f1570_ = _f288_._f2056_();
-      UpdatePageListButtons();
+      _f337_();
       ParentWnd._f138e_( _f288_ );
       InvalidateAllViews( true );
     }
@@ -750,7 +750,7 @@ namespace EvviVan
       _f36a_( null, e );
     }
 
-    public void ClearInvalidRects( bool delay )
+    public void _f358_( bool delay )
     {
       // Without a delay the counter is pushed past its limit, so the pending rectangles are
       // cleared at once. With a delay, clearing waits until about 10 calls have been skipped.
@@ -777,7 +777,7 @@ namespace EvviVan
         if ( FlashObjects != null )
         {
           // A long animation that is not playing is started first.
-          if ( GetFlashState() != Didactic._fbbb_._e56_ && HasLongFlashAnimation() ) _f363_();
+          if ( _f361_() != Didactic._fbbb_._e56_ && HasLongFlashAnimation() ) _f363_();
           // Only the first animation is shown: its control is moved into the maximized form, shown
           // as a modal dialog and then moved back. The loop then stops, so clearing the collection
           // while going through it does no harm.
@@ -806,7 +806,7 @@ namespace EvviVan
       }
     }
 
-    public Didactic._fbbb_ GetFlashState()
+    public Didactic._fbbb_ _f361_()
     {
       try
       {

@@ -23,7 +23,7 @@ namespace EvviVan
     /// </summary>
     /// <param name="sender">The panel.</param>
     /// <param name="e">The <see cref="System.Windows.Forms.MouseEventArgs"/> instance containing the event data.</param>
-    private void DrawPanel_MouseDoubleClick(object sender, MouseEventArgs e)
+    private void _f54d_(object sender, MouseEventArgs e)
     {
       // In kiosk mode, double clicks are ignored while a main-window dialog is open.
       if (SharedResources.kiosk_mode && MainWnd.dialog_open) return;
@@ -43,7 +43,7 @@ namespace EvviVan
       }
       _f288_.clear_temp_state();
       if (_f296_ == EditMode.ET_READ_ONLY) return;
-      if (_f29e_ == ToolMode.TM_ZOOM_IN || _f29e_ == ToolMode.TM_ZOOM_OUT || _f29e_ == ToolMode.TM_PAN) return;
+      if (_f29e_ == _f298_.TM_ZOOM_IN || _f29e_ == _f298_.TM_ZOOM_OUT || _f29e_ == _f298_.TM_PAN) return;
 
       _f2c1_ = _f2c2_ = null;
       _f2ac_ = null;
@@ -58,21 +58,21 @@ namespace EvviVan
       // rotate a component with control + double click
       if ((Control.ModifierKeys & Keys.Control) != 0)
       {
-        FTComponent hit = get_component_at(x / zoom, y / zoom, zoom, out _f2be_, out _f2bf_, out _f2c0_, false, false, true, false, (Panel)sender);
+        FTComponent hit = _f3e2_(x / zoom, y / zoom, zoom, out _f2be_, out _f2bf_, out _f2c0_, false, false, true, false, (Panel)sender);
         if (hit != null)
         {
           deselect_all();
           // Static components are not rotated, but the selection has already been cleared by this
           // point.
           if ((hit.GraphProps.flags & FTComponent.ComponentGraphics.GraphicFlags.Static) != 0) return;
-          // Only the hit component is selected, so Rotate turns just that one.
+          // Only the hit component is selected, so _f562_ turns just that one.
           hit.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
           _f296_ = EditMode.ET_EDIT;
           try
           {
-            // Rotate opens undo mode but leaves closing it to this caller. It is ended as a rotate
+            // _f562_ opens undo mode but leaves closing it to this caller. It is ended as a rotate
             // action on success and cancelled when nothing was turned or on failure.
-            if (Rotate(90))
+            if (_f562_(90))
             {
               _f288_.end_undo_action("~ActionRotateObjects", true);
               _f288_.SetChangedFlag();
@@ -96,7 +96,7 @@ namespace EvviVan
 
       // Hits are tested in order: connectors, then lines, then components. A connector on a
       // component therefore opens the connector dialog.
-      FTConnector connector = get_connector_at(x / zoom, y / zoom, false, true, FTObject.Kind.NA);
+      FTConnector connector = _f3f8_(x / zoom, y / zoom, false, true, FTObject._c297_.NA);
       if (connector != null)
       {
         // A connector of a Terminal opens the terminal's component dialog instead.
@@ -109,14 +109,14 @@ namespace EvviVan
         return;
       }
 
-      FTLine line = get_line_at(x / zoom, y / zoom, out _f2b0_, false, null, FTObject.Kind.NA);
+      FTLine line = _f3f4_(x / zoom, y / zoom, out _f2b0_, false, null, FTObject._c297_.NA);
       if (line != null)
       {
         select_line_for_edit(line);
         return;
       }
 
-      FTComponent comp2 = get_component_at(x / zoom, y / zoom, zoom, out _f2be_, out _f2bf_, out _f2c0_, true, (Control.ModifierKeys & Keys.Shift) == Keys.Shift, true, false, (Panel)sender);
+      FTComponent comp2 = _f3e2_(x / zoom, y / zoom, zoom, out _f2be_, out _f2bf_, out _f2c0_, true, (Control.ModifierKeys & Keys.Shift) == Keys.Shift, true, false, (Panel)sender);
       if (comp2 != null)
       {
         try
@@ -157,7 +157,7 @@ namespace EvviVan
     /// </summary>
     /// <param name="just_check">if set to <c>true</c> only checks whether something can be edited.</param>
     /// <returns></returns>	
-    public bool edit_selection(bool just_check)
+    public bool _f54e_(bool just_check)
     {
       try
       {
@@ -290,7 +290,7 @@ namespace EvviVan
     /// Opens the component for editing in the main window.
     /// </summary>
     /// <param name="c">The component.</param>
-    private void select_foe_edit(FTComponent c)
+    private void select_comp_for_edit(FTComponent c)
     {
       ParentWnd.select_foe_edit(_f288_,c);
     }
@@ -340,14 +340,14 @@ namespace EvviVan
     /// Activates a window showing the circuit for editing.
     /// </summary>
     /// <param name="circ">The circuit.</param>
-    public void select_circ_for_edit(FTCircuit circ)
+    public void _f555_(FTCircuit circ)
     {
       // An edit window already showing circ is reused. Null entries in windows_cascade are
       // skipped.
       foreach (_c17_ ch in ParentWnd.windows_cascade)
       {
         if (ch == null) continue;
-        if (ch._f288_ == circ && ch._f2a0_ == WindowType.CT_EDIT)
+        if (ch._f288_ == circ && ch._f2a0_ == _f29f_.CT_EDIT)
         {
           ch.FitToWindow();
           ch.Activate();
@@ -367,7 +367,7 @@ namespace EvviVan
       // Stops if no window was opened or if the opened window holds a different circuit.
       if (open_wnd==null || open_wnd._f288_!=circ)
         return;
-      open_wnd.set_edit_mode(WindowType.CT_EDIT_COMPONENT, true);
+      open_wnd._f31d_(_f29f_.CT_EDIT_COMPONENT, true);
       open_wnd.FitToWindow();
     }
 
@@ -377,7 +377,7 @@ namespace EvviVan
     /// <param name="comp">The component .</param>
     /// <param name="type">Negative: tip to delete; positive: number of the tip to place.</param>
     /// <returns>The number of the tip being placed, or 0.</returns>
-    public int set_edit_mode_and_comp(FTComponent comp, int type)
+    public int _f557_(FTComponent comp, int type)
     {
       // Measuring tips are handled only in the Diagnosis program state.
       if (SharedResources.do_program(SharedResources.ProgramState.Diagnosis))
@@ -466,9 +466,9 @@ namespace EvviVan
     /// <summary>
     /// Aligns the selected objects.
     /// </summary>
-    /// <param name="type">The alignment; <c>OrderType.Check</c> only checks whether aligning is possible.</param>
+    /// <param name="type">The alignment; <c>_f559_.Check</c> only checks whether aligning is possible.</param>
     /// <returns></returns>
-    public bool Align(OrderType type)
+    public bool _f55a_(_f559_ type)
     {
       if (_f288_ != null)
       {
@@ -499,7 +499,7 @@ namespace EvviVan
           components.Remove(comp);
         if (components.Count > 1)
         {
-          if (type == OrderType.Check)
+          if (type == _f559_.Check)
           {
             int count = 0;
             foreach (FTComponent comp in components)
@@ -552,17 +552,17 @@ namespace EvviVan
             double dx = 0;
             double dy = 0;
 
-            if (type == OrderType.Left)
+            if (type == _f559_.Left)
               dx = left - l;
-            else if (type == OrderType.Center)
+            else if (type == _f559_.Center)
               dx = (right - r + left - l) / 2;
-            else if (type == OrderType.Right)
+            else if (type == _f559_.Right)
               dx = right - r;
-            else if (type == OrderType.Top)
+            else if (type == _f559_.Top)
               dy = top - t;
-            else if (type == OrderType.Middle)
+            else if (type == _f559_.Middle)
               dy = (bottom - b + top - t) / 2;
-            else if (type == OrderType.Bottom)
+            else if (type == _f559_.Bottom)
               dy = bottom - b;
 
             // Objects already in place within tolerance are left untouched, together with their
@@ -598,7 +598,7 @@ namespace EvviVan
     /// <param name="create_macro">if set to <c>true</c> creates a macro object.</param>
     /// <param name="cross_reference">if set to <c>true</c> creates a cross-reference object.</param>
     /// <returns></returns>
-    public bool Group(bool only_check, bool create_macro, bool cross_reference)
+    public bool _f55b_(bool only_check, bool create_macro, bool cross_reference)
     {
       if (_f288_ != null)
       {
@@ -693,7 +693,7 @@ namespace EvviVan
     /// </summary>
     /// <param name="only_check">if set to <c>true</c> only checks whether ungrouping is possible.</param>
     /// <returns></returns>
-    public bool Ungroup(bool only_check)
+    public bool _f55e_(bool only_check)
     {
       if (_f288_ != null)
       {
@@ -822,7 +822,7 @@ namespace EvviVan
     /// </summary>
     /// <param name="deg">The angle in degrees.</param>
     /// <returns></returns>
-    public bool Rotate(double deg)
+    public bool _f562_(double deg)
     {
       if (_f288_ != null)
       {
@@ -889,7 +889,7 @@ namespace EvviVan
     /// <param name="x_scale">The x scale.</param>
     /// <param name="y_scale">The y scale.</param>
     /// <returns></returns>
-    public bool Mirror(double x_scale, double y_scale)
+    public bool _f565_(double x_scale, double y_scale)
     {
       if (_f288_ != null)
       {
@@ -937,7 +937,7 @@ namespace EvviVan
           foreach (FTComponent comp in comps)
             _f288_.SetStatusText(null, new SetStatusTextDelegate(ParentWnd.SetStatusText), comp);
 
-          // Unlike Rotate, Mirror closes its own undo action.
+          // Unlike _f562_, _f565_ closes its own undo action.
           _f288_.end_undo_action("~ActionMirrorObjects", true);
           _f288_.SetChangedFlag();
           InvalidateAllViews(false);
@@ -964,7 +964,7 @@ namespace EvviVan
     /// </summary>
     /// <param name="sender">The sender.</param>
     /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
-    private void open_sub_component_menu_item(object sender, System.EventArgs e)
+    private void _f567_(object sender, System.EventArgs e)
     {
       try
       {
@@ -997,7 +997,7 @@ namespace EvviVan
     /// </summary>
     /// <param name="sender">The sender.</param>
     /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
-    private void insert_cross_refernce_menu_item(object sender, System.EventArgs e)
+    private void _f568_(object sender, System.EventArgs e)
     {
       try
       {

@@ -348,7 +348,7 @@ namespace EvviVan
 			}
 		}
 
-		private void ContextMenuItem_Click(object sender, EventArgs e)
+		private void _f5a3_(object sender, EventArgs e)
 		{
 			try
 			{

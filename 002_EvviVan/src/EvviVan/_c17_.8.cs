@@ -877,8 +877,8 @@ namespace EvviVan
                                                             circuit_clone._f2125_._f25f2_ = _f288_._f2125_._f25f2_;
                                                             serializer.CustomizingPaperSize = true;
                                                             // CustomizingPaperSize is set before the save.
-                                                            serializer.SaveCircuit(temp_filename, circuit_clone, null, true, false);
-                                                            ValdeVan.EvviVan.DrawingFrame.Controls.DrawingFrameEditor de = DrawingFrameEditor._f1d18_(ParentWnd._f11e2_, null, null, false);
+                                                            serializer._f389a_(temp_filename, circuit_clone, null, true, false);
+                                                            ValdeVan.EvviVan.DrawingFrame.Controls.DrawingFrameEditor de = _cc4_._f1d18_(ParentWnd._f11e2_, null, null, false);
                                                             if (de.LoadDrawingFrame(temp_filename, true))
                                                             {
                                                                 de.SelectTitleBlockCustomizingPage();
@@ -889,7 +889,7 @@ namespace EvviVan
                                                                 // circuit as it was.
                                                                 if (result == DialogResult.OK)
                                                                 {
-                                                                    FTCircuit new_circuit = serializer.OpenCircuit(temp_filename, null);
+                                                                    FTCircuit new_circuit = serializer._f384a_(temp_filename, null);
                                                                     if (new_circuit != null)
                                                                     {
                                                                         _f288_.SetDrawingFrameComponents(new_circuit.Components, new_circuit._f2125_._f25f2_);

@@ -708,6 +708,9 @@ namespace EvviVan
 				return (_c86_)MdiParent;
 			}
 		}
+		public _c86_ MainWnd { get { return ParentWnd; } }
+		public FTCircuit Circuit { get { return _f288_; } }
+		public FTCircuit Circ { get { return _f288_; } }
 		/// <summary>
 		/// Sets the enabled state of the component, line and connector context menus together.
 		/// Features that are not licensed have their items hidden rather than disabled.

@@ -17,6 +17,28 @@ namespace EvviVan {
 	using FTParameterReal = GalriVia._c166_._c167_.FTParameterReal;
 
 	public partial class _c17_ : Form {
+		// hover state of the mouse-move handler
+		private FTComponent cross_reference_component;
+		private FTComponent cross_reference_connector;
+		private FTComponent text_box_component;
+		private FTComponent cable_table_component;
+		private bool rotate_text_from;
+		private string last_cross_ref_line_refs;
+		private string tool_tip_simulation;
+		private bool StealthMode = false;
+		private System.Windows.Forms.Timer timer_show_tool_tip;
+
+		private void StopShowingToolTip() {
+			if (timer_show_tool_tip != null) timer_show_tool_tip.Stop();
+		}
+
+		// Shows the tooltip prepared in the Tag: { text, point below-left, point above-right }.
+		private void timer_show_tool_tip_Tick(object sender, EventArgs e) {
+			StopShowingToolTip();
+			var tag = timer_show_tool_tip.Tag as object[];
+			if (tag != null && tag.Length == 3) _f641_.Show((string)tag[0], DrawPanel, (Point)tag[1]);
+		}
+
 		/// <summary>
 		/// Mouse-move handler for the canvas; x and y are panel pixels and are divided by zoom to
 		/// get diagram coordinates. Hit testing runs in priority order: connector first, then line,
@@ -34,9 +56,9 @@ namespace EvviVan {
 			var statusEditMode = false;
 			// The previous hover targets are saved before they are overwritten, so their
 			// highlights can be repainted away at the end of the method.
-			var ftConnector = this.interactive_connector;
-			var ftLine = this.interactive_connection;
-			var ftComponent = this.last_mouse_moved_component;
+			var ftConnector = this._f2ae_;
+			var ftLine = this._f2af_;
+			var ftComponent = this._f2b6_;
 			this.cross_reference_component = null;
 			this.cross_reference_connector = null;
 			// Text-box and cable-table highlights last for one move only. Their area is queued for
@@ -56,19 +78,19 @@ namespace EvviVan {
 			// While a simulation state is set, a connector only counts as hit if one of these
 			// checks passes on it or on its component. Otherwise connector highlighting is
 			// suppressed.
-			if (ftConnector1 != null && this.sim_state._f203a_ != FTCircuit._f2039_.NA && !_f4cb_() && !_f4ca_() && !_f4cd_(ftConnector1) && !_f4cd_(ftConnector1.component)) ftConnector1 = null;
+			if (ftConnector1 != null && this._f288_._f203a_ != FTCircuit._f2039_.NA && !_f4cb_() && !_f4ca_() && !_f4cd_(ftConnector1) && !_f4cd_(ftConnector1.component)) ftConnector1 = null;
 			// Hits are computed in DrawPanel coordinates, so a move over any other panel yields no
 			// connector or line.
 			if (panel != this.DrawPanel) ftConnector1 = null;
 			// The status text and the highlight are rebuilt only when the hovered connector
 			// changes, not on every move.
-			if (ftConnector1 != this.interactive_connector) {
-				this.interactive_connector = ftConnector1;
+			if (ftConnector1 != this._f2ae_) {
+				this._f2ae_ = ftConnector1;
 				if (ftConnector1 != null) {
 					// A connector takes priority, so the line and component hover states are
 					// dropped.
-					this.last_mouse_moved_component = null;
-					this.interactive_connection = null;
+					this._f2b6_ = null;
+					this._f2af_ = null;
 					try {
 						// Any exception while building the text, for example a null designation
 						// chain, blanks the status text instead of breaking mouse handling.
@@ -76,8 +98,8 @@ namespace EvviVan {
 							str = SharedResources.TransProg("~ObjectTypeConnector");
 							// Falls back to the generic connector text when the connector kind
 							// matches none of these domains.
-							if (this.interactive_connector._f1d68_ == FTObject._c297_.Pneumatic) str = SharedResources.TransProg("~PneumaticConnector"); else if (this.interactive_connector._f1d68_ == FTObject._c297_.Hydraulic) str = SharedResources.TransProg("~HydraulicConnector"); else if (this.interactive_connector._f1d68_ == FTObject._c297_.Electric) str = SharedResources.TransProg("~ElectricConnector"); else if (this.interactive_connector._f1d68_ == FTObject._c297_.Digital) str = SharedResources.TransProg("~DigitalConnector"); else if (this.interactive_connector._f1d68_ == FTObject._c297_.Grafcet) str = SharedResources.TransProg("~GrafcetConnector"); else if (this.interactive_connector._f1d68_ == FTObject._c297_.Rotational) str = SharedResources.TransProg("~RotationalConnector");
-							if (this.ParentWnd._f11e2_._f113a_) str = str + " [" + this.interactive_connector._f2b21_ + "]";
+							if (this._f2ae_._f1d68_ == FTObject._c297_.Pneumatic) str = SharedResources.TransProg("~PneumaticConnector"); else if (this._f2ae_._f1d68_ == FTObject._c297_.Hydraulic) str = SharedResources.TransProg("~HydraulicConnector"); else if (this._f2ae_._f1d68_ == FTObject._c297_.Electric) str = SharedResources.TransProg("~ElectricConnector"); else if (this._f2ae_._f1d68_ == FTObject._c297_.Digital) str = SharedResources.TransProg("~DigitalConnector"); else if (this._f2ae_._f1d68_ == FTObject._c297_.Grafcet) str = SharedResources.TransProg("~GrafcetConnector"); else if (this._f2ae_._f1d68_ == FTObject._c297_.Rotational) str = SharedResources.TransProg("~RotationalConnector");
+							if (this.ParentWnd._f11e2_._f113a_) str = str + " [" + this._f2ae_._f2b21_ + "]";
 							str += ": ";
 							// Designations that start with "?" are treated as unset and are left
 							// out of the text. The same rule is used for lines and components
@@ -96,7 +118,7 @@ namespace EvviVan {
 					} catch {
 						str = "";
 					}
-					var point = this.interactive_connector.Origin;
+					var point = this._f2ae_.Origin;
 					// The area starts 4 units before the origin and is 18 units wide. This makes
 					// it larger than the 10 by 10 area used when the highlight is removed, so the
 					// whole highlight marker is covered.
@@ -104,20 +126,20 @@ namespace EvviVan {
 				}
 				statusEditMode = true;
 			}
-			if (this.interactive_connector == null) {
+			if (this._f2ae_ == null) {
 				// Line hit testing also stores the segment under the cursor in
-				// interactive_connection_segment. It runs only when no connector is hovered.
-				FTLine ftLine1 = _f3f4_(x / this.zoom, y / this.zoom, out this.interactive_connection_segment, true, null, FTObject._c297_.NA);
+				// _f2b0_. It runs only when no connector is hovered.
+				FTLine ftLine1 = _f3f4_(x / this.zoom, y / this.zoom, out this._f2b0_, true, null, FTObject._c297_.NA);
 				if (panel != this.DrawPanel) ftLine1 = null;
-				if (ftLine1 != this.interactive_connection) {
-					this.interactive_connection = ftLine1;
+				if (ftLine1 != this._f2af_) {
+					this._f2af_ = ftLine1;
 					if (ftLine1 != null) {
-						this.interactive_connector = null;
-						this.last_mouse_moved_component = null;
+						this._f2ae_ = null;
+						this._f2b6_ = null;
 						try {
 							str = "";
-							if (!string.IsNullOrEmpty(this.interactive_connection.designation) && !this.interactive_connection.designation.StartsWith("?")) str = this.interactive_connection.designation + ": ";
-							if (this.interactive_connection._f2655_) str += SharedResources.TransProg("~PneumaticConnectionLine"); else if (this.interactive_connection._f2656_) str += SharedResources.TransProg("~HydraulicConnectionLine"); else if (this.interactive_connection._f2654_) str += SharedResources.TransProg("~ElectricConnectionLine"); else if (this.interactive_connection._f2658_) str += SharedResources.TransProg("~DigitalConnectionLine"); else if (this.interactive_connection._f2659_) str += SharedResources.TransProg("~GrafcetConnectionLine"); else if (this.interactive_connection._f265a_) str += SharedResources.TransProg("~RotationalConnectionLine"); else str += SharedResources.TransProg("~ObjectTypeLine");
+							if (!string.IsNullOrEmpty(this._f2af_.designation) && !this._f2af_.designation.StartsWith("?")) str = this._f2af_.designation + ": ";
+							if (this._f2af_._f2655_) str += SharedResources.TransProg("~PneumaticConnectionLine"); else if (this._f2af_._f2656_) str += SharedResources.TransProg("~HydraulicConnectionLine"); else if (this._f2af_._f2654_) str += SharedResources.TransProg("~ElectricConnectionLine"); else if (this._f2af_._f2658_) str += SharedResources.TransProg("~DigitalConnectionLine"); else if (this._f2af_._f2659_) str += SharedResources.TransProg("~GrafcetConnectionLine"); else if (this._f2af_._f265a_) str += SharedResources.TransProg("~RotationalConnectionLine"); else str += SharedResources.TransProg("~ObjectTypeLine");
 							str += ": ";
 							if (!string.IsNullOrEmpty(ftLine1.connector.component.designation) && !ftLine1.connector.component.designation.StartsWith("?")) str = str + ftLine1.connector.component.designation + ".";
 							str += ftLine1.connector.designation;
@@ -138,18 +160,18 @@ namespace EvviVan {
 
 				// Component hit testing only runs when neither a connector nor a line is under the
 				// cursor.
-				if (this.interactive_connection == null) {
+				if (this._f2af_ == null) {
 					// The text-origin outputs from the previous move are kept so a change of
 					// hovered text anchor can be detected. Such a change forces a refresh even
 					// when the component stays the same.
-					var previousTextOrigin = this.text_origin;
-					var previousRectangleTextOrigin = this.rectangle_text_origin;
-					var previousRotateTextOrigin = this.rotate_text_origin;
+					var previousTextOrigin = this._f2be_;
+					var previousRectangleTextOrigin = this._f2bf_;
+					var previousRotateTextOrigin = this._f2c0_;
 					bool haveAttributesConvenient = false;
 					haveAttributesConvenient = true;
 					// The flag argument is false for the four excluded edit modes. In those modes
 					// the hit test behaves differently.
-					FTComponent component = _f3e2_(x / this.zoom, y / this.zoom, this.zoom, out this.text_origin, out this.rectangle_text_origin, out this.rotate_text_origin, haveAttributesConvenient, false, this._f296_ != EditMode._eb_ && this._f296_ != EditMode._ec_ && this._f296_ != EditMode._ed_ && this._f296_ != EditMode._ef_, true, panel);
+					FTComponent component = _f3e2_(x / this.zoom, y / this.zoom, this.zoom, out this._f2be_, out this._f2bf_, out this._f2c0_, haveAttributesConvenient, false, this._f296_ != EditMode._eb_ && this._f296_ != EditMode._ec_ && this._f296_ != EditMode._ed_ && this._f296_ != EditMode._ef_, true, panel);
 					// In this option mode the status bar shows the cursor offset from the
 					// component centre in diagram units. For example, cursor 105 and centre 100
 					// give "5 / ...". The method returns early, so the usual status text, tooltips
@@ -159,35 +181,35 @@ namespace EvviVan {
 						var dy = y / this.zoom - component.GraphProps.center.Y;
 						str = dx.ToString() + " / " + dy.ToString();
 						this.ParentWnd._f1354_(str);
-						this.last_mouse_moved_component = component;
+						this._f2b6_ = component;
 						return;
 					}
 
 					// Refresh conditions: the component changed, it is a Table (cell refs vary
 					// with position), a text anchor changed, or a component of the _f2a50_ kind
 					// reports a different _f368_ result for the cursor.
-					if (component != this.last_mouse_moved_component || component != null && component._f26c6_ == FTObject.ObjectType.Table || previousTextOrigin != this.text_origin || previousRectangleTextOrigin != this.rectangle_text_origin || previousRotateTextOrigin != this.rotate_text_origin || component != null && component._f2a50_ && this._f368_(x, y) != this.rotate_text_from) {
-						this.last_mouse_moved_component = component;
+					if (component != this._f2b6_ || component != null && component._f26c6_ == FTObject.ObjectType.Table || previousTextOrigin != this._f2be_ || previousRectangleTextOrigin != this._f2bf_ || previousRotateTextOrigin != this._f2c0_ || component != null && component._f2a50_ && this._f368_(x, y) != this.rotate_text_from) {
+						this._f2b6_ = component;
 						this.last_cross_ref_line_refs = null;
 
-						if (this.last_mouse_moved_component != null && this.last_mouse_moved_component._f2a50_) this.rotate_text_from = this._f368_(x, y);
+						if (this._f2b6_ != null && this._f2b6_._f2a50_) this.rotate_text_from = this._f368_(x, y);
 						if (component != null) {
 							try {
 								if (component._f26c6_ == FTObject.ObjectType.Table) {
-									var point4 = this.text_origin;
+									var point4 = this._f2be_;
 									// A second hit test with the fifth flag set finds the
 									// component the table refers to, and its "link-refs" attribute
-									// is read. This call overwrites text_origin, so the saved
+									// is read. This call overwrites _f2be_, so the saved
 									// value is restored right after.
-									FTComponent cableTableFollowComponent = this._f3e2_(x / this.zoom, y / this.zoom, this.zoom, out this.text_origin, out this.rectangle_text_origin, out this.rotate_text_origin, haveAttributesConvenient, true, this._f296_ != EditMode._eb_ && this._f296_ != EditMode._ec_ && this._f296_ != EditMode._ed_ && this._f296_ != EditMode._ef_, true, panel);
+									FTComponent cableTableFollowComponent = this._f3e2_(x / this.zoom, y / this.zoom, this.zoom, out this._f2be_, out this._f2bf_, out this._f2c0_, haveAttributesConvenient, true, this._f296_ != EditMode._eb_ && this._f296_ != EditMode._ec_ && this._f296_ != EditMode._ed_ && this._f296_ != EditMode._ef_, true, panel);
 									if (cableTableFollowComponent != null) this.last_cross_ref_line_refs = cableTableFollowComponent.GetAttributeValue("link-refs");
-									this.text_origin = point4;
+									this._f2be_ = point4;
 								}
 								// Outside simulation, with the option on, hovering one of these
 								// container-like components switches the parent into the _f10e8_
 								// mode. The earlier value is kept in _f10eb_ so it can be
 								// restored.
-								if (this.sim_state._f203a_ == FTCircuit._f2039_.NA && this.ParentWnd._f11e2_._f1102_ && !component._f2a47_ && (component._f26c6_ == FTObject.ObjectType._e13b_ || component._f26c6_ == FTObject.ObjectType.Table || component._f26c6_ == FTObject.ObjectType.FunctionalDiagram || component._f26c6_ == FTObject.ObjectType._e138_ || component._f26c6_ == FTObject.ObjectType._e135_ || component._f26c6_ == FTObject.ObjectType._e137_ || component._f26c6_ == FTObject.ObjectType._ea6_ || component._f26f0_ || component._f26ef_)) {
+								if (this._f288_._f203a_ == FTCircuit._f2039_.NA && this.ParentWnd._f11e2_._f1102_ && !component._f2a47_ && (component._f26c6_ == FTObject.ObjectType._e13b_ || component._f26c6_ == FTObject.ObjectType.Table || component._f26c6_ == FTObject.ObjectType.FunctionalDiagram || component._f26c6_ == FTObject.ObjectType._e138_ || component._f26c6_ == FTObject.ObjectType._e135_ || component._f26c6_ == FTObject.ObjectType._e137_ || component._f26c6_ == FTObject.ObjectType._ea6_ || component._f26f0_ || component._f26ef_)) {
 									if (!ParentWnd._f10e8_ && !ParentWnd._f10e9_ && this._f296_ == _c17_.EditMode.NA) {
 										GalriVia.RectangleD locationExtent = component.GraphProps._f276a_();
 										// The frame band is 4 pixels wide, scaled for DPI. The
@@ -224,8 +246,8 @@ namespace EvviVan {
 							try {
 								if (StealthMode) {
 									StopShowingToolTip();
-									this.tool_tip_info.Hide(DrawPanel);
-								} else if (this.sim_state._f203a_ == FTCircuit._f2039_.NA || this.sim_state._f203a_ == FTCircuit._f2039_.Pause)
+									this._f641_.Hide(DrawPanel);
+								} else if (this._f288_._f203a_ == FTCircuit._f2039_.NA || this._f288_._f203a_ == FTCircuit._f2039_.Pause)
 									if (component._f2633_.MoName != null || component._f26ea_)
 										if (ftComponent == null || ftComponent.ID != component.ID) {
 											var sbInfo = new StringBuilder();
@@ -344,7 +366,7 @@ namespace EvviVan {
 													}
 												}
 												if (component._f2633_.Parameter != null) {
-													var cableList = this.sim_state._f809_._f2e07_(component);
+													var cableList = this._f288_._f809_._f2e07_(component);
 													foreach (FTParameter parameter in component._f2633_.Parameter.Values)
 														if (!parameter.name.Contains("_err") && !(parameter.name == "error_mode")) {
 															var num = 1;
@@ -396,9 +418,9 @@ namespace EvviVan {
 											// Any pending or visible tooltip is cancelled before a
 											// new one is scheduled.
 											StopShowingToolTip();
-											tool_tip_info.Hide(DrawPanel);
+											_f641_.Hide(DrawPanel);
 											if (sbInfo.Length > 0) {
-												var point1 = scroll_position;
+												var point1 = _f2fb_;
 												if (timer_show_tool_tip == null) {
 													timer_show_tool_tip = new System.Windows.Forms.Timer();
 													timer_show_tool_tip.Tick += timer_show_tool_tip_Tick;
@@ -424,8 +446,8 @@ namespace EvviVan {
 							} catch {
 							}
 
-							this.interactive_connector = null;
-							this.interactive_connection = null;
+							this._f2ae_ = null;
+							this._f2af_ = null;
 							try {
 								if (component._f2a75_ != null) {
 									if (component._f2a75_ is FTComponent) {
@@ -477,7 +499,7 @@ namespace EvviVan {
 							try {
 								// Text starting with "~" is resolved through the translation for
 								// the current circuit state.
-								if (str != null && str.StartsWith("~")) str = SharedResources._f25b8_(str, this.sim_state._f2141_(this.ParentWnd._f7d6_(this.sim_state)));
+								if (str != null && str.StartsWith("~")) str = SharedResources._f25b8_(str, this._f288_._f2141_(this.ParentWnd._f7d6_(this._f288_)));
 							} catch {
 							}
 							bitmapToInvalidate.Add(this.cross_reference_component.GraphProps._f276a_());
@@ -500,8 +522,8 @@ namespace EvviVan {
 							// Curve readout in embedded diagrams, inactive while the simulation
 							// runs. The cursor is turned back by the component rotation and its
 							// scale is undone, so it lands in the plot's own coordinates.
-							if (this.sim_state._f203a_ != FTCircuit._f2039_.Start && component.GraphProps._e13b_ != null && component.GraphProps._e13b_.components != null) {
-								var scrollPosition = this.scroll_position;
+							if (this._f288_._f203a_ != FTCircuit._f2039_.Start && component.GraphProps._e13b_ != null && component.GraphProps._e13b_.components != null) {
+								var scrollPosition = this._f2fb_;
 								var mx = x / this.zoom;
 								var my = y / this.zoom;
 								var ccAngle = component.GraphProps.rotation;
@@ -578,7 +600,7 @@ namespace EvviVan {
 											// rotated parts.
 											pointD.RotateAt(pointCenter, ccAngle);
 											var point2 = pointD.ToInt();
-											this.sim_state._f1e91_(this.ParentWnd._f7d6_(this.sim_state));
+											this._f288_._f1e91_(this.ParentWnd._f7d6_(this._f288_));
 											// Rounds the time to 3 to 6 decimals for finer step
 											// sizes, and more if the time per pixel needs it.
 											// Example: 10 s across 100 px gives |log10(0.1)| + 1 =
@@ -599,7 +621,7 @@ namespace EvviVan {
 												toolTip = string.Format(_f3a_, "{0}={1:G10} s\n{2}={3:G5} {4}", SharedResources.TransProg("~PhysicalTime"), Math.Round(tVal, num3), clickedPlot._f1e00_, Math.Round(yVal1, 4), clickedPlot._f20ba_);
 											// The tooltip is shown again only when its text
 											// changes, which avoids flicker on small moves.
-											if (tool_tip_simulation != toolTip) this.tool_tip_info.Show(this.tool_tip_simulation = toolTip, DrawPanel, point2.X, point2.Y, this.tool_tip_info.AutoPopDelay);
+											if (tool_tip_simulation != toolTip) this._f641_.Show(this.tool_tip_simulation = toolTip, DrawPanel, point2.X, point2.Y, this._f641_.AutoPopDelay);
 											ok = true;
 										} else ok = false;
 									}
@@ -609,7 +631,7 @@ namespace EvviVan {
 
 								// The tooltip is hidden whenever the cursor is not over a curve
 								// value.
-								if (!ok) this.tool_tip_info.Hide(DrawPanel);
+								if (!ok) this._f641_.Hide(DrawPanel);
 							}
 						} catch {
 						}
@@ -694,17 +716,17 @@ namespace EvviVan {
 			}
 
 			// With no component hovered, any pending tooltip is cancelled.
-			if (this.last_mouse_moved_component == null) StopShowingToolTip();
+			if (this._f2b6_ == null) StopShowingToolTip();
 			// The status bar is written only in edit mode, not during simulation.
-			if (statusEditMode && this.sim_state._f203a_ == FTCircuit._f2039_.NA) this.ParentWnd._f1354_(str);
+			if (statusEditMode && this._f288_._f203a_ == FTCircuit._f2039_.NA) this.ParentWnd._f1354_(str);
 
 			// Removes the old connector highlight. Its area starts at the origin and is 10 units
 			// wide.
-			if (ftConnector != this.interactive_connector && ftConnector != null) {
+			if (ftConnector != this._f2ae_ && ftConnector != null) {
 				var point = ftConnector.Origin;
 				bitmapToInvalidate.Add(new GalriVia.RectangleD(point.X, point.Y, 10.0, 10.0));
 			}
-			if (ftLine != this.interactive_connection && ftLine != null) {
+			if (ftLine != this._f2af_ && ftLine != null) {
 				// Segment points are relative to the line's connector origin, with 5 added. Each
 				// segment's bounding box is widened by 2 on every side.
 				var d1 = ftLine.connector.Origin.X + 5.0;
@@ -719,7 +741,7 @@ namespace EvviVan {
 					bitmapToInvalidate.Add(new GalriVia.RectangleD(d1 + a1 - 2.0, d2 + a2 - 2.0, num1 + 4.0, num2 + 4.0));
 				}
 			}
-			if (ftComponent != this.last_mouse_moved_component && ftComponent != null) bitmapToInvalidate.Add(ftComponent.GraphProps._f276a_());
+			if (ftComponent != this._f2b6_ && ftComponent != null) bitmapToInvalidate.Add(ftComponent.GraphProps._f276a_());
 			// All collected areas are repainted in a single call across every view.
 			if (bitmapToInvalidate.Count > 0) this.InvalidateAllViews(bitmapToInvalidate.ToArray(), true);
 		}

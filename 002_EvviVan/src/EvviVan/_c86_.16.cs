@@ -116,7 +116,7 @@ namespace EvviVan {
                     } 
                 }
             }
-            else if (MenuItemViewCompLib.Checked) _f806_.Hide(); else _f806_.Show();
+            else if (_f1728_.Checked) _f806_.Hide(); else _f806_.Show();
             _f121a_();
         }
 

@@ -160,7 +160,7 @@ namespace EvviVan {
 		public bool _f14ba_(Form ParentDlg, _ca1_._f190e_ start_page) {
 			// Captured before the dialog so that a change of this option can be detected after OK.
 			bool prev_remote_library = _f11e2_._f1155_;
-			var new_opt_dlg = new _ca1_(_f11e2_, _f10d4_, _f1284_, _f80d_, _f11eb_._f11e8_.ToArray(), start_page);
+			var new_opt_dlg = new _ca1_(_f11e2_, _f10d4_, Languages, _f80d_, _f11eb_._f11e8_.ToArray(), start_page);
 			new_opt_dlg._f190b_ = _f14b8_;
 			new_opt_dlg._f10f0_ = _f10f0_;
 			if (new_opt_dlg.ShowDialog(ParentDlg) == DialogResult.OK) {

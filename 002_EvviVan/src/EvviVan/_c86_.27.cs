@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Threading;
 using Microsoft.Win32;
 using GalriVia;
 
@@ -193,9 +191,13 @@ namespace EvviVan
             public string _f1153_;
             public string _f1154_;
 
+            public bool _f11d0_;
+            public bool _f1183_, _f1184_;
+            public Point _f1185_;
+            public Size _f1186_;
+
             /// <summary>
-            /// Reads a number that was written as text; a missing or unreadable value gives
-            /// default_value.
+            /// Reads a number written as text; a missing or unreadable value gives default_value.
             /// </summary>
             private static double _f11d7_(RegistryKey key, string name, double default_value)
             {
@@ -216,60 +218,16 @@ namespace EvviVan
         private int _f10af_;
         private System.Windows.Forms.ToolStripMenuItem _f10b1_, _f10b4_, _f10b5_, _f10b6_, _f10b7_, _f10cb_, _f10cc_;
         private bool _f10e3_;
+        private bool _f10e4_;
         private bool _f10f4_;
         private int _f1262_;
+        // Widths of the left and right dock panels (_f7f1_, _f172e_).
+        private int _f1273_, _f1274_;
         private System.Windows.Forms.Timer _f126f_ = new System.Windows.Forms.Timer();
         private System.Windows.Forms.Timer _f1270_ = new System.Windows.Forms.Timer();
         private System.Windows.Forms.Timer _f1271_ = new System.Windows.Forms.Timer();
         private System.Windows.Forms.Timer _f1272_ = new System.Windows.Forms.Timer();
         // Technologies installed (pneu, hyd, et, auto).
         private string[] _f1301_ = new string[0];
-
-        /// <summary>
-        /// Starts one background query of the licence counters of lic for domain; _f12c1_ counts
-        /// it back and closes the wait dialog _f10d9_ when none is left.
-        /// </summary>
-        private BackgroundWorker _f12fb_(_c1e6_._f34de_ lic, string domain)
-        {
-            BackgroundWorker worker = new BackgroundWorker();
-            worker.WorkerSupportsCancellation = true;
-            worker.DoWork += new DoWorkEventHandler(_f12c0_);
-            worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_f12c1_);
-            _f12bd_._f12bc_++;
-            _c8e_ info = new _c8e_();
-            info.lic = lic;
-            info.domain = domain;
-            worker.RunWorkerAsync(info);
-            return worker;
-        }
-
-        /// <summary>
-        /// Reads the counters of the licence entry lic: 0 when the licence runtime answered, with
-        /// status the licences and allowed the ones in use. An answer means a licence
-        /// configuration is present.
-        /// </summary>
-        private int WDemoLicenseCounts(_c1e6_._f34de_ lic, out int status, out int allowed, ref bool config_present)
-        {
-            uint licence_no, used;
-            int result = _c1e6_._f34e6_((int)lic, _c0_._f6_(), _f10c4_, out status, out allowed, out licence_no, out used);
-            if (result == 0)
-                config_present = true;
-            return result;
-        }
-
-        /// <summary>
-        /// The licence asked to wait (FTConst._f2fb8_/_f2fb9_): asks again once a second for at
-        /// most seconds seconds and returns the first other answer, or the last one.
-        /// </summary>
-        private string do_the_deadman(int seconds)
-        {
-            string status = _c1e6_.GetWibuInfo(SharedResources._f2592_, _f10c4_, 1);
-            for (int i = 0; i < seconds && (status == FTConst._f2fb8_ || status == FTConst._f2fb9_); i++)
-            {
-                Thread.Sleep(1000);
-                status = _c1e6_.GetWibuInfo(SharedResources._f2592_, _f10c4_, 1);
-            }
-            return status;
-        }
     }
 }

@@ -239,7 +239,7 @@ namespace EvviVan {
             MessageBox.Show(this,txt1,
 				"FluidSIM",MessageBoxButtons.OK,MessageBoxIcon.Hand);
 			try
-                    {string m = _f13d3_(20);
+                    {string m = do_the_deadman(20);
                     if (m == GalriVia._c1e6_._f34d7_)
                     {
                         _f1262_ = 0;

@@ -19,12 +19,12 @@ namespace EvviVan
 		/// Starts a background read for one licence and domain; the returned worker lets the caller
 		/// cancel it, since cancellation support is switched on here.
 		/// </summary>
-		private System.ComponentModel.BackgroundWorker StartGetDkiDbWorker(GalriVia._c1e6_._f34de_ lic, string domain) {
+		private System.ComponentModel.BackgroundWorker _f12fb_(GalriVia._c1e6_._f34de_ lic, string domain) {
 			System.ComponentModel.BackgroundWorker worker = new System.ComponentModel.BackgroundWorker();
 			worker.WorkerSupportsCancellation = true;
 			worker.DoWork += new System.ComponentModel.DoWorkEventHandler(_f12c0_);
 			worker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(_f12c1_);
-			_cstReadDkiDb rdd = new _cstReadDkiDb();
+			_c8e_ rdd = new _c8e_();
 			rdd.lic = lic;
 			rdd.domain = domain;
 			// The counter is raised before RunWorkerAsync so it already counts this worker when
@@ -492,8 +492,8 @@ namespace EvviVan
 			// Docked into one of two hosts, or shown as a floating tool window with the saved
 			// position and size. The location goes through the same helper used for the main
 			// window.
-			if (_f11e2_._f1179_) _f134e_(_f806_, _f7f1_);
-			else if (_f11e2_._f117a_) _f134e_(_f806_, _f172e_);
+			if (_f11e2_._f1179_) DockDiagram(_f806_, _f7f1_);
+			else if (_f11e2_._f117a_) DockDiagram(_f806_, _f172e_);
 			else {
 				_f806_.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
 				_f134f_(_f806_);
@@ -503,7 +503,7 @@ namespace EvviVan
 			}
 
 			if (_f11e6_._f11e4_ != null) {
-				foreach (_cstLastControlStatus._c8a_ entry in _f11e6_._f11e4_)
+				foreach (_c89_._c8a_ entry in _f11e6_._f11e4_)
 					if (entry.file_name != null)
 						_f806_._f71c_(entry.file_name);
 				try {

@@ -91,12 +91,12 @@ namespace EvviVan
 						key = "~MenuItemStartChat";
 						chat = "~MenuItemSendCurrentPage";
 					}
-					if (renvevia_pneu_current != null)
-						UpdateRemoteLabMenu(renvevia_pneu_current, renvevia_pneu, key != null ? key : "~TechnologyPneumatics", chat != null ? chat : "~TechnologyPneumatics");
-					if (renvevia_hyd_current != null)
-						UpdateRemoteLabMenu(renvevia_hyd_current, renvevia_hyd, key != null ? key : "~TechnologyHydraulics", chat != null ? chat : "~TechnologyHydraulics");
-					if (renvevia_el_current != null) 
-						UpdateRemoteLabMenu(renvevia_el_current, renvevia_el, key != null ? key : "~TechnologyElectricsElectronics", chat != null ? chat : "~TechnologyElectricsElectronics");
+					if (_f1286_ != null)
+						UpdateRemoteLabMenu(_f1286_, renvevia_pneu, key != null ? key : "~TechnologyPneumatics", chat != null ? chat : "~TechnologyPneumatics");
+					if (_f1287_ != null)
+						UpdateRemoteLabMenu(_f1287_, renvevia_hyd, key != null ? key : "~TechnologyHydraulics", chat != null ? chat : "~TechnologyHydraulics");
+					if (_f1288_ != null) 
+						UpdateRemoteLabMenu(_f1288_, renvevia_el, key != null ? key : "~TechnologyElectricsElectronics", chat != null ? chat : "~TechnologyElectricsElectronics");
 				}
 
 				//Check whether we got a circuit sent by the admin:
@@ -134,15 +134,15 @@ namespace EvviVan
 				// This collects the highest warning level of all logins: 0 means no timeout, 1
 				// means more than 100 s since the last login, 2 means more than 200 s.
 				int cnt_remotelabs = 0;
-				if (renvevia_pneu_current != null && UpdateRemoteLab(renvevia_pneu_current, ref cnt_remotelabs))
+				if (_f1286_ != null && UpdateRemoteLab(_f1286_, ref cnt_remotelabs))
 					return;
-				if (renvevia_hyd_current != null && UpdateRemoteLab(renvevia_hyd_current, ref cnt_remotelabs))
+				if (_f1287_ != null && UpdateRemoteLab(_f1287_, ref cnt_remotelabs))
 					return;
-				if (renvevia_el_current != null && UpdateRemoteLab(renvevia_el_current, ref cnt_remotelabs))
+				if (_f1288_ != null && UpdateRemoteLab(_f1288_, ref cnt_remotelabs))
 					return;
 				// If none of the three logins exists, the application closes at once without any
 				// warning.
-				if (renvevia_pneu_current == null && renvevia_hyd_current == null && renvevia_el_current == null)
+				if (_f1286_ == null && _f1287_ == null && _f1288_ == null)
 				{
 					//Remote logins aufgrund eines echten Timeouts geschlossen
 					is_closing_down = is_last_warning = true;
@@ -167,26 +167,26 @@ namespace EvviVan
 					string message = SharedResources.TransProg("~MessageNoLicenseConnectorWarning") + Environment.NewLine;
 					message += Regex.Replace(SharedResources.TransProg("~MessageNoLicenseConnectorInfo"), @"\.\s*", @"." + Environment.NewLine);
 					MessageBox.Show(this, message, "FluidSIM", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-					if (renvevia_pneu_current != null)
+					if (_f1286_ != null)
 					{
 						// Back-dating the login by 101 s keeps the level at least 1 after the
 						// forced logout. For example, if the box is closed 5 s later, the login is
 						// 106 s old.
-						renvevia_pneu_current.last_login_time = DateTime.Now.Subtract(new TimeSpan(0, 0, 101));
-						if (renvevia_pneu_current.__connected) 
-							renvevia_pneu_current.Logout();
+						_f1286_.last_login_time = DateTime.Now.Subtract(new TimeSpan(0, 0, 101));
+						if (_f1286_.__connected) 
+							_f1286_.Logout();
 					}
-					if (renvevia_hyd_current != null) 
+					if (_f1287_ != null) 
 					{
-						renvevia_hyd_current.last_login_time = DateTime.Now.Subtract(new TimeSpan(0, 0, 101));
-						if (renvevia_hyd_current.__connected)
-							renvevia_hyd_current.Logout();
+						_f1287_.last_login_time = DateTime.Now.Subtract(new TimeSpan(0, 0, 101));
+						if (_f1287_.__connected)
+							_f1287_.Logout();
 					}
-					if (renvevia_el_current != null) 
+					if (_f1288_ != null) 
 					{
-						renvevia_el_current.last_login_time = DateTime.Now.Subtract(new TimeSpan(0, 0, 101));
-						if (renvevia_el_current.__connected)
-							renvevia_el_current.Logout();
+						_f1288_.last_login_time = DateTime.Now.Subtract(new TimeSpan(0, 0, 101));
+						if (_f1288_.__connected)
+							_f1288_.Logout();
 					}
 					timer_simulation.Start();
 				}
@@ -203,23 +203,23 @@ namespace EvviVan
 					MessageBox.Show(this, message, "FluidSIM", MessageBoxButtons.OK, MessageBoxIcon.Stop);
 
 					//Dieser Block sollte noch zum Schließen der Fenster führen, wird jedoch durchs Zeitlimit vorher ausgelöst.
-					if (renvevia_pneu_current != null)
+					if (_f1286_ != null)
 					{
-						renvevia_pneu_current.last_login_time = DateTime.Now.Subtract(new TimeSpan(0, 0, 201));
-						if (renvevia_pneu_current.__connected) 
-							renvevia_pneu_current.Logout();
+						_f1286_.last_login_time = DateTime.Now.Subtract(new TimeSpan(0, 0, 201));
+						if (_f1286_.__connected) 
+							_f1286_.Logout();
 					}
-					if (renvevia_hyd_current != null) 
+					if (_f1287_ != null) 
 					{
-						renvevia_hyd_current.last_login_time = DateTime.Now.Subtract(new TimeSpan(0, 0, 201));
-						if (renvevia_hyd_current.__connected) 
-							renvevia_hyd_current.Logout();
+						_f1287_.last_login_time = DateTime.Now.Subtract(new TimeSpan(0, 0, 201));
+						if (_f1287_.__connected) 
+							_f1287_.Logout();
 					}
-					if (renvevia_el_current != null)
+					if (_f1288_ != null)
 					{
-						renvevia_el_current.last_login_time = DateTime.Now.Subtract(new TimeSpan(0, 0, 201));
-						if (renvevia_el_current.__connected) 
-							renvevia_el_current.Logout();
+						_f1288_.last_login_time = DateTime.Now.Subtract(new TimeSpan(0, 0, 201));
+						if (_f1288_.__connected) 
+							_f1288_.Logout();
 					}
 					timer_simulation.Start();
 				}
@@ -251,7 +251,7 @@ namespace EvviVan
 			{
 				// Project checks run only while both background workers are idle, so they do not
 				// compete with a running calculation.
-				if (!bw1_0.IsBusy && !bw2_0.IsBusy) 
+				if (!_f16fc_.IsBusy && !_f16fb_.IsBusy) 
 				{
 					List<FTProject> changed_projects = new List<FTProject>();
 					if (_f13cc_(true, changed_projects)) 
@@ -450,10 +450,10 @@ namespace EvviVan
 		public void CrossRefTimerTick(Object state, EventArgs myEventArgs) 
 		{
 			//This is used to recognise a slow down:
-			if (bw2._f124a_ is { Changed: true } && bw2_0.IsBusy)
+			if (bw2._f124a_ is { Changed: true } && _f16fb_.IsBusy)
 			{
 				//Cancel the "background" calulating:
-				bw2_0.CancelAsync();
+				_f16fb_.CancelAsync();
 			}
 
 			//Update cross reference list views? See DoSaveCheck.
@@ -867,15 +867,15 @@ namespace EvviVan
 			{
 				// A worker whose source window changed again is cancelled, and _f124f_ is set to 1
 				// before the cancel.
-				if (bw1._f124a_ is { Changed: true } && bw1_0.IsBusy) 
+				if (bw1._f124a_ is { Changed: true } && _f16fc_.IsBusy) 
 				{
 					bw1._f124f_ = 1;
-					bw1_0.CancelAsync();
+					_f16fc_.CancelAsync();
 				}
-				if (bw2._f124a_ is { Changed: true } && bw2_0.IsBusy) 
+				if (bw2._f124a_ is { Changed: true } && _f16fb_.IsBusy) 
 				{
 					bw2._f124f_ = 1;
-					bw2_0.CancelAsync();
+					_f16fb_.CancelAsync();
 				}
 			}
 			catch {}
@@ -890,12 +890,12 @@ namespace EvviVan
 					&& (   circuit_window.Changed 
 						|| circuit_window._f2ff_ 
 						|| _f10e2_ && circuit_window._f288_._f215a_(circuit_window._f288_.description) != null)
-					&& !bw1_0.IsBusy
+					&& !_f16fc_.IsBusy
 					) 
 				{
 					active_handled = true;
 					// The active circuit is not analysed again while bw2 is already working on it.
-					if (!(bw2_0.IsBusy && circuit_window._f288_ == bw2.ref_circ)) 
+					if (!(_f16fb_.IsBusy && circuit_window._f288_ == bw2.ref_circ)) 
 					{
 						try 
 						{
@@ -932,14 +932,14 @@ namespace EvviVan
 							if (_f10e2_)
 								bw1._f1250_ = active_circ._f215a_(active_circ.description);
 							active_circ.ResetChangedFlag();
-							bw1_0.RunWorkerAsync(bw1);
+							_f16fc_.RunWorkerAsync(bw1);
 						}
 						catch {}
 					}
 				}
 
 				//--- Other circuit windows and project circuits ------
-				if (!active_handled && !bw2_0.IsBusy) 
+				if (!active_handled && !_f16fb_.IsBusy) 
 				{
 					bool started = false;
 					foreach (_c17_ cw in circuit_windows) 
@@ -952,7 +952,7 @@ namespace EvviVan
 							&& (   cw.Changed 
 								|| cw._f2ff_ 
 								|| _f10e2_ && circuit_window != null && cw._f288_._f215a_(circuit_window._f288_.description) != null)
-							&& (!bw1_0.IsBusy || bw1._f124a_ != null && bw1._f124a_._f288_ != cw._f288_)
+							&& (!_f16fc_.IsBusy || bw1._f124a_ != null && bw1._f124a_._f288_ != cw._f288_)
 							) 
 						{
 							try 
@@ -987,7 +987,7 @@ namespace EvviVan
 								if (_f10e2_)
 									bw2._f1250_ = cw_circ._f215a_(cw_circ.description);
 								cw_circ.ResetChangedFlag();
-								bw2_0.RunWorkerAsync(bw2);
+								_f16fb_.RunWorkerAsync(bw2);
 								started = true;
 								break;
 							}
@@ -1037,7 +1037,7 @@ namespace EvviVan
 											bw2._f1255_ = format._f1255_;
 											bw2._f1256_ = format._f1256_;
 											prj_circ.ResetChangedFlag();
-											bw2_0.RunWorkerAsync(bw2);
+											_f16fb_.RunWorkerAsync(bw2);
 											started = true;
 											break;
 										}
@@ -1055,7 +1055,7 @@ namespace EvviVan
 				}
 
 				//--- Keys of the open circuits -----------------------
-				if (!bw1_0.IsBusy && !bw2_0.IsBusy && !_f1244_.IsBusy) 
+				if (!_f16fc_.IsBusy && !_f16fb_.IsBusy && !_f1244_.IsBusy) 
 				{
 					foreach (_c17_ cw in circuit_windows) 
 					{
@@ -1076,7 +1076,7 @@ namespace EvviVan
 				}
 
 				//--- Expired project circuits ------------------------
-				if (!bw1_0.IsBusy && !bw2_0.IsBusy && !_f1244_.IsBusy) 
+				if (!_f16fc_.IsBusy && !_f16fb_.IsBusy && !_f1244_.IsBusy) 
 				{
 					foreach (FTProject prj in Projects) 
 					{

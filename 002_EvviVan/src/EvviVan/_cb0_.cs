@@ -657,7 +657,7 @@ namespace EvviVan {
 						// The copy takes a fresh page file name from the target project before it
 						// is added there.
 						copy.file_name=this._sim.NewProjectCircuit(target).file_name;
-						CircuitWindow w=this._sim.ActiveCircuitWindow;
+						_c17_ w=this._sim.ActiveCircuitWindow;
 						if(w!=null) {
 							w.Circuit=copy;
 							w.RefreshCircuit();
@@ -747,11 +747,11 @@ namespace EvviVan {
 						if(copy!=null && this.CurrentTreeView.Nodes!=null && this.CurrentTreeView.Nodes.Count==1) {
 							FTTreeNode folder=prj.RootNode.FindParentFolder(f);
 							copy.file_name=this._sim.NewProjectCircuit(prj).file_name;
-							CircuitWindow w=this._sim.ActiveCircuitWindow;
+							_c17_ w=this._sim.ActiveCircuitWindow;
 							if(w!=null) {
 								w.Circuit=copy;
 								w.RefreshCircuit();
-								if(copy.Kind==FTCircuit.CircuitKind.PartsList) w.SetViewMode(CircuitWindow.ViewMode.PartsList, false);
+								if(copy.Kind==FTCircuit.CircuitKind.PartsList) w._f31d_(_c17_._f29f_._e36_, false);
 							}
 							if(this._sim.AddCircuitToProject(copy, -1L, this.ActiveProject, folder)) this._sim.OpenCircuitProps(copy, CircuitPropsForm.PropertyPageIndex.CircuitProperties);
 						}

@@ -66,7 +66,7 @@ namespace FS5FunctionDiagram
 				// In inches the bounds are the millimetre limits converted and rounded to two
 				// decimals, so the range shown in the message matches what the user can type with
 				// the two-decimal format.
-				return (DSD.DsdUnit == FTUnitLength.Unit_mm) ? 1.0 : Math.Round(FTConvert.MM2Value(1.0, DSD.DsdUnit), 2, MidpointRounding.AwayFromZero);
+				return (DSD.DsdUnit == FTUnitLength.Unit_mm) ? 1.0 : Math.Round(FTConvert._f3001_(1.0, DSD.DsdUnit), 2, MidpointRounding.AwayFromZero);
 			}
 		}
 
@@ -74,7 +74,7 @@ namespace FS5FunctionDiagram
 		{
 			get
 			{
-				return (DSD.DsdUnit == FTUnitLength.Unit_mm) ? 500.0 : Math.Round(FTConvert.MM2Value(500.0, DSD.DsdUnit), 2, MidpointRounding.AwayFromZero);
+				return (DSD.DsdUnit == FTUnitLength.Unit_mm) ? 500.0 : Math.Round(FTConvert._f3001_(500.0, DSD.DsdUnit), 2, MidpointRounding.AwayFromZero);
 			}
 		}
 
@@ -116,7 +116,7 @@ namespace FS5FunctionDiagram
 					// the same text in the current unit, so reopening and accepting without edits
 					// never drifts through a unit round trip. Only a changed entry is rounded, to
 					// whole millimetres or to two decimals in inches, and converted to pixels.
-					result = ((FTConvert.PX2Value(this.descriptionColumnWidth_, DSD.DsdUnit).ToString(DiagramSettingsDialog.FormatString) != FTConvert.PX2Value(num, DSD.DsdUnit).ToString(DiagramSettingsDialog.FormatString)) ? FTConvert.Value2PX(Math.Round(v, (DSD.DsdUnit != FTUnitLength.Unit_mm) ? 2 : 0, MidpointRounding.AwayFromZero), DSD.DsdUnit) : this.descriptionColumnWidth_);
+					result = ((FTConvert._f3003_(this.descriptionColumnWidth_, DSD.DsdUnit).ToString(DiagramSettingsDialog.FormatString) != FTConvert._f3003_(num, DSD.DsdUnit).ToString(DiagramSettingsDialog.FormatString)) ? FTConvert.Value2PX(Math.Round(v, (DSD.DsdUnit != FTUnitLength.Unit_mm) ? 2 : 0, MidpointRounding.AwayFromZero), DSD.DsdUnit) : this.descriptionColumnWidth_);
 				}
 				return result;
 			}
@@ -125,7 +125,7 @@ namespace FS5FunctionDiagram
 				// The pixel value is kept apart from the text box so an unchanged entry can be
 				// returned exactly by the getter.
 				this.descriptionColumnWidth_ = value;
-				this.descriptionColumnWidth.Text = FTConvert.PX2Value(this.descriptionColumnWidth_, DSD.DsdUnit).ToString(DiagramSettingsDialog.FormatString);
+				this.descriptionColumnWidth.Text = FTConvert._f3003_(this.descriptionColumnWidth_, DSD.DsdUnit).ToString(DiagramSettingsDialog.FormatString);
 			}
 		}
 
@@ -157,14 +157,14 @@ namespace FS5FunctionDiagram
 				else
 				{
 					double num = FTConvert.Value2PX(v, DSD.DsdUnit);
-					result = ((FTConvert.PX2Value(this.diagramColumnWidth_, DSD.DsdUnit).ToString(DiagramSettingsDialog.FormatString) != FTConvert.PX2Value(num, DSD.DsdUnit).ToString(DiagramSettingsDialog.FormatString)) ? FTConvert.Value2PX(Math.Round(v, (DSD.DsdUnit != FTUnitLength.Unit_mm) ? 2 : 0, MidpointRounding.AwayFromZero), DSD.DsdUnit) : this.diagramColumnWidth_);
+					result = ((FTConvert._f3003_(this.diagramColumnWidth_, DSD.DsdUnit).ToString(DiagramSettingsDialog.FormatString) != FTConvert._f3003_(num, DSD.DsdUnit).ToString(DiagramSettingsDialog.FormatString)) ? FTConvert.Value2PX(Math.Round(v, (DSD.DsdUnit != FTUnitLength.Unit_mm) ? 2 : 0, MidpointRounding.AwayFromZero), DSD.DsdUnit) : this.diagramColumnWidth_);
 				}
 				return result;
 			}
 			set
 			{
 				this.diagramColumnWidth_ = value;
-				this.diagramColumnWidth.Text = FTConvert.PX2Value(this.diagramColumnWidth_, DSD.DsdUnit).ToString(DiagramSettingsDialog.FormatString);
+				this.diagramColumnWidth.Text = FTConvert._f3003_(this.diagramColumnWidth_, DSD.DsdUnit).ToString(DiagramSettingsDialog.FormatString);
 			}
 		}
 
@@ -182,14 +182,14 @@ namespace FS5FunctionDiagram
 				else
 				{
 					double num = FTConvert.Value2PX(v, DSD.DsdUnit);
-					result = ((FTConvert.PX2Value(this.rowHeight_, DSD.DsdUnit).ToString(DiagramSettingsDialog.FormatString) != FTConvert.PX2Value(num, DSD.DsdUnit).ToString(DiagramSettingsDialog.FormatString)) ? FTConvert.Value2PX(Math.Round(v, (DSD.DsdUnit != FTUnitLength.Unit_mm) ? 2 : 0, MidpointRounding.AwayFromZero), DSD.DsdUnit) : this.rowHeight_);
+					result = ((FTConvert._f3003_(this.rowHeight_, DSD.DsdUnit).ToString(DiagramSettingsDialog.FormatString) != FTConvert._f3003_(num, DSD.DsdUnit).ToString(DiagramSettingsDialog.FormatString)) ? FTConvert.Value2PX(Math.Round(v, (DSD.DsdUnit != FTUnitLength.Unit_mm) ? 2 : 0, MidpointRounding.AwayFromZero), DSD.DsdUnit) : this.rowHeight_);
 				}
 				return result;
 			}
 			set
 			{
 				this.rowHeight_ = value;
-				this.rowHeight.Text = FTConvert.PX2Value(this.rowHeight_, DSD.DsdUnit).ToString(DiagramSettingsDialog.FormatString);
+				this.rowHeight.Text = FTConvert._f3003_(this.rowHeight_, DSD.DsdUnit).ToString(DiagramSettingsDialog.FormatString);
 			}
 		}
 

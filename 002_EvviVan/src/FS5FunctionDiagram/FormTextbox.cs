@@ -38,8 +38,8 @@ namespace FS5FunctionDiagram
                 // If the entered text shows the same as the stored pixel value in the current
                 // unit's format, the stored value is returned unchanged, so opening and confirming
                 // without edits does not drift the size through a pixel/unit round trip.
-                if (FTConvert.PX2Value(height, DSD.DsdUnit).ToString(sZeroFormatString)
-                    == FTConvert.PX2Value(FTConvert.Value2PX(temp, DSD.DsdUnit), DSD.DsdUnit).ToString(sZeroFormatString)) return height; // avoid rounding errors
+                if (FTConvert._f3003_(height, DSD.DsdUnit).ToString(sZeroFormatString)
+                    == FTConvert._f3003_(FTConvert.Value2PX(temp, DSD.DsdUnit), DSD.DsdUnit).ToString(sZeroFormatString)) return height; // avoid rounding errors
                 // Otherwise the entry is rounded to whole millimetres or to two decimals for other
                 // units before converting to pixels; for example 12.345 becomes 12.35, and 12.5 mm
                 // becomes 13 mm.
@@ -48,7 +48,7 @@ namespace FS5FunctionDiagram
             set
             {
                 height = value;
-                textBoxHeight.Text = FTConvert.PX2Value(height, DSD.DsdUnit).ToString(sZeroFormatString);
+                textBoxHeight.Text = FTConvert._f3003_(height, DSD.DsdUnit).ToString(sZeroFormatString);
             }
         }
         public double Width
@@ -61,14 +61,14 @@ namespace FS5FunctionDiagram
                 if (!ok) return -1;
                 // Same round-trip check as in Height: an unchanged entry returns the stored pixel
                 // width exactly.
-                if (FTConvert.PX2Value(width, DSD.DsdUnit).ToString(sZeroFormatString)
-                    == FTConvert.PX2Value(FTConvert.Value2PX(temp, DSD.DsdUnit), DSD.DsdUnit).ToString(sZeroFormatString)) return width; // avoid rounding errors
+                if (FTConvert._f3003_(width, DSD.DsdUnit).ToString(sZeroFormatString)
+                    == FTConvert._f3003_(FTConvert.Value2PX(temp, DSD.DsdUnit), DSD.DsdUnit).ToString(sZeroFormatString)) return width; // avoid rounding errors
                 return FTConvert.Value2PX(Math.Round(temp, DSD.DsdUnit == FTUnitLength.Unit_mm ? 0 : 2, MidpointRounding.AwayFromZero), DSD.DsdUnit);
             }
             set
             {
                 width = value;
-                textBoxWidth.Text = FTConvert.PX2Value(width, DSD.DsdUnit).ToString(sZeroFormatString);
+                textBoxWidth.Text = FTConvert._f3003_(width, DSD.DsdUnit).ToString(sZeroFormatString);
             }
         }
         public Color TextColor
@@ -168,14 +168,14 @@ namespace FS5FunctionDiagram
         {
             // Smallest accepted size: 1 mm, or 1 mm expressed in the current unit and rounded to
             // two decimals.
-            get { return DSD.DsdUnit == FTUnitLength.Unit_mm ? 1 : Math.Round(FTConvert.MM2Value(1, DSD.DsdUnit), 2, MidpointRounding.AwayFromZero); }
+            get { return DSD.DsdUnit == FTUnitLength.Unit_mm ? 1 : Math.Round(FTConvert._f3001_(1, DSD.DsdUnit), 2, MidpointRounding.AwayFromZero); }
         }
 
         static private double dMaxValue
         {
             // Largest accepted size: 500 mm, or its equivalent in the current unit rounded to two
             // decimals.
-            get { return DSD.DsdUnit == FTUnitLength.Unit_mm ? 500 : Math.Round(FTConvert.MM2Value(500, DSD.DsdUnit), 2, MidpointRounding.AwayFromZero); }
+            get { return DSD.DsdUnit == FTUnitLength.Unit_mm ? 500 : Math.Round(FTConvert._f3001_(500, DSD.DsdUnit), 2, MidpointRounding.AwayFromZero); }
         }
 
         internal FormTextbox(string text, bool frame, bool negate, HorizontalAlignment halign, VerticalAlignment valign, Color color, 

@@ -4,7 +4,7 @@ namespace FluidSIMUserControls
 	/// <summary>
 	/// Summary description for PropertyControlPropertyChangedEventArgs.
 	/// </summary>
-	public class PropertyControlPropertyChangedEventArgs:EventArgs
+	public class _c43_:EventArgs
 	{
 		/// <summary>
 		/// Set only by the constructor, so the event data cannot change after it is raised.
@@ -24,7 +24,7 @@ namespace FluidSIMUserControls
 		/// Both values are stored as given, with no null check; listeners get the new value as text
 		/// and must parse it themselves.
 		/// </summary>
-		public PropertyControlPropertyChangedEventArgs(string ident, string newValue)
+		public _c43_(string ident, string newValue)
 		{
 			this.ident=ident;
 			this.newValue=newValue;

@@ -678,26 +678,14 @@ namespace GalriVia {
 		public IEnumerable<FTComponent.ComponentAttribute> _f2a76_ {
 			get
 			{
-				FTComponent current = this;
-				while (current != null) {
-					// Lazy iterator, so the conditions are re-evaluated on every enumeration. It
-					// yields only attributes with a linked object and a nonzero _f2a31_, first
-					// from this component and then along the _f2a36_ chain. When this circuit has
-					// a file, linked components from another project are skipped.
-					for (int index = -2; index < FTComponent.ComponentGraphics._c12c_.seal_id; index++) {
-						if (ComponentGraphics._c12c_.attrs [index] != null && 
-							current.GraphProps.Attributes != null &&
-							current.GraphProps.Attributes.Count != 0 &&
-							current.GraphProps.Attributes.ContainsKey(index) &&
-							(FTAttributes.attribs [index] != ((FTAttributes.Attribute)0) ||
-								index == ComponentGraphics._c12c_._f286f_ ||
-								index == ComponentGraphics._c12c_._f2872_) &&
-							(this.Circuit.File == null || this.Circuit.File.ProjectID == current.Circuit.File.ProjectID) && 
-							(current.GraphProps.Attributes [index]._f2a30_ != null && current.GraphProps.Attributes [index]._f2a31_ != 0))
-							yield return current.GraphProps.Attributes [index];
-					}
-					current = current._f2a36_;
-				}
+				// Lazy iterator, so the lists are read on every enumeration: the catalogue
+				// attributes first, then the component's own, as FTLine's _f2a76_.
+				if (DKI != null)
+					foreach (FTComponent.ComponentAttribute attr in DKI)
+						yield return attr;
+				if (_f2ae9_ != null)
+					foreach (FTComponent.ComponentAttribute attr in _f2ae9_)
+						yield return attr;
 			}
 		}
 

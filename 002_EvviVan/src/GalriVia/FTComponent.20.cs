@@ -185,7 +185,7 @@ namespace GalriVia
 											// _PDrawCapMark separately. Screen y grows downward,
 											// hence the negated atan2, and a vertical line running
 											// top to bottom gets -90.
-											if (FTCompare.FTEqual(x1, x2))
+											if (FTCompare._f2c54_(x1, x2))
 												_angle_rot = y1 < y2 ? -90.0 : 90.0;
 											else
 												_angle_rot = -Math.Atan2(y2 - y1, x2 - x1) * 180.0 / Math.PI;
@@ -283,7 +283,7 @@ namespace GalriVia
 									// Only an unrotated rectangle is drawn as a GDI+ rectangle;
 									// any rotation takes the polygon branch. pw and ph are
 									// negative when the rectangle is mirrored.
-									if (FTCompare.FTEqual(_rotation, 0) && FTCompare.FTEqual(c_rotation, 0))
+									if (FTCompare._f2c54_(_rotation, 0) && FTCompare._f2c54_(c_rotation, 0))
 									{
 										if (this._f27bc_ != GratientDirection.None)
 										{
@@ -333,7 +333,7 @@ namespace GalriVia
 											// stroke_color is set or the pen is wider than 1. The
 											// solid branch instead skips it when stroke matches
 											// fill and the pen is thin.
-											if (!FTCompare.FTIsEmpty(this.color) || _line_thickness > 1)
+											if (!FTCompare._f2fe4_(this.color) || _line_thickness > 1)
 											{
 												Pen spen = SharedResources._f25d7_(zoom, this.color, _line_thickness, options._f2894_ ? this.style : LineStyle.STY_STDLINE);
 												DrawRectangle(g, spen, (pdx0 + ori_point.X + ref_point.X + shadow_offset.X) * zoom + zoom_center.X, (pdy0 + ori_point.Y + ref_point.Y + shadow_offset.Y) * zoom + zoom_center.Y, (pdx1 - pdx0) * zoom, (pdy1 - pdy0) * zoom);
@@ -341,13 +341,13 @@ namespace GalriVia
 										}
 										else
 										{
-											if (!FTCompare.FTEqual(_f20c7_, Color.Transparent))
+											if (!FTCompare._f2fe3_(_f20c7_, Color.Transparent))
 											{
 												SolidBrush sbrush = SharedResources._f25d9_(_f20c7_);
 												FillRectangle(g, sbrush, (pdx0 + ori_point.X + ref_point.X + shadow_offset.X) * zoom + zoom_center.X, (pdy0 + ori_point.Y + ref_point.Y + shadow_offset.Y) * zoom + zoom_center.Y, (pdx1 - pdx0) * zoom, (pdy1 - pdy0) * zoom);
 											}
 
-											if (!FTCompare.FTEqual(_f20c7_, this.color) || _line_thickness > 1)
+											if (!FTCompare._f2fe3_(_f20c7_, this.color) || _line_thickness > 1)
 											{
 												Pen spen = SharedResources._f25d7_(zoom, this.color, _line_thickness, options._f2894_ ? this.style : LineStyle.STY_STDLINE);
 												DrawRectangle(g, spen, (pdx0 + ori_point.X + ref_point.X + shadow_offset.X) * zoom + zoom_center.X, (pdy0 + ori_point.Y + ref_point.Y + shadow_offset.Y) * zoom + zoom_center.Y, (pdx1 - pdx0) * zoom, (pdy1 - pdy0) * zoom);
@@ -408,7 +408,7 @@ namespace GalriVia
 											else // GratientDirection.SE
 												_f27e7_(g, this._f20c7_, bg_color2, poly_vertexes, -45, _rotation + c_rotation);
 
-											if (!FTCompare.FTEqual(this._f20c7_, this.color) || _line_thickness > 1)
+											if (!FTCompare._f2fe3_(this._f20c7_, this.color) || _line_thickness > 1)
 											{
 												Pen spen = SharedResources._f25d7_(zoom, this.color, _line_thickness, options._f2894_ ? this.style : LineStyle.STY_STDLINE);
 												DrawLines(g, spen, poly_vertexes);
@@ -417,13 +417,13 @@ namespace GalriVia
 										}
 										else
 										{
-											if (!FTCompare.FTEqual(this._f20c7_, Color.Transparent))
+											if (!FTCompare._f2fe3_(this._f20c7_, Color.Transparent))
 											{
 												SolidBrush sbrush = SharedResources._f25d9_(this._f20c7_);
 												FillPolygon(g, sbrush, poly_vertexes);
 											}
 
-											if (!FTCompare.FTEqual(this._f20c7_, this.color) || _line_thickness > 1)
+											if (!FTCompare._f2fe3_(this._f20c7_, this.color) || _line_thickness > 1)
 											{
 												Pen spen = SharedResources._f25d7_(zoom, this.color, _line_thickness, options._f2894_ ? this.style : LineStyle.STY_STDLINE);
 												DrawLines(g, spen, poly_vertexes);
@@ -436,7 +436,7 @@ namespace GalriVia
 									// outline.
 									if (style == LineStyle.STY_DASH)
 									{
-										if ((!FTCompare.FTEqual(this._f20c7_, this.color) || _line_thickness > 1))
+										if ((!FTCompare._f2fe3_(this._f20c7_, this.color) || _line_thickness > 1))
 										{
 											Pen spen = SharedResources._f25d7_(zoom, this.color, _line_thickness, options._f2894_ ? this.style : LineStyle.STY_STDLINE);
 											DrawSegmentEnd(g, ref ori_point, ref ref_point, ref shadow_offset, zoom, ref zoom_center, spen, pdx0, pdy0, pdx2, pdy2);
@@ -571,7 +571,7 @@ namespace GalriVia
 										// including -90 or 360, rotates g's transform about the
 										// image centre. Assigning g.Transform replaces the current
 										// transform until it is restored.
-										if (!FTCompare.FTEqual(_rotation + c_rotation, 0) && !FTCompare.FTEqual(_rotation + c_rotation, 90) && !FTCompare.FTEqual(_rotation + c_rotation, 180) && !FTCompare.FTEqual(_rotation + c_rotation, 270))
+										if (!FTCompare._f2c54_(_rotation + c_rotation, 0) && !FTCompare._f2c54_(_rotation + c_rotation, 90) && !FTCompare._f2c54_(_rotation + c_rotation, 180) && !FTCompare._f2c54_(_rotation + c_rotation, 270))
 										{
 											mat = new System.Drawing.Drawing2D.Matrix();
 											mat.RotateAt((float)-(_rotation + c_rotation), new PointF((float)(origin_x + large_w / 2), (float)(origin_y + large_h / 2)), MatrixOrder.Append);
@@ -594,9 +594,9 @@ namespace GalriVia
 												// Rotations run counter-clockwise on screen, so a 90
 												// turn needs Rotate270 from the clockwise
 												// RotateFlipType values.
-												if (FTCompare.FTEqual(_rotation + c_rotation, 90)) large_image.RotateFlip(RotateFlipType.Rotate270FlipNone);
-												else if (FTCompare.FTEqual(_rotation + c_rotation, 180)) large_image.RotateFlip(RotateFlipType.Rotate180FlipNone);
-												else if (FTCompare.FTEqual(_rotation + c_rotation, 270)) large_image.RotateFlip(RotateFlipType.Rotate90FlipNone);
+												if (FTCompare._f2c54_(_rotation + c_rotation, 90)) large_image.RotateFlip(RotateFlipType.Rotate270FlipNone);
+												else if (FTCompare._f2c54_(_rotation + c_rotation, 180)) large_image.RotateFlip(RotateFlipType.Rotate180FlipNone);
+												else if (FTCompare._f2c54_(_rotation + c_rotation, 270)) large_image.RotateFlip(RotateFlipType.Rotate90FlipNone);
 
 												if (large_wpx < 0)
 												{
@@ -646,7 +646,7 @@ namespace GalriVia
 
 									// Any non-zero combined rotation turns the drawing inside the
 									// temporary bitmap about its centre.
-									if (!FTCompare.FTEqual(_rotation + c_rotation, 0))
+									if (!FTCompare._f2c54_(_rotation + c_rotation, 0))
 									{
 										mat = new System.Drawing.Drawing2D.Matrix();
 										mat.RotateAt((float)-(_rotation + c_rotation), new PointF((float)(box_w / 2), (float)(box_h / 2)), MatrixOrder.Append);
@@ -737,11 +737,11 @@ namespace GalriVia
 
 											// A frame in stroke_color is drawn only when
 											// fill_color is not transparent.
-											if (!FTCompare.FTEqual(_f20c7_, Color.Transparent))
+											if (!FTCompare._f2fe3_(_f20c7_, Color.Transparent))
 											{
 												Pen spen = SharedResources._f25d7_(zoom, this.color, _line_thickness, options._f2894_ ? this.style : LineStyle.STY_STDLINE);
 
-												if (FTCompare.FTEqual(_rotation, 0) && FTCompare.FTEqual(c_rotation, 0))
+												if (FTCompare._f2c54_(_rotation, 0) && FTCompare._f2c54_(c_rotation, 0))
 													DrawRectangle(g, spen, cx0, cy0, Math.Abs(x11 - x10) * zoom, Math.Abs(y11 - y10) * zoom);
 												else
 												{
@@ -758,7 +758,7 @@ namespace GalriVia
 										// a red box crossed corner to corner, so the primitive
 										// stays visible.
 										Pen spen3 = Pens.Red;
-										if (FTCompare.FTEqual(_rotation, 0) && FTCompare.FTEqual(c_rotation, 0))
+										if (FTCompare._f2c54_(_rotation, 0) && FTCompare._f2c54_(c_rotation, 0))
 										{
 											DrawRectangle(g, spen3, cx0, cy0, Math.Abs(x11 - x10) * zoom, Math.Abs(y11 - y10) * zoom);
 											DrawLine(g, spen3, cx0, cy0, cx0 + Math.Abs(x11 - x10) * zoom, cy0 + Math.Abs(y11 - y10) * zoom);
@@ -799,7 +799,7 @@ namespace GalriVia
 
 									// angle_rotation turns the outline about the centre (x1,y1)
 									// before the shared transform pipeline.
-									if (!FTCompare.FTEqual(_f27be_, 0))
+									if (!FTCompare._f2c54_(_f27be_, 0))
 									{
 										for (int i = 0; i < CP; i++)
 										{
@@ -820,7 +820,7 @@ namespace GalriVia
 								case _f27b7_._e160_:
 									// Equal start and end draw nothing; this is not read as a full
 									// circle.
-									if (FTCompare.FTEqual(this._f21bf_, end)) return false;
+									if (FTCompare._f2c54_(this._f21bf_, end)) return false;
 									double _start = _f21bf_;
 									double _end = end;
 									// A negative r1 mirrors horizontally: the radius becomes
@@ -857,7 +857,7 @@ namespace GalriVia
 									// Filled shapes, or the add-init-point option, get closing
 									// points. An arc repeats its first point, closing along the
 									// chord. A sector adds the centre and then the first point.
-									if (!FTCompare.FTEqual(this._f20c7_, Color.Transparent) || options._f28a2_)
+									if (!FTCompare._f2fe3_(this._f20c7_, Color.Transparent) || options._f28a2_)
 										if (this.is_arc)
 											added_point = 1;
 										else
@@ -866,7 +866,7 @@ namespace GalriVia
 									double[] ex_cord2 = new double[BP + added_point];
 									double[] ey_cord2 = new double[BP + added_point];
 									double phi0, r_BP;
-									if (FTCompare.FTEqual(this.r1, this._f27b0_))
+									if (FTCompare._f2c54_(this.r1, this._f27b0_))
 									{
 										phi0 = _f21bf_ * Math.PI / 180.0;
 										// Dividing by BP - 1 makes the first and last of the BP
@@ -892,7 +892,7 @@ namespace GalriVia
 										phi0 += r_BP;
 									}
 
-									if (!FTCompare.FTEqual(_f27be_, 0))
+									if (!FTCompare._f2c54_(_f27be_, 0))
 									{
 										for (int i = 0; i < BP; i++)
 										{

@@ -84,7 +84,7 @@ namespace GalriVia
 								double hit_x, hit_y;
 								// Nearest end, with no tolerance test. On equal distance the
 								// second end wins.
-								if (FTCompare.DistancePoints(new PointD(px, py), new PointD(px1, py1)) < FTCompare.DistancePoints(new PointD(px, py), new PointD(px2, py2)))
+								if (FTCompare._f2fec_(new PointD(px, py), new PointD(px1, py1)) < FTCompare._f2fec_(new PointD(px, py), new PointD(px2, py2)))
 								{
 									hit_x = px1;
 									hit_y = py1;
@@ -131,19 +131,19 @@ namespace GalriVia
 								// 3=(rx1,ry2), 4=(rx2,ry1). The strict < keeps the earlier corner
 								// on ties.
 								int variant = 1;
-								if (FTCompare.DistancePoints(new PointD(px, py), new PointD(rx2, ry2)) < FTCompare.DistancePoints(new PointD(px, py), new PointD(hx, hy)))
+								if (FTCompare._f2fec_(new PointD(px, py), new PointD(rx2, ry2)) < FTCompare._f2fec_(new PointD(px, py), new PointD(hx, hy)))
 								{
 									hx = rx2;
 									hy = ry2;
 									variant = 2;
 								}
-								if (FTCompare.DistancePoints(new PointD(px, py), new PointD(rx1, ry2)) < FTCompare.DistancePoints(new PointD(px, py), new PointD(hx, hy)))
+								if (FTCompare._f2fec_(new PointD(px, py), new PointD(rx1, ry2)) < FTCompare._f2fec_(new PointD(px, py), new PointD(hx, hy)))
 								{
 									hx = rx1;
 									hy = ry2;
 									variant = 3;
 								}
-								if (FTCompare.DistancePoints(new PointD(px, py), new PointD(rx2, ry1)) < FTCompare.DistancePoints(new PointD(px, py), new PointD(hx, hy)))
+								if (FTCompare._f2fec_(new PointD(px, py), new PointD(rx2, ry1)) < FTCompare._f2fec_(new PointD(px, py), new PointD(hx, hy)))
 								{
 									hx = rx2;
 									hy = ry1;
@@ -221,8 +221,8 @@ namespace GalriVia
 								points.Add(p_start);
 								points.Add(p_end);
 								// On equal distance the start end is kept.
-								if (FTCompare.DistancePoints(new PointD(px, py), p_end) < FTCompare.DistancePoints(new PointD(px, py), p_start)) p_start = p_end;
-								if (FTCompare.DistancePoints(new PointD(px, py), p_start) < tolerance)
+								if (FTCompare._f2fec_(new PointD(px, py), p_end) < FTCompare._f2fec_(new PointD(px, py), p_start)) p_start = p_end;
+								if (FTCompare._f2fec_(new PointD(px, py), p_start) < tolerance)
 								{
 									double hitx = p_start.X;
 									double hity = p_start.Y;
@@ -267,13 +267,13 @@ namespace GalriVia
 								}
 								points.Add(new PointD(sx + ex, sy + ey));
 								points.Add(new PointD(fx + ex, fy + ey));
-								if (FTCompare.DistancePoints(new PointD(px, py), new PointD(e_end.X + ex, e_end.Y + ey)) < FTCompare.DistancePoints(new PointD(px, py), new PointD(e_start.X + ex, e_start.Y + ey)))
+								if (FTCompare._f2fec_(new PointD(px, py), new PointD(e_end.X + ex, e_end.Y + ey)) < FTCompare._f2fec_(new PointD(px, py), new PointD(e_start.X + ex, e_start.Y + ey)))
 								{
 									e_start = e_end;
 									sx = fx;
 									sy = fy;
 								}
-								if (FTCompare.DistancePoints(new PointD(px, py), new PointD(e_start.X + ex, e_start.Y + ey)) < tolerance)
+								if (FTCompare._f2fec_(new PointD(px, py), new PointD(e_start.X + ex, e_start.Y + ey)) < tolerance)
 								{
 									hit_point = new PointD(sx + ex, sy + ey);
 									return true;
@@ -313,7 +313,7 @@ namespace GalriVia
 								}
 								var cx = ot_x + x1 * _scalx + _offx;
 								var cy = ot_y + y1 * _scaly + _offy;
-								if (FTCompare.DistancePoints(new PointD(px, py), new PointD(cx, cy)) < tolerance)
+								if (FTCompare._f2fec_(new PointD(px, py), new PointD(cx, cy)) < tolerance)
 								{
 									hit_point = new PointD(cx, cy);
 									return true;
@@ -372,7 +372,7 @@ namespace GalriVia
 								double pc_x = (px1 + px2) / 2;
 								double pc_y = (py1 + py2) / 2;
 								points.Add(new PointD(pc_x, pc_y));
-								if (FTCompare.DistancePoints(new PointD(px, py), new PointD(pc_x, pc_y)) < tolerance)
+								if (FTCompare._f2fec_(new PointD(px, py), new PointD(pc_x, pc_y)) < tolerance)
 								{
 									hit_point = new PointD(pc_x, pc_y);
 									return true;
@@ -418,7 +418,7 @@ namespace GalriVia
 									points.Add(new PointD(true_v_x + imagew, true_v_y + imageh));
 								}
 								else points.Add(v);
-								if (FTCompare.DistancePoints(p, v) < tolerance)
+								if (FTCompare._f2fec_(p, v) < tolerance)
 								{ hit_p = v; isneed = true; }
 								v = new PointD((rx1 + rx2) / 2, ry1);
 								if ((int)(this._f27be_ * _f271d_) != 0)
@@ -428,7 +428,7 @@ namespace GalriVia
 									points.Add(new PointD(true_v_x + imagew, true_v_y + imageh));
 								}
 								else points.Add(v);
-								if (FTCompare.DistancePoints(p, v) < tolerance)
+								if (FTCompare._f2fec_(p, v) < tolerance)
 								{ hit_p = v; isneed = true; }
 								v = new PointD((rx1 + rx2) / 2, ry2);
 								if ((int)(this._f27be_ * _f271d_) != 0)
@@ -438,7 +438,7 @@ namespace GalriVia
 									points.Add(new PointD(true_v_x + imagew, true_v_y + imageh));
 								}
 								else points.Add(v);
-								if (FTCompare.DistancePoints(p, v) < tolerance)
+								if (FTCompare._f2fec_(p, v) < tolerance)
 								{ hit_p = v; isneed = true; }
 								v = new PointD(rx1, (ry1 + ry2) / 2);
 								if ((int)(this._f27be_ * _f271d_) != 0)
@@ -448,7 +448,7 @@ namespace GalriVia
 									points.Add(new PointD(true_v_x + imagew, true_v_y + imageh));
 								}
 								else points.Add(v);
-								if (FTCompare.DistancePoints(p, v) < tolerance)
+								if (FTCompare._f2fec_(p, v) < tolerance)
 								{ hit_p = v; isneed = true; }
 								v = new PointD(rx2, (ry1 + ry2) / 2);
 								if ((int)(this._f27be_ * _f271d_) != 0)
@@ -458,7 +458,7 @@ namespace GalriVia
 									points.Add(new PointD(true_v_x + imagew, true_v_y + imageh));
 								}
 								else points.Add(v);
-								if (FTCompare.DistancePoints(p, v) < tolerance)
+								if (FTCompare._f2fec_(p, v) < tolerance)
 								{ hit_p = v; isneed = true; }
 								// hit_p is still unturned. It is turned by _f27be_ about (imagew,
 								// imageh) only once, here.
@@ -510,7 +510,7 @@ namespace GalriVia
 								// The centre is always stored and tested first. Any axis end that
 								// is also within tolerance overrides it.
 								points.Add(new PointD(ex, ey));
-								if (FTCompare.DistancePoints(pe, new PointD(ex, ey)) < tolerance)
+								if (FTCompare._f2fec_(pe, new PointD(ex, ey)) < tolerance)
 								{
 									hpx1 = 0;
 									hpy1 = 0;
@@ -533,10 +533,10 @@ namespace GalriVia
 								// An axis end is kept only when the overload taking the otr_ and
 								// in_index_ outs reports a hit at exactly that point. That call
 								// overwrites hit_point, so both exits below assign it again.
-								if (_f2841_(p1, pref, rotation, offx, offy, scalx, scaly, check_outside, out hit_point, out otr_, out in_index_, tolerance, options) && FTCompare.PointsEqual(hit_point, p1))
+								if (_f2841_(p1, pref, rotation, offx, offy, scalx, scaly, check_outside, out hit_point, out otr_, out in_index_, tolerance, options) && FTCompare._f2c54_(hit_point, p1))
 								{
 									points.Add(p1);
-									if (FTCompare.DistancePoints(point, p1) < tolerance)
+									if (FTCompare._f2fec_(point, p1) < tolerance)
 									{
 										hpx1 = hpx;
 										hpy1 = hpy;
@@ -553,10 +553,10 @@ namespace GalriVia
 									hpy = _hpy;
 								}
 								p1 = new PointD(hpx + ex, hpy + ey);
-								if (_f2841_(p1, pref, rotation, offx, offy, scalx, scaly, check_outside, out hit_point, out otr_, out in_index_, tolerance, options) && FTCompare.PointsEqual(hit_point, p1))
+								if (_f2841_(p1, pref, rotation, offx, offy, scalx, scaly, check_outside, out hit_point, out otr_, out in_index_, tolerance, options) && FTCompare._f2c54_(hit_point, p1))
 								{
 									points.Add(p1);
-									if (FTCompare.DistancePoints(point, p1) < tolerance)
+									if (FTCompare._f2fec_(point, p1) < tolerance)
 									{
 										hpx1 = hpx;
 										hpy1 = hpy;
@@ -573,10 +573,10 @@ namespace GalriVia
 									hpy = _hpy;
 								}
 								p1 = new PointD(hpx + ex, hpy + ey);
-								if (_f2841_(p1, pref, rotation, offx, offy, scalx, scaly, check_outside, out hit_point, out otr_, out in_index_, tolerance, options) && FTCompare.PointsEqual(hit_point, p1))
+								if (_f2841_(p1, pref, rotation, offx, offy, scalx, scaly, check_outside, out hit_point, out otr_, out in_index_, tolerance, options) && FTCompare._f2c54_(hit_point, p1))
 								{
 									points.Add(p1);
-									if (FTCompare.DistancePoints(point, p1) < tolerance)
+									if (FTCompare._f2fec_(point, p1) < tolerance)
 									{
 										hpx1 = hpx;
 										hpy1 = hpy;
@@ -593,10 +593,10 @@ namespace GalriVia
 									hpy = _hpy;
 								}
 								p1 = new PointD(hpx + ex, hpy + ey);
-								if (_f2841_(p1, pref, rotation, offx, offy, scalx, scaly, check_outside, out hit_point, out otr_, out in_index_, tolerance, options) && FTCompare.PointsEqual(hit_point, p1))
+								if (_f2841_(p1, pref, rotation, offx, offy, scalx, scaly, check_outside, out hit_point, out otr_, out in_index_, tolerance, options) && FTCompare._f2c54_(hit_point, p1))
 								{
 									points.Add(p1);
-									if (FTCompare.DistancePoints(point, p1) < tolerance)
+									if (FTCompare._f2fec_(point, p1) < tolerance)
 									{
 										hpx1 = hpx;
 										hpy1 = hpy;
@@ -673,7 +673,7 @@ namespace GalriVia
 								points.Add(new PointD(ex + hpx, ey + hpy));
 								// The test compares the unturned corner with point as passed,
 								// while the stored and returned offset is the turned one.
-								if (FTCompare.DistancePoints(point, new PointD(ex + r1e, ey + r2e)) < tolerance)
+								if (FTCompare._f2fec_(point, new PointD(ex + r1e, ey + r2e)) < tolerance)
 								{
 									hpx1 = hpx;
 									hpy1 = hpy;
@@ -688,7 +688,7 @@ namespace GalriVia
 									hpy = hpy2;
 								}
 								points.Add(new PointD(ex + hpx, ey + hpy));
-								if (FTCompare.DistancePoints(point, new PointD(ex + r1e, ey - r2e)) < tolerance)
+								if (FTCompare._f2fec_(point, new PointD(ex + r1e, ey - r2e)) < tolerance)
 								{
 									hpx1 = hpx;
 									hpy1 = hpy;
@@ -703,7 +703,7 @@ namespace GalriVia
 									hpy = hpy2;
 								}
 								points.Add(new PointD(ex + hpx, ey + hpy));
-								if (FTCompare.DistancePoints(point, new PointD(ex - r1e, ey + r2e)) < tolerance)
+								if (FTCompare._f2fec_(point, new PointD(ex - r1e, ey + r2e)) < tolerance)
 								{
 									hpx1 = hpx;
 									hpy1 = hpy;
@@ -718,7 +718,7 @@ namespace GalriVia
 									hpy = hpy2;
 								}
 								points.Add(new PointD(ex + hpx, ey + hpy));
-								if (FTCompare.DistancePoints(point, new PointD(ex - r1e, ey - r2e)) < tolerance)
+								if (FTCompare._f2fec_(point, new PointD(ex - r1e, ey - r2e)) < tolerance)
 								{
 									hpx1 = hpx;
 									hpy1 = hpy;

@@ -148,5 +148,165 @@ namespace GalriVia
                 }
             }
         }
+
+        // Overlay switches of _f2911_ (FTComponent.5): each part of the live overlay can be
+        // turned off on its own; all are on.
+        public static bool DRAW_CAMS = true;
+        public static bool DRAW_CAMS_IF_ACTUATED = true;
+        public static bool DRAW_PIN_LABEL = true;
+        public static bool DRAW_TEXT_GRAPHICS = true;
+        public static bool CB_SHOW_WAVE_FORM = true;
+
+        /// <summary>
+        /// Cylinders (pneumatic, hydraulic, multi-position), loading units and fluidic muscles:
+        /// the components whose piston speed, acceleration and force _f2911_ shows.
+        /// </summary>
+        private bool display_flow { get { return _f2a41_ || _f2a44_ || _f2a3d_; } }
+
+        /// <summary>
+        /// Motors and pumps, which show the same readings as cylinders.
+        /// </summary>
+        private bool display_flowPumpMotor
+        {
+            get { return _f2633_.MoName != null && (_f2633_.MoName.Contains("Motor") || _f2633_.MoName.Contains("Pump")); }
+        }
+
+        /// <summary>
+        /// True when the component type declares the parameter name, so that a value the model
+        /// also has may be shown for this component.
+        /// </summary>
+        private bool _CheckProperty(string name)
+        {
+            return _f2633_ != null && _f2633_.Parameter != null && _f2633_.Parameter.ContainsKey(name);
+        }
+
+        /// <summary>
+        /// The fill of active pins and bits in the live overlay: the red of active signals.
+        /// </summary>
+        private static SolidBrush GetDefaultSolidBrushForFlowAnimation()
+        {
+            return SharedResources._f374_;
+        }
+
+        /// <summary>
+        /// The text areas of the symbol in symbol units from its top-left corner. Readings go into
+        /// EditableContent, which is the whole symbol.
+        /// </summary>
+        public class _StrokeTexts
+        {
+            public RectangleD EditableContent;
+        }
+        private _StrokeTexts StrokeTexts
+        {
+            get { return new _StrokeTexts { EditableContent = new RectangleD(0, 0, GraphProps.extent.Width, GraphProps.extent.Height) }; }
+        }
+
+        /// <summary>
+        /// Runs the component's own draw routine (GraphProps.custom_draw) in place of the live
+        /// overlay.
+        /// </summary>
+        private void Draw_Custom(Graphics g, _c14b_ recorder, double zoom, Point center, bool is_screen, FTCircuit._f2039_ drawing_phase, FTCircuit circ)
+        {
+            GraphProps.custom_draw(this, g, recorder, zoom, center, is_screen, drawing_phase, circ);
+        }
+        public delegate void CustomDrawDelegate(FTComponent comp, Graphics g, _c14b_ recorder, double zoom, Point center, bool is_screen, FTCircuit._f2039_ drawing_phase, FTCircuit circ);
+
+        /// <summary>
+        /// The comment of the attribute named name_str, as FTLine's _f2669_.
+        /// </summary>
+        public string _f2669_(string name_str)
+        {
+            if (_f2ae9_ != null)
+                foreach (ComponentAttribute attr in _f2ae9_)
+                    if (attr.name == name_str)
+                        return attr.comment;
+            return null;
+        }
+
+        /// <summary>
+        /// The component the attribute named name_str displays, as FTLine's _f266a_.
+        /// </summary>
+        public FTComponent _f266a_(string name_str)
+        {
+            if (_f2ae9_ != null)
+                foreach (ComponentAttribute attr in _f2ae9_)
+                    if (attr.name == name_str)
+                        return attr._f2a30_;
+            return null;
+        }
+
+        /// <summary>
+        /// The ID of the catalogue or own attribute with this name or id; -1 when there is none.
+        /// </summary>
+        public long _f266b_(string name_str)
+        {
+            foreach (ComponentAttribute attr in _f2a76_)
+                if (attr.name == name_str || (attr.id != null && attr.id == name_str))
+                    return attr.ID;
+            return -1;
+        }
+
+        /// <summary>
+        /// Sorts distance-rule marks along the rule: by left end, then right end, then number.
+        /// </summary>
+        public class _c131_ : IComparer<_s26_>
+        {
+            public int Compare(_s26_ a, _s26_ b)
+            {
+                int c = a.left.CompareTo(b.left);
+                if (c == 0) c = a.right.CompareTo(b.right);
+                if (c == 0) c = a.number.CompareTo(b.number);
+                return c;
+            }
+        }
+
+        public partial class ComponentGraphics
+        {
+            /// <summary>
+            /// A routine that draws the component in place of its live overlay; none by default.
+            /// </summary>
+            public CustomDrawDelegate custom_draw;
+
+            /// <summary>
+            /// Point lists reused by every drawing call, as drawing runs on one thread.
+            /// </summary>
+            public class _PointLists
+            {
+                public List<Point> dp_pt = new List<Point>();
+            }
+            private static readonly _PointLists _pl = new _PointLists();
+            public _PointLists pl { get { return _pl; } }
+
+            public partial class _c12c_
+            {
+                public partial struct _s23_
+                {
+                    /// <summary>
+                    /// Moves the shape by (dx, dy); true if it has coordinates to move.
+                    /// </summary>
+                    public bool _f286d_(double dx, double dy)
+                    {
+                        switch (type)
+                        {
+                            case _f27b7_.Line:
+                                x1 += dx; y1 += dy;
+                                x2 += dx; y2 += dy;
+                                return true;
+                            case _f27b7_._e15e_:
+                                for (int i = 0; i < _f27c3_.Length; i++)
+                                {
+                                    _f27c3_[i] += dx; _f27c4_[i] += dy;
+                                }
+                                return true;
+                            case _f27b7_.None:
+                                return false;
+                            default:
+                                x1 += dx; y1 += dy;
+                                return true;
+                        }
+                    }
+                }
+            }
+        }
     }
 }

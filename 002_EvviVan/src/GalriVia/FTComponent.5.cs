@@ -907,12 +907,12 @@ namespace GalriVia {
 
                     // Angle marks are drawn only when xMax exists and is positive. xMax maps onto
                     // 180 degrees of the gauge.
-                    if (_isAnalogGaugeTextAngle)
+                    if (_f2a3e_)
                         if ((engine_3d != null || g != null)) {
                             var x_max = 180.0;
                             if (_f2633_._f2a20_("xMax", out x_max) &&
                                 x_max > 0) {
-                                var FP_list = _GetAngleScaleMarks(true);
+                                var FP_list = _f29ee_(true);
                                 if (FP_list != null && FP_list.Length > 0) {
                                     var sx = GraphProps._f0_;
                                     var sy = GraphProps._f1_;
@@ -1077,7 +1077,7 @@ namespace GalriVia {
 
                     #region linear scale
 
-                    if (_isAnalogGaugeTextLinear)
+                    if (_f2a47_)
                         if ((engine_3d != null || g != null)) {
                             var roundScale = false;
                             var x_max = 200.0; // default
@@ -1093,7 +1093,7 @@ namespace GalriVia {
                             // A scale range that is zero or negative draws no marks, which also
                             // avoids dividing by it.
                             if (x_max > 0) {
-                                var FP_list = _GetLinearScaleMarks(true);
+                                var FP_list = _f29e7_(true);
                                 if (FP_list != null && FP_list.Length > 0) {
                                     var sx = GraphProps._f0_;
                                     var sy = GraphProps._f1_;

@@ -42,7 +42,7 @@ namespace GalriVia
                         // the label appears only once.
                         if (c.connection != null && c.connection.Parameter != null
                         && c.connection.component._f26c6_ != ObjectType.Ground)
-                            if (c.Center.Y >= c.connection.Center.Y && FTCompare.distanceOfLinePointFromPoint(c.Center, c.connection.Center) < 48) continue;
+                            if (c.Center.Y >= c.connection.Center.Y && FTCompare._f2fec_(c.Center, c.connection.Center) < 48) continue;
 
                         // The try/catch lets any failed lookup fall through to drawing rather than
                         // abort the whole paint.
@@ -128,7 +128,7 @@ namespace GalriVia
                     {
                         if (c.connection != null && c.connection.Parameter != null
                         && c.connection.component._f26c6_ != ObjectType.Ground)
-                            if (c.Center.Y >= c.connection.Center.Y && FTCompare.distanceOfLinePointFromPoint(c.Center, c.connection.Center) < 48) continue;
+                            if (c.Center.Y >= c.connection.Center.Y && FTCompare._f2fec_(c.Center, c.connection.Center) < 48) continue;
                     }
                     catch { }
 
@@ -206,7 +206,7 @@ namespace GalriVia
                     {
                         if (c.connection != null && c.connection.Parameter != null
                         && c.connection.component._f26c6_ != ObjectType.Ground)
-                            if (c.Center.Y >= c.connection.Center.Y && FTCompare.distanceOfLinePointFromPoint(c.Center, c.connection.Center) < 48) continue;
+                            if (c.Center.Y >= c.connection.Center.Y && FTCompare._f2fec_(c.Center, c.connection.Center) < 48) continue;
                     }
                     catch { }
 
@@ -619,7 +619,7 @@ namespace GalriVia
                 foreach (PointF p1 in points)
                 {
                     PointD p = new PointD((double)(p1.X + itx), (double)(p1.Y + ity));
-                    if (!FTCompare.IsZero(rad)) p.RotateAt(pcenter, rad);
+                    if (!FTCompare._f2fe1_(rad)) p.RotateAt(pcenter, rad);
                     buffer[j++] = p.ToInt();
                 }
 
@@ -803,7 +803,7 @@ namespace GalriVia
                 Point plast = new Point(-1000, -1000); 
                 // Simplification runs only when there is no rotation. A rotated curve only drops
                 // consecutive duplicate pixels.
-                if (FTCompare.IsZero(rad))
+                if (FTCompare._f2fe1_(rad))
                 {
                     Point[] history = new Point[10];
                     int npt = 0;
@@ -835,7 +835,7 @@ namespace GalriVia
 
                         // The extra pixel on each side keeps very thin barriers visible.
                         RectangleD brect = new RectangleD(p1.X, p1.Y, p2.X - p1.X + 1.0, p2.Y - p1.Y + 1.0);
-                        if (FTCompare.IsZero(rad))
+                        if (FTCompare._f2fe1_(rad))
                         {
                             if (bgraph != null) bgraph._f2b8e_(SharedResources.GetSolidBrush(Color.DarkGray), brect.ToRectangle());
                             else g.FillRectangle(SharedResources.GetSolidBrush(Color.LightGray), brect.ToRectangle());
@@ -861,11 +861,11 @@ namespace GalriVia
         {
             int c = list.Count;
             if (c < 1) { list.Add(p); return; }
-            if (FTCompare.IsEqual(list[c - 1], p)) return;
+            if (FTCompare._f2c54_(list[c - 1], p)) return;
 
             if (c > 2)
-            if (FTCompare.IsEqual(list[c - 1].Y, p.Y))
-            if (FTCompare.IsEqual(list[c - 2].Y, p.Y))
+            if (FTCompare._f2c54_(list[c - 1].Y, p.Y))
+            if (FTCompare._f2c54_(list[c - 2].Y, p.Y))
             {
                 list[c - 1] = p;
                 return;
@@ -874,7 +874,7 @@ namespace GalriVia
             if (c > 2)
             {
                 double dx = list[c - 1].X - list[c - 2].X;
-                if (!FTCompare.IsZero(dx))
+                if (!FTCompare._f2fe1_(dx))
                 {
                     double dy = list[c - 1].Y - list[c - 2].Y;
                     double m = dy / dx;

@@ -179,8 +179,8 @@ namespace ManageDataBase {
          }
          public int Compare(string x, string y) {
             if (sort_numeric) {
-               x = GalriVia.FTConvert._f30d4_(x);
-               y = GalriVia.FTConvert._f30d4_(y);
+               x = GalriVia.FTConvert.PadNumbersForSort(x);
+               y = GalriVia.FTConvert.PadNumbersForSort(y);
             }
             if (d) return String.Compare(y, x);
             return String.Compare(x, y);

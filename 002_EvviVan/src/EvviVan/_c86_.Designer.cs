@@ -1,0 +1,103 @@
+using System.Windows.Forms;
+
+namespace EvviVan
+{
+    public partial class _c86_ : System.Windows.Forms.Form
+    {
+        /// <summary>
+        /// InitializeComponent of the main window: the menu bar with its top-level menus, the tool
+        /// strips in toolStripContainer1, the status strip and the left and right dock panels.
+        /// Menu texts are "~" keys that TranslateControls replaces.
+        /// </summary>
+        private void _ff_()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.menuStrip1 = new MenuStrip();
+            this.MenuItemFile = new ToolStripMenuItem("~MenuItemFile");
+            this.MenuItemQuit = new ToolStripMenuItem("~MenuItemQuit");
+            this.MenuItemEdit = new ToolStripMenuItem("~MenuItemEdit");
+            this.MenuItemView = new ToolStripMenuItem("~MenuItemView");
+            this.MenuItemViewZoomOut = new ToolStripMenuItem("~MenuItemViewZoomOut");
+            this._f1728_ = new ToolStripMenuItem("~MenuItemViewCompLib");
+            this.MenuItemViewGrafcet = new ToolStripMenuItem("~MenuItemViewGrafcet");
+            this.MenuItemProject = new ToolStripMenuItem("~MenuItemProject");
+            this.MenuItemDraw = new ToolStripMenuItem("~MenuItemDraw");
+            this.MenuItemLibrary = new ToolStripMenuItem("~MenuItemLibrary");
+            this.MenuItemDidactics = new ToolStripMenuItem("~MenuItemDidactics");
+            this.MenuItemDiagnosis = new ToolStripMenuItem("~MenuItemDiagnosis");
+            this.MenuItemTools = new ToolStripMenuItem("~MenuItemTools");
+            this.MenuItemOptions = new ToolStripMenuItem("~MenuItemOptions");
+            this.MenuItemWindow = new ToolStripMenuItem("~MenuItemWindow");
+            this.MenuItemHelp = new ToolStripMenuItem("~MenuItemHelp");
+            this.MenuItemCheckForUpdates = new ToolStripMenuItem("~MenuItemCheckForUpdates");
+            this.toolStripContainer1 = new ToolStripContainer();
+            this._f16fa_ = new ToolStrip();
+            this._f1725_ = new ToolStrip();
+            this._f1726_ = new ToolStrip();
+            this._f1727_ = new ToolStrip();
+            this._f173a_ = new ToolStrip();
+            this._f173c_ = new ToolStrip();
+            this._f1770_ = new ToolStrip();
+            this._f17a8_ = new ToolStrip();
+            this._f176d_ = new ToolStrip();
+            this._f1723_ = new ToolStrip();
+            this._f17ab_ = new ToolStrip();
+            this.ToolStripButtonExecute = new ToolStripButton();
+            this.statusStrip1 = new StatusStrip();
+            this.toolStripStatusLabel1 = new ToolStripStatusLabel();
+            this.toolStripStatusLabel2 = new ToolStripStatusLabel();
+            this._f177f_ = new ToolStripProgressBar();
+            this._f1780_ = new ToolStripStatusLabel();
+            this.toolStripSplitButtonCodeMeter = new ToolStripSplitButton();
+            this._f7f1_ = new Panel();
+            this._f1707_ = new Panel();
+            this._f1702_ = new ToolStrip();
+            this._f172e_ = new Panel();
+            this._f172f_ = new Button();
+            this._f1730_ = new ToolStrip();
+            this._f1714_ = new System.Drawing.Printing.PrintDocument();
+            this._f1716_ = new PageSetupDialog();
+            this.SuspendLayout();
+            // menuStrip1
+            this.MenuItemFile.DropDownItems.Add(this.MenuItemQuit);
+            this.MenuItemView.DropDownItems.AddRange(new ToolStripItem[] { this.MenuItemViewZoomOut, this._f1728_, this.MenuItemViewGrafcet });
+            this.MenuItemTools.DropDownItems.Add(this.MenuItemDiagnosis);
+            this.MenuItemHelp.DropDownItems.Add(this.MenuItemCheckForUpdates);
+            this.menuStrip1.Items.AddRange(new ToolStripItem[] { this.MenuItemFile, this.MenuItemEdit, this.MenuItemView, this.MenuItemProject, this.MenuItemDraw, this.MenuItemLibrary, this.MenuItemDidactics, this.MenuItemTools, this.MenuItemOptions, this.MenuItemWindow, this.MenuItemHelp });
+            this.menuStrip1.Dock = DockStyle.Top;
+            this.MenuItemQuit.Click += new System.EventHandler(this._f1498_);
+            // toolStripContainer1: the tool strips, simulation first
+            this._f1723_.Items.Add(this.ToolStripButtonExecute);
+            this.toolStripContainer1.Dock = DockStyle.Fill;
+            this.toolStripContainer1.TopToolStripPanel.Controls.AddRange(new Control[] { this._f17ab_, this._f176d_, this._f17a8_, this._f1770_, this._f173c_, this._f173a_, this._f1727_, this._f1726_, this._f1725_, this._f16fa_, this._f1723_ });
+            // dock panels: left (_f7f1_) and right (_f172e_), each with its tab strip and a drag bar
+            this._f7f1_.Dock = DockStyle.Left;
+            this._f7f1_.Controls.Add(this._f1702_);
+            this._f1707_.Dock = DockStyle.Left;
+            this._f1707_.Width = 4;
+            this._f1707_.Cursor = Cursors.VSplit;
+            this._f172e_.Dock = DockStyle.Right;
+            this._f172e_.Controls.Add(this._f1730_);
+            this._f172f_.Dock = DockStyle.Right;
+            this._f172f_.Width = 4;
+            this._f172f_.Cursor = Cursors.VSplit;
+            this.toolStripContainer1.ContentPanel.Controls.AddRange(new Control[] { this._f1707_, this._f7f1_, this._f172f_, this._f172e_ });
+            // statusStrip1
+            this._f177f_.Visible = false;
+            this._f1780_.Visible = false;
+            this.statusStrip1.Items.AddRange(new ToolStripItem[] { this.toolStripStatusLabel1, this.toolStripStatusLabel2, this._f177f_, this._f1780_, this.toolStripSplitButtonCodeMeter });
+            // _c86_
+            this.MainMenuStrip = this.menuStrip1;
+            this.Controls.Add(this.toolStripContainer1);
+            this.Controls.Add(this.statusStrip1);
+            this.Controls.Add(this.menuStrip1);
+            this.IsMdiContainer = false;
+            this.Text = "FluidSIM";
+            this.Load += new System.EventHandler(this._f12c3_);
+            this.FormClosing += new FormClosingEventHandler(this._f1443_);
+            this.FormClosed += new FormClosedEventHandler(this._f14bf_);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}
