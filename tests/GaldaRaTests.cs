@@ -131,6 +131,13 @@ public class GaldaRaTests
         return Process.Start(fake, "120");
     }
 
+    static void Stop(Process p)
+    {
+        if (p == null) return;
+        if (!p.HasExited) p.Kill();
+        p.WaitForExit();
+    }
+
     static string TempFile(string name, string text)
     {
         string path = Path.Combine(Path.GetTempPath(), name);
@@ -158,8 +165,8 @@ public class GaldaRaTests
         }
         finally
         {
-            first.Kill();
-            main?.Kill();
+            Stop(first);
+            Stop(main);
         }
     }
 
@@ -197,7 +204,7 @@ public class GaldaRaTests
             }
             finally
             {
-                main.Kill();
+                Stop(main);
                 if (tray != null) CloseTray(tray);
             }
         }

@@ -9,10 +9,10 @@ namespace EvviVan
     /// Dialog for one component's distance labels and drawing layer. Apply writes them into the
     /// component's parameters.
     /// </summary>
-    public class DlgDistLabels : System.Windows.Forms.Form
+    public class _c36_ : System.Windows.Forms.Form
     {
         private bool updating = false;
-        public long ComponentId { get { return componentId; } }
+        public long _f5d_ { get { return componentId; } }
         private long componentId;
 
         private _c86_ parentWnd;
@@ -28,10 +28,10 @@ namespace EvviVan
         private System.Windows.Forms.ComboBox comboLayer;
         private System.Windows.Forms.Label label3;
 
-        public bool FirstActivation = true;
+        public bool _f804_ = true;
 
 
-        public DlgDistLabels(FTCircuit ref_circ, long id, _c86_ parent_wnd)
+        public _c36_(FTCircuit ref_circ, long id, _c86_ parent_wnd)
         {
             InitializeComponent();
             SharedResources.TranslateControls(this);
@@ -48,7 +48,7 @@ namespace EvviVan
 
         private void PopulateLayerList()
         {
-            FTComponent c = circ._f3e2_(ComponentId);
+            FTComponent c = circ._f3e2_(_f5d_);
             if (c == null)
             {
                 Close();
@@ -78,9 +78,9 @@ namespace EvviVan
         /// Reloads the dialog from the component. If the component no longer exists, the dialog
         /// closes itself.
         /// </summary>
-        public void UpdateDialog()
+        public void _f72_()
         {
-            FTComponent c = circ._f3e2_(ComponentId);
+            FTComponent c = circ._f3e2_(_f5d_);
             if (c == null)
             {
                 Close();
@@ -116,7 +116,7 @@ namespace EvviVan
                 if (vol != null)
                     unit = FTConvert.GetFTUnitLength(vol._f2633_._f9bb_("xMax").unit.GetUnitString()); 
                 
-                ctrlDistLabels.Setup(new Dictionary<long, FTComponent._s26_[]>() { {ComponentId, rm_pos } }, 
+                ctrlDistLabels.Setup(new Dictionary<long, FTComponent._s26_[]>() { {_f5d_, rm_pos } }, 
                    0, h, unit);
 
 
@@ -137,7 +137,7 @@ namespace EvviVan
         {
             // Apply and OK are enabled only while the circuit is in state _fa2f_. This check runs
             // on every activation, while loading the data runs only on the first one.
-            if ((circ == null) || (circ._f203a_ != FTSimCore._f18e5_._fa2f_))
+            if ((circ == null) || (circ._f203a_ != FTCircuit._f2039_.Start))
             {
                 ButtonApply.Enabled = ButtonOK.Enabled = false;
                 return;
@@ -147,12 +147,12 @@ namespace EvviVan
                 ButtonApply.Enabled = ButtonOK.Enabled = true;
             }
 
-            if (!FirstActivation)
+            if (!_f804_)
                 return;
-            FirstActivation = false;
+            _f804_ = false;
             try
             {
-                FTComponent comp = circ._f3e2_(ComponentId);
+                FTComponent comp = circ._f3e2_(_f5d_);
                 if (comp == null)
                 {
                     this.Close();
@@ -161,7 +161,7 @@ namespace EvviVan
 
                
                 if (!updating)
-                    UpdateDialog();
+                    _f72_();
                 circ._f3fb_();
                 if (comp.GraphProps.visible)
                     comp.SelectObject();
@@ -189,7 +189,7 @@ namespace EvviVan
         /// </summary>
         void ButtonApply_Click(object sender, EventArgs e)
         {
-            FTComponent c = circ._f3e2_(ComponentId);
+            FTComponent c = circ._f3e2_(_f5d_);
             if (c == null)
             {
                 this.Close();
@@ -220,7 +220,7 @@ namespace EvviVan
                 Dictionary<long, FTComponent._s26_[]> dict = ctrlDistLabels.GetValues();
                 // This throws if GetValues dropped the id. The catch then leaves all six slots
                 // cleared.
-                FTComponent._s26_[] rm_pos = dict[ComponentId];
+                FTComponent._s26_[] rm_pos = dict[_f5d_];
 
                 int idx = 0;
                 foreach (FTComponent._s26_ ps in rm_pos)
@@ -246,7 +246,7 @@ namespace EvviVan
             circ._f2171_();
             circ._f20a1_();
             if (!updating)
-                UpdateDialog();
+                _f72_();
         }
 
         private void buttonHelp_Click(object sender, EventArgs e)

@@ -36,37 +36,37 @@ namespace EvviVan
                 return;
             }
 
-            _cc7_ dlg = new _cc7_();
+            DrawListOrTableDialog dlg = new DrawListOrTableDialog();
             if (dlg.ShowDialog() != DialogResult.Cancel)
             {
                 // The flags are tested in a fixed order and the first one set wins. _e16_ is
                 // tested last, after _e17_. Cancel opens nothing.
-                if (dlg._e12_)
+                if (dlg.DrawPartsList)
                 {
                     DrawPartsList_Click(MenuItemDrawPartsList, e);
                     return;
                 }
-                if (dlg._e13_)
+                if (dlg.DrawTerminalAssignmentDiagram)
                 {
                     DrawTerminalAssignmentDiagram_Click(MenuItemDrawTerminalAssignmentDiagram, e);
                     return;
                 }
-                if (dlg._e14_)
+                if (dlg.DrawElectricCableMap)
                 {
                     DrawCableMap_Click(MenuItemDrawCableMap, e);
                     return;
                 }
-                if (dlg._e15_)
+                if (dlg.DrawElectricCableList)
                 {
                     DrawCableList_Click(MenuItemDrawCableList, e);
                     return;
                 }
-                if (dlg._e17_)
+                if (dlg.DrawPneumaticTubeList)
                 {
                     DrawTubeList_Click(MenuItemDrawTubeList, e);
                     return;
                 }
-                if (dlg._e16_) DrawWiringList_Click(MenuItemDrawWiringList, e);
+                if (dlg.DrawElectricWiringList) DrawWiringList_Click(MenuItemDrawWiringList, e);
             }
         }
 

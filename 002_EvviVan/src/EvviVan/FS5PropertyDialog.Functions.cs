@@ -9,13 +9,13 @@ using static GalriVia.FTComponent;
 
 namespace EvviVan
 {
-    public partial class FS5PropertyDialog : Form
+    public partial class _c22_ : Form
     {
 		/// <summary>
 		/// Rebuilds the terminal grid from TSD and keeps the previous selection, matched through
 		/// each row's Tag, which holds the long template reference.
 		/// </summary>
-		private void fillTerminalList(FTComponent.TerminalData TSD)
+		private void _f835_(FTComponent.TerminalData TSD)
 		{
 			dataGridView2.SuspendLayout();
 			// Selected ids are collected before the rows are cleared, so the selection can be
@@ -208,7 +208,7 @@ namespace EvviVan
 		/// Fills the cable grid and returns the total number of connected wires over all cables, 0
 		/// when CD or its cable list is null.
 		/// </summary>
-		private int fillConnectionList(FTComponent.CableData CD)
+		private int _f839_(FTComponent.CableData CD)
 		{
 			if (CD == null) return 0;
 			dataGridView3.SuspendLayout();
@@ -316,7 +316,7 @@ namespace EvviVan
 				{
 					Close();
 				}
-				else setComp(fTComponent);
+				else _f83d_(fTComponent);
 			}
 			catch {}
 		}
@@ -325,7 +325,7 @@ namespace EvviVan
 		/// Renders a preview of c with all unsaved dialog values applied. Everything is written to
 		/// a deep clone, so c itself stays unchanged.
 		/// </summary>
-		private void setComp(FTComponent c)
+		private void _f83d_(FTComponent c)
 		{
 			using (Graphics g = PreviewBox.CreateGraphics())
 			{
@@ -495,7 +495,7 @@ namespace EvviVan
 						try
 						{
 							//get value in all controls
-							foreach (FS5PropertyControlManual.PContainer c1 in ctrlList)
+							foreach (FS5PropertyControlManual._c3e_ c1 in ctrlList)
 							{
 								FTParameter param = comp_work.attributes.FindParameter(c1.Ident);
 								if (param != null)
@@ -563,7 +563,7 @@ namespace EvviVan
 						{
 							if (ctrlList != null)
 							{
-								FS5PropertyControlManual.PContainer c1 = findCptrlValues("waveForm");
+								FS5PropertyControlManual._c3e_ c1 = findCptrlValues("waveForm");
 								// A waveForm value that is not an integer throws, and that skips
 								// the presenter refresh below.
 								if (c1 != null) comp_work.attributes.setAttribute("waveForm", int.Parse(c1.Value));
@@ -856,7 +856,7 @@ namespace EvviVan
             {
                 if (ctrlList != null)
                 {
-                    FS5PropertyControlManual.PContainer c1 = findCptrlValues(param);
+                    FS5PropertyControlManual._c3e_ c1 = findCptrlValues(param);
                     if (c1 != null && c1.Value != null) return c1.Value;
                 }
                 else

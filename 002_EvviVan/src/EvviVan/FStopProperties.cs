@@ -12,7 +12,7 @@ using System.Windows.Forms;
 
 namespace EvviVan
 {
-	public partial class FStopProperties : Form
+	public partial class _c22_ : Form
 	{
 		private const bool AllowEditing = true;
 
@@ -21,22 +21,22 @@ namespace EvviVan
 		private long m_is_id;
 		private bool m_modified;
 		private long m_id_input;
-		private FTResources.FTComponentClass m_cls;
+		private _c166_._c167_ m_cls;
 		private FTCircuit circ;
 		private FTCircuit local_circ;
 		private FTProject prj;
 		private _c86_ m_parent_wnd;
-		private LibraryGUI m_parent_lib_wnd;
+		private _c20_ m_parent_lib_wnd;
 		private double old_left_cx;
 		private double old_top_cy;
 		private double old_width_rx;
 		private double old_height_ry;
-		private FTResources m_kb;
+		private _c166_ m_kb;
 		private FTResourcesReader xml;
 		private int m_selected_row;
 		private bool tempCheck;
 		private int m_selected_column;
-		private LanguageFiles.LanguageFileInfo[] m_dialog_langs;
+		private _cec_._sd_[] m_dialog_langs;
 		private DistanceRuleEditor distanceRuleEditor;
 		private ForceProfileEditor forceProfileEditor;
 		private ExternalLoadEditor externalLoadEditor;
@@ -53,21 +53,21 @@ namespace EvviVan
 		private BomEditor bomEditor;
 		private FluidSIMUserControls.ParameterUserControl parameterControl;
 		private FluidSIMUserControls.MeasuringUserControl measuringControl;
-		private FTResources.FTComponentClass.FTParameterReal f_const_tmp;
-		private FTResources.FTComponentClass.FTParameterReal f_var_tmp;
+		private _c166_._c167_.FTParameterReal f_const_tmp;
+		private _c166_._c167_.FTParameterReal f_var_tmp;
 		private ProfileDiagram profileDiagram;
 		private TabPage TabPageDistanceRule;
 		private TabPage TabPageForceProfile;
 		private TabPage TabPageExternalLoad;
 		private TabPage TabPageSymbolVariants;
 		private TabPage TabPageController;
-		private FS5PropertyControlManual.ManualPropertyControl manualControl1;
-		private FS5PropertyControlManual.ManualPropertyControl manualControl2;
+		private FS5PropertyControlManual._c99_ manualControl1;
+		private FS5PropertyControlManual._c99_ manualControl2;
 		private int m_last_tab_index;
 		private int tabcontrol_y;
 		private int tabcontrol_x;
 		private bool m_resizing;
-		private ManageDataBase.ManageMetaDataDialog m_MdlgData;
+		private ManageDataBase._c98_ m_MdlgData;
 		private GroupBox groupBoxMetaData;
 		private Button buttonMetaData;
 		private FTCircuit m_preview_circ;
@@ -146,20 +146,20 @@ namespace EvviVan
 		private CheckBox checkBox3;
 		private TabPage tabPage6;
 		private GroupBox groupBox5;
-		private SymCtrl.SymbolControl symbolControl1;
-		private SymCtrl.SymbolControl symbolControl2;
-		private SymCtrl.SymbolControl symbolControl3;
-		private SymCtrl.SymbolControl symbolControl4;
+		private SymCtrl._c207_ symbolControl1;
+		private SymCtrl._c207_ symbolControl2;
+		private SymCtrl._c207_ symbolControl3;
+		private SymCtrl._c207_ symbolControl4;
 		private GroupBox groupBox6;
 		private GroupBox groupBox7;
-		private SymCtrl.SymbolControl symbolControl5;
-		private SymCtrl.SymbolControl symbolControl6;
-		private SymCtrl.SymbolControl symbolControl7;
-		private SymCtrl.SymbolControl symbolControl8;
+		private SymCtrl._c207_ symbolControl5;
+		private SymCtrl._c207_ symbolControl6;
+		private SymCtrl._c207_ symbolControl7;
+		private SymCtrl._c207_ symbolControl8;
 		private CheckBox checkBox4;
 		private CheckBox checkBox5;
-		private SymCtrl.SymbolControl symbolControl9;
-		private SymCtrl.SymbolControl symbolControl10;
+		private SymCtrl._c207_ symbolControl9;
+		private SymCtrl._c207_ symbolControl10;
 		private CheckBox checkBox6;
 		private CheckBox checkBox7;
 		private GroupBox groupBox8;
@@ -187,13 +187,13 @@ namespace EvviVan
 		private GroupBox groupBox10;
 		private GroupBox groupBox11;
 		private GroupBox groupBox12;
-		private SymCtrl.SymbolControl symbolControl11;
-		private SymCtrl.SymbolControl symbolControl12;
+		private SymCtrl._c207_ symbolControl11;
+		private SymCtrl._c207_ symbolControl12;
 		private GroupBox groupBox13;
 		private CheckBox checkBox13;
 		private CheckBox checkBox14;
 		private GroupBox groupBox14;
-		private SymCtrl.SymbolControl symbolControl13;
+		private SymCtrl._c207_ symbolControl13;
 		private RadioButton radioButton13;
 		private RadioButton radioButton14;
 		private CheckBox checkBox15;
@@ -227,11 +227,11 @@ namespace EvviVan
 		private DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
 		private DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
 		private DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn3;
-		private DpiAwareToolStrip.DpiToolStrip toolStrip1;
+		private DpiAwareToolStrip._c5f_ toolStrip1;
 		private ToolStripButton toolStripButtonDKICut;
 		private ToolStripButton toolStripButtonDKICopy;
 		private ToolStripButton toolStripButtonDKIPaste;
-		private DpiAwareToolStrip.DpiToolStrip toolStrip2;
+		private DpiAwareToolStrip._c5f_ toolStrip2;
 		private ToolStripButton toolStripButtonUserCut;
 		private ToolStripButton toolStripButtonUserCopy;
 		private ToolStripButton toolStripButtonUserPaste;
@@ -267,11 +267,11 @@ namespace EvviVan
 		private CheckBox checkBox19;
 		private Button button19;
 		private CheckBox checkBox20;
-		private LineCtrls.LineColorControl lineColorControl1;
-		private LineCtrls.LineColorControl lineColorControl2;
-		private LineCtrls.LineThicknessControl DataGridView_LineStyle;
+		private LineCtrls._c200_ lineColorControl1;
+		private LineCtrls._c200_ lineColorControl2;
+		private LineCtrls._c203_ DataGridView_LineStyle;
 		private LineCtrls.LineStyleControl lineStyleControl1;
-		private LineCtrls.LineEndControl lineEndControl1;
+		private LineCtrls._c201_ lineEndControl1;
 		private GroupBox groupBox19;
 		private TextBox textBox15;
 		private Label label35;
@@ -290,7 +290,7 @@ namespace EvviVan
 		private ComboBox comboBox9;
 		private ComboBox comboBox10;
 		private TabPage tabPage10;
-		private DpiAwareToolStrip.DpiToolStrip toolStrip3;
+		private DpiAwareToolStrip._c5f_ toolStrip3;
 		private ToolStripButton toolStripButton1;
 		private ToolStripButton toolStripButton2;
 		private ToolStripButton toolStripButton3;
@@ -306,12 +306,12 @@ namespace EvviVan
 		private TabPage tabPage11;
 		private DataGridViewComboBoxColumn dataGridViewComboBoxColumn2;
 		private DataGridViewComboBoxColumn dataGridViewComboBoxColumn3;
-		private LabelCtrl.LabelControl labelControl1;
-		private LabelCtrl.LabelControl labelControl2;
-		private LabelCtrl.LabelControl labelControl3;
-		private LabelCtrl.LabelControl labelControl4;
-		private LabelCtrl.LabelControl labelControl5;
-		private LabelCtrl.LabelControl labelControl6;
+		private LabelCtrl._c208_ labelControl1;
+		private LabelCtrl._c208_ labelControl2;
+		private LabelCtrl._c208_ labelControl3;
+		private LabelCtrl._c208_ labelControl4;
+		private LabelCtrl._c208_ labelControl5;
+		private LabelCtrl._c208_ labelControl6;
 		private Panel panel1;
 		private Label label42;
 		private Button button20;
@@ -326,7 +326,7 @@ namespace EvviVan
 		private ToolStripSeparator toolStripSeparator8;
 		private ToolStripButton toolStripButton8;
 		private ToolStripButton toolStripButton9;
-		private LineCtrls.LineEndControl lineEndControl2;
+		private LineCtrls._c201_ lineEndControl2;
 		private Label label43;
 		private TabPage tabPage12;
 		private LinkControl linkControl1;
@@ -408,9 +408,9 @@ namespace EvviVan
 		private double m_last_height = -1d;
 		private double m_last_split = -1d;
 		private bool m_auto_size = true;
-		private Dictionary<string, FTResources.FTComponentClass.ControllerSettings.ControllerProperty> controller_props = new Dictionary<string, FTResources.FTComponentClass.ControllerSettings.ControllerProperty>();
+		private Dictionary<string, _c166_._c167_.ControllerSettings.ControllerProperty> controller_props = new Dictionary<string, _c166_._c167_.ControllerSettings.ControllerProperty>();
 		private List<TabPage> tabcontrol_list = new List<TabPage>();
-		private StopTabPage tab = StopTabPage.Default;
+		private _f82d_ tab = _f82d_._e48_;
 		private List<TabPage> hidden_tabs = new List<TabPage>();
 		private int m_margin = 10;
 		private Dictionary<string, long> AttribLinkIDs = new Dictionary<string, long>();
@@ -442,11 +442,11 @@ namespace EvviVan
 			}
 		}
 
-		public FStopProperties(FTCircuit ref_circ, long id, FTResources.FTComponentClass cls, FTResources kb, _c86_ parent_wnd, LibraryGUI parent_lib_wnd, LanguageFiles.LanguageFileInfo[] dlangs, StopTabPage activated_tab, ManageDataBase.ManageMetaDataDialog Dlg, FTCircuit ic = null, long is_id = 0L)
+		public _c22_(FTCircuit ref_circ, long id, _c166_._c167_ cls, _c166_ kb, _c86_ parent_wnd, _c20_ parent_lib_wnd, _cec_._sd_[] dlangs, _f82d_ activated_tab, ManageDataBase._c98_ Dlg, FTCircuit ic = null, long is_id = 0L)
 		{
 			// SetComponents runs before the try, so the controls used below already exist even if
 			// the rest of setup fails.
-			SetComponents();	
+			InitializeComponent();	
 			
 			// Any exception in the setup below is swallowed. In that case the dialog is still
 			// created, but with only the fields assigned before the failure.
@@ -517,7 +517,7 @@ namespace EvviVan
 		/// the grid are carried over by attribute name. Without it, they are taken from each
 		/// attribute's text object.
 		/// </summary>
-		private void FillAttributeGrid(FTComponent.ComponentAttributeList DKI, bool restore_boxes)
+		private void _f833_(FTComponent.ComponentAttributeList DKI, bool restore_boxes)
 		{
 			// For terminals and terminal strips the visibility column, index 2, is removed. The
 			// ColumnCount check keeps RemoveAt from throwing once fewer than three columns remain.

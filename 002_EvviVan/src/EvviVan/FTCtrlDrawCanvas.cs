@@ -13,14 +13,8 @@ using System.Windows.Forms;
 
 namespace EvviVan
 {
-	public partial class FTCtrlDrawCanvas: Form
+	public partial class _c22_ : Form
 	{
-		/// <summary>
-		/// Shared number format for every field text and curve value this form writes or parses.
-		/// Using it in both directions keeps the decimal separator the same regardless of the
-		/// user's locale.
-		/// </summary>
-		public static System.Globalization.NumberFormatInfo _f3a_;
 
 		#region cont parameter control
 		/// <summary>

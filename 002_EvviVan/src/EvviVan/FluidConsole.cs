@@ -271,7 +271,7 @@ namespace EvviVan
 				return;
 			}
 			_c17_ dw = GetDiagramWindowAtPos(Cursor.Position);
-			if (dw != null) dw.ProcessMouseWheel(e);
+			if (dw != null) dw.HandleMouseWheel(e);
 		}
 
 		public void DockDiagram(Form frm, Panel panel)
@@ -303,13 +303,13 @@ namespace EvviVan
 						// Tag links the docked form to its tab button. The settings flags record
 						// which panel holds which tool window.
 						frm.Tag = CompLibTab1;
-						settings.cllper = true;
+						_f11e2_._f1179_ = true;
 					}
 					if (panel == CompLibPanel2)
 					{
 						CompLibTab2.Enabled = CompLibTab2.Visible = toolStripSeparator5.Visible = true;
 						frm.Tag = CompLibTab2;
-						settings.cllper2 = true;
+						_f11e2_._f117a_ = true;
 					}
 				}
 				if (panel == CompLibPanel1) ProjectFilesTab1.Checked = frm is ProjectTreeWindow;
@@ -320,13 +320,13 @@ namespace EvviVan
 					{
 						ProjectFilesTab1.Enabled = ProjectFilesTab1.Visible = toolStripSeparator4.Visible = true;
 						frm.Tag = ProjectFilesTab1;
-						settings.prjper = true;
+						_f11e2_._f117f_ = true;
 					}
 					if (panel == CompLibPanel2)
 					{
 						ProjectFilesTab2.Enabled = ProjectFilesTab2.Visible = toolStripSeparator7.Visible = true;
 						frm.Tag = ProjectFilesTab2;
-						settings.prjper2 = true;
+						_f11e2_._f1180_ = true;
 					}
 				}
 				if (panel == CompLibPanel1) ObjectBrowserTab1.Checked = frm is ObjectBrowserWindow;
@@ -337,13 +337,13 @@ namespace EvviVan
 					{
 						ObjectBrowserTab1.Enabled = ObjectBrowserTab1.Visible = toolStripSeparator8.Visible = true;
 						frm.Tag = ObjectBrowserTab1;
-						settings.objbper = true;
+						_f11e2_.objbper = true;
 					}
 					if (panel == CompLibPanel2)
 					{
 						ObjectBrowserTab2.Enabled = ObjectBrowserTab2.Visible = toolStripSeparator8.Visible = true;
 						frm.Tag = ObjectBrowserTab2;
-						settings.objbper2 = true;
+						_f11e2_.objbper2 = true;
 					}
 				}
 				// A panel shows one tool window at a time; the others stay in Controls but hidden.
@@ -401,19 +401,19 @@ namespace EvviVan
 							CompLibTab1.Checked = false;
 							// Both panels' flags are cleared because a floating window is docked
 							// in neither.
-							settings.cllper = settings.cllper2 = false;
+							_f11e2_._f1179_ = _f11e2_._f117a_ = false;
 						}
 						if (frm is ProjectTreeWindow)
 						{
 							ProjectFilesTab1.Enabled = false;
 							ProjectFilesTab1.Checked = false;
-							settings.prjper = settings.prjper2 = false;
+							_f11e2_._f117f_ = _f11e2_._f1180_ = false;
 						}
 						if (frm is ObjectBrowserWindow)
 						{
 							ObjectBrowserTab1.Enabled = false;
 							ObjectBrowserTab1.Checked = false;
-							settings.objbper = settings.objbper2 = false;
+							_f11e2_.objbper = _f11e2_.objbper2 = false;
 						}
 						// The panel falls back to the next still-docked window in the order
 						// library, project files, object browser. If none is left, the close
@@ -433,19 +433,19 @@ namespace EvviVan
 						{
 							CompLibTab2.Enabled = false;
 							CompLibTab2.Checked = false;
-							settings.cllper = settings.cllper2 = false;
+							_f11e2_._f1179_ = _f11e2_._f117a_ = false;
 						}
 						if (frm is ProjectTreeWindow)
 						{
 							ProjectFilesTab2.Enabled = false;
 							ProjectFilesTab2.Checked = false;
-							settings.prjper = settings.prjper2 = false;
+							_f11e2_._f117f_ = _f11e2_._f1180_ = false;
 						}
 						if (frm is ObjectBrowserWindow)
 						{
 							ObjectBrowserTab2.Enabled = false;
 							ObjectBrowserTab2.Checked = false;
-							settings.objbper = settings.objbper2 = false;
+							_f11e2_.objbper = _f11e2_.objbper2 = false;
 						}
 						if (CompLibTab2.Enabled) DockDiagram(clbw, panel);
 						else if (ProjectFilesTab2.Enabled) DockDiagram(prj_wnd, panel);
@@ -462,18 +462,18 @@ namespace EvviVan
 					// they reflect the tool-window frame.
 					if (frm is ComponentLibraryWindow)
 					{
-						settings.clbp = frm.Location;
-						settings.clbsz = frm.Size;
+						_f11e2_._f117c_ = frm.Location;
+						_f11e2_._f117d_ = frm.Size;
 					}
 					if (frm is ProjectTreeWindow)
 					{
-						settings.prjp = frm.Location;
-						settings.prjsz = frm.Size;
+						_f11e2_._f1181_ = frm.Location;
+						_f11e2_._f1182_ = frm.Size;
 					}
 					if (frm is ObjectBrowserWindow)
 					{
-						settings.objbp = frm.Location;
-						settings.objbsz = frm.Size;
+						_f11e2_.objbp = frm.Location;
+						_f11e2_.objbsz = frm.Size;
 					}
 					frm.Activate();
 					frm.BringToFront();
@@ -496,7 +496,7 @@ namespace EvviVan
 						// A Tag of another type throws, and the catch ignores it.
 						_c17_ dw = GetDiagramWindowById((long)tabControl2.SelectedTab.Tag);
 						if (dw == null) dw = GetDiagramWindowByPath(path);
-						if (dw != null && dw != DiagramWnd) dw.Activate();
+						if (dw != null && dw != _f1202_) dw.Activate();
 					}
 				}
 				catch
@@ -557,14 +557,14 @@ namespace EvviVan
 			FileLoader fl = new FileLoader(data_record);
 			ImportExportDialog ofn = new ImportExportDialog(new FileLoader.GetBitmapFromFileDelegate(fl.GetBitmapFromFile), false);
 			ofn.LabelPosition = LabelPlacement.Bottom;
-			ofn.ImagePosition = settings.impORB;
+			ofn.ImagePosition = _f11e2_.impORB;
 			ofn.OpenFileDialog.InitialDirectory = GetInitialDirectory(".CIRC");
 			ofn.OpenFileDialog.AddExtension = true;
 			ofn.OpenFileDialog.Filter = SharedResources.TransProg("~FileTypeCircuitFiles")+" (*.circ;*.ct)|*.circ;*.ct|"+SharedResources.TransProg("~FileTypeDXFFiles")+" (*.dxf)|*.dxf|"+SharedResources.TransProg("~FileTypeImageFiles")+"|*.jpg;*.jpeg;*.jpe;*.bmp;*.gif;*.tif;*.tiff;*.png|"+SharedResources.TransProg("~FileTypeProjectFiles")+" (*.prj)|*.prj|"+SharedResources.TransProg("~FileTypeAllFiles")+"|*.*";
 			DialogResult result = ofn.ShowDialog(this);
 			string fname = ofn.OpenFileDialog.FileName;
 			// The image position is kept even when the dialog is cancelled.
-			settings.impORB = ofn.ImagePosition;
+			_f11e2_.impORB = ofn.ImagePosition;
 			ofn.Dispose();
 
 			if (result == DialogResult.OK)
@@ -578,25 +578,25 @@ namespace EvviVan
 
 		public void zoominToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			_c17_ p = DiagramWnd;
+			_c17_ p = _f1202_;
 			if (p != null) p.ZoomIn(false);
 		}
 
 		public void zoomoutToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			_c17_ p = DiagramWnd;
+			_c17_ p = _f1202_;
 			if (p != null) p.ZoomOut(false);
 		}
 
 		public void fitToWindowToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			_c17_ p = DiagramWnd;
+			_c17_ p = _f1202_;
 			if (p != null) p.FitToWindow();
 		}
 
 		public void otherZoomToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			_c17_ p = DiagramWnd;
+			_c17_ p = _f1202_;
 			if (p != null)
 			{
 				try
@@ -617,7 +617,7 @@ namespace EvviVan
 				// The last combo item is the fit-to-window entry, compared case-insensitively.
 				if (ss.ToUpperInvariant() == DiagramZoomCombo.Items[DiagramZoomCombo.Items.Count - 1].ToString().ToUpperInvariant())
 				{
-					if (DiagramWnd != null) DiagramWnd.FitToWindow();
+					if (_f1202_ != null) _f1202_.FitToWindow();
 					return;
 				}
 				// "150 %" becomes "150 " and then "150". float.Parse uses the current culture.
@@ -625,7 +625,7 @@ namespace EvviVan
 				string[] sa = ss.Split(new char[] { ' ' });
 				try
 				{
-					if (DiagramWnd != null)
+					if (_f1202_ != null)
 					{
 						double x = float.Parse(sa[0]);
 						// Displayed percentages are scaled by DPI. For example, 100 typed at
@@ -633,9 +633,9 @@ namespace EvviVan
 						if (SharedResources.dpi_scale > 1.05) x *= SharedResources.dpi_scale;
 						// The lower zoom bound is exclusive and the upper bound inclusive;
 						// out-of-range or unparsable input turns the text red without zooming.
-						if (x > DiagramWnd.Minzoom * 100 && x <= DiagramWnd.Maxzoom * 100)
+						if (x > _f1202_.Minzoom * 100 && x <= _f1202_.Maxzoom * 100)
 						{
-							DiagramWnd.Zoom(x / 100, false);
+							_f1202_.Zoom(x / 100, false);
 							DiagramZoomCombo.ForeColor = Control.DefaultForeColor;
 						}
 						else DiagramZoomCombo.ForeColor = Color.Red;
@@ -701,10 +701,10 @@ namespace EvviVan
 			_c17_ new_idw = null;
 			try
 			{
-				_c17_ idw2 = DiagramWnd;
-				if (idw2 != null && idw2.Data_record != null)
+				_c17_ idw2 = _f1202_;
+				if (idw2 != null && idw2._f288_ != null)
 				{
-					_c17_[] idw_list = GetDiagramWindows(idw2.Data_record);
+					_c17_[] idw_list = GetDiagramWindows(idw2._f288_);
 					if (idw_list != null)
 					{
 						// Picks the smallest MRUIndex from 1 up that no window on this record
@@ -715,7 +715,7 @@ namespace EvviVan
 							foreach (_c17_ w in idw_list) if (w.MRUIndex == lld) { hit = true; break; }
 							if (!hit)
 							{
-								new_idw = new _c17_(this, idw2.Data_record);
+								new_idw = new _c17_(this, idw2._f288_);
 								try
 								{
 									new_idw.MRUIndex = lld;

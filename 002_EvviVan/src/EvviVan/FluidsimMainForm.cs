@@ -56,27 +56,27 @@ namespace EvviVan
                 bool canEditStaticAttributes = false;
                 // True whenever any protection flag is set on the active circuit. Many view and
                 // structure items are disabled by any restriction at all, whatever the flag.
-                bool isRestricted = (diagram != null) && (diagram.Circuit != null) && (diagram.Circuit.protection.forbidden_haemmer_ops != GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NONE);
+                bool isRestricted = (_f1202_ != null) && (_f1202_._f288_ != null) && (_f1202_._f288_.protection.forbidden_haemmer_ops != GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NONE);
 
                 GalriVia.FTProject temp = ActiveProject;
                 // The settings supply checked states further down, so without them the method
                 // stops here. It does this before any item is enabled or disabled.
-                if (settings == null) return;
+                if (_f11e2_ == null) return;
                 // The database user item is only updated after a project path is known and while
                 // the item is available. Otherwise it keeps its current checked state.
                 if ((!string.IsNullOrEmpty(last_project_path)) && (user_database.Available)) user_database.Checked = (GalriVia.SharedResources.RequireDatabaseUser != "XX");
-                MenuItemExpertMode.Checked = settings.ExpertMode;
+                MenuItemExpertMode.Checked = _f11e2_._f1122_;
                 // A missing diagram or circuit counts as stopped, so stopped-only items are not
                 // blocked merely because no circuit is open.
-                bool simulationStopped = ((diagram == null) || (diagram.Circuit == null) || (diagram.Circuit.sim_type == GalriVia.FTCircuit.SimType.None));
+                bool simulationStopped = ((_f1202_ == null) || (_f1202_._f288_ == null) || (_f1202_._f288_.sim_type == GalriVia.FTCircuit.SimType.None));
                 // Editing is allowed when no circuit is open. With a circuit, it must be unlocked
                 // and must not carry the no-edit flag.
-                bool editAllowed = ((diagram == null) || (diagram.Circuit == null) || ((!diagram.Circuit.is_locked) && ((diagram.Circuit.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOEDIT) == 0)));
+                bool editAllowed = ((_f1202_ == null) || (_f1202_._f288_ == null) || ((!_f1202_._f288_.is_locked) && ((_f1202_._f288_.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOEDIT) == 0)));
                 // The Execute button image is reset to its normal picture whenever the simulation
                 // is not in Start. The image is compared first so it is not reassigned needlessly.
                 // This test does not check the circuit for null; it reads it whenever a diagram
                 // exists.
-                if ((diagram == null) || (diagram.Circuit.sim_type != GalriVia.FTCircuit.SimType.Start))
+                if ((_f1202_ == null) || (_f1202_._f288_.sim_type != GalriVia.FTCircuit.SimType.Start))
                     if (ToolStripButtonExecute.Image != play_norm_bmp) ToolStripButtonExecute.Image = play_norm_bmp;
 
                 // Querying the installed printers can throw. The empty catch keeps the rest of the
@@ -84,23 +84,23 @@ namespace EvviVan
                 try
                 {
                     bool printerInstalled = (PrinterSettings.InstalledPrinters.Count > 0);
-                    if (diagram != null && diagram.Circuit != null)
+                    if (_f1202_ != null && _f1202_._f288_ != null)
                     {
                         // Saving requires the circuit to be editable, the simulation to be
                         // stopped, and the no-save flag to be clear. Save As follows the same
                         // rule.
-                        bool saveEnabled = editAllowed && simulationStopped && ((diagram.Circuit.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOSAVE) == 0);
+                        bool saveEnabled = editAllowed && simulationStopped && ((_f1202_._f288_.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOSAVE) == 0);
                         ToolStripButtonSave.Enabled = MenuItemSaveFile.Enabled = saveEnabled;
                         MenuItemSaveFileAs.Enabled = saveEnabled;
                         MenuItemCloseFile.Enabled = true;
                         // Printing needs an installed printer and something to print. That is
                         // either components in the active circuit or at least one circuit in the
                         // active project.
-                        ToolStripButtonPrint.Enabled = MenuItemPrintFile.Enabled = printerInstalled && ((diagram.Circuit.Components.Count > 0) || ((temp != null) && (temp.pro_info != null) && (temp.pro_info.AllCircuits.Count > 0)));
-                        MenuItemExportCircuit.Enabled = (diagram.Circuit.Components.Count > 0) || ((temp != null) && (temp.pro_info != null) && (temp.pro_info.AllCircuits.Count > 0));
+                        ToolStripButtonPrint.Enabled = MenuItemPrintFile.Enabled = printerInstalled && ((_f1202_._f288_.Components.Count > 0) || ((temp != null) && (temp.pro_info != null) && (temp.pro_info.AllCircuits.Count > 0)));
+                        MenuItemExportCircuit.Enabled = (_f1202_._f288_.Components.Count > 0) || ((temp != null) && (temp.pro_info != null) && (temp.pro_info.AllCircuits.Count > 0));
                         // Page preview, unlike Print, looks only at the active circuit's
                         // components and ignores project circuits.
-                        MenuItemPagePreview.Enabled = (diagram.Circuit.Components.Count > 0) && printerInstalled;
+                        MenuItemPagePreview.Enabled = (_f1202_._f288_.Components.Count > 0) && printerInstalled;
                         MenuItemPageSetup.Enabled = printerInstalled;
                     } else
                     {
@@ -123,11 +123,11 @@ namespace EvviVan
                 ToolStripSplitButtonRedo.DropDownItems.Clear();
                 // Undo and redo are offered only while editing is possible. During simulation or
                 // on a locked circuit both are disabled below.
-                if ((diagram != null) && (diagram.Circuit != null) && simulationStopped && editAllowed)
+                if ((_f1202_ != null) && (_f1202_._f288_ != null) && simulationStopped && editAllowed)
                 {
                     // The undo entry sits one step before current_haemmer_pos. An empty or null
                     // text means there is nothing to undo.
-                    string text = diagram.Circuit.get_haemmer_op_text(diagram.Circuit.current_haemmer_pos - 1);
+                    string text = _f1202_._f288_.get_haemmer_op_text(_f1202_._f288_.current_haemmer_pos - 1);
                     if ((text != null) && (text.Length > 0))
                     {
                         MenuItemUndo.Text = GalriVia.SharedResources.TransProg("~MenuItemUndo") + ": " + GalriVia.SharedResources.TransProg(text);
@@ -135,11 +135,11 @@ namespace EvviVan
                         // Undo entries are listed newest first, walking back from the current
                         // position. Each item's Name holds its history index so the click handler
                         // knows how far to undo.
-                        for (int i = diagram.Circuit.current_haemmer_pos - 1; i >= 0; i--)
+                        for (int i = _f1202_._f288_.current_haemmer_pos - 1; i >= 0; i--)
                         {
                             System.Windows.Forms.ToolStripMenuItem item = new System.Windows.Forms.ToolStripMenuItem();
                             item.Name = i.ToString();
-                            item.Text = GalriVia.SharedResources.TransProg(diagram.Circuit.get_haemmer_op_text(i));
+                            item.Text = GalriVia.SharedResources.TransProg(_f1202_._f288_.get_haemmer_op_text(i));
                             item.Click += new EventHandler(this.UndoHistoryItem_Click);
                             ToolStripSplitButtonUndo.DropDownItems.Add(item);
                             // At most 25 entries are listed. For example, with 40 undoable steps
@@ -151,13 +151,13 @@ namespace EvviVan
                                 {
                                     // The summary item is added only when more steps exist than
                                     // were listed. With exactly 25 steps no separator is shown.
-                                    if (n < diagram.Circuit.current_haemmer_pos)
+                                    if (n < _f1202_._f288_.current_haemmer_pos)
                                     {
                                         System.Windows.Forms.ToolStripSeparator item2 = new System.Windows.Forms.ToolStripSeparator();
                                         ToolStripSplitButtonUndo.DropDownItems.Add(item2);
                                         item = new System.Windows.Forms.ToolStripMenuItem();
                                         item.Name = "0";
-                                        item.Text = diagram.Circuit.current_haemmer_pos.ToString() + " " + GalriVia.SharedResources.TransProg("~MenuItemUndoRedoNActions");
+                                        item.Text = _f1202_._f288_.current_haemmer_pos.ToString() + " " + GalriVia.SharedResources.TransProg("~MenuItemUndoRedoNActions");
                                         item.Click += new EventHandler(this.UndoHistoryItem_Click);
                                         ToolStripSplitButtonUndo.DropDownItems.Add(item);
                                     }
@@ -175,16 +175,16 @@ namespace EvviVan
                     }
                     // The redo entry is the one at current_haemmer_pos itself. Entries run up to,
                     // but not including, current_haemmer_end_pos.
-                    text = diagram.Circuit.get_haemmer_op_text(diagram.Circuit.current_haemmer_pos);
+                    text = _f1202_._f288_.get_haemmer_op_text(_f1202_._f288_.current_haemmer_pos);
                     if ((text != null) && (text.Length > 0))
                     {
                         MenuItemRedo.Text = GalriVia.SharedResources.TransProg("~MenuItemRedo") + ": " + GalriVia.SharedResources.TransProg(text);
                         int n = 0;
-                        for (int i = diagram.Circuit.current_haemmer_pos; i < diagram.Circuit.current_haemmer_end_pos; i++)
+                        for (int i = _f1202_._f288_.current_haemmer_pos; i < _f1202_._f288_.current_haemmer_end_pos; i++)
                         {
                             System.Windows.Forms.ToolStripMenuItem item = new System.Windows.Forms.ToolStripMenuItem();
                             item.Name = i.ToString();
-                            item.Text = GalriVia.SharedResources.TransProg(diagram.Circuit.get_haemmer_op_text(i));
+                            item.Text = GalriVia.SharedResources.TransProg(_f1202_._f288_.get_haemmer_op_text(i));
                             item.Click += new EventHandler(this.RedoHistoryItem_Click);
                             ToolStripSplitButtonRedo.DropDownItems.Add(item);
                             if (++n >= 25)
@@ -194,13 +194,13 @@ namespace EvviVan
                                     // The redo summary item is named end_pos − 1, so clicking it
                                     // redoes every remaining step. Its text shows how many steps
                                     // remain.
-                                    if (n < diagram.Circuit.current_haemmer_end_pos - diagram.Circuit.current_haemmer_pos)
+                                    if (n < _f1202_._f288_.current_haemmer_end_pos - _f1202_._f288_.current_haemmer_pos)
                                     {
                                         System.Windows.Forms.ToolStripSeparator item2 = new System.Windows.Forms.ToolStripSeparator();
                                         ToolStripSplitButtonRedo.DropDownItems.Add(item2);
                                         item = new System.Windows.Forms.ToolStripMenuItem();
-                                        item.Name = (diagram.Circuit.current_haemmer_end_pos - 1).ToString();
-                                        item.Text = (diagram.Circuit.current_haemmer_end_pos - diagram.Circuit.current_haemmer_pos).ToString() + " " + GalriVia.SharedResources.TransProg("~MenuItemUndoRedoNActions");
+                                        item.Name = (_f1202_._f288_.current_haemmer_end_pos - 1).ToString();
+                                        item.Text = (_f1202_._f288_.current_haemmer_end_pos - _f1202_._f288_.current_haemmer_pos).ToString() + " " + GalriVia.SharedResources.TransProg("~MenuItemUndoRedoNActions");
                                         item.Click += new EventHandler(this.RedoHistoryItem_Click);
                                         ToolStripSplitButtonRedo.DropDownItems.Add(item);
                                     }
@@ -222,17 +222,17 @@ namespace EvviVan
                     ToolStripSplitButtonRedo.Enabled = MenuItemRedo.Enabled = false;
                 }
 
-                if ((diagram != null) && (diagram.Circuit != null))
+                if ((_f1202_ != null) && (_f1202_._f288_ != null))
                 {
                     if (simulationStopped && editAllowed)
                     {
                         // In drawing mode F12 switches to the parts list, and in parts-list mode
                         // it switches back. Only one of the two view items holds the shortcut at a
                         // time, so the key never reaches both.
-                        if (diagram._f2a0_ == _c17_._f29f_._e35_)
+                        if (_f1202_._f2a0_ == _c17_._f29f_._e35_)
                         {
                             MenuItemViewCircuitDiagram.ShortcutKeys = System.Windows.Forms.Keys.None; MenuItemViewPartsList.ShortcutKeys = System.Windows.Forms.Keys.F12;
-                            if (diagram.Circuit.selected_component_list().Count > 0)
+                            if (_f1202_._f288_.selected_component_list().Count > 0)
                             {
                                 canCutCopy = canDelete = true;
                                 ToolStripButtonCut.Enabled = MenuItemCut.Enabled = true;
@@ -245,7 +245,7 @@ namespace EvviVan
                                 ToolStripButtonCopy.Enabled = MenuItemCopy.Enabled = false;
                                 // Without selected components, Delete can still apply to a
                                 // selected line or text. Cut and Copy stay disabled in that case.
-                                if ((diagram.Circuit.find_selected_line(true)) || (diagram.Circuit.find_selected_text(true)))
+                                if ((_f1202_._f288_.find_selected_line(true)) || (_f1202_._f288_.find_selected_text(true)))
                                     MenuItemDelete.Enabled = canDelete = true;
                                 else
                                     MenuItemDelete.Enabled = false;
@@ -289,22 +289,22 @@ namespace EvviVan
 
                 // Each capability query below runs only while editing is possible. In every other
                 // case the flags keep their false default and the items are disabled.
-                if ((diagram != null) && (diagram.Circuit != null) && simulationStopped && editAllowed)
+                if ((_f1202_ != null) && (_f1202_._f288_ != null) && simulationStopped && editAllowed)
                 {
-                    canGroup = diagram.can_group_selection(true, false, false);
-                    canUngroup = diagram.can_ungroup_selection(true);
+                    canGroup = _f1202_._f55b_(true, false, false);
+                    canUngroup = _f1202_._f55e_(true);
                     // Making a bitmap uses the same grouping test with its third argument set to
                     // true.
-                    canMakeBitmap = diagram.can_group_selection(true, false, true);
+                    canMakeBitmap = _f1202_._f55b_(true, false, true);
                 }
                 MenuItemGroupComponents.Enabled = canGroup;
                 MenuItemGroupComponentsToolStripMenuItem.Enabled = canGroup;
                 MenuItemUngroup.Enabled = canUngroup;
                 MenuItemTomakeBitmap.Enabled = canMakeBitmap;
-                if ((diagram != null) && (diagram.Circuit != null) && simulationStopped && editAllowed)
+                if ((_f1202_ != null) && (_f1202_._f288_ != null) && simulationStopped && editAllowed)
                 {
-                    canEditDynamicAttributes = diagram.can_show_attributes(true, true);
-                    canEditStaticAttributes = diagram.can_show_attributes(false, true);
+                    canEditDynamicAttributes = _f1202_.can_show_attributes(true, true);
+                    canEditStaticAttributes = _f1202_.can_show_attributes(false, true);
                 }
                 // These repeat the assignments just above with the same values. The attribute
                 // check in between does not change them.
@@ -312,18 +312,18 @@ namespace EvviVan
                 MenuItemGroupComponentsToolStripMenuItem.Enabled = canGroup;
                 MenuItemUngroup.Enabled = canUngroup;
                 MenuItemTomakeBitmap.Enabled = canMakeBitmap;
-                if ((diagram != null) && (diagram.Circuit != null) && simulationStopped && editAllowed)
+                if ((_f1202_ != null) && (_f1202_._f288_ != null) && simulationStopped && editAllowed)
                 {
-                    canMirror = diagram.can_mirror_selection(1.0, 1.0);
-                    canRotate = diagram.can_rotate_selection(0.0);
+                    canMirror = _f1202_.can_mirror_selection(1.0, 1.0);
+                    canRotate = _f1202_.can_rotate_selection(0.0);
                 }
                 ToolStripButtonRotate.Enabled = MenuItemRotate.Enabled = canRotate;
                 MenuItemMirror.Enabled = canMirror;
                 MenuItemMirrorHorizontally.Enabled = ToolStripButtonHMirror.Enabled = canMirror;
                 MenuItemMirrorVertically.Enabled = ToolStripButtonVMirror.Enabled = canMirror;
-                if ((diagram != null) && (diagram.Circuit != null) && simulationStopped && editAllowed)
+                if ((_f1202_ != null) && (_f1202_._f288_ != null) && simulationStopped && editAllowed)
                 {
-                    canAlign = diagram._f55a_(_c17_._f559_.Check);
+                    canAlign = _f1202_._f55a_(_c17_._f559_.Check);
                 }
                 MenuItemAlign.Enabled = canAlign;
                 ToolStripButtonAlignLeft.Enabled = MenuItemAlignLeft.Enabled = canAlign;
@@ -335,64 +335,64 @@ namespace EvviVan
                 MenuItemEnableScale.Checked = ToolStripButtonEnableScale.Checked = scaling_enabled;
                 MenuItemEnableRotate.Checked = ToolStripButtonEnableRotate.Checked = rotation_enabled;
                 MenuItemEditPolyline.Checked = ToolStripButtonEditPolyLine.Checked = polyline_edit_enabled;
-                MenuItemProtectConnectorTexts.Checked = settings.ProtectConnectorTexts;
-                MenuItemConnectAutomatically.Checked = ToolStripButtonConnectAutomatically.Checked = settings.ConnectAutomatically;
+                MenuItemProtectConnectorTexts.Checked = _f11e2_._f110b_;
+                MenuItemConnectAutomatically.Checked = ToolStripButtonConnectAutomatically.Checked = _f11e2_.ConnectAutomatically;
                 // The terminal-description and connect-while-there states are refreshed only while
                 // editing is possible. Otherwise they keep their last values.
-                if ((diagram != null) && (diagram.Circuit != null) && simulationStopped && editAllowed)
+                if ((_f1202_ != null) && (_f1202_._f288_ != null) && simulationStopped && editAllowed)
                 {
-                    ViewMenuShowTerminalDescription.Checked = (diagram != null) && diagram.show_terminal_descriptions();
-                    ViewMenuShowTerminalDescription.Enabled = (diagram != null) && (diagram.Circuit != null) && (diagram.Circuit.Components.Count > 0);
-                    ContextMenuShowTerminalDescription.Checked = (diagram != null) && diagram.show_terminal_descriptions();
-                    ToolsEnableConnectionWhileThere.Checked = (diagram != null) && diagram.connect_while_there_enabled();
+                    ViewMenuShowTerminalDescription.Checked = (_f1202_ != null) && _f1202_.show_terminal_descriptions();
+                    ViewMenuShowTerminalDescription.Enabled = (_f1202_ != null) && (_f1202_._f288_ != null) && (_f1202_._f288_.Components.Count > 0);
+                    ContextMenuShowTerminalDescription.Checked = (_f1202_ != null) && _f1202_.show_terminal_descriptions();
+                    ToolsEnableConnectionWhileThere.Checked = (_f1202_ != null) && _f1202_.connect_while_there_enabled();
                 }
                 ViewMenuPreview.Checked = GalriVia.SharedResources.UseActualComponentForPreview;
                 ViewMenuFluidFilter.Checked = GalriVia.SharedResources.UseActualFluidForFilter;
 
-                if ((diagram != null) && (diagram.Circuit != null))
+                if ((_f1202_ != null) && (_f1202_._f288_ != null))
                 {
                     // The Draw and plist branches are separate ifs. In any other draw mode, none
                     // of these view items are touched.
-                    if (diagram._f2a0_ == _c17_._f29f_._e35_)
+                    if (_f1202_._f2a0_ == _c17_._f29f_._e35_)
                     {
                         MenuItemViewPartsList.Checked = false;
                         MenuItemViewCircuitDiagram.Checked = true;
-                        MenuItemViewZoomIn.Enabled = ToolStripButtonZoomIn.Enabled = (diagram.get_total_zoom() < diagram.MaxZoom);
-                        MenuItemViewZoomOut.Enabled = ToolStripButtonZoomOut.Enabled = (diagram.get_total_zoom() > diagram.MinZoom);
-                        MenuItemViewFitToWindow.Enabled = ToolStripButtonFitToWindow.Enabled = (diagram.Circuit.Components.Count > 0);
-                        MenuItemViewZoomRect.Enabled = ToolStripButtonZoomRect.Enabled = (diagram.Circuit.Components.Count > 0);
-                        MenuItemViewZoomRect.Checked = ToolStripButtonZoomRect.Checked = diagram.is_zoom_rectangle();
-                        MenuItemViewPreviousView.Enabled = ToolStripButtonLastView.Enabled = diagram.enable_last_view;
+                        MenuItemViewZoomIn.Enabled = ToolStripButtonZoomIn.Enabled = (_f1202_._f28d_() < _f1202_._f28a_);
+                        MenuItemViewZoomOut.Enabled = ToolStripButtonZoomOut.Enabled = (_f1202_._f28d_() > _f1202_._f289_);
+                        MenuItemViewFitToWindow.Enabled = ToolStripButtonFitToWindow.Enabled = (_f1202_._f288_.Components.Count > 0);
+                        MenuItemViewZoomRect.Enabled = ToolStripButtonZoomRect.Enabled = (_f1202_._f288_.Components.Count > 0);
+                        MenuItemViewZoomRect.Checked = ToolStripButtonZoomRect.Checked = _f1202_.is_zoom_rectangle();
+                        MenuItemViewPreviousView.Enabled = ToolStripButtonLastView.Enabled = _f1202_.enable_last_view;
                         // The no-zoom button counts as checked when the total zoom equals the DPI
                         // scale, which is the 100 % view on this display.
-                        MenuItemViewNoZoom.Enabled = ToolStripButtonNoZoom.Enabled = true; ToolStripButtonNoZoom.Checked = GalriVia.FTCompare.dbl_equ(diagram.get_total_zoom(), GalriVia.SharedResources.dpi_scale);
+                        MenuItemViewNoZoom.Enabled = ToolStripButtonNoZoom.Enabled = true; ToolStripButtonNoZoom.Checked = GalriVia.FTCompare.dbl_equ(_f1202_._f28d_(), GalriVia.SharedResources.dpi_scale);
                         MenuItemShowGrid.Enabled = ToolStripButtonViewGrid.Enabled = !isRestricted;
-                        MenuItemShowGrid.Checked = ToolStripButtonViewGrid.Checked = diagram.show_grid;
+                        MenuItemShowGrid.Checked = ToolStripButtonViewGrid.Checked = _f1202_._f2dc_;
                         MenuItemShowPageDividers.Enabled = ToolStripButtonViewPageDividers.Enabled = !isRestricted;
-                        MenuItemShowPageDividers.Checked = ToolStripButtonViewPageDividers.Checked = diagram.show_page_dividers;
+                        MenuItemShowPageDividers.Checked = ToolStripButtonViewPageDividers.Checked = _f1202_.show_page_dividers;
                         MenuItemShowRulers.Enabled = ToolStripButtonViewRulers.Enabled = !isRestricted;
-                        MenuItemShowRulers.Checked = ToolStripButtonViewRulers.Checked = diagram.show_rulers;
+                        MenuItemShowRulers.Checked = ToolStripButtonViewRulers.Checked = _f1202_.show_rulers;
                         MenuItemShowPageBorders.Enabled = ToolStripButtonViewPageBorders.Enabled = !isRestricted;
-                        MenuItemShowPageBorders.Checked = ToolStripButtonViewPageBorders.Checked = diagram.print_page_borders;
+                        MenuItemShowPageBorders.Checked = ToolStripButtonViewPageBorders.Checked = _f1202_.print_page_borders;
                         MenuItemDisplaySwitchingElementsTable.Enabled = true;
-                        MenuItemDisplaySwitchingElementsTable.Checked = diagram.Circuit.UseSwitchingElementTable;
+                        MenuItemDisplaySwitchingElementsTable.Checked = _f1202_._f288_.UseSwitchingElementTable;
                         MenuItemDisplayConnectorDescriptions.Enabled = true;
-                        MenuItemDisplayConnectorDescriptionsAll.Checked = (diagram.Circuit.terminal_descriptions_visibility == GalriVia.FTCircuit.TERMINAL_DESCRIPTIONS_VISIBILITY.All);
-                        MenuItemDisplayConnectorDescriptionsIndividual.Checked = (diagram.Circuit.terminal_descriptions_visibility == GalriVia.FTCircuit.TERMINAL_DESCRIPTIONS_VISIBILITY.Individual);
-                        MenuItemDisplayConnectorDescriptionsNone.Checked = (diagram.Circuit.terminal_descriptions_visibility == GalriVia.FTCircuit.TERMINAL_DESCRIPTIONS_VISIBILITY.None);
+                        MenuItemDisplayConnectorDescriptionsAll.Checked = (_f1202_._f288_.terminal_descriptions_visibility == GalriVia.FTCircuit.TERMINAL_DESCRIPTIONS_VISIBILITY.All);
+                        MenuItemDisplayConnectorDescriptionsIndividual.Checked = (_f1202_._f288_.terminal_descriptions_visibility == GalriVia.FTCircuit.TERMINAL_DESCRIPTIONS_VISIBILITY.Individual);
+                        MenuItemDisplayConnectorDescriptionsNone.Checked = (_f1202_._f288_.terminal_descriptions_visibility == GalriVia.FTCircuit.TERMINAL_DESCRIPTIONS_VISIBILITY.None);
                         MenuItemDisplayTerminalDirections.Enabled = true;
-                        ViewMenuDirectionArrowsForAllTerminals.Checked = (diagram.Circuit.terminal_direction_arrows_visibility == GalriVia.FTCircuit.TERMINAL_DESCRIPTIONS_VISIBILITY.All);
-                        ViewMenuDirectionArrowsForSelectedTerminals.Checked = (diagram.Circuit.terminal_direction_arrows_visibility == GalriVia.FTCircuit.TERMINAL_DESCRIPTIONS_VISIBILITY.Individual);
-                        ViewMenuDirectionArrowsForNoTerminals.Checked = (diagram.Circuit.terminal_direction_arrows_visibility == GalriVia.FTCircuit.TERMINAL_DESCRIPTIONS_VISIBILITY.None);
+                        ViewMenuDirectionArrowsForAllTerminals.Checked = (_f1202_._f288_.terminal_direction_arrows_visibility == GalriVia.FTCircuit.TERMINAL_DESCRIPTIONS_VISIBILITY.All);
+                        ViewMenuDirectionArrowsForSelectedTerminals.Checked = (_f1202_._f288_.terminal_direction_arrows_visibility == GalriVia.FTCircuit.TERMINAL_DESCRIPTIONS_VISIBILITY.Individual);
+                        ViewMenuDirectionArrowsForNoTerminals.Checked = (_f1202_._f288_.terminal_direction_arrows_visibility == GalriVia.FTCircuit.TERMINAL_DESCRIPTIONS_VISIBILITY.None);
                         SpecialFluidOpticsMenu.Enabled = true;
-                        SpecialFluidOpticsMenu.Checked = diagram.Circuit.UseFluidOpticsProperty;
-                        ViewMenuComponentProperties.Checked = diagram.Circuit.ShowPropWindow;
+                        SpecialFluidOpticsMenu.Checked = _f1202_._f288_.UseFluidOpticsProperty;
+                        ViewMenuComponentProperties.Checked = _f1202_._f288_.ShowPropWindow;
                         MenuItemViewGrafcet.Enabled = true;
                         ViewMenuCircuitDiagnosis.Enabled = true;
                     }
                     // The parts list has no zoom or drawing aids, so all of those items are
                     // disabled and unchecked.
-                    if (diagram._f2a0_ == _c17_._f29f_._e36_)
+                    if (_f1202_._f2a0_ == _c17_._f29f_._e36_)
                     {
                         MenuItemViewPartsList.Checked = true;
                         MenuItemViewCircuitDiagram.Checked = false;
@@ -439,47 +439,47 @@ namespace EvviVan
                     MenuItemViewGrafcet.Enabled = false;
                 }
                 // Switching between diagram and parts list is blocked by any protection flag.
-                MenuItemViewMode.Enabled = (diagram != null) && !isRestricted;
-                MenuItemViewCircuitDiagram.Enabled = (diagram != null) && !isRestricted;
-                MenuItemViewPartsList.Enabled = (diagram != null) && !isRestricted;
-                MenuItemTerminalSimulation.Enabled = (diagram != null) && (diagram.get_terminal_sim_state() != Didactic.TerminalSimState.None);
-                OptionsMenuCircuitDiagramAlwaysOnTop.Checked = !settings.DisableAlwaysOnTop;
-                toolStripButtonSnapGrid.Checked = settings.SnapGrid;
-                toolStripButtonSnapEndPoint.Checked = settings.SnapEndPoint;
-                toolStripButtonSnapMidPoint.Checked = settings.SnapMidPoint;
-                toolStripButtonSnapCenter.Checked = settings.SnapCenter;
-                toolStripButtonSnapIntersection.Checked = settings.SnapIntersection;
-                toolStripButtonSnapConnector.Checked = settings.SnapConnector;
-                if ((diagram != null) && (diagram.Circuit != null))
+                MenuItemViewMode.Enabled = (_f1202_ != null) && !isRestricted;
+                MenuItemViewCircuitDiagram.Enabled = (_f1202_ != null) && !isRestricted;
+                MenuItemViewPartsList.Enabled = (_f1202_ != null) && !isRestricted;
+                MenuItemTerminalSimulation.Enabled = (_f1202_ != null) && (_f1202_.get_terminal_sim_state() != Didactic.TerminalSimState.None);
+                OptionsMenuCircuitDiagramAlwaysOnTop.Checked = !_f11e2_.DisableAlwaysOnTop;
+                toolStripButtonSnapGrid.Checked = _f11e2_._f1132_;
+                toolStripButtonSnapEndPoint.Checked = _f11e2_._f1133_;
+                toolStripButtonSnapMidPoint.Checked = _f11e2_._f1134_;
+                toolStripButtonSnapCenter.Checked = _f11e2_._f1135_;
+                toolStripButtonSnapIntersection.Checked = _f11e2_._f1136_;
+                toolStripButtonSnapConnector.Checked = _f11e2_._f1137_;
+                if ((_f1202_ != null) && (_f1202_._f288_ != null))
                 {
                     // Draw-tool check marks are refreshed only while stopped and unrestricted. In
                     // other states the toolbar keeps showing the last tool.
                     if (simulationStopped && !isRestricted)
                     {
-                        MenuItemDrawConductionLine.Checked = ToolStripButtonDrawConductionLine.Checked = diagram.is_draw_conduction_line();
-                        MenuItemDrawLine.Checked = ToolStripButtonDrawLine.Checked = diagram.is_draw_line();
-                        MenuItemDrawPolyLine.Checked = ToolStripButtonDrawPolyLine.Checked = diagram.is_draw_polyline();
-                        MenuItemDrawRectangle.Checked = ToolStripButtonDrawRectangle.Checked = diagram.is_draw_rectangle();
-                        MenuItemDrawCircle.Checked = ToolStripButtonDrawCircle.Checked = diagram.is_draw_circle();
-                        MenuItemDrawEllipse.Checked = ToolStripButtonDrawEllipse.Checked = diagram.is_draw_ellipse();
-                        MenuItemDrawText.Checked = ToolStripButtonDrawText.Checked = diagram.is_draw_text();
-                        MenuItemDrawStaticTable.Checked = ToolStripButtonDrawStaticTable.Checked = diagram.is_draw_static_table();
-                        MenuItemDrawImage.Checked = ToolStripButtonDrawImage.Checked = diagram.is_draw_image();
-                        MenuItemDrawPartsList.Checked = ToolStripButtonDrawPartsList.Checked = diagram.is_draw_parts_list();
-                        MenuItemDrawTerminalAssignmentDiagram.Checked = ToolStripButtonDrawListOrTable.Checked = diagram.is_draw_connections_list();
-                        MenuItemDrawCableMap.Checked = diagram.is_draw_cable_map();
-                        MenuItemDrawCableList.Checked = diagram.is_draw_cable_list();
-                        MenuItemDrawTubeList.Checked = diagram.is_draw_tube_list();
-                        MenuItemDrawWiringList.Checked = diagram.is_draw_wiring_list();
-                        MenuItemDimH.Checked = ToolStripButtonDimH.Checked = diagram.is_dim_h();
-                        MenuItemDimV.Checked = ToolStripButtonDimV.Checked = diagram.is_dim_v();
-                        MenuItemDimD.Checked = ToolStripButtonDimD.Checked = diagram.is_dim_d();
-                        MenuItemDimA.Checked = ToolStripButtonDimA.Checked = diagram.is_dim_a();
-                        MenuItemDimF.Checked = ToolStripButtonDimF.Checked = diagram.is_dim_f();
-                        MenuItemDrawTerm.Checked = ToolStripButtonDrawSingleTerminal.Checked = diagram.is_draw_terminal();
-                        MenuItemDrawTerms.Checked = ToolStripButtonDrawMultipleTerminals.Checked = diagram.is_draw_terminals();
-                        MenuItemDrawCable.Checked = ToolStripButtonDrawCable.Checked = diagram.is_draw_cable();
-                        toolStripButtonEditMode.Checked = diagram.is_edit_mode();
+                        MenuItemDrawConductionLine.Checked = ToolStripButtonDrawConductionLine.Checked = _f1202_.is_draw_conduction_line();
+                        MenuItemDrawLine.Checked = ToolStripButtonDrawLine.Checked = _f1202_.IsMode_DrawLine();
+                        MenuItemDrawPolyLine.Checked = ToolStripButtonDrawPolyLine.Checked = _f1202_.IsMode_DrawPolyLine();
+                        MenuItemDrawRectangle.Checked = ToolStripButtonDrawRectangle.Checked = _f1202_.IsMode_DrawRectangle();
+                        MenuItemDrawCircle.Checked = ToolStripButtonDrawCircle.Checked = _f1202_.IsMode_DrawCircle();
+                        MenuItemDrawEllipse.Checked = ToolStripButtonDrawEllipse.Checked = _f1202_.IsMode_DrawEllipse();
+                        MenuItemDrawText.Checked = ToolStripButtonDrawText.Checked = _f1202_.IsMode_AddText();
+                        MenuItemDrawStaticTable.Checked = ToolStripButtonDrawStaticTable.Checked = _f1202_.is_draw_static_table();
+                        MenuItemDrawImage.Checked = ToolStripButtonDrawImage.Checked = _f1202_.IsMode_EditImage();
+                        MenuItemDrawPartsList.Checked = ToolStripButtonDrawPartsList.Checked = _f1202_.is_draw_parts_list();
+                        MenuItemDrawTerminalAssignmentDiagram.Checked = ToolStripButtonDrawListOrTable.Checked = _f1202_.is_draw_connections_list();
+                        MenuItemDrawCableMap.Checked = _f1202_.is_draw_cable_map();
+                        MenuItemDrawCableList.Checked = _f1202_.is_draw_cable_list();
+                        MenuItemDrawTubeList.Checked = _f1202_.is_draw_tube_list();
+                        MenuItemDrawWiringList.Checked = _f1202_.is_draw_wiring_list();
+                        MenuItemDimH.Checked = ToolStripButtonDimH.Checked = _f1202_.is_dim_h();
+                        MenuItemDimV.Checked = ToolStripButtonDimV.Checked = _f1202_.is_dim_v();
+                        MenuItemDimD.Checked = ToolStripButtonDimD.Checked = _f1202_.is_dim_d();
+                        MenuItemDimA.Checked = ToolStripButtonDimA.Checked = _f1202_.is_dim_a();
+                        MenuItemDimF.Checked = ToolStripButtonDimF.Checked = _f1202_.is_dim_f();
+                        MenuItemDrawTerm.Checked = ToolStripButtonDrawSingleTerminal.Checked = _f1202_.is_draw_terminal();
+                        MenuItemDrawTerms.Checked = ToolStripButtonDrawMultipleTerminals.Checked = _f1202_.is_draw_terminals();
+                        MenuItemDrawCable.Checked = ToolStripButtonDrawCable.Checked = _f1202_.is_draw_cable();
+                        toolStripButtonEditMode.Checked = _f1202_.is_edit_mode();
                     }
                 }
 
@@ -489,10 +489,10 @@ namespace EvviVan
                 try
                 {
                     // Diagnosis
-                    MenuItemShowDiagnosisToolStrip.Checked = settings.ShowDiagnosisToolStrip;
+                    MenuItemShowDiagnosisToolStrip.Checked = _f11e2_._f112c_;
                     if (GalriVia.SharedResources.IsFeatureEnabled(GalriVia.SharedResources.Feature.Diagnosis))
                     {
-                        bool activeCircuitAvailable = (diagram != null) && (diagram.Circuit != null);
+                        bool activeCircuitAvailable = (_f1202_ != null) && (_f1202_._f288_ != null);
 
                         // Stopping the simulation ends repair mode. The menu and toolbar checks
                         // are cleared together so they stay in step.
@@ -601,18 +601,18 @@ namespace EvviVan
 
                         if (activeCircuitAvailable)
                         {
-                            MenuItemInsertVirtualVoltageMeter.Checked = ToolStripButtonInsertVoltageMeter.Checked = diagram.is_meter_inserted(GalriVia.FTComponent.ComponentProperty.ValueType.CurrentVoltage);
-                            MenuItemInsertVirtualCurrentMeter.Checked = ToolStripButtonInsertCurrentMeter.Checked = diagram.is_meter_inserted(GalriVia.FTComponent.ComponentProperty.ValueType.CurrentCurrent);
-                            MenuItemInsertVirtualPressureMeter.Checked = ToolStripButtonInsertPressureMeter.Checked = diagram.is_meter_inserted(GalriVia.FTComponent.ComponentProperty.ValueType.AbsolutePressure);
-                            MenuItemInsertVirtualFlowMeter.Checked = ToolStripButtonInsertFlowMeter.Checked = diagram.is_meter_inserted(GalriVia.FTComponent.ComponentProperty.ValueType.PneumaticMassFlow);
-                            MenuItemInsertVirtualUniversalMeter.Checked = ToolStripButtonInsertUniversalMeter.Checked = diagram.is_meter_inserted(GalriVia.FTComponent.ComponentProperty.ValueType.None);
-                            MenuItemActivateRepairMode.Checked = toolStripButtonRepair.Checked = diagram.is_repair_mode_active();
+                            MenuItemInsertVirtualVoltageMeter.Checked = ToolStripButtonInsertVoltageMeter.Checked = _f1202_.is_meter_inserted(GalriVia.FTComponent.ComponentProperty.ValueType.CurrentVoltage);
+                            MenuItemInsertVirtualCurrentMeter.Checked = ToolStripButtonInsertCurrentMeter.Checked = _f1202_.is_meter_inserted(GalriVia.FTComponent.ComponentProperty.ValueType.CurrentCurrent);
+                            MenuItemInsertVirtualPressureMeter.Checked = ToolStripButtonInsertPressureMeter.Checked = _f1202_.is_meter_inserted(GalriVia.FTComponent.ComponentProperty.ValueType.AbsolutePressure);
+                            MenuItemInsertVirtualFlowMeter.Checked = ToolStripButtonInsertFlowMeter.Checked = _f1202_.is_meter_inserted(GalriVia.FTComponent.ComponentProperty.ValueType.PneumaticMassFlow);
+                            MenuItemInsertVirtualUniversalMeter.Checked = ToolStripButtonInsertUniversalMeter.Checked = _f1202_.is_meter_inserted(GalriVia.FTComponent.ComponentProperty.ValueType.None);
+                            MenuItemActivateRepairMode.Checked = toolStripButtonRepair.Checked = _f1202_.is_repair_mode_active();
                         }
                         // Meters need an open circuit. A circuit that still needs validation must
                         // be unlocked. A restricted circuit must not carry the full no-edit flag.
                         bool meter_insertion_enabled = activeCircuitAvailable
-                            && ((!need_a_circuit_valdiation_first) || (!diagram.Circuit.is_locked))
-                            && ((!isRestricted) || ((diagram.Circuit.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOEDIT) != GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOEDIT));
+                            && ((!need_a_circuit_valdiation_first) || (!_f1202_._f288_.is_locked))
+                            && ((!isRestricted) || ((_f1202_._f288_.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOEDIT) != GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOEDIT));
                         MenuItemInsertVirtualVoltageMeter.Enabled = ToolStripButtonInsertVoltageMeter.Enabled = meter_insertion_enabled;
                         MenuItemInsertVirtualCurrentMeter.Enabled = ToolStripButtonInsertCurrentMeter.Enabled = meter_insertion_enabled;
                         MenuItemInsertVirtualPressureMeter.Enabled = ToolStripButtonInsertPressureMeter.Enabled = meter_insertion_enabled;
@@ -652,8 +652,8 @@ namespace EvviVan
                     MenuItemRenameActiveLibrary.Enabled = false;
                     MenuItemDeleteAllComponentsOnLibraryPage.Enabled = false;
                 }
-                AlwaysOpenProjectInProjectFileBrowserWindowToolStripMenuItem.Checked = !settings.NewProjectWindow;
-                if (diagram != null && diagram.Circuit != null && diagram.Circuit.Components.Count > 0 && simulationStopped && editAllowed)
+                AlwaysOpenProjectInProjectFileBrowserWindowToolStripMenuItem.Checked = !_f11e2_.NewProjectWindow;
+                if (_f1202_ != null && _f1202_._f288_ != null && _f1202_._f288_.Components.Count > 0 && simulationStopped && editAllowed)
                     MenuItemSelectAll.Enabled = true;
                 else
                     MenuItemSelectAll.Enabled = false;
@@ -666,10 +666,10 @@ namespace EvviVan
                 MenuItemManageCrossReferences.Enabled = activeProjectExists;
                 // Adding or removing the active window is offered only for an unrestricted
                 // diagram. A circuit that already belongs to another open project cannot be added.
-                if (activeProjectExists && (diagram != null) && (!isRestricted))
+                if (activeProjectExists && (_f1202_ != null) && (!isRestricted))
                 {
-                    bool activeCircuitInProject = (temp != null) && (temp.pro_info != null) && temp.pro_info.ic_way_contains_circuit(diagram.Circuit);
-                    MenuItemAddActiveWindowToProject.Enabled = (!activeCircuitInProject) && (GetProjectNameOfOpenProject(diagram.Circuit) == null);
+                    bool activeCircuitInProject = (temp != null) && (temp.pro_info != null) && temp.pro_info.ic_way_contains_circuit(_f1202_._f288_);
+                    MenuItemAddActiveWindowToProject.Enabled = (!activeCircuitInProject) && (GetProjectNameOfOpenProject(_f1202_._f288_) == null);
                     MenuItemRemoveActiveWindowFromProject.Enabled = activeCircuitInProject;
                 } else
                 {
@@ -687,7 +687,7 @@ namespace EvviVan
                 FileProjectsMenuReport.Enabled = activeProjectExists;
                 MenuItemSaveProjectAsComponentLibrary.Enabled = activeProjectExists && !simulationActive;
                 MenuItemProjectLanguage.Enabled = activeProjectExists;
-                if (diagram != null)
+                if (_f1202_ != null)
                 {
                     MenuItemCircuitProps.Enabled = !isRestricted;
                     MenuItemPartsListProps.Enabled = true;
@@ -713,43 +713,43 @@ namespace EvviVan
                 // The normal simulation controls are used when neither the no-simulation nor the
                 // SWF-file flag is set. Whether they are enabled depends on the circuit and the
                 // validation state.
-                if ((diagram != null) && (diagram.Circuit != null) && ((diagram.Circuit.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOSIM) == 0) && ((diagram.Circuit.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_SWF_FILE) == 0))
+                if ((_f1202_ != null) && (_f1202_._f288_ != null) && ((_f1202_._f288_.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOSIM) == 0) && ((_f1202_._f288_.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_SWF_FILE) == 0))
                 {
                     bool simulationControlsEnabled = true;
-                    if (diagram.Circuit.simulation_disabled || need_a_circuit_valdiation_first) simulationControlsEnabled = false;
+                    if (_f1202_._f288_.simulation_disabled || need_a_circuit_valdiation_first) simulationControlsEnabled = false;
                     MenuItemSimStop.Enabled = MenuItemSimExecute.Enabled = MenuItemSimPause.Enabled = MenuItemSimStepBack.Enabled = MenuItemSimStep.Enabled = MenuItemSimStateChange.Enabled = simulationControlsEnabled;
                     ToolStripButtonStop.Enabled = ToolStripButtonExecute.Enabled = ToolStripButtonPause.Enabled = ToolStripButtonStepBack.Enabled = ToolStripButtonStep.Enabled = ToolStripButtonStateChange.Enabled = simulationControlsEnabled;
-                    ToolStripButtonExecute.Checked = ((diagram != null) && (diagram.Circuit != null) && (diagram.Circuit.sim_type == GalriVia.FTCircuit.SimType.Start));
-                    ToolStripButtonStep.Checked = ((diagram != null) && (diagram.Circuit != null) && (diagram.Circuit.sim_type == GalriVia.FTCircuit.SimType.Step));
-                    ToolStripButtonStateChange.Checked = ((diagram != null) && (diagram.Circuit != null) && (diagram.Circuit.sim_type == GalriVia.FTCircuit.SimType.StateChange));
-                    ToolStripButtonPause.Checked = ((diagram != null) && (diagram.Circuit != null) && (diagram.Circuit.sim_type == GalriVia.FTCircuit.SimType.Pause));
-                    ToolStripButtonStop.Checked = ((diagram != null) && (diagram.Circuit != null) && simulationStopped);
+                    ToolStripButtonExecute.Checked = ((_f1202_ != null) && (_f1202_._f288_ != null) && (_f1202_._f288_.sim_type == GalriVia.FTCircuit.SimType.Start));
+                    ToolStripButtonStep.Checked = ((_f1202_ != null) && (_f1202_._f288_ != null) && (_f1202_._f288_.sim_type == GalriVia.FTCircuit.SimType.Step));
+                    ToolStripButtonStateChange.Checked = ((_f1202_ != null) && (_f1202_._f288_ != null) && (_f1202_._f288_.sim_type == GalriVia.FTCircuit.SimType.StateChange));
+                    ToolStripButtonPause.Checked = ((_f1202_ != null) && (_f1202_._f288_ != null) && (_f1202_._f288_.sim_type == GalriVia.FTCircuit.SimType.Pause));
+                    ToolStripButtonStop.Checked = ((_f1202_ != null) && (_f1202_._f288_ != null) && simulationStopped);
                     // Stepping back needs a snapshot index above 1, and forward needs one before
                     // the last snapshot. With 10 snapshots, index 9 disables Forward.
-                    if (diagram.simulation_snapshots != null)
+                    if (_f1202_.simulation_snapshots != null)
                     {
-                        MenuItemSimStepBack.Enabled = ToolStripButtonStepBack.Enabled = (diagram.simulation_snapshot_index > 1);
-                        MenuItemSimForward.Enabled = ToolStripButtonForward.Enabled = (diagram.simulation_snapshots != null) && (diagram.simulation_snapshot_index < diagram.simulation_snapshots.Length - 1);
+                        MenuItemSimStepBack.Enabled = ToolStripButtonStepBack.Enabled = (_f1202_.simulation_snapshot_index > 1);
+                        MenuItemSimForward.Enabled = ToolStripButtonForward.Enabled = (_f1202_.simulation_snapshots != null) && (_f1202_.simulation_snapshot_index < _f1202_.simulation_snapshots.Length - 1);
                     } else
                     {
                         MenuItemSimForward.Enabled = MenuItemSimRewind.Enabled = false;
                         ToolStripButtonForward.Enabled = ToolStripButtonRewind.Enabled = false;
                     }
-                } else if ((diagram != null) && (diagram.Circuit != null) && ((diagram.Circuit.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_SWF_FILE) != 0) && (diagram.get_terminal_sim_state() != Didactic.TerminalSimState.None))
+                } else if ((_f1202_ != null) && (_f1202_._f288_ != null) && ((_f1202_._f288_.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_SWF_FILE) != 0) && (_f1202_.get_terminal_sim_state() != Didactic.TerminalSimState.None))
                 {
-                    Didactic.TerminalSimState terminal_simu_state = diagram.get_terminal_sim_state();
+                    Didactic.TerminalSimState terminal_simu_state = _f1202_.get_terminal_sim_state();
                     ToolStripButtonStop.Checked = (terminal_simu_state == Didactic.TerminalSimState.Stop);
                     ToolStripButtonExecute.Checked = (terminal_simu_state == Didactic.TerminalSimState.Execute);
                     ToolStripButtonPause.Checked = (terminal_simu_state == Didactic.TerminalSimState.Pause);
                     ToolStripButtonStop.Enabled = ToolStripButtonExecute.Enabled = ToolStripButtonPause.Enabled = true;
                     MenuItemSimStop.Enabled = MenuItemSimExecute.Enabled = MenuItemSimPause.Enabled = true;
-                    MenuItemSimStepBack.Enabled = ToolStripButtonStepBack.Enabled = (diagram.simulation_snapshot_index > 1);
-                    MenuItemSimForward.Enabled = ToolStripButtonForward.Enabled = (diagram.simulation_snapshots != null) && (diagram.simulation_snapshot_index < diagram.simulation_snapshots.Length - 1);
-                } else if ((diagram != null) && (diagram.simulation_snapshots != null))
+                    MenuItemSimStepBack.Enabled = ToolStripButtonStepBack.Enabled = (_f1202_.simulation_snapshot_index > 1);
+                    MenuItemSimForward.Enabled = ToolStripButtonForward.Enabled = (_f1202_.simulation_snapshots != null) && (_f1202_.simulation_snapshot_index < _f1202_.simulation_snapshots.Length - 1);
+                } else if ((_f1202_ != null) && (_f1202_.simulation_snapshots != null))
                 {
-                    MenuItemSimStepBack.Enabled = ToolStripButtonStepBack.Enabled = (diagram.simulation_snapshot_index > 1);
-                    MenuItemSimRewind.Enabled = ToolStripButtonRewind.Enabled = (diagram.simulation_snapshot_index > 1);
-                    MenuItemSimForward.Enabled = ToolStripButtonForward.Enabled = (diagram.simulation_snapshot_index < diagram.simulation_snapshots.Length - 1);
+                    MenuItemSimStepBack.Enabled = ToolStripButtonStepBack.Enabled = (_f1202_.simulation_snapshot_index > 1);
+                    MenuItemSimRewind.Enabled = ToolStripButtonRewind.Enabled = (_f1202_.simulation_snapshot_index > 1);
+                    MenuItemSimForward.Enabled = ToolStripButtonForward.Enabled = (_f1202_.simulation_snapshot_index < _f1202_.simulation_snapshots.Length - 1);
                     ToolStripButtonStop.Checked = ToolStripButtonExecute.Checked = ToolStripButtonPause.Checked = ToolStripButtonForward.Checked = ToolStripButtonRewind.Checked = ToolStripButtonStepBack.Checked = ToolStripButtonStep.Checked = ToolStripButtonStateChange.Checked = false;
                     ToolStripButtonStop.Enabled = ToolStripButtonExecute.Enabled = ToolStripButtonPause.Enabled = ToolStripButtonStep.Enabled = ToolStripButtonStateChange.Enabled = false;
                     MenuItemSimStop.Enabled = MenuItemSimExecute.Enabled = MenuItemSimPause.Enabled = MenuItemSimStep.Enabled = MenuItemSimStateChange.Enabled = false;
@@ -760,7 +760,7 @@ namespace EvviVan
                     MenuItemSimStop.Enabled = MenuItemSimExecute.Enabled = MenuItemSimPause.Enabled = MenuItemSimForward.Enabled = MenuItemSimRewind.Enabled = MenuItemSimStepBack.Enabled = MenuItemSimStep.Enabled = MenuItemSimStateChange.Enabled = false;
                 }
 
-                if ((diagram != null) && (diagram.Circuit != null))
+                if ((_f1202_ != null) && (_f1202_._f288_ != null))
                 {
                     MenuItemNewWindow.Enabled = true;
                     MenuItemSplitWindow.Enabled = true;
@@ -784,9 +784,9 @@ namespace EvviVan
 
                 // Drawing also needs diagram mode and an unlocked circuit. A restricted circuit is
                 // allowed only when the full no-edit flag is not set.
-                bool drawingAllowed = (diagram != null) && (diagram.Circuit != null) && (diagram._f2a0_ == _c17_._f29f_._e35_)
-                    && simulationStopped && (!diagram.Circuit.is_locked)
-                    && ((!isRestricted) || ((diagram.Circuit.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOEDIT) != GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOEDIT));
+                bool drawingAllowed = (_f1202_ != null) && (_f1202_._f288_ != null) && (_f1202_._f2a0_ == _c17_._f29f_._e35_)
+                    && simulationStopped && (!_f1202_._f288_.is_locked)
+                    && ((!isRestricted) || ((_f1202_._f288_.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOEDIT) != GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOEDIT));
                 if (drawingAllowed)
                 {
                     // Every draw and insert item is enabled together. The custom database submenu
@@ -815,8 +815,8 @@ namespace EvviVan
                     }
                 }
 
-                update_insert_menus(diagram, false);
-                canEditProperties = (diagram != null) && diagram.can_edit_properties(true);
+                update_insert_menus(_f1202_, false);
+                canEditProperties = (_f1202_ != null) && _f1202_.can_edit_properties(true);
                 MenuItemProperties.Enabled = canEditProperties;
                 if (GalriVia.SharedResources.ShowToolWindows)
                 {
@@ -824,7 +824,7 @@ namespace EvviVan
                     {
                         // Tool panels are disabled when no circuit is open. They are not
                         // re-enabled here.
-                        if ((diagram == null) || (diagram.Circuit == null))
+                        if ((_f1202_ == null) || (_f1202_._f288_ == null))
                         {
                             if ((tool_window_1 != null) && (tool_window_1.tool_panel != null)) tool_window_1.tool_panel.Enabled = false;
                             if ((tool_window_2 != null) && (tool_window_2.tool_panel != null)) tool_window_2.tool_panel.Enabled = false;
@@ -838,14 +838,14 @@ namespace EvviVan
                 string choosen_modeset = null;
                 bool all_modesets_equal = true;
 
-                if (diagram != null && diagram.Circuit != null)
+                if (_f1202_ != null && _f1202_._f288_ != null)
                 {
                     if (simulationStopped)
                     {
                         // Component description is offered only when every selected component maps
                         // to the same mode name. An object-property subclass name overrides the
                         // component's own name when it is known.
-                        foreach (GalriVia.FTComponent component in diagram.Circuit.Components)
+                        foreach (GalriVia.FTComponent component in _f1202_._f288_.Components)
                         {
                             if (component.GraphProps.state == GalriVia.FTComponent.ComponentGraphics.State.Selected)
                             {
@@ -879,13 +879,13 @@ namespace EvviVan
                 if (diagram_sample_menu != null)
                     diagram_sample_menu.Checked = GalriVia.SharedResources.NoDiagramSamples;
 
-                if (diagram != null)
+                if (_f1202_ != null)
                 {
-                    bool canEditConnections = diagram.can_edit_connections(true);
+                    bool canEditConnections = _f1202_.can_edit_connections(true);
                     canSearchObjects = can_search_objects(true);
                     // The diagram's own toolbar receives the flags computed above. extraOption is
                     // always false here.
-                    diagram.activate_toolbar(canCutCopy, canDelete, canPaste, canGroup, canUngroup, canMakeBitmap, canRotate, canAlign, canMirror, canEditProperties, canEditConnections, anyComponentSelected, extraOption, canDescribeComponent, canSearchObjects, canEditDynamicAttributes, canEditStaticAttributes);
+                    _f1202_._f302_(canCutCopy, canDelete, canPaste, canGroup, canUngroup, canMakeBitmap, canRotate, canAlign, canMirror, canEditProperties, canEditConnections, anyComponentSelected, extraOption, canDescribeComponent, canSearchObjects, canEditDynamicAttributes, canEditStaticAttributes);
                 }
 
                 // Title-bar buttons on every diagram window are closed on each refresh.

@@ -70,7 +70,7 @@ namespace EvviVan
                     else
                     {
                         // single circuit
-                        draw_collection.Add(new FTCircuit.DrawCircuit(active_circ, active_circ.GetDrawPage(ActiveEditor.ActivePage)));
+                        draw_collection.Add(new FTCircuit.DrawCircuit(active_circ, active_circ.GetDrawPage(_f1202_._f2ea_)));
                     }
 
                     int nr = 1;
@@ -585,7 +585,7 @@ namespace EvviVan
 
                 if (Dlg.format == "WMF")
                 {
-                    using (var tmpWMFG = ActiveEditor.DrawPanel.CreateGraphics())
+                    using (var tmpWMFG = _f1202_.DrawPanel.CreateGraphics())
                     {
                         // The metafile only needs the screen HDC to take its reference resolution,
                         // so the HDC is released right after construction.
@@ -813,9 +813,9 @@ namespace EvviVan
         /// </summary>
         private void miAddLineDrawEvent_Handler(ToolStripMenuItem menu_item)
         {
-            if (ActiveEditor != null && ActiveEditor.Circuit != null)
+            if (_f1202_ != null && _f1202_._f288_ != null)
             {
-                ActiveEditor.ResetToolMode();
+                _f1202_.ResetToolMode();
 
                 if (!menu_item.Checked)
                 {
@@ -832,7 +832,7 @@ namespace EvviVan
                                 m_LastImperial = AppSettings.ImperialUnit;
                             }
 
-                            LineDiaDlg LineDlg = new LineDiaDlg(ActiveEditor.Panel, false, true, false, m_LastConductionType, m_LastImperial, m_LastLineWidth, m_bSyncConductor, m_LastSwitchType, m_LastLengthType, m_LastXRatioType, m_MouseEventLengthType, m_iXDefault);
+                            LineDiaDlg LineDlg = new LineDiaDlg(_f1202_.DrawPanel, false, true, false, m_LastConductionType, m_LastImperial, m_LastLineWidth, m_bSyncConductor, m_LastSwitchType, m_LastLengthType, m_LastXRatioType, m_MouseEventLengthType, m_iXDefault);
 
                             bool bOK = true;
 
@@ -854,74 +854,74 @@ namespace EvviVan
                             // The line tool starts only when the dialog was confirmed. Cancelling
                             // keeps the previous remembered values.
                             if (bOK)
-                                ActiveEditor.AddConductionLine(LineDlg.ConductionType, LineDlg.iSwitchType);
+                                _f1202_.AddConductionLine(LineDlg.ConductionType, LineDlg.iSwitchType);
                         }
                         catch
                         {
                         }
                     }
                     else if (menu_item == MenuItemDrawLine)
-                        ActiveEditor.AddStraightLine();
+                        _f1202_.AddStraightLine();
                     else if (menu_item == MenuItemDrawRectangle)
-                        ActiveEditor.AddRectangle();
+                        _f1202_.AddRectangle();
                     else if (menu_item == MenuItemDrawCircle)
-                        ActiveEditor.AddCircle();
+                        _f1202_.AddCircle();
                     else if (menu_item == MenuItemDrawEllipse)
-                        ActiveEditor.AddEllipse();
+                        _f1202_.AddEllipse();
                     else if (menu_item == MenuItemDrawText)
-                        ActiveEditor.AddText();
+                        _f1202_.AddText();
                     else if (menu_item == MenuItemDrawStaticTable)
-                        ActiveEditor.AddTable();
+                        _f1202_.AddTable();
                     else if (menu_item == MenuItemDrawImage)
-                        ActiveEditor.AddClipart();
+                        _f1202_.AddClipart();
                     else if (menu_item == MenuItemDrawPartsList)
-                        ActiveEditor.AddPartsList();
+                        _f1202_.AddPartsList();
                     else if (menu_item == MenuItemDrawPolyLine)
-                        ActiveEditor.AddPolyLine();
+                        _f1202_.AddPolyLine();
                     else if (menu_item == MenuItemDrawCable)
-                        ActiveEditor.AddCable();
+                        _f1202_.AddCable();
                     else if (menu_item == MenuItemDrawTerminalAssignmentDiagram)
-                        ActiveEditor.AddTerminalDiagram();
+                        _f1202_.AddTerminalDiagram();
                     else if (menu_item == MenuItemDrawCableMap)
-                        ActiveEditor.AddMap();
+                        _f1202_.AddMap();
                     else if (menu_item == MenuItemDrawCableList)
-                        ActiveEditor.AddCableList();
+                        _f1202_.AddCableList();
                     else if (menu_item == MenuItemDrawTubeList)
-                        ActiveEditor.AddTubeList();
+                        _f1202_.AddTubeList();
                     else if (menu_item == MenuItemDrawWiringList)
-                        ActiveEditor.AddWireList();
+                        _f1202_.AddWireList();
                     else if (menu_item == MenuItemDrawTerm)
-                        ActiveEditor.AddTerm();
+                        _f1202_.AddTerm();
                     else if (menu_item == MenuItemDrawTerms)
-                        ActiveEditor.AddTerms();
+                        _f1202_.AddTerms();
                     else if (menu_item == MenuItemDimH)
-                        ActiveEditor.AddDimHorizontal();
+                        _f1202_.AddDimHorizontal();
                     else if (menu_item == MenuItemDimV)
-                        ActiveEditor.AddDimVertical();
+                        _f1202_.AddDimVertical();
                     else if (menu_item == MenuItemDimD)
-                        ActiveEditor.AddDimDiagonal();
+                        _f1202_.AddDimDiagonal();
                     else if (menu_item == MenuItemDimA)
-                        ActiveEditor.AddDimAngular();
+                        _f1202_.AddDimAngular();
                     else if (menu_item == MenuItemDimF)
-                        ActiveEditor.AddRadius();
+                        _f1202_.AddRadius();
                     else if (menu_item == MenuItemInsertVirtualVoltageMeter)
-                        ActiveEditor.AddVirtualMeter(FTComponentData.e_MeasurementValue.CurrentVoltage);
+                        _f1202_.AddVirtualMeter(FTComponentData.e_MeasurementValue.CurrentVoltage);
                     else if (menu_item == MenuItemInsertVirtualCurrentMeter)
-                        ActiveEditor.AddVirtualMeter(FTComponentData.e_MeasurementValue.CurrentCurrent);
+                        _f1202_.AddVirtualMeter(FTComponentData.e_MeasurementValue.CurrentCurrent);
                     else if (menu_item == MenuItemInsertVirtualPressureMeter)
-                        ActiveEditor.AddVirtualMeter(FTComponentData.e_MeasurementValue.AbsolutePressure);
+                        _f1202_.AddVirtualMeter(FTComponentData.e_MeasurementValue.AbsolutePressure);
                     else if (menu_item == MenuItemInsertVirtualFlowMeter)
-                        ActiveEditor.AddVirtualMeter(FTComponentData.e_MeasurementValue.PneumaticMassFlow);
+                        _f1202_.AddVirtualMeter(FTComponentData.e_MeasurementValue.PneumaticMassFlow);
                     else if (menu_item == MenuItemInsertVirtualUniversalMeter)
-                        ActiveEditor.AddVirtualMeter(FTComponentData.e_MeasurementValue.None);
+                        _f1202_.AddVirtualMeter(FTComponentData.e_MeasurementValue.None);
                     else if (menu_item == MenuItemActivateRepairMode)
-                        ActiveEditor.AddRepairBox();
+                        _f1202_.AddRepairBox();
 
                     // Holding Shift while choosing the command flips the new object.
                     if ((ModifierKeys & Keys.Shift) == Keys.Shift)
-                        ActiveEditor.FlipNew();
+                        _f1202_.FlipNew();
 
-                    ActiveEditor.InvalidateAllViews(false);
+                    _f1202_.InvalidateAllViews(false);
                 }
                 else
                     menu_item.Checked = false;
@@ -935,9 +935,9 @@ namespace EvviVan
             // Leaves zoom and pan modes before the tool is reset.
             m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
 
-            if (ActiveEditor != null)
+            if (_f1202_ != null)
             {
-                ActiveEditor.ResetToolMode();
+                _f1202_.ResetToolMode();
                 InitForm();
             }
         }

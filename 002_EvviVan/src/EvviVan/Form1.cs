@@ -83,19 +83,19 @@ namespace EvviVan
 
                         // The export size is cut down to whole units from the inflated extent, so
                         // 108.7 becomes 108.
-                        _c52_ export = new _c52_(null, (int)extent.Width,
+                        ExportCircuitForm export = new ExportCircuitForm(null, (int)extent.Width,
                             (int)extent.Height, circ, -1L, null, false);
                         export.res = resolution;
                         // The bit depth is 1 for monochrome, otherwise 24.
-                        export._fd98_ = monochrome ? 1 : 24;
+                        export.colorDepth = monochrome ? 1 : 24;
                         export.format = "TIF";
-                        export._fd90_ = true;
-                        export._fdb4_();
+                        export.aspect = true;
+                        export.UpdateSizes();
 
                         if (save_project && prj != null)
                         {
                             export.prj = prj;
-                            export._fda5_ = true;
+                            export.ExportProject = true;
                             // Every page of the project goes into print_collection with no
                             // component, so the whole pages are printed in project order. Any
                             // earlier collection on the project is replaced.
@@ -151,17 +151,17 @@ namespace EvviVan
 
                         // Unlike the TIFF export, the project and the last flag are passed to the
                         // constructor here.
-                        _c52_ export = new _c52_(null, (int)extent.Width,
+                        ExportCircuitForm export = new ExportCircuitForm(null, (int)extent.Width,
                             (int)extent.Height, circ, -1L, prj, true);
                         export.res = resolution;
                         export.format = "PDF";
-                        export._fd90_ = true;
-                        export._fdb4_();
+                        export.aspect = true;
+                        export.UpdateSizes();
 
                         if (save_project && prj != null)
                         {
                             export.prj = prj;
-                            export._fda5_ = true;
+                            export.ExportProject = true;
                             prj.print_collection = new List<FTCircuit._cef_>(
                                 prj._f32a9_.AllCircuits.Count);
                             foreach (FTCircuit page in prj._f32a9_)

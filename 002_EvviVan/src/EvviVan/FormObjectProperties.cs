@@ -8,7 +8,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-    public partial class FormObjectProperties : System.Windows.Forms.Form
+    public partial class _c22_ : Form
     {
         /// <summary>
         /// Adds a small red ellipse at connector idcon to the preview copy so the user can see
@@ -106,24 +106,24 @@ namespace EvviVan
         /// clears and disables the rod choice; any other type re-enables it with the first rod as
         /// default.
         /// </summary>
-        private void CheckValveChanged(SymCtrl.SymbolSelector body)
+        private void CheckValveChanged(SymCtrl._c207_ body)
         {
             if (body == this.CylinderTypeSelector)
             {
-                FTComponent component = this.CylinderTypeSelector.component;
+                FTComponent component = this.CylinderTypeSelector._f514_;
                 if (component != null && component.GraphProps.Layers != null && component.GraphProps.Layers.Length > 0)
                 {
                     string name = component.GraphProps.Layers[0].name;
                     if (name.EndsWith("0"))
                     {
-                        this.PistonRodSelector.component = (FTComponent)null;
+                        this.PistonRodSelector._f514_ = (FTComponent)null;
                         this.PistonRodSelector.Enabled = false;
                     }
                     else
                     {
                         this.PistonRodSelector.Enabled = true;
-                        if (this.PistonRodSelector.component == null)
-                            this.PistonRodSelector.component = (FTComponent)this.PistonRodSelector.elements[0];
+                        if (this.PistonRodSelector._f514_ == null)
+                            this.PistonRodSelector._f514_ = (FTComponent)this.PistonRodSelector._f25_[0];
                     }
                 }
             }
@@ -136,20 +136,20 @@ namespace EvviVan
         /// boxes and selectors are set here. Any exception, including a duplicate template layer
         /// name on Add, aborts the rest silently; isInitializing is still cleared at the end.
         /// </summary>
-        private void InitBody(FTComponent c, FTComponent template_comp)
+        private void _f84b_(FTComponent c, FTComponent template_comp)
         {
             this.isInitializing = true;
             Dictionary<string, FTComponent> dictionary = new Dictionary<string, FTComponent>();
             try
             {
-                this.CylinderTypeSelector.elements = new ArrayList();
-                this.CylinderTypeSelector.draw = new SymCtrl.CallBackDelegate(this.CheckValveChanged);
-                this.PistonSelector.elements = new ArrayList();
-                this.PistonSelector.draw = new SymCtrl.CallBackDelegate(this.CheckValveChanged);
-                this.PistonRodSelector.elements = new ArrayList();
-                this.PistonRodSelector.draw = new SymCtrl.CallBackDelegate(this.CheckValveChanged);
-                this.PistonRodSelector.component = (FTComponent)null;
-                this.CylinderTypeSelector.component = this.PistonSelector.component = (FTComponent)null;
+                this.CylinderTypeSelector._f25_ = new ArrayList();
+                this.CylinderTypeSelector._f1f2d_ = new SymCtrl.CallBackDelegate(this.CheckValveChanged);
+                this.PistonSelector._f25_ = new ArrayList();
+                this.PistonSelector._f1f2d_ = new SymCtrl.CallBackDelegate(this.CheckValveChanged);
+                this.PistonRodSelector._f25_ = new ArrayList();
+                this.PistonRodSelector._f1f2d_ = new SymCtrl.CallBackDelegate(this.CheckValveChanged);
+                this.PistonRodSelector._f514_ = (FTComponent)null;
+                this.CylinderTypeSelector._f514_ = this.PistonSelector._f514_ = (FTComponent)null;
                 this.BodySpringLeftCheckBox.Checked = this.BodySpringRightCheckBox.Checked = false;
                 this.CushioningCheckBox.Checked = this.CushioningAdjustableCheckBox.Checked = this.CushioningShortCheckBox.Checked = false;
                 this.Connection1CheckBox.Checked = true;
@@ -168,21 +168,21 @@ namespace EvviVan
                     part.GraphProps.extent = new GalriVia._s19_(realExtent.Width, realExtent.Height);
                     dictionary.Add(templateLayer.name, part);
                     if (templateLayer.name.StartsWith("CT_"))
-                        this.CylinderTypeSelector.elements.Add((object)part);
+                        this.CylinderTypeSelector._f25_.Add((object)part);
                     if (templateLayer.name.StartsWith("PS_"))
-                        this.PistonSelector.elements.Add((object)part);
+                        this.PistonSelector._f25_.Add((object)part);
                     // Damped ("D") and "_5" rod variants are kept out of the rod list. Damping is
                     // shown by the cylinder type instead and is stripped from the name below.
                     if (templateLayer.name.StartsWith("PRS_") && (!templateLayer.name.Contains("D") && !templateLayer.name.EndsWith("_5")))
-                        this.PistonRodSelector.elements.Add((object)part);
+                        this.PistonRodSelector._f25_.Add((object)part);
                 }
                 try
                 {
                     // Reversed so the selectors list the symbols in the opposite of template
                     // order. The [0] defaults further down then pick the template's last entry.
-                    this.CylinderTypeSelector.elements.Reverse();
-                    this.PistonSelector.elements.Reverse();
-                    this.PistonRodSelector.elements.Reverse();
+                    this.CylinderTypeSelector._f25_.Reverse();
+                    this.PistonSelector._f25_.Reverse();
+                    this.PistonRodSelector._f25_.Reverse();
                 }
                 catch
                 {
@@ -231,11 +231,11 @@ namespace EvviVan
                             // Transducer pistons (PT_) are shown as their plain PS_ counterpart in
                             // the piston selector.
                             string strA = layer.name.Replace("PT_", "PS_");
-                            foreach (FTComponent piston in this.PistonSelector.elements)
+                            foreach (FTComponent piston in this.PistonSelector._f25_)
                             {
                                 if (piston.GraphProps.Layers[0].name == strA)
                                 {
-                                    this.PistonSelector.component = piston;
+                                    this.PistonSelector._f514_ = piston;
                                     break;
                                 }
                             }
@@ -253,7 +253,7 @@ namespace EvviVan
                             rodName = rodName.Replace("_D", "");
                             rodName = rodName.Replace("_C", "");
                             if (dictionary.ContainsKey(rodName))
-                                this.PistonRodSelector.component = dictionary[rodName];
+                                this.PistonRodSelector._f514_ = dictionary[rodName];
                         }
                     }
                 }
@@ -264,15 +264,15 @@ namespace EvviVan
                     // layer was found. A missing key throws and leaves the type to the [0] default
                     // below.
                     if (!hasRod)
-                        this.CylinderTypeSelector.component = dictionary["CT_S_0"];
+                        this.CylinderTypeSelector._f514_ = dictionary["CT_S_0"];
                     else if (!transducer && !damped)
-                        this.CylinderTypeSelector.component = dictionary["CT_S_1"];
+                        this.CylinderTypeSelector._f514_ = dictionary["CT_S_1"];
                     else if (!transducer && damped)
-                        this.CylinderTypeSelector.component = dictionary["CT_S_2"];
+                        this.CylinderTypeSelector._f514_ = dictionary["CT_S_2"];
                     else if (transducer && !damped)
-                        this.CylinderTypeSelector.component = dictionary["CT_T_1"];
+                        this.CylinderTypeSelector._f514_ = dictionary["CT_T_1"];
                     else if (transducer && damped)
-                        this.CylinderTypeSelector.component = !magneticLeft ? dictionary["CT_T_2_1"] : dictionary["CT_T_2_2"];
+                        this.CylinderTypeSelector._f514_ = !magneticLeft ? dictionary["CT_T_2_1"] : dictionary["CT_T_2_2"];
                 }
                 catch
                 {
@@ -323,10 +323,10 @@ namespace EvviVan
                 if (!this.CushioningCheckBox.Checked)
                     this.CushioningAdjustableCheckBox.Checked = this.CushioningShortCheckBox.Checked = false;
                 this.CushioningAdjustableCheckBox.Enabled = this.CushioningShortCheckBox.Enabled = this.CushioningCheckBox.Checked;
-                if (this.CylinderTypeSelector.component == null)
-                    this.CylinderTypeSelector.component = (FTComponent)this.CylinderTypeSelector.elements[0];
-                if (this.PistonSelector.component == null)
-                    this.PistonSelector.component = (FTComponent)this.PistonSelector.elements[0];
+                if (this.CylinderTypeSelector._f514_ == null)
+                    this.CylinderTypeSelector._f514_ = (FTComponent)this.CylinderTypeSelector._f25_[0];
+                if (this.PistonSelector._f514_ == null)
+                    this.PistonSelector._f514_ = (FTComponent)this.PistonSelector._f25_[0];
                 this.CylinderTypeSelector.Setup();
                 this.PistonSelector.Setup();
                 this.PistonRodSelector.Setup();
@@ -342,11 +342,11 @@ namespace EvviVan
         /// value: xstart = xmax × Value / Maximum, so Value 250 of 1000 with xmax 100 gives 25.
         /// Ignored while the selectors are being filled.
         /// </summary>
-        private void UpdateComponent(FTComponent c, bool remove_lost_connector_obects)
+        private void _f854_(FTComponent c, bool remove_lost_connector_obects)
         {
             if (this.isInitializing)
                 return;
-            c.UpdateComponentBody(this.circ.Components, remove_lost_connector_obects, this.StartPositionTrackBar.Value, this.StartPositionTrackBar.Maximum, this.Connection1CheckBox.Checked, this.Connection1ExCheckBox.Checked, this.Connection2CheckBox.Checked, this.BodySpringLeftCheckBox.Checked, this.BodySpringRightCheckBox.Checked, this.CushioningCheckBox.Checked, this.CushioningAdjustableCheckBox.Checked, this.CushioningShortCheckBox.Checked, this.CylinderTypeSelector.component, this.PistonSelector.component, this.PistonRodSelector.component);
+            c.UpdateComponentBody(this.circ.Components, remove_lost_connector_obects, this.StartPositionTrackBar.Value, this.StartPositionTrackBar.Maximum, this.Connection1CheckBox.Checked, this.Connection1ExCheckBox.Checked, this.Connection2CheckBox.Checked, this.BodySpringLeftCheckBox.Checked, this.BodySpringRightCheckBox.Checked, this.CushioningCheckBox.Checked, this.CushioningAdjustableCheckBox.Checked, this.CushioningShortCheckBox.Checked, this.CylinderTypeSelector._f514_, this.PistonSelector._f514_, this.PistonRodSelector._f514_);
             try
             {
                 if (this.StartPositionTrackBar.Maximum > 0)
@@ -363,38 +363,38 @@ namespace EvviVan
         /// while position 1 has no such entry and can never be empty. isInitializing blocks preview
         /// updates until the end.
         /// </summary>
-        private void InitAdapter(FTComponent c, FTComponent template_comp, int pins)
+        private void _f855_(FTComponent c, FTComponent template_comp, int pins)
         {
             this.isInitializing = true;
             try
             {
-                this.ValvePosition1Selector.elements = new ArrayList();
-                this.ValvePosition2Selector.elements = new ArrayList();
-                this.ValvePosition2Selector.elements.Add((object)null);
-                this.ValvePosition3Selector.elements = new ArrayList();
-                this.ValvePosition3Selector.elements.Add((object)null);
-                this.ValvePosition4Selector.elements = new ArrayList();
-                this.ValvePosition4Selector.elements.Add((object)null);
-                this.ValvePosition4Selector.component = (FTComponent)null;
-                this.ValvePosition1Selector.component = this.ValvePosition2Selector.component = this.ValvePosition3Selector.component = (FTComponent)null;
-                this.ValvePosition1Selector.draw = this.ValvePosition2Selector.draw = this.ValvePosition3Selector.draw = this.ValvePosition4Selector.draw = new SymCtrl.CallBackDelegate(this.UpdateInletOutletPosition);
-                this.ManualLeftSelector.draw = this.ManualRightSelector.draw = this.ActuationLeftSelector.draw = this.ActuationRightSelector.draw = this.MechanicalLeftSelector.draw = this.MechanicalRightSelector.draw = new SymCtrl.CallBackDelegate(this.UpdatePreview);
-                this.ManualLeftSelector.elements = new ArrayList();
-                this.ManualLeftSelector.elements.Add((object)null);
-                this.ManualRightSelector.elements = new ArrayList();
-                this.ManualRightSelector.elements.Add((object)null);
-                this.ActuationLeftSelector.elements = new ArrayList();
-                this.ActuationLeftSelector.elements.Add((object)null);
-                this.ActuationRightSelector.elements = new ArrayList();
-                this.ActuationRightSelector.elements.Add((object)null);
-                this.MechanicalLeftSelector.elements = new ArrayList();
-                this.MechanicalLeftSelector.elements.Add((object)null);
-                this.MechanicalRightSelector.elements = new ArrayList();
-                this.MechanicalRightSelector.elements.Add((object)null);
-                this.MechanicalLeftSelector.component = (FTComponent)null;
-                this.ManualLeftSelector.component = this.ActuationLeftSelector.component = (FTComponent)null;
-                this.MechanicalRightSelector.component = (FTComponent)null;
-                this.ManualRightSelector.component = this.ActuationRightSelector.component = (FTComponent)null;
+                this.ValvePosition1Selector._f25_ = new ArrayList();
+                this.ValvePosition2Selector._f25_ = new ArrayList();
+                this.ValvePosition2Selector._f25_.Add((object)null);
+                this.ValvePosition3Selector._f25_ = new ArrayList();
+                this.ValvePosition3Selector._f25_.Add((object)null);
+                this.ValvePosition4Selector._f25_ = new ArrayList();
+                this.ValvePosition4Selector._f25_.Add((object)null);
+                this.ValvePosition4Selector._f514_ = (FTComponent)null;
+                this.ValvePosition1Selector._f514_ = this.ValvePosition2Selector._f514_ = this.ValvePosition3Selector._f514_ = (FTComponent)null;
+                this.ValvePosition1Selector._f1f2d_ = this.ValvePosition2Selector._f1f2d_ = this.ValvePosition3Selector._f1f2d_ = this.ValvePosition4Selector._f1f2d_ = new SymCtrl.CallBackDelegate(this.UpdateInletOutletPosition);
+                this.ManualLeftSelector._f1f2d_ = this.ManualRightSelector._f1f2d_ = this.ActuationLeftSelector._f1f2d_ = this.ActuationRightSelector._f1f2d_ = this.MechanicalLeftSelector._f1f2d_ = this.MechanicalRightSelector._f1f2d_ = new SymCtrl.CallBackDelegate(this.UpdatePreview);
+                this.ManualLeftSelector._f25_ = new ArrayList();
+                this.ManualLeftSelector._f25_.Add((object)null);
+                this.ManualRightSelector._f25_ = new ArrayList();
+                this.ManualRightSelector._f25_.Add((object)null);
+                this.ActuationLeftSelector._f25_ = new ArrayList();
+                this.ActuationLeftSelector._f25_.Add((object)null);
+                this.ActuationRightSelector._f25_ = new ArrayList();
+                this.ActuationRightSelector._f25_.Add((object)null);
+                this.MechanicalLeftSelector._f25_ = new ArrayList();
+                this.MechanicalLeftSelector._f25_.Add((object)null);
+                this.MechanicalRightSelector._f25_ = new ArrayList();
+                this.MechanicalRightSelector._f25_.Add((object)null);
+                this.MechanicalLeftSelector._f514_ = (FTComponent)null;
+                this.ManualLeftSelector._f514_ = this.ActuationLeftSelector._f514_ = (FTComponent)null;
+                this.MechanicalRightSelector._f514_ = (FTComponent)null;
+                this.ManualRightSelector._f514_ = this.ActuationRightSelector._f514_ = (FTComponent)null;
                 this.SpringLeftCheckBox.Checked = this.PilotPressureLeftCheckBox.Checked = this.PilotLeftCheckBox.Checked = this.ExternalSupplyLeftCheckBox.Checked = false;
                 this.SpringRightCheckBox.Checked = this.PilotPressureRightCheckBox.Checked = this.PilotRightCheckBox.Checked = this.ExternalSupplyRightCheckBox.Checked = false;
                 this.DominantCheckBox.Checked = false;
@@ -420,34 +420,34 @@ namespace EvviVan
                         // same part goes to all four position lists.
                         if (templateLayer.name.StartsWith("B" + pins.ToString() + "_"))
                         {
-                            this.ValvePosition1Selector.elements.Add((object)part);
-                            this.ValvePosition2Selector.elements.Add((object)part);
-                            this.ValvePosition3Selector.elements.Add((object)part);
-                            this.ValvePosition4Selector.elements.Add((object)part);
+                            this.ValvePosition1Selector._f25_.Add((object)part);
+                            this.ValvePosition2Selector._f25_.Add((object)part);
+                            this.ValvePosition3Selector._f25_.Add((object)part);
+                            this.ValvePosition4Selector._f25_.Add((object)part);
                         }
                         else if (templateLayer.name.StartsWith("AMANL"))
-                            this.ManualLeftSelector.elements.Add((object)part);
+                            this.ManualLeftSelector._f25_.Add((object)part);
                         else if (templateLayer.name.StartsWith("AMANR"))
-                            this.ManualRightSelector.elements.Add((object)part);
+                            this.ManualRightSelector._f25_.Add((object)part);
                         else if (templateLayer.name.StartsWith("APNEUL") || templateLayer.name.StartsWith("AEML") || (templateLayer.name.StartsWith("APNEUEML") || templateLayer.name.StartsWith("AHYDL")) || templateLayer.name.StartsWith("AHYDEML"))
-                            this.ActuationLeftSelector.elements.Add((object)part);
+                            this.ActuationLeftSelector._f25_.Add((object)part);
                         else if (templateLayer.name.StartsWith("APNEUR") || templateLayer.name.StartsWith("AEMR") || (templateLayer.name.StartsWith("APNEUEMR") || templateLayer.name.StartsWith("AHYDR")) || templateLayer.name.StartsWith("AHYDEMR"))
-                            this.ActuationRightSelector.elements.Add((object)part);
+                            this.ActuationRightSelector._f25_.Add((object)part);
                         else if (templateLayer.name.StartsWith("AMECHL"))
-                            this.MechanicalLeftSelector.elements.Add((object)part);
+                            this.MechanicalLeftSelector._f25_.Add((object)part);
                         else if (templateLayer.name.StartsWith("AMECHR"))
-                            this.MechanicalRightSelector.elements.Add((object)part);
+                            this.MechanicalRightSelector._f25_.Add((object)part);
                     }
                 }
                 try
                 {
                     // Reversed from index 1 so the leading null "none" entry stays first.
-                    this.ManualLeftSelector.elements.Reverse(1, this.ManualLeftSelector.elements.Count - 1);
-                    this.ManualRightSelector.elements.Reverse(1, this.ManualRightSelector.elements.Count - 1);
-                    this.ActuationLeftSelector.elements.Reverse(1, this.ActuationLeftSelector.elements.Count - 1);
-                    this.ActuationRightSelector.elements.Reverse(1, this.ActuationRightSelector.elements.Count - 1);
-                    this.MechanicalLeftSelector.elements.Reverse(1, this.MechanicalLeftSelector.elements.Count - 1);
-                    this.MechanicalRightSelector.elements.Reverse(1, this.MechanicalRightSelector.elements.Count - 1);
+                    this.ManualLeftSelector._f25_.Reverse(1, this.ManualLeftSelector._f25_.Count - 1);
+                    this.ManualRightSelector._f25_.Reverse(1, this.ManualRightSelector._f25_.Count - 1);
+                    this.ActuationLeftSelector._f25_.Reverse(1, this.ActuationLeftSelector._f25_.Count - 1);
+                    this.ActuationRightSelector._f25_.Reverse(1, this.ActuationRightSelector._f25_.Count - 1);
+                    this.MechanicalLeftSelector._f25_.Reverse(1, this.MechanicalLeftSelector._f25_.Count - 1);
+                    this.MechanicalRightSelector._f25_.Reverse(1, this.MechanicalRightSelector._f25_.Count - 1);
                 }
                 catch
                 {
@@ -476,30 +476,30 @@ namespace EvviVan
                             switch (position)
                             {
                                 case 1:
-                                    this.ValvePosition1Selector.component = dictionary[layer.name];
+                                    this.ValvePosition1Selector._f514_ = dictionary[layer.name];
                                     this.InitialPosition1CheckBox.Checked = Math.Abs(layer.reference_x - connectionX) < 2.0;
                                     break;
                                 case 2:
-                                    this.ValvePosition2Selector.component = dictionary[layer.name];
+                                    this.ValvePosition2Selector._f514_ = dictionary[layer.name];
                                     this.InitialPosition2CheckBox.Checked = Math.Abs(layer.reference_x - connectionX) < 2.0;
                                     break;
                                 case 3:
-                                    this.ValvePosition3Selector.component = dictionary[layer.name];
+                                    this.ValvePosition3Selector._f514_ = dictionary[layer.name];
                                     this.InitialPosition3CheckBox.Checked = Math.Abs(layer.reference_x - connectionX) < 2.0;
                                     break;
                                 case 4:
-                                    this.ValvePosition4Selector.component = dictionary[layer.name];
+                                    this.ValvePosition4Selector._f514_ = dictionary[layer.name];
                                     this.InitialPosition4CheckBox.Checked = Math.Abs(layer.reference_x - connectionX) < 2.0;
                                     break;
                             }
                             ++position;
                         }
                         else if (layer.name.StartsWith("AMANL"))
-                            this.ManualLeftSelector.component = dictionary[layer.name];
+                            this.ManualLeftSelector._f514_ = dictionary[layer.name];
                         else if (layer.name.StartsWith("APNEUL") || layer.name.StartsWith("AEML") || (layer.name.StartsWith("APNEUEML") || layer.name.StartsWith("AHYDL")) || layer.name.StartsWith("AHYDEML"))
-                            this.ActuationLeftSelector.component = dictionary[layer.name];
+                            this.ActuationLeftSelector._f514_ = dictionary[layer.name];
                         else if (layer.name.StartsWith("AMECHL"))
-                            this.MechanicalLeftSelector.component = dictionary[layer.name];
+                            this.MechanicalLeftSelector._f514_ = dictionary[layer.name];
                         else if (layer.name.StartsWith("SPL"))
                             this.SpringLeftCheckBox.Checked = true;
                         else if (layer.name.StartsWith("PLTL"))
@@ -515,11 +515,11 @@ namespace EvviVan
                                 this.DominantLeftCheckBox.Checked = true;
                         }
                         else if (layer.name.StartsWith("AMANR"))
-                            this.ManualRightSelector.component = dictionary[layer.name];
+                            this.ManualRightSelector._f514_ = dictionary[layer.name];
                         else if (layer.name.StartsWith("APNEUR") || layer.name.StartsWith("AEMR") || (layer.name.StartsWith("APNEUEMR") || layer.name.StartsWith("AHYDR")) || layer.name.StartsWith("AHYDEMR"))
-                            this.ActuationRightSelector.component = dictionary[layer.name];
+                            this.ActuationRightSelector._f514_ = dictionary[layer.name];
                         else if (layer.name.StartsWith("AMECHR"))
-                            this.MechanicalRightSelector.component = dictionary[layer.name];
+                            this.MechanicalRightSelector._f514_ = dictionary[layer.name];
                         else if (layer.name.StartsWith("SPR"))
                             this.SpringRightCheckBox.Checked = true;
                         else if (layer.name.StartsWith("PLTR"))
@@ -546,21 +546,21 @@ namespace EvviVan
                     switch (initialPosition)
                     {
                         case 1:
-                            this.InitialPosition1CheckBox.Checked = this.ValvePosition1Selector.component != null;
+                            this.InitialPosition1CheckBox.Checked = this.ValvePosition1Selector._f514_ != null;
                             break;
                         case 2:
-                            this.InitialPosition2CheckBox.Checked = this.ValvePosition2Selector.component != null;
+                            this.InitialPosition2CheckBox.Checked = this.ValvePosition2Selector._f514_ != null;
                             break;
                         case 3:
-                            this.InitialPosition3CheckBox.Checked = this.ValvePosition3Selector.component != null;
+                            this.InitialPosition3CheckBox.Checked = this.ValvePosition3Selector._f514_ != null;
                             break;
                         case 4:
-                            this.InitialPosition4CheckBox.Checked = this.ValvePosition4Selector.component != null;
+                            this.InitialPosition4CheckBox.Checked = this.ValvePosition4Selector._f514_ != null;
                             break;
                     }
                 }
-                if (this.ValvePosition1Selector.component == null)
-                    this.ValvePosition1Selector.component = (FTComponent)this.ValvePosition1Selector.elements[0];
+                if (this.ValvePosition1Selector._f514_ == null)
+                    this.ValvePosition1Selector._f514_ = (FTComponent)this.ValvePosition1Selector._f25_[0];
                 // External supply only applies to a pilot-operated side.
                 this.ExternalSupplyLeftCheckBox.Enabled = this.PilotLeftCheckBox.Checked || this.PilotPressureLeftCheckBox.Checked;
                 this.ExternalSupplyRightCheckBox.Enabled = this.PilotRightCheckBox.Checked || this.PilotPressureRightCheckBox.Checked;
@@ -569,10 +569,10 @@ namespace EvviVan
                     this.DominantLeftCheckBox.Checked = this.DominantRightCheckBox.Checked = false;
                     this.DominantLeftCheckBox.Enabled = this.DominantRightCheckBox.Enabled = false;
                 }
-                this.DominantCheckBox.Enabled = this.EnableServo();
-                this.InitialPosition2CheckBox.Enabled = !(this.ValvePosition2Selector.component == null);
-                this.InitialPosition3CheckBox.Enabled = !(this.ValvePosition3Selector.component == null);
-                this.InitialPosition4CheckBox.Enabled = !(this.ValvePosition4Selector.component == null);
+                this.DominantCheckBox.Enabled = this._f859_();
+                this.InitialPosition2CheckBox.Enabled = !(this.ValvePosition2Selector._f514_ == null);
+                this.InitialPosition3CheckBox.Enabled = !(this.ValvePosition3Selector._f514_ == null);
+                this.InitialPosition4CheckBox.Enabled = !(this.ValvePosition4Selector._f514_ == null);
                 this.ValvePosition1Selector.Setup();
                 this.ValvePosition2Selector.Setup();
                 this.ValvePosition3Selector.Setup();
@@ -594,13 +594,13 @@ namespace EvviVan
         /// Dominance is offered only with a pilot or a surface-dependent actuator on either side.
         /// Any exception means it is not offered.
         /// </summary>
-        private bool EnableServo()
+        private bool _f859_()
         {
             try
             {
                 return this.PilotLeftCheckBox.Checked || this.PilotRightCheckBox.Checked
-                    || (this.ActuationLeftSelector.component != null && this.ActuationLeftSelector.component.is_surface_dependent)
-                    || (this.ActuationRightSelector.component != null && this.ActuationRightSelector.component.is_surface_dependent);
+                    || (this.ActuationLeftSelector._f514_ != null && this.ActuationLeftSelector._f514_.is_surface_dependent)
+                    || (this.ActuationRightSelector._f514_ != null && this.ActuationRightSelector._f514_.is_surface_dependent);
             }
             catch
             {
@@ -614,7 +614,7 @@ namespace EvviVan
         /// gives the highest filled position. In every other case the check boxes are used as
         /// ticked.
         /// </summary>
-        private void UpdatePreview(FTComponent c, int pins, bool remove_lost_connector_objects)
+        private void _f85a_(FTComponent c, int pins, bool remove_lost_connector_objects)
         {
             if (this.isInitializing)
                 return;
@@ -624,7 +624,7 @@ namespace EvviVan
             bool initial4 = this.InitialPosition4CheckBox.Checked;
             if (!this.SpringLeftCheckBox.Checked || !this.SpringRightCheckBox.Checked)
             {
-                if (!FTComponent.isEmpty(this.ManualLeftSelector.component) && !FTComponent.isEmpty(this.ManualRightSelector.component))
+                if (!FTComponent.isEmpty(this.ManualLeftSelector._f514_) && !FTComponent.isEmpty(this.ManualRightSelector._f514_))
                 {
                     if (this.SpringLeftCheckBox.Checked)
                     {
@@ -634,18 +634,18 @@ namespace EvviVan
                     else if (this.SpringRightCheckBox.Checked)
                     {
                         initial1 = initial2 = initial3 = initial4 = false;
-                        if (this.ValvePosition4Selector.component != null)
+                        if (this.ValvePosition4Selector._f514_ != null)
                             initial4 = true;
-                        else if (this.ValvePosition3Selector.component != null)
+                        else if (this.ValvePosition3Selector._f514_ != null)
                             initial3 = true;
-                        else if (this.ValvePosition2Selector.component != null)
+                        else if (this.ValvePosition2Selector._f514_ != null)
                             initial2 = true;
-                        else if (this.ValvePosition1Selector.component != null)
+                        else if (this.ValvePosition1Selector._f514_ != null)
                             initial1 = true;
                     }
                 }
             }
-            c.UpdateComponentAdapter(this.circ.Components, pins, remove_lost_connector_objects, this.PilotLeftCheckBox.Checked, this.PilotRightCheckBox.Checked, this.PilotPressureLeftCheckBox.Checked, this.PilotPressureRightCheckBox.Checked, this.ExternalSupplyLeftCheckBox.Checked, this.ExternalSupplyRightCheckBox.Checked, this.DominantCheckBox.Checked, this.DominantLeftCheckBox.Checked, this.DominantRightCheckBox.Checked, this.SpringLeftCheckBox.Checked, this.SpringRightCheckBox.Checked, initial1, initial2, initial3, initial4, this.ManualLeftSelector.component, this.ManualRightSelector.component, this.ActuationLeftSelector.component, this.ActuationRightSelector.component, this.MechanicalLeftSelector.component, this.MechanicalRightSelector.component, this.ValvePosition1Selector.component, this.ValvePosition2Selector.component, this.ValvePosition3Selector.component, this.ValvePosition4Selector.component);
+            c.UpdateComponentAdapter(this.circ.Components, pins, remove_lost_connector_objects, this.PilotLeftCheckBox.Checked, this.PilotRightCheckBox.Checked, this.PilotPressureLeftCheckBox.Checked, this.PilotPressureRightCheckBox.Checked, this.ExternalSupplyLeftCheckBox.Checked, this.ExternalSupplyRightCheckBox.Checked, this.DominantCheckBox.Checked, this.DominantLeftCheckBox.Checked, this.DominantRightCheckBox.Checked, this.SpringLeftCheckBox.Checked, this.SpringRightCheckBox.Checked, initial1, initial2, initial3, initial4, this.ManualLeftSelector._f514_, this.ManualRightSelector._f514_, this.ActuationLeftSelector._f514_, this.ActuationRightSelector._f514_, this.MechanicalLeftSelector._f514_, this.MechanicalRightSelector._f514_, this.ValvePosition1Selector._f514_, this.ValvePosition2Selector._f514_, this.ValvePosition3Selector._f514_, this.ValvePosition4Selector._f514_);
         }
 
         /// <summary>
@@ -678,7 +678,7 @@ namespace EvviVan
         /// symbol upright at size 1 and the circuit's component is left untouched. false keeps
         /// connector objects in the preview copy.
         /// </summary>
-        private void UpdatePreview()
+        private void _f86f_()
         {
             FTComponent componentById = this.circ.GetComponentById(this.componentId);
             if (componentById == null)
@@ -691,52 +691,52 @@ namespace EvviVan
                 component.GroupParent = (FTComponent)null;
                 component.GraphProps.rotation = 0.0;
                 component.GraphProps.scale_x = component.GraphProps.scale_y = 1.0;
-                this.UpdatePreview(component, this.valvePins, false);
-                this.DominantCheckBox.Enabled = this.EnableServo();
+                this._f85a_(component, this.valvePins, false);
+                this.DominantCheckBox.Enabled = this._f859_();
                 this.Preview(component);
             }
         }
 
         private void UpdatePreview(object sender, EventArgs e)
         {
-            this.UpdatePreview();
+            this._f86f_();
         }
 
         /// <summary>
         /// A position without a symbol cannot be initial, so its box is cleared and disabled. If no
         /// later position is initial, position 1 is ticked, so one position is always marked.
         /// </summary>
-        private void UpdateInletOutletPosition(SymCtrl.SymbolSelector body)
+        private void UpdateInletOutletPosition(SymCtrl._c207_ body)
         {
             if (body == this.ValvePosition2Selector)
             {
-                if (body.component == null)
+                if (body._f514_ == null)
                     this.InitialPosition2CheckBox.Checked = false;
-                this.InitialPosition2CheckBox.Enabled = !(body.component == null);
+                this.InitialPosition2CheckBox.Enabled = !(body._f514_ == null);
             }
             else if (body == this.ValvePosition3Selector)
             {
-                if (body.component == null)
+                if (body._f514_ == null)
                     this.InitialPosition3CheckBox.Checked = false;
-                this.InitialPosition3CheckBox.Enabled = !(body.component == null);
+                this.InitialPosition3CheckBox.Enabled = !(body._f514_ == null);
             }
             else if (body == this.ValvePosition4Selector)
             {
-                if (body.component == null)
+                if (body._f514_ == null)
                     this.InitialPosition4CheckBox.Checked = false;
-                this.InitialPosition4CheckBox.Enabled = !(body.component == null);
+                this.InitialPosition4CheckBox.Enabled = !(body._f514_ == null);
             }
             if (!this.InitialPosition2CheckBox.Checked && !this.InitialPosition3CheckBox.Checked && !this.InitialPosition4CheckBox.Checked)
                 this.InitialPosition1CheckBox.Checked = true;
-            this.UpdatePreview();
+            this._f86f_();
         }
 
-        private void UpdatePreview(SymCtrl.SymbolSelector body)
+        private void UpdatePreview(SymCtrl._c207_ body)
         {
-            this.UpdatePreview();
+            this._f86f_();
         }
 
-        private string ValueToString(double v, System.Windows.Forms.ComboBox ContListUnitLength)
+        private string _f872_(double v, System.Windows.Forms.ComboBox ContListUnitLength)
         {
             try
             {
@@ -754,7 +754,7 @@ namespace EvviVan
             return "";
         }
 
-        private double StringToValue(string str, System.Windows.Forms.ComboBox ContListUnitLength)
+        private double _f872_(string str, System.Windows.Forms.ComboBox ContListUnitLength)
         {
             try
             {
@@ -769,7 +769,7 @@ namespace EvviVan
             return 0.0;
         }
 
-        private void InitLengthUnitComboBox(System.Windows.Forms.ComboBox ContListUnitLength)
+        private void _f873_(System.Windows.Forms.ComboBox ContListUnitLength)
         {
             try
             {
@@ -882,10 +882,10 @@ namespace EvviVan
             {
                 // The first segment is measured from this origin point. A curve whose first X is
                 // not 0 therefore only reaches this code when x is beyond that first X.
-                Canvas.CurvePoint previous = new Canvas.CurvePoint(0.0, 0.0);
+                Canvas._c14_ previous = new Canvas._c14_(0.0, 0.0);
                 if (this.CurrentCurve.GetBearPoints().Length > 0 && x <= this.CurrentCurve.GetBearPoints()[0].X)
                     return this.CurrentCurve.GetBearPoints()[0].Y;
-                foreach (Canvas.CurvePoint point in this.CurrentCurve.GetBearPoints())
+                foreach (Canvas._c14_ point in this.CurrentCurve.GetBearPoints())
                 {
                     // Points that share the previous X are skipped so the slope never divides by
                     // zero. A vertical step resolves to the later point's segment.
@@ -916,7 +916,7 @@ namespace EvviVan
             ok = true;
             try
             {
-                Canvas.CurvePoint previous = new Canvas.CurvePoint(0.0, 0.0);
+                Canvas._c14_ previous = new Canvas._c14_(0.0, 0.0);
                 if (this.CurrentCurve.GetBearPoints().Length > 0)
                 {
                     if (x <= this.CurrentCurve.GetBearPoints()[0].X)
@@ -930,7 +930,7 @@ namespace EvviVan
                             x %= this.CurrentCurve.GetBearPoints()[last].X;
                     }
                 }
-                foreach (Canvas.CurvePoint point in this.CurrentCurve.GetBearPoints())
+                foreach (Canvas._c14_ point in this.CurrentCurve.GetBearPoints())
                 {
                     if (point.X >= x && point.X != previous.X)
                     {
@@ -960,7 +960,7 @@ namespace EvviVan
         private void MeasureRndSignalChanged(object sender)
         {
             Canvas.Canvas canvas1 = (Canvas.Canvas)sender;
-            Canvas.CurvePoint[] selectedPoints = canvas1.GetSelectedPoints();
+            Canvas._c14_[] selectedPoints = canvas1.GetSelectedPoints();
             if (selectedPoints != null && selectedPoints.Length == 1)
             {
                 if (this.signalEditor != null)

@@ -1085,7 +1085,7 @@ namespace EvviVan
 
         // for debugging or running tests
         public bool testMode;
-        private _cc5_ SelectFilePreview;
+        private SelectFileDialog SelectFilePreview;
         // last image index of component library 
         private int lastImageIndex = -1;
 

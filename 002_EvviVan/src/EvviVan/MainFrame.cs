@@ -66,10 +66,10 @@ namespace EvviVan
           }
           // The construction position is invalidated before the views are redrawn, so they pick up
           // the new label layout.
-          if (CurrentView != null)
+          if (_f1202_ != null)
           {
-            CurrentView.InvalidateCircuitConstructionGUIPosition();
-            InvalidateAllViews(CurrentView.Circ, true);
+            _f1202_.InvalidateCircuitConstructionGUIPosition();
+            InvalidateAllViews(_f1202_._f288_, true);
           }
         }
         catch
@@ -80,7 +80,7 @@ namespace EvviVan
 
       private void MenuItemImportFile_Click(object sender, EventArgs e)
     {
-      if (CurrentView != null) CurrentView.CmdImportFile();
+      if (_f1202_ != null) _f1202_.CmdImportFile();
     }
 
     private void MenuItemViewConnectionDialog_Click(object sender, EventArgs e)
@@ -139,16 +139,16 @@ namespace EvviVan
     }
     private void MenuItemPasteCircuit_Click(object sender, EventArgs e)
     {
-      if (CurrentView != null)
+      if (_f1202_ != null)
       {
-        CurrentView.CmdPasteCircuit();
+        _f1202_.CmdPasteCircuit();
       }
     }
     private void MenuItemPasteBitmapFromClipboard_Click(object sender, EventArgs e)
     {
-      if (CurrentView != null)
+      if (_f1202_ != null)
       {
-        CurrentView.CmdPasteObject();
+        _f1202_.CmdPasteObject();
       }
     }
 
@@ -226,7 +226,7 @@ namespace EvviVan
       OutInDoors_flowsim_mode = false;
       OutInDoors_maa_mode = false;
       OutInDoors_teardown_mode = false;
-      CurrentView.CmdDesignWithoutSimulation();
+      _f1202_.CmdDesignWithoutSimulation();
     }
 
     private void MenuItemSwitchToDesignMode_Click(object sender, EventArgs e)
@@ -271,9 +271,9 @@ namespace EvviVan
     /// </summary>
     public void SelectionMenuItemReplaceParts_Click(object sender, EventArgs e)
     {
-      if (CurrentView != null && CurrentView.Circ != null)
+      if (_f1202_ != null && _f1202_._f288_ != null)
       {
-        FTCircuit circ = CurrentView.Circ;
+        FTCircuit circ = _f1202_._f288_;
         if (sender==GotoParentMenuItem)
         {
           circ.ReplacePartsSelection = FTCircuit.ReplacePartsSelections.All;
@@ -300,7 +300,7 @@ namespace EvviVan
         }
       }
       Refresh_All_Menu_CheckStates();
-      CurrentView.InvalidateAllViews(false);
+      _f1202_.InvalidateAllViews(false);
     }
 
     /// <summary>
@@ -308,9 +308,9 @@ namespace EvviVan
     /// </summary>
     public void SelectionMenuItemReplaceConnDescrParts_Click(object sender, EventArgs e)
     {
-      if (CurrentView != null && CurrentView.Circ != null)
+      if (_f1202_ != null && _f1202_._f288_ != null)
       {
-        FTCircuit circ = CurrentView.Circ;
+        FTCircuit circ = _f1202_._f288_;
         if (sender==MenuItemDisplayConnectorDescriptionsAll)
         {
           circ.ConnectorDescriptionsSelection = FTCircuit.ReplacePartsSelections.All;
@@ -342,14 +342,14 @@ namespace EvviVan
         if (sel == FTCircuit.ReplacePartsSelections.All)
         {
           FTCircuit.ListWithFireEvent<FTComponent> new_ranges=new FTCircuit.ListWithFireEvent<FTComponent>();
-          foreach (FTComponent comp in CurrentView.Circ.Components)
+          foreach (FTComponent comp in _f1202_._f288_.Components)
           {
             FTComponent[] comp_list = comp.GetNonVirtualComponents_and_ReplacementParts(TaskAssistant.ReplacementPartsSettings, false, circ.CircuitDesignMode, ftmcc_interface);
             if (comp_list!=null) new_ranges.AddRange(comp_list);
           }
-          CurrentView.Circ.Components.AddRange(new_ranges);
+          _f1202_._f288_.Components.AddRange(new_ranges);
         }
-          foreach (FTComponent comp in CurrentView.Circ.Components)
+          foreach (FTComponent comp in _f1202_._f288_.Components)
           {
             foreach (FTConnector con in comp)
             {
@@ -359,9 +359,9 @@ namespace EvviVan
                 con.ConnDescr.GraphProps.visible = (sel==FTCircuit.ReplacePartsSelections.All || sel==FTCircuit.ReplacePartsSelections.Individual && con.ConnDescr.GraphProps.visible_sel);
             }
           }
-        CurrentView.Circ.SetChangedFlag();
+        _f1202_._f288_.SetChangedFlag();
         Refresh_All_Menu_CheckStates();
-        CurrentView.InvalidateAllViews(false);
+        _f1202_.InvalidateAllViews(false);
       }
     }
 
@@ -377,23 +377,23 @@ namespace EvviVan
       if (ReplacePartsMergeChildren.Checked)
       {
         ReplacePartsMergeChildren.Checked = false;
-        CurrentView.CancelDistributogramGeneration();
+        _f1202_.CancelDistributogramGeneration();
         Refresh_All_Menu_CheckStates();
         return;
       }
       try
       {
-        if (CurrentView != null && CurrentView.Circ != null)
+        if (_f1202_ != null && _f1202_._f288_ != null)
         {
-          ComponentFilter dlg = new ComponentFilter(CurrentView.PNUModellBibliothek,false,false,true,0, TaskAssistant.ComponentFilterSettings ,TaskAssistant.GetComponentReplacementFilter(CurrentView.Circ.CircuitDesignMode),FTComponent.ComponentGraphics.eGraphSize.Undefined,  FTComponent.ComponentGraphics.eGraphSize.Undefined,false,false,false,false);
+          ComponentFilter dlg = new ComponentFilter(_f1202_.PNUModellBibliothek,false,false,true,0, TaskAssistant.ComponentFilterSettings ,TaskAssistant.GetComponentReplacementFilter(_f1202_._f288_.CircuitDesignMode),FTComponent.ComponentGraphics.eGraphSize.Undefined,  FTComponent.ComponentGraphics.eGraphSize.Undefined,false,false,false,false);
           if (dlg.ShowDialog(this)==DialogResult.OK)
           {
-            CurrentView.CancelDistributogramGeneration();
+            _f1202_.CancelDistributogramGeneration();
             // The merge runs only if the item was not checked in the meantime.
             if (!ReplacePartsMergeChildren.Checked)
             {
-              CurrentView.CmdMergePartsFromSelectionrecursively(dlg.selectiondata_filters, dlg.FilterCbxAKB);
-              CurrentView.InvalidateAllViews(false);
+              _f1202_.CmdMergePartsFromSelectionrecursively(dlg.selectiondata_filters, dlg.FilterCbxAKB);
+              _f1202_.InvalidateAllViews(false);
             }
             Refresh_All_Menu_CheckStates();
 

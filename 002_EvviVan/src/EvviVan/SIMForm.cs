@@ -118,10 +118,10 @@ namespace EvviVan
 			
 			protected override void OnMouseWheel( MouseEventArgs e )
 			{
-				ZoomWithWheel( e );
+				_f313_( e );
 			}
 			
-			public void ZoomWithWheel( MouseEventArgs e )
+			public void _f313_( MouseEventArgs e )
 			{
 				_c17_ simForm = (_c17_)Parent;
 				Keys keys1 = Keys.Control;
@@ -216,7 +216,8 @@ namespace EvviVan
 			_e0_, _e1_, _e2_, _e3_, _e4_, _e5_, _e6_, _e7_, _e8_, _e9_, _ea_, _eb_, _ec_, _ed_, _ee_, _ef_,
 			_e10_, _e11_, _e12_, _e13_, _e14_, _e15_, _e16_, _e17_, _e18_, _e19_, _e1a_, _e1b_, _e1c_, _e1d_, _e1e_, _e1f_,
 			_e20_, _e21_, _e22_, _e23_, _e24_, _e25_, _e26_, _e27_, _e28_, _e29_, _e2b_,
-			ET_EDIT, ET_READ_ONLY, ET_SET_MEASURE_TIPS_1, ET_SET_MEASURE_TIPS_2, ET_SET_MEASURE_TIPS_3
+			ET_EDIT, ET_READ_ONLY, ET_SET_MEASURE_TIPS_1, ET_SET_MEASURE_TIPS_2, ET_SET_MEASURE_TIPS_3,
+			NA = NormalMode
 		}
 
 		// state of the mouse between down, move and up (_f29e_)

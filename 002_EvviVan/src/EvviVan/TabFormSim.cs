@@ -276,7 +276,7 @@ namespace EvviVan
       return zoom;
     }
 
-    public bool AdjustScrollSize()
+    public bool _f319_()
     {
       try
       {

@@ -347,11 +347,11 @@ namespace EvviVan
                         catch { }
                     }
 
-                    _cc9_ dlg = new _cc9_(this, _f809_, temp_list);
+                    _c4c_ dlg = new _c4c_(this, _f809_, temp_list, null);
 
-                    if (dlg.ShowDialog() == DialogResult.OK && !String.IsNullOrEmpty(dlg._f1d5e_) && File.Exists(dlg._f1d5e_))
+                    if (dlg.ShowDialog() == DialogResult.OK && !String.IsNullOrEmpty(dlg._fca2_) && File.Exists(dlg._fca2_))
                     {
-                        String temp_file = dlg._f1d5e_;
+                        String temp_file = dlg._fca2_;
                         String[] dida_arr = File.ReadAllLines(temp_file, System.Text.Encoding.Default);
                         // The selected file must have a second line, because the first page is
                         // opened from index 1.
@@ -440,9 +440,9 @@ namespace EvviVan
 
                     if (PackedPpxBinary.ContainsKey(circ_type))
                     {
-                        _cc8_ dlg = new _cc8_(PackedPpxBinary[circ_type]);
+                        ExtendedPresentationDialog dlg = new ExtendedPresentationDialog(PackedPpxBinary[circ_type]);
 
-                        if (dlg.ShowDialog() == DialogResult.OK && dlg._f1d59_ != null && File.Exists(dlg._f1d59_))
+                        if (dlg.ShowDialog() == DialogResult.OK && dlg.SelectedFile != null && File.Exists(dlg.SelectedFile))
                         {
                             try
                             {
@@ -451,7 +451,7 @@ namespace EvviVan
                                 process.StartInfo.FileName = Path.Combine(SharedResources._f2594_, "ppview32.exe");
                                 // The path is quoted so that spaces in it reach the viewer as one
                                 // argument.
-                                process.StartInfo.Arguments = "\"" + dlg._f1d59_ + "\"";
+                                process.StartInfo.Arguments = "\"" + dlg.SelectedFile + "\"";
                                 process.Start();
                             }
                             catch { }
@@ -620,7 +620,7 @@ namespace EvviVan
             try
             {
                 // The stored preference is the inverse of the dialog's _f1d35_ flag.
-                SharedResources._f112b_ = _f11e2_._f112b_ = !SelectFilePreview._f1d35_;
+                SharedResources._f112b_ = _f11e2_._f112b_ = !SelectFilePreview.NewDesignationStandard;
                 foreach (String file in SelectFilePreview.Files)
                 {
                     bool created;
@@ -642,10 +642,10 @@ namespace EvviVan
             try
             {
                 _f11e2_._f111d_ = SelectFilePreview.TileSize;
-                _f11e2_._f111e_ = SelectFilePreview._f1d34_;
-                SharedResources._f112b_ = _f11e2_._f112b_ = !SelectFilePreview._f1d35_;
+                _f11e2_._f111e_ = SelectFilePreview.ShowSubFolderFiles;
+                SharedResources._f112b_ = _f11e2_._f112b_ = !SelectFilePreview.NewDesignationStandard;
                 _f1695_ = new Rectangle(SelectFilePreview.Location, SelectFilePreview.Size);
-                _f1696_ = SelectFilePreview._f1d36_;
+                _f1696_ = SelectFilePreview.SplitterDistance;
                 // Clearing the reference lets the next request build a fresh dialog instead of
                 // bringing a closed one to the front.
                 SelectFilePreview = null;
@@ -660,7 +660,7 @@ namespace EvviVan
                 if (SelectFilePreview == null)
                 {
                     List<String> dirs = _f1699_();
-                    SelectFilePreview = new _cc5_(_f809_, dirs.ToArray(), _f11e2_._f111d_, _f11e2_._f111e_, !_f11e2_._f112b_, _f1695_, _f1696_);
+                    SelectFilePreview = new SelectFileDialog(_f809_, dirs.ToArray(), _f11e2_._f111d_, _f11e2_._f111e_, !_f11e2_._f112b_, _f1695_, _f1696_);
                     SelectFilePreview.LoadFiles += new EventHandler<EventArgs>(_f1694_);
                     SelectFilePreview.DlgClosing += new EventHandler<EventArgs>(_f1697_);
                     SelectFilePreview.Show(this);

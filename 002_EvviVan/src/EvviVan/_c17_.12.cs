@@ -19,7 +19,7 @@ namespace EvviVan
 		///Adds the selected symbols as products to the XML database of the menu item
 		///and stores them as symbols in the library beside that database
 		///</summary>
-		private void AddToDatabase_Click(object sender, EventArgs e)
+		private void _f59b_(object sender, EventArgs e)
 		{
 			try
 			{
@@ -372,7 +372,7 @@ namespace EvviVan
 			}
 		}
 
-		private void MoveSelection(double deltaX, double deltaY)
+		private void _f5a4_(double deltaX, double deltaY)
 		{
 			if (this._f288_ != null)
 			{
@@ -541,7 +541,7 @@ namespace EvviVan
 					}
 
 					// go through all selected symbols and set symbol new position
-					this._f454_(selection_components);
+					_f454_(selection_components);
 
 					foreach(FTComponent symbol in selection_components)
 						symbol.GraphProps._f2762_(deltaX, deltaY);
@@ -605,7 +605,7 @@ namespace EvviVan
 			}
 		}
 
-		private string GetDesignationPrefix(string defaultDrivingZone, string defaultAnsweringZone, string defaultCollectiveZone, FTComponent comp, out int num)
+		private string _f5ad_(string defaultDrivingZone, string defaultAnsweringZone, string defaultCollectiveZone, FTComponent comp, out int num)
 		{
 			num = 0;
 

@@ -77,7 +77,7 @@ namespace EvviVan
             }
         }
 
-        private void openPropertiesToolStripMenuItem_Click(object sender, EventArgs e)
+        private void _f600_(object sender, EventArgs e)
         {
             Fluidity_updateProperties();
         }
@@ -93,7 +93,7 @@ namespace EvviVan
             }
             catch { }
         }
-        private void Fluidity_updateNameDescFields(object sender, EventArgs e)
+        private void _f602_(object sender, EventArgs e)
         {
             _f4d9_();
             InvalidateAllViews(false);
@@ -105,7 +105,7 @@ namespace EvviVan
         /// resource folders. If the name starts with a separator, that separator is stripped before
         /// matching.
         /// </summary>
-        public static string Fluidity_FindAssocFilePath(string[] lines, int index, Dictionary<string, GalriVia._c1bb_> pbs)
+        public static string _f603_(string[] lines, int index, Dictionary<string, GalriVia._c1bb_> pbs)
         {
             try
             {
@@ -163,14 +163,14 @@ namespace EvviVan
         /// Moves to lesson entry index in the current list. Index 0 is never accepted, because the
         /// test is index &gt; 0, and an index past the end is ignored.
         /// </summary>
-        public void Fluidity_setDidaTextIndex(int index)
+        public void _f608_(int index)
         {
             try
             {
                 if (index > 0 && index < _f2b1_.Length)
                 {
                     _f2b2_ = index;
-                    string path = Fluidity_FindAssocFilePath(_f2b1_, _f2b2_, ParentWnd.PackedDidaBinary);
+                    string path = _f603_(_f2b1_, _f2b2_, ParentWnd.PackedDidaBinary);
                     if (treeViewDida != null)
                     {
                         // If the tree already shows the target page, selecting it lets the
@@ -209,7 +209,7 @@ namespace EvviVan
         /// Loads the page whose path is in the selected node's Tag. It then adapts layout, images
         /// and texts. Events for nodes that are not the current selection are ignored.
         /// </summary>
-        private void treeViewDida_AfterSelect(object sender, TreeViewEventArgs e)
+        private void _f60a_(object sender, TreeViewEventArgs e)
         {
             try
             {
@@ -719,7 +719,7 @@ namespace EvviVan
             catch { }
         }
 
-        private void RefreshSideViews(object sender, EventArgs e)
+        private void _f620_(object sender, EventArgs e)
         {
             try
             {
@@ -731,7 +731,7 @@ namespace EvviVan
             catch { }
         }
 
-        private void FrameTrackBar_ValueChanged(object sender, EventArgs e)
+        private void _f621_(object sender, EventArgs e)
         {
             try
             {
@@ -751,17 +751,17 @@ namespace EvviVan
             catch { }
         }
 
-        private void Splitter_MouseEnter(object sender, EventArgs e)
+        private void _f623_(object sender, EventArgs e)
         {
             Splitter.BackColor = Color.FromKnownColor(KnownColor.ControlLight);
         }
 
-        private void Splitter_MouseLeave(object sender, EventArgs e)
+        private void _f624_(object sender, EventArgs e)
         {
             Splitter.BackColor = Color.FromKnownColor(KnownColor.Control);
         }
 
-        private void Splitter_LostFocus(object sender, EventArgs e)
+        private void _f625_(object sender, EventArgs e)
         {
             _f622_ = false;
         }
@@ -769,7 +769,7 @@ namespace EvviVan
         /// <summary>
         /// Dragging can start only while the lesson tree is visible.
         /// </summary>
-        private void Splitter_MouseDown(object sender, MouseEventArgs e)
+        private void _f626_(object sender, MouseEventArgs e)
         {
             if (treeViewDida.Visible)
             {
@@ -778,13 +778,13 @@ namespace EvviVan
             }
         }
 
-        private void Splitter_MouseUp(object sender, MouseEventArgs e)
+        private void _f627_(object sender, MouseEventArgs e)
         {
             _f622_ = false;
             Splitter.BackColor = Color.FromKnownColor(KnownColor.ControlLight);
         }
 
-        private void Splitter_MouseMove(object sender, MouseEventArgs e)
+        private void _f628_(object sender, MouseEventArgs e)
         {
             try
             {

@@ -16,7 +16,7 @@ namespace EvviVan
 		/// Returns false when no multi-frame animation exists or any call throws; single-frame
 		/// animations are never counted.
 		/// </summary>
-		public bool PlayFlash()
+		public bool _f363_()
 		{
 			try
 			{
@@ -47,7 +47,7 @@ namespace EvviVan
 			return false;
 		}
 
-		public bool StopFlash()
+		public bool _f364_()
 		{
 			try
 			{
@@ -68,7 +68,7 @@ namespace EvviVan
 			return false;
 		}
 
-		public bool ResetFlash()
+		public bool _f365_()
 		{
 			try
 			{
@@ -93,7 +93,7 @@ namespace EvviVan
 			return false;
 		}
 
-		public bool RewindFlash()
+		public bool _f366_()
 		{
 			try
 			{
@@ -113,7 +113,7 @@ namespace EvviVan
 			return false;
 		}
 
-		private bool IsComponentShown(GalriVia.FTComponent comp)
+		private bool _f367_(GalriVia.FTComponent comp)
 		{
 			// A positive page ID shows only visible components bound to that page; otherwise only
 			// visible components with no page binding are shown.
@@ -131,7 +131,7 @@ namespace EvviVan
 			}
 		}
 
-		private bool IsOverTextBoxItem(double x, double y)
+		private bool _f368_(double x, double y)
 		{
 			try
 			{

@@ -15,7 +15,7 @@ namespace EvviVan
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    private void treeViewDida_MouseLeave(object sender, MouseEventArgs e)
+    private void _f629_(object sender, MouseEventArgs e)
     {
       try
       {
@@ -36,12 +36,12 @@ namespace EvviVan
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    private void textBoxSearchText_TextChanged(object sender, EventArgs e)
+    private void _f62a_(object sender, EventArgs e)
     {
       try
       {
         string pattern = textBoxSearchText.Text.Trim().ToUpperInvariant();
-        SearchDida(pattern);
+        _f62d_(pattern);
       }
       catch { }
     }
@@ -81,7 +81,7 @@ namespace EvviVan
     /// Suche von Elektrik-Schemas nach Suchbegriff im Dida-Stil
     /// </summary>
     /// <param name="pattern">Suchbegriff; mit "!" vorne ohne Rechtschreibabgleich</param>
-    private void SearchDida(string pattern)
+    private void _f62d_(string pattern)
     {
       if (!string.IsNullOrEmpty(pattern))
       {
@@ -195,7 +195,7 @@ namespace EvviVan
       }
     }
 
-    private void CircuitButton_Click(object sender, EventArgs e)
+    private void _f638_(object sender, EventArgs e)
     {
       ParentWnd._f169c_(_f288_, false);
     }
@@ -204,7 +204,7 @@ namespace EvviVan
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    private void Terminator_Click(object sender, EventArgs e)
+    private void _f639_(object sender, EventArgs e)
     {
       try
       {
@@ -330,7 +330,7 @@ namespace EvviVan
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    private void RestoreMaximized(object sender, EventArgs e)
+    private void _f63b_(object sender, EventArgs e)
     {
       try
       {
@@ -429,7 +429,7 @@ namespace EvviVan
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    private void TerminalsAnchorButton_Click(object sender, EventArgs e)
+    private void _f63f_(object sender, EventArgs e)
     {
       _f63d_(true, false);
     }
@@ -438,7 +438,7 @@ namespace EvviVan
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    private void TerminalsFreeButton_Click(object sender, EventArgs e)
+    private void _f640_(object sender, EventArgs e)
     {
       _f63d_(false, false);
     }

@@ -709,6 +709,7 @@ namespace EvviVan
 			}
 		}
 		public _c86_ MainWnd { get { return ParentWnd; } }
+		public static bool _f32d_ = false;	// true while the active window shows the touch-switch cursor
 		public FTCircuit Circuit { get { return _f288_; } }
 		public FTCircuit Circ { get { return _f288_; } }
 		/// <summary>

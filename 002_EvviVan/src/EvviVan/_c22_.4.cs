@@ -258,7 +258,7 @@ namespace EvviVan
         /// This turns the drawn curve into a flat table of "{x1,y1,x2,y2,...}" after converting it
         /// to the parameter units.
         /// </summary>
-        private void _f934_(FTComponent c, string paramName, _fbb1_._c16_ canvasProvider)
+        private void _f934_(FTComponent c, string paramName, Canvas.Canvas canvasProvider)
         {
             string value = "{";
 
@@ -312,7 +312,7 @@ namespace EvviVan
         /// This works like _f934_, but x and y go into two separate list parameters, and the curve
         /// is not extended to the canvas width.
         /// </summary>
-        private void _f937_(FTComponent c, string param_name_x, string param_name_y, _fbb1_._c16_ canvasProvider)
+        private void _f937_(FTComponent c, string param_name_x, string param_name_y, Canvas.Canvas canvasProvider)
         {
             string value_x = "{";
             string value_y = "{";

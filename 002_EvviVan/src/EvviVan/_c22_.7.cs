@@ -80,7 +80,7 @@ namespace EvviVan
       { }
     }
 
-    public static NumberFormatInfo _f3a_ = TBConvert.nfi;
+    public static NumberFormatInfo _f3a_ = SharedResources._f3a_;
     
     private void _f9c0_(object sender, DataGridViewCellEventArgs e)
     {

@@ -419,7 +419,7 @@ namespace EvviVan
       this.ButtonCancel.TabIndex = 13;
       this.ButtonCancel.Text = "~ButtonCancel";
       this.ButtonCancel.UseVisualStyleBackColor = true;
-      this.ButtonCancel.Click += new System.EventHandler(this.ButtonCancel_Click);
+      this.ButtonCancel.Click += new System.EventHandler(this._f52_);
       // 
       // ButtonOK
       // 
@@ -431,7 +431,7 @@ namespace EvviVan
       this.ButtonOK.TabIndex = 12;
       this.ButtonOK.Text = "~ButtonOK";
       this.ButtonOK.UseVisualStyleBackColor = true;
-      this.ButtonOK.Click += new System.EventHandler(this.ButtonOK_Click);
+      this.ButtonOK.Click += new System.EventHandler(this._f27_);
       // 
       // DatagridviewDKIBehaviour
       // 
@@ -456,10 +456,10 @@ namespace EvviVan
       this.DatagridviewDKIBehaviour.Name = "DatagridviewDKIBehaviour";
       this.DatagridviewDKIBehaviour.Size = new System.Drawing.Size(557, 283);
       this.DatagridviewDKIBehaviour.TabIndex = 8;
-      this.DatagridviewDKIBehaviour.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.datagridviewDKIBehaviour_CellBeginEdit);
-      this.DatagridviewDKIBehaviour.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.datagridviewDKIBehaviour_CellEndEdit);
-      this.DatagridviewDKIBehaviour.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.datagridviewDKIBehaviour_CellValueChanged);
-      this.DatagridviewDKIBehaviour.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.datagridviewDKIBehaviour_EditingControlShowing);
+      this.DatagridviewDKIBehaviour.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this._f9c1_);
+      this.DatagridviewDKIBehaviour.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this._f9c0_);
+      this.DatagridviewDKIBehaviour.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this._f9bc_);
+      this.DatagridviewDKIBehaviour.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this._f9bf_);
       // 
       // Parameter
       // 
@@ -519,7 +519,7 @@ namespace EvviVan
       this.ButtonApply.TabIndex = 14;
       this.ButtonApply.Text = "~ButtonApply";
       this.ButtonApply.UseVisualStyleBackColor = true;
-      this.ButtonApply.Click += new System.EventHandler(this.ButtonApply_Click);
+      this.ButtonApply.Click += new System.EventHandler(this._f90_);
       // 
       // tabControlProperties
       // 
@@ -545,7 +545,7 @@ namespace EvviVan
       this.tabControlProperties.Size = new System.Drawing.Size(571, 341);
       this.tabControlProperties.SizeMode = System.Windows.Forms.TabSizeMode.FillToRight;
       this.tabControlProperties.TabIndex = 0;
-      this.tabControlProperties.SelectedIndexChanged += new System.EventHandler(this.tabControlProperties_SelectedIndexChanged);
+      this.tabControlProperties.SelectedIndexChanged += new System.EventHandler(this._f94d_);
       // 
       // tabPageIdentification
       // 
@@ -583,7 +583,7 @@ namespace EvviVan
       this.buttonEditParentSymbol.TabIndex = 26;
       this.buttonEditParentSymbol.Text = "~ButtonFindTarget";
       this.buttonEditParentSymbol.UseVisualStyleBackColor = true;
-      this.buttonEditParentSymbol.Click += new System.EventHandler(this.buttonEditParentSymbol_Click);
+      this.buttonEditParentSymbol.Click += new System.EventHandler(this._f8ff_);
       // 
       // textBoxUniqueSymbolName
       // 
@@ -592,8 +592,8 @@ namespace EvviVan
       this.textBoxUniqueSymbolName.Name = "textBoxUniqueSymbolName";
       this.textBoxUniqueSymbolName.Size = new System.Drawing.Size(314, 21);
       this.textBoxUniqueSymbolName.TabIndex = 25;
-      this.textBoxUniqueSymbolName.SelectedIndexChanged += new System.EventHandler(this.textBoxUniqueSymbolName_Changed);
-      this.textBoxUniqueSymbolName.TextChanged += new System.EventHandler(this.textBoxUniqueSymbolName_Changed);
+      this.textBoxUniqueSymbolName.SelectedIndexChanged += new System.EventHandler(this._f9b2_);
+      this.textBoxUniqueSymbolName.TextChanged += new System.EventHandler(this._f9b2_);
       // 
       // buttonTargetBrowse
       // 
@@ -603,7 +603,7 @@ namespace EvviVan
       this.buttonTargetBrowse.TabIndex = 21;
       this.buttonTargetBrowse.Text = "~ButtonBrowse";
       this.buttonTargetBrowse.UseVisualStyleBackColor = true;
-      this.buttonTargetBrowse.Click += new System.EventHandler(this.buttonTargetBrowse_Click);
+      this.buttonTargetBrowse.Click += new System.EventHandler(this._f9b0_);
       // 
       // comboBoxParentSymbolType
       // 
@@ -617,7 +617,7 @@ namespace EvviVan
       this.comboBoxParentSymbolType.Name = "comboBoxParentSymbolType";
       this.comboBoxParentSymbolType.Size = new System.Drawing.Size(196, 21);
       this.comboBoxParentSymbolType.TabIndex = 29;
-      this.comboBoxParentSymbolType.SelectedIndexChanged += new System.EventHandler(this.comboBoxParentSymbolType_SelectedIndexChanged);
+      this.comboBoxParentSymbolType.SelectedIndexChanged += new System.EventHandler(this._f9b5_);
       // 
       // checkBoxContactActuator
       // 
@@ -637,7 +637,7 @@ namespace EvviVan
       this.buttonFindIdentificationTarget.TabIndex = 5;
       this.buttonFindIdentificationTarget.Text = "~ButtonFindTarget";
       this.buttonFindIdentificationTarget.UseVisualStyleBackColor = true;
-      this.buttonFindIdentificationTarget.Click += new System.EventHandler(this.buttonFindIdentificationTarget_Click);
+      this.buttonFindIdentificationTarget.Click += new System.EventHandler(this._f9b6_);
       // 
       // detailedDesignationControl
       // 
@@ -791,8 +791,8 @@ namespace EvviVan
       this.tabPageEditText.TabIndex = 3;
       this.tabPageEditText.Text = "~TabEditText";
       this.tabPageEditText.UseVisualStyleBackColor = true;
-      this.tabPageEditText.Enter += new System.EventHandler(this.tabPageEditText_Enter);
-      this.tabPageEditText.Leave += new System.EventHandler(this.tabPageEditText_Leave);
+      this.tabPageEditText.Enter += new System.EventHandler(this.textBoxAnnotation_Enter);
+      this.tabPageEditText.Leave += new System.EventHandler(this.textBoxAnnotation_Leave);
       // 
       // groupBoxCustomTranlations
       // 
@@ -814,7 +814,7 @@ namespace EvviVan
       this.checkBoxInheritFromCircuit.TabIndex = 5;
       this.checkBoxInheritFromCircuit.Text = "~OptionInheritFromCircuit";
       this.checkBoxInheritFromCircuit.UseVisualStyleBackColor = true;
-      this.checkBoxInheritFromCircuit.CheckedChanged += new System.EventHandler(this.checkBoxInheritCircuitCustomTranslation_CheckedChanged);
+      this.checkBoxInheritFromCircuit.CheckedChanged += new System.EventHandler(this.textAoutoComplete_CheckedChanged);
       // 
       // comboBoxCustomTranslation
       // 
@@ -824,7 +824,7 @@ namespace EvviVan
       this.comboBoxCustomTranslation.Name = "comboBoxCustomTranslation";
       this.comboBoxCustomTranslation.Size = new System.Drawing.Size(177, 21);
       this.comboBoxCustomTranslation.TabIndex = 4;
-      this.comboBoxCustomTranslation.SelectedIndexChanged += new System.EventHandler(this.comboBoxCustomTranslation_SelectedIndexChanged);
+      this.comboBoxCustomTranslation.SelectedIndexChanged += new System.EventHandler(this._f9ba_);
       // 
       // buttonToolsTranslationTable
       // 
@@ -834,7 +834,7 @@ namespace EvviVan
       this.buttonToolsTranslationTable.TabIndex = 15;
       this.buttonToolsTranslationTable.Text = "~ButtonShowTranslationTable";
       this.buttonToolsTranslationTable.UseVisualStyleBackColor = true;
-      this.buttonToolsTranslationTable.Click += new System.EventHandler(this.buttonToolsTranslationTable_Click);
+      this.buttonToolsTranslationTable.Click += new System.EventHandler(this._f9af_);
       // 
       // buttonPredefinedVariable
       // 
@@ -844,7 +844,7 @@ namespace EvviVan
       this.buttonPredefinedVariable.TabIndex = 14;
       this.buttonPredefinedVariable.Text = "~ButtonPredefinedVariable";
       this.buttonPredefinedVariable.UseVisualStyleBackColor = true;
-      this.buttonPredefinedVariable.Click += new System.EventHandler(this.buttonPredefinedVariable_Click);
+      this.buttonPredefinedVariable.Click += new System.EventHandler(this._f9ad_);
       // 
       // buttonFindTarget
       // 
@@ -854,7 +854,7 @@ namespace EvviVan
       this.buttonFindTarget.TabIndex = 13;
       this.buttonFindTarget.Text = "~ButtonFindTarget";
       this.buttonFindTarget.UseVisualStyleBackColor = true;
-      this.buttonFindTarget.Click += new System.EventHandler(this.buttonFindTarget_Click);
+      this.buttonFindTarget.Click += new System.EventHandler(this.buttonTraceInFluidSIM_Click);
       // 
       // btnTimesSign
       // 
@@ -864,7 +864,7 @@ namespace EvviVan
       this.btnTimesSign.TabIndex = 10;
       this.btnTimesSign.Text = "×";
       this.btnTimesSign.UseVisualStyleBackColor = true;
-      this.btnTimesSign.Click += new System.EventHandler(this.btnTimesSign_Click);
+      this.btnTimesSign.Click += new System.EventHandler(this.character2MiddlePositionToolStripMenuItem_Click);
       // 
       // btnBullet
       // 
@@ -874,7 +874,7 @@ namespace EvviVan
       this.btnBullet.TabIndex = 9;
       this.btnBullet.Text = "•";
       this.btnBullet.UseVisualStyleBackColor = true;
-      this.btnBullet.Click += new System.EventHandler(this.btnBullet_Click);
+      this.btnBullet.Click += new System.EventHandler(this.character2LastPositionToolStripMenuItem_Click);
       // 
       // btnThreeQuarters
       // 
@@ -884,7 +884,7 @@ namespace EvviVan
       this.btnThreeQuarters.TabIndex = 8;
       this.btnThreeQuarters.Text = "¾";
       this.btnThreeQuarters.UseVisualStyleBackColor = true;
-      this.btnThreeQuarters.Click += new System.EventHandler(this.btnThreeQuarters_Click);
+      this.btnThreeQuarters.Click += new System.EventHandler(this.character34ToolStripMenuItem_Click);
       // 
       // btnHalf
       // 
@@ -894,7 +894,7 @@ namespace EvviVan
       this.btnHalf.TabIndex = 7;
       this.btnHalf.Text = "½";
       this.btnHalf.UseVisualStyleBackColor = true;
-      this.btnHalf.Click += new System.EventHandler(this.btnHalf_Click);
+      this.btnHalf.Click += new System.EventHandler(this.character12ToolStripMenuItem_Click);
       // 
       // btnQuarter
       // 
@@ -904,7 +904,7 @@ namespace EvviVan
       this.btnQuarter.TabIndex = 6;
       this.btnQuarter.Text = "¼";
       this.btnQuarter.UseVisualStyleBackColor = true;
-      this.btnQuarter.Click += new System.EventHandler(this.btnQuarter_Click);
+      this.btnQuarter.Click += new System.EventHandler(this.character14ToolStripMenuItem_Click);
       // 
       // btnPlusMinus
       // 
@@ -914,7 +914,7 @@ namespace EvviVan
       this.btnPlusMinus.TabIndex = 5;
       this.btnPlusMinus.Text = "±";
       this.btnPlusMinus.UseVisualStyleBackColor = true;
-      this.btnPlusMinus.Click += new System.EventHandler(this.btnPlusMinus_Click);
+      this.btnPlusMinus.Click += new System.EventHandler(this.characterPlusMinusToolStripMenuItem_Click);
       // 
       // btnDiameter
       // 
@@ -924,7 +924,7 @@ namespace EvviVan
       this.btnDiameter.TabIndex = 4;
       this.btnDiameter.Text = "Ø";
       this.btnDiameter.UseVisualStyleBackColor = true;
-      this.btnDiameter.Click += new System.EventHandler(this.btnDiameter_Click);
+      this.btnDiameter.Click += new System.EventHandler(this.characterDiameterToolStripMenuItem_Click);
       // 
       // btnCharacterMap
       // 
@@ -934,7 +934,7 @@ namespace EvviVan
       this.btnCharacterMap.TabIndex = 11;
       this.btnCharacterMap.Text = "~ButtonLaunchCharacterMap";
       this.btnCharacterMap.UseVisualStyleBackColor = true;
-      this.btnCharacterMap.Click += new System.EventHandler(this.btnCharacterMap_Click);
+      this.btnCharacterMap.Click += new System.EventHandler(this.specialCharacterToolStripMenuItem_Click);
       // 
       // checkBox5
       // 
@@ -945,7 +945,7 @@ namespace EvviVan
       this.checkBox5.TabIndex = 3;
       this.checkBox5.Text = "~IsAttributeLink";
       this.checkBox5.UseVisualStyleBackColor = true;
-      this.checkBox5.CheckedChanged += new System.EventHandler(this.checkBox5_CheckedChanged);
+      this.checkBox5.CheckedChanged += new System.EventHandler(this._f94a_);
       // 
       // groupBox1
       // 
@@ -979,7 +979,7 @@ namespace EvviVan
       this.checkBoxFrameText.TabIndex = 2;
       this.checkBoxFrameText.Text = "~OptionFrameText";
       this.checkBoxFrameText.UseVisualStyleBackColor = true;
-      this.checkBoxFrameText.CheckedChanged += new System.EventHandler(this.checkBoxFrameText_CheckedChanged);
+      this.checkBoxFrameText.CheckedChanged += new System.EventHandler(this._f947_);
       // 
       // buttonColor
       // 
@@ -989,7 +989,7 @@ namespace EvviVan
       this.buttonColor.TabIndex = 1;
       this.buttonColor.Text = "~ButtonColor";
       this.buttonColor.UseVisualStyleBackColor = true;
-      this.buttonColor.Click += new System.EventHandler(this.buttonColor_Click);
+      this.buttonColor.Click += new System.EventHandler(this._f944_);
       // 
       // buttonFont
       // 
@@ -999,7 +999,7 @@ namespace EvviVan
       this.buttonFont.TabIndex = 0;
       this.buttonFont.Text = "~ButtonFont";
       this.buttonFont.UseVisualStyleBackColor = true;
-      this.buttonFont.Click += new System.EventHandler(this.buttonFont_Click);
+      this.buttonFont.Click += new System.EventHandler(this._f685_);
       // 
       // buttonBrowse
       // 
@@ -1009,7 +1009,7 @@ namespace EvviVan
       this.buttonBrowse.TabIndex = 12;
       this.buttonBrowse.Text = "~ButtonBrowse";
       this.buttonBrowse.UseVisualStyleBackColor = true;
-      this.buttonBrowse.Click += new System.EventHandler(this.buttonBrowse_Click);
+      this.buttonBrowse.Click += new System.EventHandler(this._f945_);
       // 
       // richTextBox1
       // 
@@ -1020,7 +1020,7 @@ namespace EvviVan
       this.richTextBox1.TabIndex = 0;
       this.richTextBox1.Text = "";
       this.richTextBox1.WordWrap = false;
-      this.richTextBox1.TextChanged += new System.EventHandler(this.richTextBox1_TextChanged);
+      this.richTextBox1.TextChanged += new System.EventHandler(this._f94e_);
       // 
       // contextMenuTextBox
       // 
@@ -1037,7 +1037,7 @@ namespace EvviVan
       this.contextMenuTextBox.Name = "contextMenuTextBox";
       this.contextMenuTextBox.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
       this.contextMenuTextBox.Size = new System.Drawing.Size(183, 170);
-      this.contextMenuTextBox.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuTextBox_Opening);
+      this.contextMenuTextBox.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuStripNote_Opening);
       // 
       // MenuItemUndo
       // 
@@ -1070,7 +1070,7 @@ namespace EvviVan
       this.MenuItemCopy.Name = "MenuItemCopy";
       this.MenuItemCopy.Size = new System.Drawing.Size(182, 22);
       this.MenuItemCopy.Text = "~MenuItemCopy";
-      this.MenuItemCopy.Click += new System.EventHandler(this.copyToolStripMenuItem1_Click);
+      this.MenuItemCopy.Click += new System.EventHandler(this.copyToolStripMenuItem_Click);
       // 
       // MenuItemPaste
       // 
@@ -1131,7 +1131,7 @@ namespace EvviVan
       this.radioButtonTopAlignment.TabStop = true;
       this.radioButtonTopAlignment.Text = "~TopAlignment";
       this.radioButtonTopAlignment.UseVisualStyleBackColor = true;
-      this.radioButtonTopAlignment.CheckedChanged += new System.EventHandler(this.radioButton_CheckedChanged);
+      this.radioButtonTopAlignment.CheckedChanged += new System.EventHandler(this._f948_);
       // 
       // radioButtonBottomAlignement
       // 
@@ -1143,7 +1143,7 @@ namespace EvviVan
       this.radioButtonBottomAlignement.TabStop = true;
       this.radioButtonBottomAlignement.Text = "~BottomAlignment";
       this.radioButtonBottomAlignement.UseVisualStyleBackColor = true;
-      this.radioButtonBottomAlignement.CheckedChanged += new System.EventHandler(this.radioButton_CheckedChanged);
+      this.radioButtonBottomAlignement.CheckedChanged += new System.EventHandler(this._f948_);
       // 
       // radioButtonCenterAlignmentVertical
       // 
@@ -1155,7 +1155,7 @@ namespace EvviVan
       this.radioButtonCenterAlignmentVertical.TabStop = true;
       this.radioButtonCenterAlignmentVertical.Text = "~CenterAlignmentVertical";
       this.radioButtonCenterAlignmentVertical.UseVisualStyleBackColor = true;
-      this.radioButtonCenterAlignmentVertical.CheckedChanged += new System.EventHandler(this.radioButton_CheckedChanged);
+      this.radioButtonCenterAlignmentVertical.CheckedChanged += new System.EventHandler(this._f948_);
       // 
       // groupBoxHorizontalAlignment
       // 
@@ -1179,7 +1179,7 @@ namespace EvviVan
       this.radioButtonCenterAlignmentHorizontal.TabStop = true;
       this.radioButtonCenterAlignmentHorizontal.Text = "~CenterAlignmentHorizontal";
       this.radioButtonCenterAlignmentHorizontal.UseVisualStyleBackColor = true;
-      this.radioButtonCenterAlignmentHorizontal.CheckedChanged += new System.EventHandler(this.radioButton_CheckedChanged);
+      this.radioButtonCenterAlignmentHorizontal.CheckedChanged += new System.EventHandler(this._f948_);
       // 
       // radioButtonRightAlignment
       // 
@@ -1191,7 +1191,7 @@ namespace EvviVan
       this.radioButtonRightAlignment.TabStop = true;
       this.radioButtonRightAlignment.Text = "~RightAlignment";
       this.radioButtonRightAlignment.UseVisualStyleBackColor = true;
-      this.radioButtonRightAlignment.CheckedChanged += new System.EventHandler(this.radioButton_CheckedChanged);
+      this.radioButtonRightAlignment.CheckedChanged += new System.EventHandler(this._f948_);
       // 
       // radioButtonLeftAlignment
       // 
@@ -1203,7 +1203,7 @@ namespace EvviVan
       this.radioButtonLeftAlignment.TabStop = true;
       this.radioButtonLeftAlignment.Text = "~LeftAlignment";
       this.radioButtonLeftAlignment.UseVisualStyleBackColor = true;
-      this.radioButtonLeftAlignment.CheckedChanged += new System.EventHandler(this.radioButton_CheckedChanged);
+      this.radioButtonLeftAlignment.CheckedChanged += new System.EventHandler(this._f948_);
       // 
       // tabPageCatalogueProperties
       // 
@@ -1240,7 +1240,7 @@ namespace EvviVan
       this.toolStripButtonDKICut.Name = "toolStripButtonDKICut";
       this.toolStripButtonDKICut.Size = new System.Drawing.Size(23, 22);
       this.toolStripButtonDKICut.Text = "~MenuItemCut";
-      this.toolStripButtonDKICut.Click += new System.EventHandler(this.toolStripButtonDKICut_Click);
+      this.toolStripButtonDKICut.Click += new System.EventHandler(this.toolStripButtonCutInDKI_Click);
       // 
       // toolStripButtonDKICopy
       // 
@@ -1250,7 +1250,7 @@ namespace EvviVan
       this.toolStripButtonDKICopy.Name = "toolStripButtonDKICopy";
       this.toolStripButtonDKICopy.Size = new System.Drawing.Size(23, 22);
       this.toolStripButtonDKICopy.Text = "~MenuItemCopy";
-      this.toolStripButtonDKICopy.Click += new System.EventHandler(this.toolStripButtonDKICopy_Click);
+      this.toolStripButtonDKICopy.Click += new System.EventHandler(this.toolStripButtonCopyInDKI_Click);
       // 
       // toolStripButtonDKIPaste
       // 
@@ -1275,7 +1275,7 @@ namespace EvviVan
       this.toolStripButtonDKIDelete.Name = "toolStripButtonDKIDelete";
       this.toolStripButtonDKIDelete.Size = new System.Drawing.Size(23, 22);
       this.toolStripButtonDKIDelete.Text = "~MenuItemDelete";
-      this.toolStripButtonDKIDelete.Click += new System.EventHandler(this.toolStripButtonDKIDelete_Click);
+      this.toolStripButtonDKIDelete.Click += new System.EventHandler(this.toolStripButtonDeleteInDKI_Click);
       // 
       // DatagridViewKatalog
       // 
@@ -1296,8 +1296,8 @@ namespace EvviVan
       this.DatagridViewKatalog.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
       this.DatagridViewKatalog.Size = new System.Drawing.Size(563, 287);
       this.DatagridViewKatalog.TabIndex = 9;
-      this.DatagridViewKatalog.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.DatagridViewKatalog_CellValueChanged);
-      this.DatagridViewKatalog.SelectionChanged += new System.EventHandler(this.DatagridViewKatalog_SelectionChanged);
+      this.DatagridViewKatalog.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewDKI_CurrentCellDirtyStateChanged);
+      this.DatagridViewKatalog.SelectionChanged += new System.EventHandler(this.dataGridViewDKI_SelectionChanged);
       // 
       // attributeColumn
       // 
@@ -1368,7 +1368,7 @@ namespace EvviVan
       this.toolStripButtonUserCut.Name = "toolStripButtonUserCut";
       this.toolStripButtonUserCut.Size = new System.Drawing.Size(23, 22);
       this.toolStripButtonUserCut.Text = "~MenuItemCut";
-      this.toolStripButtonUserCut.Click += new System.EventHandler(this.toolStripButtonUserCut_Click);
+      this.toolStripButtonUserCut.Click += new System.EventHandler(this.toolStripButtonCutInProps_Click);
       // 
       // toolStripButtonUserCopy
       // 
@@ -1378,7 +1378,7 @@ namespace EvviVan
       this.toolStripButtonUserCopy.Name = "toolStripButtonUserCopy";
       this.toolStripButtonUserCopy.Size = new System.Drawing.Size(23, 22);
       this.toolStripButtonUserCopy.Text = "~MenuItemCopy";
-      this.toolStripButtonUserCopy.Click += new System.EventHandler(this.toolStripButtonUserCopy_Click);
+      this.toolStripButtonUserCopy.Click += new System.EventHandler(this.toolStripButtonCopyInProps_Click);
       // 
       // toolStripButtonUserPaste
       // 
@@ -1388,7 +1388,7 @@ namespace EvviVan
       this.toolStripButtonUserPaste.Name = "toolStripButtonUserPaste";
       this.toolStripButtonUserPaste.Size = new System.Drawing.Size(23, 22);
       this.toolStripButtonUserPaste.Text = "~MenuItemPaste";
-      this.toolStripButtonUserPaste.Click += new System.EventHandler(this.toolStripButtonUserPaste_Click);
+      this.toolStripButtonUserPaste.Click += new System.EventHandler(this.toolStripButtonPasteInProps_Click);
       // 
       // toolStripSeparator4
       // 
@@ -1403,7 +1403,7 @@ namespace EvviVan
       this.toolStripButtonUserDelete.Name = "toolStripButtonUserDelete";
       this.toolStripButtonUserDelete.Size = new System.Drawing.Size(23, 22);
       this.toolStripButtonUserDelete.Text = "~MenuItemDelete";
-      this.toolStripButtonUserDelete.Click += new System.EventHandler(this.toolStripButtonUserDelete_Click);
+      this.toolStripButtonUserDelete.Click += new System.EventHandler(this.toolStripButtonDeleteInProps_Click);
       // 
       // toolStripSeparatorUser1
       // 
@@ -1434,7 +1434,7 @@ namespace EvviVan
       this.toolStripButtonShowTranslationTable.Name = "toolStripButtonShowTranslationTable";
       this.toolStripButtonShowTranslationTable.Size = new System.Drawing.Size(172, 22);
       this.toolStripButtonShowTranslationTable.Text = "~ButtonShowTranslationTable";
-      this.toolStripButtonShowTranslationTable.Click += new System.EventHandler(this.toolStripButtonShowTranslationTable_Click);
+      this.toolStripButtonShowTranslationTable.Click += new System.EventHandler(this._f9b4_);
       // 
       // DatagridViewUserdefined
       // 
@@ -1454,11 +1454,11 @@ namespace EvviVan
       this.DatagridViewUserdefined.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
       this.DatagridViewUserdefined.Size = new System.Drawing.Size(563, 287);
       this.DatagridViewUserdefined.TabIndex = 10;
-      this.DatagridViewUserdefined.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.datagridview_CellBeginEdit);
-      this.DatagridViewUserdefined.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.DatagridViewUserdefined_CellContentClick);
-      this.DatagridViewUserdefined.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.datagridview_CellEndEdit);
-      this.DatagridViewUserdefined.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.DatagridViewUserdefined_CellValueChanged);
-      this.DatagridViewUserdefined.SelectionChanged += new System.EventHandler(this.DatagridViewUserdefined_SelectionChanged);
+      this.DatagridViewUserdefined.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this._f9a8_);
+      this.DatagridViewUserdefined.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this._f951_);
+      this.DatagridViewUserdefined.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this._f9ac_);
+      this.DatagridViewUserdefined.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewUD_CurrentCellDirtyStateChanged);
+      this.DatagridViewUserdefined.SelectionChanged += new System.EventHandler(this.dataGridView_SelectionChanged);
       // 
       // Attribute
       // 
@@ -1539,7 +1539,7 @@ namespace EvviVan
       this.radioButtonSolidArc.Size = new System.Drawing.Size(48, 25);
       this.radioButtonSolidArc.TabIndex = 1;
       this.radioButtonSolidArc.UseVisualStyleBackColor = true;
-      this.radioButtonSolidArc.CheckedChanged += new System.EventHandler(this.radioButtonSolidArc_CheckedChanged);
+      this.radioButtonSolidArc.CheckedChanged += new System.EventHandler(this._f94c_);
       // 
       // radioButtonPieArc
       // 
@@ -1550,7 +1550,7 @@ namespace EvviVan
       this.radioButtonPieArc.Size = new System.Drawing.Size(48, 25);
       this.radioButtonPieArc.TabIndex = 0;
       this.radioButtonPieArc.UseVisualStyleBackColor = true;
-      this.radioButtonPieArc.CheckedChanged += new System.EventHandler(this.radioButtonSolidArc_CheckedChanged);
+      this.radioButtonPieArc.CheckedChanged += new System.EventHandler(this._f94c_);
       // 
       // checkBoxHatching
       // 
@@ -1561,7 +1561,7 @@ namespace EvviVan
       this.checkBoxHatching.TabIndex = 10;
       this.checkBoxHatching.Text = "~TitleHatching";
       this.checkBoxHatching.UseVisualStyleBackColor = true;
-      this.checkBoxHatching.CheckedChanged += new System.EventHandler(this.checkBoxHatching_CheckedChanged);
+      this.checkBoxHatching.CheckedChanged += new System.EventHandler(this._f682_);
       // 
       // groupBoxHatching
       // 
@@ -1596,7 +1596,7 @@ namespace EvviVan
       this.checkBoxOverwriteColor.TabIndex = 6;
       this.checkBoxOverwriteColor.Text = "~DoOverrideColor";
       this.checkBoxOverwriteColor.UseVisualStyleBackColor = true;
-      this.checkBoxOverwriteColor.CheckedChanged += new System.EventHandler(this.checkBoxOverwriteColor_CheckedChanged);
+      this.checkBoxOverwriteColor.CheckedChanged += new System.EventHandler(this._f680_);
       // 
       // labelColor
       // 
@@ -1625,7 +1625,7 @@ namespace EvviVan
       this.textBoxRotationDegree.Name = "textBoxRotationDegree";
       this.textBoxRotationDegree.Size = new System.Drawing.Size(77, 20);
       this.textBoxRotationDegree.TabIndex = 0;
-      this.textBoxRotationDegree.TextChanged += new System.EventHandler(this.drawingProperty_Changed);
+      this.textBoxRotationDegree.TextChanged += new System.EventHandler(this._f684_);
       // 
       // labelDegree
       // 
@@ -1693,7 +1693,7 @@ namespace EvviVan
       this.textBoxLeftPosition.Name = "textBoxLeftPosition";
       this.textBoxLeftPosition.Size = new System.Drawing.Size(67, 20);
       this.textBoxLeftPosition.TabIndex = 1;
-      this.textBoxLeftPosition.TextChanged += new System.EventHandler(this.drawingProperty_Changed);
+      this.textBoxLeftPosition.TextChanged += new System.EventHandler(this._f684_);
       // 
       // textBoxTopPosition
       // 
@@ -1701,7 +1701,7 @@ namespace EvviVan
       this.textBoxTopPosition.Name = "textBoxTopPosition";
       this.textBoxTopPosition.Size = new System.Drawing.Size(67, 20);
       this.textBoxTopPosition.TabIndex = 4;
-      this.textBoxTopPosition.TextChanged += new System.EventHandler(this.drawingProperty_Changed);
+      this.textBoxTopPosition.TextChanged += new System.EventHandler(this._f684_);
       // 
       // groupBoxImageLocation
       // 
@@ -1772,7 +1772,7 @@ namespace EvviVan
       this.textBoxScaleX.Name = "textBoxScaleX";
       this.textBoxScaleX.Size = new System.Drawing.Size(77, 20);
       this.textBoxScaleX.TabIndex = 1;
-      this.textBoxScaleX.TextChanged += new System.EventHandler(this.drawingProperty_Changed);
+      this.textBoxScaleX.TextChanged += new System.EventHandler(this._f684_);
       // 
       // textBoxScaleY
       // 
@@ -1780,7 +1780,7 @@ namespace EvviVan
       this.textBoxScaleY.Name = "textBoxScaleY";
       this.textBoxScaleY.Size = new System.Drawing.Size(77, 20);
       this.textBoxScaleY.TabIndex = 3;
-      this.textBoxScaleY.TextChanged += new System.EventHandler(this.drawingProperty_Changed);
+      this.textBoxScaleY.TextChanged += new System.EventHandler(this._f684_);
       // 
       // groupBoxSize
       // 
@@ -1805,7 +1805,7 @@ namespace EvviVan
       this.comboBoxHeight.Name = "comboBoxHeight";
       this.comboBoxHeight.Size = new System.Drawing.Size(44, 21);
       this.comboBoxHeight.TabIndex = 5;
-      this.comboBoxHeight.SelectedIndexChanged += new System.EventHandler(this.drawingProperty_Changed);
+      this.comboBoxHeight.SelectedIndexChanged += new System.EventHandler(this._f684_);
       // 
       // comboBoxWidth
       // 
@@ -1815,7 +1815,7 @@ namespace EvviVan
       this.comboBoxWidth.Name = "comboBoxWidth";
       this.comboBoxWidth.Size = new System.Drawing.Size(44, 21);
       this.comboBoxWidth.TabIndex = 2;
-      this.comboBoxWidth.SelectedIndexChanged += new System.EventHandler(this.drawingProperty_Changed);
+      this.comboBoxWidth.SelectedIndexChanged += new System.EventHandler(this._f684_);
       // 
       // labelHeight
       // 
@@ -1841,7 +1841,7 @@ namespace EvviVan
       this.textBoxWidth.Name = "textBoxWidth";
       this.textBoxWidth.Size = new System.Drawing.Size(67, 20);
       this.textBoxWidth.TabIndex = 1;
-      this.textBoxWidth.TextChanged += new System.EventHandler(this.drawingProperty_Changed);
+      this.textBoxWidth.TextChanged += new System.EventHandler(this._f684_);
       // 
       // textBoxHeight
       // 
@@ -1849,7 +1849,7 @@ namespace EvviVan
       this.textBoxHeight.Name = "textBoxHeight";
       this.textBoxHeight.Size = new System.Drawing.Size(67, 20);
       this.textBoxHeight.TabIndex = 4;
-      this.textBoxHeight.TextChanged += new System.EventHandler(this.drawingProperty_Changed);
+      this.textBoxHeight.TextChanged += new System.EventHandler(this._f684_);
       // 
       // labelLineEndCap
       // 
@@ -1896,7 +1896,7 @@ namespace EvviVan
       this.checkBoxFillWithColor.TabIndex = 8;
       this.checkBoxFillWithColor.Text = "~FillAreaWithColor";
       this.checkBoxFillWithColor.UseVisualStyleBackColor = true;
-      this.checkBoxFillWithColor.CheckedChanged += new System.EventHandler(this.checkBoxFillWithColor_CheckedChanged);
+      this.checkBoxFillWithColor.CheckedChanged += new System.EventHandler(this._f681_);
       // 
       // groupBoxMathArc
       // 
@@ -1937,7 +1937,7 @@ namespace EvviVan
       this.textBoxEndAngle.Name = "textBoxEndAngle";
       this.textBoxEndAngle.Size = new System.Drawing.Size(55, 20);
       this.textBoxEndAngle.TabIndex = 3;
-      this.textBoxEndAngle.TextChanged += new System.EventHandler(this.drawingProperty_Changed);
+      this.textBoxEndAngle.TextChanged += new System.EventHandler(this._f684_);
       // 
       // textBoxStartAngle
       // 
@@ -1945,7 +1945,7 @@ namespace EvviVan
       this.textBoxStartAngle.Name = "textBoxStartAngle";
       this.textBoxStartAngle.Size = new System.Drawing.Size(55, 20);
       this.textBoxStartAngle.TabIndex = 1;
-      this.textBoxStartAngle.TextChanged += new System.EventHandler(this.drawingProperty_Changed);
+      this.textBoxStartAngle.TextChanged += new System.EventHandler(this._f684_);
       // 
       // labelEndingAngle
       // 
@@ -2075,7 +2075,7 @@ namespace EvviVan
       this.buttonImageBrowse.TabIndex = 3;
       this.buttonImageBrowse.Text = "~ButtonBrowse";
       this.buttonImageBrowse.UseVisualStyleBackColor = true;
-      this.buttonImageBrowse.Click += new System.EventHandler(this.buttonImageBrowse_Click);
+      this.buttonImageBrowse.Click += new System.EventHandler(this.buttonAttachImage_Click);
       // 
       // labelImageFile
       // 
@@ -2095,7 +2095,7 @@ namespace EvviVan
       this.checkBoxIsExternalLink.TabIndex = 2;
       this.checkBoxIsExternalLink.Text = "~IsExternalLink";
       this.checkBoxIsExternalLink.UseVisualStyleBackColor = true;
-      this.checkBoxIsExternalLink.CheckedChanged += new System.EventHandler(this.checkBoxIsExternalLink_CheckedChanged);
+      this.checkBoxIsExternalLink.CheckedChanged += new System.EventHandler(this._f949_);
       // 
       // textBoxImageFile
       // 
@@ -2103,7 +2103,7 @@ namespace EvviVan
       this.textBoxImageFile.Name = "textBoxImageFile";
       this.textBoxImageFile.Size = new System.Drawing.Size(479, 20);
       this.textBoxImageFile.TabIndex = 1;
-      this.textBoxImageFile.TextChanged += new System.EventHandler(this.textBoxImageFile_TextChanged);
+      this.textBoxImageFile.TextChanged += new System.EventHandler(this.textBoxImageFilePath_TextChanged);
       // 
       // tabPageEventHandlers
       // 
@@ -2200,7 +2200,7 @@ namespace EvviVan
       this.buttonBrowseMouseOver.TabIndex = 22;
       this.buttonBrowseMouseOver.Text = "Browse...";
       this.buttonBrowseMouseOver.UseVisualStyleBackColor = true;
-      this.buttonBrowseMouseOver.Click += new System.EventHandler(this.buttonBrowseMouseOver_Click);
+      this.buttonBrowseMouseOver.Click += new System.EventHandler(this._f95d_);
       // 
       // textBoxReferenceMouseOver
       // 
@@ -2217,7 +2217,7 @@ namespace EvviVan
       this.buttonBrowseRightMouseDoubleClick.TabIndex = 18;
       this.buttonBrowseRightMouseDoubleClick.Text = "Browse...";
       this.buttonBrowseRightMouseDoubleClick.UseVisualStyleBackColor = true;
-      this.buttonBrowseRightMouseDoubleClick.Click += new System.EventHandler(this.buttonBrowseRightMouseDoubleClick_Click);
+      this.buttonBrowseRightMouseDoubleClick.Click += new System.EventHandler(this._f95e_);
       // 
       // textBoxReferenceRightMouseDoubleClick
       // 
@@ -2234,7 +2234,7 @@ namespace EvviVan
       this.buttonBrowseRightMouseClick.TabIndex = 14;
       this.buttonBrowseRightMouseClick.Text = "Browse...";
       this.buttonBrowseRightMouseClick.UseVisualStyleBackColor = true;
-      this.buttonBrowseRightMouseClick.Click += new System.EventHandler(this.buttonBrowseRightMouseClick_Click);
+      this.buttonBrowseRightMouseClick.Click += new System.EventHandler(this._f95f_);
       // 
       // textBoxReferenceRightMouseClick
       // 
@@ -2251,7 +2251,7 @@ namespace EvviVan
       this.buttonBrowseLeftMouseDoubleClick.TabIndex = 10;
       this.buttonBrowseLeftMouseDoubleClick.Text = "Browse...";
       this.buttonBrowseLeftMouseDoubleClick.UseVisualStyleBackColor = true;
-      this.buttonBrowseLeftMouseDoubleClick.Click += new System.EventHandler(this.buttonBrowseLeftMouseDoubleClick_Click);
+      this.buttonBrowseLeftMouseDoubleClick.Click += new System.EventHandler(this._f960_);
       // 
       // textBoxReferenceLeftMouseDoubleClick
       // 
@@ -2268,7 +2268,7 @@ namespace EvviVan
       this.buttonBrowseLeftMouseClick.TabIndex = 6;
       this.buttonBrowseLeftMouseClick.Text = "Browse...";
       this.buttonBrowseLeftMouseClick.UseVisualStyleBackColor = true;
-      this.buttonBrowseLeftMouseClick.Click += new System.EventHandler(this.buttonBrowseLeftMouseClick_Click);
+      this.buttonBrowseLeftMouseClick.Click += new System.EventHandler(this._f961_);
       // 
       // textBoxReferenceLeftMouseClick
       // 
@@ -2403,7 +2403,7 @@ namespace EvviVan
       this.checkBoxExternalSupplyActuatorRight.TabIndex = 10;
       this.checkBoxExternalSupplyActuatorRight.Text = "~OptionExternalSupply";
       this.checkBoxExternalSupplyActuatorRight.UseVisualStyleBackColor = true;
-      this.checkBoxExternalSupplyActuatorRight.CheckedChanged += new System.EventHandler(this.valveSettings_Changed);
+      this.checkBoxExternalSupplyActuatorRight.CheckedChanged += new System.EventHandler(this.UpdatePreview);
       this.checkBoxExternalSupplyActuatorRight.EnabledChanged += new System.EventHandler(this.checkBoxExternalSupplyActuatorRight_EnabledChanged);
       // 
       // symSignalRight
@@ -2479,7 +2479,7 @@ namespace EvviVan
       this.checkBoxSpringReturnedRight.TabIndex = 7;
       this.checkBoxSpringReturnedRight.Text = "~OptionSpringReturned";
       this.checkBoxSpringReturnedRight.UseVisualStyleBackColor = true;
-      this.checkBoxSpringReturnedRight.CheckedChanged += new System.EventHandler(this.valveSettings_Changed);
+      this.checkBoxSpringReturnedRight.CheckedChanged += new System.EventHandler(this.UpdatePreview);
       // 
       // groupBoxLeftActuation
       // 
@@ -2546,7 +2546,7 @@ namespace EvviVan
       this.checkBoxExternalSupplyActuatorLeft.TabIndex = 10;
       this.checkBoxExternalSupplyActuatorLeft.Text = "~OptionExternalSupply";
       this.checkBoxExternalSupplyActuatorLeft.UseVisualStyleBackColor = true;
-      this.checkBoxExternalSupplyActuatorLeft.CheckedChanged += new System.EventHandler(this.valveSettings_Changed);
+      this.checkBoxExternalSupplyActuatorLeft.CheckedChanged += new System.EventHandler(this.UpdatePreview);
       this.checkBoxExternalSupplyActuatorLeft.EnabledChanged += new System.EventHandler(this.checkBoxExternalSupplyActuatorLeft_EnabledChanged);
       // 
       // checkBoxPneumaticSpringLeft
@@ -2580,7 +2580,7 @@ namespace EvviVan
       this.checkBoxSpringReturnedLeft.TabIndex = 7;
       this.checkBoxSpringReturnedLeft.Text = "~OptionSpringReturned";
       this.checkBoxSpringReturnedLeft.UseVisualStyleBackColor = true;
-      this.checkBoxSpringReturnedLeft.CheckedChanged += new System.EventHandler(this.valveSettings_Changed);
+      this.checkBoxSpringReturnedLeft.CheckedChanged += new System.EventHandler(this.UpdatePreview);
       // 
       // symSignalLeft
       // 
@@ -2643,7 +2643,7 @@ namespace EvviVan
       this.radioButtonPrimarySignalRight.TabStop = true;
       this.radioButtonPrimarySignalRight.Text = "~OptionRight";
       this.radioButtonPrimarySignalRight.UseVisualStyleBackColor = true;
-      this.radioButtonPrimarySignalRight.CheckedChanged += new System.EventHandler(this.valveSettings_Changed);
+      this.radioButtonPrimarySignalRight.CheckedChanged += new System.EventHandler(this.UpdatePreview);
       // 
       // radioButtonPrimarySignalLeft
       // 
@@ -2655,7 +2655,7 @@ namespace EvviVan
       this.radioButtonPrimarySignalLeft.TabStop = true;
       this.radioButtonPrimarySignalLeft.Text = "~OptionLeft";
       this.radioButtonPrimarySignalLeft.UseVisualStyleBackColor = true;
-      this.radioButtonPrimarySignalLeft.CheckedChanged += new System.EventHandler(this.valveSettings_Changed);
+      this.radioButtonPrimarySignalLeft.CheckedChanged += new System.EventHandler(this.UpdatePreview);
       // 
       // checkBoxDominantPrimarySignal
       // 
@@ -2723,7 +2723,7 @@ namespace EvviVan
       this.radioButtonPushed.TabIndex = 3;
       this.radioButtonPushed.TabStop = true;
       this.radioButtonPushed.UseVisualStyleBackColor = true;
-      this.radioButtonPushed.CheckedChanged += new System.EventHandler(this.valveSettings_Changed);
+      this.radioButtonPushed.CheckedChanged += new System.EventHandler(this.UpdatePreview);
       // 
       // radioButtonPulled
       // 
@@ -2734,7 +2734,7 @@ namespace EvviVan
       this.radioButtonPulled.TabIndex = 2;
       this.radioButtonPulled.TabStop = true;
       this.radioButtonPulled.UseVisualStyleBackColor = true;
-      this.radioButtonPulled.CheckedChanged += new System.EventHandler(this.valveSettings_Changed);
+      this.radioButtonPulled.CheckedChanged += new System.EventHandler(this.UpdatePreview);
       // 
       // radioButtonBistable
       // 
@@ -2745,7 +2745,7 @@ namespace EvviVan
       this.radioButtonBistable.TabIndex = 1;
       this.radioButtonBistable.TabStop = true;
       this.radioButtonBistable.UseVisualStyleBackColor = true;
-      this.radioButtonBistable.CheckedChanged += new System.EventHandler(this.valveSettings_Changed);
+      this.radioButtonBistable.CheckedChanged += new System.EventHandler(this.UpdatePreview);
       // 
       // radioButtonMonostable
       // 
@@ -2756,7 +2756,7 @@ namespace EvviVan
       this.radioButtonMonostable.TabIndex = 0;
       this.radioButtonMonostable.TabStop = true;
       this.radioButtonMonostable.UseVisualStyleBackColor = true;
-      this.radioButtonMonostable.CheckedChanged += new System.EventHandler(this.valveSettings_Changed);
+      this.radioButtonMonostable.CheckedChanged += new System.EventHandler(this.UpdatePreview);
       // 
       // tabPageConfigureCylinder
       // 
@@ -2797,7 +2797,7 @@ namespace EvviVan
       this.radioButtonSingleActingCylinderVariableImage.Text = "~OptionSingleActingCylinder";
       this.radioButtonSingleActingCylinderVariableImage.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
       this.radioButtonSingleActingCylinderVariableImage.UseVisualStyleBackColor = true;
-      this.radioButtonSingleActingCylinderVariableImage.CheckedChanged += new System.EventHandler(this.cylinderSettings_Changed);
+      this.radioButtonSingleActingCylinderVariableImage.CheckedChanged += new System.EventHandler(this.UpdatePreview);
       // 
       // radioButtonDoubleActingCylinder
       // 
@@ -2811,7 +2811,7 @@ namespace EvviVan
       this.radioButtonDoubleActingCylinder.Text = "~OptionDoubleActingCylinder";
       this.radioButtonDoubleActingCylinder.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
       this.radioButtonDoubleActingCylinder.UseVisualStyleBackColor = true;
-      this.radioButtonDoubleActingCylinder.CheckedChanged += new System.EventHandler(this.cylinderSettings_Changed);
+      this.radioButtonDoubleActingCylinder.CheckedChanged += new System.EventHandler(this.UpdatePreview);
       // 
       // radioButtonSingleActingCylinderDefaultImage
       // 
@@ -2825,7 +2825,7 @@ namespace EvviVan
       this.radioButtonSingleActingCylinderDefaultImage.Text = "~OptionSingleActingCylinder";
       this.radioButtonSingleActingCylinderDefaultImage.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
       this.radioButtonSingleActingCylinderDefaultImage.UseVisualStyleBackColor = true;
-      this.radioButtonSingleActingCylinderDefaultImage.CheckedChanged += new System.EventHandler(this.cylinderSettings_Changed);
+      this.radioButtonSingleActingCylinderDefaultImage.CheckedChanged += new System.EventHandler(this.UpdatePreview);
       // 
       // symCylinder
       // 
@@ -2855,7 +2855,7 @@ namespace EvviVan
       this.checkBoxRight.TabIndex = 1;
       this.checkBoxRight.Text = "~OptionRight";
       this.checkBoxRight.UseVisualStyleBackColor = true;
-      this.checkBoxRight.CheckedChanged += new System.EventHandler(this.cylinderSettings_Changed);
+      this.checkBoxRight.CheckedChanged += new System.EventHandler(this.UpdatePreview);
       // 
       // checkBoxLeft
       // 
@@ -2866,7 +2866,7 @@ namespace EvviVan
       this.checkBoxLeft.TabIndex = 0;
       this.checkBoxLeft.Text = "~OptionLeft";
       this.checkBoxLeft.UseVisualStyleBackColor = true;
-      this.checkBoxLeft.CheckedChanged += new System.EventHandler(this.cylinderSettings_Changed);
+      this.checkBoxLeft.CheckedChanged += new System.EventHandler(this.UpdatePreview);
       // 
       // groupBoxCylinderPistonRod
       // 
@@ -2909,7 +2909,7 @@ namespace EvviVan
       this.checkBoxSelfAdjustingCushioning.TabIndex = 4;
       this.checkBoxSelfAdjustingCushioning.Text = "~OptionSelfAdjustingCushioning";
       this.checkBoxSelfAdjustingCushioning.UseVisualStyleBackColor = true;
-      this.checkBoxSelfAdjustingCushioning.CheckedChanged += new System.EventHandler(this.cylinderSettings_Changed);
+      this.checkBoxSelfAdjustingCushioning.CheckedChanged += new System.EventHandler(this.UpdatePreview);
       // 
       // checkBoxAdjustableCushioning
       // 
@@ -2920,7 +2920,7 @@ namespace EvviVan
       this.checkBoxAdjustableCushioning.TabIndex = 2;
       this.checkBoxAdjustableCushioning.Text = "~OptionAdjustableCushioning";
       this.checkBoxAdjustableCushioning.UseVisualStyleBackColor = true;
-      this.checkBoxAdjustableCushioning.CheckedChanged += new System.EventHandler(this.cylinderSettings_Changed);
+      this.checkBoxAdjustableCushioning.CheckedChanged += new System.EventHandler(this.UpdatePreview);
       // 
       // checkBoxCylinderCushioning
       // 
@@ -3009,7 +3009,7 @@ namespace EvviVan
       this.trackBarNullAxle.Name = "trackBarNullAxle";
       this.trackBarNullAxle.Size = new System.Drawing.Size(294, 45);
       this.trackBarNullAxle.TabIndex = 0;
-      this.trackBarNullAxle.ValueChanged += new System.EventHandler(this.cylinderSettings_Changed);
+      this.trackBarNullAxle.ValueChanged += new System.EventHandler(this.UpdatePreview);
       // 
       // tabPageTerminals
       // 
@@ -3051,7 +3051,7 @@ namespace EvviVan
             0,
             0,
             0});
-      this.numberOfTerminals.ValueChanged += new System.EventHandler(this.numericUpDownNumberOfTerminals_ValueChanged);
+      this.numberOfTerminals.ValueChanged += new System.EventHandler(this._f99f_);
       // 
       // labelNumberOfTerminals
       // 
@@ -3084,12 +3084,12 @@ namespace EvviVan
       this.dgridTerminals.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
       this.dgridTerminals.Size = new System.Drawing.Size(563, 287);
       this.dgridTerminals.TabIndex = 13;
-      this.dgridTerminals.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgridTerminals_CellClick);
-      this.dgridTerminals.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgridTerminals_DataError);
-      this.dgridTerminals.SortCompare += new System.Windows.Forms.DataGridViewSortCompareEventHandler(this.dgridTerminals_SortCompare);
-      this.dgridTerminals.UserAddedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this.dgridTerminals_UserAddedRow);
-      this.dgridTerminals.UserDeletedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this.dgridTerminals_UserDeletedRow);
-      this.dgridTerminals.UserDeletingRow += new System.Windows.Forms.DataGridViewRowCancelEventHandler(this.dgridTerminals_UserDeletingRow);
+      this.dgridTerminals.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this._f9a1_);
+      this.dgridTerminals.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this._f99d_);
+      this.dgridTerminals.SortCompare += new System.Windows.Forms.DataGridViewSortCompareEventHandler(this._f9a5_);
+      this.dgridTerminals.UserAddedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this._f9a2_);
+      this.dgridTerminals.UserDeletedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this._f9a4_);
+      this.dgridTerminals.UserDeletingRow += new System.Windows.Forms.DataGridViewRowCancelEventHandler(this._f9a3_);
       // 
       // Column3
       // 
@@ -3198,7 +3198,7 @@ namespace EvviVan
       this.toolStripButtonTerminalDelete.Name = "toolStripButtonTerminalDelete";
       this.toolStripButtonTerminalDelete.Size = new System.Drawing.Size(23, 22);
       this.toolStripButtonTerminalDelete.Text = "~MenuItemDelete";
-      this.toolStripButtonTerminalDelete.Click += new System.EventHandler(this.toolStripButtonTerminalDelete_Click);
+      this.toolStripButtonTerminalDelete.Click += new System.EventHandler(this._f99e_);
       // 
       // toolStripSeparator6
       // 
@@ -3223,7 +3223,7 @@ namespace EvviVan
       this.toolStripButtonTerminalRowsDown.Name = "toolStripButtonTerminalRowsDown";
       this.toolStripButtonTerminalRowsDown.Size = new System.Drawing.Size(23, 22);
       this.toolStripButtonTerminalRowsDown.Text = "~ButtonDown";
-      this.toolStripButtonTerminalRowsDown.Click += new System.EventHandler(this.toolStripButtonTerminalRowsDown_Click);
+      this.toolStripButtonTerminalRowsDown.Click += new System.EventHandler(this._f99c_);
       // 
       // tabPageElectricCable
       // 
@@ -3258,7 +3258,7 @@ namespace EvviVan
       this.dgridCableData.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
       this.dgridCableData.Size = new System.Drawing.Size(563, 286);
       this.dgridCableData.TabIndex = 25;
-      this.dgridCableData.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgridCableData_CellClick);
+      this.dgridCableData.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this._f9a6_);
       // 
       // Column8
       // 
@@ -3505,7 +3505,7 @@ namespace EvviVan
       this.buttonFindDKIdata.TabIndex = 7;
       this.buttonFindDKIdata.Text = "~ButtonFind";
       this.buttonFindDKIdata.UseVisualStyleBackColor = true;
-      this.buttonFindDKIdata.Click += new System.EventHandler(this.buttonFindDKIdata_Click);
+      this.buttonFindDKIdata.Click += new System.EventHandler(this.buttonLabelTraceToDrawing_Click);
       // 
       // fontDialog1
       // 
@@ -3770,9 +3770,9 @@ namespace EvviVan
       this.Name = "_c22_";
       this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
       this.Text = "~TitleObjectProperties";
-      this.Activated += new System.EventHandler(this.Form_Activated);
-      this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form_FormClosed);
-      this.Load += new System.EventHandler(this.Form_Load);
+      this.Activated += new System.EventHandler(this._f93e_);
+      this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this._f62_);
+      this.Load += new System.EventHandler(this._f87_);
       ((System.ComponentModel.ISupportInitialize)(this.DatagridviewDKIBehaviour)).EndInit();
       this.tabControlProperties.ResumeLayout(false);
       this.tabPageIdentification.ResumeLayout(false);
@@ -3867,6 +3867,268 @@ namespace EvviVan
       this.PerformLayout();
 
     }
+  
+    private System.Windows.Forms.DataGridView DatagridviewDKIBehaviour;
+    private System.Windows.Forms.TabControl tabControlProperties;
+    private System.Windows.Forms.TabPage tabPageIdentification;
+    private System.Windows.Forms.Button buttonEditParentSymbol;
+    private System.Windows.Forms.ComboBox textBoxUniqueSymbolName;
+    private System.Windows.Forms.Button buttonTargetBrowse;
+    private System.Windows.Forms.ComboBox comboBoxParentSymbolType;
+    private System.Windows.Forms.CheckBox checkBoxContactActuator;
+    private System.Windows.Forms.Button buttonFindIdentificationTarget;
+    private DsgnCtrl.DetailedDesignationControl detailedDesignationControl;
+    private System.Windows.Forms.TabPage tabPageComponentParameters;
+    private System.Windows.Forms.CheckBox checkBoxParameterVariable;
+    private System.Windows.Forms.CheckBox checkBoxDisplayUnit;
+    private System.Windows.Forms.CheckBox checkBoxDisplayDesignation;
+    private System.Windows.Forms.TabPage tabPageConnectionLabels;
+    private System.Windows.Forms.Panel panelConnectionLabelBackgound;
+    private LabelCtrl._c208_ textBoxLabelC1;
+    private LabelCtrl._c208_ textBoxLabelC3;
+    private LabelCtrl._c208_ textBoxLabelC2;
+    private LabelCtrl._c208_ textBoxLabelC4;
+    private LabelCtrl._c208_ textBoxLabelB1;
+    private LabelCtrl._c208_ textBoxLabelB2;
+    private System.Windows.Forms.TabPage tabPageEditText;
+    private System.Windows.Forms.GroupBox groupBoxCustomTranlations;
+    private System.Windows.Forms.CheckBox checkBoxInheritFromCircuit;
+    private System.Windows.Forms.ComboBox comboBoxCustomTranslation;
+    private System.Windows.Forms.Button buttonToolsTranslationTable;
+    private System.Windows.Forms.Button buttonPredefinedVariable;
+    private System.Windows.Forms.Button buttonFindTarget;
+    private System.Windows.Forms.Button btnTimesSign;
+    private System.Windows.Forms.Button btnBullet;
+    private System.Windows.Forms.Button btnThreeQuarters;
+    private System.Windows.Forms.Button btnHalf;
+    private System.Windows.Forms.Button btnQuarter;
+    private System.Windows.Forms.Button btnPlusMinus;
+    private System.Windows.Forms.Button btnDiameter;
+    private System.Windows.Forms.Button btnCharacterMap;
+    private System.Windows.Forms.CheckBox checkBoxFixTextWidth;
+    private System.Windows.Forms.CheckBox checkBoxFrameText;
+    private System.Windows.Forms.Button buttonColor;
+    private System.Windows.Forms.Button buttonFont;
+    private System.Windows.Forms.Button buttonBrowse;
+    private System.Windows.Forms.ContextMenuStrip contextMenuTextBox;
+    private System.Windows.Forms.GroupBox groupBoxAlignment;
+    private System.Windows.Forms.GroupBox groupBoxVerticalAlignment;
+    private System.Windows.Forms.RadioButton radioButtonTopAlignment;
+    private System.Windows.Forms.RadioButton radioButtonBottomAlignement;
+    private System.Windows.Forms.RadioButton radioButtonCenterAlignmentVertical;
+    private System.Windows.Forms.GroupBox groupBoxHorizontalAlignment;
+    private System.Windows.Forms.RadioButton radioButtonCenterAlignmentHorizontal;
+    private System.Windows.Forms.RadioButton radioButtonRightAlignment;
+    private System.Windows.Forms.RadioButton radioButtonLeftAlignment;
+    private System.Windows.Forms.TabPage tabPageCatalogueProperties;
+    private DpiAwareToolStrip._c5f_ toolStripDatagridviewKatalog;
+    private System.Windows.Forms.DataGridView DatagridViewKatalog;
+    private System.Windows.Forms.DataGridViewTextBoxColumn attributeColumn;
+    private System.Windows.Forms.DataGridViewTextBoxColumn valueColumn;
+    private System.Windows.Forms.DataGridViewCheckBoxColumn displayColumn;
+    private System.Windows.Forms.TabPage tabPageUserDefinedProperties;
+    private DpiAwareToolStrip._c5f_ toolStripDatagridviewUserdefined;
+    private System.Windows.Forms.ToolStripSeparator toolStripSeparatorUser1;
+    private System.Windows.Forms.ToolStripSeparator toolStripSeparatorUser2;
+    private System.Windows.Forms.DataGridView DatagridViewUserdefined;
+    private System.Windows.Forms.DataGridViewTextBoxColumn Attribute;
+    private System.Windows.Forms.DataGridViewTextBoxColumn Value1;
+    private System.Windows.Forms.DataGridViewCheckBoxColumn Display1;
+    private System.Windows.Forms.DataGridViewTextBoxColumn Comment;
+    private System.Windows.Forms.TabPage tabPageDrawingProperties;
+    private System.Windows.Forms.GroupBox groupBoxFillMode;
+    private System.Windows.Forms.RadioButton radioButtonSolidArc;
+    private System.Windows.Forms.RadioButton radioButtonPieArc;
+    private System.Windows.Forms.CheckBox checkBoxHatching;
+    private System.Windows.Forms.GroupBox groupBoxHatching;
+    private FTHatchingControl.HatchingControl hatchingControl;
+    private System.Windows.Forms.CheckBox checkBoxOverwriteColor;
+    private System.Windows.Forms.Label labelColor;
+    private System.Windows.Forms.GroupBox groupBoxLabelRotation;
+    private System.Windows.Forms.TextBox textBoxRotationDegree;
+    private System.Windows.Forms.Label labelDegree;
+    private System.Windows.Forms.GroupBox groupBoxObjectPosition;
+    private System.Windows.Forms.ComboBox comboBoxTopUnit;
+    private System.Windows.Forms.ComboBox comboBoxLeftUnit;
+    private System.Windows.Forms.Label labelTop;
+    private System.Windows.Forms.Label labelLeft;
+    private System.Windows.Forms.TextBox textBoxLeftPosition;
+    private System.Windows.Forms.TextBox textBoxTopPosition;
+    private System.Windows.Forms.GroupBox groupBoxImageLocation;
+    private System.Windows.Forms.RadioButton radioButtonImageLocationForeground;
+    private System.Windows.Forms.RadioButton radioButtonImageLocationBackground;
+    private System.Windows.Forms.GroupBox groupBoxScale;
+    private System.Windows.Forms.Label labelLateralScaleYAxis;
+    private System.Windows.Forms.Label labelLateralScaleXAxis;
+    private System.Windows.Forms.TextBox textBoxScaleX;
+    private System.Windows.Forms.TextBox textBoxScaleY;
+    private System.Windows.Forms.GroupBox groupBoxSize;
+    private System.Windows.Forms.ComboBox comboBoxHeight;
+    private System.Windows.Forms.ComboBox comboBoxWidth;
+    private System.Windows.Forms.Label labelHeight;
+    private System.Windows.Forms.Label labelWidth;
+    private System.Windows.Forms.TextBox textBoxWidth;
+    private System.Windows.Forms.TextBox textBoxHeight;
+    private System.Windows.Forms.Label labelLineEndCap;
+    private System.Windows.Forms.Label labelLineStartCap;
+    private System.Windows.Forms.Label labelLineWidth;
+    private System.Windows.Forms.Label labelLineStyle;
+    private System.Windows.Forms.CheckBox checkBoxFillWithColor;
+    private System.Windows.Forms.GroupBox groupBoxMathArc;
+    private System.Windows.Forms.Label labelMathArcEndAngle;
+    private System.Windows.Forms.Label labelMathArcStartAngle;
+    private System.Windows.Forms.TextBox textBoxEndAngle;
+    private System.Windows.Forms.TextBox textBoxStartAngle;
+    private System.Windows.Forms.Label labelEndingAngle;
+    private System.Windows.Forms.Label labelStartAngle;
+    private System.Windows.Forms.Button buttonReset;
+    private LineCtrls._c201_ comboBoxLineEndCap;
+    private LineCtrls._c201_ comboBoxLineStartCap;
+    private LineCtrls._c203_ comboBoxLineWidth;
+    private LineCtrls.LineStyleControl comboBoxLineStyle;
+    private System.Windows.Forms.GroupBox groupBoxLineColor;
+    private LineCtrls._c200_ comboBoxLineColor;
+    private System.Windows.Forms.GroupBox groupBoxBackgroundColor;
+    private LineCtrls._c200_ comboBoxBackgroundColor;
+    private System.Windows.Forms.TabPage tabPageImage;
+    private System.Windows.Forms.GroupBox groupBoxImage;
+    private System.Windows.Forms.Button buttonImageBrowse;
+    private System.Windows.Forms.Label labelImageFile;
+    private System.Windows.Forms.CheckBox checkBoxIsExternalLink;
+    private System.Windows.Forms.TextBox textBoxImageFile;
+    private System.Windows.Forms.TabPage tabPageEventHandlers;
+    private System.Windows.Forms.ComboBox comboBoxMouseOverAction;
+    private System.Windows.Forms.ComboBox comboBoxRightMouseDoubleClickAction;
+    private System.Windows.Forms.ComboBox comboBoxRightMouseClickAction;
+    private System.Windows.Forms.ComboBox comboBoxLeftMouseDoubleClickAction;
+    private System.Windows.Forms.ComboBox comboBoxLeftMouseClickAction;
+    private System.Windows.Forms.Label labelAction;
+    private System.Windows.Forms.Button buttonBrowseMouseOver;
+    private System.Windows.Forms.TextBox textBoxReferenceMouseOver;
+    private System.Windows.Forms.Button buttonBrowseRightMouseDoubleClick;
+    private System.Windows.Forms.TextBox textBoxReferenceRightMouseDoubleClick;
+    private System.Windows.Forms.Button buttonBrowseRightMouseClick;
+    private System.Windows.Forms.TextBox textBoxReferenceRightMouseClick;
+    private System.Windows.Forms.Button buttonBrowseLeftMouseDoubleClick;
+    private System.Windows.Forms.TextBox textBoxReferenceLeftMouseDoubleClick;
+    private System.Windows.Forms.Button buttonBrowseLeftMouseClick;
+    private System.Windows.Forms.TextBox textBoxReferenceLeftMouseClick;
+    private System.Windows.Forms.Label labelMouseOver;
+    private System.Windows.Forms.Label labelRightMouseDoubleClick;
+    private System.Windows.Forms.Label labelRightMouseClick;
+    private System.Windows.Forms.Label labelLeftMouseDoubleClick;
+    private System.Windows.Forms.Label labelLeftMouseClick;
+    private System.Windows.Forms.Label labelObjectReference;
+    private System.Windows.Forms.Label labelEvent;
+    private System.Windows.Forms.TabPage tabPageConfigureValve;
+    private System.Windows.Forms.GroupBox groupBoxRightActuation;
+    private System.Windows.Forms.Label labelElectricallyRight;
+    private System.Windows.Forms.CheckBox checkBoxPneumaticSpringRight;
+    private System.Windows.Forms.CheckBox checkBoxExternalSupplyActuatorRight;
+    private SymCtrl._c207_ symSignalRight;
+    private System.Windows.Forms.Label labelPneumaticallyRight;
+    private SymCtrl._c207_ symSpringRight;
+    private System.Windows.Forms.Label labelMechanicallyRight;
+    private System.Windows.Forms.CheckBox checkBoxPilotedRight;
+    private SymCtrl._c207_ symActuatorRight;
+    private System.Windows.Forms.Label labelManuallyRight;
+    private System.Windows.Forms.CheckBox checkBoxSpringReturnedRight;
+    private System.Windows.Forms.GroupBox groupBoxLeftActuation;
+    private System.Windows.Forms.Label labelElectricallyLeft;
+    private System.Windows.Forms.Label labelPneumaticallyLeft;
+    private System.Windows.Forms.Label labelMechanicallyLeft;
+    private System.Windows.Forms.Label labelManuallyLeft;
+    private System.Windows.Forms.CheckBox checkBoxExternalSupplyActuatorLeft;
+    private System.Windows.Forms.CheckBox checkBoxPneumaticSpringLeft;
+    private System.Windows.Forms.CheckBox checkBoxPilotedLeft;
+    private System.Windows.Forms.CheckBox checkBoxSpringReturnedLeft;
+    private SymCtrl._c207_ symSignalLeft;
+    private SymCtrl._c207_ symSpringLeft;
+    private SymCtrl._c207_ symActuatorLeft;
+    private System.Windows.Forms.GroupBox groupBoxValveBody;
+    private System.Windows.Forms.GroupBox groupBoxPrimarySignal;
+    private System.Windows.Forms.RadioButton radioButtonPrimarySignalRight;
+    private System.Windows.Forms.RadioButton radioButtonPrimarySignalLeft;
+    private System.Windows.Forms.CheckBox checkBoxDominantPrimarySignal;
+    private SymCtrl._c207_ symMechanicallyRight;
+    private SymCtrl._c207_ symMechanicallyLeft;
+    private SymCtrl._c207_ symElectricallyRight;
+    private SymCtrl._c207_ symElectricallyLeft;
+    private System.Windows.Forms.GroupBox groupBoxInitialPosition;
+    private System.Windows.Forms.RadioButton radioButtonPushed;
+    private System.Windows.Forms.RadioButton radioButtonPulled;
+    private System.Windows.Forms.RadioButton radioButtonBistable;
+    private System.Windows.Forms.RadioButton radioButtonMonostable;
+    private System.Windows.Forms.TabPage tabPageConfigureCylinder;
+    private System.Windows.Forms.GroupBox groupBoxCylinderType;
+    private System.Windows.Forms.RadioButton radioButtonSingleActingCylinderVariableImage;
+    private System.Windows.Forms.RadioButton radioButtonDoubleActingCylinder;
+    private System.Windows.Forms.RadioButton radioButtonSingleActingCylinderDefaultImage;
+    private SymCtrl._c207_ symCylinder;
+    private System.Windows.Forms.GroupBox groupBoxReturnSpring;
+    private System.Windows.Forms.CheckBox checkBoxRight;
+    private System.Windows.Forms.CheckBox checkBoxLeft;
+    private System.Windows.Forms.GroupBox groupBoxCylinderPistonRod;
+    private SymCtrl._c207_ symPistonRod;
+    private System.Windows.Forms.GroupBox groupBoxCylinderPiston;
+    private System.Windows.Forms.CheckBox checkBoxSelfAdjustingCushioning;
+    private System.Windows.Forms.CheckBox checkBoxAdjustableCushioning;
+    private System.Windows.Forms.CheckBox checkBoxCylinderCushioning;
+    private SymCtrl._c207_ symNullAxle;
+    private System.Windows.Forms.GroupBox groupBoxPosition;
+    private System.Windows.Forms.Label labelManually;
+    private System.Windows.Forms.TrackBar trackBarNullAxle;
+    private System.Windows.Forms.TabPage tabPageTerminals;
+    private System.Windows.Forms.Label labelTerminolsNumberLimits;
+    private System.Windows.Forms.NumericUpDown numberOfTerminals;
+    private System.Windows.Forms.Label labelNumberOfTerminals;
+    private System.Windows.Forms.DataGridView dgridTerminals;
+    private System.Windows.Forms.DataGridViewTextBoxColumn Column3;
+    private System.Windows.Forms.DataGridViewTextBoxColumn Column4;
+    private System.Windows.Forms.DataGridViewComboBoxColumn Column5;
+    private System.Windows.Forms.DataGridViewButtonColumn columnFindTerminalTarget;
+    private System.Windows.Forms.TabPage tabPageElectricCable;
+    private System.Windows.Forms.DataGridView dgridCableData;
+    private System.Windows.Forms.DataGridViewTextBoxColumn Column8;
+    private System.Windows.Forms.DataGridViewTextBoxColumn Column9;
+    private System.Windows.Forms.DataGridViewTextBoxColumn Column10;
+    private System.Windows.Forms.DataGridViewButtonColumn Column11;
+    private System.Windows.Forms.NumericUpDown numberOfCableWires;
+    private System.Windows.Forms.Label labelCablesNumberLimits;
+    private System.Windows.Forms.Label labelNumberOfWires;
+    private System.Windows.Forms.TabPage tabPageRepresentation;
+    private _ce0_ symbolPicture;
+    private System.Windows.Forms.TabPage tabPageErrorModel;
+    private System.Windows.Forms.CheckBox checkParameterVariables;
+    private System.Windows.Forms.CheckBox checkUnits;
+    private System.Windows.Forms.CheckBox checkBoxMeasurementParameterName;
+    private System.Windows.Forms.DataGridView dataGridViewErrorModel;
+    private System.Windows.Forms.DataGridViewTextBoxColumn Column12;
+    private System.Windows.Forms.DataGridViewTextBoxColumn Column13;
+    private System.Windows.Forms.DataGridViewTextBoxColumn Column14;
+    private System.Windows.Forms.DataGridViewComboBoxColumn Column15;
+    private System.Windows.Forms.DataGridViewCheckBoxColumn Column17;
+    private System.Windows.Forms.DataGridViewTextBoxColumn Column18;
+    private System.Windows.Forms.TextBox textBoxBauteilstatus;
+    private System.Windows.Forms.TextBox textBoxRefNumber;
+    private System.Windows.Forms.Button buttonFindDKIdata;
+    private System.Windows.Forms.ColorDialog colorDialog;
+    private System.Windows.Forms.ComboBox comboBoxLayer;
+    private System.Windows.Forms.TextBox textBoxUserEditTextObjectID;
+    private System.Windows.Forms.CheckBox modifyParentOnly;
+    private System.Windows.Forms.TextBox textBoxDescription;
+    private System.Windows.Forms.Label labelDescription;
+    private System.Windows.Forms.CheckBox checkBoxDoDisplayInPartsLists;
+    private System.Windows.Forms.Button buttonHelp;
+    private System.Windows.Forms.Label labelObjectID;
+    private System.Windows.Forms.TextBox textBoxObjectID;
+    private System.Windows.Forms.CheckBox checkBoxDoDisplayDKI;
+    private System.Windows.Forms.DataGridViewComboBoxColumn Unit1;
+    private System.Windows.Forms.DataGridViewCheckBoxColumn Display2;
+    private System.Windows.Forms.DataGridViewCheckBoxColumn Display3;
+    private System.Windows.Forms.DataGridViewComboBoxColumn Display4;
+    private System.Windows.Forms.DataGridViewComboBoxColumn Value3;
+    private System.Windows.Forms.CheckBox checkBoxShowAllProperties;
   }
 
 }

@@ -475,7 +475,7 @@ namespace EvviVan
 		{
 			// Editing is allowed only in design mode. The check runs on every activation because
 			// the mode can change while the dialog is open.
-			if (circ == null || circ._f203a_ != FTObject._c202_.Design)
+			if (circ == null || circ._f203a_ != FTCircuit._f2039_.Start)
 			{
 				ButtonApply.Enabled = ButtonOK.Enabled = false;
 				return;

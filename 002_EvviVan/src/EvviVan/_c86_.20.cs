@@ -115,7 +115,7 @@
                         else if (popUp is _c5_) ID = ((_c5_)popUp)._f5d_;
                         else if (popUp is _cda_) ID = ((_cda_)popUp)._f5d_;
                         else if (popUp is ManageTerminalStrips) ID = ((ManageTerminalStrips)popUp)._f5d_;
-                        else if (popUp is _c26_) ID = ((_c26_)popUp)._f5d_;
+                        else if (popUp is SwitchingElementsTablePropsDialog) ID = ((SwitchingElementsTablePropsDialog)popUp).ComponentId;
                         else if (popUp is _c67_) ID = ((_c67_)popUp)._f5d_;
                         else if (popUp is _c61_) ID = ((_c61_)popUp)._f5d_;
                         else if (popUp is _c69_) ID = ((_c69_)popUp)._f5d_;
@@ -384,7 +384,7 @@
             public void _f154e_(GalriVia.FTCircuit circ, GalriVia.FTComponent c)
             {
                 foreach (System.Windows.Forms.Form f in _f10f1_)
-                    if (f is _c26_ && ((_c26_)f)._f5d_ == c.ID)
+                    if (f is SwitchingElementsTablePropsDialog && ((SwitchingElementsTablePropsDialog)f).ComponentId == c.ID)
                     {
                         f.Activate();
                         return;
@@ -393,7 +393,7 @@
                 if (c.GraphProps.text_box != null &&
                 c.GraphProps.text_box.SwitchingElementsTable != null)
                 {
-                    _c26_ dlg = new _c26_(this, circ, c.ID);
+                    SwitchingElementsTablePropsDialog dlg = new SwitchingElementsTablePropsDialog(this, circ, c.ID);
 
                     if (GalriVia.SharedResources.ModelessDialogs)
                         dlg.Show();
@@ -645,7 +645,7 @@
                 {
                     if (_f1202_ != null && _f1202_._f288_ != null)
                     {
-                        _ccc_ cd = new _ccc_(_f1202_._f299_, false, false, false, 0, _f11e2_._f1119_,
+                        FluidPropertyDlg cd = new FluidPropertyDlg(_f1202_._f299_, false, false, false, 0, _f11e2_._f1119_,
                             _f11e2_._f112e_(_f1202_._f288_._f1ddc_),
                             GalriVia.FTComponent.ComponentGraphics._f2749_.Undefined,
                             GalriVia.FTComponent.ComponentGraphics._f2749_.Undefined, false, false, false, false);
@@ -658,7 +658,7 @@
                             // runs.
                             if (!_f177d_.Checked)
                             {
-                                _f1202_._f4d0_(cd._f1d68_, cd._f1d69_);     // execute the command
+                                _f1202_._f4d0_(cd.connectionType, cd.lineCount);     // execute the command
                                 _f1202_.InvalidateAllViews(false);
                             }
 
@@ -768,7 +768,7 @@
                         // 58 before it is truncated to whole numbers for the dialog.
                         rect_extents.Inflate(4, 4);
 
-                        _c52_ dlg = new _c52_(
+                        ExportCircuitForm dlg = new ExportCircuitForm(
                             RegKeyExport,
                             (int)(rect_extents.Width), (int)(rect_extents.Height),
                             circ,

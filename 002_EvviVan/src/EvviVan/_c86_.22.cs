@@ -270,10 +270,10 @@ namespace EvviVan
             // translation, divided by the draw scale. At scale 2 and translation (10, 0), client
             // point (110, 40) becomes (50, 20).
             p = _f1202_.DrawPanel.PointToClient(p);
-            p.X -= _f1202_.trlDiaViewTranslate.X;
-            p.Y -= _f1202_.trlDiaViewTranslate.Y;
-            double x = p.X / _f1202_.GetDrawScaleFactor();
-            double y = p.Y / _f1202_.GetDrawScaleFactor();
+            p.X -= _f1202_._f2fb_.X;
+            p.Y -= _f1202_._f2fb_.Y;
+            double x = p.X / _f1202_._f28d_();
+            double y = p.Y / _f1202_._f28d_();
             RectangleD bb = _compo.GraphProps.GetComponentSize();
             // The point is turned into the component's unrotated frame around its bounding-box
             // centre, so handlers can test hits regardless of rotation.
@@ -408,7 +408,7 @@ namespace EvviVan
                                                             // ahead directly.
                                                             if (props.GetDefExchanges("error_mode", ref a, ref b) && a.Length > 1)
                                                             {
-                                                                _f1202_.SelectMalFunction(xcomp, 0, b, a);
+                                                                _f1202_._f453_(xcomp, 0, b, a);
                                                                 return false;
                                                             }
                                                         }
@@ -566,7 +566,7 @@ namespace EvviVan
                                                 string[] b = null;
                                                 if (props.GetDefExchanges("error_mode", ref a, ref b) && a.Length > 1)
                                                 {
-                                                    _f1202_.SelectMalFunction(_line, line_segment, b, a);
+                                                    _f1202_._f453_(_line, line_segment, b, a);
                                                     return false;
                                                 }
                                             }

@@ -37,9 +37,9 @@ namespace EvviVan
 							if (sd._f203b_ > 1) 
 							{
 								_f13e8_(t);
-								timer_open_circuits.Remove(circuit_window._f288_.file_name);
-								circuit_window._f288_._f2174_ = false;
-								circuit_window.Close();
+								timer_open_circuits.Remove(_f1202_._f288_.file_name);
+								_f1202_._f288_._f2174_ = false;
+								_f1202_.Close();
 							}
 							// Stops at the first timer whose tag is a _c1d4_._c1da_, whether or
 							// not the other branch ran. So at most one simulation timer is checked
@@ -233,9 +233,9 @@ namespace EvviVan
 
 			// The rest of the tick is skipped while the active circuit window reports false from
 			// _f2fe_.
-			if (   circuit_window != null 
-				&& circuit_window._f288_ != null 
-				&& !circuit_window._f2fe_()
+			if (   _f1202_ != null 
+				&& _f1202_._f288_ != null 
+				&& !_f1202_._f2fe_()
 				) 
 				return;
 
@@ -366,8 +366,8 @@ namespace EvviVan
 				}
 				if (   renvevia.send_mi != null 
 					&& !renvevia.send_mi.Enabled 
-					&& circuit_window != null 
-					&& circuit_window._f288_ != null)
+					&& _f1202_ != null 
+					&& _f1202_._f288_ != null)
 				{
 					renvevia.send_mi.Enabled = true;
 					renvevia.send_mi.Text = SharedResources.TransProg(send_str);
@@ -567,7 +567,7 @@ namespace EvviVan
 								InvalidateAllViews(circ, true);
 
 								//Simulation is active
-								if (circuit_window != null && circuit_window._f288_ == circ) 
+								if (_f1202_ != null && _f1202_._f288_ == circ) 
 								{
 									// This is simulated time divided by wall time since the start.
 									// For example, 8 s simulated in 10 s gives 0.8, shown as 80%.
@@ -635,8 +635,8 @@ namespace EvviVan
 							try 
 							{
 								FTCircuit current_active_circ = null, fault_circ = null;
-								if (circuit_window != null)
-									current_active_circ = circuit_window._f288_;
+								if (_f1202_ != null)
+									current_active_circ = _f1202_._f288_;
 								foreach (FTCircuit circ in timer_tag._f531_) 
 								{
 									foreach (FTComponent ftcomp in circ.Components) 
@@ -705,11 +705,11 @@ namespace EvviVan
 								// a running circuit restarts it. Both are triggered only after the
 								// teardown below. This reads circuit_window without a null check.
 								if (   timer_tag.sim_state == FTCircuit._f2039_.Reset 
-									&& circuit_window._f288_._f203a_ == FTCircuit._f2039_._e57_
+									&& _f1202_._f288_._f203a_ == FTCircuit._f2039_._e57_
 									) 
 									autosim = true;
 								else if (   timer_tag.sim_state == FTCircuit._f2039_.Reset 
-									&& circuit_window._f288_._f203a_ == FTCircuit._f2039_.Start
+									&& _f1202_._f288_._f203a_ == FTCircuit._f2039_.Start
 									) 
 									autoreset = true;
 								timer_tag.sim_state = FTCircuit._f2039_.None;
@@ -734,7 +734,7 @@ namespace EvviVan
 											}
 										}
 										InvalidateAllViews(circ, true);
-										if (circuit_window != null && circuit_window._f288_ == circ)
+										if (_f1202_ != null && _f1202_._f288_ == circ)
 											_f1354_(SharedResources.TransProg("~StatusEditMode"));
 									}
 								}
@@ -884,26 +884,26 @@ namespace EvviVan
 			{
 				//--- Active circuit window ---------------------------
 				bool active_handled = false;
-				if (   circuit_window != null 
-					&& circuit_window._f288_ != null 
-					&& circuit_window._f2fe_()
-					&& (   circuit_window.Changed 
-						|| circuit_window._f2ff_ 
-						|| _f10e2_ && circuit_window._f288_._f215a_(circuit_window._f288_.description) != null)
+				if (   _f1202_ != null 
+					&& _f1202_._f288_ != null 
+					&& _f1202_._f2fe_()
+					&& (   _f1202_.Changed 
+						|| _f1202_._f2ff_ 
+						|| _f10e2_ && _f1202_._f288_._f215a_(_f1202_._f288_.description) != null)
 					&& !_f16fc_.IsBusy
 					) 
 				{
 					active_handled = true;
 					// The active circuit is not analysed again while bw2 is already working on it.
-					if (!(_f16fb_.IsBusy && circuit_window._f288_ == bw2.ref_circ)) 
+					if (!(_f16fb_.IsBusy && _f1202_._f288_ == bw2.ref_circ)) 
 					{
 						try 
 						{
 							bw1.Clear();
 							_f1242_++;
-							bw1._f124a_ = circuit_window;
+							bw1._f124a_ = _f1202_;
 							FTCircuit active_circ = bw1._f124a_._f288_;
-							if (circuit_window.Changed) 
+							if (_f1202_.Changed) 
 							{
 								// The circuit is copied so that the worker reads a snapshot rather
 								// than the live circuit. The changed flag is reset only after the
@@ -913,7 +913,7 @@ namespace EvviVan
 								bw1._f1254_ = active_circ._f1254_;
 								bw1._f124c_ = active_circ._f124c_;
 							}
-							else if (circuit_window._f2ff_) 
+							else if (_f1202_._f2ff_) 
 							{
 								bw1.components = active_circ.Clone(false, false, false);
 								bw1.Layers = (FTCircuit._cf0_[]) active_circ.Layers.Clone();
@@ -946,12 +946,12 @@ namespace EvviVan
 					{
 						// Only one other window is started per tick, and any failure ends the
 						// search. A window is skipped while bw1 is working on its circuit.
-						if (   cw != circuit_window
-							&& (circuit_window == null || cw._f288_ != circuit_window._f288_)
+						if (   cw != _f1202_
+							&& (_f1202_ == null || cw._f288_ != _f1202_._f288_)
 							&& cw._f2fe_()
 							&& (   cw.Changed 
 								|| cw._f2ff_ 
-								|| _f10e2_ && circuit_window != null && cw._f288_._f215a_(circuit_window._f288_.description) != null)
+								|| _f10e2_ && _f1202_ != null && cw._f288_._f215a_(_f1202_._f288_.description) != null)
 							&& (!_f16fc_.IsBusy || bw1._f124a_ != null && bw1._f124a_._f288_ != cw._f288_)
 							) 
 						{

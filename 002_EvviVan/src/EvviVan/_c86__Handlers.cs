@@ -128,12 +128,12 @@ namespace EvviVan {
 								RectangleD r = _f1202_._f288_.GetRealExtent(gp);
 								r.Inflate(4, 4);
 
-								_c52_ dlg = new _c52_(null, (int)r.Width, (int)r.Height, _f1202_._f288_, -1, null, true);
+								ExportCircuitForm dlg = new ExportCircuitForm(null, (int)r.Width, (int)r.Height, _f1202_._f288_, -1, null, true);
 								dlg.res = res;
-								dlg._fd98_ = 24;
+								dlg.colorDepth = 24;
 								dlg.format = Path.GetExtension(param).ToUpper().TrimStart(new char[] { '.' });
-								dlg._fd90_ = true;
-								dlg._fdb4_();
+								dlg.aspect = true;
+								dlg.UpdateSizes();
 
 								_f1577_(_f1202_._f288_, _f1202_._f2a7_, param, dlg, _f1202_._f288_.description, true);
 							} catch { }

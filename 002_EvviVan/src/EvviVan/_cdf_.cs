@@ -22,6 +22,18 @@ namespace EvviVan
 		private GalriVia.FTProject prj;
 		private _f82d_ tab;
 
+		/// <summary>Tab shown first when the dialog opens (see _f72_).</summary>
+		public enum _f82d_ { _e75_, _e77_, _e78_, _e79_, _e7a_, _e7b_, _e7c_, TabBasicUnitLength, TabEncryption, _e7d_ }
+
+		/// <summary>Fixed en-US number format for the scale fields, whatever the regional settings.</summary>
+		public static System.Globalization.NumberFormatInfo _f3a_ = new System.Globalization.CultureInfo("en-US", false).NumberFormat;
+
+		/// <summary>Fills the source-file field when the page has no file name of its own: empty.</summary>
+		private void _f83c_()
+		{
+			_f1d28_.Text = "";
+		}
+
 		public string _f1b30_;
 		public string _f1e7c_;
 		public string _f1e7d_;

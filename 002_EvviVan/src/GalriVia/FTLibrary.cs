@@ -2034,7 +2034,7 @@ namespace GalriVia
 				public _f2d7c_ _f2d7d_;
 				public string name;
 				public string paramName;
-				public string slotIdent;
+				public string _f2d7e_;
 				public string display_name;
 				public string constraints;
 				public string kindStr;
@@ -3445,14 +3445,14 @@ namespace GalriVia
 				public int latency;
 				public FTParameterReal(string slotName, string old_slot_name, double val, double min_val, double max_val, double start_val)
 				{
-					name = slotName; slotIdent = old_slot_name;
+					name = slotName; _f2d7e_ = old_slot_name;
 					real_val = val; min = slider_min = min_val; max = slider_max = max_val; real_start_val = start_val;
 					HasStartValue = true;
 				}
 				public FTParameterReal(string slotName, string old_slot_name, double val, double min_val, double max_val)
 				{
 					if (slotName == "F_Extern") name = slotName;
-					name = slotName; slotIdent = old_slot_name;
+					name = slotName; _f2d7e_ = old_slot_name;
 					real_val = val; min = slider_min = min_val; max = slider_max = max_val;
 				}
 				public override bool HasChanged()
@@ -3947,13 +3947,13 @@ namespace GalriVia
 				public bool pending;
 				public FTParameterInt(string slotName, string old_slot_name, int val, int min_val, int max_val, int start_val)
 				{
-					name = slotName; slotIdent = old_slot_name;
+					name = slotName; _f2d7e_ = old_slot_name;
 					_f2de3_ = val; min = slider_min = min_val; max = slider_max = max_val; int_start_val = start_val;
 					HasStartValue = true;
 				}
 				public FTParameterInt(string slotName, string old_slot_name, int val, int min_val, int max_val)
 				{
-					name = slotName; slotIdent = old_slot_name;
+					name = slotName; _f2d7e_ = old_slot_name;
 					_f2de3_ = val; min = slider_min = min_val; max = slider_max = max_val;
 				}
 				public override bool Reset()
@@ -4149,12 +4149,12 @@ namespace GalriVia
 
 				public _c199_(string slotName, string old_slot_name, string val)
 				{
-					name = slotName; slotIdent = old_slot_name;
+					name = slotName; _f2d7e_ = old_slot_name;
 					_f2df7_ = val;
 				}
 				public _c199_(string slotName, string old_slot_name, string val, string start_val)
 				{
-					name = slotName; slotIdent = old_slot_name;
+					name = slotName; _f2d7e_ = old_slot_name;
 					_f2df7_ = val;
 					string_start_val = start_val;
 					HasStartValue = true;
@@ -4230,12 +4230,12 @@ namespace GalriVia
 
 				public _c19a_(string slotName, string old_slot_name, bool val)
 				{
-					name = slotName; slotIdent = old_slot_name;
+					name = slotName; _f2d7e_ = old_slot_name;
 					_f2de2_ = val;
 				}
 				public _c19a_(string slotName, string old_slot_name, bool val, bool start_val)
 				{
-					name = slotName; slotIdent = old_slot_name;
+					name = slotName; _f2d7e_ = old_slot_name;
 					_f2de2_ = val;
 					bool_start_val = start_val;
 					HasStartValue = true;
