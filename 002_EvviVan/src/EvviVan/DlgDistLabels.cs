@@ -111,7 +111,7 @@ namespace EvviVan
                 FTComponent._s26_[] rm_pos = c._f29e7_(false);
                 
                 FTUnitLength unit = parentWnd._f11e2_._f112a_ == _f25f4_._ead_ || parentWnd._f11e2_._f112a_ == _f25f4_._eae_ ?
-                    FTUnitLength._fa33_ : FTUnitLength._fa31_;
+                    FTUnitLength.Unit_in : FTUnitLength.Unit_mm;
                 // The linked component's unit for xMax replaces the default unit.
                 if (vol != null)
                     unit = FTConvert.GetFTUnitLength(vol._f2633_._f9bb_("xMax").unit.GetUnitString()); 

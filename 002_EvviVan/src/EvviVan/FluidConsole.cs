@@ -554,17 +554,17 @@ namespace EvviVan
 
 		void fileToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			FileLoader fl = new FileLoader(data_record);
-			ImportExportDialog ofn = new ImportExportDialog(new FileLoader.GetBitmapFromFileDelegate(fl.GetBitmapFromFile), false);
-			ofn.LabelPosition = LabelPlacement.Bottom;
-			ofn.ImagePosition = _f11e2_.impORB;
-			ofn.OpenFileDialog.InitialDirectory = GetInitialDirectory(".CIRC");
-			ofn.OpenFileDialog.AddExtension = true;
-			ofn.OpenFileDialog.Filter = SharedResources.TransProg("~FileTypeCircuitFiles")+" (*.circ;*.ct)|*.circ;*.ct|"+SharedResources.TransProg("~FileTypeDXFFiles")+" (*.dxf)|*.dxf|"+SharedResources.TransProg("~FileTypeImageFiles")+"|*.jpg;*.jpeg;*.jpe;*.bmp;*.gif;*.tif;*.tiff;*.png|"+SharedResources.TransProg("~FileTypeProjectFiles")+" (*.prj)|*.prj|"+SharedResources.TransProg("~FileTypeAllFiles")+"|*.*";
+			_c1eb_ fl = new _c1eb_(_f809_);
+			_c163_ ofn = new _c163_(new _c1eb_.GetBitmapFromFileDelegate(fl._f2cd8_), false);
+			ofn._f3124_ = GalriVia.Controls._f3130_.Bottom;
+			ofn._f11cf_ = _f11e2_._f11cf_;
+			ofn._f3123_.InitialDirectory = GetInitialDirectory(".CIRC");
+			ofn._f3123_.AddExtension = true;
+			ofn._f3123_.Filter = SharedResources.TransProg("~FileTypeCircuitFiles")+" (*.circ;*.ct)|*.circ;*.ct|"+SharedResources.TransProg("~FileTypeDXFFiles")+" (*.dxf)|*.dxf|"+SharedResources.TransProg("~FileTypeImageFiles")+"|*.jpg;*.jpeg;*.jpe;*.bmp;*.gif;*.tif;*.tiff;*.png|"+SharedResources.TransProg("~FileTypeProjectFiles")+" (*.prj)|*.prj|"+SharedResources.TransProg("~FileTypeAllFiles")+"|*.*";
 			DialogResult result = ofn.ShowDialog(this);
-			string fname = ofn.OpenFileDialog.FileName;
+			string fname = ofn._f3123_.FileName;
 			// The image position is kept even when the dialog is cancelled.
-			_f11e2_.impORB = ofn.ImagePosition;
+			_f11e2_._f11cf_ = ofn._f11cf_;
 			ofn.Dispose();
 
 			if (result == DialogResult.OK)

@@ -40,18 +40,18 @@ namespace EvviVan
 			SharedResources.TranslateControls(this);
 			main_form_parent = parent_wnd;
 			circ = ref_circ;
-			prj = parent_wnd.FindProject(circ);
+			prj = parent_wnd._f7d6_(circ);
 			ID = id;
 		}
 
 		public Dictionary<string, string> BuildCompleteCircuitListTree(bool verbose_output)
 		{
-			return circ.BuildCompleteCircuitListTree(prj, main_form_parent.Project.language, verbose_output);
+			return circ.BuildCompleteCircuitListTree(prj, main_form_parent._f10c0_.language, verbose_output);
 		}
 
 		public List<string> CompleteStepList()
 		{
-			return circ.CompleteStepList(prj, main_form_parent.Project.language, false);
+			return circ.CompleteStepList(prj, main_form_parent._f10c0_.language, false);
 		}
 
 		/// <summary>

@@ -11,18 +11,19 @@ using static GalriVia.FTComponent;
 
 namespace EvviVan
 {
-	public class JunctionStyleSelector : System.Windows.Forms.UserControl
+	public class _ce1_ : System.Windows.Forms.UserControl
 	{
 
-		public ComponentGraphics.Style style = ComponentGraphics.Style.Normal;
+		public ComponentGraphics._f2749_ style = ComponentGraphics._f2749_.Normal;
 
+		public delegate void CallBackDelegate(ComponentGraphics._f2749_ style);
 		public CallBackDelegate callback = null;
 		public bool north = true;
 		public bool south = true;
 		public bool le = true;
 		public bool west = true;
 		public bool showInterruption = true;
-		public bool showBridge = true;
+		public bool _f1f59_ = true;
 		public bool showJunction = true;
 
 		private static bool done = false;
@@ -63,7 +64,7 @@ namespace EvviVan
 		private System.Windows.Forms.Timer clickTimer;
 		private System.Windows.Forms.RadioButton radioCircle;
 
-		public JunctionStyleSelector()
+		public _ce1_()
 		{
 			InitializeComponent();
 		}
@@ -120,7 +121,7 @@ namespace EvviVan
 
 						using (Bitmap raw = new Bitmap((Image)radio.Tag))
 						{
-							radio.Image = GalriVia.Graphics.ReplaceColor(raw, Color.Black, Color.LightGray);
+							radio.Image = GalriVia.ImageProcessing.Replace(raw, Color.Black, Color.LightGray);
 						}
 					}
 					else
@@ -143,68 +144,68 @@ namespace EvviVan
 		/// Maps a style to its button; returns null for any style without a button, such as
 		/// Undefined.
 		/// </summary>
-		private RadioButton GetRadioButton(ComponentGraphics.Style style)
+		private RadioButton GetRadioButton(ComponentGraphics._f2749_ style)
 		{
 			try
 			{
 				switch (style)
 				{
-					case ComponentGraphics.Style.Normal:
+					case ComponentGraphics._f2749_.Normal:
 						return radioNormal;
-					case ComponentGraphics.Style.Small:
+					case ComponentGraphics._f2749_.Small:
 						return radioSmall;
-					case ComponentGraphics.Style.None:
+					case ComponentGraphics._f2749_.None:
 						return radioNone;
 
-					case ComponentGraphics.Style.Circle:
+					case ComponentGraphics._f2749_.Circle:
 						return radioCircle;
-					case ComponentGraphics.Style.INTL:
+					case ComponentGraphics._f2749_.INTL:
 						return radioINTL;
-					case ComponentGraphics.Style.INTR:
+					case ComponentGraphics._f2749_.INTR:
 						return radioINTR;
-					case ComponentGraphics.Style.INTT:
+					case ComponentGraphics._f2749_.INTT:
 						return radioINTT;
-					case ComponentGraphics.Style.INTB:
+					case ComponentGraphics._f2749_.INTB:
 						return radioINTB;
-					case ComponentGraphics.Style.BRS:
+					case ComponentGraphics._f2749_.BRS:
 						return radioBRS;
-					case ComponentGraphics.Style.BRN:
+					case ComponentGraphics._f2749_.BRN:
 						return radioBRN;
-					case ComponentGraphics.Style.BRE:
+					case ComponentGraphics._f2749_.BRE:
 						return radioBRE;
-					case ComponentGraphics.Style.BRW:
+					case ComponentGraphics._f2749_.BRW:
 						return radioBRW;
-					case ComponentGraphics.Style.SNW:
+					case ComponentGraphics._f2749_.SNW:
 						return radioSNW;
-					case ComponentGraphics.Style.SNE:
+					case ComponentGraphics._f2749_.SNE:
 						return radioSNE;
-					case ComponentGraphics.Style.SWE:
+					case ComponentGraphics._f2749_.SWE:
 						return radioSWE;
-					case ComponentGraphics.Style.SEW:
+					case ComponentGraphics._f2749_.SEW:
 						return radioSEW;
-					case ComponentGraphics.Style.NSW:
+					case ComponentGraphics._f2749_.NSW:
 						return radioNSW;
-					case ComponentGraphics.Style.NSE:
+					case ComponentGraphics._f2749_.NSE:
 						return radioNSE;
-					case ComponentGraphics.Style.NWE:
+					case ComponentGraphics._f2749_.NWE:
 						return radioNWE;
-					case ComponentGraphics.Style.NEW:
+					case ComponentGraphics._f2749_.NEW:
 						return radioNEW;
-					case ComponentGraphics.Style.WES:
+					case ComponentGraphics._f2749_.WES:
 						return radioWES;
-					case ComponentGraphics.Style.WEN:
+					case ComponentGraphics._f2749_.WEN:
 						return radioWEN;
-					case ComponentGraphics.Style.WSN:
+					case ComponentGraphics._f2749_.WSN:
 						return radioWSN;
-					case ComponentGraphics.Style.WNS:
+					case ComponentGraphics._f2749_.WNS:
 						return radioWNS;
-					case ComponentGraphics.Style.EWS:
+					case ComponentGraphics._f2749_.EWS:
 						return radioEWS;
-					case ComponentGraphics.Style.EWN:
+					case ComponentGraphics._f2749_.EWN:
 						return radioEWN;
-					case ComponentGraphics.Style.ESN:
+					case ComponentGraphics._f2749_.ESN:
 						return radioESN;
-					case ComponentGraphics.Style.ENS:
+					case ComponentGraphics._f2749_.ENS:
 						return radioENS;
 				}
 			}
@@ -219,7 +220,7 @@ namespace EvviVan
 		/// Returns a new copy of the button image, which the caller owns and must dispose; null
 		/// when the style has no button or the button has no image.
 		/// </summary>
-		public Bitmap GetBitmap(ComponentGraphics.Style style)
+		public Bitmap GetBitmap(ComponentGraphics._f2749_ style)
 		{
 			try
 			{
@@ -277,7 +278,7 @@ namespace EvviVan
 					}
 				}
 
-				style = ComponentGraphics.Style.Undefined;
+				style = ComponentGraphics._f2749_.Undefined;
 			}
 			catch
 			{
@@ -308,62 +309,62 @@ namespace EvviVan
 
 
 			// A style with no matching button, such as Undefined, leaves every button unchecked.
-			if (style == ComponentGraphics.Style.Normal)
+			if (style == ComponentGraphics._f2749_.Normal)
 				radioNormal.Checked = true;
-			else if (style == ComponentGraphics.Style.Small)
+			else if (style == ComponentGraphics._f2749_.Small)
 				radioSmall.Checked = true;
-			else if (style == ComponentGraphics.Style.None)
+			else if (style == ComponentGraphics._f2749_.None)
 				radioNone.Checked = true;
 
-			else if (style == ComponentGraphics.Style.Circle)
+			else if (style == ComponentGraphics._f2749_.Circle)
 				radioCircle.Checked = true;
-			else if (style == ComponentGraphics.Style.INTL)
+			else if (style == ComponentGraphics._f2749_.INTL)
 				radioINTL.Checked = true;
-			else if (style == ComponentGraphics.Style.INTR)
+			else if (style == ComponentGraphics._f2749_.INTR)
 				radioINTR.Checked = true;
-			else if (style == ComponentGraphics.Style.INTT)
+			else if (style == ComponentGraphics._f2749_.INTT)
 				radioINTT.Checked = true;
-			else if (style == ComponentGraphics.Style.INTB)
+			else if (style == ComponentGraphics._f2749_.INTB)
 				radioINTB.Checked = true;
-			else if (style == ComponentGraphics.Style.BRS)
+			else if (style == ComponentGraphics._f2749_.BRS)
 				radioBRS.Checked = true;
-			else if (style == ComponentGraphics.Style.BRN)
+			else if (style == ComponentGraphics._f2749_.BRN)
 				radioBRN.Checked = true;
-			else if (style == ComponentGraphics.Style.BRE)
+			else if (style == ComponentGraphics._f2749_.BRE)
 				radioBRE.Checked = true;
-			else if (style == ComponentGraphics.Style.BRW)
+			else if (style == ComponentGraphics._f2749_.BRW)
 				radioBRW.Checked = true;
-			else if (style == ComponentGraphics.Style.SNW)
+			else if (style == ComponentGraphics._f2749_.SNW)
 				radioSNW.Checked = true;
-			else if (style == ComponentGraphics.Style.SNE)
+			else if (style == ComponentGraphics._f2749_.SNE)
 				radioSNE.Checked = true;
-			else if (style == ComponentGraphics.Style.SWE)
+			else if (style == ComponentGraphics._f2749_.SWE)
 				radioSWE.Checked = true;
-			else if (style == ComponentGraphics.Style.SEW)
+			else if (style == ComponentGraphics._f2749_.SEW)
 				radioSEW.Checked = true;
-			else if (style == ComponentGraphics.Style.NSW)
+			else if (style == ComponentGraphics._f2749_.NSW)
 				radioNSW.Checked = true;
-			else if (style == ComponentGraphics.Style.NSE)
+			else if (style == ComponentGraphics._f2749_.NSE)
 				radioNSE.Checked = true;
-			else if (style == ComponentGraphics.Style.NWE)
+			else if (style == ComponentGraphics._f2749_.NWE)
 				radioNWE.Checked = true;
-			else if (style == ComponentGraphics.Style.NEW)
+			else if (style == ComponentGraphics._f2749_.NEW)
 				radioNEW.Checked = true;
-			else if (style == ComponentGraphics.Style.WES)
+			else if (style == ComponentGraphics._f2749_.WES)
 				radioWES.Checked = true;
-			else if (style == ComponentGraphics.Style.WEN)
+			else if (style == ComponentGraphics._f2749_.WEN)
 				radioWEN.Checked = true;
-			else if (style == ComponentGraphics.Style.WSN)
+			else if (style == ComponentGraphics._f2749_.WSN)
 				radioWSN.Checked = true;
-			else if (style == ComponentGraphics.Style.WNS)
+			else if (style == ComponentGraphics._f2749_.WNS)
 				radioWNS.Checked = true;
-			else if (style == ComponentGraphics.Style.EWS)
+			else if (style == ComponentGraphics._f2749_.EWS)
 				radioEWS.Checked = true;
-			else if (style == ComponentGraphics.Style.EWN)
+			else if (style == ComponentGraphics._f2749_.EWN)
 				radioEWN.Checked = true;
-			else if (style == ComponentGraphics.Style.ESN)
+			else if (style == ComponentGraphics._f2749_.ESN)
 				radioESN.Checked = true;
-			else if (style == ComponentGraphics.Style.ENS)
+			else if (style == ComponentGraphics._f2749_.ENS)
 				radioENS.Checked = true;
 
 
@@ -418,7 +419,7 @@ namespace EvviVan
 				}
 			}
 
-			if (showBridge == false)
+			if (_f1f59_ == false)
 				groupBridge.Visible = false;
 
 			if (showJunction == false)
@@ -454,34 +455,34 @@ namespace EvviVan
 			{
 				UncheckOthers((RadioButton)sender);
 
-				if (radioNormal.Checked) style = ComponentGraphics.Style.Normal;
-				else if (radioSmall.Checked) style = ComponentGraphics.Style.Small;
-				else if (radioNone.Checked) style = ComponentGraphics.Style.None;
-				else if (radioCircle.Checked) style = ComponentGraphics.Style.Circle;
-				else if (radioINTL.Checked) style = ComponentGraphics.Style.INTL;
-				else if (radioINTR.Checked) style = ComponentGraphics.Style.INTR;
-				else if (radioINTT.Checked) style = ComponentGraphics.Style.INTT;
-				else if (radioINTB.Checked) style = ComponentGraphics.Style.INTB;
-				else if (radioBRS.Checked) style = ComponentGraphics.Style.BRS;
-				else if (radioBRN.Checked) style = ComponentGraphics.Style.BRN;
-				else if (radioBRE.Checked) style = ComponentGraphics.Style.BRE;
-				else if (radioBRW.Checked) style = ComponentGraphics.Style.BRW;
-				else if (radioSNW.Checked) style = ComponentGraphics.Style.SNW;
-				else if (radioSNE.Checked) style = ComponentGraphics.Style.SNE;
-				else if (radioSWE.Checked) style = ComponentGraphics.Style.SWE;
-				else if (radioSEW.Checked) style = ComponentGraphics.Style.SEW;
-				else if (radioNSW.Checked) style = ComponentGraphics.Style.NSW;
-				else if (radioNSE.Checked) style = ComponentGraphics.Style.NSE;
-				else if (radioNWE.Checked) style = ComponentGraphics.Style.NWE;
-				else if (radioNEW.Checked) style = ComponentGraphics.Style.NEW;
-				else if (radioWES.Checked) style = ComponentGraphics.Style.WES;
-				else if (radioWEN.Checked) style = ComponentGraphics.Style.WEN;
-				else if (radioWSN.Checked) style = ComponentGraphics.Style.WSN;
-				else if (radioWNS.Checked) style = ComponentGraphics.Style.WNS;
-				else if (radioEWS.Checked) style = ComponentGraphics.Style.EWS;
-				else if (radioEWN.Checked) style = ComponentGraphics.Style.EWN;
-				else if (radioESN.Checked) style = ComponentGraphics.Style.ESN;
-				else if (radioENS.Checked) style = ComponentGraphics.Style.ENS;
+				if (radioNormal.Checked) style = ComponentGraphics._f2749_.Normal;
+				else if (radioSmall.Checked) style = ComponentGraphics._f2749_.Small;
+				else if (radioNone.Checked) style = ComponentGraphics._f2749_.None;
+				else if (radioCircle.Checked) style = ComponentGraphics._f2749_.Circle;
+				else if (radioINTL.Checked) style = ComponentGraphics._f2749_.INTL;
+				else if (radioINTR.Checked) style = ComponentGraphics._f2749_.INTR;
+				else if (radioINTT.Checked) style = ComponentGraphics._f2749_.INTT;
+				else if (radioINTB.Checked) style = ComponentGraphics._f2749_.INTB;
+				else if (radioBRS.Checked) style = ComponentGraphics._f2749_.BRS;
+				else if (radioBRN.Checked) style = ComponentGraphics._f2749_.BRN;
+				else if (radioBRE.Checked) style = ComponentGraphics._f2749_.BRE;
+				else if (radioBRW.Checked) style = ComponentGraphics._f2749_.BRW;
+				else if (radioSNW.Checked) style = ComponentGraphics._f2749_.SNW;
+				else if (radioSNE.Checked) style = ComponentGraphics._f2749_.SNE;
+				else if (radioSWE.Checked) style = ComponentGraphics._f2749_.SWE;
+				else if (radioSEW.Checked) style = ComponentGraphics._f2749_.SEW;
+				else if (radioNSW.Checked) style = ComponentGraphics._f2749_.NSW;
+				else if (radioNSE.Checked) style = ComponentGraphics._f2749_.NSE;
+				else if (radioNWE.Checked) style = ComponentGraphics._f2749_.NWE;
+				else if (radioNEW.Checked) style = ComponentGraphics._f2749_.NEW;
+				else if (radioWES.Checked) style = ComponentGraphics._f2749_.WES;
+				else if (radioWEN.Checked) style = ComponentGraphics._f2749_.WEN;
+				else if (radioWSN.Checked) style = ComponentGraphics._f2749_.WSN;
+				else if (radioWNS.Checked) style = ComponentGraphics._f2749_.WNS;
+				else if (radioEWS.Checked) style = ComponentGraphics._f2749_.EWS;
+				else if (radioEWN.Checked) style = ComponentGraphics._f2749_.EWN;
+				else if (radioESN.Checked) style = ComponentGraphics._f2749_.ESN;
+				else if (radioENS.Checked) style = ComponentGraphics._f2749_.ENS;
 
 				// The callback receives the newly chosen style. It is not called when a button is
 				// unchecked.

@@ -830,7 +830,7 @@ namespace EvviVan
 				if (!_f13e7_(Project, null)) return;
 
 				_c1eb_ circuit_file = new _c1eb_(_f809_);
-				FileDialogEx dlg = new FileDialogEx(new _c1eb_.GetBitmapFromFileDelegate(circuit_file._f2cd8_), false);
+				_c163_ dlg = new _c163_(new _c1eb_.GetBitmapFromFileDelegate(circuit_file._f2cd8_), false);
 				dlg._f3124_ = GalriVia.Controls._f3130_.Bottom;
 				dlg._f11cf_ = _f11e2_._f11cf_;
 				// Choosing files saves the folder of the first one. The tree is refreshed only

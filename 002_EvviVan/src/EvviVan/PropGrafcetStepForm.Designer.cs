@@ -35,7 +35,7 @@ namespace EvviVan
             this.comboBoxLayer = new System.Windows.Forms.ComboBox();
             this.label3 = new System.Windows.Forms.Label();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
-            this.PropGrafcetStepDisplay = new GrafcetUserControl.GrafcetStepControl();
+            this.PropGrafcetStepDisplay = new GrafcetUserControl.StepUserControl();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             this.SuspendLayout();
             // 
@@ -121,8 +121,8 @@ namespace EvviVan
             this.PropGrafcetStepDisplay.Name = "PropGrafcetStepDisplay";
             this.PropGrafcetStepDisplay.PartGrafcet = "";
             this.PropGrafcetStepDisplay.Size = new System.Drawing.Size(350, 204);
-            this.PropGrafcetStepDisplay.StepType = GrafcetUserControl.Steps.Simple;
-            this.PropGrafcetStepDisplay.StepName = "";
+            this.PropGrafcetStepDisplay.grafstp = GrafcetUserControl.Steps.Simple;
+            this.PropGrafcetStepDisplay.Stepname = "";
             this.PropGrafcetStepDisplay.TabIndex = 0;
             // 
             // PropGrafcetStepForm
@@ -164,6 +164,6 @@ namespace EvviVan
 		public System.Windows.Forms.Button ButtonOK;
 		private System.Windows.Forms.ComboBox comboBoxLayer;
 		private System.Windows.Forms.Label label3;
-		private GrafcetUserControl.GrafcetStepControl PropGrafcetStepDisplay;
+		private GrafcetUserControl.StepUserControl PropGrafcetStepDisplay;
 	}
 }

@@ -27,7 +27,7 @@ namespace EvviVan
 			this.parentWindow=parent_wnd;
 
 			circ=ref_circ;
-			parentWindow.OpenDialogs.Add(this);
+			parentWindow._f10f1_.Add(this);
 			componentId=id;
 		}
 		
@@ -119,8 +119,8 @@ namespace EvviVan
 				GrafcetUserControl.GetStringListDelegate getter = circ.GetPartialGrafcetNames;
 				GrafcetUserControl.LockDialogDelegate locker = LockDialog;
 
-				this.PropGrafcetStepDisplay.GetStringListHandler = getter;
-				this.PropGrafcetStepDisplay.LockDialogHandler = locker;
+				this.PropGrafcetStepDisplay.FormDescription = getter;
+				this.PropGrafcetStepDisplay.lockDialogDelegate = locker;
 				GalriVia.SharedResources.TranslateControls(this);
 				Dictionary<string, string> t = new Dictionary<string, string>();
 				t.Add("~ButtonOK", GalriVia.SharedResources.TransProg("~ButtonOK"));
@@ -139,27 +139,27 @@ namespace EvviVan
 				t.Add("~IncludedPartGrafcets", GalriVia.SharedResources.TransProg("~GrafcetEnclosedPartialGrafcets"));
 				t.Add("~ActivationLink", GalriVia.SharedResources.TransProg("~GrafcetStepActivationLink"));
 				t.Add("~PartGrafcet", GalriVia.SharedResources.TransProg("~GrafcetPartialGrafcet")+"...");
-				this.PropGrafcetStepDisplay.Translate(t);
+				this.PropGrafcetStepDisplay.ApplyLanguage(t);
 
 				// determine current state
 				if (flags.Contains("initial") && flags.Contains("enclosing")) 
-					this.PropGrafcetStepDisplay.StepType = GrafcetUserControl.Steps.InitialEnclosing;
+					this.PropGrafcetStepDisplay.grafstp = GrafcetUserControl.Steps.InitialEnclosing;
 				else if (flags.Contains("initial")) 
-					this.PropGrafcetStepDisplay.StepType = GrafcetUserControl.Steps.Initial;
+					this.PropGrafcetStepDisplay.grafstp = GrafcetUserControl.Steps.Initial;
 				else if (flags.Contains("enclosing")) 
-					this.PropGrafcetStepDisplay.StepType = GrafcetUserControl.Steps.Enclosing;
+					this.PropGrafcetStepDisplay.grafstp = GrafcetUserControl.Steps.Enclosing;
 				else if (flags.Contains("macro"))
-					this.PropGrafcetStepDisplay.StepType = GrafcetUserControl.Steps.Macro;
+					this.PropGrafcetStepDisplay.grafstp = GrafcetUserControl.Steps.Macro;
 				else if (flags.Contains("mentry"))
-					this.PropGrafcetStepDisplay.StepType = GrafcetUserControl.Steps.Mentry;
+					this.PropGrafcetStepDisplay.grafstp = GrafcetUserControl.Steps.Mentry;
 				else if (flags.Contains("mexit"))
-					this.PropGrafcetStepDisplay.StepType = GrafcetUserControl.Steps.Mexit;
+					this.PropGrafcetStepDisplay.grafstp = GrafcetUserControl.Steps.Mexit;
 				else
-					this.PropGrafcetStepDisplay.StepType = GrafcetUserControl.Steps.Simple;
+					this.PropGrafcetStepDisplay.grafstp = GrafcetUserControl.Steps.Simple;
 	 			
 				this.PropGrafcetStepDisplay.ActivationLink = flags.Contains("alink");
 				
-				this.PropGrafcetStepDisplay.StepName = c.ModelProps.GetProperty("name");
+				this.PropGrafcetStepDisplay.Stepname = c.ModelProps.GetProperty("name");
 	 			
 				this.PropGrafcetStepDisplay.PartGrafcet = c.ModelProps.GetProperty("enclosedSubs");
 	 															
@@ -191,7 +191,7 @@ namespace EvviVan
 					
 				// Simple has no case and keeps an empty string; an empty flag string is read back
 				// as Simple.
-				switch (PropGrafcetStepDisplay.StepType)
+				switch (PropGrafcetStepDisplay.grafstp)
 				{
 					case GrafcetUserControl.Steps.InitialEnclosing: flags="initial enclosing"; break;
 					case GrafcetUserControl.Steps.Initial: flags="initial"; break;
@@ -201,7 +201,7 @@ namespace EvviVan
 					case GrafcetUserControl.Steps.Mexit: flags="mexit"; break;
 				}
 					
-				comp.ModelProps.SetProperty("name", PropGrafcetStepDisplay.StepName.Trim());
+				comp.ModelProps.SetProperty("name", PropGrafcetStepDisplay.Stepname.Trim());
 				comp.ModelProps.SetProperty("enclosedSubs", PropGrafcetStepDisplay.PartGrafcet.Trim());
 				// The leading space is removed by Trim below when no step-type flag was set, e.g.
 				// Simple with a link gives "alink".
@@ -230,7 +230,7 @@ namespace EvviVan
 		{
 			// Registered in the constructor; removed here so the main window no longer treats it
 			// as open.
-			parentWindow.OpenDialogs.Remove(this);
+			parentWindow._f10f1_.Remove(this);
 		}
 
 		private void PopulateLayerList()

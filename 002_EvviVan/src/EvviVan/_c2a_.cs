@@ -404,7 +404,7 @@ namespace EvviVan
             // Apply and OK are disabled unless every circuit or project that is present reports a
             // Good integrity state. Then the dialog refreshes and reselects its component on each
             // activation.
-            if ((circ == null && prj == null) || (circ != null && circ._f203a_ != IntegrityState.Good) || (prj != null && prj._f203a_ != IntegrityState.Good))
+            if ((circ == null && prj == null) || (circ != null && circ._f203a_ != FTCircuit._f2039_.Start) || (prj != null && prj._f203a_ != FTCircuit._f2039_.Start))
             {
                 ButtonApply.Enabled = ButtonOK.Enabled = false;
                 return;

@@ -195,6 +195,8 @@ namespace EvviVan
             public bool _f1183_, _f1184_;
             public Point _f1185_;
             public Size _f1186_;
+            // Where the file dialog shows the preview image (_c163_._f11cf_).
+            public GalriVia.Controls._f3130_ _f11cf_ = GalriVia.Controls._f3130_.Bottom;
 
             /// <summary>
             /// Reads a number written as text; a missing or unreadable value gives default_value.

@@ -1175,8 +1175,8 @@ namespace EvviVan
     {
       try
       {
-        System.Drawing.Point p = StateView.PointToClient(new System.Drawing.Point(e.X, e.Y));
-        TreeNode it = StateView.GetNodeAt(p);
+        System.Drawing.Point pt = StateView.PointToClient(new System.Drawing.Point(e.X, e.Y));
+        TreeNode it = StateView.GetNodeAt(pt);
 
         if (it != null)
         {
@@ -1265,8 +1265,8 @@ namespace EvviVan
     {
       try
       {
-        System.Drawing.Point p = StateView.PointToClient(new System.Drawing.Point(e.X, e.Y));
-        TreeNode it = StateView.GetNodeAt(p);
+        System.Drawing.Point pt = StateView.PointToClient(new System.Drawing.Point(e.X, e.Y));
+        TreeNode it = StateView.GetNodeAt(pt);
 
         if (it == null)
           return;

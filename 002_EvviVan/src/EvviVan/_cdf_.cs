@@ -349,7 +349,7 @@ namespace EvviVan
 			if (circuit != null) {
 
 				// A project gets its own title; a folder keeps the title set at design time.
-				this.Text = (circuit._f2124_ == GalriVia.Circuit_type.Page_type.Circuit) ?
+				this.Text = (circuit._f2124_ == GalriVia.FTCircuit._f2123_.Circuit) ?
 					"~MenuItemCircuitPage" : "~TitlePartsList";
 
 				// Both spin boxes accept only 1 to 99, and only when a circuit is edited.

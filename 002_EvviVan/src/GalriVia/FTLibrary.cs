@@ -24,11 +24,11 @@ namespace GalriVia
 				_f1239_ = (father != null && father.ident != "root") ? father._f1239_ + "." + ident : ident;
 				if (father != null)
 				{
-					if (father.children == null) father.children = new List<_c167_>();
-					father.children.Add(this);
+					if (father._f2d24_ == null) father._f2d24_ = new List<_c167_>();
+					father._f2d24_.Add(this);
 				}
 			}
-			public void SetValueMapping(string paramName, Dictionary<string, int> mo_value_mapping)
+			public void _f2de4_(string paramName, Dictionary<string, int> mo_value_mapping)
 			{
 				try
 				{
@@ -37,7 +37,7 @@ namespace GalriVia
 				}
 				catch { }
 			}
-			public bool SetParameterKind(string paramName, string tag_str, bool hide, bool noScale)
+			public bool _f2dd9_(string paramName, string tag_str, bool hide, bool noScale)
 			{
 				try
 				{
@@ -53,7 +53,7 @@ namespace GalriVia
 				catch { }
 				return false;
 			}
-			public bool SetSampleIndex(string paramName, int index)
+			public bool _f2de5_(string paramName, int index)
 			{
 				try
 				{
@@ -67,21 +67,21 @@ namespace GalriVia
 				catch { }
 				return false;
 			}
-			public bool SetLatency(string paramName, double latency)
+			public bool _f2de6_(string paramName, double latency)
 			{
 				try
 				{
 					_c194_ p = Parameter[paramName];
 					if (p != null && p is FTParameterReal)
 					{
-						((FTParameterReal)p).latency = (int)(latency * 1000);
+						((FTParameterReal)p)._f2dea_ = (int)(latency * 1000);
 						return true;
 					}
 				}
 				catch { }
 				return false;
 			}
-			public bool MarkParameter(string paramName)
+			public bool _f2de7_(string paramName)
 			{
 				try
 				{
@@ -95,7 +95,7 @@ namespace GalriVia
 				catch { }
 				return false;
 			}
-			public bool SetFactor(string paramName, double factor)
+			public bool _f2de8_(string paramName, double factor)
 			{
 				try
 				{
@@ -243,25 +243,25 @@ namespace GalriVia
 					return (string)s.values[n];
 				return null;
 			}
-			public void SetSlotString(string slotName, string value)
+			public void _f2e03_(string slotName, string value)
 			{
 				_c19b_ s = GetSlot(slotName, true);
 				s.type = _c19b_.SlotType.STRING;
 				s.StringValue = value;
 			}
-			public void AddSlotString(string slotName, string value)
+			public void _f2e04_(string slotName, string value)
 			{
 				_c19b_ s = GetSlot(slotName, true);
 				s.type = _c19b_.SlotType.STRING;
 				s.values.Add(value);
 			}
-			public void SetSlotInt(string slotName, int value)
+			public void _f2e05_(string slotName, int value)
 			{
 				_c19b_ s = GetSlot(slotName, true);
 				s.type = _c19b_.SlotType.INT;
 				s.IntValue = value;
 			}
-			public void SetSlotBool(string slotName, bool value)
+			public void _f2e06_(string slotName, bool value)
 			{
 				_c19b_ s = GetSlot(slotName, true);
 				s.type = _c19b_.SlotType.BOOLEAN;
@@ -272,24 +272,29 @@ namespace GalriVia
 
 			public string ident;
 			public string _f1239_;
+			// the title attribute text, the file version, and the ids read with the type
+			public string _f2d1e_, _f2d20_, _f2d22_, _f2ae6_, _f2d1c_, _fe8a_, _f2d29_;
+			public int _f2d21_;
+			public bool _f2a26_, _f2b01_;
+			public List<string> _f2d2a_, _f2d2b_;
 			public string presentation;
 			public string popup;
-			public string title;
+			public string _f2d1d_;
 			public string reference;
 			public bool obsolete;
 			public bool abstr;
 			public string aliases;
 			public string domain_list;
-			public string icon;
+			public string _f2d1f_;
 			public string style;
 			public string operation;
 			public _c167_ _f2d23_;				// _f2d23_ component
-			public List<_c167_> children;		// list of sub components
+			public List<_c167_> _f2d24_;		// list of sub components
 
 			public class _c168_
 			{
 				public string param, condition;
-				public double x, y, size = 10;
+				public double _f2ac0_, _f2ac1_, size = 10;
 				public bool visible;
 				public bool printer;
 				public bool framed;
@@ -297,12 +302,23 @@ namespace GalriVia
 				public int decimals = -1;
 				public string suffix = "";
 				public bool autoWrap;
-				public FTComponent.ComponentGraphics._f273a_ halign = FTComponent.ComponentGraphics._f273a_.Center;
-				public FTComponent.ComponentGraphics._f273b_ valign = FTComponent.ComponentGraphics._f273b_.Center;
+				public FTComponent.ComponentGraphics._f273a_ _f278c_ = FTComponent.ComponentGraphics._f273a_.Center;
+				public FTComponent.ComponentGraphics._f273b_ _f278d_ = FTComponent.ComponentGraphics._f273b_.Center;
 				public int dead_zone = 6;
+				// edit-mode, sim-mode, abs-val and solid-bg of the field, and where the unit goes
+				public bool _f296_, _f203a_ = true, _f26aa_, _f2d25_;
+				public int _f2d26_ = _c169_.Explanation;
+
+				/// <summary>
+				/// Unit positions: after the value (right), before it (left), below or above it.
+				/// </summary>
+				public static class _c169_
+				{
+					public const int Explanation = 1, UnitOnlyBottom = 2, UnitOnlyUnder = 4, UnitOnlyTop = 8;
+				}
 			}
 
-			public List<_c168_> extraFields;
+			public List<_c168_> _f2d27_;
 			public class _c169_
 			{
 				public bool visible;
@@ -310,43 +326,43 @@ namespace GalriVia
 				public bool label_visible = true;
 			}
 
-			public _c169_ labelSettings;
+			public _c169_ _f2d28_;
 			public string info;
 
 			public List<string> tags;
 			public List<string> categories;
-			public List<_c16a_> items;
+			public List<_c16a_> _f2d2c_;
 			private _c16a_[] allItems;
 			/// <summary>
 			/// The combined list is cached on first use: own items first, then the ancestors'.
 			/// Items added to any level afterwards are not reflected.
 			/// </summary>
-			public _c16a_[] AllItems
+			public _c16a_[] _f2d30_
 			{
 				get
 				{
 					if (allItems != null) return allItems;
 					List<_c16a_> local = new List<_c16a_>();
-					if (items != null)
-						local.AddRange(items);
+					if (_f2d2c_ != null)
+						local.AddRange(_f2d2c_);
 					if (_f2d23_ != null)
-						local.AddRange(_f2d23_.AllItems);
+						local.AddRange(_f2d23_._f2d30_);
 					allItems = local.ToArray();
 					return allItems;
 				}
 			}
-			public List<_c16a_> extraItems;
+			public List<_c16a_> _f2d2e_;
 			private _c16a_[] allExtraItems;
-			public _c16a_[] AllExtraItems
+			public _c16a_[] _f2d31_
 			{
 				get
 				{
 					if (allExtraItems != null) return allExtraItems;
 					List<_c16a_> local = new List<_c16a_>();
-					if (extraItems != null)
-						local.AddRange(extraItems);
+					if (_f2d2e_ != null)
+						local.AddRange(_f2d2e_);
 					if (_f2d23_ != null)
-						local.AddRange(_f2d23_.AllExtraItems);
+						local.AddRange(_f2d23_._f2d31_);
 					allExtraItems = local.ToArray();
 					return allExtraItems;
 				}
@@ -374,8 +390,8 @@ namespace GalriVia
 				{
 					if (allExtraFields != null) return allExtraFields;
 					List<_c168_> local = new List<_c168_>();
-					if (extraFields != null)
-						local.AddRange(extraFields);
+					if (_f2d27_ != null)
+						local.AddRange(_f2d27_);
 					if (_f2d23_ != null)
 						local.AddRange(_f2d23_._f2d3a_);
 					allExtraFields = local.ToArray();
@@ -386,8 +402,8 @@ namespace GalriVia
 			{
 				get
 				{
-					if (labelSettings != null) return labelSettings;
-					if (_f2d23_ != null) return _f2d23_.labelSettings;
+					if (_f2d28_ != null) return _f2d28_;
+					if (_f2d23_ != null) return _f2d23_._f2d28_;
 					return null;
 				}
 			}
@@ -407,13 +423,13 @@ namespace GalriVia
 			{
 				try
 				{
-					foreach (_c16a_ item in AllItems)
+					foreach (_c16a_ item in _f2d30_)
 					{
 						string[] en = null, dis = null;
 						GetValueRange(item, p_name, ref range, ref names, ref en, ref dis);
 						if (range != null) return true;
 					}
-					foreach (_c16a_ item in AllExtraItems)
+					foreach (_c16a_ item in _f2d31_)
 					{
 						string[] en = null, dis = null;
 						GetValueRange(item, p_name, ref range, ref names, ref en, ref dis);
@@ -2040,6 +2056,11 @@ namespace GalriVia
 				public string kindStr;
 				public string unitStr;
 				public int position;
+				// attributes of the parameter read with the component type
+				public string _f9d4_, _f9d8_, _f2d7f_, _f2d80_, _f2d81_, _f2d8a_, _f13b9_;
+				public bool _f2d82_, _f2d84_, _f2d87_;
+				public int _f2d85_, _f2d8b_, _f8d2_;
+				public double _f2d8c_ = double.NaN, _f2d8d_ = double.NaN;
 				public string popup;
 				public string switch_sound;
 				public class _c195_
@@ -2154,14 +2175,14 @@ namespace GalriVia
 							// pointers already handed out remain valid until Free.
 							if (intervalBlock == IntPtr.Zero || intervalsUsed + 1 >= BlockSize - 8)
 							{
-								int siz = Marshal.SizeOf(typeof(Interval));
+								int siz = Marshal.SizeOf(typeof(_s33_));
 								intervalBlock = Marshal.AllocHGlobal(BlockSize * siz);
 								intervalBlocks.Add(intervalBlock);
 								intervalsUsed = 0;
 							}
-							// Returns the address of the next unused Interval inside the current
+							// Returns the address of the next unused _s33_ inside the current
 							// block; the caller fills in the fields through this pointer.
-							IntPtr p = new IntPtr(&((Interval*)intervalBlock.ToPointer())[intervalsUsed]);
+							IntPtr p = new IntPtr(&((_s33_*)intervalBlock.ToPointer())[intervalsUsed]);
 							intervalsUsed++;
 							return p;
 						}
@@ -2180,12 +2201,12 @@ namespace GalriVia
 								// fits; for example, count 40000 allocates 80000 elements rather
 								// than BlockSize.
 								if (count > BlockSize) cnt = count * 2;
-								int siz = Marshal.SizeOf(typeof(Interval.SubInterval));
+								int siz = Marshal.SizeOf(typeof(_s33_._s34_));
 								subBlock = Marshal.AllocHGlobal(cnt * siz);
 								subBlocks.Add(subBlock);
 								subUsed = 0;
 							}
-							IntPtr p = new IntPtr(&((Interval.SubInterval*)subBlock.ToPointer())[subUsed]);
+							IntPtr p = new IntPtr(&((_s33_._s34_*)subBlock.ToPointer())[subUsed]);
 							subUsed += count;
 							return p;
 						}
@@ -2247,20 +2268,20 @@ namespace GalriVia
 							}
 						}
 
-						unsafe public void AddInterval(List<Interval.SubInterval> si_list, double min, double max, bool reduced)
+						unsafe public void AddInterval(List<_s33_._s34_> si_list, double min, double max, bool reduced)
 						{
 							IntPtr p = AllocInterval();
-							Interval* s = (Interval*)p.ToPointer();
-							s->min = min;
-							s->max = max;
-							s->reduced = reduced;
+							_s33_* s = (_s33_*)p.ToPointer();
+							s->_f503_ = min;
+							s->_f38b_ = max;
+							s->_f2dba_ = reduced;
 							// An empty sub-interval list leaves subIntervals unset.
 							// SetSubIntervals reads sis[0], so it must not be called with an empty
 							// list.
 							if (si_list.Count > 0)
 								s->SetSubIntervals(si_list, AllocSubIntervals);
 							EnsureListCapacity();
-							// The Interval pointer is stored by address at index listCount.
+							// The _s33_ pointer is stored by address at index listCount.
 							// EnsureListCapacity above guarantees this slot lies inside the
 							// buffer.
 							IntPtr add_p = new IntPtr(&(((IntPtr*)list.ToPointer())[listCount]));
@@ -2282,15 +2303,15 @@ namespace GalriVia
 							// Raw point lists are always stored as exactly one sub-interval that
 							// holds the interleaved X/Y data.
 							IntPtr p_si = AllocSubIntervals(1);
-							Interval.SubInterval* si = (Interval.SubInterval*)p_si.ToPointer();
-							si->data = p_f;
-							si->count = p_f_count;
+							_s33_._s34_* si = (_s33_._s34_*)p_si.ToPointer();
+							si->_f2db5_ = p_f;
+							si->_f2db6_ = p_f_count;
 							IntPtr p = AllocInterval();
-							Interval* s = (Interval*)p.ToPointer();
-							s->subIntervals = p_si;
-							s->subCount = 1;
-							s->min = min;
-							s->max = max;
+							_s33_* s = (_s33_*)p.ToPointer();
+							s->_f2db8_ = p_si;
+							s->_f2db9_ = 1;
+							s->_f503_ = min;
+							s->_f38b_ = max;
 							EnsureListCapacity();
 							IntPtr add_p = new IntPtr(&(((IntPtr*)list.ToPointer())[listCount]));
 							Marshal.Copy(new IntPtr[] { p }, 0, add_p, 1);
@@ -2340,68 +2361,68 @@ namespace GalriVia
 						}
 					}
 					[StructLayout(LayoutKind.Sequential)]
-					public struct Sample
+					public struct _s32_
 					{
 						public double t;
 						public double v;
-						public Sample(double x, double y) { t = x; v = y; }
-						public Sample(PointD p) { t = p.X; v = p.Y; }
+						public _s32_(double x, double y) { t = x; v = y; }
+						public _s32_(PointD p) { t = p.X; v = p.Y; }
 						public override string ToString()
 						{
 							return string.Format("{0:G} ; {1:G}", t, v);
 						}
 					}
-					public struct Interval
+					public struct _s33_
 					{
-						public IntPtr subIntervals;
-						public int subCount;
-						public unsafe void SetSubIntervals(List<SubInterval> sis, get_SubInterval_mem_delegate alloc)
+						public IntPtr _f2db8_;
+						public int _f2db9_;
+						public unsafe void SetSubIntervals(List<_s34_> sis, get_SubInterval_mem_delegate alloc)
 						{
 							// Reads sis[0], so the list must not be empty; AddInterval checks this
 							// before calling.
 							int siz = Marshal.SizeOf(sis[0]);
-							subCount = sis.Count;
-							IntPtr si_mem = alloc(subCount);
+							_f2db9_ = sis.Count;
+							IntPtr si_mem = alloc(_f2db9_);
 							int i_c = 0;
-							foreach (SubInterval i in sis)
+							foreach (_s34_ i in sis)
 							{
-								Marshal.StructureToPtr(i, new IntPtr(&((SubInterval*)si_mem.ToPointer())[i_c]), false);
+								Marshal.StructureToPtr(i, new IntPtr(&((_s34_*)si_mem.ToPointer())[i_c]), false);
 								i_c++;
 							}
-							subIntervals = si_mem;
+							_f2db8_ = si_mem;
 						}
-						public unsafe void SetSubIntervals(SubInterval set, get_SubInterval_mem_delegate alloc)
+						public unsafe void SetSubIntervals(_s34_ set, get_SubInterval_mem_delegate alloc)
 						{
 							IntPtr si_mem = alloc(1);
 							Marshal.StructureToPtr(set, si_mem, false);
-							subIntervals = si_mem;
+							_f2db8_ = si_mem;
 						}
-						public double min;
-						public double max;
-						public bool reduced;
+						public double _f503_;
+						public double _f38b_;
+						public bool _f2dba_;
 						public bool small;
-						public struct SubInterval
+						public struct _s34_
 						{
-							public IntPtr data;
-							public int count;
+							public IntPtr _f2db5_;
+							public int _f2db6_;
 							/// <summary>
 							/// Encoding rule: a first double below -1 marks polynomial data, where
 							/// pp[0] = -left - 2 and pp[1] = right, followed by the coefficients.
 							/// Example: left 0.3 is stored as -2.3.
 							/// </summary>
-							public unsafe bool IsPolynomial { get { double* pp = (double*)data.ToPointer(); return pp[0] < -1; } }
+							public unsafe bool _f2db7_ { get { double* pp = (double*)_f2db5_.ToPointer(); return pp[0] < -1; } }
 							/// <summary>
 							/// Left decodes the -left - 2 encoding for polynomials and otherwise
 							/// returns the first sample's X. This assumes raw X values are never
 							/// below -1; simulation times are non-negative.
 							/// </summary>
-							public unsafe double Left { get { double* pp = (double*)data.ToPointer(); return pp[0] < -1 ? -pp[0] - 2 : pp[0]; } }
+							public unsafe double _f502_ { get { double* pp = (double*)_f2db5_.ToPointer(); return pp[0] < -1 ? -pp[0] - 2 : pp[0]; } }
 							/// <summary>
 							/// For raw data, count - 2 is the X of the last interleaved (X, Y)
 							/// pair.
 							/// </summary>
-							public unsafe double Right { get { double* pp = (double*)data.ToPointer(); return pp[0] < -1 ? pp[1] : pp[count - 2]; } }
-							public unsafe SubInterval(List<PointD> points, int l, int r, get_float_mem_delegate alloc)
+							public unsafe double _f38a_ { get { double* pp = (double*)_f2db5_.ToPointer(); return pp[0] < -1 ? pp[1] : pp[_f2db6_ - 2]; } }
+							public unsafe _s34_(List<PointD> points, int l, int r, get_float_mem_delegate alloc)
 							{
 								// Points l through r inclusive produce (r - l + 1) pairs of
 								// doubles, which is why the count is multiplied by 2.
@@ -2410,10 +2431,10 @@ namespace GalriVia
 								double* pp = (double*)p_f.ToPointer();
 								for (int i = 0; i <= r - l; i++)
 								{ pp[2 * i] = (double)points[l + i].X; pp[2 * i + 1] = (double)points[l + i].Y; }
-								data = p_f;
-								count = p_f_count;
+								_f2db5_ = p_f;
+								_f2db6_ = p_f_count;
 							}
-							public unsafe SubInterval(double[] a, double left, double right, get_float_mem_delegate alloc)
+							public unsafe _s34_(double[] a, double left, double right, get_float_mem_delegate alloc)
 							{
 								IntPtr p_f = alloc(a.Length + 2);
 								double* pp = (double*)p_f.ToPointer();
@@ -2423,23 +2444,23 @@ namespace GalriVia
 								pp[0] = -left - 2;
 								pp[1] = right;
 								for (int i = 0; i < a.Length; i++) { pp[i + 2] = (double)a[i]; }
-								data = p_f;
-								count = a.Length + 2;
+								_f2db5_ = p_f;
+								_f2db6_ = a.Length + 2;
 							}
-							public SubInterval(double[] points, get_float_mem_delegate alloc)
+							public _s34_(double[] points, get_float_mem_delegate alloc)
 							{
 								IntPtr p_f = alloc(points.Length);
 								Marshal.Copy(points, 0, p_f, points.Length);
-								data = p_f;
-								count = points.Length;
+								_f2db5_ = p_f;
+								_f2db6_ = points.Length;
 							}
-							public SubInterval(IntPtr points, int count, get_float_mem_delegate alloc)
+							public _s34_(IntPtr points, int count, get_float_mem_delegate alloc)
 							{
 								IntPtr p_f = alloc(count);
 								// The copy length is in bytes: count doubles at 8 bytes each.
 								GalriVia.OS._c1e7_.CopyMemory(p_f, points, (uint)(count * 8));
-								data = p_f;
-								this.count = count;
+								_f2db5_ = p_f;
+								this._f2db6_ = count;
 							}
 							public delegate IntPtr get_float_mem_delegate(int count);
 						}
@@ -2449,7 +2470,7 @@ namespace GalriVia
 					public int _f2d95_ = 10;
 					public _c197_ store = new _c197_();
 					public double reduceLimit = -1;
-					public List<Sample> values = new List<Sample>();
+					public List<_s32_> values = new List<_s32_>();
 					public double minValue = double.MaxValue;
 					public double maxValue = double.MinValue;
 					public double reducedMin = double.MaxValue;
@@ -2482,18 +2503,18 @@ namespace GalriVia
 							{
 								if (i >= store.listCount) break;
 								IntPtr p_intervals = list_pp[i];
-								Interval* si = (Interval*)p_intervals.ToPointer();
+								_s33_* si = (_s33_*)p_intervals.ToPointer();
 								// The first pass only flags intervals. Those with eight or fewer
 								// stored floats are marked small, so later passes skip them
 								// without summing their counts again.
-								if (!si->small && !si->reduced)
+								if (!si->small && !si->_f2dba_)
 								{
-									Interval.SubInterval* si_array = (Interval.SubInterval*)si->subIntervals.ToPointer();
+									_s33_._s34_* si_array = (_s33_._s34_*)si->_f2db8_.ToPointer();
 									int num = 0;
-									for (int j = 0; j < si->subCount; j++)
+									for (int j = 0; j < si->_f2db9_; j++)
 									{
-										Interval.SubInterval* p = si_array + j;
-										num += p->count;
+										_s33_._s34_* p = si_array + j;
+										num += p->_f2db6_;
 									}
 									if (num > 8) is_candidate = true;
 									else si->small = true;
@@ -2507,9 +2528,9 @@ namespace GalriVia
 							{
 								if (i >= store.listCount) break;
 								IntPtr p_intervals = list_pp[i];
-								Interval* si = (Interval*)p_intervals.ToPointer();
-								Interval.SubInterval* si_array = (Interval.SubInterval*)si->subIntervals.ToPointer();
-								List<Interval.SubInterval> si_list = new List<Interval.SubInterval>();
+								_s33_* si = (_s33_*)p_intervals.ToPointer();
+								_s33_._s34_* si_array = (_s33_._s34_*)si->_f2db8_.ToPointer();
+								List<_s33_._s34_> si_list = new List<_s33_._s34_>();
 								// Only intervals strictly between min_tenth and max_tenth are
 								// collapsed, so the first and last boundary intervals always keep
 								// their full detail.
@@ -2518,18 +2539,18 @@ namespace GalriVia
 									// A reduced interval keeps four doubles: its left X, its
 									// minimum, its right X and its maximum. A diagram can still
 									// draw the range envelope from these.
-									si_list.Add(new Interval.SubInterval(new[] { si_array[0].Left, si->min, si_array[si->subCount - 1].Right, si->max }, new_store.AllocFloats));
-									si->reduced = true;
+									si_list.Add(new _s33_._s34_(new[] { si_array[0]._f502_, si->_f503_, si_array[si->_f2db9_ - 1]._f38a_, si->_f38b_ }, new_store.AllocFloats));
+									si->_f2dba_ = true;
 								}
-								else for (int j = 0; j < si->subCount; j++)
+								else for (int j = 0; j < si->_f2db9_; j++)
 									{
-										Interval.SubInterval* p = si_array + j;
-										si_list.Add(new Interval.SubInterval(p->data, p->count, new_store.AllocFloats));
+										_s33_._s34_* p = si_array + j;
+										si_list.Add(new _s33_._s34_(p->_f2db5_, p->_f2db6_, new_store.AllocFloats));
 									}
 								// Every interval is copied into new_store, because the old store's
 								// blocks are freed below and the old pointers would otherwise
 								// dangle.
-								new_store.AddInterval(si_list, si->min, si->max, si->reduced);
+								new_store.AddInterval(si_list, si->_f503_, si->_f38b_, si->_f2dba_);
 							}
 							// The old store is freed only after store points at the new one, so
 							// code reading store under the lock never sees freed memory.
@@ -2546,13 +2567,13 @@ namespace GalriVia
 							if (store.listCount > 0)
 							{
 								IntPtr p_intervals = list_pp[store.listCount - 1];
-								Interval* si_last = (Interval*)p_intervals.ToPointer();
-								Interval.SubInterval* si_last_array = (Interval.SubInterval*)si_last->subIntervals.ToPointer();
+								_s33_* si_last = (_s33_*)p_intervals.ToPointer();
+								_s33_._s34_* si_last_array = (_s33_._s34_*)si_last->_f2db8_.ToPointer();
 								int num_last = 0;
-								for (int j = 0; j < si_last->subCount; j++)
+								for (int j = 0; j < si_last->_f2db9_; j++)
 								{
-									Interval.SubInterval* p = si_last_array + j;
-									num_last += p->count;
+									_s33_._s34_* p = si_last_array + j;
+									num_last += p->_f2db6_;
 								}
 								// Resampling starts only when the last interval holds more than
 								// 1000 floats, which is a sign that the current interval width is
@@ -2579,16 +2600,16 @@ namespace GalriVia
 									for (int i = 0; i < store.listCount; i++)
 									{
 										if (i >= store.listCount) break;
-										Interval* si = (Interval*)list_pp[i].ToPointer();
-										Interval.SubInterval* si_array = (Interval.SubInterval*)si->subIntervals.ToPointer();
-										for (int j = 0; j < si->subCount; j++)
+										_s33_* si = (_s33_*)list_pp[i].ToPointer();
+										_s33_._s34_* si_array = (_s33_._s34_*)si->_f2db8_.ToPointer();
+										for (int j = 0; j < si->_f2db9_; j++)
 										{
-											Interval.SubInterval* p = si_array + j;
-											double* pp = (double*)p->data.ToPointer();
-											if (p->IsPolynomial)
+											_s33_._s34_* p = si_array + j;
+											double* pp = (double*)p->_f2db5_.ToPointer();
+											if (p->_f2db7_)
 											{
-												double p_left = p->Left;
-												double p_right = p->Right;
+												double p_left = p->_f502_;
+												double p_right = p->_f38a_;
 												for (double x = p_left; x < p_right; x += xstep)
 												{
 													// Polynomials were fitted in a local coordinate: (t
@@ -2596,15 +2617,15 @@ namespace GalriVia
 													// ips the old rate. Evaluation must use the same
 													// transform, and that is why _f2d95_ is
 													// only updated after this loop.
-													double val = _f2dc6_((x - (double)i / _f2d95_) * _f2d95_, p->data, p->count);
+													double val = _f2dc6_((x - (double)i / _f2d95_) * _f2d95_, p->_f2db5_, p->_f2db6_);
 													new_list.Add(x, val);
 												}
 												// The right end is added explicitly because the
 												// stepping loop stops before p_right.
-												double last_val = _f2dc6_((p_right - (double)i / _f2d95_) * _f2d95_, p->data, p->count);
+												double last_val = _f2dc6_((p_right - (double)i / _f2d95_) * _f2d95_, p->_f2db5_, p->_f2db6_);
 												new_list.Add(p_right, last_val);
 											}
-											else for (int k = 0; k < p->count; k += 2)
+											else for (int k = 0; k < p->_f2db6_; k += 2)
 													new_list.Add(pp[k], pp[k + 1]);
 										}
 									}
@@ -2621,7 +2642,7 @@ namespace GalriVia
 							}
 						}
 					}
-					public Sample Value(int index)
+					public _s32_ Value(int index)
 					{
 						return values[index];
 					}
@@ -2700,7 +2721,7 @@ namespace GalriVia
 					/// Failing that, it splits the range in half and fits each half with degree 4.
 					/// Returns null on error.
 					/// </summary>
-					private List<Interval.SubInterval> Fit(List<PointD> points, int l, int r, int deg)
+					private List<_s33_._s34_> Fit(List<PointD> points, int l, int r, int deg)
 					{
 						try
 						{
@@ -2753,11 +2774,11 @@ namespace GalriVia
 												if (!compare) break;
 											}
 									}
-								List<Interval.SubInterval> sub;
+								List<_s33_._s34_> sub;
 								if (compare)
 								{
-									sub = new List<Interval.SubInterval>();
-									sub.Add(new Interval.SubInterval(coeffs, points[l].X, points[r].X, store.AllocFloats));
+									sub = new List<_s33_._s34_>();
+									sub.Add(new _s33_._s34_(coeffs, points[l].X, points[r].X, store.AllocFloats));
 								}
 								else
 								{
@@ -2774,8 +2795,8 @@ namespace GalriVia
 										// The halves split at len / 2. Example: l 0, r 9 gives
 										// 0..4 and 5..9, and each half may split again
 										// recursively.
-										List<Interval.SubInterval> sub1 = Fit(points, l, l + len / 2 - 1, 4);
-										List<Interval.SubInterval> sub2 = Fit(points, l + len / 2, r, 4);
+										List<_s33_._s34_> sub1 = Fit(points, l, l + len / 2 - 1, 4);
+										List<_s33_._s34_> sub2 = Fit(points, l + len / 2, r, 4);
 										sub1.AddRange(sub2);
 										sub = sub1;
 									}
@@ -2785,8 +2806,8 @@ namespace GalriVia
 							}
 							else
 							{
-								List<Interval.SubInterval> sub = new List<Interval.SubInterval>();
-								sub.Add(new Interval.SubInterval(points, l, r, store.AllocFloats));
+								List<_s33_._s34_> sub = new List<_s33_._s34_>();
+								sub.Add(new _s33_._s34_(points, l, r, store.AllocFloats));
 								return sub;
 							}
 						}
@@ -2836,7 +2857,7 @@ namespace GalriVia
 												// Samples that went into buffer are removed before
 												// fitting, so they are never compressed twice.
 												values.RemoveRange(0, i);
-												List<Interval.SubInterval> fitted = Fit(buffer, 0, buffer.Count - 1, 4);
+												List<_s33_._s34_> fitted = Fit(buffer, 0, buffer.Count - 1, 4);
 												if (fitted != null && fitted.Count > 0)
 												{
 													store.AddInterval(fitted, min, max, false);
@@ -2859,7 +2880,7 @@ namespace GalriVia
 							}
 							try
 							{
-								Sample s = new Sample(t, val);
+								_s32_ s = new _s32_(t, val);
 								values.Add(s);
 							}
 							catch (Exception xxx)
@@ -2870,7 +2891,7 @@ namespace GalriVia
 								// re-added.
 								if (xxx is OutOfMemoryException && values.Count > 100000)
 								{
-									Sample[] s = new Sample[values.Count / 2];
+									_s32_[] s = new _s32_[values.Count / 2];
 									for (int i = 0; i < s.Length; i++) { s[i] = values[i * 2]; }
 									values.Clear();
 									values.AddRange(s);
@@ -2884,20 +2905,20 @@ namespace GalriVia
 						if (val < minValue) minValue = val;
 						if (val > maxValue) maxValue = val;
 						time = t;
-						Sample s = new Sample(t, val);
+						_s32_ s = new _s32_(t, val);
 						values[index] = s;
 					}
 					public void SetTime(int index, double t)
 					{
 						time = t;
-						Sample s = new Sample(t, values[index].v);
+						_s32_ s = new _s32_(t, values[index].v);
 						values[index] = s;
 					}
 					public void SetValueAt(int index, double val)
 					{
 						if (val < minValue) minValue = val;
 						else if (val > maxValue) maxValue = val;
-						Sample s = new Sample(values[index].t, val);
+						_s32_ s = new _s32_(values[index].t, val);
 						values[index] = s;
 					}
 
@@ -3077,15 +3098,15 @@ namespace GalriVia
 				{
 					return false;
 				}
-				public void AddSample(double time, double val)
+				public void _f2ddb_(double time, double val)
 				{
-					AddSample(time, val, true);
+					_f2ddc_(time, val, true);
 				}
 				/// <summary>
 				/// Returns false when the sample is dropped as redundant or when recording stops
 				/// because memory limits were hit. Returns true when it was stored.
 				/// </summary>
-				public bool AddSample(double time, double val, bool check_reduce)
+				public bool _f2ddc_(double time, double val, bool check_reduce)
 				{
 					if (Samples != null)
 					{
@@ -3277,7 +3298,7 @@ namespace GalriVia
 				protected _c194_()
 				{
 				}
-				public string GetKindString()
+				public string _f2dda_()
 				{
 					if (_f2d7d_ == _f2d7c_.Output) return "output";
 					if (_f2d7d_ == _f2d7c_._e1a8_) return "const";
@@ -3291,7 +3312,7 @@ namespace GalriVia
 				/// system stay unchanged, apart from the families handled first, which always take
 				/// an explicit choice per system.
 				/// </summary>
-				public void SwitchUnitSystem(_f25f4_ system)
+				public void _f2dd6_(_f25f4_ system)
 				{
 					if (system == _f25f4_._eac_ || system == _f25f4_._eab_) ToMetric(system);
 					else if (system == _f25f4_._ead_ || system == _f25f4_._eae_) ToImperial(system);
@@ -3442,7 +3463,7 @@ namespace GalriVia
 				public static NumberFormatInfo NumberFormat = new CultureInfo("en-US", false).NumberFormat;
 				private double last_changed_val;
 				private long last_time_added;
-				public int latency;
+				public int _f2dea_;
 				public FTParameterReal(string slotName, string old_slot_name, double val, double min_val, double max_val, double start_val)
 				{
 					name = slotName; _f2d7e_ = old_slot_name;
@@ -3539,12 +3560,12 @@ namespace GalriVia
 						// When the value is unchanged and a latency is set, _f20b9_ closer
 						// together than latency milliseconds are skipped. A tick is 100 ns, so
 						// latency * 10000 converts milliseconds to ticks.
-						if (!changed && Samples.Count >= 1 && latency != 0)
-							if ((System.DateTime.Now.Ticks - last_time_added) <= latency * 10000L)
+						if (!changed && Samples.Count >= 1 && _f2dea_ != 0)
+							if ((System.DateTime.Now.Ticks - last_time_added) <= _f2dea_ * 10000L)
 								return;
 						// The throttle timestamp is only tracked when latency is positive.
-						if (latency > 0) last_time_added = System.DateTime.Now.Ticks;
-						AddSample(time, real_val);
+						if (_f2dea_ > 0) last_time_added = System.DateTime.Now.Ticks;
+						_f2ddb_(time, real_val);
 					}
 				}
 
@@ -3568,10 +3589,10 @@ namespace GalriVia
 					{
 						// The sample is added when the value changed, when the list is empty, when
 						// no latency is set, or when the latency window has passed.
-						if (changed || Samples.Count < 1 || latency == 0 || (System.DateTime.Now.Ticks - last_time_added) > latency * 10000L)
+						if (changed || Samples.Count < 1 || _f2dea_ == 0 || (System.DateTime.Now.Ticks - last_time_added) > _f2dea_ * 10000L)
 						{
-							if (latency > 0) last_time_added = System.DateTime.Now.Ticks;
-							AddSample(time, val);
+							if (_f2dea_ > 0) last_time_added = System.DateTime.Now.Ticks;
+							_f2ddb_(time, val);
 						}
 					}
 					return changed;
@@ -3979,10 +4000,10 @@ namespace GalriVia
 						// pending is set by the untimed SetValue overloads. On the next timed
 						// call, the old value is first recorded 1e-9 s earlier, so the diagram
 						// shows a step instead of a ramp.
-						if (Samples != null && time > 0.000000001) AddSample(time - 0.000000001, previous_int_val);
+						if (Samples != null && time > 0.000000001) _f2ddb_(time - 0.000000001, previous_int_val);
 					}
 					previous_int_val = _f2de3_;
-					if (Samples != null) AddSample(time, _f2de3_);
+					if (Samples != null) _f2ddb_(time, _f2de3_);
 				}
 				public override bool HasChanged()
 				{
@@ -4034,7 +4055,7 @@ namespace GalriVia
 					if (pending)
 					{
 						pending = false;
-						if (Samples != null && time > 0.000000001) AddSample(time - 0.000000001, previous_int_val);
+						if (Samples != null && time > 0.000000001) _f2ddb_(time - 0.000000001, previous_int_val);
 					}
 					previous_int_val = _f2de3_;
 					_f2de3_ = val;
@@ -4043,8 +4064,8 @@ namespace GalriVia
 					{
 						// The same step rule applies to an immediate change: the previous value
 						// goes in just before the new time, skipped at time 0.
-						if (changed && time > 0.000000001) AddSample(time - 0.000000001, previous_int_val);
-						AddSample(time, val);
+						if (changed && time > 0.000000001) _f2ddb_(time - 0.000000001, previous_int_val);
+						_f2ddb_(time, val);
 					}
 					return changed;
 				}
@@ -4211,7 +4232,7 @@ namespace GalriVia
 					else _f2df7_ = (val == 0) ? "OPEN" : "CLOSED";
 					// The string parameter records the raw integer code in its diagram, not the
 					// text.
-					if (Samples != null) AddSample(time, val);
+					if (Samples != null) _f2ddb_(time, val);
 					return old_val != _f2df7_;
 				}
 				public override void SetValue(string text, string unit_str)
@@ -4275,8 +4296,8 @@ namespace GalriVia
 					{
 						// Booleans are recorded as 0 and 1, with the old level added 1e-9 s before
 						// a change so the plot shows a sharp edge.
-						if (changed && time > 0.000000001) AddSample(time - 0.000000001, previous_val ? 1 : 0);
-						AddSample(time, val ? 1 : 0);
+						if (changed && time > 0.000000001) _f2ddb_(time - 0.000000001, previous_val ? 1 : 0);
+						_f2ddb_(time, val ? 1 : 0);
 					}
 					return changed;
 				}
@@ -4477,8 +4498,8 @@ namespace GalriVia
 					string dec = mo.display_names["title"];
 					if (dec != null) return SharedResources.TransProg(dec);
 				}
-				if (!string.IsNullOrEmpty(mo.title))
-					return SharedResources.TransProg(mo.title);
+				if (!string.IsNullOrEmpty(mo._f2d1d_))
+					return SharedResources.TransProg(mo._f2d1d_);
 			}
 			catch { }
 			return null;

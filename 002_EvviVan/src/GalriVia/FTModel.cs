@@ -592,7 +592,7 @@ namespace GalriVia
 
                                     if (param_desc is FTParameterInt)
                                     {
-                                        if (comp.Parameter.MoName.Contains("DDEIn") || comp.Parameter.MoName.Contains("ET.IO.MultiPin"))
+                                        if (comp._f2633_.MoName.Contains("DDEIn") || comp._f2633_.MoName.Contains("ET.IO.MultiPin"))
                                         {
                                             if (param_desc.name == "BITMASK")
                                             {
@@ -619,7 +619,7 @@ namespace GalriVia
                                                         any_change = true;
                                                         // Only the first input byte is forwarded to
                                                         // multi-pin switches.
-                                                        if (comp.Parameter.MoName.Contains("ET.IO.MultiPin"))
+                                                        if (comp._f2633_.MoName.Contains("ET.IO.MultiPin"))
                                                             _f3452_(comp, new_value, sounds);
                                                     }
                                                 }
@@ -628,7 +628,7 @@ namespace GalriVia
                                     }
                                     else if (param_desc is FTParameterReal)
                                     {
-                                        if (comp.Parameter.MoName.Contains("FluidsimInAnalog"))
+                                        if (comp._f2633_.MoName.Contains("FluidsimInAnalog"))
                                         {
                                             // Analog changes smaller than 0.01 are ignored so that
                                             // register noise does not cause a redraw on every
@@ -691,7 +691,7 @@ namespace GalriVia
             {
                 try
                 {
-                    if (comp.Parameter.MoName.Contains("ET.IO.MultiPin"))
+                    if (comp._f2633_.MoName.Contains("ET.IO.MultiPin"))
                     {
                         for (int i = 0; i < 6; i++)
                         {
@@ -735,7 +735,7 @@ namespace GalriVia
                             comp._f2633_._f2a24_("connected", opc._f2bda_);
                             if (param_desc is FTParameterInt)
                             {
-                                if (comp.Parameter.MoName.Contains("DDEIn"))
+                                if (comp._f2633_.MoName.Contains("DDEIn"))
                                 {
                                     if (param_desc.name == "BITMASK")
                                     {
@@ -752,7 +752,7 @@ namespace GalriVia
                             }
                             else if (param_desc is FTParameterReal)
                             {
-                                if (comp.Parameter.MoName.Contains("FluidsimInAnalog"))
+                                if (comp._f2633_.MoName.Contains("FluidsimInAnalog"))
                                 {
                                     double epsl = 0.01;//depends on easyport conversion from 0 to 3276.7 in Analog register
                                     FTParameterReal param_real = (FTParameterReal)param_desc;
@@ -798,7 +798,7 @@ namespace GalriVia
                             comp._f2633_._f2a24_("connected", dde.IsConnected);
                             if (param_desc is FTParameterInt)
                             {
-                                if (comp.Parameter.MoName.Contains("DDEIn"))
+                                if (comp._f2633_.MoName.Contains("DDEIn"))
                                 {
                                     if (param_desc.name == "BITMASK")
                                     {
@@ -815,7 +815,7 @@ namespace GalriVia
                             }
                             else if (param_desc is FTParameterReal)
                             {
-                                if (comp.Parameter.MoName.Contains("FluidsimInAnalog"))
+                                if (comp._f2633_.MoName.Contains("FluidsimInAnalog"))
                                 {
                                     double epsl = 0.01;//depends on easyport conversion from 0 to 3276.7 in Analog register
                                     FTParameterReal param_real = (FTParameterReal)param_desc;
