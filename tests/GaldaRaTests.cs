@@ -360,6 +360,7 @@ public class GaldaRaTests
                 ChatWindow chatWindow = BehindLogin(tray);
                 Console.WriteLine("DBG37");
                 Registry.SetValue(RenveviaKey, "COMMAND", "Messages");
+                Thread.Sleep(3000); Console.WriteLine("CMD=" + Registry.GetValue(RenveviaKey, "COMMAND", null) + " vis=" + Ui(() => ((Form)Field(tray, "fMsgDisplay")).Visible) + " mon=" + Field(Field(tray, "fFsimMenuCmdMonitor"), "fPollTimer"));
                 Console.WriteLine("DBG38");
                 WaitUntil(() => Ui(() => ((Form)Field(tray, "fMsgDisplay")).Visible));
                 Console.WriteLine("DBG39");

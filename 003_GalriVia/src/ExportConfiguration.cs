@@ -5,27 +5,29 @@ namespace GalriVia
 {
 	public class ExportConfiguration
 	{
-		public bool _f70f_ = true;
-		public bool _f710_ = false;
-		public bool _f711_ = false;
+		public bool _fd90_ = true;
+		public bool _fd91_ = false;
+		public bool _fd92_ = false;
 		
 		public bool aspect = true;
 
-		public bool _f1012_ = true;
-		public bool _f1013_ = true;
-		public bool _f1014_ = true;
+		public bool _f24f7_ = true;
+		public bool _f24f8_ = true;
+		// Read and written by _c1eb_ (the only flag this copy lacked); off by default.
+		public bool _f24f9_ = false;
+		public bool _f24fa_ = true;
 		public bool transparent = false;
-		public bool _f1015_ = false;
-		public bool _f1016_ = false;
-		public bool _f1017_ = false;
-		public double _f1018_ = SharedResources._f2545_;
+		public bool _f24fb_ = false;
+		public bool _f24fc_ = false;
+		public bool _f24fd_ = false;
+		public double _f393_ = SharedResources._f2545_;
 
-		public int _f70b_, _f70c_, _f70d_, _f70e_;
-		public int _f18f_ = 100, _f190_ = 100;
-		public int _f101b_ = 100;
-		public bool _f101a_;
-		public int _f712_ = 300;
-		public int _f714_ = 24;
+		public int _fd8c_, _fd8d_, _fd8e_, _fd8f_;
+		public int _f0_ = 100, _f1_ = 100;
+		public int _f2502_ = 100;
+		public bool _f2501_;
+		public int res = 300;
+		public int _fd98_ = 24;
 		public System.Drawing.Color color = System.Drawing.Color.Black;
 
 		public string description = "";
@@ -37,7 +39,7 @@ namespace GalriVia
 		public bool export_con_h = true;
 		public bool export_con_m = true;
 		public bool export_con_el = true;
-		public bool _f1019_ = true;
+		public bool _f2500_ = true;
 
 		public List<string> formats = new List<string>(new string[] { "PNG" });
 
@@ -77,55 +79,55 @@ namespace GalriVia
 				if (aspect != o.aspect)
 					return false;
 
-				if (aspect && _f101a_ != o._f101a_)
+				if (aspect && _f2501_ != o._f2501_)
 					return false;
-				if (_f70f_ != o._f70f_)
+				if (_fd90_ != o._fd90_)
 					return false;
-				if (_f710_ != o._f710_)
+				if (_fd91_ != o._fd91_)
 					return false;
-				if (_f711_ != o._f711_)
+				if (_fd92_ != o._fd92_)
 					return false;
 
-				if (_f1012_ != o._f1012_)
+				if (_f24f7_ != o._f24f7_)
 					return false;
-				if (_f1013_ != o._f1013_)
+				if (_f24f8_ != o._f24f8_)
 					return false;
-				if (_f1014_ != o._f1014_)
+				if (_f24fa_ != o._f24fa_)
 					return false;
-				if (_f1015_ != o._f1015_)
+				if (_f24fb_ != o._f24fb_)
 					return false;
 				if (transparent != o.transparent)
 					return false;
-				if (_f1016_ != o._f1016_)
+				if (_f24fc_ != o._f24fc_)
 					return false;
-				if (_f1017_ != o._f1017_)
+				if (_f24fd_ != o._f24fd_)
 					return false;
 				// Doubles and the font size are compared with the shared helper, not with ==.
-				if (!FTCompare._f2c54_(_f1018_, o._f1018_))
+				if (!FTCompare._f2c54_(_f393_, o._f393_))
 					return false;
 				
-				if (_f101a_ && _f101b_ != o._f101b_)
+				if (_f2501_ && _f2502_ != o._f2502_)
 					return false;
 
-				if (_f70f_ && _f18f_ != o._f18f_)
+				if (_fd90_ && _f0_ != o._f0_)
 					return false;
-				if (_f70f_ && _f190_ != o._f190_)
-					return false;
-
-				if (_f710_ && _f70b_ != o._f70b_)
-					return false;
-				if (_f710_ && _f70c_ != o._f70c_)
+				if (_fd90_ && _f1_ != o._f1_)
 					return false;
 
-				if (_f711_ && _f70d_ != o._f70d_)
+				if (_fd91_ && _fd8c_ != o._fd8c_)
 					return false;
-				if (_f711_ && _f70e_ != o._f70e_)
-					return false;
-
-				if (_f712_ != o._f712_)
+				if (_fd91_ && _fd8d_ != o._fd8d_)
 					return false;
 
-				if (_f714_ != o._f714_)
+				if (_fd92_ && _fd8e_ != o._fd8e_)
+					return false;
+				if (_fd92_ && _fd8f_ != o._fd8f_)
+					return false;
+
+				if (res != o.res)
+					return false;
+
+				if (_fd98_ != o._fd98_)
 					return false;
 
 				if (!FTCompare._f2fe3_(color, o.color))
@@ -161,7 +163,7 @@ namespace GalriVia
 					return false;
 				if (export_con_el != o.export_con_el)
 					return false;
-				if (_f1019_ != o._f1019_)
+				if (_f2500_ != o._f2500_)
 					return false;
 				
 				foreach (string f in formats) {

@@ -83,11 +83,11 @@ namespace EvviVan
 			{
 				// Each page's own preview box is used when visible; otherwise the shared
 				// pictureBox1 above the tabs shows the preview.
-				if (c.IsStep && stepPage.PreviewBox.Visible)
+				if (c._f26ec_ && stepPage.PreviewBox.Visible)
 					preview = stepPage.PreviewBox;
-				else if (c.IsAction && actionPage.PreviewBox.Visible)
+				else if (c._f26ed_ && actionPage.PreviewBox.Visible)
 					preview = actionPage.PreviewBox;
-				else if (c.IsTransition && transitionPage.PreviewBox.Visible)
+				else if (c._f26ee_ && transitionPage.PreviewBox.Visible)
 					preview = transitionPage.PreviewBox;
 
 				Bitmap bmp = null;
@@ -102,7 +102,7 @@ namespace EvviVan
 					// Zoom steps down from 2 (1 for transitions) to 1.5, then 1, then fits exactly
 					// with a 1.2 margin; e.g. a 300-wide box in a 200-wide preview gives 200 / 300
 					// / 1.2, about 0.56.
-					double zoom = temp_comp.IsTransition ? 1 : 2;
+					double zoom = temp_comp._f26ee_ ? 1 : 2;
 					if ((r.Width * zoom) > preview.ClientSize.Width || (r.Height * zoom) > preview.ClientSize.Height)
 						zoom = 1.5;
 
@@ -139,7 +139,7 @@ namespace EvviVan
 		{
 			try 
 			{
-				FTComponent cmp = circ.GetComponentFromID(SubcircuitComponentID);
+				FTComponent cmp = circ._f3e2_(SubcircuitComponentID);
 
 				// The component may have been deleted while the dialog was open; the dialog then
 				// closes without touching anything.
@@ -149,21 +149,21 @@ namespace EvviVan
 				    return;
 				}//if
 
-				FluidComponent symbol = main_form_parent._library.GetFluidComponent(cmp.cmpName.MoName);
+				_c166_._c167_ symbol = main_form_parent._f809_._f2e07_(cmp._f2633_.MoName);
 				// A component without a parameter table gets the library symbol's table and marks
 				// the circuit changed, even if the dialog is cancelled.
-				if (cmp.cmpName.Parameter == null && symbol != null)
+				if (cmp._f2633_.Parameter == null && symbol != null)
 				{
-					cmp.cmpName.Parameter = symbol.GetParameterTable();
+					cmp._f2633_.Parameter = symbol._f3936_();
 					circ.SetChangedFlag();
 				} //if
                 
-				if (cmp.IsStep)
+				if (cmp._f26ec_)
 				{
 					HideExtraTabPages(tabPage2);
 					HideExtraTabPages(tabPage3);
                     
-					string flags = cmp.cmpName.GetPropertyValue("flags");
+					string flags = cmp._f2633_._f2a22_("flags");
 					if (flags == null)
 						flags = "";
 
@@ -188,14 +188,14 @@ namespace EvviVan
 					// string, independent of the step kind.
 					stepPage.ActivationLink = flags.Contains("alink");
 
-					stepPage.Stepname =  cmp.cmpName.GetPropertyValue("name");
+					stepPage.Stepname =  cmp._f2633_._f2a22_("name");
 
-					stepPage.PartGrafcet = cmp.cmpName.GetPropertyValue("enclosedSubs");
+					stepPage.PartGrafcet = cmp._f2633_._f2a22_("enclosedSubs");
 
 					stepPage.FormDescription = new GetStringListDelegate(circ.GetMasterGrafcetNames);
 					stepPage.PreviewUpdateRequired += new EventHandler(Step_dlg_PreviewUpdateRequired);
 				}//if
-				else if (cmp.IsAction)
+				else if (cmp._f26ed_)
 				{
 					HideExtraTabPages(tabPage1);
 					HideExtraTabPages(tabPage3);
@@ -204,7 +204,7 @@ namespace EvviVan
 					// actionType is stored as 0 to 6 in the same order as the switch in
 					// BatchSetProperties; any other value leaves the page at its designer default,
 					// atClearing.
-					cmp.cmpName.GetPropertyValue("actionType", out tmp);
+					cmp._f2633_.GetPropertyValue("actionType", out tmp);
 
 					if (tmp == 0)
 						actionPage.actionType = GrafcetUserControl.Actions.assignation;
@@ -221,22 +221,22 @@ namespace EvviVan
 					else if (tmp == 6)
 						actionPage.actionType = GrafcetUserControl.Actions.forcingControl;
                     
-					actionPage.Condition = cmp.cmpName.GetPropertyValue("condition");
-					actionPage.ConditionDescription = cmp.cmpName.GetPropertyValue("cond-descr");                    
-					actionPage.Action = cmp.cmpName.GetPropertyValue("allocation");                    
-					actionPage.Description = cmp.cmpName.GetPropertyValue("alloc-descr");
-					actionPage.Variable = cmp.cmpName.GetPropertyValue("var");
+					actionPage.Condition = cmp._f2633_._f2a22_("condition");
+					actionPage.ConditionDescription = cmp._f2633_._f2a22_("cond-descr");                    
+					actionPage.Action = cmp._f2633_._f2a22_("allocation");                    
+					actionPage.Description = cmp._f2633_._f2a22_("alloc-descr");
+					actionPage.Variable = cmp._f2633_._f2a22_("var");
                     
 					actionPage.FormDescription = new GetStringListDelegate(circ.GetMasterGrafcetNames);
 					actionPage.TreeDescription = new GetStringTreeDelegate(BuildCompleteCircuitListTree);
 					actionPage.VarDescription = new GetStringListDelegate(CompleteStepList);
 					actionPage.RelStepList = new GetStringListDelegate(StepListForCircuit);
                      
-					actionPage.ShowConditionDescription = cmp.cmpName.GetBoolPropertyValue("show-cond-descr");
-					actionPage.ShowActionDescription = cmp.cmpName.GetBoolPropertyValue("show-alloc-descr");
+					actionPage.ShowConditionDescription = cmp._f2633_.GetBoolPropertyValue("show-cond-descr");
+					actionPage.ShowActionDescription = cmp._f2633_.GetBoolPropertyValue("show-alloc-descr");
                     
-					actionPage.Grafcet = cmp.cmpName.GetPropertyValue("sub-grafcet");
-					actionPage.Steps = cmp.cmpName.GetPropertyValue("steps");
+					actionPage.Grafcet = cmp._f2633_._f2a22_("sub-grafcet");
+					actionPage.Steps = cmp._f2633_._f2a22_("steps");
 
 					actionPage.PreviewUpdateRequired += new EventHandler(Step_dlg_PreviewUpdateRequired);
 
@@ -244,16 +244,16 @@ namespace EvviVan
 					// one related step.
 					actionPage.StepsSelected = (StepListForCircuit().Count > 0);
 				}
-				else if (cmp.IsTransition) 
+				else if (cmp._f26ee_) 
 				{
 					HideExtraTabPages(tabPage1);
 					HideExtraTabPages(tabPage2);			
 
-					transitionPage.ShowDescription = cmp.cmpName.GetBoolPropertyValue("show-cond-descr");
-					transitionPage.Transitionname = cmp.cmpName.GetPropertyValue("name");
-					transitionPage.Description = cmp.cmpName.GetPropertyValue("cond-descr");
-					transitionPage.Condition = cmp.cmpName.GetPropertyValue("condition");                   
-					transitionPage.TargetInfo = cmp.cmpName.GetPropertyValue("target-info");
+					transitionPage.ShowDescription = cmp._f2633_.GetBoolPropertyValue("show-cond-descr");
+					transitionPage.Transitionname = cmp._f2633_._f2a22_("name");
+					transitionPage.Description = cmp._f2633_._f2a22_("cond-descr");
+					transitionPage.Condition = cmp._f2633_._f2a22_("condition");                   
+					transitionPage.TargetInfo = cmp._f2633_._f2a22_("target-info");
 					transitionPage.TreeDescription = new GetStringTreeDelegate(BuildCompleteCircuitListTree);					
 					transitionPage.StepListDescription = new GetStringListDelegate(StepListForCircuit2);
 					
@@ -269,7 +269,7 @@ namespace EvviVan
 		void Step_dlg_PreviewUpdateRequired(object sender, EventArgs e) 
 		{
 			try {
-				FTComponent temp = circ.GetComponentFromID(SubcircuitComponentID);
+				FTComponent temp = circ._f3e2_(SubcircuitComponentID);
 				if (temp == null)
 				{
 				    this.Close();				    
@@ -278,7 +278,7 @@ namespace EvviVan
 				TransitionPreview(temp);
 				// Changing the sub-chart on the action page can change which steps are related, so
 				// the selection state is refreshed with the preview.
-				if (temp.IsAction)
+				if (temp._f26ed_)
 					actionPage.StepsSelected = (StepListForCircuit().Count > 0);
 			} catch { }
 		}
@@ -286,7 +286,7 @@ namespace EvviVan
 
 		private void ok_Click(object sender, EventArgs e)
 		{			
-			FTComponent cmp = circ.GetComponentFromID(SubcircuitComponentID);
+			FTComponent cmp = circ._f3e2_(SubcircuitComponentID);
 
 			if (cmp == null)
 			{
@@ -296,10 +296,10 @@ namespace EvviVan
             
 			// All edits between BeginUndo and Add2Undo form one undo entry, including the
 			// connector changes below.
-			circ.BeginUndo();
+			circ._f21d5_();
 			BatchSetProperties(cmp);
 			
-			if(cmp.IsTransition) 
+			if(cmp._f26ee_) 
 			{
 				try {
 					FTConnector in1 = cmp.FindConnector("GC_T_out");
@@ -307,7 +307,7 @@ namespace EvviVan
 					{
 						// A transition with target info shows no outgoing connector; its existing
 						// link is cut on both ends so neither side keeps a reference to the other.
-						in1.GraphProps.visible = String.IsNullOrEmpty(cmp.cmpName.GetPropertyValue("target-info"));
+						in1.GraphProps.visible = String.IsNullOrEmpty(cmp._f2633_._f2a22_("target-info"));
 						if(!in1.GraphProps.visible && in1.connection != null) 
 						{
 							FTConnector conn_to_remove = in1;
@@ -327,7 +327,7 @@ namespace EvviVan
 				} catch { }
 			}
 
-			circ.Add2Undo("~ActionEditProperties", true);
+			circ._f220a_("~ActionEditProperties", true);
 		}
 		
 		/// <summary>
@@ -340,7 +340,7 @@ namespace EvviVan
 			{
 				// Simple steps fall through the switch and keep an empty flags string.
 				string flags = "";
-				if (comp.IsStep) 
+				if (comp._f26ec_) 
 				{
 					switch(stepPage.grafstp) {
 						case GrafcetUserControl.Steps.InitialEnclosing:
@@ -363,22 +363,22 @@ namespace EvviVan
 							break;
 					}
 					
-					comp.cmpName.SetPropertyValue("name", stepPage.Stepname.Trim());
-					comp.cmpName.SetPropertyValue("enclosedSubs", stepPage.PartGrafcet.Trim());
+					comp._f2633_._f2a24_("name", stepPage.Stepname.Trim());
+					comp._f2633_._f2a24_("enclosedSubs", stepPage.PartGrafcet.Trim());
 					if (stepPage.ActivationLink)
 						flags += " alink";
-					comp.cmpName.SetPropertyValue("flags", flags.Trim());
+					comp._f2633_._f2a24_("flags", flags.Trim());
 					
 					// Layers named with "initial" keep their visibility; every other layer shows
 					// if its name contains "Static" or its lowercase name appears in the flags.
-					foreach (FTComponent.ComponentGraphics.ComponentGraphicsLayer l in comp.GraphProps.Layers) 
+					foreach (FTComponent.ComponentGraphics._c12c_ l in comp.GraphProps.Layers) 
 					{
 						if (l.name.ToLower().Contains("initial"))
 							continue;
 						l.visible = l.name.Contains("Static") || flags.Contains(l.name.ToLower());
 					}
 				}
-				else if (comp.IsAction)
+				else if (comp._f26ed_)
 				{
 					int tmp = 0;
 					
@@ -407,21 +407,21 @@ namespace EvviVan
 							break;
 					}
 					
-					comp.cmpName.SetPropertyValue("condition", actionPage.Condition.Trim());
-					comp.cmpName.SetPropertyValue("allocation", actionPage.Action.Trim());
-					comp.cmpName.SetPropertyValue("cond-descr", actionPage.ConditionDescription.Trim());
-					comp.cmpName.SetPropertyValue("alloc-descr", actionPage.Description.Trim());
-					comp.cmpName.SetPropertyValue("var", actionPage.Variable.Trim());
-					comp.cmpName.SetPropertyValue("sub-grafcet", actionPage.Grafcet.Trim());
-					comp.cmpName.SetPropertyValue("steps", actionPage.Steps.Trim());
+					comp._f2633_._f2a24_("condition", actionPage.Condition.Trim());
+					comp._f2633_._f2a24_("allocation", actionPage.Action.Trim());
+					comp._f2633_._f2a24_("cond-descr", actionPage.ConditionDescription.Trim());
+					comp._f2633_._f2a24_("alloc-descr", actionPage.Description.Trim());
+					comp._f2633_._f2a24_("var", actionPage.Variable.Trim());
+					comp._f2633_._f2a24_("sub-grafcet", actionPage.Grafcet.Trim());
+					comp._f2633_._f2a24_("steps", actionPage.Steps.Trim());
 
-					comp.cmpName.SetPropertyValue("show-cond-descr", actionPage.ShowConditionDescription);
-					comp.cmpName.SetPropertyValue("show-alloc-descr", actionPage.ShowActionDescription);                    
-					comp.cmpName.SetPropertyValue("actionType", tmp);
+					comp._f2633_._f2a24_("show-cond-descr", actionPage.ShowConditionDescription);
+					comp._f2633_._f2a24_("show-alloc-descr", actionPage.ShowActionDescription);                    
+					comp._f2633_._f2a24_("actionType", tmp);
 
 					// These type-specific layers are all hidden here and nothing in this method
 					// turns one back on.
-					foreach (FTComponent.ComponentGraphics.ComponentGraphicsLayer l in comp.GraphProps.Layers) 
+					foreach (FTComponent.ComponentGraphics._c12c_ l in comp.GraphProps.Layers) 
 					{
 						if (l.name == "OnActivation")
 							l.visible = false;
@@ -435,12 +435,12 @@ namespace EvviVan
 							l.visible = false;
 					}
 				}
-				else if (comp.IsTransition) 
+				else if (comp._f26ee_) 
 				{
-					comp.cmpName.SetPropertyValue("name", transitionPage.Transitionname.Trim());
-					comp.cmpName.SetPropertyValue("cond-descr", transitionPage.Description.Trim());					
+					comp._f2633_._f2a24_("name", transitionPage.Transitionname.Trim());
+					comp._f2633_._f2a24_("cond-descr", transitionPage.Description.Trim());					
 					string target_info = transitionPage.TargetInfo.Trim();					
-					comp.cmpName.SetPropertyValue("target-info", target_info);                    
+					comp._f2633_._f2a24_("target-info", target_info);                    
 					
 					// This method also runs on preview clones, so the connector here is hidden and
 					// unlinked on the clone as well as on the real component.
@@ -452,8 +452,8 @@ namespace EvviVan
 							in1.RemoveLine();
 					}
 
-					comp.cmpName.SetPropertyValue("condition", transitionPage.Condition.Trim());
-					comp.cmpName.SetPropertyValue("show-cond-descr", transitionPage.ShowDescription);
+					comp._f2633_._f2a24_("condition", transitionPage.Condition.Trim());
+					comp._f2633_._f2a24_("show-cond-descr", transitionPage.ShowDescription);
 
 				}
 			} 

@@ -74,7 +74,7 @@ namespace EvviVan
 		{
 			try
 			{
-				GalriVia.FTComponent c = circ.FindComponent(ComponentId);
+				GalriVia.FTComponent c = circ._f3e2_(ComponentId);
 				if (c == null)
 				{
 					Close();
@@ -89,28 +89,28 @@ namespace EvviVan
 
 		public void UpdateDialog()
 		{
-			GalriVia.FTComponent c = circ.FindComponent(ComponentId);
+			GalriVia.FTComponent c = circ._f3e2_(ComponentId);
 			if (c == null)
 			{
 				Close();
 				return;
 			}
-			circ.BeginUpdate();
+			circ._f216f_();
 			try
 			{
 				// make sure parameters are present
-				GalriVia.ComponentLibrary.Prototype proto = parentWindow.ComponentLibrary.FindPrototype(c.ModelProps.MoName);
+				GalriVia._c166_._c167_ proto = parentWindow._f809_._f2e07_(c._f2633_.MoName);
 				// Components saved without parameters get the prototype defaults, and the circuit
 				// is marked changed.
-				if ((c.ModelProps.Parameter == null) && (proto != null))
+				if ((c._f2633_.Parameter == null) && (proto != null))
 				{
-					c.ModelProps.Parameter = proto.CreateParameters();
+					c._f2633_.Parameter = proto._f3936_();
 					circ.SetChangedFlag();
 				}
 
 				PopulateLayerList();
 
-				string flags = c.ModelProps.GetProperty("flags");
+				string flags = c._f2633_._f2a22_("flags");
 				if (flags == null) flags = "";
 				
 				// The step control gets the partial-chart names from the circuit and can lock this
@@ -159,9 +159,9 @@ namespace EvviVan
 	 			
 				this.PropGrafcetStepDisplay.ActivationLink = flags.Contains("alink");
 				
-				this.PropGrafcetStepDisplay.Stepname = c.ModelProps.GetProperty("name");
+				this.PropGrafcetStepDisplay.Stepname = c._f2633_._f2a22_("name");
 	 			
-				this.PropGrafcetStepDisplay.PartGrafcet = c.ModelProps.GetProperty("enclosedSubs");
+				this.PropGrafcetStepDisplay.PartGrafcet = c._f2633_._f2a22_("enclosedSubs");
 	 															
 				UpdatePreview(c);
 			}
@@ -170,7 +170,7 @@ namespace EvviVan
 			}
 			// Not in a finally block; it runs after the catch, so exceptions inside the try never
 			// skip it.
-			circ.EndUpdate();
+			circ._f2171_();
 		}
 
 		public void LockDialog(bool do_lock) { dialogLocked = do_lock; }
@@ -201,16 +201,16 @@ namespace EvviVan
 					case GrafcetUserControl.Steps.Mexit: flags="mexit"; break;
 				}
 					
-				comp.ModelProps.SetProperty("name", PropGrafcetStepDisplay.Stepname.Trim());
-				comp.ModelProps.SetProperty("enclosedSubs", PropGrafcetStepDisplay.PartGrafcet.Trim());
+				comp._f2633_._f2a24_("name", PropGrafcetStepDisplay.Stepname.Trim());
+				comp._f2633_._f2a24_("enclosedSubs", PropGrafcetStepDisplay.PartGrafcet.Trim());
 				// The leading space is removed by Trim below when no step-type flag was set, e.g.
 				// Simple with a link gives "alink".
 				if (PropGrafcetStepDisplay.ActivationLink) flags += " alink";
-				comp.ModelProps.SetProperty("flags", flags.Trim());
+				comp._f2633_._f2a24_("flags", flags.Trim());
 
 
 				// set special layers for grafcet flags
-				foreach (GalriVia.FTComponent.ComponentGraphics.Layer l in comp.GraphProps.Layers)
+				foreach (GalriVia.FTComponent.ComponentGraphics._c12c_ l in comp.GraphProps.Layers)
 				{
 					// Layers whose name contains "initial" are left exactly as they are, whatever
 					// the step type; every other layer is shown only if its name contains "Static"
@@ -235,7 +235,7 @@ namespace EvviVan
 
 		private void PopulateLayerList()
 		{
-			GalriVia.FTComponent c = circ.FindComponent(componentId);
+			GalriVia.FTComponent c = circ._f3e2_(componentId);
 			if (c == null)
 			{
 				Close();
@@ -250,7 +250,7 @@ namespace EvviVan
 			{
 				// Empty layer slots are filled in here, so just opening the dialog can add
 				// LayerInfo entries to the circuit.
-				if (circ.Layers[i] == null) circ.Layers[i] = new GalriVia.FTCircuit.LayerInfo();
+				if (circ.Layers[i] == null) circ.Layers[i] = new GalriVia.FTCircuit._cf0_();
 				string descr = circ.Layers[i].description != null ? circ.Layers[i].description : "";
 				comboBoxLayer.Items.Add(i.ToString() + " " + descr);
 			}
@@ -266,7 +266,7 @@ namespace EvviVan
 		{
 			// Editing is disabled while a simulation runs (state other than 0), and in that case
 			// the fields are not reloaded either.
-			if (circ == null || circ.SimulationState !=0)
+			if (circ == null || circ._f203a_ != GalriVia.FTCircuit._f2039_.Start)
 			{
 				ButtonApply.Enabled = ButtonOK.Enabled = false;
 				return;
@@ -276,7 +276,7 @@ namespace EvviVan
 
 			try
 			{
-				GalriVia.FTComponent c = circ.FindComponent(ComponentId);
+				GalriVia.FTComponent c = circ._f3e2_(ComponentId);
 				if (c == null)
 				{
 					Close();
@@ -287,7 +287,7 @@ namespace EvviVan
 			
 				// The edited component becomes the only selection so it is highlighted in every
 				// view.
-				circ.DeselectAll();
+				circ._f3fb_();
 
 				if (c.GraphProps.visible) c.SelectObject();
 				parentWindow.InvalidateAllViews(circ, true);
@@ -314,7 +314,7 @@ namespace EvviVan
 
 		private void ButtonApply_Click(object sender, EventArgs e)
 		{
-			GalriVia.FTComponent c = circ.FindComponent(componentId);
+			GalriVia.FTComponent c = circ._f3e2_(componentId);
 			if (c == null)
 			{
 				Close();
@@ -322,9 +322,9 @@ namespace EvviVan
 			}
 
 			// set undo...
-			circ.BeginUpdate();
+			circ._f216f_();
 			circ.SetChangedFlag();
-			circ.PrepareUndo();
+			circ._f21d5_();
 			c.changed = true;
 
 			// Apply writes the layer and settings straight to the live component, then
@@ -334,16 +334,16 @@ namespace EvviVan
 
 			ApplySettings(c);
 
-			circ.AddUndoStep("~ActionEditProperties", true);
-			circ.EndUpdate();
-			circ.Recalculate();
+			circ._f220a_("~ActionEditProperties", true);
+			circ._f2171_();
+			circ._f20a1_();
 
 			if (!dialogLocked) UpdateDialog();
 		}
 
 		private void buttonHelp_Click(object sender, EventArgs e)
 		{
-			GalriVia.FTComponent c = circ.FindComponent(componentId);
+			GalriVia.FTComponent c = circ._f3e2_(componentId);
 			if (c == null)
 			{
 				Close();

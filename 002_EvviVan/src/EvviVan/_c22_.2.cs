@@ -75,18 +75,18 @@ namespace EvviVan {
 
     private void _f8f2_(FTComponent c) {
       if (c._f26c6_ == FTObject.ObjectType._e137_) {
-        _fa75_.Text = SharedResources.TransProg("~LabelCircleCenter") + " cx";
-        _fa74_.Text = SharedResources.TransProg("~LabelCircleCenter") + " cy";
-        _fa6b_.Text = SharedResources.TransProg("~LabelRadius") + " rx";
-        _fa6a_.Text = SharedResources.TransProg("~LabelRadius") + " ry";
+        labelLeft.Text = SharedResources.TransProg("~LabelCircleCenter") + " cx";
+        labelTop.Text = SharedResources.TransProg("~LabelCircleCenter") + " cy";
+        labelWidth.Text = SharedResources.TransProg("~LabelRadius") + " rx";
+        labelHeight.Text = SharedResources.TransProg("~LabelRadius") + " ry";
       } else {
         if (c._f26c6_ == FTObject.ObjectType._e138_) {
-          _fa73_.Text = SharedResources.TransProg("~LineStartPoint");
-          _fa69_.Text = SharedResources.TransProg("~LineEndPoint");
-          _fa75_.Text = SharedResources.TransProg("                    x");
-          _fa74_.Text = SharedResources.TransProg("                    y");
-          _fa6b_.Text = SharedResources.TransProg("                    x");
-          _fa6a_.Text = SharedResources.TransProg("                    y");
+          groupBoxObjectPosition.Text = SharedResources.TransProg("~LineStartPoint");
+          groupBoxSize.Text = SharedResources.TransProg("~LineEndPoint");
+          labelLeft.Text = SharedResources.TransProg("                    x");
+          labelTop.Text = SharedResources.TransProg("                    y");
+          labelWidth.Text = SharedResources.TransProg("                    x");
+          labelHeight.Text = SharedResources.TransProg("                    y");
         }
       }
     }
@@ -166,8 +166,8 @@ namespace EvviVan {
     }
 
     private void _f60_(TabPage page) {
-      if (_f9e8_.TabPages.Contains(page)) {
-        _f9e8_.TabPages.Remove(page);
+      if (tabControlProperties.TabPages.Contains(page)) {
+        tabControlProperties.TabPages.Remove(page);
         // A page is listed only once, and new pages go to the end, so restoring them keeps the
         // order in which they were hidden.
         if (!_f5f_.Contains(page)) _f5f_.Add(page); // add page at the end (so they will be restored in the right order even for show/hide/show/hide/etc.)
@@ -176,13 +176,13 @@ namespace EvviVan {
 
     private void _f8f7_() {
       try {
-        if (_f9e8_.SelectedTab != null) {
+        if (tabControlProperties.SelectedTab != null) {
           // The dialog only grows. When the selected tab is already at least _f825_ high, delta is
           // not positive and nothing changes.
-          int delta = _f825_ - _f9e8_.SelectedTab.Height;
+          int delta = _f825_ - tabControlProperties.SelectedTab.Height;
           if (delta > 0) {
             Height += delta;
-            _f9e8_.Height += delta;
+            tabControlProperties.Height += delta;
             Rectangle client_rect = ClientRectangle;
             // The buttons keep the distance _f826_ from the client bottom. For example, a client
             // height of 600 with _f826_ 40 puts their tops at 560.
@@ -191,9 +191,9 @@ namespace EvviVan {
             ButtonOK.Top = new_bottom_y;
             ButtonCancel.Top = new_bottom_y;
             _f29_.Top = new_bottom_y;
-            // _fab7_ is centred on the button row. For example, a button height of 23 and a
+            // checkBoxShowAllProperties is centred on the button row. For example, a button height of 23 and a
             // control height of 13 add an offset of 5.
-            _fab7_.Top = new_bottom_y + (ButtonApply.Height - _fab7_.Height) / 2;
+            checkBoxShowAllProperties.Top = new_bottom_y + (ButtonApply.Height - checkBoxShowAllProperties.Height) / 2;
             // The handle is stored again because the resize happens after the dialog has been
             // shown.
             SharedResources.global_dlg_handle = Handle;
@@ -348,27 +348,27 @@ namespace EvviVan {
     }
     private void _f900_() { // Toggle visibility of XML view; called if "XML" button has been clicked
       try {
-        int offset = _f9fa_.Top;
-        if (_f9fe_.Checked) {
+        int offset = richTextBox1.Top;
+        if (checkBox5.Checked) {
           _fa93_.Visible = true;
           _fa97_.Visible = true;
-          // With the XML view shown, _f9fa_ moves below _fa93_, keeping the same gap that _fa93_
+          // With the XML view shown, richTextBox1 moves below _fa93_, keeping the same gap that _fa93_
           // has below _f9fd_.
-          _f9fa_.Top = _fa93_.Bottom + _fa93_.Top - _f9fd_.Bottom;
+          richTextBox1.Top = _fa93_.Bottom + _fa93_.Top - _f9fd_.Bottom;
         } else {
           _fa93_.Visible = false;
           _fa97_.Visible = false;
-          _f9fa_.Top = _fa93_.Top;
+          richTextBox1.Top = _fa93_.Top;
         }
-        // The height changes by the opposite amount, so the bottom edge of _f9fa_ stays where it
+        // The height changes by the opposite amount, so the bottom edge of richTextBox1 stays where it
         // was.
-        _f9fa_.Height += offset - _f9fa_.Top;
+        richTextBox1.Height += offset - richTextBox1.Top;
       } catch { }
     }
     private void _f70_(List<FTComponent.ComponentAttribute> attribs, bool setup_custom_db_attribs_only) {
       // This removes column 2 when the grid has more than three columns, which matches the
       // checkbox cell left out of each row below when _f80b_ is set.
-      if ((_f80b_) && (_f9ed_.ColumnCount > 3)) _f9ed_.Columns.RemoveAt(2);
+      if ((_f80b_) && (DatagridViewUserdefined.ColumnCount > 3)) DatagridViewUserdefined.Columns.RemoveAt(2);
       DataGridViewCellStyle style_ro = new DataGridViewCellStyle();
       style_ro.BackColor = Color.FromKnownColor(KnownColor.ControlLight);
       string domain = circ._f2141_(prj);
@@ -376,12 +376,12 @@ namespace EvviVan {
       G2AFileOrExternTranslation_PropertyDef = SharedResources._f25ae_(circ, prj);
 
 
-      _f9ed_.Tag = G2AFileOrExternTranslation_PropertyDef; // we need this in change event
+      DatagridViewUserdefined.Tag = G2AFileOrExternTranslation_PropertyDef; // we need this in change event
 
       int c = (attribs != null) ? attribs.Count : 0;
       // When only the custom DB attributes are set up, existing rows are kept and the new rows are
       // appended.
-      if (!setup_custom_db_attribs_only) _f9ed_.Rows.Clear();
+      if (!setup_custom_db_attribs_only) DatagridViewUserdefined.Rows.Clear();
       for (int i = 0; i < c; i++) {
         try {
           bool readonly_cell = false;
@@ -445,12 +445,12 @@ namespace EvviVan {
           dr.Cells.Add(cellv);
           if (!_f80b_) dr.Cells.Add(cellx);
           if (attr._f2a31_) { // standard attribute? add to standard attribute/value grid view
-            _f9eb_.Rows.Add(dr);
+            DatagridViewKatalog.Rows.Add(dr);
           } else { // otherwise (custom attrib), add to custom attribute/value grid; and add comment cell before adding it to that grid (only for custom attribs)
             // The comment cell is added only for custom rows, which matches the extra column in
             // that grid.
             dr.Cells.Add(cell2);
-            _f9ed_.Rows.Add(dr);
+            DatagridViewUserdefined.Rows.Add(dr);
             // ReadOnly is set after the row is added to the grid.
             if (readonly_cell) cell.ReadOnly = true;
           }
@@ -487,10 +487,10 @@ namespace EvviVan {
       if (_f8d_ == FTComponent.DesignatingSystem.ISO1219_Old) {
         // The selection is moved away from index 2 before that item is removed, so the combo box
         // never points to a missing item.
-        if (_faab_.SelectedIndex == 2) _faab_.SelectedIndex = 0;
-        if (_faab_.Items.Count > 2) _faab_.Items.RemoveAt(2);
+        if (comboBoxParentSymbolType.SelectedIndex == 2) comboBoxParentSymbolType.SelectedIndex = 0;
+        if (comboBoxParentSymbolType.Items.Count > 2) comboBoxParentSymbolType.Items.RemoveAt(2);
       } else {
-        if (_faab_.Items.Count < 3) _faab_.Items.Add(SharedResources.TransProg("~SubSymbol"));
+        if (comboBoxParentSymbolType.Items.Count < 3) comboBoxParentSymbolType.Items.Add(SharedResources.TransProg("~SubSymbol"));
       }
     }
     private void _f88_(List<FTCircuit> changed_circuits, List<FTCircuit> undo_circuits, System.Collections.Hashtable undo_messages, FTCircuit term_circ, string undo_str) {

@@ -29,10 +29,10 @@ namespace EvviVan
 			string text_label="";
 			string old_designation=comp.designation;
 			
-			// The duplicate-label check runs only when _faab_ is on its first entry or _fa9b_ is
+			// The duplicate-label check runs only when comboBoxParentSymbolType is on its first entry or textBoxUniqueSymbolName is
 			// empty. It skips components with the listed flags, cables, and components whose
 			// _f2a86_ points at comp.
-			if (!comp._f2a26_) if (_faab_.SelectedIndex==0 || _fa9b_.Text.Length<1)
+			if (!comp._f2a26_) if (comboBoxParentSymbolType.SelectedIndex==0 || textBoxUniqueSymbolName.Text.Length<1)
 			{
 				foreach (FTComponent c in circ.Components) if (!c._f2a26_ && !c._f2718_ && !c._f2a57_ && c._f26c6_!=FTObject.ObjectType.Cable)
 				{
@@ -58,7 +58,7 @@ namespace EvviVan
 			}
 			
 			List<string> attribs=new List<string>();
-			foreach (DataGridViewRow row in _f9ed_.Rows)
+			foreach (DataGridViewRow row in DatagridViewUserdefined.Rows)
 			{
 				DataGridViewCell cell=row.Cells[0];
 				string attrib=(string)cell.Value;
@@ -69,7 +69,7 @@ namespace EvviVan
 					if (attribs.Contains(attrib))
 					{
 						_f59_=true;
-						_f9e8_.SelectedTab=_f9ec_;
+						tabControlProperties.SelectedTab=tabPageUserDefinedProperties;
 						DialogResult dres=MessageBox.Show(
 							SharedResources.TransProg("~QuestionAcceptDuplicatedAttributeName"),
 							"FluidSIM",
@@ -89,7 +89,7 @@ namespace EvviVan
 				|| comp._f26c6_==FTObject.ObjectType._e136_);
 			
 			comp._f64e_=_f6a6_.Checked;
-			comp.DKI.part_nr=_f9ef_.Text;
+			comp.DKI.part_nr=textBoxRefNumber.Text;
 			comp.designation=_fa00_.Text;
 			// Connectors whose _f2b19_ has _f2b01_ set always carry the component's designation.
 			foreach (FTConnector conn in comp) if (conn._f2b19_!=null && conn._f2b19_._f2b01_)
@@ -98,24 +98,24 @@ namespace EvviVan
 			}
 			comp.DKI.description=_fa7_.Text;
 			
-			if (_f9e8_.TabPages.Contains(_fa67_))
+			if (tabControlProperties.TabPages.Contains(tabPageIdentification))
 			{
-				// _faab_ selects one of three modes. Index 2 stores the link in _f2a86_, index 1
+				// comboBoxParentSymbolType selects one of three modes. Index 2 stores the link in _f2a86_, index 1
 				// stores it in _f2719_/_f271a_, and any other index clears both.
-				if (_faab_.SelectedIndex==2)
+				if (comboBoxParentSymbolType.SelectedIndex==2)
 				{
 					comp._f2a86_._f802_=_f802_;
-					comp._f2a86_._f2a77_=_fa9b_.Text;
+					comp._f2a86_._f2a77_=textBoxUniqueSymbolName.Text;
 					comp._f2719_=0;
 					comp._f271a_=null;
 				}
-				else if (_faab_.SelectedIndex==1)
+				else if (comboBoxParentSymbolType.SelectedIndex==1)
 				{
 					comp._f2a86_._f802_=0;
 					comp._f2a86_._f2a77_=null;
 					comp._f2a86_._f2a78_=null;
 					comp._f2719_=_f802_;
-					comp._f271a_=_fa9b_.Text;
+					comp._f271a_=textBoxUniqueSymbolName.Text;
 				}
 				else 
 				{
@@ -126,34 +126,34 @@ namespace EvviVan
 					comp._f271a_=null;
 				}
 
-				comp._f2a86_._f668_=_f6c4_._f1f06_.Text;
-				comp._f2a86_._f66a_=_f6c4_._f1f04_.Text;
-				comp._f2a86_._f2a7a_=_f6c4_._fa94_.Text;
-				comp._f2a86_._f669_=_f6c4_._f1f02_.Text;
+				comp._f2a86_._f668_=detailedDesignationControl._f1f06_.Text;
+				comp._f2a86_._f66a_=detailedDesignationControl._f1f04_.Text;
+				comp._f2a86_._f2a7a_=detailedDesignationControl._fa94_.Text;
+				comp._f2a86_._f669_=detailedDesignationControl._f1f02_.Text;
                 // When checked, both fields are set to "\0" instead of the text box values.
-                if (_f6c4_._f3b33_.Checked) comp._f2a86_._f2a79_ = comp._f2a86_._f2a7b_ = "\0";
+                if (detailedDesignationControl._f3b33_.Checked) comp._f2a86_._f2a79_ = comp._f2a86_._f2a7b_ = "\0";
                 else
                 {
-                    comp._f2a86_._f2a79_ = _f6c4_._f3b31_.Text;
-                    comp._f2a86_._f2a7b_ = _f6c4_._f3b32_.Text;
+                    comp._f2a86_._f2a79_ = detailedDesignationControl._f3b31_.Text;
+                    comp._f2a86_._f2a7b_ = detailedDesignationControl._f3b32_.Text;
                 }
-                comp._f2a86_._f2a7c_ = _f6c4_._f3b27_.Checked;
-				comp._f2a86_._f2a7e_ = _f6c4_._f3b25_.Checked;
-				comp._f2a86_._f2a7d_ = _f6c4_._f3b26_.Checked;
+                comp._f2a86_._f2a7c_ = detailedDesignationControl._f3b27_.Checked;
+				comp._f2a86_._f2a7e_ = detailedDesignationControl._f3b25_.Checked;
+				comp._f2a86_._f2a7d_ = detailedDesignationControl._f3b26_.Checked;
 
-                comp._f2a86_._f2a7f_ = _f6c4_._f3b2c_.SelectedIndex>0;
+                comp._f2a86_._f2a7f_ = detailedDesignationControl._f3b2c_.SelectedIndex>0;
 
-                comp._f2a86_._f2431_ = _f6c4_._fad6_.Checked;
+                comp._f2a86_._f2431_ = detailedDesignationControl._fad6_.Checked;
 				foreach (FTConnector c in comp) if (c._f2b19_!=null && !c._f2b19_._f2b01_) 
 					c._f2b19_._f2431_=comp._f2a86_._f2431_;
 				
-				if (_f6c4_._f3b2c_.SelectedIndex==1) comp._f2a86_.designating_system = FTComponent.DesignatingSystem._e16b_;
-				else if (_f6c4_._f3b2c_.SelectedIndex==2) comp._f2a86_.designating_system = FTComponent.DesignatingSystem.Electric;
-				else if (_f6c4_._f3b2c_.SelectedIndex==3) comp._f2a86_.designating_system = FTComponent.DesignatingSystem.UserDefined;
+				if (detailedDesignationControl._f3b2c_.SelectedIndex==1) comp._f2a86_.designating_system = FTComponent.DesignatingSystem._e16b_;
+				else if (detailedDesignationControl._f3b2c_.SelectedIndex==2) comp._f2a86_.designating_system = FTComponent.DesignatingSystem.Electric;
+				else if (detailedDesignationControl._f3b2c_.SelectedIndex==3) comp._f2a86_.designating_system = FTComponent.DesignatingSystem.UserDefined;
 				
 				// This overrides the designation typed at the top, after the connectors above
 				// already received the typed value.
-				if (comp._f2a86_._f2a7f_) comp.designation=_f6c4_._f3b15_;
+				if (comp._f2a86_._f2a7f_) comp.designation=detailedDesignationControl._f3b15_;
 				
             }
 
@@ -219,7 +219,7 @@ namespace EvviVan
 				List<FTComponent._c13b_._c13c_> terminals_old=new List<FTComponent._c13b_._c13c_>(comp.TerminalStrip.terminals);
 				try
 				{
-					_f80c_=_fa85_.FirstDisplayedScrollingRowIndex;
+					_f80c_=dgridTerminals.FirstDisplayedScrollingRowIndex;
 				}
 				catch
 				{
@@ -228,8 +228,8 @@ namespace EvviVan
 				// The array holds one slot per grid row except the trailing new-row placeholder,
 				// which the loop below skips with IsNewRow, so every slot gets filled in row
 				// order.
-				comp.TerminalStrip.terminals=new FTComponent._c13b_._c13c_[_fa85_.Rows.Count-1];
-				foreach (DataGridViewRow row in _fa85_.Rows) if (!row.IsNewRow)
+				comp.TerminalStrip.terminals=new FTComponent._c13b_._c13c_[dgridTerminals.Rows.Count-1];
+				foreach (DataGridViewRow row in dgridTerminals.Rows) if (!row.IsNewRow)
 				{
 					DataGridViewTextBoxCell cell;
 					FTComponent._c13b_._c13c_ terminal;
@@ -399,26 +399,26 @@ namespace EvviVan
 				}
 			}
 			
-			if (comp._e139_!=null) comp._e139_._f18ff_=(int)_fa9f_.Value;
+			if (comp._e139_!=null) comp._e139_._f18ff_=(int)numberOfCableWires.Value;
 			
 			if (comp._f26c6_==FTObject.ObjectType._e133_) comp.GraphProps._f1100_=_f6ab_.style;
 			
 			double w;
 			// Commas become points so "1,5" parses as 1.5 with the invariant-style provider _f3a_.
 			// Text that still fails to parse leaves the value at 0.
-			double.TryParse(_f6a1_.Text.Replace(',','.'),
+			double.TryParse(textBoxScaleX.Text.Replace(',','.'),
 				System.Globalization.NumberStyles.Float,_f3a_,out w);
 			double h;
-			double.TryParse(_f6a2_.Text.Replace(',','.'),
+			double.TryParse(textBoxScaleY.Text.Replace(',','.'),
 				System.Globalization.NumberStyles.Float,_f3a_,out h);
 			double r;
-			double.TryParse(_f69d_.Text.Replace(',','.'),
+			double.TryParse(textBoxRotationDegree.Text.Replace(',','.'),
 				System.Globalization.NumberStyles.Float,_f3a_,out r);
 			
-			double ox=_f872_(_fa76_.Text,_fa81_);
-			double oy=_f872_(_fa77_.Text,_fa80_);
-			double height_cy=_f872_(_fa6c_.Text,_fa83_);
-			double height_ry=_f872_(_fa6d_.Text,_fa82_);
+			double ox=_f872_(textBoxLeftPosition.Text,comboBoxLeftUnit);
+			double oy=_f872_(textBoxTopPosition.Text,comboBoxTopUnit);
+			double height_cy=_f872_(textBoxWidth.Text,comboBoxWidth);
+			double height_ry=_f872_(textBoxHeight.Text,comboBoxHeight);
 			
 			if (comp._f26c6_==FTObject.ObjectType._e135_ || comp._f26c6_==FTObject.ObjectType._e137_ || comp._f26c6_==FTObject.ObjectType._e136_)
 			{
@@ -440,9 +440,9 @@ namespace EvviVan
 					double h2=0;
 					double cr=css[0].r1;
 					double cry=css[0]._f27b0_;
-					h1=double.Parse(_f690_.Text.Replace(',','.'),_f3a_);
-					h2=double.Parse(_f68e_.Text.Replace(',','.'),_f3a_);
-					bool is_semi_closed=_f6c2_.Checked;
+					h1=double.Parse(textBoxStartAngle.Text.Replace(',','.'),_f3a_);
+					h2=double.Parse(textBoxEndAngle.Text.Replace(',','.'),_f3a_);
+					bool is_semi_closed=radioButtonPieArc.Checked;
 					
 					// Geometry is only rewritten when the radii entered differ from the values the
 					// dialog opened with by more than 1e-8.
@@ -652,18 +652,18 @@ namespace EvviVan
 				comp._f26c6_==FTObject.ObjectType._e136_ ||
 				comp._f26c6_==FTObject.ObjectType.Text)
 			{
-				if (_f699_.Checked) comp.GraphProps._f2746_=FTComponent.ComponentGraphics.ZLocation.Foreground;
-				else if (_f69a_.Checked) comp.GraphProps._f2746_=FTComponent.ComponentGraphics.ZLocation.Background;
+				if (radioButtonImageLocationForeground.Checked) comp.GraphProps._f2746_=FTComponent.ComponentGraphics.ZLocation.Foreground;
+				else if (radioButtonImageLocationBackground.Checked) comp.GraphProps._f2746_=FTComponent.ComponentGraphics.ZLocation.Background;
 				else comp.GraphProps._f2746_=FTComponent.ComponentGraphics.ZLocation.Symbols;
 			}
 			comp.GraphProps._f2738_=FTComponent.ComponentGraphics._f2736_._e13e_;
 			
 			if (comp._f26c6_==FTObject.ObjectType.Bitmap)
 			{
-				string bmp_path=_fa72_.Text;
+				string bmp_path=textBoxImageFile.Text;
 				if (bmp_path.Length>0)
 				{
-					bool is_resource_local=_fa71_.Checked;
+					bool is_resource_local=checkBoxIsExternalLink.Checked;
 				
 					try
 					{
@@ -736,7 +736,7 @@ namespace EvviVan
 				}
 			}
 
-			if (_f80a_>0 && _f9e8_.TabPages.Contains(_fa1e_)) // directional valve
+			if (_f80a_>0 && tabControlProperties.TabPages.Contains(tabPageConfigureValve)) // directional valve
 			{
 				_f96d_(comp, true);
 
@@ -758,7 +758,7 @@ namespace EvviVan
 				if (comp.GroupParent!=null) comp._f2a52_()._f2a61_();
 			}
 			
-			if (_f9e8_.TabPages.Contains(_fa45_)) // cylinder
+			if (tabControlProperties.TabPages.Contains(tabPageConfigureCylinder)) // cylinder
 			{
 				if (!componentEdited) 
 				{
@@ -774,7 +774,7 @@ namespace EvviVan
 						// is 500 on a bar with Maximum 1000.
 						double cylPos=_f80f_/_f80e_;
 						if (cylPos<0) cylPos=0; if (cylPos>1) cylPos=1;
-						_fa54_.Value=(int)(_fa54_.Maximum*cylPos);
+						trackBarNullAxle.Value=(int)(trackBarNullAxle.Maximum*cylPos);
 					}
 				}
 				catch
@@ -946,42 +946,42 @@ namespace EvviVan
 			catch
 			{}
 			
-			if (_f6a3_.Checked) comp.GraphProps.color=_fa79_.color;
+			if (checkBoxOverwriteColor.Checked) comp.GraphProps.color=comboBoxLineColor.color;
 			else comp.GraphProps.color=Color.Transparent;
 
 			if (comp._f26c6_==FTObject.ObjectType._e138_ || comp._f26c6_==FTObject.ObjectType._e135_ || comp._f26c6_==FTObject.ObjectType._e137_ || comp._f26c6_==FTObject.ObjectType._e136_)
 			{
 				FTComponent.ComponentGraphics._c12c_._s23_[] bmp_additions=comp.GraphProps.Layers[0]._f28a7_;
-				bmp_additions[0].style=_f694_.style;
-				bmp_additions[0].thickness=_f68c_.thickness;
+				bmp_additions[0].style=comboBoxLineStyle.style;
+				bmp_additions[0].thickness=comboBoxLineWidth.thickness;
 				
 				if (comp._f26c6_==FTObject.ObjectType._e138_ || comp._f26c6_==FTObject.ObjectType._e137_ || comp._f26c6_==FTObject.ObjectType._e136_)
 				{
-					if (_f68f_.Visible) bmp_additions[0]._f2675_=_f68f_.cap;
-					if (_f695_.Visible) bmp_additions[0]._f2676_=_f695_.cap;
+					if (comboBoxLineStartCap.Visible) bmp_additions[0]._f2675_=comboBoxLineStartCap.cap;
+					if (comboBoxLineEndCap.Visible) bmp_additions[0]._f2676_=comboBoxLineEndCap.cap;
 				}
                 
 
                 if (comp._f26c6_ == FTObject.ObjectType._e138_)
 				{
 					comp.GraphProps.color=Color.Transparent;
-					bmp_additions[0].color=_fa79_.color;
+					bmp_additions[0].color=comboBoxLineColor.color;
 				}
 
 				if (comp._f26c6_==FTObject.ObjectType._e135_ || comp._f26c6_==FTObject.ObjectType._e137_ || comp._f26c6_==FTObject.ObjectType._e136_)
 				{
 					comp.GraphProps.color=Color.Transparent;
-					bmp_additions[0].color=_fa79_.color;
+					bmp_additions[0].color=comboBoxLineColor.color;
 					bool affect_bitmap=false;
-					if (_f69b_.Checked)
+					if (checkBoxFillWithColor.Checked)
 					{
-						if (_f6ba_.Enabled) bmp_additions[0]._f20c7_=_f6ba_.color;
-						else if (_fa79_.Enabled) bmp_additions[0]._f20c7_=comp.GraphProps.color;
+						if (comboBoxBackgroundColor.Enabled) bmp_additions[0]._f20c7_=comboBoxBackgroundColor.color;
+						else if (comboBoxLineColor.Enabled) bmp_additions[0]._f20c7_=comp.GraphProps.color;
 					}
 					else 
 					{
 						bmp_additions[0]._f20c7_=Color.Transparent;
-						if (comp._f26c6_==FTObject.ObjectType._e137_ && _f6bb_.Checked)
+						if (comp._f26c6_==FTObject.ObjectType._e137_ && checkBoxHatching.Checked)
 						{
 							bmp_additions[0]._f20c7_=Color.Black;
 							affect_bitmap=true;
@@ -1039,9 +1039,9 @@ namespace EvviVan
 						if (comp.GroupParent!=null) comp._f2a52_()._f2a61_();
 					}
 					
-					if (_f6bb_.Checked)
+					if (checkBoxHatching.Checked)
 					{
-						if (_f6bf_.Enabled) comp.GraphProps.Layers[0]._f288e_(_f6bf_._f448a_,circ._f1ddc_,!bmp_additions[0]._f27bf_);
+						if (hatchingControl.Enabled) comp.GraphProps.Layers[0]._f288e_(hatchingControl._f448a_,circ._f1ddc_,!bmp_additions[0]._f27bf_);
 						
 					}
 					else
@@ -1054,7 +1054,7 @@ namespace EvviVan
 			if (comp.GraphProps.text_box==null)
 			{
 				text_label=comp._f2633_._f2a1b_();
-				foreach (DataGridViewRow row in _f9e7_.Rows)
+				foreach (DataGridViewRow row in DatagridviewDKIBehaviour.Rows)
 				{
 					_c166_._c167_._c194_ p=(_c166_._c167_._c194_)row.Tag;
 					if (p!=null)
@@ -1124,7 +1124,7 @@ namespace EvviVan
 			}
 			else // description text for text box
 			{
-				Font font=_f6a7_.Font;
+				Font font=fontDialog1.Font;
 				
 				// Taken before the lines are overwritten. It tells whether the text box had no
 				// text when the dialog opened.
@@ -1132,10 +1132,10 @@ namespace EvviVan
 				
 				// Tabs become single spaces. A text with no lines yields a single empty line
 				// rather than an empty array.
-				comp.GraphProps.text_box._f2230_=string.Join("\n",_f9fa_.Lines).Replace("\t"," ").Split('\n');
+				comp.GraphProps.text_box._f2230_=string.Join("\n",richTextBox1.Lines).Replace("\t"," ").Split('\n');
 								
 				comp.GraphProps.text_box._f2780_=null;
-				comp.GraphProps.text_box.color=_f9fb_.Color;
+				comp.GraphProps.text_box.color=colorDialog.Color;
 				comp.GraphProps.text_box._fae0_=font.Style;
 				comp.GraphProps.text_box.font_name=font.Name;
 				comp.GraphProps.text_box.height=font.Size;
@@ -1143,7 +1143,7 @@ namespace EvviVan
 				_f3c_._f11e2_._f10fc_=comp.GraphProps.text_box.font_name;
 				_f3c_._f11e2_._f10fd_=comp.GraphProps.text_box._fae0_;
 
-				comp.GraphProps.text_box._f278e_ = _f9fe_.Checked;
+				comp.GraphProps.text_box._f278e_ = checkBox5.Checked;
 				
 				if (comp.GraphProps.text_box._f278e_)
 				{
@@ -1152,14 +1152,14 @@ namespace EvviVan
 					try // check for changed desis
 					{
 						if (comp.GraphProps.text_box._f2783_!=null
-							&& comp.GraphProps.text_box._f2783_.Length==_f9fa_.Lines.Length)
+							&& comp.GraphProps.text_box._f2783_.Length==richTextBox1.Lines.Length)
 						{
 							// A line counts as unchanged if it equals the stored line or the
 							// stored line ends with "." plus the typed text. For example, a stored
 							// "S1.K1" still matches a typed "K1".
 							for (int i=0;i<comp.GraphProps.text_box._f2783_.Length;i++)
-								if (comp.GraphProps.text_box._f2783_[i]!=_f9fa_.Lines[i]
-									&& !comp.GraphProps.text_box._f2783_[i].EndsWith("."+_f9fa_.Lines[i]))
+								if (comp.GraphProps.text_box._f2783_[i]!=richTextBox1.Lines[i]
+									&& !comp.GraphProps.text_box._f2783_[i].EndsWith("."+richTextBox1.Lines[i]))
 									{
 										text_lines_changed=true;
 										break;
@@ -1175,7 +1175,7 @@ namespace EvviVan
 					
 					if (text_lines_changed)
 					{
-						comp.GraphProps.text_box._f2783_=_f9fa_.Lines;
+						comp.GraphProps.text_box._f2783_=richTextBox1.Lines;
 						
 						if (comp.GraphProps.text_box._f2783_.Length<1)
 							comp.GraphProps.text_box._f2783_=new string[] {""};
@@ -1213,13 +1213,13 @@ namespace EvviVan
 					comp.GraphProps.text_box._f2783_ = null;
 				}
 				
-				if (_f9f9_.Checked) comp.GraphProps.text_box._f278c_=FTComponent.ComponentGraphics._f273a_.Left;
-				if (_f9f7_.Checked) comp.GraphProps.text_box._f278c_=FTComponent.ComponentGraphics._f273a_.Center;
-				if (_f9f8_.Checked) comp.GraphProps.text_box._f278c_=FTComponent.ComponentGraphics._f273a_.Right;
+				if (radioButtonLeftAlignment.Checked) comp.GraphProps.text_box._f278c_=FTComponent.ComponentGraphics._f273a_.Left;
+				if (radioButtonCenterAlignmentHorizontal.Checked) comp.GraphProps.text_box._f278c_=FTComponent.ComponentGraphics._f273a_.Center;
+				if (radioButtonRightAlignment.Checked) comp.GraphProps.text_box._f278c_=FTComponent.ComponentGraphics._f273a_.Right;
 				
-				if (_f9f3_.Checked) comp.GraphProps.text_box._f278d_=FTComponent.ComponentGraphics._f273b_.Top;
-				if (_f9f5_.Checked) comp.GraphProps.text_box._f278d_=FTComponent.ComponentGraphics._f273b_.Center;
-				if (_f9f4_.Checked) comp.GraphProps.text_box._f278d_=FTComponent.ComponentGraphics._f273b_.Bottom;
+				if (radioButtonTopAlignment.Checked) comp.GraphProps.text_box._f278d_=FTComponent.ComponentGraphics._f273b_.Top;
+				if (radioButtonCenterAlignmentVertical.Checked) comp.GraphProps.text_box._f278d_=FTComponent.ComponentGraphics._f273b_.Center;
+				if (radioButtonBottomAlignement.Checked) comp.GraphProps.text_box._f278d_=FTComponent.ComponentGraphics._f273b_.Bottom;
 				
 				comp.GraphProps.text_box._f652_ = _f6a8_.Checked;
 				
@@ -1239,10 +1239,10 @@ namespace EvviVan
 	                                }
                                 }
 				
-				if (_fab0_.Checked) comp.GraphProps.text_box._f1113_=null;
-				else if (_fab1_.SelectedItem!=null && _fab1_.SelectedItem is _cec_._sd_)
+				if (checkBoxInheritFromCircuit.Checked) comp.GraphProps.text_box._f1113_=null;
+				else if (comboBoxCustomTranslation.SelectedItem!=null && comboBoxCustomTranslation.SelectedItem is _cec_._sd_)
 				{
-					_cec_._sd_ bf=(_cec_._sd_)_fab1_.SelectedItem;
+					_cec_._sd_ bf=(_cec_._sd_)comboBoxCustomTranslation.SelectedItem;
 					comp.GraphProps.text_box._f1113_=bf._f1fdb_;
 				}
 			}
@@ -1267,7 +1267,7 @@ namespace EvviVan
 					FTComponent label=circ._f3e2_(label_tmp.ID);
 					label.GraphProps.visible=_fa01_.Checked;
 				}
-				else if (_fa01_.Checked && (comp.GraphProps.text_box==null || !_f9fa_.Text.Equals(old_designation+FTConst._f2f9d_)))
+				else if (_fa01_.Checked && (comp.GraphProps.text_box==null || !richTextBox1.Text.Equals(old_designation+FTConst._f2f9d_)))
 					
 				{
 					if (circ._f2021_)
@@ -1291,7 +1291,7 @@ namespace EvviVan
 			}
 			
 			// Analyse-Ports
-			foreach (DataGridViewRow row in _f9eb_.Rows)
+			foreach (DataGridViewRow row in DatagridViewKatalog.Rows)
 			{
 				try
 				{
@@ -1323,7 +1323,7 @@ namespace EvviVan
 						row2.Cells.Add(cell1);
 						row2.Cells.Add(cell2);
 
-						if (_f9eb_.ColumnCount>row2.Cells.Count)
+						if (DatagridViewKatalog.ColumnCount>row2.Cells.Count)
 						{
 							row2.Cells.Add(cell3);
 							row2.Cells.Add(cell4);
@@ -1333,7 +1333,7 @@ namespace EvviVan
 
 						row.Tag=null;
 
-						_f9ed_.Rows.Add(row2);
+						DatagridViewUserdefined.Rows.Add(row2);
 					}
 				}
 				catch
@@ -1755,7 +1755,7 @@ namespace EvviVan
 							param.unit.SetUnit(unit_str);
 						
 
-						if (_f9e8_.SelectedTab.Controls.Contains(_f818_))
+						if (tabControlProperties.SelectedTab.Controls.Contains(_f818_))
                         {
                             _c166_._c167_._c194_ param2 = comp._f2633_._f9bb_("xStart");
                             string unit_str2 = _f818_._fe4a_.Parameter.unit.GetUnitString();
@@ -1790,7 +1790,7 @@ namespace EvviVan
 					p2.unit.SetUnit(unit_str2);
 				}
 
-				foreach (DataGridViewRow row in _f9e7_.Rows)
+				foreach (DataGridViewRow row in DatagridviewDKIBehaviour.Rows)
 				{
 					try
 					{
@@ -1819,13 +1819,13 @@ namespace EvviVan
 								DataGridViewRow row2=new DataGridViewRow();
 								row2.Cells.Add(cell1);
 								row2.Cells.Add(cell2);
-								if (_f9e7_.ColumnCount>row2.Cells.Count)
+								if (DatagridviewDKIBehaviour.ColumnCount>row2.Cells.Count)
 								{
 									row2.Cells.Add(cell3);
 									row2.Cells.Add(cell4);
 								}
 								row.Tag=null;
-								_f9ed_.Rows.Add(row2);
+								DatagridViewUserdefined.Rows.Add(row2);
 							}
 						}
 					}
@@ -1836,8 +1836,8 @@ namespace EvviVan
 				#endregion
 			}
 
-			circ._f24d8_(comp,_f9ed_,-1,_f3c_._f11e2_._f118f_);
-			circ._f24da_(comp,_f9eb_,-1,_f3c_._f11e2_._f118f_);
+			circ._f24d8_(comp,DatagridViewUserdefined,-1,_f3c_._f11e2_._f118f_);
+			circ._f24da_(comp,DatagridViewKatalog,-1,_f3c_._f11e2_._f118f_);
 
 
 			// part nr and description
@@ -1882,12 +1882,12 @@ namespace EvviVan
 			try
 			{
 				// Wechselschaltbild?
-				if (_f9e8_.TabPages.Contains(_fa87_))
+				if (tabControlProperties.TabPages.Contains(_fa87_))
 				{
-					foreach (Control c in _fa90_.Controls) if (c is LabelCtrl._c208_)
+					foreach (Control c in panelConnectionLabelBackgound.Controls) if (c is LabelCtrl._c208_)
 					{
 						LabelCtrl._c208_ lc=(LabelCtrl._c208_)c;
-						if (lc.Visible) lc._f3a5d_(comp,_f3c_._f11e2_._f118b_,_f3c_._f11e2_._f118d_,_f6c4_._fad6_.Checked,
+						if (lc.Visible) lc._f3a5d_(comp,_f3c_._f11e2_._f118b_,_f3c_._f11e2_._f118d_,detailedDesignationControl._fad6_.Checked,
 							_f3c_._f11e2_._f11b1_,_f3c_._f11e2_._f11b2_);
 					}
 				}
@@ -1897,30 +1897,30 @@ namespace EvviVan
 
 			comp._f392e_=null;
 			List<FTComponent._c135_> ports=new List<FTComponent._c135_>();
-			if (_fa07_.Text.Length>0 && _fa1b_.SelectedIndex>0)
+			if (textBoxReferenceLeftMouseClick.Text.Length>0 && comboBoxLeftMouseClickAction.SelectedIndex>0)
 			{
-				FTComponent._c135_ item=(FTComponent._c135_)_fa1b_.SelectedItem;
-				ports.Add(new FTComponent._c135_(FTComponent._c135_._f2a29_._e161_,_fa07_.Text,item._fe81_));
+				FTComponent._c135_ item=(FTComponent._c135_)comboBoxLeftMouseClickAction.SelectedItem;
+				ports.Add(new FTComponent._c135_(FTComponent._c135_._f2a29_._e161_,textBoxReferenceLeftMouseClick.Text,item._fe81_));
 			}
-			if (_fa16_.Text.Length>0 && _fa1a_.SelectedIndex>0)
+			if (textBoxReferenceLeftMouseDoubleClick.Text.Length>0 && comboBoxLeftMouseDoubleClickAction.SelectedIndex>0)
 			{
-				FTComponent._c135_ item=(FTComponent._c135_)_fa1a_.SelectedItem;
-				ports.Add(new FTComponent._c135_(FTComponent._c135_._f2a29_._e162_,_fa16_.Text,item._fe81_));
+				FTComponent._c135_ item=(FTComponent._c135_)comboBoxLeftMouseDoubleClickAction.SelectedItem;
+				ports.Add(new FTComponent._c135_(FTComponent._c135_._f2a29_._e162_,textBoxReferenceLeftMouseDoubleClick.Text,item._fe81_));
 			}
-			if (_fa14_.Text.Length>0 && _fa19_.SelectedIndex>0)
+			if (textBoxReferenceRightMouseClick.Text.Length>0 && comboBoxRightMouseClickAction.SelectedIndex>0)
 			{
-				FTComponent._c135_ item=(FTComponent._c135_)_fa19_.SelectedItem;
-				ports.Add(new FTComponent._c135_(FTComponent._c135_._f2a29_._e163_,_fa14_.Text,item._fe81_));
+				FTComponent._c135_ item=(FTComponent._c135_)comboBoxRightMouseClickAction.SelectedItem;
+				ports.Add(new FTComponent._c135_(FTComponent._c135_._f2a29_._e163_,textBoxReferenceRightMouseClick.Text,item._fe81_));
 			}
-			if (_fa12_.Text.Length>0 && _fa18_.SelectedIndex>0)
+			if (textBoxReferenceRightMouseDoubleClick.Text.Length>0 && comboBoxRightMouseDoubleClickAction.SelectedIndex>0)
 			{
-				FTComponent._c135_ item=(FTComponent._c135_)_fa18_.SelectedItem;
-				ports.Add(new FTComponent._c135_(FTComponent._c135_._f2a29_._e164_,_fa12_.Text,item._fe81_));
+				FTComponent._c135_ item=(FTComponent._c135_)comboBoxRightMouseDoubleClickAction.SelectedItem;
+				ports.Add(new FTComponent._c135_(FTComponent._c135_._f2a29_._e164_,textBoxReferenceRightMouseDoubleClick.Text,item._fe81_));
 			}
-			if (_fa10_.Text.Length>0 && _fa17_.SelectedIndex>0)
+			if (textBoxReferenceMouseOver.Text.Length>0 && comboBoxMouseOverAction.SelectedIndex>0)
 			{
-				FTComponent._c135_ item=(FTComponent._c135_)_fa17_.SelectedItem;
-				ports.Add(new FTComponent._c135_(FTComponent._c135_._f2a29_._e165_,_fa10_.Text,item._fe81_));
+				FTComponent._c135_ item=(FTComponent._c135_)comboBoxMouseOverAction.SelectedItem;
+				ports.Add(new FTComponent._c135_(FTComponent._c135_._f2a29_._e165_,textBoxReferenceMouseOver.Text,item._fe81_));
 			}
 			if (ports.Count>0) comp._f392e_=ports;
 
@@ -1979,12 +1979,12 @@ namespace EvviVan
 			circ._f2171_();
 			circ._f20a1_();
 
-			_f9fa_.Lines=null;
+			richTextBox1.Lines=null;
 
 			// The attribute grid is cleared and rebuilt only when no message box is open.
 			if (!_f59_)
 			{
-				_f9ed_.Rows.Clear();
+				DatagridViewUserdefined.Rows.Clear();
 				_f72_();
 			}
 

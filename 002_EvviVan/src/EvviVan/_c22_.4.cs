@@ -232,13 +232,13 @@ namespace EvviVan
             r.Cells.Add(value_cell);
             // Grids with only two columns get name and value cells only. The hidden flag and type
             // cells are added only when the target grid has more columns.
-            if (_f9e7_.ColumnCount > r.Cells.Count)
+            if (DatagridviewDKIBehaviour.ColumnCount > r.Cells.Count)
             {
                 r.Cells.Add(hid_cell);
                 r.Cells.Add(type_cell);
             }
 
-            _f9ed_.Rows.Add(r);
+            DatagridViewUserdefined.Rows.Add(r);
         }
 
         private static void _f932_(FTComponent c, string paramName, FTParameterReal ctrl_param)
@@ -365,7 +365,7 @@ namespace EvviVan
             if (circ != null && circ._f203a_ == FTObject.STATUS._f2a9a_)
             {
                 ButtonApply.Enabled = ButtonOK.Enabled = true;
-                _f684_(_f69d_, new EventArgs());
+                _f684_(textBoxRotationDegree, new EventArgs());
                 // The apply runs only once per armed state. The flag is cleared first, so a
                 // repeated timer tick does not apply a second time.
                 if (_f804_)
@@ -385,22 +385,22 @@ namespace EvviVan
                             // The label text is saved before translation and restored afterwards,
                             // because translating the controls would overwrite what the user
                             // typed.
-                            string fs = _f9fa_.Text;
+                            string fs = richTextBox1.Text;
                             SharedResources.TranslateControls(this);
                             SharedResources.TranslateControls(_f7ec_.Items);
-                            SharedResources.TransProg(_f9eb_.Columns);
-                            SharedResources.TransProg(_f9ed_.Columns);
-                            SharedResources.TransProg(_fa85_.Columns);
-                            SharedResources.TransProg(_fa9e_.Columns);
+                            SharedResources.TransProg(DatagridViewKatalog.Columns);
+                            SharedResources.TransProg(DatagridViewUserdefined.Columns);
+                            SharedResources.TransProg(dgridTerminals.Columns);
+                            SharedResources.TransProg(dgridCableData.Columns);
                             SharedResources.TranslateControls(_fa65_.Items);
                             SharedResources.TranslateControls(_fa66_.Items);
                             SharedResources.TranslateControls(toolStrip3.Items);
-                            SharedResources.TransProg(_f9e7_.Columns);
-                            SharedResources.TransProg(_fac2_.Columns);
-                            if (_faab_.Items.Count > 0) _faab_.Items[0] = SharedResources.TransProg("~PrimarySymbol");
-                            if (_faab_.Items.Count > 1) _faab_.Items[1] = SharedResources.TransProg("~SecondarySymbol");
-                            if (_faab_.Items.Count > 2) _faab_.Items[2] = SharedResources.TransProg("~SubSymbol");
-                            _f9fa_.Text = fs;
+                            SharedResources.TransProg(DatagridviewDKIBehaviour.Columns);
+                            SharedResources.TransProg(dataGridViewErrorModel.Columns);
+                            if (comboBoxParentSymbolType.Items.Count > 0) comboBoxParentSymbolType.Items[0] = SharedResources.TransProg("~PrimarySymbol");
+                            if (comboBoxParentSymbolType.Items.Count > 1) comboBoxParentSymbolType.Items[1] = SharedResources.TransProg("~SecondarySymbol");
+                            if (comboBoxParentSymbolType.Items.Count > 2) comboBoxParentSymbolType.Items[2] = SharedResources.TransProg("~SubSymbol");
+                            richTextBox1.Text = fs;
 
                             // _f72_ is skipped while a sub-dialog has _f59_ set.
                             if (!_f59_) _f72_();
@@ -467,7 +467,7 @@ namespace EvviVan
 
             // Pages still attached to the tab control are removed from _f5f_, so only detached
             // pages are disposed here. Attached pages are disposed with the control.
-            foreach (TabPage tp in _f9e8_.TabPages)
+            foreach (TabPage tp in tabControlProperties.TabPages)
                 if (_f5f_.Contains(tp))
                     _f5f_.Remove(tp);
             foreach (TabPage page in _f5f_)
@@ -495,12 +495,12 @@ namespace EvviVan
             _f59_ = true;
             try
             {
-                DialogResult res = _f6a7_.ShowDialog(this);
+                DialogResult res = fontDialog1.ShowDialog(this);
                 if (res == DialogResult.OK)
                 {
                     // The chosen font's name and style are kept, but the size is always reset to
                     // 12.
-                    _f9fa_.Font = SharedResources._f25d3_(null, _f6a7_.Font.Name, 12.0, _f6a7_.Font.Style);
+                    richTextBox1.Font = SharedResources._f25d3_(null, fontDialog1.Font.Name, 12.0, fontDialog1.Font.Style);
                     _f83d_(c);
                 }
             }
@@ -519,7 +519,7 @@ namespace EvviVan
             _f59_ = true;
             try
             {
-                DialogResult res = _f9fb_.ShowDialog(this);
+                DialogResult res = colorDialog.ShowDialog(this);
                 if (res == DialogResult.OK)
                 {
                     _f83d_(c);
@@ -539,10 +539,10 @@ namespace EvviVan
                 prj_to_use = new FTProject("");
             // A value of -1 means no link id is stored for the current label text.
             long link_id = -1;
-            if (AttribLinkIDs.ContainsKey(_f9fa_.Text)) link_id = AttribLinkIDs[_f9fa_.Text];
+            if (AttribLinkIDs.ContainsKey(richTextBox1.Text)) link_id = AttribLinkIDs[richTextBox1.Text];
             BrowseObjectsCtrl.BrowseAttribs fixed_str = new BrowseObjectsCtrl.BrowseAttribs(
                     prj_to_use, circ, _f3c_._f11e2_._f1112_,
-                    true, true, true, true, false, _f9fa_.Text, link_id, null, null);
+                    true, true, true, true, false, richTextBox1.Text, link_id, null, null);
 
             if (fixed_str.ShowDialog(this) == DialogResult.OK)
             {
@@ -599,8 +599,8 @@ namespace EvviVan
                 this.Close();
                 return;
             }
-            _f9fd_.Enabled = _f9fe_.Checked;
-            _fa93_.Enabled = _f9fe_.Checked;
+            _f9fd_.Enabled = checkBox5.Checked;
+            _fa93_.Enabled = checkBox5.Checked;
             _f900_();
             _f83d_(c);
         }
@@ -608,7 +608,7 @@ namespace EvviVan
 
         private void _f683_(object sender, bool isRect)
         {
-            if (_f9e8_.TabPages.Contains(_f9ff_))
+            if (tabControlProperties.TabPages.Contains(tabPageDrawingProperties))
             {
                 TextBox box = (TextBox)sender;
                 try
@@ -616,7 +616,7 @@ namespace EvviVan
                     // Empty text counts as 0, and commas are read as dots. Text that cannot be
                     // parsed falls to the catch block and is marked red.
                     double w = box.Text.Length < 1 ? 0 : double.Parse(box.Text.Replace(',', '.'), _f3a_);
-                    if (box == _f6a1_ || box == _f6a2_)
+                    if (box == textBoxScaleX || box == textBoxScaleY)
                     {
                         // Zero is rejected for these two boxes. The absolute value must lie
                         // between 0.01 and 100.
@@ -627,7 +627,7 @@ namespace EvviVan
                             return;
                         }
                     }
-                    else if (box == _fa76_ || box == _fa77_)
+                    else if (box == textBoxLeftPosition || box == textBoxTopPosition)
                     {
                         if (Math.Abs(w) > 100000.0)
                         {
@@ -636,7 +636,7 @@ namespace EvviVan
                             return;
                         }
                     }
-                    else if (box == _fa6c_ || box == _fa6d_)
+                    else if (box == textBoxWidth || box == textBoxHeight)
                     {
                         if (isRect)
                         {
@@ -660,7 +660,7 @@ namespace EvviVan
                             }
                         }
                     }
-                    else if (box == _f69d_ || box == _f690_ || box == _f68e_)
+                    else if (box == textBoxRotationDegree || box == textBoxStartAngle || box == textBoxEndAngle)
                     {
                         // Angles are limited to a magnitude of 360.
                         if (Math.Abs(w) > 360)
@@ -694,25 +694,25 @@ namespace EvviVan
             // disabled.
             error = false;
             bool rect = c._f26c6_ == FTObject.ObjectType._e138_;
-            _f683_(_f6a1_, rect);
-            _f683_(_f6a2_, rect);
-            _f683_(_f69d_, rect);
-            _f683_(_f690_, rect);
-            _f683_(_f68e_, rect);
-            _f683_(_fa76_, rect);
-            _f683_(_fa77_, rect);
-            _f683_(_fa6c_, rect);
-            _f683_(_fa6d_, rect);
+            _f683_(textBoxScaleX, rect);
+            _f683_(textBoxScaleY, rect);
+            _f683_(textBoxRotationDegree, rect);
+            _f683_(textBoxStartAngle, rect);
+            _f683_(textBoxEndAngle, rect);
+            _f683_(textBoxLeftPosition, rect);
+            _f683_(textBoxTopPosition, rect);
+            _f683_(textBoxWidth, rect);
+            _f683_(textBoxHeight, rect);
 
             if (rect)
             {
                 // make rotation work in mixed layouts
                 try
                 {
-                    double x0 = _f872_(_fa76_.Text, _fa81_);
-                    double y0 = _f872_(_fa77_.Text, _fa80_);
-                    double x1 = _f872_(_fa6c_.Text, _fa83_);
-                    double y1 = _f872_(_fa6d_.Text, _fa82_);
+                    double x0 = _f872_(textBoxLeftPosition.Text, comboBoxLeftUnit);
+                    double y0 = _f872_(textBoxTopPosition.Text, comboBoxTopUnit);
+                    double x1 = _f872_(textBoxWidth.Text, comboBoxWidth);
+                    double y1 = _f872_(textBoxHeight.Text, comboBoxHeight);
 
                     double cx = (x0 + x1) / 2;
                     double cy = (y0 + y1) / 2;
@@ -722,26 +722,26 @@ namespace EvviVan
                     // Typing an angle rotates the segment about its midpoint and keeps its length.
                     // For example, (0,0)-(10,0) at 90 degrees gives end points 5±5 around y = 0 in
                     // the rotation's axis order.
-                    if (sender == _f69d_ && _f69d_.Focused)
+                    if (sender == textBoxRotationDegree && textBoxRotationDegree.Focused)
                     {
-                        double a = double.Parse(_f69d_.Text.Replace(',', '.'), _f3a_);
+                        double a = double.Parse(textBoxRotationDegree.Text.Replace(',', '.'), _f3a_);
                         double nx0 = cx + FTObject._f26ca_(1, a, -d / 2, 0);
                         double ny0 = cy + FTObject._f26ca_(0, a, -d / 2, 0);
                         double nx1 = cx + FTObject._f26ca_(1, a, d / 2, 0);
                         double ny1 = cy + FTObject._f26ca_(0, a, d / 2, 0);
-                        _fa76_.Text = _f872_(nx0, _fa83_);
-                        _fa77_.Text = _f872_(ny0, _fa83_);
-                        _fa6c_.Text = _f872_(nx1, _fa83_);
-                        _fa6d_.Text = _f872_(ny1, _fa83_);
+                        textBoxLeftPosition.Text = _f872_(nx0, comboBoxWidth);
+                        textBoxTopPosition.Text = _f872_(ny0, comboBoxWidth);
+                        textBoxWidth.Text = _f872_(nx1, comboBoxWidth);
+                        textBoxHeight.Text = _f872_(ny1, comboBoxWidth);
                     }
-                    else if (!_f69d_.Focused)
+                    else if (!textBoxRotationDegree.Focused)
                     {
                         // Otherwise the angle is taken from the end points with y negated and
                         // brought into the range 0 to 360. For example, dx = 1 and dy = 1 gives
                         // 315.
                         double a = Math.Atan2(-dy, dx) / Math.PI * 180;
                         if (a < 0) a += 360;
-                        _f69d_.Text = string.Format(_f3a_, "{0:G29}", a);
+                        textBoxRotationDegree.Text = string.Format(_f3a_, "{0:G29}", a);
                     }
                 }
                 catch { }
@@ -774,11 +774,11 @@ namespace EvviVan
                 this.Close();
                 return;
             }
-            if (((TabControl)sender).SelectedTab == _fa1e_)
+            if (((TabControl)sender).SelectedTab == tabPageConfigureValve)
             {
                 _f86f_();
             }
-            else if (((TabControl)sender).SelectedTab == _fa45_)
+            else if (((TabControl)sender).SelectedTab == tabPageConfigureCylinder)
             {
                 try
                 {
@@ -790,13 +790,13 @@ namespace EvviVan
                         double f = _f80f_ / _f80e_;
                         if (f < 0) f = 0;
                         if (f > 1) f = 1;
-                        _fa54_.Value = (int)(_fa54_.Maximum * f);
+                        trackBarNullAxle.Value = (int)(trackBarNullAxle.Maximum * f);
                     }
                 }
                 catch { }
                 _f975_();
             }
-            else if (((TabControl)sender).SelectedTab == _f9e9_)
+            else if (((TabControl)sender).SelectedTab == tabPageComponentParameters)
             {
                 try
                 {
@@ -821,8 +821,8 @@ namespace EvviVan
                     else
                     { // not moving cylinder
                         // Only the first xStart row is updated.
-                        if (_f9e7_.RowCount > 0)
-                            foreach (DataGridViewRow row in _f9e7_.Rows)
+                        if (DatagridviewDKIBehaviour.RowCount > 0)
+                            foreach (DataGridViewRow row in DatagridviewDKIBehaviour.Rows)
                             {
                                 if (row.Tag is FTParameterReal)
                                 {
@@ -878,22 +878,22 @@ namespace EvviVan
                     // The type or part-number label text is swapped for the designation marker
                     // only when it is exactly the designation plus that suffix. A customised label
                     // is left unchanged.
-                    if (_f9fa_.Text.Equals(c.designation + ".~DKIType"))
+                    if (richTextBox1.Text.Equals(c.designation + ".~DKIType"))
                     {
-                        _f9fa_.Text = _f9fa_.Text.Replace(".~DKIType", FTConst._f2f9d_);
+                        richTextBox1.Text = richTextBox1.Text.Replace(".~DKIType", FTConst._f2f9d_);
                         _f6a8_.Checked = result;
                     }
-                    if (_f9fa_.Text.Equals(c.designation + ".~DKIPartNumber"))
+                    if (richTextBox1.Text.Equals(c.designation + ".~DKIPartNumber"))
                     {
-                        _f9fa_.Text = _f9fa_.Text.Replace(".~DKIPartNumber", FTConst._f2f9d_);
+                        richTextBox1.Text = richTextBox1.Text.Replace(".~DKIPartNumber", FTConst._f2f9d_);
                         _f6a8_.Checked = result;
                     }
                 }
                 else
                 {
-                    if (_f9fa_.Text.Equals(c.designation + FTConst._f2f9d_))
+                    if (richTextBox1.Text.Equals(c.designation + FTConst._f2f9d_))
                     {
-                        _f9fa_.Text = _f9fa_.Text.Replace(FTConst._f2f9d_, ".~DKIType");
+                        richTextBox1.Text = richTextBox1.Text.Replace(FTConst._f2f9d_, ".~DKIType");
                         _f6a8_.Checked = false;
                     }
                 }
@@ -940,15 +940,15 @@ namespace EvviVan
 
         private void _f680_(object sender, EventArgs e)
         {
-            _fa79_.Enabled = _f6a3_.Checked;
-            _f69b_.Enabled = _f6a3_.Checked;
-            _f954_(_fa79_.color);
+            comboBoxLineColor.Enabled = checkBoxOverwriteColor.Checked;
+            checkBoxFillWithColor.Enabled = checkBoxOverwriteColor.Checked;
+            _f954_(comboBoxLineColor.color);
         }
 
         private void _f682_(object sender, EventArgs e)
         {
-            _f6bf_.Enabled = _f6bb_.Checked;
-            _f956_(_f6bf_._f448a_);
+            hatchingControl.Enabled = checkBoxHatching.Checked;
+            _f956_(hatchingControl._f448a_);
         }
 
         #region graphics change external call
@@ -1022,7 +1022,7 @@ namespace EvviVan
 
         private void _f959_(ComboBox list)
         {
-            if (!_f9e8_.TabPages.Contains(_fa05_))
+            if (!tabControlProperties.TabPages.Contains(tabPageEventHandlers))
                 return;
             list.Items.Clear();
             list.Items.Add(new FTComponent._c135_(FTComponent._c135_._f2a29_.None, null, FTComponent._c135_._f2a2a_.None));

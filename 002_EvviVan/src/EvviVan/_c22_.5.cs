@@ -104,31 +104,31 @@ namespace EvviVan
             // _f59_ is set during the browse dialog so _f982_ skips clipboard checks while
             // controls are being updated.
             _f59_ = true;
-            _f95b_(textBoxUFO1, comboBoxUFO1);
+            _f95b_(textBoxReferenceMouseOver, comboBoxMouseOverAction);
             _f59_ = false;
         }
         private void _f95e_(object sender, EventArgs e)
         {
             _f59_ = true;
-            _f95b_(textBoxUFO2, comboBoxUFO2);
+            _f95b_(textBoxReferenceRightMouseDoubleClick, comboBoxRightMouseDoubleClickAction);
             _f59_ = false;
         }
         private void _f95f_(object sender, EventArgs e)
         {
             _f59_ = true;
-            _f95b_(textBoxCO, comboBoxCO);
+            _f95b_(textBoxReferenceRightMouseClick, comboBoxRightMouseClickAction);
             _f59_ = false;
         }
         private void _f960_(object sender, EventArgs e)
         {
             _f59_ = true;
-            _f95b_(textBoxBO2, comboBoxBO2);
+            _f95b_(textBoxReferenceLeftMouseDoubleClick, comboBoxLeftMouseDoubleClickAction);
             _f59_ = false;
         }
         private void _f961_(object sender, EventArgs e)
         {
             _f59_ = true;
-            _f95b_(textBoxBO1, comboBoxBO1);
+            _f95b_(textBoxReferenceLeftMouseClick, comboBoxLeftMouseClickAction);
             _f59_ = false;
         }
 
@@ -159,7 +159,7 @@ namespace EvviVan
 
             if (result == DialogResult.OK)
             {
-                textBoxImageFilePath.Text = fileName;
+                textBoxImageFile.Text = fileName;
                 _f83d_(cbase);
             }
             _f59_ = false;
@@ -170,12 +170,12 @@ namespace EvviVan
             {
                 // File.Exists gives false rather than throwing on an invalid path; the path is
                 // shown red when the file is missing.
-                bool fileExists = System.IO.File.Exists(textBoxImageFilePath.Text);
+                bool fileExists = System.IO.File.Exists(textBoxImageFile.Text);
                 buttonRemoveImage.Enabled = fileExists;
                 if (fileExists)
-                    textBoxImageFilePath.ForeColor = Control.DefaultForeColor;
+                    textBoxImageFile.ForeColor = Control.DefaultForeColor;
                 else
-                    textBoxImageFilePath.ForeColor = Color.Red;
+                    textBoxImageFile.ForeColor = Color.Red;
             }
             catch
             {
@@ -186,7 +186,7 @@ namespace EvviVan
             // While the note box has focus, Enter must insert a line break, so the default button
             // is detached and reattached on leave.
             AcceptButton = null;
-            textBoxNote.Focus();
+            richTextBox1.Focus();
         }
         private void textBoxAnnotation_Leave(object sender, EventArgs e)
         {
@@ -442,51 +442,51 @@ namespace EvviVan
         }
         private void cutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            textBoxNote.Cut();
+            richTextBox1.Cut();
         }
         private void copyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            textBoxNote.Copy();
+            richTextBox1.Copy();
         }
         private void pasteToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            textBoxNote.Paste();
+            richTextBox1.Paste();
         }
         private void deleteToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Removes just the selection; with nothing selected the text stays unchanged.
-            textBoxNote.Text = textBoxNote.Text.Remove(textBoxNote.SelectionStart, textBoxNote.SelectionLength);
+            richTextBox1.Text = richTextBox1.Text.Remove(richTextBox1.SelectionStart, richTextBox1.SelectionLength);
         }
         private void selectAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            textBoxNote.SelectAll();
+            richTextBox1.SelectAll();
         }
         private void undoToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            textBoxNote.Undo();
+            richTextBox1.Undo();
         }
         private void redoToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            textBoxNote.Redo();
+            richTextBox1.Redo();
         }
         private void contextMenuStripNote_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            MenuItemCut.Enabled = (textBoxNote.SelectionLength > 0);
-            MenuItemCopy.Enabled = (textBoxNote.SelectionLength > 0);
-            MenuItemDelete.Enabled = (textBoxNote.SelectionLength > 0);
-            MenuItemPaste.Enabled = textBoxNote.CanPaste(DataFormats.GetFormat(DataFormats.Text));
-            MenuItemSelectAll.Enabled = (textBoxNote.Text.Length > 0);
-            MenuItemUndo.Enabled = textBoxNote.CanUndo;
-            MenuItemRedo.Enabled = textBoxNote.CanRedo;
+            MenuItemCut.Enabled = (richTextBox1.SelectionLength > 0);
+            MenuItemCopy.Enabled = (richTextBox1.SelectionLength > 0);
+            MenuItemDelete.Enabled = (richTextBox1.SelectionLength > 0);
+            MenuItemPaste.Enabled = richTextBox1.CanPaste(DataFormats.GetFormat(DataFormats.Text));
+            MenuItemSelectAll.Enabled = (richTextBox1.Text.Length > 0);
+            MenuItemUndo.Enabled = richTextBox1.CanUndo;
+            MenuItemRedo.Enabled = richTextBox1.CanRedo;
         }
         private void specialCharacterToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
-                _c5e_ fd = new _c5e_(textBoxNote.Font);
+                _c5e_ fd = new _c5e_(richTextBox1.Font);
 
                 if (fd.ShowDialog() == DialogResult.OK)
-                    textBoxNote.AppendText(fd._fe66_);
+                    richTextBox1.AppendText(fd._fe66_);
             }
             catch
             {
@@ -494,34 +494,34 @@ namespace EvviVan
         }
         private void characterDiameterToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            textBoxNote.AppendText("Ø");
+            richTextBox1.AppendText("Ø");
         }
         private void characterPlusMinusToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            textBoxNote.AppendText("±");
+            richTextBox1.AppendText("±");
         }
         private void character14ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            textBoxNote.AppendText("¼");
+            richTextBox1.AppendText("¼");
         }
 
         private void character12ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            textBoxNote.AppendText("½");
+            richTextBox1.AppendText("½");
         }
 
         private void character34ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            textBoxNote.AppendText("¾");
+            richTextBox1.AppendText("¾");
         }
         private void character2LastPositionToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            textBoxNote.AppendText("•");
+            richTextBox1.AppendText("•");
         }
 
         private void character2MiddlePositionToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            textBoxNote.AppendText("×");
+            richTextBox1.AppendText("×");
         }
         private void _f982_()
         {
@@ -556,9 +556,9 @@ namespace EvviVan
                 // Copy, cut and delete need a selection that is more than the single new-row
                 // placeholder.
                 toolStripButtonUserCopy.Enabled = toolStripButtonUserCut.Enabled = toolStripButtonUserDelete.Enabled =
-                    (dataGridViewUD.SelectedRows.Count > 0) && ((dataGridViewUD.SelectedRows.Count > 1) || !dataGridViewUD.SelectedRows[0].IsNewRow);
+                    (DatagridViewUserdefined.SelectedRows.Count > 0) && ((DatagridViewUserdefined.SelectedRows.Count > 1) || !DatagridViewUserdefined.SelectedRows[0].IsNewRow);
                 toolStripButtonDKICopy.Enabled = toolStripButtonDKICut.Enabled = toolStripButtonDKIDelete.Enabled =
-                    (dataGridViewDKI.SelectedRows.Count > 0) && ((dataGridViewDKI.SelectedRows.Count > 1) || !dataGridViewDKI.SelectedRows[0].IsNewRow);
+                    (DatagridViewKatalog.SelectedRows.Count > 0) && ((DatagridViewKatalog.SelectedRows.Count > 1) || !DatagridViewKatalog.SelectedRows[0].IsNewRow);
             }
             catch
             {
@@ -566,36 +566,36 @@ namespace EvviVan
         }
         private void toolStripButtonCutInProps_Click(object sender, EventArgs e)
         {
-            if (tabControl1.SelectedTab == tabPageUD)
-                FTComponent.ComponentAttribute._f2a33_(dataGridViewUD, true, false);
+            if (tabControlProperties.SelectedTab == tabPageUserDefinedProperties)
+                FTComponent.ComponentAttribute._f2a33_(DatagridViewUserdefined, true, false);
             _f982_();
         }
 
         private void toolStripButtonCopyInProps_Click(object sender, EventArgs e)
         {
-            if (tabControl1.SelectedTab == tabPageUD)
-                FTComponent.ComponentAttribute._f2a33_(dataGridViewUD, true, true);
+            if (tabControlProperties.SelectedTab == tabPageUserDefinedProperties)
+                FTComponent.ComponentAttribute._f2a33_(DatagridViewUserdefined, true, true);
             _f982_();
         }
 
         private void toolStripButtonDeleteInProps_Click(object sender, EventArgs e)
         {
-            if (tabControl1.SelectedTab == tabPageUD)
-                FTComponent.ComponentAttribute._f2a33_(dataGridViewUD, false, true);
+            if (tabControlProperties.SelectedTab == tabPageUserDefinedProperties)
+                FTComponent.ComponentAttribute._f2a33_(DatagridViewUserdefined, false, true);
             _f982_();
         }
 
         private void toolStripButtonPasteInProps_Click(object sender, EventArgs e)
         {
-            if (tabControl1.SelectedTab == tabPageUD)
+            if (tabControlProperties.SelectedTab == tabPageUserDefinedProperties)
             {
                 string langCode = circ._f2141_(prj);
                 DataGridViewCellStyle ViewCellStyle1 = new DataGridViewCellStyle();
                 ViewCellStyle1.BackColor = Color.FromKnownColor(KnownColor.ControlLight);
-                FTComponent.ComponentAttribute._f2a34_(dataGridViewUD);
+                FTComponent.ComponentAttribute._f2a34_(DatagridViewUserdefined);
                 try
                 {
-                    foreach (DataGridViewRow row in dataGridViewUD.Rows)
+                    foreach (DataGridViewRow row in DatagridViewUserdefined.Rows)
                     {
                         // Pasted names starting with '~' are translated into the circuit language
                         // and locked as read-only, shaded cells.
@@ -628,10 +628,10 @@ namespace EvviVan
                 // Editing the value column of the designation or ID attribute keeps the matching
                 // text box in step.
                 if (((e.RowIndex >= 0) && (e.ColumnIndex == 1)) &&
-                    (this.dataGridViewUD.Rows[e.RowIndex].Cells[0].Tag is string))
+                    (this.DatagridViewUserdefined.Rows[e.RowIndex].Cells[0].Tag is string))
                 {
-                    string name = (string)this.dataGridViewUD.Rows[e.RowIndex].Cells[0].Tag;
-                    string value = (string)this.dataGridViewUD.Rows[e.RowIndex].Cells[1].Value;
+                    string name = (string)this.DatagridViewUserdefined.Rows[e.RowIndex].Cells[0].Tag;
+                    string value = (string)this.DatagridViewUserdefined.Rows[e.RowIndex].Cells[1].Value;
                     if (name == FTConst._f2f74_)
                         textBoxDesignation.Text = value;
                     else
@@ -646,22 +646,22 @@ namespace EvviVan
         }
         private void toolStripButtonCutInDKI_Click(object sender, EventArgs e)
         {
-            if (tabControl1.SelectedTab == tabPageDKI)
-                FTComponent.ComponentAttribute._f2a33_(dataGridViewDKI, true, false);
+            if (tabControlProperties.SelectedTab == tabPageCatalogueProperties)
+                FTComponent.ComponentAttribute._f2a33_(DatagridViewKatalog, true, false);
             _f982_();
         }
 
         private void toolStripButtonCopyInDKI_Click(object sender, EventArgs e)
         {
-            if (tabControl1.SelectedTab == tabPageDKI)
-                FTComponent.ComponentAttribute._f2a33_(dataGridViewDKI, true, true);
+            if (tabControlProperties.SelectedTab == tabPageCatalogueProperties)
+                FTComponent.ComponentAttribute._f2a33_(DatagridViewKatalog, true, true);
             _f982_();
         }
 
         private void toolStripButtonDeleteInDKI_Click(object sender, EventArgs e)
         {
-            if (tabControl1.SelectedTab == tabPageDKI)
-                FTComponent.ComponentAttribute._f2a33_(dataGridViewDKI, false, true);
+            if (tabControlProperties.SelectedTab == tabPageCatalogueProperties)
+                FTComponent.ComponentAttribute._f2a33_(DatagridViewKatalog, false, true);
             _f982_();
         }
 
@@ -676,8 +676,8 @@ namespace EvviVan
         }
         private void comboBoxDesignatingSystem_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (tabControl1.TabPages.Contains(tabPageDesignatingSystem))
-                tabControl1.SelectedTab = tabPageDesignatingSystem;
+            if (tabControlProperties.TabPages.Contains(tabPageDesignatingSystem))
+                tabControlProperties.SelectedTab = tabPageDesignatingSystem;
         }
 
         public void _f7a_(object state, EventArgs myEventArgs)
@@ -867,7 +867,7 @@ namespace EvviVan
         private void textBoxDesignationFromParentObject_TextChanged(object sender, EventArgs e)
         {
             // If the designating-system tab is not shown, _fa00_ mirrors _fa94_ directly.
-            if (!tabControl1.TabPages.Contains(tabPageDesignatingSystem))
+            if (!tabControlProperties.TabPages.Contains(tabPageDesignatingSystem))
                 _fa00_.Text = _fa94_.Text;
 
             try
@@ -899,7 +899,7 @@ namespace EvviVan
                     FTCircuit conCirc = circ;
                     FTComponent pc = null;
 
-                    _f6c4_._f3b18_ = comboBoxLabelType.SelectedIndex == 1 ? "~OptionInheritFromPrimarySymbol" : "~OptionInheritFromParentObject";
+                    detailedDesignationControl._f3b18_ = comboBoxLabelType.SelectedIndex == 1 ? "~OptionInheritFromPrimarySymbol" : "~OptionInheritFromParentObject";
                     // An ID below 1 means no parent is linked yet, so the parent is resolved by
                     // designation, first in this circuit and then in every project circuit.
                     if (_f802_ < 1)
@@ -915,7 +915,7 @@ namespace EvviVan
                                     // The parent's designating system is taken over only when the
                                     // machine name differs from this component's own values.
                                     if (c._f271a_ != mach && c._f2a86_._f2a77_ != mach)
-                                        _f6c4_.DesignatingSystem = comp._f2a86_.designating_system;
+                                        detailedDesignationControl.DesignatingSystem = comp._f2a86_.designating_system;
                                     break;
                                 }
                             if (_f802_ < 1 && prj != null)
@@ -926,7 +926,7 @@ namespace EvviVan
                                         {
                                             _f802_ = comp.ID;
                                             if (c._f271a_ != mach && c._f2a86_._f2a77_ != mach)
-                                                _f6c4_.DesignatingSystem = comp._f2a86_.designating_system;
+                                                detailedDesignationControl.DesignatingSystem = comp._f2a86_.designating_system;
                                             break;
                                         }
                         }
@@ -942,8 +942,8 @@ namespace EvviVan
                             textBoxDesignationFromParentObject.Text = pc.designation;
                     }
 
-                    _f6c4_._f3b19_ = _f802_;
-                    _f6c4_._f3b1a_ = comboBoxLabelType.SelectedIndex == 1;
+                    detailedDesignationControl._f3b19_ = _f802_;
+                    detailedDesignationControl._f3b1a_ = comboBoxLabelType.SelectedIndex == 1;
 
                     // Only the secondary-symbol type (index 1) copies the parent's designation
                     // text into _fa94_.
@@ -963,7 +963,7 @@ namespace EvviVan
                     }
                 }
                 else
-                    _f6c4_._f3b19_ = 0;
+                    detailedDesignationControl._f3b19_ = 0;
             }
             catch
             {
@@ -975,27 +975,27 @@ namespace EvviVan
             // Update the row number of all rows:
             try
             {
-                int displScrollIdx = dataGridViewMachines.FirstDisplayedScrollingRowIndex;
+                int displScrollIdx = dgridTerminals.FirstDisplayedScrollingRowIndex;
                 int maxNum = 0;
 
-                if (dataGridViewMachines.Rows.Count > 1)
+                if (dgridTerminals.Rows.Count > 1)
                 {
                     // Rows are kept in a separate list before Rows.Clear so the same row objects
                     // can be renumbered and added back in their current order.
-                    List<DataGridViewRow> rows = new List<DataGridViewRow>(dataGridViewMachines.Rows.Count);
-                    List<DataGridViewRow> selectedRows = new List<DataGridViewRow>(dataGridViewMachines.SelectedRows.Count);
+                    List<DataGridViewRow> rows = new List<DataGridViewRow>(dgridTerminals.Rows.Count);
+                    List<DataGridViewRow> selectedRows = new List<DataGridViewRow>(dgridTerminals.SelectedRows.Count);
 
                     //1. copy the rows to another list:
-                    foreach (DataGridViewRow row in this.dataGridViewMachines.Rows)
+                    foreach (DataGridViewRow row in this.dgridTerminals.Rows)
                         if (!row.IsNewRow)
                             rows.Add(row);
 
-                    foreach (DataGridViewRow row in dataGridViewMachines.SelectedRows)
+                    foreach (DataGridViewRow row in dgridTerminals.SelectedRows)
                         if (!row.IsNewRow)
                             selectedRows.Add(row);
 
                     //2. remove the original rows:
-                    dataGridViewMachines.Rows.Clear();
+                    dgridTerminals.Rows.Clear();
 
                     //3. fill the original rows with changed values and add them again:
                     int i = 1;
@@ -1009,13 +1009,13 @@ namespace EvviVan
                         // change in order.
                         row.Cells[0].Value = (i++).ToString();
                     }
-                    dataGridViewMachines.Rows.AddRange(rows.ToArray());
+                    dgridTerminals.Rows.AddRange(rows.ToArray());
 
                     try
                     {
                         // Re-adding the rows selects the first one; it is cleared before the saved
                         // selection is restored.
-                        dataGridViewMachines.Rows[0].Selected = false;
+                        dgridTerminals.Rows[0].Selected = false;
                         foreach (DataGridViewRow row in selectedRows)
                             row.Selected = true;
                     }
@@ -1024,12 +1024,12 @@ namespace EvviVan
                     }
                 }
 
-                dataGridViewMachines.FirstDisplayedScrollingRowIndex = displScrollIdx;
+                dgridTerminals.FirstDisplayedScrollingRowIndex = displScrollIdx;
 
                 // The cut-from value cannot go below the last tagged row; its value is set to the
                 // number of real rows, leaving out the new-row placeholder.
                 numericUpDownCutFrom.Minimum = maxNum;
-                numericUpDownCutFrom.Value = dataGridViewMachines.Rows.Count - 1;
+                numericUpDownCutFrom.Value = dgridTerminals.Rows.Count - 1;
             }
             catch
             {
@@ -1041,20 +1041,20 @@ namespace EvviVan
         {
             try
             {
-                if ((dataGridViewMachines.Rows.Count > 1) && !dataGridViewMachines.Rows[0].Selected)
+                if ((dgridTerminals.Rows.Count > 1) && !dgridTerminals.Rows[0].Selected)
                 {
-                    int displScrollIdx = dataGridViewMachines.FirstDisplayedScrollingRowIndex;
+                    int displScrollIdx = dgridTerminals.FirstDisplayedScrollingRowIndex;
 
                     // Sized Count - 1 because the grid's last row is the new-row placeholder,
                     // which cannot be re-added with AddRange.
-                    DataGridViewRow[] rows = new DataGridViewRow[dataGridViewMachines.Rows.Count - 1];
-                    List<DataGridViewRow> selectedRows = new List<DataGridViewRow>(dataGridViewMachines.SelectedRows.Count);
+                    DataGridViewRow[] rows = new DataGridViewRow[dgridTerminals.Rows.Count - 1];
+                    List<DataGridViewRow> selectedRows = new List<DataGridViewRow>(dgridTerminals.SelectedRows.Count);
 
                     //1. copy the rows to another list and move the rows:
                     int i = 0;
-                    foreach (DataGridViewRow row in this.dataGridViewMachines.Rows)
+                    foreach (DataGridViewRow row in this.dgridTerminals.Rows)
                     {
-                        if (dataGridViewMachines.SelectedRows.Contains(row))
+                        if (dgridTerminals.SelectedRows.Contains(row))
                         {
                             // Move-up swaps each selected row with the row before it; row 0 is
                             // never selected here (checked above), so i - 1 is always at least 0.
@@ -1072,9 +1072,9 @@ namespace EvviVan
 
                     // Layout stays suspended while all rows are cleared and re-added, so the grid
                     // does not lay out each intermediate state.
-                    dataGridViewMachines.SuspendLayout();
+                    dgridTerminals.SuspendLayout();
                     //2. remove the original rows:
-                    dataGridViewMachines.Rows.Clear();
+                    dgridTerminals.Rows.Clear();
 
                     //3. fill the original rows with changed values and add them again:
                     try
@@ -1082,11 +1082,11 @@ namespace EvviVan
                         for (i = 0; i < rows.Length; i++)
                             rows[i].Cells[0].Value = (i + 1).ToString();
 
-                        dataGridViewMachines.Rows.AddRange(rows);
+                        dgridTerminals.Rows.AddRange(rows);
 
                         // AddRange leaves the first row selected; it is cleared first so that only
                         // the rows that were selected before the move end up selected.
-                        dataGridViewMachines.Rows[0].Selected = false;
+                        dgridTerminals.Rows[0].Selected = false;
                         foreach (DataGridViewRow row in selectedRows)
                             row.Selected = true;
                     }
@@ -1096,8 +1096,8 @@ namespace EvviVan
 
                     // Clearing the rows resets the scroll position, so the saved first visible row
                     // is restored afterwards.
-                    dataGridViewMachines.FirstDisplayedScrollingRowIndex = displScrollIdx;
-                    dataGridViewMachines.ResumeLayout();
+                    dgridTerminals.FirstDisplayedScrollingRowIndex = displScrollIdx;
+                    dgridTerminals.ResumeLayout();
                 }
             }
             catch

@@ -13,7 +13,7 @@ namespace EvviVan
     {
         #region Selection in Previous Attribute Velue datagridviews
         /// <summary>
-        /// Moves every selected row of _fa85_ one position down by rebuilding the row list, then
+        /// Moves every selected row of dgridTerminals one position down by rebuilding the row list, then
         /// renumbers the first column.
         /// </summary>
         private void _f99c_(object sender, EventArgs e)
@@ -21,23 +21,23 @@ namespace EvviVan
             //---
             try
             {
-                int count = _fa85_.Rows.Count;
+                int count = dgridTerminals.Rows.Count;
                 // Rows.Count includes the new-row placeholder, so count - 2 is the last real row.
                 // If that row is selected, nothing can move down. The check also keeps rows[ridx +
                 // 1] inside the array of count - 1 entries.
-                if (count > 1 && !_fa85_.Rows[count - 2].Selected)
+                if (count > 1 && !dgridTerminals.Rows[count - 2].Selected)
                 {
-                    int first_row_index = _fa85_.FirstDisplayedScrollingRowIndex;
+                    int first_row_index = dgridTerminals.FirstDisplayedScrollingRowIndex;
                     DataGridViewRow[] rows = new DataGridViewRow[count-1];
-                    List<DataGridViewRow> selected = new List<DataGridViewRow>(_fa85_.SelectedRows.Count);
+                    List<DataGridViewRow> selected = new List<DataGridViewRow>(dgridTerminals.SelectedRows.Count);
                     // Walks upward so each selected row swaps with whatever already sits in the
                     // slot below it. This lets a block of adjacent selected rows move down
                     // together. With rows A, B, C and B selected, the result is A, C, B; with B
                     // and C selected above D, it is A, D, B, C.
                     for(int ridx = count-2; ridx >= 0; ridx--)
                     {
-                        DataGridViewRow row = _fa85_.Rows[ridx];
-                        if(_fa85_.SelectedRows.Contains(row))
+                        DataGridViewRow row = dgridTerminals.Rows[ridx];
+                        if(dgridTerminals.SelectedRows.Contains(row))
                         {
                             rows[ridx] = rows[ridx + 1];
                             rows[ridx + 1] = row;
@@ -46,19 +46,19 @@ namespace EvviVan
                         else
                             rows[ridx] = row;
                     }
-                    _fa85_.SuspendLayout();
-                    _fa85_.Rows.Clear();
+                    dgridTerminals.SuspendLayout();
+                    dgridTerminals.Rows.Clear();
                     try
                     {
                         // Column 0 holds the 1-based position, so it is rewritten after the
                         // reorder.
                         for(int ridx = 0; ridx < rows.Length; ridx++)
                             rows[ridx].Cells[0].Value = (ridx + 1).ToString();
-                        _fa85_.Rows.AddRange(rows);
+                        dgridTerminals.Rows.AddRange(rows);
                         // Clears the first row's selection before restoring the moved rows'
                         // selection, so only the moved rows end up selected. If the first row was
                         // among them, the loop below selects it again.
-                        _fa85_.Rows[0].Selected = false;
+                        dgridTerminals.Rows[0].Selected = false;
                         foreach(DataGridViewRow row in selected)
                             row.Selected = true;
                     }
@@ -67,8 +67,8 @@ namespace EvviVan
                     }
                     // Restores the scroll position saved before the rows were cleared, so the view
                     // does not jump.
-                    _fa85_.FirstDisplayedScrollingRowIndex = first_row_index;
-                    _fa85_.ResumeLayout();
+                    dgridTerminals.FirstDisplayedScrollingRowIndex = first_row_index;
+                    dgridTerminals.ResumeLayout();
                 }
             }
             catch
@@ -88,14 +88,14 @@ namespace EvviVan
             try
             {
                 // Detaches the selected rows from their linked object and empties and greys out
-                // their combo and button cells. Afterwards _fa86_.Minimum is raised to the
+                // their combo and button cells. Afterwards numberOfTerminals.Minimum is raised to the
                 // position of the last row whose button cell still carries a Tag, so the row count
                 // cannot be reduced below a row still in use.
-                int count = _fa85_.Rows.Count;
-                _fa85_.SuspendLayout();
+                int count = dgridTerminals.Rows.Count;
+                dgridTerminals.SuspendLayout();
                 DataGridViewCellStyle roStyle = new DataGridViewCellStyle();
                 roStyle.BackColor = Color.FromKnownColor(KnownColor.ControlLight);
-                foreach(DataGridViewRow row in _fa85_.SelectedRows)
+                foreach(DataGridViewRow row in dgridTerminals.SelectedRows)
                 {
                     if(row.Tag != null && !row.IsNewRow)
                     {
@@ -133,7 +133,7 @@ namespace EvviVan
                 // counted, which has no effect because it is always last.
                 int lastused = 0;
                 int i = 1;
-                foreach(DataGridViewRow row in _fa85_.Rows)
+                foreach(DataGridViewRow row in dgridTerminals.Rows)
                 {
                     if(!row.IsNewRow)
                     {
@@ -142,8 +142,8 @@ namespace EvviVan
                     }
                     i++;
                 }
-                _fa86_.Minimum = lastused;
-                _fa85_.ResumeLayout();
+                numberOfTerminals.Minimum = lastused;
+                dgridTerminals.ResumeLayout();
             }
             catch
             {
@@ -152,21 +152,21 @@ namespace EvviVan
         //---
         private void _f99f_(object sender, EventArgs e)
         {
-            // Grows or shrinks _fa85_ to match _fa86_.Value. New rows get their number in the
+            // Grows or shrinks dgridTerminals to match numberOfTerminals.Value. New rows get their number in the
             // first two columns, and their combo and button cells are read-only and grey.
-            _fa85_.SuspendLayout();
+            dgridTerminals.SuspendLayout();
             try
             {
                 // Rows.Count counts the new-row placeholder, so it is subtracted out. With 7 real
                 // rows and a value of 5, diff is -2 and only the first 5 rows are kept.
-                int diff = (int)_fa86_.Value - _fa85_.Rows.Count + 1;
+                int diff = (int)numberOfTerminals.Value - dgridTerminals.Rows.Count + 1;
                 if(diff < 0)
                 {
-                    DataGridViewRow[] rows = new DataGridViewRow[(int)_fa86_.Value];
+                    DataGridViewRow[] rows = new DataGridViewRow[(int)numberOfTerminals.Value];
                     for(int ridx = 0; ridx < rows.Length; ridx++)
-                        rows[ridx] = _fa85_.Rows[ridx];
-                    _fa85_.Rows.Clear();
-                    _fa85_.Rows.AddRange(rows);
+                        rows[ridx] = dgridTerminals.Rows[ridx];
+                    dgridTerminals.Rows.Clear();
+                    dgridTerminals.Rows.AddRange(rows);
                 }
                 DataGridViewCellStyle roStyle = new DataGridViewCellStyle();
                 roStyle.BackColor = Color.FromKnownColor(KnownColor.ControlLight);
@@ -176,7 +176,7 @@ namespace EvviVan
                     // Rows.Count here is one more than the number of real rows, which is the
                     // 1-based number of the first appended row. With 3 real rows, the new ones are
                     // numbered 4, 5 and so on.
-                    int i = _fa85_.Rows.Count;
+                    int i = dgridTerminals.Rows.Count;
                     for(int k = 0; k < diff; k++)
                     {
                         DataGridViewRow row = new DataGridViewRow();
@@ -200,14 +200,14 @@ namespace EvviVan
                         cell6.FlatStyle = FlatStyle.Flat;
                         cell6.Style = roStyle;
                     }
-                    _fa85_.Rows.AddRange(rows.ToArray());
+                    dgridTerminals.Rows.AddRange(rows.ToArray());
                 }
             }
             catch
             {
             }
             // Outside the try so layout is always resumed, even when resizing fails.
-            _fa85_.ResumeLayout();
+            dgridTerminals.ResumeLayout();
         }
         //---
         private void _f9a1_(object sender, DataGridViewCellEventArgs e)
@@ -222,7 +222,7 @@ namespace EvviVan
                 int columnindex = e.ColumnIndex;
                 if(rowindex < 0 || columnindex < 0)
                     return;
-                DataGridViewRow row = _fa85_.Rows[rowindex];
+                DataGridViewRow row = dgridTerminals.Rows[rowindex];
                 if(row.Tag != null && !row.IsNewRow)
                 {
                     long ID = (long)row.Tag;
@@ -240,7 +240,7 @@ namespace EvviVan
                         _f3c_.InvalidateAllViews(cc, false);
                         // Only a click in a button cell runs _f90_ and _f555_ on the owning
                         // circuit.
-                        if((DataGridViewCell)_fa85_.Rows[rowindex].Cells[columnindex] is DataGridViewButtonCell)
+                        if((DataGridViewCell)dgridTerminals.Rows[rowindex].Cells[columnindex] is DataGridViewButtonCell)
                         {
                             _f90_(sender, e);
                             _f3c_._f555_(cc);
@@ -268,7 +268,7 @@ namespace EvviVan
         private void _f9a2_(object sender, DataGridViewRowEventArgs e)
         {
             // Rows.Count includes the new-row placeholder, hence the - 1.
-            _fa86_.Value = _fa85_.Rows.Count - 1;
+            numberOfTerminals.Value = dgridTerminals.Rows.Count - 1;
             _f99a_();
         }
         //---
@@ -277,7 +277,7 @@ namespace EvviVan
             // Deleting several selected rows raises this once per row. The count is taken only
             // while _f76_ is 0, that is, on the first row of a deletion.
             if(_f76_ == 0)
-                _f76_ = _fa85_.SelectedRows.Count;
+                _f76_ = dgridTerminals.SelectedRows.Count;
         }
         //---
         private void _f9a4_(object sender, DataGridViewRowEventArgs e)
@@ -319,12 +319,12 @@ namespace EvviVan
             //---
             try
             {
-                // Same as the _fa85_ click handler, but for _fa9e_ and only for cables.
+                // Same as the dgridTerminals click handler, but for dgridCableData and only for cables.
                 int rowindex = e.RowIndex;
                 int columnindex = e.ColumnIndex;
                 if(rowindex < 0 || columnindex < 0)
                     return;
-                DataGridViewRow row = _fa9e_.Rows[rowindex];
+                DataGridViewRow row = dgridCableData.Rows[rowindex];
                 if(row.Tag != null && !row.IsNewRow)
                 {
                     long ID = (long)row.Tag;
@@ -338,7 +338,7 @@ namespace EvviVan
                         foreach(FTComponent c in cc.Components)
                             c.GraphProps._f267f_();
                         _f3c_.InvalidateAllViews(cc, false);
-                        if((DataGridViewCell)_fa9e_.Rows[rowindex].Cells[columnindex] is DataGridViewButtonCell)
+                        if((DataGridViewCell)dgridCableData.Rows[rowindex].Cells[columnindex] is DataGridViewButtonCell)
                         {
                             _f90_(sender, e);
                             _f3c_._f555_(cc);
@@ -385,13 +385,13 @@ namespace EvviVan
                 Close();
                 return;
             }
-            if(_f6ba_.Visible)
+            if(comboBoxBackgroundColor.Visible)
             {
-                // _f6ba_ takes the colour of _fa79_ only while _f69b_ is checked, and is enabled
+                // comboBoxBackgroundColor takes the colour of comboBoxLineColor only while checkBoxFillWithColor is checked, and is enabled
                 // only then.
-                if(_f69b_.Checked)
-                    _f6ba_.color = _fa79_.color;
-                _f6ba_.Enabled = _f69b_.Checked;
+                if(checkBoxFillWithColor.Checked)
+                    comboBoxBackgroundColor.color = comboBoxLineColor.color;
+                comboBoxBackgroundColor.Enabled = checkBoxFillWithColor.Checked;
             }
 
             _f83d_(comp);
@@ -406,9 +406,9 @@ namespace EvviVan
             // for the column: columns 1 and 3 have their own lists, and all others share one.
             try
             {
-                if(_f9ed_.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag != null && _f9ed_.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag is string)
-                    _f9ed_.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = (string)_f9ed_.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag;
-                toolStripButtonShowTranslationTable.Enabled = _fa98_.Enabled;
+                if(DatagridViewUserdefined.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag != null && DatagridViewUserdefined.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag is string)
+                    DatagridViewUserdefined.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = (string)DatagridViewUserdefined.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag;
+                toolStripButtonShowTranslationTable.Enabled = buttonToolsTranslationTable.Enabled;
                 toolStripDropDownButtonTextBuffer.DropDownItems.Clear();
                 List<string> strlist = SharedResources._f25c3_;
                 if(e.ColumnIndex == 1)
@@ -432,15 +432,15 @@ namespace EvviVan
             }
             // Copying to the clipboard is off while a cell is edited, and _f9ac_ turns it back on
             // when editing ends. Both sit outside the try so they always run.
-            _f9ed_.ClipboardCopyMode = DataGridViewClipboardCopyMode.Disable;
+            DatagridViewUserdefined.ClipboardCopyMode = DataGridViewClipboardCopyMode.Disable;
         }
         //---
         private void CellToTranslateCheck(DataGridViewCell cell)
         {
-            // Keeps the entered text in cell.Tag. When the translation table in _f9ed_.Tag has an
+            // Keeps the entered text in cell.Tag. When the translation table in DatagridViewUserdefined.Tag has an
             // entry for that text, Value shows the translation and the cell gets the Info colour.
             // Rows whose first cell is tagged _f2f79_ or _f2f74_ also copy the entered text into
-            // _fa7_ or _f9ef_.
+            // _fa7_ or textBoxRefNumber.
             try
             {
                 DataGridViewRow row = cell.OwningRow;
@@ -455,9 +455,9 @@ namespace EvviVan
                     // Tag is refreshed with the value just entered. A cell whose first value was
                     // not a string keeps a non-string Tag and is never looked up.
                     cell.Tag = cell.Value;
-                    if(_f9ed_.Tag != null && _f9ed_.Tag is SharedResources._c11f_)
+                    if(DatagridViewUserdefined.Tag != null && DatagridViewUserdefined.Tag is SharedResources._c11f_)
                     {
-                        SharedResources._c11f_ dpt = (SharedResources._c11f_)_f9ed_.Tag;
+                        SharedResources._c11f_ dpt = (SharedResources._c11f_)DatagridViewUserdefined.Tag;
                         if(dpt != null)
                         {
                             string str = (string)cell.Value;
@@ -479,11 +479,11 @@ namespace EvviVan
                         if(ptag == FTConst._f2f79_)
                             _fa7_.Text = (string)cell.Tag;
                         if(ptag == FTConst._f2f74_)
-                            _f9ef_.Text = (string)cell.Tag;
+                            textBoxRefNumber.Text = (string)cell.Tag;
                     }
                 }
                 else
-                    cell.Style.BackColor = _f9ed_.DefaultCellStyle.BackColor;
+                    cell.Style.BackColor = DatagridViewUserdefined.DefaultCellStyle.BackColor;
             }
             catch
             {
@@ -497,14 +497,14 @@ namespace EvviVan
             try
             {
                 if(e.RowIndex >= 0 && e.ColumnIndex >= 0)
-                    CellToTranslateCheck(_f9ed_.Rows[e.RowIndex].Cells[e.ColumnIndex]);
+                    CellToTranslateCheck(DatagridViewUserdefined.Rows[e.RowIndex].Cells[e.ColumnIndex]);
                 toolStripButtonShowTranslationTable.Enabled = false;
                 toolStripDropDownButtonTextBuffer.Enabled = false;
             }
             catch
             {
             }
-            _f9ed_.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithAutoHeaderText;
+            DatagridViewUserdefined.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithAutoHeaderText;
         }
         //---
         private void _f9ad_(object sender, EventArgs e)
@@ -519,7 +519,7 @@ namespace EvviVan
             _f59_ = false;
         }
         /// <summary>
-        /// Puts str into _f9fa_ at the caret line: an empty line is replaced, otherwise str is
+        /// Puts str into richTextBox1 at the caret line: an empty line is replaced, otherwise str is
         /// inserted as a new line above it. A positive ID is also mapped to str in AttribLinkIDs,
         /// replacing any earlier mapping of the same text.
         /// </summary>
@@ -529,30 +529,30 @@ namespace EvviVan
             {
                 if(ID > 0 && !string.IsNullOrEmpty(str))
                     AttribLinkIDs[str] = ID;
-                int spos = _f9fa_.SelectionStart;
+                int spos = richTextBox1.SelectionStart;
                 if(spos >= 0)
                 {
-                    int line = _f9fa_.GetLineFromCharIndex(spos);
-                    string[] lines = _f9fa_.Text.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+                    int line = richTextBox1.GetLineFromCharIndex(spos);
+                    string[] lines = richTextBox1.Text.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
                     if(lines[line].Length < 1)
                     {
-                        _f9fa_.Text = lines[line] = str;
-                        _f9fa_.Text = String.Join(Environment.NewLine, lines);
+                        richTextBox1.Text = lines[line] = str;
+                        richTextBox1.Text = String.Join(Environment.NewLine, lines);
                     }
                     else
                     {
                         List<string> slist = new List<string>(lines);
-                        slist.Insert(line, _f9fa_.Text = str);
-                        _f9fa_.Text = String.Join(Environment.NewLine, slist.ToArray());
+                        slist.Insert(line, richTextBox1.Text = str);
+                        richTextBox1.Text = String.Join(Environment.NewLine, slist.ToArray());
                     }
                 }
                 else
-                    _f9fa_.Text = str;
+                    richTextBox1.Text = str;
             }
             catch
             {
                 // Any failure replaces the whole text with str.
-                _f9fa_.Text = str;
+                richTextBox1.Text = str;
             }
         }
         //---
@@ -567,16 +567,16 @@ namespace EvviVan
 
             _f59_ = true;
             string desg = circ._f2140_(prj);
-            // Works on a clone so the designation picked in _fab1_ is applied only for the lookup,
+            // Works on a clone so the designation picked in comboBoxCustomTranslation is applied only for the lookup,
             // not to the edited component.
             FTComponent sourcecomp = comp.Clone(true, true, true);
             if(sourcecomp.GraphProps.text_box != null)
             {
                 try
                 {
-                    if(_fab1_.SelectedItem != null && _fab1_.SelectedItem is _sd_)
+                    if(comboBoxCustomTranslation.SelectedItem != null && comboBoxCustomTranslation.SelectedItem is _sd_)
                     {
-                        _sd_ sd = (_sd_)_fab1_.SelectedItem;
+                        _sd_ sd = (_sd_)comboBoxCustomTranslation.SelectedItem;
                         desg = sourcecomp.GraphProps.text_box._f1113_ = sd._f1fdb_;
                     }
                 }
@@ -634,9 +634,9 @@ namespace EvviVan
             List<long> selectedids = new List<long>();
             string desg = "";
             long id = -1;
-            if(!string.IsNullOrEmpty(_fa9b_.Text))
+            if(!string.IsNullOrEmpty(textBoxUniqueSymbolName.Text))
             {
-                desg = _fa9b_.Text;
+                desg = textBoxUniqueSymbolName.Text;
                 if(prj != null)
                 {
                     foreach(FTCircuit cc in prj._f32a9_)
@@ -689,7 +689,7 @@ namespace EvviVan
                     // a leading dot (idx 0) is kept.
                     if(idx > 0)
                         attribs._f6d_ = attribs._f6d_.Remove(0, idx + 1);
-                    _fa9b_.Text = attribs._f903_;
+                    textBoxUniqueSymbolName.Text = attribs._f903_;
                     try
                     {
                         FTCircuit cir;
@@ -697,7 +697,7 @@ namespace EvviVan
                         // Adopts the picked component's designating system only when its
                         // designation differs from _f271a_ of the edited component.
                         if(c != null && comp._f271a_ != c.designation)
-                            _f6c4_.DesignatingSystem = c._f2a86_.designating_system;
+                            detailedDesignationControl.DesignatingSystem = c._f2a86_.designating_system;
                     }
                     catch
                     {
@@ -727,12 +727,12 @@ namespace EvviVan
         //---
         private void _f9b3_(object sender, EventArgs e)
         {
-            // Copies the checkbox state into the row tagged _f2f79_ in _f9ed_ or _f9eb_, stopping
+            // Copies the checkbox state into the row tagged _f2f79_ in DatagridViewUserdefined or DatagridViewKatalog, stopping
             // at the first one found. A new row is added only when neither grid has such a row and
             // the box is checked. Unchecking with no such row does nothing.
             if(_f80b_)
                 return;
-            foreach(DataGridViewRow row in _f9ed_.Rows)
+            foreach(DataGridViewRow row in DatagridViewUserdefined.Rows)
             {
                 try
                 {
@@ -754,7 +754,7 @@ namespace EvviVan
                 {
                 }
             }
-            foreach(DataGridViewRow row in _f9eb_.Rows)
+            foreach(DataGridViewRow row in DatagridViewKatalog.Rows)
             {
                 try
                 {
@@ -812,7 +812,7 @@ namespace EvviVan
                     row.Cells.Add(cell2);
                     row.Cells.Add(cell3);
                     row.Cells.Add(cell4);
-                    _f9ed_.Rows.Add(row);
+                    DatagridViewUserdefined.Rows.Add(row);
                     cell1.ReadOnly = true;
                 }
                 catch
@@ -835,11 +835,11 @@ namespace EvviVan
                     FTSearchListCtrl._c289_ frm = new FTSearchListCtrl._c289_(dpt, desg, _f82a_);
                     if(frm.ShowDialog() == DialogResult.OK && !string.IsNullOrEmpty(frm.str))
                     {
-                        if(_f9ed_.EditingControl != null)
+                        if(DatagridViewUserdefined.EditingControl != null)
                         {
                             try
                             {
-                                _f9ed_.EditingControl.Text = frm.str;
+                                DatagridViewUserdefined.EditingControl.Text = frm.str;
                             }
                             catch
                             {
@@ -855,11 +855,11 @@ namespace EvviVan
                         FTSearchListCtrl._c289_ frm = new FTSearchListCtrl._c289_(dptobj, _f82a_);
                         if(frm.ShowDialog() == DialogResult.OK && !string.IsNullOrEmpty(frm.str))
                         {
-                            if(_f9ed_.EditingControl != null)
+                            if(DatagridViewUserdefined.EditingControl != null)
                             {
                                 try
                                 {
-                                    _f9ed_.EditingControl.Text = frm.str;
+                                    DatagridViewUserdefined.EditingControl.Text = frm.str;
                                 }
                                 catch
                                 {
@@ -880,42 +880,42 @@ namespace EvviVan
         private void _f9b5_(object sender, EventArgs e)
         {
             // Index 0 means no inheritance, 1 inherit from the primary symbol, and 2 inherit from
-            // the parent object. Switching to 2 saves the state of _f6c4_._fad6_ in _f827_ and
+            // the parent object. Switching to 2 saves the state of detailedDesignationControl._fad6_ in _f827_ and
             // forces it off unless _f829_ is set. Indexes 0 and 1 restore it from _f827_.
             if(_f59_)
                 return;
             try
             {
-                if(_faab_.SelectedIndex == 0)
+                if(comboBoxParentSymbolType.SelectedIndex == 0)
                 {
                     _faac_.Visible = false;
-                    _f6c4_._f3b18_ = null;
-                    _fa9a_.Enabled = false;
-                    _fa9b_.Enabled = false;
-                    _f6c4_._fad6_.Checked = _f827_;
+                    detailedDesignationControl._f3b18_ = null;
+                    buttonEditParentSymbol.Enabled = false;
+                    textBoxUniqueSymbolName.Enabled = false;
+                    detailedDesignationControl._fad6_.Checked = _f827_;
                 }
-                else if(_faab_.SelectedIndex == 1)
+                else if(comboBoxParentSymbolType.SelectedIndex == 1)
                 {
                     _faac_.Text = SharedResources.TransProg("~PrimarySymbol");
                     _faac_.Visible = true;
-                    _f6c4_._f3b18_ = "~OptionInheritFromPrimarySymbol";
-                    _fa9a_.Enabled = true;
-                    _fa9b_.Enabled = true;
-                    _f6c4_._fad6_.Checked = _f827_;
+                    detailedDesignationControl._f3b18_ = "~OptionInheritFromPrimarySymbol";
+                    buttonEditParentSymbol.Enabled = true;
+                    textBoxUniqueSymbolName.Enabled = true;
+                    detailedDesignationControl._fad6_.Checked = _f827_;
                 }
-                else if(_faab_.SelectedIndex == 2)
+                else if(comboBoxParentSymbolType.SelectedIndex == 2)
                 {
                     _faac_.Text = SharedResources.TransProg("~ParentObject");
                     _faac_.Visible = true;
-                    _f6c4_._f3b18_ = "~OptionInheritFromParentObject";
-                    _fa9a_.Enabled = true;
-                    _fa9b_.Enabled = true;
-                    _f827_ = _f6c4_._fad6_.Checked;
+                    detailedDesignationControl._f3b18_ = "~OptionInheritFromParentObject";
+                    buttonEditParentSymbol.Enabled = true;
+                    textBoxUniqueSymbolName.Enabled = true;
+                    _f827_ = detailedDesignationControl._fad6_.Checked;
                     if(!_f829_)
-                        _f6c4_._fad6_.Checked = false;
+                        detailedDesignationControl._fad6_.Checked = false;
                 }
                 //---
-                if(_faab_.SelectedIndex == 1)
+                if(comboBoxParentSymbolType.SelectedIndex == 1)
                 {
                     // Inheriting from the primary symbol unchecks and locks _f6a6_ and disables
                     // _fa94_.
@@ -977,12 +977,12 @@ namespace EvviVan
             // _f59_ is set while the text is written, so handlers guarded by it skip this change.
             // The item has an effect only while a cell is being edited.
             _f59_ = true;
-            if(_f9ed_.EditingControl != null)
+            if(DatagridViewUserdefined.EditingControl != null)
             {
                 try
                 {
                     ToolStripMenuItem item = (ToolStripMenuItem)sender;
-                    _f9ed_.EditingControl.Text = item.Text;
+                    DatagridViewUserdefined.EditingControl.Text = item.Text;
                     SharedResources._f25c7_((List<string>)item.Tag, item.Text);
                 }
                 catch
@@ -994,27 +994,27 @@ namespace EvviVan
         //---
         private void textAoutoComplete_CheckedChanged(object sender, EventArgs e)
         {
-            // _fab1_ is usable only with auto-complete off and at least one entry. Turning
+            // comboBoxCustomTranslation is usable only with auto-complete off and at least one entry. Turning
             // auto-complete on selects the entry matching the circuit's designation, or clears the
             // selection when none matches.
             try
             {
-                _fab1_.Enabled = (!_fab0_.Checked && _fab1_.Items.Count > 0);
-                if(_fab0_.Checked && _fab1_.Items.Count > 0)
+                comboBoxCustomTranslation.Enabled = (!checkBoxInheritFromCircuit.Checked && comboBoxCustomTranslation.Items.Count > 0);
+                if(checkBoxInheritFromCircuit.Checked && comboBoxCustomTranslation.Items.Count > 0)
                 {
                     string desg = circ._f2140_(prj);
                     bool found = false;
-                    foreach(_sd_ sd in _fab1_.Items)
+                    foreach(_sd_ sd in comboBoxCustomTranslation.Items)
                     {
                         if(sd._f1fdb_ == desg)
                         {
-                            _fab1_.SelectedItem = sd;
+                            comboBoxCustomTranslation.SelectedItem = sd;
                             found = true;
                             break;
                         }
                     }
                     if(!found)
-                        _fab1_.SelectedIndex = -1;
+                        comboBoxCustomTranslation.SelectedIndex = -1;
                 }
             }
             catch

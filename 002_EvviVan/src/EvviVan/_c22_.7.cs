@@ -27,18 +27,18 @@ namespace EvviVan
       {
         ComboBox cb = (ComboBox)sender;
         DataGridViewComboBoxCell cell = (DataGridViewComboBoxCell)cb.Tag;
-        if (!_f9e7_.Rows[cell.RowIndex].Cells[1].ReadOnly)
+        if (!DatagridviewDKIBehaviour.Rows[cell.RowIndex].Cells[1].ReadOnly)
         {
-          FTParameter param = (FTParameter)_f9e7_.Rows[cell.RowIndex].Tag;
+          FTParameter param = (FTParameter)DatagridviewDKIBehaviour.Rows[cell.RowIndex].Tag;
           string new_unit = (string)((ComboBox)sender).SelectedItem;
-          _f9e7_.Rows[cell.RowIndex].Cells[2].Value
+          DatagridviewDKIBehaviour.Rows[cell.RowIndex].Cells[2].Value
             = param.GetMinMaxString (new_unit);
           if (param is FTParameterReal)
           {
             // The shown value may use a comma as decimal separator; it is normalised to a dot
             // before parsing with the fixed number format.
             double org = double.Parse
-              (_f9e7_.Rows[cell.RowIndex].Cells[1].Value.ToString().Replace(',', '.'), _f3a_);
+              (DatagridviewDKIBehaviour.Rows[cell.RowIndex].Cells[1].Value.ToString().Replace(',', '.'), _f3a_);
             if (cell.Tag != null && cell.Tag is FTParameterReal)
             {
               FTParameterReal p0 = (FTParameterReal)cell.Tag;
@@ -47,7 +47,7 @@ namespace EvviVan
               org = p0.unit.GetUnitValue (org, new_unit);
               p0.SetValue(org, new_unit);
               _f59_ = true;
-              _f9e7_.Rows[cell.RowIndex].Cells[1].Value
+              DatagridviewDKIBehaviour.Rows[cell.RowIndex].Cells[1].Value
                 = string.Format (_f3a_, "{0:G}", org);
               _f59_ = false;
             }
@@ -330,7 +330,7 @@ namespace EvviVan
                   double procValue = (_f80f_ / _f80e_);
                   if (procValue < 0) procValue = 0;
                   if (procValue > 1) procValue = 1;
-                  _fa54_.Value = (int)(_fa54_.Maximum * procValue);
+                  trackBarNullAxle.Value = (int)(trackBarNullAxle.Maximum * procValue);
                   _f9cc_ (c);
                   _f9cf_ (c);
                 }

@@ -373,19 +373,19 @@ namespace EvviVan {
 
       void _f9e0_() {
 
-        if (_fab7_.Checked) {
+        if (checkBoxShowAllProperties.Checked) {
           foreach (System.Windows.Forms.TabPage tp in _f828_) {
-            if (!_f9e8_.TabPages.Contains(tp)) _f9e8_.TabPages.Add(tp);
+            if (!tabControlProperties.TabPages.Contains(tp)) tabControlProperties.TabPages.Add(tp);
           }
           //translate all, so the english strings are displayed (and not the ones in the control resource files)
-          string t = _f9fa_.Text;
+          string t = richTextBox1.Text;
           SharedResources.TranslateControls(this);
-          _f9fa_.Text = t;
+          richTextBox1.Text = t;
           _f8f7_();
         }
         else {
           foreach (System.Windows.Forms.TabPage tp in _f828_) {
-            if (_f9e8_.TabPages.Contains(tp)) this._f60_(tp);
+            if (tabControlProperties.TabPages.Contains(tp)) this._f60_(tp);
           }
         }
 
@@ -419,7 +419,7 @@ namespace EvviVan {
               // Mode 2 is the extended view and mode 1 the simple one; the panel is rebuilt only
               // when the mode actually changes, which keeps repeated toggles from wiping user
               // input.
-              int mode = _fab7_.Checked ? 2 : 1;
+              int mode = checkBoxShowAllProperties.Checked ? 2 : 1;
               if (mode != _f824_) {
                 string xml = component._f2680_(_f76f_, mode, false);
                 if (xml != null) {
@@ -449,7 +449,7 @@ namespace EvviVan {
                   xml = _f8fb_(xml, autoMass);
 
                   // Set to Panel
-                  _f822_._fc51_(xml, new Size(_f9e9_.ClientRectangle.Size.Width - _f822_.Margin.Left - _f822_.Margin.Right, _f9e9_.ClientRectangle.Size.Height - _f822_.Top - _f822_.Margin.Bottom));
+                  _f822_._fc51_(xml, new Size(tabPageComponentParameters.ClientRectangle.Size.Width - _f822_.Margin.Left - _f822_.Margin.Right, tabPageComponentParameters.ClientRectangle.Size.Height - _f822_.Top - _f822_.Margin.Bottom));
 
                   // Read back from Panel
                   foreach (_c3e_ item in _f822_) {
@@ -514,19 +514,19 @@ namespace EvviVan {
         FTComponent component = circ._f3e2_(_f5a_);
         if (component == null) { this.Close(); return; }
 
-        if (_f9e8_.SelectedTab == _f9f1_) {
+        if (tabControlProperties.SelectedTab == tabPageEditText) {
           // tabPageText
           SharedResources.OpenHelp(this, "dialog-comp-props-tab-text");
         }
-        else if (_f9e8_.SelectedTab == _f9ea_) {
-          // tabPageDKI
+        else if (tabControlProperties.SelectedTab == tabPageCatalogueProperties) {
+          // tabPageCatalogueProperties
           SharedResources.OpenHelp(this, "dialog-comp-props-tab-dki-attribs");
         }
-        else if (_f9e8_.SelectedTab == _f9ec_) {
+        else if (tabControlProperties.SelectedTab == tabPageUserDefinedProperties) {
           // tabPageAttributes
           SharedResources.OpenHelp(this, "dialog-comp-props-tab-user-attribs");
         }
-        else if (_f9e8_.SelectedTab == _f9ff_) {
+        else if (tabControlProperties.SelectedTab == tabPageDrawingProperties) {
           // tabPageGraphicProperties
           if (component._f26c6_ == FTObject.ObjectType._e138_) {
             SharedResources.OpenHelp(this, "dlg-line");
@@ -545,51 +545,51 @@ namespace EvviVan {
           }
           else SharedResources.OpenHelp(this, "dialog-comp-props-tab-drawing-props");
         }
-        else if (_f9e8_.SelectedTab == _fa05_) {
+        else if (tabControlProperties.SelectedTab == tabPageEventHandlers) {
           // tabPageActions
           SharedResources.OpenHelp(this, "dialog-comp-props-tab-events");
         }
-        else if (_f9e8_.SelectedTab == _fa1e_) {
+        else if (tabControlProperties.SelectedTab == tabPageConfigureValve) {
           // tabPageConfiguration
           SharedResources.OpenHelp(this, "dialog-comp-props-tab-conf-valve");
         }
-        else if (_f9e8_.SelectedTab == _fa45_) {
+        else if (tabControlProperties.SelectedTab == tabPageConfigureCylinder) {
           // tabPageCylinderConf
           SharedResources.OpenHelp(this, "dialog-comp-props-tab-conf-cylinder");
         }
-        else if (_f9e8_.SelectedTab == _fa84_) {
+        else if (tabControlProperties.SelectedTab == tabPageTerminals) {
           // terminaltabpage
           SharedResources.OpenHelp(this, "dialog-terminal-strip-props");
         }
-        else if (_f9e8_.SelectedTab == _fa9d_) {
+        else if (tabControlProperties.SelectedTab == tabPageElectricCable) {
           // cabletabpage
           SharedResources.OpenHelp(this, "dialog-cable-props");
         }
-        else if (_f9e8_.SelectedTab == _fa67_) {
+        else if (tabControlProperties.SelectedTab == tabPageIdentification) {
           // tabPageDescription
           SharedResources.OpenHelp(this, "dialog-comp-props-tab-identification-details");
         }
-        else if (_f9e8_.SelectedTab == _fa96_) {
+        else if (tabControlProperties.SelectedTab == tabPageRepresentation) {
           // tabPageFlag
           SharedResources.OpenHelp(this, "dlg-tab-label-representation");
         }
-        else if (_f9e8_.SelectedTab == _f821_) {
+        else if (tabControlProperties.SelectedTab == _f821_) {
           // tabPageSwitchConfigurable
           SharedResources.OpenHelp(this, "Automotive.Switch.SwitchConfigurable");
         }
-        else if (_f9e8_.SelectedTab == TabPageDistanceRule) {
+        else if (tabControlProperties.SelectedTab == TabPageDistanceRule) {
           // TabPageDistanceRule
           SharedResources.OpenHelp(this, "dlg-tab-cylinder-labels");
         }
-        else if (_f9e8_.SelectedTab == TabPageForceProfile) {
+        else if (tabControlProperties.SelectedTab == TabPageForceProfile) {
           // TabPageForceProfile
           SharedResources.OpenHelp(this, "dlg-tab-cylinder-force-profile");
         }
-        else if (_f9e8_.SelectedTab == TabPageExternalLoad) {
+        else if (tabControlProperties.SelectedTab == TabPageExternalLoad) {
           // TabPageExternalLoad
           SharedResources.OpenHelp(this, "dlg-tab-cylinder-ext-load");
         }
-        else if (_f9e8_.SelectedTab == _f9e9_) {
+        else if (tabControlProperties.SelectedTab == tabPageComponentParameters) {
           // tabPageComponentParameter
           if (component._f2633_ != null && !String.IsNullOrEmpty(component._f2633_.MoName)) {
             // Variant-specific help is tried first, then the model's own page, and the generic

@@ -34,7 +34,7 @@ namespace EvviVan
             this.SuspendLayout();
             // This step runs before the designation is read for the title.
             if (component._f2a4b_) component._f2a61_();
-            _f60_(_fa05_);
+            _f60_(tabPageEventHandlers);
             
             String title = component.designation + "  ";
             if (!string.IsNullOrEmpty(component.DKI.description))
@@ -48,23 +48,23 @@ namespace EvviVan
             try {
                 translation_table = SharedResources._f25af_(circ, prj);
                 if (translation_table != null && translation_table.ids.Count > 0)
-                    _fa98_.Enabled = true;
+                    buttonToolsTranslationTable.Enabled = true;
                 else
-                    _fa98_.Enabled = false;
+                    buttonToolsTranslationTable.Enabled = false;
             }
             catch {
-                _fa98_.Enabled = false;
+                buttonToolsTranslationTable.Enabled = false;
             }
             
             if (!GalriVia.SharedResources._f2517_(GalriVia.SharedResources._f2511_.CustomLanguages)) {
-                _fa98_.Visible = false;
+                buttonToolsTranslationTable.Visible = false;
                 toolStripButtonShowTranslationTable.Visible = false;
                 toolStripDropDownButtonTextBuffer.Visible = false;
                 _faaa_.Visible = false;
                 _faae_.Visible = false;
             }
             if (!GalriVia.SharedResources._f2517_(GalriVia.SharedResources._f2511_.ProductCatalog)) {
-                _f9f0_.Visible = false;
+                buttonFindDKIdata.Visible = false;
             }
             
             _f83d_(component);
@@ -73,7 +73,7 @@ namespace EvviVan
             {
                 _f835_(component.TerminalStrip);
                 // The row counter excludes one row, so a grid with 5 rows shows 4.
-                _fa86_.Value = _fa85_.Rows.Count - 1;
+                numberOfTerminals.Value = dgridTerminals.Rows.Count - 1;
             }
             if (component._e139_ != null)
             {
@@ -82,15 +82,15 @@ namespace EvviVan
                 // control keeps its old value.
                 try
                 {
-                    this._fa9f_.Value = component._e139_._f18ff_;
+                    this.numberOfCableWires.Value = component._e139_._f18ff_;
                 }
                 catch { }
             }
-            _f959_(_fa1b_);
-            _f959_(_fa1a_);
-            _f959_(_fa19_);
-            _f959_(_fa18_);
-            _f959_(_fa17_);
+            _f959_(comboBoxLeftMouseClickAction);
+            _f959_(comboBoxLeftMouseDoubleClickAction);
+            _f959_(comboBoxRightMouseClickAction);
+            _f959_(comboBoxRightMouseDoubleClickAction);
+            _f959_(comboBoxMouseOverAction);
             // Reset for every fill, so the type detected for an earlier element does not carry
             // over.
             old_valve_type = 0;
@@ -134,13 +134,13 @@ namespace EvviVan
             if (old_valve_type > 0)
                 _f855_(component, proto, old_valve_type);
             else
-                _f60_(_fa1e_);
+                _f60_(tabPageConfigureValve);
             if (component._f2a40_)
                 _f84b_(component, SharedResources._f254b_);
             else if (component._f2a43_)
                 _f84b_(component, SharedResources._f254c_);
             else
-                _f60_(_fa45_);
+                _f60_(tabPageConfigureCylinder);
             
             FTConnector pnout;
             try {
@@ -174,32 +174,32 @@ namespace EvviVan
             if (component.GraphProps.Layers == null || component.GraphProps.Layers.Length < 1 || component.GraphProps.Layers[0].get_prim_count < 1)
             {
                 if (component.GraphProps.text_box == null && !component._f2a4b_)
-                _f60_(_f9ff_);
+                _f60_(tabPageDrawingProperties);
             }
-            _f6a1_.Text = String.Format(format_german, "{0:G29}", component.GraphProps._f0_);
-            _f6a2_.Text = String.Format(format_german, "{0:G29}", component.GraphProps._f1_);
-            _f69d_.Text = String.Format(format_german, "{0:G29}", component.GraphProps.rotation);
-            _f873_(_fa81_);
-            _fa76_.Text = _f872_(component.GraphProps.origin.X, _fa81_);
-            _f873_(_fa80_);
-            _fa77_.Text = _f872_(component.GraphProps.origin.Y, _fa80_);
-            _f873_(_fa83_);
-            _fa6c_.Text = _f872_(component.GraphProps.extent.Width, _fa83_);
-            _f873_(_fa82_);
-            _fa6d_.Text = _f872_(component.GraphProps.extent.Height, _fa82_);
+            textBoxScaleX.Text = String.Format(format_german, "{0:G29}", component.GraphProps._f0_);
+            textBoxScaleY.Text = String.Format(format_german, "{0:G29}", component.GraphProps._f1_);
+            textBoxRotationDegree.Text = String.Format(format_german, "{0:G29}", component.GraphProps.rotation);
+            _f873_(comboBoxLeftUnit);
+            textBoxLeftPosition.Text = _f872_(component.GraphProps.origin.X, comboBoxLeftUnit);
+            _f873_(comboBoxTopUnit);
+            textBoxTopPosition.Text = _f872_(component.GraphProps.origin.Y, comboBoxTopUnit);
+            _f873_(comboBoxWidth);
+            textBoxWidth.Text = _f872_(component.GraphProps.extent.Width, comboBoxWidth);
+            _f873_(comboBoxHeight);
+            textBoxHeight.Text = _f872_(component.GraphProps.extent.Height, comboBoxHeight);
             
-            _fa79_.color = component.GraphProps.color;
+            comboBoxLineColor.color = component.GraphProps.color;
             // A transparent colour means "no colour". The picker then shows black and is disabled,
             // and the box is cleared.
             if (FTCompare._f2fe3_(component.GraphProps.color, Color.Transparent))
             {
-                _fa79_.color = Color.Black;
-                _fa79_.Enabled = false;
-                _f69b_.Enabled = false;
-                _f6a3_.Checked = false;
+                comboBoxLineColor.color = Color.Black;
+                comboBoxLineColor.Enabled = false;
+                checkBoxFillWithColor.Enabled = false;
+                checkBoxOverwriteColor.Checked = false;
             }
             else
-                _f6a3_.Checked = true;
+                checkBoxOverwriteColor.Checked = true;
             
             FTComponent.ComponentGraphics._c12c_._s23_[] figures;
             double p1x, p1y, p2x, p2y, center_x, center_y;
@@ -212,77 +212,77 @@ namespace EvviVan
                 {
                     if (component._f26c6_ == GalriVia.FTObject.ObjectType._e138_ || component._f26c6_ == GalriVia.FTObject.ObjectType._e137_ || component._f26c6_ == GalriVia.FTObject.ObjectType._e136_)
                     {
-                        _f68f_.cap = figures[0]._f2675_;
-                        _f695_.cap = figures[0]._f2676_;
+                        comboBoxLineStartCap.cap = figures[0]._f2675_;
+                        comboBoxLineEndCap.cap = figures[0]._f2676_;
                     }
                     else
                     {
                         _f697_.Visible = false;
-                        _f68f_.Visible = false;
+                        comboBoxLineStartCap.Visible = false;
                         _f696_.Visible = false;
-                        _f695_.Visible = false;
+                        comboBoxLineEndCap.Visible = false;
                     }
-                    _fa79_.Enabled = true;
+                    comboBoxLineColor.Enabled = true;
                     // For shapes with no component colour, the figure's own colour is shown
                     // instead.
                     if (FTCompare._f2fe3_(component.GraphProps.color, Color.Transparent))
-                        _fa79_.color = figures[0].color;
+                        comboBoxLineColor.color = figures[0].color;
 
-                    _f6a3_.Checked = true;
-                    _f6a3_.Visible = false;
+                    checkBoxOverwriteColor.Checked = true;
+                    checkBoxOverwriteColor.Visible = false;
                     if (component._f26c6_ != GalriVia.FTObject.ObjectType._e135_ && component._f26c6_ != GalriVia.FTObject.ObjectType._e137_ && component._f26c6_ != GalriVia.FTObject.ObjectType._e136_)
                     {
-                        _f69b_.Visible = false;
-                        _f6ba_.Visible = false;
+                        checkBoxFillWithColor.Visible = false;
+                        comboBoxBackgroundColor.Visible = false;
                         _fabc_.Visible = false;
-                        _f6bb_.Visible = false;
+                        checkBoxHatching.Visible = false;
                         _f6be_.Visible = false;
-                        _f6bf_.Visible = false;
+                        hatchingControl.Visible = false;
                         _f6c0_.Visible = false;
                         if (component._f26c6_ == GalriVia.FTObject.ObjectType._e138_)
                         {
-                            _f643_.Location = new Point(_f6a3_.Location.X, _f6a3_.Location.Y);
+                            _f643_.Location = new Point(checkBoxOverwriteColor.Location.X, checkBoxOverwriteColor.Location.Y);
                             _f643_.Visible = true;
                         }
                     }
                     else
                     {
-                        _f643_.Location = new Point(_f6a3_.Location.X, _f6a3_.Location.Y);
+                        _f643_.Location = new Point(checkBoxOverwriteColor.Location.X, checkBoxOverwriteColor.Location.Y);
                         _f643_.Visible = true;
 
                         if (!FTCompare._f2fe3_(figures[0]._f20c7_, Color.Transparent))
                         {
-                            _f69b_.Checked = true;
-                            _f6ba_.Enabled = true;
-                            _f6ba_.color = figures[0]._f20c7_;
+                            checkBoxFillWithColor.Checked = true;
+                            comboBoxBackgroundColor.Enabled = true;
+                            comboBoxBackgroundColor.color = figures[0]._f20c7_;
                         }
                         else
                         {
-                            _f69b_.Checked = false;
-                            _f6ba_.Enabled = false;
-                            _f6ba_.color = Color.Black;
+                            checkBoxFillWithColor.Checked = false;
+                            comboBoxBackgroundColor.Enabled = false;
+                            comboBoxBackgroundColor.color = Color.Black;
                         }
                         if (component.GraphProps.Layers[0].Hatching != null)
                         {
-                            _f6bb_.Checked = true;
-                            _f6bf_.Enabled = true;
-                            _f6bf_._f448a_ = component.GraphProps.Layers[0].Hatching._f27b6_(circ._f1ddc_);
+                            checkBoxHatching.Checked = true;
+                            hatchingControl.Enabled = true;
+                            hatchingControl._f448a_ = component.GraphProps.Layers[0].Hatching._f27b6_(circ._f1ddc_);
                         }
                         else
                         {
-                            _f6bb_.Checked = false;
-                            _f6bf_.Enabled = false;
+                            checkBoxHatching.Checked = false;
+                            hatchingControl.Enabled = false;
                         }
                     }
 
-                    _f694_.style = figures[0].style;
-                    _f68c_.thickness = figures[0].thickness;
+                    comboBoxLineStyle.style = figures[0].style;
+                    comboBoxLineWidth.thickness = figures[0].thickness;
                     if (component._f26c6_ == GalriVia.FTObject.ObjectType._e137_)
                     {
-                        _f690_.Text = figures[0]._f21bf_.ToString();
-                        _f68e_.Text = figures[0].end.ToString();
-                        _f6c1_.Checked = figures[0]._f27bf_;
-                        _f6c2_.Checked = !_f6c1_.Checked;
+                        textBoxStartAngle.Text = figures[0]._f21bf_.ToString();
+                        textBoxEndAngle.Text = figures[0].end.ToString();
+                        radioButtonSolidArc.Checked = figures[0]._f27bf_;
+                        radioButtonPieArc.Checked = !radioButtonSolidArc.Checked;
                     }
                     else
                     {
@@ -295,21 +295,21 @@ namespace EvviVan
                         {
                             // The values shown at load are also stored in the old_* fields, so
                             // that a later change can be compared against them.
-                            _fa6c_.Text = _f872_(old_width_rx = figures[0].w, _fa83_);
-                            _fa6d_.Text = _f872_(old_height_ry = figures[0].h, _fa82_);
+                            textBoxWidth.Text = _f872_(old_width_rx = figures[0].w, comboBoxWidth);
+                            textBoxHeight.Text = _f872_(old_height_ry = figures[0].h, comboBoxHeight);
                         }
                         else if (component._f26c6_ == GalriVia.FTObject.ObjectType._e137_)
                         {
-                            _fa75_.Text = GalriVia.SharedResources.TransProg("~LabelCircleCenter") + " cx";
-                            _fa74_.Text = GalriVia.SharedResources.TransProg("~LabelCircleCenter") + " cy";
+                            labelLeft.Text = GalriVia.SharedResources.TransProg("~LabelCircleCenter") + " cx";
+                            labelTop.Text = GalriVia.SharedResources.TransProg("~LabelCircleCenter") + " cy";
                             // The circle centre shown is the box centre plus the figure's offset.
                             // For example, origin 10, width 20 and x1 = 2 give cx = 22.
-                            _fa76_.Text = _f872_(((component.GraphProps.origin.X + (component.GraphProps.extent.Width / 2)) + figures[0].x1), _fa81_);
-                            _fa77_.Text = _f872_(((component.GraphProps.origin.Y + (component.GraphProps.extent.Height / 2)) + figures[0].y1), _fa80_);
-                            _fa6b_.Text = GalriVia.SharedResources.TransProg("~LabelRadius") + " rx";
-                            _fa6a_.Text = GalriVia.SharedResources.TransProg("~LabelRadius") + " ry";
-                            _fa6c_.Text =_f872_(( old_width_rx = figures[0].r1), _fa83_);
-                            _fa6d_.Text = _f872_(( old_height_ry = figures[0]._f27b0_), _fa82_);
+                            textBoxLeftPosition.Text = _f872_(((component.GraphProps.origin.X + (component.GraphProps.extent.Width / 2)) + figures[0].x1), comboBoxLeftUnit);
+                            textBoxTopPosition.Text = _f872_(((component.GraphProps.origin.Y + (component.GraphProps.extent.Height / 2)) + figures[0].y1), comboBoxTopUnit);
+                            labelWidth.Text = GalriVia.SharedResources.TransProg("~LabelRadius") + " rx";
+                            labelHeight.Text = GalriVia.SharedResources.TransProg("~LabelRadius") + " ry";
+                            textBoxWidth.Text =_f872_(( old_width_rx = figures[0].r1), comboBoxWidth);
+                            textBoxHeight.Text = _f872_(( old_height_ry = figures[0]._f27b0_), comboBoxHeight);
                         }
                         else if (component._f26c6_ == GalriVia.FTObject.ObjectType._e138_)
                         {
@@ -322,55 +322,55 @@ namespace EvviVan
                             p1y = center_y + FTComponent._f26ca_(0, component.GraphProps.rotation, -figures[0].w / 2, 0);
                             p2x = center_x + FTComponent._f26ca_(1, component.GraphProps.rotation, figures[0].w / 2, 0);
                             p2y = center_y + FTComponent._f26ca_(0, component.GraphProps.rotation, figures[0].w / 2, 0);
-                            _fa76_.Text = _f872_(old_left_cx = p1x, _fa83_);
-                            _fa77_.Text = _f872_(old_top_cy = p1y, _fa83_);
-                            _fa6c_.Text = _f872_(old_width_rx = p2x, _fa83_);
-                            _fa6d_.Text = _f872_(old_height_ry = p2y, _fa83_);
-                            _fa73_.Text = GalriVia.SharedResources.TransProg("~LineStartPoint");
-                            _fa69_.Text = GalriVia.SharedResources.TransProg("~LineEndPoint");
-                            _fa75_.Text = GalriVia.SharedResources.TransProg("                    x");
-                            _fa74_.Text = GalriVia.SharedResources.TransProg("                    y");
-                            _fa6b_.Text = GalriVia.SharedResources.TransProg("                    x");
-                            _fa6a_.Text = GalriVia.SharedResources.TransProg("                    y");
+                            textBoxLeftPosition.Text = _f872_(old_left_cx = p1x, comboBoxWidth);
+                            textBoxTopPosition.Text = _f872_(old_top_cy = p1y, comboBoxWidth);
+                            textBoxWidth.Text = _f872_(old_width_rx = p2x, comboBoxWidth);
+                            textBoxHeight.Text = _f872_(old_height_ry = p2y, comboBoxWidth);
+                            groupBoxObjectPosition.Text = GalriVia.SharedResources.TransProg("~LineStartPoint");
+                            groupBoxSize.Text = GalriVia.SharedResources.TransProg("~LineEndPoint");
+                            labelLeft.Text = GalriVia.SharedResources.TransProg("                    x");
+                            labelTop.Text = GalriVia.SharedResources.TransProg("                    y");
+                            labelWidth.Text = GalriVia.SharedResources.TransProg("                    x");
+                            labelHeight.Text = GalriVia.SharedResources.TransProg("                    y");
                         }
                     }
                     else
-                        _fa69_.Visible = false;
+                        groupBoxSize.Visible = false;
                 }
                 else
                 {
-                    _f6ba_.Visible = false;
-                    _f69b_.Visible = false;
+                    comboBoxBackgroundColor.Visible = false;
+                    checkBoxFillWithColor.Visible = false;
                     _fabc_.Visible = false;
                     _f6c0_.Visible = false;
-                    _f6bb_.Visible = false;
+                    checkBoxHatching.Visible = false;
                     _f6be_.Visible = false;
-                    _f6bf_.Visible = false;
+                    hatchingControl.Visible = false;
                     _f692_.Visible = false;
                 }
             }
             else
             {
-                _f6ba_.Visible = false;
-                _f69b_.Visible = false;
+                comboBoxBackgroundColor.Visible = false;
+                checkBoxFillWithColor.Visible = false;
                 _fabc_.Visible = false;
                 _f6c0_.Visible = false;
-                _f6bb_.Visible = false;
+                checkBoxHatching.Visible = false;
                 _f6be_.Visible = false;
-                _f6bf_.Visible = false;
+                hatchingControl.Visible = false;
                 _f692_.Visible = false;
                 _f69c_.Visible = false;
                 _fa78_.Visible = false;
             
-                _f694_.Visible = false;
-                _f68c_.Visible = false;
+                comboBoxLineStyle.Visible = false;
+                comboBoxLineWidth.Visible = false;
             
                 _f697_.Visible = false;
-                _f68f_.Visible = false;
+                comboBoxLineStartCap.Visible = false;
                 _f696_.Visible = false;
-                _f695_.Visible = false;
+                comboBoxLineEndCap.Visible = false;
             
-                _fa69_.Visible = false;
+                groupBoxSize.Visible = false;
             }
 
             // A missing parameter set is filled from the property template. This is a real change
@@ -386,9 +386,9 @@ namespace EvviVan
             
             // The part number is taken from the descriptor, then the component attribute, then the
             // descriptor attribute. The first non-empty value wins.
-            if (!string.IsNullOrEmpty(component.DKI.part_nr)) _f9ef_.Text = component.DKI.part_nr;
-            else if (!string.IsNullOrEmpty(component.GetAttributeValue(FTConst._f2f74_))) _f9ef_.Text = component.GetAttributeValue(FTConst._f2f74_);
-            else if (!string.IsNullOrEmpty(component.DKI.GetAttributeValue(FTConst._f2f74_))) _f9ef_.Text = component.DKI.GetAttributeValue(FTConst._f2f74_);
+            if (!string.IsNullOrEmpty(component.DKI.part_nr)) textBoxRefNumber.Text = component.DKI.part_nr;
+            else if (!string.IsNullOrEmpty(component.GetAttributeValue(FTConst._f2f74_))) textBoxRefNumber.Text = component.GetAttributeValue(FTConst._f2f74_);
+            else if (!string.IsNullOrEmpty(component.DKI.GetAttributeValue(FTConst._f2f74_))) textBoxRefNumber.Text = component.DKI.GetAttributeValue(FTConst._f2f74_);
 
             if( component.designation != null)
             this._fa00_.Text = component.designation;
@@ -422,7 +422,7 @@ namespace EvviVan
                     // create tab page
                     this.TabPageSymbolVariants = new TabPage("Varianten");
                     SharedResources.TranslateControls(TabPageSymbolVariants);
-                    _f9e8_.TabPages.Add(this.TabPageSymbolVariants);
+                    tabControlProperties.TabPages.Add(this.TabPageSymbolVariants);
                     List<_cd6_._cd7_> options = new List<_cd6_._cd7_>();
                     foreach (GalriVia.FTComponent.ComponentGraphics._c129_ variant in component.GraphProps._f2727_)
                     {
@@ -465,7 +465,7 @@ namespace EvviVan
                         // create tab page
                         this.TabPageSymbolVariants = new TabPage("Varianten");
                         SharedResources.TranslateControls(TabPageSymbolVariants);
-                        _f9e8_.TabPages.Add(this.TabPageSymbolVariants);
+                        tabControlProperties.TabPages.Add(this.TabPageSymbolVariants);
                         _cd6_._cd7_ item = new _cd6_._cd7_();
                         item.description = "Trennscheiben-Position";
                         List<string> vals = new List<string>();
@@ -504,10 +504,10 @@ namespace EvviVan
             if (_f821_ == null)
             if (component._f89e_)
             {
-                _f60_(_f9e9_);
+                _f60_(tabPageComponentParameters);
                 _f821_ = new TabPage("~TabConfigureElectricSwitch");
                 SharedResources.TranslateControls(_f821_);
-                _f9e8_.TabPages.Add(_f821_);
+                tabControlProperties.TabPages.Add(_f821_);
 
                 _c291_ = new FluidSIMUserControls._c291_();
                 _f81f_ = new FluidSIMUserControls._c290_();
@@ -547,11 +547,11 @@ namespace EvviVan
 
             if (component.GraphProps.text_box == null)
             {
-                _f60_(_f9f1_);
+                _f60_(tabPageEditText);
                 // Elements without parameters lose the parameter tab.
                 if (component._f2633_ == null || component._f2633_.Parameter == null || component._f2633_.Parameter.Count < 1)
                 {
-                    _f60_(_f9e9_);
+                    _f60_(tabPageComponentParameters);
                 }
                 else
                 {
@@ -564,14 +564,14 @@ namespace EvviVan
                             // the first time this runs. When the dialog is filled again, the grid
                             // is already gone, so the existing control is refreshed instead of
                             // being added twice.
-                            if (this._f9e9_.Controls.Contains(this._f9e7_))
+                            if (this.tabPageComponentParameters.Controls.Contains(this.DatagridviewDKIBehaviour))
                             {
                                 this._fab3_.Visible = false;
                                 this._fab6_.Visible = false;
                                 this._fab2_.Visible = false;
-                                this._f9e9_.Controls.Remove(this._f9e7_);
+                                this.tabPageComponentParameters.Controls.Remove(this.DatagridviewDKIBehaviour);
                                 this._f812_ = new _c9a_();
-                                _f9e9_.Controls.Add(this._f812_);
+                                tabPageComponentParameters.Controls.Add(this._f812_);
                                 this._f812_.Dock = DockStyle.Fill;
                             }
                             this._f812_._fec6_.Text = component._f2633_._f2a22_("labelI0");
@@ -612,14 +612,14 @@ namespace EvviVan
                     {
                         try
                         {
-                            if (this._f9e9_.Controls.Contains(this._f9e7_))
+                            if (this.tabPageComponentParameters.Controls.Contains(this.DatagridviewDKIBehaviour))
                             {
                                 this._fab3_.Visible = false;
                                 this._fab6_.Visible = false;
                                 this._fab2_.Visible = false;
-                                this._f9e9_.Controls.Remove(this._f9e7_);
+                                this.tabPageComponentParameters.Controls.Remove(this.DatagridviewDKIBehaviour);
                                 this._f811_ = new _c51_(_f953_, this._f3c_);
-                                _f9e9_.Controls.Add(this._f811_);
+                                tabPageComponentParameters.Controls.Add(this._f811_);
                                 this._f811_.Dock = DockStyle.Fill;
                             }
                             List<string> opc_server = new List<string>();
@@ -755,14 +755,14 @@ namespace EvviVan
                     {
                         try
                         {
-                            if (this._f9e9_.Controls.Contains(this._f9e7_))
+                            if (this.tabPageComponentParameters.Controls.Contains(this.DatagridviewDKIBehaviour))
                             {
                                 this._fab3_.Visible = false;
                                 this._fab6_.Visible = false;
                                 this._fab2_.Visible = false;
-                                this._f9e9_.Controls.Remove(this._f9e7_);
+                                this.tabPageComponentParameters.Controls.Remove(this.DatagridviewDKIBehaviour);
                                 this._f814_ = new _c32_();
-                                this._f9e9_.Controls.Add(this._f814_);
+                                this.tabPageComponentParameters.Controls.Add(this._f814_);
                                 this._f814_.Dock = DockStyle.Fill;
                                 this._f814_._fbca_.SelectedIndexChanged += this._f94c_;
                             }
@@ -791,14 +791,14 @@ namespace EvviVan
                     {
                         try
                         {
-                            if (this._f9e9_.Controls.Contains(this._f9e7_))
+                            if (this.tabPageComponentParameters.Controls.Contains(this.DatagridviewDKIBehaviour))
                             {
                                 this._fab3_.Visible = false;
                                 this._fab6_.Visible = false;
                                 this._fab2_.Visible = false;
-                                this._f9e9_.Controls.Remove(this._f9e7_);
+                                this.tabPageComponentParameters.Controls.Remove(this.DatagridviewDKIBehaviour);
                                 this._f81b_ = new _c65_();
-                                this._f9e9_.Controls.Add(this._f81b_);
+                                this.tabPageComponentParameters.Controls.Add(this._f81b_);
                                 this._f81b_.Dock = DockStyle.Fill;
                             }
                             this._f81b_.Setup(component, prj);
@@ -812,14 +812,14 @@ namespace EvviVan
                     {
                         try
                         {
-                            if (this._f9e9_.Controls.Contains(this._f9e7_))
+                            if (this.tabPageComponentParameters.Controls.Contains(this.DatagridviewDKIBehaviour))
                             {
                                 this._fab3_.Visible = false;
                                 this._fab6_.Visible = false;
                                 this._fab2_.Visible = false;
-                                this._f9e9_.Controls.Remove(this._f9e7_);
+                                this.tabPageComponentParameters.Controls.Remove(this.DatagridviewDKIBehaviour);
                                 this._f81c_ = new _ccf_();
-                                _f9e9_.Controls.Add(this._f81c_);
+                                tabPageComponentParameters.Controls.Add(this._f81c_);
                                 this._f81c_.Dock = DockStyle.Fill;
                             }
                             this._f81c_.Setup(component);
@@ -833,14 +833,14 @@ namespace EvviVan
                     {
                         try
                         {
-                            if (this._f9e9_.Controls.Contains(this._f9e7_))
+                            if (this.tabPageComponentParameters.Controls.Contains(this.DatagridviewDKIBehaviour))
                             {
                                 this._fab3_.Visible = false;
                                 this._fab6_.Visible = false;
                                 this._fab2_.Visible = false;
-                                this._f9e9_.Controls.Remove(this._f9e7_);
+                                this.tabPageComponentParameters.Controls.Remove(this.DatagridviewDKIBehaviour);
                                 this._f81d_ = new _cdd_();
-                                this._f9e9_.Controls.Add(this._f81d_);
+                                this.tabPageComponentParameters.Controls.Add(this._f81d_);
                                 this._f81d_.Dock = DockStyle.Fill;
                                 this._f81d_.ButtonClicked += this._f9df_;
                             }
@@ -854,15 +854,15 @@ namespace EvviVan
                     {
                         try
                         {
-                            if (this._f9e9_.Controls.Contains(this._f9e7_))
+                            if (this.tabPageComponentParameters.Controls.Contains(this.DatagridviewDKIBehaviour))
                             {
-                                this._f9e9_.BackColor = Color.Transparent;
+                                this.tabPageComponentParameters.BackColor = Color.Transparent;
                                 this._fab3_.Visible = false;
                                 this._fab6_.Visible = false;
                                 this._fab2_.Visible = false;
-                                this._f9e9_.Controls.Remove(this._f9e7_);
+                                this.tabPageComponentParameters.Controls.Remove(this.DatagridviewDKIBehaviour);
                                 this._f820_ = new _c7d_();
-                                this._f9e9_.Controls.Add(this._f820_);
+                                this.tabPageComponentParameters.Controls.Add(this._f820_);
                                 this._f820_.Dock = DockStyle.Fill;
                                 this._f820_._f106b_.Click += this._f8ff_;
                             }
@@ -879,7 +879,7 @@ namespace EvviVan
                         {
                             // Purpose 2 is used when the box is ticked, and 1 otherwise. The same
                             // value goes into old_purpose to detect a change on the next fill.
-                            int purpose = _fab7_.Checked ? 2 : 1;
+                            int purpose = checkBoxShowAllProperties.Checked ? 2 : 1;
                             String props_buffer = component._f2680_(component_properties, purpose, false);
                             if (props_buffer != null)
                             {
@@ -889,15 +889,15 @@ namespace EvviVan
                                 // The property control is built once. On later fills it is rebuilt
                                 // at full size only if the purpose changed, and otherwise only its
                                 // values are refreshed.
-                                if (this._f9e9_.Controls.Contains(this._f9e7_))
+                                if (this.tabPageComponentParameters.Controls.Contains(this.DatagridviewDKIBehaviour))
                                 {   
                                     this._fab3_.Checked = component._f2633_._f91e_;
                                     this._fab6_.Checked = component._f2633_._f29f5_;
                                     this._fab2_.Checked = component._f2633_._f920_;
-                                    this._f9e9_.Controls.Remove(this._f9e7_);
+                                    this.tabPageComponentParameters.Controls.Remove(this.DatagridviewDKIBehaviour);
                                     this._f822_ = new FS5PropertyControlManual._c99_();
-                                    int propCtrl_width = _f9e9_.ClientRectangle.Size.Width - _f822_.Margin.Left - _f822_.Margin.Right;
-                                    int propCtrl_height = _f9e9_.ClientRectangle.Size.Height - this._fab2_.Bottom - this._fab2_.Margin.Bottom - _f822_.Margin.Bottom;
+                                    int propCtrl_width = tabPageComponentParameters.ClientRectangle.Size.Width - _f822_.Margin.Left - _f822_.Margin.Right;
+                                    int propCtrl_height = tabPageComponentParameters.ClientRectangle.Size.Height - this._fab2_.Bottom - this._fab2_.Margin.Bottom - _f822_.Margin.Bottom;
                                     int propCtrl_top = this._fab2_.Bottom + this._fab2_.Margin.Bottom + _f822_.Margin.Top;
                                     // When a signal colour parameter exists, a colour picker goes
                                     // above the property control and pushes it down by the
@@ -916,7 +916,7 @@ namespace EvviVan
                                         this._f813_._f642_.color = sig_color;
                                         this._f813_.Left = _f822_.Margin.Left + 8;
                                         this._f813_.Top = propCtrl_top;
-                                        _f9e9_.Controls.Add(this._f813_);
+                                        tabPageComponentParameters.Controls.Add(this._f813_);
                                         int combo_height = this._f813_.Height;
                                         propCtrl_height -= combo_height;
                                         propCtrl_top += combo_height;
@@ -931,12 +931,12 @@ namespace EvviVan
                                     this._f822_.UnitChanged += this._f9d1_;
                                     this._f822_.ButtonClicked += this._f9d3_;
                                     this._f822_.ShowChecked += this._f9c6_;
-                                    this._f9e9_.Controls.Add(this._f822_);
+                                    this.tabPageComponentParameters.Controls.Add(this._f822_);
                                 }
                                 else if (purpose != this.old_purpose)
                                 {
-                                    int propCtrl_width = _f9e9_.ClientRectangle.Size.Width - this._f822_.Margin.Left - this._f822_.Margin.Right;
-                                    int propCtrl_height = _f9e9_.ClientRectangle.Size.Height - this._fab2_.Bottom - this._f822_.Margin.Bottom;
+                                    int propCtrl_width = tabPageComponentParameters.ClientRectangle.Size.Width - this._f822_.Margin.Left - this._f822_.Margin.Right;
+                                    int propCtrl_height = tabPageComponentParameters.ClientRectangle.Size.Height - this._fab2_.Bottom - this._f822_.Margin.Bottom;
                                     this._f822_._fc51_(props_buffer, new Size(propCtrl_width, propCtrl_height));
                                 }
                                 else
@@ -1000,7 +1000,7 @@ namespace EvviVan
                         this._fab2_.Checked = component._f2633_._f920_;
                         DataGridViewCellStyle dataGridViewCellStyle = new DataGridViewCellStyle();
                         dataGridViewCellStyle.BackColor = Color.FromKnownColor(KnownColor.Control);
-                        this._f9e7_.Rows.Clear();
+                        this.DatagridviewDKIBehaviour.Rows.Clear();
                         if (component._f2633_.Parameter != null)
                         {
                             bool showMinMax = false;
@@ -1065,13 +1065,13 @@ namespace EvviVan
                                         dataGridViewComboBoxCell.Style = dataGridViewCellStyle;
                                     }
                                     row.Tag = parameter;
-                                    _f9e7_.Rows.Add(row);
+                                    DatagridviewDKIBehaviour.Rows.Add(row);
                                 }
                             }
                             // The sixth column, the tag number, is hidden when no row has the kind
                             // that shows it.
                             if (!showMinMax)
-                                _f9e7_.Columns[5].Visible = false;
+                                DatagridviewDKIBehaviour.Columns[5].Visible = false;
                         }
                     }
 
@@ -1081,7 +1081,7 @@ namespace EvviVan
                         {
                             TabPageDistanceRule = new TabPage("~CylinderActuatingLabels");
                             SharedResources.TranslateControls(TabPageDistanceRule);
-                            _f9e8_.TabPages.Add(TabPageDistanceRule);
+                            tabControlProperties.TabPages.Add(TabPageDistanceRule);
                             _f816_ = new _ccb_();
                             TabPageDistanceRule.Controls.Add(_f816_);
                             _f816_.Dock = DockStyle.Fill;
@@ -1115,7 +1115,7 @@ namespace EvviVan
                         {
                             TabPageDistanceRule = new TabPage("~CylinderActuatingLabels");
                             SharedResources.TranslateControls(TabPageDistanceRule);
-                            _f9e8_.TabPages.Add(TabPageDistanceRule);
+                            tabControlProperties.TabPages.Add(TabPageDistanceRule);
                             _f817_ = new _c5a_();
                             TabPageDistanceRule.Controls.Add(_f817_);
                             _f817_.Dock = DockStyle.Fill;
@@ -1153,7 +1153,7 @@ namespace EvviVan
                         {
                             TabPageDistanceRule = new TabPage("~CylinderActuatingLabels");
                             SharedResources.TranslateControls(TabPageDistanceRule);
-                            _f9e8_.TabPages.Add(TabPageDistanceRule);
+                            tabControlProperties.TabPages.Add(TabPageDistanceRule);
                             _f815_ = new _c2e_();
                             TabPageDistanceRule.Controls.Add(_f815_);
                             _f815_.Dock = DockStyle.Fill;
@@ -1201,7 +1201,7 @@ namespace EvviVan
                         {
                             TabPageForceProfile = new TabPage("~CylinderForceProfile");
                             SharedResources.TranslateControls(TabPageForceProfile);
-                            _f9e8_.TabPages.Add(TabPageForceProfile);
+                            tabControlProperties.TabPages.Add(TabPageForceProfile);
                             _f818_ = new _c5b_();
                             TabPageForceProfile.Controls.Add(_f818_);
                             _f818_.Dock = DockStyle.Fill;
@@ -1210,7 +1210,7 @@ namespace EvviVan
                         {
                             TabPageExternalLoad = new TabPage("~CylinderExternalLoad");
                             SharedResources.TranslateControls(TabPageExternalLoad);
-                            _f9e8_.TabPages.Add(TabPageExternalLoad);
+                            tabControlProperties.TabPages.Add(TabPageExternalLoad);
                             _f819_ = new _c53_();
                             TabPageExternalLoad.Controls.Add(_f819_);
                             _f819_.Dock = DockStyle.Fill;
@@ -1349,7 +1349,7 @@ namespace EvviVan
                         {
                             TabPage TabPageVoltageProfile = new TabPage("~WaveFormGeneratorVoltageProfile");
                             SharedResources.TranslateControls(TabPageVoltageProfile);
-                            _f9e8_.TabPages.Add(TabPageVoltageProfile);
+                            tabControlProperties.TabPages.Add(TabPageVoltageProfile);
                             _f81a_ = new _ce8_();
                             TabPageVoltageProfile.Controls.Add(_f81a_);
                             _f81a_.Dock = DockStyle.Fill;
@@ -1399,12 +1399,12 @@ namespace EvviVan
             {
                 this._fa6e_.Visible = false;
                 _f60_(_fa68_);
-                _f60_(_f9e9_);
+                _f60_(tabPageComponentParameters);
                 _f877_(component);
 
                 // Linked text is resolved only when the text box is still empty. This keeps a
                 // refill of the dialog from rewriting links the user has already edited.
-                if (this._f9fa_.Lines == null || this._f9fa_.Lines.Length < 1)
+                if (this.richTextBox1.Lines == null || this.richTextBox1.Lines.Length < 1)
                 if (component.GraphProps.text_box._f278e_)
                 {
                     // Link IDs and lines are matched by index, so they are only processed when
@@ -1536,31 +1536,31 @@ namespace EvviVan
                         }
                     }
                     // This shows the rewritten link lines, not the raw text.
-                    this._f9fa_.Lines = component.GraphProps.text_box._f2783_;
+                    this.richTextBox1.Lines = component.GraphProps.text_box._f2783_;
                }
                else
                 if (component.GraphProps.text_box._f2780_ != null)
-                    this._f9fa_.Lines = component.GraphProps.text_box._f2780_;
+                    this.richTextBox1.Lines = component.GraphProps.text_box._f2780_;
                 else
-                    this._f9fa_.Lines = component.GraphProps.text_box._f2230_;
-                this._f9fa_.Focus();
-                this._f9fe_.Checked = component.GraphProps.text_box._f278e_;
+                    this.richTextBox1.Lines = component.GraphProps.text_box._f2230_;
+                this.richTextBox1.Focus();
+                this.checkBox5.Checked = component.GraphProps.text_box._f278e_;
                 this._f9fd_.Enabled = component.GraphProps.text_box._f278e_;
                 this._fa93_.Enabled = component.GraphProps.text_box._f278e_;
                 this._f900_();
-                this._f9fb_.Color = component.GraphProps.text_box.color;
-                this._f6a7_.Font = SharedResources._f25d3_(null, component.GraphProps.text_box.font_name, component.GraphProps.text_box.height, component.GraphProps.text_box._fae0_);
+                this.colorDialog.Color = component.GraphProps.text_box.color;
+                this.fontDialog1.Font = SharedResources._f25d3_(null, component.GraphProps.text_box.font_name, component.GraphProps.text_box.height, component.GraphProps.text_box._fae0_);
                 // The editor uses size 12 in the box's font, while the preview uses the real
                 // height.
-                this._f9fa_.Font = SharedResources._f25d3_(null, component.GraphProps.text_box.font_name, 12, component.GraphProps.text_box._fae0_);
+                this.richTextBox1.Font = SharedResources._f25d3_(null, component.GraphProps.text_box.font_name, 12, component.GraphProps.text_box._fae0_);
                 FTComponent.ComponentGraphics._f273a_ hAlignment = component.GraphProps.text_box._f278c_;
                 FTComponent.ComponentGraphics._f273b_ vAlignment = component.GraphProps.text_box._f278d_;
-                this._f9f9_.Checked = hAlignment == FTComponent.ComponentGraphics._f273a_.Left;
-                this._f9f7_.Checked = hAlignment == FTComponent.ComponentGraphics._f273a_.Center;
-                this._f9f8_.Checked = hAlignment == FTComponent.ComponentGraphics._f273a_.Right;
-                this._f9f3_.Checked = vAlignment == FTComponent.ComponentGraphics._f273b_.Top;
-                this._f9f5_.Checked = vAlignment == FTComponent.ComponentGraphics._f273b_.Center;
-                this._f9f4_.Checked = vAlignment == FTComponent.ComponentGraphics._f273b_.Bottom;
+                this.radioButtonLeftAlignment.Checked = hAlignment == FTComponent.ComponentGraphics._f273a_.Left;
+                this.radioButtonCenterAlignmentHorizontal.Checked = hAlignment == FTComponent.ComponentGraphics._f273a_.Center;
+                this.radioButtonRightAlignment.Checked = hAlignment == FTComponent.ComponentGraphics._f273a_.Right;
+                this.radioButtonTopAlignment.Checked = vAlignment == FTComponent.ComponentGraphics._f273b_.Top;
+                this.radioButtonCenterAlignmentVertical.Checked = vAlignment == FTComponent.ComponentGraphics._f273b_.Center;
+                this.radioButtonBottomAlignement.Checked = vAlignment == FTComponent.ComponentGraphics._f273b_.Bottom;
                 this._f6a8_.Checked = component.GraphProps.text_box._f652_;
                 this._fa95_.Checked = !(component.GraphProps.text_box._f277c_);
             }
@@ -1571,18 +1571,18 @@ namespace EvviVan
                 component.GraphProps.Layers[0]._f28a7_[0]._f27ba_ == FTComponent.ComponentGraphics._c12c_._s23_._f27b7_._e15f_ &&
                 component.GraphProps.Layers[0]._f28a7_[0].image_link != null)
             {
-                this._f9f0_.Visible = false; // Katalog-Auswahl verstecken
+                this.buttonFindDKIdata.Visible = false; // Katalog-Auswahl verstecken
                 
                 if (component.GraphProps.Layers[0]._f28a7_[0]._f90f_)
                 {
-                    this._fa72_.Text = component.GraphProps.Layers[0]._f28a7_[0].image_link;
-                    this._fa71_.Checked= true;
+                    this.textBoxImageFile.Text = component.GraphProps.Layers[0]._f28a7_[0].image_link;
+                    this.checkBoxIsExternalLink.Checked= true;
                 }
                 else
-                    this._fa71_.Checked = false;
+                    this.checkBoxIsExternalLink.Checked = false;
                 
                 // The checkbox can only be used when the path is not empty and the file exists.
-                this._fa71_.Enabled = _fa72_.Text.Length > 0 && File.Exists(_fa72_.Text);
+                this.checkBoxIsExternalLink.Enabled = textBoxImageFile.Text.Length > 0 && File.Exists(textBoxImageFile.Text);
             }
             else
             {
@@ -1601,8 +1601,8 @@ namespace EvviVan
             {
                 // These two options are mutually exclusive: anything other than background counts
                 // as foreground.
-                this._f699_.Checked = !(component.GraphProps._f2746_ == FTComponent.ComponentGraphics.ZLocation.Background);
-                this._f69a_.Checked = component.GraphProps._f2746_ == FTComponent.ComponentGraphics.ZLocation.Background;
+                this.radioButtonImageLocationForeground.Checked = !(component.GraphProps._f2746_ == FTComponent.ComponentGraphics.ZLocation.Background);
+                this.radioButtonImageLocationBackground.Checked = component.GraphProps._f2746_ == FTComponent.ComponentGraphics.ZLocation.Background;
             }
             else
             {
@@ -1610,7 +1610,7 @@ namespace EvviVan
             }
 
             _f833_(component.DKI, false);
-            _f70_(component._f2ae9_, _f9ed_.RowCount > 1);
+            _f70_(component._f2ae9_, DatagridViewUserdefined.RowCount > 1);
             FTComponent attr_link_gfx = component._f266a_(FTConst._f2f79_);
             if (attr_link_gfx != null && attr_link_gfx.GraphProps.visible)
                 this._fa9c_.Checked = true;
@@ -1620,90 +1620,90 @@ namespace EvviVan
 
             // All five connection rows are reset to empty and the first entry before the stored
             // values are applied. Each stored entry sets the row matching its kind.
-            if (this._f9e8_.TabPages.Contains(this._fa05_))
+            if (this.tabControlProperties.TabPages.Contains(this.tabPageEventHandlers))
             {
-                this._fa05_.SuspendLayout();
-                this._fa07_.Text = "";
-                this._fa1b_.SelectedIndex = 0;
-                this._fa16_.Text = "";
-                this._fa1a_.SelectedIndex = 0;
-                this._fa14_.Text = "";
-                this._fa19_.SelectedIndex = 0;
-                this._fa12_.Text = "";
-                this._fa18_.SelectedIndex = 0;
-                this._fa10_.Text = "";
-                this._fa17_.SelectedIndex = 0;
+                this.tabPageEventHandlers.SuspendLayout();
+                this.textBoxReferenceLeftMouseClick.Text = "";
+                this.comboBoxLeftMouseClickAction.SelectedIndex = 0;
+                this.textBoxReferenceLeftMouseDoubleClick.Text = "";
+                this.comboBoxLeftMouseDoubleClickAction.SelectedIndex = 0;
+                this.textBoxReferenceRightMouseClick.Text = "";
+                this.comboBoxRightMouseClickAction.SelectedIndex = 0;
+                this.textBoxReferenceRightMouseDoubleClick.Text = "";
+                this.comboBoxRightMouseDoubleClickAction.SelectedIndex = 0;
+                this.textBoxReferenceMouseOver.Text = "";
+                this.comboBoxMouseOverAction.SelectedIndex = 0;
                 if (component._f392e_ != null)
                 foreach (FTComponent._c135_ connDefColor in component._f392e_)
                 {
                     switch (connDefColor._f2a2b_)
                     {
                         case FTComponent._c135_._f2a29_._e161_:
-                            this._fa07_.Text = connDefColor.obj;
-                            foreach (FTComponent._c135_ _c in this._fa1b_.Items)
+                            this.textBoxReferenceLeftMouseClick.Text = connDefColor.obj;
+                            foreach (FTComponent._c135_ _c in this.comboBoxLeftMouseClickAction.Items)
                                 if (_c._fe81_ == connDefColor._fe81_)
                                 {
-                                    this._fa1b_.SelectedItem = _c;
+                                    this.comboBoxLeftMouseClickAction.SelectedItem = _c;
                                     break;
                                 }
                             break;
                         case FTComponent._c135_._f2a29_._e162_:
-                            this._fa16_.Text = connDefColor.obj;
-                            foreach (FTComponent._c135_ _c in this._fa1a_.Items)
+                            this.textBoxReferenceLeftMouseDoubleClick.Text = connDefColor.obj;
+                            foreach (FTComponent._c135_ _c in this.comboBoxLeftMouseDoubleClickAction.Items)
                                 if (_c._fe81_ == connDefColor._fe81_)
                                 {
-                                    this._fa1a_.SelectedItem = _c;
+                                    this.comboBoxLeftMouseDoubleClickAction.SelectedItem = _c;
                                     break;
                                 }
                             break;
                         case FTComponent._c135_._f2a29_._e163_:
-                            this._fa14_.Text = connDefColor.obj;
-                            foreach (FTComponent._c135_ _c in this._fa19_.Items)
+                            this.textBoxReferenceRightMouseClick.Text = connDefColor.obj;
+                            foreach (FTComponent._c135_ _c in this.comboBoxRightMouseClickAction.Items)
                                 if (_c._fe81_ == connDefColor._fe81_)
                                 {
-                                    this._fa19_.SelectedItem = _c;
+                                    this.comboBoxRightMouseClickAction.SelectedItem = _c;
                                     break;
                                 }
                             break;
                         case FTComponent._c135_._f2a29_._e164_:
-                            this._fa12_.Text = connDefColor.obj;
-                            foreach (FTComponent._c135_ _c in this._fa18_.Items)
+                            this.textBoxReferenceRightMouseDoubleClick.Text = connDefColor.obj;
+                            foreach (FTComponent._c135_ _c in this.comboBoxRightMouseDoubleClickAction.Items)
                                 if (_c._fe81_ == connDefColor._fe81_)
                                 {
-                                    this._fa18_.SelectedItem = _c;
+                                    this.comboBoxRightMouseDoubleClickAction.SelectedItem = _c;
                                     break;
                                 }
                             break;
                         case FTComponent._c135_._f2a29_._e165_:
-                            this._fa10_.Text = connDefColor.obj;
-                            foreach (FTComponent._c135_ _c in this._fa17_.Items)
+                            this.textBoxReferenceMouseOver.Text = connDefColor.obj;
+                            foreach (FTComponent._c135_ _c in this.comboBoxMouseOverAction.Items)
                                 if (_c._fe81_ == connDefColor._fe81_)
                                 {
-                                    this._fa17_.SelectedItem = _c;
+                                    this.comboBoxMouseOverAction.SelectedItem = _c;
                                     break;
                                 }
                             break;
                     }
                 }
-                this._fa05_.ResumeLayout();
+                this.tabPageEventHandlers.ResumeLayout();
             }
 
             // Without this control, the passive-labels tab is removed, and it is also dropped from
             // the tab list.
             if( _f823_ == null ) // LabelsPassive
             {
-                _f60_(_fabe_);
-                _f828_.Remove(_fabe_);
+                _f60_(tabPageErrorModel);
+                _f828_.Remove(tabPageErrorModel);
             }
 
-            if (this._f9e8_.TabPages.Contains(this._fa87_))
+            if (this.tabControlProperties.TabPages.Contains(this._fa87_))
             {
                 bool has_labels = false;
                 string corr_attrs = null;
 
                 try
                 {
-                    foreach (Control clabel in this._fa90_.Controls)
+                    foreach (Control clabel in this.panelConnectionLabelBackgound.Controls)
                         if (clabel is LabelCtrl._c208_)
                         {
                             LabelCtrl._c208_ label = (LabelCtrl._c208_)clabel;
@@ -1813,7 +1813,7 @@ namespace EvviVan
                 }
                 else
                 {
-                    foreach (Control clabel in this._fa90_.Controls)
+                    foreach (Control clabel in this.panelConnectionLabelBackgound.Controls)
                         if (clabel is LabelCtrl._c208_)
                         {
                             LabelCtrl._c208_ label = (LabelCtrl._c208_)clabel;
@@ -1838,7 +1838,7 @@ namespace EvviVan
                                 _f82b_ = new GroupBox();
                                 _f82b_.MouseClick += _f9e5_;
                                 _f82b_.Text = SharedResources.TransProg("~CorrespondingComponents");
-                                _fa90_.Controls.Add(_f82b_);
+                                panelConnectionLabelBackgound.Controls.Add(_f82b_);
                                 _f82b_.Top = lc0.Top;
                                 _f82b_.Width = _fa8d_.Right - _fa8f_.Left;
                                 _f82b_.Height = _fa8d_.Height * 2;
@@ -1931,41 +1931,41 @@ namespace EvviVan
             }
 
             if (component._f26c6_ != GalriVia.FTObject.ObjectType.TerminalStrip)
-                _f60_(_fa84_);
+                _f60_(tabPageTerminals);
             if (component._f26c6_ != GalriVia.FTObject.ObjectType._e139_)
-                _f60_(_fa9d_);
+                _f60_(tabPageElectricCable);
             if (component._f26c6_ != GalriVia.FTObject.ObjectType._e133_)
-                _f60_(_fa96_);
+                _f60_(tabPageRepresentation);
             // multi-lang
             if (!GalriVia.SharedResources._f2517_(GalriVia.SharedResources._f2511_.CustomLanguages)) {
                 this._faaf_.Visible = false;
-                this._f9fa_.Height = _faaf_.Bottom - _f9fa_.Top;
+                this.richTextBox1.Height = _faaf_.Bottom - richTextBox1.Top;
             }
             if (!GalriVia.SharedResources._f2517_(GalriVia.SharedResources._f2511_.ProductCatalog)) {
-                _f60_(_f9ea_);
+                _f60_(tabPageCatalogueProperties);
             }
             
             _f9e0_();
             _f8f2_(component);
 
-            if (this._f9e8_.TabPages.Contains(_fa1e_) && component._f2a46_) {
+            if (this.tabControlProperties.TabPages.Contains(tabPageConfigureValve) && component._f2a46_) {
                 _fa42_.Text = _fa3e_.Text = SharedResources.TransProg("~LabelHydraulically");
             }
 
             if (GalriVia.SharedResources._f2517_(GalriVia.SharedResources._f2511_._c137_)) {
                 // Designation setup runs on the first fill, or when the field is empty. The values
                 // from the project are then read back.
-                if (!need_designation_setup || _f6c4_._fa94_.Text == null || _f6c4_._fa94_.Text.Length < 1) {
+                if (!need_designation_setup || detailedDesignationControl._fa94_.Text == null || detailedDesignationControl._fa94_.Text.Length < 1) {
                     long graph_ref_id = -1;
                     FTConnector pnin = component._f2afd_();
                     if (pnin != null)
                         graph_ref_id = pnin.ID;
-                    _f6c4_.Setup(component._f2a86_, component.designation, graph_ref_id,
+                    detailedDesignationControl.Setup(component._f2a86_, component.designation, graph_ref_id,
                                         circ, prj, _f876_, this._fa00_, _fa94_, _f3c_._f10b3_, _f905_, _f906_);
-                    has_mach_subsys = _f6c4_._fad6_.Checked;
+                    has_mach_subsys = detailedDesignationControl._fad6_.Checked;
                 }
                 var items = new List<string>();
-                this._fa9b_.Items.Clear();
+                this.textBoxUniqueSymbolName.Items.Clear();
                 foreach (FTComponent c in circ.Components) {
                     // The list offers other components that have this flag, no parent ID above 0,
                     // and none of the excluded flags.
@@ -1984,7 +1984,7 @@ namespace EvviVan
                 }
                 catch {
                 }
-                this._fa9b_.Items.AddRange(items.ToArray());                
+                this.textBoxUniqueSymbolName.Items.AddRange(items.ToArray());                
                 int selection_idx = 0;
                 // The choice stored on the component wins over a parent element. A designation
                 // saved on the component is used when the ID can no longer be found.
@@ -1996,9 +1996,9 @@ namespace EvviVan
                     if (prj != null && isc == null)
                         isc = prj._f3e2_(text_mac_id, out ccirc);
                     if (isc != null)
-                        this._fa9b_.Text = isc.designation;
+                        this.textBoxUniqueSymbolName.Text = isc.designation;
                     else
-                        this._fa9b_.Text = component._f271a_;
+                        this.textBoxUniqueSymbolName.Text = component._f271a_;
                     selection_idx = 1;
                 }
                 else if (component._f2a86_._f2a7f_ && component._f2a86_._f802_ > 0) // Current subsymbol above
@@ -2009,29 +2009,29 @@ namespace EvviVan
                     if (prj != null && isc == null)
                         isc = prj._f3e2_(text_mac_id, out ccirc);
                     if (isc != null)
-                        this._fa9b_.Text = isc.designation;
+                        this.textBoxUniqueSymbolName.Text = isc.designation;
                     else
-                        this._fa9b_.Text = component._f2a86_._f2a77_;
+                        this.textBoxUniqueSymbolName.Text = component._f2a86_._f2a77_;
                     selection_idx = 2;
                     text_mac_id_no_unsel = true;
                 }
-                this._faab_.SelectedIndex = selection_idx;
+                this.comboBoxParentSymbolType.SelectedIndex = selection_idx;
                 // The third entry is offered only for sub-elements. For all other elements it is
                 // removed, and a selection on it falls back to 0.
                 if (component._f2a86_._f2a7f_) {
-                    if (this._faab_.Items.Count < 3)
-                        this._faab_.Items.Add(SharedResources.TransProg("~SubSymbol"));
+                    if (this.comboBoxParentSymbolType.Items.Count < 3)
+                        this.comboBoxParentSymbolType.Items.Add(SharedResources.TransProg("~SubSymbol"));
                 } else {
-                    if (this._faab_.SelectedIndex == 2)
-                        this._faab_.SelectedIndex = 0;
-                    if (this._faab_.Items.Count > 2)
-                        this._faab_.Items.RemoveAt(2);
+                    if (this.comboBoxParentSymbolType.SelectedIndex == 2)
+                        this.comboBoxParentSymbolType.SelectedIndex = 0;
+                    if (this.comboBoxParentSymbolType.Items.Count > 2)
+                        this.comboBoxParentSymbolType.Items.RemoveAt(2);
                 }
                 _f999_(component);
                 need_designation_setup = false;
             } else {
                 _fa94_.Text = component.designation;
-                _f60_(_fa67_);
+                _f60_(tabPageIdentification);
             }
 
             if (component._f26c6_ == GalriVia.FTObject.ObjectType._e133_)
@@ -2080,7 +2080,7 @@ namespace EvviVan
                 if (!this.Visible)
                 {
                     // Anzeige veranlassen
-                    this._f9e8_.SelectedTab = _fa96_;
+                    this.tabControlProperties.SelectedTab = tabPageRepresentation;
                     this._f6ab_._f1f2d_ = _f9a7_;
                 }
             }
@@ -2090,50 +2090,50 @@ namespace EvviVan
                 if (!this.Visible)
                 {
                     // Anzeige veranlassen
-                    this._f9e8_.SelectedTab = _f9ff_;
+                    this.tabControlProperties.SelectedTab = tabPageDrawingProperties;
                 }
             }
             else if (!this.Visible)
                 if (component._f2633_ != null && component._f2633_.Parameter != null && component._f2633_.Parameter.Count > 0)
                 {
                     // Anzeige veranlassen
-                    this._f9e8_.SelectedTab = _f9e9_;
+                    this.tabControlProperties.SelectedTab = tabPageComponentParameters;
                 }
                 else if (component._f26c6_ == GalriVia.FTObject.ObjectType.TerminalStrip)
                 {
                     // Anzeige veranlassen
-                    _f60_(_f9ff_);
-                    this._f9e8_.SelectedTab = _fa84_;
+                    _f60_(tabPageDrawingProperties);
+                    this.tabControlProperties.SelectedTab = tabPageTerminals;
                 }
                 else if (component._f26c6_ == GalriVia.FTObject.ObjectType._e139_)
                 {
                     // Anzeige veranlassen
-                    _f60_(_f9ff_);
-                    this._f9e8_.SelectedTab = _fa9d_;
+                    _f60_(tabPageDrawingProperties);
+                    this.tabControlProperties.SelectedTab = tabPageElectricCable;
                 }
-                else if (this._f9e8_.TabPages.Contains(_fa1e_))
+                else if (this.tabControlProperties.TabPages.Contains(tabPageConfigureValve))
                 {
                     // Anzeige veranlassen
-                    this._f9e8_.SelectedTab = _fa1e_;
+                    this.tabControlProperties.SelectedTab = tabPageConfigureValve;
                 }
-                else if (this._f9e8_.TabPages.Contains(_fa45_))
+                else if (this.tabControlProperties.TabPages.Contains(tabPageConfigureCylinder))
                 {
                     // Anzeige veranlassen
-                    this._f9e8_.SelectedTab = _fa45_;
+                    this.tabControlProperties.SelectedTab = tabPageConfigureCylinder;
                 }
                 else if (component.DKI._f2aad_ < 1 && component.GraphProps.text_box == null)
                 {
                     // Anzeige veranlassen
-                    this._f9e8_.SelectedTab = this._f9ec_;
+                    this.tabControlProperties.SelectedTab = this.tabPageUserDefinedProperties;
                 }
                 else if (component.DKI._f2aad_ > 0 && component.GraphProps.text_box != null)
                 {
                     // Anzeige veranlassen
-                    this._f9e8_.SelectedTab = this._f9ea_;
+                    this.tabControlProperties.SelectedTab = this.tabPageCatalogueProperties;
                 }
                 else if (component.GraphProps.text_box != null)
                 {
-                    this._f9e8_.SelectedTab = this._f9f1_;
+                    this.tabControlProperties.SelectedTab = this.tabPageEditText;
                 }
             _f8f7_();
             
@@ -2141,38 +2141,38 @@ namespace EvviVan
             // is present. Errors are ignored so the dialog still opens.
             try {
             
-                if (tab == _f82d_._e4b_ && this._f9e8_.TabPages.Contains(_fa1e_)) {
-                    this._f9e8_.SelectedTab = this._fa1e_;
+                if (tab == _f82d_._e4b_ && this.tabControlProperties.TabPages.Contains(tabPageConfigureValve)) {
+                    this.tabControlProperties.SelectedTab = this.tabPageConfigureValve;
                 }
-                if( tab == _f82d_._e4c_ && _f9e8_.TabPages.Contains(_fa45_) ) {                 
-                    _f9e8_.SelectedTab = _fa45_;
+                if( tab == _f82d_._e4c_ && tabControlProperties.TabPages.Contains(tabPageConfigureCylinder) ) {                 
+                    tabControlProperties.SelectedTab = tabPageConfigureCylinder;
                 }
-                if( tab == _f82d_._e4d_ && _f9e8_.TabPages.Contains(TabPageExternalLoad) ) {              
-                    this._f9e8_.SelectedTab = TabPageExternalLoad;
+                if( tab == _f82d_._e4d_ && tabControlProperties.TabPages.Contains(TabPageExternalLoad) ) {              
+                    this.tabControlProperties.SelectedTab = TabPageExternalLoad;
                 }
-                if( tab == _f82d_._e4e_ && _f9e8_.TabPages.Contains(TabPageForceProfile) ) {               
-                    this._f9e8_.SelectedTab = TabPageForceProfile;
+                if( tab == _f82d_._e4e_ && tabControlProperties.TabPages.Contains(TabPageForceProfile) ) {               
+                    this.tabControlProperties.SelectedTab = TabPageForceProfile;
                 }
-                if( tab == _f82d_._e4f_ && _f9e8_.TabPages.Contains(TabPageDistanceRule) ) {    
-                    this._f9e8_.SelectedTab = TabPageDistanceRule;
+                if( tab == _f82d_._e4f_ && tabControlProperties.TabPages.Contains(TabPageDistanceRule) ) {    
+                    this.tabControlProperties.SelectedTab = TabPageDistanceRule;
                 }
-                if(tab == _f82d_._e50_ && _f9e8_.TabPages.Contains(_f9ec_)) {
-                    this._f9e8_.SelectedTab = _f9ec_;
+                if(tab == _f82d_._e50_ && tabControlProperties.TabPages.Contains(tabPageUserDefinedProperties)) {
+                    this.tabControlProperties.SelectedTab = tabPageUserDefinedProperties;
                 }
-                if(tab == _f82d_._e51_ && _f9e8_.TabPages.Contains(_fa87_)) {
-                    this._f9e8_.SelectedTab = _fa87_;
+                if(tab == _f82d_._e51_ && tabControlProperties.TabPages.Contains(_fa87_)) {
+                    this.tabControlProperties.SelectedTab = _fa87_;
                 }
-                if(tab == _f82d_._e4a_ && _f9e8_.TabPages.Contains(_f9ff_)) {
-                    this._f9e8_.SelectedTab = _f9ff_;
+                if(tab == _f82d_._e4a_ && tabControlProperties.TabPages.Contains(tabPageDrawingProperties)) {
+                    this.tabControlProperties.SelectedTab = tabPageDrawingProperties;
                 }
-                if(tab == _f82d_._e53_ && _f9e8_.TabPages.Contains(_fa68_)) {
-                    this._f9e8_.SelectedTab = _fa68_;
+                if(tab == _f82d_._e53_ && tabControlProperties.TabPages.Contains(_fa68_)) {
+                    this.tabControlProperties.SelectedTab = _fa68_;
                 }
-                if(tab == _f82d_._e54_ && _f9e8_.TabPages.Contains(_fabe_)) {
-                    _f9e8_.SelectedTab = _fabe_;
+                if(tab == _f82d_._e54_ && tabControlProperties.TabPages.Contains(tabPageErrorModel)) {
+                    tabControlProperties.SelectedTab = tabPageErrorModel;
                 }
-                if(tab == _f82d_._e55_ && _f9e8_.TabPages.Contains(_f821_)) {
-                    _f9e8_.SelectedTab = _f821_;
+                if(tab == _f82d_._e55_ && tabControlProperties.TabPages.Contains(_f821_)) {
+                    tabControlProperties.SelectedTab = _f821_;
                 }
                 if(tab == _f82d_.OPC && _f811_ != null) {
                     _f811_._fd40_(tab);

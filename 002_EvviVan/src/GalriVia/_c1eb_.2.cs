@@ -182,7 +182,7 @@ namespace GalriVia
                 // the default applies only when the attribute is absent.
                 v = v.ToLower();
                 if (v == _f3613_) return FTCircuit._f202a_.Description;
-                if (v == _f353a_) return FTCircuit._f202a_.Label;
+                if (v == _f353a_) return FTCircuit._f202a_._e7e_;
                 return FTCircuit._f202a_.Individual;
             }
             return default_value;
@@ -1010,7 +1010,7 @@ namespace GalriVia
                             // The stored flag is the inverse of connected. With the attribute
                             // missing, it defaults to true, so a pneumatic connector starts
                             // unconnected.
-                            if (connector.unit_type == FTObject._c297_.Pneumatic) connector.connected = !_f3791_(_f36f3_, true);
+                            if (connector._f1d68_ == FTObject._c297_.Pneumatic) connector._f2b1e_ = !_f3791_(_f36f3_, true);
                             connector.GraphProps.visible = _f3791_(_f3630_, true);
                             if (_f3791_(_f3631_, false)) connector.GraphProps.state = FTConnector._c145_.State.Selected;
                             // The stored ID is read only when _f371e_ is set. Otherwise, and when

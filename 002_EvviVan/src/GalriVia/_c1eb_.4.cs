@@ -390,9 +390,9 @@ namespace GalriVia
 					    // Bit 0 of the flags shows pressure and bit 1 shows flow. A value of 3
 					    // turns on both.
 					    if( ( params_pq & 1 ) == 1 )
-						conn.show_p = true;
+						conn._f2b09_ = true;
 					    if( ( params_pq & 2 ) == 2 )
-						conn.show_q = true;
+						conn._f2b0a_ = true;
 					}
 				    }
 				}

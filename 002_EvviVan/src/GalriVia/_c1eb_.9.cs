@@ -379,8 +379,8 @@ namespace GalriVia
                     int show = 0;
                     // Bit mask: show_p gives 1, show_q gives 2, both give 3. The attribute is left
                     // out when neither is set.
-                    if (con.show_p) show |= 1;
-                    if (con.show_q) show |= 2;
+                    if (con._f2b09_) show |= 1;
+                    if (con._f2b0a_) show |= 2;
                     if (show != 0) _f3747_(_f35af_, show);
 
                     if (con._f2b19_ != null)

@@ -1,0 +1,38 @@
+using System;
+using System.Windows.Forms;
+using GalriVia;
+
+namespace EvviVan
+{
+    /// <summary>
+    /// Asks for a password (failure configurations, _f16ec_); the caller compares password.
+    /// </summary>
+    public class EnterPasswordDlg : Form
+    {
+        public string password;
+        private TextBox textBoxPassword = new TextBox();
+
+        public EnterPasswordDlg(string title)
+        {
+            Text = SharedResources.TransProg(title);
+            textBoxPassword.UseSystemPasswordChar = true;
+            textBoxPassword.Dock = DockStyle.Top;
+            Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+            Button cancel = new Button { Text = SharedResources.TransProg("~ButtonCancel"), DialogResult = DialogResult.Cancel, Dock = DockStyle.Bottom };
+            ok.Click += new EventHandler(ButtonOK_Click);
+            Controls.Add(textBoxPassword);
+            Controls.Add(cancel);
+            Controls.Add(ok);
+            AcceptButton = ok;
+            CancelButton = cancel;
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            StartPosition = FormStartPosition.CenterParent;
+            MaximizeBox = MinimizeBox = ShowInTaskbar = false;
+        }
+
+        private void ButtonOK_Click(object sender, EventArgs e)
+        {
+            password = textBoxPassword.Text;
+        }
+    }
+}
