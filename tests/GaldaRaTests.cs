@@ -188,37 +188,24 @@ public class GaldaRaTests
             try
             {
                 tray = StartTray();
-                Console.WriteLine("DBG1");
                 Form login = OpenForm(f => f is LoginWindow);
-                Console.WriteLine("DBG2");
                 Ui(() =>
                 {
                     Find<ComboBox>(login, "c1ComboBox").Text = "group1";
-                Console.WriteLine("DBG3");
                     Find<TextBox>(login, "c2TextBox").Text = "user1";
-                Console.WriteLine("DBG4");
                     Find<TextBox>(login, "c3TextBox").Text = "secret1";
-                Console.WriteLine("DBG5");
                     Find<Button>(login, "loginButton").PerformClick();
-                Console.WriteLine("DBG6");
                 });
-                Console.WriteLine("DBG7");
                 WaitUntil(() => Ui(() => Find<Label>(login, "messageLabel").Text) == "Login failed.");
-                Console.WriteLine("DBG8");
                 Ui(() => Find<Button>(login, "cancelButton").PerformClick());
-                Console.WriteLine("DBG9");
 
                 WaitUntil(() => (string)Registry.GetValue(FsimPKey, "CANCEL", null) == main.Id.ToString());
-                Console.WriteLine("DBG10");
                 Assert.Equal("Check", Registry.GetValue(FsimPKey, "Run", null));
-                Console.WriteLine("DBG11");
             }
             finally
             {
                 Stop(main);
-                Console.WriteLine("DBG12");
                 if (tray != null) CloseTray(tray);
-                Console.WriteLine("DBG13");
             }
         }
     }
@@ -290,61 +277,38 @@ public class GaldaRaTests
             try
             {
                 ChatWindow chatWindow = BehindLogin(tray);
-                Console.WriteLine("DBG14");
                 Ui(() => Call(tray, "OpenChat", Technology.Pneumatics, null));
-                Console.WriteLine("DBG15");
                 var chat = Ui(() => chatWindow.Controls.Find("ChatControl", true).Cast<ChatControl>().Single());
-                Console.WriteLine("DBG16");
                 Ui(() => { chat.chatEditor.Text = "Hello admin"; Find<Button>(chat, "sendButton").PerformClick(); });
-                Console.WriteLine("DBG17");
                 RENVEVIAWebClient admin = Admin();
-                Console.WriteLine("DBG18");
                 string user = AdminReceives(admin, m => m.ChatMessage == "Hello admin").Sender;
-                Console.WriteLine("DBG19");
 
                 UiBegin(() => chat.UploadFile(TempFile("circuit.txt", "user file")));
-                Console.WriteLine("DBG20");
                 var upload = AdminReceives(admin, m => m.FileAttachments != null).FileAttachments[0];
-                Console.WriteLine("DBG21");
                 Assert.Equal("user file", new WebClient().DownloadString(upload.Server + "/getfile.pl?fileid=" + upload.ID));
-                Console.WriteLine("DBG22");
 
                 string error = null, reply = TempFile("reply.txt", "admin file");
-                Console.WriteLine("DBG23");
                 admin.QueryServer<JsonReply>(null, new JsonSendChatAttachmentQuery(new List<string> { user }, "Admin", "Hello user", "reply.txt", reply, 10),
                     Technology.Pneumatics, "sendmessage.pl", "admin-token", "admin-secret", reply, true, ref error);
-                Console.WriteLine("DBG24");
                 WaitUntil(() => Ui(() => chat.chatOutput.Text).Contains("file:#1"));
-                Console.WriteLine("DBG25");
                 Assert.Contains("Hello user", Ui(() => chat.chatOutput.Text));
-                Console.WriteLine("DBG26");
 
                 string saved = Path.Combine(Path.GetTempPath(), "saved-reply.txt");
-                Console.WriteLine("DBG27");
                 File.Delete(saved);
                 Registry.SetValue(RenveviaKey + @"\Chat", "FileDownload", "");
-                Console.WriteLine("DBG28");
                 UiBegin(() => chatWindow.DownloadFileAttachment("file:#1"));
-                Console.WriteLine("DBG29");
                 Form save = OpenForm(f => f.Text == "Save As");
-                Console.WriteLine("DBG30");
                 Ui(() =>
                 {
                     save.Controls.OfType<ComboBox>().First(c => c.Text == "reply.txt").Text = saved;
-                Console.WriteLine("DBG31");
                     save.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
-                Console.WriteLine("DBG32");
                 });
-                Console.WriteLine("DBG33");
                 WaitUntil(() => (string)Registry.GetValue(RenveviaKey + @"\Chat", "FileDownload", null) == saved);
-                Console.WriteLine("DBG34");
                 Assert.Equal("admin file", File.ReadAllText(saved));
-                Console.WriteLine("DBG35");
             }
             finally
             {
                 CloseTray(tray);
-                Console.WriteLine("DBG36");
             }
         }
     }
@@ -354,38 +318,27 @@ public class GaldaRaTests
     {
         using (var server = StartServer())
         {
+            Registry.SetValue(RenveviaKey, "COMMAND", "");
             TrayApp tray = StartTray();
             try
             {
                 ChatWindow chatWindow = BehindLogin(tray);
-                Console.WriteLine("DBG37");
                 Registry.SetValue(RenveviaKey, "COMMAND", "Messages");
-                Thread.Sleep(3000); Console.WriteLine("CMD=" + Registry.GetValue(RenveviaKey, "COMMAND", null) + " vis=" + Ui(() => ((Form)Field(tray, "fMsgDisplay")).Visible) + " mon=" + Field(Field(tray, "fFsimMenuCmdMonitor"), "fPollTimer"));
-                Console.WriteLine("DBG38");
                 WaitUntil(() => Ui(() => ((Form)Field(tray, "fMsgDisplay")).Visible));
-                Console.WriteLine("DBG39");
 
                 Registry.SetValue(RenveviaKey, "COMMAND", "Properties");
-                Console.WriteLine("DBG40");
                 Form dlg = OpenForm(f => f is ConfigDialog);
-                Console.WriteLine("DBG41");
                 Ui(() => dlg.Close());
-                Console.WriteLine("DBG42");
 
                 Registry.SetValue(RenveviaKey, "COMMAND", "{P}Chat");
-                Console.WriteLine("DBG43");
                 WaitUntil(() => Ui(() => chatWindow.Visible));
-                Console.WriteLine("DBG44");
 
                 Registry.SetValue(RenveviaKey, "COMMAND", "{P}SendFile " + TempFile("sent.txt", "sent by command"));
-                Console.WriteLine("DBG45");
                 Assert.Equal("sent.txt", AdminReceives(Admin(), m => m.FileAttachments != null).FileAttachments[0].Name);
-                Console.WriteLine("DBG46");
             }
             finally
             {
                 CloseTray(tray);
-                Console.WriteLine("DBG47");
             }
         }
     }

@@ -178,7 +178,7 @@ namespace GalriVia {
         }
 
         // 指定単位の値の4倍をmmに変換
-        public static double QuadrupleToMillimeters(double value, FTUnitLength unit) {
+        public static double Value2PX(double value, FTUnitLength unit) {
             if (unit == FTUnitLength.Unit_mm) { return value * 4.0; }
             if (unit == FTUnitLength.Unit_cm) { return value * 40.0; }
             if (unit == FTUnitLength.Unit_m) { return value * 400.0; }

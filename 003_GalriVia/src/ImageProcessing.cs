@@ -10,7 +10,7 @@ namespace GalriVia
 	/// Bitmap helpers. Every pixel loop reads 3 bytes per pixel in B, G, R order, so the callers
 	/// assume 24bpp (or 32bpp ARGB in Replace) source images.
 	/// </summary>
-	public static class ImageProcessing
+	public static class _c164_
     {
     	/// <summary>
     	/// Cache from ARGB to palette index. ReduceColorDepth creates it per call and
@@ -30,7 +30,7 @@ namespace GalriVia
 		/// Height. For example, 10 px at 24bpp gives a stride of 32, not 30. Any failure yields
 		/// null.
 		/// </summary>
-		public static byte[] BitmapToBytes(Bitmap srcImage)
+		public static byte[] _f2cdb_(Bitmap srcImage)
 		{
 			try{
 				// get the source image data
@@ -52,12 +52,12 @@ namespace GalriVia
 			return null;
 		}
 
-        public static Bitmap BytesToBitmap(byte[] data, int width, int height, PixelFormat pixel_format)
+        public static Bitmap GetBitmap(byte[] data, int width, int height, PixelFormat pixel_format)
         {
             try 
             {
                 // Accepts only an unpadded buffer whose bit count equals width*height*bits per
-                // pixel. Stride padding from BitmapToBytes makes the lengths differ unless each
+                // pixel. Stride padding from _f2cdb_ makes the lengths differ unless each
                 // row is already a multiple of 4 bytes.
                 if ((data.Length * 8) == width * height * SharedResources._f25b4_(pixel_format))
                 {
@@ -684,7 +684,7 @@ namespace GalriVia
 	    /// Swaps pixels exactly equal to col1 for col2. Only 24bpp and 32bpp ARGB are handled.
 	    /// Other formats, or equal colours, return a clone.
 	    /// </summary>
-	    public static Bitmap Replace(Bitmap srcImage, Color col1, Color col2)
+	    public static Bitmap _f2d02_(Bitmap srcImage, Color col1, Color col2)
 	    {
 		    if (srcImage == null)
 			    return null;

@@ -16,7 +16,7 @@ namespace GalriVia
 
 		public struct _s37_
 		{
-			public string _f17ca_;
+			public string _f2eaf_;
 			public string descr2;
 			public string descr3;
 		}
@@ -380,7 +380,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 		}
 
 		if (splitstr[0] == "DESCR1")
-			circ_props._f17ca_ = line.Substring(7);
+			circ_props._f2eaf_ = line.Substring(7);
 		else if (splitstr[0] == "DESCR2")
 			circ_props.descr2 = line.Substring(7);
 		else if (splitstr[0] == "DESCR3")
@@ -441,9 +441,9 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 				{
 					if (layers[ln] == null)
 						layers[ln] = new FTCircuit._cf0_();
-					layers[ln]._f1018_ = int.Parse(pens[ln-1]) / 2f;
-					if (layers[ln]._f1018_ < pw)
-						layers[ln]._f1018_ = pw;
+					layers[ln]._f393_ = int.Parse(pens[ln-1]) / 2f;
+					if (layers[ln]._f393_ < pw)
+						layers[ln]._f393_ = pw;
 				}
 			}
 		}
@@ -534,7 +534,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 								if (pn.Length > 0)
 								{
 									fto._f1368_.part_nr = pn;
-									fto._f137a_(SharedResources._f25b8_(FTConst._f1808_, SharedResources._f259d_), pn, "");
+									fto.SetAttribute(SharedResources._f25b8_(FTConst._f1808_, SharedResources._f259d_), pn, "");
 								}
 							}
 							else if (splitstr[2].Equals("dsd_prim_list"))
@@ -573,16 +573,16 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 							}
 							else if (splitstr[2].Equals("not_in_partslist"))
 							{
-								fto._f34e_ = !splitstr[4].Equals("T");
+								fto._f64e_ = !splitstr[4].Equals("T");
 							}
 							else if (splitstr[2].Equals("label"))
 							{
 								if (fto._f13cc_ != null && (fto._f13cc_=="REF1" || fto._f13cc_=="REF2") && fto._f1599_ != null)
 								{
 									fto._f1599_._f13d8_ = splitstr[4];
-									FTComponent fc = fto._f1599_._f1598_[2];
-									if(fc._f26c6_ == FTObject.ObjectType.Text && fc.GraphProps._f1562_ != null) {
-										fc.GraphProps._f1562_._f1232_ = new String[] { splitstr[4] };
+									FTComponent fc = fto._f1599_._f2a35_[2];
+									if(fc._f26c6_ == FTObject.ObjectType.Text && fc.GraphProps.text_box != null) {
+										fc.GraphProps.text_box._f1232_ = new String[] { splitstr[4] };
 									}
 								}
 							}
@@ -590,13 +590,13 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 							{
 								if (fto._f13cc_ != null && (fto._f13cc_=="REF1" || fto._f13cc_=="REF2") && fto._f1599_ != null)
 								{
-									FTComponent fc = fto._f1599_._f1598_[1];
-									if(fc._f26c6_ == FTObject.ObjectType.Text && fc.GraphProps._f1562_ != null) {
+									FTComponent fc = fto._f1599_._f2a35_[1];
+									if(fc._f26c6_ == FTObject.ObjectType.Text && fc.GraphProps.text_box != null) {
 										string tx = splitstr[4];
 										for(int ii=5; ii<splitstr.Length; ii++) {
 											tx += " " + splitstr[ii];
 										}
-										fc.GraphProps._f1562_._f1232_ = new String[] { tx };
+										fc.GraphProps.text_box._f1232_ = new String[] { tx };
 									}
 								}
 							}
@@ -611,59 +611,59 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 						else if (fto._f26c6_ == FTObject.ObjectType.Text)
 						{
 							try {
-							if (fto.GraphProps._f1562_ == null)
-								fto.GraphProps._f1562_ = new FTComponent.ComponentGraphics.FTTextBox();
+							if (fto.GraphProps.text_box == null)
+								fto.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
 							if (splitstr[2].StartsWith("text") && splitstr[3].Equals("S"))
 							{
 								string tx = splitstr[4];
 								for(int ii=5; ii<splitstr.Length; ii++)
 									tx += " " + splitstr[ii];
 								try {
-									fto.GraphProps._f1562_._f1232_ = tx.Split('|');
+									fto.GraphProps.text_box._f1232_ = tx.Split('|');
 								} catch {
-									fto.GraphProps._f1562_._f1232_ = new String[] {"?"};
+									fto.GraphProps.text_box._f1232_ = new String[] {"?"};
 								}
 							}
 							else if (splitstr[2].StartsWith("height") && splitstr[3].Equals("I"))
 							{
 								try {
-								fto.GraphProps._f1562_.height = double.Parse(splitstr[4]) * 0.65;
-								} catch {fto.GraphProps._f1562_.height = 10;}
+								fto.GraphProps.text_box.height = double.Parse(splitstr[4]) * 0.65;
+								} catch {fto.GraphProps.text_box.height = 10;}
 							}
 							else if (splitstr[2].StartsWith("alignment") && splitstr[3].Equals("I"))
 							{
 								try {
-								fto.GraphProps._f1562_._f143c_((ADJUSTMENTTYPE)int.Parse(splitstr[4]));
+								fto.GraphProps.text_box._f143c_((ADJUSTMENTTYPE)int.Parse(splitstr[4]));
 								} catch {}
 							}
 							else if (splitstr[2].StartsWith("color") && splitstr[3].Equals("I"))
 							{
 								try {
-								fto.GraphProps._f1562_.color = _f2ea3_(int.Parse(splitstr[4]));
+								fto.GraphProps.text_box.color = _f2ea3_(int.Parse(splitstr[4]));
 								} catch {}
 							}
 							else if (splitstr[2].Equals("text_frame"))
 							{
-								fto.GraphProps._f1562_._f34f_ = splitstr[4].Equals("T");
+								fto.GraphProps.text_box._f34f_ = splitstr[4].Equals("T");
 							}
 							else if (splitstr[2].Equals("not_in_partslist"))
 							{
-								fto._f34e_ = !splitstr[4].Equals("T");
+								fto._f64e_ = !splitstr[4].Equals("T");
 							}
 							else if (splitstr[2].Equals("font_name"))
 							{
 								try {
-								fto.GraphProps._f1562_.font_name = splitstr[4];
+								fto.GraphProps.text_box.font_name = splitstr[4];
 								} catch {}
 							}
 							else if (splitstr[2].Equals("style"))
 							{
 								try {
 								int fstyle = int.Parse(splitstr[4]);
-								if ((fstyle & 2) == 2) fto.GraphProps._f1562_._f67a_ |= FontStyle.Bold;
-								if ((fstyle & 4) == 4) fto.GraphProps._f1562_._f67a_ |= FontStyle.Italic;
-								if ((fstyle & 8) == 8) fto.GraphProps._f1562_._f67a_ |= FontStyle.Underline;
-								if ((fstyle & 16)== 16) fto.GraphProps._f1562_._f67a_ |= FontStyle.Strikeout;
+								if ((fstyle & 2) == 2) fto.GraphProps.text_box._f67a_ |= FontStyle.Bold;
+								if ((fstyle & 4) == 4) fto.GraphProps.text_box._f67a_ |= FontStyle.Italic;
+								if ((fstyle & 8) == 8) fto.GraphProps.text_box._f67a_ |= FontStyle.Underline;
+								if ((fstyle & 16)== 16) fto.GraphProps.text_box._f67a_ |= FontStyle.Strikeout;
 								} catch {}
 							}
 							
@@ -693,22 +693,22 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 								// thickness is ignored
 							}
 							else if(splitstr[2] == "COLOR" && splitstr[3] == "I") {
-								pnts[0] = fto.GraphProps.Layers[0]._f1525_[0];
+								pnts[0] = fto.GraphProps.Layers[0]._f28a7_[0];
 								pnts[0].color = _f2ea3_(int.Parse(splitstr[4]));
 								fto.GraphProps.Layers[0]._f1526_();
-								fto.GraphProps._f152a_(pnts, 0, 1);
+								fto.GraphProps._f28ab_(pnts, 0, 1);
 							}
 							else if(splitstr[2] == "Style" && splitstr[3] == "I") {
-								pnts[0] = fto.GraphProps.Layers[0]._f1525_[0];
+								pnts[0] = fto.GraphProps.Layers[0]._f28a7_[0];
 								pnts[0].style = (LineStyle) int.Parse(splitstr[4]);
 								fto.GraphProps.Layers[0]._f1526_();
-								fto.GraphProps._f152a_(pnts, 0, 1);
+								fto.GraphProps._f28ab_(pnts, 0, 1);
 							}
 							else if(splitstr[2] == "filled" && splitstr[3] == "B" && splitstr[4] == "T") {
-								pnts[0] = fto.GraphProps.Layers[0]._f1525_[0];
+								pnts[0] = fto.GraphProps.Layers[0]._f28a7_[0];
 								pnts[0].bg_color = pnts[0].color;
 								fto.GraphProps.Layers[0]._f1526_();
-								fto.GraphProps._f152a_(pnts, 0, 1);
+								fto.GraphProps._f28ab_(pnts, 0, 1);
 							}
 						}
 						else if (fto._f26c6_ == FTObject.ObjectType._e6d_)		// ellipse
@@ -718,85 +718,85 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 							}
 							else if(splitstr[2] == "COLOR" && splitstr[3] == "I") 
 							{
-								pnts[0] = fto.GraphProps.Layers[0]._f1525_[0];
+								pnts[0] = fto.GraphProps.Layers[0]._f28a7_[0];
 								pnts[0].color = _f2ea3_(int.Parse(splitstr[4]));
 								fto.GraphProps.Layers[0]._f1526_();
-								fto.GraphProps._f152a_(pnts, 0, 1);
+								fto.GraphProps._f28ab_(pnts, 0, 1);
 							}
 							else if(splitstr[2] == "Style" && splitstr[3] == "I") 
 							{
-								pnts[0] = fto.GraphProps.Layers[0]._f1525_[0];
+								pnts[0] = fto.GraphProps.Layers[0]._f28a7_[0];
 								pnts[0].style = (LineStyle) int.Parse(splitstr[4]);
 								fto.GraphProps.Layers[0]._f1526_();
-								fto.GraphProps._f152a_(pnts, 0, 1);
+								fto.GraphProps._f28ab_(pnts, 0, 1);
 							}
 							else if(splitstr[2] == "filled" && splitstr[3] == "B" && splitstr[4] == "T") 
 							{
-								pnts[0] = fto.GraphProps.Layers[0]._f1525_[0];
+								pnts[0] = fto.GraphProps.Layers[0]._f28a7_[0];
 								pnts[0].bg_color = pnts[0].color;
 								fto.GraphProps.Layers[0]._f1526_();
-								fto.GraphProps._f152a_(pnts, 0, 1);
+								fto.GraphProps._f28ab_(pnts, 0, 1);
 							}
 							else if(splitstr[2] == "b_ang" && splitstr[3] == "F") {
-								pnts[0] = fto.GraphProps.Layers[0]._f1525_[0];
+								pnts[0] = fto.GraphProps.Layers[0]._f28a7_[0];
 								// rotate by 90 degrees
-								pnts[0]._ffef_ = double.Parse(splitstr[4]) - 90;
-								if(pnts[0]._ffef_ < 0) pnts[0]._ffef_ += 360;
+								pnts[0]._f21bf_ = double.Parse(splitstr[4]) - 90;
+								if(pnts[0]._f21bf_ < 0) pnts[0]._f21bf_ += 360;
 
-								if (!FTCompare._f2fe1_(pnts[0]._ffef_))
+								if (!FTCompare._f2fe1_(pnts[0]._f21bf_))
 								{
-									if (pnts[0]._f1455_ == FTComponent.ComponentGraphics._c12c_._s23_._f27b7_.Circle) {
-										pnts[0]._f1462_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._ffef_, 0,
-											pnts[0].thickness, pnts[0]._f101c_, pnts[0].bg_color, pnts[0].style, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
+									if (pnts[0]._f27ba_ == FTComponent.ComponentGraphics._c12c_._s23_._f27b7_.Circle) {
+										pnts[0]._f1462_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f21bf_, 0,
+											pnts[0].thickness, pnts[0]._f2503_, pnts[0].bg_color, pnts[0].style, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 									} else {
-										pnts[0]._f1463_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f1456_, pnts[0]._ffef_, 0, 0,
-											pnts[0].thickness, pnts[0]._f101c_, pnts[0].bg_color, pnts[0].style, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
+										pnts[0]._f1463_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f27b0_, pnts[0]._f21bf_, 0, 0,
+											pnts[0].thickness, pnts[0]._f2503_, pnts[0].bg_color, pnts[0].style, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 									}
 									fto.GraphProps.Layers[0]._f1526_();
-									fto.GraphProps._f152a_(pnts, 0, 1);
+									fto.GraphProps._f28ab_(pnts, 0, 1);
 								}
 							} else if(splitstr[2] ==  "e_ang" && splitstr[3] == "F") {
-								pnts[0] = fto.GraphProps.Layers[0]._f1525_[0];
+								pnts[0] = fto.GraphProps.Layers[0]._f28a7_[0];
 								// rotate by 90 degrees
 								pnts[0].end = double.Parse(splitstr[4]) - 90;
 								if(pnts[0].end < 0) pnts[0].end += 360;
 
-								if (!FTCompare._f2c54_(pnts[0]._ffef_, pnts[0].end))
+								if (!FTCompare._f2c54_(pnts[0]._f21bf_, pnts[0].end))
 								{
-									if (pnts[0]._f1455_ == FTComponent.ComponentGraphics._c12c_._s23_._f27b7_.Arc) {
-										pnts[0]._f1462_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._ffef_, pnts[0].end,
-											pnts[0].thickness, pnts[0]._f101c_, pnts[0].bg_color, pnts[0].style, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
+									if (pnts[0]._f27ba_ == FTComponent.ComponentGraphics._c12c_._s23_._f27b7_.Arc) {
+										pnts[0]._f1462_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f21bf_, pnts[0].end,
+											pnts[0].thickness, pnts[0]._f2503_, pnts[0].bg_color, pnts[0].style, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 									} else {
-										pnts[0]._f1463_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f1456_, pnts[0]._ffef_, pnts[0].end, 0,
-											pnts[0].thickness, pnts[0]._f101c_, pnts[0].bg_color, pnts[0].style, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
+										pnts[0]._f1463_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f27b0_, pnts[0]._f21bf_, pnts[0].end, 0,
+											pnts[0].thickness, pnts[0]._f2503_, pnts[0].bg_color, pnts[0].style, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 									}
 									fto.GraphProps.Layers[0]._f1526_();
-									fto.GraphProps._f152a_(pnts, 0, 1);
+									fto.GraphProps._f28ab_(pnts, 0, 1);
 								}
 								else
 								{
-									if (pnts[0]._f1455_ == FTComponent.ComponentGraphics._c12c_._s23_._f27b7_.Arc) {
+									if (pnts[0]._f27ba_ == FTComponent.ComponentGraphics._c12c_._s23_._f27b7_.Arc) {
 										pnts[0]._f1460_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1,
-											pnts[0].thickness, pnts[0]._f101c_, pnts[0].bg_color, pnts[0].style);
+											pnts[0].thickness, pnts[0]._f2503_, pnts[0].bg_color, pnts[0].style);
 									} else {
-										pnts[0]._f1461_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f1456_, 0,
-											pnts[0].thickness, pnts[0]._f101c_, pnts[0].bg_color, pnts[0].style);
+										pnts[0]._f1461_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f27b0_, 0,
+											pnts[0].thickness, pnts[0]._f2503_, pnts[0].bg_color, pnts[0].style);
 									}
 									fto.GraphProps.Layers[0]._f1526_();
-									fto.GraphProps._f152a_(pnts, 0, 1);
+									fto.GraphProps._f28ab_(pnts, 0, 1);
 								}
 							}
 						}
 						else if (fto._f26c6_ == FTObject.ObjectType._e5f_)		// parts list
 						{
-							if (fto.GraphProps._f1562_ == null) {
-								fto.GraphProps._f1562_ = new FTComponent.ComponentGraphics.FTTextBox(new String[] {"Parts List"},
+							if (fto.GraphProps.text_box == null) {
+								fto.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(new String[] {"Parts List"},
 									"Arial", 12, FontStyle.Regular, 0, Color.Black,
 									FTComponent.ComponentGraphics._f273a_.Left, FTComponent.ComponentGraphics._f273b_.Top,
 									FTComponent.ComponentGraphics.FTTextBox._f1433_._e5f_);
 							}
-							FTComponent.ComponentGraphics.FTTextBox ctext = fto.GraphProps._f1562_;
-							parts_list_options = ctext._f118e_;
+							FTComponent.ComponentGraphics.FTTextBox ctext = fto.GraphProps.text_box;
+							parts_list_options = ctext.PartsListSettings;
 
 							if(splitstr[2].StartsWith("no_item_num") && splitstr[3].Equals("B"))
 							{
@@ -872,9 +872,9 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 						int i = int.Parse(splitstr[2]);
 						if (i >= 0 && i < n_prim)
 						{
-							if (fto._f1598_ == null)
-								fto._f1598_ = new FTCircuit._cee_<FTComponent>();
-							fto._f1598_.Add((FTComponent)objs[i]);
+							if (fto._f2a35_ == null)
+								fto._f2a35_ = new FTCircuit._cee_<FTComponent>();
+							fto._f2a35_.Add((FTComponent)objs[i]);
 						}
 					}
 				}
@@ -935,16 +935,16 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 				else if (splitstr[1] == "C" && splitstr.Length >= 1)
 				{
 					try {
-					if(fto != null && fto.GraphProps._f1562_._f1232_.Length < 2) {
+					if(fto != null && fto.GraphProps.text_box._f1232_.Length < 2) {
 						int i = int.Parse(splitstr[2]);
 						if (i >= 0 && i < n_prim)
 						{
 							FTComponent cod_link = (FTComponent)objs[i];
 							fto._f2a75_ = cod_link;
 							cod_link._f1369_ = fto;
-							fto.GraphProps._f1562_._f1435_ = true;
-							fto.GraphProps._f1562_._f142b_ = new String[1];
-							fto.GraphProps._f1562_._f142b_[0] = cod_link.designation+"."+FTConst._f181c_;
+							fto.GraphProps.text_box._f1435_ = true;
+							fto.GraphProps.text_box._f142b_ = new String[1];
+							fto.GraphProps.text_box._f142b_[0] = cod_link.designation+"."+FTConst._f181c_;
 						}
 					}
 					} catch {}
@@ -995,9 +995,9 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 					con._f13cc_ = splitstr[0];
 					fto = null;
 					cod = con;
-					con.GraphProps._f1623_ = new PointD(long.Parse(splitstr[2])/1024f, long.Parse(splitstr[3])/1024f);
+					con.GraphProps._f2b0c_ = new PointD(long.Parse(splitstr[2])/1024f, long.Parse(splitstr[3])/1024f);
 					con.GraphProps.extent = new _s19_(long.Parse(splitstr[4])/1024f, long.Parse(splitstr[5])/1024f)
-						- new _s19_(con.GraphProps._f1623_);
+						- new _s19_(con.GraphProps._f2b0c_);
 					objs[n_prim++] = con;
 				}
 				else
@@ -1006,7 +1006,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 					comp._f13cc_ = splitstr[0];
 					_c166_._c167_ sym = Kb._f179a_(comp._f13cc_);
 					if (sym != null)
-						comp._f1606_.MoName = sym._fb2d_;
+						comp._f2633_.MoName = sym._fb2d_;
 					list.Add(comp);
 					cod = null;
 					fto = comp;
@@ -1034,21 +1034,21 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 						// reference symbols get a group with a label and a reference text
 						FTComponent grp = new FTComponent(FTObject.ObjectType._e6a_);
 						grp._f159b_ = true;
-						grp._f1598_ = new FTCircuit._cee_<FTComponent>(3, 1);
-						grp._f1598_.Add(comp);
+						grp._f2a35_ = new FTCircuit._cee_<FTComponent>(3, 1);
+						grp._f2a35_.Add(comp);
 						comp._f1599_ = grp;
 						grp.GraphProps.extent = comp.GraphProps.extent;
 						grp.GraphProps.origin = comp.GraphProps.origin;
 						grp._f159d_ = true;
 
 						FTComponent label = new FTComponent(FTObject.ObjectType.Text);
-						label.GraphProps._f1562_ = new FTComponent.ComponentGraphics.FTTextBox();
-						label.GraphProps._f1562_._f1232_ = new String[] { "" };
-						label.GraphProps._f1562_._f1435_ = false;
-						label.GraphProps._f1562_._f1431_ = FTComponent.ComponentGraphics._f273a_.Center;
-						label.GraphProps._f1562_._f1432_ = FTComponent.ComponentGraphics._f273b_.Bottom;
-						label.GraphProps._f1562_.height = 7;
-						grp._f1598_.Add(label);
+						label.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
+						label.GraphProps.text_box._f1232_ = new String[] { "" };
+						label.GraphProps.text_box._f1435_ = false;
+						label.GraphProps.text_box._f1431_ = FTComponent.ComponentGraphics._f273a_.Center;
+						label.GraphProps.text_box._f1432_ = FTComponent.ComponentGraphics._f273b_.Bottom;
+						label.GraphProps.text_box.height = 7;
+						grp._f2a35_.Add(label);
 						label._f1599_ = grp;
 						label.GraphProps.extent = comp.GraphProps.extent;
 						label.GraphProps.extent.Height /= 2;
@@ -1057,14 +1057,14 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 						list.Add(label);
 
 						FTComponent ref_text = new FTComponent(FTObject.ObjectType.Text);
-						ref_text.GraphProps._f1562_ = new FTComponent.ComponentGraphics.FTTextBox();
-						ref_text.GraphProps._f1562_._f1232_ = new String[] { "" };
-						ref_text.GraphProps._f1562_._f1435_ = false;
-						ref_text.GraphProps._f1562_._f1431_ = FTComponent.ComponentGraphics._f273a_.Center;
-						ref_text.GraphProps._f1562_._f1432_ = FTComponent.ComponentGraphics._f273b_.Bottom;
-						ref_text.GraphProps._f1562_.height = 7;
-						ref_text.GraphProps._f1562_.color = Color.DarkGray;
-						grp._f1598_.Add(ref_text);
+						ref_text.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
+						ref_text.GraphProps.text_box._f1232_ = new String[] { "" };
+						ref_text.GraphProps.text_box._f1435_ = false;
+						ref_text.GraphProps.text_box._f1431_ = FTComponent.ComponentGraphics._f273a_.Center;
+						ref_text.GraphProps.text_box._f1432_ = FTComponent.ComponentGraphics._f273b_.Bottom;
+						ref_text.GraphProps.text_box.height = 7;
+						ref_text.GraphProps.text_box.color = Color.DarkGray;
+						grp._f2a35_.Add(ref_text);
 						ref_text._f1599_ = grp;
 						ref_text.GraphProps.extent = comp.GraphProps.extent;
 						ref_text.GraphProps.extent.Height /= 2;
@@ -1081,7 +1081,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 						double y0 = -fto.GraphProps.extent.Height / 2;
 						pnts[0] = new FTComponent.ComponentGraphics._c12c_._s23_();
 						pnts[0]._f145e_(new PointD(x0, y0), fto.GraphProps.extent, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
-						fto.GraphProps._f152a_(pnts, 0, 1);
+						fto.GraphProps._f28ab_(pnts, 0, 1);
 					}
 					else if (kind == FTObject.ObjectType._e6d_)
 					{
@@ -1092,7 +1092,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 							pnts[0]._f1460_(new PointD(0, 0), rx, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
 						else
 							pnts[0]._f1461_(new PointD(0, 0), rx, ry, 0, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
-						fto.GraphProps._f152a_(pnts, 0, 1);
+						fto.GraphProps._f28ab_(pnts, 0, 1);
 					}
 					if (kind == FTObject.ObjectType.Bitmap)
 					{
@@ -1150,27 +1150,27 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 				FTComponent co1 = (FTComponent)objs[int.Parse(splitstr[2])];
 				FTConnector co2 = (FTConnector)objs[int.Parse(splitstr[3])];
 				if (co1.GraphProps.Layers.Length < 1)
-					co1.GraphProps._f1404_("default");
+					co1.GraphProps._f275e_("default");
 				FTComponent.ComponentGraphics._c12c_ layer = co1.GraphProps.Layers[0];
 				if(layer.name == null) { Ast.Error("layer.name == null"); layer.name = "default"; }
-				co1._f152f_(layer, co2);
-				co2.GraphProps._f1623_.X -= co1.GraphProps.origin.X + co1.GraphProps.extent.Width/2 - co2.GraphProps.extent.Width/2;
-				co2.GraphProps._f1623_.Y -= co1.GraphProps.origin.Y + co1.GraphProps.extent.Height/2 - co2.GraphProps.extent.Height/2;
+				co1.AddConnector(layer, co2);
+				co2.GraphProps._f2b0c_.X -= co1.GraphProps.origin.X + co1.GraphProps.extent.Width/2 - co2.GraphProps.extent.Width/2;
+				co2.GraphProps._f2b0c_.Y -= co1.GraphProps.origin.Y + co1.GraphProps.extent.Height/2 - co2.GraphProps.extent.Height/2;
 				_c166_._c167_ sym;
 				if ((sym=Kb._f179a_(co1._f13cc_)) != null)
 				{
 					String mog;
-					if ((mog = sym._f1794_("ident",layer._f150a_.Length-1)) != null)
+					if ((mog = sym._f1794_("ident",layer._f2884_.Length-1)) != null)
 						co2.MoGateMapping = mog;
 				}
 
 				// rotate the gate together with its component
 				if (!FTCompare._f2c54_(co1.GraphProps.rotation, 0f))
 				{
-					double old_x = co2.GraphProps._f1623_.X;
-					double old_y = co2.GraphProps._f1623_.Y;
-					co2.GraphProps._f1623_.X = FTObject._f26ca_(1, 360 - co1.GraphProps.rotation, old_x, old_y);
-					co2.GraphProps._f1623_.Y = FTObject._f26ca_(0, 360 - co1.GraphProps.rotation, old_x, old_y);
+					double old_x = co2.GraphProps._f2b0c_.X;
+					double old_y = co2.GraphProps._f2b0c_.Y;
+					co2.GraphProps._f2b0c_.X = FTObject._f26ca_(1, 360 - co1.GraphProps.rotation, old_x, old_y);
+					co2.GraphProps._f2b0c_.Y = FTObject._f26ca_(0, 360 - co1.GraphProps.rotation, old_x, old_y);
 				}
 				continue;
 				} catch {
@@ -1221,7 +1221,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 			{
 				if (fto != null)
 				{
-					fto.GraphProps._f152a_(pnts, diagonal_flipped, nump);
+					fto.GraphProps._f28ab_(pnts, diagonal_flipped, nump);
 				}
 				nump = 0;
 				diagonal_flipped = 0;
@@ -1376,7 +1376,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 			else if(splitstr.Length == 1 && splitstr[0] == "ENDSYM") {
 				if (fto != null)
 				{
-					fto.GraphProps._f152a_(pnts, diagonal_flipped, nump);
+					fto.GraphProps._f28ab_(pnts, diagonal_flipped, nump);
 				}
 				nump = 0;
 				fto = null;
@@ -1464,8 +1464,8 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 						var bit = new Bitmap(fn_n);
 						var pixsize = bit.Size;
 						bit.Dispose();
-						fto.GraphProps._f18f_ = fto.GraphProps.extent.Width / pixsize.Width;		// pixel per physical unit
-						fto.GraphProps._f190_ = fto.GraphProps.extent.Height / pixsize.Height;
+						fto.GraphProps._f0_ = fto.GraphProps.extent.Width / pixsize.Width;		// pixel per physical unit
+						fto.GraphProps._f1_ = fto.GraphProps.extent.Height / pixsize.Height;
 
 						fto.GraphProps.origin.X		// center in width
 							= fto.GraphProps.origin.X + fto.GraphProps.extent.Width/2 - pixsize.Width/2f;
@@ -1478,7 +1478,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 							new _s19_((SizeF)pixsize), false);	// width, height
 
 						fto.GraphProps.extent = new _s19_((SizeF)pixsize);		// no more scaling
-						fto.GraphProps._f152a_(pnts, 0, 1);
+						fto.GraphProps._f28ab_(pnts, 0, 1);
 					}
 					catch {}
 				}
@@ -1496,7 +1496,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 				String top = map_attrib_name(fav.name);
 				if(top != null) {
 					to_rm.Add(fav);
-					v._f1368_._f137a_(top,fav.name,fav.value,fav.comment);
+					v._f1368_.SetAttribute(top,fav.name,fav.value,fav.comment);
 				}
 			}
 			foreach(FTComponent.ComponentAttribute fav in to_rm) {
@@ -1504,7 +1504,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 			}
 		}
 		if (v._f26c6_ == FTObject.ObjectType._e67_ || v._f2aea_+v._f1368_._f15f3_ < 1) {
-			v._f34e_ = false;
+			v._f64e_ = false;
 		}
 	}
 
@@ -1686,7 +1686,7 @@ public static System.Collections.ArrayList _f17e8_(string path)
 		fout._f13cc_ = file.Substring(file.LastIndexOf('\\')+1);
 		fout.GraphProps.origin = new PointD(0,0);
 		fout.GraphProps.extent = new _s19_(width,height);
-		fout.GraphProps._f152a_(pnts, 0, nump);
+		fout.GraphProps._f28ab_(pnts, 0, nump);
 		humao.Add(fout);
 	}
 

@@ -25,7 +25,7 @@ namespace EvviVan
 		[STAThread]
 		static void Main(string[] args)
 		{
-			GalriVia.SharedResources.mainProcessID = Process.GetCurrentProcess().Id;
+			GalriVia.SharedResources._f257b_ = Process.GetCurrentProcess().Id;
 			bool createdNew;
 
 			try
@@ -85,8 +85,8 @@ namespace EvviVan
 					if (args[0] == "--quit")
 					{
 						int n16 = 136;
-						GalriVia.SharedResources.appPath = Path.GetFullPath(Path.GetDirectoryName(Application.ExecutablePath) + "\\..");
-						GalriVia._c1e6_.GetWibuInfo(GalriVia.SharedResources.licInfoDir, null, -n16);
+						GalriVia.SharedResources._f257c_ = Path.GetFullPath(Path.GetDirectoryName(Application.ExecutablePath) + "\\..");
+						GalriVia._c1e6_.GetWibuInfo(GalriVia.SharedResources._f2592_, null, -n16);
 						return;
 					}
 					else if (args[0] == "--register")
@@ -169,16 +169,16 @@ namespace EvviVan
 					if (_c1e6_._f34e6_((int)licNum, ProductInfo.GetProductCode(), null, out service1, out service2, out service3, out service4) == 0 && service1 > 0)
 					{
 						// Permission from License for using LAN 
-						GalriVia.SharedResources.rLCLicenseChecked = true;
+						GalriVia.SharedResources._f2554_ = true;
 					}
 				}
 			}
 			else
 			{
-				GalriVia.SharedResources.rLCLicenseChecked = true;
+				GalriVia.SharedResources._f2554_ = true;
 			}
 
-			if (GalriVia.SharedResources.rLCLicenseChecked)
+			if (GalriVia.SharedResources._f2554_)
 			{
 				Process[] processReleaseLst = Process.GetProcessesByName("RENVEVIAClient");
 
@@ -197,7 +197,7 @@ namespace EvviVan
 
 					if (!wasRENVEVIAStarted)
 					{
-						GalriVia.SharedResources.rLCLicenseChecked = false;
+						GalriVia.SharedResources._f2554_ = false;
 						return;
 					}
 
@@ -244,7 +244,7 @@ namespace EvviVan
 				{}
 			}
 
-			if (GalriVia.SharedResources.rLCLicenseChecked)
+			if (GalriVia.SharedResources._f2554_)
 			{
 				if (wasCodeMeterStarted)
 				{

@@ -19,12 +19,12 @@ namespace EvviVan
             // Every draw-mode handler clears these four flags before switching. sender must be a
             // ToolStripMenuItem or the cast throws.
             _f10e9_ = _f10e8_ = _f10eb_ = _f10ea_ = false;
-            SetDrawMode((ToolStripMenuItem)sender);
+            miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
         }
         private void DrawTerminalAssignmentDiagram_Click(object sender, System.EventArgs e)
         {
             _f10e9_ = _f10e8_ = _f10eb_ = _f10ea_ = false;
-            SetDrawMode((ToolStripMenuItem)sender);
+            miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
         }
 
         private void MenuItemDrawLists_Click(object sender, System.EventArgs e)
@@ -80,7 +80,7 @@ namespace EvviVan
         private void DrawTerm_Click(object sender, System.EventArgs e)
         {
             _f10e9_ = _f10e8_ = _f10eb_ = _f10ea_ = false;
-            SetDrawMode((ToolStripMenuItem)sender);
+            miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
         }
         private void MenuItemDrawTerm_Click(object sender, System.EventArgs e)
         {
@@ -125,7 +125,7 @@ namespace EvviVan
         private void DrawTerms_Click(object sender, System.EventArgs e)
         {
             _f10e9_ = _f10e8_ = _f10eb_ = _f10ea_ = false;
-            SetDrawMode((ToolStripMenuItem)sender);
+            miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
 
             if (_f1202_ != null && _f1202_._f288_ != null && _f1202_._f4d7_())
             {
@@ -139,12 +139,12 @@ namespace EvviVan
 
                     _f1202_._f491_();
                     _f1202_._f49a_(dlg._f67c_, dlg._f1d8a_, dlg._f1d86_, dlg._f1d87_, dlg._f1d88_, dlg._f1d8b_, dlg._f1d89_, dlg._f658_);
-                    UpdateFields();
+                    _f121a_();
                     return;
                 }
                 // Reached only when the dialog closes without a value being applied. SetDrawMode
                 // is then called a second time with the same item.
-                SetDrawMode((ToolStripMenuItem)sender);
+                miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
             }
         }
         private void MenuItemDrawTerms_Click(object sender, System.EventArgs e)
@@ -390,7 +390,7 @@ namespace EvviVan
             _f1202_._f288_._f2171_();
             // Repaints the button so it shows the new default width.
             toolStripPenWidth.Invalidate();
-            UpdateFields();
+            _f121a_();
         }
         /// <summary>
         /// Returns STY_NO_VALUE when nothing is selected, styles differ, or the read throws.
@@ -560,7 +560,7 @@ namespace EvviVan
             _f1202_._f288_._f2171_();
             // Repaints the button so it shows the new default style.
             toolStripPenStyle.Invalidate();
-            UpdateFields();
+            _f121a_();
         }
 
 
@@ -741,11 +741,11 @@ namespace EvviVan
 
             _f1202_._f288_._f2171_();
             toolStripPenColor.Invalidate();
-            UpdateFields();
+            _f121a_();
         }
 
 
-        private void DrawArrow(Graphics e, Pen pen, Color color, PointD point, _f2e9c_ cap, bool reverse)
+        private void _f15c5_(Graphics e, Pen pen, Color color, PointD point, _f2e9c_ cap, bool reverse)
         {
             // The same scale is used for both axes, so the arrow is not distorted.
             double dpi_scale_x = dpi_scale, dpi_scale_y = dpi_scale;
@@ -823,7 +823,7 @@ namespace EvviVan
                     e.Graphics.DrawLine(pen, left, x0, x1, y0);
                     // The current end style is drawn at the right end of the sample line, pointing
                     // forward.
-                    DrawArrow(e.Graphics, pen, color, new PointD(x1, y0), _f11e2_._f10ff_, false);
+                    _f15c5_(e.Graphics, pen, color, new PointD(x1, y0), _f11e2_._f10ff_, false);
 
                     SolidBrush sb = _f25d9_(color);
                     e.Graphics.DrawString(TransProg("~LineEnd"), this.Font, sb, item.ContentRectangle.X, y0 - this.Font.Height / 2);

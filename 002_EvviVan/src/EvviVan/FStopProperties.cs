@@ -17,30 +17,30 @@ namespace EvviVan
 		private const bool AllowEditing = true;
 
 		private bool error;
-		private long m_id;
-		private long m_is_id;
+		private long _f5a_;
+		private long _f800_;
 		private bool m_modified;
-		private long m_id_input;
+		private long _f802_;
 		private _c166_._c167_ m_cls;
 		private FTCircuit circ;
-		private FTCircuit local_circ;
+		private FTCircuit _f805_;
 		private FTProject prj;
-		private _c86_ m_parent_wnd;
+		private _c86_ _f3c_;
 		private _c20_ m_parent_lib_wnd;
-		private double old_left_cx;
+		private double _f807_;
 		private double old_top_cy;
-		private double old_width_rx;
+		private double _f808_;
 		private double old_height_ry;
-		private _c166_ m_kb;
-		private FTResourcesReader xml;
+		private _c166_ _f809_;
+		private _c1eb_ xml;
 		private int m_selected_row;
-		private bool tempCheck;
+		private bool _f80b_;
 		private int m_selected_column;
 		private _cec_._sd_[] m_dialog_langs;
 		private DistanceRuleEditor distanceRuleEditor;
-		private ForceProfileEditor forceProfileEditor;
-		private ExternalLoadEditor externalLoadEditor;
-		private SymbolVariantSelector symbolVariantSelector;
+		private _c5b_ _f818_;
+		private _c53_ _f819_;
+		private _cd6_ _f81e_;
 		private ControllerEditor controllerEditor;
 		private ValueTableEditor valueTableEditor;
 		private CharacteristicEditor characteristicEditor;
@@ -55,7 +55,7 @@ namespace EvviVan
 		private FluidSIMUserControls.MeasuringUserControl measuringControl;
 		private _c166_._c167_.FTParameterReal f_const_tmp;
 		private _c166_._c167_.FTParameterReal f_var_tmp;
-		private ProfileDiagram profileDiagram;
+		private _ce8_ _f81a_;
 		private TabPage TabPageDistanceRule;
 		private TabPage TabPageForceProfile;
 		private TabPage TabPageExternalLoad;
@@ -64,10 +64,10 @@ namespace EvviVan
 		private FS5PropertyControlManual._c99_ manualControl1;
 		private FS5PropertyControlManual._c99_ manualControl2;
 		private int m_last_tab_index;
-		private int tabcontrol_y;
-		private int tabcontrol_x;
+		private int _f825_;
+		private int _f826_;
 		private bool m_resizing;
-		private ManageDataBase._c98_ m_MdlgData;
+		private ManageDataBase._c98_ _f82a_;
 		private GroupBox groupBoxMetaData;
 		private Button buttonMetaData;
 		private FTCircuit m_preview_circ;
@@ -79,10 +79,10 @@ namespace EvviVan
 		public Button ButtonOK;
 		public DataGridView dataGridViewParameters;
 		public Button ButtonApply;
-		private TabControl tabcontrol;
+		private TabControl tabControlProperties;
 		private TabPage tabPage1;
 		private TabPage tabPage2;
-		public DataGridView dataGridViewAttributes;
+		public DataGridView DatagridViewKatalog;
 		private TabPage managelogictab;
 		public DataGridView dataGridViewLogic;
 		private Label label1;
@@ -205,7 +205,7 @@ namespace EvviVan
 		private Label label24;
 		private Label label25;
 		private CheckBox checkBox17;
-		public Button btnHelp;
+		public Button buttonHelp;
 		private ContextMenuStrip contextMenuStrip1;
 		private ToolStripMenuItem MenuItemCopy;
 		private ToolStripMenuItem MenuItemCut;
@@ -401,7 +401,7 @@ namespace EvviVan
 		private static Comparison<string> stringComparer;
 
 		private bool load_done = true;
-		private Timer timer1 = new Timer();
+		private Timer _f55_ = new Timer();
 		public bool UpdateAllowed = true;
 		private bool m_first_show = true;
 		private double m_last_width = -1d;
@@ -409,9 +409,9 @@ namespace EvviVan
 		private double m_last_split = -1d;
 		private bool m_auto_size = true;
 		private Dictionary<string, _c166_._c167_.ControllerSettings.ControllerProperty> controller_props = new Dictionary<string, _c166_._c167_.ControllerSettings.ControllerProperty>();
-		private List<TabPage> tabcontrol_list = new List<TabPage>();
+		private List<TabPage> _f828_ = new List<TabPage>();
 		private _f82d_ tab = _f82d_._e48_;
-		private List<TabPage> hidden_tabs = new List<TabPage>();
+		private List<TabPage> _f5f_ = new List<TabPage>();
 		private int m_margin = 10;
 		private Dictionary<string, long> AttribLinkIDs = new Dictionary<string, long>();
 		private Dictionary<string, string> cur_values = new Dictionary<string, string>();
@@ -419,11 +419,11 @@ namespace EvviVan
 		private Dictionary<string, string> cur_range = new Dictionary<string, string>();
 		private Dictionary<string, bool> cur_show = new Dictionary<string, bool>();
 
-		public long IDStop
+		public long _f5d_
 		{
 			get
 			{
-				return m_id;
+				return _f5a_;
 			}
 		}
 
@@ -431,14 +431,14 @@ namespace EvviVan
 		{
 			get
 			{
-				return m_id_input;
+				return _f802_;
 			}
 			// Override is enabled only for a positive input ID. Zero or a negative value disables
 			// it.
 			set
 			{
-				m_id_input = value;
-				Override.Enabled = (m_id_input > 0L);
+				_f802_ = value;
+				Override.Enabled = (_f802_ > 0L);
 			}
 		}
 
@@ -453,53 +453,53 @@ namespace EvviVan
 			try
 			{
 				//Generate Help button			
-               	SharedResources.ReplaceHelpButton(this, btnHelp, btnHelp_Click);
+               	SharedResources.ReplaceHelpButton(this, buttonHelp, _f9e2_);
 				
-				DataGridView_LineStyle.lsd = SharedResources.thickness_list();
-				m_parent_wnd = parent_wnd;
+				comboBoxLineWidth._f3a06_ = SharedResources.thickness_list();
+				_f3c_ = parent_wnd;
 				circ = ref_circ;
-				local_circ = ic;
-				prj = m_parent_wnd.FindProject(circ);
+				_f805_ = ic;
+				prj = _f3c_._f7d6_(circ);
 				m_parent_lib_wnd = parent_lib_wnd;
 				// The dialog registers itself in the parent's OpenDialogs list as soon as the
 				// parent window is known.
-				m_parent_wnd.OpenDialogs.Add(this);
-				m_id = id;
-				m_is_id = is_id;
+				_f3c_._f10f1_.Add(this);
+				_f5a_ = id;
+				_f800_ = is_id;
 				m_cls = cls;
-				m_kb = kb;
+				_f809_ = kb;
 				m_dialog_langs = dlangs;
-				xml = new FTResourcesReader(kb);
+				xml = new _c1eb_(kb);
 				// Forms timer with a 100 ms interval. It is only wired here, not started.
-				timer1.Tick += new EventHandler(timer1_Tick);
-				timer1.Interval = 100;
-				FTComponent stop = circ.FindObject(m_id);
-				m_MdlgData = Dlg;
+				_f55_.Tick += new EventHandler(_f7a_);
+				_f55_.Interval = 100;
+				FTComponent stop = circ._f3e2_(_f5a_);
+				_f82a_ = Dlg;
 				if (stop != null)
 				{
-					// Terminals and terminal strips get tempCheck, which also makes
+					// Terminals and terminal strips get _f80b_, which also makes
 					// FillAttributeGrid drop the visibility column. The wire-length compensation
 					// box and checkBox2 are hidden for them.
-					if (stop.m_type == FTObject.ObjectType.ElectricTerminal || stop.m_type == FTObject.ObjectType.TerminalStrip)
+					if (stop._f26c6_ == FTObject.ObjectType.Terminal || stop._f26c6_ == FTObject.ObjectType.TerminalStrip)
 					{
-						tempCheck = true;
+						_f80b_ = true;
 						checkbox_compensate_wire_length.Visible = false;
 						checkBox2.Visible = false;
 					}
 				}
 
 				// Both measurements are taken before Multiline is switched on, so they reflect the
-				// layout as designed. tabcontrol_y is the first page's height, and tabcontrol_x is
+				// layout as designed. _f825_ is the first page's height, and _f826_ is
 				// the space from the Apply button's top to the bottom of the client area.
-				tabcontrol_y = tabcontrol.TabPages[0].Height;
-				tabcontrol_x = ClientRectangle.Height - ButtonApply.Top;
-				tabcontrol.Multiline = true;
+				_f825_ = tabControlProperties.TabPages[0].Height;
+				_f826_ = ClientRectangle.Height - ButtonApply.Top;
+				tabControlProperties.Multiline = true;
 				// This replaces the empty list from the field initializer, so only these two pages
-				// are in tabcontrol_list.
-				tabcontrol_list = new List<TabPage> { managelogictab, tabconnections };
+				// are in _f828_.
+				_f828_ = new List<TabPage> { managelogictab, tabconnections };
 				// The line-settings option is restored from the parent's settings, so the choice
 				// persists between openings of the dialog.
-				checkbox_use_line_settings.Checked = m_parent_wnd.m_settings.FStopPropertiesUseLineSettings;
+				checkbox_use_line_settings.Checked = _f3c_.m_settings.FStopPropertiesUseLineSettings;
 				// The requested tab is only stored here. No page is selected in the constructor.
 				tab = activated_tab;
 			}
@@ -517,12 +517,12 @@ namespace EvviVan
 		/// the grid are carried over by attribute name. Without it, they are taken from each
 		/// attribute's text object.
 		/// </summary>
-		private void _f833_(FTComponent.ComponentAttributeList DKI, bool restore_boxes)
+		private void _f833_(FTComponent._c142_ DKI, bool restore_boxes)
 		{
 			// For terminals and terminal strips the visibility column, index 2, is removed. The
 			// ColumnCount check keeps RemoveAt from throwing once fewer than three columns remain.
-			if (tempCheck && dataGridViewAttributes.ColumnCount > 2)
-				dataGridViewAttributes.Columns.RemoveAt(2);
+			if (_f80b_ && DatagridViewKatalog.ColumnCount > 2)
+				DatagridViewKatalog.Columns.RemoveAt(2);
 
 			Dictionary<string, bool> shown = new Dictionary<string, bool>();
 			try
@@ -530,9 +530,9 @@ namespace EvviVan
 				// Checkbox states are read before Rows.Clear below, so that with restore_boxes a
 				// refill keeps what the user ticked instead of falling back to each attribute's
 				// stored visibility.
-				if (restore_boxes && dataGridViewAttributes.Rows.Count > 0)
+				if (restore_boxes && DatagridViewKatalog.Rows.Count > 0)
 				{
-					foreach (DataGridViewRow old_row in dataGridViewAttributes.Rows)
+					foreach (DataGridViewRow old_row in DatagridViewKatalog.Rows)
 					{
 						if (old_row.Cells[2] is DataGridViewCheckBoxCell && old_row.Cells[0].Value != null)
 						{
@@ -551,7 +551,7 @@ namespace EvviVan
 
 			// Clearing must come after the snapshot above, since the snapshot is read from the
 			// rows being removed.
-			dataGridViewAttributes.Rows.Clear();
+			DatagridViewKatalog.Rows.Clear();
 			foreach (FTComponent.ComponentAttribute attr in DKI)
 			{
 				// Each attribute has its own try, so one that fails (for example, a null name or
@@ -582,7 +582,7 @@ namespace EvviVan
 					if (restore_boxes && nameCell.Value != null && shown.ContainsKey(nameCell.Value.ToString()))
 						showCell.Value = shown[nameCell.Value.ToString()];
 					else
-						showCell.Value = attr.TextObject != null && attr.TextObject.GraphProps.visible && circ.FindObject(attr.TextObject.ID) != null;
+						showCell.Value = attr._f2a30_ != null && attr._f2a30_.GraphProps.visible && circ._f3e2_(attr._f2a30_.ID) != null;
 
 					DataGridViewRow row = new DataGridViewRow();
 					// The row carries its attribute in Tag.
@@ -595,9 +595,9 @@ namespace EvviVan
 					row.Cells.Add(valueCell);
 					// The show cell is left out exactly when the visibility column was removed
 					// above, so the cell count always matches the column count.
-					if (!tempCheck)
+					if (!_f80b_)
 						row.Cells.Add(showCell);
-					dataGridViewAttributes.Rows.Add(row);
+					DatagridViewKatalog.Rows.Add(row);
 				}
 				catch
 				{

@@ -264,7 +264,7 @@ namespace EvviVan
 		{
 			// The panel under the screen cursor receives the wheel, not the focused control. A
 			// component library takes precedence over a diagram.
-			ComponentLibraryWindow clw = GetComponentLibraryWindowAtPos(Cursor.Position);
+			_c20_ clw = GetComponentLibraryWindowAtPos(Cursor.Position);
 			if (clw != null)
 			{
 				clw.ProcessMouseWheel(e);
@@ -289,15 +289,15 @@ namespace EvviVan
 				frm.FormBorderStyle = FormBorderStyle.FixedToolWindow;
 				// The panel width is restored from the stored value before the form is sized to
 				// it.
-				if (panel == CompLibPanel1) panel.Width = CompLibPanel1Width;
-				if (panel == CompLibPanel2) panel.Width = CompLibPanel2Width;
+				if (panel == _f7f1_) panel.Width = CompLibPanel1Width;
+				if (panel == _f172e_) panel.Width = CompLibPanel2Width;
 				frm.Width = panel.Width;
 				panel.Visible = true;
-				if (panel == CompLibPanel1) CompLibTab1.Checked = frm is ComponentLibraryWindow;
-				if (panel == CompLibPanel2) CompLibTab2.Checked = frm is ComponentLibraryWindow;
-				if (frm is ComponentLibraryWindow)
+				if (panel == _f7f1_) CompLibTab1.Checked = frm is _c20_;
+				if (panel == _f172e_) CompLibTab2.Checked = frm is _c20_;
+				if (frm is _c20_)
 				{
-					if (panel == CompLibPanel1)
+					if (panel == _f7f1_)
 					{
 						CompLibTab1.Enabled = CompLibTab1.Visible = toolStripSeparator2.Visible = true;
 						// Tag links the docked form to its tab button. The settings flags record
@@ -305,41 +305,41 @@ namespace EvviVan
 						frm.Tag = CompLibTab1;
 						_f11e2_._f1179_ = true;
 					}
-					if (panel == CompLibPanel2)
+					if (panel == _f172e_)
 					{
 						CompLibTab2.Enabled = CompLibTab2.Visible = toolStripSeparator5.Visible = true;
 						frm.Tag = CompLibTab2;
 						_f11e2_._f117a_ = true;
 					}
 				}
-				if (panel == CompLibPanel1) ProjectFilesTab1.Checked = frm is ProjectTreeWindow;
-				if (panel == CompLibPanel2) ProjectFilesTab2.Checked = frm is ProjectTreeWindow;
-				if (frm is ProjectTreeWindow)
+				if (panel == _f7f1_) ProjectFilesTab1.Checked = frm is _cb0_;
+				if (panel == _f172e_) ProjectFilesTab2.Checked = frm is _cb0_;
+				if (frm is _cb0_)
 				{
-					if (panel == CompLibPanel1)
+					if (panel == _f7f1_)
 					{
 						ProjectFilesTab1.Enabled = ProjectFilesTab1.Visible = toolStripSeparator4.Visible = true;
 						frm.Tag = ProjectFilesTab1;
 						_f11e2_._f117f_ = true;
 					}
-					if (panel == CompLibPanel2)
+					if (panel == _f172e_)
 					{
 						ProjectFilesTab2.Enabled = ProjectFilesTab2.Visible = toolStripSeparator7.Visible = true;
 						frm.Tag = ProjectFilesTab2;
 						_f11e2_._f1180_ = true;
 					}
 				}
-				if (panel == CompLibPanel1) ObjectBrowserTab1.Checked = frm is ObjectBrowserWindow;
-				if (panel == CompLibPanel2) ObjectBrowserTab2.Checked = frm is ObjectBrowserWindow;
+				if (panel == _f7f1_) ObjectBrowserTab1.Checked = frm is ObjectBrowserWindow;
+				if (panel == _f172e_) ObjectBrowserTab2.Checked = frm is ObjectBrowserWindow;
 				if (frm is ObjectBrowserWindow)
 				{
-					if (panel == CompLibPanel1)
+					if (panel == _f7f1_)
 					{
 						ObjectBrowserTab1.Enabled = ObjectBrowserTab1.Visible = toolStripSeparator8.Visible = true;
 						frm.Tag = ObjectBrowserTab1;
 						_f11e2_.objbper = true;
 					}
-					if (panel == CompLibPanel2)
+					if (panel == _f172e_)
 					{
 						ObjectBrowserTab2.Enabled = ObjectBrowserTab2.Visible = toolStripSeparator8.Visible = true;
 						frm.Tag = ObjectBrowserTab2;
@@ -352,12 +352,12 @@ namespace EvviVan
 					if (f != frm) f.Hide();
 				}
 				frm.Show();
-				if (panel == CompLibPanel1)
+				if (panel == _f7f1_)
 				{
 					CompLibTabClose1.Show();
 					_f1702_.Show();
 				}
-				if (panel == CompLibPanel2)
+				if (panel == _f172e_)
 				{
 					CompLibTabClose2.Show();
 					_f1730_.Show();
@@ -393,9 +393,9 @@ namespace EvviVan
 
 					FixupWindow(frm);
 
-					if (panel == CompLibPanel1)
+					if (panel == _f7f1_)
 					{
-						if (frm is ComponentLibraryWindow)
+						if (frm is _c20_)
 						{
 							CompLibTab1.Enabled = false;
 							CompLibTab1.Checked = false;
@@ -403,7 +403,7 @@ namespace EvviVan
 							// in neither.
 							_f11e2_._f1179_ = _f11e2_._f117a_ = false;
 						}
-						if (frm is ProjectTreeWindow)
+						if (frm is _cb0_)
 						{
 							ProjectFilesTab1.Enabled = false;
 							ProjectFilesTab1.Checked = false;
@@ -418,7 +418,7 @@ namespace EvviVan
 						// The panel falls back to the next still-docked window in the order
 						// library, project files, object browser. If none is left, the close
 						// button is hidden.
-						if (CompLibTab1.Enabled) DockDiagram(clbw, panel);
+						if (CompLibTab1.Enabled) DockDiagram(_f806_, panel);
 						else if (ProjectFilesTab1.Enabled) DockDiagram(prj_wnd, panel);
 						else if (ObjectBrowserTab1.Enabled) DockDiagram(obj_wnd, panel);
 						else CompLibTabClose1.Hide();
@@ -427,15 +427,15 @@ namespace EvviVan
 							frm.WindowState = FormWindowState.Normal;
 						}
 					}
-					if (panel == CompLibPanel2)
+					if (panel == _f172e_)
 					{
-						if (frm is ComponentLibraryWindow)
+						if (frm is _c20_)
 						{
 							CompLibTab2.Enabled = false;
 							CompLibTab2.Checked = false;
 							_f11e2_._f1179_ = _f11e2_._f117a_ = false;
 						}
-						if (frm is ProjectTreeWindow)
+						if (frm is _cb0_)
 						{
 							ProjectFilesTab2.Enabled = false;
 							ProjectFilesTab2.Checked = false;
@@ -447,7 +447,7 @@ namespace EvviVan
 							ObjectBrowserTab2.Checked = false;
 							_f11e2_.objbper = _f11e2_.objbper2 = false;
 						}
-						if (CompLibTab2.Enabled) DockDiagram(clbw, panel);
+						if (CompLibTab2.Enabled) DockDiagram(_f806_, panel);
 						else if (ProjectFilesTab2.Enabled) DockDiagram(prj_wnd, panel);
 						else if (ObjectBrowserTab2.Enabled) DockDiagram(obj_wnd, panel);
 						else CompLibTabClose2.Hide();
@@ -460,12 +460,12 @@ namespace EvviVan
 					frm.FormBorderStyle = FormBorderStyle.SizableToolWindow;
 					// The floating position and size are stored after the border style change, so
 					// they reflect the tool-window frame.
-					if (frm is ComponentLibraryWindow)
+					if (frm is _c20_)
 					{
 						_f11e2_._f117c_ = frm.Location;
 						_f11e2_._f117d_ = frm.Size;
 					}
-					if (frm is ProjectTreeWindow)
+					if (frm is _cb0_)
 					{
 						_f11e2_._f1181_ = frm.Location;
 						_f11e2_._f1182_ = frm.Size;
@@ -505,15 +505,14 @@ namespace EvviVan
 			}
 		}
 
-		public string SetStatusText(string text)
+		public void _f1354_(string text)
 		{
-			return toolStripStatusLabel5.Text = text;
+			toolStripStatusLabel1.Text = text;
 		}
 
-		public string SetStatusText2(string text)
+		public void _f1355_(string text)
 		{
-			toolStripStatusLabel6.Text = text;
-			return text;
+			toolStripStatusLabel2.Text = text;
 		}
 
 		void FluidConsole_DragDrop(object sender, DragEventArgs e)
@@ -613,9 +612,9 @@ namespace EvviVan
 		{
 			try
 			{
-				string ss = this.DiagramZoomCombo.Text;
+				string ss = this._f1768_.Text;
 				// The last combo item is the fit-to-window entry, compared case-insensitively.
-				if (ss.ToUpperInvariant() == DiagramZoomCombo.Items[DiagramZoomCombo.Items.Count - 1].ToString().ToUpperInvariant())
+				if (ss.ToUpperInvariant() == _f1768_.Items[_f1768_.Items.Count - 1].ToString().ToUpperInvariant())
 				{
 					if (_f1202_ != null) _f1202_.FitToWindow();
 					return;
@@ -636,19 +635,19 @@ namespace EvviVan
 						if (x > _f1202_.Minzoom * 100 && x <= _f1202_.Maxzoom * 100)
 						{
 							_f1202_.Zoom(x / 100, false);
-							DiagramZoomCombo.ForeColor = Control.DefaultForeColor;
+							_f1768_.ForeColor = Control.DefaultForeColor;
 						}
-						else DiagramZoomCombo.ForeColor = Color.Red;
+						else _f1768_.ForeColor = Color.Red;
 					}
 				}
 				catch
 				{
-					DiagramZoomCombo.ForeColor = Color.Red;
+					_f1768_.ForeColor = Color.Red;
 				}
 			}
 			catch
 			{
-				DiagramZoomCombo.ForeColor = Color.Red;
+				_f1768_.ForeColor = Color.Red;
 			}
 		}
 
@@ -659,10 +658,10 @@ namespace EvviVan
 			if (SharedResources.dpi_scale > 1.05) z /= SharedResources.dpi_scale;
 			int i = (int)(z * 100);
 			string zmt = i.ToString() + " %";
-			if (DiagramZoomCombo.Text != zmt)
+			if (_f1768_.Text != zmt)
 			{
-				DiagramZoomCombo.ForeColor = Control.DefaultForeColor;
-				DiagramZoomCombo.Text = zmt;
+				_f1768_.ForeColor = Control.DefaultForeColor;
+				_f1768_.Text = zmt;
 			}
 			return true;
 		}
@@ -684,7 +683,7 @@ namespace EvviVan
 		void diagramZoomComboLostFocus(object sender, EventArgs e)
 		{
 			// Clears the red error colour once the combo loses focus.
-			DiagramZoomCombo.ForeColor = Control.DefaultForeColor;
+			_f1768_.ForeColor = Control.DefaultForeColor;
 		}
 
 		void fileToolStripMenuItem_Click1(object sender, EventArgs e)

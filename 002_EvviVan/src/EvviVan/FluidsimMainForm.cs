@@ -271,11 +271,11 @@ namespace EvviVan
                         ToolStripButtonPaste.Enabled = MenuItemPaste.Enabled = false;
                         MenuItemDelete.Enabled = false;
                     }
-                } else if ((ActiveMdiChild != null) && (ActiveMdiChild == LibraryWindow))
+                } else if ((ActiveMdiChild != null) && (ActiveMdiChild == _f806_))
                 {
                     // When the component library window is active, only Copy can be enabled, and
                     // only if a library component is selected.
-                    ToolStripButtonCopy.Enabled = MenuItemCopy.Enabled = LibraryWindow.any_component_is_selected();
+                    ToolStripButtonCopy.Enabled = MenuItemCopy.Enabled = _f806_.any_component_is_selected();
                     ToolStripButtonCut.Enabled = MenuItemCut.Enabled = false;
                     ToolStripButtonPaste.Enabled = MenuItemPaste.Enabled = false;
                     MenuItemDelete.Enabled = false;
@@ -637,15 +637,15 @@ namespace EvviVan
                     ObjectBrowserTab1.Enabled = ObjectBrowserTab1.Visible = ToolStripSeparatorObjectBrowserTab1.Visible = (MenuItemViewObjectBrowser.Enabled && obj_wnd.Tag == ObjectBrowserTab1);
                     ObjectBrowserTab2.Enabled = ObjectBrowserTab2.Visible = ToolStripSeparatorObjectBrowserTab2.Visible = (MenuItemViewObjectBrowser.Enabled && obj_wnd.Tag == ObjectBrowserTab2);
                 }
-                _f1728_.Checked = LibraryWindow != null && LibraryWindow.Visible;
-                _f1728_.Enabled = LibraryWindow != null;
-                CompLibTab1.Enabled = CompLibTab1.Visible = ToolStripSeparatorCompLibTab1.Visible = (_f1728_.Enabled && LibraryWindow.Tag == CompLibTab1);
-                CompLibTab2.Enabled = CompLibTab2.Visible = ToolStripSeparatorCompLibTab2.Visible = (_f1728_.Enabled && LibraryWindow.Tag == CompLibTab2);
-                if ((LibraryWindow != null) && simulationStopped)
+                _f1728_.Checked = _f806_ != null && _f806_.Visible;
+                _f1728_.Enabled = _f806_ != null;
+                CompLibTab1.Enabled = CompLibTab1.Visible = ToolStripSeparatorCompLibTab1.Visible = (_f1728_.Enabled && _f806_.Tag == CompLibTab1);
+                CompLibTab2.Enabled = CompLibTab2.Visible = ToolStripSeparatorCompLibTab2.Visible = (_f1728_.Enabled && _f806_.Tag == CompLibTab2);
+                if ((_f806_ != null) && simulationStopped)
                 {
-                    MenuItemRemoveActiveLibrary.Enabled = LibraryWindow.library_can_be_removed(true);
-                    MenuItemRenameActiveLibrary.Enabled = LibraryWindow.library_can_be_renamed(true);
-                    MenuItemDeleteAllComponentsOnLibraryPage.Enabled = LibraryWindow.all_components_on_active_library_page_can_be_deleted(true);
+                    MenuItemRemoveActiveLibrary.Enabled = _f806_.library_can_be_removed(true);
+                    MenuItemRenameActiveLibrary.Enabled = _f806_.library_can_be_renamed(true);
+                    MenuItemDeleteAllComponentsOnLibraryPage.Enabled = _f806_.all_components_on_active_library_page_can_be_deleted(true);
                 } else
                 {
                     MenuItemRemoveActiveLibrary.Enabled = false;

@@ -69,15 +69,15 @@ namespace EvviVan
         {
             try
             {
-                FTComponent objectById = this.circ.GetComponentById(this.componentId);
+                FTComponent objectById = this.circ.GetComponentById(this._f5a_);
                 if (objectById == null)
                 {
                     this.Close();
                 }
                 else
                 {
-                    this.LayerComboBox.SuspendLayout();
-                    this.LayerComboBox.Items.Clear();
+                    this.comboBoxLayer.SuspendLayout();
+                    this.comboBoxLayer.Items.Clear();
                     for (int index = 1; index < (int)byte.MaxValue + 1; ++index)
                     {
                         // Empty slots are filled in the circuit itself, not just in the list.
@@ -85,14 +85,14 @@ namespace EvviVan
                         if (this.circ.Layers[index] == null)
                             this.circ.Layers[index] = new GalriVia.FTCircuit.LayerInfo();
                         string str = this.circ.Layers[index].description != null ? this.circ.Layers[index].description : "";
-                        this.LayerComboBox.Items.Add((object)(index.ToString() + " " + str));
+                        this.comboBoxLayer.Items.Add((object)(index.ToString() + " " + str));
                     }
                     int layer = objectById.GraphProps.layer;
                     // Values outside 0..255 fall back to layer 1.
                     if (layer < 0 || layer > (int)byte.MaxValue)
                         layer = 1;
-                    this.LayerComboBox.SelectedIndex = layer - 1;
-                    this.LayerComboBox.ResumeLayout();
+                    this.comboBoxLayer.SelectedIndex = layer - 1;
+                    this.comboBoxLayer.ResumeLayout();
                 }
             }
             catch
@@ -108,22 +108,22 @@ namespace EvviVan
         /// </summary>
         private void CheckValveChanged(SymCtrl._c207_ body)
         {
-            if (body == this.CylinderTypeSelector)
+            if (body == this.symCylinder)
             {
-                FTComponent component = this.CylinderTypeSelector._f514_;
+                FTComponent component = this.symCylinder._f514_;
                 if (component != null && component.GraphProps.Layers != null && component.GraphProps.Layers.Length > 0)
                 {
                     string name = component.GraphProps.Layers[0].name;
                     if (name.EndsWith("0"))
                     {
-                        this.PistonRodSelector._f514_ = (FTComponent)null;
-                        this.PistonRodSelector.Enabled = false;
+                        this.symPistonRod._f514_ = (FTComponent)null;
+                        this.symPistonRod.Enabled = false;
                     }
                     else
                     {
-                        this.PistonRodSelector.Enabled = true;
-                        if (this.PistonRodSelector._f514_ == null)
-                            this.PistonRodSelector._f514_ = (FTComponent)this.PistonRodSelector._f25_[0];
+                        this.symPistonRod.Enabled = true;
+                        if (this.symPistonRod._f514_ == null)
+                            this.symPistonRod._f514_ = (FTComponent)this.symPistonRod._f25_[0];
                     }
                 }
             }
@@ -142,18 +142,18 @@ namespace EvviVan
             Dictionary<string, FTComponent> dictionary = new Dictionary<string, FTComponent>();
             try
             {
-                this.CylinderTypeSelector._f25_ = new ArrayList();
-                this.CylinderTypeSelector._f1f2d_ = new SymCtrl.CallBackDelegate(this.CheckValveChanged);
-                this.PistonSelector._f25_ = new ArrayList();
-                this.PistonSelector._f1f2d_ = new SymCtrl.CallBackDelegate(this.CheckValveChanged);
-                this.PistonRodSelector._f25_ = new ArrayList();
-                this.PistonRodSelector._f1f2d_ = new SymCtrl.CallBackDelegate(this.CheckValveChanged);
-                this.PistonRodSelector._f514_ = (FTComponent)null;
-                this.CylinderTypeSelector._f514_ = this.PistonSelector._f514_ = (FTComponent)null;
+                this.symCylinder._f25_ = new ArrayList();
+                this.symCylinder._f1f2d_ = new SymCtrl.CallBackDelegate(this.CheckValveChanged);
+                this.symNullAxle._f25_ = new ArrayList();
+                this.symNullAxle._f1f2d_ = new SymCtrl.CallBackDelegate(this.CheckValveChanged);
+                this.symPistonRod._f25_ = new ArrayList();
+                this.symPistonRod._f1f2d_ = new SymCtrl.CallBackDelegate(this.CheckValveChanged);
+                this.symPistonRod._f514_ = (FTComponent)null;
+                this.symCylinder._f514_ = this.symNullAxle._f514_ = (FTComponent)null;
                 this.BodySpringLeftCheckBox.Checked = this.BodySpringRightCheckBox.Checked = false;
-                this.CushioningCheckBox.Checked = this.CushioningAdjustableCheckBox.Checked = this.CushioningShortCheckBox.Checked = false;
+                this.checkBoxCylinderCushioning.Checked = this.checkBoxAdjustableCushioning.Checked = this.checkBoxSelfAdjustingCushioning.Checked = false;
                 this.Connection1CheckBox.Checked = true;
-                this.StartPositionTrackBar.Value = 0;
+                this.trackBarNullAxle.Value = 0;
                 foreach (FTComponent.ComponentGraphics.GraphicLayer templateLayer in template_comp.GraphProps.Layers)
                 {
                     FTComponent part = new FTComponent(FTObject.ObjectType.Component);
@@ -168,21 +168,21 @@ namespace EvviVan
                     part.GraphProps.extent = new GalriVia._s19_(realExtent.Width, realExtent.Height);
                     dictionary.Add(templateLayer.name, part);
                     if (templateLayer.name.StartsWith("CT_"))
-                        this.CylinderTypeSelector._f25_.Add((object)part);
+                        this.symCylinder._f25_.Add((object)part);
                     if (templateLayer.name.StartsWith("PS_"))
-                        this.PistonSelector._f25_.Add((object)part);
+                        this.symNullAxle._f25_.Add((object)part);
                     // Damped ("D") and "_5" rod variants are kept out of the rod list. Damping is
                     // shown by the cylinder type instead and is stripped from the name below.
                     if (templateLayer.name.StartsWith("PRS_") && (!templateLayer.name.Contains("D") && !templateLayer.name.EndsWith("_5")))
-                        this.PistonRodSelector._f25_.Add((object)part);
+                        this.symPistonRod._f25_.Add((object)part);
                 }
                 try
                 {
                     // Reversed so the selectors list the symbols in the opposite of template
                     // order. The [0] defaults further down then pick the template's last entry.
-                    this.CylinderTypeSelector._f25_.Reverse();
-                    this.PistonSelector._f25_.Reverse();
-                    this.PistonRodSelector._f25_.Reverse();
+                    this.symCylinder._f25_.Reverse();
+                    this.symNullAxle._f25_.Reverse();
+                    this.symPistonRod._f25_.Reverse();
                 }
                 catch
                 {
@@ -217,11 +217,11 @@ namespace EvviVan
                             this.BodySpringRightCheckBox.Checked = true;
                         if (layer.name.StartsWith("CU_"))
                         {
-                            this.CushioningCheckBox.Checked = true;
+                            this.checkBoxCylinderCushioning.Checked = true;
                             if (!layer.name.EndsWith("_1") && !layer.name.EndsWith("_4"))
-                                this.CushioningAdjustableCheckBox.Checked = true;
+                                this.checkBoxAdjustableCushioning.Checked = true;
                             if (layer.name.EndsWith("_4"))
-                                this.CushioningShortCheckBox.Checked = true;
+                                this.checkBoxSelfAdjustingCushioning.Checked = true;
                         }
                         if (layer.name.StartsWith("PS_") || layer.name.StartsWith("PT_"))
                         {
@@ -231,11 +231,11 @@ namespace EvviVan
                             // Transducer pistons (PT_) are shown as their plain PS_ counterpart in
                             // the piston selector.
                             string strA = layer.name.Replace("PT_", "PS_");
-                            foreach (FTComponent piston in this.PistonSelector._f25_)
+                            foreach (FTComponent piston in this.symNullAxle._f25_)
                             {
                                 if (piston.GraphProps.Layers[0].name == strA)
                                 {
-                                    this.PistonSelector._f514_ = piston;
+                                    this.symNullAxle._f514_ = piston;
                                     break;
                                 }
                             }
@@ -253,7 +253,7 @@ namespace EvviVan
                             rodName = rodName.Replace("_D", "");
                             rodName = rodName.Replace("_C", "");
                             if (dictionary.ContainsKey(rodName))
-                                this.PistonRodSelector._f514_ = dictionary[rodName];
+                                this.symPistonRod._f514_ = dictionary[rodName];
                         }
                     }
                 }
@@ -264,15 +264,15 @@ namespace EvviVan
                     // layer was found. A missing key throws and leaves the type to the [0] default
                     // below.
                     if (!hasRod)
-                        this.CylinderTypeSelector._f514_ = dictionary["CT_S_0"];
+                        this.symCylinder._f514_ = dictionary["CT_S_0"];
                     else if (!transducer && !damped)
-                        this.CylinderTypeSelector._f514_ = dictionary["CT_S_1"];
+                        this.symCylinder._f514_ = dictionary["CT_S_1"];
                     else if (!transducer && damped)
-                        this.CylinderTypeSelector._f514_ = dictionary["CT_S_2"];
+                        this.symCylinder._f514_ = dictionary["CT_S_2"];
                     else if (transducer && !damped)
-                        this.CylinderTypeSelector._f514_ = dictionary["CT_T_1"];
+                        this.symCylinder._f514_ = dictionary["CT_T_1"];
                     else if (transducer && damped)
-                        this.CylinderTypeSelector._f514_ = !magneticLeft ? dictionary["CT_T_2_1"] : dictionary["CT_T_2_2"];
+                        this.symCylinder._f514_ = !magneticLeft ? dictionary["CT_T_2_1"] : dictionary["CT_T_2_2"];
                 }
                 catch
                 {
@@ -286,10 +286,10 @@ namespace EvviVan
                 {
                     try
                     {
-                        this.StartPositionTrackBar.Maximum = 1000;
-                        this.StartPositionTrackBar.TickFrequency = this.StartPositionTrackBar.Maximum / 10;
-                        this.StartPositionTrackBar.LargeChange = this.StartPositionTrackBar.Maximum / 10;
-                        this.StartPositionTrackBar.SmallChange = this.StartPositionTrackBar.Maximum / 100;
+                        this.trackBarNullAxle.Maximum = 1000;
+                        this.trackBarNullAxle.TickFrequency = this.trackBarNullAxle.Maximum / 10;
+                        this.trackBarNullAxle.LargeChange = this.trackBarNullAxle.Maximum / 10;
+                        this.trackBarNullAxle.SmallChange = this.trackBarNullAxle.Maximum / 100;
                         this.xmax = parameterByName2.GetMoUnitValue();
                         this.xstart = parameterByName1.GetMoUnitValue();
                         double ratio = this.xstart / this.xmax;
@@ -297,7 +297,7 @@ namespace EvviVan
                             ratio = 0.0;
                         if (ratio > 1.0)
                             ratio = 1.0;
-                        this.StartPositionTrackBar.Value = (int)((double)this.StartPositionTrackBar.Maximum * ratio);
+                        this.trackBarNullAxle.Value = (int)((double)this.trackBarNullAxle.Maximum * ratio);
                     }
                     catch
                     {
@@ -310,26 +310,26 @@ namespace EvviVan
                     // gives 4; 8 or less keeps 0.
                     double distance = pistonX - connectionX;
                     if (distance > 32.0)
-                        this.StartPositionTrackBar.Value = 4;
+                        this.trackBarNullAxle.Value = 4;
                     else if (distance > 24.0)
-                        this.StartPositionTrackBar.Value = 3;
+                        this.trackBarNullAxle.Value = 3;
                     else if (distance > 16.0)
-                        this.StartPositionTrackBar.Value = 2;
+                        this.trackBarNullAxle.Value = 2;
                     else if (distance > 8.0)
-                        this.StartPositionTrackBar.Value = 1;
+                        this.trackBarNullAxle.Value = 1;
                 }
                 // The two cushioning sub-options only make sense with cushioning on, so they are
                 // cleared and disabled without it.
-                if (!this.CushioningCheckBox.Checked)
-                    this.CushioningAdjustableCheckBox.Checked = this.CushioningShortCheckBox.Checked = false;
-                this.CushioningAdjustableCheckBox.Enabled = this.CushioningShortCheckBox.Enabled = this.CushioningCheckBox.Checked;
-                if (this.CylinderTypeSelector._f514_ == null)
-                    this.CylinderTypeSelector._f514_ = (FTComponent)this.CylinderTypeSelector._f25_[0];
-                if (this.PistonSelector._f514_ == null)
-                    this.PistonSelector._f514_ = (FTComponent)this.PistonSelector._f25_[0];
-                this.CylinderTypeSelector.Setup();
-                this.PistonSelector.Setup();
-                this.PistonRodSelector.Setup();
+                if (!this.checkBoxCylinderCushioning.Checked)
+                    this.checkBoxAdjustableCushioning.Checked = this.checkBoxSelfAdjustingCushioning.Checked = false;
+                this.checkBoxAdjustableCushioning.Enabled = this.checkBoxSelfAdjustingCushioning.Enabled = this.checkBoxCylinderCushioning.Checked;
+                if (this.symCylinder._f514_ == null)
+                    this.symCylinder._f514_ = (FTComponent)this.symCylinder._f25_[0];
+                if (this.symNullAxle._f514_ == null)
+                    this.symNullAxle._f514_ = (FTComponent)this.symNullAxle._f25_[0];
+                this.symCylinder.Setup();
+                this.symNullAxle.Setup();
+                this.symPistonRod.Setup();
             }
             catch
             {
@@ -346,11 +346,11 @@ namespace EvviVan
         {
             if (this.isInitializing)
                 return;
-            c.UpdateComponentBody(this.circ.Components, remove_lost_connector_obects, this.StartPositionTrackBar.Value, this.StartPositionTrackBar.Maximum, this.Connection1CheckBox.Checked, this.Connection1ExCheckBox.Checked, this.Connection2CheckBox.Checked, this.BodySpringLeftCheckBox.Checked, this.BodySpringRightCheckBox.Checked, this.CushioningCheckBox.Checked, this.CushioningAdjustableCheckBox.Checked, this.CushioningShortCheckBox.Checked, this.CylinderTypeSelector._f514_, this.PistonSelector._f514_, this.PistonRodSelector._f514_);
+            c.UpdateComponentBody(this.circ.Components, remove_lost_connector_obects, this.trackBarNullAxle.Value, this.trackBarNullAxle.Maximum, this.Connection1CheckBox.Checked, this.Connection1ExCheckBox.Checked, this.Connection2CheckBox.Checked, this.BodySpringLeftCheckBox.Checked, this.BodySpringRightCheckBox.Checked, this.checkBoxCylinderCushioning.Checked, this.checkBoxAdjustableCushioning.Checked, this.checkBoxSelfAdjustingCushioning.Checked, this.symCylinder._f514_, this.symNullAxle._f514_, this.symPistonRod._f514_);
             try
             {
-                if (this.StartPositionTrackBar.Maximum > 0)
-                    this.xstart = this.xmax * (double)this.StartPositionTrackBar.Value / (double)this.StartPositionTrackBar.Maximum;
+                if (this.trackBarNullAxle.Maximum > 0)
+                    this.xstart = this.xmax * (double)this.trackBarNullAxle.Value / (double)this.trackBarNullAxle.Maximum;
             }
             catch
             {
@@ -378,7 +378,7 @@ namespace EvviVan
                 this.ValvePosition4Selector._f514_ = (FTComponent)null;
                 this.ValvePosition1Selector._f514_ = this.ValvePosition2Selector._f514_ = this.ValvePosition3Selector._f514_ = (FTComponent)null;
                 this.ValvePosition1Selector._f1f2d_ = this.ValvePosition2Selector._f1f2d_ = this.ValvePosition3Selector._f1f2d_ = this.ValvePosition4Selector._f1f2d_ = new SymCtrl.CallBackDelegate(this.UpdateInletOutletPosition);
-                this.ManualLeftSelector._f1f2d_ = this.ManualRightSelector._f1f2d_ = this.ActuationLeftSelector._f1f2d_ = this.ActuationRightSelector._f1f2d_ = this.MechanicalLeftSelector._f1f2d_ = this.MechanicalRightSelector._f1f2d_ = new SymCtrl.CallBackDelegate(this.UpdatePreview);
+                this.ManualLeftSelector._f1f2d_ = this.ManualRightSelector._f1f2d_ = this.ActuationLeftSelector._f1f2d_ = this.ActuationRightSelector._f1f2d_ = this.symMechanicallyLeft._f1f2d_ = this.symMechanicallyRight._f1f2d_ = new SymCtrl.CallBackDelegate(this.UpdatePreview);
                 this.ManualLeftSelector._f25_ = new ArrayList();
                 this.ManualLeftSelector._f25_.Add((object)null);
                 this.ManualRightSelector._f25_ = new ArrayList();
@@ -387,17 +387,17 @@ namespace EvviVan
                 this.ActuationLeftSelector._f25_.Add((object)null);
                 this.ActuationRightSelector._f25_ = new ArrayList();
                 this.ActuationRightSelector._f25_.Add((object)null);
-                this.MechanicalLeftSelector._f25_ = new ArrayList();
-                this.MechanicalLeftSelector._f25_.Add((object)null);
-                this.MechanicalRightSelector._f25_ = new ArrayList();
-                this.MechanicalRightSelector._f25_.Add((object)null);
-                this.MechanicalLeftSelector._f514_ = (FTComponent)null;
+                this.symMechanicallyLeft._f25_ = new ArrayList();
+                this.symMechanicallyLeft._f25_.Add((object)null);
+                this.symMechanicallyRight._f25_ = new ArrayList();
+                this.symMechanicallyRight._f25_.Add((object)null);
+                this.symMechanicallyLeft._f514_ = (FTComponent)null;
                 this.ManualLeftSelector._f514_ = this.ActuationLeftSelector._f514_ = (FTComponent)null;
-                this.MechanicalRightSelector._f514_ = (FTComponent)null;
+                this.symMechanicallyRight._f514_ = (FTComponent)null;
                 this.ManualRightSelector._f514_ = this.ActuationRightSelector._f514_ = (FTComponent)null;
-                this.SpringLeftCheckBox.Checked = this.PilotPressureLeftCheckBox.Checked = this.PilotLeftCheckBox.Checked = this.ExternalSupplyLeftCheckBox.Checked = false;
-                this.SpringRightCheckBox.Checked = this.PilotPressureRightCheckBox.Checked = this.PilotRightCheckBox.Checked = this.ExternalSupplyRightCheckBox.Checked = false;
-                this.DominantCheckBox.Checked = false;
+                this.checkBoxSpringReturnedLeft.Checked = this.PilotPressureLeftCheckBox.Checked = this.checkBoxPilotedLeft.Checked = this.checkBoxExternalSupplyActuatorLeft.Checked = false;
+                this.checkBoxSpringReturnedRight.Checked = this.PilotPressureRightCheckBox.Checked = this.checkBoxPilotedRight.Checked = this.checkBoxExternalSupplyActuatorRight.Checked = false;
+                this.checkBoxDominantPrimarySignal.Checked = false;
                 Dictionary<string, FTComponent> dictionary = new Dictionary<string, FTComponent>();
                 FTComponent part;
                 FTComponent.ComponentGraphics.GraphicLayer partLayer;
@@ -434,9 +434,9 @@ namespace EvviVan
                         else if (templateLayer.name.StartsWith("APNEUR") || templateLayer.name.StartsWith("AEMR") || (templateLayer.name.StartsWith("APNEUEMR") || templateLayer.name.StartsWith("AHYDR")) || templateLayer.name.StartsWith("AHYDEMR"))
                             this.ActuationRightSelector._f25_.Add((object)part);
                         else if (templateLayer.name.StartsWith("AMECHL"))
-                            this.MechanicalLeftSelector._f25_.Add((object)part);
+                            this.symMechanicallyLeft._f25_.Add((object)part);
                         else if (templateLayer.name.StartsWith("AMECHR"))
-                            this.MechanicalRightSelector._f25_.Add((object)part);
+                            this.symMechanicallyRight._f25_.Add((object)part);
                     }
                 }
                 try
@@ -446,8 +446,8 @@ namespace EvviVan
                     this.ManualRightSelector._f25_.Reverse(1, this.ManualRightSelector._f25_.Count - 1);
                     this.ActuationLeftSelector._f25_.Reverse(1, this.ActuationLeftSelector._f25_.Count - 1);
                     this.ActuationRightSelector._f25_.Reverse(1, this.ActuationRightSelector._f25_.Count - 1);
-                    this.MechanicalLeftSelector._f25_.Reverse(1, this.MechanicalLeftSelector._f25_.Count - 1);
-                    this.MechanicalRightSelector._f25_.Reverse(1, this.MechanicalRightSelector._f25_.Count - 1);
+                    this.symMechanicallyLeft._f25_.Reverse(1, this.symMechanicallyLeft._f25_.Count - 1);
+                    this.symMechanicallyRight._f25_.Reverse(1, this.symMechanicallyRight._f25_.Count - 1);
                 }
                 catch
                 {
@@ -499,18 +499,18 @@ namespace EvviVan
                         else if (layer.name.StartsWith("APNEUL") || layer.name.StartsWith("AEML") || (layer.name.StartsWith("APNEUEML") || layer.name.StartsWith("AHYDL")) || layer.name.StartsWith("AHYDEML"))
                             this.ActuationLeftSelector._f514_ = dictionary[layer.name];
                         else if (layer.name.StartsWith("AMECHL"))
-                            this.MechanicalLeftSelector._f514_ = dictionary[layer.name];
+                            this.symMechanicallyLeft._f514_ = dictionary[layer.name];
                         else if (layer.name.StartsWith("SPL"))
-                            this.SpringLeftCheckBox.Checked = true;
+                            this.checkBoxSpringReturnedLeft.Checked = true;
                         else if (layer.name.StartsWith("PLTL"))
-                            this.PilotLeftCheckBox.Checked = true;
+                            this.checkBoxPilotedLeft.Checked = true;
                         else if (layer.name.StartsWith("PPLTL"))
                             this.PilotPressureLeftCheckBox.Checked = true;
                         else if (layer.name.StartsWith("EXTSUPL"))
-                            this.ExternalSupplyLeftCheckBox.Checked = true;
+                            this.checkBoxExternalSupplyActuatorLeft.Checked = true;
                         else if (layer.name.StartsWith("DOML"))
                         {
-                            this.DominantCheckBox.Checked = true;
+                            this.checkBoxDominantPrimarySignal.Checked = true;
                             if (layer.name.Equals("DOML1"))
                                 this.DominantLeftCheckBox.Checked = true;
                         }
@@ -519,18 +519,18 @@ namespace EvviVan
                         else if (layer.name.StartsWith("APNEUR") || layer.name.StartsWith("AEMR") || (layer.name.StartsWith("APNEUEMR") || layer.name.StartsWith("AHYDR")) || layer.name.StartsWith("AHYDEMR"))
                             this.ActuationRightSelector._f514_ = dictionary[layer.name];
                         else if (layer.name.StartsWith("AMECHR"))
-                            this.MechanicalRightSelector._f514_ = dictionary[layer.name];
+                            this.symMechanicallyRight._f514_ = dictionary[layer.name];
                         else if (layer.name.StartsWith("SPR"))
-                            this.SpringRightCheckBox.Checked = true;
+                            this.checkBoxSpringReturnedRight.Checked = true;
                         else if (layer.name.StartsWith("PLTR"))
-                            this.PilotRightCheckBox.Checked = true;
+                            this.checkBoxPilotedRight.Checked = true;
                         else if (layer.name.StartsWith("PPLTR"))
                             this.PilotPressureRightCheckBox.Checked = true;
                         else if (layer.name.StartsWith("EXTSUPR"))
-                            this.ExternalSupplyRightCheckBox.Checked = true;
+                            this.checkBoxExternalSupplyActuatorRight.Checked = true;
                         else if (layer.name.StartsWith("DOMR"))
                         {
-                            this.DominantCheckBox.Checked = true;
+                            this.checkBoxDominantPrimarySignal.Checked = true;
                             if (layer.name.Equals("DOMR1"))
                                 this.DominantRightCheckBox.Checked = true;
                         }
@@ -562,14 +562,14 @@ namespace EvviVan
                 if (this.ValvePosition1Selector._f514_ == null)
                     this.ValvePosition1Selector._f514_ = (FTComponent)this.ValvePosition1Selector._f25_[0];
                 // External supply only applies to a pilot-operated side.
-                this.ExternalSupplyLeftCheckBox.Enabled = this.PilotLeftCheckBox.Checked || this.PilotPressureLeftCheckBox.Checked;
-                this.ExternalSupplyRightCheckBox.Enabled = this.PilotRightCheckBox.Checked || this.PilotPressureRightCheckBox.Checked;
-                if (!this.DominantCheckBox.Checked)
+                this.checkBoxExternalSupplyActuatorLeft.Enabled = this.checkBoxPilotedLeft.Checked || this.PilotPressureLeftCheckBox.Checked;
+                this.checkBoxExternalSupplyActuatorRight.Enabled = this.checkBoxPilotedRight.Checked || this.PilotPressureRightCheckBox.Checked;
+                if (!this.checkBoxDominantPrimarySignal.Checked)
                 {
                     this.DominantLeftCheckBox.Checked = this.DominantRightCheckBox.Checked = false;
                     this.DominantLeftCheckBox.Enabled = this.DominantRightCheckBox.Enabled = false;
                 }
-                this.DominantCheckBox.Enabled = this._f859_();
+                this.checkBoxDominantPrimarySignal.Enabled = this._f859_();
                 this.InitialPosition2CheckBox.Enabled = !(this.ValvePosition2Selector._f514_ == null);
                 this.InitialPosition3CheckBox.Enabled = !(this.ValvePosition3Selector._f514_ == null);
                 this.InitialPosition4CheckBox.Enabled = !(this.ValvePosition4Selector._f514_ == null);
@@ -577,10 +577,10 @@ namespace EvviVan
                 this.ValvePosition2Selector.Setup();
                 this.ValvePosition3Selector.Setup();
                 this.ValvePosition4Selector.Setup();
-                this.MechanicalLeftSelector.Setup();
+                this.symMechanicallyLeft.Setup();
                 this.ManualLeftSelector.Setup();
                 this.ActuationLeftSelector.Setup();
-                this.MechanicalRightSelector.Setup();
+                this.symMechanicallyRight.Setup();
                 this.ManualRightSelector.Setup();
                 this.ActuationRightSelector.Setup();
             }
@@ -598,7 +598,7 @@ namespace EvviVan
         {
             try
             {
-                return this.PilotLeftCheckBox.Checked || this.PilotRightCheckBox.Checked
+                return this.checkBoxPilotedLeft.Checked || this.checkBoxPilotedRight.Checked
                     || (this.ActuationLeftSelector._f514_ != null && this.ActuationLeftSelector._f514_.is_surface_dependent)
                     || (this.ActuationRightSelector._f514_ != null && this.ActuationRightSelector._f514_.is_surface_dependent);
             }
@@ -622,16 +622,16 @@ namespace EvviVan
             bool initial2 = this.InitialPosition2CheckBox.Checked;
             bool initial3 = this.InitialPosition3CheckBox.Checked;
             bool initial4 = this.InitialPosition4CheckBox.Checked;
-            if (!this.SpringLeftCheckBox.Checked || !this.SpringRightCheckBox.Checked)
+            if (!this.checkBoxSpringReturnedLeft.Checked || !this.checkBoxSpringReturnedRight.Checked)
             {
                 if (!FTComponent.isEmpty(this.ManualLeftSelector._f514_) && !FTComponent.isEmpty(this.ManualRightSelector._f514_))
                 {
-                    if (this.SpringLeftCheckBox.Checked)
+                    if (this.checkBoxSpringReturnedLeft.Checked)
                     {
                         initial1 = true;
                         initial2 = initial3 = initial4 = false;
                     }
-                    else if (this.SpringRightCheckBox.Checked)
+                    else if (this.checkBoxSpringReturnedRight.Checked)
                     {
                         initial1 = initial2 = initial3 = initial4 = false;
                         if (this.ValvePosition4Selector._f514_ != null)
@@ -645,7 +645,7 @@ namespace EvviVan
                     }
                 }
             }
-            c.UpdateComponentAdapter(this.circ.Components, pins, remove_lost_connector_objects, this.PilotLeftCheckBox.Checked, this.PilotRightCheckBox.Checked, this.PilotPressureLeftCheckBox.Checked, this.PilotPressureRightCheckBox.Checked, this.ExternalSupplyLeftCheckBox.Checked, this.ExternalSupplyRightCheckBox.Checked, this.DominantCheckBox.Checked, this.DominantLeftCheckBox.Checked, this.DominantRightCheckBox.Checked, this.SpringLeftCheckBox.Checked, this.SpringRightCheckBox.Checked, initial1, initial2, initial3, initial4, this.ManualLeftSelector._f514_, this.ManualRightSelector._f514_, this.ActuationLeftSelector._f514_, this.ActuationRightSelector._f514_, this.MechanicalLeftSelector._f514_, this.MechanicalRightSelector._f514_, this.ValvePosition1Selector._f514_, this.ValvePosition2Selector._f514_, this.ValvePosition3Selector._f514_, this.ValvePosition4Selector._f514_);
+            c.UpdateComponentAdapter(this.circ.Components, pins, remove_lost_connector_objects, this.checkBoxPilotedLeft.Checked, this.checkBoxPilotedRight.Checked, this.PilotPressureLeftCheckBox.Checked, this.PilotPressureRightCheckBox.Checked, this.checkBoxExternalSupplyActuatorLeft.Checked, this.checkBoxExternalSupplyActuatorRight.Checked, this.checkBoxDominantPrimarySignal.Checked, this.DominantLeftCheckBox.Checked, this.DominantRightCheckBox.Checked, this.checkBoxSpringReturnedLeft.Checked, this.checkBoxSpringReturnedRight.Checked, initial1, initial2, initial3, initial4, this.ManualLeftSelector._f514_, this.ManualRightSelector._f514_, this.ActuationLeftSelector._f514_, this.ActuationRightSelector._f514_, this.symMechanicallyLeft._f514_, this.symMechanicallyRight._f514_, this.ValvePosition1Selector._f514_, this.ValvePosition2Selector._f514_, this.ValvePosition3Selector._f514_, this.ValvePosition4Selector._f514_);
         }
 
         /// <summary>
@@ -680,7 +680,7 @@ namespace EvviVan
         /// </summary>
         private void _f86f_()
         {
-            FTComponent componentById = this.circ.GetComponentById(this.componentId);
+            FTComponent componentById = this.circ.GetComponentById(this._f5a_);
             if (componentById == null)
             {
                 this.Close();
@@ -692,7 +692,7 @@ namespace EvviVan
                 component.GraphProps.rotation = 0.0;
                 component.GraphProps.scale_x = component.GraphProps.scale_y = 1.0;
                 this._f85a_(component, this.valvePins, false);
-                this.DominantCheckBox.Enabled = this._f859_();
+                this.checkBoxDominantPrimarySignal.Enabled = this._f859_();
                 this.Preview(component);
             }
         }

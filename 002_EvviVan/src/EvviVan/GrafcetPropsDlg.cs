@@ -204,7 +204,7 @@ namespace EvviVan
 					// actionType is stored as 0 to 6 in the same order as the switch in
 					// BatchSetProperties; any other value leaves the page at its designer default,
 					// atClearing.
-					cmp._f2633_.GetPropertyValue("actionType", out tmp);
+					cmp._f2633_._f2a21_("actionType", out tmp);
 
 					if (tmp == 0)
 						actionPage.actionType = GrafcetUserControl.Actions.assignation;

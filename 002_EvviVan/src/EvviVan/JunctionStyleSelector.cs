@@ -121,7 +121,7 @@ namespace EvviVan
 
 						using (Bitmap raw = new Bitmap((Image)radio.Tag))
 						{
-							radio.Image = GalriVia.ImageProcessing.Replace(raw, Color.Black, Color.LightGray);
+							radio.Image = GalriVia._c164_._f2d02_(raw, Color.Black, Color.LightGray);
 						}
 					}
 					else

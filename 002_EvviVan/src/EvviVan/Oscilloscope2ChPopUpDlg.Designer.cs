@@ -53,10 +53,10 @@ namespace EvviVan
             this.wheelCh2Pos = new SteeringWheelCtrl._c279_();
             this.btnCh2Auto = new System.Windows.Forms.Button();
             this.grpMode = new System.Windows.Forms.GroupBox();
-            this.colorXY = new LineCtrls._c202_();
-            this.colorAdd = new LineCtrls._c202_();
-            this.colorCh2 = new LineCtrls._c202_();
-            this.colorCh1 = new LineCtrls._c202_();
+            this.colorXY = new LineCtrls.LineEditCtrl();
+            this.colorAdd = new LineCtrls.LineEditCtrl();
+            this.colorCh2 = new LineCtrls.LineEditCtrl();
+            this.colorCh1 = new LineCtrls.LineEditCtrl();
             this.chkInvertCh2 = new System.Windows.Forms.CheckBox();
             this.chkModeAdd = new System.Windows.Forms.CheckBox();
             this.chkModeXY = new System.Windows.Forms.CheckBox();
@@ -741,9 +741,9 @@ namespace EvviVan
         private System.Windows.Forms.CheckBox chkModeCh2;
         private System.Windows.Forms.CheckBox chkModeCh1;
         private System.Windows.Forms.CheckBox chkModeAdd;
-        private LineCtrls._c202_ colorCh1;
-        private LineCtrls._c202_ colorXY;
-        private LineCtrls._c202_ colorAdd;
-        private LineCtrls._c202_ colorCh2;
+        private LineCtrls.LineEditCtrl colorCh1;
+        private LineCtrls.LineEditCtrl colorXY;
+        private LineCtrls.LineEditCtrl colorAdd;
+        private LineCtrls.LineEditCtrl colorCh2;
     }
 }

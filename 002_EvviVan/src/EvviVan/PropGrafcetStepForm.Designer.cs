@@ -1,6 +1,6 @@
 namespace EvviVan
 {
-	partial class PropGrafcetStepForm
+	partial class _c67_
 	{
 		/// <summary>
 		/// Erforderliche Designervariable.

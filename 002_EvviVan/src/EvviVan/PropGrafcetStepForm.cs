@@ -6,15 +6,15 @@ using System.Windows.Forms;
 
 namespace EvviVan
 {
-	public partial class PropGrafcetStepForm : Form
+	public partial class _c67_ : Form
 	{
 		private bool dialogLocked;
-		public long ComponentId { get { return componentId; } }
+		public long _f5d_ { get { return componentId; } }
 		private	long componentId;
 		private _c86_ parentWindow;
 		private	GalriVia.FTCircuit			circ;
 		
-		public PropGrafcetStepForm(GalriVia.FTCircuit ref_circ, long id, _c86_ parent_wnd)
+		public _c67_(GalriVia.FTCircuit ref_circ, long id, _c86_ parent_wnd)
 		{
 			//
 			// Required for Windows Form Designer support
@@ -74,7 +74,7 @@ namespace EvviVan
 		{
 			try
 			{
-				GalriVia.FTComponent c = circ._f3e2_(ComponentId);
+				GalriVia.FTComponent c = circ._f3e2_(_f5d_);
 				if (c == null)
 				{
 					Close();
@@ -87,9 +87,9 @@ namespace EvviVan
 			}
 		}
 
-		public void UpdateDialog()
+		public void _f72_()
 		{
-			GalriVia.FTComponent c = circ._f3e2_(ComponentId);
+			GalriVia.FTComponent c = circ._f3e2_(_f5d_);
 			if (c == null)
 			{
 				Close();
@@ -276,14 +276,14 @@ namespace EvviVan
 
 			try
 			{
-				GalriVia.FTComponent c = circ._f3e2_(ComponentId);
+				GalriVia.FTComponent c = circ._f3e2_(_f5d_);
 				if (c == null)
 				{
 					Close();
 					return;
 				}
 			
-				if (!dialogLocked) UpdateDialog();
+				if (!dialogLocked) _f72_();
 			
 				// The edited component becomes the only selection so it is highlighted in every
 				// view.
@@ -338,7 +338,7 @@ namespace EvviVan
 			circ._f2171_();
 			circ._f20a1_();
 
-			if (!dialogLocked) UpdateDialog();
+			if (!dialogLocked) _f72_();
 		}
 
 		private void buttonHelp_Click(object sender, EventArgs e)

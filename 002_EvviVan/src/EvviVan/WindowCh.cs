@@ -581,7 +581,7 @@ namespace EvviVan
           // All selected components, not just the top ones, get their status text refreshed.
           components = _f288_.get_selected_components();
           foreach (FTComponent comp in components)
-            _f288_.SetStatusText(null, new SetStatusTextDelegate(ParentWnd.SetStatusText), comp);
+            _f288_.SetStatusText(null, new SetStatusTextDelegate(ParentWnd._f1354_), comp);
 
           _f288_.end_undo_action("~ActionAlignObjects", true);
           _f288_.SetChangedFlag();
@@ -875,7 +875,7 @@ namespace EvviVan
           }
 
           foreach (FTComponent comp in comps)
-            _f288_.SetStatusText(null, new SetStatusTextDelegate(ParentWnd.SetStatusText), comp);
+            _f288_.SetStatusText(null, new SetStatusTextDelegate(ParentWnd._f1354_), comp);
 
           return (true);
         }
@@ -935,7 +935,7 @@ namespace EvviVan
           }
 
           foreach (FTComponent comp in comps)
-            _f288_.SetStatusText(null, new SetStatusTextDelegate(ParentWnd.SetStatusText), comp);
+            _f288_.SetStatusText(null, new SetStatusTextDelegate(ParentWnd._f1354_), comp);
 
           // Unlike _f562_, _f565_ closes its own undo action.
           _f288_.end_undo_action("~ActionMirrorObjects", true);

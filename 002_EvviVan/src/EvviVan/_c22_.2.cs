@@ -190,7 +190,7 @@ namespace EvviVan {
             ButtonApply.Top = new_bottom_y;
             ButtonOK.Top = new_bottom_y;
             ButtonCancel.Top = new_bottom_y;
-            _f29_.Top = new_bottom_y;
+            buttonHelp.Top = new_bottom_y;
             // checkBoxShowAllProperties is centred on the button row. For example, a button height of 23 and a
             // control height of 13 add an offset of 5.
             checkBoxShowAllProperties.Top = new_bottom_y + (ButtonApply.Height - checkBoxShowAllProperties.Height) / 2;

@@ -401,7 +401,7 @@ namespace EvviVan
 			
 			if (comp._e139_!=null) comp._e139_._f18ff_=(int)numberOfCableWires.Value;
 			
-			if (comp._f26c6_==FTObject.ObjectType._e133_) comp.GraphProps._f1100_=_f6ab_.style;
+			if (comp._f26c6_==FTObject.ObjectType._e133_) comp.GraphProps._f1100_=symbolPicture.style;
 			
 			double w;
 			// Commas become points so "1,5" parses as 1.5 with the invariant-style provider _f3a_.
@@ -736,7 +736,7 @@ namespace EvviVan
 				}
 			}
 
-			if (_f80a_>0 && tabControlProperties.TabPages.Contains(tabPageConfigureValve)) // directional valve
+			if (old_valve_type>0 && tabControlProperties.TabPages.Contains(tabPageConfigureValve)) // directional valve
 			{
 				_f96d_(comp, true);
 
@@ -748,7 +748,7 @@ namespace EvviVan
 					componentEdited=true;
 				}
 				comp._f2633_._f2a24_("posNoActuated",0);
-				_f85a_(comp,_f80a_, true);
+				_f85a_(comp,old_valve_type, true);
 				comp.DKI.sym_name="CONFDV";
 				if (comp._f2ade_==null) comp._f2ade_=new FTComponent._c134_();
 				comp._f2ade_._fe8a_="directional-valve";
@@ -1496,13 +1496,13 @@ namespace EvviVan
 			else
 			{
 				#region AnalyseStatic
-				comp._f2633_._f91e_=_fab3_.Checked;
+				comp._f2633_._f91e_=checkBoxParameterVariable.Checked;
 				bool static_labels=comp._f2633_._f91e_;
 				
-				comp._f2633_._f29f5_=_fab6_.Checked;
+				comp._f2633_._f29f5_=checkBoxDisplayDesignation.Checked;
 				bool static_params=comp._f2633_._f29f5_;
 				
-				comp._f2633_._f920_ = _fab2_.Checked;
+				comp._f2633_._f920_ = checkBoxDisplayUnit.Checked;
 				bool static_attribs=comp._f2633_._f920_;
 				
 				if (_f815_!=null)
@@ -1882,7 +1882,7 @@ namespace EvviVan
 			try
 			{
 				// Wechselschaltbild?
-				if (tabControlProperties.TabPages.Contains(_fa87_))
+				if (tabControlProperties.TabPages.Contains(tabPageConnectionLabels))
 				{
 					foreach (Control c in panelConnectionLabelBackgound.Controls) if (c is LabelCtrl._c208_)
 					{

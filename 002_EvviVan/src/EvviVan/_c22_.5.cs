@@ -16,16 +16,16 @@ namespace EvviVan
         private void _f95a_(object sender, EventArgs e)
         {
             //Initialize the line control callback functions:
-            lineColor1._f39ed_ = new LineCtrls.ActivateCallBackDelegate(_f953_);
-            lineColor1._f39ec_ = new LineCtrls.ColorCallBackDelegate(_f954_);
-            lineColor2._f39ed_ = new LineCtrls.ActivateCallBackDelegate(_f953_);
-            lineColor2._f39ec_ = new LineCtrls.ColorCallBackDelegate(_f954_);
-            lineThickness1._f3a05_ = new LineCtrls._c203_.WidthCallBackDelegate(_f957_);
-            lineStyle1._f3a00_ = new LineCtrls.LineStyleControl.StyleCallBackDelegate(_f958_);
-            hc1._f39ed_ = new FTHatchingControl.ActivateCallBackDelegate(_f953_);
-            hc1._f448b_ = new FTHatchingControl.HatchingCallBackDelegate(_f956_);
-            lineEndCap1._f39f4_ = new LineCtrls._c201_.LineEndCapCallBackDelegate(_f955_);
-            lineEndCap2._f39f4_ = new LineCtrls._c201_.LineEndCapCallBackDelegate(_f955_);
+            comboBoxLineColor._f39ed_ = new LineCtrls.ActivateCallBackDelegate(_f953_);
+            comboBoxLineColor._f39ec_ = new LineCtrls.ColorCallBackDelegate(_f954_);
+            comboBoxBackgroundColor._f39ed_ = new LineCtrls.ActivateCallBackDelegate(_f953_);
+            comboBoxBackgroundColor._f39ec_ = new LineCtrls.ColorCallBackDelegate(_f954_);
+            comboBoxLineWidth._f3a05_ = new LineCtrls._c203_.WidthCallBackDelegate(_f957_);
+            comboBoxLineStyle._f3a00_ = new LineCtrls.LineStyleControl.StyleCallBackDelegate(_f958_);
+            hatchingControl._f39ed_ = new FTHatchingControl.ActivateCallBackDelegate(_f953_);
+            hatchingControl._f448b_ = new FTHatchingControl.HatchingCallBackDelegate(_f956_);
+            comboBoxLineStartCap._f39f4_ = new LineCtrls._c201_.LineEndCapCallBackDelegate(_f955_);
+            comboBoxLineEndCap._f39f4_ = new LineCtrls._c201_.LineEndCapCallBackDelegate(_f955_);
 
             foreach (Control c in groupBoxLabel.Controls)
                 if (c is LabelCtrl._c208_)
@@ -37,13 +37,13 @@ namespace EvviVan
                     lc._f3a4f_ = new LabelCtrl.SetCircuitViewCallBackDelegate(_f3c_._f555_);
                     lc._f90_ = new LabelCtrl.ButtonApply_ClickDelegate(_f90_);
                 }
-            // lineEndCap1 is drawn mirrored because it is the start cap of the line.
-            lineEndCap1.reverse = true;
+            // comboBoxLineStartCap is drawn mirrored because it is the start cap of the line.
+            comboBoxLineStartCap.reverse = true;
 
-            comboBoxLabelType.Items.Clear();
-            comboBoxLabelType.Items.Add(SharedResources.TransProg("~PrimarySymbol"));
-            comboBoxLabelType.Items.Add(SharedResources.TransProg("~SecondarySymbol"));
-            comboBoxLabelType.Items.Add(SharedResources.TransProg("~SubSymbol"));
+            comboBoxParentSymbolType.Items.Clear();
+            comboBoxParentSymbolType.Items.Add(SharedResources.TransProg("~PrimarySymbol"));
+            comboBoxParentSymbolType.Items.Add(SharedResources.TransProg("~SecondarySymbol"));
+            comboBoxParentSymbolType.Items.Add(SharedResources.TransProg("~SubSymbol"));
 
             // Images smaller than the control are scaled up to a square of the control height; a
             // 2-pixel margin avoids rescaling near-fitting images.
@@ -65,11 +65,11 @@ namespace EvviVan
             textBoxLineAngle.Text = "0";
             // With a second colour control visible the main colour resets to black; otherwise it
             // resets to transparent and the sub-line is turned off.
-            if (lineColor2.Visible)
-                lineColor1.color = Color.Black;
+            if (comboBoxBackgroundColor.Visible)
+                comboBoxLineColor.color = Color.Black;
             else
             {
-                lineColor1.color = Color.Transparent;
+                comboBoxLineColor.color = Color.Transparent;
                 checkBoxEnableSubLine.Checked = false;
             }
             checkBoxDashedLine.Checked = false;
@@ -77,10 +77,10 @@ namespace EvviVan
             radioButtonStartArrowNone.Checked = true;
             textBoxStubLength1.Text = "0";
             textBoxStubLength2.Text = "0";
-            lineThickness1.thickness = SharedResources._f2545_;
-            lineStyle1.style = LineStyle.STY_STDLINE;
-            lineEndCap1.cap = _f2e9c_.CAP_NONE;
-            lineEndCap2.cap = _f2e9c_.CAP_NONE;
+            comboBoxLineWidth.thickness = SharedResources._f2545_;
+            comboBoxLineStyle.style = LineStyle.STY_STDLINE;
+            comboBoxLineStartCap.cap = _f2e9c_.CAP_NONE;
+            comboBoxLineEndCap.cap = _f2e9c_.CAP_NONE;
         }
         private void _f95b_(TextBox textBoxClick, ComboBox comboBoxClick)
         {
@@ -137,7 +137,7 @@ namespace EvviVan
         }
         private void buttonAttachImage_Click(object sender, EventArgs e)
         {
-            FTComponent cbase = circ._f3e2_(comID);
+            FTComponent cbase = circ._f3e2_(_f5a_);
             if (cbase == null)
             {
                 Close();
@@ -196,44 +196,44 @@ namespace EvviVan
         {
             // The OFF and Blinking options act as exclusive options, and the temp checkbox is
             // enabled only while one of them is set.
-            if (radioButtonUFO1_OFF.Checked)
-                radioButtonUFO1_Blinking.Checked = false;
-            checkBoxTempUFO1.Enabled = radioButtonUFO1_OFF.Checked || radioButtonUFO1_Blinking.Checked;
-            checkBoxCircle2.Enabled = _f859_();
+            if (checkBoxPilotedRight.Checked)
+                checkBoxPneumaticSpringRight.Checked = false;
+            checkBoxExternalSupplyActuatorRight.Enabled = checkBoxPilotedRight.Checked || checkBoxPneumaticSpringRight.Checked;
+            checkBoxDominantPrimarySignal.Enabled = _f859_();
             _f86f_();
         }
         private void checkBoxRadioButtonUFO1_Blinking_CheckedChanged(object sender, EventArgs e)
         {
-            if (radioButtonUFO1_Blinking.Checked)
-                radioButtonUFO1_OFF.Checked = false;
-            checkBoxTempUFO1.Enabled = radioButtonUFO1_OFF.Checked || radioButtonUFO1_Blinking.Checked;
+            if (checkBoxPneumaticSpringRight.Checked)
+                checkBoxPilotedRight.Checked = false;
+            checkBoxExternalSupplyActuatorRight.Enabled = checkBoxPilotedRight.Checked || checkBoxPneumaticSpringRight.Checked;
             _f86f_();
         }
         private void checkBoxRadioButtonUFO2_OFF_CheckedChanged(object sender, EventArgs e)
         {
-            if (radioButtonUFO2_OFF.Checked)
-                radioButtonUFO2_Blinking.Checked = false;
-            checkBoxTempUFO2.Enabled = radioButtonUFO2_OFF.Checked || radioButtonUFO2_Blinking.Checked;
-            checkBoxCircle2.Enabled = _f859_();
+            if (checkBoxPilotedLeft.Checked)
+                checkBoxPneumaticSpringLeft.Checked = false;
+            checkBoxExternalSupplyActuatorLeft.Enabled = checkBoxPilotedLeft.Checked || checkBoxPneumaticSpringLeft.Checked;
+            checkBoxDominantPrimarySignal.Enabled = _f859_();
             _f86f_();
         }
         private void checkBoxRadioButtonUFO2_Blinking_CheckedChanged(object sender, EventArgs e)
         {
-            if (radioButtonUFO2_Blinking.Checked)
-                radioButtonUFO2_OFF.Checked = false;
-            checkBoxTempUFO2.Enabled = radioButtonUFO2_OFF.Checked || radioButtonUFO2_Blinking.Checked;
+            if (checkBoxPneumaticSpringLeft.Checked)
+                checkBoxPilotedLeft.Checked = false;
+            checkBoxExternalSupplyActuatorLeft.Enabled = checkBoxPilotedLeft.Checked || checkBoxPneumaticSpringLeft.Checked;
             _f86f_();
         }
         private void checkBoxTempUFO1_CheckedChanged(object sender, EventArgs e)
         {
             // A disabled temp checkbox is forced to unchecked.
-            if (!checkBoxTempUFO1.Enabled)
-                checkBoxTempUFO1.Checked = false;
+            if (!checkBoxExternalSupplyActuatorRight.Enabled)
+                checkBoxExternalSupplyActuatorRight.Checked = false;
         }
         private void checkBoxTempUFO2_CheckedChanged(object sender, EventArgs e)
         {
-            if (!checkBoxTempUFO2.Enabled)
-                checkBoxTempUFO2.Checked = false;
+            if (!checkBoxExternalSupplyActuatorLeft.Enabled)
+                checkBoxExternalSupplyActuatorLeft.Checked = false;
         }
         private void _f96d_(FTComponent c, bool apply_button_prerssed)
         {
@@ -263,9 +263,9 @@ namespace EvviVan
                         xs = FTConvert._f300f_(v, FTConvert._f300c_(ctrl1.Unit));
                     if (double.TryParse(ctrl2.Value.Replace(',', '.'), NumberStyles.Float, _f3a_, out v))
                         ys = FTConvert._f300f_(v, FTConvert._f300c_(ctrl2.Unit));
-                    // With checkBoxCircle2 off, both sides are forced equal to the larger one,
+                    // With checkBoxDominantPrimarySignal off, both sides are forced equal to the larger one,
                     // e.g. 80 and 120 both become 120.
-                    if (!checkBoxCircle2.Checked)
+                    if (!checkBoxDominantPrimarySignal.Checked)
                     {
                         if (ys != xs)
                         {
@@ -288,11 +288,11 @@ namespace EvviVan
                         double xsl = xs;
                         double ysl = ys;
 
-                        // With checkBoxCircle2 on, the fixed side must be the longer one; the
+                        // With checkBoxDominantPrimarySignal on, the fixed side must be the longer one; the
                         // values are swapped if not, e.g. fixed width with 80 by 120 gives 120 by
                         // 80.
-                        if (((radioButtonFixedWidth2.Checked) && (xs <= ys)) ||
-                            ((radioButtonFixedHeight2.Checked) && (xs >= ys)))
+                        if (((radioButtonPrimarySignalLeft.Checked) && (xs <= ys)) ||
+                            ((radioButtonPrimarySignalRight.Checked) && (xs >= ys)))
                         {
                             xsl = ys;
                             ysl = xs;
@@ -301,7 +301,7 @@ namespace EvviVan
                         // width 100 by 100 gives 100 by 50.
                         if (FTCompare._f2c54_(xsl, ysl))
                         {
-                            if (radioButtonFixedWidth2.Checked)
+                            if (radioButtonPrimarySignalLeft.Checked)
                                 ysl = xsl / 2;
                             else
                                 xsl = ysl / 2;
@@ -325,7 +325,7 @@ namespace EvviVan
                 {
                     if (c._f2633_._f2a20_(str1, out xs) &&
                         c._f2633_._f2a20_(str2, out ys))
-                        if (!checkBoxCircle2.Checked)
+                        if (!checkBoxDominantPrimarySignal.Checked)
                         {
                             if (ys != xs)
                             {
@@ -340,15 +340,15 @@ namespace EvviVan
                             double xsl = xs;
                             double ysl = ys;
 
-                            if (((radioButtonFixedWidth2.Checked) && (xs <= ys)) ||
-                                ((radioButtonFixedHeight2.Checked) && (xs >= ys)))
+                            if (((radioButtonPrimarySignalLeft.Checked) && (xs <= ys)) ||
+                                ((radioButtonPrimarySignalRight.Checked) && (xs >= ys)))
                             {
                                 xsl = ys;
                                 ysl = xs;
                             }
                             if (FTCompare._f2c54_(xsl, ysl))
                             {
-                                if (radioButtonFixedWidth2.Checked)
+                                if (radioButtonPrimarySignalLeft.Checked)
                                     ysl = xsl / 2;
                                 else
                                     xsl = ysl / 2;
@@ -367,26 +367,26 @@ namespace EvviVan
         }
         private void checkBoxCircle2_CheckedChanged(object sender, EventArgs e)
         {
-            // Clearing checkBoxCircle2 unchecks and disables both fixed-side radios; checking it
+            // Clearing checkBoxDominantPrimarySignal unchecks and disables both fixed-side radios; checking it
             // selects fixed width by default if height is not set.
-            if (!checkBoxCircle2.Checked)
+            if (!checkBoxDominantPrimarySignal.Checked)
             {
-                radioButtonFixedWidth2.Checked = radioButtonFixedHeight2.Checked = false;
-                radioButtonFixedWidth2.Enabled = radioButtonFixedHeight2.Enabled = false;
+                radioButtonPrimarySignalLeft.Checked = radioButtonPrimarySignalRight.Checked = false;
+                radioButtonPrimarySignalLeft.Enabled = radioButtonPrimarySignalRight.Enabled = false;
             }
-            else if (!radioButtonFixedHeight2.Checked)
+            else if (!radioButtonPrimarySignalRight.Checked)
             {
-                radioButtonFixedWidth2.Checked = true;
-                radioButtonFixedWidth2.Enabled = radioButtonFixedHeight2.Enabled = true;
+                radioButtonPrimarySignalLeft.Checked = true;
+                radioButtonPrimarySignalLeft.Enabled = radioButtonPrimarySignalRight.Enabled = true;
             }
             _f86f_();
         }
         private void checkBoxCircle2_EnabledChanged(object sender, EventArgs e)
         {
-            // A disabled checkBoxCircle2 is also unchecked, which also runs the CheckedChanged
+            // A disabled checkBoxDominantPrimarySignal is also unchecked, which also runs the CheckedChanged
             // handling.
-            if (!checkBoxCircle2.Enabled)
-                checkBoxCircle2.Checked = false;
+            if (!checkBoxDominantPrimarySignal.Enabled)
+                checkBoxDominantPrimarySignal.Checked = false;
         }
 
         private void checkBoxRotation2_CheckedChanged(object sender, EventArgs e)
@@ -403,7 +403,7 @@ namespace EvviVan
             // Skipped while the form is hidden, so preview updates during setup do not run.
             if (!this.Visible)
                 return;
-            FTComponent cbase = circ._f3e2_(comID);
+            FTComponent cbase = circ._f3e2_(_f5a_);
             if (cbase == null)
             {
                 Close();
@@ -759,7 +759,7 @@ namespace EvviVan
             _f90_(sender, e);
             try
             {
-                FTComponent c = circ._f3e2_(comID);
+                FTComponent c = circ._f3e2_(_f5a_);
                 if (c == null)
                 {
                     Close();
@@ -796,7 +796,7 @@ namespace EvviVan
             FTCircuit._f744_(circ, prj, _f3c_._f809_);
             try
             {
-                FTComponent c = circ._f3e2_(comID);
+                FTComponent c = circ._f3e2_(_f5a_);
 
                 if (c == null)
                 {
@@ -872,7 +872,7 @@ namespace EvviVan
 
             try
             {
-                FTComponent c = circ._f3e2_(comID);
+                FTComponent c = circ._f3e2_(_f5a_);
                 if (c == null)
                 {
                     Close();
@@ -894,12 +894,12 @@ namespace EvviVan
             {
                 // Index 0 is the primary symbol, which has no parent; any other type links to a
                 // parent, and primary resets the parent ID to 0.
-                if (comboBoxLabelType.SelectedIndex > 0)
+                if (comboBoxParentSymbolType.SelectedIndex > 0)
                 {
                     FTCircuit conCirc = circ;
                     FTComponent pc = null;
 
-                    detailedDesignationControl._f3b18_ = comboBoxLabelType.SelectedIndex == 1 ? "~OptionInheritFromPrimarySymbol" : "~OptionInheritFromParentObject";
+                    detailedDesignationControl._f3b18_ = comboBoxParentSymbolType.SelectedIndex == 1 ? "~OptionInheritFromPrimarySymbol" : "~OptionInheritFromParentObject";
                     // An ID below 1 means no parent is linked yet, so the parent is resolved by
                     // designation, first in this circuit and then in every project circuit.
                     if (_f802_ < 1)
@@ -943,11 +943,11 @@ namespace EvviVan
                     }
 
                     detailedDesignationControl._f3b19_ = _f802_;
-                    detailedDesignationControl._f3b1a_ = comboBoxLabelType.SelectedIndex == 1;
+                    detailedDesignationControl._f3b1a_ = comboBoxParentSymbolType.SelectedIndex == 1;
 
                     // Only the secondary-symbol type (index 1) copies the parent's designation
                     // text into _fa94_.
-                    if (comboBoxLabelType.SelectedIndex == 1)
+                    if (comboBoxParentSymbolType.SelectedIndex == 1)
                     {
                         if (pc == null)
                             pc = circ._f3e2_(_f802_);

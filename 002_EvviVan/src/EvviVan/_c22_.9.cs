@@ -304,7 +304,7 @@ namespace EvviVan
       this.labelCablesNumberLimits = new System.Windows.Forms.Label();
       this.labelNumberOfWires = new System.Windows.Forms.Label();
       this.tabPageRepresentation = new System.Windows.Forms.TabPage();
-      this.symbolPicture = new _ce0_();
+      this.symbolPicture = new _ce1_();
       this.tabPageErrorModel = new System.Windows.Forms.TabPage();
       this.checkParameterVariables = new System.Windows.Forms.CheckBox();
       this.checkUnits = new System.Windows.Forms.CheckBox();
@@ -2391,7 +2391,7 @@ namespace EvviVan
       this.checkBoxPneumaticSpringRight.TabIndex = 9;
       this.checkBoxPneumaticSpringRight.Text = "~OptionPneumaticSpring";
       this.checkBoxPneumaticSpringRight.UseVisualStyleBackColor = true;
-      this.checkBoxPneumaticSpringRight.CheckedChanged += new System.EventHandler(this.checkBoxPneumaticSpringRight_CheckedChanged);
+      this.checkBoxPneumaticSpringRight.CheckedChanged += new System.EventHandler(this.checkBoxRadioButtonUFO1_Blinking_CheckedChanged);
       // 
       // checkBoxExternalSupplyActuatorRight
       // 
@@ -2404,7 +2404,7 @@ namespace EvviVan
       this.checkBoxExternalSupplyActuatorRight.Text = "~OptionExternalSupply";
       this.checkBoxExternalSupplyActuatorRight.UseVisualStyleBackColor = true;
       this.checkBoxExternalSupplyActuatorRight.CheckedChanged += new System.EventHandler(this.UpdatePreview);
-      this.checkBoxExternalSupplyActuatorRight.EnabledChanged += new System.EventHandler(this.checkBoxExternalSupplyActuatorRight_EnabledChanged);
+      this.checkBoxExternalSupplyActuatorRight.EnabledChanged += new System.EventHandler(this.checkBoxTempUFO1_CheckedChanged);
       // 
       // symSignalRight
       // 
@@ -2450,7 +2450,7 @@ namespace EvviVan
       this.checkBoxPilotedRight.TabIndex = 8;
       this.checkBoxPilotedRight.Text = "~OptionPiloted";
       this.checkBoxPilotedRight.UseVisualStyleBackColor = true;
-      this.checkBoxPilotedRight.CheckedChanged += new System.EventHandler(this.checkBoxPilotedRight_CheckedChanged);
+      this.checkBoxPilotedRight.CheckedChanged += new System.EventHandler(this.checkBoxRadioButtonUFO1_OFF_CheckedChanged);
       // 
       // symActuatorRight
       // 
@@ -2547,7 +2547,7 @@ namespace EvviVan
       this.checkBoxExternalSupplyActuatorLeft.Text = "~OptionExternalSupply";
       this.checkBoxExternalSupplyActuatorLeft.UseVisualStyleBackColor = true;
       this.checkBoxExternalSupplyActuatorLeft.CheckedChanged += new System.EventHandler(this.UpdatePreview);
-      this.checkBoxExternalSupplyActuatorLeft.EnabledChanged += new System.EventHandler(this.checkBoxExternalSupplyActuatorLeft_EnabledChanged);
+      this.checkBoxExternalSupplyActuatorLeft.EnabledChanged += new System.EventHandler(this.checkBoxTempUFO2_CheckedChanged);
       // 
       // checkBoxPneumaticSpringLeft
       // 
@@ -2558,7 +2558,7 @@ namespace EvviVan
       this.checkBoxPneumaticSpringLeft.TabIndex = 9;
       this.checkBoxPneumaticSpringLeft.Text = "~OptionPneumaticSpring";
       this.checkBoxPneumaticSpringLeft.UseVisualStyleBackColor = true;
-      this.checkBoxPneumaticSpringLeft.CheckedChanged += new System.EventHandler(this.checkBoxPneumaticSpringLeft_CheckedChanged);
+      this.checkBoxPneumaticSpringLeft.CheckedChanged += new System.EventHandler(this.checkBoxRadioButtonUFO2_Blinking_CheckedChanged);
       // 
       // checkBoxPilotedLeft
       // 
@@ -2569,7 +2569,7 @@ namespace EvviVan
       this.checkBoxPilotedLeft.TabIndex = 8;
       this.checkBoxPilotedLeft.Text = "~OptionPiloted";
       this.checkBoxPilotedLeft.UseVisualStyleBackColor = true;
-      this.checkBoxPilotedLeft.CheckedChanged += new System.EventHandler(this.checkBoxPilotedLeft_CheckedChanged);
+      this.checkBoxPilotedLeft.CheckedChanged += new System.EventHandler(this.checkBoxRadioButtonUFO2_OFF_CheckedChanged);
       // 
       // checkBoxSpringReturnedLeft
       // 
@@ -2666,8 +2666,8 @@ namespace EvviVan
       this.checkBoxDominantPrimarySignal.TabIndex = 0;
       this.checkBoxDominantPrimarySignal.Text = "~OptionDominantSignal";
       this.checkBoxDominantPrimarySignal.UseVisualStyleBackColor = true;
-      this.checkBoxDominantPrimarySignal.CheckedChanged += new System.EventHandler(this.checkBoxDominantPrimarySignal_CheckedChanged);
-      this.checkBoxDominantPrimarySignal.EnabledChanged += new System.EventHandler(this.checkBoxDominantPrimarySignal_EnabledChanged);
+      this.checkBoxDominantPrimarySignal.CheckedChanged += new System.EventHandler(this.checkBoxCircle2_CheckedChanged);
+      this.checkBoxDominantPrimarySignal.EnabledChanged += new System.EventHandler(this.checkBoxCircle2_EnabledChanged);
       // 
       // symMechanicallyRight
       // 
@@ -2931,7 +2931,7 @@ namespace EvviVan
       this.checkBoxCylinderCushioning.TabIndex = 1;
       this.checkBoxCylinderCushioning.Text = "~OptionCylinderCushioning";
       this.checkBoxCylinderCushioning.UseVisualStyleBackColor = true;
-      this.checkBoxCylinderCushioning.CheckedChanged += new System.EventHandler(this.checkBoxCylinderCushioning_CheckedChanged);
+      this.checkBoxCylinderCushioning.CheckedChanged += new System.EventHandler(this.UpdatePreview);
       // 
       // symNullAxle
       // 
@@ -3213,7 +3213,7 @@ namespace EvviVan
       this.toolStripButtonTerminalRowsUp.Name = "toolStripButtonTerminalRowsUp";
       this.toolStripButtonTerminalRowsUp.Size = new System.Drawing.Size(23, 22);
       this.toolStripButtonTerminalRowsUp.Text = "~ButtonUp";
-      this.toolStripButtonTerminalRowsUp.Click += new System.EventHandler(this.toolStripButtonTerminalRowsUp_Click);
+      this.toolStripButtonTerminalRowsUp.Click += new System.EventHandler(this.buttonMachineListMoveUp_Click);
       // 
       // toolStripButtonTerminalRowsDown
       // 
@@ -3623,7 +3623,7 @@ namespace EvviVan
       this.checkBoxDoDisplayDKI.TabIndex = 4;
       this.checkBoxDoDisplayDKI.Text = "~DoDisplay";
       this.checkBoxDoDisplayDKI.UseVisualStyleBackColor = true;
-      this.checkBoxDoDisplayDKI.CheckedChanged += new System.EventHandler(this.checkBoxDoDisplayDKI_CheckedChanged);
+      this.checkBoxDoDisplayDKI.CheckedChanged += new System.EventHandler(this._f9e3_);
       // 
       // Unit1
       // 
@@ -3733,7 +3733,7 @@ namespace EvviVan
       this.checkBoxShowAllProperties.TabIndex = 28;
       this.checkBoxShowAllProperties.Text = "~OptionShowAllSettings";
       this.checkBoxShowAllProperties.UseVisualStyleBackColor = true;
-      this.checkBoxShowAllProperties.CheckedChanged += new System.EventHandler(this.checkBoxShowAllSettings_CheckedChanged);
+      this.checkBoxShowAllProperties.CheckedChanged += new System.EventHandler(this._f9e1_);
       // 
       // _c22_
       // 
@@ -3868,8 +3868,9 @@ namespace EvviVan
 
     }
   
+  
+
     private System.Windows.Forms.DataGridView DatagridviewDKIBehaviour;
-    private System.Windows.Forms.TabControl tabControlProperties;
     private System.Windows.Forms.TabPage tabPageIdentification;
     private System.Windows.Forms.Button buttonEditParentSymbol;
     private System.Windows.Forms.ComboBox textBoxUniqueSymbolName;
@@ -3922,7 +3923,6 @@ namespace EvviVan
     private System.Windows.Forms.RadioButton radioButtonLeftAlignment;
     private System.Windows.Forms.TabPage tabPageCatalogueProperties;
     private DpiAwareToolStrip._c5f_ toolStripDatagridviewKatalog;
-    private System.Windows.Forms.DataGridView DatagridViewKatalog;
     private System.Windows.Forms.DataGridViewTextBoxColumn attributeColumn;
     private System.Windows.Forms.DataGridViewTextBoxColumn valueColumn;
     private System.Windows.Forms.DataGridViewCheckBoxColumn displayColumn;
@@ -4097,7 +4097,7 @@ namespace EvviVan
     private System.Windows.Forms.Label labelCablesNumberLimits;
     private System.Windows.Forms.Label labelNumberOfWires;
     private System.Windows.Forms.TabPage tabPageRepresentation;
-    private _ce0_ symbolPicture;
+    private _ce1_ symbolPicture;
     private System.Windows.Forms.TabPage tabPageErrorModel;
     private System.Windows.Forms.CheckBox checkParameterVariables;
     private System.Windows.Forms.CheckBox checkUnits;
@@ -4119,7 +4119,6 @@ namespace EvviVan
     private System.Windows.Forms.TextBox textBoxDescription;
     private System.Windows.Forms.Label labelDescription;
     private System.Windows.Forms.CheckBox checkBoxDoDisplayInPartsLists;
-    private System.Windows.Forms.Button buttonHelp;
     private System.Windows.Forms.Label labelObjectID;
     private System.Windows.Forms.TextBox textBoxObjectID;
     private System.Windows.Forms.CheckBox checkBoxDoDisplayDKI;

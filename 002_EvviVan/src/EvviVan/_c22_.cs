@@ -295,7 +295,7 @@ namespace EvviVan
                         {
                             // The values shown at load are also stored in the old_* fields, so
                             // that a later change can be compared against them.
-                            textBoxWidth.Text = _f872_(old_width_rx = figures[0].w, comboBoxWidth);
+                            textBoxWidth.Text = _f872_(_f808_ = figures[0].w, comboBoxWidth);
                             textBoxHeight.Text = _f872_(old_height_ry = figures[0].h, comboBoxHeight);
                         }
                         else if (component._f26c6_ == GalriVia.FTObject.ObjectType._e137_)
@@ -308,7 +308,7 @@ namespace EvviVan
                             textBoxTopPosition.Text = _f872_(((component.GraphProps.origin.Y + (component.GraphProps.extent.Height / 2)) + figures[0].y1), comboBoxTopUnit);
                             labelWidth.Text = GalriVia.SharedResources.TransProg("~LabelRadius") + " rx";
                             labelHeight.Text = GalriVia.SharedResources.TransProg("~LabelRadius") + " ry";
-                            textBoxWidth.Text =_f872_(( old_width_rx = figures[0].r1), comboBoxWidth);
+                            textBoxWidth.Text =_f872_(( _f808_ = figures[0].r1), comboBoxWidth);
                             textBoxHeight.Text = _f872_(( old_height_ry = figures[0]._f27b0_), comboBoxHeight);
                         }
                         else if (component._f26c6_ == GalriVia.FTObject.ObjectType._e138_)
@@ -322,9 +322,9 @@ namespace EvviVan
                             p1y = center_y + FTComponent._f26ca_(0, component.GraphProps.rotation, -figures[0].w / 2, 0);
                             p2x = center_x + FTComponent._f26ca_(1, component.GraphProps.rotation, figures[0].w / 2, 0);
                             p2y = center_y + FTComponent._f26ca_(0, component.GraphProps.rotation, figures[0].w / 2, 0);
-                            textBoxLeftPosition.Text = _f872_(old_left_cx = p1x, comboBoxWidth);
+                            textBoxLeftPosition.Text = _f872_(_f807_ = p1x, comboBoxWidth);
                             textBoxTopPosition.Text = _f872_(old_top_cy = p1y, comboBoxWidth);
-                            textBoxWidth.Text = _f872_(old_width_rx = p2x, comboBoxWidth);
+                            textBoxWidth.Text = _f872_(_f808_ = p2x, comboBoxWidth);
                             textBoxHeight.Text = _f872_(old_height_ry = p2y, comboBoxWidth);
                             groupBoxObjectPosition.Text = GalriVia.SharedResources.TransProg("~LineStartPoint");
                             groupBoxSize.Text = GalriVia.SharedResources.TransProg("~LineEndPoint");
@@ -375,9 +375,9 @@ namespace EvviVan
 
             // A missing parameter set is filled from the property template. This is a real change
             // to the component, so the changed flag is set.
-            if (component._f2633_.Parameter == null && component_properties != null)
+            if (component._f2633_.Parameter == null && _f76f_ != null)
             {
-                component._f2633_.Parameter = this.component_properties._f3936_();
+                component._f2633_.Parameter = this._f76f_._f3936_();
                 circ.SetChangedFlag();
             }
             
@@ -566,9 +566,9 @@ namespace EvviVan
                             // being added twice.
                             if (this.tabPageComponentParameters.Controls.Contains(this.DatagridviewDKIBehaviour))
                             {
-                                this._fab3_.Visible = false;
-                                this._fab6_.Visible = false;
-                                this._fab2_.Visible = false;
+                                this.checkBoxParameterVariable.Visible = false;
+                                this.checkBoxDisplayDesignation.Visible = false;
+                                this.checkBoxDisplayUnit.Visible = false;
                                 this.tabPageComponentParameters.Controls.Remove(this.DatagridviewDKIBehaviour);
                                 this._f812_ = new _c9a_();
                                 tabPageComponentParameters.Controls.Add(this._f812_);
@@ -614,9 +614,9 @@ namespace EvviVan
                         {
                             if (this.tabPageComponentParameters.Controls.Contains(this.DatagridviewDKIBehaviour))
                             {
-                                this._fab3_.Visible = false;
-                                this._fab6_.Visible = false;
-                                this._fab2_.Visible = false;
+                                this.checkBoxParameterVariable.Visible = false;
+                                this.checkBoxDisplayDesignation.Visible = false;
+                                this.checkBoxDisplayUnit.Visible = false;
                                 this.tabPageComponentParameters.Controls.Remove(this.DatagridviewDKIBehaviour);
                                 this._f811_ = new _c51_(_f953_, this._f3c_);
                                 tabPageComponentParameters.Controls.Add(this._f811_);
@@ -757,9 +757,9 @@ namespace EvviVan
                         {
                             if (this.tabPageComponentParameters.Controls.Contains(this.DatagridviewDKIBehaviour))
                             {
-                                this._fab3_.Visible = false;
-                                this._fab6_.Visible = false;
-                                this._fab2_.Visible = false;
+                                this.checkBoxParameterVariable.Visible = false;
+                                this.checkBoxDisplayDesignation.Visible = false;
+                                this.checkBoxDisplayUnit.Visible = false;
                                 this.tabPageComponentParameters.Controls.Remove(this.DatagridviewDKIBehaviour);
                                 this._f814_ = new _c32_();
                                 this.tabPageComponentParameters.Controls.Add(this._f814_);
@@ -793,9 +793,9 @@ namespace EvviVan
                         {
                             if (this.tabPageComponentParameters.Controls.Contains(this.DatagridviewDKIBehaviour))
                             {
-                                this._fab3_.Visible = false;
-                                this._fab6_.Visible = false;
-                                this._fab2_.Visible = false;
+                                this.checkBoxParameterVariable.Visible = false;
+                                this.checkBoxDisplayDesignation.Visible = false;
+                                this.checkBoxDisplayUnit.Visible = false;
                                 this.tabPageComponentParameters.Controls.Remove(this.DatagridviewDKIBehaviour);
                                 this._f81b_ = new _c65_();
                                 this.tabPageComponentParameters.Controls.Add(this._f81b_);
@@ -814,9 +814,9 @@ namespace EvviVan
                         {
                             if (this.tabPageComponentParameters.Controls.Contains(this.DatagridviewDKIBehaviour))
                             {
-                                this._fab3_.Visible = false;
-                                this._fab6_.Visible = false;
-                                this._fab2_.Visible = false;
+                                this.checkBoxParameterVariable.Visible = false;
+                                this.checkBoxDisplayDesignation.Visible = false;
+                                this.checkBoxDisplayUnit.Visible = false;
                                 this.tabPageComponentParameters.Controls.Remove(this.DatagridviewDKIBehaviour);
                                 this._f81c_ = new _ccf_();
                                 tabPageComponentParameters.Controls.Add(this._f81c_);
@@ -835,9 +835,9 @@ namespace EvviVan
                         {
                             if (this.tabPageComponentParameters.Controls.Contains(this.DatagridviewDKIBehaviour))
                             {
-                                this._fab3_.Visible = false;
-                                this._fab6_.Visible = false;
-                                this._fab2_.Visible = false;
+                                this.checkBoxParameterVariable.Visible = false;
+                                this.checkBoxDisplayDesignation.Visible = false;
+                                this.checkBoxDisplayUnit.Visible = false;
                                 this.tabPageComponentParameters.Controls.Remove(this.DatagridviewDKIBehaviour);
                                 this._f81d_ = new _cdd_();
                                 this.tabPageComponentParameters.Controls.Add(this._f81d_);
@@ -857,9 +857,9 @@ namespace EvviVan
                             if (this.tabPageComponentParameters.Controls.Contains(this.DatagridviewDKIBehaviour))
                             {
                                 this.tabPageComponentParameters.BackColor = Color.Transparent;
-                                this._fab3_.Visible = false;
-                                this._fab6_.Visible = false;
-                                this._fab2_.Visible = false;
+                                this.checkBoxParameterVariable.Visible = false;
+                                this.checkBoxDisplayDesignation.Visible = false;
+                                this.checkBoxDisplayUnit.Visible = false;
                                 this.tabPageComponentParameters.Controls.Remove(this.DatagridviewDKIBehaviour);
                                 this._f820_ = new _c7d_();
                                 this.tabPageComponentParameters.Controls.Add(this._f820_);
@@ -873,14 +873,14 @@ namespace EvviVan
                         }
                     }
                     else if (component._f2633_ != null && component._f2633_.MoName != null &&
-                                component_properties != null && component_properties._f2d30_.Length > 0)
+                                _f76f_ != null && _f76f_._f2d30_.Length > 0)
                     {
                         try
                         {
                             // Purpose 2 is used when the box is ticked, and 1 otherwise. The same
                             // value goes into old_purpose to detect a change on the next fill.
                             int purpose = checkBoxShowAllProperties.Checked ? 2 : 1;
-                            String props_buffer = component._f2680_(component_properties, purpose, false);
+                            String props_buffer = component._f2680_(_f76f_, purpose, false);
                             if (props_buffer != null)
                             {
                                 props_buffer = _f8fa_(props_buffer, component._f2633_._f2a1f_("auto_friction"));
@@ -891,14 +891,14 @@ namespace EvviVan
                                 // values are refreshed.
                                 if (this.tabPageComponentParameters.Controls.Contains(this.DatagridviewDKIBehaviour))
                                 {   
-                                    this._fab3_.Checked = component._f2633_._f91e_;
-                                    this._fab6_.Checked = component._f2633_._f29f5_;
-                                    this._fab2_.Checked = component._f2633_._f920_;
+                                    this.checkBoxParameterVariable.Checked = component._f2633_._f91e_;
+                                    this.checkBoxDisplayDesignation.Checked = component._f2633_._f29f5_;
+                                    this.checkBoxDisplayUnit.Checked = component._f2633_._f920_;
                                     this.tabPageComponentParameters.Controls.Remove(this.DatagridviewDKIBehaviour);
                                     this._f822_ = new FS5PropertyControlManual._c99_();
                                     int propCtrl_width = tabPageComponentParameters.ClientRectangle.Size.Width - _f822_.Margin.Left - _f822_.Margin.Right;
-                                    int propCtrl_height = tabPageComponentParameters.ClientRectangle.Size.Height - this._fab2_.Bottom - this._fab2_.Margin.Bottom - _f822_.Margin.Bottom;
-                                    int propCtrl_top = this._fab2_.Bottom + this._fab2_.Margin.Bottom + _f822_.Margin.Top;
+                                    int propCtrl_height = tabPageComponentParameters.ClientRectangle.Size.Height - this.checkBoxDisplayUnit.Bottom - this.checkBoxDisplayUnit.Margin.Bottom - _f822_.Margin.Bottom;
+                                    int propCtrl_top = this.checkBoxDisplayUnit.Bottom + this.checkBoxDisplayUnit.Margin.Bottom + _f822_.Margin.Top;
                                     // When a signal colour parameter exists, a colour picker goes
                                     // above the property control and pushes it down by the
                                     // picker's height. If the stored value cannot be read, yellow
@@ -936,7 +936,7 @@ namespace EvviVan
                                 else if (purpose != this.old_purpose)
                                 {
                                     int propCtrl_width = tabPageComponentParameters.ClientRectangle.Size.Width - this._f822_.Margin.Left - this._f822_.Margin.Right;
-                                    int propCtrl_height = tabPageComponentParameters.ClientRectangle.Size.Height - this._fab2_.Bottom - this._f822_.Margin.Bottom;
+                                    int propCtrl_height = tabPageComponentParameters.ClientRectangle.Size.Height - this.checkBoxDisplayUnit.Bottom - this._f822_.Margin.Bottom;
                                     this._f822_._fc51_(props_buffer, new Size(propCtrl_width, propCtrl_height));
                                 }
                                 else
@@ -995,9 +995,9 @@ namespace EvviVan
                     }
                     else if (!component._f89e_)
                     {
-                        this._fab3_.Checked = component._f2633_._f91e_;
-                        this._fab6_.Checked = component._f2633_._f29f5_;
-                        this._fab2_.Checked = component._f2633_._f920_;
+                        this.checkBoxParameterVariable.Checked = component._f2633_._f91e_;
+                        this.checkBoxDisplayDesignation.Checked = component._f2633_._f29f5_;
+                        this.checkBoxDisplayUnit.Checked = component._f2633_._f920_;
                         DataGridViewCellStyle dataGridViewCellStyle = new DataGridViewCellStyle();
                         dataGridViewCellStyle.BackColor = Color.FromKnownColor(KnownColor.Control);
                         this.DatagridviewDKIBehaviour.Rows.Clear();
@@ -1398,7 +1398,7 @@ namespace EvviVan
             else
             {
                 this._fa6e_.Visible = false;
-                _f60_(_fa68_);
+                _f60_(tabPageImage);
                 _f60_(tabPageComponentParameters);
                 _f877_(component);
 
@@ -1586,7 +1586,7 @@ namespace EvviVan
             }
             else
             {
-                _f60_(_fa68_);
+                _f60_(tabPageImage);
                 this._fa6e_.Visible = false;
             }
             
@@ -1696,7 +1696,7 @@ namespace EvviVan
                 _f828_.Remove(tabPageErrorModel);
             }
 
-            if (this.tabControlProperties.TabPages.Contains(this._fa87_))
+            if (this.tabControlProperties.TabPages.Contains(this.tabPageConnectionLabels))
             {
                 bool has_labels = false;
                 string corr_attrs = null;
@@ -1761,40 +1761,40 @@ namespace EvviVan
                             // Flagged connectors, or any connector once the last slot is in use,
                             // fill the first three slots. All others fill slots four to six. Each
                             // continue stops a connector from taking more than one slot.
-                            if (connector._f2b19_._f2b04_ || _fa8c_._f3a49_ > 0)
+                            if (connector._f2b19_._f2b04_ || textBoxLabelC3._f3a49_ > 0)
                             {
-                                if (_fa8e_._f3a49_ < 1)
+                                if (textBoxLabelC1._f3a49_ < 1)
                                 {
-                                    if (_fa8a_._f3a49_ < 1)
+                                    if (textBoxLabelB1._f3a49_ < 1)
                                     {
-                                        _fa8a_._f3a56_(connector, name1);
+                                        textBoxLabelB1._f3a56_(connector, name1);
                                         continue;
                                     }
-                                    else if (_fa8f_._f3a49_ < 1)
+                                    else if (textBoxLabelC2._f3a49_ < 1)
                                     {
-                                        _fa8f_._f3a56_(connector, name2);
+                                        textBoxLabelC2._f3a56_(connector, name2);
                                         continue;
                                     }
                                     else
                                     {
-                                        _fa8e_._f3a56_(connector, name3);
+                                        textBoxLabelC1._f3a56_(connector, name3);
                                         continue;
                                     }
                                 }
                             }
-                            if (_fa8b_._f3a49_ < 1)
+                            if (textBoxLabelB2._f3a49_ < 1)
                             {
-                                _fa8b_._f3a56_(connector, name4);
+                                textBoxLabelB2._f3a56_(connector, name4);
                                 continue;
                             }
-                            else if (_fa8d_._f3a49_ < 1)
+                            else if (textBoxLabelC4._f3a49_ < 1)
                             {
-                                _fa8d_._f3a56_(connector, name5);
+                                textBoxLabelC4._f3a56_(connector, name5);
                                 continue;
                             }
-                            else if (_fa8c_._f3a49_ < 1)
+                            else if (textBoxLabelC3._f3a49_ < 1)
                             {
-                                _fa8c_._f3a56_(connector, name6);
+                                textBoxLabelC3._f3a56_(connector, name6);
                                 continue;
                             }
                             
@@ -1809,7 +1809,7 @@ namespace EvviVan
                 // component is not a recognised directional valve.
                 if (!has_labels && this.old_valve_type < 1)
                 {
-                    _f60_(_fa87_);
+                    _f60_(tabPageConnectionLabels);
                 }
                 else
                 {
@@ -1829,10 +1829,10 @@ namespace EvviVan
                                 LabelCtrl._c208_ lc0 = null;
                                 // The group box is placed at the slot that is still free in both
                                 // columns. If the second check also holds, it wins.
-                                if (_fa8e_._f3a49_ < 1 && _fa8c_._f3a49_ < 1)
-                                    lc0 = _fa8e_;
-                                if (_fa8f_._f3a49_ < 1 && _fa8d_._f3a49_ < 1)
-                                    lc0 = _fa8f_;
+                                if (textBoxLabelC1._f3a49_ < 1 && textBoxLabelC3._f3a49_ < 1)
+                                    lc0 = textBoxLabelC1;
+                                if (textBoxLabelC2._f3a49_ < 1 && textBoxLabelC4._f3a49_ < 1)
+                                    lc0 = textBoxLabelC2;
                                 if (lc0 != null)
                                 {
                                 _f82b_ = new GroupBox();
@@ -1840,8 +1840,8 @@ namespace EvviVan
                                 _f82b_.Text = SharedResources.TransProg("~CorrespondingComponents");
                                 panelConnectionLabelBackgound.Controls.Add(_f82b_);
                                 _f82b_.Top = lc0.Top;
-                                _f82b_.Width = _fa8d_.Right - _fa8f_.Left;
-                                _f82b_.Height = _fa8d_.Height * 2;
+                                _f82b_.Width = textBoxLabelC4.Right - textBoxLabelC2.Left;
+                                _f82b_.Height = textBoxLabelC4.Height * 2;
 
                                 Panel panel = new Panel();
                                 panel.MouseClick += _f9e5_;
@@ -1990,11 +1990,11 @@ namespace EvviVan
                 // saved on the component is used when the ID can no longer be found.
                 if (component._f2719_ > 0) // Selection described in Properties
                 {
-                    text_mac_id = component._f2719_;
+                    _f802_ = component._f2719_;
                     FTCircuit ccirc = circ;
-                    FTComponent isc = circ._f3e2_(text_mac_id);
+                    FTComponent isc = circ._f3e2_(_f802_);
                     if (prj != null && isc == null)
-                        isc = prj._f3e2_(text_mac_id, out ccirc);
+                        isc = prj._f3e2_(_f802_, out ccirc);
                     if (isc != null)
                         this.textBoxUniqueSymbolName.Text = isc.designation;
                     else
@@ -2003,11 +2003,11 @@ namespace EvviVan
                 }
                 else if (component._f2a86_._f2a7f_ && component._f2a86_._f802_ > 0) // Current subsymbol above
                 {
-                    text_mac_id = component._f2a86_._f802_;
+                    _f802_ = component._f2a86_._f802_;
                     FTCircuit ccirc = circ;
-                    FTComponent isc = circ._f3e2_(text_mac_id);
+                    FTComponent isc = circ._f3e2_(_f802_);
                     if (prj != null && isc == null)
-                        isc = prj._f3e2_(text_mac_id, out ccirc);
+                        isc = prj._f3e2_(_f802_, out ccirc);
                     if (isc != null)
                         this.textBoxUniqueSymbolName.Text = isc.designation;
                     else
@@ -2036,8 +2036,8 @@ namespace EvviVan
 
             if (component._f26c6_ == GalriVia.FTObject.ObjectType._e133_)
             {
-                this._f6ab_.style = component.GraphProps._f1100_;
-                this._f6ab_._f1f2f_ = false;
+                this.symbolPicture.style = component.GraphProps._f1100_;
+                this.symbolPicture._f1f2f_ = false;
                 bool has_elconn = false;
                 foreach (FTConnector connector in component)
                 {
@@ -2050,38 +2050,38 @@ namespace EvviVan
 
                 if (!has_elconn)
                 {
-                    this._f6ab_._f1f30_ = false;
-                    this._f6ab_._f1f31_ = false;
+                    this.symbolPicture._f1f30_ = false;
+                    this.symbolPicture._f1f31_ = false;
                 }
                 var junc_conns = component._f2af6_();
                 try {
-                this._f6ab_._f48d_ = this._f6ab_.le = this._f6ab_._f1f2e_ = this._f6ab_._f1b38_ = false;
+                this.symbolPicture._f48d_ = this.symbolPicture.le = this.symbolPicture._f1f2e_ = this.symbolPicture._f1b38_ = false;
                 foreach (FTConnector jc in junc_conns) {
                     int yesno = jc._f2b2c_();
                     // Each returned code sets one flag; codes other than 4, 6, 8 and 2 are
                     // ignored. If reading fails, all four flags are set to true.
                     if (yesno == 4)
-                        this._f6ab_._f48d_ = true;
+                        this.symbolPicture._f48d_ = true;
                     else if (yesno == 6)
-                        this._f6ab_.le = true;
+                        this.symbolPicture.le = true;
                     else if (yesno == 8)
-                        this._f6ab_._f1f2e_ = true;
+                        this.symbolPicture._f1f2e_ = true;
                     else if (yesno == 2)
-                        this._f6ab_._f1b38_ = true;
+                        this.symbolPicture._f1b38_ = true;
                 }
                 }
                 catch {
-                    this._f6ab_._f48d_ = this._f6ab_.le = this._f6ab_._f1f2e_ = this._f6ab_._f1b38_ = true;
+                    this.symbolPicture._f48d_ = this.symbolPicture.le = this.symbolPicture._f1f2e_ = this.symbolPicture._f1b38_ = true;
                 }
                 
-                _f6ab_.Setup();
+                symbolPicture.Setup();
                 // The start tab is only chosen while the dialog is still hidden, so refreshing an
                 // open dialog does not move the user to another tab.
                 if (!this.Visible)
                 {
                     // Anzeige veranlassen
                     this.tabControlProperties.SelectedTab = tabPageRepresentation;
-                    this._f6ab_._f1f2d_ = _f9a7_;
+                    this.symbolPicture._f1f2d_ = _f9a7_;
                 }
             }
             else if (component._f26c6_ == GalriVia.FTObject.ObjectType._e138_ || component._f26c6_ == GalriVia.FTObject.ObjectType._e135_ ||
@@ -2159,14 +2159,14 @@ namespace EvviVan
                 if(tab == _f82d_._e50_ && tabControlProperties.TabPages.Contains(tabPageUserDefinedProperties)) {
                     this.tabControlProperties.SelectedTab = tabPageUserDefinedProperties;
                 }
-                if(tab == _f82d_._e51_ && tabControlProperties.TabPages.Contains(_fa87_)) {
-                    this.tabControlProperties.SelectedTab = _fa87_;
+                if(tab == _f82d_._e51_ && tabControlProperties.TabPages.Contains(tabPageConnectionLabels)) {
+                    this.tabControlProperties.SelectedTab = tabPageConnectionLabels;
                 }
                 if(tab == _f82d_._e4a_ && tabControlProperties.TabPages.Contains(tabPageDrawingProperties)) {
                     this.tabControlProperties.SelectedTab = tabPageDrawingProperties;
                 }
-                if(tab == _f82d_._e53_ && tabControlProperties.TabPages.Contains(_fa68_)) {
-                    this.tabControlProperties.SelectedTab = _fa68_;
+                if(tab == _f82d_._e53_ && tabControlProperties.TabPages.Contains(tabPageImage)) {
+                    this.tabControlProperties.SelectedTab = tabPageImage;
                 }
                 if(tab == _f82d_._e54_ && tabControlProperties.TabPages.Contains(tabPageErrorModel)) {
                     tabControlProperties.SelectedTab = tabPageErrorModel;

@@ -200,7 +200,7 @@ namespace EvviVan
 				_f10ea_ = false;
 				// The sender must be a ToolStripMenuItem, so the forwarding handlers pass their
 				// fixed menu item instead of their own sender.
-				_f1586_((ToolStripMenuItem)sender);
+				miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
 			}
 		}
 
@@ -219,7 +219,7 @@ namespace EvviVan
 			_f10e8_ = false;
 			_f10eb_ = false;
 			_f10ea_ = false;
-			_f1586_((ToolStripMenuItem)sender);
+			miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
 		}
 
 		private void _f16dd_(object sender, EventArgs e) => _f16dc_(MenuItemInsertVirtualVoltageMeter, e);
@@ -230,7 +230,7 @@ namespace EvviVan
 			_f10e8_ = false;
 			_f10eb_ = false;
 			_f10ea_ = false;
-			_f1586_((ToolStripMenuItem)sender);
+			miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
 		}
 
 		private void _f16df_(object sender, EventArgs e) => _f16dc_(MenuItemInsertVirtualCurrentMeter, e);
@@ -241,7 +241,7 @@ namespace EvviVan
 			_f10e8_ = false;
 			_f10eb_ = false;
 			_f10ea_ = false;
-			_f1586_((ToolStripMenuItem)sender);
+			miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
 		}
 
 		private void _f16e1_(object sender, EventArgs e) => _f16dc_(MenuItemInsertVirtualPressureMeter, e);
@@ -252,7 +252,7 @@ namespace EvviVan
 			_f10e8_ = false;
 			_f10eb_ = false;
 			_f10ea_ = false;
-			_f1586_((ToolStripMenuItem)sender);
+			miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
 		}
 
 		private void _f16e3_(object sender, EventArgs e) => _f16dc_(MenuItemInsertVirtualFlowMeter, e);
@@ -263,7 +263,7 @@ namespace EvviVan
 			_f10e8_ = false;
 			_f10eb_ = false;
 			_f10ea_ = false;
-			_f1586_((ToolStripMenuItem)sender);
+			miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
 		}
 
 		private void _f16e5_(object sender, EventArgs e) => _f16dc_(MenuItemInsertVirtualUniversalMeter, e);
@@ -274,7 +274,7 @@ namespace EvviVan
 			_f10e8_ = false;
 			_f10eb_ = false;
 			_f10ea_ = false;
-			_f1586_((ToolStripMenuItem)sender);
+			miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
 		}
 
 		private void _f16e7_(object sender, EventArgs e) => _f16e6_(MenuItemActivateRepairMode, e);

@@ -231,5 +231,53 @@ namespace EvviVan
         private System.Windows.Forms.Timer _f1272_ = new System.Windows.Forms.Timer();
         // Technologies installed (pneu, hyd, et, auto).
         private string[] _f1301_ = new string[0];
+
+        // Step in drawing units by which pasted parts are offset and generated parts spaced.
+        private const double _f2ed_ = 4.0;
+        // Kinds of file a circuit can be loaded from (Form1 load).
+        public enum _f13da_ { CIRC, DXF, CT, BITMAP, _e5b_, _e5c_ }
+        private enum _f1393_ { Undo, Redo }
+        // Set while a save-as or open runs.
+        private bool _f59_;
+        // Set while the main window closes down.
+        public bool _f10f2_;
+        // A pen width, style or cap was picked; applied when the drop-down closes.
+        private bool _f15b2_;
+        // Dragging a dock panel's edge.
+        private bool _f28f_;
+        private bool _f139d_;
+        // Menu preview tooltip: the rendered bitmap, the object it shows and where.
+        private System.Windows.Forms.ToolTip _f641_ = new System.Windows.Forms.ToolTip();
+        private Bitmap _f1331_;
+        private Point _f1332_;
+        private object _f1333_;
+        private int _f10e7_;
+        private FTProject _f6d7_;
+        private readonly object _f13ed_ = new object();
+        private int _f1242_;
+        // ID of the circuit parts were copied from (-1: none).
+        private long _f10de_;
+        // Parts-list row and column reached on the printed page.
+        private int _f1476_, _f1477_;
+        // Parent of the help window.
+        private System.Windows.Forms.Control _f1553_ => this;
+        private string _f165b_;
+        private string _f169a_;
+        private int _f1696_;
+        // Line style items of the pen style drop-down, and the start (_f1745_, _f1747_-_f174f_)
+        // and end (_f1746_, _f1750_-_f1758_) cap items of the line start and end drop-downs.
+        private System.Windows.Forms.ToolStripMenuItem _f173d_, _f173e_, _f173f_, _f1740_;
+        private System.Windows.Forms.ToolStripMenuItem _f1745_, _f1746_, _f1747_, _f1748_, _f1749_, _f174a_, _f174b_, _f174c_, _f174d_, _f174e_, _f174f_;
+        private System.Windows.Forms.ToolStripMenuItem _f1750_, _f1751_, _f1752_, _f1753_, _f1754_, _f1755_, _f1756_, _f1757_, _f1758_;
+        // The two recently-used-files menus (_f1329_, _f132f_).
+        private System.Windows.Forms.ToolStripMenuItem _f16f8_, _f178b_;
+        // Delete automatic connectors, define connectors, repair mode.
+        private System.Windows.Forms.ToolStripMenuItem _f1736_, _f177d_, _f1797_;
+        // Remote lab licence warnings (SyncTimerTick): first warning shown, last warning shown,
+        // and the window closed because the licence ran out.
+        private bool is_closing_down, is_last_warning, drop_app;
+        // Circuit files still to open one after another for a debug simulation run (null: none).
+        private List<string> timer_open_circuits;
+        private DateTime last_autosave = DateTime.Now;
     }
 }

@@ -21,7 +21,7 @@ namespace EvviVan
 		/// </summary>
 		/// <param name="state"></param>
 		/// <param name="myEventArgs"></param>
-		public void SyncTimerTick(Object state, EventArgs myEventArgs)
+		public void _f1367_(Object state, EventArgs myEventArgs)
 		{
 			if (SharedResources._f2517_(SharedResources._f2511_.DebugMenu))
 			{
@@ -86,7 +86,7 @@ namespace EvviVan
 					string key = null, chat = null;
 					// With fewer than two remote labs, generic menu captions are used instead of
 					// the per-technology names.
-					if (remote_labs.Length < 2) 
+					if (_f1285_.Length < 2) 
 					{
 						key = "~MenuItemStartChat";
 						chat = "~MenuItemSendCurrentPage";
@@ -335,7 +335,7 @@ namespace EvviVan
 			catch {}
 
 			//--- Simulation mode -----------------------------------
-			foreach (_c17_ cw in circuit_windows) 
+			foreach (_c17_ cw in _f10b2_) 
 			{
 				// Every circuit window in mode _e56_ is repainted each second. The menu state is
 				// refreshed whenever this mode and the Execute button disagree.
@@ -460,7 +460,7 @@ namespace EvviVan
 			try 
 			{
 				// The views are refreshed only for windows whose _f2fc_ reports true.
-				foreach (_c17_ cw in circuit_windows) 
+				foreach (_c17_ cw in _f10b2_) 
 				{
 					cw._f358_(true);
 					if (cw._f2fc_()) 
@@ -560,7 +560,7 @@ namespace EvviVan
 										}
 									}
 									if (need_calc) 
-										FTCircuit._f744_(circ, _f7d6_(circ), database);
+										FTCircuit._f744_(circ, _f7d6_(circ), _f809_);
 								}
 								catch {}
 
@@ -725,7 +725,7 @@ namespace EvviVan
 								{
 									if (circ != null) 
 									{
-										foreach (_c17_ cw in circuit_windows) 
+										foreach (_c17_ cw in _f10b2_) 
 										{
 											if (cw._f288_ == circ) 
 											{
@@ -839,12 +839,12 @@ namespace EvviVan
 		/// </summary>
 		/// <param name="state"></param>
 		/// <param name="myEventArgs"></param>
-		public void BackgroundTimerTick(Object state, EventArgs myEventArgs) 
+		public void _f7a_(Object state, EventArgs myEventArgs) 
 		{
 			if (SharedResources._f2590_) 
 			{
 				_f806_._f7d2_();
-				_c1eb_ kb = new _c1eb_(database);
+				_c1eb_ kb = new _c1eb_(_f809_);
 				kb._f3825_(Path.Combine(SharedResources._f2591_, "domain-kb.xml"));
 				SharedResources._f2590_ = false;
 				_fe78_.Stop();
@@ -942,7 +942,7 @@ namespace EvviVan
 				if (!active_handled && !_f16fb_.IsBusy) 
 				{
 					bool started = false;
-					foreach (_c17_ cw in circuit_windows) 
+					foreach (_c17_ cw in _f10b2_) 
 					{
 						// Only one other window is started per tick, and any failure ends the
 						// search. A window is skipped while bw1 is working on its circuit.
@@ -1012,7 +1012,7 @@ namespace EvviVan
 									// Project circuits open in a window are left to the window
 									// passes above.
 									bool not_open = true;
-									foreach (_c17_ open_cw in circuit_windows) 
+									foreach (_c17_ open_cw in _f10b2_) 
 									{
 										if (open_cw._f288_ == prj_circ) 
 										{
@@ -1057,7 +1057,7 @@ namespace EvviVan
 				//--- Keys of the open circuits -----------------------
 				if (!_f16fc_.IsBusy && !_f16fb_.IsBusy && !_f1244_.IsBusy) 
 				{
-					foreach (_c17_ cw in circuit_windows) 
+					foreach (_c17_ cw in _f10b2_) 
 					{
 						if (cw._f2fe_()) 
 						{

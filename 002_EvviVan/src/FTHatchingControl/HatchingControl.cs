@@ -189,7 +189,7 @@ namespace FTHatchingControl
                         if (picture_box.Enabled)
                         {   // draw signs
                             g.Clear(Color.FromKnownColor(KnownColor.Window));
-                            Pen pen = SharedResources.GetPen(settings._f2e7c_, (settings._f2e7f_ * SharedResources.dpi_scale), settings.LineStyle);
+                            Pen pen = SharedResources._f25d7_(settings._f2e7c_, (settings._f2e7f_ * SharedResources.dpi_scale), settings.LineStyle);
 
                             foreach (FTHatchingShape shape in m_Hatching)
                             {

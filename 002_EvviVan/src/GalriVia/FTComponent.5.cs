@@ -51,7 +51,7 @@ namespace GalriVia {
                 // Every overlay in this block is chosen by the model name, so a component without
                 // one gets only the text graphics at the end.
                 if (_f2633_.MoName != null) {
-                    var format_provider = SharedResources.format_provider;
+                    var format_provider = SharedResources._f3a_;
 
                     #region GRAFCET
 
@@ -659,8 +659,8 @@ namespace GalriVia {
 
                     // Throttle and nozzle settings show only when the viscosity display is set to
                     // All.
-                    if (SharedResources.SHOW_PROP_VISCOSITY ==
-                        FTCircuit.ShowMode.All) {
+                    if (SharedResources._f255c_ ==
+                        FTCircuit._f2027_.All) {
                         if (_f2633_.MoName.StartsWith("Pneu.FlowValve.NozzleVariable") &&
                             _f2633_._f2a20_("nozzle.level",
                                 out double preset_v)) {
@@ -747,8 +747,8 @@ namespace GalriVia {
 
                     // The speed reading is drawn only for components that display flow, and only
                     // when both the component and the model have "v".
-                    if (SharedResources.SHOW_FLOW_VELOCITY ==
-                        FTCircuit.ShowMode.All)
+                    if (SharedResources._f255a_ ==
+                        FTCircuit._f2027_.All)
                         if (display_flow || display_flowPumpMotor)
                             if (_CheckProperty("v") && _f2633_._f2a20_(
                                     "v", out double preset_v)) {
@@ -788,8 +788,8 @@ namespace GalriVia {
 
                     #region ACCELERATION
 
-                    if (SharedResources.SHOW_ACCELERATION ==
-                        FTCircuit.ShowMode.All)
+                    if (SharedResources._f255b_ ==
+                        FTCircuit._f2027_.All)
                         if (display_flow || display_flowPumpMotor)
                             if (_CheckProperty("a") && _f2633_._f2a20_(
                                     "a", out double preset_a)) {
@@ -825,9 +825,9 @@ namespace GalriVia {
 
                     #region FORCE
 
-                    if (SharedResources.SHOW_FORCE ==
-                        FTCircuit.ShowMode.Individual ||
-                        SharedResources.SHOW_FORCE == FTCircuit.ShowMode.All)
+                    if (SharedResources._f2559_ ==
+                        FTCircuit._f2027_.Individual ||
+                        SharedResources._f2559_ == FTCircuit._f2027_.All)
                         if (display_flow || display_flowPumpMotor)
                             if (_CheckProperty("F")
                                 && _f2633_._f2a20_("F", out double preset_F)) {
@@ -836,8 +836,8 @@ namespace GalriVia {
                                 // In Individual mode the force is hidden when it is near zero (|F|
                                 // <= 0.001) and a constant force is in use. All mode always shows
                                 // it.
-                                if (SharedResources.SHOW_FORCE ==
-                                    FTCircuit.ShowMode.All ||
+                                if (SharedResources._f2559_ ==
+                                    FTCircuit._f2027_.All ||
                                     Math.Abs(preset_F) > 1e-3 ||
                                     !_f2633_._f2a1f_("use_F_const")) {
                                     var f = zoom < 1.0
@@ -991,7 +991,7 @@ namespace GalriVia {
                                                             .GetDefaultPen(
                                                                 Color.Black,
                                                                 SharedResources
-                                                                    .PenWidth *
+                                                                    ._f2545_ *
                                                                 zoom), Xt1,
                                                         Yt1, Xt2, Yt2);
                                                 else // gdi+
@@ -1000,7 +1000,7 @@ namespace GalriVia {
                                                             .GetDefaultPen(
                                                                 Color.Black,
                                                                 SharedResources
-                                                                    .PenWidth *
+                                                                    ._f2545_ *
                                                                 zoom),
                                                         (float)Xt1,
                                                         (float)Yt1, (float)Xt2,
@@ -1167,7 +1167,7 @@ namespace GalriVia {
                                                             .GetDefaultPen(
                                                                 Color.Black,
                                                                 SharedResources
-                                                                    .PenWidth *
+                                                                    ._f2545_ *
                                                                 zoom), Xt1,
                                                         Yt1, Xt2, Yt2);
                                                 else // gdi+
@@ -1176,7 +1176,7 @@ namespace GalriVia {
                                                             .GetDefaultPen(
                                                                 Color.Black,
                                                                 SharedResources
-                                                                    .PenWidth *
+                                                                    ._f2545_ *
                                                                 zoom),
                                                         (float)Xt1,
                                                         (float)Yt1, (float)Xt2,

@@ -25,10 +25,10 @@ namespace GalriVia
         public void paint_numbers(Graphics g, _c14b_ bgraph, double zoom, Point pt)
         {
 
-            NumberFormatInfo nfi = SharedResources.uic;
+            NumberFormatInfo nfi = SharedResources._f3a_;
 
             #region Paint 'p' and 'q' values on hydraulic and pneumatic connectors
-            if (SharedResources.p_show != FTCircuit.ShowMode.No || SharedResources.q_show != FTCircuit.ShowMode.No)
+            if (SharedResources._f255e_ != FTCircuit._f2027_.None || SharedResources._f255d_ != FTCircuit._f2027_.None)
             {
                 // Text scale follows zoom below 1 but grows only half as fast above it, so labels
                 // don't swamp the drawing. For example, zoom 3 gives 1 + 2/2 = 2.
@@ -72,7 +72,7 @@ namespace GalriVia
                             foreach (FTParameter p in c.Parameter)
                             {
                                 // Print pressure values
-                                if (SharedResources.p_show == FTCircuit.ShowMode.All || (SharedResources.p_show == FTCircuit.ShowMode.Individual && c.show_p))
+                                if (SharedResources._f255e_ == FTCircuit._f2027_.All || (SharedResources._f255e_ == FTCircuit._f2027_.Individual && c.show_p))
                                 if (p is FTParameterReal && p.name == "p")
                                 {
                                     double val = ((FTParameterReal)p).GetMoUnitValue();
@@ -94,7 +94,7 @@ namespace GalriVia
                                 }
                                 
                                 // Print mass-/volume flow rate values
-                                if (SharedResources.q_show == FTCircuit.ShowMode.All || (SharedResources.q_show == FTCircuit.ShowMode.Individual && c.show_q))
+                                if (SharedResources._f255d_ == FTCircuit._f2027_.All || (SharedResources._f255d_ == FTCircuit._f2027_.Individual && c.show_q))
                                 if (p is FTParameterReal && p.name == (hydr ? "q" : "m_dot"))
                                 {
                                     var selUnit = (hydr) ? SharedResources.q_unit : SharedResources.m_dot_unit;
@@ -119,7 +119,7 @@ namespace GalriVia
             #endregion
 
             #region Paint 'U' and 'I' values on electrical connectors
-            if (SharedResources.U_show != FTCircuit.ShowMode.No || SharedResources.I_show != FTCircuit.ShowMode.No)
+            if (SharedResources._f255f_ != FTCircuit._f2027_.None || SharedResources._f2560_ != FTCircuit._f2027_.None)
             {
                 double oz = (zoom < 1.0) ? zoom : 1.0 + (zoom - 1.0) / 2;
                 foreach (FTConnector c in this)
@@ -156,7 +156,7 @@ namespace GalriVia
                             foreach (FTParameter p in cn.Parameter)
                             {
                                 // Print voltage values
-                                if (SharedResources.U_show == FTCircuit.ShowMode.All || (SharedResources.U_show == FTCircuit.ShowMode.Individual && c.show_p))
+                                if (SharedResources._f255f_ == FTCircuit._f2027_.All || (SharedResources._f255f_ == FTCircuit._f2027_.Individual && c.show_p))
                                 if (p is FTParameterReal && p.name == "v")
                                 {
                                     string unit = FTConvert.GetVoltageUnitString(SharedResources.default_U_unit);
@@ -174,7 +174,7 @@ namespace GalriVia
                                 }
                                 
                                 // Print current flow values
-                                if (SharedResources.I_show == FTCircuit.ShowMode.All || (SharedResources.I_show == FTCircuit.ShowMode.Individual && c.show_q))
+                                if (SharedResources._f2560_ == FTCircuit._f2027_.All || (SharedResources._f2560_ == FTCircuit._f2027_.Individual && c.show_q))
                                 if (p is FTParameterReal && p.name == "i")
                                 {
                                     string unit = FTConvert.GetCurrentUnitString(SharedResources.default_I_unit);
@@ -197,7 +197,7 @@ namespace GalriVia
             #endregion
 
             #region Paint 'L' and 'H' values on digital connectors
-            if (SharedResources.D_show != FTCircuit.ShowMode.No)
+            if (SharedResources._f2561_ != FTCircuit._f2027_.None)
             {
                 double oz = (zoom < 1.0) ? zoom : 1.0 + (zoom - 1.0) / 2;
                 foreach (FTConnector c in this)
@@ -226,7 +226,7 @@ namespace GalriVia
 
                             foreach (FTParameter p in cn.Parameter)
                             {
-                                if (SharedResources.D_show == FTCircuit.ShowMode.All || (SharedResources.D_show == FTCircuit.ShowMode.Individual && c.show_p))
+                                if (SharedResources._f2561_ == FTCircuit._f2027_.All || (SharedResources._f2561_ == FTCircuit._f2027_.Individual && c.show_p))
                                 if (p is FTParameterBottom && p.name == "Value")
                                 {
                                     string unit = ((FTParameterBottom)p).GetState() ? "Hi" : "Lo";
@@ -259,7 +259,7 @@ namespace GalriVia
             string s;
             try
             {
-                uic = SharedResources.uic;
+                uic = SharedResources._f3a_;
                 s = "=";
                 // Magnitudes of 1E-7 or less are not caught here and fall into the next branch,
                 // printing as a rounded number such as "=0".
@@ -837,14 +837,14 @@ namespace GalriVia
                         RectangleD brect = new RectangleD(p1.X, p1.Y, p2.X - p1.X + 1.0, p2.Y - p1.Y + 1.0);
                         if (FTCompare._f2fe1_(rad))
                         {
-                            if (bgraph != null) bgraph._f2b8e_(SharedResources.GetSolidBrush(Color.DarkGray), brect.ToRectangle());
-                            else g.FillRectangle(SharedResources.GetSolidBrush(Color.LightGray), brect.ToRectangle());
+                            if (bgraph != null) bgraph._f2b8e_(SharedResources._f25d9_(Color.DarkGray), brect.ToRectangle());
+                            else g.FillRectangle(SharedResources._f25d9_(Color.LightGray), brect.ToRectangle());
                         }
                         else
                         {
                             Point[] points = FTObject.PointRotate(brect.ToRectangle(), pcenter, rad);
-                            if (bgraph != null) bgraph._f2b92_(SharedResources.GetSolidBrush(Color.DarkGray), points);
-                            else g.FillPolygon(SharedResources.GetSolidBrush(Color.LightGray), points);
+                            if (bgraph != null) bgraph._f2b92_(SharedResources._f25d9_(Color.DarkGray), points);
+                            else g.FillPolygon(SharedResources._f25d9_(Color.LightGray), points);
                         }
                     }
                 }

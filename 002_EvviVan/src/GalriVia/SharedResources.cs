@@ -2352,12 +2352,7 @@ namespace GalriVia
       return brush;
     }
 
-    // Names other callers use for members above; each is the same member, not a copy.
-    public static bool rLCLicenseChecked { get => _f2554_; set => _f2554_ = value; }
-    public static int mainProcessID { get => _f257b_; set => _f257b_ = value; }
-    public static string appPath { get => _f257c_; set => _f257c_ = value; }
-    public static string licInfoDir => _f2592_;
-    public static Pen GetPen(Color color, double width, LineStyle style) => _f25d7_(color, width, style);
+    // Names FTComponent.5 still uses for members above; each is the same member, not a copy.
     public static Pen GetDefaultPen(Color color, double zoom) => _f25d7_(zoom, color, 0.0, LineStyle.STY_STDLINE);
     public static SolidBrush GetDefaultSolidBrush(Color color) => _f25d9_(color);
 

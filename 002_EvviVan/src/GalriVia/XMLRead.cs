@@ -19,6 +19,37 @@ namespace GalriVia
 {
     public partial class _c1eb_
     {
+        // The element and attribute names these readable parts use are entries of the hidden
+        // _f3511_ table whose slots are not known. Like that table, each holds a neutral key
+        // made from its own name, so what FTFileWrite writes this file reads back.
+        private const string A_AUTO_DESIGN = nameof(A_AUTO_DESIGN), A_BMP_TYPE = nameof(A_BMP_TYPE), A_BOM_SHOW = nameof(A_BOM_SHOW);
+        private const string A_CATALOG_NR = nameof(A_CATALOG_NR), A_CONSTANT_VALUE = nameof(A_CONSTANT_VALUE), A_COUNT = nameof(A_COUNT);
+        private const string A_DESCRIPTION_FILTER = nameof(A_DESCRIPTION_FILTER), A_DIMENSION_CHECK_EPS = nameof(A_DIMENSION_CHECK_EPS), A_DIMENSION_DELTA_MASS_FLOW_EPS = nameof(A_DIMENSION_DELTA_MASS_FLOW_EPS);
+        private const string A_DIMENSION_DELTA_POS_EPS = nameof(A_DIMENSION_DELTA_POS_EPS), A_DIMENSION_DELTA_PRESS_EPS = nameof(A_DIMENSION_DELTA_PRESS_EPS), A_DIMENSION_DELTA_TEMP_EPS = nameof(A_DIMENSION_DELTA_TEMP_EPS);
+        private const string A_DIMENSION_DELTA_VOLUME_EPS = nameof(A_DIMENSION_DELTA_VOLUME_EPS), A_FILENAME = nameof(A_FILENAME), A_FOOTER = nameof(A_FOOTER);
+        private const string A_FORMAT = nameof(A_FORMAT), A_FORMAT_BOM = nameof(A_FORMAT_BOM), A_FORMAT_CONNDIAG = nameof(A_FORMAT_CONNDIAG);
+        private const string A_FORMAT_ELECTRIC = nameof(A_FORMAT_ELECTRIC), A_FORMAT_FILENAME = nameof(A_FORMAT_FILENAME), A_FORMAT_FLUIDIC = nameof(A_FORMAT_FLUIDIC);
+        private const string A_FORMAT_STMTLIST = nameof(A_FORMAT_STMTLIST), A_FORMAT_WIRELIST = nameof(A_FORMAT_WIRELIST), A_GRAFCET_ACTION_QUAL = nameof(A_GRAFCET_ACTION_QUAL);
+        private const string A_GRAFCET_ACTION_WIDTH = nameof(A_GRAFCET_ACTION_WIDTH), A_GRAFCET_LINE_SPACING = nameof(A_GRAFCET_LINE_SPACING), A_GRAFCET_MODE = nameof(A_GRAFCET_MODE);
+        private const string A_GRAFCET_STEP_HEIGHT = nameof(A_GRAFCET_STEP_HEIGHT), A_GRAFCET_STEP_NUMBERS = nameof(A_GRAFCET_STEP_NUMBERS), A_GRAFCET_STEP_WIDTH = nameof(A_GRAFCET_STEP_WIDTH);
+        private const string A_GRAFCET_TRANS_COND = nameof(A_GRAFCET_TRANS_COND), A_GRAFCET_TRANS_LENGTH = nameof(A_GRAFCET_TRANS_LENGTH), A_HEAT_EXCHANGER = nameof(A_HEAT_EXCHANGER);
+        private const string A_HEAT_EXCHANGER_FIX_COOL_TEMP = nameof(A_HEAT_EXCHANGER_FIX_COOL_TEMP), A_ID = nameof(A_ID), A_INHERIT = nameof(A_INHERIT);
+        private const string A_INHERITED = nameof(A_INHERITED), A_LINE_HEAT_TRANS = nameof(A_LINE_HEAT_TRANS), A_LINE_LEAKAGE = nameof(A_LINE_LEAKAGE);
+        private const string A_LINE_LEAKAGE2 = nameof(A_LINE_LEAKAGE2), A_LINE_THERMAL_EXCHANGE = nameof(A_LINE_THERMAL_EXCHANGE), A_LINE_V_LEAKAGE = nameof(A_LINE_V_LEAKAGE);
+        private const string A_MODELL_LINE_TEMP = nameof(A_MODELL_LINE_TEMP), A_MODELL_PIPE = nameof(A_MODELL_PIPE), A_MODELL_VB = nameof(A_MODELL_VB);
+        private const string A_NAME = nameof(A_NAME), A_NS = nameof(A_NS), A_ORIG_TYPE = nameof(A_ORIG_TYPE);
+        private const string A_SI_UNIT = nameof(A_SI_UNIT), A_TEMPLATE2 = nameof(A_TEMPLATE2), A_TEMPLATE_ATTRIB = nameof(A_TEMPLATE_ATTRIB);
+        private const string A_TITLE = nameof(A_TITLE), A_TYPE = nameof(A_TYPE), A_UNIT = nameof(A_UNIT);
+        private const string A_VALUE = nameof(A_VALUE), A_WIRE_VALUE = nameof(A_WIRE_VALUE), X_CIRCUIT = nameof(X_CIRCUIT);
+        private const string X_CIRCUITTYPE_SYMBOLBAR = nameof(X_CIRCUITTYPE_SYMBOLBAR), X_CIRCUIT_TYPE_BBL = nameof(X_CIRCUIT_TYPE_BBL), X_DEFAULT_COMP = nameof(X_DEFAULT_COMP);
+        private const string X_DEFLUIDDATASET = nameof(X_DEFLUIDDATASET), X_DESCRIPTION = nameof(X_DESCRIPTION), X_DESIGNATION = nameof(X_DESIGNATION);
+        private const string X_DESIG_FORMAT = nameof(X_DESIG_FORMAT), X_DICTLIST = nameof(X_DICTLIST), X_DICTLIST_FILE = nameof(X_DICTLIST_FILE);
+        private const string X_DICTLIST_ROOT = nameof(X_DICTLIST_ROOT), X_DISTANCE = nameof(X_DISTANCE), X_GRAFCET_SETTINGS = nameof(X_GRAFCET_SETTINGS);
+        private const string X_INFO = nameof(X_INFO), X_LIBRARY_FILE = nameof(X_LIBRARY_FILE), X_LIBRARY_FILE_PATH = nameof(X_LIBRARY_FILE_PATH);
+        private const string X_NEUTRAL_WIRE = nameof(X_NEUTRAL_WIRE), X_PARTNR = nameof(X_PARTNR), X_PRODUCT_CATALOG = nameof(X_PRODUCT_CATALOG);
+        private const string X_RASTER_RESIZE_TOL = nameof(X_RASTER_RESIZE_TOL), X_RESET_PARAMS = nameof(X_RESET_PARAMS), X_SIGNAL_PLUG = nameof(X_SIGNAL_PLUG);
+        private const string X_SIMPLE_COMPONENT = nameof(X_SIMPLE_COMPONENT), X_SIMPLE_COMP_EMBEDDED = nameof(X_SIMPLE_COMP_EMBEDDED), X_SUMMARY_SHEET = nameof(X_SUMMARY_SHEET);
+        private const string X_TARGET_FRAME = nameof(X_TARGET_FRAME), X_WIRE_COLOR = nameof(X_WIRE_COLOR), X_WIRE_TYPE = nameof(X_WIRE_TYPE);
 
 
 

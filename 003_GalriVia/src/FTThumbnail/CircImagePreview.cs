@@ -38,12 +38,12 @@ namespace FTThumbnail
 			// that would show only a tiny image is not worth that cost.
 			if (f != null && f.Length > 5000000)	// 5 MB
 			{
-				GalriVia.CircImage img_ = new GalriVia.CircImage(null);
+				GalriVia._c1eb_ img_ = new GalriVia._c1eb_(null);
 				if (img_ != null)
 				{
 					// The bitmap is used only for its dimensions and is disposed right after they
 					// are read.
-					Bitmap preview_img = (img_.CircConvGray(TargetFiles[0]));
+					Bitmap preview_img = (img_._f2cd8_(TargetFiles[0], null, -1, -1));
 					if (preview_img != null)
 					{
 						int w = preview_img.Width;
@@ -87,7 +87,7 @@ namespace FTThumbnail
 			y = e.Bounds.Top;
 			// The loader is asked for at most PreviewImgSize per side, but the result may still
 			// exceed the item bounds. The else branch handles that case.
-			preview_img = (CircImageLoader.get_fluid_image(TargetFiles[0], Math.Min(cx,PreviewImgSize), Math.Min(cy,PreviewImgSize)));
+			preview_img = (Thumbnailer.LoadImageCircCAD(TargetFiles[0], Math.Min(cx,PreviewImgSize), Math.Min(cy,PreviewImgSize)));
 			if (preview_img.Width <= cx && preview_img.Height <= cy)
 			{
 				// Centres a smaller image, for example a 100-wide image in 150 bounds starts 25

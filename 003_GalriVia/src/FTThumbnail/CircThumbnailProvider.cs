@@ -28,7 +28,7 @@ namespace FTThumbnail
         protected override System.Drawing.Bitmap OnGetThumbnail(GetThumbnailEventArgs e)
         {
 			// --- fill bitmap with the requested width, the height is left open
-			return(CircImageLoader.get_fluid_image(this.TargetFile,e.Width,-1));
+			return(Thumbnailer.LoadImageCircCAD(this.TargetFile,e.Width,-1));
         }
 
         // These functions are called when you want to register/unregister your shell extension on your machine.

@@ -23,9 +23,9 @@ namespace FTThumbnail
         {
             if (System.IO.File.Exists(ori_file))
             {
-                // Ensures the shared control used by _cda_ exists before any rendering; it is
+                // Ensures the shared control used by _c1eb_ exists before any rendering; it is
                 // created once and reused.
-                if (GalriVia._c5b_._f1028_ == null) GalriVia._c5b_._f1028_ = new ScrollableControl();
+                if (GalriVia.SharedResources.reference_device == null) GalriVia.SharedResources.reference_device = new ScrollableControl();
                 string tempDir = System.IO.Path.GetTempPath();
                 string tempFile = System.IO.Path.Combine(tempDir, System.IO.Path.GetFileName(ori_file));
                 int i = 0;
@@ -42,20 +42,20 @@ namespace FTThumbnail
                     System.IO.File.Copy(ori_file, tempFile, true);
                     if (System.IO.File.Exists(tempFile))
                     {
-                        GalriVia._cda_ cadLibCirc = new GalriVia._cda_(null);
+                        GalriVia._c1eb_ cadLibCirc = new GalriVia._c1eb_(null);
                         if (cadLibCirc != null)
                         {
                             Bitmap image_bitmap = null;
                             // A height of 0 or less selects the width-only overload.
                             if (height > 0)
-                                image_bitmap = cadLibCirc._f173e_(tempFile, width, height);
+                                image_bitmap = cadLibCirc._f2cd8_(tempFile, width, height);
                             else
-                                image_bitmap = cadLibCirc._f173e_(tempFile, width);
+                                image_bitmap = cadLibCirc._f2cd8_(tempFile, width);
                             // The temp copy is deleted right after rendering, so the caller's file
                             // is never opened by the renderer. If rendering throws, the copy stays
                             // behind.
                             System.IO.File.Delete(tempFile);
-                            GalriVia._c5b_._f107a_();
+                            GalriVia.SharedResources._f25db_();
                             // A zero-size bitmap counts as no thumbnail.
                             if (image_bitmap != null && image_bitmap.Width > 0 && image_bitmap.Height > 0)
                             {

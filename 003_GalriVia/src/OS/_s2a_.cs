@@ -94,10 +94,10 @@ namespace GalriVia.OS
 		public uint flags;
 		public override string ToString()
 		{
-			// Assumes flags holds values defined in NativeBitmapFlags. An unknown value prints as
+			// Assumes flags holds values defined in SetWindowPosFlags (the layout is that of WINDOWPOS). An unknown value prints as
 			// a plain number.
 			return Convert.ToString(x) + ":" + Convert.ToString(y) + ":" + Convert.ToString(cx) + ":" +
-				Convert.ToString(cy) + ":" + ((NativeBitmapFlags)flags).ToString();
+				Convert.ToString(cy) + ":" + ((SetWindowPosFlags)flags).ToString();
 		}
 	}
 

@@ -169,7 +169,15 @@ namespace ClientTool {
 		    base.Dispose(disposing);
 		}
 		
+		bool fLoadStarted;
+
 		protected override void OnLoad(EventArgs e) {
+			// Mono calls OnLoad again when the window gets shown while the first call still waits
+			// in the login dialog.
+			if (fLoadStarted) {
+				return;
+			}
+			fLoadStarted = true;
 			Visible = false;			
 			ShowInTaskbar = false;
 			
