@@ -61,8 +61,8 @@ namespace EvviVan
 		private TabPage TabPageExternalLoad;
 		private TabPage TabPageSymbolVariants;
 		private TabPage TabPageController;
-		private FS5PropertyControlManual._c99_ manualControl1;
-		private FS5PropertyControlManual._c99_ manualControl2;
+		private FS5PropertyControlManual._c99_ _f822_;
+		private FS5PropertyControlManual._c99_ _f823_;
 		private int m_last_tab_index;
 		private int _f825_;
 		private int _f826_;
@@ -83,7 +83,7 @@ namespace EvviVan
 		private TabPage tabPage1;
 		private TabPage tabPage2;
 		public DataGridView DatagridViewKatalog;
-		private TabPage managelogictab;
+		private TabPage tabPageEventHandlers;
 		public DataGridView dataGridViewLogic;
 		private Label label1;
 		private Label label2;
@@ -387,7 +387,7 @@ namespace EvviVan
 		private RadioButton radioButton19;
 		private Label label46;
 		private Label label47;
-		private TabPage tabconnections;
+		private TabPage tabPageErrorModel;
 		private CheckBox checkBox29;
 		private CheckBox checkBox30;
 		private CheckBox checkBox31;
@@ -496,7 +496,7 @@ namespace EvviVan
 				tabControlProperties.Multiline = true;
 				// This replaces the empty list from the field initializer, so only these two pages
 				// are in _f828_.
-				_f828_ = new List<TabPage> { managelogictab, tabconnections };
+				_f828_ = new List<TabPage> { tabPageEventHandlers, tabPageErrorModel };
 				// The line-settings option is restored from the parent's settings, so the choice
 				// persists between openings of the dialog.
 				checkbox_use_line_settings.Checked = _f3c_.m_settings.FStopPropertiesUseLineSettings;

@@ -85,9 +85,9 @@ namespace EvviVan
                     // all circuits into one document.
                     IntPtr org_pdf = SharedResources.PDF;
 
-                    m_progress = new FTProgressBox(SharedResources.TransProg("~TitlePleaseWait"));
-                    m_progress.Show(this);
-                    m_progress.SetValue(0);
+                    _f6da_ = new GalriVia._c1ca_(SharedResources.TransProg("~TitlePleaseWait"));
+                    _f6da_.Show(this);
+                    _f6da_.SetValue(0);
                     int cnt = 0;
                     int sz = draw_collection.Count;
                     int repeats = 1;
@@ -349,8 +349,8 @@ namespace EvviVan
 
                             // Progress advances per circuit. With 4 circuits it reads 0, 25, 50,
                             // 75, and the final SetValue(100) completes it.
-                            if (m_progress != null && sz > 0)
-                                m_progress.SetValue((cnt++ * 100) / sz);
+                            if (_f6da_ != null && sz > 0)
+                                _f6da_.SetValue((cnt++ * 100) / sz);
                         }
 
                         if (aborted)
@@ -370,10 +370,10 @@ namespace EvviVan
                     }
                 }
 
-                if (m_progress != null)
+                if (_f6da_ != null)
                 {
-                    m_progress.SetValue(100);
-                    m_progress.Close();
+                    _f6da_.SetValue(100);
+                    _f6da_.Close();
                 }
 
                 return true;
@@ -933,7 +933,7 @@ namespace EvviVan
         private void miAddLineDrawEvent_handler(object sender, System.EventArgs e)
         {
             // Leaves zoom and pan modes before the tool is reset.
-            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            _f10e9_ = _f10e8_ = _f10eb_ = _f10ea_ = false;
 
             if (_f1202_ != null)
             {
@@ -944,85 +944,85 @@ namespace EvviVan
 
         private void miImportDataEvent_Handler(object sender, System.EventArgs e)
         {
-            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            _f10e9_ = _f10e8_ = _f10eb_ = _f10ea_ = false;
             miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
         }
 
         private void miSchaltplanLinieEinfuegenEvent_Handler(object sender, System.EventArgs e)
         {
-            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            _f10e9_ = _f10e8_ = _f10eb_ = _f10ea_ = false;
             miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
         }
 
         private void miHTSchichtEditEinfuegenEvent_Handler(object sender, System.EventArgs e)
         {
-            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            _f10e9_ = _f10e8_ = _f10eb_ = _f10ea_ = false;
             miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
         }
 
         private void miResize_Click(object sender, System.EventArgs e)
         {
-            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            _f10e9_ = _f10e8_ = _f10eb_ = _f10ea_ = false;
             miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
         }
 
         private void miEditieren_Click(object sender, System.EventArgs e)
         {
-            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            _f10e9_ = _f10e8_ = _f10eb_ = _f10ea_ = false;
             miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
         }
 
         private void miEditorWireChange_Click(object sender, System.EventArgs e)
         {
-            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            _f10e9_ = _f10e8_ = _f10eb_ = _f10ea_ = false;
             miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
         }
 
         private void miLinieObjektEinfuegen_Click(object sender, System.EventArgs e)
         {
-            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            _f10e9_ = _f10e8_ = _f10eb_ = _f10ea_ = false;
             miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
         }
 
         private void miAchsenObjektEinfuegen_Click(object sender, System.EventArgs e)
         {
-            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            _f10e9_ = _f10e8_ = _f10eb_ = _f10ea_ = false;
             miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
         }
 
         private void miBemassungsLinieObjektEinfuegen_Click(object sender, System.EventArgs e)
         {
-            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            _f10e9_ = _f10e8_ = _f10eb_ = _f10ea_ = false;
             miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
         }
 
         private void miHTSchichtEditErase_Click(object sender, System.EventArgs e)
         {
-            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            _f10e9_ = _f10e8_ = _f10eb_ = _f10ea_ = false;
             miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
         }
 
         private void miInsertVirtualMeter_Click(object sender, System.EventArgs e)
         {
-            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            _f10e9_ = _f10e8_ = _f10eb_ = _f10ea_ = false;
             miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
         }
 
         private void miInsertTerminal_Click(object sender, System.EventArgs e)
         {
-            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            _f10e9_ = _f10e8_ = _f10eb_ = _f10ea_ = false;
             miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
         }
 
         private void miInsertList_Click(object sender, System.EventArgs e)
         {
-            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            _f10e9_ = _f10e8_ = _f10eb_ = _f10ea_ = false;
             miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
         }
 
         private void miRepairMode_Click(object sender, System.EventArgs e)
         {
-            m_bZoomOut = m_bZoomIn = m_bZoomWindow = m_bPan = false;
+            _f10e9_ = _f10e8_ = _f10eb_ = _f10ea_ = false;
             miAddLineDrawEvent_Handler((ToolStripMenuItem)sender);
         }
 

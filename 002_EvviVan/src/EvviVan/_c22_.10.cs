@@ -41,8 +41,6 @@ namespace EvviVan
         private bool _f829_;
         private _c166_._c167_ _f76f_;
         private TabPage _f821_;
-        private FS5PropertyControlManual._c99_ _f822_;
-        private FS5PropertyControlManual._c99_ _f823_;
         private GroupBox _f82b_;
         private Button _f82c_;
         private global::Canvas.Canvas _f879_;

@@ -3996,7 +3996,6 @@ namespace EvviVan
     private System.Windows.Forms.Label labelImageFile;
     private System.Windows.Forms.CheckBox checkBoxIsExternalLink;
     private System.Windows.Forms.TextBox textBoxImageFile;
-    private System.Windows.Forms.TabPage tabPageEventHandlers;
     private System.Windows.Forms.ComboBox comboBoxMouseOverAction;
     private System.Windows.Forms.ComboBox comboBoxRightMouseDoubleClickAction;
     private System.Windows.Forms.ComboBox comboBoxRightMouseClickAction;
@@ -4098,7 +4097,6 @@ namespace EvviVan
     private System.Windows.Forms.Label labelNumberOfWires;
     private System.Windows.Forms.TabPage tabPageRepresentation;
     private _ce1_ symbolPicture;
-    private System.Windows.Forms.TabPage tabPageErrorModel;
     private System.Windows.Forms.CheckBox checkParameterVariables;
     private System.Windows.Forms.CheckBox checkUnits;
     private System.Windows.Forms.CheckBox checkBoxMeasurementParameterName;
