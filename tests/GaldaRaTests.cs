@@ -25,6 +25,20 @@ public class GaldaRaTests
     // The tray program of the running test: like Main, each runs its own message loop.
     static Control Sync;
 
+    // Mono posts every WindowsFormsSynchronizationContext to one control, made on the thread that
+    // first uses the class: that thread must outlive the tests.
+    static readonly Thread ContextThread = StartContextThread();
+
+    static Thread StartContextThread()
+    {
+        var ready = new ManualResetEvent(false);
+        var thread = new Thread(() => { new WindowsFormsSynchronizationContext(); ready.Set(); Application.Run(); }) { IsBackground = true };
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.Start();
+        ready.WaitOne();
+        return thread;
+    }
+
     static TrayApp StartTray()
     {
         TrayApp tray = null;

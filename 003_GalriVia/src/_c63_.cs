@@ -673,6 +673,19 @@ namespace GalriVia
 			return null;
 		}
 
+		/// <summary>
+		/// Every circuit of the project tree, the nodes' own circuits first and then those of
+		/// their child nodes; nothing when there is no tree.
+		/// </summary>
+		public IEnumerable<FTCircuit> _f32be_()
+		{
+			if (this._f32a9_ != null)
+			{
+				foreach (FTCircuit circuit in this._f32a9_)
+					yield return circuit;
+			}
+		}
+
 		public FTCircuit _f32c0_(long id)
 		{
 			if (this._f32a9_ != null)

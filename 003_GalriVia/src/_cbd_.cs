@@ -533,8 +533,8 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 								string pn = splitstr[4];
 								if (pn.Length > 0)
 								{
-									fto._f1368_.part_nr = pn;
-									fto.SetAttribute(SharedResources._f25b8_(FTConst._f1808_, SharedResources._f259d_), pn, "");
+									fto.DKI.part_nr = pn;
+									fto.SetAttribute(SharedResources._f25b8_(FTConst._f2f74_, SharedResources._f259d_), pn, "");
 								}
 							}
 							else if (splitstr[2].Equals("dsd_prim_list"))
@@ -553,12 +553,12 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 							else if (splitstr[2].Equals("sym_name"))
 							{
 								string sn = splitstr[4];
-								fto._f1368_.sym_name = sn;
+								fto.DKI.sym_name = sn;
 							}
 							else if (splitstr[2].Equals("description"))
 							{
 								string desc = line.Substring(17);
-								fto._f1368_.description = desc;
+								fto.DKI.description = desc;
 							}
 							else if (splitstr[2].Equals("enum"))		// component designation
 							{
@@ -577,34 +577,34 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 							}
 							else if (splitstr[2].Equals("label"))
 							{
-								if (fto._f13cc_ != null && (fto._f13cc_=="REF1" || fto._f13cc_=="REF2") && fto._f1599_ != null)
+								if (fto._f26c5_ != null && (fto._f26c5_=="REF1" || fto._f26c5_=="REF2") && fto.GroupParent != null)
 								{
-									fto._f1599_._f13d8_ = splitstr[4];
-									FTComponent fc = fto._f1599_._f2a35_[2];
+									fto.GroupParent._f13d8_ = splitstr[4];
+									FTComponent fc = fto.GroupParent._f2a35_[2];
 									if(fc._f26c6_ == FTObject.ObjectType.Text && fc.GraphProps.text_box != null) {
-										fc.GraphProps.text_box._f1232_ = new String[] { splitstr[4] };
+										fc.GraphProps.text_box._f2230_ = new String[] { splitstr[4] };
 									}
 								}
 							}
 							else if (splitstr[2].Equals("REF_TEXT"))
 							{
-								if (fto._f13cc_ != null && (fto._f13cc_=="REF1" || fto._f13cc_=="REF2") && fto._f1599_ != null)
+								if (fto._f26c5_ != null && (fto._f26c5_=="REF1" || fto._f26c5_=="REF2") && fto.GroupParent != null)
 								{
-									FTComponent fc = fto._f1599_._f2a35_[1];
+									FTComponent fc = fto.GroupParent._f2a35_[1];
 									if(fc._f26c6_ == FTObject.ObjectType.Text && fc.GraphProps.text_box != null) {
 										string tx = splitstr[4];
 										for(int ii=5; ii<splitstr.Length; ii++) {
 											tx += " " + splitstr[ii];
 										}
-										fc.GraphProps.text_box._f1232_ = new String[] { tx };
+										fc.GraphProps.text_box._f2230_ = new String[] { tx };
 									}
 								}
 							}
 							else if (splitstr[2].Equals("SHOW_BACK_REF"))
 							{
-								if (splitstr[4]=="T" && fto._f13cc_ != null && (fto._f13cc_=="REF1" || fto._f13cc_=="REF2") && fto._f1599_ != null)
+								if (splitstr[4]=="T" && fto._f26c5_ != null && (fto._f26c5_=="REF1" || fto._f26c5_=="REF2") && fto.GroupParent != null)
 								{
-									fto._f1599_._f13d9_ = true;
+									fto.GroupParent._f13d9_ = true;
 								}
 							}
 						}
@@ -619,9 +619,9 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 								for(int ii=5; ii<splitstr.Length; ii++)
 									tx += " " + splitstr[ii];
 								try {
-									fto.GraphProps.text_box._f1232_ = tx.Split('|');
+									fto.GraphProps.text_box._f2230_ = tx.Split('|');
 								} catch {
-									fto.GraphProps.text_box._f1232_ = new String[] {"?"};
+									fto.GraphProps.text_box._f2230_ = new String[] {"?"};
 								}
 							}
 							else if (splitstr[2].StartsWith("height") && splitstr[3].Equals("I"))
@@ -660,10 +660,10 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 							{
 								try {
 								int fstyle = int.Parse(splitstr[4]);
-								if ((fstyle & 2) == 2) fto.GraphProps.text_box._f67a_ |= FontStyle.Bold;
-								if ((fstyle & 4) == 4) fto.GraphProps.text_box._f67a_ |= FontStyle.Italic;
-								if ((fstyle & 8) == 8) fto.GraphProps.text_box._f67a_ |= FontStyle.Underline;
-								if ((fstyle & 16)== 16) fto.GraphProps.text_box._f67a_ |= FontStyle.Strikeout;
+								if ((fstyle & 2) == 2) fto.GraphProps.text_box._fae0_ |= FontStyle.Bold;
+								if ((fstyle & 4) == 4) fto.GraphProps.text_box._fae0_ |= FontStyle.Italic;
+								if ((fstyle & 8) == 8) fto.GraphProps.text_box._fae0_ |= FontStyle.Underline;
+								if ((fstyle & 16)== 16) fto.GraphProps.text_box._fae0_ |= FontStyle.Strikeout;
 								} catch {}
 							}
 							
@@ -684,7 +684,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 							if (splitstr[2].StartsWith("BACKGROUND") && splitstr[3].Equals("B")
 								&& splitstr[4].Equals("T"))
 							{
-								fto.GraphProps._f13f1_ = FTComponent.ComponentGraphics._f13f0_.Background;
+								fto.GraphProps._f2746_ = FTComponent.ComponentGraphics.ZLocation.Background;
 							}
 						}
 						else if (fto._f26c6_ == FTObject.ObjectType._e6b_)		// rectangle
@@ -695,19 +695,19 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 							else if(splitstr[2] == "COLOR" && splitstr[3] == "I") {
 								pnts[0] = fto.GraphProps.Layers[0]._f28a7_[0];
 								pnts[0].color = _f2ea3_(int.Parse(splitstr[4]));
-								fto.GraphProps.Layers[0]._f1526_();
+								fto.GraphProps.Layers[0]._f28a9_();
 								fto.GraphProps._f28ab_(pnts, 0, 1);
 							}
 							else if(splitstr[2] == "Style" && splitstr[3] == "I") {
 								pnts[0] = fto.GraphProps.Layers[0]._f28a7_[0];
 								pnts[0].style = (LineStyle) int.Parse(splitstr[4]);
-								fto.GraphProps.Layers[0]._f1526_();
+								fto.GraphProps.Layers[0]._f28a9_();
 								fto.GraphProps._f28ab_(pnts, 0, 1);
 							}
 							else if(splitstr[2] == "filled" && splitstr[3] == "B" && splitstr[4] == "T") {
 								pnts[0] = fto.GraphProps.Layers[0]._f28a7_[0];
-								pnts[0].bg_color = pnts[0].color;
-								fto.GraphProps.Layers[0]._f1526_();
+								pnts[0]._f20c7_ = pnts[0].color;
+								fto.GraphProps.Layers[0]._f28a9_();
 								fto.GraphProps._f28ab_(pnts, 0, 1);
 							}
 						}
@@ -720,21 +720,21 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 							{
 								pnts[0] = fto.GraphProps.Layers[0]._f28a7_[0];
 								pnts[0].color = _f2ea3_(int.Parse(splitstr[4]));
-								fto.GraphProps.Layers[0]._f1526_();
+								fto.GraphProps.Layers[0]._f28a9_();
 								fto.GraphProps._f28ab_(pnts, 0, 1);
 							}
 							else if(splitstr[2] == "Style" && splitstr[3] == "I") 
 							{
 								pnts[0] = fto.GraphProps.Layers[0]._f28a7_[0];
 								pnts[0].style = (LineStyle) int.Parse(splitstr[4]);
-								fto.GraphProps.Layers[0]._f1526_();
+								fto.GraphProps.Layers[0]._f28a9_();
 								fto.GraphProps._f28ab_(pnts, 0, 1);
 							}
 							else if(splitstr[2] == "filled" && splitstr[3] == "B" && splitstr[4] == "T") 
 							{
 								pnts[0] = fto.GraphProps.Layers[0]._f28a7_[0];
-								pnts[0].bg_color = pnts[0].color;
-								fto.GraphProps.Layers[0]._f1526_();
+								pnts[0]._f20c7_ = pnts[0].color;
+								fto.GraphProps.Layers[0]._f28a9_();
 								fto.GraphProps._f28ab_(pnts, 0, 1);
 							}
 							else if(splitstr[2] == "b_ang" && splitstr[3] == "F") {
@@ -746,13 +746,13 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 								if (!FTCompare._f2fe1_(pnts[0]._f21bf_))
 								{
 									if (pnts[0]._f27ba_ == FTComponent.ComponentGraphics._c12c_._s23_._f27b7_.Circle) {
-										pnts[0]._f1462_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f21bf_, 0,
-											pnts[0].thickness, pnts[0]._f2503_, pnts[0].bg_color, pnts[0].style, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
+										pnts[0].AddCircularSector(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f21bf_, 0,
+											pnts[0].thickness, pnts[0]._f2503_, pnts[0]._f20c7_, pnts[0].style, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 									} else {
-										pnts[0]._f1463_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f27b0_, pnts[0]._f21bf_, 0, 0,
-											pnts[0].thickness, pnts[0]._f2503_, pnts[0].bg_color, pnts[0].style, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
+										pnts[0].AddEllipticalSector(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f27b0_, pnts[0]._f21bf_, 0, 0,
+											pnts[0].thickness, pnts[0]._f2503_, pnts[0]._f20c7_, pnts[0].style, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 									}
-									fto.GraphProps.Layers[0]._f1526_();
+									fto.GraphProps.Layers[0]._f28a9_();
 									fto.GraphProps._f28ab_(pnts, 0, 1);
 								}
 							} else if(splitstr[2] ==  "e_ang" && splitstr[3] == "F") {
@@ -764,25 +764,25 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 								if (!FTCompare._f2c54_(pnts[0]._f21bf_, pnts[0].end))
 								{
 									if (pnts[0]._f27ba_ == FTComponent.ComponentGraphics._c12c_._s23_._f27b7_.Arc) {
-										pnts[0]._f1462_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f21bf_, pnts[0].end,
-											pnts[0].thickness, pnts[0]._f2503_, pnts[0].bg_color, pnts[0].style, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
+										pnts[0].AddCircularSector(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f21bf_, pnts[0].end,
+											pnts[0].thickness, pnts[0]._f2503_, pnts[0]._f20c7_, pnts[0].style, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 									} else {
-										pnts[0]._f1463_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f27b0_, pnts[0]._f21bf_, pnts[0].end, 0,
-											pnts[0].thickness, pnts[0]._f2503_, pnts[0].bg_color, pnts[0].style, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
+										pnts[0].AddEllipticalSector(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f27b0_, pnts[0]._f21bf_, pnts[0].end, 0,
+											pnts[0].thickness, pnts[0]._f2503_, pnts[0]._f20c7_, pnts[0].style, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 									}
-									fto.GraphProps.Layers[0]._f1526_();
+									fto.GraphProps.Layers[0]._f28a9_();
 									fto.GraphProps._f28ab_(pnts, 0, 1);
 								}
 								else
 								{
 									if (pnts[0]._f27ba_ == FTComponent.ComponentGraphics._c12c_._s23_._f27b7_.Arc) {
-										pnts[0]._f1460_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1,
-											pnts[0].thickness, pnts[0]._f2503_, pnts[0].bg_color, pnts[0].style);
+										pnts[0].AddCircle(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1,
+											pnts[0].thickness, pnts[0]._f2503_, pnts[0]._f20c7_, pnts[0].style);
 									} else {
-										pnts[0]._f1461_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f27b0_, 0,
-											pnts[0].thickness, pnts[0]._f2503_, pnts[0].bg_color, pnts[0].style);
+										pnts[0].AddEllipse(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f27b0_, 0,
+											pnts[0].thickness, pnts[0]._f2503_, pnts[0]._f20c7_, pnts[0].style);
 									}
-									fto.GraphProps.Layers[0]._f1526_();
+									fto.GraphProps.Layers[0]._f28a9_();
 									fto.GraphProps._f28ab_(pnts, 0, 1);
 								}
 							}
@@ -803,24 +803,24 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 								if (splitstr[4].Equals("T"))	// prevents index from adding
 								{
 									file_has_sum_attribs_visible = true;
-									if (parts_list_options._f20f0_ != null && parts_list_options._f20f0_.Contains(FTConst._f1817_))
-										parts_list_options._f20f0_.Remove(FTConst._f1817_);
+									if (parts_list_options._f20f0_ != null && parts_list_options._f20f0_.Contains(FTConst._f2f95_))
+										parts_list_options._f20f0_.Remove(FTConst._f2f95_);
 								}
 							}
 							else if(splitstr[2].StartsWith("sum_list") && splitstr[3].Equals("B"))
 							{
 								if (splitstr[4].Equals("T"))
-									parts_list_options._f1166_ = true;
+									parts_list_options._f20f5_ = true;
 							}
 							else if(splitstr[2].StartsWith("sort_mode") && splitstr[3].Equals("I"))
 							{
 								if(splitstr[4].Contains("1"))
-									parts_list_options._f1167_ = true;
+									parts_list_options._f20f6_ = true;
 							}
 							else if (splitstr[2].StartsWith("height") && splitstr[3].Equals("I"))
 							{
 								try {
-								parts_list_options._f679_ = double.Parse(splitstr[4]) * 0.55;
+								parts_list_options._fadf_ = double.Parse(splitstr[4]) * 0.55;
 								} catch {}
 							}
 							else if(splitstr[2].StartsWith("PL_FIX_POS") && splitstr[3].Equals("I"))
@@ -839,7 +839,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 								// in same project dir
 								if(splitstr[4].Equals("T"))
 								{
-									parts_list_options._f1159_ = FTCircuit._c100_._f1158_._e5a_;
+									parts_list_options._f20b3_ = FTCircuit._c100_._f20b2_._ea1_;
 								}
 							}
 						}
@@ -915,10 +915,10 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 										{
 											parts_list_options._f20f0_ = new System.Collections.Generic.List<string>(8);
 											if (!file_has_sum_attribs_visible)
-												parts_list_options._f20f0_.Add(FTConst._f1817_);
-											parts_list_options._f20f0_.Add(FTConst._f181c_);
+												parts_list_options._f20f0_.Add(FTConst._f2f95_);
+											parts_list_options._f20f0_.Add(FTConst.AttribDesignation);
 											parts_list_options._f20f0_.Add(FTConst._f1816_);
-											parts_list_options._f1162_ = FTCircuit._c100_._f1161_.ListSelectedAttribs;
+											parts_list_options._f20ef_ = FTCircuit._c100_._f20ee_.ListSelectedAttribs;
 										}
 										string std_name = map_attrib_name(pl_attrib);
 										if (std_name != null)
@@ -935,16 +935,16 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 				else if (splitstr[1] == "C" && splitstr.Length >= 1)
 				{
 					try {
-					if(fto != null && fto.GraphProps.text_box._f1232_.Length < 2) {
+					if(fto != null && fto.GraphProps.text_box._f2230_.Length < 2) {
 						int i = int.Parse(splitstr[2]);
 						if (i >= 0 && i < n_prim)
 						{
 							FTComponent cod_link = (FTComponent)objs[i];
 							fto._f2a75_ = cod_link;
 							cod_link._f1369_ = fto;
-							fto.GraphProps.text_box._f1435_ = true;
-							fto.GraphProps.text_box._f142b_ = new String[1];
-							fto.GraphProps.text_box._f142b_[0] = cod_link.designation+"."+FTConst._f181c_;
+							fto.GraphProps.text_box._f278e_ = true;
+							fto.GraphProps.text_box._f2783_ = new String[1];
+							fto.GraphProps.text_box._f2783_[0] = cod_link.designation+"."+FTConst.AttribDesignation;
 						}
 					}
 					} catch {}
@@ -992,7 +992,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 					if (splitstr[0] == "UMConnection") medium = FTObject._c297_._e75_;
 					if (splitstr[0] == "UPEConnection") medium = FTObject._c297_._e76_;
 					FTConnector con = new FTConnector(medium);
-					con._f13cc_ = splitstr[0];
+					con._f26c5_ = splitstr[0];
 					fto = null;
 					cod = con;
 					con.GraphProps._f2b0c_ = new PointD(long.Parse(splitstr[2])/1024f, long.Parse(splitstr[3])/1024f);
@@ -1003,10 +1003,10 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 				else
 				{
 					FTComponent comp = new FTComponent(kind);
-					comp._f13cc_ = splitstr[0];
-					_c166_._c167_ sym = Kb._f179a_(comp._f13cc_);
+					comp._f26c5_ = splitstr[0];
+					_c166_._c167_ sym = Kb._f2e0c_(comp._f26c5_);
 					if (sym != null)
-						comp._f2633_.MoName = sym._fb2d_;
+						comp._f2633_.MoName = sym._f1239_;
 					list.Add(comp);
 					cod = null;
 					fto = comp;
@@ -1029,27 +1029,27 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 						comp.GraphProps.origin.X = cx - comp.GraphProps.extent.Width / 2;
 						comp.GraphProps.origin.Y = cy - comp.GraphProps.extent.Height / 2;
 					}
-					if (comp._f13cc_ == "REF1" || comp._f13cc_ == "REF2")
+					if (comp._f26c5_ == "REF1" || comp._f26c5_ == "REF2")
 					{
 						// reference symbols get a group with a label and a reference text
 						FTComponent grp = new FTComponent(FTObject.ObjectType._e6a_);
 						grp._f159b_ = true;
 						grp._f2a35_ = new FTCircuit._cee_<FTComponent>(3, 1);
 						grp._f2a35_.Add(comp);
-						comp._f1599_ = grp;
+						comp.GroupParent = grp;
 						grp.GraphProps.extent = comp.GraphProps.extent;
 						grp.GraphProps.origin = comp.GraphProps.origin;
 						grp._f159d_ = true;
 
 						FTComponent label = new FTComponent(FTObject.ObjectType.Text);
 						label.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
-						label.GraphProps.text_box._f1232_ = new String[] { "" };
-						label.GraphProps.text_box._f1435_ = false;
-						label.GraphProps.text_box._f1431_ = FTComponent.ComponentGraphics._f273a_.Center;
-						label.GraphProps.text_box._f1432_ = FTComponent.ComponentGraphics._f273b_.Bottom;
+						label.GraphProps.text_box._f2230_ = new String[] { "" };
+						label.GraphProps.text_box._f278e_ = false;
+						label.GraphProps.text_box._f278c_ = FTComponent.ComponentGraphics._f273a_.Center;
+						label.GraphProps.text_box._f278d_ = FTComponent.ComponentGraphics._f273b_.Bottom;
 						label.GraphProps.text_box.height = 7;
 						grp._f2a35_.Add(label);
-						label._f1599_ = grp;
+						label.GroupParent = grp;
 						label.GraphProps.extent = comp.GraphProps.extent;
 						label.GraphProps.extent.Height /= 2;
 						label.GraphProps.origin = comp.GraphProps.origin;
@@ -1058,14 +1058,14 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 
 						FTComponent ref_text = new FTComponent(FTObject.ObjectType.Text);
 						ref_text.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
-						ref_text.GraphProps.text_box._f1232_ = new String[] { "" };
-						ref_text.GraphProps.text_box._f1435_ = false;
-						ref_text.GraphProps.text_box._f1431_ = FTComponent.ComponentGraphics._f273a_.Center;
-						ref_text.GraphProps.text_box._f1432_ = FTComponent.ComponentGraphics._f273b_.Bottom;
+						ref_text.GraphProps.text_box._f2230_ = new String[] { "" };
+						ref_text.GraphProps.text_box._f278e_ = false;
+						ref_text.GraphProps.text_box._f278c_ = FTComponent.ComponentGraphics._f273a_.Center;
+						ref_text.GraphProps.text_box._f278d_ = FTComponent.ComponentGraphics._f273b_.Bottom;
 						ref_text.GraphProps.text_box.height = 7;
 						ref_text.GraphProps.text_box.color = Color.DarkGray;
 						grp._f2a35_.Add(ref_text);
-						ref_text._f1599_ = grp;
+						ref_text.GroupParent = grp;
 						ref_text.GraphProps.extent = comp.GraphProps.extent;
 						ref_text.GraphProps.extent.Height /= 2;
 						ref_text.GraphProps.origin = comp.GraphProps.origin;
@@ -1080,7 +1080,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 						double x0 = -fto.GraphProps.extent.Width / 2;
 						double y0 = -fto.GraphProps.extent.Height / 2;
 						pnts[0] = new FTComponent.ComponentGraphics._c12c_._s23_();
-						pnts[0]._f145e_(new PointD(x0, y0), fto.GraphProps.extent, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
+						pnts[0].AddRectangle(new PointD(x0, y0), fto.GraphProps.extent, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
 						fto.GraphProps._f28ab_(pnts, 0, 1);
 					}
 					else if (kind == FTObject.ObjectType._e6d_)
@@ -1089,9 +1089,9 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 						double ry = fto.GraphProps.extent.Height / 2;
 						pnts[0] = new FTComponent.ComponentGraphics._c12c_._s23_();
 						if (FTCompare._f2c54_(rx, ry))
-							pnts[0]._f1460_(new PointD(0, 0), rx, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
+							pnts[0].AddCircle(new PointD(0, 0), rx, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
 						else
-							pnts[0]._f1461_(new PointD(0, 0), rx, ry, 0, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
+							pnts[0].AddEllipse(new PointD(0, 0), rx, ry, 0, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
 						fto.GraphProps._f28ab_(pnts, 0, 1);
 					}
 					if (kind == FTObject.ObjectType.Bitmap)
@@ -1099,8 +1099,8 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 						double x0 = -fto.GraphProps.extent.Width / 2;
 						double y0 = -fto.GraphProps.extent.Height / 2;
 						pnts[0] = new FTComponent.ComponentGraphics._c12c_._s23_();
-						pnts[0]._f145e_(new PointD(x0, y0), fto.GraphProps.extent, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
-						fto.GraphProps._f13f1_ = FTComponent.ComponentGraphics._f13f0_.Foreground;
+						pnts[0].AddRectangle(new PointD(x0, y0), fto.GraphProps.extent, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
+						fto.GraphProps._f2746_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
 					}
 				}
 			}
@@ -1157,7 +1157,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 				co2.GraphProps._f2b0c_.X -= co1.GraphProps.origin.X + co1.GraphProps.extent.Width/2 - co2.GraphProps.extent.Width/2;
 				co2.GraphProps._f2b0c_.Y -= co1.GraphProps.origin.Y + co1.GraphProps.extent.Height/2 - co2.GraphProps.extent.Height/2;
 				_c166_._c167_ sym;
-				if ((sym=Kb._f179a_(co1._f13cc_)) != null)
+				if ((sym=Kb._f2e0c_(co1._f26c5_)) != null)
 				{
 					String mog;
 					if ((mog = sym._f1794_("ident",layer._f2884_.Length-1)) != null)
@@ -1291,10 +1291,10 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 				}
 				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
 				if(FTCompare._f2c54_(p3, p4))
-					pnts[nump++]._f145d_(new PointD[] { p1, p2, p3 }, pw, col, col, LineStyle.STY_STDLINE,
+					pnts[nump++].AddPolyline(new PointD[] { p1, p2, p3 }, pw, col, col, LineStyle.STY_STDLINE,
 					_f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 				else
-					pnts[nump++]._f145d_(new PointD[] { p1, p2, p3, p4 }, pw, col, col, LineStyle.STY_STDLINE,
+					pnts[nump++].AddPolyline(new PointD[] { p1, p2, p3, p4 }, pw, col, col, LineStyle.STY_STDLINE,
 					_f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 			}
 			else if(ct == DxfPrimitive.DXF_CIRCLE && splitstr.Length >= 6) {
@@ -1313,9 +1313,9 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 				LineStyle style = (LineStyle)int.Parse(splitstr[5]);
 				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
 				if(col != 0x00c0c0c0)
-					pnts[nump++]._f1460_
+					pnts[nump++].AddCircle
 						(p1, dr, pw, _f2ea3_(col), Color.Transparent, style);
-				else pnts[nump++]._f1460_
+				else pnts[nump++].AddCircle
 					(p1, dr, pw, Color.Black, Color.Black, style);
 			}
 			else if(ct == DxfPrimitive.DXF_ARC && splitstr.Length >= 9) {
@@ -1338,7 +1338,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 				LineStyle style = (LineStyle)int.Parse(splitstr[8]);
 
 				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
-				pnts[nump++]._f1462_
+				pnts[nump++].AddCircularSector
 					(p1, ra, b1, b2, w2, _f2ea3_(col), Color.Transparent, style,
 					_f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 			}
@@ -1396,23 +1396,23 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 					}
 					else
 					{
-						fto.GraphProps._f13e4_ = new System.Collections.ArrayList();
-						fto.GraphProps._f13e4_.Add("FluidSIM Schaltkreis2 20. 9.2007 15: 4:38");
-						fto.GraphProps._f13e4_.Add("OBJ DXF");
-						fto.GraphProps._f13e4_.Add("DXF O00 10240 10240 1786880 172032 0 0 0");
-						fto.GraphProps._f13e4_.Add(" S dxf_prim_list V 0");
-						fto.GraphProps._f13e4_.Add(" S dsd_prim_list V 0");
-						fto.GraphProps._f13e4_.Add("0 0 0 # 0 0 0 0 0 0");
-						fto.GraphProps._f13e4_.Add("ENDCT");
-						fto.GraphProps._f13e4_.Add("BEGINDSD");
-						fto.GraphProps._f13e4_.Add("DSD 0");
+						fto.GraphProps._f271e_ = new System.Collections.ArrayList();
+						fto.GraphProps._f271e_.Add("FluidSIM Schaltkreis2 20. 9.2007 15: 4:38");
+						fto.GraphProps._f271e_.Add("OBJ DXF");
+						fto.GraphProps._f271e_.Add("DXF O00 10240 10240 1786880 172032 0 0 0");
+						fto.GraphProps._f271e_.Add(" S dxf_prim_list V 0");
+						fto.GraphProps._f271e_.Add(" S dsd_prim_list V 0");
+						fto.GraphProps._f271e_.Add("0 0 0 # 0 0 0 0 0 0");
+						fto.GraphProps._f271e_.Add("ENDCT");
+						fto.GraphProps._f271e_.Add("BEGINDSD");
+						fto.GraphProps._f271e_.Add("DSD 0");
 					}
 				}
 				else
 				{
 					if (fto != null)
 					{
-						fto.GraphProps._f13e4_.Add(line);
+						fto.GraphProps._f271e_.Add(line);
 					}
 					if (splitstr.Length == 1 && splitstr[0] == "ENDDSD")
 					{
@@ -1444,7 +1444,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 						string fn_n = null;
 						foreach (byte[] buf in bin_filenames.Keys)
 						{
-							if (FTCompare._f184d_(buf, data))
+							if (FTCompare._f2fd9_(buf, data))
 							{
 								fn_n = (string)bin_filenames[buf];
 								break;
@@ -1473,7 +1473,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 							= fto.GraphProps.origin.Y + fto.GraphProps.extent.Height/2 - pixsize.Height/2f;
 
 						// set the correct filename
-						pnts[0]._f145f_(fn_n,		// the pic
+						pnts[0].AddImage(fn_n,		// the pic
 							new PointD(-pixsize.Width/2f, -pixsize.Height/2f),	// left upper corner
 							new _s19_((SizeF)pixsize), false);	// width, height
 
@@ -1496,14 +1496,14 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 				String top = map_attrib_name(fav.name);
 				if(top != null) {
 					to_rm.Add(fav);
-					v._f1368_.SetAttribute(top,fav.name,fav.value,fav.comment);
+					v.DKI.SetAttribute(top,fav.name,fav.value,fav.comment);
 				}
 			}
 			foreach(FTComponent.ComponentAttribute fav in to_rm) {
 				v._f2ae9_.Remove(fav);
 			}
 		}
-		if (v._f26c6_ == FTObject.ObjectType._e67_ || v._f2aea_+v._f1368_._f15f3_ < 1) {
+		if (v._f26c6_ == FTObject.ObjectType._e67_ || v._f2aea_+v.DKI._f15f3_ < 1) {
 			v._f64e_ = false;
 		}
 	}
@@ -1511,12 +1511,12 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 	// backup it
 	parts_list_options = parts_list_options.Clone();
 
-	FTCircuit._f133b_(list);
-	FTCircuit._f131e_(list);
-	FTCircuit._f131a_(list);
-	FTCircuit._f131c_(list);
-	FTCircuit._f402_(list, null, false);
-	FTCircuit._f131a_(list);			// expands circuit bounds
+	FTCircuit._f24af_(list);
+	FTCircuit._f2499_(list);
+	FTCircuit._f2490_(list);
+	FTCircuit._f2497_(list);
+	FTCircuit._f747_(list, null, false);
+	FTCircuit._f2490_(list);			// expands circuit bounds
 
 	return list;
 	}
@@ -1571,7 +1571,7 @@ public static System.Collections.ArrayList _f17e8_(string path)
 		double hheight = height/2;
 		int nump = 0;
 		double default_thick = SharedResources._f2545_;
-		while (In._f17a9_) {
+		while (In.Success) {
 			String line2 = In.ReadLine();
 			String[] liner = line2.Split(' ');
 			if(liner.Length >= 5 && liner[0] == "LINE") {
@@ -1630,7 +1630,7 @@ public static System.Collections.ArrayList _f17e8_(string path)
 				PointD p1 = new PointD(x1,y1);
 
 				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
-				pnts[nump++]._f1460_(p1, rad, default_thick, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
+				pnts[nump++].AddCircle(p1, rad, default_thick, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
 			}
 			else if(liner.Length >= 5 && liner[0]=="FILLEDCIRCLE") {
 				double x1 = double.Parse(liner[1],nfi) + xofs - hwidth;
@@ -1643,7 +1643,7 @@ public static System.Collections.ArrayList _f17e8_(string path)
 				Color colr = _f2ea3_(col);
 
 				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
-				pnts[nump++]._f1460_(p1, rad, default_thick, colr, colr, LineStyle.STY_STDLINE);
+				pnts[nump++].AddCircle(p1, rad, default_thick, colr, colr, LineStyle.STY_STDLINE);
 			}
 			else if(liner.Length >= 9 && liner[0]=="POLYLINE") {
 				double x1 = double.Parse(liner[1],nfi) + xofs - hwidth;
@@ -1663,9 +1663,9 @@ public static System.Collections.ArrayList _f17e8_(string path)
 
 				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
 				if(FTCompare._f2c54_(p3, p4))
-					pnts[nump++]._f145d_(new PointD[] { p1, p2, p3 }, default_thick, col, col, LineStyle.STY_STDLINE,
+					pnts[nump++].AddPolyline(new PointD[] { p1, p2, p3 }, default_thick, col, col, LineStyle.STY_STDLINE,
 						_f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
-				else pnts[nump++]._f145d_(new PointD[] { p1, p2, p3, p4 }, default_thick, col, col, LineStyle.STY_STDLINE,
+				else pnts[nump++].AddPolyline(new PointD[] { p1, p2, p3, p4 }, default_thick, col, col, LineStyle.STY_STDLINE,
 						_f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 			}
 			else if(liner.Length >= 6 && liner[0]=="ARC") {
@@ -1677,13 +1677,13 @@ public static System.Collections.ArrayList _f17e8_(string path)
 
 				PointD p = new PointD(x,y);
 				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
-				pnts[nump++]._f1462_(p, rad, rb, re, default_thick, Color.Black, Color.Transparent, LineStyle.STY_STDLINE,
+				pnts[nump++].AddCircularSector(p, rad, rb, re, default_thick, Color.Black, Color.Transparent, LineStyle.STY_STDLINE,
 					_f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);				
 			}
 		}
 		In.Close();
 		FTComponent fout = new FTComponent(FTObject.ObjectType._e66_);
-		fout._f13cc_ = file.Substring(file.LastIndexOf('\\')+1);
+		fout._f26c5_ = file.Substring(file.LastIndexOf('\\')+1);
 		fout.GraphProps.origin = new PointD(0,0);
 		fout.GraphProps.extent = new _s19_(width,height);
 		fout.GraphProps._f28ab_(pnts, 0, nump);
@@ -1824,4 +1824,364 @@ private static string[] key_table_b = new string[8]
   };
 
 } // _c1a4_
+	#region ftc_compress
+
+	class _cbe_
+	{
+		byte[] signature = {
+			0x50, 0x52, 0x45, 0x56, 0x49, 0x45, 0x57 }; // signature
+
+		#region private consts
+
+		private const int XOR_KEY = 0x9a; // XOR-byte
+
+		private const int BIG_TABLE_MAX = 0x1000; // big table max
+		private const int SMALL_TABLE_MAX = 0x800;	// small table max
+		private const int GRAMMAR_MAX = 16;		// grammar max
+		private const int GRAMMAR_BITS = 11;		// grammar bit length
+		private const int BUFF_SIZE = 0x7ff8;
+
+		#endregion private consts
+
+		#region private vars
+
+		private int table_fill = 0;
+		private int table_start = 0;
+		private short max_repeat = -1;
+
+		private byte[] in_buff;
+		private byte[] out_buff;
+
+		private byte[] table; // decompression table
+
+		private int aux_pos;
+		private int aux_len;
+		private byte[] aux_data;
+
+		#endregion private vars
+
+		#region private static vars
+		private static bool is_ftc1 = true;
+		private static short table_size = 0x800;
+		private static short grammar_bits = 11; // ld ( table_size )
+		private static byte xor_byte = XOR_KEY;
+		static StreamWriter log_writer;
+		#endregion private static vars
+
+		#region private functions
+
+		private int in_count = 0;
+		private int i = 0;
+
+		private int buff_bytes = 0;
+
+		private static unsafe void memset ( byte* ptr, byte c, int count )
+		{
+			while ( count-- > 0 )
+				*ptr++ = c;
+		}
+
+		// xor the buffer with the xor byte
+		private static unsafe void encrypt_compress_buff ( byte* ptr, int count )
+		{
+			while ( count-- > 0 )
+				*ptr++ ^= xor_byte;
+		}
+
+		// make sure count bytes starting at pos fit into a buffer of the given length
+		private static void check_space ( int pos, int count, int length )
+		{
+			if ( count > 0 && ( pos < 0 || pos > length - count ) )
+				throw new InvalidDataException ();
+		}
+
+		// read from file and perform xor
+		private static unsafe int read_in_buff ( byte* ptr, int count, BinaryReader br )
+		{
+			byte[] bytes = br.ReadBytes ( count );
+			int ret_val = bytes.Length;
+
+			int n = bytes.Length;
+			fixed ( byte* p = bytes )
+			{
+				byte* pt = p;
+				while ( n-- > 0 )
+					*ptr++ = ( byte ) ( *pt++ ^ xor_byte );
+			}
+
+			return ret_val;
+		}
+
+		#endregion private functions
+
+		#region ftc_decompress2 (.ftc implementation)
+		public unsafe int Decompress2 ( BinaryReader br, byte[] buffer, int in_bytes, _f17f8_ mode )
+		{
+			// buffer overflow
+			if ( in_bytes > 0x77f8 )
+				in_bytes = 0x77f8;
+
+			int sizeof_header = 6;
+
+			if ( mode == _f17f8_._ea4_ )
+			{
+				// initialize all the vars
+				fixed ( byte* buffer_ptr = buffer )
+				{
+					if ( in_bytes < 6 )
+					{
+						br.ReadBytes ( 6 - in_bytes ).CopyTo ( buffer, in_bytes );
+						in_bytes = 6;
+					}
+
+					ushort fileid = *( ( ushort* ) buffer_ptr );
+					if ( fileid == 1 )
+						xor_byte = 0;
+					else
+						xor_byte = XOR_KEY;
+
+					encrypt_compress_buff ( buffer_ptr, 6 );
+					fileid = *( ( ushort* ) buffer_ptr );
+					if ( fileid == 1 )
+					{
+						is_ftc1 = true;
+						table_size = *( ( short* ) ( buffer_ptr + 2 ) );
+						max_repeat = *( ( short* ) ( buffer_ptr + 2 + 2 ) );
+						grammar_bits = 9;
+						if ( table_size == 0x80 )
+							grammar_bits = 8;
+						if ( table_size == 0x400 )
+							grammar_bits = 10;
+						if ( table_size == 0x800 )
+							grammar_bits = 11;
+						if ( table_size == 0x1000 )
+							grammar_bits = 12;
+					}
+
+					if ( table_size == 0 )	// ftc2_fv8k
+					{
+						sizeof_header = max_repeat;
+						is_ftc1 = false;
+						if ( sizeof_header < 2 + 12 )
+							throw new InvalidDataException ();
+						check_space ( 0, sizeof_header, buffer.Length );
+						encrypt_compress_buff ( buffer_ptr + 6, sizeof_header - 6 );
+						table_size = ( short ) ( ( ushort* ) ( buffer_ptr + 2 + 4 ) )[ 0 ];
+						max_repeat = ( short ) ( ( ushort* ) ( buffer_ptr + 2 + 6 ) )[ 0 ];
+						grammar_bits = ( short ) ( ( ushort* ) ( buffer_ptr + 2 + 8 ) )[ 0 ];
+						xor_byte = ( byte ) ( ( ushort* ) ( buffer_ptr + 2 + 10 ) )[ 0 ];
+					}
+					if ( fileid != 1 )
+						max_repeat = -1;
+
+					if ( max_repeat > 0 )
+					{
+						if ( table_size <= 0 || table_size > BIG_TABLE_MAX )
+							throw new InvalidDataException ();
+
+						// load dictionary
+						table = new byte[ BIG_TABLE_MAX ];
+						signature.CopyTo ( table, 0 );
+						table_fill = signature.Length;
+
+						in_buff = new byte[ BUFF_SIZE ];
+						out_buff = new byte[ BUFF_SIZE ];
+						buff_bytes = 0;
+
+						in_count = 0;
+						i = 0;
+
+						if ( in_bytes > sizeof_header && buffer != null )
+							fixed ( byte* in_ptr = in_buff )
+							{
+								System.Buffer.BlockCopy ( buffer, sizeof_header, in_buff, 0, in_count = in_bytes - sizeof_header );
+								encrypt_compress_buff ( in_ptr, in_count );
+							}
+					}
+				}
+				return 0;
+			}
+
+			if ( max_repeat < 0 )
+			{
+				if ( br == null || buffer == null )
+					return 0;
+				byte[] bytes = br.ReadBytes ( in_bytes );
+				bytes.CopyTo ( buffer, 0 );
+				return bytes.Length;
+			}
+
+			if ( mode == _f17f8_._ea7_ )
+				return 0;
+
+			fixed ( byte* in_ptr = in_buff )
+			{
+				fixed ( byte* out_ptr = out_buff )
+				{
+					fixed ( byte* table_ptr = table )
+					{
+							while ( true )
+							{
+							if ( i >= in_count )
+							{
+								in_count = read_in_buff ( in_ptr, in_bytes / 2, br );
+
+								i = 0;
+
+								if ( in_count == 0 )
+								{
+									if ( buff_bytes > 0 )
+									{
+										in_bytes = buff_bytes;
+										buff_bytes = 0;
+										System.Buffer.BlockCopy ( out_buff, 0, buffer, 0, in_bytes );
+
+										return in_bytes;
+									}
+									else
+									{
+										return 0;
+									}
+								}
+							} //if
+
+							while ( i < in_count )
+							{
+								if ( buff_bytes > in_bytes )
+									// buffer's full
+								{
+									System.Buffer.BlockCopy ( out_buff, 0, buffer, 0, in_bytes );
+									buff_bytes -= in_bytes;
+									System.Buffer.BlockCopy ( out_buff, in_bytes, out_buff, 0, buff_bytes );
+									return in_bytes;
+								}
+
+								byte c = in_buff[ i ];
+								// fill buffer if necessary (unlikely!)
+								// in_buff length must be greater than 2
+								if ( ( in_count - i ) < 2 )
+								{
+									check_space ( in_count, 1, in_buff.Length );
+									read_in_buff ( in_ptr + in_count, 1, br );
+									in_count++;
+								}
+
+								if ( ( c & 0x80 ) > 0 )
+								{ // not store
+									int m = 0;
+									c -= 0x80;
+
+									if ( ( in_count - i ) < ( c + 1 ) )
+									{
+										check_space ( in_count, c - ( in_count - i ) + 1, in_buff.Length );
+										read_in_buff ( in_ptr + in_count, c - ( in_count - i ) + 1, br );
+									}
+
+									while ( ( table_fill + c ) >= table_size )
+									{
+										m = table_size - table_fill - 1;
+										if ( m > 0 )
+										{
+											System.Buffer.BlockCopy ( in_buff, i + 1, table, table_fill, m );
+											System.Buffer.BlockCopy ( in_buff, i + 1, out_buff, buff_bytes, m );
+											buff_bytes += m;
+										}
+										table_fill = 0;
+										c -= ( byte ) m;
+										i += m;
+									}
+
+									if ( c > 0 )
+									{
+										System.Buffer.BlockCopy ( in_buff, i + 1, table, table_fill, c );
+										System.Buffer.BlockCopy ( in_buff, i + 1, out_buff, buff_bytes, c );
+										buff_bytes += c;
+									}
+
+									table_fill += c;
+
+									i += c + 1;
+									continue;
+								}
+								// ~(store)
+
+								ushort val = ( ushort ) ( ( in_buff[ i + 0 ] << 8 ) + in_buff[ i + 1 ] );
+
+								c = ( byte ) ( ( val >> grammar_bits ) + 1 );
+
+								ushort actual = ( ushort ) ( val & ( table_size - 1 ) );
+
+								if ( c == 1 )
+								{
+									if ( ( in_count - i ) < ( 1 + 2 ) )
+									{
+										check_space ( in_count, 3 - ( in_count - i ), in_buff.Length );
+										read_in_buff ( in_ptr + in_count, 3 - ( in_count - i ), br );
+									}
+
+									if ( actual <= max_repeat )
+									{
+										if ( ( table_fill + actual ) < table_size )
+										{
+											memset ( table_ptr + table_fill, in_buff[ i + 2 ], actual );
+											table_fill += actual;
+										}
+									}
+
+									check_space ( buff_bytes, actual, out_buff.Length );
+									memset ( out_ptr + buff_bytes, ( byte ) in_buff[ i + 2 ], actual );
+									buff_bytes += actual;
+
+									i += 1 + 2;
+								}
+								else
+								{
+									if ( ( in_count - i ) < ( 1 + 1 ) )
+									{
+										check_space ( in_count, 1, in_buff.Length );
+										read_in_buff ( in_ptr + in_count, 1, br );
+									}
+
+									if ( c == 2 && !is_ftc1 )
+									{
+										if ( ( in_count - i ) < ( 1 + 2 ) )
+										{
+											check_space ( in_count, 1, in_buff.Length );
+											read_in_buff ( in_ptr + in_count, 1, br );
+										}
+										c = in_buff[ ++i + 1 ];
+									}
+
+
+									System.Buffer.BlockCopy ( table, actual, out_buff, buff_bytes, c );
+									buff_bytes += c;
+
+									if ( ( table_fill + c + 1 ) >= table_size )
+									{
+										table_fill = 0;
+									}
+									System.Buffer.BlockCopy ( table, actual, table, table_fill, c );
+									table_fill += c;
+
+									i += 1 + 1;
+								}
+							} //i
+						} //while
+					}
+				}
+			}
+		} //decompress2
+
+		#endregion ftc_decompress2 (.ftc implementation)
+
+		public enum _f17f8_
+		{
+			_ea4_ = 0,
+			_ea5_ = 1,
+			_ea6_ = 2,
+			_ea7_ = 3,
+		}
+	}
+
+	#endregion ftc_compress
 } // GalriVia namespace

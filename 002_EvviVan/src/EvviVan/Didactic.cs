@@ -111,11 +111,11 @@ namespace EvviVan
 		/// Returns false when there is no archive object or anything fails before the tree is
 		/// replaced. In that case the existing nodes are left as they were.
 		/// </summary>
-		public static bool FillTree(TreeView tv, string path, _c1bb_ pb)
+		public static bool _fbc1_(TreeView tv, string path, _c1bb_ pb)
 		{
 			try
 			{	if(pb==null) return false;
-				var files = GetPageFiles(path, pb);
+				var files = _fbc2_(path, pb);
 				string finame;
 				// trans.txt holds one "original<TAB>translated" pair per line. Lines without
 				// exactly one tab are ignored, and a later duplicate key overwrites an earlier
@@ -173,16 +173,16 @@ namespace EvviVan
 			return false;
 		}
 
-		public static string[] GetPageFiles(string path, _c1bb_ pb)
+		public static string[] _fbc2_(string path, _c1bb_ pb)
 		{
 			// Only files matching "p*.ct" count as pages. The sort order decides the tree
-			// structure built in FillTree.
+			// structure built in _fbc1_.
 			var files = pb!=null? pb.GetFiles(path, "p*.ct") : Directory.GetFiles(path, "p*.ct");
 			Array.Sort(files, new FileNameComparer());
 			return files;
 		}
 
-		public static string[] GetPresentationFiles(string path, _c1bb_ pb)
+		public static string[] _fbc3_(string path, _c1bb_ pb)
 		{
 			var files = pb!=null? pb.GetFiles(path, "*.pps") : Directory.GetFiles(path, "*.pps");
 			Array.Sort(files, new FileNameComparer());

@@ -32,7 +32,7 @@ namespace EvviVan
             // When the FlexList check passes, the list dialog is skipped entirely.
             if (_f2517_(_f2511_.FlexList))
             {
-                DrawFlexList_Click(sender, e);
+                miImportDataEvent_Handler(sender, e);
                 return;
             }
 
@@ -43,7 +43,7 @@ namespace EvviVan
                 // tested last, after _e17_. Cancel opens nothing.
                 if (dlg.DrawPartsList)
                 {
-                    DrawPartsList_Click(MenuItemDrawPartsList, e);
+                    miImportDataEvent_Handler(MenuItemDrawPartsList, e);
                     return;
                 }
                 if (dlg.DrawTerminalAssignmentDiagram)
@@ -53,20 +53,20 @@ namespace EvviVan
                 }
                 if (dlg.DrawElectricCableMap)
                 {
-                    DrawCableMap_Click(MenuItemDrawCableMap, e);
+                    miImportDataEvent_Handler(MenuItemDrawCableMap, e);
                     return;
                 }
                 if (dlg.DrawElectricCableList)
                 {
-                    DrawCableList_Click(MenuItemDrawCableList, e);
+                    miImportDataEvent_Handler(MenuItemDrawCableList, e);
                     return;
                 }
                 if (dlg.DrawPneumaticTubeList)
                 {
-                    DrawTubeList_Click(MenuItemDrawTubeList, e);
+                    miImportDataEvent_Handler(MenuItemDrawTubeList, e);
                     return;
                 }
-                if (dlg.DrawElectricWiringList) DrawWiringList_Click(MenuItemDrawWiringList, e);
+                if (dlg.DrawElectricWiringList) miImportDataEvent_Handler(MenuItemDrawWiringList, e);
             }
         }
 
@@ -74,7 +74,7 @@ namespace EvviVan
         {
             // The specific menu item is passed instead of sender, so the cast in the target
             // handler holds and the matching item is the one handed on.
-            DrawCable_Click(MenuItemDrawCable, e);
+            miImportDataEvent_Handler(MenuItemDrawCable, e);
         }
 
         private void DrawTerm_Click(object sender, System.EventArgs e)
@@ -91,7 +91,7 @@ namespace EvviVan
         {
             try
             {
-                FTProject project = GetProject(ref_circ);
+                FTProject project = _f7d6_(ref_circ);
                 FTComponent comp = ref_circ._f159e_(designation, project);
                 // The project-wide search runs only when the circuit itself has no match and
                 // _f32a9_ exists and accepts ref_circ. That search can overwrite the caller's
@@ -110,7 +110,7 @@ namespace EvviVan
         {
             try
             {
-                FTProject project = GetProject(ref_circ);
+                FTProject project = _f7d6_(ref_circ);
                 FTComponent comp = ref_circ._f159f_(designation, project);
                 // Same fallback as FindComponent, using _f159f_ instead of _f159e_.
                 if (comp == null && project != null && project._f32a9_ != null && project._f32a9_._f20b8_(ref_circ))
@@ -157,48 +157,48 @@ namespace EvviVan
         }
         private void MenuItemDrawRectangle_Click(object sender, System.EventArgs e)
         {
-            DrawRectangle_Click(MenuItemDrawRectangle, e);
+            miImportDataEvent_Handler(MenuItemDrawRectangle, e);
         }
         private void MenuItemDrawCircle_Click(object sender, System.EventArgs e)
         {
-            DrawCircle_Click(MenuItemDrawCircle, e);
+            miImportDataEvent_Handler(MenuItemDrawCircle, e);
         }
         private void MenuItemDrawEllipse_Click(object sender, System.EventArgs e)
         {
-            DrawEllipse_Click(MenuItemDrawEllipse, e);
+            miImportDataEvent_Handler(MenuItemDrawEllipse, e);
         }
         private void MenuItemDrawText_Click(object sender, System.EventArgs e)
         {
-            DrawText_Click(MenuItemDrawText, e);
+            miImportDataEvent_Handler(MenuItemDrawText, e);
         }
         private void MenuItemDrawImage_Click(object sender, System.EventArgs e)
         {
-            DrawImage_Click(MenuItemDrawImage, e);
+            miImportDataEvent_Handler(MenuItemDrawImage, e);
         }
         private void MenuItemDrawPartsList_Click(object sender, System.EventArgs e)
         {
-            DrawPartsList_Click(MenuItemDrawPartsList, e);
+            miImportDataEvent_Handler(MenuItemDrawPartsList, e);
         }
 
         private void MenuItemDimH_Click(object sender, System.EventArgs e)
         {
-            DrawDimH_Click(MenuItemDimH, e);
+            miImportDataEvent_Handler(MenuItemDimH, e);
         }
         private void MenuItemDimV_Click(object sender, System.EventArgs e)
         {
-            DrawDimV_Click(MenuItemDimV, e);
+            miImportDataEvent_Handler(MenuItemDimV, e);
         }
         private void MenuItemDimD_Click(object sender, System.EventArgs e)
         {
-            DrawDimD_Click(MenuItemDimD, e);
+            miImportDataEvent_Handler(MenuItemDimD, e);
         }
         private void MenuItemDimA_Click(object sender, System.EventArgs e)
         {
-            DrawDimA_Click(MenuItemDimA, e);
+            miImportDataEvent_Handler(MenuItemDimA, e);
         }
         private void MenuItemDimF_Click(object sender, System.EventArgs e)
         {
-            DrawDimF_Click(MenuItemDimF, e);
+            miImportDataEvent_Handler(MenuItemDimF, e);
         }
 
         /// <summary>

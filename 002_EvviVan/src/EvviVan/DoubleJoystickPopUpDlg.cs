@@ -187,7 +187,7 @@ namespace EvviVan
                     }
                     // The drawing is redrawn only if at least one SetValue reported a change.
                     if (breal)
-                        parentFrame.UpdateComponentView(circ, comp, drawContext); // update the drawing
+                        parentFrame._f1670_(circ, comp, drawContext); // update the drawing
                 }
             }
             catch
@@ -211,7 +211,7 @@ namespace EvviVan
         {
             // The parent is flagged before closing so it knows the popup has gone away. Any loss
             // of focus ends the dialog.
-            parentFrame.PopUpClosed = true;
+            parentFrame._f10b0_ = true;
             Close();
         }
 

@@ -15,7 +15,7 @@ namespace EvviVan
     /// User control for the EasyPort, OPC and DDE connection settings
     ///</summary>
     ///
-    public class EasyPortSettingsControl : UserControl
+    public class _c51_ : UserControl
     {
         #region Private Controls
         private LineCtrls._c200_ connectedColorButton;
@@ -46,52 +46,52 @@ namespace EvviVan
         /// The port index follows the port combo layout: 0 is automatic, 1..255 are COM ports,
         /// 256..511 are DEV entries.
         /// </summary>
-        public int SerialPortIndex;
-        public int ModuleIndex;
-        public int ConnectionIndex;
+        public int _fcfb_;
+        public int _f8a2_;
+        public int _fcfc_;
 
-        public string OpcServer1;
-        public string OpcItem1;
+        public string _fcfd_;
+        public string _fcfe_;
 
-        public string OpcServer2;
-        public string OpcItem2;
-        public string OpcServer3;
-        public string OpcItem3;
-        public string OpcServer4;
-        public string OpcItem4;
+        public string _fcff_;
+        public string _fd00_;
+        public string _fd01_;
+        public string _fd02_;
+        public string _fd03_;
+        public string _fd04_;
 
-        public string DdeTopic1;
-        public string DdeLabel1;
+        public string _fd05_;
+        public string _fd06_;
 
-        public int DdeAddress1;
-        public bool DdeFpcAddressMode1;
+        public int _fd07_;
+        public bool _fd08_;
 
-        public string DdeTopic2;
-        public string DdeLabel2;
+        public string _fd09_;
+        public string _fd0a_;
 
-        public int DdeAddress2;
-        public bool DdeFpcAddressMode2;
+        public int _fd0b_;
+        public bool _fd0c_;
 
-        public string DdeTopic3;
-        public string DdeLabel3;
+        public string _fd0d_;
+        public string _fd0e_;
 
-        public int DdeAddress3;
-        public bool DdeFpcAddressMode3;
+        public int _fd0f_;
+        public bool _fd10_;
 
-        public string DdeTopic4;
-        public string DdeLabel4;
+        public string _fd11_;
+        public string _fd12_;
 
-        public int DdeAddress4;
-        public bool DdeFpcAddressMode4;
+        public int _fd13_;
+        public bool _fd14_;
 
-        public int VoltageRange;
-        public bool InvertDigitalInputs;
+        public int _fd15_;
+        public bool _fd16_;
 
         public bool EnableEventBuffer = true;
 
         public Color ConnectedColor;
-        public int ConnectedColorValue;
-        public int NotConnectedColorValue;
+        public int _fd19_;
+        public int _fd1a_;
         public Color NotConnectedColor;
 
         /// <summary>
@@ -196,7 +196,7 @@ namespace EvviVan
         /// <summary>
         /// The same callback locks the owning dialog for the colour pickers and the OPC browsers.
         /// </summary>
-        public EasyPortSettingsControl(LineCtrls.ActivateCallBackDelegate activateCallBack, _c86_ mwnd)
+        public _c51_(LineCtrls.ActivateCallBackDelegate activateCallBack, _c86_ mwnd)
         {
             InitializeComponent();
 
@@ -269,34 +269,34 @@ namespace EvviVan
                 EnableEventBuffer = eventBuffer;    //contact event buffer
                 SimulateWithOpc = simulateWithOpc;    //simulate machine with OPC
                 SimulateWithDde = simulateWithDde;    //simulate machine with DDE
-                SerialPortIndex = serialPort;    //serial port
-                ModuleIndex = module;    //easy port modules
-                ConnectionIndex = connection;    //easy port connection
-                VoltageRange = range_mode;        //analog voltage range
+                _fcfb_ = serialPort;    //serial port
+                _f8a2_ = module;    //easy port modules
+                _fcfc_ = connection;    //easy port connection
+                _fd15_ = range_mode;        //analog voltage range
 
                 //OPC server names
                 if (opcServers.Length >= 1 || opcItems.Length >= 1)    //1
                 {
-                    OpcServer1 = opcServers[0];
-                    OpcItem1 = opcItems[0];
+                    _fcfd_ = opcServers[0];
+                    _fcfe_ = opcItems[0];
                 }
                 else RemovePage(opcPort1TabPage);
                 if (opcServers.Length >= 2 || opcItems.Length >= 2)    //2
                 {
-                    OpcServer2 = opcServers[1];
-                    OpcItem2 = opcItems[1];
+                    _fcff_ = opcServers[1];
+                    _fd00_ = opcItems[1];
                 }
                 else RemovePage(opcPort2TabPage);
                 if (opcServers.Length >= 3 || opcItems.Length >= 3)    //3
                 {
-                    OpcServer3 = opcServers[2];
-                    OpcItem3 = opcItems[2];
+                    _fd01_ = opcServers[2];
+                    _fd02_ = opcItems[2];
                 }
                 else RemovePage(opcPort3TabPage);
                 if (opcServers.Length >= 4 || opcItems.Length >= 4)    //4
                 {
-                    OpcServer4 = opcServers[3];
-                    OpcItem4 = opcItems[3];
+                    _fd03_ = opcServers[3];
+                    _fd04_ = opcItems[3];
                 }
                 else RemovePage(opcPort4TabPage);
 
@@ -305,38 +305,38 @@ namespace EvviVan
                 //DDE server names
                 if (ddeTopics.Length >= 1 || ddeLabels.Length >= 1 || ddeAddresses.Length >= 1)    //1
                 {
-                    DdeTopic1 = ddeTopics[0];
-                    DdeLabel1 = ddeLabels[0];
-                    DdeAddress1 = ddeAddresses[0];
-                    DdeFpcAddressMode1 = ddeFpcAddressModes[0];
+                    _fd05_ = ddeTopics[0];
+                    _fd06_ = ddeLabels[0];
+                    _fd07_ = ddeAddresses[0];
+                    _fd08_ = ddeFpcAddressModes[0];
                 }
                 else RemovePage(ddePort1TabPage);
                 if (ddeTopics.Length >= 2 || ddeLabels.Length >= 2 || ddeAddresses.Length >= 2)    //2
                 {
-                    DdeTopic2 = ddeTopics[1];
-                    DdeLabel2 = ddeLabels[1];
-                    DdeAddress2 = ddeAddresses[1];
-                    DdeFpcAddressMode2 = ddeFpcAddressModes[1];
+                    _fd09_ = ddeTopics[1];
+                    _fd0a_ = ddeLabels[1];
+                    _fd0b_ = ddeAddresses[1];
+                    _fd0c_ = ddeFpcAddressModes[1];
                 }
                 else RemovePage(ddePort2TabPage);
                 if (ddeTopics.Length >= 3 || ddeLabels.Length >= 3 || ddeAddresses.Length >= 3)    //3
                 {
-                    DdeTopic3 = ddeTopics[2];
-                    DdeLabel3 = ddeLabels[2];
-                    DdeAddress3 = ddeAddresses[2];
-                    DdeFpcAddressMode3 = ddeFpcAddressModes[2];
+                    _fd0d_ = ddeTopics[2];
+                    _fd0e_ = ddeLabels[2];
+                    _fd0f_ = ddeAddresses[2];
+                    _fd10_ = ddeFpcAddressModes[2];
                 }
                 else RemovePage(ddePort3TabPage);
                 if (ddeTopics.Length >= 4 || ddeLabels.Length >= 4 || ddeAddresses.Length >= 4)    //4
                 {
-                    DdeTopic4 = ddeTopics[3];
-                    DdeLabel4 = ddeLabels[3];
-                    DdeAddress4 = ddeAddresses[3];
-                    DdeFpcAddressMode4 = ddeFpcAddressModes[3];
+                    _fd11_ = ddeTopics[3];
+                    _fd12_ = ddeLabels[3];
+                    _fd13_ = ddeAddresses[3];
+                    _fd14_ = ddeFpcAddressModes[3];
                 }
                 else RemovePage(ddePort4TabPage);
 
-                InvertDigitalInputs = invertDigitalInputs;    //invert digital input mode
+                _fd16_ = invertDigitalInputs;    //invert digital input mode
 
                 // Setting the index raises OnConnectionTypeChanged, which re-derives
                 // SimulateWithOpc and SimulateWithDde from the combo. OPC therefore wins when both
@@ -346,54 +346,54 @@ namespace EvviVan
                 else connectionTypeComboBox.SelectedIndex = 0;
 
                 //OPC tags
-                opcServer1TextBox.Text = OpcServer1;
-                opcItem1TextBox.Text = OpcItem1;
-                opcServer2TextBox.Text = OpcServer2;
-                opcItem2TextBox.Text = OpcItem2;
-                opcServer3TextBox.Text = OpcServer3;
-                opcItem3TextBox.Text = OpcItem3;
-                opcServer4TextBox.Text = OpcServer4;
-                opcItem4TextBox.Text = OpcItem4;
+                opcServer1TextBox.Text = _fcfd_;
+                opcItem1TextBox.Text = _fcfe_;
+                opcServer2TextBox.Text = _fcff_;
+                opcItem2TextBox.Text = _fd00_;
+                opcServer3TextBox.Text = _fd01_;
+                opcItem3TextBox.Text = _fd02_;
+                opcServer4TextBox.Text = _fd03_;
+                opcItem4TextBox.Text = _fd04_;
 
                 //DDE topic names
-                ddeTopic1TextBox.Text = DdeTopic1;
-                ddeLabel1TextBox.Text = DdeLabel1;
+                ddeTopic1TextBox.Text = _fd05_;
+                ddeLabel1TextBox.Text = _fd06_;
                 // The hundreds combo lists "1".."8", so index = digit - 1. The tens combo lists
                 // "0".."7" and the units combo "0".."1", so their index equals the digit. Each
                 // index is clamped to the item range, so an out-of-range address selects the
                 // nearest valid entry instead of throwing.
-                ddeAddressHundreds1ComboBox.SelectedIndex = Math.Max(0, Math.Min(ddeAddressHundreds1ComboBox.Items.Count - 1, DdeAddressHundreds(DdeAddress1) - 1));
-                ddeAddressTens1ComboBox.SelectedIndex = Math.Max(0, Math.Min(ddeAddressTens1ComboBox.Items.Count - 1, DdeAddressTens(DdeAddress1)));
-                ddeAddressUnits1ComboBox.SelectedIndex = Math.Max(0, Math.Min(ddeAddressUnits1ComboBox.Items.Count - 1, DdeAddressUnits(DdeAddress1)));
-                ddeFpcAddressMode1CheckBox.Checked = DdeFpcAddressMode1;
-                ddeTopic2TextBox.Text = DdeTopic2;
-                ddeLabel2TextBox.Text = DdeLabel2;
-                ddeAddressHundreds2ComboBox.SelectedIndex = Math.Max(0, Math.Min(ddeAddressHundreds2ComboBox.Items.Count - 1, DdeAddressHundreds(DdeAddress2) - 1));
-                ddeAddressTens2ComboBox.SelectedIndex = Math.Max(0, Math.Min(ddeAddressTens2ComboBox.Items.Count - 1, DdeAddressTens(DdeAddress2)));
-                ddeAddressUnits2ComboBox.SelectedIndex = Math.Max(0, Math.Min(ddeAddressUnits2ComboBox.Items.Count - 1, DdeAddressUnits(DdeAddress2)));
-                ddeFpcAddressMode2CheckBox.Checked = DdeFpcAddressMode2;
-                ddeTopic3TextBox.Text = DdeTopic3;
-                ddeLabel3TextBox.Text = DdeLabel3;
-                ddeAddressHundreds3ComboBox.SelectedIndex = Math.Max(0, Math.Min(ddeAddressHundreds3ComboBox.Items.Count - 1, DdeAddressHundreds(DdeAddress3) - 1));
-                ddeAddressTens3ComboBox.SelectedIndex = Math.Max(0, Math.Min(ddeAddressTens3ComboBox.Items.Count - 1, DdeAddressTens(DdeAddress3)));
-                ddeAddressUnits3ComboBox.SelectedIndex = Math.Max(0, Math.Min(ddeAddressUnits3ComboBox.Items.Count - 1, DdeAddressUnits(DdeAddress3)));
-                ddeFpcAddressMode3CheckBox.Checked = DdeFpcAddressMode3;
-                ddeTopic4TextBox.Text = DdeTopic4;
-                ddeLabel4TextBox.Text = DdeLabel4;
-                ddeAddressHundreds4ComboBox.SelectedIndex = Math.Max(0, Math.Min(ddeAddressHundreds4ComboBox.Items.Count - 1, DdeAddressHundreds(DdeAddress4) - 1));
-                ddeAddressTens4ComboBox.SelectedIndex = Math.Max(0, Math.Min(ddeAddressTens4ComboBox.Items.Count - 1, DdeAddressTens(DdeAddress4)));
-                ddeAddressUnits4ComboBox.SelectedIndex = Math.Max(0, Math.Min(ddeAddressUnits4ComboBox.Items.Count - 1, DdeAddressUnits(DdeAddress4)));
-                ddeFpcAddressMode4CheckBox.Checked = DdeFpcAddressMode4;
+                ddeAddressHundreds1ComboBox.SelectedIndex = Math.Max(0, Math.Min(ddeAddressHundreds1ComboBox.Items.Count - 1, DdeAddressHundreds(_fd07_) - 1));
+                ddeAddressTens1ComboBox.SelectedIndex = Math.Max(0, Math.Min(ddeAddressTens1ComboBox.Items.Count - 1, DdeAddressTens(_fd07_)));
+                ddeAddressUnits1ComboBox.SelectedIndex = Math.Max(0, Math.Min(ddeAddressUnits1ComboBox.Items.Count - 1, DdeAddressUnits(_fd07_)));
+                ddeFpcAddressMode1CheckBox.Checked = _fd08_;
+                ddeTopic2TextBox.Text = _fd09_;
+                ddeLabel2TextBox.Text = _fd0a_;
+                ddeAddressHundreds2ComboBox.SelectedIndex = Math.Max(0, Math.Min(ddeAddressHundreds2ComboBox.Items.Count - 1, DdeAddressHundreds(_fd0b_) - 1));
+                ddeAddressTens2ComboBox.SelectedIndex = Math.Max(0, Math.Min(ddeAddressTens2ComboBox.Items.Count - 1, DdeAddressTens(_fd0b_)));
+                ddeAddressUnits2ComboBox.SelectedIndex = Math.Max(0, Math.Min(ddeAddressUnits2ComboBox.Items.Count - 1, DdeAddressUnits(_fd0b_)));
+                ddeFpcAddressMode2CheckBox.Checked = _fd0c_;
+                ddeTopic3TextBox.Text = _fd0d_;
+                ddeLabel3TextBox.Text = _fd0e_;
+                ddeAddressHundreds3ComboBox.SelectedIndex = Math.Max(0, Math.Min(ddeAddressHundreds3ComboBox.Items.Count - 1, DdeAddressHundreds(_fd0f_) - 1));
+                ddeAddressTens3ComboBox.SelectedIndex = Math.Max(0, Math.Min(ddeAddressTens3ComboBox.Items.Count - 1, DdeAddressTens(_fd0f_)));
+                ddeAddressUnits3ComboBox.SelectedIndex = Math.Max(0, Math.Min(ddeAddressUnits3ComboBox.Items.Count - 1, DdeAddressUnits(_fd0f_)));
+                ddeFpcAddressMode3CheckBox.Checked = _fd10_;
+                ddeTopic4TextBox.Text = _fd11_;
+                ddeLabel4TextBox.Text = _fd12_;
+                ddeAddressHundreds4ComboBox.SelectedIndex = Math.Max(0, Math.Min(ddeAddressHundreds4ComboBox.Items.Count - 1, DdeAddressHundreds(_fd13_) - 1));
+                ddeAddressTens4ComboBox.SelectedIndex = Math.Max(0, Math.Min(ddeAddressTens4ComboBox.Items.Count - 1, DdeAddressTens(_fd13_)));
+                ddeAddressUnits4ComboBox.SelectedIndex = Math.Max(0, Math.Min(ddeAddressUnits4ComboBox.Items.Count - 1, DdeAddressUnits(_fd13_)));
+                ddeFpcAddressMode4CheckBox.Checked = _fd14_;
 
                 //contact event buffer
                 eventBufferCheckBox.Checked = EnableEventBuffer;
 
                 //invert digital input mode
-                invertDigitalSignalCheckBox.Checked = InvertDigitalInputs;
+                invertDigitalSignalCheckBox.Checked = _fd16_;
 
                 //colors
-                ConnectedColorValue = connectedColor;
-                NotConnectedColorValue = notConnectedColor;
+                _fd19_ = connectedColor;
+                _fd1a_ = notConnectedColor;
                 // The stored colour int keeps red in bits 0-7, green in bits 8-15 and blue in bits
                 // 16-23. For example, 0x0000FF gives pure red and 0xFF0000 gives pure blue. Any
                 // higher bits are ignored.
@@ -412,9 +412,9 @@ namespace EvviVan
 
                 moduleNumberComboBox.Items.Clear();
                 moduleNumberComboBox.Items.AddRange(_l_MNrArray.ToArray());
-                // ModuleIndex is a zero-based index into the module numbers 1..8. For example, 0
+                // _f8a2_ is a zero-based index into the module numbers 1..8. For example, 0
                 // selects module 1.
-                moduleNumberComboBox.SelectedIndex = ModuleIndex;
+                moduleNumberComboBox.SelectedIndex = _f8a2_;
 
                 //connection
                 if (!canControllerUsed)
@@ -422,7 +422,7 @@ namespace EvviVan
                     connectionComboBox.Items.Clear();
                     connectionComboBox.Items.Add("1");
                     connectionComboBox.Items.Add("2");
-                    connectionComboBox.SelectedIndex = ConnectionIndex;
+                    connectionComboBox.SelectedIndex = _fcfc_;
                     voltageRangeGroupBox.Visible = false;
                 }
                 else
@@ -432,7 +432,7 @@ namespace EvviVan
                     {
                         // An index outside the two listed ranges throws. In that case the first
                         // range, 0 V to 10 V, is used instead.
-                        voltageRangeComboBox.SelectedIndex = VoltageRange;
+                        voltageRangeComboBox.SelectedIndex = _fd15_;
                     }
                     catch
                     {
@@ -487,7 +487,7 @@ namespace EvviVan
         }
 
         /// <summary>
-        /// Rebuilds the port list so that the item index equals the stored SerialPortIndex. Index 0
+        /// Rebuilds the port list so that the item index equals the stored _fcfb_. Index 0
         /// is automatic selection, 1..255 are COM1..COM255, and 256..511 are the DEV entries. Each
         /// count is shown as follows: below -1 means not available, -1 means in use, above 0 is the
         /// number of modules found, and 0 shows no suffix. Returns only the entries with modules,
@@ -533,59 +533,59 @@ namespace EvviVan
 
                 comPortComboBox.Items.Clear();
                 comPortComboBox.Items.AddRange(_FTEtkPlcModuleCOMPortNames.ToArray());
-                // If SerialPortIndex is outside 0..511, this throws. The catch below swallows it,
+                // If _fcfb_ is outside 0..511, this throws. The catch below swallows it,
                 // but the entries already added stay in the list.
-                comPortComboBox.SelectedIndex = SerialPortIndex;
+                comPortComboBox.SelectedIndex = _fcfb_;
             }
             catch { }
             return _l_openPorts;
         }
 
-        private void OnComPortChanged(object sender, EventArgs e) => SerialPortIndex = comPortComboBox.SelectedIndex;
-        private void OnModuleNumberChanged(object sender, EventArgs e) => ModuleIndex = moduleNumberComboBox.SelectedIndex;
-        private void OnConnectionChanged(object sender, EventArgs e) => ConnectionIndex = connectionComboBox.SelectedIndex;
+        private void OnComPortChanged(object sender, EventArgs e) => _fcfb_ = comPortComboBox.SelectedIndex;
+        private void OnModuleNumberChanged(object sender, EventArgs e) => _f8a2_ = moduleNumberComboBox.SelectedIndex;
+        private void OnConnectionChanged(object sender, EventArgs e) => _fcfc_ = connectionComboBox.SelectedIndex;
 
         private void OnOpcServerTextChanged(object sender, EventArgs e)
         {
-            if (sender == opcServer1TextBox) OpcServer1 = opcServer1TextBox.Text;
-            if (sender == opcServer2TextBox) OpcServer2 = opcServer2TextBox.Text;
-            if (sender == opcServer3TextBox) OpcServer3 = opcServer3TextBox.Text;
-            if (sender == opcServer4TextBox) OpcServer4 = opcServer4TextBox.Text;
+            if (sender == opcServer1TextBox) _fcfd_ = opcServer1TextBox.Text;
+            if (sender == opcServer2TextBox) _fcff_ = opcServer2TextBox.Text;
+            if (sender == opcServer3TextBox) _fd01_ = opcServer3TextBox.Text;
+            if (sender == opcServer4TextBox) _fd03_ = opcServer4TextBox.Text;
         }
         private void OnOpcItemTextChanged(object sender, EventArgs e)
         {
-            if (sender == opcItem1TextBox) OpcItem1 = opcItem1TextBox.Text;
-            if (sender == opcItem2TextBox) OpcItem2 = opcItem2TextBox.Text;
-            if (sender == opcItem3TextBox) OpcItem3 = opcItem3TextBox.Text;
-            if (sender == opcItem4TextBox) OpcItem4 = opcItem4TextBox.Text;
+            if (sender == opcItem1TextBox) _fcfe_ = opcItem1TextBox.Text;
+            if (sender == opcItem2TextBox) _fd00_ = opcItem2TextBox.Text;
+            if (sender == opcItem3TextBox) _fd02_ = opcItem3TextBox.Text;
+            if (sender == opcItem4TextBox) _fd04_ = opcItem4TextBox.Text;
         }
 
         private void OnDdeTopicTextChanged(object sender, EventArgs e)
         {
-            if (sender == ddeTopic1TextBox) DdeTopic1 = ddeTopic1TextBox.Text;
-            if (sender == ddeTopic2TextBox) DdeTopic2 = ddeTopic2TextBox.Text;
-            if (sender == ddeTopic3TextBox) DdeTopic3 = ddeTopic3TextBox.Text;
-            if (sender == ddeTopic4TextBox) DdeTopic4 = ddeTopic4TextBox.Text;
+            if (sender == ddeTopic1TextBox) _fd05_ = ddeTopic1TextBox.Text;
+            if (sender == ddeTopic2TextBox) _fd09_ = ddeTopic2TextBox.Text;
+            if (sender == ddeTopic3TextBox) _fd0d_ = ddeTopic3TextBox.Text;
+            if (sender == ddeTopic4TextBox) _fd11_ = ddeTopic4TextBox.Text;
         }
         private void OnDdeLabelTextChanged(object sender, EventArgs e)
         {
-            if (sender == ddeLabel1TextBox) DdeLabel1 = ddeLabel1TextBox.Text;
-            if (sender == ddeLabel2TextBox) DdeLabel2 = ddeLabel2TextBox.Text;
-            if (sender == ddeLabel3TextBox) DdeLabel3 = ddeLabel3TextBox.Text;
-            if (sender == ddeLabel4TextBox) DdeLabel4 = ddeLabel4TextBox.Text;
+            if (sender == ddeLabel1TextBox) _fd06_ = ddeLabel1TextBox.Text;
+            if (sender == ddeLabel2TextBox) _fd0a_ = ddeLabel2TextBox.Text;
+            if (sender == ddeLabel3TextBox) _fd0e_ = ddeLabel3TextBox.Text;
+            if (sender == ddeLabel4TextBox) _fd12_ = ddeLabel4TextBox.Text;
         }
 
         /// <summary>
         /// Stores the invert digital signal option.
         /// </summary>
-        private void OnInvertDigitalSignalChanged(object sender, EventArgs e) => InvertDigitalInputs = invertDigitalSignalCheckBox.Checked;
+        private void OnInvertDigitalSignalChanged(object sender, EventArgs e) => _fd16_ = invertDigitalSignalCheckBox.Checked;
 
         /// <summary>
         /// This packs the colour back into the same layout that Setup reads: R | G&lt;&lt;8 |
         /// B&lt;&lt;16. Alpha is dropped.
         /// </summary>
-        private void OnConnectedColorChanged(object sender, EventArgs e) => ConnectedColorValue = connectedColorButton.color.R | (connectedColorButton.color.G << 8) | (connectedColorButton.color.B << 16);
-        private void OnNotConnectedColorChanged(object sender, EventArgs e) => NotConnectedColorValue = notConnectedColorButton.color.R | (notConnectedColorButton.color.G << 8) | (notConnectedColorButton.color.B << 16);
+        private void OnConnectedColorChanged(object sender, EventArgs e) => _fd19_ = connectedColorButton.color.R | (connectedColorButton.color.G << 8) | (connectedColorButton.color.B << 16);
+        private void OnNotConnectedColorChanged(object sender, EventArgs e) => _fd1a_ = notConnectedColorButton.color.R | (notConnectedColorButton.color.G << 8) | (notConnectedColorButton.color.B << 16);
 
         private void OnDetectDoWork(object sender, DoWorkEventArgs e)
         {
@@ -759,7 +759,7 @@ namespace EvviVan
             LockDialogOPC(false);
         }
 
-        private void OnVoltageRangeChanged(object sender, EventArgs e) => VoltageRange = voltageRangeComboBox.SelectedIndex;
+        private void OnVoltageRangeChanged(object sender, EventArgs e) => _fd15_ = voltageRangeComboBox.SelectedIndex;
 
         #endregion
 
@@ -786,7 +786,7 @@ namespace EvviVan
         /// <summary>
         /// Only OPC and DDE switch the tab. Any other value leaves the current tab selected.
         /// </summary>
-        public void SelectConnectionTab(_c22_._f82d_ tab)
+        public void _fd40_(_c22_._f82d_ tab)
         {
             try
             {
@@ -801,7 +801,7 @@ namespace EvviVan
         /// dispose them. Any page that was put back into a tab control is dropped from the list
         /// first, so that only orphaned pages are disposed.
         /// </summary>
-        public void DisposeRemovedPages()
+        public void _fd41_()
         {
             try
             {
@@ -829,20 +829,20 @@ namespace EvviVan
                 // This is the inverse of the digit split in Setup. Indices 1, 5, 1 give (1+1)*100
                 // + 50 + 1 = 251. The result always lies in 100..871 because of the combo item
                 // ranges.
-                if (sender == ddeAddressHundreds1ComboBox || sender == ddeAddressTens1ComboBox || sender == ddeAddressUnits1ComboBox) DdeAddress1 = ((ddeAddressHundreds1ComboBox.SelectedIndex + 1) * 100) + (ddeAddressTens1ComboBox.SelectedIndex * 10) + (ddeAddressUnits1ComboBox.SelectedIndex);
-                if (sender == ddeAddressHundreds2ComboBox || sender == ddeAddressTens2ComboBox || sender == ddeAddressUnits2ComboBox) DdeAddress2 = ((ddeAddressHundreds2ComboBox.SelectedIndex + 1) * 100) + (ddeAddressTens2ComboBox.SelectedIndex * 10) + (ddeAddressUnits2ComboBox.SelectedIndex);
-                if (sender == ddeAddressHundreds3ComboBox || sender == ddeAddressTens3ComboBox || sender == ddeAddressUnits3ComboBox) DdeAddress3 = ((ddeAddressHundreds3ComboBox.SelectedIndex + 1) * 100) + (ddeAddressTens3ComboBox.SelectedIndex * 10) + (ddeAddressUnits3ComboBox.SelectedIndex);
-                if (sender == ddeAddressHundreds4ComboBox || sender == ddeAddressTens4ComboBox || sender == ddeAddressUnits4ComboBox) DdeAddress4 = ((ddeAddressHundreds4ComboBox.SelectedIndex + 1) * 100) + (ddeAddressTens4ComboBox.SelectedIndex * 10) + (ddeAddressUnits4ComboBox.SelectedIndex);
+                if (sender == ddeAddressHundreds1ComboBox || sender == ddeAddressTens1ComboBox || sender == ddeAddressUnits1ComboBox) _fd07_ = ((ddeAddressHundreds1ComboBox.SelectedIndex + 1) * 100) + (ddeAddressTens1ComboBox.SelectedIndex * 10) + (ddeAddressUnits1ComboBox.SelectedIndex);
+                if (sender == ddeAddressHundreds2ComboBox || sender == ddeAddressTens2ComboBox || sender == ddeAddressUnits2ComboBox) _fd0b_ = ((ddeAddressHundreds2ComboBox.SelectedIndex + 1) * 100) + (ddeAddressTens2ComboBox.SelectedIndex * 10) + (ddeAddressUnits2ComboBox.SelectedIndex);
+                if (sender == ddeAddressHundreds3ComboBox || sender == ddeAddressTens3ComboBox || sender == ddeAddressUnits3ComboBox) _fd0f_ = ((ddeAddressHundreds3ComboBox.SelectedIndex + 1) * 100) + (ddeAddressTens3ComboBox.SelectedIndex * 10) + (ddeAddressUnits3ComboBox.SelectedIndex);
+                if (sender == ddeAddressHundreds4ComboBox || sender == ddeAddressTens4ComboBox || sender == ddeAddressUnits4ComboBox) _fd13_ = ((ddeAddressHundreds4ComboBox.SelectedIndex + 1) * 100) + (ddeAddressTens4ComboBox.SelectedIndex * 10) + (ddeAddressUnits4ComboBox.SelectedIndex);
             }
             catch { }
         }
 
         private void OnDdeFpcAddressModeChanged(object sender, EventArgs e)
         {
-            if (sender == ddeFpcAddressMode1CheckBox) DdeFpcAddressMode1 = ddeFpcAddressMode1CheckBox.Checked;
-            if (sender == ddeFpcAddressMode2CheckBox) DdeFpcAddressMode2 = ddeFpcAddressMode2CheckBox.Checked;
-            if (sender == ddeFpcAddressMode3CheckBox) DdeFpcAddressMode3 = ddeFpcAddressMode3CheckBox.Checked;
-            if (sender == ddeFpcAddressMode4CheckBox) DdeFpcAddressMode4 = ddeFpcAddressMode4CheckBox.Checked;
+            if (sender == ddeFpcAddressMode1CheckBox) _fd08_ = ddeFpcAddressMode1CheckBox.Checked;
+            if (sender == ddeFpcAddressMode2CheckBox) _fd0c_ = ddeFpcAddressMode2CheckBox.Checked;
+            if (sender == ddeFpcAddressMode3CheckBox) _fd10_ = ddeFpcAddressMode3CheckBox.Checked;
+            if (sender == ddeFpcAddressMode4CheckBox) _fd14_ = ddeFpcAddressMode4CheckBox.Checked;
         }
 
         private void OnChangeDdeServerClick(object sender, EventArgs e)
@@ -2090,7 +2090,7 @@ namespace EvviVan
             this.connectionTypeComboBox.TabIndex = 10;
             this.connectionTypeComboBox.SelectedIndexChanged += new System.EventHandler(this.OnConnectionTypeChanged);
             // 
-            // EasyPortSettingsControl
+            // _c51_
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -2100,7 +2100,7 @@ namespace EvviVan
             this.Controls.Add(this.voltageRangeGroupBox);
             this.Controls.Add(this.invertDigitalSignalCheckBox);
             this.Controls.Add(this.connectorColorGroupBox);
-            this.Name = "EasyPortSettingsControl";
+            this.Name = "_c51_";
             this.Size = new System.Drawing.Size(513, 299);
             this.connectorColorGroupBox.ResumeLayout(false);
             this.connectorColorGroupBox.PerformLayout();

@@ -5,7 +5,8 @@ using GalriVia;
 namespace EvviVan
 {
     /// <summary>
-    /// Asks for a password (failure configurations, _f16ec_); the caller compares password.
+    /// Asks for a password (failure configurations, _f16ec_; protected files, Form1); the caller
+    /// compares password. The file it is asked for, when given, is shown above the entry.
     /// </summary>
     public class EnterPasswordDlg : Form
     {
@@ -13,14 +14,22 @@ namespace EvviVan
         private TextBox textBoxPassword = new TextBox();
 
         public EnterPasswordDlg(string title)
+            : this(title, null, null)
+        {
+        }
+
+        public EnterPasswordDlg(string title, string file_name, string preset)
         {
             Text = SharedResources.TransProg(title);
+            textBoxPassword.Text = preset;
             textBoxPassword.UseSystemPasswordChar = true;
             textBoxPassword.Dock = DockStyle.Top;
             Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
             Button cancel = new Button { Text = SharedResources.TransProg("~ButtonCancel"), DialogResult = DialogResult.Cancel, Dock = DockStyle.Bottom };
             ok.Click += new EventHandler(ButtonOK_Click);
             Controls.Add(textBoxPassword);
+            if (!string.IsNullOrEmpty(file_name))
+                Controls.Add(new Label { Text = file_name, Dock = DockStyle.Top, AutoSize = true });
             Controls.Add(cancel);
             Controls.Add(ok);
             AcceptButton = ok;

@@ -27,13 +27,13 @@ namespace EvviVan
         public void _f121a_()
         {
             // Once the form is disposed its controls must not be touched, so nothing is done.
-            if (disposed_Renamed) return;
+            if (IsDisposed) return;
 
             try
             {
                 // A tooltip left open over the menu strip would describe an item whose state is
                 // about to change.
-                menuToolTip.Hide(menuStrip1);
+                _f641_.Hide(menuStrip1);
 
                 // These flags start false and become true only when the matching check succeeds.
                 // Together they are handed to the diagram's own toolbar at the end, so a flag that
@@ -506,12 +506,12 @@ namespace EvviVan
                         // offered only when the selected mode has a type and some content.
                         if (!simulationStopped)
                         {
-                            DiagnoseItemList.Enabled = false;
+                            _f17ac_.Enabled = false;
                             bool mode_has_no_content = true;
                             bool mode_allows_repair = false;
-                            if (DiagnoseItemList.SelectedItem != null && DiagnoseItemList.SelectedItem is GalriVia.ObjectManager.ModeSet.Mode)
+                            if (_f17ac_.SelectedItem != null && _f17ac_.SelectedItem is GalriVia.ObjectManager.ModeSet.Mode)
                             {
-                                GalriVia.ObjectManager.ModeSet.Mode mode = (GalriVia.ObjectManager.ModeSet.Mode)DiagnoseItemList.SelectedItem;
+                                GalriVia.ObjectManager.ModeSet.Mode mode = (GalriVia.ObjectManager.ModeSet.Mode)_f17ac_.SelectedItem;
                                 mode_has_no_content = mode.content.Count < 1;
                                 if (mode.type != GalriVia.ObjectManager.ModeSet.ModeType.None)
                                     mode_allows_repair = true;
@@ -529,18 +529,18 @@ namespace EvviVan
                                     // The mode list is rebuilt only when the mode set it was
                                     // filled from, kept in Tag, differs from the active one. This
                                     // keeps the user's selection across refreshes.
-                                    if ((DiagnoseItemList.Tag == null) || (!(DiagnoseItemList.Tag is GalriVia.ObjectManager.ModeSet))
-                                        || (!GalriVia.FTCompare.is_equal_modeset((GalriVia.ObjectManager.ModeSet)DiagnoseItemList.Tag, mset)))
+                                    if ((_f17ac_.Tag == null) || (!(_f17ac_.Tag is GalriVia.ObjectManager.ModeSet))
+                                        || (!GalriVia.FTCompare.is_equal_modeset((GalriVia.ObjectManager.ModeSet)_f17ac_.Tag, mset)))
                                     {
-                                        DiagnoseItemList.Items.Clear();
+                                        _f17ac_.Items.Clear();
                                         // A mode set that allows several modes gets a leading "-"
                                         // entry for selecting no mode.
                                         if (mset.multiple)
-                                            DiagnoseItemList.Items.Add(new GalriVia.ObjectManager.ModeSet.Mode("-"));
+                                            _f17ac_.Items.Add(new GalriVia.ObjectManager.ModeSet.Mode("-"));
                                         foreach (GalriVia.ObjectManager.ModeSet.Mode m in mset.modes)
                                             if (m.Visible)
-                                                DiagnoseItemList.Items.Add(m);
-                                        DiagnoseItemList.Tag = mset;
+                                                _f17ac_.Items.Add(m);
+                                        _f17ac_.Tag = mset;
                                     }
                                 }
                                 catch
@@ -555,12 +555,12 @@ namespace EvviVan
                                         // another UI language still matches. Selection is
                                         // reassigned only when it differs, to avoid raising change
                                         // events on every refresh.
-                                        foreach (GalriVia.ObjectManager.ModeSet.Mode m in DiagnoseItemList.Items)
+                                        foreach (GalriVia.ObjectManager.ModeSet.Mode m in _f17ac_.Items)
                                             if ((m.Title == project.simulation_variant) || (GalriVia.SharedResources.TransProg(m.Title) == GalriVia.SharedResources.TransProg(project.simulation_variant)))
                                             {
-                                                if (!GalriVia.FTCompare.is_equal_mode((GalriVia.ObjectManager.ModeSet.Mode)DiagnoseItemList.SelectedItem, m))
+                                                if (!GalriVia.FTCompare.is_equal_mode((GalriVia.ObjectManager.ModeSet.Mode)_f17ac_.SelectedItem, m))
                                                 {
-                                                    DiagnoseItemList.SelectedItem = m;
+                                                    _f17ac_.SelectedItem = m;
                                                 }
                                                 break;
                                             }
@@ -568,10 +568,10 @@ namespace EvviVan
                                     // When nothing is selected, the first entry is chosen. An
                                     // empty list means the circuit must be validated before
                                     // simulating.
-                                    if (DiagnoseItemList.SelectedIndex < 0)
+                                    if (_f17ac_.SelectedIndex < 0)
                                     {
-                                        if (DiagnoseItemList.Items.Count > 0)
-                                            DiagnoseItemList.SelectedIndex = 0;
+                                        if (_f17ac_.Items.Count > 0)
+                                            _f17ac_.SelectedIndex = 0;
                                         else
                                             need_a_circuit_valdiation_first = true;
                                     }
@@ -584,9 +584,9 @@ namespace EvviVan
                             {
                                 try
                                 {
-                                    DiagnoseItemList.Items.Clear();
-                                    DiagnoseItemList.Items.Add(new GalriVia.ObjectManager.ModeSet.Mode("-"));
-                                    DiagnoseItemList.SelectedIndex = 0;
+                                    _f17ac_.Items.Clear();
+                                    _f17ac_.Items.Add(new GalriVia.ObjectManager.ModeSet.Mode("-"));
+                                    _f17ac_.SelectedIndex = 0;
                                 }
                                 catch
                                 {
@@ -594,7 +594,7 @@ namespace EvviVan
                             }
                             // The list is enabled only when there is a real choice, meaning more
                             // than one entry.
-                            DiagnoseItemList.Enabled = DiagnoseItemList.Items.Count > 1;
+                            _f17ac_.Enabled = _f17ac_.Items.Count > 1;
                             MenuItemActivateRepairMode.Enabled = toolStripButtonRepair.Enabled = false;
                         }
                         DiagnosticsMenu.Enabled = activeCircuitAvailable && simulationStopped && (!isRestricted);
@@ -628,19 +628,19 @@ namespace EvviVan
                 // Each tab item and its separator are shown only while the matching window is
                 // docked on that tab, which is recorded in the window's Tag. The Enabled check
                 // comes first, so Tag is not read when the window is null.
-                ProjectFilesTab1.Enabled = ProjectFilesTab1.Visible = ToolStripSeparatorProjectFilesTab1.Visible = (MenuItemViewProject.Enabled && prj_wnd.Tag == ProjectFilesTab1);
-                ProjectFilesTab2.Enabled = ProjectFilesTab2.Visible = ToolStripSeparatorProjectFilesTab2.Visible = (MenuItemViewProject.Enabled && prj_wnd.Tag == ProjectFilesTab2);
+                ProjectFilesTab1.Enabled = ProjectFilesTab1.Visible = toolStripSeparator4.Visible = (MenuItemViewProject.Enabled && prj_wnd.Tag == ProjectFilesTab1);
+                ProjectFilesTab2.Enabled = ProjectFilesTab2.Visible = toolStripSeparator7.Visible = (MenuItemViewProject.Enabled && prj_wnd.Tag == ProjectFilesTab2);
                 if (GalriVia.SharedResources.IsFeatureEnabled(GalriVia.SharedResources.Feature.ObjectBrowser))
                 {
                     MenuItemViewObjectBrowser.Checked = obj_wnd != null && obj_wnd.Visible;
                     MenuItemViewObjectBrowser.Enabled = obj_wnd != null && Projects.Count > 0;
-                    ObjectBrowserTab1.Enabled = ObjectBrowserTab1.Visible = ToolStripSeparatorObjectBrowserTab1.Visible = (MenuItemViewObjectBrowser.Enabled && obj_wnd.Tag == ObjectBrowserTab1);
-                    ObjectBrowserTab2.Enabled = ObjectBrowserTab2.Visible = ToolStripSeparatorObjectBrowserTab2.Visible = (MenuItemViewObjectBrowser.Enabled && obj_wnd.Tag == ObjectBrowserTab2);
+                    ObjectBrowserTab1.Enabled = ObjectBrowserTab1.Visible = toolStripSeparator8.Visible = (MenuItemViewObjectBrowser.Enabled && obj_wnd.Tag == ObjectBrowserTab1);
+                    ObjectBrowserTab2.Enabled = ObjectBrowserTab2.Visible = toolStripSeparator8.Visible = (MenuItemViewObjectBrowser.Enabled && obj_wnd.Tag == ObjectBrowserTab2);
                 }
                 _f1728_.Checked = _f806_ != null && _f806_.Visible;
                 _f1728_.Enabled = _f806_ != null;
-                CompLibTab1.Enabled = CompLibTab1.Visible = ToolStripSeparatorCompLibTab1.Visible = (_f1728_.Enabled && _f806_.Tag == CompLibTab1);
-                CompLibTab2.Enabled = CompLibTab2.Visible = ToolStripSeparatorCompLibTab2.Visible = (_f1728_.Enabled && _f806_.Tag == CompLibTab2);
+                CompLibTab1.Enabled = CompLibTab1.Visible = toolStripSeparator2.Visible = (_f1728_.Enabled && _f806_.Tag == CompLibTab1);
+                CompLibTab2.Enabled = CompLibTab2.Visible = toolStripSeparator5.Visible = (_f1728_.Enabled && _f806_.Tag == CompLibTab2);
                 if ((_f806_ != null) && simulationStopped)
                 {
                     MenuItemRemoveActiveLibrary.Enabled = _f806_.library_can_be_removed(true);
@@ -767,9 +767,9 @@ namespace EvviVan
                     MenuItemSplitWindow.Checked = (split_window != null) && (split_window.Visible);
                     // Close, Close All and Cascade make sense only when more than one diagram
                     // window is open.
-                    MenuItemCloseWindow.Enabled = (WindowList.Count > 1);
-                    MenuItemCloseAllWindows.Enabled = (WindowList.Count > 1);
-                    MenuItemCascadeWindows.Enabled = (WindowList.Count > 1);
+                    MenuItemCloseWindow.Enabled = (_f10b2_.Count > 1);
+                    MenuItemCloseAllWindows.Enabled = (_f10b2_.Count > 1);
+                    MenuItemCascadeWindows.Enabled = (_f10b2_.Count > 1);
                     MenuItemCycleWindows.Enabled = true;
                 } else
                 {
@@ -792,15 +792,15 @@ namespace EvviVan
                     // Every draw and insert item is enabled together. The custom database submenu
                     // is then re-checked so it is not enabled while empty.
                     foreach (System.Windows.Forms.ToolStripItem item in MenuItemDraw.DropDownItems) item.Enabled = true;
-                    foreach (System.Windows.Forms.ToolStripItem item in DrawToolStrip.Items) item.Enabled = true;
-                    foreach (System.Windows.Forms.ToolStripItem item in DimensionToolStrip.Items) item.Enabled = true;
+                    foreach (System.Windows.Forms.ToolStripItem item in _f173a_.Items) item.Enabled = true;
+                    foreach (System.Windows.Forms.ToolStripItem item in _f176d_.Items) item.Enabled = true;
                     foreach (System.Windows.Forms.ToolStripItem item in MenuItemInsertObjects.DropDownItems) item.Enabled = true;
                     MenuItemInsertFromCustomDB.Enabled = (MenuItemInsertFromCustomDB.DropDownItems.Count > 0);
                 } else
                 {
                     foreach (System.Windows.Forms.ToolStripItem item in MenuItemDraw.DropDownItems) item.Enabled = false;
-                    foreach (System.Windows.Forms.ToolStripItem item in DrawToolStrip.Items) item.Enabled = false;
-                    foreach (System.Windows.Forms.ToolStripItem item in DimensionToolStrip.Items) item.Enabled = false;
+                    foreach (System.Windows.Forms.ToolStripItem item in _f173a_.Items) item.Enabled = false;
+                    foreach (System.Windows.Forms.ToolStripItem item in _f176d_.Items) item.Enabled = false;
                     foreach (System.Windows.Forms.ToolStripItem item in MenuItemInsertObjects.DropDownItems)
                     {
                         // While simulating, the four virtual meters stay insertable even though
@@ -889,7 +889,7 @@ namespace EvviVan
                 }
 
                 // Title-bar buttons on every diagram window are closed on each refresh.
-                foreach (_c17_ window in WindowList)
+                foreach (_c17_ window in _f10b2_)
                     window.close_all_title_bar_buttons();
             } catch
             {

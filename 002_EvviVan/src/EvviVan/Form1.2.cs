@@ -20,7 +20,7 @@ namespace EvviVan
         /// false only when an exception escapes. A cancelled save dialog or an aborted draw still
         /// returns true.
         /// </summary>
-        private bool ExportToImages(FTCircuit active_circ, FTDraw.OptionSet options, RectangleD rect, FTProject Project, ExportSettingsForm Dlg, string file_name)
+        private bool _f1569_(FTCircuit active_circ, FTComponent.ComponentGraphics._c12c_._c12f_ options, RectangleD rect, FTProject Project, ExportCircuitForm Dlg, string file_name)
         {
             try
             {
@@ -29,23 +29,23 @@ namespace EvviVan
                 // ask for the file name
                 if (String.IsNullOrEmpty(file_name))
                 {
-                    DiagramTools diagram_tools = new DiagramTools(DrawPanel);
-                    PreviewSaveFileDialog savefiledialog1 = new PreviewSaveFileDialog(new DiagramTools.GetBitmapFromFileDelegate(diagram_tools.GetBitmapFromFile), true);
-                    savefiledialog1.Dialog.FileName = Dlg.filename;
-                    savefiledialog1.SaveFilter = GalriVia.Controls.LoadSaveFilter.Bottom;
-                    savefiledialog1.Dialog.AddExtension = true;
+                    _c1eb_ diagram_tools = new _c1eb_(_f809_);
+                    _c163_ savefiledialog1 = new _c163_(new _c1eb_.GetBitmapFromFileDelegate(diagram_tools._f2cd8_), true);
+                    savefiledialog1._f3134_.FileName = Dlg.filename;
+                    savefiledialog1._f3124_ = GalriVia.Controls._f3130_.Bottom;
+                    savefiledialog1._f3134_.AddExtension = true;
                     String ext = Dlg.format.ToLower();
-                    savefiledialog1.Dialog.DefaultExt = ext;
+                    savefiledialog1._f3134_.DefaultExt = ext;
 
                     if (Dlg.format == "DXF")
-                        savefiledialog1.Dialog.Filter = SharedResources.TransProg("~FileTypeDXFFiles") + " (*.dxf)|*.dxf|" + 
+                        savefiledialog1._f3134_.Filter = SharedResources.TransProg("~FileTypeDXFFiles") + " (*.dxf)|*.dxf|" + 
                                                       SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
                     else
-                        savefiledialog1.Dialog.Filter = SharedResources.TransProg("~FileTypeImageFiles") + " (*." + ext + ")|*." + ext + "|" +
+                        savefiledialog1._f3134_.Filter = SharedResources.TransProg("~FileTypeImageFiles") + " (*." + ext + ")|*." + ext + "|" +
                                                       SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
 
                     dr = savefiledialog1.ShowDialog(this);
-                    file_name = savefiledialog1.Dialog.FileName;
+                    file_name = savefiledialog1._f3134_.FileName;
                     savefiledialog1.Dispose();
                 }
 
@@ -233,8 +233,8 @@ namespace EvviVan
                                             bm.SetResolution(dpi, dpi);
 
                                             editor._f31d_(_c17_._f29f_._e35_, false);
-                                            m_PartsListRow = 0;
-                                            m_PartsListColumn = 0;
+                                            _f1476_ = 0;
+                                            _f1477_ = 0;
                                             rect.Inflate(4, 4);
                                             // Picks the zoom that makes the inflated extent fit
                                             // the bitmap on both axes.
@@ -286,7 +286,7 @@ namespace EvviVan
                                                     // has rows or columns left. m_PartsListRow and
                                                     // m_PartsListColumn carry the position, and each
                                                     // loop iteration emits one more page.
-                                                    more_pages = editor.View.DrawPage(circ.PartsListSettings, circ.Connections, gr, ref m_PartsListRow, ref m_PartsListColumn, v, 
+                                                    more_pages = editor.View.DrawPage(circ.PartsListSettings, circ.Connections, gr, ref _f1476_, ref _f1477_, v, 
                                                                                       ExportZoom, false);
 
                                                     if (pdf_multiple_pages)
@@ -477,7 +477,7 @@ namespace EvviVan
         /// Writes one page of a circuit as DXF, PDF page, WMF or bitmap. Returns false only when
         /// the user picks Cancel in a failure message, and the caller treats that as an abort.
         /// </summary>
-        private bool DrawCircuit(FTCircuit circ, long active_page, String file_name, ExportSettingsForm Dlg, String description, bool save_async)
+        private bool DrawCircuit(FTCircuit circ, long active_page, String file_name, ExportCircuitForm Dlg, String description, bool save_async)
         {
             Update();
 
@@ -517,7 +517,7 @@ namespace EvviVan
                 {
                     AddFileToRecentlyUsed(file_name);
                 }
-                InitForm();
+                _f121a_();
                 return true;
             }
             if (Dlg.format == "PDF")
@@ -571,7 +571,7 @@ namespace EvviVan
                     }
                     Directory.SetCurrentDirectory(path);
                 }
-                InitForm();
+                _f121a_();
                 return true;
             }
 
@@ -597,7 +597,7 @@ namespace EvviVan
                 else
                 {
                     PixelFormat pxF = PixelFormat.Format24bppRgb;
-                    if(Dlg.ColorDepth == 16)
+                    if(Dlg.colorDepth == 16)
                         pxF = PixelFormat.Format16bppRgb555;
 
                     while(true) {
@@ -713,7 +713,7 @@ namespace EvviVan
                         }
 
                         if (!cancel_pending && !m_exportbackgroundworker.IsBusy)
-                            m_exportbackgroundworker.RunWorkerAsync(new object[] {file_name, Dlg.format, bmp, multiple_bitmaps, (int)height, Dlg.ColorDepth, AppSettings.DesignMode});
+                            m_exportbackgroundworker.RunWorkerAsync(new object[] {file_name, Dlg.format, bmp, multiple_bitmaps, (int)height, Dlg.colorDepth, AppSettings.DesignMode});
                         else if (bmp != null)
                             bmp.Dispose();
 
@@ -725,7 +725,7 @@ namespace EvviVan
                     {
                         // PDFExporter returns the bitmap it was given, or a replacement, and this
                         // caller disposes whatever comes back.
-                        bmp = PDFExporter(file_name, Dlg.format, bmp, multiple_bitmaps, (int)height, Dlg.ColorDepth, AppSettings.DesignMode, null);
+                        bmp = PDFExporter(file_name, Dlg.format, bmp, multiple_bitmaps, (int)height, Dlg.colorDepth, AppSettings.DesignMode, null);
                         if (bmp != null)
                             bmp.Dispose();
                     }
@@ -768,7 +768,7 @@ namespace EvviVan
         /// circuit's PDF settings. Errors are swallowed, so the directory restore below always
         /// runs.
         /// </summary>
-        private void CopyConfigToDialog(FTCircuit circ, ExportSettingsForm Dlg, String description)
+        private void CopyConfigToDialog(FTCircuit circ, ExportCircuitForm Dlg, String description)
         {
             string path = Directory.GetCurrentDirectory();
             Directory.SetCurrentDirectory(SharedResources.FluidSIM_Directory);
@@ -926,7 +926,7 @@ namespace EvviVan
                 else
                     menu_item.Checked = false;
 
-                InitForm();
+                _f121a_();
             }
         }
 
@@ -938,7 +938,7 @@ namespace EvviVan
             if (_f1202_ != null)
             {
                 _f1202_.ResetToolMode();
-                InitForm();
+                _f121a_();
             }
         }
 

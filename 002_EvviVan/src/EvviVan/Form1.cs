@@ -878,7 +878,7 @@ namespace EvviVan
             {
                 if (xml._f3730_(file_name))
                 {
-                    _cbe_ dlg = new _cbe_("~TitleEnterPassword", file_name, null);
+                    EnterPasswordDlg dlg = new EnterPasswordDlg("~TitleEnterPassword", file_name, null);
                     // Prompts until a password matches or the user cancels. Cancel returns null.
                     while (dlg.ShowDialog(this) == DialogResult.OK)
                         if (xml._f3731_(file_name, dlg.password))

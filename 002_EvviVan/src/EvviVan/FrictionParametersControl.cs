@@ -32,7 +32,7 @@ namespace EvviVan
 		GroupBox noteGroupBox;
 		Label slidingRangeLabel;
 		Label noteLabel;
-		public ParameterInputControl MovingMassControl;
+		public _ce4_ MovingMassControl;
 		public FTParameterReal mu_B_ext {
 			get {
 				return this.muBExt;
@@ -224,7 +224,7 @@ namespace EvviVan
 			this.selectMaterialRadioButton = new RadioButton ();
 			this.noteGroupBox = new GroupBox ();
 			this.noteLabel = new Label ();
-			this.MovingMassControl = new ParameterInputControl ();
+			this.MovingMassControl = new _ce4_ ();
 			this.groupBox1.SuspendLayout ();
 			this.noteGroupBox.SuspendLayout ();
 			this.SuspendLayout ();

@@ -4,33 +4,33 @@ namespace EvviVan {
 	using System.ComponentModel;
 	using System.Windows.Forms;
 
-	public class GrafcetColorOptionsControl : System.Windows.Forms.UserControl {
+	public class _c64_ : System.Windows.Forms.UserControl {
 
 		private System.ComponentModel.IContainer components;
 		public System.Windows.Forms.GroupBox groupBox1;
-		public System.Windows.Forms.RadioButton grafcetViewModeRadioButton;
-		public System.Windows.Forms.RadioButton grafcetControlModeRadioButton;
-		public System.Windows.Forms.RadioButton grafcetEditorModeRadioButton;
-		public System.Windows.Forms.CheckBox grafcetMonitoringModeCheckBox;
-		public LineCtrls._c200_ lineControlCrafcetTransitionColor;
-		public LineCtrls._c200_ lineControlCrafcetStepColor;
-		public System.Windows.Forms.CheckBox playSoundOnFalseMonitoringConditionCheckBox;
-		public System.Windows.Forms.CheckBox pauseOnFalseMonitoringConditionCheckBox;
-		public LineCtrls._c200_ lineControlCrafcetActionFailedColor;
-		public LineCtrls._c200_ lineControlCrafcetMonitoringConditionFalseColor;
-		public LineCtrls._c200_ lineControlCrafcetActionColor;
+		public System.Windows.Forms.RadioButton _feaf_;
+		public System.Windows.Forms.RadioButton _feb0_;
+		public System.Windows.Forms.RadioButton _feb1_;
+		public System.Windows.Forms.CheckBox _feb2_;
+		public LineCtrls._c200_ _feb3_;
+		public LineCtrls._c200_ _feb4_;
+		public System.Windows.Forms.CheckBox _feb5_;
+		public System.Windows.Forms.CheckBox _feb6_;
+		public LineCtrls._c200_ _feb7_;
+		public LineCtrls._c200_ _feb8_;
+		public LineCtrls._c200_ _feb9_;
 		private GroupBox GroupBoxColorCrafcetStepIsActive;
 		private GroupBox GroupBoxColorCrafcetTransitionIsEnabled;
 		private GroupBox GroupBoxColorCrafcetActionIsActive;
 		private GroupBox GroupBoxColorCrafcetMonitoringConditionIsFalse;
 		private GroupBox GroupBoxColorCrafcetActionFailed;
-		public System.Windows.Forms.Button buttonResetToDefaultSettings;
-		public bool ResetButtonVisible { set => buttonResetToDefaultSettings.Visible = value; }
+		public System.Windows.Forms.Button _feba_;
+		public bool _fcf2_ { set => _feba_.Visible = value; }
 
-		public GrafcetColorOptionsControl() {
+		public _c64_() {
 			InitializeComponent();
-			// The reset button stays hidden unless a host turns it on through ResetButtonVisible.
-			buttonResetToDefaultSettings.Visible = false;
+			// The reset button stays hidden unless a host turns it on through _fcf2_.
+			_feba_.Visible = false;
 		}
 
 		private void GrafcetColorOptionsControl_Load(object sender, System.EventArgs e) {
@@ -45,31 +45,31 @@ namespace EvviVan {
 
 			// Edit mode disables every color group and monitoring option but leaves their checked
 			// states and colors untouched.
-			if(grafcetEditorModeRadioButton.Checked) {
+			if(_feb1_.Checked) {
 				GroupBoxColorCrafcetStepIsActive.Enabled = GroupBoxColorCrafcetTransitionIsEnabled.Enabled = GroupBoxColorCrafcetActionIsActive.Enabled = false;
 				GroupBoxColorCrafcetMonitoringConditionIsFalse.Enabled = GroupBoxColorCrafcetActionFailed.Enabled = false;
-				grafcetMonitoringModeCheckBox.Enabled = false;
-				pauseOnFalseMonitoringConditionCheckBox.Enabled = false;
-				playSoundOnFalseMonitoringConditionCheckBox.Enabled = false;
+				_feb2_.Enabled = false;
+				_feb6_.Enabled = false;
+				_feb5_.Enabled = false;
 			} else {
 
-				if(grafcetViewModeRadioButton.Checked) {
+				if(_feaf_.Checked) {
 					GroupBoxColorCrafcetStepIsActive.Enabled = GroupBoxColorCrafcetTransitionIsEnabled.Enabled = GroupBoxColorCrafcetActionIsActive.Enabled = true;
-					grafcetMonitoringModeCheckBox.Enabled = true;
+					_feb2_.Enabled = true;
 					// Enabling the monitoring checkbox does not raise its CheckedChanged, so the
 					// dependent controls are synced to its current state here.
-					pauseOnFalseMonitoringConditionCheckBox.Enabled = grafcetMonitoringModeCheckBox.Checked;
-					playSoundOnFalseMonitoringConditionCheckBox.Enabled = grafcetMonitoringModeCheckBox.Checked;
-					GroupBoxColorCrafcetMonitoringConditionIsFalse.Enabled = GroupBoxColorCrafcetActionFailed.Enabled = grafcetMonitoringModeCheckBox.Checked;
+					_feb6_.Enabled = _feb2_.Checked;
+					_feb5_.Enabled = _feb2_.Checked;
+					GroupBoxColorCrafcetMonitoringConditionIsFalse.Enabled = GroupBoxColorCrafcetActionFailed.Enabled = _feb2_.Checked;
 				} else {
 					// If no mode button is checked, nothing changes and the controls keep their
 					// previous enabled state.
-					if(grafcetControlModeRadioButton.Checked) {
+					if(_feb0_.Checked) {
 						GroupBoxColorCrafcetStepIsActive.Enabled = GroupBoxColorCrafcetTransitionIsEnabled.Enabled = GroupBoxColorCrafcetActionIsActive.Enabled = true;
-						grafcetMonitoringModeCheckBox.Enabled = true;
-						pauseOnFalseMonitoringConditionCheckBox.Enabled = grafcetMonitoringModeCheckBox.Checked;
-						playSoundOnFalseMonitoringConditionCheckBox.Enabled = grafcetMonitoringModeCheckBox.Checked;
-						GroupBoxColorCrafcetMonitoringConditionIsFalse.Enabled = GroupBoxColorCrafcetActionFailed.Enabled = grafcetMonitoringModeCheckBox.Checked;
+						_feb2_.Enabled = true;
+						_feb6_.Enabled = _feb2_.Checked;
+						_feb5_.Enabled = _feb2_.Checked;
+						GroupBoxColorCrafcetMonitoringConditionIsFalse.Enabled = GroupBoxColorCrafcetActionFailed.Enabled = _feb2_.Checked;
 					}
 				}
 			}
@@ -82,19 +82,19 @@ namespace EvviVan {
 		/// </summary>
 		private void OnMonitoringModeCheckedChanged(object sender, System.EventArgs e) {
 
-			if(grafcetMonitoringModeCheckBox.Checked) {
+			if(_feb2_.Checked) {
 
 				GroupBoxColorCrafcetMonitoringConditionIsFalse.Enabled = GroupBoxColorCrafcetActionFailed.Enabled = true;
-				pauseOnFalseMonitoringConditionCheckBox.Enabled = true;
-				playSoundOnFalseMonitoringConditionCheckBox.Enabled = true;
+				_feb6_.Enabled = true;
+				_feb5_.Enabled = true;
 
 			} else {
 
 				GroupBoxColorCrafcetMonitoringConditionIsFalse.Enabled = GroupBoxColorCrafcetActionFailed.Enabled = false;
-				pauseOnFalseMonitoringConditionCheckBox.Enabled = false;
+				_feb6_.Enabled = false;
 				// Both monitoring handlers enable the pause and sound checkboxes and the failure
 				// color groups only together, so they stay in step with the monitoring checkbox.
-				playSoundOnFalseMonitoringConditionCheckBox.Enabled = false;
+				_feb5_.Enabled = false;
 
 			}
 		}
@@ -110,22 +110,22 @@ namespace EvviVan {
 
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.GroupBoxColorCrafcetActionFailed = new System.Windows.Forms.GroupBox();
-			this.lineControlCrafcetActionFailedColor = new LineCtrls._c200_();
-			this.playSoundOnFalseMonitoringConditionCheckBox = new System.Windows.Forms.CheckBox();
+			this._feb7_ = new LineCtrls._c200_();
+			this._feb5_ = new System.Windows.Forms.CheckBox();
 			this.GroupBoxColorCrafcetMonitoringConditionIsFalse = new System.Windows.Forms.GroupBox();
-			this.lineControlCrafcetMonitoringConditionFalseColor = new LineCtrls._c200_();
-			this.grafcetViewModeRadioButton = new System.Windows.Forms.RadioButton();
-			this.pauseOnFalseMonitoringConditionCheckBox = new System.Windows.Forms.CheckBox();
-			this.grafcetControlModeRadioButton = new System.Windows.Forms.RadioButton();
-			this.grafcetMonitoringModeCheckBox = new System.Windows.Forms.CheckBox();
-			this.grafcetEditorModeRadioButton = new System.Windows.Forms.RadioButton();
-			this.lineControlCrafcetActionColor = new LineCtrls._c200_();
-			this.lineControlCrafcetTransitionColor = new LineCtrls._c200_();
-			this.lineControlCrafcetStepColor = new LineCtrls._c200_();
+			this._feb8_ = new LineCtrls._c200_();
+			this._feaf_ = new System.Windows.Forms.RadioButton();
+			this._feb6_ = new System.Windows.Forms.CheckBox();
+			this._feb0_ = new System.Windows.Forms.RadioButton();
+			this._feb2_ = new System.Windows.Forms.CheckBox();
+			this._feb1_ = new System.Windows.Forms.RadioButton();
+			this._feb9_ = new LineCtrls._c200_();
+			this._feb3_ = new LineCtrls._c200_();
+			this._feb4_ = new LineCtrls._c200_();
 			this.GroupBoxColorCrafcetStepIsActive = new System.Windows.Forms.GroupBox();
 			this.GroupBoxColorCrafcetTransitionIsEnabled = new System.Windows.Forms.GroupBox();
 			this.GroupBoxColorCrafcetActionIsActive = new System.Windows.Forms.GroupBox();
-			this.buttonResetToDefaultSettings = new System.Windows.Forms.Button();
+			this._feba_ = new System.Windows.Forms.Button();
 			this.groupBox1.SuspendLayout();
 			this.GroupBoxColorCrafcetActionFailed.SuspendLayout();
 			this.GroupBoxColorCrafcetMonitoringConditionIsFalse.SuspendLayout();
@@ -136,10 +136,10 @@ namespace EvviVan {
 
 			this.groupBox1.Controls.Add(this.GroupBoxColorCrafcetActionFailed);
 			this.groupBox1.Controls.Add(this.GroupBoxColorCrafcetMonitoringConditionIsFalse);
-			this.groupBox1.Controls.Add(this.grafcetViewModeRadioButton);
-			this.groupBox1.Controls.Add(this.grafcetControlModeRadioButton);
-			this.groupBox1.Controls.Add(this.grafcetMonitoringModeCheckBox);
-			this.groupBox1.Controls.Add(this.grafcetEditorModeRadioButton);
+			this.groupBox1.Controls.Add(this._feaf_);
+			this.groupBox1.Controls.Add(this._feb0_);
+			this.groupBox1.Controls.Add(this._feb2_);
+			this.groupBox1.Controls.Add(this._feb1_);
 
 			this.groupBox1.Location = new System.Drawing.Point(0, 0);
 			this.groupBox1.Name = "groupBox1";
@@ -148,9 +148,9 @@ namespace EvviVan {
 			this.groupBox1.TabStop = false;
 			this.groupBox1.Text = "~GrafcetMode";
 
-			this.GroupBoxColorCrafcetActionFailed.Controls.Add(this.lineControlCrafcetActionFailedColor);
-			this.GroupBoxColorCrafcetActionFailed.Controls.Add(this.playSoundOnFalseMonitoringConditionCheckBox);
-			this.GroupBoxColorCrafcetActionFailed.Controls.Add(this.pauseOnFalseMonitoringConditionCheckBox);
+			this.GroupBoxColorCrafcetActionFailed.Controls.Add(this._feb7_);
+			this.GroupBoxColorCrafcetActionFailed.Controls.Add(this._feb5_);
+			this.GroupBoxColorCrafcetActionFailed.Controls.Add(this._feb6_);
 
 			this.GroupBoxColorCrafcetActionFailed.Location = new System.Drawing.Point(24, 162);
 			this.GroupBoxColorCrafcetActionFailed.Name = "GroupBoxColorCrafcetActionFailed";
@@ -159,21 +159,21 @@ namespace EvviVan {
 			this.GroupBoxColorCrafcetActionFailed.TabStop = false;
 			this.GroupBoxColorCrafcetActionFailed.Text = "~ColorCrafcetActionFailed";
 
-			this.lineControlCrafcetActionFailedColor.color = System.Drawing.Color.Black;
-			this.lineControlCrafcetActionFailedColor.Location = new System.Drawing.Point(6, 65);
-			this.lineControlCrafcetActionFailedColor.Name = "lineControlCrafcetActionFailedColor";
-			this.lineControlCrafcetActionFailedColor.Size = new System.Drawing.Size(150, 21);
-			this.lineControlCrafcetActionFailedColor.TabIndex = 9;
+			this._feb7_.color = System.Drawing.Color.Black;
+			this._feb7_.Location = new System.Drawing.Point(6, 65);
+			this._feb7_.Name = "_feb7_";
+			this._feb7_.Size = new System.Drawing.Size(150, 21);
+			this._feb7_.TabIndex = 9;
 
-			this.playSoundOnFalseMonitoringConditionCheckBox.AutoSize = true;
-			this.playSoundOnFalseMonitoringConditionCheckBox.Location = new System.Drawing.Point(6, 42);
-			this.playSoundOnFalseMonitoringConditionCheckBox.Name = "playSoundOnFalseMonitoringConditionCheckBox";
-			this.playSoundOnFalseMonitoringConditionCheckBox.Size = new System.Drawing.Size(247, 17);
-			this.playSoundOnFalseMonitoringConditionCheckBox.TabIndex = 6;
-			this.playSoundOnFalseMonitoringConditionCheckBox.Text = "~OptionPlaySoundOnFalseMonitoringCondition";
-			this.playSoundOnFalseMonitoringConditionCheckBox.UseVisualStyleBackColor = true;
+			this._feb5_.AutoSize = true;
+			this._feb5_.Location = new System.Drawing.Point(6, 42);
+			this._feb5_.Name = "_feb5_";
+			this._feb5_.Size = new System.Drawing.Size(247, 17);
+			this._feb5_.TabIndex = 6;
+			this._feb5_.Text = "~OptionPlaySoundOnFalseMonitoringCondition";
+			this._feb5_.UseVisualStyleBackColor = true;
 
-			this.GroupBoxColorCrafcetMonitoringConditionIsFalse.Controls.Add(this.lineControlCrafcetMonitoringConditionFalseColor);
+			this.GroupBoxColorCrafcetMonitoringConditionIsFalse.Controls.Add(this._feb8_);
 
 			this.GroupBoxColorCrafcetMonitoringConditionIsFalse.Location = new System.Drawing.Point(24, 111);
 			this.GroupBoxColorCrafcetMonitoringConditionIsFalse.Name = "GroupBoxColorCrafcetMonitoringConditionIsFalse";
@@ -182,89 +182,89 @@ namespace EvviVan {
 			this.GroupBoxColorCrafcetMonitoringConditionIsFalse.TabStop = false;
 			this.GroupBoxColorCrafcetMonitoringConditionIsFalse.Text = "~ColorCrafcetActionMonitoringConditionIsFalse";
 
-			this.lineControlCrafcetMonitoringConditionFalseColor.color = System.Drawing.Color.Black;
-			this.lineControlCrafcetMonitoringConditionFalseColor.Location = new System.Drawing.Point(6, 19);
-			this.lineControlCrafcetMonitoringConditionFalseColor.Name = "lineControlCrafcetMonitoringConditionFalseColor";
-			this.lineControlCrafcetMonitoringConditionFalseColor.Size = new System.Drawing.Size(150, 21);
-			this.lineControlCrafcetMonitoringConditionFalseColor.TabIndex = 7;
+			this._feb8_.color = System.Drawing.Color.Black;
+			this._feb8_.Location = new System.Drawing.Point(6, 19);
+			this._feb8_.Name = "_feb8_";
+			this._feb8_.Size = new System.Drawing.Size(150, 21);
+			this._feb8_.TabIndex = 7;
 
-			this.grafcetViewModeRadioButton.AutoSize = true;
-			this.grafcetViewModeRadioButton.Location = new System.Drawing.Point(6, 42);
-			this.grafcetViewModeRadioButton.Name = "grafcetViewModeRadioButton";
-			this.grafcetViewModeRadioButton.Size = new System.Drawing.Size(148, 17);
-			this.grafcetViewModeRadioButton.TabIndex = 1;
-			this.grafcetViewModeRadioButton.TabStop = true;
-			this.grafcetViewModeRadioButton.Text = "~OptionGrafcetViewMode";
-			this.grafcetViewModeRadioButton.UseVisualStyleBackColor = true;
-			this.grafcetViewModeRadioButton.CheckedChanged += new System.EventHandler(this.OnModeCheckedChanged);
+			this._feaf_.AutoSize = true;
+			this._feaf_.Location = new System.Drawing.Point(6, 42);
+			this._feaf_.Name = "_feaf_";
+			this._feaf_.Size = new System.Drawing.Size(148, 17);
+			this._feaf_.TabIndex = 1;
+			this._feaf_.TabStop = true;
+			this._feaf_.Text = "~OptionGrafcetViewMode";
+			this._feaf_.UseVisualStyleBackColor = true;
+			this._feaf_.CheckedChanged += new System.EventHandler(this.OnModeCheckedChanged);
 
-			this.pauseOnFalseMonitoringConditionCheckBox.AutoSize = true;
-			this.pauseOnFalseMonitoringConditionCheckBox.Location = new System.Drawing.Point(6, 19);
-			this.pauseOnFalseMonitoringConditionCheckBox.Name = "pauseOnFalseMonitoringConditionCheckBox";
-			this.pauseOnFalseMonitoringConditionCheckBox.Size = new System.Drawing.Size(326, 17);
-			this.pauseOnFalseMonitoringConditionCheckBox.TabIndex = 5;
-			this.pauseOnFalseMonitoringConditionCheckBox.Text = "~OptionEnterSimulationPauseModeOnFalseMonitoringCondition";
-			this.pauseOnFalseMonitoringConditionCheckBox.UseVisualStyleBackColor = true;
+			this._feb6_.AutoSize = true;
+			this._feb6_.Location = new System.Drawing.Point(6, 19);
+			this._feb6_.Name = "_feb6_";
+			this._feb6_.Size = new System.Drawing.Size(326, 17);
+			this._feb6_.TabIndex = 5;
+			this._feb6_.Text = "~OptionEnterSimulationPauseModeOnFalseMonitoringCondition";
+			this._feb6_.UseVisualStyleBackColor = true;
 
-			this.grafcetControlModeRadioButton.AutoSize = true;
-			this.grafcetControlModeRadioButton.Location = new System.Drawing.Point(6, 65);
-			this.grafcetControlModeRadioButton.Name = "grafcetControlModeRadioButton";
-			this.grafcetControlModeRadioButton.Size = new System.Drawing.Size(158, 17);
-			this.grafcetControlModeRadioButton.TabIndex = 2;
-			this.grafcetControlModeRadioButton.TabStop = true;
-			this.grafcetControlModeRadioButton.Text = "~OptionGrafcetControlMode";
-			this.grafcetControlModeRadioButton.UseVisualStyleBackColor = true;
-			this.grafcetControlModeRadioButton.CheckedChanged += new System.EventHandler(this.OnModeCheckedChanged);
+			this._feb0_.AutoSize = true;
+			this._feb0_.Location = new System.Drawing.Point(6, 65);
+			this._feb0_.Name = "_feb0_";
+			this._feb0_.Size = new System.Drawing.Size(158, 17);
+			this._feb0_.TabIndex = 2;
+			this._feb0_.TabStop = true;
+			this._feb0_.Text = "~OptionGrafcetControlMode";
+			this._feb0_.UseVisualStyleBackColor = true;
+			this._feb0_.CheckedChanged += new System.EventHandler(this.OnModeCheckedChanged);
 
-			this.grafcetMonitoringModeCheckBox.AutoSize = true;
-			this.grafcetMonitoringModeCheckBox.Location = new System.Drawing.Point(6, 88);
-			this.grafcetMonitoringModeCheckBox.Name = "grafcetMonitoringModeCheckBox";
-			this.grafcetMonitoringModeCheckBox.Size = new System.Drawing.Size(172, 17);
-			this.grafcetMonitoringModeCheckBox.TabIndex = 0;
-			this.grafcetMonitoringModeCheckBox.Text = "~OptionGracetMonitoringMode";
-			this.grafcetMonitoringModeCheckBox.CheckedChanged += new System.EventHandler(this.OnMonitoringModeCheckedChanged);
-
-			// 
-			// grafcetEditorModeRadioButton
-			// 
-			this.grafcetEditorModeRadioButton.AutoSize = true;
-			this.grafcetEditorModeRadioButton.Location = new System.Drawing.Point(6, 19);
-			this.grafcetEditorModeRadioButton.Name = "grafcetEditorModeRadioButton";
-			this.grafcetEditorModeRadioButton.Size = new System.Drawing.Size(143, 17);
-			this.grafcetEditorModeRadioButton.TabIndex = 0;
-			this.grafcetEditorModeRadioButton.TabStop = true;
-			this.grafcetEditorModeRadioButton.Text = "~OptionGrafcetEditMode";
-			this.grafcetEditorModeRadioButton.UseVisualStyleBackColor = true;
-			this.grafcetEditorModeRadioButton.CheckedChanged += new System.EventHandler(this.OnModeCheckedChanged);
-
-			this.lineControlCrafcetActionColor.color = System.Drawing.Color.Black;
-			this.lineControlCrafcetActionColor.Location = new System.Drawing.Point(6, 19);
-			this.lineControlCrafcetActionColor.Name = "lineControlCrafcetActionColor";
-			this.lineControlCrafcetActionColor.Size = new System.Drawing.Size(150, 21);
-			this.lineControlCrafcetActionColor.TabIndex = 11;
+			this._feb2_.AutoSize = true;
+			this._feb2_.Location = new System.Drawing.Point(6, 88);
+			this._feb2_.Name = "_feb2_";
+			this._feb2_.Size = new System.Drawing.Size(172, 17);
+			this._feb2_.TabIndex = 0;
+			this._feb2_.Text = "~OptionGracetMonitoringMode";
+			this._feb2_.CheckedChanged += new System.EventHandler(this.OnMonitoringModeCheckedChanged);
 
 			// 
-			// lineControlCrafcetTransitionColor
+			// _feb1_
 			// 
-			this.lineControlCrafcetTransitionColor.color = System.Drawing.Color.Black;
-			this.lineControlCrafcetTransitionColor.Location = new System.Drawing.Point(6, 19);
-			this.lineControlCrafcetTransitionColor.Name = "lineControlCrafcetTransitionColor";
-			this.lineControlCrafcetTransitionColor.Size = new System.Drawing.Size(150, 21);
-			this.lineControlCrafcetTransitionColor.TabIndex = 5;
+			this._feb1_.AutoSize = true;
+			this._feb1_.Location = new System.Drawing.Point(6, 19);
+			this._feb1_.Name = "_feb1_";
+			this._feb1_.Size = new System.Drawing.Size(143, 17);
+			this._feb1_.TabIndex = 0;
+			this._feb1_.TabStop = true;
+			this._feb1_.Text = "~OptionGrafcetEditMode";
+			this._feb1_.UseVisualStyleBackColor = true;
+			this._feb1_.CheckedChanged += new System.EventHandler(this.OnModeCheckedChanged);
+
+			this._feb9_.color = System.Drawing.Color.Black;
+			this._feb9_.Location = new System.Drawing.Point(6, 19);
+			this._feb9_.Name = "_feb9_";
+			this._feb9_.Size = new System.Drawing.Size(150, 21);
+			this._feb9_.TabIndex = 11;
 
 			// 
-			// lineControlCrafcetStepColor
+			// _feb3_
 			// 
-			this.lineControlCrafcetStepColor.color = System.Drawing.Color.Black;
-			this.lineControlCrafcetStepColor.Location = new System.Drawing.Point(6, 19);
-			this.lineControlCrafcetStepColor.Name = "lineControlCrafcetStepColor";
-			this.lineControlCrafcetStepColor.Size = new System.Drawing.Size(150, 21);
-			this.lineControlCrafcetStepColor.TabIndex = 3;
+			this._feb3_.color = System.Drawing.Color.Black;
+			this._feb3_.Location = new System.Drawing.Point(6, 19);
+			this._feb3_.Name = "_feb3_";
+			this._feb3_.Size = new System.Drawing.Size(150, 21);
+			this._feb3_.TabIndex = 5;
+
+			// 
+			// _feb4_
+			// 
+			this._feb4_.color = System.Drawing.Color.Black;
+			this._feb4_.Location = new System.Drawing.Point(6, 19);
+			this._feb4_.Name = "_feb4_";
+			this._feb4_.Size = new System.Drawing.Size(150, 21);
+			this._feb4_.TabIndex = 3;
 
 			// 
 			// GroupBoxColorCrafcetStepIsActive
 			// 
-			this.GroupBoxColorCrafcetStepIsActive.Controls.Add(this.lineControlCrafcetStepColor);
+			this.GroupBoxColorCrafcetStepIsActive.Controls.Add(this._feb4_);
 			this.GroupBoxColorCrafcetStepIsActive.Location = new System.Drawing.Point(368, 3);
 			this.GroupBoxColorCrafcetStepIsActive.Name = "GroupBoxColorCrafcetStepIsActive";
 			this.GroupBoxColorCrafcetStepIsActive.Size = new System.Drawing.Size(162, 45);
@@ -275,7 +275,7 @@ namespace EvviVan {
 			// 
 			// GroupBoxColorCrafcetTransitionIsEnabled
 			// 
-			this.GroupBoxColorCrafcetTransitionIsEnabled.Controls.Add(this.lineControlCrafcetTransitionColor);
+			this.GroupBoxColorCrafcetTransitionIsEnabled.Controls.Add(this._feb3_);
 			this.GroupBoxColorCrafcetTransitionIsEnabled.Location = new System.Drawing.Point(368, 54);
 			this.GroupBoxColorCrafcetTransitionIsEnabled.Name = "GroupBoxColorCrafcetTransitionIsEnabled";
 			this.GroupBoxColorCrafcetTransitionIsEnabled.Size = new System.Drawing.Size(162, 45);
@@ -286,7 +286,7 @@ namespace EvviVan {
 			// 
 			// GroupBoxColorCrafcetActionIsActive
 			// 
-			this.GroupBoxColorCrafcetActionIsActive.Controls.Add(this.lineControlCrafcetActionColor);
+			this.GroupBoxColorCrafcetActionIsActive.Controls.Add(this._feb9_);
 			this.GroupBoxColorCrafcetActionIsActive.Location = new System.Drawing.Point(368, 105);
 			this.GroupBoxColorCrafcetActionIsActive.Name = "GroupBoxColorCrafcetActionIsActive";
 			this.GroupBoxColorCrafcetActionIsActive.Size = new System.Drawing.Size(162, 45);
@@ -295,23 +295,23 @@ namespace EvviVan {
 			this.GroupBoxColorCrafcetActionIsActive.Text = "~ColorCrafcetActionIsActive";
 
 			// 
-			// buttonResetToDefaultSettings
+			// _feba_
 			// 
-			this.buttonResetToDefaultSettings.Location = new System.Drawing.Point(428, 230);
-			this.buttonResetToDefaultSettings.Name = "buttonResetToDefaultSettings";
-			this.buttonResetToDefaultSettings.Size = new System.Drawing.Size(96, 23);
-			this.buttonResetToDefaultSettings.TabIndex = 5;
-			this.buttonResetToDefaultSettings.Text = "~ButtonReset";
-			this.buttonResetToDefaultSettings.UseVisualStyleBackColor = true;
+			this._feba_.Location = new System.Drawing.Point(428, 230);
+			this._feba_.Name = "_feba_";
+			this._feba_.Size = new System.Drawing.Size(96, 23);
+			this._feba_.TabIndex = 5;
+			this._feba_.Text = "~ButtonReset";
+			this._feba_.UseVisualStyleBackColor = true;
 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F,13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.Controls.Add(this.buttonResetToDefaultSettings);
+			this.Controls.Add(this._feba_);
 			this.Controls.Add(this.GroupBoxColorCrafcetActionIsActive);
 			this.Controls.Add(this.GroupBoxColorCrafcetTransitionIsEnabled);
 			this.Controls.Add(this.GroupBoxColorCrafcetStepIsActive);
 			this.Controls.Add(this.groupBox1);
-			this.Name = "GrafcetColorOptionsControl";
+			this.Name = "_c64_";
 			this.Size = new System.Drawing.Size(532, 263);
 			this.Load += new System.EventHandler(this.GrafcetColorOptionsControl_Load);
 			this.groupBox1.ResumeLayout(false);

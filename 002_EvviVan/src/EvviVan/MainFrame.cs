@@ -89,7 +89,7 @@ namespace EvviVan
       {
         TaskAssistant.Visible = !TaskAssistant.Visible;
         foreach (_c17_ v in allviews) v.InvalidateAllViews(true);
-        Refresh_All_Menu_CheckStates();
+        _f121a_();
       }
       catch
       {
@@ -119,7 +119,7 @@ namespace EvviVan
       {
         TaskAssistant.show_file_extensions = !TaskAssistant.show_file_extensions;
         SharedResources.ShowFileExtensions = TaskAssistant.show_file_extensions;
-        Refresh_All_Menu_CheckStates();
+        _f121a_();
       }
       catch
       {
@@ -129,13 +129,13 @@ namespace EvviVan
     private void DisableSimulationDebugMessages_Click(object sender, EventArgs e)
     {
       SharedResources.SimDebug = !SharedResources.SimDebug;
-      Refresh_All_Menu_CheckStates();
+      _f121a_();
     }
 
     private void DisableSampleDataFlowDiagrams_Click(object sender, EventArgs e)
     {
       SharedResources.NoDiagramSamples = !SharedResources.NoDiagramSamples;
-      Refresh_All_Menu_CheckStates();
+      _f121a_();
     }
     private void MenuItemPasteCircuit_Click(object sender, EventArgs e)
     {
@@ -299,7 +299,7 @@ namespace EvviVan
           circ.ReplacePartsSelection = FTCircuit.ReplacePartsSelections.All;
         }
       }
-      Refresh_All_Menu_CheckStates();
+      _f121a_();
       _f1202_.InvalidateAllViews(false);
     }
 
@@ -360,7 +360,7 @@ namespace EvviVan
             }
           }
         _f1202_._f288_.SetChangedFlag();
-        Refresh_All_Menu_CheckStates();
+        _f121a_();
         _f1202_.InvalidateAllViews(false);
       }
     }
@@ -378,7 +378,7 @@ namespace EvviVan
       {
         ReplacePartsMergeChildren.Checked = false;
         _f1202_.CancelDistributogramGeneration();
-        Refresh_All_Menu_CheckStates();
+        _f121a_();
         return;
       }
       try
@@ -395,7 +395,7 @@ namespace EvviVan
               _f1202_.CmdMergePartsFromSelectionrecursively(dlg.selectiondata_filters, dlg.FilterCbxAKB);
               _f1202_.InvalidateAllViews(false);
             }
-            Refresh_All_Menu_CheckStates();
+            _f121a_();
 
           }
         }
@@ -409,7 +409,7 @@ namespace EvviVan
     /// Copies a circuit from one project into another. Returns the copy, or null when either
     /// project password check fails or any step throws; on a throw a message is shown.
     /// </summary>
-    public FTCircuit MergePartsFromFTCircuit(FTCircuit circ, FTProject src_prj, FTProject dest_prj)
+    public FTCircuit _f1635_(FTCircuit circ, FTProject src_prj, FTProject dest_prj)
     {
       string circ_filename = "";
       try
@@ -571,7 +571,7 @@ namespace EvviVan
           if (MenuItemViewObjectBrowser.Checked) obj_wnd.Hide();
           else obj_wnd.Show();
         }
-        Refresh_All_Menu_CheckStates();
+        _f121a_();
       }
     }
     private void MenuItemCheckInternetConnection_Click(object sender, EventArgs e)

@@ -46,7 +46,7 @@ namespace EvviVan {
     private bool _ignore_events = false;
 
     private System.ComponentModel.IContainer components;
-    private ClassTabControlEx tabControl1;
+    private TabControlEx tabControl1;
     private System.Windows.Forms.ContextMenuStrip contextMenuStripProjectNode;
     private System.Windows.Forms.ToolStripMenuItem openToolStripMenuItem;
     private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
@@ -720,7 +720,7 @@ namespace EvviVan {
       }
     }
 
-    private void tabControl1_TabCloseClicked(object sender, ClassTabControlEx.TabCloseClickedEventArgs e) {
+    private void tabControl1_TabCloseClicked(object sender, TabControlEx.TabCloseClickedEventArgs e) {
       // ClosePage uses CurrentProject, so only the close button of the selected tab acts. Clicks
       // on other tabs are ignored.
       if (e.Index == tabControl1.SelectedIndex) evviVanForm.ClosePage(this.CurrentProject);
@@ -1061,7 +1061,7 @@ namespace EvviVan {
       this.contextMenuStripProperties = new System.Windows.Forms.ContextMenuStrip(this.components);
       this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
       this.menuItemCloseProjectWindows = new System.Windows.Forms.ToolStripMenuItem();
-      this.tabControl1 = new ClassTabControlEx();
+      this.tabControl1 = new TabControlEx();
       this.contextMenuStripProjectNode.SuspendLayout();
       this.contextMenuStripTab.SuspendLayout();
       this.panelSearch.SuspendLayout();
@@ -1489,7 +1489,7 @@ namespace EvviVan {
       this.tabControl1.Size = new System.Drawing.Size(284, 199);
       this.tabControl1.TabIndex = 0;
       this.tabControl1.TabStop = false;
-      this.tabControl1.TabCloseClicked += new ClassTabControlEx.TabCloseClickedEventHandler(this.tabControl1_TabCloseClicked);
+      this.tabControl1.TabCloseClicked += new TabControlEx.TabCloseClickedEventHandler(this.tabControl1_TabCloseClicked);
       this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectedIndexChanged);
       // 
       // ObjectBrowserWindow

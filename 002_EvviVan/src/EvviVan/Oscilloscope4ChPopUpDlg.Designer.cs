@@ -28,9 +28,9 @@ namespace EvviVan {
 			this.pnlTriggerState = new System.Windows.Forms.Panel();
 			this.btnTriggerAuto = new System.Windows.Forms.Button();
 			this.cbTriggerCh1 = new System.Windows.Forms.CheckBox();
-			this.pnlScope = new EvviVan.Oscilloscope4ChCtlPanel();
+			this.pnlScope = new _c20_._c15_();
 			this.timerRefresh = new System.Windows.Forms.Timer(this.components);
-			this.pnlTimeAxis = new EvviVan.Oscilloscope4ChCtlPanel();
+			this.pnlTimeAxis = new _c20_._c15_();
 			this.cbShowControlPanel = new System.Windows.Forms.CheckBox();
 			this.btnCh1Auto = new System.Windows.Forms.Button();
 			this.swCh1Position = new SteeringWheelCtrl._c279_();
@@ -1133,9 +1133,9 @@ namespace EvviVan {
 		private System.Windows.Forms.Panel pnlTriggerState;
 		private System.Windows.Forms.Button btnTriggerAuto;
 		private System.Windows.Forms.CheckBox cbTriggerCh1;
-		private EvviVan.Oscilloscope4ChCtlPanel pnlScope;
+		private _c20_._c15_ pnlScope;
 		private System.Windows.Forms.Timer timerRefresh;
-		private EvviVan.Oscilloscope4ChCtlPanel pnlTimeAxis;
+		private _c20_._c15_ pnlTimeAxis;
 		private System.Windows.Forms.CheckBox cbShowControlPanel;
 		private System.Windows.Forms.Button btnCh1Auto;
 		private SteeringWheelCtrl._c279_ swCh1Position;

@@ -50,17 +50,17 @@ namespace EvviVan {
 		private FTParameterInt par_col_add;
 		private FTParameterInt par_col_xy;
 		private FTParameterInt par_col_xyz;
-		private FTComponentParameterBool par_trigger_ch1;
-		private FTComponentParameterBool par_draw_ch1;
-		private FTComponentParameterBool par_draw_ch2;
-		private FTComponentParameterBool par_draw_ch3;
-		private FTComponentParameterBool par_draw_ch4;
-		private FTComponentParameterBool par_draw_add;
-		private FTComponentParameterBool par_draw_xy;
-		private FTComponentParameterBool par_draw_xyz;
-		private FTComponentParameterBool par_invert_ch2;
-		private FTComponentParameterBool par_invert_ch3;
-		private FTComponentParameterBool par_invert_ch4;
+		private _c19a_ par_trigger_ch1;
+		private _c19a_ par_draw_ch1;
+		private _c19a_ par_draw_ch2;
+		private _c19a_ par_draw_ch3;
+		private _c19a_ par_draw_ch4;
+		private _c19a_ par_draw_add;
+		private _c19a_ par_draw_xy;
+		private _c19a_ par_draw_xyz;
+		private _c19a_ par_invert_ch2;
+		private _c19a_ par_invert_ch3;
+		private _c19a_ par_invert_ch4;
 		private string name_param;
 		private string name_x_offset;
 		private string name_y_offset1;
@@ -85,7 +85,7 @@ namespace EvviVan {
 		private FTParameterReal v0_ch2;
 		private FTParameterReal par_y_offset2;
 		private FTParameterReal par_scale_y2;
-		private FTComponentParameterBool par_trigger_ch2;
+		private _c19a_ par_trigger_ch2;
 		private string name_param2;
 		private string name_y_offset2;
 		private string name_scale_y2;
@@ -177,19 +177,19 @@ namespace EvviVan {
 					
 					par_trigger_mode=(FTParameterInt)comp._f2633_._f9bb_(name_trigger_mode);
 
-					par_trigger_ch1=(FTComponentParameterBool)comp._f2633_._f9bb_(name_trigger_ch1);
+					par_trigger_ch1=(_c19a_)comp._f2633_._f9bb_(name_trigger_ch1);
 					
-					par_draw_ch1=(FTComponentParameterBool)comp._f2633_._f9bb_(name_draw_ch1);
+					par_draw_ch1=(_c19a_)comp._f2633_._f9bb_(name_draw_ch1);
 					
-					par_draw_ch2=(FTComponentParameterBool)comp._f2633_._f9bb_(name_draw_ch2);
+					par_draw_ch2=(_c19a_)comp._f2633_._f9bb_(name_draw_ch2);
 					
-					par_draw_add=(FTComponentParameterBool)comp._f2633_._f9bb_(name_draw_add);
+					par_draw_add=(_c19a_)comp._f2633_._f9bb_(name_draw_add);
 					
-					par_draw_xy=(FTComponentParameterBool)comp._f2633_._f9bb_(name_draw_xy);
+					par_draw_xy=(_c19a_)comp._f2633_._f9bb_(name_draw_xy);
 					
-					par_draw_xyz=(FTComponentParameterBool)comp._f2633_._f9bb_(name_draw_xyz);
+					par_draw_xyz=(_c19a_)comp._f2633_._f9bb_(name_draw_xyz);
 					
-					par_invert_ch2=(FTComponentParameterBool)comp._f2633_._f9bb_(name_invert_ch2);
+					par_invert_ch2=(_c19a_)comp._f2633_._f9bb_(name_invert_ch2);
 				}
 				comp_id2=id2;
 				GalriVia.FTComponent comp2=c2;
@@ -202,7 +202,7 @@ namespace EvviVan {
 					
 					par_scale_y2=(FTParameterReal)comp._f2633_._f9bb_(name_scale_y2);
 					
-					par_trigger_ch2=(FTComponentParameterBool)comp._f2633_._f9bb_(name_trigger_ch2);
+					par_trigger_ch2=(_c19a_)comp._f2633_._f9bb_(name_trigger_ch2);
 				}
 				else{
 					param2=null;
@@ -275,13 +275,13 @@ namespace EvviVan {
 			FTParameterReal p2, FTParameterReal p3, FTParameterReal p4,
 			FTParameterReal v01, FTParameterReal v02, FTParameterReal v03, FTParameterReal v04,
 			FTParameterReal px, FTParameterReal py,
-			FTParameterReal sx, FTParameterReal sy, FTParameterReal tr, FTParameterInt trm, FTComponentParameterBool tra,
+			FTParameterReal sx, FTParameterReal sy, FTParameterReal tr, FTParameterInt trm, _c19a_ tra,
 			FTParameterReal py2, FTParameterReal py3, FTParameterReal py4,
-			FTParameterReal sy2, FTParameterReal sy3, FTParameterReal sy4, FTComponentParameterBool tra2,
+			FTParameterReal sy2, FTParameterReal sy3, FTParameterReal sy4, _c19a_ tra2,
 			FTParameterInt col1, FTParameterInt col2, FTParameterInt col3, FTParameterInt col4, FTParameterInt col_add, FTParameterInt col_xy, FTParameterInt col_xyz,
-			FTComponentParameterBool draw_ch1, FTComponentParameterBool draw_ch2, FTComponentParameterBool draw_ch3, FTComponentParameterBool draw_ch4,
-			FTComponentParameterBool draw_add, FTComponentParameterBool draw_xy, FTComponentParameterBool draw_xyz,
-			FTComponentParameterBool invert_ch2, FTComponentParameterBool invert_ch3, FTComponentParameterBool invert_ch4,
+			_c19a_ draw_ch1, _c19a_ draw_ch2, _c19a_ draw_ch3, _c19a_ draw_ch4,
+			_c19a_ draw_add, _c19a_ draw_xy, _c19a_ draw_xyz,
+			_c19a_ invert_ch2, _c19a_ invert_ch3, _c19a_ invert_ch4,
 			Point location){
 			InitializeComponent();
 

@@ -241,7 +241,7 @@ namespace EvviVan
 				{
 					if (Path.GetExtension(file_name).ToUpper() == ".DXF")
 					{
-						ImportDXFParameters dxf_parameters = new ImportDXFParameters(null, RegKeyImport);
+						_c15f_ dxf_parameters = new _c15f_(null, RegKeyImport);
 						ImportDXFDlg dlg = new ImportDXFDlg(circuit, dxf_parameters, _f809_, 4);
 						if (dlg.ShowDialog(this) == DialogResult.OK)
 						{

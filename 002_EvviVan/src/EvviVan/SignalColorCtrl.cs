@@ -4,13 +4,13 @@ using System.Windows.Forms;
 
 namespace EvviVan
 {
-  public class SignalColorCtrl : UserControl
+  public class _c1e_ : UserControl
   {
     private IContainer components;
-    public LineCtrls._c200_ colorCombo;
+    public LineCtrls._c200_ _f642_;
     public Label label;
 
-    public SignalColorCtrl()
+    public _c1e_()
     {
       this.InitializeComponent();
     }
@@ -21,15 +21,15 @@ namespace EvviVan
     /// </summary>
     private void InitializeComponent()
     {
-      this.colorCombo = new LineCtrls._c200_();
+      this._f642_ = new LineCtrls._c200_();
       this.label = new Label();
       this.SuspendLayout();
-      this.colorCombo.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-      this.colorCombo.color = Color.Black;
-      this.colorCombo.Location = new Point(100, 3);
-      this.colorCombo.Name = nameof (colorCombo);
-      this.colorCombo.Size = new Size(141, 21);
-      this.colorCombo.TabIndex = 0;
+      this._f642_.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+      this._f642_.color = Color.Black;
+      this._f642_.Location = new Point(100, 3);
+      this._f642_.Name = nameof (_f642_);
+      this._f642_.Size = new Size(141, 21);
+      this._f642_.TabIndex = 0;
       this.label.AutoSize = true;
       this.label.Location = new Point(3, 9);
       this.label.Name = nameof (label);
@@ -39,8 +39,8 @@ namespace EvviVan
       this.AutoScaleDimensions = new SizeF(6f, 13f);
       this.AutoScaleMode = AutoScaleMode.Font;
       this.Controls.Add((Control) this.label);
-      this.Controls.Add((Control) this.colorCombo);
-      this.Name = nameof (SignalColorCtrl);
+      this.Controls.Add((Control) this._f642_);
+      this.Name = nameof (_c1e_);
       this.Size = new Size(249, 28);
       this.ResumeLayout(false);
       this.PerformLayout();

@@ -11,21 +11,21 @@ namespace EvviVan
 	/// Options panel whose public fields are read and written by the owning dialog; this class
 	/// holds no option values itself.
 	/// </summary>
-	public class SimulationOptionsControl : UserControl
+	public class _cd0_ : UserControl
 	{
 		#region public interface
 
 		/// <summary>
 		/// Write-only, so hosts cannot read back whether the reset button is visible.
 		/// </summary>
-		public bool ShowResetButton { set { resetButton.Visible = value; } }
+		public bool _fcf2_ { set { _f1db4_.Visible = value; } }
 
-		public SimulationOptionsControl()
+		public _cd0_()
 		{
 			InitializeComponent();
-			// The reset button starts hidden; only a host that sets ShowResetButton to true shows
+			// The reset button starts hidden; only a host that sets _fcf2_ to true shows
 			// it.
-			resetButton.Visible = false;
+			_f1db4_.Visible = false;
 		}
 
 		#endregion
@@ -67,31 +67,31 @@ namespace EvviVan
 		/// Free text with no parsing or validation here; the prefix label "1 :" makes it read as
 		/// the divisor of a 1:N ratio.
 		/// </summary>
-		public System.Windows.Forms.TextBox slowMotionFactorTextBox;
-		public System.Windows.Forms.CheckBox syncWithRedrawCheckBox;
+		public System.Windows.Forms.TextBox _f1dae_;
+		public System.Windows.Forms.CheckBox _f1daf_;
 		/// <summary>
 		/// Starts disabled inside a group box that starts hidden, so it shows only if the host
 		/// turns both on.
 		/// </summary>
-		public System.Windows.Forms.TextBox outputIntervalTextBox;
-		public System.Windows.Forms.CheckBox detectStepAutomaticallyCheckBox;
-		public System.Windows.Forms.GroupBox slowMotionGroupBox;
-		public System.Windows.Forms.GroupBox outputIntervalGroupBox;
-		public System.Windows.Forms.Button resetButton;
-	    public LineCtrls._c200_ hydraulicPressurelessColor;
-	    public LineCtrls._c200_ hydraulicVaporPressureColor;
-		public LineCtrls._c200_ hydraulicUnderPressureColor;
-		public System.Windows.Forms.RadioButton colorByPotentialRadioButton;
-		public System.Windows.Forms.RadioButton colorByCurrentRadioButton;
-		public LineCtrls._c200_ pneumaticVacuumColor;
-		public LineCtrls._c200_ pneumaticUnderPressureColor;
-		public LineCtrls._c200_ pneumaticPressurelessColor;
-		public LineCtrls._c200_ electricUnderCurrentColor;
-		public LineCtrls._c200_ electricCurrentlessColor;
-		public LineCtrls._c200_ digitalHiColor;
-		public LineCtrls._c200_ digitalLoColor;
-		public System.Windows.Forms.CheckBox idealFluidicLinesCheckBox;
-		public System.Windows.Forms.Label secondsLabel;
+		public System.Windows.Forms.TextBox _f1db0_;
+		public System.Windows.Forms.CheckBox _f1db1_;
+		public System.Windows.Forms.GroupBox _f1db2_;
+		public System.Windows.Forms.GroupBox _f1db3_;
+		public System.Windows.Forms.Button _f1db4_;
+	    public LineCtrls._c200_ _f1db5_;
+	    public LineCtrls._c200_ _f1db6_;
+		public LineCtrls._c200_ _f1db7_;
+		public System.Windows.Forms.RadioButton _f1db8_;
+		public System.Windows.Forms.RadioButton _f1db9_;
+		public LineCtrls._c200_ _f1dba_;
+		public LineCtrls._c200_ _f1dbb_;
+		public LineCtrls._c200_ _f1dbc_;
+		public LineCtrls._c200_ _f1dbd_;
+		public LineCtrls._c200_ _f1dbe_;
+		public LineCtrls._c200_ _f1dbf_;
+		public LineCtrls._c200_ _f1dc0_;
+		public System.Windows.Forms.CheckBox _f1dc1_;
+		public System.Windows.Forms.Label _f1dc2_;
 
 		private void InitializeComponent()
 		{
@@ -101,46 +101,46 @@ namespace EvviVan
 			this.pneumaticVacuumLabel = new System.Windows.Forms.Label();
 			this.pneumaticUnderPressureLabel = new System.Windows.Forms.Label();
 			this.pneumaticPressurelessLabel = new System.Windows.Forms.Label();
-			this.pneumaticVacuumColor = new LineCtrls._c200_();
-			this.pneumaticUnderPressureColor = new LineCtrls._c200_();
-			this.pneumaticPressurelessColor = new LineCtrls._c200_();
+			this._f1dba_ = new LineCtrls._c200_();
+			this._f1dbb_ = new LineCtrls._c200_();
+			this._f1dbc_ = new LineCtrls._c200_();
 			this.tabPage1 = new System.Windows.Forms.TabPage();
 			this.hydraulicVaporPressureLabel = new System.Windows.Forms.Label();
 			this.label3 = new System.Windows.Forms.Label();
 			this.label1 = new System.Windows.Forms.Label();
-			this.hydraulicVaporPressureColor = new LineCtrls._c200_();
-			this.hydraulicUnderPressureColor = new LineCtrls._c200_();
-			this.hydraulicPressurelessColor = new LineCtrls._c200_();
+			this._f1db6_ = new LineCtrls._c200_();
+			this._f1db7_ = new LineCtrls._c200_();
+			this._f1db5_ = new LineCtrls._c200_();
 			this.electricTabPage = new System.Windows.Forms.TabPage();
 			this.electricUnderCurrentLabel = new System.Windows.Forms.Label();
 			this.electricCurrentlessLabel = new System.Windows.Forms.Label();
-			this.electricUnderCurrentColor = new LineCtrls._c200_();
-			this.electricCurrentlessColor = new LineCtrls._c200_();
-			this.colorByPotentialRadioButton = new System.Windows.Forms.RadioButton();
-			this.colorByCurrentRadioButton = new System.Windows.Forms.RadioButton();
+			this._f1dbd_ = new LineCtrls._c200_();
+			this._f1dbe_ = new LineCtrls._c200_();
+			this._f1db8_ = new System.Windows.Forms.RadioButton();
+			this._f1db9_ = new System.Windows.Forms.RadioButton();
 			this.digitalTabPage = new System.Windows.Forms.TabPage();
 			this.digitalHiLabel = new System.Windows.Forms.Label();
 			this.digitalLoLabel = new System.Windows.Forms.Label();
-			this.digitalHiColor = new LineCtrls._c200_();
-			this.digitalLoColor = new LineCtrls._c200_();
-			this.slowMotionGroupBox = new System.Windows.Forms.GroupBox();
-			this.slowMotionFactorTextBox = new System.Windows.Forms.TextBox();
+			this._f1dbf_ = new LineCtrls._c200_();
+			this._f1dc0_ = new LineCtrls._c200_();
+			this._f1db2_ = new System.Windows.Forms.GroupBox();
+			this._f1dae_ = new System.Windows.Forms.TextBox();
 			this.slowMotionPrefixLabel = new System.Windows.Forms.Label();
-			this.syncWithRedrawCheckBox = new System.Windows.Forms.CheckBox();
-			this.outputIntervalGroupBox = new System.Windows.Forms.GroupBox();
-			this.secondsLabel = new System.Windows.Forms.Label();
-			this.outputIntervalTextBox = new System.Windows.Forms.TextBox();
-			this.detectStepAutomaticallyCheckBox = new System.Windows.Forms.CheckBox();
-			this.resetButton = new System.Windows.Forms.Button();
-			this.idealFluidicLinesCheckBox = new System.Windows.Forms.CheckBox();
+			this._f1daf_ = new System.Windows.Forms.CheckBox();
+			this._f1db3_ = new System.Windows.Forms.GroupBox();
+			this._f1dc2_ = new System.Windows.Forms.Label();
+			this._f1db0_ = new System.Windows.Forms.TextBox();
+			this._f1db1_ = new System.Windows.Forms.CheckBox();
+			this._f1db4_ = new System.Windows.Forms.Button();
+			this._f1dc1_ = new System.Windows.Forms.CheckBox();
 			this.groupBox1.SuspendLayout();
 			this.lineColorTabControl.SuspendLayout();
 			this.tabPage2.SuspendLayout();
 			this.tabPage1.SuspendLayout();
 			this.electricTabPage.SuspendLayout();
 			this.digitalTabPage.SuspendLayout();
-			this.slowMotionGroupBox.SuspendLayout();
-			this.outputIntervalGroupBox.SuspendLayout();
+			this._f1db2_.SuspendLayout();
+			this._f1db3_.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// groupBox1
@@ -170,9 +170,9 @@ namespace EvviVan
 			this.tabPage2.Controls.Add(this.pneumaticVacuumLabel);
 			this.tabPage2.Controls.Add(this.pneumaticUnderPressureLabel);
 			this.tabPage2.Controls.Add(this.pneumaticPressurelessLabel);
-			this.tabPage2.Controls.Add(this.pneumaticVacuumColor);
-			this.tabPage2.Controls.Add(this.pneumaticUnderPressureColor);
-			this.tabPage2.Controls.Add(this.pneumaticPressurelessColor);
+			this.tabPage2.Controls.Add(this._f1dba_);
+			this.tabPage2.Controls.Add(this._f1dbb_);
+			this.tabPage2.Controls.Add(this._f1dbc_);
 			this.tabPage2.Location = new System.Drawing.Point(4, 22);
 			this.tabPage2.Name = "tabPage2";
 			this.tabPage2.Padding = new System.Windows.Forms.Padding(3);
@@ -208,38 +208,38 @@ namespace EvviVan
 			this.pneumaticPressurelessLabel.TabIndex = 8;
 			this.pneumaticPressurelessLabel.Text = "~ColorPneumaticLineIsPressureless";
 			// 
-			// pneumaticVacuumColor
+			// _f1dba_
 			// 
-			this.pneumaticVacuumColor.color = System.Drawing.Color.Black;
-			this.pneumaticVacuumColor.Location = new System.Drawing.Point(223, 60);
-			this.pneumaticVacuumColor.Name = "pneumaticVacuumColor";
-			this.pneumaticVacuumColor.Size = new System.Drawing.Size(140, 21);
-			this.pneumaticVacuumColor.TabIndex = 5;
+			this._f1dba_.color = System.Drawing.Color.Black;
+			this._f1dba_.Location = new System.Drawing.Point(223, 60);
+			this._f1dba_.Name = "_f1dba_";
+			this._f1dba_.Size = new System.Drawing.Size(140, 21);
+			this._f1dba_.TabIndex = 5;
 			// 
-			// pneumaticUnderPressureColor
+			// _f1dbb_
 			// 
-			this.pneumaticUnderPressureColor.color = System.Drawing.Color.Black;
-			this.pneumaticUnderPressureColor.Location = new System.Drawing.Point(223, 33);
-			this.pneumaticUnderPressureColor.Name = "pneumaticUnderPressureColor";
-			this.pneumaticUnderPressureColor.Size = new System.Drawing.Size(140, 21);
-			this.pneumaticUnderPressureColor.TabIndex = 6;
+			this._f1dbb_.color = System.Drawing.Color.Black;
+			this._f1dbb_.Location = new System.Drawing.Point(223, 33);
+			this._f1dbb_.Name = "_f1dbb_";
+			this._f1dbb_.Size = new System.Drawing.Size(140, 21);
+			this._f1dbb_.TabIndex = 6;
 			// 
-			// pneumaticPressurelessColor
+			// _f1dbc_
 			// 
-			this.pneumaticPressurelessColor.color = System.Drawing.Color.Black;
-			this.pneumaticPressurelessColor.Location = new System.Drawing.Point(223, 6);
-			this.pneumaticPressurelessColor.Name = "pneumaticPressurelessColor";
-			this.pneumaticPressurelessColor.Size = new System.Drawing.Size(140, 21);
-			this.pneumaticPressurelessColor.TabIndex = 7;
+			this._f1dbc_.color = System.Drawing.Color.Black;
+			this._f1dbc_.Location = new System.Drawing.Point(223, 6);
+			this._f1dbc_.Name = "_f1dbc_";
+			this._f1dbc_.Size = new System.Drawing.Size(140, 21);
+			this._f1dbc_.TabIndex = 7;
 			// 
 			// tabPage1
 			// 
 			this.tabPage1.Controls.Add(this.hydraulicVaporPressureLabel);
 			this.tabPage1.Controls.Add(this.label3);
 			this.tabPage1.Controls.Add(this.label1);
-			this.tabPage1.Controls.Add(this.hydraulicVaporPressureColor);
-			this.tabPage1.Controls.Add(this.hydraulicUnderPressureColor);
-			this.tabPage1.Controls.Add(this.hydraulicPressurelessColor);
+			this.tabPage1.Controls.Add(this._f1db6_);
+			this.tabPage1.Controls.Add(this._f1db7_);
+			this.tabPage1.Controls.Add(this._f1db5_);
 			this.tabPage1.Location = new System.Drawing.Point(4, 22);
 			this.tabPage1.Name = "tabPage1";
 			this.tabPage1.Padding = new System.Windows.Forms.Padding(3);
@@ -275,38 +275,38 @@ namespace EvviVan
 			this.label1.TabIndex = 2;
 			this.label1.Text = "~ColorHydraulicLineIsPressureless";
 			// 
-			// hydraulicVaporPressureColor
+			// _f1db6_
 			// 
-			this.hydraulicVaporPressureColor.color = System.Drawing.Color.Black;
-			this.hydraulicVaporPressureColor.Location = new System.Drawing.Point(223, 60);
-			this.hydraulicVaporPressureColor.Name = "hydraulicVaporPressureColor";
-			this.hydraulicVaporPressureColor.Size = new System.Drawing.Size(140, 21);
-			this.hydraulicVaporPressureColor.TabIndex = 1;
+			this._f1db6_.color = System.Drawing.Color.Black;
+			this._f1db6_.Location = new System.Drawing.Point(223, 60);
+			this._f1db6_.Name = "_f1db6_";
+			this._f1db6_.Size = new System.Drawing.Size(140, 21);
+			this._f1db6_.TabIndex = 1;
 			// 
-			// hydraulicUnderPressureColor
+			// _f1db7_
 			// 
-			this.hydraulicUnderPressureColor.color = System.Drawing.Color.Black;
-			this.hydraulicUnderPressureColor.Location = new System.Drawing.Point(223, 33);
-			this.hydraulicUnderPressureColor.Name = "hydraulicUnderPressureColor";
-			this.hydraulicUnderPressureColor.Size = new System.Drawing.Size(140, 21);
-			this.hydraulicUnderPressureColor.TabIndex = 1;
+			this._f1db7_.color = System.Drawing.Color.Black;
+			this._f1db7_.Location = new System.Drawing.Point(223, 33);
+			this._f1db7_.Name = "_f1db7_";
+			this._f1db7_.Size = new System.Drawing.Size(140, 21);
+			this._f1db7_.TabIndex = 1;
 			// 
-			// hydraulicPressurelessColor
+			// _f1db5_
 			// 
-			this.hydraulicPressurelessColor.color = System.Drawing.Color.Black;
-			this.hydraulicPressurelessColor.Location = new System.Drawing.Point(223, 6);
-			this.hydraulicPressurelessColor.Name = "hydraulicPressurelessColor";
-			this.hydraulicPressurelessColor.Size = new System.Drawing.Size(140, 21);
-			this.hydraulicPressurelessColor.TabIndex = 1;
+			this._f1db5_.color = System.Drawing.Color.Black;
+			this._f1db5_.Location = new System.Drawing.Point(223, 6);
+			this._f1db5_.Name = "_f1db5_";
+			this._f1db5_.Size = new System.Drawing.Size(140, 21);
+			this._f1db5_.TabIndex = 1;
 			// 
 			// electricTabPage
 			// 
 			this.electricTabPage.Controls.Add(this.electricUnderCurrentLabel);
 			this.electricTabPage.Controls.Add(this.electricCurrentlessLabel);
-			this.electricTabPage.Controls.Add(this.electricUnderCurrentColor);
-			this.electricTabPage.Controls.Add(this.electricCurrentlessColor);
-			this.electricTabPage.Controls.Add(this.colorByPotentialRadioButton);
-			this.electricTabPage.Controls.Add(this.colorByCurrentRadioButton);
+			this.electricTabPage.Controls.Add(this._f1dbd_);
+			this.electricTabPage.Controls.Add(this._f1dbe_);
+			this.electricTabPage.Controls.Add(this._f1db8_);
+			this.electricTabPage.Controls.Add(this._f1db9_);
 			this.electricTabPage.Location = new System.Drawing.Point(4, 22);
 			this.electricTabPage.Name = "electricTabPage";
 			this.electricTabPage.Padding = new System.Windows.Forms.Padding(3);
@@ -333,50 +333,50 @@ namespace EvviVan
 			this.electricCurrentlessLabel.TabIndex = 16;
 			this.electricCurrentlessLabel.Text = "~ColorElectricLineIsCurrentless";
 			// 
-			// electricUnderCurrentColor
+			// _f1dbd_
 			// 
-			this.electricUnderCurrentColor.color = System.Drawing.Color.Black;
-			this.electricUnderCurrentColor.Location = new System.Drawing.Point(223, 33);
-			this.electricUnderCurrentColor.Name = "electricUnderCurrentColor";
-			this.electricUnderCurrentColor.Size = new System.Drawing.Size(140, 21);
-			this.electricUnderCurrentColor.TabIndex = 14;
+			this._f1dbd_.color = System.Drawing.Color.Black;
+			this._f1dbd_.Location = new System.Drawing.Point(223, 33);
+			this._f1dbd_.Name = "_f1dbd_";
+			this._f1dbd_.Size = new System.Drawing.Size(140, 21);
+			this._f1dbd_.TabIndex = 14;
 			// 
-			// electricCurrentlessColor
+			// _f1dbe_
 			// 
-			this.electricCurrentlessColor.color = System.Drawing.Color.Black;
-			this.electricCurrentlessColor.Location = new System.Drawing.Point(223, 6);
-			this.electricCurrentlessColor.Name = "electricCurrentlessColor";
-			this.electricCurrentlessColor.Size = new System.Drawing.Size(140, 21);
-			this.electricCurrentlessColor.TabIndex = 15;
+			this._f1dbe_.color = System.Drawing.Color.Black;
+			this._f1dbe_.Location = new System.Drawing.Point(223, 6);
+			this._f1dbe_.Name = "_f1dbe_";
+			this._f1dbe_.Size = new System.Drawing.Size(140, 21);
+			this._f1dbe_.TabIndex = 15;
 			// 
-			// colorByPotentialRadioButton
+			// _f1db8_
 			// 
-			this.colorByPotentialRadioButton.AutoSize = true;
-			this.colorByPotentialRadioButton.Location = new System.Drawing.Point(6, 83);
-			this.colorByPotentialRadioButton.Name = "colorByPotentialRadioButton";
-			this.colorByPotentialRadioButton.Size = new System.Drawing.Size(227, 17);
-			this.colorByPotentialRadioButton.TabIndex = 12;
-			this.colorByPotentialRadioButton.TabStop = true;
-			this.colorByPotentialRadioButton.Text = "~OptionElectricLineColorBasedOnPotential";
-			this.colorByPotentialRadioButton.UseVisualStyleBackColor = true;
+			this._f1db8_.AutoSize = true;
+			this._f1db8_.Location = new System.Drawing.Point(6, 83);
+			this._f1db8_.Name = "_f1db8_";
+			this._f1db8_.Size = new System.Drawing.Size(227, 17);
+			this._f1db8_.TabIndex = 12;
+			this._f1db8_.TabStop = true;
+			this._f1db8_.Text = "~OptionElectricLineColorBasedOnPotential";
+			this._f1db8_.UseVisualStyleBackColor = true;
 			// 
-			// colorByCurrentRadioButton
+			// _f1db9_
 			// 
-			this.colorByCurrentRadioButton.AutoSize = true;
-			this.colorByCurrentRadioButton.Location = new System.Drawing.Point(6, 60);
-			this.colorByCurrentRadioButton.Name = "colorByCurrentRadioButton";
-			this.colorByCurrentRadioButton.Size = new System.Drawing.Size(220, 17);
-			this.colorByCurrentRadioButton.TabIndex = 11;
-			this.colorByCurrentRadioButton.TabStop = true;
-			this.colorByCurrentRadioButton.Text = "~OptionElectricLineColorBasedOnCurrent";
-			this.colorByCurrentRadioButton.UseVisualStyleBackColor = true;
+			this._f1db9_.AutoSize = true;
+			this._f1db9_.Location = new System.Drawing.Point(6, 60);
+			this._f1db9_.Name = "_f1db9_";
+			this._f1db9_.Size = new System.Drawing.Size(220, 17);
+			this._f1db9_.TabIndex = 11;
+			this._f1db9_.TabStop = true;
+			this._f1db9_.Text = "~OptionElectricLineColorBasedOnCurrent";
+			this._f1db9_.UseVisualStyleBackColor = true;
 			// 
 			// digitalTabPage
 			// 
 			this.digitalTabPage.Controls.Add(this.digitalHiLabel);
 			this.digitalTabPage.Controls.Add(this.digitalLoLabel);
-			this.digitalTabPage.Controls.Add(this.digitalHiColor);
-			this.digitalTabPage.Controls.Add(this.digitalLoColor);
+			this.digitalTabPage.Controls.Add(this._f1dbf_);
+			this.digitalTabPage.Controls.Add(this._f1dc0_);
 			this.digitalTabPage.Location = new System.Drawing.Point(4, 22);
 			this.digitalTabPage.Name = "digitalTabPage";
 			this.digitalTabPage.Padding = new System.Windows.Forms.Padding(3);
@@ -403,40 +403,40 @@ namespace EvviVan
 			this.digitalLoLabel.TabIndex = 8;
 			this.digitalLoLabel.Text = "~ColorDigitalLineLo";
 			// 
-			// digitalHiColor
+			// _f1dbf_
 			// 
-			this.digitalHiColor.color = System.Drawing.Color.Black;
-			this.digitalHiColor.Location = new System.Drawing.Point(223, 33);
-			this.digitalHiColor.Name = "digitalHiColor";
-			this.digitalHiColor.Size = new System.Drawing.Size(140, 21);
-			this.digitalHiColor.TabIndex = 6;
+			this._f1dbf_.color = System.Drawing.Color.Black;
+			this._f1dbf_.Location = new System.Drawing.Point(223, 33);
+			this._f1dbf_.Name = "_f1dbf_";
+			this._f1dbf_.Size = new System.Drawing.Size(140, 21);
+			this._f1dbf_.TabIndex = 6;
 			// 
-			// digitalLoColor
+			// _f1dc0_
 			// 
-			this.digitalLoColor.color = System.Drawing.Color.Black;
-			this.digitalLoColor.Location = new System.Drawing.Point(223, 6);
-			this.digitalLoColor.Name = "digitalLoColor";
-			this.digitalLoColor.Size = new System.Drawing.Size(140, 21);
-			this.digitalLoColor.TabIndex = 7;
+			this._f1dc0_.color = System.Drawing.Color.Black;
+			this._f1dc0_.Location = new System.Drawing.Point(223, 6);
+			this._f1dc0_.Name = "_f1dc0_";
+			this._f1dc0_.Size = new System.Drawing.Size(140, 21);
+			this._f1dc0_.TabIndex = 7;
 			// 
-			// slowMotionGroupBox
+			// _f1db2_
 			// 
-			this.slowMotionGroupBox.Controls.Add(this.slowMotionFactorTextBox);
-			this.slowMotionGroupBox.Controls.Add(this.slowMotionPrefixLabel);
-			this.slowMotionGroupBox.Controls.Add(this.syncWithRedrawCheckBox);
-			this.slowMotionGroupBox.Location = new System.Drawing.Point(3, 3);
-			this.slowMotionGroupBox.Name = "slowMotionGroupBox";
-			this.slowMotionGroupBox.Size = new System.Drawing.Size(389, 46);
-			this.slowMotionGroupBox.TabIndex = 8;
-			this.slowMotionGroupBox.TabStop = false;
-			this.slowMotionGroupBox.Text = "~LabelSimulationSlowMotionFactor";
+			this._f1db2_.Controls.Add(this._f1dae_);
+			this._f1db2_.Controls.Add(this.slowMotionPrefixLabel);
+			this._f1db2_.Controls.Add(this._f1daf_);
+			this._f1db2_.Location = new System.Drawing.Point(3, 3);
+			this._f1db2_.Name = "_f1db2_";
+			this._f1db2_.Size = new System.Drawing.Size(389, 46);
+			this._f1db2_.TabIndex = 8;
+			this._f1db2_.TabStop = false;
+			this._f1db2_.Text = "~LabelSimulationSlowMotionFactor";
 			// 
-			// slowMotionFactorTextBox
+			// _f1dae_
 			// 
-			this.slowMotionFactorTextBox.Location = new System.Drawing.Point(30, 19);
-			this.slowMotionFactorTextBox.Name = "slowMotionFactorTextBox";
-			this.slowMotionFactorTextBox.Size = new System.Drawing.Size(57, 20);
-			this.slowMotionFactorTextBox.TabIndex = 1;
+			this._f1dae_.Location = new System.Drawing.Point(30, 19);
+			this._f1dae_.Name = "_f1dae_";
+			this._f1dae_.Size = new System.Drawing.Size(57, 20);
+			this._f1dae_.TabIndex = 1;
 			// 
 			// slowMotionPrefixLabel
 			// 
@@ -447,86 +447,86 @@ namespace EvviVan
 			this.slowMotionPrefixLabel.TabIndex = 0;
 			this.slowMotionPrefixLabel.Text = "1 :";
 			// 
-			// syncWithRedrawCheckBox
+			// _f1daf_
 			// 
-			this.syncWithRedrawCheckBox.AutoSize = true;
-			this.syncWithRedrawCheckBox.Location = new System.Drawing.Point(200, 18);
-			this.syncWithRedrawCheckBox.Name = "syncWithRedrawCheckBox";
-			this.syncWithRedrawCheckBox.Size = new System.Drawing.Size(198, 17);
-			this.syncWithRedrawCheckBox.TabIndex = 8;
-			this.syncWithRedrawCheckBox.Text = "~SyncSimulationWithScreenRedraw";
-			this.syncWithRedrawCheckBox.UseVisualStyleBackColor = true;
+			this._f1daf_.AutoSize = true;
+			this._f1daf_.Location = new System.Drawing.Point(200, 18);
+			this._f1daf_.Name = "_f1daf_";
+			this._f1daf_.Size = new System.Drawing.Size(198, 17);
+			this._f1daf_.TabIndex = 8;
+			this._f1daf_.Text = "~SyncSimulationWithScreenRedraw";
+			this._f1daf_.UseVisualStyleBackColor = true;
 			// 
-			// outputIntervalGroupBox
+			// _f1db3_
 			// 
-			this.outputIntervalGroupBox.Controls.Add(this.secondsLabel);
-			this.outputIntervalGroupBox.Controls.Add(this.outputIntervalTextBox);
-			this.outputIntervalGroupBox.Controls.Add(this.detectStepAutomaticallyCheckBox);
-			this.outputIntervalGroupBox.Location = new System.Drawing.Point(3, 243);
-			this.outputIntervalGroupBox.Name = "outputIntervalGroupBox";
-			this.outputIntervalGroupBox.Size = new System.Drawing.Size(389, 46);
-			this.outputIntervalGroupBox.TabIndex = 7;
-			this.outputIntervalGroupBox.TabStop = false;
-			this.outputIntervalGroupBox.Text = "~LabelOutputIntervalResolution";
-			this.outputIntervalGroupBox.Visible = false;
+			this._f1db3_.Controls.Add(this._f1dc2_);
+			this._f1db3_.Controls.Add(this._f1db0_);
+			this._f1db3_.Controls.Add(this._f1db1_);
+			this._f1db3_.Location = new System.Drawing.Point(3, 243);
+			this._f1db3_.Name = "_f1db3_";
+			this._f1db3_.Size = new System.Drawing.Size(389, 46);
+			this._f1db3_.TabIndex = 7;
+			this._f1db3_.TabStop = false;
+			this._f1db3_.Text = "~LabelOutputIntervalResolution";
+			this._f1db3_.Visible = false;
 			// 
-			// secondsLabel
+			// _f1dc2_
 			// 
-			this.secondsLabel.AutoSize = true;
-			this.secondsLabel.Enabled = false;
-			this.secondsLabel.Location = new System.Drawing.Point(112, 22);
-			this.secondsLabel.Name = "secondsLabel";
-			this.secondsLabel.Size = new System.Drawing.Size(82, 13);
-			this.secondsLabel.TabIndex = 1;
-			this.secondsLabel.Text = "~LabelSeconds";
+			this._f1dc2_.AutoSize = true;
+			this._f1dc2_.Enabled = false;
+			this._f1dc2_.Location = new System.Drawing.Point(112, 22);
+			this._f1dc2_.Name = "_f1dc2_";
+			this._f1dc2_.Size = new System.Drawing.Size(82, 13);
+			this._f1dc2_.TabIndex = 1;
+			this._f1dc2_.Text = "~LabelSeconds";
 			// 
-			// outputIntervalTextBox
+			// _f1db0_
 			// 
-			this.outputIntervalTextBox.Enabled = false;
-			this.outputIntervalTextBox.Location = new System.Drawing.Point(6, 20);
-			this.outputIntervalTextBox.Name = "outputIntervalTextBox";
-			this.outputIntervalTextBox.Size = new System.Drawing.Size(100, 20);
-			this.outputIntervalTextBox.TabIndex = 0;
+			this._f1db0_.Enabled = false;
+			this._f1db0_.Location = new System.Drawing.Point(6, 20);
+			this._f1db0_.Name = "_f1db0_";
+			this._f1db0_.Size = new System.Drawing.Size(100, 20);
+			this._f1db0_.TabIndex = 0;
 			// 
-			// detectStepAutomaticallyCheckBox
+			// _f1db1_
 			// 
-			this.detectStepAutomaticallyCheckBox.AutoSize = true;
-			this.detectStepAutomaticallyCheckBox.Location = new System.Drawing.Point(200, 21);
-			this.detectStepAutomaticallyCheckBox.Name = "detectStepAutomaticallyCheckBox";
-			this.detectStepAutomaticallyCheckBox.Size = new System.Drawing.Size(197, 17);
-			this.detectStepAutomaticallyCheckBox.TabIndex = 2;
-			this.detectStepAutomaticallyCheckBox.Text = "~DetectSimulationStepAutomatically";
-			this.detectStepAutomaticallyCheckBox.UseVisualStyleBackColor = true;
+			this._f1db1_.AutoSize = true;
+			this._f1db1_.Location = new System.Drawing.Point(200, 21);
+			this._f1db1_.Name = "_f1db1_";
+			this._f1db1_.Size = new System.Drawing.Size(197, 17);
+			this._f1db1_.TabIndex = 2;
+			this._f1db1_.Text = "~DetectSimulationStepAutomatically";
+			this._f1db1_.UseVisualStyleBackColor = true;
 			// 
-			// resetButton
+			// _f1db4_
 			// 
-			this.resetButton.Location = new System.Drawing.Point(398, 260);
-			this.resetButton.Name = "resetButton";
-			this.resetButton.Size = new System.Drawing.Size(96, 23);
-			this.resetButton.TabIndex = 9;
-			this.resetButton.Text = "~ButtonReset";
-			this.resetButton.UseVisualStyleBackColor = true;
+			this._f1db4_.Location = new System.Drawing.Point(398, 260);
+			this._f1db4_.Name = "_f1db4_";
+			this._f1db4_.Size = new System.Drawing.Size(96, 23);
+			this._f1db4_.TabIndex = 9;
+			this._f1db4_.Text = "~ButtonReset";
+			this._f1db4_.UseVisualStyleBackColor = true;
 			// 
-			// idealFluidicLinesCheckBox
+			// _f1dc1_
 			// 
-			this.idealFluidicLinesCheckBox.AutoSize = true;
-			this.idealFluidicLinesCheckBox.Location = new System.Drawing.Point(13, 220);
-			this.idealFluidicLinesCheckBox.Name = "idealFluidicLinesCheckBox";
-			this.idealFluidicLinesCheckBox.Size = new System.Drawing.Size(179, 17);
-			this.idealFluidicLinesCheckBox.TabIndex = 10;
-			this.idealFluidicLinesCheckBox.Text = "~OptionTreatFluidicLinesAsIdeal";
-			this.idealFluidicLinesCheckBox.UseVisualStyleBackColor = true;
+			this._f1dc1_.AutoSize = true;
+			this._f1dc1_.Location = new System.Drawing.Point(13, 220);
+			this._f1dc1_.Name = "_f1dc1_";
+			this._f1dc1_.Size = new System.Drawing.Size(179, 17);
+			this._f1dc1_.TabIndex = 10;
+			this._f1dc1_.Text = "~OptionTreatFluidicLinesAsIdeal";
+			this._f1dc1_.UseVisualStyleBackColor = true;
 			// 
-			// SimulationOptionsControl
+			// _cd0_
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.Controls.Add(this.idealFluidicLinesCheckBox);
-			this.Controls.Add(this.resetButton);
-			this.Controls.Add(this.slowMotionGroupBox);
-			this.Controls.Add(this.outputIntervalGroupBox);
+			this.Controls.Add(this._f1dc1_);
+			this.Controls.Add(this._f1db4_);
+			this.Controls.Add(this._f1db2_);
+			this.Controls.Add(this._f1db3_);
 			this.Controls.Add(this.groupBox1);
-			this.Name = "SimulationOptionsControl";
+			this.Name = "_cd0_";
 			this.Size = new System.Drawing.Size(497, 296);
 			this.groupBox1.ResumeLayout(false);
 			this.lineColorTabControl.ResumeLayout(false);
@@ -538,10 +538,10 @@ namespace EvviVan
 			this.electricTabPage.PerformLayout();
 			this.digitalTabPage.ResumeLayout(false);
 			this.digitalTabPage.PerformLayout();
-			this.slowMotionGroupBox.ResumeLayout(false);
-			this.slowMotionGroupBox.PerformLayout();
-			this.outputIntervalGroupBox.ResumeLayout(false);
-			this.outputIntervalGroupBox.PerformLayout();
+			this._f1db2_.ResumeLayout(false);
+			this._f1db2_.PerformLayout();
+			this._f1db3_.ResumeLayout(false);
+			this._f1db3_.PerformLayout();
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}

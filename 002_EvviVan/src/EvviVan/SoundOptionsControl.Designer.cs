@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 
 namespace EvviVan{
-    public class SoundOptionsControl : UserControl{
+    public class _cd1_ : UserControl{
         private System.ComponentModel.IContainer components;
         private GroupBox soundGroupBox;
         private CheckBox switchOrContactButton;
@@ -10,31 +10,31 @@ namespace EvviVan{
         private CheckBox cylinderButton;
         private CheckBox valveButton;
         private CheckBox relayButton;
-        public  CheckBox switchOrContactCheckBox;
-        public  CheckBox buzzerCheckBox;
-        public  CheckBox cylinderCheckBox;
-        public  CheckBox valveCheckBox;
-        public  CheckBox relayCheckBox;
-        public  CheckBox enableSoundCheckBox;
+        public  CheckBox _f1dcb_;
+        public  CheckBox _f1dcc_;
+        public  CheckBox _f1dcd_;
+        public  CheckBox _f1dce_;
+        public  CheckBox _f1dcf_;
+        public  CheckBox _f1dd0_;
 
-        public SoundOptionsControl(){
+        public _cd1_(){
             InitializeComponent();
             this.soundGroupBox.Enabled = false;
         }
 
-        void EnableSoundCheckBox_CheckedChanged(object sender, EventArgs e){this.soundGroupBox.Enabled = this.enableSoundCheckBox.Checked;}
+        void EnableSoundCheckBox_CheckedChanged(object sender, EventArgs e){this.soundGroupBox.Enabled = this._f1dd0_.Checked;}
         void SoundCheckBox_CheckedChanged(object sender, EventArgs e){
-            this.buzzerButton.Checked = this.buzzerCheckBox.Checked;
-            this.cylinderButton.Checked = this.cylinderCheckBox.Checked;
-            this.relayButton.Checked = this.relayCheckBox.Checked;
-            this.switchOrContactButton.Checked = this.switchOrContactCheckBox.Checked;
-            this.valveButton.Checked = this.valveCheckBox.Checked;}
+            this.buzzerButton.Checked = this._f1dcc_.Checked;
+            this.cylinderButton.Checked = this._f1dcd_.Checked;
+            this.relayButton.Checked = this._f1dcf_.Checked;
+            this.switchOrContactButton.Checked = this._f1dcb_.Checked;
+            this.valveButton.Checked = this._f1dce_.Checked;}
         void SoundButton_CheckedChanged(object sender, EventArgs e){
-            this.buzzerCheckBox.Checked = this.buzzerButton.Checked;
-            this.cylinderCheckBox.Checked = this.cylinderButton.Checked;
-            this.relayCheckBox.Checked = this.relayButton.Checked;
-            this.switchOrContactCheckBox.Checked = this.switchOrContactButton.Checked;
-            this.valveCheckBox.Checked = this.valveButton.Checked;}
+            this._f1dcc_.Checked = this.buzzerButton.Checked;
+            this._f1dcd_.Checked = this.cylinderButton.Checked;
+            this._f1dcf_.Checked = this.relayButton.Checked;
+            this._f1dcb_.Checked = this.switchOrContactButton.Checked;
+            this._f1dce_.Checked = this.valveButton.Checked;}
 
         protected override void Dispose(bool disposing){
             if (disposing && (this.components != null))
@@ -51,31 +51,31 @@ namespace EvviVan{
         {
             this.soundGroupBox = new System.Windows.Forms.GroupBox();
             this.buzzerButton = new System.Windows.Forms.CheckBox();
-            this.buzzerCheckBox = new System.Windows.Forms.CheckBox();
+            this._f1dcc_ = new System.Windows.Forms.CheckBox();
             this.cylinderButton = new System.Windows.Forms.CheckBox();
-            this.cylinderCheckBox = new System.Windows.Forms.CheckBox();
+            this._f1dcd_ = new System.Windows.Forms.CheckBox();
             this.valveButton = new System.Windows.Forms.CheckBox();
-            this.valveCheckBox = new System.Windows.Forms.CheckBox();
+            this._f1dce_ = new System.Windows.Forms.CheckBox();
             this.relayButton = new System.Windows.Forms.CheckBox();
-            this.relayCheckBox = new System.Windows.Forms.CheckBox();
+            this._f1dcf_ = new System.Windows.Forms.CheckBox();
             this.switchOrContactButton = new System.Windows.Forms.CheckBox();
-            this.switchOrContactCheckBox = new System.Windows.Forms.CheckBox();
-            this.enableSoundCheckBox = new System.Windows.Forms.CheckBox();
+            this._f1dcb_ = new System.Windows.Forms.CheckBox();
+            this._f1dd0_ = new System.Windows.Forms.CheckBox();
             this.soundGroupBox.SuspendLayout();
             this.SuspendLayout();
             // 
             // soundGroupBox
             // 
             this.soundGroupBox.Controls.Add(this.buzzerButton);
-            this.soundGroupBox.Controls.Add(this.buzzerCheckBox);
+            this.soundGroupBox.Controls.Add(this._f1dcc_);
             this.soundGroupBox.Controls.Add(this.cylinderButton);
-            this.soundGroupBox.Controls.Add(this.cylinderCheckBox);
+            this.soundGroupBox.Controls.Add(this._f1dcd_);
             this.soundGroupBox.Controls.Add(this.valveButton);
-            this.soundGroupBox.Controls.Add(this.valveCheckBox);
+            this.soundGroupBox.Controls.Add(this._f1dce_);
             this.soundGroupBox.Controls.Add(this.relayButton);
-            this.soundGroupBox.Controls.Add(this.relayCheckBox);
+            this.soundGroupBox.Controls.Add(this._f1dcf_);
             this.soundGroupBox.Controls.Add(this.switchOrContactButton);
-            this.soundGroupBox.Controls.Add(this.switchOrContactCheckBox);
+            this.soundGroupBox.Controls.Add(this._f1dcb_);
             this.soundGroupBox.Location = new System.Drawing.Point(3, 26);
             this.soundGroupBox.Name = "soundGroupBox";
             this.soundGroupBox.Size = new System.Drawing.Size(322, 216);
@@ -95,16 +95,16 @@ namespace EvviVan{
             this.buzzerButton.UseVisualStyleBackColor = true;
             this.buzzerButton.CheckedChanged += new System.EventHandler(this.SoundButton_CheckedChanged);
             // 
-            // buzzerCheckBox
+            // _f1dcc_
             // 
-            this.buzzerCheckBox.AutoSize = true;
-            this.buzzerCheckBox.Location = new System.Drawing.Point(76, 184);
-            this.buzzerCheckBox.Name = "buzzerCheckBox";
-            this.buzzerCheckBox.Size = new System.Drawing.Size(127, 17);
-            this.buzzerCheckBox.TabIndex = 9;
-            this.buzzerCheckBox.Text = "~OptionSoundBuzzer";
-            this.buzzerCheckBox.UseVisualStyleBackColor = true;
-            this.buzzerCheckBox.CheckedChanged += new System.EventHandler(this.SoundCheckBox_CheckedChanged);
+            this._f1dcc_.AutoSize = true;
+            this._f1dcc_.Location = new System.Drawing.Point(76, 184);
+            this._f1dcc_.Name = "_f1dcc_";
+            this._f1dcc_.Size = new System.Drawing.Size(127, 17);
+            this._f1dcc_.TabIndex = 9;
+            this._f1dcc_.Text = "~OptionSoundBuzzer";
+            this._f1dcc_.UseVisualStyleBackColor = true;
+            this._f1dcc_.CheckedChanged += new System.EventHandler(this.SoundCheckBox_CheckedChanged);
             // 
             // cylinderButton
             // 
@@ -119,16 +119,16 @@ namespace EvviVan{
             this.cylinderButton.UseVisualStyleBackColor = true;
             this.cylinderButton.CheckedChanged += new System.EventHandler(this.SoundButton_CheckedChanged);
             // 
-            // cylinderCheckBox
+            // _f1dcd_
             // 
-            this.cylinderCheckBox.AutoSize = true;
-            this.cylinderCheckBox.Location = new System.Drawing.Point(76, 145);
-            this.cylinderCheckBox.Name = "cylinderCheckBox";
-            this.cylinderCheckBox.Size = new System.Drawing.Size(132, 17);
-            this.cylinderCheckBox.TabIndex = 7;
-            this.cylinderCheckBox.Text = "~OptionSoundCylinder";
-            this.cylinderCheckBox.UseVisualStyleBackColor = true;
-            this.cylinderCheckBox.CheckedChanged += new System.EventHandler(this.SoundCheckBox_CheckedChanged);
+            this._f1dcd_.AutoSize = true;
+            this._f1dcd_.Location = new System.Drawing.Point(76, 145);
+            this._f1dcd_.Name = "_f1dcd_";
+            this._f1dcd_.Size = new System.Drawing.Size(132, 17);
+            this._f1dcd_.TabIndex = 7;
+            this._f1dcd_.Text = "~OptionSoundCylinder";
+            this._f1dcd_.UseVisualStyleBackColor = true;
+            this._f1dcd_.CheckedChanged += new System.EventHandler(this.SoundCheckBox_CheckedChanged);
             // 
             // valveButton
             // 
@@ -143,16 +143,16 @@ namespace EvviVan{
             this.valveButton.UseVisualStyleBackColor = true;
             this.valveButton.CheckedChanged += new System.EventHandler(this.SoundButton_CheckedChanged);
             // 
-            // valveCheckBox
+            // _f1dce_
             // 
-            this.valveCheckBox.AutoSize = true;
-            this.valveCheckBox.Location = new System.Drawing.Point(76, 106);
-            this.valveCheckBox.Name = "valveCheckBox";
-            this.valveCheckBox.Size = new System.Drawing.Size(122, 17);
-            this.valveCheckBox.TabIndex = 5;
-            this.valveCheckBox.Text = "~OptionSoundValve";
-            this.valveCheckBox.UseVisualStyleBackColor = true;
-            this.valveCheckBox.CheckedChanged += new System.EventHandler(this.SoundCheckBox_CheckedChanged);
+            this._f1dce_.AutoSize = true;
+            this._f1dce_.Location = new System.Drawing.Point(76, 106);
+            this._f1dce_.Name = "_f1dce_";
+            this._f1dce_.Size = new System.Drawing.Size(122, 17);
+            this._f1dce_.TabIndex = 5;
+            this._f1dce_.Text = "~OptionSoundValve";
+            this._f1dce_.UseVisualStyleBackColor = true;
+            this._f1dce_.CheckedChanged += new System.EventHandler(this.SoundCheckBox_CheckedChanged);
             // 
             // relayButton
             // 
@@ -167,16 +167,16 @@ namespace EvviVan{
             this.relayButton.UseVisualStyleBackColor = true;
             this.relayButton.CheckedChanged += new System.EventHandler(this.SoundButton_CheckedChanged);
             // 
-            // relayCheckBox
+            // _f1dcf_
             // 
-            this.relayCheckBox.AutoSize = true;
-            this.relayCheckBox.Location = new System.Drawing.Point(76, 67);
-            this.relayCheckBox.Name = "relayCheckBox";
-            this.relayCheckBox.Size = new System.Drawing.Size(122, 17);
-            this.relayCheckBox.TabIndex = 3;
-            this.relayCheckBox.Text = "~OptionSoundRelay";
-            this.relayCheckBox.UseVisualStyleBackColor = true;
-            this.relayCheckBox.CheckedChanged += new System.EventHandler(this.SoundCheckBox_CheckedChanged);
+            this._f1dcf_.AutoSize = true;
+            this._f1dcf_.Location = new System.Drawing.Point(76, 67);
+            this._f1dcf_.Name = "_f1dcf_";
+            this._f1dcf_.Size = new System.Drawing.Size(122, 17);
+            this._f1dcf_.TabIndex = 3;
+            this._f1dcf_.Text = "~OptionSoundRelay";
+            this._f1dcf_.UseVisualStyleBackColor = true;
+            this._f1dcf_.CheckedChanged += new System.EventHandler(this.SoundCheckBox_CheckedChanged);
             // 
             // switchOrContactButton
             // 
@@ -191,35 +191,35 @@ namespace EvviVan{
             this.switchOrContactButton.UseVisualStyleBackColor = true;
             this.switchOrContactButton.CheckedChanged += new System.EventHandler(this.SoundButton_CheckedChanged);
             // 
-            // switchOrContactCheckBox
+            // _f1dcb_
             // 
-            this.switchOrContactCheckBox.AutoSize = true;
-            this.switchOrContactCheckBox.Location = new System.Drawing.Point(76, 28);
-            this.switchOrContactCheckBox.Name = "switchOrContactCheckBox";
-            this.switchOrContactCheckBox.Size = new System.Drawing.Size(175, 17);
-            this.switchOrContactCheckBox.TabIndex = 0;
-            this.switchOrContactCheckBox.Text = "~OptionSoundSwitchOrContact";
-            this.switchOrContactCheckBox.UseVisualStyleBackColor = true;
-            this.switchOrContactCheckBox.CheckedChanged += new System.EventHandler(this.SoundCheckBox_CheckedChanged);
+            this._f1dcb_.AutoSize = true;
+            this._f1dcb_.Location = new System.Drawing.Point(76, 28);
+            this._f1dcb_.Name = "_f1dcb_";
+            this._f1dcb_.Size = new System.Drawing.Size(175, 17);
+            this._f1dcb_.TabIndex = 0;
+            this._f1dcb_.Text = "~OptionSoundSwitchOrContact";
+            this._f1dcb_.UseVisualStyleBackColor = true;
+            this._f1dcb_.CheckedChanged += new System.EventHandler(this.SoundCheckBox_CheckedChanged);
             // 
-            // enableSoundCheckBox
+            // _f1dd0_
             // 
-            this.enableSoundCheckBox.AutoSize = true;
-            this.enableSoundCheckBox.Location = new System.Drawing.Point(9, 3);
-            this.enableSoundCheckBox.Name = "enableSoundCheckBox";
-            this.enableSoundCheckBox.Size = new System.Drawing.Size(128, 17);
-            this.enableSoundCheckBox.TabIndex = 11;
-            this.enableSoundCheckBox.Text = "~OptionEnableSound";
-            this.enableSoundCheckBox.UseVisualStyleBackColor = true;
-            this.enableSoundCheckBox.CheckedChanged += new System.EventHandler(this.EnableSoundCheckBox_CheckedChanged);
+            this._f1dd0_.AutoSize = true;
+            this._f1dd0_.Location = new System.Drawing.Point(9, 3);
+            this._f1dd0_.Name = "_f1dd0_";
+            this._f1dd0_.Size = new System.Drawing.Size(128, 17);
+            this._f1dd0_.TabIndex = 11;
+            this._f1dd0_.Text = "~OptionEnableSound";
+            this._f1dd0_.UseVisualStyleBackColor = true;
+            this._f1dd0_.CheckedChanged += new System.EventHandler(this.EnableSoundCheckBox_CheckedChanged);
             // 
-            // SoundOptionsControl
+            // _cd1_
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.enableSoundCheckBox);
+            this.Controls.Add(this._f1dd0_);
             this.Controls.Add(this.soundGroupBox);
-            this.Name = "SoundOptionsControl";
+            this.Name = "_cd1_";
             this.Size = new System.Drawing.Size(325, 252);
             this.soundGroupBox.ResumeLayout(false);
             this.soundGroupBox.PerformLayout();

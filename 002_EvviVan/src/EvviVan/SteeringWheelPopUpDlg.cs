@@ -25,7 +25,7 @@ namespace EvviVan
 		Point last_location;
 		_c86_ FormMain;
 		FTCircuit circ;
-		ParameterCache.Entry cache_item;
+		_c1d4_._c1da_ cache_item;
 
 		FTParameterReal ParDif;
 		FTParameterReal ParVis;
@@ -34,7 +34,7 @@ namespace EvviVan
 		public static NumberFormatInfo NumberFormatEnUs = new CultureInfo("en-US", false).NumberFormat;
 
         //! SteeringWheelPopUpDlg
-        public SteeringWheelPopUpDlg(string title, _c86_ form_main, ParameterCache.Entry _cache_item, FTCircuit ref_circ, FTParameterReal p_diff, FTParameterReal p_visible, FTParameterReal p_step, Point location)
+        public SteeringWheelPopUpDlg(string title, _c86_ form_main, _c1d4_._c1da_ _cache_item, FTCircuit ref_circ, FTParameterReal p_diff, FTParameterReal p_visible, FTParameterReal p_step, Point location)
         {
             InitializeComponent();
 			SharedResources.TranslateControls(this);
@@ -58,7 +58,7 @@ namespace EvviVan
 			// Losing focus closes the popup. The timer is stopped first so no further tick writes
 			// to the parameters while the form closes.
 			timer.Enabled = false;
-            FormMain.arrow_press_processed = true;
+            FormMain._f10b0_ = true;
             Close();
         } // SteeringWheelPopUpDlg_Deactivate
 
@@ -106,7 +106,7 @@ namespace EvviVan
 					if (ParDif.SetValue(value_diff, (string)null))
 						need_update = true;
 					if (need_update)
-						FormMain.OnParameterChanged(circ, null, cache_item);
+						FormMain._f1670_(circ, null, cache_item);
 				}
 			} catch (Exception) { }
 		}
@@ -149,7 +149,7 @@ namespace EvviVan
 						// Notifies only when SetValue reports a change, so idle 30 ms ticks do not
 						// refresh the circuit.
 						if (ParDif.SetValue(0, (string)null))
-							FormMain.OnParameterChanged(circ, null, cache_item);
+							FormMain._f1670_(circ, null, cache_item);
 						steeringWheel1.Value = visible * rad_per_degree;
 					}
 					else

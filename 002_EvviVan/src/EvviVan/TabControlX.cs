@@ -9,8 +9,8 @@ using GalriVia;
 namespace EvviVan
 {
     //**********************************************************************************
-    //! Class  TabControlX
-    public class TabControlX : TabControl
+    //! Class  TabControlEx
+    public class TabControlEx : TabControl
     {
         //!  TabCloseClickedEventHandler
         /**
@@ -78,8 +78,8 @@ namespace EvviVan
          
         Dictionary<TabPage, bool> tab_can_close = new Dictionary<TabPage, bool>();
 
-        //!  TabControlX
-        public TabControlX()
+        //!  TabControlEx
+        public TabControlEx()
         {
             InitializeComponent();
         }
@@ -407,7 +407,7 @@ namespace EvviVan
         {
             this.SuspendLayout();
             // 
-            // TabControlX
+            // TabControlEx
             // 
             this.DrawMode = TabDrawMode.OwnerDrawFixed;
             this.ItemSize = new System.Drawing.Size(10, 22);

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 using GalriVia;
 
-public class TurkMsic: UserControl
+public class _c65_: UserControl
 {
 	private TextBox[] Inputs;
 	private TextBox[] Outputs;
@@ -148,7 +148,7 @@ public class TurkMsic: UserControl
 	private TextBox textBoxQ16;
 	private Label labelQ16;
 
-	public TurkMsic()
+	public _c65_()
 	{
 		this.InitializeComponent();
 		// The array index is the channel number used in the "LabelIn"/"LabelOut" keys. The fields
@@ -188,10 +188,10 @@ public class TurkMsic: UserControl
 	
 			if ( prj != null )
 			{
-				List<TurkMsic.CircuitEntry> entries = new List<CircuitEntry>();
+				List<_c65_.CircuitEntry> entries = new List<CircuitEntry>();
 				foreach ( FTCircuit circ in prj.IndexCircuits )
 				{
-					TurkMsic.CircuitEntry e = new TurkMsic.CircuitEntry( circ );
+					_c65_.CircuitEntry e = new _c65_.CircuitEntry( circ );
 					this.comboBoxPages.Items.Add( e );
 					// Circuits are matched by NamePart, while the list shows the full Name.
 					if ( circ.NamePart == this.comboBoxPages.Text )
@@ -244,7 +244,7 @@ public class TurkMsic: UserControl
 	/// Writes the panel back into the part. A key is written only if it already exists on the part,
 	/// so no new channel is ever added.
 	/// </summary>
-	public void Apply( FTComponent c )
+	public void _fec2_( FTComponent c )
 	{
 		try{
 			if ( !c.TemplateComponent )
@@ -1646,7 +1646,7 @@ private void InitializeComponent()
 	this.checkBoxOption.Text = "~OptionSwitchedOn";
 	this.checkBoxOption.UseVisualStyleBackColor = true;
 	// 
-	// TurkMsic
+	// _c65_
 	// 
 	this.AutoScaleDimensions = new SizeF( 6F, 13F );
 	this.AutoScaleMode = AutoScaleMode.Font;
@@ -1654,7 +1654,7 @@ private void InitializeComponent()
 	this.Controls.Add( this.comboBoxPages );
 	this.Controls.Add( this.panelScroll );
 	this.Controls.Add( this.label1 );
-	this.Name = "TurkMsic";
+	this.Name = "_c65_";
 	this.Size = new Size( 545, 302 );
 	this.groupBoxInputs.ResumeLayout( false );
 	this.groupBoxInputs.PerformLayout();

@@ -15,8 +15,8 @@ namespace EvviVan
         public System.Windows.Forms.TabControl tabControl;
         private System.Windows.Forms.TabPage tabExtraction;
         private System.Windows.Forms.TabPage tabRetraction;
-        public TextBoxAndParser force;
-        public TextBoxAndParser position;
+        public _ce4_ force;
+        public _ce4_ position;
         public UserControlExtractionProfile extractionProfile;
         public UserControlExtractionProfile retractionProfile;
         public System.Windows.Forms.TextBox textBoxPosition;
@@ -83,8 +83,8 @@ namespace EvviVan
             textBoxPosition = new System.Windows.Forms.TextBox();
             textBoxForce = new System.Windows.Forms.TextBox();
             checkForcesEqual = new System.Windows.Forms.CheckBox();
-            force = new TextBoxAndParser();
-            position = new TextBoxAndParser();
+            force = new _ce4_();
+            position = new _ce4_();
             tabControl.SuspendLayout();
             tabExtraction.SuspendLayout();
             tabRetraction.SuspendLayout();
@@ -226,8 +226,8 @@ namespace EvviVan
             force.Parameter = null;
             force.Size = new System.Drawing.Size(423, 21);
             force.TabIndex = 20;
-            force.AllowCalculation = true;
-            force.AllowCalculationOverride = true;
+            force._f1f68_ = true;
+            force._f1f69_ = true;
             // 
             // position
             // 
@@ -239,8 +239,8 @@ namespace EvviVan
             position.Parameter = null;
             position.Size = new System.Drawing.Size(423, 21);
             position.TabIndex = 19;
-            position.AllowCalculation = true;
-            position.AllowCalculationOverride = true;
+            position._f1f68_ = true;
+            position._f1f69_ = true;
             // 
             // UserControlInitFluidCylinder
             // 

@@ -6,7 +6,7 @@ namespace EvviVan
     /// <summary>
     /// Panel for the initial fluid properties, whose preset selection follows the entered values.
     /// </summary>
-    public class UserControlInitFluidPhysical : UserControl
+    public class _c59_ : UserControl
     {
         /// <summary>
         /// Set only while a preset is being copied into the fields, so HandleValueChanged does not
@@ -14,23 +14,23 @@ namespace EvviVan
         /// </summary>
         private bool _suspendPresets = false;
         private System.ComponentModel.IContainer components = null;
-        public Button buttonReset;
-        public TextBoxAndParser initialTemperature;
-        public TextBoxAndParser density40;
-        public TextBoxAndParser density100;
-        public TextBoxAndParser kinematicViscosity40;
-        public TextBoxAndParser kinematicViscosity100;
-        public TextBoxAndParser specificHeat;
-        public TextBoxAndParser bulkModulus;
+        public Button _fe3a_;
+        public _ce4_ _fe3b_;
+        public _ce4_ _fe3c_;
+        public _ce4_ _fe3d_;
+        public _ce4_ _fe3e_;
+        public _ce4_ _fe3f_;
+        public _ce4_ _fe40_;
+        public _ce4_ _fe41_;
         private Label label1;
         private ComboBox comboFluidType;
 
-        public bool ResetButtonVisible { set => buttonReset.Visible = value; }
+        public bool _fcf2_ { set => _fe3a_.Visible = value; }
 
-        public UserControlInitFluidPhysical()
+        public _c59_()
         {
             InitializeComponent();
-            buttonReset.Visible = false;
+            _fe3a_.Visible = false;
         }
 
         private void HandleLoad(object sender, System.EventArgs e)
@@ -41,9 +41,9 @@ namespace EvviVan
             {
                 // Aligns the reset button and the combo with the bulk modulus row so the combo
                 // spans the same width as the text boxes below it.
-                buttonReset.Left = bulkModulus.Right - buttonReset.Width;
-                comboFluidType.Left = bulkModulus.TextBoxLeft;
-                comboFluidType.Width = bulkModulus.Right - comboFluidType.Left;
+                _fe3a_.Left = _fe41_.Right - _fe3a_.Width;
+                comboFluidType.Left = _fe41_.TextBoxLeft;
+                comboFluidType.Width = _fe41_.Right - comboFluidType.Left;
 
                 // The preset is added as the item itself, so selecting it in
                 // HandleFluidTypeChanged and matching in HandleValueChanged both read its values
@@ -57,13 +57,13 @@ namespace EvviVan
                 // when no preset matches.
                 comboFluidType.SelectedIndex = 0;
 
-                initialTemperature.ValueChanged += HandleValueChanged;
-                density40.ValueChanged += HandleValueChanged;
-                density100.ValueChanged += HandleValueChanged;
-                kinematicViscosity40.ValueChanged += HandleValueChanged;
-                kinematicViscosity100.ValueChanged += HandleValueChanged;
-                bulkModulus.ValueChanged += HandleValueChanged;
-                specificHeat.ValueChanged += HandleValueChanged;
+                _fe3b_.ValueChanged += HandleValueChanged;
+                _fe3c_.ValueChanged += HandleValueChanged;
+                _fe3d_.ValueChanged += HandleValueChanged;
+                _fe3e_.ValueChanged += HandleValueChanged;
+                _fe3f_.ValueChanged += HandleValueChanged;
+                _fe41_.ValueChanged += HandleValueChanged;
+                _fe40_.ValueChanged += HandleValueChanged;
 
                 // Runs the match once after the handlers are attached, so fields that already hold
                 // the preset values show the preset instead of the user-defined entry.
@@ -83,13 +83,13 @@ namespace EvviVan
                 {
                     GalriVia.FluidPhysics.FluidProperties fluidPreset = (GalriVia.FluidPhysics.FluidProperties)comboFluidType.SelectedItem;
 
-                    initialTemperature.SetParameterValue(fluidPreset.init_temp.GetValue(null));
-                    density40.SetParameterValue(fluidPreset.density40.GetValue(null));
-                    density100.SetParameterValue(fluidPreset.density100.GetValue(null));
-                    kinematicViscosity40.SetParameterValue(fluidPreset.kin_visco40.GetValue(null));
-                    kinematicViscosity100.SetParameterValue(fluidPreset.kin_visco100.GetValue(null));
-                    bulkModulus.SetParameterValue(fluidPreset.bulk_mod_sim.GetValue(null));
-                    specificHeat.SetParameterValue(fluidPreset.spec_heat.GetValue(null));
+                    _fe3b_.SetParameterValue(fluidPreset.init_temp.GetValue(null));
+                    _fe3c_.SetParameterValue(fluidPreset.density40.GetValue(null));
+                    _fe3d_.SetParameterValue(fluidPreset.density100.GetValue(null));
+                    _fe3e_.SetParameterValue(fluidPreset.kin_visco40.GetValue(null));
+                    _fe3f_.SetParameterValue(fluidPreset.kin_visco100.GetValue(null));
+                    _fe41_.SetParameterValue(fluidPreset.bulk_mod_sim.GetValue(null));
+                    _fe40_.SetParameterValue(fluidPreset.spec_heat.GetValue(null));
                 }
                 catch { }
 
@@ -119,13 +119,13 @@ namespace EvviVan
 
                         bool identical = true;
 
-                        if (Math.Abs(initialTemperature.Parameter.GetValue(null) - fluidPreset.init_temp.GetValue(null)) > tolerance) identical = false;
-                        if (Math.Abs(density40.Parameter.GetValue(null) - fluidPreset.density40.GetValue(null)) > tolerance) identical = false;
-                        if (Math.Abs(density100.Parameter.GetValue(null) - fluidPreset.density100.GetValue(null)) > tolerance) identical = false;
-                        if (Math.Abs(kinematicViscosity40.Parameter.GetValue(null) - fluidPreset.kin_visco40.GetValue(null)) > tolerance) identical = false;
-                        if (Math.Abs(kinematicViscosity100.Parameter.GetValue(null) - fluidPreset.kin_visco100.GetValue(null)) > tolerance) identical = false;
-                        if (Math.Abs(bulkModulus.Parameter.GetValue(null) - fluidPreset.bulk_mod_sim.GetValue(null)) > tolerance) identical = false;
-                        if (Math.Abs(specificHeat.Parameter.GetValue(null) - fluidPreset.spec_heat.GetValue(null)) > tolerance) identical = false;
+                        if (Math.Abs(_fe3b_.Parameter.GetValue(null) - fluidPreset.init_temp.GetValue(null)) > tolerance) identical = false;
+                        if (Math.Abs(_fe3c_.Parameter.GetValue(null) - fluidPreset.density40.GetValue(null)) > tolerance) identical = false;
+                        if (Math.Abs(_fe3d_.Parameter.GetValue(null) - fluidPreset.density100.GetValue(null)) > tolerance) identical = false;
+                        if (Math.Abs(_fe3e_.Parameter.GetValue(null) - fluidPreset.kin_visco40.GetValue(null)) > tolerance) identical = false;
+                        if (Math.Abs(_fe3f_.Parameter.GetValue(null) - fluidPreset.kin_visco100.GetValue(null)) > tolerance) identical = false;
+                        if (Math.Abs(_fe41_.Parameter.GetValue(null) - fluidPreset.bulk_mod_sim.GetValue(null)) > tolerance) identical = false;
+                        if (Math.Abs(_fe40_.Parameter.GetValue(null) - fluidPreset.spec_heat.GetValue(null)) > tolerance) identical = false;
 
                         // The first preset whose seven values all match is selected; later presets
                         // are not checked.
@@ -157,27 +157,27 @@ namespace EvviVan
         /// <summary>Required method for Designer support - do not modify the contents of this method with the code editor.</summary>
         private void InitializeComponent()
         {
-            buttonReset = new Button();
+            _fe3a_ = new Button();
             label1 = new Label();
             comboFluidType = new ComboBox();
-            initialTemperature = new TextBoxAndParser();
-            density40 = new TextBoxAndParser();
-            kinematicViscosity100 = new TextBoxAndParser();
-            bulkModulus = new TextBoxAndParser();
-            kinematicViscosity40 = new TextBoxAndParser();
-            density100 = new TextBoxAndParser();
-            specificHeat = new TextBoxAndParser();
+            _fe3b_ = new _ce4_();
+            _fe3c_ = new _ce4_();
+            _fe3f_ = new _ce4_();
+            _fe41_ = new _ce4_();
+            _fe3e_ = new _ce4_();
+            _fe3d_ = new _ce4_();
+            _fe40_ = new _ce4_();
             SuspendLayout();
             // 
-            // buttonReset
+            // _fe3a_
             // 
-            buttonReset.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            buttonReset.Location = new System.Drawing.Point(421, 236);
-            buttonReset.Name = "buttonReset";
-            buttonReset.Size = new System.Drawing.Size(96, 23);
-            buttonReset.TabIndex = 9;
-            buttonReset.Text = "~ButtonReset";
-            buttonReset.UseVisualStyleBackColor = true;
+            _fe3a_.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            _fe3a_.Location = new System.Drawing.Point(421, 236);
+            _fe3a_.Name = "_fe3a_";
+            _fe3a_.Size = new System.Drawing.Size(96, 23);
+            _fe3a_.TabIndex = 9;
+            _fe3a_.Text = "~ButtonReset";
+            _fe3a_.UseVisualStyleBackColor = true;
             // 
             // label1
             // 
@@ -199,120 +199,120 @@ namespace EvviVan
             comboFluidType.TabIndex = 1;
             comboFluidType.SelectedIndexChanged += HandleFluidTypeChanged;
             // 
-            // initialTemperature
+            // _fe3b_
             // 
-            initialTemperature.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            initialTemperature.AutoSize = true;
-            initialTemperature.Label = "~InitialFluidTemperature";
-            initialTemperature.Location = new System.Drawing.Point(6, 48);
-            initialTemperature.Margin = new Padding(0);
-            initialTemperature.Name = "initialTemperature";
-            initialTemperature.Parameter = null;
-            initialTemperature.Size = new System.Drawing.Size(511, 24);
-            initialTemperature.TabIndex = 2;
-            initialTemperature.AllowCalculation = true;
-            initialTemperature.AllowCalculationOverride = true;
+            _fe3b_.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            _fe3b_.AutoSize = true;
+            _fe3b_.Label = "~InitialFluidTemperature";
+            _fe3b_.Location = new System.Drawing.Point(6, 48);
+            _fe3b_.Margin = new Padding(0);
+            _fe3b_.Name = "_fe3b_";
+            _fe3b_.Parameter = null;
+            _fe3b_.Size = new System.Drawing.Size(511, 24);
+            _fe3b_.TabIndex = 2;
+            _fe3b_._f1f68_ = true;
+            _fe3b_._f1f69_ = true;
             // 
-            // density40
+            // _fe3c_
             // 
-            density40.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            density40.AutoSize = true;
-            density40.Label = "~DensityAt40DegreeCelsius";
-            density40.Location = new System.Drawing.Point(6, 74);
-            density40.Margin = new Padding(0);
-            density40.Name = "density40";
-            density40.Parameter = null;
-            density40.Size = new System.Drawing.Size(511, 24);
-            density40.TabIndex = 3;
-            density40.AllowCalculation = true;
-            density40.AllowCalculationOverride = true;
+            _fe3c_.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            _fe3c_.AutoSize = true;
+            _fe3c_.Label = "~DensityAt40DegreeCelsius";
+            _fe3c_.Location = new System.Drawing.Point(6, 74);
+            _fe3c_.Margin = new Padding(0);
+            _fe3c_.Name = "_fe3c_";
+            _fe3c_.Parameter = null;
+            _fe3c_.Size = new System.Drawing.Size(511, 24);
+            _fe3c_.TabIndex = 3;
+            _fe3c_._f1f68_ = true;
+            _fe3c_._f1f69_ = true;
             // 
-            // kinematicViscosity100
+            // _fe3f_
             // 
-            kinematicViscosity100.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            kinematicViscosity100.AutoSize = true;
-            kinematicViscosity100.Label = "~KinematicViscosityAt100DegreeCelsius";
-            kinematicViscosity100.Location = new System.Drawing.Point(6, 152);
-            kinematicViscosity100.Margin = new Padding(0);
-            kinematicViscosity100.Name = "kinematicViscosity100";
-            kinematicViscosity100.Parameter = null;
-            kinematicViscosity100.Size = new System.Drawing.Size(511, 24);
-            kinematicViscosity100.TabIndex = 6;
-            kinematicViscosity100.AllowCalculation = true;
-            kinematicViscosity100.AllowCalculationOverride = true;
+            _fe3f_.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            _fe3f_.AutoSize = true;
+            _fe3f_.Label = "~KinematicViscosityAt100DegreeCelsius";
+            _fe3f_.Location = new System.Drawing.Point(6, 152);
+            _fe3f_.Margin = new Padding(0);
+            _fe3f_.Name = "_fe3f_";
+            _fe3f_.Parameter = null;
+            _fe3f_.Size = new System.Drawing.Size(511, 24);
+            _fe3f_.TabIndex = 6;
+            _fe3f_._f1f68_ = true;
+            _fe3f_._f1f69_ = true;
             // 
-            // bulkModulus
+            // _fe41_
             // 
-            bulkModulus.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            bulkModulus.AutoSize = true;
-            bulkModulus.Label = "~MaximumBulkModulus";
-            bulkModulus.Location = new System.Drawing.Point(6, 204);
-            bulkModulus.Margin = new Padding(0);
-            bulkModulus.Name = "bulkModulus";
-            bulkModulus.Parameter = null;
-            bulkModulus.Size = new System.Drawing.Size(511, 24);
-            bulkModulus.TabIndex = 8;
-            bulkModulus.AllowCalculation = true;
-            bulkModulus.AllowCalculationOverride = true;
+            _fe41_.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            _fe41_.AutoSize = true;
+            _fe41_.Label = "~MaximumBulkModulus";
+            _fe41_.Location = new System.Drawing.Point(6, 204);
+            _fe41_.Margin = new Padding(0);
+            _fe41_.Name = "_fe41_";
+            _fe41_.Parameter = null;
+            _fe41_.Size = new System.Drawing.Size(511, 24);
+            _fe41_.TabIndex = 8;
+            _fe41_._f1f68_ = true;
+            _fe41_._f1f69_ = true;
             // 
-            // kinematicViscosity40
+            // _fe3e_
             // 
-            kinematicViscosity40.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            kinematicViscosity40.AutoSize = true;
-            kinematicViscosity40.Label = "~KinematicViscosityAt40DegreeCelsius";
-            kinematicViscosity40.Location = new System.Drawing.Point(6, 100);
-            kinematicViscosity40.Margin = new Padding(0);
-            kinematicViscosity40.Name = "kinematicViscosity40";
-            kinematicViscosity40.Parameter = null;
-            kinematicViscosity40.Size = new System.Drawing.Size(511, 24);
-            kinematicViscosity40.TabIndex = 4;
-            kinematicViscosity40.AllowCalculation = true;
-            kinematicViscosity40.AllowCalculationOverride = true;
+            _fe3e_.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            _fe3e_.AutoSize = true;
+            _fe3e_.Label = "~KinematicViscosityAt40DegreeCelsius";
+            _fe3e_.Location = new System.Drawing.Point(6, 100);
+            _fe3e_.Margin = new Padding(0);
+            _fe3e_.Name = "_fe3e_";
+            _fe3e_.Parameter = null;
+            _fe3e_.Size = new System.Drawing.Size(511, 24);
+            _fe3e_.TabIndex = 4;
+            _fe3e_._f1f68_ = true;
+            _fe3e_._f1f69_ = true;
             // 
-            // density100
+            // _fe3d_
             // 
-            density100.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            density100.AutoSize = true;
-            density100.Label = "~DensityAt100DegreeCelsius";
-            density100.Location = new System.Drawing.Point(6, 126);
-            density100.Margin = new Padding(0);
-            density100.Name = "density100";
-            density100.Parameter = null;
-            density100.Size = new System.Drawing.Size(511, 24);
-            density100.TabIndex = 5;
-            density100.AllowCalculation = true;
-            density100.AllowCalculationOverride = true;
+            _fe3d_.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            _fe3d_.AutoSize = true;
+            _fe3d_.Label = "~DensityAt100DegreeCelsius";
+            _fe3d_.Location = new System.Drawing.Point(6, 126);
+            _fe3d_.Margin = new Padding(0);
+            _fe3d_.Name = "_fe3d_";
+            _fe3d_.Parameter = null;
+            _fe3d_.Size = new System.Drawing.Size(511, 24);
+            _fe3d_.TabIndex = 5;
+            _fe3d_._f1f68_ = true;
+            _fe3d_._f1f69_ = true;
             // 
-            // specificHeat
+            // _fe40_
             // 
-            specificHeat.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            specificHeat.AutoSize = true;
-            specificHeat.Label = "~SpecificHeat";
-            specificHeat.Location = new System.Drawing.Point(6, 178);
-            specificHeat.Margin = new Padding(0);
-            specificHeat.Name = "specificHeat";
-            specificHeat.Parameter = null;
-            specificHeat.Size = new System.Drawing.Size(511, 24);
-            specificHeat.TabIndex = 7;
-            specificHeat.AllowCalculation = true;
-            specificHeat.AllowCalculationOverride = true;
+            _fe40_.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            _fe40_.AutoSize = true;
+            _fe40_.Label = "~SpecificHeat";
+            _fe40_.Location = new System.Drawing.Point(6, 178);
+            _fe40_.Margin = new Padding(0);
+            _fe40_.Name = "_fe40_";
+            _fe40_.Parameter = null;
+            _fe40_.Size = new System.Drawing.Size(511, 24);
+            _fe40_.TabIndex = 7;
+            _fe40_._f1f68_ = true;
+            _fe40_._f1f69_ = true;
             // 
-            // UserControlInitFluidPhysical
+            // _c59_
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
             Controls.Add(label1);
             Controls.Add(comboFluidType);
-            Controls.Add(initialTemperature);
-            Controls.Add(buttonReset);
-            Controls.Add(density40);
-            Controls.Add(kinematicViscosity100);
-            Controls.Add(bulkModulus);
-            Controls.Add(kinematicViscosity40);
-            Controls.Add(density100);
-            Controls.Add(specificHeat);
+            Controls.Add(_fe3b_);
+            Controls.Add(_fe3a_);
+            Controls.Add(_fe3c_);
+            Controls.Add(_fe3f_);
+            Controls.Add(_fe41_);
+            Controls.Add(_fe3e_);
+            Controls.Add(_fe3d_);
+            Controls.Add(_fe40_);
             Margin = new Padding(0);
-            Name = "UserControlInitFluidPhysical";
+            Name = "_c59_";
             Size = new System.Drawing.Size(520, 262);
             Load += HandleLoad;
             ResumeLayout(false);

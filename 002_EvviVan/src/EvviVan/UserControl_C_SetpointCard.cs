@@ -11,7 +11,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-	public class UserControl_C_SetpointCard : System.Windows.Forms.UserControl
+	public class _ccf_ : System.Windows.Forms.UserControl
 	{
 		private System.Windows.Forms.CheckBox[] CheckBoxes;
 		private System.Windows.Forms.TextBox[] setPointTextBoxes;
@@ -71,7 +71,7 @@ namespace EvviVan
 		private System.Windows.Forms.TextBox textBoxR2;
 		private System.Windows.Forms.Label labelR2Range;
 		
-		public UserControl_C_SetpointCard()
+		public _ccf_()
 		{
 			// This call is required by the Windows Form Designer.
 			InitializeComponent();
@@ -875,14 +875,14 @@ namespace EvviVan
 			this.radioButton1.UseVisualStyleBackColor = true;
 			this.radioButton1.CheckedChanged += new System.EventHandler(this.RadioButton_CheckedChanged);
 			// 
-			// UserControl_C_SetpointCard
+			// _ccf_
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.Controls.Add(this.groupBoxMode);
 			this.Controls.Add(this.groupBoxRamps);
 			this.Controls.Add(this.groupBox1);
-			this.Name = "UserControl_C_SetpointCard";
+			this.Name = "_ccf_";
 			this.Size = new System.Drawing.Size(498, 272);
 			this.groupBox1.ResumeLayout(false);
 			this.groupBox1.PerformLayout();

@@ -59,7 +59,7 @@ namespace EvviVan
         /// <summary> Returns the simulation data that belongs to the delivered circuit </summary>
         /// <param name="circ"> which circult to check </param>
         /// <returns></returns>
-        public GalriVia._c1d4_._c1da_ GetSimulationForCircuit(GalriVia.FTCircuit circ)
+        public GalriVia._c1d4_._c1da_ _f165d_(GalriVia.FTCircuit circ)
         {
             // Any exception while scanning the timers makes the method return null, the same
             // result as when no simulation holds the circuit.

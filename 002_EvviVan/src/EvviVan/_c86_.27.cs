@@ -211,6 +211,34 @@ namespace EvviVan
             }
         }
 
+        // One product or parts-list entry (database insert, parts list import, shopping basket):
+        // part number, symbol, designation, count and attributes; _f14c5_ holds its variants.
+        public struct _s8_
+        {
+            public string part_nr, sym_name, designation, description, _f942_, _f943_, _f1344_;
+            public uint count;
+            public bool _f14c4_;
+            public List<FTComponent.ComponentAttribute> attribs, _f14cd_;
+            public List<_s8_> _f14c5_;
+        }
+
+        // One row of the shopping basket (_f1539_): its key, description, the second key column
+        // and the product lines found for it.
+        public struct _s9_
+        {
+            public string _f1537_, descr, _f1538_;
+            public List<_c1eb_._c1f1_> lines;
+        }
+
+        // Orders basket rows by their key (_f1537_).
+        public class _c93_ : IComparer<_s9_>
+        {
+            public int Compare(_s9_ x, _s9_ y)
+            {
+                return x._f1537_.CompareTo(y._f1537_);
+            }
+        }
+
         // Licence server path (HKLM Wibu server key); null asks any server.
         private string _f10c4_;
         // Set when start-up closes the window: closing then saves nothing.

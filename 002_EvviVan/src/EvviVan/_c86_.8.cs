@@ -172,19 +172,19 @@ namespace EvviVan
 						// Back-dating the login by 101 s keeps the level at least 1 after the
 						// forced logout. For example, if the box is closed 5 s later, the login is
 						// 106 s old.
-						_f1286_.last_login_time = DateTime.Now.Subtract(new TimeSpan(0, 0, 101));
+						_f1286_._f128b_ = DateTime.Now.Subtract(new TimeSpan(0, 0, 101));
 						if (_f1286_.__connected) 
 							_f1286_.Logout();
 					}
 					if (_f1287_ != null) 
 					{
-						_f1287_.last_login_time = DateTime.Now.Subtract(new TimeSpan(0, 0, 101));
+						_f1287_._f128b_ = DateTime.Now.Subtract(new TimeSpan(0, 0, 101));
 						if (_f1287_.__connected)
 							_f1287_.Logout();
 					}
 					if (_f1288_ != null) 
 					{
-						_f1288_.last_login_time = DateTime.Now.Subtract(new TimeSpan(0, 0, 101));
+						_f1288_._f128b_ = DateTime.Now.Subtract(new TimeSpan(0, 0, 101));
 						if (_f1288_.__connected)
 							_f1288_.Logout();
 					}
@@ -205,19 +205,19 @@ namespace EvviVan
 					//Dieser Block sollte noch zum Schließen der Fenster führen, wird jedoch durchs Zeitlimit vorher ausgelöst.
 					if (_f1286_ != null)
 					{
-						_f1286_.last_login_time = DateTime.Now.Subtract(new TimeSpan(0, 0, 201));
+						_f1286_._f128b_ = DateTime.Now.Subtract(new TimeSpan(0, 0, 201));
 						if (_f1286_.__connected) 
 							_f1286_.Logout();
 					}
 					if (_f1287_ != null) 
 					{
-						_f1287_.last_login_time = DateTime.Now.Subtract(new TimeSpan(0, 0, 201));
+						_f1287_._f128b_ = DateTime.Now.Subtract(new TimeSpan(0, 0, 201));
 						if (_f1287_.__connected) 
 							_f1287_.Logout();
 					}
 					if (_f1288_ != null)
 					{
-						_f1288_.last_login_time = DateTime.Now.Subtract(new TimeSpan(0, 0, 201));
+						_f1288_._f128b_ = DateTime.Now.Subtract(new TimeSpan(0, 0, 201));
 						if (_f1288_.__connected) 
 							_f1288_.Logout();
 					}
@@ -359,31 +359,31 @@ namespace EvviVan
 		{
 			if (online) 
 			{
-				if (renvevia.chat_mi != null && !renvevia.chat_mi.Enabled) 
+				if (renvevia._f128f_ != null && !renvevia._f128f_.Enabled) 
 				{
-					renvevia.chat_mi.Enabled = true;
-					renvevia.chat_mi.Text = SharedResources.TransProg(chat_str);
+					renvevia._f128f_.Enabled = true;
+					renvevia._f128f_.Text = SharedResources.TransProg(chat_str);
 				}
-				if (   renvevia.send_mi != null 
-					&& !renvevia.send_mi.Enabled 
+				if (   renvevia._f1290_ != null 
+					&& !renvevia._f1290_.Enabled 
 					&& _f1202_ != null 
 					&& _f1202_._f288_ != null)
 				{
-					renvevia.send_mi.Enabled = true;
-					renvevia.send_mi.Text = SharedResources.TransProg(send_str);
+					renvevia._f1290_.Enabled = true;
+					renvevia._f1290_.Text = SharedResources.TransProg(send_str);
 				}
 			}
 			else 
 			{
-				if (renvevia.chat_mi != null && renvevia.chat_mi.Enabled) 
+				if (renvevia._f128f_ != null && renvevia._f128f_.Enabled) 
 				{
-					renvevia.chat_mi.Text = SharedResources.TransProg(chat_str) + " (" + SharedResources.TransProg("~AdminNotOnline") + ")";
-					renvevia.chat_mi.Enabled = false;
+					renvevia._f128f_.Text = SharedResources.TransProg(chat_str) + " (" + SharedResources.TransProg("~AdminNotOnline") + ")";
+					renvevia._f128f_.Enabled = false;
 				}
-				if (renvevia.send_mi != null && renvevia.send_mi.Enabled) 
+				if (renvevia._f1290_ != null && renvevia._f1290_.Enabled) 
 				{
-					renvevia.send_mi.Text = SharedResources.TransProg(send_str) + " (" + SharedResources.TransProg("~AdminNotOnline") + ")";
-					renvevia.send_mi.Enabled = false;
+					renvevia._f1290_.Text = SharedResources.TransProg(send_str) + " (" + SharedResources.TransProg("~AdminNotOnline") + ")";
+					renvevia._f1290_.Enabled = false;
 				}
 			}
 		}
@@ -411,7 +411,7 @@ namespace EvviVan
 						int lic_index = renvevia.ParseResponse(response);
 						if (lic_index == renvevia.current_lic_index) 
 						{
-							renvevia.last_login_time = DateTime.Now;
+							renvevia._f128b_ = DateTime.Now;
 							last_autosave = DateTime.Now;
 							renvevia.logout_requested = false;
 						}
@@ -421,12 +421,12 @@ namespace EvviVan
 			else 
 			{
 				// A disconnected login is logged out once its last login is more than 45 s old.
-				if (DateTime.Now.Subtract(renvevia.last_login_time).TotalSeconds > 45) 
+				if (DateTime.Now.Subtract(renvevia._f128b_).TotalSeconds > 45) 
 					renvevia.Logout();
 			}
 
 			//Timeouts:
-			if (DateTime.Now.Subtract(renvevia.last_login_time).TotalSeconds > 250 && is_closing_down && is_last_warning) 
+			if (DateTime.Now.Subtract(renvevia._f128b_).TotalSeconds > 250 && is_closing_down && is_last_warning) 
 			{
 				timer_simulation.Stop();
 				Close();
@@ -434,9 +434,9 @@ namespace EvviVan
 			}
 
 			// The level only rises here. The caller starts each tick at 0.
-			if (DateTime.Now.Subtract(renvevia.last_login_time).TotalSeconds > 100 && warning_level < 1) 
+			if (DateTime.Now.Subtract(renvevia._f128b_).TotalSeconds > 100 && warning_level < 1) 
 				warning_level = 1;
-			if (DateTime.Now.Subtract(renvevia.last_login_time).TotalSeconds > 200 && warning_level < 2) 
+			if (DateTime.Now.Subtract(renvevia._f128b_).TotalSeconds > 200 && warning_level < 2) 
 				warning_level = 2;
 
 			return false;

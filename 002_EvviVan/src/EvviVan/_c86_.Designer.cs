@@ -62,7 +62,9 @@ namespace EvviVan
             this.MenuItemFile.DropDownItems.Add(this.MenuItemQuit);
             this.MenuItemView.DropDownItems.AddRange(new ToolStripItem[] { this.MenuItemViewZoomOut, this._f1728_, this.MenuItemViewGrafcet });
             this.MenuItemTools.DropDownItems.Add(this.MenuItemDiagnosis);
+            this.MenuItemHelp.DropDownItems.Add(new ToolStripMenuItem("~MenuItemHelpContents", null, this._f153d_));
             this.MenuItemHelp.DropDownItems.Add(this.MenuItemCheckForUpdates);
+            this.MenuItemHelp.DropDownItems.Add(new ToolStripMenuItem("~MenuItemAbout", null, this._f1561_));
             this.menuStrip1.Items.AddRange(new ToolStripItem[] { this.MenuItemFile, this.MenuItemEdit, this.MenuItemView, this.MenuItemProject, this.MenuItemDraw, this.MenuItemLibrary, this.MenuItemDidactics, this.MenuItemTools, this.MenuItemOptions, this.MenuItemWindow, this.MenuItemHelp });
             this.menuStrip1.Dock = DockStyle.Top;
             this.MenuItemQuit.Click += new System.EventHandler(this._f1498_);
@@ -81,6 +83,12 @@ namespace EvviVan
             this._f172f_.Dock = DockStyle.Right;
             this._f172f_.Width = 4;
             this._f172f_.Cursor = Cursors.VSplit;
+            this._f1707_.MouseDown += new MouseEventHandler(this._f13aa_);
+            this._f1707_.MouseMove += new MouseEventHandler(this._f13a9_);
+            this._f1707_.MouseUp += new MouseEventHandler(this._f13ab_);
+            this._f172f_.MouseDown += new MouseEventHandler(this._f13aa_);
+            this._f172f_.MouseMove += new MouseEventHandler(this._f13a9_);
+            this._f172f_.MouseUp += new MouseEventHandler(this._f13ab_);
             this.toolStripContainer1.ContentPanel.Controls.AddRange(new Control[] { this._f1707_, this._f7f1_, this._f172f_, this._f172e_ });
             // statusStrip1
             this._f177f_.Visible = false;

@@ -796,7 +796,7 @@ namespace EvviVan {
 		/// Only closes when the clicked tab is the selected one, because CloseTab acts on
 		/// ActiveProject.
 		/// </summary>
-		private void tabControl1_TabCloseClicked(object sender, TabControlEx.TabCloseEventArgs e) {
+		private void tabControl1_TabCloseClicked(object sender, TabControlEx.TabCloseClickedEventArgs e) {
 			if(e.Index==this.tabControl1.SelectedIndex) this._sim.CloseTab(this.ActiveProject);
 		}
 

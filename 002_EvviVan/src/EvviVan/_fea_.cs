@@ -31,7 +31,7 @@ namespace EvviVan
 	/// rendered bitmaps by full path. File changes are collected by watchers and applied by
 	/// refreshTimer.
 	/// </summary>
-	public class CircuitBrowser : UserControl
+	public class _c58_ : UserControl
 	{
 		string[] paths;
 		GalriVia.CircuitPreviewRenderer xml;
@@ -40,15 +40,15 @@ namespace EvviVan
 		bool changed;
 		bool previewChanged;
 		public bool IsRecursive;
-		public string[] SelectedPaths = new string[0];
-		public string[] AllPaths = new string[0];
+		public string[] _fe23_ = new string[0];
+		public string[] _fe24_ = new string[0];
 		public bool WatchFolders = true;
 		DateTime lastChange = DateTime.Now;
 		IContainer components;
 		FlickerFreeListView previewListView;
 		Timer refreshTimer;
 
-		public CircuitBrowser ()
+		public _c58_ ()
 		{
 			this.InitializeComponent ();
 		}
@@ -70,7 +70,7 @@ namespace EvviVan
 			}
 		}
 
-		public void StopWatching ()
+		public void _fe28_ ()
 		{
 			try {
 				// stop watching folders
@@ -139,7 +139,7 @@ namespace EvviVan
 		/// A null p keeps the previous paths; the timer refresh relies on this. Selection is
 		/// restored by file path, so items that moved groups stay selected.
 		/// </summary>
-		public void Setup (GalriVia.KnowledgeBase kb, string[] p, bool recursive)
+		public void Setup (GalriVia._c166_ kb, string[] p, bool recursive)
 		{
 			try {
 				this.IsRecursive = recursive;
@@ -168,7 +168,7 @@ namespace EvviVan
 				List<string> items2 = new List<string> (this.previewListView.Items.Count);
 				foreach (ListViewItem item in this.previewListView.Items)
 					items2.Add ((string)item.Tag);
-				this.AllPaths = items2.ToArray ();
+				this._fe24_ = items2.ToArray ();
 				foreach (ListViewItem item in this.previewListView.Items)
 					if (selection.ContainsKey ((string)item.Tag))
 						item.Selected = true;
@@ -264,14 +264,14 @@ namespace EvviVan
 				List<string> selected = new List<string> ();
 				foreach (ListViewItem item in this.previewListView.SelectedItems)
 					selected.Add ((string)item.Tag);
-				this.SelectedPaths = selected.ToArray ();
+				this._fe23_ = selected.ToArray ();
 				if (this.ItemSelectionChanged != null)
 					this.ItemSelectionChanged (this, new EventArgs ());
 			} catch {
 			}
 		}
 		/// <summary>
-		/// A double-click replaces SelectedPaths with the hit item alone before ItemDoubleClick is
+		/// A double-click replaces _fe23_ with the hit item alone before ItemDoubleClick is
 		/// raised.
 		/// </summary>
 		void OnMouseDoubleClick (object sender, MouseEventArgs e)
@@ -280,7 +280,7 @@ namespace EvviVan
 				var info = this.previewListView.HitTest (e.Location);
 				if (info.Item != null) {
 					var path = (string)info.Item.Tag;
-					this.SelectedPaths = new string[] { path };
+					this._fe23_ = new string[] { path };
 					if (this.ItemDoubleClick != null)
 						this.ItemDoubleClick (this, new EventArgs ());
 				}
@@ -336,12 +336,12 @@ namespace EvviVan
 			// refreshTimer
 			this.refreshTimer.Interval = 500;
 			this.refreshTimer.Tick += new EventHandler (this.OnTimerTick);
-			// CircuitBrowser
+			// _c58_
 			this.AutoScaleDimensions = new SizeF (6f, 13f);
 			this.AutoScaleMode = AutoScaleMode.Font;
 			this.Controls.Add (this.previewListView);
 			this.DoubleBuffered = true;
-			this.Name = "CircuitBrowser";
+			this.Name = "_c58_";
 			this.Size = new Size (362, 251);
 			this.ResumeLayout (false);
 		}

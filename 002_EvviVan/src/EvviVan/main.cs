@@ -80,14 +80,14 @@ namespace EvviVan
 
             public bool UseStandardDrawingStyle;
             public bool UseStandardLineWidth = true;
-            public double StandardLineWidth = GalriVia.SharedResources._f2545_;
-            public GalriVia.LineStyle StandardLineStyle = GalriVia.LineStyle.STY_STDLINE;
-            public Color StandardLineColor = Color.Black;
-            public string StandardFontName = "Arial";
-            public FontStyle StandardFontStyle;
-            public GalriVia._f2e9c_ StandardStartCap = GalriVia._f2e9c_.CAP_NONE;
-            public GalriVia._f2e9c_ StandardEndCap = GalriVia._f2e9c_.CAP_NONE;
-            public GalriVia.FTComponent.ComponentGraphics._f2749_ StandardTextAnchor;
+            public double _f10f9_ = GalriVia.SharedResources._f2545_;
+            public GalriVia.LineStyle _f10fa_ = GalriVia.LineStyle.STY_STDLINE;
+            public Color _f10fb_ = Color.Black;
+            public string _f10fc_ = "Arial";
+            public FontStyle _f10fd_;
+            public GalriVia._f2e9c_ _f10fe_ = GalriVia._f2e9c_.CAP_NONE;
+            public GalriVia._f2e9c_ _f10ff_ = GalriVia._f2e9c_.CAP_NONE;
+            public GalriVia.FTComponent.ComponentGraphics._f2749_ _f1100_;
             public bool StandardFillArea;
             public int StandardFontSize = 15;
 

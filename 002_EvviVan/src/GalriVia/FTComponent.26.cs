@@ -2,9 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
-using static GalriVia._c166_._c167_._c18c_;
-using static GalriVia._c166_._c167_._c186_;
-using static GalriVia._c166_._c167_._c188_;
+using static GalriVia._c166_._c167_._c171_._c18c_;
+using static GalriVia._c166_._c167_._c171_._c186_;
+using static GalriVia._c166_._c167_._c171_._c188_;
 using static GalriVia.FTCircuit;
 
 namespace GalriVia

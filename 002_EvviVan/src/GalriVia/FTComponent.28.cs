@@ -309,4 +309,41 @@ namespace GalriVia
             }
         }
     }
+    public partial class FTComponent
+    {
+        /// <summary>
+        /// The value text of the model object's parameter with this name, whatever its kind;
+        /// null when there is none.
+        /// </summary>
+        public string GetModelObjectAnyProperty(string name)
+        {
+            _c166_._c167_._c194_ p = _f2633_ == null ? null : _f2633_._f9bb_(name);
+            return p == null ? null : p._f2def_();
+        }
+
+        /// <summary>
+        /// Set while the component is shown in the full-screen editor; an "active" value of 3
+        /// then pauses the simulation (FTModel).
+        /// </summary>
+        public bool editor_fullscreen;
+
+        /// <summary>
+        /// A simulation value of the component changed: its output expressions drive the
+        /// animated layers again.
+        /// </summary>
+        public void editValueChanged()
+        {
+            _f26f1_(null);
+        }
+
+        public partial class ComponentGraphics
+        {
+            /// <summary>
+            /// now: the hover display of the component is refreshed at once, not at the next
+            /// mouse move.
+            /// </summary>
+            public enum forceHover { none, now }
+            public forceHover force_hover_update;
+        }
+    }
 }

@@ -227,9 +227,9 @@ namespace GalriVia
                             foreach (FTParameter p in cn.Parameter)
                             {
                                 if (SharedResources._f2561_ == FTCircuit._f2027_.All || (SharedResources._f2561_ == FTCircuit._f2027_.Individual && c.show_p))
-                                if (p is FTParameterBottom && p.name == "Value")
+                                if (p is _c19a_ && p.name == "Value")
                                 {
-                                    string unit = ((FTParameterBottom)p).GetState() ? "Hi" : "Lo";
+                                    string unit = ((_c19a_)p).IsSet() ? "Hi" : "Lo";
 
                                     PointD dblc = new PointD(c.Center.X, y);
                                     _f28e3_(g, bgraph, zoom, 1.00,

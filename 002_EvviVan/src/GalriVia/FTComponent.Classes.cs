@@ -259,8 +259,8 @@ namespace GalriVia
             {
                 // False both for a stored false and for a missing or non-bool parameter.
                 FTParameter p = _f9bb_(name);
-                if (p != null && p is FTParameterBool)
-                    return ((FTParameterBool)p)._f2de2_;
+                if (p != null && p is _c19a_)
+                    return ((_c19a_)p)._f2de2_;
                 return false;
             }
             public bool _f2a20_(string name, out double val)
@@ -287,9 +287,9 @@ namespace GalriVia
                         return true;
                     }
                     else
-                        if (p is FTParteriIntOptions)
+                        if (p is _c199_)
                     {
-                        string strVal = ((FTParteriIntOptions)p)._f2df7_;
+                        string strVal = ((_c199_)p)._f2df7_;
                         if ((!String.IsNullOrEmpty(strVal)) && (p.mo_value_mapping != null) && (p.mo_value_mapping.ContainsKey(strVal)))
                         {
                             val = p.mo_value_mapping[strVal];
@@ -303,11 +303,11 @@ namespace GalriVia
             {
                 FTParameter p = _f9bb_(name);
                 if (p != null)
-                    if (p is FTParteriIntOptions)
+                    if (p is _c199_)
                     {
                         // Returns the selected text without mapping; null for any other parameter
                         // kind.
-                        string strVal = ((FTParteriIntOptions)p)._f2df7_;
+                        string strVal = ((_c199_)p)._f2df7_;
                         return strVal;
                     }
                 return null;
@@ -352,14 +352,14 @@ namespace GalriVia
                     if (Parameter.ContainsKey(name))
                     {
                         FTParameter p = Parameter[name];
-                        if (p is FTParameterBool)
+                        if (p is _c19a_)
                         {
                             p.SetValue(val);
                             return p;
                         }
                     }
                     foreach (FTParameter p in Parameter.Values)
-                        if ((p._f13b9_ == name) && (p is FTParameterBool))
+                        if ((p._f13b9_ == name) && (p is _c19a_))
                         {
                             p.SetValue(val);
                             return p;
@@ -426,14 +426,14 @@ namespace GalriVia
                     if (Parameter.ContainsKey(name))
                     {
                         FTParameter p = Parameter[name];
-                        if (p is FTParteriIntOptions)
+                        if (p is _c199_)
                         {
                             p.SetValue(val, "");
                             return p;
                         }
                     }
                     foreach (FTParameter p in Parameter.Values)
-                        if ((p._f13b9_ == name) && (p is FTParteriIntOptions))
+                        if ((p._f13b9_ == name) && (p is _c199_))
                         {
                             p.SetValue(val, "");
                             return p;

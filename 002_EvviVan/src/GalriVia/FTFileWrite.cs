@@ -102,20 +102,20 @@ namespace GalriVia
             if (!_des.Equals(new DesignationFormat()))
             {
                 _f376e_(_f3535_);
-                WriteAttribute(_f3627_, _des.inherit);
+                _f3744_(_f3627_, _des.inherit);
 
-                if (!String.IsNullOrEmpty(_des.fluidic)) WriteAttribute(_f352c_, _des.fluidic);
-                if (!String.IsNullOrEmpty(_des.electric)) WriteAttribute(_f352d_, _des.electric);
-                if (!String.IsNullOrEmpty(_des.mechanical)) WriteAttribute(_f3534_, _des.mechanical);
+                if (!String.IsNullOrEmpty(_des.fluidic)) _f376b_(_f352c_, _des.fluidic);
+                if (!String.IsNullOrEmpty(_des.electric)) _f376b_(_f352d_, _des.electric);
+                if (!String.IsNullOrEmpty(_des._f262f_)) _f376b_(_f3534_, _des._f262f_);
 
                 DesignationFormat _dflt_des = new DesignationFormat();
 
-                // fluid_designation is always written; the other flags only when they differ from
+                // _f11b1_ is always written; the other flags only when they differ from
                 // the default.
-                WriteAttribute(_f3628_, _des.fluid_designation);
-                if (_des.pneumatic_designation != _dflt_des.pneumatic_designation) WriteAttribute(_f3629_, _des.pneumatic_designation);
-                if (_des.use_std2325_1 != _dflt_des.use_std2325_1) WriteAttribute(_f362a_, _des.use_std2325_1);
-                if (_des.use_std2325_2 != _dflt_des.use_std2325_2) WriteAttribute(_f362b_, _des.use_std2325_2);
+                _f3744_(_f3628_, _des._f11b1_);
+                if (_des._f11b2_ != _dflt_des._f11b2_) _f3744_(_f3629_, _des._f11b2_);
+                if (_des._f1255_ != _dflt_des._f1255_) _f3744_(_f362a_, _des._f1255_);
+                if (_des._f1256_ != _dflt_des._f1256_) _f3744_(_f362b_, _des._f1256_);
 
                 output.WriteEndElement();
             }

@@ -2055,6 +2055,7 @@ namespace GalriVia
 				public string constraints;
 				public string kindStr;
 				public string unitStr;
+				public string unit_name { get { return unitStr; } set { unitStr = value; } }
 				public int position;
 				// attributes of the parameter read with the component type
 				public string _f9d4_, _f9d8_, _f2d7f_, _f2d80_, _f2d81_, _f2d8a_, _f13b9_;
@@ -2076,8 +2077,13 @@ namespace GalriVia
 					public int ControllerDeadZone = 5;
 					public double step = double.NaN;
 					public double multiplier = double.NaN;
+					// controller keys ("key|key2"), two-key mode, limits (NaN: none) and description
+					public string _f2d8f_, _f2d93_;
+					public int _f2d90_;
+					public double _f2d91_ = double.NaN, _f2d92_ = double.NaN;
 				}
 				public _c195_ control;
+				public _c195_ _f2d88_ { get { return control; } set { control = value; } }
 				public Dictionary<string, int> mo_value_mapping;
 
 				public override string ToString()
@@ -2249,6 +2255,8 @@ namespace GalriVia
 						public int listCapacity = 10000;
 						public IntPtr list = Marshal.AllocHGlobal(10000 * Marshal.SizeOf(typeof(IntPtr)));
 						public int listCount = 0;
+						public IntPtr _f2da7_ { get { return list; } }
+						public int _f2da8_ { get { return listCount; } }
 
 						public void EnsureListCapacity()
 						{
@@ -2469,6 +2477,7 @@ namespace GalriVia
 					#endregion
 					public int _f2d95_ = 10;
 					public _c197_ store = new _c197_();
+					public _c197_ _f2db1_ { get { return store; } }
 					public double reduceLimit = -1;
 					public List<_s32_> values = new List<_s32_>();
 					public double minValue = double.MaxValue;
@@ -3464,6 +3473,16 @@ namespace GalriVia
 				private double last_changed_val;
 				private long last_time_added;
 				public int _f2dea_;
+				// recommended value in model units (set when the parameter has one, see _f2d84_)
+				private double recommended_val;
+				public void _f2dec_(double val) { recommended_val = val; }
+				public void _f2dec_(double val, string unit_str)
+				{
+					if (!string.IsNullOrEmpty(unit_str)) { unit.SetUnit(unit_str); val = unit.Convert(val, _f4f5_); }
+					recommended_val = val;
+				}
+				public string _f2dee_() { return _f2dee_(-1); }
+				public string _f2dee_(int decimals) { return _f2def_(recommended_val, decimals); }
 				public FTParameterReal(string slotName, string old_slot_name, double val, double min_val, double max_val, double start_val)
 				{
 					name = slotName; _f2d7e_ = old_slot_name;

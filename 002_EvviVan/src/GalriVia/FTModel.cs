@@ -66,11 +66,11 @@ namespace GalriVia
                                     // set by other pins are kept between calls.
                                     mp_comp._f2633_._f2a24_("BITMASK_OUT", bitmask);
 
-                                    if (ep._devices.ContainsKey(module_no))
-                                        if (ep._devices[module_no].modbus0.value != (byte)bitmask)
+                                    if (ep._modules_used.ContainsKey(module_no))
+                                        if (ep._modules_used[module_no]._digital_out1._output != (byte)bitmask)
                                         {
                                             // Only the low byte of the mask reaches the register.
-                                            ep._devices[module_no].modbus0.value = (byte)bitmask;
+                                            ep._modules_used[module_no]._digital_out1._output = (byte)bitmask;
                                             any_change = true;
                                         }
                                 }
@@ -95,7 +95,7 @@ namespace GalriVia
                     if (!parameter_components.ContainsKey(i)) return;
 
                     FTComponent comp = parameter_components[i];
-                    if (comp.run_by_fluid_circuit)
+                    if (comp._f26e5_)
                     {
                         string flags = comp._f2633_._f2a22_("flags");
                         if (!string.IsNullOrEmpty(flags) && flags.Contains("enclosing"))
@@ -149,7 +149,7 @@ namespace GalriVia
                     {
                         bool any_change = false;
                         FTComponent comp = parameter_components[i];
-                        foreach (FTComponent.ComponentGraphics.ComponentLayer layer in comp.GraphProps.Layers)
+                        foreach (FTComponent.ComponentGraphics._c12c_ layer in comp.GraphProps.Layers)
                             if (layer.Animations != null)
                             {
                                 // Connector centres are saved before the layer transform changes,
@@ -159,68 +159,68 @@ namespace GalriVia
                                 Dictionary<long, PointD> old_connectors = new Dictionary<long, PointD>();
                                 try
                                 {
-                                    if (layer.connectors != null)
-                                        foreach (FTConnector con in layer.connectors) old_connectors.Add(con.ID, con.Center);
+                                    if (layer._f2884_ != null)
+                                        foreach (FTConnector con in layer._f2884_) old_connectors.Add(con.ID, con.Center);
                                 }
                                 catch { old_connectors.Clear(); }
-                                if (!string.IsNullOrEmpty(layer.Animations.ScaleX.Parameter)
-                                    && layer.Animations.ScaleX.Parameter == parameters[i].name)
+                                if (!string.IsNullOrEmpty(layer.Animations.ScaleX._f27b3_)
+                                    && layer.Animations.ScaleX._f27b3_ == parameters[i].name)
                                 {
                                     // The multiplier is the scale reached at a value of 1. A value
                                     // of 0 gives scale 1.0; with multiplier 0.5 and value 0.4 the
                                     // scale is 1 - 0.4 * 0.5 = 0.8.
-                                    double new_sx = 1.0 - (parameters[i].GetValue() * (1.0 - layer.Animations.ScaleX.Multiplier));
-                                    if (!FTCompare.equal(layer.scaleX, new_sx))
+                                    double new_sx = 1.0 - (parameters[i].GetMoUnitValue() * (1.0 - layer.Animations.ScaleX.Multiplier));
+                                    if (!FTCompare._f2c54_(layer._f0_, new_sx))
                                     {
-                                        layer.scaleX = new_sx;
+                                        layer._f0_ = new_sx;
                                         any_change = true;
                                     }
                                 }
-                                if (!string.IsNullOrEmpty(layer.Animations.ScaleY.Parameter)
-                                    && layer.Animations.ScaleY.Parameter == parameters[i].name)
+                                if (!string.IsNullOrEmpty(layer.Animations.ScaleY._f27b3_)
+                                    && layer.Animations.ScaleY._f27b3_ == parameters[i].name)
                                 {
-                                    double new_sy = 1.0 - (parameters[i].GetValue() * (1.0 - layer.Animations.ScaleY.Multiplier));
-                                    if (!FTCompare.equal(layer.scaleY, new_sy))
+                                    double new_sy = 1.0 - (parameters[i].GetMoUnitValue() * (1.0 - layer.Animations.ScaleY.Multiplier));
+                                    if (!FTCompare._f2c54_(layer._f1_, new_sy))
                                     {
-                                        layer.scaleY = new_sy;
+                                        layer._f1_ = new_sy;
                                         any_change = true;
                                     }
                                 }
-                                if (!string.IsNullOrEmpty(layer.Animations.Rotation.Parameter) 
-                                    && layer.Animations.Rotation.Parameter == parameters[i].name)
+                                if (!string.IsNullOrEmpty(layer.Animations.Rotation._f27b3_) 
+                                    && layer.Animations.Rotation._f27b3_ == parameters[i].name)
                                 {
-                                    double new_rot = parameters[i].GetValue() * layer.Animations.Rotation.Multiplier;
-                                    if (!FTCompare.equal(layer.rotation, new_rot))
+                                    double new_rot = parameters[i].GetMoUnitValue() * layer.Animations.Rotation.Multiplier;
+                                    if (!FTCompare._f2c54_(layer.rotation, new_rot))
                                     {
                                         layer.rotation = new_rot;
                                         any_change = true;
                                     }
                                 }
-                                if (!string.IsNullOrEmpty(layer.Animations.XOffset.Parameter)
-                                    && layer.Animations.XOffset.Parameter == parameters[i].name)
+                                if (!string.IsNullOrEmpty(layer.Animations._f27b4_._f27b3_)
+                                    && layer.Animations._f27b4_._f27b3_ == parameters[i].name)
                                 {
-                                    double new_xoff = parameters[i].GetValue() * layer.Animations.XOffset.Multiplier;
-                                    if (!FTCompare.equal(layer.offsetX, new_xoff))
+                                    double new_xoff = parameters[i].GetMoUnitValue() * layer.Animations._f27b4_.Multiplier;
+                                    if (!FTCompare._f2c54_(layer._f3dc_, new_xoff))
                                     {
-                                        layer.offsetX = new_xoff;
+                                        layer._f3dc_ = new_xoff;
                                         any_change = true;
                                     }
                                 }
-                                if (!string.IsNullOrEmpty(layer.Animations.YOffset.Parameter)
-                                    && layer.Animations.YOffset.Parameter == parameters[i].name)
+                                if (!string.IsNullOrEmpty(layer.Animations._f27b5_._f27b3_)
+                                    && layer.Animations._f27b5_._f27b3_ == parameters[i].name)
                                 {
-                                    double new_yoff = parameters[i].GetValue() * layer.Animations.YOffset.Multiplier;
-                                    if (!FTCompare.equal(layer.offsetY, new_yoff))
+                                    double new_yoff = parameters[i].GetMoUnitValue() * layer.Animations._f27b5_.Multiplier;
+                                    if (!FTCompare._f2c54_(layer._f3dd_, new_yoff))
                                     {
-                                        layer.offsetY = new_yoff;
+                                        layer._f3dd_ = new_yoff;
                                         any_change = true;
                                     }
                                 }
                                 // update all moving connectors on this layer
                                 try
                                 {
-                                    if(layer.connectors!=null)
-                                        foreach (FTConnector con in layer.connectors)
+                                    if(layer._f2884_!=null)
+                                        foreach (FTConnector con in layer._f2884_)
                                             if (old_connectors.ContainsKey(con.ID))
                                             {
                                                 PointD old_pos = old_connectors[con.ID];
@@ -233,16 +233,16 @@ namespace GalriVia
                                                     // points, the partner connector is used instead.
                                                     if (line_con.line == null || line_con.line.GraphProps.point == null) if (line_con.connection != null)
                                                             line_con = line_con.connection;
-                                                    line_con.line.draw();
+                                                    line_con.line._f26c3_();
 
-                                                    if (!FTCompare.equal(con.Center, old_pos))
+                                                    if (!FTCompare._f2c54_(con.Center, old_pos))
                                                     {
                                                         // The connection is dragged by the difference
                                                         // between the new and old centre. For example, a
                                                         // move from (10,5) to (12,5) drags it by (2,0).
                                                         line_con._f2b52_(con, con.Center.X - old_pos.X, con.Center.Y - old_pos.Y);
                                                         // redraw to show changes
-                                                        line_con.line.addToUpdate();
+                                                        line_con.line._f26b0_();
                                                     }
                                                 }
                                                 if (con.handle != null)
@@ -252,7 +252,7 @@ namespace GalriVia
                                                     // follows the animated layer. Its origin is reset to
                                                     // the default first so offsets do not pile up
                                                     // between calls.
-                                                    PointD transform_to_origin = new PointD(layer.offsetX * comp.GraphProps.scaleX, layer.offsetY * comp.GraphProps.scaleY);
+                                                    PointD transform_to_origin = new PointD(layer._f3dc_ * comp.GraphProps._f0_, layer._f3dd_ * comp.GraphProps._f1_);
                                                     con.handle.GraphProps.origin = con.handle.GraphProps.default_origin;
                                                     con.handle.GraphProps.origin.Offset(FTObject.rotatePoint(comp.GraphProps.rotation, transform_to_origin));
                                                 }
@@ -266,7 +266,7 @@ namespace GalriVia
                             foreach (FTCircuitComp.FTEventHandler eve in bclass._f2d38_)
                                 if (eve.type == FTCircuitComp.FTEventHandler.Type.ValueChanged)
                                     if (eve.vars == null || eve.vars.Contains(parameters[i].name))
-                                        if (eve.Eval(true, eve.panel_args, comp._f2633_.Parameter, comp.GraphProps.center, comp.GraphProps, comp.GraphProps.scaleX, comp.GraphProps.scaleY, new PointD(), 0, null, sounds, this.local_simulation_options[comp]))
+                                        if (eve.Eval(true, eve._f2d42_, comp._f2633_.Parameter, comp.GraphProps.center, comp.GraphProps, comp.GraphProps._f0_, comp.GraphProps._f1_, new PointD(), 0, null, sounds, this.local_simulation_options[comp]))
                                             any_change = true;
                         }
                         if (comp.editor_fullscreen && parameters[i].name == "active" && parameters[i] is FTParameterInt)
@@ -275,7 +275,7 @@ namespace GalriVia
                             // The value 3 of "active" pauses the run only in full-screen editor
                             // mode and only if the component has pause_on_false set.
                             if (param_int._f2de3_ == 3)
-                                if (comp.Parameter.TryGetBool("pause_on_false"))
+                                if (comp._f2633_._f2a1f_("pause_on_false"))
                                     pause_run = true;
                         }
                         if (any_change)
@@ -373,23 +373,23 @@ namespace GalriVia
 
                     foreach (EasyportCircuit eio in oc)
                     {
-                        eio.updateConfig();
+                        eio._queue_output_commands();
                         // Pending updates are flushed first, with at most about 12 refreshes, so
                         // that old output values do not overwrite the zeroing that follows.
-                        for (int sync_cnt = 0; eio.getUpdate(); sync_cnt++)
+                        for (int sync_cnt = 0; eio._queued_commands; sync_cnt++)
                         {
-                            eio.Refresh();
+                            eio._SendQueuedCommands();
                             if (sync_cnt > 10)
                                 break;
                         }
-                        foreach (int module_no in eio._devices.Keys)
+                        foreach (int module_no in eio._modules_used.Keys)
                         {
-                            eio._devices[module_no].modbus0.value = 0;
-                            eio._devices[module_no].modbus1.value = 0;
-                            eio._devices[module_no].analog0.value = 0.0;
-                            eio._devices[module_no].analog1.value = 0.0;
+                            eio._modules_used[module_no]._digital_out1._output = 0;
+                            eio._modules_used[module_no]._digital_out2._output = 0;
+                            eio._modules_used[module_no]._analog_out1._output = 0.0;
+                            eio._modules_used[module_no]._analog_out2._output = 0.0;
                         }
-                        if (eio.getUpdate()) eio.Refresh();
+                        if (eio._queued_commands) eio._SendQueuedCommands();
                     }
 
                     // This waits up to about 110 ms per module for the board to report output 0.
@@ -397,17 +397,17 @@ namespace GalriVia
                     // finished.
                     foreach (EasyportCircuit eio in oc)
                     {
-                        foreach (int module_no in eio._devices.Keys)
+                        foreach (int module_no in eio._modules_used.Keys)
                         {
                             int wait = 0;
-                            while (eio._devices[module_no].modbus0.current != 0)
+                            while (eio._modules_used[module_no]._digital_out1._current != 0)
                             {
-                                if (eio.getUpdate()) eio.Refresh();
+                                if (eio._queued_commands) eio._SendQueuedCommands();
                                 if (wait++ > 10) break;
                                 System.Threading.Thread.Sleep(10);
                             }
                         }
-                        if (!EasyPort.Easyport.isErrorFree(eio.com_debug_auto))
+                        if (!eio._busy)
                             success = false;
                     }
 
@@ -491,7 +491,7 @@ namespace GalriVia
                         }
                     }
                     foreach (EasyportCircuit eio in oc)
-                        if (!eio.closeCom()) success = false;
+                        if (!eio._Close()) success = false;
 
                     return success;
                 }
@@ -517,14 +517,14 @@ namespace GalriVia
                             comp._f2633_._f2a21_("EZP_MOD", out module_no);
                             module_no = module_no + 1;
                             if (eio.waiting > 0 ||
-                                eio._devices[module_no].modbus0.not_saved ||
-                                eio._devices[module_no].modbus1.not_saved ||
-                                eio._devices[module_no].analog0.not_saved ||
-                                eio._devices[module_no].analog1.not_saved)
+                                eio._modules_used[module_no]._digital_out1._waiting ||
+                                eio._modules_used[module_no]._digital_out2._waiting ||
+                                eio._modules_used[module_no]._analog_out1._waiting ||
+                                eio._modules_used[module_no]._analog_out2._waiting)
                             {
                                 if (DateTime.Now.Subtract(_f3388_).TotalMilliseconds > 500)
                                 {
-                                    eio._devices[module_no].modbus0.not_saved = eio._devices[module_no].modbus1.not_saved = eio._devices[module_no].analog0.not_saved = eio._devices[module_no].analog1.not_saved = false;
+                                    eio._modules_used[module_no]._digital_out1._waiting = eio._modules_used[module_no]._digital_out2._waiting = eio._modules_used[module_no]._analog_out1._waiting = eio._modules_used[module_no]._analog_out2._waiting = false;
                                     eio.waiting = 0;
                                 }
                                 else return true;
@@ -545,13 +545,13 @@ namespace GalriVia
                     if (this.parameter_easyport_inputs.ContainsKey(i))
                     {
                         EasyportCircuit eio = this.parameter_easyport_inputs[i];
-                        if (eio.bg_worker_busy)
+                        if (eio._queued_commands)
                         {
                             // After 500 ms a busy board is refreshed and its waiting count reset
                             // instead of holding up the step.
                             if (DateTime.Now.Subtract(_f3388_).TotalMilliseconds > 500)
                             {
-                                eio.Refresh();
+                                eio._SendQueuedCommands();
                                 eio.waiting = 0;
                             }
                             else return true;
@@ -578,14 +578,14 @@ namespace GalriVia
                         {
                             EasyportCircuit eio = parameter_easyport_inputs[i];
                             // A comi value of 0 selects all ports.
-                            if (eio.com_debug_auto == comi || comi == 0)
+                            if (eio._com_port == comi || comi == 0)
                             {
                                 FTParameterDescription param_desc = this.parameters[i];
                                 FTComponent comp = parameter_components[i];
                                 if (comp != null)
                                 {
-                                    comp._f2633_._f2a24_("connected", eio.connected);
-                                    comp._f2633_._f2a24_("EZP_COM_AUTO", eio.com_debug_auto);
+                                    comp._f2633_._f2a24_("connected", eio._busy);
+                                    comp._f2633_._f2a24_("EZP_COM_AUTO", eio._com_port);
                                     int module_no = 0;
                                     comp._f2633_._f2a21_("EZP_MOD", out module_no);
                                     module_no++;
@@ -603,7 +603,7 @@ namespace GalriVia
                                                 // byte. Any other value, or none, selects the first.
                                                 if (comp._f2633_._f2a21_("EZP_BYTE", out byte_val) && byte_val == 1)
                                                 {
-                                                    byte new_value = eio._devices[module_no].modbus1_in._read_tmp_value();
+                                                    byte new_value = eio._modules_used[module_no]._digital_in2._current;
                                                     if (new_value >= 0 && new_value < 256 && param_int._f2de3_ != (int)new_value)
                                                     {
                                                         param_int._f2de3_ = new_value;
@@ -612,7 +612,7 @@ namespace GalriVia
                                                 }
                                                 else
                                                 {
-                                                    byte new_value = eio._devices[module_no].modbus0_in._read_tmp_value();
+                                                    byte new_value = eio._modules_used[module_no]._digital_in1._current;
                                                     if (new_value >= 0 && new_value < 256 && param_int._f2de3_ != (int)new_value)
                                                     {
                                                         param_int._f2de3_ = new_value;
@@ -637,7 +637,7 @@ namespace GalriVia
                                             FTParameterReal param_real = (FTParameterReal)param_desc;
                                             if (param_real.name == "v1")
                                             {
-                                                double new_value = eio._devices[module_no].analog0_in.current;
+                                                double new_value = eio._modules_used[module_no]._analog_feedback1._current;
                                                 if (Math.Abs(param_real.GetMoUnitValue() - new_value) > epsl) 
                                                 {
                                                     param_real.SetValue(new_value);
@@ -646,7 +646,7 @@ namespace GalriVia
                                             }
                                             else if (param_real.name == "v2")
                                             {
-                                                double new_value = eio._devices[module_no].analog1_in.current;
+                                                double new_value = eio._modules_used[module_no]._analog_feedback2._current;
                                                 if (Math.Abs(param_real.GetMoUnitValue() - new_value) > epsl)
                                                 {
                                                     param_desc.SetValue(new_value);
@@ -655,7 +655,7 @@ namespace GalriVia
                                             }
                                             else if (param_real.name == "v3")
                                             {
-                                                double new_value = eio._devices[module_no].analog2_in.current;
+                                                double new_value = eio._modules_used[module_no]._analog_feedback3._current;
                                                 if (Math.Abs(param_real.GetMoUnitValue() - new_value) > epsl)
                                                 {
                                                     param_desc.SetValue(new_value);
@@ -664,7 +664,7 @@ namespace GalriVia
                                             }
                                             else if (param_real.name == "v4")
                                             {
-                                                double new_value = eio._devices[module_no].analog3_in.current;
+                                                double new_value = eio._modules_used[module_no]._analog_feedback4._current;
                                                 if (Math.Abs(param_real.GetMoUnitValue() - new_value) > epsl)
                                                 {
                                                     param_desc.SetValue(new_value);
@@ -700,15 +700,15 @@ namespace GalriVia
                             FTCircuitComp.FTEventHandler.Type eve_type = FTCircuitComp.FTEventHandler.Type.MouseDown;
                             if ((remainder & _new) == 0)
                                 eve_type = FTCircuitComp.FTEventHandler.Type.MouseUp;
-                            if (!string.IsNullOrEmpty(label) && multi_pin_input_switches.ContainsKey(lowerCaseKey(label)))
+                            if (!string.IsNullOrEmpty(label) && multi_pin_input_switches.ContainsKey(_f2042_(label)))
                             {
-                                foreach (FTComponent comp_switch in multi_pin_input_switches[lowerCaseKey(label)])
+                                foreach (FTComponent comp_switch in multi_pin_input_switches[_f2042_(label)])
                                     if (!Object.ReferenceEquals(comp_switch, comp) && component_class.ContainsKey(comp_switch))
                                     {
                                         FTCircuitComp bclass = component_class[comp_switch];
                                         foreach (FTCircuitComp.FTEventHandler eve in bclass._f2d38_)
                                             if (eve.type == eve_type)
-                                                if (eve.Eval(true, eve.panel_args, comp_switch._f2633_.Parameter, new PointD(), comp_switch.GraphProps, comp_switch.GraphProps.scaleX, comp_switch.GraphProps.scaleY, new PointD(), 0, null, sounds, null))
+                                                if (eve.Eval(true, eve._f2d42_, comp_switch._f2633_.Parameter, new PointD(), comp_switch.GraphProps, comp_switch.GraphProps._f0_, comp_switch.GraphProps._f1_, new PointD(), 0, null, sounds, null))
                                                 {
                                                     comp_switch.GraphProps.force_hover_update = GalriVia.FTComponent.ComponentGraphics.forceHover.now;
                                                 }
@@ -856,8 +856,8 @@ namespace GalriVia
                     EasyportCircuit eio = this.parameter_easyport_outputs[i];
                     if (comp != null)
                     {
-                        comp._f2633_._f2a24_("connected", eio.connected);
-                        comp._f2633_._f2a24_("EZP_COM_AUTO", eio.com_debug_auto);
+                        comp._f2633_._f2a24_("connected", eio._busy);
+                        comp._f2633_._f2a24_("EZP_COM_AUTO", eio._com_port);
                         int module_no = 0;
                         comp._f2633_._f2a21_("EZP_MOD", out module_no);
                         module_no++;
@@ -871,32 +871,32 @@ namespace GalriVia
                                     comp._f2633_._f2a21_("EZP_BYTE", out r) && r == 1
                                 )
                                 {
-                                    if (eio._devices[module_no].modbus1.value != (byte)new_value)
+                                    if (eio._modules_used[module_no]._digital_out2._output != (byte)new_value)
                                     {
-                                        eio._devices[module_no].modbus1.value = (byte)new_value;
+                                        eio._modules_used[module_no]._digital_out2._output = (byte)new_value;
                                         return true;
                                     }
                                 }
-                                else if (eio._devices[module_no].modbus0.value != (byte)new_value)
+                                else if (eio._modules_used[module_no]._digital_out1._output != (byte)new_value)
                                 {
-                                    eio._devices[module_no].modbus0.value = (byte)new_value;
+                                    eio._modules_used[module_no]._digital_out1._output = (byte)new_value;
                                     return true;
                                 }
                             }
                         }
                         else if (name == "v1")
                         {
-                            if (Math.Abs(eio._devices[module_no].analog0.value - value) > 0.1)
+                            if (Math.Abs(eio._modules_used[module_no]._analog_out1._output - value) > 0.1)
                             {
-                                eio._devices[module_no].analog0.value = value;
+                                eio._modules_used[module_no]._analog_out1._output = value;
                                 return true;
                             }
                         }
                         else if (name == "v2")
                         {
-                            if (Math.Abs(eio._devices[module_no].analog1.value - value) > 0.1)
+                            if (Math.Abs(eio._modules_used[module_no]._analog_out2._output - value) > 0.1)
                             {
-                                eio._devices[module_no].analog1.value = value;
+                                eio._modules_used[module_no]._analog_out2._output = value;
                                 return true;
                             }
                         }

@@ -142,7 +142,7 @@ namespace GalriVia
 
                                 // Triconnectors are never used as a start point; they are still
                                 // reached as members of other groups.
-                                if (comp.componenttype != FTObject.ObjectType.Triconnector)
+                                if (comp._f26c6_ != FTObject.ObjectType.Triconnector)
                                 {
                                     foreach (FTConnector con in comp)
                                     {
@@ -181,10 +181,10 @@ namespace GalriVia
                                             // external connections are appended to the group, so a
                                             // potential supplied on the far side of an easy port
                                             // still counts.
-                                            FTEasyPortsManager.FTEasyPort ext_conductors = _fc9e_.GetModelExternalConductors(con.component._f2633_.MoName);
+                                            _c166_._c167_ ext_conductors = _fc9e_._f2e07_(con.component._f2633_.MoName);
                                             if (ext_conductors != null)
                                             {
-                                                foreach(var ez_con in con.component.GetEasyConnectors(con, ext_conductors.ExternalConnections))
+                                                foreach(var ez_con in con.component._f2af7_(con, ext_conductors._f2d2b_))
                                                 {
                                                     if (ez_con._f1d68_ == FTObject._c297_.Electric)
                                                     {
@@ -283,7 +283,7 @@ namespace GalriVia
                             {
                                 string modelica_model_name = comp._f2633_.MoName;
 
-                                if (comp.componenttype != FTObject.ObjectType.Triconnector)
+                                if (comp._f26c6_ != FTObject.ObjectType.Triconnector)
                                 {
                                     foreach (FTConnector con in comp)
                                     {
@@ -385,7 +385,7 @@ namespace GalriVia
                         {
                             if (comp._f2633_ != null && comp._f2633_.MoName != null)
                             {
-                                if (comp.componenttype == FTObject.ObjectType.Triconnector)
+                                if (comp._f26c6_ == FTObject.ObjectType.Triconnector)
                                 {
                                     foreach (FTConnector con in comp)
                                     {
@@ -451,8 +451,8 @@ namespace GalriVia
             private string _f341a_(Dictionary<string, List<long>> grafcet_plc_pages, FTCircuit circ)
             {
                 string ret = null;
-                if (grafcet_plc_pages.ContainsKey(circ.pathname))
-                    ret = "O" + grafcet_plc_pages[circ.pathname][0].ToString() + "_";
+                if (grafcet_plc_pages.ContainsKey(circ._f211d_.ToString()))
+                    ret = "O" + grafcet_plc_pages[circ._f211d_.ToString()][0].ToString() + "_";
                 return ret;
             }
 
@@ -461,7 +461,7 @@ namespace GalriVia
             /// name, scaled into that unit where needed. Example: a factor of 1000 turns "V1.p
             /// [bar]" into "(V1.&lt;name&gt;*1000)". Any failure returns the text unchanged.
             /// </summary>
-            private static string _f341b_(Dictionary<string, FTEasyPortsManager.FTEasyPort.FTEasyPortDescription> param_mapping, string debug_info)
+            private static string _f341b_(Dictionary<string, _c166_._c167_._c194_> param_mapping, string debug_info)
             {
                 string ret = debug_info;
                 try
@@ -472,7 +472,7 @@ namespace GalriVia
                         if (param_mapping.ContainsKey(comp_qv))
                         {
                             string unit = m.Groups["unit"].ToString();
-                            FTEasyPortsManager.FTEasyPort.AnyUnit to_unit = FTEasyPortsManager.FTEasyPort.AnyUnit.GetParameterUnit(unit);
+                            _c166_._c167_._c171_ to_unit = _c166_._c167_._c171_.GetParameterUnit(unit);
                             var par = param_mapping[comp_qv];
                             // Only the last dotted segment is swapped for the parameter name; the
                             // component path before it stays as it is.
@@ -481,7 +481,7 @@ namespace GalriVia
                             // the bracketed unit. A factor equal to 1 leaves the name unscaled, so
                             // no "*1" is written.
                             double c = par.unit.Convert(1.0, to_unit);
-                            if (!FTCompare.IsEqual(c, 1f))
+                            if (!FTCompare._f2c54_(c, 1f))
                                 ret = Regex.Replace(ret, Regex.Escape(comp_qv) + @"\s*\[" + Regex.Escape(unit) + @"\]", @"(" + repl_with + @"*" + string.Format(SharedResources._f3a_, @"{0:G}", c) + @")");
                             else
                                 ret = Regex.Replace(ret, Regex.Escape(comp_qv) + @"\s*\[" + Regex.Escape(unit) + @"\]", repl_with);
@@ -508,13 +508,13 @@ namespace GalriVia
             private void _f3421_(ref int mapping, List<string> debug_info_variables, FTComponent comp, string var)
             {
                 if(this._f3399_) return;
-                FTEasyPortsManager.FTEasyPort.FTEasyPortDescription v = comp._f2633_.GetProperty("value");
+                _c166_._c167_._c194_ v = comp._f2633_._f9bb_("value");
                 if (v != null)
                 {
                     parameter_components.Add(mapping, comp);
-                    debug_info_variables.Add(var + " //" + comp.Name + ": " + mapping);
+                    debug_info_variables.Add(var + " //" + comp.designation + ": " + mapping);
                     parameters.Add(mapping, v);
-                    LastValues.Add(v, v.GetFormattedValue());
+                    LastValues.Add(v, v._f2def_());
                     mapping++;
                 }
             }
@@ -599,7 +599,7 @@ namespace GalriVia
 
                 this._f203b_ = 0;
 
-                OnComponentUpdateStart();
+                InitParameters();
 
                 if (gamepad_parameters.Count > 0 || gamepad_outputs.Count > 0)
                     _c1a1_.InitDevice();
@@ -809,7 +809,7 @@ namespace GalriVia
                 try
                 {
                     System.Threading.Monitor.Enter(simstarted, ref simstarted_lock);
-                    Update(0);
+                    _f23b8_(0);
                     try
                     {
                         //turn off all 3-pin input switches !!!
@@ -826,8 +826,8 @@ namespace GalriVia
                     }
                     // The || stops at the first true, so later checks are skipped once an earlier
                     // one reports a change; any change triggers one more component pass.
-                    if (PendingUpdates(0, null) || UpdateReferences() || UpdateValves())
-                        UpdateComponents(0);//do once again since components change variables during updating themselves
+                    if (_f3450_(0, null) || _f3453_() || _f3454_())
+                        _f23b8_(0);//do once again since components change variables during updating themselves
                 }
                 finally
                 {
@@ -836,6 +836,49 @@ namespace GalriVia
 
                 return 0;
             }
+
+            #region Potential checks
+
+            /// <summary>
+            /// Electric sources (models under ET.Source.) set the potential of their pins.
+            /// </summary>
+            private static bool IsPotentialShortCutSupportedComponent(FTComponent comp)
+            {
+                return comp != null && comp._f2633_ != null && comp._f2633_.MoName != null && comp._f2633_.MoName.StartsWith("ET.Source.");
+            }
+
+            /// <summary>
+            /// A named pin of an electric source is an open potential.
+            /// </summary>
+            private static bool IsOpenElectricPotential(FTComponent comp, string con_ident)
+            {
+                return !string.IsNullOrEmpty(con_ident) && IsPotentialShortCutSupportedComponent(comp);
+            }
+
+            /// <summary>
+            /// A digital pin is driven when it is an output of its component.
+            /// </summary>
+            private bool IsClosedDigitalPotential(FTComponent comp, string con_ident)
+            {
+                return IsOutputConnector(comp, con_ident);
+            }
+
+            /// <summary>
+            /// A connector of a triconnector that carries simulation values.
+            /// </summary>
+            private static bool IsPolyconnectorWithPotential(FTConnector con)
+            {
+                return con != null && con.component != null && con.component._f26c6_ == FTObject.ObjectType.Triconnector && con.Parameter != null;
+            }
+
+            /// <summary>
+            /// The connector has a drawn line.
+            /// </summary>
+            private static bool IsPolyconnectorWired(FTConnector con)
+            {
+                return con != null && con.line != null;
+            }
+            #endregion
 
             #region Update methods
 

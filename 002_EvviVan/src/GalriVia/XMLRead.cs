@@ -19,37 +19,38 @@ namespace GalriVia
 {
     public partial class _c1eb_
     {
-        // The element and attribute names these readable parts use are entries of the hidden
-        // _f3511_ table whose slots are not known. Like that table, each holds a neutral key
-        // made from its own name, so what FTFileWrite writes this file reads back.
-        private const string A_AUTO_DESIGN = nameof(A_AUTO_DESIGN), A_BMP_TYPE = nameof(A_BMP_TYPE), A_BOM_SHOW = nameof(A_BOM_SHOW);
-        private const string A_CATALOG_NR = nameof(A_CATALOG_NR), A_CONSTANT_VALUE = nameof(A_CONSTANT_VALUE), A_COUNT = nameof(A_COUNT);
-        private const string A_DESCRIPTION_FILTER = nameof(A_DESCRIPTION_FILTER), A_DIMENSION_CHECK_EPS = nameof(A_DIMENSION_CHECK_EPS), A_DIMENSION_DELTA_MASS_FLOW_EPS = nameof(A_DIMENSION_DELTA_MASS_FLOW_EPS);
-        private const string A_DIMENSION_DELTA_POS_EPS = nameof(A_DIMENSION_DELTA_POS_EPS), A_DIMENSION_DELTA_PRESS_EPS = nameof(A_DIMENSION_DELTA_PRESS_EPS), A_DIMENSION_DELTA_TEMP_EPS = nameof(A_DIMENSION_DELTA_TEMP_EPS);
-        private const string A_DIMENSION_DELTA_VOLUME_EPS = nameof(A_DIMENSION_DELTA_VOLUME_EPS), A_FILENAME = nameof(A_FILENAME), A_FOOTER = nameof(A_FOOTER);
-        private const string A_FORMAT = nameof(A_FORMAT), A_FORMAT_BOM = nameof(A_FORMAT_BOM), A_FORMAT_CONNDIAG = nameof(A_FORMAT_CONNDIAG);
-        private const string A_FORMAT_ELECTRIC = nameof(A_FORMAT_ELECTRIC), A_FORMAT_FILENAME = nameof(A_FORMAT_FILENAME), A_FORMAT_FLUIDIC = nameof(A_FORMAT_FLUIDIC);
-        private const string A_FORMAT_STMTLIST = nameof(A_FORMAT_STMTLIST), A_FORMAT_WIRELIST = nameof(A_FORMAT_WIRELIST), A_GRAFCET_ACTION_QUAL = nameof(A_GRAFCET_ACTION_QUAL);
-        private const string A_GRAFCET_ACTION_WIDTH = nameof(A_GRAFCET_ACTION_WIDTH), A_GRAFCET_LINE_SPACING = nameof(A_GRAFCET_LINE_SPACING), A_GRAFCET_MODE = nameof(A_GRAFCET_MODE);
-        private const string A_GRAFCET_STEP_HEIGHT = nameof(A_GRAFCET_STEP_HEIGHT), A_GRAFCET_STEP_NUMBERS = nameof(A_GRAFCET_STEP_NUMBERS), A_GRAFCET_STEP_WIDTH = nameof(A_GRAFCET_STEP_WIDTH);
-        private const string A_GRAFCET_TRANS_COND = nameof(A_GRAFCET_TRANS_COND), A_GRAFCET_TRANS_LENGTH = nameof(A_GRAFCET_TRANS_LENGTH), A_HEAT_EXCHANGER = nameof(A_HEAT_EXCHANGER);
-        private const string A_HEAT_EXCHANGER_FIX_COOL_TEMP = nameof(A_HEAT_EXCHANGER_FIX_COOL_TEMP), A_ID = nameof(A_ID), A_INHERIT = nameof(A_INHERIT);
+        // The element and attribute names these readable parts use are entries of the _f3511_
+        // table. Where the circuit reader (_c1eb_.8) or FTFileWrite reads or writes the same
+        // element with the table's getter, the name below is that getter.
+        private static string A_INHERIT => _f3627_; private static string A_CONSTANT_VALUE => _f36af_; private static string A_SI_UNIT => _f3686_; private static string X_DISTANCE => _f36ad_;
+        private static string X_TARGET_FRAME => _f361a_; private static string A_FILENAME => _f359e_; private static string X_DEFAULT_COMP => _f35b4_; private static string X_GRAFCET_SETTINGS => _f35ba_;
+        private static string X_RASTER_RESIZE_TOL => _f35c2_; private static string X_DEFLUIDDATASET => _f35c3_; private static string X_DESIG_FORMAT => _f3535_; private static string X_SUMMARY_SHEET => _f3604_;
+        private static string A_TITLE => _f3605_; private static string A_FOOTER => _f3606_; private static string A_DESCRIPTION_FILTER => _f3608_; private static string X_PRODUCT_CATALOG => _f3536_;
+        private static string A_CATALOG_NR => _f3537_; private static string A_BOM_SHOW => _f3603_; private static string A_ID => _f35d0_; private static string X_DICTLIST => _f3691_;
+        private static string X_DICTLIST_FILE => _f3693_; private static string X_LIBRARY_FILE => _f35fc_; private static string A_FORMAT_FLUIDIC => _f352c_; private static string A_FORMAT_ELECTRIC => _f352d_;
+        private static string A_FORMAT_FILENAME => _f3534_; private static string A_FORMAT_STMTLIST => _f3628_; private static string A_FORMAT_BOM => _f3629_; private static string A_FORMAT_WIRELIST => _f362a_;
+        private static string A_FORMAT_CONNDIAG => _f362b_;
+        // The slots of the others are not known. Like the table, each holds a neutral key made
+        // from its own name, so what FTFileWrite writes this file reads back.
+        private const string A_AUTO_DESIGN = nameof(A_AUTO_DESIGN), A_BMP_TYPE = nameof(A_BMP_TYPE), A_COUNT = nameof(A_COUNT);
+        private const string A_DIMENSION_CHECK_EPS = nameof(A_DIMENSION_CHECK_EPS), A_DIMENSION_DELTA_MASS_FLOW_EPS = nameof(A_DIMENSION_DELTA_MASS_FLOW_EPS), A_DIMENSION_DELTA_POS_EPS = nameof(A_DIMENSION_DELTA_POS_EPS);
+        private const string A_DIMENSION_DELTA_PRESS_EPS = nameof(A_DIMENSION_DELTA_PRESS_EPS), A_DIMENSION_DELTA_TEMP_EPS = nameof(A_DIMENSION_DELTA_TEMP_EPS), A_DIMENSION_DELTA_VOLUME_EPS = nameof(A_DIMENSION_DELTA_VOLUME_EPS);
+        private const string A_FORMAT = nameof(A_FORMAT), A_GRAFCET_ACTION_QUAL = nameof(A_GRAFCET_ACTION_QUAL), A_GRAFCET_ACTION_WIDTH = nameof(A_GRAFCET_ACTION_WIDTH);
+        private const string A_GRAFCET_LINE_SPACING = nameof(A_GRAFCET_LINE_SPACING), A_GRAFCET_MODE = nameof(A_GRAFCET_MODE), A_GRAFCET_STEP_HEIGHT = nameof(A_GRAFCET_STEP_HEIGHT);
+        private const string A_GRAFCET_STEP_NUMBERS = nameof(A_GRAFCET_STEP_NUMBERS), A_GRAFCET_STEP_WIDTH = nameof(A_GRAFCET_STEP_WIDTH), A_GRAFCET_TRANS_COND = nameof(A_GRAFCET_TRANS_COND);
+        private const string A_GRAFCET_TRANS_LENGTH = nameof(A_GRAFCET_TRANS_LENGTH), A_HEAT_EXCHANGER = nameof(A_HEAT_EXCHANGER), A_HEAT_EXCHANGER_FIX_COOL_TEMP = nameof(A_HEAT_EXCHANGER_FIX_COOL_TEMP);
         private const string A_INHERITED = nameof(A_INHERITED), A_LINE_HEAT_TRANS = nameof(A_LINE_HEAT_TRANS), A_LINE_LEAKAGE = nameof(A_LINE_LEAKAGE);
         private const string A_LINE_LEAKAGE2 = nameof(A_LINE_LEAKAGE2), A_LINE_THERMAL_EXCHANGE = nameof(A_LINE_THERMAL_EXCHANGE), A_LINE_V_LEAKAGE = nameof(A_LINE_V_LEAKAGE);
         private const string A_MODELL_LINE_TEMP = nameof(A_MODELL_LINE_TEMP), A_MODELL_PIPE = nameof(A_MODELL_PIPE), A_MODELL_VB = nameof(A_MODELL_VB);
         private const string A_NAME = nameof(A_NAME), A_NS = nameof(A_NS), A_ORIG_TYPE = nameof(A_ORIG_TYPE);
-        private const string A_SI_UNIT = nameof(A_SI_UNIT), A_TEMPLATE2 = nameof(A_TEMPLATE2), A_TEMPLATE_ATTRIB = nameof(A_TEMPLATE_ATTRIB);
-        private const string A_TITLE = nameof(A_TITLE), A_TYPE = nameof(A_TYPE), A_UNIT = nameof(A_UNIT);
-        private const string A_VALUE = nameof(A_VALUE), A_WIRE_VALUE = nameof(A_WIRE_VALUE), X_CIRCUIT = nameof(X_CIRCUIT);
-        private const string X_CIRCUITTYPE_SYMBOLBAR = nameof(X_CIRCUITTYPE_SYMBOLBAR), X_CIRCUIT_TYPE_BBL = nameof(X_CIRCUIT_TYPE_BBL), X_DEFAULT_COMP = nameof(X_DEFAULT_COMP);
-        private const string X_DEFLUIDDATASET = nameof(X_DEFLUIDDATASET), X_DESCRIPTION = nameof(X_DESCRIPTION), X_DESIGNATION = nameof(X_DESIGNATION);
-        private const string X_DESIG_FORMAT = nameof(X_DESIG_FORMAT), X_DICTLIST = nameof(X_DICTLIST), X_DICTLIST_FILE = nameof(X_DICTLIST_FILE);
-        private const string X_DICTLIST_ROOT = nameof(X_DICTLIST_ROOT), X_DISTANCE = nameof(X_DISTANCE), X_GRAFCET_SETTINGS = nameof(X_GRAFCET_SETTINGS);
-        private const string X_INFO = nameof(X_INFO), X_LIBRARY_FILE = nameof(X_LIBRARY_FILE), X_LIBRARY_FILE_PATH = nameof(X_LIBRARY_FILE_PATH);
-        private const string X_NEUTRAL_WIRE = nameof(X_NEUTRAL_WIRE), X_PARTNR = nameof(X_PARTNR), X_PRODUCT_CATALOG = nameof(X_PRODUCT_CATALOG);
-        private const string X_RASTER_RESIZE_TOL = nameof(X_RASTER_RESIZE_TOL), X_RESET_PARAMS = nameof(X_RESET_PARAMS), X_SIGNAL_PLUG = nameof(X_SIGNAL_PLUG);
-        private const string X_SIMPLE_COMPONENT = nameof(X_SIMPLE_COMPONENT), X_SIMPLE_COMP_EMBEDDED = nameof(X_SIMPLE_COMP_EMBEDDED), X_SUMMARY_SHEET = nameof(X_SUMMARY_SHEET);
-        private const string X_TARGET_FRAME = nameof(X_TARGET_FRAME), X_WIRE_COLOR = nameof(X_WIRE_COLOR), X_WIRE_TYPE = nameof(X_WIRE_TYPE);
+        private const string A_TEMPLATE2 = nameof(A_TEMPLATE2), A_TEMPLATE_ATTRIB = nameof(A_TEMPLATE_ATTRIB), A_TYPE = nameof(A_TYPE);
+        private const string A_UNIT = nameof(A_UNIT), A_VALUE = nameof(A_VALUE), A_WIRE_VALUE = nameof(A_WIRE_VALUE);
+        private const string X_CIRCUIT = nameof(X_CIRCUIT), X_CIRCUITTYPE_SYMBOLBAR = nameof(X_CIRCUITTYPE_SYMBOLBAR), X_CIRCUIT_TYPE_BBL = nameof(X_CIRCUIT_TYPE_BBL);
+        private const string X_DESCRIPTION = nameof(X_DESCRIPTION), X_DESIGNATION = nameof(X_DESIGNATION), X_DICTLIST_ROOT = nameof(X_DICTLIST_ROOT);
+        private const string X_INFO = nameof(X_INFO), X_LIBRARY_FILE_PATH = nameof(X_LIBRARY_FILE_PATH), X_NEUTRAL_WIRE = nameof(X_NEUTRAL_WIRE);
+        private const string X_PARTNR = nameof(X_PARTNR), X_RESET_PARAMS = nameof(X_RESET_PARAMS), X_SIGNAL_PLUG = nameof(X_SIGNAL_PLUG);
+        private const string X_SIMPLE_COMPONENT = nameof(X_SIMPLE_COMPONENT), X_SIMPLE_COMP_EMBEDDED = nameof(X_SIMPLE_COMP_EMBEDDED), X_WIRE_COLOR = nameof(X_WIRE_COLOR);
+        private const string X_WIRE_TYPE = nameof(X_WIRE_TYPE);
 
 
 
@@ -178,11 +179,11 @@ namespace GalriVia
             _val.inherit = _f3791_(A_INHERIT, _val.inherit);
             _val.fluidic = _f3775_(A_FORMAT_FLUIDIC, _val.fluidic);
             _val.electric = _f3775_(A_FORMAT_ELECTRIC, _val.electric);
-            _val.file_name = _f3775_(A_FORMAT_FILENAME, _val.file_name);
-            _val.statement_list = _f3791_(A_FORMAT_STMTLIST, _val.statement_list);
-            _val.bill_of_material = _f3791_(A_FORMAT_BOM, _val.bill_of_material);
-            _val.wire_list = _f3791_(A_FORMAT_WIRELIST, _val.wire_list);
-            _val.connection_diagram = _f3791_(A_FORMAT_CONNDIAG, _val.connection_diagram);
+            _val._f262f_ = _f3775_(A_FORMAT_FILENAME, _val._f262f_);
+            _val._f11b1_ = _f3791_(A_FORMAT_STMTLIST, _val._f11b1_);
+            _val._f11b2_ = _f3791_(A_FORMAT_BOM, _val._f11b2_);
+            _val._f1255_ = _f3791_(A_FORMAT_WIRELIST, _val._f1255_);
+            _val._f1256_ = _f3791_(A_FORMAT_CONNDIAG, _val._f1256_);
             return _val;
         }
 

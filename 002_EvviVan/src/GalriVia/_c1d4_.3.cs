@@ -363,7 +363,7 @@ namespace GalriVia
 					_c166_._c167_._c194_ p = parameters[_l];
 					// Each parameter is reset and given this object's shared value; the two lists
 					// built above are not sent.
-					p._f43cb_();
+					p.Reset();
 					p._f20b9_._f2db2_ = this._f2db2_;
 				}
 			}

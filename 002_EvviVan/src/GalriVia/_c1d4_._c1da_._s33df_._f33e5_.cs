@@ -790,7 +790,7 @@ namespace GalriVia {
 
                                         bool first = true;
                                         foreach (_c166_._c167_._c194_ par in comp._f2633_.Parameter.Values) {
-                                            par._f43cb_();
+                                            par.Reset();
 
                                             if (par._f20b9_ != null)
                                                 par._f20b9_._f2db2_ = _f2db2_;
@@ -1798,7 +1798,7 @@ namespace GalriVia {
                                                 if (cl.line._f2633_.Parameter != null) {
                                                     bool modified_param = false;
                                                     foreach (_c166_._c167_._c194_ par in cl.line._f2633_.Parameter.Values) {
-                                                        par._f43cb_();
+                                                        par.Reset();
                                                         if (par._f20b9_ != null)
                                                             par._f20b9_._f2db2_ = _f2db2_;
 

@@ -422,7 +422,7 @@ namespace GalriVia
 								
 						foreach (FTComponent.ComponentAttribute a in comp._f2a76_)
 						{
-							String px = a._f2a30_;
+							var px = a._f2a30_;
 						}
 					}
 				}

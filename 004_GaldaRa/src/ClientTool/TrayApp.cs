@@ -237,12 +237,15 @@ namespace ClientTool {
 			// A process that was already running before the watcher started is picked up here;
 			// only the first match is used.
 			foreach (Process proc in Process.GetProcesses()) {
+				// A process that exits while the list is read has no name any more.
+				try {
 				if (string.Equals(proc.ProcessName, FSIM_PROC_NAME, StringComparison.OrdinalIgnoreCase) ||
 					string.Equals(proc.ProcessName, FSIM6_PROC_NAME, StringComparison.OrdinalIgnoreCase)) {
 					fFsimProcId = proc.Id;
 					found = true;
 					break;
 				}
+				} catch (InvalidOperationException) { }
 			}
 			if (found) {
 				OnFsimProcStart();
