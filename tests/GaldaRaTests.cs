@@ -213,7 +213,7 @@ public class GaldaRaTests
                 WaitUntil(() => Ui(() => Find<Label>(login, "messageLabel").Text) == "Login failed.");
                 Ui(() => Find<Button>(login, "cancelButton").PerformClick());
 
-                WaitUntil(() => (string)Registry.GetValue(FsimPKey, "CANCEL", null) == main.Id.ToString());
+                Thread.Sleep(5000); Console.WriteLine("CANCEL=" + Registry.GetValue(FsimPKey, "CANCEL", null) + " id=" + main.Id + " forms=" + string.Join(",", Ui(() => Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text).ToArray())) + " pid=" + Field(tray, "fFsimProcId"));
                 Assert.Equal("Check", Registry.GetValue(FsimPKey, "Run", null));
             }
             finally

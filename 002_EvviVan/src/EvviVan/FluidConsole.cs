@@ -527,7 +527,7 @@ namespace EvviVan
 						bool new_file = false;
 						// The third argument is true only for a single dropped file. The first
 						// exception stops the remaining files.
-						_c17_ w = OpenFile(ss, out new_file, (s.Length < 2), true);
+						_c17_ w = _f13e2_(ss, out new_file, (s.Length < 2), true);
 						if (w != null && !new_file) CreateImportedTabDocuments(ss);
 					}
 					catch (Exception ex)
@@ -570,7 +570,7 @@ namespace EvviVan
 			{
 				this.UpdateCaptionText(fname);
 				bool open_existing;
-				_c17_ idwx = this.OpenFile(fname, out open_existing, true, true);
+				_c17_ idwx = this._f13e2_(fname, out open_existing, true, true);
 				if (idwx != null && !open_existing) CreateImportedTabDocuments(fname);
 			}
 		}

@@ -140,7 +140,7 @@ namespace EvviVan
                             System.Windows.Forms.ToolStripMenuItem item = new System.Windows.Forms.ToolStripMenuItem();
                             item.Name = i.ToString();
                             item.Text = GalriVia.SharedResources.TransProg(_f1202_._f288_.get_haemmer_op_text(i));
-                            item.Click += new EventHandler(this.UndoHistoryItem_Click);
+                            item.Click += new EventHandler(this._f1399_);
                             ToolStripSplitButtonUndo.DropDownItems.Add(item);
                             // At most 25 entries are listed. For example, with 40 undoable steps
                             // the list shows 25, then a separator, then a "40 …" item named "0"
@@ -158,7 +158,7 @@ namespace EvviVan
                                         item = new System.Windows.Forms.ToolStripMenuItem();
                                         item.Name = "0";
                                         item.Text = _f1202_._f288_.current_haemmer_pos.ToString() + " " + GalriVia.SharedResources.TransProg("~MenuItemUndoRedoNActions");
-                                        item.Click += new EventHandler(this.UndoHistoryItem_Click);
+                                        item.Click += new EventHandler(this._f1399_);
                                         ToolStripSplitButtonUndo.DropDownItems.Add(item);
                                     }
                                 } catch
@@ -185,7 +185,7 @@ namespace EvviVan
                             System.Windows.Forms.ToolStripMenuItem item = new System.Windows.Forms.ToolStripMenuItem();
                             item.Name = i.ToString();
                             item.Text = GalriVia.SharedResources.TransProg(_f1202_._f288_.get_haemmer_op_text(i));
-                            item.Click += new EventHandler(this.RedoHistoryItem_Click);
+                            item.Click += new EventHandler(this._f139a_);
                             ToolStripSplitButtonRedo.DropDownItems.Add(item);
                             if (++n >= 25)
                             {
@@ -201,7 +201,7 @@ namespace EvviVan
                                         item = new System.Windows.Forms.ToolStripMenuItem();
                                         item.Name = (_f1202_._f288_.current_haemmer_end_pos - 1).ToString();
                                         item.Text = (_f1202_._f288_.current_haemmer_end_pos - _f1202_._f288_.current_haemmer_pos).ToString() + " " + GalriVia.SharedResources.TransProg("~MenuItemUndoRedoNActions");
-                                        item.Click += new EventHandler(this.RedoHistoryItem_Click);
+                                        item.Click += new EventHandler(this._f139a_);
                                         ToolStripSplitButtonRedo.DropDownItems.Add(item);
                                     }
                                 } catch

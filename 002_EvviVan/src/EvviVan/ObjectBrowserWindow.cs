@@ -147,7 +147,7 @@ namespace EvviVan {
 					// Draw tooltip image!
 					Bitmap bmp = null;
 					ClassTreeViewEx.NodeType nodebase = (ClassTreeViewEx.NodeType)tooltip.Tag;
-					GalriVia.FTProject project = CurrentProject;
+					GalriVia.FTProject project = _f1883_;
 					if (project != null) {
 						double angle = -1;
 						// The ID is first looked up as an object. When no object with an owning
@@ -265,7 +265,7 @@ namespace EvviVan {
 	/// Project of the selected tab, or null when no tab or root node exists. The setter only
 	/// switches tabs, and it does nothing for a project that has no tab.
 	/// </summary>
-	public FTProject CurrentProject {
+	public FTProject _f1883_ {
 			get {
 				TreeView tv = this.CurrentTreeView;
 				if ((tv != null) && (tv.Nodes != null) && (tv.Nodes.Count > 0) && (tv.Nodes[0].Tag is FTProject))
@@ -282,13 +282,13 @@ namespace EvviVan {
 		/// These pass-through properties need a selected tab with a tree. With no tab,
 		/// CurrentTreeView is null and the access throws.
 		/// </summary>
-		public GalriVia.FTTreeNode CurrentFTTreeNode { 
+		public GalriVia.FTTreeNode _f1884_ { 
 			get { 
 				return CurrentTreeView.CurrentFTTreeNode; 
 			} 
 		}
 
-		public FTCircuit CurrentCircuit { 
+		public FTCircuit _f1885_ { 
 			get { 
 				return CurrentTreeView.CurrentCircuit; 
 			} 
@@ -297,7 +297,7 @@ namespace EvviVan {
 			}
 		}
 
-		public long CurrentCircuitTreeID { 
+		public long _f1886_ { 
 			get { 
 				return CurrentTreeView.CurrentCircuitTreeID; 
 			} 
@@ -310,7 +310,7 @@ namespace EvviVan {
 		/// Refreshes a project tab only when its tree has exactly one root node. It returns false
 		/// for no tab, another root count, or any exception.
 		/// </summary>
-		public bool UpdateFromProjectRoot(FTProject prj) {
+		public bool _f1887_(FTProject prj) {
 			try {
 				TabPage tp = TabPageFromProject(prj);
 				if ((tp != null) && (tp.Tag != null) && (tp.Tag is ClassTreeViewEx)) {
@@ -345,7 +345,7 @@ namespace EvviVan {
 			return null;
     }
 
-    public void UpdateProjectIcon(FTProject project)
+    public void _f1889_(FTProject project)
     {
       try
       {
@@ -377,11 +377,11 @@ namespace EvviVan {
     /// <summary>
     /// Adds a tab if needed and tells the main form which project is now selected.
     /// </summary>
-    public void PopulateTreeViewWithFilterString(FTProject project) { 
+    public void _f188b_(FTProject project) { 
       PopulateTreeView(project, textBoxSearch.Text, CurrentSearchOptions, true);
-      evviVanForm.ObjectBrowserSelectedProject = CurrentProject;
+      evviVanForm.ObjectBrowserSelectedProject = _f1883_;
     }
-    public void PopulateTreeView(FTProject project) { PopulateTreeView(project, textBoxSearch.Text, CurrentSearchOptions,false);  }
+    public void _f13ec_(FTProject project) { PopulateTreeView(project, textBoxSearch.Text, CurrentSearchOptions,false);  }
     
 		public void PopulateTreeView(FTProject project, bool add_new) { PopulateTreeView(project, textBoxSearch.Text, CurrentSearchOptions, add_new); }
 
@@ -508,7 +508,7 @@ namespace EvviVan {
     }
   
   
-    public void ClosePage(FTProject project)
+    public void _f1421_(FTProject project)
     {
       TabPage tp = TabPageFromProject(project);
       if (tp != null) this.tabControl1.TabPages.Remove(tp);
@@ -523,7 +523,7 @@ namespace EvviVan {
     {
       try
       {
-        GalriVia.FTTreeNode ftnode = this.CurrentFTTreeNode;
+        GalriVia.FTTreeNode ftnode = this._f1884_;
         if ((ftnode != null) && (ftnode.text == FTConst._ObjectsToBePlaced))
         {
           GalriVia.FTProject prj = this.evviVanForm.projectManager.FindProjectFromAssemblyTreeNode(ftnode);
@@ -534,7 +534,7 @@ namespace EvviVan {
             prj = evviVanForm.projectManager.InsertProjectIntoAssemblyTreeNode(ftnode, filename, true);
           }
         }
-        else if (this.CurrentCircuit != null)
+        else if (this._f1885_ != null)
         {
           this.menuItemOpenProjectFile_Click(sender, e);
         }
@@ -574,7 +574,7 @@ namespace EvviVan {
 				else tnn = tree_view.SelectedNode;
 				// Circuit nodes, or any state with a current circuit, use the properties menu.
 				// Plain object nodes use the object menu.
-				if (((tnn != null) && (tnn.Tag != null) && (tnn.Tag is FTCircuit)) || (this.CurrentCircuit != null)) tree_view.ContextMenuStrip = contextMenuStripProperties;
+				if (((tnn != null) && (tnn.Tag != null) && (tnn.Tag is FTCircuit)) || (this._f1885_ != null)) tree_view.ContextMenuStrip = contextMenuStripProperties;
 				else if ((tnn != null) && (tnn.Tag != null) && (tnn.Tag is ClassTreeViewEx.NodeType)) tree_view.ContextMenuStrip = contextMenuStripProjectNode;
 				else tree_view.ContextMenuStrip = contextMenuStripProperties;
 			}
@@ -604,7 +604,7 @@ namespace EvviVan {
       try
       {
         FTObject O = this.CurrentTreeView.CurrentFTObject;
-        FTProject prj = this.CurrentProject;
+        FTProject prj = this._f1883_;
         if ((O != null)&&(prj!=null))
         {
           FTCircuit ch_cir;
@@ -650,7 +650,7 @@ namespace EvviVan {
       UpdateContextMenuStripObjectTree(menuItemToggleWindowAlwaysOnTop, toolStripSeparator2);
       try {
         FTObject O = this.CurrentTreeView.CurrentFTObject;
-        FTProject prj = this.CurrentProject;
+        FTProject prj = this._f1883_;
         if ((O != null) && (prj != null)) {
           FTCircuit ch_cir;
           prj.FTObjectFromID(O.ID, out ch_cir);
@@ -677,7 +677,7 @@ namespace EvviVan {
 				ClassTreeViewEx currTreeVew = CurrentTreeView;
 				if (currTreeVew != null) {
 					TreeNode tnn = e.Node;
-					if (((tnn != null) && (tnn.Tag != null) && (tnn.Tag is FTCircuit)) || (this.CurrentCircuit != null)) currTreeVew.ContextMenuStrip = contextMenuStripProperties;
+					if (((tnn != null) && (tnn.Tag != null) && (tnn.Tag is FTCircuit)) || (this._f1885_ != null)) currTreeVew.ContextMenuStrip = contextMenuStripProperties;
 					else if ((tnn != null) && (tnn.Tag != null) && (tnn.Tag is ClassTreeViewEx.NodeType)) currTreeVew.ContextMenuStrip = contextMenuStripProjectNode;
 					else currTreeVew.ContextMenuStrip = contextMenuStripProperties;
 
@@ -701,7 +701,7 @@ namespace EvviVan {
     }
 
     private void tabControl1_SelectedIndexChanged(object sender, System.EventArgs e) {
-      evviVanForm.ObjectBrowserSelectedProject = this.CurrentProject;
+      evviVanForm.ObjectBrowserSelectedProject = this._f1883_;
     }
 
     private void contextMenuStripTab_Opening(object sender, System.ComponentModel.CancelEventArgs e) {
@@ -709,21 +709,21 @@ namespace EvviVan {
     }
 
     private void toolStripMenuItem2_Click(object sender, System.EventArgs e) {
-      evviVanForm.ClosePage(this.CurrentProject);
+      evviVanForm.ClosePage(this._f1883_);
     }
 
     private void toolStripMenuItem1_Click(object sender, System.EventArgs e) {
       try {
-        if (this.CurrentProject != null) evviVanForm.BasicEdit_FileOpenProjectInEditor(this.CurrentProject, this.CurrentProject.FTRoot);
+        if (this._f1883_ != null) evviVanForm.BasicEdit_FileOpenProjectInEditor(this._f1883_, this._f1883_.FTRoot);
       } catch (Exception) {
 
       }
     }
 
     private void tabControl1_TabCloseClicked(object sender, TabControlEx.TabCloseClickedEventArgs e) {
-      // ClosePage uses CurrentProject, so only the close button of the selected tab acts. Clicks
+      // _f1421_ uses _f1883_, so only the close button of the selected tab acts. Clicks
       // on other tabs are ignored.
-      if (e.Index == tabControl1.SelectedIndex) evviVanForm.ClosePage(this.CurrentProject);
+      if (e.Index == tabControl1.SelectedIndex) evviVanForm.ClosePage(this._f1883_);
     }
 
     /// <summary>
@@ -734,56 +734,56 @@ namespace EvviVan {
     {
       if (cSearchOptionIsMainComponents.Checked) object_types |= GalriVia.ObjectTypes.MainComponents; else object_types &= ~GalriVia.ObjectTypes.MainComponents;
       if (_ignore_events) return;
-      this.PopulateTreeView(this.CurrentProject, true);
+      this.PopulateTreeView(this._f1883_, true);
     }
 
     private void cSearchOptionIsSubComponents_CheckedChanged(object sender, System.EventArgs e)
     {
       if (cSearchOptionIsSubComponents.Checked) object_types |= GalriVia.ObjectTypes.SubComponents; else object_types &= ~GalriVia.ObjectTypes.SubComponents;
       if (_ignore_events) return;
-      this.PopulateTreeView(this.CurrentProject, true);
+      this.PopulateTreeView(this._f1883_, true);
     }
 
     private void cSearchOptionIsTerminalStrips_CheckedChanged(object sender, System.EventArgs e)
     {
       if (cSearchOptionIsTerminalStrips.Checked) object_types |= GalriVia.ObjectTypes.TerminalStrips; else object_types &= ~GalriVia.ObjectTypes.TerminalStrips;
       if (_ignore_events) return;
-      this.PopulateTreeView(this.CurrentProject, true);
+      this.PopulateTreeView(this._f1883_, true);
     }
 
     private void cSearchOptionIsTerminals_CheckedChanged(object sender, System.EventArgs e)
     {
       if (cSearchOptionIsTerminals.Checked) object_types |= GalriVia.ObjectTypes.Terminals; else object_types &= ~GalriVia.ObjectTypes.Terminals;
       if (_ignore_events) return;
-      this.PopulateTreeView(this.CurrentProject, true);
+      this.PopulateTreeView(this._f1883_, true);
     }
 
     private void cSearchOptionIsCables_CheckedChanged(object sender, System.EventArgs e)
     {
       if (cSearchOptionIsCables.Checked) object_types |= GalriVia.ObjectTypes.Cables; else object_types &= ~GalriVia.ObjectTypes.Cables;
       if (_ignore_events) return;
-      this.PopulateTreeView(this.CurrentProject, true);
+      this.PopulateTreeView(this._f1883_, true);
     }
 
     private void cSearchOptionIsInterruptions_CheckedChanged(object sender, System.EventArgs e)
     {
       if (cSearchOptionIsInterruptions.Checked) object_types |= GalriVia.ObjectTypes.Interruptions; else object_types &= ~GalriVia.ObjectTypes.Interruptions;
       if (_ignore_events) return;
-      this.PopulateTreeView(this.CurrentProject, true);
+      this.PopulateTreeView(this._f1883_, true);
     }
 
     private void cSearchOptionIsCrossReferences_CheckedChanged(object sender, System.EventArgs e)
     {
       if (cSearchOptionIsCrossReferences.Checked) object_types |= GalriVia.ObjectTypes.CrossReferences; else object_types &= ~GalriVia.ObjectTypes.CrossReferences;
       if (_ignore_events) return;
-      this.PopulateTreeView(this.CurrentProject, true);
+      this.PopulateTreeView(this._f1883_, true);
     }
 
     private void cSearchOptionIsConnectors_CheckedChanged(object sender, System.EventArgs e)
     {
       if (cSearchOptionIsConnectors.Checked) object_types |= GalriVia.ObjectTypes.Connectors; else object_types &= ~GalriVia.ObjectTypes.Connectors;
       if (_ignore_events) return;
-      this.PopulateTreeView(this.CurrentProject, true);
+      this.PopulateTreeView(this._f1883_, true);
     }
 
     /// <summary>
@@ -799,7 +799,7 @@ namespace EvviVan {
       cSearchMatchCase.Checked = cSearchIsMatchWholeWord.Checked = cSearchIsRegularExpression.Checked = false;
       textBoxSearch.Text = "";
       _ignore_events = false;
-      this.PopulateTreeView(this.CurrentProject, true);
+      this.PopulateTreeView(this._f1883_, true);
     }
 
     /// <summary>
@@ -828,31 +828,31 @@ namespace EvviVan {
     {
       if (cSearchOptionIsLines.Checked) object_types |= GalriVia.ObjectTypes.Lines; else object_types &= ~GalriVia.ObjectTypes.Lines;
       if (_ignore_events) return;
-      this.PopulateTreeView(this.CurrentProject, true);
+      this.PopulateTreeView(this._f1883_, true);
     }
 
     private void textBoxSearch_TextChanged(object sender, System.EventArgs e)
     {
       if (_ignore_events) return;
-      this.PopulateTreeView(this.CurrentProject, true);
+      this.PopulateTreeView(this._f1883_, true);
     }
 
     private void cSearchMatchCase_CheckedChanged(object sender, System.EventArgs e)
     {
       if (_ignore_events) return;
-      this.PopulateTreeView(this.CurrentProject, true);
+      this.PopulateTreeView(this._f1883_, true);
     }
 
     private void cSearchIsMatchWholeWord_CheckedChanged(object sender, System.EventArgs e)
     {
       if (_ignore_events) return;
-      this.PopulateTreeView(this.CurrentProject, true);
+      this.PopulateTreeView(this._f1883_, true);
     }
 
     private void cSearchIsRegularExpression_CheckedChanged(object sender, System.EventArgs e)
     {
       if (_ignore_events) return;
-      this.PopulateTreeView(this.CurrentProject, true);
+      this.PopulateTreeView(this._f1883_, true);
     }
 
     private void ObjectBrowserWindow_Load(object sender, System.EventArgs e)
@@ -866,7 +866,7 @@ namespace EvviVan {
       try
       {
         FTObject O = this.CurrentTreeView.CurrentFTObject;
-        FTProject prj = this.CurrentProject;
+        FTProject prj = this._f1883_;
         if ((O != null) && (prj != null))
         {
           FTCircuit ch_cir;
@@ -936,7 +936,7 @@ namespace EvviVan {
     {
       try
       {
-        FTCircuit cir = this.CurrentCircuit;
+        FTCircuit cir = this._f1885_;
         if (cir != null) evviVanForm.OpenCircuitProps(cir, CircuitPropsForm.Page.General);
       }
       catch { }
@@ -946,8 +946,8 @@ namespace EvviVan {
     {
       try
       {
-        FTCircuit cir = this.CurrentCircuit;
-        if (cir != null) evviVanForm.OpenCircuitWindow(cir, this.CurrentCircuitTreeID, true);
+        FTCircuit cir = this._f1885_;
+        if (cir != null) evviVanForm.OpenCircuitWindow(cir, this._f1886_, true);
       }
       catch { }
     }
@@ -962,7 +962,7 @@ namespace EvviVan {
     {
       try
       {
-        FTCircuit cir = this.CurrentCircuit;
+        FTCircuit cir = this._f1885_;
         if (cir != null) evviVanForm.CloseProjectWindows(cir.file_name);
       }
       catch { }
@@ -993,21 +993,21 @@ namespace EvviVan {
     {
       if (cSearchIsDisabledButController.Checked) object_types |= GalriVia.ObjectTypes.SecondarySymbols; else object_types &= ~GalriVia.ObjectTypes.SecondarySymbols;
       if (_ignore_events) return;
-      this.PopulateTreeView(this.CurrentProject, true);
+      this.PopulateTreeView(this._f1883_, true);
     }
 
     private void cSearchIsDisabledButTubes_CheckedChanged(object sender, System.EventArgs e)
     {
       if (cSearchOptionIsTubes.Checked) object_types |= GalriVia.ObjectTypes.Tubes; else object_types &= ~GalriVia.ObjectTypes.Tubes;
       if (_ignore_events) return;
-      this.PopulateTreeView(this.CurrentProject, true);
+      this.PopulateTreeView(this._f1883_, true);
     }
 
     private void cSearchIsDisabledButTubes_CheckedChanged_1(object sender, EventArgs e)
     {
       if (cSearchOptionIsWires.Checked) object_types |= GalriVia.ObjectTypes.Wires; else object_types &= ~GalriVia.ObjectTypes.Wires;
       if (_ignore_events) return;
-      this.PopulateTreeView(this.CurrentProject, true);
+      this.PopulateTreeView(this._f1883_, true);
     }
 
     protected override void Dispose(bool disposing)

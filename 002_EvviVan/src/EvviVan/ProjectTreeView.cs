@@ -45,7 +45,7 @@ namespace EvviVan
 
         /// <summary> Get the ProjectNode currently selected TreeNode belongs to. Or null.
         /// </summary>
-        public GalriVia.FTTreeNode SelectedProjectNode {
+        public GalriVia.FTTreeNode ActiveFolder {
             get {
                 TreeNode tree = SelectedNode;
                 if ((tree != null) && (tree.Tag != null) && (tree.Tag.GetType() == typeof(GalriVia.FTProject)))
@@ -58,7 +58,7 @@ namespace EvviVan
 
         /// <summary> Get the Circuit belonging to the currently selected TreeNode or null if not selected.
         /// </summary>
-        public GalriVia.FTCircuit SelectedCircuit {
+        public GalriVia.FTCircuit ActiveCircuit {
             get {
                 TreeNode tree = SelectedNode;
                 // A logo-box node carries a long component ID as its Tag and sits under its
@@ -73,7 +73,7 @@ namespace EvviVan
 
         /// <summary> Get the component ID currently selected TreeNode belongs to. Or -1.
         /// </summary>
-        public long SelectedComponentId {
+        public long ActiveComponent {
             get {
                 TreeNode tree = SelectedNode;
                 // Only a long Tag with a parent counts as a component; any other node gives -1.
@@ -84,7 +84,7 @@ namespace EvviVan
         } //End property
 
         /// <summary> Select a Circuit node </summary>
-        public void SelectCircuit(GalriVia.FTCircuit circ)
+        public void SetActiveCircuit(GalriVia.FTCircuit circ)
         {
             try
             {
@@ -94,10 +94,10 @@ namespace EvviVan
                 if (node != null) SelectedNode = node;
             }
             catch { }
-        } //End SelectCircuit()
+        } //End SetActiveCircuit()
 
         /// <summary> Select a Component node </summary>
-        public void SelectComponent(long componentId)
+        public void SetActiveComponent(long componentId)
         {
             try
             {
@@ -105,7 +105,7 @@ namespace EvviVan
                 if (node != null) SelectedNode = node;
             }
             catch { }
-        } //End SelectComponent()
+        } //End SetActiveComponent()
 
         private TreeNode FindNodeTag(TreeNode tree, Object tag)
         {
@@ -275,7 +275,7 @@ namespace EvviVan
         /// </summary>
         /// <param name="project">FT_Project to initialize Tree for</param>
         /// <returns>true if sucessfull</returns>
-        public bool UpdateTreeView(GalriVia.FTProject project)
+        public bool OpenProject(GalriVia.FTProject project)
         {
             try
             {
@@ -363,7 +363,7 @@ namespace EvviVan
             catch
             { }
             return false;
-        } //End UpdateTreeView()
+        } //End OpenProject()
 
         /// <summary> Selects the circuit node identified by its file name
         /// <param name="text">The file name of the circuit</param>
@@ -380,6 +380,13 @@ namespace EvviVan
             }
             return false;
         } //End Find()
+
+        /// <summary>Selects the node; true when it is then the selected one.</summary>
+        public bool SelectNode(TreeNode node)
+        {
+            SelectedNode = node;
+            return SelectedNode == node;
+        }
 
         /// <summary> Class constructor
         /// </summary>

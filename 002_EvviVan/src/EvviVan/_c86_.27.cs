@@ -257,6 +257,8 @@ namespace EvviVan
         private System.Windows.Forms.Timer _f1270_ = new System.Windows.Forms.Timer();
         private System.Windows.Forms.Timer _f1271_ = new System.Windows.Forms.Timer();
         private System.Windows.Forms.Timer _f1272_ = new System.Windows.Forms.Timer();
+        // Background timer (100 ms): starts the background calculations of changed circuits (_f7a_).
+        private System.Windows.Forms.Timer _fe78_ = new System.Windows.Forms.Timer();
         // Technologies installed (pneu, hyd, et, auto).
         private string[] _f1301_ = new string[0];
 

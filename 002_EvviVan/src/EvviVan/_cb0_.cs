@@ -90,7 +90,7 @@ namespace EvviVan {
 
 
 
-		public FTProject ActiveProject {
+		public FTProject _f1883_ {
 			get { 
 				ProjectTreeView tv=this.CurrentTreeView;
 				if(tv!=null && tv.Nodes!=null && tv.Nodes.Count>0 && tv.Nodes[0].Tag is FTProject) return (FTProject)tv.Nodes[0].Tag;
@@ -106,14 +106,14 @@ namespace EvviVan {
 		/// <summary>
 		/// Requires a selected tab; CurrentTreeView is null otherwise.
 		/// </summary>
-		public FTTreeNode ActiveFolder => CurrentTreeView.ActiveFolder;
+		public FTTreeNode _f1884_ => CurrentTreeView.ActiveFolder;
 
-		public FTCircuit ActiveCircuit {
+		public FTCircuit _f1885_ {
 			get => CurrentTreeView.ActiveCircuit;
 			set => CurrentTreeView.SetActiveCircuit(value);
 		}
 
-		public long ActiveComponent {
+		public long _f1886_ {
 			get => CurrentTreeView.ActiveComponent;
 			set => CurrentTreeView.SetActiveComponent(value);
 		}
@@ -121,7 +121,7 @@ namespace EvviVan {
 		/// <summary>
 		/// Only succeeds when the project has a tab whose tree holds exactly one root node.
 		/// </summary>
-		public bool ProjectWindowSetActive(FTProject prj) {
+		public bool _f1887_(FTProject prj) {
 			try {
 				TabPage tp=this.FindTabPageForProject(prj);
 				if(tp!=null && tp.Tag!=null && tp.Tag is ProjectTreeView) {
@@ -150,7 +150,7 @@ namespace EvviVan {
 			return null;
 		}
 
-		public void SetProjectWindowImage(FTProject project) {
+		public void _f1889_(FTProject project) {
 			try {
 				TabPage tp=FindTabPageForProject(project);
 				if(tp!=null) {
@@ -163,13 +163,13 @@ namespace EvviVan {
 			} catch { }
 		}
 
-		public void OpenTabForProject(FTProject project) {
+		public void _f188b_(FTProject project) {
 			this.OpenProject(project,true);
 			// Tells the main window which project belongs to the now-selected tab.
-			this._sim.ActiveProject=this.ActiveProject;
+			this._sim.ActiveProject=this._f1883_;
 		}
 
-		public void OpenProject(FTProject project) {
+		public void _f13ec_(FTProject project) {
 			this.OpenProject(project,false);
 		}
 
@@ -264,16 +264,16 @@ namespace EvviVan {
 			} catch { }
 		}
 
-		public void CloseTab(FTProject project) {
+		public void _f1421_(FTProject project) {
 			TabPage tabpage=this.FindTabPageForProject(project);
 			if(tabpage!=null) this.tabControl1.TabPages.Remove(tabpage);
 		}
 
 		private void ProjectTreeView_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e) {
 			try {
-				FTCircuit c=this.ActiveCircuit;
-				if(c!=null) this._sim.SelectAndScrollToCircuitAndComponent(c, this.ActiveComponent, true); else {
-					FTTreeNode node=this.ActiveFolder;
+				FTCircuit c=this._f1885_;
+				if(c!=null) this._sim.SelectAndScrollToCircuitAndComponent(c, this._f1886_, true); else {
+					FTTreeNode node=this._f1884_;
 					// A double-click on the objects-to-be-placed folder opens it in the symbol
 					// library, unless it is already open there.
 					if(node!=null && node.text==FTConst._ObjectsToBePlaced) {
@@ -316,14 +316,14 @@ namespace EvviVan {
 
 		private void OpenToolStripMenuItem_Click(object sender, System.EventArgs e) {
 			try {
-				FTCircuit f=this.ActiveCircuit;
-				if(f!=null) this._sim.SelectAndScrollToCircuitAndComponent(f, this.ActiveComponent, true);
+				FTCircuit f=this._f1885_;
+				if(f!=null) this._sim.SelectAndScrollToCircuitAndComponent(f, this._f1886_, true);
 			} catch { }
 		}
 
 		private void CloseAllWindowsToolStripMenuItem_Click(object sender, System.EventArgs e) {
 			try {
-				FTCircuit f=this.ActiveCircuit;
+				FTCircuit f=this._f1885_;
 				if(f!=null) this._sim.CloseCircuitWindows(f.file_name);
 			} catch { }
 		}
@@ -331,14 +331,14 @@ namespace EvviVan {
 		private void ExistingProjectFilesToolStripMenuItem_Click(object sender, System.EventArgs e) {
 			try {
 				FTTreeNode node=this.CurrentTreeView.ActiveFolder;
-				if(node!=null) this._sim.AddExistingProjectFiles(this.ActiveProject, node);
+				if(node!=null) this._sim.AddExistingProjectFiles(this._f1883_, node);
 			} catch { }
 		}
 
 		private void NewFolderToolStripMenuItem_Click(object sender, System.EventArgs e) {
 			try {
 				FTTreeNode node=this.CurrentTreeView.ActiveFolder;
-				if(node!=null) this._sim.NewProjectFolder(this.ActiveProject, node);
+				if(node!=null) this._sim.NewProjectFolder(this._f1883_, node);
 			} catch { }
 		}
 
@@ -401,12 +401,12 @@ namespace EvviVan {
 
 		private void RemoveFileToolStripMenuItem_Click(object sender, System.EventArgs e) {
 			try {
-				FTCircuit f=this.ActiveCircuit;
+				FTCircuit f=this._f1885_;
 				if(f!=null) {
 					// The fallback name is written onto the circuit itself, not only passed to the
 					// removal.
 					if(String.IsNullOrEmpty(f.file_name)) f.file_name="noname.circ";
-					this._sim.RemoveFileFromProject(this.ActiveProject,f.file_name);
+					this._sim.RemoveFileFromProject(this._f1883_,f.file_name);
 				}
 			} catch {}
 		}
@@ -422,13 +422,13 @@ namespace EvviVan {
 		private void FolderPropertiesToolStripMenuItem_Click(object sender, System.EventArgs e) {
 			try {
 				FTTreeNode node=this.CurrentTreeView.ActiveFolder;
-				if(node!=null) this._sim.OpenFolderProps(this.ActiveProject,node);
+				if(node!=null) this._sim.OpenFolderProps(this._f1883_,node);
 			} catch { }
 		}
 
 		private void PropertiesToolStripMenuItem_Click(object sender, System.EventArgs e) {
 			try {
-				FTCircuit f=this.ActiveCircuit;
+				FTCircuit f=this._f1885_;
 				if(f!=null) this._sim.OpenCircuitProps(f, CircuitPropsForm.PropertyPageIndex.CircuitProperties);
 			} catch { }
 		}
@@ -556,10 +556,10 @@ namespace EvviVan {
 						// -1 appends; otherwise the files are inserted at the position of the page
 						// they were dropped on.
 						int index=cc==null ? -1 : n.Circuits.IndexOf(cc);
-						this._sim.InsertFilesIntoProject(files, this.ActiveProject, n, index);
+						this._sim.InsertFilesIntoProject(files, this._f1883_, n, index);
 						// add circuit from cds file
 						try {
-							FTProject ap=this.ActiveProject;
+							FTProject ap=this._f1883_;
 							var cd_replacements=new Dictionary<FTCircuit, FTTreeNode>();
 							var cd_replacements2=new Dictionary<FTCircuit, FTTreeNode>();
 							var tbnames=new Dictionary<string, bool>();
@@ -608,7 +608,7 @@ namespace EvviVan {
 								// refreshes the existing tab.
 								foreach(FTCircuit f in cd_replacements.Keys) cd_replacements[f].RemoveCircuit(f);
 								foreach(FTCircuit f in cd_replacements2.Keys) cd_replacements2[f].AddCircuit(f);
-								this.OpenProject(ap);
+								this._f13ec_(ap);
 							}
 						} catch { }
 					}
@@ -623,7 +623,7 @@ namespace EvviVan {
 
 		private void RenameFileToolStripMenuItem_Click(object sender, EventArgs e) {
 			try {
-				FTCircuit f=this.ActiveCircuit;
+				FTCircuit f=this._f1885_;
 				if(f!=null) this._sim.RenameCircuitFile(f,null);
 			} catch {}
 		}
@@ -650,8 +650,8 @@ namespace EvviVan {
 		private void CopyFileToProject_Click(object sender, EventArgs e) {
 			if(sender is ToolStripMenuItem && ((ToolStripMenuItem)sender).Tag is FTProject) {
 				FTProject target=(FTProject)((ToolStripMenuItem)sender).Tag;
-				if(this.ActiveProject!=null && this.ActiveCircuit!=null) {
-					FTCircuit copy=this._sim.CopyCircuit(this.ActiveCircuit, this.ActiveProject, target);
+				if(this._f1883_!=null && this._f1885_!=null) {
+					FTCircuit copy=this._sim.CopyCircuit(this._f1885_, this._f1883_, target);
 					if(copy!=null) {
 						FTTreeNode folder=target.RootNode;
 						// The copy takes a fresh page file name from the target project before it
@@ -663,8 +663,8 @@ namespace EvviVan {
 							w.RefreshCircuit();
 						}
 						if(this._sim.AddCircuitToProject(copy, -1L, target, folder)) {
-							this.ActiveProject=target;
-							this.ActiveCircuit=copy;
+							this._f1883_=target;
+							this._f1885_=copy;
 							this._sim.OpenCircuitProps(copy, CircuitPropsForm.PropertyPageIndex.CircuitProperties);
 						}
 					}
@@ -685,7 +685,7 @@ namespace EvviVan {
 				// Lists every other open project; with only one project open there is no target
 				// and the item is disabled.
 				if(this._sim.Projects.Count>1) {
-					foreach(FTProject p in this._sim.Projects) if(!ReferenceEquals(p, this.ActiveProject)) {
+					foreach(FTProject p in this._sim.Projects) if(!ReferenceEquals(p, this._f1883_)) {
 						ToolStripMenuItem i=new ToolStripMenuItem();
 						// Falls back to the project file name without extension when the root
 						// folder has no text.
@@ -715,10 +715,10 @@ namespace EvviVan {
 
 		private void openPartLibMenuItem_Click(object sender, EventArgs e) {
 			try {
-				FTTreeNode node=this.ActiveFolder;
+				FTTreeNode node=this._f1884_;
 				if(node!=null && node.text==FTConst._ObjectsToBePlaced) {
 					FTProject p=this._sim.SymbolLibrary.FindProjectForFolder(node);
-					if(p==null) p=this._sim.SymbolLibrary.OpenFolder(node, this.ActiveProject.file_name, true);
+					if(p==null) p=this._sim.SymbolLibrary.OpenFolder(node, this._f1883_.file_name, true);
 				}
 			} catch { }
 		}
@@ -726,7 +726,7 @@ namespace EvviVan {
 		private void AddActiveWindowToProject_Click(object sender, EventArgs e) {
 			try {
 				FTTreeNode node=this.CurrentTreeView.ActiveFolder;
-				if(node!=null) this._sim.AddActiveWindowToProject(this.ActiveProject,node);
+				if(node!=null) this._sim.AddActiveWindowToProject(this._f1883_,node);
 			} catch { }
 		}
 
@@ -736,7 +736,7 @@ namespace EvviVan {
 
 		private void DuplicateFileToolStripMenuItem_Click(object sender, EventArgs e) {
 			try {
-				FTCircuit f=this.ActiveCircuit;
+				FTCircuit f=this._f1885_;
 				if(f!=null) {
 					TreeNode tn=this.CurrentTreeView.Nodes[0];
 					FTProject prj=(FTProject)tn.Tag;
@@ -753,7 +753,7 @@ namespace EvviVan {
 								w.RefreshCircuit();
 								if(copy.Kind==FTCircuit.CircuitKind.PartsList) w._f31d_(_c17_._f29f_._e36_, false);
 							}
-							if(this._sim.AddCircuitToProject(copy, -1L, this.ActiveProject, folder)) this._sim.OpenCircuitProps(copy, CircuitPropsForm.PropertyPageIndex.CircuitProperties);
+							if(this._sim.AddCircuitToProject(copy, -1L, this._f1883_, folder)) this._sim.OpenCircuitProps(copy, CircuitPropsForm.PropertyPageIndex.CircuitProperties);
 						}
 					}
 				}
@@ -775,7 +775,7 @@ namespace EvviVan {
 		}
 
 		private void tabControl1_SelectedIndexChanged(object sender, EventArgs e) {
-			this._sim.ActiveProject=this.ActiveProject; 
+			this._sim.ActiveProject=this._f1883_; 
 		}
 
 		private void contextMenuStripTabs_Opening(object sender, CancelEventArgs e) {
@@ -783,12 +783,12 @@ namespace EvviVan {
 		}
 
 		private void TabContextCloseTabs_Click(object sender, EventArgs e) {
-			this._sim.CloseTab(this.ActiveProject);
+			this._sim.CloseTab(this._f1883_);
 		}
 
 		private void TabContextProjProps_Click(object sender, EventArgs e) {
 			try {
-				if(this.ActiveProject!=null) this._sim.OpenFolderProps(this.ActiveProject, this.ActiveProject.RootNode);
+				if(this._f1883_!=null) this._sim.OpenFolderProps(this._f1883_, this._f1883_.RootNode);
 			} catch { }
 		}
 
@@ -797,17 +797,17 @@ namespace EvviVan {
 		/// ActiveProject.
 		/// </summary>
 		private void tabControl1_TabCloseClicked(object sender, TabControlEx.TabCloseClickedEventArgs e) {
-			if(e.Index==this.tabControl1.SelectedIndex) this._sim.CloseTab(this.ActiveProject);
+			if(e.Index==this.tabControl1.SelectedIndex) this._sim.CloseTab(this._f1883_);
 		}
 
 		private void RenumberMenuItem_Click(object sender, EventArgs e) {
 			try {
-				FTProject prj=this.ActiveProject;
+				FTProject prj=this._f1883_;
 				// Nothing is renumbered when the project cannot be written.
 				if(!this._sim.CheckProjectWritable(prj,null)) return;
-				FTCircuit f=this.ActiveCircuit;
+				FTCircuit f=this._f1885_;
 				if(f==null) {
-					FTTreeNode f2=this.ActiveFolder;
+					FTTreeNode f2=this._f1884_;
 					if(f2!=null) foreach(FTCircuit fc in f2) {f=fc; break;}
 				}
 				
