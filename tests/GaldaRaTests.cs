@@ -213,7 +213,7 @@ public class GaldaRaTests
                 WaitUntil(() => Ui(() => Find<Label>(login, "messageLabel").Text) == "Login failed.");
                 Ui(() => Find<Button>(login, "cancelButton").PerformClick());
 
-                Thread.Sleep(5000); Console.WriteLine("CANCEL=" + Registry.GetValue(FsimPKey, "CANCEL", null) + " id=" + main.Id + " forms=" + string.Join(",", Ui(() => Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text).ToArray())) + " pid=" + Field(tray, "fFsimProcId"));
+                WaitUntil(() => (string)Registry.GetValue(FsimPKey, "CANCEL", null) == main.Id.ToString());
                 Assert.Equal("Check", Registry.GetValue(FsimPKey, "Run", null));
             }
             finally
@@ -355,5 +355,34 @@ public class GaldaRaTests
                 CloseTray(tray);
             }
         }
+    }
+
+    [Fact]
+    public void QueryWithoutServerListsFailsWithoutAsking()
+    {
+        string error = null;
+        var reply = new RENVEVIAWebClient().QueryServer<JsonReply>(null, new JsonEventQuery("Init"), Technology.Pneumatics, "updatelicense.pl", null, null, null, false, ref error);
+        Assert.Null(reply);
+        Assert.Equal("No available license servers.", error);
+    }
+
+    [Fact]
+    public void LicenseServerListsCompareWithoutCase()
+    {
+        using (var server = StartServer())
+        {
+            RENVEVIAWebClient webCl = Admin();
+            Assert.False(webCl.IsDifferentLicenseServerList(Technology.Hydraulics, new List<string> { server.Url.ToUpperInvariant() }));
+            Assert.True(webCl.IsDifferentLicenseServerList(Technology.Hydraulics, new List<string> { server.Url, server.Url }));
+        }
+    }
+
+    [Fact]
+    public void UnreachableCentralServersLeaveTheListsEmpty()
+    {
+        Registry.SetValue(RenveviaKey, "Servers", "http://127.0.0.1:1");
+        string error = null; ServerResponse response = null;
+        Assert.False(new RENVEVIAWebClient().UpdateServerLists(ref error, ref response));
+        Assert.NotNull(error);
     }
 }

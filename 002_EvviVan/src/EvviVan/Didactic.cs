@@ -13,11 +13,11 @@ namespace EvviVan
 {
 	public class Didactic
 	{
-		public enum PlayerState
+		public enum _fbbb_
 		{
 			None, Stop
-			, Play
-			, Pause
+			, _e56_
+			, _e57_
 		}
 
 		public class FileNameComparer: IComparer<string>
@@ -70,7 +70,7 @@ namespace EvviVan
 				// some text.
 				a.Text = string.IsNullOrEmpty(info._f2eaf_)? Path.GetFileNameWithoutExtension(files[index])
 					: info._f2eaf_.Trim();
-				// The tag holds the full path and is what FindNode matches against. The increment
+				// The tag holds the full path and is what _f326d_ matches against. The increment
 				// must come before the child loop, or the same file would be read again as its own
 				// child.
 				a.Tag = files[index++];
@@ -194,7 +194,7 @@ namespace EvviVan
 		/// the full path or as the bare file name without extension, both compared
 		/// case-insensitively. Returns null when nothing matches or when nodes is null.
 		/// </summary>
-		public static TreeNode FindNode(TreeNodeCollection nodes, string path)
+		public static TreeNode _f326d_(TreeNodeCollection nodes, string path)
 		{
 			try
 			{	if(nodes!=null)
@@ -208,7 +208,7 @@ namespace EvviVan
 					}
 					foreach(TreeNode tn in nodes)
 					if(tn.Nodes!=null)
-					{	var tt = FindNode(tn.Nodes, path);
+					{	var tt = _f326d_(tn.Nodes, path);
 						if(tt!=null) return tt;
 					}
 				}

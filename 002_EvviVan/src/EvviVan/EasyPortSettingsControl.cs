@@ -37,8 +37,8 @@ namespace EvviVan
         private _c86_ mainWindow;
         private bool isSettingUp;
 
-        public bool SimulateWithOpc;
-        public bool SimulateWithDde;
+        public bool _fcf7_;
+        public bool _fcf8_;
         private bool canControllerUsed;
         private bool opcTagsAsUnicode;
 
@@ -87,7 +87,7 @@ namespace EvviVan
         public int _fd15_;
         public bool _fd16_;
 
-        public bool EnableEventBuffer = true;
+        public bool _fd17_ = true;
 
         public Color ConnectedColor;
         public int _fd19_;
@@ -221,12 +221,12 @@ namespace EvviVan
         {
             try
             {
-                SimulateWithOpc = IsOpcSelected;    //simulate with OPC
-                SimulateWithDde = IsDdeSelected;    //simulate with DDE
+                _fcf7_ = IsOpcSelected;    //simulate with OPC
+                _fcf8_ = IsDdeSelected;    //simulate with DDE
 
-                foreach (Control row in opcTabPage.Controls) row.Enabled = SimulateWithOpc;
-                foreach (Control row in ddeTabPage.Controls) row.Enabled = SimulateWithDde;
-                foreach (Control row in comTabPage.Controls) row.Enabled = !SimulateWithOpc && !SimulateWithDde;
+                foreach (Control row in opcTabPage.Controls) row.Enabled = _fcf7_;
+                foreach (Control row in ddeTabPage.Controls) row.Enabled = _fcf8_;
+                foreach (Control row in comTabPage.Controls) row.Enabled = !_fcf7_ && !_fcf8_;
                 // While detection runs, the detect button and module choice stay disabled even on
                 // the COM tab. OnDetectCompleted re-enables them.
                 if (detectWorker.IsBusy)
@@ -235,8 +235,8 @@ namespace EvviVan
                     moduleNumberComboBox.Enabled = false;
                 }
 
-                if (SimulateWithOpc) connectionTabControl.SelectedTab = opcTabPage;
-                else if (SimulateWithDde) connectionTabControl.SelectedTab = ddeTabPage;
+                if (_fcf7_) connectionTabControl.SelectedTab = opcTabPage;
+                else if (_fcf8_) connectionTabControl.SelectedTab = ddeTabPage;
                 else connectionTabControl.SelectedTab = comTabPage;
             }
             catch { }
@@ -266,9 +266,9 @@ namespace EvviVan
 
                 canControllerUsed = canControllerUsedValue;    //used = true / not used = false (CANController boards)
                 opcTagsAsUnicode = opcTagsAsUnicodeValue;    //OPC tags as Unicode
-                EnableEventBuffer = eventBuffer;    //contact event buffer
-                SimulateWithOpc = simulateWithOpc;    //simulate machine with OPC
-                SimulateWithDde = simulateWithDde;    //simulate machine with DDE
+                _fd17_ = eventBuffer;    //contact event buffer
+                _fcf7_ = simulateWithOpc;    //simulate machine with OPC
+                _fcf8_ = simulateWithDde;    //simulate machine with DDE
                 _fcfb_ = serialPort;    //serial port
                 _f8a2_ = module;    //easy port modules
                 _fcfc_ = connection;    //easy port connection
@@ -339,10 +339,10 @@ namespace EvviVan
                 _fd16_ = invertDigitalInputs;    //invert digital input mode
 
                 // Setting the index raises OnConnectionTypeChanged, which re-derives
-                // SimulateWithOpc and SimulateWithDde from the combo. OPC therefore wins when both
+                // _fcf7_ and _fcf8_ from the combo. OPC therefore wins when both
                 // flags are passed as true.
-                if (SimulateWithOpc) connectionTypeComboBox.SelectedIndex = 1;
-                else if (SimulateWithDde) connectionTypeComboBox.SelectedIndex = 2;
+                if (_fcf7_) connectionTypeComboBox.SelectedIndex = 1;
+                else if (_fcf8_) connectionTypeComboBox.SelectedIndex = 2;
                 else connectionTypeComboBox.SelectedIndex = 0;
 
                 //OPC tags
@@ -386,7 +386,7 @@ namespace EvviVan
                 ddeFpcAddressMode4CheckBox.Checked = _fd14_;
 
                 //contact event buffer
-                eventBufferCheckBox.Checked = EnableEventBuffer;
+                eventBufferCheckBox.Checked = _fd17_;
 
                 //invert digital input mode
                 invertDigitalSignalCheckBox.Checked = _fd16_;
@@ -634,7 +634,7 @@ namespace EvviVan
                     "FluidSIM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
             // The detect button stays disabled while OPC is the selected connection.
-            if (!SimulateWithOpc) detectEasyPortsButton.Enabled = true;
+            if (!_fcf7_) detectEasyPortsButton.Enabled = true;
             moduleNumberComboBox.Enabled = true;
         }
 
@@ -855,7 +855,7 @@ namespace EvviVan
             LockDialogOPC(false);
         }
 
-        private void OnEventBufferChanged(object sender, EventArgs e) => EnableEventBuffer = eventBufferCheckBox.Checked;
+        private void OnEventBufferChanged(object sender, EventArgs e) => _fd17_ = eventBufferCheckBox.Checked;
 
         #endregion
 

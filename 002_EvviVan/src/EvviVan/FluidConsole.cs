@@ -289,8 +289,8 @@ namespace EvviVan
 				frm.FormBorderStyle = FormBorderStyle.FixedToolWindow;
 				// The panel width is restored from the stored value before the form is sized to
 				// it.
-				if (panel == _f7f1_) panel.Width = CompLibPanel1Width;
-				if (panel == _f172e_) panel.Width = CompLibPanel2Width;
+				if (panel == _f7f1_) panel.Width = _f1273_;
+				if (panel == _f172e_) panel.Width = _f1274_;
 				frm.Width = panel.Width;
 				panel.Visible = true;
 				if (panel == _f7f1_) CompLibTab1.Checked = frm is _c20_;
@@ -557,7 +557,7 @@ namespace EvviVan
 			_c163_ ofn = new _c163_(new _c1eb_.GetBitmapFromFileDelegate(fl._f2cd8_), false);
 			ofn._f3124_ = GalriVia.Controls._f3130_.Bottom;
 			ofn._f11cf_ = _f11e2_._f11cf_;
-			ofn._f3123_.InitialDirectory = GetInitialDirectory(".CIRC");
+			ofn._f3123_.InitialDirectory = _f130f_(".CIRC");
 			ofn._f3123_.AddExtension = true;
 			ofn._f3123_.Filter = SharedResources.TransProg("~FileTypeCircuitFiles")+" (*.circ;*.ct)|*.circ;*.ct|"+SharedResources.TransProg("~FileTypeDXFFiles")+" (*.dxf)|*.dxf|"+SharedResources.TransProg("~FileTypeImageFiles")+"|*.jpg;*.jpeg;*.jpe;*.bmp;*.gif;*.tif;*.tiff;*.png|"+SharedResources.TransProg("~FileTypeProjectFiles")+" (*.prj)|*.prj|"+SharedResources.TransProg("~FileTypeAllFiles")+"|*.*";
 			DialogResult result = ofn.ShowDialog(this);

@@ -58,7 +58,7 @@ namespace EvviVan
                 // structure items are disabled by any restriction at all, whatever the flag.
                 bool isRestricted = (_f1202_ != null) && (_f1202_._f288_ != null) && (_f1202_._f288_.protection.forbidden_haemmer_ops != GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NONE);
 
-                GalriVia.FTProject temp = ActiveProject;
+                GalriVia.FTProject temp = _f10c0_;
                 // The settings supply checked states further down, so without them the method
                 // stops here. It does this before any item is enabled or disabled.
                 if (_f11e2_ == null) return;

@@ -547,7 +547,7 @@ namespace EvviVan
                             SharedResources.ExportScale = zoom / scale;
                             circ.Draw(gr, active_page, new PointD(0, 0), 
                                                   SharedResources.DrawPanel.zoom = zoom * 0.9999 / 1.016, false, true, 
-                                                  GetParentProject(circ), GetConnectionList(circ), null);
+                                                  _f7d6_(circ), GetConnectionList(circ), null);
                             SharedResources.DrawPanel.Clear(true);
                         }
 

@@ -367,7 +367,7 @@ namespace EvviVan
 
     private void SelectionReplaceParts_Click(object sender, EventArgs e)
     {
-      CmdSelectedPartsToSingleParts(CurrentProject);
+      CmdSelectedPartsToSingleParts(_f10c0_);
     }
 
     private void SelectionMerge_Children_Click(object sender, EventArgs e)

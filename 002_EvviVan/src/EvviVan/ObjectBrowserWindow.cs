@@ -379,7 +379,7 @@ namespace EvviVan {
     /// </summary>
     public void _f188b_(FTProject project) { 
       PopulateTreeView(project, textBoxSearch.Text, CurrentSearchOptions, true);
-      evviVanForm.ObjectBrowserSelectedProject = _f1883_;
+      evviVanForm._f10c0_ = _f1883_;
     }
     public void _f13ec_(FTProject project) { PopulateTreeView(project, textBoxSearch.Text, CurrentSearchOptions,false);  }
     
@@ -460,12 +460,12 @@ namespace EvviVan {
           // panel's tab is not already visible.
           if (evviVanForm.inifile.ProjectsBrowserPanelLeft) {
             if (!evviVanForm.ObjectBrowserTab1.Visible) {
-              evviVanForm.DockFormToPanel(this, evviVanForm.panelObjectBrowser1);
+              evviVanForm.DockFormToPanel(this, evviVanForm._f7f1_);
             }
           }
           else if (evviVanForm.inifile.ProjectsBrowserPanelBottom) {
             if (!evviVanForm.ObjectBrowserTab2.Visible) {
-              evviVanForm.DockFormToPanel(this, evviVanForm.panelObjectBrowser2);
+              evviVanForm.DockFormToPanel(this, evviVanForm._f172e_);
             }
           }
           else {
@@ -488,10 +488,10 @@ namespace EvviVan {
             Panel p = (Panel)this.Parent;
             // The panel is kept before undocking so that the matching ini flag can be set
             // afterwards. The saved placement then still names the panel the window was in.
-            evviVanForm.UnDockFormFromPanel(this, (Panel)this.Parent);
+            evviVanForm._f1350_(this, (Panel)this.Parent);
             evviVanForm.RecalculateDockLayout();
-            if (p == evviVanForm.panelObjectBrowser1) evviVanForm.inifile.ProjectsBrowserPanelLeft = true;
-            if (p == evviVanForm.panelObjectBrowser2) evviVanForm.inifile.ProjectsBrowserPanelBottom = true;
+            if (p == evviVanForm._f7f1_) evviVanForm.inifile.ProjectsBrowserPanelLeft = true;
+            if (p == evviVanForm._f172e_) evviVanForm.inifile.ProjectsBrowserPanelBottom = true;
           }
           else this.Hide();
         }
@@ -701,7 +701,7 @@ namespace EvviVan {
     }
 
     private void tabControl1_SelectedIndexChanged(object sender, System.EventArgs e) {
-      evviVanForm.ObjectBrowserSelectedProject = this._f1883_;
+      evviVanForm._f10c0_ = this._f1883_;
     }
 
     private void contextMenuStripTab_Opening(object sender, System.ComponentModel.CancelEventArgs e) {
@@ -709,7 +709,7 @@ namespace EvviVan {
     }
 
     private void toolStripMenuItem2_Click(object sender, System.EventArgs e) {
-      evviVanForm.ClosePage(this._f1883_);
+      evviVanForm._f1421_(this._f1883_);
     }
 
     private void toolStripMenuItem1_Click(object sender, System.EventArgs e) {
@@ -723,7 +723,7 @@ namespace EvviVan {
     private void tabControl1_TabCloseClicked(object sender, TabControlEx.TabCloseClickedEventArgs e) {
       // _f1421_ uses _f1883_, so only the close button of the selected tab acts. Clicks
       // on other tabs are ignored.
-      if (e.Index == tabControl1.SelectedIndex) evviVanForm.ClosePage(this._f1883_);
+      if (e.Index == tabControl1.SelectedIndex) evviVanForm._f1421_(this._f1883_);
     }
 
     /// <summary>
@@ -907,7 +907,7 @@ namespace EvviVan {
       try
       {
         FTCircuit cir = SelectCurrentObjectInCircuit();
-        if (cir != null) evviVanForm.CutSelection(cir);
+        if (cir != null) evviVanForm._f13b0_(cir);
       }
       catch { }
     }
@@ -917,7 +917,7 @@ namespace EvviVan {
       try
       {
         FTCircuit cir = SelectCurrentObjectInCircuit();
-        if (cir != null) evviVanForm.CopySelection(cir);
+        if (cir != null) evviVanForm._f13b6_(cir);
       }
       catch { }
     }
@@ -927,7 +927,7 @@ namespace EvviVan {
       try
       {
         FTCircuit cir = SelectCurrentObjectInCircuit();
-        if (cir != null) evviVanForm.DeleteSelection(cir);
+        if (cir != null) evviVanForm._f13b1_(cir);
       }
       catch { }
     }
@@ -947,7 +947,7 @@ namespace EvviVan {
       try
       {
         FTCircuit cir = this._f1885_;
-        if (cir != null) evviVanForm.OpenCircuitWindow(cir, this._f1886_, true);
+        if (cir != null) evviVanForm._f13d2_(cir, this._f1886_, true);
       }
       catch { }
     }

@@ -197,6 +197,8 @@ namespace EvviVan
             public Size _f1186_;
             // Where the file dialog shows the preview image (_c163_._f11cf_).
             public GalriVia.Controls._f3130_ _f11cf_ = GalriVia.Controls._f3130_.Bottom;
+            // The file preview (SelectFileDialog) also lists the files of subfolders.
+            public bool _f111e_;
 
             /// <summary>
             /// Reads a number written as text; a missing or unreadable value gives default_value.
@@ -236,6 +238,40 @@ namespace EvviVan
             public int Compare(_s9_ x, _s9_ y)
             {
                 return x._f1537_.CompareTo(y._f1537_);
+            }
+        }
+
+        // Arguments and results of the background recalculation of a circuit (bw1 for the active
+        // window, bw2 for the others; _f1390_ does the work): the copied components, the circuit
+        // and project they belong to, the designation format switches, the cancel status
+        // (_f124f_) and the flags and lists the stages hand back.
+        public class _c8c_
+        {
+            public FTCircuit._cee_<FTComponent> components;
+            public FTCircuit ref_circ;
+            public FTCircuit._cf0_[] Layers;
+            public _c17_ _f124a_;
+            public FTProject _f124b_;
+            public bool _f124c_, _f1254_, _f1257_, _f11b1_, _f11b2_, _f1255_, _f1256_;
+            public bool _f124d_, _f125a_, _f125b_, _f1259_, _f125d_, _f69_;
+            public int _f124e_, _f124f_;
+            public FTCircuit._c101_ _f1250_;
+            public string _f1251_, _f1252_;
+            public FTCircuit._s11_ _f1253_;
+            public double[] _f125c_;
+            public List<long> _f125e_;
+
+            /// <summary>
+            /// Lets go of the window, circuit, project and component copy it holds.
+            /// </summary>
+            public void Clear()
+            {
+                _f124a_ = null;
+                ref_circ = null;
+                _f124b_ = null;
+                components = null;
+                Layers = null;
+                _f1250_ = null;
             }
         }
 

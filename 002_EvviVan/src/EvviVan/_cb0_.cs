@@ -166,7 +166,7 @@ namespace EvviVan {
 		public void _f188b_(FTProject project) {
 			this.OpenProject(project,true);
 			// Tells the main window which project belongs to the now-selected tab.
-			this._sim.ActiveProject=this._f1883_;
+			this._sim._f10c0_=this._f1883_;
 		}
 
 		public void _f13ec_(FTProject project) {
@@ -178,7 +178,7 @@ namespace EvviVan {
 		/// without one is ignored.
 		/// </summary>
 		private void OpenProject(FTProject project, bool add_new) {
-			if(project==null || project.RootNode==null) return;
+			if(project==null || project._f32a9_==null) return;
 			try {
 				TabPage tabpage=FindTabPageForProject(project);
 				TabPage newTabPage=null;
@@ -224,15 +224,15 @@ namespace EvviVan {
 				if(tv.OpenProject(project)) {
 					// success
 					if(tv.Nodes!=null && tv.Nodes.Count>0) {
-						this.tabControl1.SetTabPageText(tabpage, tv.Nodes[0].Text,true);
+						this.tabControl1.UpdateTab(tabpage, tv.Nodes[0].Text,true);
 						tabpage.ToolTipText=project.file_name;
 					}
 					// Arrangement 4 docks the window into the first project panel, arrangement 3
 					// into the second; otherwise it floats as a tool window.
 					if(this._sim.Options.global_win_arrangement_4) {
-						if(!this._sim.ProjectFilesTab1.Visible) this._sim.SetWindowArrangement(this, this._sim.ProjectFilesPanel1);
+						if(!this._sim.ProjectFilesTab1.Visible) this._sim.SetWindowArrangement(this, this._sim._f7f1_);
 					} else if(this._sim.Options.global_win_arrangement_3) {
-						if(!this._sim.ProjectFilesTab2.Visible) this._sim.SetWindowArrangement(this, this._sim.ProjectFilesPanel2);
+						if(!this._sim.ProjectFilesTab2.Visible) this._sim.SetWindowArrangement(this, this._sim._f172e_);
 					} else {
 						//show float
 						if(!this.TopMost || (!Location.Equals(this._sim.Options.global_win_arrangement_3_location) || !Size.Equals(this._sim.Options.global_win_arrangement_3_size))) {
@@ -247,12 +247,12 @@ namespace EvviVan {
 					// unsuccessful
 					if(this.Parent is Panel) {
 						Panel p=(Panel)this.Parent;
-						this._sim.UndockWindow(this, this.Parent as Panel);
+						this._sim._f1350_(this, this.Parent as Panel);
 						this._sim.ReceiveFocus();
 						// Sets the flag for the panel the window was docked in, so a later
 						// successful open docks it back into that panel.
-						if(p==this._sim.ProjectFilesPanel1) this._sim.Options.global_win_arrangement_4=true;
-						if(p==this._sim.ProjectFilesPanel2) this._sim.Options.global_win_arrangement_3=true;
+						if(p==this._sim._f7f1_) this._sim.Options.global_win_arrangement_4=true;
+						if(p==this._sim._f172e_) this._sim.Options.global_win_arrangement_3=true;
 					} else this.Hide();
 				}
 				// The new tab is only added and selected after its tree is filled, so
@@ -272,7 +272,7 @@ namespace EvviVan {
 		private void ProjectTreeView_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e) {
 			try {
 				FTCircuit c=this._f1885_;
-				if(c!=null) this._sim.SelectAndScrollToCircuitAndComponent(c, this._f1886_, true); else {
+				if(c!=null) this._sim._f13d2_(c, this._f1886_, true); else {
 					FTTreeNode node=this._f1884_;
 					// A double-click on the objects-to-be-placed folder opens it in the symbol
 					// library, unless it is already open there.
@@ -317,7 +317,7 @@ namespace EvviVan {
 		private void OpenToolStripMenuItem_Click(object sender, System.EventArgs e) {
 			try {
 				FTCircuit f=this._f1885_;
-				if(f!=null) this._sim.SelectAndScrollToCircuitAndComponent(f, this._f1886_, true);
+				if(f!=null) this._sim._f13d2_(f, this._f1886_, true);
 			} catch { }
 		}
 
@@ -331,14 +331,14 @@ namespace EvviVan {
 		private void ExistingProjectFilesToolStripMenuItem_Click(object sender, System.EventArgs e) {
 			try {
 				FTTreeNode node=this.CurrentTreeView.ActiveFolder;
-				if(node!=null) this._sim.AddExistingProjectFiles(this._f1883_, node);
+				if(node!=null) this._sim._f13f1_(this._f1883_, node);
 			} catch { }
 		}
 
 		private void NewFolderToolStripMenuItem_Click(object sender, System.EventArgs e) {
 			try {
 				FTTreeNode node=this.CurrentTreeView.ActiveFolder;
-				if(node!=null) this._sim.NewProjectFolder(this._f1883_, node);
+				if(node!=null) this._sim._f142a_(this._f1883_, node);
 			} catch { }
 		}
 
@@ -347,7 +347,7 @@ namespace EvviVan {
 				FTTreeNode node=this.CurrentTreeView.ActiveFolder;
 				if(node!=null) {
 					ProjectTreeView tv=this.CurrentTreeView;
-					if(tv!=null && tv.Nodes!=null && tv.Nodes.Count>0 && tv.Nodes[0].Tag is FTProject) this._sim.RemoveProjectFolder((FTProject)tv.Nodes[0].Tag, node);
+					if(tv!=null && tv.Nodes!=null && tv.Nodes.Count>0 && tv.Nodes[0].Tag is FTProject) this._sim._f1432_((FTProject)tv.Nodes[0].Tag, node);
 				}
 			} catch { }
 		}
@@ -387,11 +387,11 @@ namespace EvviVan {
 				// Add and remove are mutually exclusive, depending on whether the active window's
 				// circuit is already in the project; both are disabled without an active circuit
 				// window or without a single project root.
-				if(this._sim.ActiveCircuitWindow!=null && this._sim.ActiveCircuitWindow.Circuit!=null && this.CurrentTreeView.Nodes!=null && this.CurrentTreeView.Nodes.Count==1) {
+				if(this._sim._f1202_!=null && this._sim._f1202_.Circuit!=null && this.CurrentTreeView.Nodes!=null && this.CurrentTreeView.Nodes.Count==1) {
 					TreeNode tn=this.CurrentTreeView.Nodes[0];
 					if(tn!=null && tn.Tag!=null && tn.Tag is FTProject) {
 						FTProject p=(FTProject)tn.Tag;
-						bool inproject=p.RootNode.ContainsCircuit(this._sim.ActiveCircuitWindow.Circuit);
+						bool inproject=p._f32a9_.ContainsCircuit(this._sim._f1202_.Circuit);
 						this.MenuItemAddActiveWindowToProject.Enabled=!inproject;
 						this.MenuItemRemoveActiveWindowFromProject.Enabled=inproject;
 					} else this.MenuItemAddActiveWindowToProject.Enabled=this.MenuItemRemoveActiveWindowFromProject.Enabled=false;
@@ -406,7 +406,7 @@ namespace EvviVan {
 					// The fallback name is written onto the circuit itself, not only passed to the
 					// removal.
 					if(String.IsNullOrEmpty(f.file_name)) f.file_name="noname.circ";
-					this._sim.RemoveFileFromProject(this._f1883_,f.file_name);
+					this._sim._f13f5_(this._f1883_,f.file_name);
 				}
 			} catch {}
 		}
@@ -422,14 +422,14 @@ namespace EvviVan {
 		private void FolderPropertiesToolStripMenuItem_Click(object sender, System.EventArgs e) {
 			try {
 				FTTreeNode node=this.CurrentTreeView.ActiveFolder;
-				if(node!=null) this._sim.OpenFolderProps(this._f1883_,node);
+				if(node!=null) this._sim._f1433_(this._f1883_,node);
 			} catch { }
 		}
 
 		private void PropertiesToolStripMenuItem_Click(object sender, System.EventArgs e) {
 			try {
 				FTCircuit f=this._f1885_;
-				if(f!=null) this._sim.OpenCircuitProps(f, CircuitPropsForm.PropertyPageIndex.CircuitProperties);
+				if(f!=null) this._sim.OpenCircuitProps(f, _cdf_._f82d_._e75_);
 			} catch { }
 		}
 
@@ -501,7 +501,7 @@ namespace EvviVan {
 							cc=(FTCircuit)nn.Tag;
 							nn=nn.Parent;
 						}
-						if(nn.Tag is FTProject) n=((FTProject)nn.Tag).RootNode;
+						if(nn.Tag is FTProject) n=((FTProject)nn.Tag)._f32a9_;
 						else if(nn.Tag is FTTreeNode) n=(FTTreeNode)nn.Tag;
 					}
 					if(n!=null && n.text!=FTConst._ObjectsToBePlaced) {
@@ -512,7 +512,7 @@ namespace EvviVan {
 								// -1 appends at the end of the folder; this also applies when a
 								// page is dropped onto itself.
 								int index=cc!=null && oldc!=cc ? n.Circuits.IndexOf(cc) : -1;
-								this._sim.MoveCircuit(oldc,n,index);
+								this._sim._f13ef_(oldc,n,index);
 							}
 						}
 					}
@@ -523,7 +523,7 @@ namespace EvviVan {
 					FTTreeNode tn=null;
 					if(nn!=null) {
 						if(nn.Tag is FTCircuit) nn=nn.Parent;
-						if(nn.Tag is FTProject) tn=((FTProject)nn.Tag).RootNode;
+						if(nn.Tag is FTProject) tn=((FTProject)nn.Tag)._f32a9_;
 						else if(nn.Tag is FTTreeNode) tn=(FTTreeNode)nn.Tag;
 					}
 					if(tn!=null && tn.text!=FTConst._ObjectsToBePlaced) {
@@ -532,7 +532,7 @@ namespace EvviVan {
 							FTTreeNode n=(FTTreeNode)oldNode.Tag;
 							if(n!=null) { 
 								ProjectTreeView tv=this.CurrentTreeView;
-								if(tv!=null && tv.Nodes!=null && tv.Nodes.Count>0 && tv.Nodes[0].Tag is FTProject) this._sim.MoveFTTreeNode((FTProject)tv.Nodes[0].Tag,n,tn);
+								if(tv!=null && tv.Nodes!=null && tv.Nodes.Count>0 && tv.Nodes[0].Tag is FTProject) this._sim._f13f0_((FTProject)tv.Nodes[0].Tag,n,tn);
 							}
 						}
 					}
@@ -548,7 +548,7 @@ namespace EvviVan {
 							cc=(FTCircuit)nn.Tag;
 							nn=nn.Parent;
 						}
-						if(nn.Tag is FTProject) n=((FTProject)nn.Tag).RootNode;
+						if(nn.Tag is FTProject) n=((FTProject)nn.Tag)._f32a9_;
 						else if(nn.Tag is FTTreeNode) n=(FTTreeNode)nn.Tag;
 					}
 					if(n!=null && n.text!=FTConst._ObjectsToBePlaced) {
@@ -556,7 +556,7 @@ namespace EvviVan {
 						// -1 appends; otherwise the files are inserted at the position of the page
 						// they were dropped on.
 						int index=cc==null ? -1 : n.Circuits.IndexOf(cc);
-						this._sim.InsertFilesIntoProject(files, this._f1883_, n, index);
+						this._sim._f13ee_(files, this._f1883_, n, index);
 						// add circuit from cds file
 						try {
 							FTProject ap=this._f1883_;
@@ -573,11 +573,11 @@ namespace EvviVan {
 									// Looks up a page of the same base name with a .circ extension
 									// anywhere in the project, e.g. "sub/pump.txt" looks for
 									// "pump.circ".
-									FTCircuit okFF=ap.RootNode.FindCircuit(Path.ChangeExtension(Path.GetFileName(c.file_name),"circ"));
+									FTCircuit okFF=ap._f32a9_.FindCircuit(Path.ChangeExtension(Path.GetFileName(c.file_name),"circ"));
 									if(okFF!=null) {
-										FTTreeNode root=ap.RootNode.FindParentFolder(c);
+										FTTreeNode root=ap._f32a9_.FindParentFolder(c);
 										if(root!=null) {
-											FTCircuit circ=this._sim.CopyCircuit(okFF, ap, ap);
+											FTCircuit circ=this._sim._f1635_(okFF, ap, ap);
 											// The copy keeps the .circ file name but takes the
 											// directory of the dropped page, e.g. "sub/pump.txt"
 											// with "main/pump.circ" gives "sub/pump.circ".
@@ -624,7 +624,7 @@ namespace EvviVan {
 		private void RenameFileToolStripMenuItem_Click(object sender, EventArgs e) {
 			try {
 				FTCircuit f=this._f1885_;
-				if(f!=null) this._sim.RenameCircuitFile(f,null);
+				if(f!=null) this._sim._f1499_(f,null);
 			} catch {}
 		}
 
@@ -651,21 +651,21 @@ namespace EvviVan {
 			if(sender is ToolStripMenuItem && ((ToolStripMenuItem)sender).Tag is FTProject) {
 				FTProject target=(FTProject)((ToolStripMenuItem)sender).Tag;
 				if(this._f1883_!=null && this._f1885_!=null) {
-					FTCircuit copy=this._sim.CopyCircuit(this._f1885_, this._f1883_, target);
+					FTCircuit copy=this._sim._f1635_(this._f1885_, this._f1883_, target);
 					if(copy!=null) {
-						FTTreeNode folder=target.RootNode;
+						FTTreeNode folder=target._f32a9_;
 						// The copy takes a fresh page file name from the target project before it
 						// is added there.
-						copy.file_name=this._sim.NewProjectCircuit(target).file_name;
-						_c17_ w=this._sim.ActiveCircuitWindow;
+						copy.file_name=this._sim._f13a7_(target).file_name;
+						_c17_ w=this._sim._f1202_;
 						if(w!=null) {
-							w.Circuit=copy;
+							w._f288_=copy;
 							w.RefreshCircuit();
 						}
-						if(this._sim.AddCircuitToProject(copy, -1L, target, folder)) {
+						if(this._sim._f13f2_(copy, -1L, target, folder)) {
 							this._f1883_=target;
 							this._f1885_=copy;
-							this._sim.OpenCircuitProps(copy, CircuitPropsForm.PropertyPageIndex.CircuitProperties);
+							this._sim.OpenCircuitProps(copy, _cdf_._f82d_._e75_);
 						}
 					}
 				}
@@ -689,7 +689,7 @@ namespace EvviVan {
 						ToolStripMenuItem i=new ToolStripMenuItem();
 						// Falls back to the project file name without extension when the root
 						// folder has no text.
-						i.Text=(p.RootNode==null || String.IsNullOrEmpty(p.RootNode.text)) ? Path.GetFileNameWithoutExtension(p.file_name) : p.RootNode.text;
+						i.Text=(p._f32a9_==null || String.IsNullOrEmpty(p._f32a9_.text)) ? Path.GetFileNameWithoutExtension(p.file_name) : p._f32a9_.text;
 						i.Tag=p;
 						i.Click+=new EventHandler(this.CopyFileToProject_Click);
 						this.copyToProjectToolStripMenuItem.DropDownItems.Add(i);
@@ -726,7 +726,7 @@ namespace EvviVan {
 		private void AddActiveWindowToProject_Click(object sender, EventArgs e) {
 			try {
 				FTTreeNode node=this.CurrentTreeView.ActiveFolder;
-				if(node!=null) this._sim.AddActiveWindowToProject(this._f1883_,node);
+				if(node!=null) this._sim._f13f3_(this._f1883_,node);
 			} catch { }
 		}
 
@@ -742,18 +742,18 @@ namespace EvviVan {
 					FTProject prj=(FTProject)tn.Tag;
 					// Duplicates only pages that belong to this tab's project; the copy goes into
 					// the same folder as the original.
-					if(prj!=null && prj.RootNode!=null && prj.RootNode.ContainsCircuit(f)) {
-						FTCircuit copy=this._sim.CopyCircuit(f, prj, prj);
+					if(prj!=null && prj._f32a9_!=null && prj._f32a9_.ContainsCircuit(f)) {
+						FTCircuit copy=this._sim._f1635_(f, prj, prj);
 						if(copy!=null && this.CurrentTreeView.Nodes!=null && this.CurrentTreeView.Nodes.Count==1) {
-							FTTreeNode folder=prj.RootNode.FindParentFolder(f);
-							copy.file_name=this._sim.NewProjectCircuit(prj).file_name;
-							_c17_ w=this._sim.ActiveCircuitWindow;
+							FTTreeNode folder=prj._f32a9_.FindParentFolder(f);
+							copy.file_name=this._sim._f13a7_(prj).file_name;
+							_c17_ w=this._sim._f1202_;
 							if(w!=null) {
-								w.Circuit=copy;
+								w._f288_=copy;
 								w.RefreshCircuit();
 								if(copy.Kind==FTCircuit.CircuitKind.PartsList) w._f31d_(_c17_._f29f_._e36_, false);
 							}
-							if(this._sim.AddCircuitToProject(copy, -1L, this._f1883_, folder)) this._sim.OpenCircuitProps(copy, CircuitPropsForm.PropertyPageIndex.CircuitProperties);
+							if(this._sim._f13f2_(copy, -1L, this._f1883_, folder)) this._sim.OpenCircuitProps(copy, _cdf_._f82d_._e75_);
 						}
 					}
 				}
@@ -775,7 +775,7 @@ namespace EvviVan {
 		}
 
 		private void tabControl1_SelectedIndexChanged(object sender, EventArgs e) {
-			this._sim.ActiveProject=this._f1883_; 
+			this._sim._f10c0_=this._f1883_; 
 		}
 
 		private void contextMenuStripTabs_Opening(object sender, CancelEventArgs e) {
@@ -783,12 +783,12 @@ namespace EvviVan {
 		}
 
 		private void TabContextCloseTabs_Click(object sender, EventArgs e) {
-			this._sim.CloseTab(this._f1883_);
+			this._sim._f1421_(this._f1883_);
 		}
 
 		private void TabContextProjProps_Click(object sender, EventArgs e) {
 			try {
-				if(this._f1883_!=null) this._sim.OpenFolderProps(this._f1883_, this._f1883_.RootNode);
+				if(this._f1883_!=null) this._sim._f1433_(this._f1883_, this._f1883_._f32a9_);
 			} catch { }
 		}
 
@@ -797,14 +797,14 @@ namespace EvviVan {
 		/// ActiveProject.
 		/// </summary>
 		private void tabControl1_TabCloseClicked(object sender, TabControlEx.TabCloseClickedEventArgs e) {
-			if(e.Index==this.tabControl1.SelectedIndex) this._sim.CloseTab(this._f1883_);
+			if(e.Index==this.tabControl1.SelectedIndex) this._sim._f1421_(this._f1883_);
 		}
 
 		private void RenumberMenuItem_Click(object sender, EventArgs e) {
 			try {
 				FTProject prj=this._f1883_;
 				// Nothing is renumbered when the project cannot be written.
-				if(!this._sim.CheckProjectWritable(prj,null)) return;
+				if(!this._sim._f13e7_(prj,null)) return;
 				FTCircuit f=this._f1885_;
 				if(f==null) {
 					FTTreeNode f2=this._f1884_;
@@ -816,14 +816,14 @@ namespace EvviVan {
 					// suffix and 0 digits.
 					int dpos=0; string dpre=""; string dpos2=""; int npos=0;
 					bool ndone=true;
-					if(!f.GetPageNumbering(prj,out dpos, out dpre, out dpos2, out npos)) {
+					if(!f._f2046_(prj,out dpos, out dpre, out dpos2, out npos)) {
 						dpos=1; dpre=""; dpos2=""; npos=0;
 					}
 					// The last dialog argument is false only when the page sits directly in the
 					// root folder.
-					if(prj.RootNode!=null && prj.RootNode.Circuits.Contains(f)) ndone=false;
-					FormCircuitRenumber dlg=new FormCircuitRenumber(dpre,dpos2,dpos,npos,ndone);
-					if(dlg.ShowDialog()==DialogResult.OK) this._sim.RenumberCircuitList(prj, f, dlg.Prefix, dlg.Suffix, dlg.StartNumber, dlg.Digits, dlg.AllPages);
+					if(prj._f32a9_!=null && prj._f32a9_.Circuits.Contains(f)) ndone=false;
+					_cbd_ dlg=new _cbd_(dpre,dpos2,dpos,npos,ndone);
+					if(dlg.ShowDialog()==DialogResult.OK) this._sim._f149b_(prj, f, dlg.Prefix, dlg.NextNumber, dlg.Schl_Gr1, dlg.Absch_Nr, dlg.No9Count);
 				}
 			} catch {}
 		}

@@ -199,7 +199,7 @@ namespace EvviVan
             /// example, 3 mm gives 3 / 25.4 * 25.4 * 4 = 12 quarter millimetres, and the module
             /// example above gives 36.
             /// </summary>
-            public double GridSpacingInQuarterMillimeters(double moduleSize)
+            public double _f112e_(double moduleSize)
             {
                 return Math.Round(GridSpacingInInches(moduleSize) * 25.4 * 4.0, 4);
             }
@@ -225,7 +225,7 @@ namespace EvviVan
             /// <summary>
             /// For example, the default 2.5 mm gives 2.5 / 25.4 * 100 ≈ 9.8425.
             /// </summary>
-            public double PickRadiusInHundredthInches()
+            public double _f1130_()
             {
                 return Math.Round(PickRadiusInInches * 100.0, 4);
             }
@@ -403,7 +403,7 @@ namespace EvviVan
 
             public Point PreviewWindowLocation = new Point(-65535, -65535);
             public Size PreviewWindowSize = new Size(-65535, -65535);
-            public int PreviewIconSize = 64;
+            public int _f111d_ = 64;
 
             public bool SuggestInstallation;
 

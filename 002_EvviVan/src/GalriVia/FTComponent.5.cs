@@ -767,7 +767,7 @@ namespace GalriVia {
                                     "{0:G3}",
                                     Math.Round(preset_v, 3));
                                 var unit = SharedResources.ShowUnitSymbol
-                                    ? " " + FTConvert.MPerSecTextEx(
+                                    ? " " + FTConvert._f301f_(
                                         SharedResources.default_v_unit)
                                     : "";
                                 // The reading starts 3 units inside the top-left corner of the
@@ -805,7 +805,7 @@ namespace GalriVia {
                                     "{0:G3}",
                                     Math.Round(preset_a, 3));
                                 var unit = SharedResources.ShowUnitSymbol
-                                    ? " " + FTConvert.MPerSec2Text(
+                                    ? " " + FTConvert._f3025_(
                                         SharedResources.default_a_unit)
                                     : "";
                                 var x = StrokeTexts.EditableContent.Left + 3;
@@ -847,7 +847,7 @@ namespace GalriVia {
                                         "{0:G3}",
                                         Math.Round(preset_F, 3));
                                     var unit = SharedResources.ShowUnitSymbol
-                                        ? " " + FTConvert.NText(
+                                        ? " " + FTConvert._f302b_(
                                             SharedResources.default_F_unit)
                                         : "";
                                     var prop =

@@ -83,7 +83,7 @@ namespace GalriVia
                                     val = FTConvert.convertMoToSelectedUnit(val, SharedResources.p_unit);
                                     string sval = operating_value_to_string(val);
 
-                                    string u = SharedResources.show_units ? " " + FTConvert.unit_to_string(SharedResources.p_unit) : "";
+                                    string u = SharedResources.show_units ? " " + FTConvert._f3037_(SharedResources.p_unit) : "";
 
                                     PointD dblc = new PointD(c.Center.X, y);
                                     _f28e3_(g, bgraph, zoom, 1.00,
@@ -98,7 +98,7 @@ namespace GalriVia
                                 if (p is FTParameterReal && p.name == (hydr ? "q" : "m_dot"))
                                 {
                                     var selUnit = (hydr) ? SharedResources.q_unit : SharedResources.m_dot_unit;
-                                    string unit = FTConvert.GetUnitString(selUnit);
+                                    string unit = FTConvert._f303d_(selUnit);
                                     double val = ((FTParameterReal)p).GetValue(unit);
 
                                     string sval = operating_value_to_string(val);
@@ -159,7 +159,7 @@ namespace GalriVia
                                 if (SharedResources._f255f_ == FTCircuit._f2027_.All || (SharedResources._f255f_ == FTCircuit._f2027_.Individual && c.show_p))
                                 if (p is FTParameterReal && p.name == "v")
                                 {
-                                    string unit = FTConvert.GetVoltageUnitString(SharedResources.default_U_unit);
+                                    string unit = FTConvert._f304f_(SharedResources.default_U_unit);
                                     double val = ((FTParameterReal)p).GetValue(unit);
                                     string sval = operating_value_to_string(val);
 
@@ -177,7 +177,7 @@ namespace GalriVia
                                 if (SharedResources._f2560_ == FTCircuit._f2027_.All || (SharedResources._f2560_ == FTCircuit._f2027_.Individual && c.show_q))
                                 if (p is FTParameterReal && p.name == "i")
                                 {
-                                    string unit = FTConvert.GetCurrentUnitString(SharedResources.default_I_unit);
+                                    string unit = FTConvert._f3049_(SharedResources.default_I_unit);
                                     double val = ((FTParameterReal)p).GetValue(unit) * i_factor;
                                     string sval = operating_value_to_string(val);
 

@@ -72,27 +72,27 @@ namespace GalriVia
             output.WriteEndElement();
         }
 
-        private void Write_ElectricOptions(FTProjectOptions._ElectricOptions eo)
+        private void _f38ab_(_c1d4_._c1d7_ eo)
         {
             _f376e_(_f35c2_);
-            WriteAttribute(_f3627_, eo.inherit);
-            Write_OptionValue(eo._voltage);
-            Write_OptionValue(eo._current);
+            _f3744_(_f3627_, eo.inherit);
+            _f3889_(eo._f335f_);
+            _f3889_(eo._f3360_);
             output.WriteEndElement();
         }
 
-        private void Write_FluidOptions(FTProjectOptions._FluidOptions _fo)
+        private void _f38ac_(_c1d4_._c1d8_ _fo)
         {
             _f376e_(_f35c3_);
-            WriteAttribute(_f3627_, _fo.inherit);
+            _f3744_(_f3627_, _fo.inherit);
 
-            Write_OptionValue(_fo.init_temp);
-            Write_OptionValue(_fo.density40);
-            Write_OptionValue(_fo.density100);
-            Write_OptionValue(_fo.kin_visco40);
-            Write_OptionValue(_fo.kin_visco100);
-            Write_OptionValue(_fo.bulk_mod_sim);
-            Write_OptionValue(_fo.spec_heat);
+            _f3889_(_fo.init_temp);
+            _f3889_(_fo.density40);
+            _f3889_(_fo.density100);
+            _f3889_(_fo.kin_visco40);
+            _f3889_(_fo.kin_visco100);
+            _f3889_(_fo.bulk_mod_sim);
+            _f3889_(_fo.spec_heat);
             output.WriteEndElement();
         }
 
@@ -137,76 +137,76 @@ namespace GalriVia
             {
                 _f371a_ = compress_file;
                 _f376e_(_f359b_);
-                WriteAttribute(_f3577_, _f3614_);
+                _f376b_(_f3577_, _f3614_);
                 if (tree.Circuits != null) output.WriteAttributeString(_f3618_, tree.Circuits.Count.ToString());
                 if (tree.AllCircuits != null) output.WriteAttributeString(_f3619_, tree.AllCircuits.Count.ToString());
 
                 output.WriteAttributeString(_f35ef_, tree.text);
 
                     _f376e_(_f36ad_);
-                    WriteAttribute(_f36af_, FTConvert.PixtoCM(1.5 * tree._scale_delta, tree._scale));
-                    WriteAttribute(_f3686_, tree._scale);
-                    if (tree._auto_scale) WriteAttribute(_f3627_, true);
+                    _f3743_(_f36af_, FTConvert._f3001_(1.5 * tree._f1ddc_, tree._f2131_));
+                    _f3750_(_f3686_, tree._f2131_);
+                    if (tree._f2132_) _f3744_(_f3627_, true);
                     output.WriteEndElement(); 
                     
-                    // 0.25 mm is 0.25 / 25.4 ≈ 0.0098425 in. With _scale_delta = 1, the first
+                    // 0.25 mm is 0.25 / 25.4 ≈ 0.0098425 in. With _f1ddc_ = 1, the first
                     // value is 0.25 / 1.5 ≈ 0.1667.
-                    output.WriteComment(String.Format(_f3a_, "Unit conversion: 1 = {0} M = {1} mm = {2} in", 0.25 / (1.5 * tree._scale_delta), 0.25, 0.0098425197));
+                    output.WriteComment(String.Format(_f3a_, "Unit conversion: 1 = {0} M = {1} mm = {2} in", 0.25 / (1.5 * tree._f1ddc_), 0.25, 0.0098425197));
 
                 // The script element is written when it has a file name or is marked as default.
-                if (tree._preview_script != null)
-                    if (!String.IsNullOrEmpty(tree._preview_script.file_name) || tree._preview_script._is_default)
+                if (tree._f2125_ != null)
+                    if (!String.IsNullOrEmpty(tree._f2125_.file_name) || tree._f2125_._f25f3_)
                     {
                         _f376e_(_f361a_);
-                        if (!String.IsNullOrEmpty(tree._preview_script.file_name))
-                            WriteAttribute(_f359e_, WritePath(tree._preview_script.file_name, superior_xml_path));
-                        if (tree._preview_script._is_default)
-                            WriteAttribute(_f3627_, true);
+                        if (!String.IsNullOrEmpty(tree._f2125_.file_name))
+                            _f376b_(_f359e_, _f3877_(tree._f2125_.file_name, superior_xml_path));
+                        if (tree._f2125_._f25f3_)
+                            _f3744_(_f3627_, true);
                         output.WriteEndElement();
                     }
                 Write_ScrewOptions(tree.screw_options);
                 Write_Turbine(tree.turbine);
-                Write_ElectricOptions(tree.electric_options);
-                Write_FluidOptions(tree.fluid_options);
-                _f38ad_(tree.fluid_properties);
+                _f38ab_(tree._f2030_);
+                _f38ac_(tree._f2031_);
+                _f38ad_(tree._f203c_);
 
                 // Custom attributes are tested only for null, so an empty string is still written.
                 // The comment, requirement and applicability texts below are skipped when empty.
-                if (tree.custom_attr_1 != null || tree.custom_attr_2 != null||tree.custom_attr_3!=null)
+                if (tree._f668_ != null || tree._f66a_ != null||tree._f669_!=null)
                 {
                     _f376e_(_f3604_);
-                    if (tree.custom_attr_1 != null) WriteAttribute(_f3605_, tree.custom_attr_1);
-                    if (tree.custom_attr_2 != null) WriteAttribute(_f3606_, tree.custom_attr_2);
-                    if (tree.custom_attr_3 != null) WriteAttribute(_f3608_, tree.custom_attr_3);
+                    if (tree._f668_ != null) _f376b_(_f3605_, tree._f668_);
+                    if (tree._f66a_ != null) _f376b_(_f3606_, tree._f66a_);
+                    if (tree._f669_ != null) _f376b_(_f3608_, tree._f669_);
                     output.WriteEndElement();
                 }
 
-                if (tree.implementation_note!=null)
+                if (tree._f110e_!=null)
                 {
                     _f376e_(_f3536_);
-                    WriteAttribute(_f3537_, tree.implementation_note);
-                    if (tree.is_inactive) WriteAttribute(_f3603_, tree.is_inactive);
+                    _f376b_(_f3537_, tree._f110e_);
+                    if (tree._f110f_) _f3744_(_f3603_, tree._f110f_);
                     output.WriteEndElement();
                 }
 
-                if (!string.IsNullOrEmpty(tree.user_comment))
+                if (!string.IsNullOrEmpty(tree._f1112_))
                 {
                     _f376e_(_f3691_);
-                    WriteAttribute(_f35d0_, tree.user_comment);
+                    _f376b_(_f35d0_, tree._f1112_);
                     output.WriteEndElement();
                 }
 
-                if (!string.IsNullOrEmpty(tree.requirement))
+                if (!string.IsNullOrEmpty(tree._f1113_))
                 {
                     _f376e_(_f3692_);
-                    WriteAttribute(_f35d0_, tree.requirement);
+                    _f376b_(_f35d0_, tree._f1113_);
                     output.WriteEndElement();
                 }
 
-                if (!string.IsNullOrEmpty(tree.area_of_applicability))
+                if (!string.IsNullOrEmpty(tree._f1114_))
                 {
                     _f376e_(_f3693_);
-                    WriteAttribute(_f359e_, WritePath(tree.area_of_applicability, superior_xml_path));
+                    _f376b_(_f359e_, _f3877_(tree._f1114_, superior_xml_path));
                     output.WriteEndElement();
                 }
 
@@ -257,7 +257,7 @@ namespace GalriVia
                                 }
                                 else
                                 {
-                                    output.WriteAttributeString(_f35ef_, WritePath(circ.file_name, superior_xml_path));
+                                    output.WriteAttributeString(_f35ef_, _f3877_(circ.file_name, superior_xml_path));
                                 }
                             // A failed sub-circuit marks the result false, but the loop continues.
                             if (!_f389a_(null, circ, superior_xml_path, false, compress_file)) ok = false;
@@ -267,15 +267,15 @@ namespace GalriVia
                             if (circ.file_name != null)
                             {
                                 _f376e_(_f3617_);
-                                output.WriteAttributeString(_f359e_, WritePath(circ.file_name, superior_xml_path));
+                                output.WriteAttributeString(_f359e_, _f3877_(circ.file_name, superior_xml_path));
                                 output.WriteEndElement();
                             }
                     }
                 }
 
-                if (tree._childNodes != null)
+                if (tree._f3262_ != null)
                 {
-                    foreach (FTTreeNode nd in tree._childNodes)
+                    foreach (FTTreeNode nd in tree._f3262_)
                         if (!Write_FTProjectNode(nd, superior_xml_path, _export_sub_circuits, compress_file, set_progress_val, all_c, ref count)) ok = false;
                 }
 

@@ -29,7 +29,7 @@ namespace GalriVia
         private static string A_CATALOG_NR => _f3537_; private static string A_BOM_SHOW => _f3603_; private static string A_ID => _f35d0_; private static string X_DICTLIST => _f3691_;
         private static string X_DICTLIST_FILE => _f3693_; private static string X_LIBRARY_FILE => _f35fc_; private static string A_FORMAT_FLUIDIC => _f352c_; private static string A_FORMAT_ELECTRIC => _f352d_;
         private static string A_FORMAT_FILENAME => _f3534_; private static string A_FORMAT_STMTLIST => _f3628_; private static string A_FORMAT_BOM => _f3629_; private static string A_FORMAT_WIRELIST => _f362a_;
-        private static string A_FORMAT_CONNDIAG => _f362b_;
+        private static string A_FORMAT_CONNDIAG => _f362b_; private static string A_VALUE => _f35e1_;
         // The slots of the others are not known. Like the table, each holds a neutral key made
         // from its own name, so what FTFileWrite writes this file reads back.
         private const string A_AUTO_DESIGN = nameof(A_AUTO_DESIGN), A_BMP_TYPE = nameof(A_BMP_TYPE), A_COUNT = nameof(A_COUNT);
@@ -44,7 +44,7 @@ namespace GalriVia
         private const string A_MODELL_LINE_TEMP = nameof(A_MODELL_LINE_TEMP), A_MODELL_PIPE = nameof(A_MODELL_PIPE), A_MODELL_VB = nameof(A_MODELL_VB);
         private const string A_NAME = nameof(A_NAME), A_NS = nameof(A_NS), A_ORIG_TYPE = nameof(A_ORIG_TYPE);
         private const string A_TEMPLATE2 = nameof(A_TEMPLATE2), A_TEMPLATE_ATTRIB = nameof(A_TEMPLATE_ATTRIB), A_TYPE = nameof(A_TYPE);
-        private const string A_UNIT = nameof(A_UNIT), A_VALUE = nameof(A_VALUE), A_WIRE_VALUE = nameof(A_WIRE_VALUE);
+        private const string A_UNIT = nameof(A_UNIT), A_WIRE_VALUE = nameof(A_WIRE_VALUE);
         private const string X_CIRCUIT = nameof(X_CIRCUIT), X_CIRCUITTYPE_SYMBOLBAR = nameof(X_CIRCUITTYPE_SYMBOLBAR), X_CIRCUIT_TYPE_BBL = nameof(X_CIRCUIT_TYPE_BBL);
         private const string X_DESCRIPTION = nameof(X_DESCRIPTION), X_DESIGNATION = nameof(X_DESIGNATION), X_DICTLIST_ROOT = nameof(X_DICTLIST_ROOT);
         private const string X_INFO = nameof(X_INFO), X_LIBRARY_FILE_PATH = nameof(X_LIBRARY_FILE_PATH), X_NEUTRAL_WIRE = nameof(X_NEUTRAL_WIRE);
@@ -457,48 +457,48 @@ namespace GalriVia
                             // The value is stored divided by 1.5, so the default of 1.5 in mm
                             // gives UnitToSI(1.5, mm) / 1.5.
                             double _constant_value = _f376f_(A_CONSTANT_VALUE, 1.5);
-                            node.distance_unit = GetAttributeUnit(A_SI_UNIT, FTUnitLength.Unit_mm);
-                            node.distance = FTConvert.UnitToSI(_constant_value, node.distance_unit) / 1.5;
+                            node._f2131_ = _f377f_(A_SI_UNIT, FTUnitLength.Unit_mm);
+                            node._f1ddc_ = FTConvert._f3000_(_constant_value, node._f2131_) / 1.5;
                             // The visibility flag is read from the A_INHERIT attribute.
-                            node.show_distance = _f3791_(A_INHERIT, node.show_distance);
+                            node._f2132_ = _f3791_(A_INHERIT, node._f2132_);
                         }
                         else
                         if (input.Name == X_TARGET_FRAME)
                         {
-                            node.target_frame.file_name = GetAbsPath(_f3775_(A_FILENAME, ""), file_dir);
-                            node.target_frame.is_included = _f3791_(A_INHERIT, false);
+                            node._f2125_.file_name = GetAbsPath(_f3775_(A_FILENAME, ""), file_dir);
+                            node._f2125_._f25f3_ = _f3791_(A_INHERIT, false);
                             if (!input.IsEmptyElement)
-                                SkipSubFrame(node.target_frame);
+                                SkipSubFrame(node._f2125_);
                         }
                         else
                         if (input.Name == X_DEFAULT_COMP)
-                            _f386c_(node._SimModel);
+                            _f386c_(node._f202e_);
                         else
                         if (input.Name == X_GRAFCET_SETTINGS)
-                            _f386d_(node._GrafcetSettings);
+                            _f386d_(node._f202f_);
                         else
                         if (input.Name == X_RASTER_RESIZE_TOL)
-                            _f386f_(node._CircSimTolerance);
+                            _f386f_(node._f2030_);
                         else
                         if (input.Name == X_DEFLUIDDATASET)
-                            _f3870_(node._CircDefFluid);
+                            _f3870_(node._f2031_);
                         else
                         if (input.Name == X_DESIG_FORMAT)
-                            node._DesignationFormat = _f3871_();
+                            node._f203c_ = _f3871_();
                         else
                         if (input.Name == X_SUMMARY_SHEET)
                         {
-                            node.summary_title = _f3775_(A_TITLE, null);
-                            node.summary_footer = _f3775_(A_FOOTER, null);
-                            node.summary_description_filter = _f3775_(A_DESCRIPTION_FILTER, null);
+                            node._f668_ = _f3775_(A_TITLE, null);
+                            node._f66a_ = _f3775_(A_FOOTER, null);
+                            node._f669_ = _f3775_(A_DESCRIPTION_FILTER, null);
                         }
                         else
                         if (input.Name == X_PRODUCT_CATALOG)
                         {
-                            node.product_catalog_nr = _f3775_(A_CATALOG_NR, null);
-                            // A missing flag takes FTConst.DEFAULT_BOM_SHOW, not the node's
+                            node._f110e_ = _f3775_(A_CATALOG_NR, null);
+                            // A missing flag takes FTConst._f2fb6_, not the node's
                             // current value.
-                            node.show_bill_of_material = _f3791_(A_BOM_SHOW, FTConst.DEFAULT_BOM_SHOW);
+                            node._f110f_ = _f3791_(A_BOM_SHOW, FTConst._f2fb6_);
                         }
                         #region Read Language Parameters Library File (new version)
 
@@ -508,10 +508,10 @@ namespace GalriVia
                         }
                         else
                         if (input.Name == X_DICTLIST)
-                            node.lang_param_dictionary_name = _f3775_(A_ID, null);
+                            node._f1112_ = _f3775_(A_ID, null);
                         else
                         if (input.Name == X_DICTLIST_FILE)
-                            node.lang_param_dictionary_file_name_abs = GetAbsPath(_f3775_(A_FILENAME, ""), file_dir);
+                            node._f1114_ = GetAbsPath(_f3775_(A_FILENAME, ""), file_dir);
                         #endregion
 
                         #region Read Attributes
@@ -523,7 +523,7 @@ namespace GalriVia
                             {
                                 // Despite the element name, this holds the group's signal-plug
                                 // attributes.
-                                node._attributes = ReadSignalPlugCollection();
+                                node._f2ae9_ = ReadSignalPlugCollection();
                             }
                         }
                         #endregion

@@ -215,7 +215,7 @@ namespace GalriVia
 
                 if (component._f26c6_ == FTObject.ObjectType._e133_)
                 {
-                    if (component.GraphProps._f1100_ != FTComponent.ComponentGraphics.LineRouteType.Straight)
+                    if (component.GraphProps._f1100_ != FTComponent.ComponentGraphics._f2749_.Normal)
                         _f374c_(_f3551_, component.GraphProps._f1100_);
                 }
 
@@ -244,14 +244,14 @@ namespace GalriVia
                         _f3894_(component.GraphProps.text_box.CableList, _f3659_);
 
                     if (component.GraphProps.text_box != null &&
-                        component.GraphProps.text_box.text_type == FTComponent.ComponentGraphics.FTTextBox.TextType.ConnectionList &&
+                        component.GraphProps.text_box.text_type == FTComponent.ComponentGraphics.FTTextBox.TextType._e15c_ &&
                         component.GraphProps.text_box.ConnectionList != null)
                         _f3895_(component.GraphProps.text_box.ConnectionList, _f365a_);
 
                     // A terminal assignment plan reuses the ConnectionList data and the same
                     // writer, differing only in the element name _f365b_.
                     if (component.GraphProps.text_box != null &&
-                        component.GraphProps.text_box.text_type == FTComponent.ComponentGraphics.FTTextBox.TextType.TerminalAssignmentPlan &&
+                        component.GraphProps.text_box.text_type == FTComponent.ComponentGraphics.FTTextBox.TextType._e15b_ &&
                         component.GraphProps.text_box.ConnectionList != null)
                         _f3895_(component.GraphProps.text_box.ConnectionList, _f365b_);
 
@@ -290,7 +290,7 @@ namespace GalriVia
 
                 if (component._f2633_.Parameter != null)
                 {
-                    foreach (FTComponent.ControlledObjectElement.ComponentParameter param in component._f2633_.Parameter.Values)
+                    foreach (_c166_._c167_._c194_ param in component._f2633_.Parameter.Values)
                         _f3889_(param);
                 }
 
@@ -457,10 +457,10 @@ namespace GalriVia
 
 
                 // The whole measuring block is skipped unless param is set and _f2901_ has an
-                // entry in MeasuringStringMapping. That entry's string is what gets written as the
+                // entry in _c143_.MeasuringStringMapping. That entry's string is what gets written as the
                 // type below.
                 if (component._e13c_ != null &&
-                    component._e13c_.param != null && FTComponent.MeasuringStringMapping.ContainsKey(component._e13c_._f2901_))
+                    component._e13c_.param != null && FTComponent._c143_.MeasuringStringMapping.ContainsKey(component._e13c_._f2901_))
                 {
 
                     _f376e_(_f36f7_);
@@ -479,13 +479,13 @@ namespace GalriVia
                     }
 
                     output.WriteStartElement(_f3577_);
-                    _f376b_(_f35e1_, FTComponent.MeasuringStringMapping[component._e13c_._f2901_]);
+                    _f376b_(_f35e1_, FTComponent._c143_.MeasuringStringMapping[component._e13c_._f2901_]);
                     output.WriteEndElement();
 
                     output.WriteStartElement(_f36fa_);
                     // The value is written as converted by GetUnitValue for unit _f2add_, and
                     // _f2add_ is written beside it.
-                    UnitTypeConverter converter = new UnitTypeConverter("s");
+                    _c166_._c167_._c171_._c173_ converter = new _c166_._c167_._c171_._c173_("s");
                     _f3743_(_f35e1_, converter.GetUnitValue(component._e13c_._f2902_, FTConvert._f3007_(component._e13c_._f2add_)));
                     _f375b_(_f3686_, component._e13c_._f2add_);
                     output.WriteEndElement();
@@ -614,11 +614,11 @@ namespace GalriVia
 
                     if (component.TerminalStrip.terminals != null)
                     {
-                        foreach (FTComponent.TerminalElement.Terminal t in component.TerminalStrip.terminals)
+                        foreach (FTComponent._c13b_._c13c_ t in component.TerminalStrip.terminals)
                         {
                             output.WriteStartElement(_f364d_);
-                            if (!string.IsNullOrEmpty(t.part_nr))
-                                _f376b_(_f35e1_, t.part_nr);
+                            if (!string.IsNullOrEmpty(t._f95_))
+                                _f376b_(_f35e1_, t._f95_);
                             // The reference is written only for a positive _f7c_. A terminal
                             // without one carries just its part number and designation.
                             if (t._f7c_ > 0)
@@ -642,11 +642,11 @@ namespace GalriVia
 
                     if (component._e139_.cables != null)
                     {
-                        foreach (FTComponent.CableBundleElement.Cable cbl in component._e139_.cables)
+                        foreach (FTComponent._c140_._c141_ cbl in component._e139_.cables)
                         {
                             output.WriteStartElement(_f35ab_);
-                            if (!string.IsNullOrEmpty(cbl.part_nr))
-                                _f376b_(_f35e1_, cbl.part_nr);
+                            if (!string.IsNullOrEmpty(cbl._f95_))
+                                _f376b_(_f35e1_, cbl._f95_);
                             // As with terminals, only a positive _f7c_ is written as a reference.
                             if (cbl._f7c_ > 0)
                                 _f376b_(_f3655_, "O" + cbl._f7c_.ToString());
@@ -675,7 +675,7 @@ namespace GalriVia
 
                     if (component.Cable.wires != null)
                     {
-                        foreach (FTComponent.CableElement.Wire wl in component.Cable.wires)
+                        foreach (FTComponent._c13e_._c13f_ wl in component.Cable.wires)
                         {
                             output.WriteStartElement(_f365c_);
                             if (wl._f104a_ > 0)
@@ -723,7 +723,7 @@ namespace GalriVia
                     if (component.GraphProps._e13b_.components != null &&
                         component.GraphProps._e13b_.components.Count > 0)
                     {
-                        foreach (FTCircuit._cfa_.ComponentInfo com in
+                        foreach (FTCircuit._cfa_._cfb_ com in
                                 component.GraphProps._e13b_.components)
                         {
                             _f376e_(_f3571_);
@@ -735,7 +735,7 @@ namespace GalriVia
                             {
                                 // Null entries and entries with an empty _fe8d_ are skipped
                                 // entirely.
-                                foreach (FTCircuit._cfa_.ComponentInfo.ConnectionInfo con in com._f20c6_)
+                                foreach (FTCircuit._cfa_._cfb_._cfc_ con in com._f20c6_)
                                     if (con != null && !string.IsNullOrEmpty(con._fe8d_))
                                     {
                                         _f376e_(_f35dc_);
@@ -780,7 +780,7 @@ namespace GalriVia
                 if (component._f392e_ != null && component._f392e_.Count > 0)
                 {
                     _f376e_(_f366a_);
-                    foreach (FTComponent.InformationElement info in component._f392e_)
+                    foreach (FTComponent._c135_ info in component._f392e_)
                         _f388a_(info);
                     output.WriteEndElement();
                 }

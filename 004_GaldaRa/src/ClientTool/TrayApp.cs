@@ -455,10 +455,11 @@ namespace ClientTool {
 			if (fFsimProcId != -1) {  
 				Log.WriteLine("Sending cancel message to FluidSIM.");
 				try {
-					Registry.SetValue(@"HKEY_CURRENT_USER\" + FSIM_P_REGKEY, FSIM_CANCEL_REGVAL, fFsimProcId, RegistryValueKind.String);
-					Registry.SetValue(@"HKEY_CURRENT_USER\" + FSIM_H_REGKEY, FSIM_CANCEL_REGVAL, fFsimProcId, RegistryValueKind.String);
-					Registry.SetValue(@"HKEY_CURRENT_USER\" + FSIM_E_REGKEY, FSIM_CANCEL_REGVAL, fFsimProcId, RegistryValueKind.String);
-					Registry.SetValue(@"HKEY_CURRENT_USER\" + FSIM_M_REGKEY, FSIM_CANCEL_REGVAL, fFsimProcId, RegistryValueKind.String);
+					// The numbers go as text: Mono, unlike .NET, does not convert them for a String value.
+					Registry.SetValue(@"HKEY_CURRENT_USER\" + FSIM_P_REGKEY, FSIM_CANCEL_REGVAL, fFsimProcId.ToString(), RegistryValueKind.String);
+					Registry.SetValue(@"HKEY_CURRENT_USER\" + FSIM_H_REGKEY, FSIM_CANCEL_REGVAL, fFsimProcId.ToString(), RegistryValueKind.String);
+					Registry.SetValue(@"HKEY_CURRENT_USER\" + FSIM_E_REGKEY, FSIM_CANCEL_REGVAL, fFsimProcId.ToString(), RegistryValueKind.String);
+					Registry.SetValue(@"HKEY_CURRENT_USER\" + FSIM_M_REGKEY, FSIM_CANCEL_REGVAL, fFsimProcId.ToString(), RegistryValueKind.String);
 				} catch (Exception e) {
 					Log.WriteLine("Cannot send CANCEL message to FluidSIM: {0}", e);
 				}
@@ -748,7 +749,7 @@ namespace ClientTool {
 					}
 					// The count is written before Run is cleared, so once Run is empty the reader
 					// will find the new LicCount.
-					Registry.SetValue(fsimMainRegKeyPath, FSIM_LICCOUNT_REGVAL, fAvailableLicenses[tech], RegistryValueKind.String);
+					Registry.SetValue(fsimMainRegKeyPath, FSIM_LICCOUNT_REGVAL, fAvailableLicenses[tech].ToString(), RegistryValueKind.String);
 					Registry.SetValue(fsimMainRegKeyPath, FSIM_RUN_REGVAL, string.Empty);
 				} catch (Exception e) {
 					Log.WriteLine("Error writing license count to registry: {0}", e);
