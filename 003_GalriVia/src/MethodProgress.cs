@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace GalriVia
 {
-    public class MethodProgress : Form
+    public class _c1ca_ : Form
     {
         public delegate void SetProgressBarValueDelegate(int value);
 
@@ -49,7 +49,7 @@ namespace GalriVia
             this.ResumeLayout(false);
         }
 
-        public MethodProgress(string title)
+        public _c1ca_(string title)
         {
             InitializeComponent();
             this.Text = title;

@@ -1703,7 +1703,7 @@ public static System.Collections.ArrayList _f17e8_(string path)
 	set_progress_val, if given, is called to update a progress bar.
    ----------------------------------------------------------------------*/
 public static FTProject _f17eb_(string path, _c1b2_ _f86e_, _c166_ Kb, string _f1038_,
-	MethodProgress.SetProgressBarValueDelegate set_progress_val)
+	_c1ca_.SetProgressBarValueDelegate set_progress_val)
 {
 	try
 	{

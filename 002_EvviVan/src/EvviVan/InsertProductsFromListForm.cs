@@ -7,7 +7,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-	public class InsertProductsFromListForm : Form
+	public class _c77_ : Form
 	{
 		/// <summary>
 		/// Filled by ButtonOK_Click with the checked items; empty if the dialog is cancelled.
@@ -27,7 +27,7 @@ namespace EvviVan
 		public Button ButtonCancel;
 		public Button ButtonOK;
 
-		public InsertProductsFromListForm(_c86_._s8_[] items, string language, _c86_._c88_ opts)
+		public _c77_(_c86_._s8_[] items, string language, _c86_._c88_ opts)
 		{
 			InitializeComponent();
 			SharedResources.TranslateControls(this);
@@ -495,7 +495,7 @@ namespace EvviVan
 			this.ButtonOK.UseVisualStyleBackColor = true;
 			this.ButtonOK.Click += new EventHandler(this.ButtonOK_Click);
 			// 
-			// InsertProductsFromListForm
+			// _c77_
 			// 
 			this.AcceptButton = this.ButtonOK;
 			this.AutoScaleDimensions = new SizeF(6F, 13F);
@@ -510,7 +510,7 @@ namespace EvviVan
 			this.Controls.Add(this.gridItems);
 			this.MinimizeBox = false;
 			this.MinimumSize = new Size(600, 300);
-			this.Name = "InsertProductsFromListForm";
+			this.Name = "_c77_";
 			this.ShowIcon = false;
 			this.ShowInTaskbar = false;
 			this.Text = "~TitleInsertProductsFromList";

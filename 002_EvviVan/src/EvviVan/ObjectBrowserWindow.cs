@@ -453,7 +453,7 @@ namespace EvviVan {
           // Root Project is OK
           if ((tree_view.Nodes != null) && (tree_view.Nodes.Count > 0))
           {
-            this.tabControl1.SetTextSafe(tp,tree_view.Nodes[0].Text, true);
+            this.tabControl1.UpdateTab(tp,tree_view.Nodes[0].Text, true);
             tp.ToolTipText = project.file_name;
           }
           // Docks into the left or bottom panel chosen in the ini settings, but only if that

@@ -154,7 +154,7 @@ namespace EvviVan {
 		/// calls on circ bracket the lookups, and the closing call still runs after a failure
 		/// because the catch swallows it.
 		/// </summary>
-		public void UpdateParameters(GalriVia._c1d4_._c1da_ sim, string title, long id2, GalriVia.FTComponent c2, long id3, GalriVia.FTComponent c3, long id4, GalriVia.FTComponent c4){
+		public void _f19d5_(GalriVia._c1d4_._c1da_ sim, string title, long id2, GalriVia.FTComponent c2, long id3, GalriVia.FTComponent c3, long id4, GalriVia.FTComponent c4){
 			sim_state=sim;
 
 			circ._f216f_();
@@ -379,7 +379,7 @@ namespace EvviVan {
 
 			parent_window._f10f1_.Add(this);
 		}
-		public long Id=>comp_id;
+		public long _f5d_=>comp_id;
 		public long Id2=>comp_id2;
 		public long Id3=>comp_id3;
 		public long Id4=>comp_id4;

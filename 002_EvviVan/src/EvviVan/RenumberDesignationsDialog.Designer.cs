@@ -1,5 +1,5 @@
 namespace EvviVan {
-    partial class RenumberDesignationsDialog {
+    partial class _cbc_ {
         /// <summary>
         /// Required designer variable.
         /// </summary>
@@ -302,7 +302,7 @@ namespace EvviVan {
             this.checkFirstPrimary.Text = "~OptionRenumberFirstPrimaryThenSecondary";
             this.checkFirstPrimary.UseVisualStyleBackColor = true;
             // 
-            // RenumberDesignationsDialog
+            // _cbc_
             // 
             this.AcceptButton = this.ButtonNext;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -321,7 +321,7 @@ namespace EvviVan {
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "RenumberDesignationsDialog";
+            this.Name = "_cbc_";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;

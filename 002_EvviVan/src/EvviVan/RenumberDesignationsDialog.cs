@@ -7,42 +7,42 @@ using System.Collections.Generic;
 
 namespace EvviVan
 {
-	public partial class RenumberDesignationsDialog : Form
+	public partial class _cbc_ : Form
 	{
 		/// <summary>
 		/// Each name gives the primary axis first, then the secondary one.
 		/// </summary>
-		public enum SortDirection
+		public enum _f1cc6_
 		{
-			LeftRightTopBottom = 0 /* LRTB */,
-			LeftRightBottomTop = 1 /* LRBT */,
-			RightLeftTopBottom = 2 /* RLTB */,
-			RightLeftBottomTop = 3 /* RLBT */,
-			TopBottomLeftRight = 4 /* TBLR */,
-			TopBottomRightLeft = 5 /* TBRL */,
-			BottomTopLeftRight = 6 /* BTLR */,
-			BottomTopRightLeft = 7 /* BTRL */,
+			_e3f_ = 0 /* LRTB */,
+			_e40_ = 1 /* LRBT */,
+			_e41_ = 2 /* RLTB */,
+			_e42_ = 3 /* RLBT */,
+			_e43_ = 4 /* TBLR */,
+			_e44_ = 5 /* TBRL */,
+			_e45_ = 6 /* BTLR */,
+			_e46_ = 7 /* BTRL */,
 		}
-		public bool FreeInput = true;
-		public bool Fluidics = true;
-		public bool Electric = true;
-		public bool UserDefined = true;
-		public bool OnlyUndesignated = false;
-		public bool FirstPrimary = true;
+		public bool _f5bd_ = true;
+		public bool _f5be_ = true;
+		public bool _f5bf_ = true;
+		public bool _f5c0_ = true;
+		public bool _f5c1_ = false;
+		public bool _f5c2_ = true;
 
-		public RenumberDesignationsDialog(bool undesignated, bool first_primary, bool free_input, bool fluidics, bool electric, bool userDefined, SortDirection dir)
+		public _cbc_(bool undesignated, bool first_primary, bool free_input, bool fluidics, bool electric, bool userDefined, _f1cc6_ dir)
 		{
 			InitializeComponent();
 			SharedResources.TranslateControls(this);
 			SharedResources.ReplaceHelpButton(this, buttonHelp, ButtonHelp_HelpRequested);
 
-			OnlyUndesignated = undesignated;
-			FirstPrimary = first_primary;
-			FreeInput = free_input;
-			Fluidics = fluidics;
-			Electric = electric;
-			UserDefined = userDefined;
-			Direction = dir;
+			_f5c1_ = undesignated;
+			_f5c2_ = first_primary;
+			_f5bd_ = free_input;
+			_f5be_ = fluidics;
+			_f5bf_ = electric;
+			_f5c0_ = userDefined;
+			_f5a8_ = dir;
 			try
 			{
 				// Each sort image is redrawn to the button size minus 6 * dpi_scale per side; at
@@ -83,48 +83,48 @@ namespace EvviVan
 		/// </summary>
 		void RenumberDesignationsDialog_Load(object sender, EventArgs e)
 		{
-			checkFree.Checked = FreeInput;
-			checkFluidics.Checked = Fluidics;
-			checkElectric.Checked = Electric;
-			checkUserDefined.Checked = UserDefined;
-			checkOnlyUndesignated.Checked = OnlyUndesignated;
-			checkFirstPrimary.Checked = FirstPrimary;
-			radioLRTB.Checked = Direction == SortDirection.LeftRightTopBottom;
-			radioLRBT.Checked = Direction == SortDirection.LeftRightBottomTop;
-			radioRLTB.Checked = Direction == SortDirection.RightLeftTopBottom;
-			radioRLBT.Checked = Direction == SortDirection.RightLeftBottomTop;
-			radioTBLR.Checked = Direction == SortDirection.TopBottomLeftRight;
-			radioTBRL.Checked = Direction == SortDirection.TopBottomRightLeft;
-			radioBTLR.Checked = Direction == SortDirection.BottomTopLeftRight;
-			radioBTRL.Checked = Direction == SortDirection.BottomTopRightLeft;
+			checkFree.Checked = _f5bd_;
+			checkFluidics.Checked = _f5be_;
+			checkElectric.Checked = _f5bf_;
+			checkUserDefined.Checked = _f5c0_;
+			checkOnlyUndesignated.Checked = _f5c1_;
+			checkFirstPrimary.Checked = _f5c2_;
+			radioLRTB.Checked = _f5a8_ == _f1cc6_._e3f_;
+			radioLRBT.Checked = _f5a8_ == _f1cc6_._e40_;
+			radioRLTB.Checked = _f5a8_ == _f1cc6_._e41_;
+			radioRLBT.Checked = _f5a8_ == _f1cc6_._e42_;
+			radioTBLR.Checked = _f5a8_ == _f1cc6_._e43_;
+			radioTBRL.Checked = _f5a8_ == _f1cc6_._e44_;
+			radioBTLR.Checked = _f5a8_ == _f1cc6_._e45_;
+			radioBTRL.Checked = _f5a8_ == _f1cc6_._e46_;
 		}
 		void ButtonNext_Click(object sender, EventArgs e)
 		{
-			// If no radio button is checked, Direction keeps the value it was given.
-			if (radioLRTB.Checked) Direction = SortDirection.LeftRightTopBottom;
+			// If no radio button is checked, _f5a8_ keeps the value it was given.
+			if (radioLRTB.Checked) _f5a8_ = _f1cc6_._e3f_;
 			else
-			if (radioLRBT.Checked) Direction = SortDirection.LeftRightBottomTop;
+			if (radioLRBT.Checked) _f5a8_ = _f1cc6_._e40_;
 			else
-			if (radioRLTB.Checked) Direction = SortDirection.RightLeftTopBottom;
+			if (radioRLTB.Checked) _f5a8_ = _f1cc6_._e41_;
 			else
-			if (radioRLBT.Checked) Direction = SortDirection.RightLeftBottomTop;
+			if (radioRLBT.Checked) _f5a8_ = _f1cc6_._e42_;
 			else
-			if (radioTBLR.Checked) Direction = SortDirection.TopBottomLeftRight;
+			if (radioTBLR.Checked) _f5a8_ = _f1cc6_._e43_;
 			else
-			if (radioTBRL.Checked) Direction = SortDirection.TopBottomRightLeft;
+			if (radioTBRL.Checked) _f5a8_ = _f1cc6_._e44_;
 			else
-			if (radioBTLR.Checked) Direction = SortDirection.BottomTopLeftRight;
+			if (radioBTLR.Checked) _f5a8_ = _f1cc6_._e45_;
 			else
-			if (radioBTRL.Checked) Direction = SortDirection.BottomTopRightLeft;
+			if (radioBTRL.Checked) _f5a8_ = _f1cc6_._e46_;
 
-			FreeInput = checkFree.Checked;
-			Fluidics = checkFluidics.Checked;
-			Electric = checkElectric.Checked;
-			UserDefined = checkUserDefined.Checked;
-			OnlyUndesignated = checkOnlyUndesignated.Checked;
-			FirstPrimary = checkFirstPrimary.Checked;
+			_f5bd_ = checkFree.Checked;
+			_f5be_ = checkFluidics.Checked;
+			_f5bf_ = checkElectric.Checked;
+			_f5c0_ = checkUserDefined.Checked;
+			_f5c1_ = checkOnlyUndesignated.Checked;
+			_f5c2_ = checkFirstPrimary.Checked;
 		}
-		public SortDirection Direction = SortDirection.LeftRightTopBottom;
+		public _f1cc6_ _f5a8_ = _f1cc6_._e3f_;
 
 		/// <summary>
 		/// Finish shares Next's handler, so both store the choices before DialogResult.OK closes

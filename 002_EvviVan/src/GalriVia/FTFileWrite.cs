@@ -130,7 +130,7 @@ namespace GalriVia
         /// sets the result to false, but writing continues. An exception returns false at once and
         /// can leave elements open.
         /// </summary>
-        private bool Write_FTProjectNode(FTTreeNode tree, string superior_xml_path, bool _export_sub_circuits, bool compress_file, _FTCircuitWindow.SetProgressBarValueDelegate set_progress_val, int all_c, ref int count)
+        private bool Write_FTProjectNode(FTTreeNode tree, string superior_xml_path, bool _export_sub_circuits, bool compress_file, _c1ca_.SetProgressBarValueDelegate set_progress_val, int all_c, ref int count)
         {
             bool ok = true;
             try
@@ -293,7 +293,7 @@ namespace GalriVia
         /// for a null project or filename, on any error, or when verification of the written file
         /// fails.
         /// </summary>
-        public bool _f38b0_(string filename, FTProject prj, bool compress_file, _FTCircuitWindow.SetProgressBarValueDelegate set_progress_val)
+        public bool _f38b0_(string filename, FTProject prj, bool compress_file, _c1ca_.SetProgressBarValueDelegate set_progress_val)
         {
             if (prj == null) return false;
 

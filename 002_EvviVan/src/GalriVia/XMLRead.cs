@@ -13,7 +13,7 @@ using System.Xml;
 using component_description = GalriVia._c166_._c167_;
 using FTParameter = GalriVia._c166_._c167_._c194_;
 using FTParameterReal = GalriVia._c166_._c167_.FTParameterReal;
-using SetProgressBarValueDelegate = GalriVia.MethodProgress.SetProgressBarValueDelegate;
+using SetProgressBarValueDelegate = GalriVia._c1ca_.SetProgressBarValueDelegate;
 
 namespace GalriVia
 {
