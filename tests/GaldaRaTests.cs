@@ -102,7 +102,7 @@ public class GaldaRaTests
         {
             var webCl = (RENVEVIAWebClient)Field(tray, "fWebCl");
             string error = null; ServerResponse response = null;
-            Assert.True(webCl.UpdateServerLists(ref error, ref response));
+            Assert.True(webCl.UpdateServerLists(ref error, ref response), error);
             ((Dictionary<Technology, string>)Field(tray, "fServerTokens"))[Technology.Pneumatics] = "user-token";
             ((Dictionary<Technology, string>)Field(tray, "fServerSecrets"))[Technology.Pneumatics] = "user-secret";
             ((List<Technology>)Field(tray, "fStartedLicenses")).Add(Technology.Pneumatics);

@@ -746,10 +746,10 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 								if (!FTCompare._f2fe1_(pnts[0]._f21bf_))
 								{
 									if (pnts[0]._f27ba_ == FTComponent.ComponentGraphics._c12c_._s23_._f27b7_.Circle) {
-										pnts[0].AddCircularSector(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f21bf_, 0,
+										pnts[0]._f27cd_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f21bf_, 0,
 											pnts[0].thickness, pnts[0]._f2503_, pnts[0]._f20c7_, pnts[0].style, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 									} else {
-										pnts[0].AddEllipticalSector(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f27b0_, pnts[0]._f21bf_, 0, 0,
+										pnts[0]._f27ce_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f27b0_, pnts[0]._f21bf_, 0, 0,
 											pnts[0].thickness, pnts[0]._f2503_, pnts[0]._f20c7_, pnts[0].style, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 									}
 									fto.GraphProps.Layers[0]._f28a9_();
@@ -764,10 +764,10 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 								if (!FTCompare._f2c54_(pnts[0]._f21bf_, pnts[0].end))
 								{
 									if (pnts[0]._f27ba_ == FTComponent.ComponentGraphics._c12c_._s23_._f27b7_.Arc) {
-										pnts[0].AddCircularSector(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f21bf_, pnts[0].end,
+										pnts[0]._f27cd_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f21bf_, pnts[0].end,
 											pnts[0].thickness, pnts[0]._f2503_, pnts[0]._f20c7_, pnts[0].style, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 									} else {
-										pnts[0].AddEllipticalSector(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f27b0_, pnts[0]._f21bf_, pnts[0].end, 0,
+										pnts[0]._f27ce_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f27b0_, pnts[0]._f21bf_, pnts[0].end, 0,
 											pnts[0].thickness, pnts[0]._f2503_, pnts[0]._f20c7_, pnts[0].style, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 									}
 									fto.GraphProps.Layers[0]._f28a9_();
@@ -776,10 +776,10 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 								else
 								{
 									if (pnts[0]._f27ba_ == FTComponent.ComponentGraphics._c12c_._s23_._f27b7_.Arc) {
-										pnts[0].AddCircle(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1,
+										pnts[0]._f27cb_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1,
 											pnts[0].thickness, pnts[0]._f2503_, pnts[0]._f20c7_, pnts[0].style);
 									} else {
-										pnts[0].AddEllipse(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f27b0_, 0,
+										pnts[0]._f27cc_(new PointD(pnts[0].x1, pnts[0].y1), pnts[0].r1, pnts[0]._f27b0_, 0,
 											pnts[0].thickness, pnts[0]._f2503_, pnts[0]._f20c7_, pnts[0].style);
 									}
 									fto.GraphProps.Layers[0]._f28a9_();
@@ -1080,7 +1080,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 						double x0 = -fto.GraphProps.extent.Width / 2;
 						double y0 = -fto.GraphProps.extent.Height / 2;
 						pnts[0] = new FTComponent.ComponentGraphics._c12c_._s23_();
-						pnts[0].AddRectangle(new PointD(x0, y0), fto.GraphProps.extent, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
+						pnts[0]._f27c9_(new PointD(x0, y0), fto.GraphProps.extent, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
 						fto.GraphProps._f28ab_(pnts, 0, 1);
 					}
 					else if (kind == FTObject.ObjectType._e6d_)
@@ -1089,9 +1089,9 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 						double ry = fto.GraphProps.extent.Height / 2;
 						pnts[0] = new FTComponent.ComponentGraphics._c12c_._s23_();
 						if (FTCompare._f2c54_(rx, ry))
-							pnts[0].AddCircle(new PointD(0, 0), rx, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
+							pnts[0]._f27cb_(new PointD(0, 0), rx, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
 						else
-							pnts[0].AddEllipse(new PointD(0, 0), rx, ry, 0, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
+							pnts[0]._f27cc_(new PointD(0, 0), rx, ry, 0, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
 						fto.GraphProps._f28ab_(pnts, 0, 1);
 					}
 					if (kind == FTObject.ObjectType.Bitmap)
@@ -1099,7 +1099,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 						double x0 = -fto.GraphProps.extent.Width / 2;
 						double y0 = -fto.GraphProps.extent.Height / 2;
 						pnts[0] = new FTComponent.ComponentGraphics._c12c_._s23_();
-						pnts[0].AddRectangle(new PointD(x0, y0), fto.GraphProps.extent, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
+						pnts[0]._f27c9_(new PointD(x0, y0), fto.GraphProps.extent, pw, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
 						fto.GraphProps._f2746_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
 					}
 				}
@@ -1291,10 +1291,10 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 				}
 				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
 				if(FTCompare._f2c54_(p3, p4))
-					pnts[nump++].AddPolyline(new PointD[] { p1, p2, p3 }, pw, col, col, LineStyle.STY_STDLINE,
+					pnts[nump++]._f27c8_(new PointD[] { p1, p2, p3 }, pw, col, col, LineStyle.STY_STDLINE,
 					_f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 				else
-					pnts[nump++].AddPolyline(new PointD[] { p1, p2, p3, p4 }, pw, col, col, LineStyle.STY_STDLINE,
+					pnts[nump++]._f27c8_(new PointD[] { p1, p2, p3, p4 }, pw, col, col, LineStyle.STY_STDLINE,
 					_f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 			}
 			else if(ct == DxfPrimitive.DXF_CIRCLE && splitstr.Length >= 6) {
@@ -1313,9 +1313,9 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 				LineStyle style = (LineStyle)int.Parse(splitstr[5]);
 				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
 				if(col != 0x00c0c0c0)
-					pnts[nump++].AddCircle
+					pnts[nump++]._f27cb_
 						(p1, dr, pw, _f2ea3_(col), Color.Transparent, style);
-				else pnts[nump++].AddCircle
+				else pnts[nump++]._f27cb_
 					(p1, dr, pw, Color.Black, Color.Black, style);
 			}
 			else if(ct == DxfPrimitive.DXF_ARC && splitstr.Length >= 9) {
@@ -1338,7 +1338,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 				LineStyle style = (LineStyle)int.Parse(splitstr[8]);
 
 				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
-				pnts[nump++].AddCircularSector
+				pnts[nump++]._f27cd_
 					(p1, ra, b1, b2, w2, _f2ea3_(col), Color.Transparent, style,
 					_f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 			}
@@ -1473,7 +1473,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 							= fto.GraphProps.origin.Y + fto.GraphProps.extent.Height/2 - pixsize.Height/2f;
 
 						// set the correct filename
-						pnts[0].AddImage(fn_n,		// the pic
+						pnts[0]._f27ca_(fn_n,		// the pic
 							new PointD(-pixsize.Width/2f, -pixsize.Height/2f),	// left upper corner
 							new _s19_((SizeF)pixsize), false);	// width, height
 
@@ -1630,7 +1630,7 @@ public static System.Collections.ArrayList _f17e8_(string path)
 				PointD p1 = new PointD(x1,y1);
 
 				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
-				pnts[nump++].AddCircle(p1, rad, default_thick, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
+				pnts[nump++]._f27cb_(p1, rad, default_thick, Color.Black, Color.Transparent, LineStyle.STY_STDLINE);
 			}
 			else if(liner.Length >= 5 && liner[0]=="FILLEDCIRCLE") {
 				double x1 = double.Parse(liner[1],nfi) + xofs - hwidth;
@@ -1643,7 +1643,7 @@ public static System.Collections.ArrayList _f17e8_(string path)
 				Color colr = _f2ea3_(col);
 
 				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
-				pnts[nump++].AddCircle(p1, rad, default_thick, colr, colr, LineStyle.STY_STDLINE);
+				pnts[nump++]._f27cb_(p1, rad, default_thick, colr, colr, LineStyle.STY_STDLINE);
 			}
 			else if(liner.Length >= 9 && liner[0]=="POLYLINE") {
 				double x1 = double.Parse(liner[1],nfi) + xofs - hwidth;
@@ -1663,9 +1663,9 @@ public static System.Collections.ArrayList _f17e8_(string path)
 
 				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
 				if(FTCompare._f2c54_(p3, p4))
-					pnts[nump++].AddPolyline(new PointD[] { p1, p2, p3 }, default_thick, col, col, LineStyle.STY_STDLINE,
+					pnts[nump++]._f27c8_(new PointD[] { p1, p2, p3 }, default_thick, col, col, LineStyle.STY_STDLINE,
 						_f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
-				else pnts[nump++].AddPolyline(new PointD[] { p1, p2, p3, p4 }, default_thick, col, col, LineStyle.STY_STDLINE,
+				else pnts[nump++]._f27c8_(new PointD[] { p1, p2, p3, p4 }, default_thick, col, col, LineStyle.STY_STDLINE,
 						_f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
 			}
 			else if(liner.Length >= 6 && liner[0]=="ARC") {
@@ -1677,7 +1677,7 @@ public static System.Collections.ArrayList _f17e8_(string path)
 
 				PointD p = new PointD(x,y);
 				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
-				pnts[nump++].AddCircularSector(p, rad, rb, re, default_thick, Color.Black, Color.Transparent, LineStyle.STY_STDLINE,
+				pnts[nump++]._f27cd_(p, rad, rb, re, default_thick, Color.Black, Color.Transparent, LineStyle.STY_STDLINE,
 					_f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);				
 			}
 		}

@@ -25,7 +25,7 @@ namespace EvviVan
 			// Captured before switching, so the caller gets back the directory that was current
 			// before the call, not the registry folder.
 			BinDirectory = System.IO.Directory.GetCurrentDirectory(); ;
-			Microsoft.Win32.RegistryKey regKey = GalriVia.HKLM.OpenSubKey(@"Software\Zallevia\xDKI\App");
+			Microsoft.Win32.RegistryKey regKey = GalriVia._c1af_.OpenSubKey(@"Software\Zallevia\xDKI\App");
 			if (regKey != null)
 			{
 				string str = (string)regKey.GetValue("BinDirectory");

@@ -819,7 +819,7 @@ namespace GalriVia
 								// any primitive differs. This does not set changed; only an offset
 								// change does.
 								bool differs = false;
-								if (primitives.Count != c.GraphProps.Layers[0].prim_count)
+								if (primitives.Count != c.GraphProps.Layers[0].get_prim_count)
 									differs = true;
 								else
 									for (int i = 0; i < primitives.Count; i++)

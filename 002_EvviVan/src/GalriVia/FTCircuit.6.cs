@@ -260,9 +260,9 @@ namespace GalriVia
                                 if (FTCompare._f2c54_(prim.r1 * c.GraphProps._f0_, prim._f27b0_ * c.GraphProps._f1_))
                                 {
                                     if (FTCompare._f2c54_(prim.end - prim._f21bf_, 360) == true || FTCompare._f2c54_(prim.end, prim._f21bf_) == true)
-                                        line.AddCircle(p, prim.r1 * c.GraphProps._f0_, 1, Color.Black, Color.Black, LineStyle.STY_STDLINE, true);// closed circle                            
+                                        line._f27cb_(p, prim.r1 * c.GraphProps._f0_, 1, Color.Black, Color.Black, LineStyle.STY_STDLINE, true);// closed circle                            
                                     else
-                                        line.AddArc(p, prim.r1 * c.GraphProps._f0_, prim._f21bf_, prim.end, 1, Color.Black, Color.Black, LineStyle.STY_STDLINE, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE, true);
+                                        line._f27cd_(p, prim.r1 * c.GraphProps._f0_, prim._f21bf_, prim.end, 1, Color.Black, Color.Black, LineStyle.STY_STDLINE, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE, true);
                                 }
                                 else
                                 {
@@ -270,7 +270,7 @@ namespace GalriVia
                                     // component rotation, so the shape stays aligned with the
                                     // drawn part.
                                     if (FTCompare._f2c54_(prim.end - prim._f21bf_, 360) == true || FTCompare._f2c54_(prim.end, prim._f21bf_) == true)
-                                        line.AddEllipse(p, prim.r1 * c.GraphProps._f0_, prim._f27b0_ * c.GraphProps._f1_,
+                                        line._f27cc_(p, prim.r1 * c.GraphProps._f0_, prim._f27b0_ * c.GraphProps._f1_,
                                             prim._f27be_ + c.GraphProps.rotation,
                                             1, Color.Black, Color.Black, LineStyle.STY_STDLINE, true);// closed ellipse                                
                                     else
@@ -280,7 +280,7 @@ namespace GalriVia
                                         // radii passed below.
                                         double startAngle = _c1b1_._f310c_(prim._f21bf_, Math.Abs(c.GraphProps._f0_), Math.Abs(c.GraphProps._f1_));
                                         double endAngle = _c1b1_._f310c_(prim.end, Math.Abs(c.GraphProps._f0_), Math.Abs(c.GraphProps._f1_));
-                                        line.AddEllipseArc(p, prim.r1 * c.GraphProps._f0_, prim._f27b0_ * c.GraphProps._f1_, startAngle, endAngle, prim._f27be_ + c.GraphProps.rotation, 1, Color.Black, Color.Black, LineStyle.STY_STDLINE, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE, true);
+                                        line._f27ce_(p, prim.r1 * c.GraphProps._f0_, prim._f27b0_ * c.GraphProps._f1_, startAngle, endAngle, prim._f27be_ + c.GraphProps.rotation, 1, Color.Black, Color.Black, LineStyle.STY_STDLINE, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE, true);
                                     }
                                 }
                                 segments.Add(line);

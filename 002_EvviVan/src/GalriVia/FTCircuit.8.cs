@@ -179,7 +179,7 @@ namespace GalriVia
                     int height = h > 0 ? h : (int)g.VisibleClipBounds.Height;
                     FTComponent.ComponentGraphics._c12c_._c12f_ arg = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true,
                         true, true, true, true);
-                    arg._f1514_ = true;
+                    arg._f2892_ = true;
                     //Arguments for getting circuit sizes
                     RectangleD r = GetRealExtent(z_index, arg);
 

@@ -761,7 +761,7 @@ namespace GalriVia
         /// <summary>set attribute text component</summary>
         /// <param name="name_str">Attribute name</param>
         /// <param name="text_comp">Text component for link</param>
-        public bool SetAttributeTextComponent(string name_str, FTComponent text_comp)
+        public bool _f2644_(string name_str, FTComponent text_comp)
         {
             if (_f2ae9_ != null)
             {
@@ -831,7 +831,7 @@ namespace GalriVia
             // The text shows the attribute through a designation reference, so it follows later
             // changes of the value.
             text.GraphProps.text_box = new ComponentGraphics.FTTextBox(new string[] { parent.designation + ".~DimensionValueString" }, "Arial", font_size, FontStyle.Regular, 0, Color.Black, align_x, align_y, ComponentGraphics.FTTextBox.TextType._e15a_);
-            parent.SetAttributeTextComponent("~DimensionValueString", text);
+            parent._f2644_("~DimensionValueString", text);
             // The text is placed unrotated first, then rotated with the parent around the parent's
             // center.
             text._f29de_(parent.GraphProps.rotation, ox, oy, false);
@@ -840,7 +840,7 @@ namespace GalriVia
         }
         /// <summary>remove user text attribute by name</summary>
         /// <param name="name_str">Attribute name</param>
-        public bool RemoveAttribute(string name_str)
+        public bool _f2666_(string name_str)
         {
             if (_f2ae9_ != null)
             {

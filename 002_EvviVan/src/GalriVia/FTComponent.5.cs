@@ -88,7 +88,7 @@ namespace GalriVia {
                                 center);
 
                             var color0 = SharedResources
-                                .GetDefaultSolidBrush(Color.Red);
+                                ._f25d9_(Color.Red);
 
                             // The supply labels use index -1, one slot left of I0. 24V goes on the
                             // input row and 0V on the output row.
@@ -115,8 +115,8 @@ namespace GalriVia {
                                             center.X, center.Y);
                                         engine_3d._f2b92_(color0, pts1);
                                         engine_3d._f2b86_(
-                                            SharedResources.GetDefaultPen(
-                                                Color.Black, zoom), pts1);
+                                            SharedResources._f25d7_(
+                                                zoom, Color.Black, 0.0, LineStyle.STY_STDLINE), pts1);
                                     }
 
                                     _f28e3_(g, engine_3d, zoom, dpi_scale,
@@ -134,8 +134,8 @@ namespace GalriVia {
                                             center.X, center.Y);
                                         engine_3d._f2b92_(color0, pts2);
                                         engine_3d._f2b86_(
-                                            SharedResources.GetDefaultPen(
-                                                Color.Black, zoom), pts2);
+                                            SharedResources._f25d7_(
+                                                zoom, Color.Black, 0.0, LineStyle.STY_STDLINE), pts2);
                                     }
 
                                     _f28e3_(g, engine_3d, zoom, dpi_scale,
@@ -180,7 +180,7 @@ namespace GalriVia {
                             // with a translucent green square 20 units wide, centred on the pin.
                             if (_f2633_._f2a21_("BITMASK",
                                     out int pValueInt_In)) {
-                                var br = SharedResources.GetDefaultSolidBrush(
+                                var br = SharedResources._f25d9_(
                                     Color.FromArgb(192, 0, 255, 0));
                                 for (var i = 0; i < 6; i++) {
                                     if (valid_data && ((pValueInt_In >> i) & 1)
@@ -219,7 +219,7 @@ namespace GalriVia {
                             // yellow fill.
                             if (_f2633_._f2a21_("BITMASK_OUT",
                                     out int pValueInt_Out)) {
-                                var br = SharedResources.GetDefaultSolidBrush(
+                                var br = SharedResources._f25d9_(
                                     Color.FromArgb(192, 255, 255, 0));
                                 for (var i = 0; i < 6; i++) {
                                     if (valid_data && ((pValueInt_Out >> i) & 1)
@@ -284,8 +284,8 @@ namespace GalriVia {
                                             false);
                                         engine_3d._f2b92_( br, pts1);
                                         engine_3d._f2b86_(
-                                            SharedResources.GetDefaultPen(
-                                                Color.Black, zoom),
+                                            SharedResources._f25d7_(
+                                                zoom, Color.Black, 0.0, LineStyle.STY_STDLINE),
                                             pts1);
                                     }
 
@@ -325,8 +325,8 @@ namespace GalriVia {
                                             false);
                                         engine_3d._f2b92_( br, pts1);
                                         engine_3d._f2b86_(
-                                            SharedResources.GetDefaultPen(
-                                                Color.Black, zoom),
+                                            SharedResources._f25d7_(
+                                                zoom, Color.Black, 0.0, LineStyle.STY_STDLINE),
                                             pts1);
                                     }
 
@@ -376,8 +376,8 @@ namespace GalriVia {
                                             preset_range_mode == 1);
                                         engine_3d._f2b92_( br, pts1);
                                         engine_3d._f2b86_(
-                                            SharedResources.GetDefaultPen(
-                                                Color.Black, zoom),
+                                            SharedResources._f25d7_(
+                                                zoom, Color.Black, 0.0, LineStyle.STY_STDLINE),
                                             pts1);
                                     }
 
@@ -403,8 +403,8 @@ namespace GalriVia {
                                             preset_range_mode == 1);
                                         engine_3d._f2b92_( br, pts1);
                                         engine_3d._f2b86_(
-                                            SharedResources.GetDefaultPen(
-                                                Color.Black, zoom),
+                                            SharedResources._f25d7_(
+                                                zoom, Color.Black, 0.0, LineStyle.STY_STDLINE),
                                             pts1);
                                     }
 
@@ -459,8 +459,8 @@ namespace GalriVia {
                                                 preset_range_mode == 1);
                                             engine_3d._f2b92_( br, pts1);
                                             engine_3d._f2b86_(
-                                                SharedResources.GetDefaultPen(
-                                                    Color.Black, zoom),
+                                                SharedResources._f25d7_(
+                                                    zoom, Color.Black, 0.0, LineStyle.STY_STDLINE),
                                                 pts1);
                                         }
 
@@ -988,20 +988,20 @@ namespace GalriVia {
                                                 if (engine_3d != null)
                                                     engine_3d.AddLine(
                                                         SharedResources
-                                                            .GetDefaultPen(
-                                                                Color.Black,
+                                                            ._f25d7_(
                                                                 SharedResources
                                                                     ._f2545_ *
-                                                                zoom), Xt1,
+                                                                zoom,
+                                                                Color.Black, 0.0, LineStyle.STY_STDLINE), Xt1,
                                                         Yt1, Xt2, Yt2);
                                                 else // gdi+
                                                     g.DrawLine(
                                                         SharedResources
-                                                            .GetDefaultPen(
-                                                                Color.Black,
+                                                            ._f25d7_(
                                                                 SharedResources
                                                                     ._f2545_ *
-                                                                zoom),
+                                                                zoom,
+                                                                Color.Black, 0.0, LineStyle.STY_STDLINE),
                                                         (float)Xt1,
                                                         (float)Yt1, (float)Xt2,
                                                         (float)Yt2);
@@ -1058,13 +1058,13 @@ namespace GalriVia {
                                                 if (engine_3d != null)
                                                     engine_3d._f2b92_(
                                                         SharedResources
-                                                            .GetDefaultSolidBrush(
+                                                            ._f25d9_(
                                                                 Color.Black),
                                                         p);
                                                 else // gdi+
                                                     g.FillPolygon(
                                                         SharedResources
-                                                            .GetDefaultSolidBrush(
+                                                            ._f25d9_(
                                                                 Color.Black),
                                                         p);
                                             }
@@ -1164,20 +1164,20 @@ namespace GalriVia {
                                                 if (engine_3d != null)
                                                     engine_3d.AddLine(
                                                         SharedResources
-                                                            .GetDefaultPen(
-                                                                Color.Black,
+                                                            ._f25d7_(
                                                                 SharedResources
                                                                     ._f2545_ *
-                                                                zoom), Xt1,
+                                                                zoom,
+                                                                Color.Black, 0.0, LineStyle.STY_STDLINE), Xt1,
                                                         Yt1, Xt2, Yt2);
                                                 else // gdi+
                                                     g.DrawLine(
                                                         SharedResources
-                                                            .GetDefaultPen(
-                                                                Color.Black,
+                                                            ._f25d7_(
                                                                 SharedResources
                                                                     ._f2545_ *
-                                                                zoom),
+                                                                zoom,
+                                                                Color.Black, 0.0, LineStyle.STY_STDLINE),
                                                         (float)Xt1,
                                                         (float)Yt1, (float)Xt2,
                                                         (float)Yt2);
@@ -1219,13 +1219,13 @@ namespace GalriVia {
                                                 if (engine_3d != null)
                                                     engine_3d._f2b92_(
                                                         SharedResources
-                                                            .GetDefaultSolidBrush(
+                                                            ._f25d9_(
                                                                 Color.Black),
                                                         p);
                                                 else // gdi+
                                                     g.FillPolygon(
                                                         SharedResources
-                                                            .GetDefaultSolidBrush(
+                                                            ._f25d9_(
                                                                 Color.Black),
                                                         p);
                                             }

@@ -72,7 +72,7 @@ namespace GalriVia
                             foreach (FTParameter p in c.Parameter)
                             {
                                 // Print pressure values
-                                if (SharedResources._f255e_ == FTCircuit._f2027_.All || (SharedResources._f255e_ == FTCircuit._f2027_.Individual && c.show_p))
+                                if (SharedResources._f255e_ == FTCircuit._f2027_.All || (SharedResources._f255e_ == FTCircuit._f2027_.Individual && c._f2b09_))
                                 if (p is FTParameterReal && p.name == "p")
                                 {
                                     double val = ((FTParameterReal)p).GetMoUnitValue();
@@ -94,7 +94,7 @@ namespace GalriVia
                                 }
                                 
                                 // Print mass-/volume flow rate values
-                                if (SharedResources._f255d_ == FTCircuit._f2027_.All || (SharedResources._f255d_ == FTCircuit._f2027_.Individual && c.show_q))
+                                if (SharedResources._f255d_ == FTCircuit._f2027_.All || (SharedResources._f255d_ == FTCircuit._f2027_.Individual && c._f2b0a_))
                                 if (p is FTParameterReal && p.name == (hydr ? "q" : "m_dot"))
                                 {
                                     var selUnit = (hydr) ? SharedResources.q_unit : SharedResources.m_dot_unit;
@@ -156,7 +156,7 @@ namespace GalriVia
                             foreach (FTParameter p in cn.Parameter)
                             {
                                 // Print voltage values
-                                if (SharedResources._f255f_ == FTCircuit._f2027_.All || (SharedResources._f255f_ == FTCircuit._f2027_.Individual && c.show_p))
+                                if (SharedResources._f255f_ == FTCircuit._f2027_.All || (SharedResources._f255f_ == FTCircuit._f2027_.Individual && c._f2b09_))
                                 if (p is FTParameterReal && p.name == "v")
                                 {
                                     string unit = FTConvert._f304f_(SharedResources.default_U_unit);
@@ -174,7 +174,7 @@ namespace GalriVia
                                 }
                                 
                                 // Print current flow values
-                                if (SharedResources._f2560_ == FTCircuit._f2027_.All || (SharedResources._f2560_ == FTCircuit._f2027_.Individual && c.show_q))
+                                if (SharedResources._f2560_ == FTCircuit._f2027_.All || (SharedResources._f2560_ == FTCircuit._f2027_.Individual && c._f2b0a_))
                                 if (p is FTParameterReal && p.name == "i")
                                 {
                                     string unit = FTConvert._f3049_(SharedResources.default_I_unit);
@@ -226,7 +226,7 @@ namespace GalriVia
 
                             foreach (FTParameter p in cn.Parameter)
                             {
-                                if (SharedResources._f2561_ == FTCircuit._f2027_.All || (SharedResources._f2561_ == FTCircuit._f2027_.Individual && c.show_p))
+                                if (SharedResources._f2561_ == FTCircuit._f2027_.All || (SharedResources._f2561_ == FTCircuit._f2027_.Individual && c._f2b09_))
                                 if (p is _c19a_ && p.name == "Value")
                                 {
                                     string unit = ((_c19a_)p).IsSet() ? "Hi" : "Lo";

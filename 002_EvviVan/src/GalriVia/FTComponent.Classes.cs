@@ -1022,7 +1022,7 @@ namespace GalriVia
             /// and "K3" gives "=A1-K3", and with an empty IN id gives "-K3".
             /// </summary>
             public static String _f2a80_(String format, String in_id, String ct_id, string prefix,
-                String cm_pre, String cm_id, String cm_post, String lc_id, String cn_id)
+                String cm_pre, String cm_id, String cm_post, String lc_id, String cn_id = null)
             {
                 try
                 {

@@ -324,6 +324,8 @@ namespace GalriVia
 				public bool visible;
 				public double dist = 10, pos = 1, length = 32;
 				public bool label_visible = true;
+				// edit-mode and sim-mode of the flow direction display
+				public bool _f296_, _f203a_ = true;
 			}
 
 			public _c169_ _f2d28_;

@@ -2352,10 +2352,6 @@ namespace GalriVia
       return brush;
     }
 
-    // Names FTComponent.5 still uses for members above; each is the same member, not a copy.
-    public static Pen GetDefaultPen(Color color, double zoom) => _f25d7_(zoom, color, 0.0, LineStyle.STY_STDLINE);
-    public static SolidBrush GetDefaultSolidBrush(Color color) => _f25d9_(color);
-
     // Defaults at the root of the project tree (FTTreeNode)
     public static AllowedModifications.Host allowed_modifications_host = new AllowedModifications.Host();
     public static AllowedModifications.Terminal allowed_modifications_terminal = new AllowedModifications.Terminal();

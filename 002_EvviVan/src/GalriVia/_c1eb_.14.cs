@@ -523,24 +523,24 @@ namespace GalriVia {
 										_c166_._c167_._c194_ param = null;
 										if (eltype == "Real") {
 											if (has_offline)
-												param = component._f2a24_(param_name, eval, param_from, param_to, _f376f_(_f35e1_, 0.0), _f376f_(_f35e4_, 0.0), _f376f_(_f35e5_, 0.0), _f376f_(_f3560_, 0.0));
+												param = component.AddParameter(param_name, eval, param_from, param_to, _f376f_(_f35e1_, 0.0), _f376f_(_f35e4_, 0.0), _f376f_(_f35e5_, 0.0), _f376f_(_f3560_, 0.0));
 											else
-												param = component._f2a24_(param_name, eval, param_from, param_to, _f376f_(_f35e1_, 0.0), _f376f_(_f35e4_, 0.0), _f376f_(_f35e5_, 0.0));
+												param = component.AddParameter(param_name, eval, param_from, param_to, _f376f_(_f35e1_, 0.0), _f376f_(_f35e4_, 0.0), _f376f_(_f35e5_, 0.0));
 										} else if (eltype == "Integer") {
 											if (has_offline)
-												param = component._f2a24_(param_name, eval, _f378c_(_f35e1_, 0), _f378c_(_f35e4_, 0), _f378c_(_f35e5_, 0), _f378c_(_f3560_, 0));
+												param = component.AddParameter(param_name, eval, _f378c_(_f35e1_, 0), _f378c_(_f35e4_, 0), _f378c_(_f35e5_, 0), _f378c_(_f3560_, 0));
 											else
-												param = component._f2a24_(param_name, eval, _f378c_(_f35e1_, 0), _f378c_(_f35e4_, 0), _f378c_(_f35e5_, 0));
+												param = component.AddParameter(param_name, eval, _f378c_(_f35e1_, 0), _f378c_(_f35e4_, 0), _f378c_(_f35e5_, 0));
 										} else if (eltype == "String") {
 											if (has_offline)
-												param = component._f2a24_(param_name, eval, _f3775_(_f35e1_, ""), _f3775_(_f3560_, ""));
+												param = component.AddParameter(param_name, eval, _f3775_(_f35e1_, ""), _f3775_(_f3560_, ""));
 											else
-												param = component._f2a24_(param_name, eval, _f3775_(_f35e1_, ""));
+												param = component.AddParameter(param_name, eval, _f3775_(_f35e1_, ""));
 										} else if (eltype == "Boolean") {
 											if (has_offline)
-												param = component._f2a24_(param_name, eval, _f3791_(_f35e1_, false), _f3791_(_f3560_, false));
+												param = component.AddParameter(param_name, eval, _f3791_(_f35e1_, false), _f3791_(_f3560_, false));
 											else
-												param = component._f2a24_(param_name, eval, _f3791_(_f35e1_, false));
+												param = component.AddParameter(param_name, eval, _f3791_(_f35e1_, false));
 										} else if (enumerations.ContainsKey(eltype)) {
 											string valstr = _f3775_(_f35e1_, "");
 											string offlstr = _f3775_(_f3560_, "");
@@ -549,9 +549,9 @@ namespace GalriVia {
 											int offval = enumerations[eltype].ContainsKey(offlstr) ? enumerations[eltype][offlstr] : 0;
 
 											if (has_offline)
-												param = component._f2a24_(param_name, eval, value, 0, 0, offval);
+												param = component.AddParameter(param_name, eval, value, 0, 0, offval);
 											else
-												param = component._f2a24_(param_name, eval, value, 0, 0);
+												param = component.AddParameter(param_name, eval, value, 0, 0);
 											// Registers the enum for this parameter name so set
 											// actions can translate textual values; an earlier
 											// mapping for the same name is kept.

@@ -713,7 +713,7 @@ namespace GalriVia
                                 Color fill_color = _f3792_(_f3557_, Color.Transparent);
                                 // The gradient end colour defaults to the fill colour.
                                 Color gradient_to_color = _f3792_(_f36fd_, fill_color);
-                                list_el.AddRectangle(p1, size, _f376f_(_f3548_, _f2545_),
+                                list_el._f27c9_(p1, size, _f376f_(_f3548_, _f2545_),
                                                     border_color, fill_color, gradient_to_color,
                                                     _f377a_(_f3551_, LineStyle.STY_STDLINE),
                                                     _f377b_(_f36fb_, FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.None));
@@ -743,7 +743,7 @@ namespace GalriVia
                                 }
 
                                 if (image_path.Length > 0)
-                                    list_el.AddImage(image_path, pos, size, filename);
+                                    list_el._f27ca_(image_path, pos, size, filename);
                             }
                         }
                     }
@@ -755,7 +755,7 @@ namespace GalriVia
                             double radius = _f376f_(_f355e_, 0d);
 
                             if (!FTCompare._f2fe1_(radius))
-                                list_el.AddCircle(pos, radius, _f376f_(_f3548_, _f2545_),
+                                list_el._f27cb_(pos, radius, _f376f_(_f3548_, _f2545_),
                                                  _f3792_(_f3549_, Color.Black),
                                                  _f3792_(_f3557_, Color.Transparent),
                                                  _f377a_(_f3551_, LineStyle.STY_STDLINE),
@@ -775,7 +775,7 @@ namespace GalriVia
                             while (end_angle > 360d) end_angle -= 360d;
 
                             if (!FTCompare._f2fe1_(radius) && !FTCompare._f2c54_(start_angle, end_angle))
-                                list_el.AddCircularSector(pos, radius, start_angle, end_angle, _f376f_(_f3548_, _f2545_),
+                                list_el._f27cd_(pos, radius, start_angle, end_angle, _f376f_(_f3548_, _f2545_),
                                                          _f3792_(_f3549_, Color.Black),
                                                          _f3792_(_f3557_, Color.Transparent),
                                                          _f377a_(_f3551_, LineStyle.STY_STDLINE),
@@ -793,7 +793,7 @@ namespace GalriVia
                             double y_radius = _f376f_(_f3564_, 0d);
 
                             if (!FTCompare._f2fe1_(x_radius) && !FTCompare._f2fe1_(y_radius))
-                                list_el.AddEllipse(pos, x_radius, y_radius, _f376f_(_f3565_, 0d), _f376f_(_f3548_, _f2545_),
+                                list_el._f27cc_(pos, x_radius, y_radius, _f376f_(_f3565_, 0d), _f376f_(_f3548_, _f2545_),
                                                   _f3792_(_f3549_, Color.Black),
                                                   _f3792_(_f3557_, Color.Transparent),
                                                   _f377a_(_f3551_, LineStyle.STY_STDLINE),
@@ -813,7 +813,7 @@ namespace GalriVia
                             while (end_angle > 360d) end_angle -= 360d;
 
                             if (!FTCompare._f2fe1_(x_radius) && !FTCompare._f2fe1_(y_radius) && !FTCompare._f2c54_(start_angle, end_angle))
-                                list_el.AddEllipticalSector(pos, x_radius, y_radius, start_angle, end_angle, _f376f_(_f3565_, 0d), _f376f_(_f3548_, _f2545_),
+                                list_el._f27ce_(pos, x_radius, y_radius, start_angle, end_angle, _f376f_(_f3565_, 0d), _f376f_(_f3548_, _f2545_),
                                                            _f3792_(_f3549_, Color.Black),
                                                            _f3792_(_f3557_, Color.Transparent),
                                                            _f377a_(_f3551_, LineStyle.STY_STDLINE),
@@ -858,7 +858,7 @@ namespace GalriVia
                                             // Three or more points are always kept. Two points are
                                             // kept only when they differ.
                                             if (num_points > 2 || !FTCompare._f2c54_(x_points[0], x_points[1]) || !FTCompare._f2c54_(y_points[0], y_points[1]))
-                                                list_el.AddPolyline(x_points, y_points, thickness, border_color, fill_color, line_style, start_cap, end_cap);
+                                                list_el._f27c8_(x_points, y_points, thickness, border_color, fill_color, line_style, start_cap, end_cap);
                                         }
                                 }
                             }
@@ -890,7 +890,7 @@ namespace GalriVia
                                         }
 
                                         if (num_points > 2 || !FTCompare._f2c54_(points[0], points[1]))
-                                            list_el.AddPolyline(points, thickness, border_color, fill_color, line_style, start_cap, end_cap);
+                                            list_el._f27c8_(points, thickness, border_color, fill_color, line_style, start_cap, end_cap);
                                     }
                                     catch
                                     {
@@ -901,7 +901,7 @@ namespace GalriVia
                     }
                     else if (input.Name == _f355b_) // Dot
                     {
-                        if (input.HasAttributes) list_el.AddDot(_f3772_(_f3544_, 0d, _f3545_, 0d), _f3792_(_f3549_, Color.Black), _f3775_(_f3625_, null));
+                        if (input.HasAttributes) list_el._f27cf_(_f3772_(_f3544_, 0d, _f3545_, 0d), _f3792_(_f3549_, Color.Black), _f3775_(_f3625_, null));
                     }
                     else if (input.Name == _f3569_) // Text
                     {
@@ -911,7 +911,7 @@ namespace GalriVia
                             try
                             {
                                 string internal_name = _f3775_(_f35d5_, "");
-                                list_el.export = _f3791_(_f36ef_, false);
+                                list_el._f27c1_ = _f3791_(_f36ef_, false);
 
                                 if (internal_name.Length > 0)
                                 {
@@ -1023,7 +1023,7 @@ namespace GalriVia
 
                     // Only elements that set a primitive type through an Add call are collected.
                     // Layer, Connector and skipped elements add nothing here.
-                    if (list_el.primtype != FTComponent.ComponentGraphics._f2749_.None) _f372a_.Add(list_el);
+                    if (list_el._f27ba_ != FTComponent.ComponentGraphics._c12c_._s23_._f27b7_.None) _f372a_.Add(list_el);
                 }
                 else if (input.NodeType == System.Xml.XmlNodeType.EndElement)
                 {

@@ -859,7 +859,7 @@ namespace GalriVia
 					sd._f2230_, sd.font_name,
 					sd._f97_, sd._fae0_,
 					sd._f27be_, sd._f2503_, sd._f278c_, sd._f278d_,
-					o ? FTComponent.ComponentGraphics.FTTextBox.TextType.Value : FTComponent.ComponentGraphics.FTTextBox.TextType.Normal );
+					o ? FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_ : FTComponent.ComponentGraphics.FTTextBox.TextType.Normal );
 				    obj.GraphProps.text_box._f652_ = q;
 
 				    obj.GraphProps.text_box._f2797_ = r;

@@ -1684,7 +1684,7 @@ namespace GalriVia {
       try {
         // text that is not a cross reference object itself
         foreach (FTComponent comp in circuit.Components) {
-          if (comp.GraphProps.text_box != null && comp.GraphProps.text_box.text_type == FTComponent.ComponentGraphics.FTTextBox._fb61_._fb62_ && !comp._f2a52_().is_cross_reference_object && comp.GraphProps.text_box._f277c_) {
+          if (comp.GraphProps.text_box != null && comp.GraphProps.text_box.text_type == FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_ && !comp._f2a52_().is_cross_reference_object && comp.GraphProps.text_box._f277c_) {
             try {
               // Texts that contain this sample phrase are switched off instead of being refreshed.
               if (comp.GraphProps.text_box._f2230_ != null && comp.GraphProps.text_box._f2230_.Length > 0 && comp.GraphProps.text_box._f2230_[0].Contains("Example Foundation"))

@@ -891,7 +891,7 @@ namespace GalriVia
                     _f3743_(_f3545_, prim._f5eb_);
                     _f3743_(_f3556_, prim._f97_);
                     _f376b_(_f356b_, prim.font_name);
-                    if (prim._fae0_ != FTComponent.ComponentGraphics._f273e_.STYLE_NONE) _f3761_(_f3551_, prim._fae0_);
+                    if (prim._fae0_ != System.Drawing.FontStyle.Regular) _f3761_(_f3551_, prim._fae0_);
                     if (prim._f278c_ != FTComponent.ComponentGraphics._f273a_.Left) _f3763_(_f356d_, prim._f278c_);
                     if (prim._f278d_ != FTComponent.ComponentGraphics._f273b_.Center) _f3764_(_f356e_, prim._f278d_);
                     if (!FTCompare._f2c54_(prim._f27be_, 0)) _f3743_(_f3565_, prim._f27be_);
