@@ -1160,7 +1160,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 				if ((sym=Kb._f2e0c_(co1._f26c5_)) != null)
 				{
 					String mog;
-					if ((mog = sym._f1794_("ident",layer._f2884_.Length-1)) != null)
+					if ((mog = sym._f199f_("ident",layer._f2884_.Length-1)) != null)
 						co2.MoGateMapping = mog;
 				}
 

@@ -512,7 +512,7 @@ namespace GalriVia
                                     // Only parameters with _f90f_ set are taken over from the
                                     // partner. In the probe phase they are only compared.
                                     foreach (_c166_._c167_._c194_ param in comp._f2633_.Parameter.Values)
-                                        if (param._f90f_)
+                                        if (param.NoScale)
                                             if (!comp._f2633_.Parameter[param.name].ValueEqual(linked_comp._f2633_._f9bb_(param.name)))
                                             {
                                                 if (apply) comp._f2633_.Parameter[param.name].SetValue(linked_comp._f2633_._f9bb_(param.name));

@@ -748,7 +748,7 @@ namespace GalriVia
           if (!FTCompare._f2fe4_(back_color))
             if (!FTCompare._f2fe1_(angle % 360.0))
             {
-              Point[] pts = FTObject._f26ce_(rt, p, angle);
+              Point[] pts = FTObject._f26ce_(rt, p.ToInt(), angle);
               recorder._f2b92_(SharedResources._f25d9_(back_color), pts);
               if (draw_frame)
                 recorder._f2b88_(Pens.Black, pts);
@@ -779,7 +779,7 @@ namespace GalriVia
           if (!FTCompare._f2fe4_(back_color))
             if (!FTCompare._f2fe1_(angle % 360.0))
             {
-              pts = FTObject._f26ce_(rt, p, angle);
+              pts = FTObject._f26ce_(rt, p.ToInt(), angle);
               g.FillPolygon(SharedResources._f25d9_(back_color), pts);
               if (draw_frame)
                 g.DrawPolygon(Pens.Black, pts);

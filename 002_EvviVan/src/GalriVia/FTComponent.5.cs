@@ -876,7 +876,7 @@ namespace GalriVia {
                                             -4),
                                         ComponentGraphics._f273a_.Left,
                                         ComponentGraphics._f273b_.Center,
-                                        Color.FromKnownColor(KnownColor.Window));
+                                        Color.FromKnownColor(KnownColor.Window), Color.Black);
                                 }
                             }
 

@@ -842,7 +842,7 @@ namespace GalriVia
                         }
                         else
                         {
-                            Point[] points = FTObject.PointRotate(brect.ToRectangle(), pcenter, rad);
+                            Point[] points = FTObject.PointRotate(brect.ToRectangle(), pcenter.ToInt(), rad);
                             if (bgraph != null) bgraph._f2b92_(SharedResources._f25d9_(Color.DarkGray), points);
                             else g.FillPolygon(SharedResources._f25d9_(Color.LightGray), points);
                         }

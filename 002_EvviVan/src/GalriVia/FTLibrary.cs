@@ -2163,6 +2163,8 @@ namespace GalriVia
 					public double time;
 					public bool _f2db2_;
 					public double startTime;
+					// latest sample time written by a file export
+					public double _f2db3_;
 					// display of the series: redraw flag, range (_f422_.._f423_) and the scale and
 					// offset that map it onto the values, with the scaled range _f2dd2_.._f2dd3_
 					public bool _f2db4_;

@@ -952,8 +952,8 @@ namespace GalriVia
 															var xs = (_c166_._c167_.FTParameterReal)comp.parameters.GetParameterValue("x" + i + "1");
 															var xe = (_c166_._c167_.FTParameterReal)comp.parameters.GetParameterValue("x" + i + "2");
 															var unit_str = xs.unit.GetUnitString();
-															var left = xs.GetAsString(4);
-															var right = xe.GetAsString(4);
+															var left = xs._f2def_(4);
+															var right = xe._f2def_(4);
 															var ruler = new FTProject._c1cd_(label, "[" + left + " .. " + right + "] " + unit_str);
 															comp_tree._f10e3_.Add(ruler);
 														}
