@@ -24,6 +24,7 @@ public class GaldaRaTests
 
     // The tray program of the running test: like Main, each runs its own message loop.
     static Control Sync;
+    static Thread TrayThread;
 
     // Mono posts every WindowsFormsSynchronizationContext to one control, made on the thread that
     // first uses the class: that thread must outlive the tests.
@@ -51,10 +52,12 @@ public class GaldaRaTests
             tray = new TrayApp();
             created.Set();
             Application.Run(tray);
+            sync.Dispose();
         }) { IsBackground = true };
         thread.SetApartmentState(ApartmentState.STA);
         thread.Start();
         created.WaitOne();
+        TrayThread = thread;
         return tray;
     }
 
@@ -92,7 +95,14 @@ public class GaldaRaTests
         return server;
     }
 
-    static void CloseTray(TrayApp tray) => Ui(() => tray.Close());
+    // The controls left to the finalizer go while X is still there, not when the test domain ends.
+    static void CloseTray(TrayApp tray)
+    {
+        Ui(() => tray.Close());
+        TrayThread.Join(10000);
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
+    }
 
     // The state after the licence server has signed the user in and reserved a licence for
     // FluidSIM-P: the stand-in never gets there, so the test begins there.

@@ -850,13 +850,13 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 						{
 							string ex_type = splitstr[4];
 							if (ex_type == "EX1")
-								cod._f1627_ = FTConnector._f1626_._e95_;
+								cod._f2b1d_ = FTConnector._f2b1c_._e18f_;
 							else if (ex_type == "EX2")
-								cod._f1627_ = FTConnector._f1626_._e97_;
+								cod._f2b1d_ = FTConnector._f2b1c_._e191_;
 							else if (ex_type == "EX3")
-								cod._f1627_ = FTConnector._f1626_._e96_;
+								cod._f2b1d_ = FTConnector._f2b1c_._e190_;
 							else if (ex_type == "EX4")
-								cod._f1627_ = FTConnector._f1626_._e98_;
+								cod._f2b1d_ = FTConnector._f2b1c_.Silencer;
 						}
 						else if (splitstr[2] == "state" && splitstr[3] == "INT")
 						{

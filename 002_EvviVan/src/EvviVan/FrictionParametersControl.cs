@@ -43,7 +43,7 @@ namespace EvviVan
 					// Setting Text raises TextChanged, so the new value is validated at once. Any
 					// exception is swallowed: a null value still replaces the field but leaves the
 					// old text shown.
-					this.staticFrictionTextBox.Text = string.Format (SharedResources.NumberCulture, "{0:G12}", ((double)this.mu_B_ext.GetValue (null)));
+					this.staticFrictionTextBox.Text = string.Format (SharedResources._f3a_, "{0:G12}", ((double)this.mu_B_ext.GetValue (null)));
 				} catch {
 				}
 			}
@@ -55,7 +55,7 @@ namespace EvviVan
 			set {
 				try {
 					this.muMExt = value;
-					this.slidingFrictionTextBox.Text = string.Format (SharedResources.NumberCulture, "{0:G12}", ((double)this.mu_M_ext.GetValue (null)));
+					this.slidingFrictionTextBox.Text = string.Format (SharedResources._f3a_, "{0:G12}", ((double)this.mu_M_ext.GetValue (null)));
 				} catch {
 				}
 			}
@@ -92,7 +92,7 @@ namespace EvviVan
 			// Keeps OnSelectMaterialCheckedChanged from acting while the saved state is restored.
 			this.loading = true;
 			try {
-				SharedResources.TranslateComboBox (this.materialComboBox);
+				SharedResources._f25b5_ (this.materialComboBox);
 				// Disabled before the index is set, so OnMaterialSelectedIndexChanged ignores the
 				// change to 0 and does not overwrite the parameter text.
 				this.materialComboBox.Enabled = false;
@@ -148,8 +148,8 @@ namespace EvviVan
 					if (this.MuExtVals.ContainsKey (i)) {
 						B = this.MuExtVals [i].B;
 						M = this.MuExtVals [i].M;
-						this.staticFrictionTextBox.Text = string.Format (SharedResources.NumberCulture, "{0:G12}", B);
-						this.slidingFrictionTextBox.Text = string.Format (SharedResources.NumberCulture, "{0:G12}", M);
+						this.staticFrictionTextBox.Text = string.Format (SharedResources._f3a_, "{0:G12}", B);
+						this.slidingFrictionTextBox.Text = string.Format (SharedResources._f3a_, "{0:G12}", M);
 					}
 				}
 			} catch {
@@ -169,10 +169,10 @@ namespace EvviVan
 				double m2, b2;
 				// Runs only when both boxes parse; if either is unparsable, only txt's own parse
 				// and range check apply.
-				if (double.TryParse (this.staticFrictionTextBox.Text.Replace (",", "."), System.Globalization.NumberStyles.Float, SharedResources.NumberCulture, out b2) && double.TryParse (this.slidingFrictionTextBox.Text.Replace (",", "."), System.Globalization.NumberStyles.Float, SharedResources.NumberCulture, out m2) && b2 < m2)
+				if (double.TryParse (this.staticFrictionTextBox.Text.Replace (",", "."), System.Globalization.NumberStyles.Float, SharedResources._f3a_, out b2) && double.TryParse (this.slidingFrictionTextBox.Text.Replace (",", "."), System.Globalization.NumberStyles.Float, SharedResources._f3a_, out m2) && b2 < m2)
 					error = true;
 				if (!error) {
-					if (double.TryParse (txt.Text.Replace (",", "."), System.Globalization.NumberStyles.Float, SharedResources.NumberCulture, out value)) {
+					if (double.TryParse (txt.Text.Replace (",", "."), System.Globalization.NumberStyles.Float, SharedResources._f3a_, out value)) {
 						// Value in range?
 						if (!SharedResources.IgnoreValueRange && (value < param.GetMoUnitMinValue () - 0.00000001 || value > param.GetMoUnitMaxValue () + 0.00000001))
 							error = true;

@@ -138,7 +138,7 @@ namespace EvviVan
                 if (e.State == DrawItemState.Selected)
                     e.Graphics.FillRectangle(Brushes.White, r);
                 else
-                    e.Graphics.FillRectangle(SharedResources.GetBrushFromCache(Color.FromKnownColor(KnownColor.Control)), r);
+                    e.Graphics.FillRectangle(SharedResources._f25d9_(Color.FromKnownColor(KnownColor.Control)), r);
                 
                 SolidBrush fore_brush = new SolidBrush(System.Drawing.Color.Black);
                 System.Drawing.Font font = e.Font;

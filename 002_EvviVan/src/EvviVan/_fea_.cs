@@ -240,7 +240,7 @@ namespace EvviVan
 							prev_bmp = this.preview_bmps [(string)e.Item.Tag];
 
 						if (e.Item.Selected)
-							e.Graphics.FillRectangle (SharedResources.SelectionBrush, e.Bounds);
+							e.Graphics.FillRectangle (SharedResources._f378_, e.Bounds);
 						if (prev_bmp != null) {
 							e.Graphics.DrawImage (prev_bmp, new Point (e.Bounds.X + 8, e.Bounds.Y + 2));
 							e.Graphics.FillRectangle (new SolidBrush (Color.FromArgb (0xc0, SystemColors.Window)), new Rectangle (e.Bounds.Left, e.Bounds.Bottom - 20, e.Bounds.Width, 20));

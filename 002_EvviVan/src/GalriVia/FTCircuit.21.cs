@@ -333,7 +333,7 @@ namespace GalriVia
 
                     if (prj != null && prj._f32a9_ != null)
                     {
-                        FTComponent[] project_comps = prj._f32a9_.GetComponents();
+                        FTComponent[] project_comps = prj._f32a9_._f3297_();
                         if (project_comps != null)
                         {
                             foreach (FTComponent comp in project_comps)
@@ -650,7 +650,7 @@ namespace GalriVia
                                 // shared image folder; a leading double backslash marks a network
                                 // path and is used as it stands.
                                 if (path != null && path.Length > 2 && path[0] == '\\' && path[1] != '\\')
-                                    path = Path.Combine(SharedResources.ImageFolder, comp.GraphProps.Layers[0].prims[0].image_link.Substring(1));
+                                    path = Path.Combine(SharedResources._f2478_, comp.GraphProps.Layers[0].prims[0].image_link.Substring(1));
                                 // A path that does not exist, or cannot be checked, flags the
                                 // image as unresolved.
                                 if (!File.Exists(path))
@@ -782,11 +782,11 @@ namespace GalriVia
                     FTComponent[] cables;
                     // Ducts and cables come from the whole project when this circuit is one of its
                     // sheets, so cables routed on other sheets count too.
-                    if (prj != null && prj._f32a9_ != null && prj._f32a9_.Contains(ref_circ))
+                    if (prj != null && prj._f32a9_ != null && prj._f32a9_._f20b8_(ref_circ))
                         ducts = prj._f32a9_.GetDucts();
                     else
                         ducts = ref_circ.GetDucts();
-                    if (prj != null && prj._f32a9_ != null && prj._f32a9_.Contains(ref_circ))
+                    if (prj != null && prj._f32a9_ != null && prj._f32a9_._f20b8_(ref_circ))
                         cables = prj._f32a9_._f229b_();
                     else
                         cables = ref_circ._f229b_();
@@ -1161,7 +1161,7 @@ namespace GalriVia
                     FTComponent[] linked;
                     // Linked components come from the whole project when this circuit is a sheet
                     // of it, so a partner on another sheet counts.
-                    if (prj != null && prj._f32a9_ != null && prj._f32a9_.Contains(ref_circ))
+                    if (prj != null && prj._f32a9_ != null && prj._f32a9_._f20b8_(ref_circ))
                         linked = prj._f32a9_.GetLinkedComponents();
                     else
                         linked = ref_circ.GetLinkedComponents();
@@ -1208,7 +1208,7 @@ namespace GalriVia
                 // Potentials are only known project-wide; outside a project null is passed to the
                 // potential check.
                 Dictionary<string, List<FTComponent>> potentials = null;
-                if (prj != null && prj._f32a9_ != null && prj._f32a9_.Contains(ref_circ))
+                if (prj != null && prj._f32a9_ != null && prj._f32a9_._f20b8_(ref_circ))
                     potentials = prj._f32a9_.GetPotentialComps();
 
                 // The visited set is cleared between checks so each walk starts fresh and does not

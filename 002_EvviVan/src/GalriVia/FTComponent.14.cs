@@ -408,7 +408,7 @@ namespace GalriVia
             // Connector lines are refreshed even when the loop above threw. The result is true if
             // any one of them changed.
             foreach (FTConnector con in this)
-                if (con.line != null && con.line.RefreshSigAttributes()) ret = true;
+                if (con.line != null && con.line._f2646_()) ret = true;
 
             return ret;
         }

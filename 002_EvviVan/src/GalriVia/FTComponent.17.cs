@@ -943,7 +943,7 @@ namespace GalriVia
                         ArrayList circuits = new ArrayList(1);
                         circuits.Add(circuit);
                         _c1eb_ writer = new _c1eb_(null);
-                        string circuit_text = writer._f38b4_(circuits, true);
+                        string circuit_text = writer.WriteFTDataforClipboard(circuits, true);
                         _s17_[] lines = hatch.CreateHatching(circuit_text, this.Hatching.angle, this.Hatching.spacing * 4 * scale, fill_pie);
                         // hatch class already uses 4 * scale: why should hatching spacing scale reduce hatching spacing?
                         // needs to be compensated here; FS4 interpreter uses Spacing * Scale like this:

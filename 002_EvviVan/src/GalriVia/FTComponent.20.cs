@@ -718,13 +718,13 @@ namespace GalriVia
 											if (reverseX) bmp_image.RotateFlip(RotateFlipType.RotateNoneFlipX);
 											if (reverseY) bmp_image.RotateFlip(RotateFlipType.Rotate180FlipX);
 
-											if (SharedResources.bitmap_memory != null)
+											if (SharedResources._f252d_ != null)
 											{
 
 												if (fm)
-													SharedResources.bitmap_memory.drawLowQualityImage(bmp_image, cx0, cy0, bmp_image.Width * zoom, bmp_image.Height * zoom);
+													SharedResources._f252d_._f2b98_(bmp_image, cx0, cy0, bmp_image.Width * zoom, bmp_image.Height * zoom);
 												else
-													SharedResources.bitmap_memory.drawLowQualityImage(bmp_image, cx0, cy0);
+													SharedResources._f252d_._f2b98_(bmp_image, cx0, cy0);
 											}
 											else
 											{
@@ -781,7 +781,7 @@ namespace GalriVia
 								case _f27b7_.Circle:
 									// The segment count grows with zoom, the larger radius and the
 									// scale factors, and never drops below 16.
-									int CP = (int)(SharedResources.pi * zoom * Math.Max(this.r1, this._f27b0_) / 5 * Math.Max(m_zoom, u_zoom) * Math.Max(_zoom_x, _zoom_y));
+									int CP = (int)(Math.PI * zoom * Math.Max(this.r1, this._f27b0_) / 5 * Math.Max(m_zoom, u_zoom) * Math.Max(_zoom_x, _zoom_y));
 									if (CP < 16) CP = 16;
 									double r_CP = 2 * Math.PI / CP;
 
@@ -850,7 +850,7 @@ namespace GalriVia
 
 									// The sweep wraps past 360: start 300 and end 30 give 90.
 									double angle = _f21bf_ < end ? end - _f21bf_ : 360 + (end - _f21bf_);
-									int BP = (int)(SharedResources.pi * angle / 360.0 * 2.0 * zoom * Math.Max(this.r1, this._f27b0_) / 10.0 * Math.Max(Math.Abs(m_zoom), Math.Abs(u_zoom)) * Math.Max(Math.Abs(_zoom_x), Math.Abs(_zoom_y)));
+									int BP = (int)(Math.PI * angle / 360.0 * 2.0 * zoom * Math.Max(this.r1, this._f27b0_) / 10.0 * Math.Max(Math.Abs(m_zoom), Math.Abs(u_zoom)) * Math.Max(Math.Abs(_zoom_x), Math.Abs(_zoom_y)));
 									if (BP < 16) BP = 16;
 
 									int added_point = 0;

@@ -577,7 +577,7 @@ namespace GalriVia {
                     // Cams are drawn only in the full drawing phase, and only for valves whose
                     // actuated position differs from the initial one.
                     if ((DRAW_CAMS || DRAW_CAMS_IF_ACTUATED) &&
-                        drawing_phase == FTCircuit._f2039_.All) {
+                        drawing_phase != FTCircuit._f2039_.None) {
                         try {
                             if (_f2633_._f2a21_(
                                     "posNoActuated", out int p0) &&
@@ -588,7 +588,7 @@ namespace GalriVia {
                                 // puts the cam left, positive puts it right. The factor 24 does
                                 // not change the sign.
                                 var s = Math.Sign(24 * (p0 - p1));
-                                var g_mechlayer = SharedResources.g_mechlayer;
+                                var g_mechlayer = SharedResources._f254f_;
                                 if (g_mechlayer != null) {
                                     var x = s * GraphProps.extent.Width / 2.0;
                                     double cam_width = 8;
@@ -708,8 +708,8 @@ namespace GalriVia {
                             // When any connector faces right, the right side is taken, so the text
                             // moves above the symbol. Otherwise it sits to the left.
                             foreach (FTConnector connector in this)
-                                if (connector._GetDir() ==
-                                    FTConnector.Orientation.right)
+                                if (connector._f2b38_() ==
+                                    FTConnector.Pos.Right)
                                     isFree = false;
                             _f28e3_(g, engine_3d, zoom, dpi_scale,
                                 center, s,
@@ -724,8 +724,8 @@ namespace GalriVia {
                                 "{0:G3}%", Math.Round(preset_v5, 1));
                             var isFree = true;
                             foreach (FTConnector connector in this)
-                                if (connector._GetDir() ==
-                                    FTConnector.Orientation.right)
+                                if (connector._f2b38_() ==
+                                    FTConnector.Pos.Right)
                                     isFree = false;
                             _f28e3_(g, engine_3d, zoom, dpi_scale,
                                 center, s,
@@ -757,7 +757,7 @@ namespace GalriVia {
                                 // graphics are skipped for this component.
                                 if (!is_screen || !valid_data) return;
                                 preset_v = FTConvert.FromMPerSec(
-                                    preset_v, SharedResources.default_v_unit);
+                                    preset_v, SharedResources._f2563_);
                                 // The font grows only half as fast as the zoom above 1. For
                                 // example, zoom 2 gives 1.5, and zoom 0.5 stays 0.5.
                                 var f = zoom < 1.0
@@ -766,9 +766,9 @@ namespace GalriVia {
                                 var s = string.Format(format_provider,
                                     "{0:G3}",
                                     Math.Round(preset_v, 3));
-                                var unit = SharedResources.ShowUnitSymbol
+                                var unit = SharedResources._f2570_
                                     ? " " + FTConvert._f301f_(
-                                        SharedResources.default_v_unit)
+                                        SharedResources._f2563_)
                                     : "";
                                 // The reading starts 3 units inside the top-left corner of the
                                 // editable text area.
@@ -797,16 +797,16 @@ namespace GalriVia {
                                 // or without valid data.
                                 if (!is_screen || !valid_data) return;
                                 preset_a = FTConvert.FromMPerSec2(
-                                    preset_a, SharedResources.default_a_unit);
+                                    preset_a, SharedResources._f2564_);
                                 var f = zoom < 1.0
                                     ? zoom
                                     : 1.0 + (zoom - 1.0) / 2.0;
                                 var s = string.Format(format_provider,
                                     "{0:G3}",
                                     Math.Round(preset_a, 3));
-                                var unit = SharedResources.ShowUnitSymbol
+                                var unit = SharedResources._f2570_
                                     ? " " + FTConvert._f3025_(
-                                        SharedResources.default_a_unit)
+                                        SharedResources._f2564_)
                                     : "";
                                 var x = StrokeTexts.EditableContent.Left + 3;
                                 // The acceleration line sits 12 units below the speed line.
@@ -846,7 +846,7 @@ namespace GalriVia {
                                     var s = string.Format(format_provider,
                                         "{0:G3}",
                                         Math.Round(preset_F, 3));
-                                    var unit = SharedResources.ShowUnitSymbol
+                                    var unit = SharedResources._f2570_
                                         ? " " + FTConvert._f302b_(
                                             SharedResources.default_F_unit)
                                         : "";

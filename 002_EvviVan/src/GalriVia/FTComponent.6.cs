@@ -80,10 +80,10 @@ namespace GalriVia
                                     // conversion and is divided by 10 before the selected display
                                     // unit is applied. The order of these three steps matters.
                                     val = FTConvert.Convert_Pa_unit(val, hydr) / 1E1;
-                                    val = FTConvert.convertMoToSelectedUnit(val, SharedResources.p_unit);
+                                    val = FTConvert.convertMoToSelectedUnit(val, SharedResources._f2565_);
                                     string sval = operating_value_to_string(val);
 
-                                    string u = SharedResources.show_units ? " " + FTConvert._f3037_(SharedResources.p_unit) : "";
+                                    string u = SharedResources._f2570_ ? " " + FTConvert._f3037_(SharedResources._f2565_) : "";
 
                                     PointD dblc = new PointD(c.Center.X, y);
                                     _f28e3_(g, bgraph, zoom, 1.00,
@@ -97,14 +97,14 @@ namespace GalriVia
                                 if (SharedResources._f255d_ == FTCircuit._f2027_.All || (SharedResources._f255d_ == FTCircuit._f2027_.Individual && c._f2b0a_))
                                 if (p is FTParameterReal && p.name == (hydr ? "q" : "m_dot"))
                                 {
-                                    var selUnit = (hydr) ? SharedResources.q_unit : SharedResources.m_dot_unit;
+                                    var selUnit = (hydr) ? SharedResources._f2567_ : SharedResources._f2566_;
                                     string unit = FTConvert._f303d_(selUnit);
                                     double val = ((FTParameterReal)p).GetValue(unit);
 
                                     string sval = operating_value_to_string(val);
 
                                     PointD dblc = new PointD(c.Center.X, y);
-                                    string u = SharedResources.show_units ? " " + unit : "";
+                                    string u = SharedResources._f2570_ ? " " + unit : "";
                                     _f28e3_(g, bgraph, zoom, 1.00,
                                     (8.0 * oz), pt, "q" + sval + u,
                                     dblc, alx, aly, backColor, Color.Black);
@@ -163,7 +163,7 @@ namespace GalriVia
                                     double val = ((FTParameterReal)p).GetValue(unit);
                                     string sval = operating_value_to_string(val);
 
-                                    string u = SharedResources.show_units ? " " + unit : "";
+                                    string u = SharedResources._f2570_ ? " " + unit : "";
 
                                     PointD dblc = new PointD(c.Center.X, y);
                                     _f28e3_(g, bgraph, zoom, 1.00,
@@ -182,7 +182,7 @@ namespace GalriVia
                                     string sval = operating_value_to_string(val);
 
                                     PointD dblc = new PointD(c.Center.X, y);
-                                    string u = SharedResources.show_units ? " " + unit : "";
+                                    string u = SharedResources._f2570_ ? " " + unit : "";
                                     _f28e3_(g, bgraph, zoom, 1.00,
                                     (8.0 * oz), pt, "I" + sval + u,
                                     dblc, alx, aly, backColor, Color.Black);

@@ -661,7 +661,7 @@ namespace GalriVia
                     }
                 }
                 if (this._e13b_ != null)
-                    componentGraphics._e13b_ = this._e13b_.Clone(copy_primitives);
+                    componentGraphics._e13b_ = this._e13b_.Clone();
                 return componentGraphics;
             }
             public bool _f28d8_(Graphics g, ComponentGraphics._c12c_ layer, ComponentGraphics._c12c_._s23_ prim, Color color, double zoom, PointF scroll, ComponentGraphics._c12c_._c12f_ options)

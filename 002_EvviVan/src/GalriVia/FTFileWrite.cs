@@ -342,7 +342,7 @@ namespace GalriVia
                                 // The header bytes go to the file before the crypto stream is
                                 // attached. They stay unencrypted, ahead of the encrypted and
                                 // compressed body.
-                                fs.Write(SharedResources.FTNET_FMF, 0, SharedResources.FTNET_FMF.Length);
+                                fs.Write(SharedResources._f2549_, 0, SharedResources._f2549_.Length);
                                 cr = GetCryptoStream(fs, prj.circuit.password);
                                 // leaveOpen is true, so the crypto stream and the file stay open
                                 // after the gzip stream closes. Both are closed explicitly after

@@ -64,7 +64,10 @@ namespace GalriVia
 
     public static DDEManager.DDEService _f250f_ = null;
 
-    public static _c1d4_._c1da_._f33d8_ _f2510_ = _c1d4_._c1da_._f33d8_.All;
+    public static _c1d4_._c1da_._f33d8_ SCDebugFlag = _c1d4_._c1da_._f33d8_.All;
+
+    // Joined to DDE topics with "::" when set.
+    public static string dde_prefix = null;
 
     public static bool _f2513_ = false;
 

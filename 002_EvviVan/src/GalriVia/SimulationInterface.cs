@@ -63,7 +63,7 @@ namespace GalriVia
                                                 // Dips without a host valve name are left out;
                                                 // several dips on one valve share one list under
                                                 // that name.
-                                                var all_configuration_dips = c.GetComponents(FTObject._c297_.NA, false, -1, project);
+                                                var all_configuration_dips = c._f1052_(FTObject._c297_.NA, false, -1, project);
                                                 if (all_configuration_dips != null)
                                                 {
                                                     foreach (FTComponent cd in all_configuration_dips)
@@ -156,7 +156,7 @@ namespace GalriVia
                                             if (switch8ways_via_dip_ventil == null)
                                             {
                                                 switch8ways_via_dip_ventil = new Dictionary<string, List<FTComponent>>();
-                                                var all_configuration_dips = c.GetComponents(FTObject._c297_.NA, false, -1, project);
+                                                var all_configuration_dips = c._f1052_(FTObject._c297_.NA, false, -1, project);
                                                 if (all_configuration_dips != null)
                                                 {
                                                     foreach (FTComponent cd in all_configuration_dips)
@@ -297,7 +297,7 @@ namespace GalriVia
                                             if (switch8ways_via_dip_ventil == null)
                                             {
                                                 switch8ways_via_dip_ventil = new Dictionary<string, List<FTComponent>>();
-                                                var all_configuration_dips = c.GetComponents(FTObject._c297_.NA, false, -1, project);
+                                                var all_configuration_dips = c._f1052_(FTObject._c297_.NA, false, -1, project);
                                                 if (all_configuration_dips != null)
                                                 {
                                                     foreach (FTComponent cd in all_configuration_dips)
@@ -398,7 +398,7 @@ namespace GalriVia
                                             if (switch8ways_via_dip_ventil == null)
                                             {
                                                 switch8ways_via_dip_ventil = new Dictionary<string, List<FTComponent>>();
-                                                var all_configuration_dips = c.GetComponents(FTObject._c297_.NA, false, -1, project);
+                                                var all_configuration_dips = c._f1052_(FTObject._c297_.NA, false, -1, project);
                                                 if (all_configuration_dips != null)
                                                 {
                                                     foreach (FTComponent cd in all_configuration_dips)
@@ -415,7 +415,7 @@ namespace GalriVia
                                                 }
                                             }
 
-                                            List<FTConnector> cond = FTCircuit.GroupConnectedConductors(con, already_visited, predecessors, switch8ways_via_dip_ventil);
+                                            List<FTConnector> cond = FTCircuit._f22bd_(con, already_visited, predecessors, switch8ways_via_dip_ventil);
                                             foreach (FTConnector cond_con in cond)
                                             {
                                                 // A loop needs a different connector on the same
@@ -898,9 +898,9 @@ namespace GalriVia
                     //< we may have not classified the connectors as expected
                     if (p != null && p.line != null && p.line.GraphProps.point != null)
                     {
-                        p.line.BreakLinePathWithVertices();
+                        p.line._f26b0_();
                         p._f2b70_(null, new List<RectangleD>());
-                        p.line.BreakLinePathWithVertices();
+                        p.line._f26b0_();
                     }
                 }
             }

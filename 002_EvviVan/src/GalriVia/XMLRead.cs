@@ -260,7 +260,7 @@ namespace GalriVia
                                 _attr = line.DKI.SetAttribute(_attr_name, _attr_type, _attr_value, _attr_unit);
                             else
                             {
-                                if (line._attributes == null) line._attributes = new List<FTComponent.ComponentAttribute>();
+                                if (line._f2ae9_ == null) line._f2ae9_ = new List<FTComponent.ComponentAttribute>();
 
                                 string orig_attr_type = _f3775_(A_ORIG_TYPE, "");
                                 // An original type starting with "~" replaces the read type,
@@ -269,7 +269,7 @@ namespace GalriVia
                                 _attr = new FTComponent.ComponentAttribute(_attr_type, _attr_value, _attr_unit);
                                 _attr.is_inherited = _f3791_(A_INHERITED, false);
 
-                                line._attributes.Add(_attr);
+                                line._f2ae9_.Add(_attr);
                             }
 
                             if ((line != null) && (comp_coll != null))
@@ -792,7 +792,7 @@ namespace GalriVia
                     if ((password != null) && (project.CtFileNodeCollection != null))
                     {
                         project.CtFileNodeCollection.password = password;
-                        if (password == SharedResources.FTPasswordRevert)
+                        if (password == SharedResources._f2557_)
                         {
                             foreach (FTCircuit c in project.CtFileNodeCollection)
                                 c.password = password;

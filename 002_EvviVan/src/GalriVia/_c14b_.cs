@@ -189,6 +189,12 @@ namespace GalriVia
             Add(null, g => g.DrawImage(bitmap, (float)x, (float)y));
         }
 
+        // bitmap stretched to w by h
+        public void _f2b98_(Image bitmap, double x, double y, double w, double h)
+        {
+            Add(null, g => g.DrawImage(bitmap, (float)x, (float)y, (float)w, (float)h));
+        }
+
         // rectangle outline, by corners or as a rectangle
         public void _f27c9_(Pen pen, int x1, int y1, int x2, int y2)
         {

@@ -245,7 +245,7 @@ namespace ClientTool {
 					found = true;
 					break;
 				}
-				} catch (InvalidOperationException) { }
+				} catch { }
 			}
 			if (found) {
 				OnFsimProcStart();

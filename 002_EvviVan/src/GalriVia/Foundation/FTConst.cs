@@ -30,7 +30,8 @@ namespace GalriVia
         public const string _f2f7f_ = "_f2f7f_";
         public const string _f2f80_ = "_f2f80_";
         public const string _f2f89_ = "_f2f89_";
-        public const string _f2f8a_ = "_f2f8a_";
+        // True for a name that already carries the _f2f89_ link prefix.
+        public static bool _f2f8a_(string name) => name != null && name.StartsWith(_f2f89_);
         public const string _f2f8b_ = "_f2f8b_";
         public const string _f2f8c_ = "_f2f8c_";
         public const string _f2f8d_ = "_f2f8d_";
