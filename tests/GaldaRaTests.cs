@@ -77,6 +77,13 @@ public class GaldaRaTests
 
     static void WaitUntil(Func<bool> cond) => WaitFor(() => cond() ? "" : null);
     static Form OpenForm(Func<Form, bool> match) => WaitFor(() => Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(match)));
+    // A button takes a click only once its window is shown and it is enabled.
+    static void Click(Button button)
+    {
+        try { WaitUntil(() => Ui(() => button.CanSelect)); } catch { Console.WriteLine("CLICK " + Ui(() => button.Text + " en=" + button.Enabled + " vis=" + button.Visible + " form=" + button.FindForm()?.Visible + " disp=" + button.IsDisposed + " forms=" + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Visible)))); throw; }
+        Ui(() => button.PerformClick());
+    }
+
     static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true)[0];
     static object Field(object o, string name) => o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
     static object Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
@@ -218,10 +225,10 @@ public class GaldaRaTests
                     Find<ComboBox>(login, "c1ComboBox").Text = "group1";
                     Find<TextBox>(login, "c2TextBox").Text = "user1";
                     Find<TextBox>(login, "c3TextBox").Text = "secret1";
-                    Find<Button>(login, "loginButton").PerformClick();
                 });
+                Click(Ui(() => Find<Button>(login, "loginButton")));
                 WaitUntil(() => Ui(() => Find<Label>(login, "messageLabel").Text) == "Login failed.");
-                Ui(() => Find<Button>(login, "cancelButton").PerformClick());
+                Click(Ui(() => Find<Button>(login, "cancelButton")));
 
                 WaitUntil(() => (string)Registry.GetValue(FsimPKey, "CANCEL", null) == main.Id.ToString());
                 Assert.Equal("Check", Registry.GetValue(FsimPKey, "Run", null));
@@ -248,8 +255,8 @@ public class GaldaRaTests
                 lang.SelectedItem = lang.Items.Cast<ASLang.LanguageItem>().First(i => i.ISO_lang == "~LANGUAGE_ISO_DE");
                 Find<CheckBox>(dlg, "chatMsgSoundCheckBox").Checked = false;
                 Find<CheckBox>(dlg, "bringToFgCheckBox").Checked = true;
-                Find<Button>(dlg, "okButton").PerformClick();
             });
+            Click(Ui(() => Find<Button>(dlg, "okButton")));
             Assert.Equal("DE", Registry.GetValue(RenveviaKey, "Language", null));
             Assert.Equal("False", Registry.GetValue(RenveviaKey + @"\Chat", "SoundOnChatMsg", null));
             Assert.Equal("True", Registry.GetValue(RenveviaKey + @"\Chat", "BringToForeground", null));
@@ -322,11 +329,8 @@ public class GaldaRaTests
                 Registry.SetValue(RenveviaKey + @"\Chat", "FileDownload", "");
                 UiBegin(() => chatWindow.DownloadFileAttachment("file:#1"));
                 Form save = OpenForm(f => f.Text == "Save As");
-                Ui(() =>
-                {
-                    save.Controls.OfType<ComboBox>().First(c => c.Text == "reply.txt").Text = saved;
-                    save.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
-                });
+                Ui(() => save.Controls.OfType<ComboBox>().First(c => c.Text == "reply.txt").Text = saved);
+                Click(Ui(() => save.Controls.OfType<Button>().First(b => b.Text == "Save")));
                 WaitUntil(() => (string)Registry.GetValue(RenveviaKey + @"\Chat", "FileDownload", null) == saved);
                 Assert.Equal("admin file", File.ReadAllText(saved));
             }

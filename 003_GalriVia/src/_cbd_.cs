@@ -494,12 +494,12 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 								fto.GraphProps.layer = ln;
 							} catch {}
 						}
-						else if (fto._f26c6_==FTObject.ObjectType._cfc_ ||
+						else if (fto._f26c6_==FTObject.ObjectType.Component ||
 								 fto._f26c6_==FTObject.ObjectType._e72_ ||
-								 fto._f26c6_==FTObject.ObjectType._e6a_)
+								 fto._f26c6_==FTObject.ObjectType._e134_)
 						{
-							if (fto._f26c6_ == FTObject.ObjectType._e6a_)		// group first must be
-								fto._f159b_ = true;					// resolved from given entries
+							if (fto._f26c6_ == FTObject.ObjectType._e134_)		// group first must be
+								fto._f2a4b_ = true;					// resolved from given entries
 
 							if (splitstr[2] == "dxf_prim_list")
 							{
@@ -579,7 +579,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 							{
 								if (fto._f26c5_ != null && (fto._f26c5_=="REF1" || fto._f26c5_=="REF2") && fto.GroupParent != null)
 								{
-									fto.GroupParent._f13d8_ = splitstr[4];
+									fto.GroupParent._f26e1_ = splitstr[4];
 									FTComponent fc = fto.GroupParent._f2a35_[2];
 									if(fc._f26c6_ == FTObject.ObjectType.Text && fc.GraphProps.text_box != null) {
 										fc.GraphProps.text_box._f2230_ = new String[] { splitstr[4] };
@@ -604,7 +604,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 							{
 								if (splitstr[4]=="T" && fto._f26c5_ != null && (fto._f26c5_=="REF1" || fto._f26c5_=="REF2") && fto.GroupParent != null)
 								{
-									fto.GroupParent._f13d9_ = true;
+									fto.GroupParent._f26e2_ = true;
 								}
 							}
 						}
@@ -633,7 +633,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 							else if (splitstr[2].StartsWith("alignment") && splitstr[3].Equals("I"))
 							{
 								try {
-								fto.GraphProps.text_box._f143c_((ADJUSTMENTTYPE)int.Parse(splitstr[4]));
+								fto.GraphProps.text_box._f2799_((ADJUSTMENTTYPE)int.Parse(splitstr[4]));
 								} catch {}
 							}
 							else if (splitstr[2].StartsWith("color") && splitstr[3].Equals("I"))
@@ -644,7 +644,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 							}
 							else if (splitstr[2].Equals("text_frame"))
 							{
-								fto.GraphProps.text_box._f34f_ = splitstr[4].Equals("T");
+								fto.GraphProps.text_box._f652_ = splitstr[4].Equals("T");
 							}
 							else if (splitstr[2].Equals("not_in_partslist"))
 							{
@@ -793,7 +793,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 								fto.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(new String[] {"Parts List"},
 									"Arial", 12, FontStyle.Regular, 0, Color.Black,
 									FTComponent.ComponentGraphics._f273a_.Left, FTComponent.ComponentGraphics._f273b_.Top,
-									FTComponent.ComponentGraphics.FTTextBox._f1433_._e5f_);
+									FTComponent.ComponentGraphics.FTTextBox.TextType._ea6_);
 							}
 							FTComponent.ComponentGraphics.FTTextBox ctext = fto.GraphProps.text_box;
 							parts_list_options = ctext.PartsListSettings;
@@ -959,7 +959,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 				else if (splitstr[0].Contains("Connection"))
 					kind = FTObject.ObjectType.Connector;
 				else if (splitstr[0] == "group")
-					kind = FTObject.ObjectType._e6a_;
+					kind = FTObject.ObjectType._e134_;
 				else if (splitstr[0].StartsWith("TEXT") || splitstr[0].StartsWith("text"))
 					kind = FTObject.ObjectType.Text;
 				else if (splitstr[0].StartsWith("CAD_RECT"))
@@ -971,7 +971,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 				else if (splitstr[0].StartsWith("BITMAP"))
 					kind = FTObject.ObjectType.Bitmap;
 				else
-					kind = FTObject.ObjectType._cfc_;
+					kind = FTObject.ObjectType.Component;
 
 				if (n_prim >= objs.Length)
 				{
@@ -983,7 +983,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 
 				if (kind == FTObject.ObjectType.Connector)
 				{
-					FTObject._c297_ medium = FTObject._c297_._e66_;
+					FTObject._c297_ medium = FTObject._c297_.NA;
 					if (splitstr[0] == "PConnection") medium = FTObject._c297_.Pneumatic;
 					if (splitstr[0] == "HConnection") medium = FTObject._c297_.Hydraulic;
 					if (splitstr[0] == "EConnection") medium = FTObject._c297_.Electric;
@@ -1032,14 +1032,14 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 					if (comp._f26c5_ == "REF1" || comp._f26c5_ == "REF2")
 					{
 						// reference symbols get a group with a label and a reference text
-						FTComponent grp = new FTComponent(FTObject.ObjectType._e6a_);
-						grp._f159b_ = true;
+						FTComponent grp = new FTComponent(FTObject.ObjectType._e134_);
+						grp._f2a4b_ = true;
 						grp._f2a35_ = new FTCircuit._cee_<FTComponent>(3, 1);
 						grp._f2a35_.Add(comp);
 						comp.GroupParent = grp;
 						grp.GraphProps.extent = comp.GraphProps.extent;
 						grp.GraphProps.origin = comp.GraphProps.origin;
-						grp._f159d_ = true;
+						grp.is_cross_reference_object = true;
 
 						FTComponent label = new FTComponent(FTObject.ObjectType.Text);
 						label.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
@@ -1503,7 +1503,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 				v._f2ae9_.Remove(fav);
 			}
 		}
-		if (v._f26c6_ == FTObject.ObjectType._e67_ || v._f2aea_+v.DKI._f15f3_ < 1) {
+		if (v._f26c6_ == FTObject.ObjectType._e67_ || v._f2aea_+v.DKI._f2aad_ < 1) {
 			v._f64e_ = false;
 		}
 	}
@@ -1682,7 +1682,7 @@ public static System.Collections.ArrayList _f17e8_(string path)
 			}
 		}
 		In.Close();
-		FTComponent fout = new FTComponent(FTObject.ObjectType._e66_);
+		FTComponent fout = new FTComponent(FTObject.ObjectType.NA);
 		fout._f26c5_ = file.Substring(file.LastIndexOf('\\')+1);
 		fout.GraphProps.origin = new PointD(0,0);
 		fout.GraphProps.extent = new _s19_(width,height);
@@ -1773,7 +1773,7 @@ public static FTProject _f17eb_(string path, _c1b2_ _f86e_, _c166_ Kb, string _f
 			List<FTCircuit> circuits = new List<FTCircuit>(files.Count);
 			foreach(string filename in files) {
 				FTCircuit cir;
-				if((cir = new FTCircuit(filename,_f86e_,Kb)) != null) circuits.Add(cir);
+				if((cir = new FTCircuit(filename,Kb)) != null) circuits.Add(cir);
 				if(set_progress_val != null) {
 					int apel;
 					if(files.Count < 1)		// avoid division by zero

@@ -36,7 +36,7 @@ namespace GalriVia
         }
 
         // Text overloads that FTComponent.5 calls: the explicit font size or the alignment without
-        // a back colour, with the defaults of the other _f28e3_ overloads (window back colour,
+        // a back colour or with the back colour only, with the defaults of the other _f28e3_ overloads (window back colour,
         // black text, flipped position, no outline, no frame).
         private void _f28e3_(Graphics g, _c14b_ recorder, double zoom, double scale, Point base_offset, string text, PointD offset, ComponentGraphics._f273a_ h_align, ComponentGraphics._f273b_ v_align)
         {
@@ -51,6 +51,11 @@ namespace GalriVia
         private void _f28e3_(Graphics g, _c14b_ recorder, double zoom, double scale, double font_size, Point base_offset, string text, PointD offset, ComponentGraphics._f273a_ h_align, ComponentGraphics._f273b_ v_align)
         {
             _f28e3_(g, recorder, zoom, scale, font_size, base_offset, text, offset, h_align, v_align, Color.FromKnownColor(KnownColor.Window), Color.Black, true, false, false);
+        }
+
+        private void _f28e3_(Graphics g, _c14b_ recorder, double zoom, double scale, double font_size, Point base_offset, string text, PointD offset, ComponentGraphics._f273a_ h_align, ComponentGraphics._f273b_ v_align, Color back_color)
+        {
+            _f28e3_(g, recorder, zoom, scale, font_size, base_offset, text, offset, h_align, v_align, back_color, Color.Black);
         }
 
         private void _f28e3_(Graphics g, _c14b_ recorder, double zoom, double scale, double font_size, Point base_offset, string text, PointD offset, ComponentGraphics._f273a_ h_align, ComponentGraphics._f273b_ v_align, Color back_color, Color fore_color)

@@ -146,7 +146,7 @@ namespace GalriVia
 		public void _f3268_(FTProject prj)
 		{
 			// A null result leaves the description as it is. Child nodes are still visited.
-			var tuple = SharedResources.GetFormAndRootTreeNode(this, prj);
+			var tuple = SharedResources._f25ae_(this, prj);
 			if (tuple != null)
 			{
 				// Lookup failures are swallowed so one bad entry cannot stop the recursive update
@@ -155,8 +155,8 @@ namespace GalriVia
 				{
 					// The description is looked up by node text. A node whose text is missing from
 					// the table has its description cleared, so it falls back to the node text.
-					if (!string.IsNullOrEmpty(this.text) && tuple.DictTreenodeText2Description.ContainsKey(this.text))
-						this.description = tuple.DictTreenodeText2Description[this.text];
+					if (!string.IsNullOrEmpty(this.text) && tuple._f1917_.ContainsKey(this.text))
+						this.description = tuple._f1917_[this.text];
 					else
 						this.description = null;
 				}
@@ -561,13 +561,13 @@ namespace GalriVia
 				try
 				{
 					string page_and_hierarchy_no;
-					if (!string.IsNullOrEmpty(circ.index_total_str))
+					if (!string.IsNullOrEmpty(circ._f211d_))
 					{
-						page_and_hierarchy_no = circ.index_total_str;
+						page_and_hierarchy_no = circ._f211d_;
 						// The position inside the page is appended when the circuit has
 						// components. Example: a total index "3" with index 0 gives "3-1".
 						if (cir_count > 0)
-							page_and_hierarchy_no = circ.index_total_str + "-" + (circ._f1570_ + 1);
+							page_and_hierarchy_no = circ._f211d_ + "-" + (circ._f1570_ + 1);
 						var key = name_path + circ_name + "." + FTConst.VarIndexTotal;
 						references.Add(key, new FTObject._c126_(circ.ID, page_and_hierarchy_no));
 						if (includes_ref_circ) //include references to parent circuit too!
@@ -851,7 +851,7 @@ namespace GalriVia
 								//comps with auto-generated designation don't occur in ref-lists
 								if (add_attrib_links || comp.designation == null ||
 									comp.designation.Length <= 0 || !comp.designation.StartsWith("?") || comp._f26e3_)
-									if (add_attrib_links || !comp.isPlotWindowDataSerie)
+									if (add_attrib_links || !comp._f2a57_)
 									{
 										FTProject._c1cd_ comp_tree;
 										if (!comp._f26e3_)
@@ -867,7 +867,7 @@ namespace GalriVia
 												name = comp.designation;
 											comp_tree = new FTProject._c1cd_(name, comp.ID, comp.DKI.description, circ_tree.lang);
 										}
-										comp_tree.location = comp.designation_location;
+										comp_tree.location = comp._f56b_;
 										bool comp_tree_added = false;
 										// A component with no designation and no attributes is
 										// only added later if it has designated pins.
@@ -889,26 +889,26 @@ namespace GalriVia
 												references.Add(key, new FTObject._c126_(comp.ID, comp.designation));
 												// Junction nodes always get the short key as well,
 												// so they can be found without the circuit path.
-												if (includes_ref_circ || comp.JunctionInfo.IsJunctionNode) //include references to parent circuit too!
+												if (includes_ref_circ || comp._f2a86_._f2a7f_) //include references to parent circuit too!
 													references.Add(attrib_name, new FTObject._c126_(comp.ID, comp.designation));
 												//location
-												if (!string.IsNullOrEmpty(comp.designation_location))
+												if (!string.IsNullOrEmpty(comp._f56b_))
 												{
 													attrib_name = comp.designation + FTConst.SuffixLocation;
 													key = name_path + circ_name + "." + attrib_name;
-													references.Add(key, new FTObject._c126_(comp.ID, comp.designation_location));
-													if (includes_ref_circ || comp.JunctionInfo.IsJunctionNode) //include references to parent circuit too!
-														references.Add(attrib_name, new FTObject._c126_(comp.ID, comp.designation_location));
+													references.Add(key, new FTObject._c126_(comp.ID, comp._f56b_));
+													if (includes_ref_circ || comp._f2a86_._f2a7f_) //include references to parent circuit too!
+														references.Add(attrib_name, new FTObject._c126_(comp.ID, comp._f56b_));
 												}
 												attrib_name = comp.designation + FTConst.SuffixPlace;
 												key = name_path + circ_name + "." + attrib_name;
 												// The place key is written even when the location is
 												// empty, unlike the location key just above.
-												references.Add(key, new FTObject._c126_(comp.ID, comp.designation_location));
-												if (includes_ref_circ || comp.JunctionInfo.IsJunctionNode) //include references to parent circuit too!
-													references.Add(attrib_name, new FTObject._c126_(comp.ID, comp.designation_location));
+												references.Add(key, new FTObject._c126_(comp.ID, comp._f56b_));
+												if (includes_ref_circ || comp._f2a86_._f2a7f_) //include references to parent circuit too!
+													references.Add(attrib_name, new FTObject._c126_(comp.ID, comp._f56b_));
 
-												foreach (var pv in comp.ComponentAttributesAndPreDefAttribsForDxOutput)
+												foreach (var pv in comp._f2a76_)
 												{
 													comp_tree._f10e2_.Add(pv);
 													// A non-empty attribute id is preferred over the
@@ -920,7 +920,7 @@ namespace GalriVia
 														attrib_name = comp.designation + "." + pv.name;
 													key = name_path + circ_name + "." + attrib_name;
 													references.Add(key, new FTObject._c126_(pv.ID, pv.value));
-													if (includes_ref_circ || comp.JunctionInfo.IsJunctionNode) //include references to parent circuit too!
+													if (includes_ref_circ || comp._f2a86_._f2a7f_) //include references to parent circuit too!
 														references.Add(attrib_name, new FTObject._c126_(pv.ID, pv.value));
 												}
 												if (comp.DKI._f2aae_ != null)
@@ -930,7 +930,7 @@ namespace GalriVia
 														attrib_name = comp.designation + "." + a.name;
 														key = name_path + circ_name + "." + attrib_name;
 														references.Add(key, new FTObject._c126_(a.ID, a.value));
-														if (includes_ref_circ || comp.JunctionInfo.IsJunctionNode) //include references to parent circuit too!
+														if (includes_ref_circ || comp._f2a86_._f2a7f_) //include references to parent circuit too!
 															references.Add(attrib_name, new FTObject._c126_(a.ID, a.value));
 													}
 												}
@@ -938,19 +938,19 @@ namespace GalriVia
 											//rulers with labelling
 											if (add_labels)
 											{
-												if (comp.isRuler)
+												if (comp._f2a47_)
 												{
 													// Ruler parameters are named by ruler index.
 													// Example: ruler 2 reads "label2", start "x21" and
 													// end "x22", and reports "[start .. end] unit" with
 													// four digits for each value.
-													for (int i = 1; i <= comp.GetRulerCount(); i++)
+													for (int i = 1; i <= comp._f29ed_(); i++)
 													{
-														var label = comp.parameters.GetMetaComment("label" + i);
+														var label = comp._f2633_._f2a22_("label" + i);
 														if (!string.IsNullOrEmpty(label))
 														{
-															var xs = (_c166_._c167_.FTParameterReal)comp.parameters.GetParameterValue("x" + i + "1");
-															var xe = (_c166_._c167_.FTParameterReal)comp.parameters.GetParameterValue("x" + i + "2");
+															var xs = (_c166_._c167_.FTParameterReal)comp._f2633_._f9bb_("x" + i + "1");
+															var xe = (_c166_._c167_.FTParameterReal)comp._f2633_._f9bb_("x" + i + "2");
 															var unit_str = xs.unit.GetUnitString();
 															var left = xs._f2def_(4);
 															var right = xe._f2def_(4);
@@ -960,12 +960,12 @@ namespace GalriVia
 													}
 												}
 												//divisions and scalings
-												if (comp.isZoomableWindow || comp.isOutputWindow)
+												if (comp._f2a43_ || comp._f2a41_)
 												{
-													if (comp.CompInfo != null && comp.CompInfo.rulers != null)
-														foreach (FTComponent ruler_comp in comp.CompInfo.rulers)
+													if (comp._f26fb_ != null && comp._f26fb_.rulers != null)
+														foreach (FTComponent ruler_comp in comp._f26fb_.rulers)
 														{
-															var tokens = ruler_comp.GetLimitTokens(false);
+															var tokens = ruler_comp._f29e7_(false);
 															if (tokens != null)
 																foreach (var limit in tokens)
 																	if (!string.IsNullOrEmpty(limit.label))
@@ -1004,7 +1004,7 @@ namespace GalriVia
 															var attrib_name = comp.designation + "." + con.designation + "." + FTConst.AttribDesignation;
 															var key = name_path + circ_name + "." + attrib_name;
 															references.Add(key, new FTObject._c126_(con.ID, con.designation));
-															if (includes_ref_circ || comp.JunctionInfo.IsJunctionNode) //include references to parent circuit too!
+															if (includes_ref_circ || comp._f2a86_._f2a7f_) //include references to parent circuit too!
 																references.Add(attrib_name, new FTObject._c126_(con.ID, con.designation));
 														}
 													}
@@ -1014,11 +1014,11 @@ namespace GalriVia
 						if (SharedResources._f2517_(SharedResources._f2511_.HierarchicalComponentView))
 						{
 							foreach (FTComponent comp in circ.Components)
-								if (dict.ContainsKey(comp.ID) && comp.JunctionInfo.IsJunctionNode && comp.JunctionInfo.ParentID > 0 && dict.ContainsKey(comp.JunctionInfo.ParentID))
+								if (dict.ContainsKey(comp.ID) && comp._f2a86_._f2a7f_ && comp._f2a86_._f802_ > 0 && dict.ContainsKey(comp._f2a86_._f802_))
 								{
 									var tree1 = dict[comp.ID];
 									tree1.ParentNode._f10e3_.Remove(tree1);
-									var tree2 = dict[comp.JunctionInfo.ParentID];
+									var tree2 = dict[comp._f2a86_._f802_];
 									// The component only moves under its parent when its text
 									// starts with the parent's text. Otherwise it has already been
 									// taken out of its old list and is left out of the tree.
@@ -1062,11 +1062,11 @@ namespace GalriVia
 											references.Add(key, new FTObject._c126_(line.ID, line.designation));
 											// The junction check uses the component the line was
 											// reached from, not the line itself.
-											if (includes_ref_circ || comp.JunctionInfo.IsJunctionNode) //include references to parent circuit too!
+											if (includes_ref_circ || comp._f2a86_._f2a7f_) //include references to parent circuit too!
 												references.Add(attrib_name, new FTObject._c126_(line.ID, line.designation));
 											if (line._f2ae9_ != null)
 											{
-												foreach (var attrib in line.ComponentAttributesAndPreDefAttribsForDxOutput)
+												foreach (var attrib in line._f2a76_)
 												{
 													line_tree._f10e2_.Add(attrib);
 													string attrib_name2;
@@ -1076,7 +1076,7 @@ namespace GalriVia
 														attrib_name2 = line.designation + "." + attrib.name;
 													var key2 = name_path + circ_name + "." + attrib_name2;
 													references.Add(key2, new FTObject._c126_(attrib.ID, attrib.value));
-													if (includes_ref_circ || comp.JunctionInfo.IsJunctionNode) //include references to parent circuit too!
+													if (includes_ref_circ || comp._f2a86_._f2a7f_) //include references to parent circuit too!
 														references.Add(attrib_name2, new FTObject._c126_(attrib.ID, attrib.value));
 												}
 											}
@@ -1586,7 +1586,7 @@ namespace GalriVia
 							lock (circ)
 							{
 								foreach (FTComponent comp in circ.Components)
-									if (comp.CircCompInfo != null && comp.CircCompInfo.is_switch)
+									if (comp._f2ade_ != null && comp._f2ade_._f2a27_)
 									{
 										if (dict == null)
 											dict = new Dictionary<FTComponent, FTCircuit>();
@@ -1738,7 +1738,7 @@ namespace GalriVia
 								foreach (FTComponent comp in circ.Components)
 									if (comp._f26c6_ == FTObject.ObjectType.Comp && comp._f26e3_)
 									{
-										var group = comp.GetInheritedAttribValue(FTConst.AttribPotential);
+										var group = comp._f2669_(FTConst.AttribPotential);
 										if (!string.IsNullOrEmpty(group))
 										{
 											List<FTComponent> group_comp_list = null;
@@ -1830,14 +1830,14 @@ namespace GalriVia
 			}
 		}
 
-		public FTConnector[] GetCompatibleConnectors(FTConnector con, FTDomainTools.ConnectionKind kb)
+		public FTConnector[] GetConnectedConnectors(FTConnector con, FTDomainTools._c210_ kb)
 		{
 			lock (this.lock_obj)
 			{
 				try
 				{
 					if (this.AllCircuits.Count > 0)
-						return FTCircuit.GetCompatibleConnectors(this.GetCompsCanBeReferenced(), con.ID, kb);
+						return FTCircuit.GetConnectedConnectors(this.GetCompsCanBeReferenced(), con.ID, kb);
 				}
 				catch
 				{
@@ -1889,7 +1889,7 @@ namespace GalriVia
 							lock (circ)
 							{
 								foreach (FTComponent comp in circ.Components)
-									if (comp.isRuler)
+									if (comp._f2a47_)
 										list.Add(comp);
 							}
 						}
