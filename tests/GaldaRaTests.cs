@@ -80,7 +80,7 @@ public class GaldaRaTests
     // A button takes a click only once its window is shown and it is enabled.
     static void Click(Button button)
     {
-        try { WaitUntil(() => Ui(() => button.CanSelect)); } catch { Console.WriteLine("CLICK " + Ui(() => button.Text + " en=" + button.Enabled + " vis=" + button.Visible + " form=" + button.FindForm()?.Visible + " disp=" + button.IsDisposed + " forms=" + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Visible)))); throw; }
+        WaitUntil(() => Ui(() => button.CanSelect));
         Ui(() => button.PerformClick());
     }
 
@@ -106,7 +106,7 @@ public class GaldaRaTests
     static void CloseTray(TrayApp tray)
     {
         Ui(() => tray.Close());
-        TrayThread.Join(10000);
+        TrayThread.Join(5000);
         GC.Collect();
         GC.WaitForPendingFinalizers();
     }
@@ -227,7 +227,7 @@ public class GaldaRaTests
                     Find<TextBox>(login, "c3TextBox").Text = "secret1";
                 });
                 Click(Ui(() => Find<Button>(login, "loginButton")));
-                WaitUntil(() => Ui(() => Find<Label>(login, "messageLabel").Text) == "Login failed.");
+                WaitUntil(() => Ui(() => Find<Label>(login, "messageLabel").Text == "Login failed." && Find<Button>(login, "loginButton").Enabled));
                 Click(Ui(() => Find<Button>(login, "cancelButton")));
 
                 WaitUntil(() => (string)Registry.GetValue(FsimPKey, "CANCEL", null) == main.Id.ToString());

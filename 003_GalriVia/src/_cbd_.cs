@@ -2174,6 +2174,61 @@ private static string[] key_table_b = new string[8]
 
 		#endregion ftc_decompress2 (.ftc implementation)
 
+		#region BReadFile (what _f2ebd_ reads through)
+		private bool compressed;
+		private byte[] dec_buff;
+		private int dec_pos, dec_len;
+
+		// Reads from the circuit file: with line set, one text line up to '\n' ('\r' dropped, a 0
+		// put after it); otherwise count bytes. Returns the bytes taken from the file, 0 at its end.
+		// A null buffer starts the compressed part after "COMPRESS": from then on the bytes come
+		// through Decompress2.
+		public int BReadFile ( byte[] buffer, int count, BinaryReader br, bool line )
+		{
+			if ( buffer == null )
+			{
+				byte[] head = br.ReadBytes ( 0x4000 );
+				dec_buff = new byte[ BUFF_SIZE ];
+				dec_pos = dec_len = 0;
+				Decompress2 ( br, head, head.Length, _f17f8_._ea4_ );
+				compressed = true;
+				if ( max_repeat < 0 && head.Length > 6 )
+				{
+					// not packed: the bytes after the header are plain data
+					dec_len = head.Length - 6;
+					System.Buffer.BlockCopy ( head, 6, dec_buff, 0, dec_len );
+				}
+				return 0;
+			}
+			int n = 0, len = 0;
+			while ( n < count )
+			{
+				int b = next_byte ( br );
+				if ( b < 0 )
+					break;
+				n++;
+				if ( line && b == '\n' )
+					break;
+				if ( !line || b != '\r' )
+					buffer[ len++ ] = ( byte ) b;
+			}
+			if ( line && len < buffer.Length )
+				buffer[ len ] = 0;
+			return n;
+		}
+
+		private int next_byte ( BinaryReader br )
+		{
+			if ( dec_pos < dec_len )
+				return dec_buff[ dec_pos++ ];
+			if ( !compressed )
+				return br.BaseStream.Position < br.BaseStream.Length ? br.ReadByte () : -1;
+			dec_pos = 0;
+			dec_len = Decompress2 ( br, dec_buff, 0x4000, _f17f8_._ea5_ );
+			return dec_len > 0 ? dec_buff[ dec_pos++ ] : -1;
+		}
+		#endregion BReadFile
+
 		public enum _f17f8_
 		{
 			_ea4_ = 0,

@@ -102,6 +102,7 @@ namespace RENVEVIAServer
                         : new JObject(new JProperty("Status", 1));
                     reply = Encoding.UTF8.GetBytes(Encryptor.EncryptText(answer.ToString(Formatting.None), s == null ? null : s.Secret));
                 }
+                ctx.Response.KeepAlive = false;
                 ctx.Response.ContentType = "text/plain";
                 ctx.Response.OutputStream.Write(reply, 0, reply.Length);
                 ctx.Response.Close();
