@@ -26,14 +26,22 @@ public class GaldaRaTests
     static Control Sync;
     static Thread TrayThread;
 
-    // Mono posts every WindowsFormsSynchronizationContext to one control, made on the thread that
-    // first uses the class: that thread must outlive the tests.
+    // Mono posts every WindowsFormsSynchronizationContext (BackgroundWorker and WebClient events)
+    // to one control, made on the thread that first used the class, which may be gone: a control
+    // on a thread that outlives the tests takes its place.
     static readonly Thread ContextThread = StartContextThread();
 
     static Thread StartContextThread()
     {
         var ready = new ManualResetEvent(false);
-        var thread = new Thread(() => { new WindowsFormsSynchronizationContext(); ready.Set(); Application.Run(); }) { IsBackground = true };
+        var thread = new Thread(() =>
+        {
+            var invoker = new Control();
+            invoker.CreateControl();
+            typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic)?.SetValue(null, invoker);
+            ready.Set();
+            Application.Run();
+        }) { IsBackground = true };
         thread.SetApartmentState(ApartmentState.STA);
         thread.Start();
         ready.WaitOne();
@@ -42,6 +50,7 @@ public class GaldaRaTests
 
     static TrayApp StartTray()
     {
+        GC.KeepAlive(ContextThread);
         TrayApp tray = null;
         var created = new ManualResetEvent(false);
         var thread = new Thread(() =>
