@@ -108,6 +108,9 @@ public class GaldaRaTests
         server.AddSession("p5", "admin-token", "admin-secret", true);
         server.Start();
         Registry.SetValue(RenveviaKey, "Servers", server.Url);
+        // No sound card here: Mono's SoundPlayer crashes in ALSA, so the chat plays no sound.
+        Registry.SetValue(RenveviaKey + @"\Chat", "SoundOnChatMsg", "False");
+        Registry.SetValue(RenveviaKey + @"\Chat", "SoundOnConversation", "False");
         return server;
     }
 
@@ -253,6 +256,7 @@ public class GaldaRaTests
     [Fact]
     public void PreferencesAreSavedToTheRegistry()
     {
+        Registry.SetValue(RenveviaKey + @"\Chat", "SoundOnChatMsg", "True");
         TrayApp tray = StartTray();
         try
         {
@@ -273,7 +277,6 @@ public class GaldaRaTests
         finally
         {
             Registry.SetValue(RenveviaKey, "Language", "ENUS");
-            Registry.SetValue(RenveviaKey + @"\Chat", "SoundOnChatMsg", "True");
             CloseTray(tray);
         }
     }
