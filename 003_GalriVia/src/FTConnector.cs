@@ -37,6 +37,38 @@ namespace GalriVia
 		public bool _f2b23_;
 		public List<FTComponent.ComponentAttribute> _f2ae9_;
 		public _c166_._c167_._c194_[] Parameter;
+		// terminal of a terminal strip the pin is wired to; null when none is assigned
+		public Terminal terminal;
+
+		public class Terminal
+		{
+			// the terminal belongs to the device's own resources
+			public bool internal_resources;
+		}
+
+		/// <summary>
+		/// Exhaust drawn on the connector itself (_f2b1e_). It is possible on a visible, open
+		/// pneumatic connector of a component; check_only only asks, otherwise the flag is set.
+		/// </summary>
+		public bool _f2b16_(double unit, bool check_only)
+		{
+			bool possible = _f1d68_ == _c297_.Pneumatic && connection == null && component != null && GraphProps.visible;
+			if (possible && !check_only)
+				_f2b1e_ = true;
+			return possible;
+		}
+
+		// takes the connector's own exhaust off again
+		public void _f2b18_()
+		{
+			_f2b1e_ = false;
+		}
+
+		// brings connector data of older files up to date; the tree holds no rule for it, so it
+		// keeps the data as read
+		public void _f2b26_()
+		{
+		}
 
 		// fitting plugged into the connector (blind plug, silencers, exhaust)
 		public enum _f2b1c_

@@ -84,6 +84,12 @@ namespace GalriVia
 
 		public ArrayList _f10de_;
 
+		/// <summary>The pages chosen for printing or export, in order.</summary>
+		public List<FTCircuit._cef_> print_collection;
+
+		/// <summary>Export the whole project rather than one circuit (the export dialog's last choice).</summary>
+		public bool _fdb3_;
+
 		public bool _f10e0_
 		{
 			get
@@ -208,6 +214,12 @@ namespace GalriVia
 					circuit.SetChangedFlag();
 				}
 			}
+		}
+
+		/// <summary>Marks the given circuit of the project changed; null marks none.</summary>
+		public void SetChangedFlag(FTCircuit circ)
+		{
+			if (circ != null) circ.SetChangedFlag();
 		}
 
 		public void _f744_(_c166_ options)

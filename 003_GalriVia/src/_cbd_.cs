@@ -129,6 +129,12 @@ public static Color		_f2ea3_(int col)
 	return Color.FromArgb(255,r,gr,b);
 }
 
+// as above, with an alpha from 0 (clear) to 1 (opaque)
+public static Color		_f2ea3_(int col, double alpha)
+{
+	return Color.FromArgb((int)Math.Round(Math.Max(0, Math.Min(1, alpha)) * 255), _f2ea3_(col));
+}
+
 
 /* ----------------------------------------------------------------------
 	Assuming that the string str contains the next text line of a file,
@@ -275,8 +281,22 @@ public static bool _f17c6_(BinaryReader _f79b_, string kind, bool _fbb4_)
 	_fdeb_			--	the paper format of the circuit file
 	parts_list_options	--	the settings of the parts list
    ----------------------------------------------------------------------*/
+public static FTCircuit._cee_<FTComponent> _f2ebd_(System.IO.Stream fs, _c166_ Kb, FTCircuit._cf0_[] layers,
+	out _c1a4_._s37_ circ_props, out _s1f_ _fdeb_, out FTCircuit._c100_ parts_list_options,
+	System.Collections.Generic.Dictionary<string, FTComponent> sym_lib, _c1bb_ pb)
+{
+	// the reader works on a file, so the stream is put into a temporary one first
+	string temp = Path.GetTempFileName();
+	try {
+		using (FileStream f = File.Create(temp)) fs.CopyTo(f);
+		return _f2ebd_(temp, Kb, layers, out circ_props, out _fdeb_, out parts_list_options, sym_lib);
+	} finally { File.Delete(temp); }
+}
+
+// sym_lib: the library's symbols by name (the reader takes its symbols from Kb)
 public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, FTCircuit._cf0_[] layers,
-	out _c1a4_._s37_ circ_props, out _s1f_ _fdeb_, out FTCircuit._c100_ parts_list_options)
+	out _c1a4_._s37_ circ_props, out _s1f_ _fdeb_, out FTCircuit._c100_ parts_list_options,
+	System.Collections.Generic.Dictionary<string, FTComponent> sym_lib = null)
 {
 	// ensure, that there is an existing Kb, because we need it for some checks
 	if(Kb == null) Kb = new _c166_();
@@ -941,7 +961,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 						{
 							FTComponent cod_link = (FTComponent)objs[i];
 							fto._f2a75_ = cod_link;
-							cod_link._f1369_ = fto;
+							cod_link._f2645_ = fto;
 							fto.GraphProps.text_box._f278e_ = true;
 							fto.GraphProps.text_box._f2783_ = new String[1];
 							fto.GraphProps.text_box._f2783_[0] = cod_link.designation+"."+FTConst.AttribDesignation;
@@ -1248,10 +1268,10 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 					new PointD(long.Parse(splitstr[1])/1024f - w,long.Parse(splitstr[2])/1024f - h);
 				PointD p2 =
 					new PointD(long.Parse(splitstr[3])/1024f - w,long.Parse(splitstr[4])/1024f - h);
-				if(fto.GraphProps._f13e8_) {
+				if(fto.GraphProps._f0_ < 0) {
 					p1.X = w-p1.X; p2.X = w-p2.X;
 				}
-				if(fto.GraphProps.ver_flipped) {
+				if(fto.GraphProps._f1_ < 0) {
 					p1.Y = h-p1.Y; p2.Y = h-p2.Y;
 				}
 				pnts[nump] = new FTComponent.ComponentGraphics._c12c_._s23_();
@@ -1302,10 +1322,10 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 				double h = fto.GraphProps.extent.Height / 2;
 				PointD p1 = new PointD
 					(long.Parse(splitstr[1])/1024f - w, long.Parse(splitstr[2])/1024f - h);
-				if(fto.GraphProps._f13e8_) {
+				if(fto.GraphProps._f0_ < 0) {
 					p1.X = w-p1.X;
 				}
-				if(fto.GraphProps.ver_flipped) {
+				if(fto.GraphProps._f1_ < 0) {
 					p1.Y = h-p1.Y;
 				}
 				double dr = double.Parse(splitstr[3]) / 1024;
@@ -1322,10 +1342,10 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 				double w = fto.GraphProps.extent.Width / 2;
 				double h = fto.GraphProps.extent.Height / 2;
 				PointD p1 = new PointD(long.Parse(splitstr[1])/1024f - w,long.Parse(splitstr[2])/1024f - h);
-				if(fto.GraphProps._f13e8_) {
+				if(fto.GraphProps._f0_ < 0) {
 					p1.X = w-p1.X;
 				}
-				if(fto.GraphProps.ver_flipped) {
+				if(fto.GraphProps._f1_ < 0) {
 					p1.Y = h-p1.Y;
 				}
 				double ra = double.Parse(splitstr[3]) / 1024;

@@ -14,7 +14,7 @@ namespace EvviVan
         /// subcomponents, it first takes a copy of the designation data from the first subcomponent
         /// that has no designation parent.
         /// </summary>
-        private void EnsureDesignationText(FTProject Project, FTCircuit._cee_<FTComponent> all_inserted_comps_and_texts, FTComponent comp)
+        private void _f14e4_(FTProject Project, FTCircuit._cee_<FTComponent> all_inserted_comps_and_texts, FTComponent comp)
         {
             if (comp._f2a35_ != null)
             {
@@ -61,7 +61,7 @@ namespace EvviVan
         /// Counts components that are designated and not tied to a parent, stopping once a second
         /// one is found. The result is therefore 0, 1 or 2, where 2 means "more than one".
         /// </summary>
-        private static int CountDesignatedComponents(FTCircuit._cee_<FTComponent> comp_copy)
+        private static int _f14e5_(FTCircuit._cee_<FTComponent> comp_copy)
         {
             int count = 0;
             foreach (FTComponent comp in comp_copy)
@@ -79,7 +79,7 @@ namespace EvviVan
         /// global_object if one is given. The subcomponents are then renumbered under that new
         /// owner. Only the first attribute that has a text box is handled.
         /// </summary>
-        private static FTComponent SplitDesignation(FTComponent comp, DesignationFormat c_fmt, double fontSize, FTComponent global_object)
+        private static FTComponent _f14e6_(FTComponent comp, DesignationFormat c_fmt, double fontSize, FTComponent global_object)
         {
             FTComponent newText = null;
             if (comp != null && comp.DKI != null && comp._f2a4b_)
@@ -150,7 +150,7 @@ namespace EvviVan
                                 // become "V1", "V2" and "P1".
                                 Dictionary<string, int> counters = new Dictionary<string, int>();
                                 FTCircuit._cee_<FTComponent> sorted = new FTCircuit._cee_<FTComponent>(comp._f2a56_);
-                                sorted.Sort(new _c1d_());
+                                sorted.Sort(new ComponentOriginComparer());
                                 foreach (FTComponent sub in sorted)
                                 {
                                     sub._f64e_ = false;
@@ -206,7 +206,7 @@ namespace EvviVan
         /// attribute still has no value, one last name is tried. The method enlarges maxWidth and
         /// maxHeight as needed and returns maxHeight.
         /// </summary>
-        private double AddAttributeText(ref double maxWidth, ref double maxHeight, FTCircuit._cee_<FTComponent> text_comps, FTComponent comp, double fontSize, int layer, string attributeName)
+        private double _f14e7_(ref double maxWidth, ref double maxHeight, FTCircuit._cee_<FTComponent> text_comps, FTComponent comp, double fontSize, int layer, string attributeName)
         {
             string name = attributeName;
             FTComponent.ComponentAttribute attr = comp.DKI.GetAttribute(name);
@@ -348,7 +348,7 @@ namespace EvviVan
                     foreach (FTCircuit circuit in Project._f32a9_)
                     {
                         circuit._f2174_ = false;
-                        BackupAndRemoveCircuitFile(Project, circuit.file_name);
+                        _f14ea_(Project, circuit.file_name);
                     }
                     _f16ac_(Project.file_name, true);
                 }
@@ -373,7 +373,7 @@ namespace EvviVan
             }
         }
 
-        private void BackupAndRemoveCircuitFile(FTProject Project, string file_name)
+        private void _f14ea_(FTProject Project, string file_name)
         {
             try
             {

@@ -679,27 +679,27 @@ namespace EvviVan
 		/// Owns the player control and the stream it plays from, and disposes both. The slider is
 		/// only referenced, not disposed.
 		/// </summary>
-		public class MoviePlayer: IDisposable
+		public class _c31_: IDisposable
 		{
-			public f_in_box__control Player;
+			public f_in_box__control _fbc6_;
 			public Stream FileStream;
-			public TrackBar Slider;
+			public TrackBar _fbc7_;
 
-			public MoviePlayer(f_in_box__control c, Stream f, TrackBar s)
-			{	Player = c;
+			public _c31_(f_in_box__control c, Stream f, TrackBar s)
+			{	_fbc6_ = c;
 				FileStream = f;
-				Slider = s;
+				_fbc7_ = s;
 				// Puts the player on the slider's Tag so that slider event handlers can find it.
 				if(s!=null) s.Tag = this;
 			}
 			public void Dispose()
 			{	try
 				{
-					if(Player!=null) Player.Dispose();
-					Player = null;
+					if(_fbc6_!=null) _fbc6_.Dispose();
+					_fbc6_ = null;
 					if(FileStream!=null) FileStream.Dispose();
 					FileStream = null;
-					Slider = null;
+					_fbc7_ = null;
 				} catch
 				{
 				}
@@ -709,7 +709,7 @@ namespace EvviVan
 			/// may already have been finalized. Any exception this raises is swallowed by the catch
 			/// in Dispose.
 			/// </summary>
-			~MoviePlayer()
+			~_c31_()
 			{
 				Dispose();
 			}

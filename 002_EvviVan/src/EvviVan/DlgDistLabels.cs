@@ -137,7 +137,7 @@ namespace EvviVan
         {
             // Apply and OK are enabled only while the circuit is in state _fa2f_. This check runs
             // on every activation, while loading the data runs only on the first one.
-            if ((circ == null) || (circ._f203a_ != FTCircuit._f2039_.Start))
+            if ((circ == null) || (circ._f203a_ != FTCircuit._f2039_.None))
             {
                 ButtonApply.Enabled = ButtonOK.Enabled = false;
                 return;

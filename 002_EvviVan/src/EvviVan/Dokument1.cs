@@ -87,7 +87,7 @@ namespace EvviVan
             DrawTerm_Click(MenuItemDrawTerm, e);
         }
 
-        public FTComponent FindComponent(string designation, ref FTCircuit ref_circ)
+        public FTComponent _f159e_(string designation, ref FTCircuit ref_circ)
         {
             try
             {
@@ -106,15 +106,15 @@ namespace EvviVan
             return null;
         }
 
-        public FTComponent FindComponentEx(string designation, ref FTCircuit ref_circ)
+        public FTComponent _f159f_(string designation, ref FTCircuit ref_circ)
         {
             try
             {
                 FTProject project = _f7d6_(ref_circ);
-                FTComponent comp = ref_circ._f159f_(designation, project);
+                FTComponent comp = ref_circ.FindByDesignation(designation, project);
                 // Same fallback as FindComponent, using _f159f_ instead of _f159e_.
                 if (comp == null && project != null && project._f32a9_ != null && project._f32a9_._f20b8_(ref_circ))
-                    comp = project._f159f_(designation, out ref_circ);
+                    comp = project.FindByDesignation(designation, out ref_circ);
                 return comp;
             }
             catch { }
@@ -752,7 +752,7 @@ namespace EvviVan
 
             FTComponent.ComponentGraphics._c12c_._s23_._f15c5_(e, pen, color, point, cap, 1d, 1d, 1d, 1d, dpi_scale_x, dpi_scale_y, 0d, 0d, 0d, reverse, true, 1d);
         }
-        private _f2e9c_ GetSelectedLineCap(out FTCircuit._cee_<FTComponent> sel_comps, out List<FTLine> sel_lines, bool start)
+        private _f2e9c_ _f15c6_(out FTCircuit._cee_<FTComponent> sel_comps, out List<FTLine> sel_lines, bool start)
         {
             try
             {

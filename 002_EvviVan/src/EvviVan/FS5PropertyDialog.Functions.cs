@@ -6,6 +6,8 @@ using System.Globalization;
 using System.IO;
 using GalriVia;
 using static GalriVia.FTComponent;
+using static GalriVia._c166_._c167_;
+using FTParameter = GalriVia._c166_._c167_._c194_;
 
 namespace EvviVan
 {
@@ -15,20 +17,20 @@ namespace EvviVan
 		/// Rebuilds the terminal grid from TSD and keeps the previous selection, matched through
 		/// each row's Tag, which holds the long template reference.
 		/// </summary>
-		private void _f835_(FTComponent.TerminalData TSD)
+		private void _f835_(FTComponent._c13b_ TSD)
 		{
-			dataGridView2.SuspendLayout();
+			dgridTerminals.SuspendLayout();
 			// Selected ids are collected before the rows are cleared, so the selection can be
 			// restored on the new rows.
 			List<long> selRows = new List<long>();  // Liste der Tag-IDs der selektierten Zeilen
-			if (dataGridView2.SelectedRows != null && dataGridView2.SelectedRows.Count > 0)
+			if (dgridTerminals.SelectedRows != null && dgridTerminals.SelectedRows.Count > 0)
 			{
-				foreach (DataGridViewRow row in dataGridView2.SelectedRows)
+				foreach (DataGridViewRow row in dgridTerminals.SelectedRows)
 				{
 					if ((row.Tag is long)) selRows.Add((long)row.Tag);
 				}
 			}
-			dataGridView2.Rows.Clear();
+			dgridTerminals.Rows.Clear();
 
 			// The grid is cleared before this check, so a null TSD or terminal array leaves it
 			// empty rather than stale.
@@ -43,7 +45,7 @@ namespace EvviVan
 			int cnt = 0, ownIndex = 0;
 
 			List<DataGridViewRow> rows = new List<DataGridViewRow>(TSD.terminals.Length);
-			foreach (FTComponent.TerminalData.clTRM_TPL _TRM_TPL in TSD.terminals)
+			foreach (FTComponent._c13b_._c13c_ _TRM_TPL in TSD.terminals)
 			{
 				try
 				{
@@ -57,10 +59,10 @@ namespace EvviVan
 					// its connectors are searched in that circuit and not only in the dialog's
 					// own.
 					FTCircuit circ2 = circ;
-					FTComponent fTComponent = circ.FindInCircuit(_TRM_TPL.tplRef);
-					if (fTComponent == null && prj != null) fTComponent = prj.FindInCircuit(_TRM_TPL.tplRef, out circ2);
+					FTComponent fTComponent = circ._f3e2_(_TRM_TPL._f7c_);
+					if (fTComponent == null && prj != null) fTComponent = prj._f3e2_(_TRM_TPL._f7c_, out circ2);
 					if ((fTComponent != null) && (fTComponent.Terminal != null && fTComponent.Terminal.designation != null)) cell2.Value = fTComponent.Terminal.designation;
-					else if (_TRM_TPL.tplName != null) cell2.Value = _TRM_TPL.tplName;
+					else if (_TRM_TPL._f95_ != null) cell2.Value = _TRM_TPL._f95_;
 					DataGridViewComboBoxCell cell3 = new DataGridViewComboBoxCell();
 					if (fTComponent != null && fTComponent.Terminal != null)
 					{
@@ -73,23 +75,23 @@ namespace EvviVan
 					DataGridViewComboBoxCell cell4 = new DataGridViewComboBoxCell();
 
 					#region NameInClose
-					List<NameInCls> lstClosable = new List<NameInCls>();
-					if (fTComponent != null && fTComponent.Terminal != null && fTComponent.Terminal.inClosable != null)
+					List<_c23_> lstClosable = new List<_c23_>();
+					if (fTComponent != null && fTComponent.Terminal != null && fTComponent.Terminal._f2653_ != null)
 					{
-						if (fTComponent.Terminal.inClosable.Length > 1)
+						if (fTComponent.Terminal._f2653_.Length > 1)
 						{
 							// With more than one closable connector a blank entry with id -1 comes
 							// first, so "no connection" can be chosen; a single candidate gets no
 							// blank.
 							string noInClosable = " ";
 							cell4.Items.Add(noInClosable);
-							lstClosable.Add(new NameInCls(-1, noInClosable));
+							lstClosable.Add(new _c23_(-1, noInClosable));
 						}
 
-						foreach (long id in fTComponent.Terminal.inClosable)
+						foreach (long id in fTComponent.Terminal._f2653_)
 						{
-							FTConnector conn1 = circ2.FindConnector(id);
-							if (conn1 == null && prj != null) conn1 = prj.FindConnector(id);
+							FTConnector conn1 = circ2._f3f8_(id);
+							if (conn1 == null && prj != null) conn1 = prj._f3f8_(id);
 							if (conn1 != null)
 							{
 								FTComponent comp1 = conn1.component;
@@ -102,8 +104,8 @@ namespace EvviVan
 								if (conn1.component.IsElectricalPoint) item = conn1.component.GetAttributeValue(FTConst.PotentialLabel);
 								if (item == null) item = "";
 								cell4.Items.Add(item);
-								lstClosable.Add(new NameInCls(conn1.ID, item));
-								if (id == fTComponent.Terminal.actInClsble) cell4.Value = item;
+								lstClosable.Add(new _c23_(conn1.ID, item));
+								if (id == fTComponent.Terminal._f264f_) cell4.Value = item;
 							}
 						}
 						// The Tag list runs parallel to Items, so an entry's text maps back to its
@@ -118,20 +120,20 @@ namespace EvviVan
 
 					#region NameOutClose
 					DataGridViewComboBoxCell cell5 = new DataGridViewComboBoxCell();
-					List<NameInCls> lstClosable2 = new List<NameInCls>();
-					if (fTComponent != null && fTComponent.Terminal != null && fTComponent.Terminal.outClosable != null)
+					List<_c23_> lstClosable2 = new List<_c23_>();
+					if (fTComponent != null && fTComponent.Terminal != null && fTComponent.Terminal._f264d_ != null)
 					{
-						if (fTComponent.Terminal.outClosable.Length > 1)
+						if (fTComponent.Terminal._f264d_.Length > 1)
 						{
 							string noInClosable = " ";
 							cell5.Items.Add(noInClosable);
-							lstClosable2.Add(new NameInCls(-1, noInClosable));
+							lstClosable2.Add(new _c23_(-1, noInClosable));
 						}
 
-						foreach (long id in fTComponent.Terminal.outClosable)
+						foreach (long id in fTComponent.Terminal._f264d_)
 						{
-							FTConnector conn1 = circ2.FindConnector(id);
-							if (conn1 == null && prj != null) conn1 = prj.FindConnector(id);
+							FTConnector conn1 = circ2._f3f8_(id);
+							if (conn1 == null && prj != null) conn1 = prj._f3f8_(id);
 							if (conn1 != null)
 							{
 								FTComponent comp1 = conn1.component;
@@ -140,8 +142,8 @@ namespace EvviVan
 								if (conn1.component.IsElectricalPoint) item = conn1.component.GetAttributeValue(FTConst.PotentialLabel);
 								if (item == null) item = "";
 								cell5.Items.Add(item);
-								lstClosable2.Add(new NameInCls(conn1.ID, item));
-								if (id == fTComponent.Terminal.actOutClsble) cell5.Value = item;
+								lstClosable2.Add(new _c23_(conn1.ID, item));
+								if (id == fTComponent.Terminal._f2649_) cell5.Value = item;
 							}
 						}
 						cell5.Tag = lstClosable2;
@@ -153,13 +155,13 @@ namespace EvviVan
 					DataGridViewRow dgrow = new DataGridViewRow();
 
 					DataGridViewButtonCell cell6 = new DataGridViewButtonCell();
-					if (fTComponent != null && fTComponent.ObjectType == FTObject.ObjectType.Terminal && fTComponent.Terminal != null)
+					if (fTComponent != null && fTComponent._f26c6_ == FTObject.ObjectType.Terminal && fTComponent.Terminal != null)
 					{
 						cell6.Value = SharedResources.TransProg("~ButtonFind");
 						cell6.Tag = fTComponent.ID;
 						// Only rows for a real terminal get a row Tag, so only they can have their
 						// selection restored.
-						dgrow.Tag = _TRM_TPL.tplRef;
+						dgrow.Tag = _TRM_TPL._f7c_;
 						// ownIndex ends as the 1-based number of the last terminal row; it becomes
 						// the position slider's minimum, and stays 0 if there is none.
 						ownIndex = cnt;
@@ -188,18 +190,18 @@ namespace EvviVan
 				catch (Exception) { }
 			}
 			// All rows go in with one AddRange instead of one add per row.
-			dataGridView2.Rows.AddRange(rows.ToArray());
+			dgridTerminals.Rows.AddRange(rows.ToArray());
 
-			foreach (DataGridViewRow dgrow in dataGridView2.Rows)
+			foreach (DataGridViewRow dgrow in dgridTerminals.Rows)
 				if (dgrow.Tag != null && dgrow.Tag is long) dgrow.Selected = selRows.Contains((long)dgrow.Tag);
 
-			PositionTrackBar.Minimum = ownIndex;
-			dataGridView2.ResumeLayout();
+			numericUpDownCutFrom.Minimum = ownIndex;
+			dgridTerminals.ResumeLayout();
 			try
 			{
 				// The stored scroll position may be beyond the new row count; the resulting
 				// exception is ignored and the grid keeps its default scroll.
-				dataGridView2.FirstDisplayedScrollingRowIndex = scrollPosition2;
+				dgridTerminals.FirstDisplayedScrollingRowIndex = _f80c_;
 			}
 			catch { }
 		}
@@ -208,19 +210,19 @@ namespace EvviVan
 		/// Fills the cable grid and returns the total number of connected wires over all cables, 0
 		/// when CD or its cable list is null.
 		/// </summary>
-		private int _f839_(FTComponent.CableData CD)
+		private int _f839_(FTComponent._c140_ CD)
 		{
 			if (CD == null) return 0;
-			dataGridView3.SuspendLayout();
+			dgridCableData.SuspendLayout();
 			List<long> selRows = new List<long>();  // Liste der Tag-IDs der selektierten Zeilen
-			if (dataGridView3.SelectedRows != null && dataGridView3.SelectedRows.Count > 0)
+			if (dgridCableData.SelectedRows != null && dgridCableData.SelectedRows.Count > 0)
 			{
-				foreach(DataGridViewRow row in dataGridView3.SelectedRows)
+				foreach(DataGridViewRow row in dgridCableData.SelectedRows)
 				{
 					if ((row.Tag is Int64)) selRows.Add((Int64)row.Tag);
 				}
 			}
-			dataGridView3.Rows.Clear();
+			dgridCableData.Rows.Clear();
 
 			if (CD == null || CD.cables == null) return 0;
 			int sum = 0;
@@ -229,8 +231,8 @@ namespace EvviVan
 			DataGridViewCellStyle gridStyle = new DataGridViewCellStyle();
 			gridStyle.BackColor = Color.FromKnownColor(KnownColor.ControlLight);
 			int cnt = 0;
-			foreach (FTComponent.CableData.clNOD_TPL _NOD_TPL in CD.cables)
-				if (_NOD_TPL.tplRef >= 1L)
+			foreach (FTComponent._c140_._c141_ _NOD_TPL in CD.cables)
+				if (_NOD_TPL._f7c_ >= 1L)
 				{
 					try{
 						cnt++;
@@ -240,16 +242,16 @@ namespace EvviVan
 
 						DataGridViewTextBoxCell cell2 = new DataGridViewTextBoxCell();
 						FTCircuit circ2 = circ;
-						FTComponent fTComponent = circ.FindInCircuit(_NOD_TPL.tplRef);
-						if (fTComponent == null && prj != null) fTComponent = prj.FindInCircuit(_NOD_TPL.tplRef, out circ2);
+						FTComponent fTComponent = circ._f3e2_(_NOD_TPL._f7c_);
+						if (fTComponent == null && prj != null) fTComponent = prj._f3e2_(_NOD_TPL._f7c_, out circ2);
 						int caCnt = 0;
 						if (fTComponent != null && fTComponent.Cable != null && fTComponent.Cable.wires != null)
 						{
 							String caName = "";
-							foreach(FTComponent.WireData.clWIRE _WIRE in fTComponent.Cable.wires)
-								if (_WIRE.connectorRef > 0)
+							foreach(FTComponent._c13e_._c13f_ _WIRE in fTComponent.Cable.wires)
+								if (_WIRE._f2aa4_ > 0)
 								{
-									caName += _WIRE.name + " ";
+									caName += _WIRE._f2aa6_ + " ";
 									sum++;
 									caCnt++;
 								}
@@ -268,7 +270,7 @@ namespace EvviVan
 							cell5.Tag = fTComponent.ID;
 							// The row Tag is set only for a found component, but the selection
 							// below is matched against tplRef for every row.
-							dgrow.Tag = _NOD_TPL.tplRef;
+							dgrow.Tag = _NOD_TPL._f7c_;
 						}
 
 						dgrow.Cells.Add(cell1);
@@ -276,8 +278,8 @@ namespace EvviVan
 						dgrow.Cells.Add(cell4);
 						dgrow.Cells.Add(cell5);
 
-						dataGridView3.Rows.Add(dgrow);
-						dgrow.Selected = selRows.Contains((Int64)_NOD_TPL.tplRef);
+						dgridCableData.Rows.Add(dgrow);
+						dgrow.Selected = selRows.Contains((Int64)_NOD_TPL._f7c_);
 
 						// cell2 and cell4 never get a Tag, so they are always read-only and
 						// greyed.
@@ -299,7 +301,7 @@ namespace EvviVan
 						}
 					} catch (Exception) { }
 			}
-			dataGridView3.ResumeLayout();
+			dgridCableData.ResumeLayout();
 			return sum;
 		}
 
@@ -311,7 +313,7 @@ namespace EvviVan
 		{
 			try
 			{
-				FTComponent fTComponent = circ.FindInCircuit(hz_comp_id);
+				FTComponent fTComponent = circ._f3e2_(_f5a_);
 				if (fTComponent == null)
 				{
 					Close();
@@ -336,46 +338,46 @@ namespace EvviVan
 					#region 	//---------- Refresh Textbox from Dialog ----------//
 					if (comp_work.GraphProps.text_box != null)
 					{
-						Font fnt = FontLabel.Font;
-						comp_work.GraphProps.text_box.font_style = fnt.Style;
+						Font fnt = fontDialog1.Font;
+						comp_work.GraphProps.text_box._fae0_ = fnt.Style;
 						comp_work.GraphProps.text_box.font_name = fnt.Name;
 						comp_work.GraphProps.text_box.height = fnt.Size;
-						comp_work.GraphProps.text_box.color = ColorLabel.Color;
+						comp_work.GraphProps.text_box.color = colorDialog.Color;
 
 						// The current alignment is the default, so it stays when no radio button
 						// is checked.
-						ComponentGraphics.cHALIGN hash = comp_work.GraphProps.text_box.halign;
-						if (HAlign_Left.Checked) hash = ComponentGraphics.cHALIGN.Left;
-						if (HAlign_Center.Checked) hash = ComponentGraphics.cHALIGN.Center;
-						if (HAlign_Right.Checked) hash = ComponentGraphics.cHALIGN.Right;
-						ComponentGraphics.cVALIGN vash = comp_work.GraphProps.text_box.valign;
-						if (VAlign_Top.Checked) vash = ComponentGraphics.cVALIGN.Top;
-						if (VAlign_Center.Checked) vash = ComponentGraphics.cVALIGN.Center;
-						if (VAlign_Bottom.Checked) vash = ComponentGraphics.cVALIGN.Bottom;
-						comp_work.GraphProps.text_box.halign = hash;
-						comp_work.GraphProps.text_box.valign = vash;
+						ComponentGraphics._f273a_ hash = comp_work.GraphProps.text_box._f278c_;
+						if (radioButtonLeftAlignment.Checked) hash = ComponentGraphics._f273a_.Left;
+						if (radioButtonCenterAlignmentHorizontal.Checked) hash = ComponentGraphics._f273a_.Center;
+						if (radioButtonRightAlignment.Checked) hash = ComponentGraphics._f273a_.Right;
+						ComponentGraphics._f273b_ vash = comp_work.GraphProps.text_box._f278d_;
+						if (radioButtonTopAlignment.Checked) vash = ComponentGraphics._f273b_.Top;
+						if (radioButtonCenterAlignmentVertical.Checked) vash = ComponentGraphics._f273b_.Center;
+						if (radioButtonBottomAlignement.Checked) vash = ComponentGraphics._f273b_.Bottom;
+						comp_work.GraphProps.text_box._f278c_ = hash;
+						comp_work.GraphProps.text_box._f278d_ = vash;
 						comp_work.GraphProps.text_box.visible = VKenner.Checked;
-						comp_work.GraphProps.text_box.fitVisible = !ModeFixed.Checked;
-						comp_work.GraphProps.text_box.isText2BoxX = VTextAsAttribut.Checked;
+						comp_work.GraphProps.text_box._f277c_ = !checkBoxFixTextWidth.Checked;
+						comp_work.GraphProps.text_box._f278e_ = checkBox5.Checked;
 
-						if (VTextAsAttribut.Checked)
+						if (checkBox5.Checked)
 						{
 							// Tabs become spaces and the lines are joined and split on '\n', so
 							// every text line is one array element.
-							comp_work.GraphProps.text_box.text = string.Join("\n", tBoxText.Lines).Replace("\t", " ").Split('\n');
+							comp_work.GraphProps.text_box._f2783_ = string.Join("\n", richTextBox1.Lines).Replace("\t", " ").Split('\n');
 							try
 							{
 								// set link ids from text lines
-								if (comp_work.GraphProps.text_box.text != null && comp_work.GraphProps.text_box.text.Length > 0)
+								if (comp_work.GraphProps.text_box._f2783_ != null && comp_work.GraphProps.text_box._f2783_.Length > 0)
 								{
 									// A new array is made when the line count changes, and link
 									// ids from the old array are dropped; each line found in
 									// AttribLinkIDs gets its id, others stay 0.
-									if (comp_work.GraphProps.text_box.text_lnkIds == null || comp_work.GraphProps.text_box.text_lnkIds.Length != comp_work.GraphProps.text_box.text.Length)
-										comp_work.GraphProps.text_box.text_lnkIds = new long[comp_work.GraphProps.text_box.text.Length];
-									for (int i = 0; i < comp_work.GraphProps.text_box.text.Length; i++)
-										if (AttribLinkIDs.ContainsKey(comp_work.GraphProps.text_box.text[i]))
-											comp_work.GraphProps.text_box.text_lnkIds[i] = AttribLinkIDs[comp_work.GraphProps.text_box.text[i]];
+									if (comp_work.GraphProps.text_box._f2785_ == null || comp_work.GraphProps.text_box._f2785_.Length != comp_work.GraphProps.text_box._f2783_.Length)
+										comp_work.GraphProps.text_box._f2785_ = new long[comp_work.GraphProps.text_box._f2783_.Length];
+									for (int i = 0; i < comp_work.GraphProps.text_box._f2783_.Length; i++)
+										if (AttribLinkIDs.ContainsKey(comp_work.GraphProps.text_box._f2783_[i]))
+											comp_work.GraphProps.text_box._f2785_[i] = AttribLinkIDs[comp_work.GraphProps.text_box._f2783_[i]];
 								}
 							}
 							catch { }
@@ -392,16 +394,16 @@ namespace EvviVan
 							// refresh attached textbox parameters from text string
 							FTCircuit.refreshAttached(comp_work, circ, prj, dialogContext.evalScope);
 							// The link button is enabled only when the first text line is linked.
-							if (comp_work.GraphProps.text_box.text_lnkIds != null && comp_work.GraphProps.text_box.text_lnkIds.Length > 0 && comp_work.GraphProps.text_box.text_lnkIds[0] > 0) txBoxLinkBtn.Enabled = true;
-							else txBoxLinkBtn.Enabled = false;
+							if (comp_work.GraphProps.text_box._f2785_ != null && comp_work.GraphProps.text_box._f2785_.Length > 0 && comp_work.GraphProps.text_box._f2785_[0] > 0) buttonFindTarget.Enabled = true;
+							else buttonFindTarget.Enabled = false;
 						}
 						else
 						{
 							// A one-element list holds the clone, so translateAttributes works on
 							// it alone.
-							FTCircuit.ComponentList<FTComponent> circ2 = new FTCircuit.ComponentList<FTComponent>(1, circ.Library);
+							FTCircuit._cee_<FTComponent> circ2 = new FTCircuit._cee_<FTComponent>(1, circ._f1ddc_);
 							circ2.Add(comp_work);
-							comp_work.GraphProps.text_box.attribs = string.Join("\n", tBoxText.Lines).Replace("\t", " ").Split('\n'); // remove old attributes assignment
+							comp_work.GraphProps.text_box._f2780_ = string.Join("\n", richTextBox1.Lines).Replace("\t", " ").Split('\n'); // remove old attributes assignment
 							// Clearing attrIDs drops the old attribute assignment, so it is
 							// rebuilt from the new text.
 							comp_work.GraphProps.text_box.attrIDs = null;
@@ -425,20 +427,20 @@ namespace EvviVan
 					#endregion 	//---------- Refresh Textbox from Dialog ----------//
 
 					#region	//---------- Refresh Bitmap image path from Dialog ----------//
-					if (comp_work.ObjectType == FTObject.ObjectType.Bitmap)
+					if (comp_work._f26c6_ == FTObject.ObjectType.Bitmap)
 					{
 						try
 						{
-							if ((!string.IsNullOrEmpty(PngPath.Text)) && File.Exists(PngPath.Text))
+							if ((!string.IsNullOrEmpty(textBoxImageFile.Text)) && File.Exists(textBoxImageFile.Text))
 							{
 								// The element size is taken from the image file, so the preview
 								// keeps its pixel proportions.
-								comp_work.GraphProps.Layers[0].elements[0].greyscaleImg = true;
-								comp_work.GraphProps.Layers[0].elements[0].image_link = PngPath.Text;
-								using (Bitmap Bm1 = new Bitmap(PngPath.Text))
+								comp_work.GraphProps.Layers[0]._f28a7_[0].greyscaleImg = true;
+								comp_work.GraphProps.Layers[0]._f28a7_[0].image_link = textBoxImageFile.Text;
+								using (Bitmap Bm1 = new Bitmap(textBoxImageFile.Text))
 								{
-									comp_work.GraphProps.Layers[0].elements[0].w = Bm1.Size.Width;
-									comp_work.GraphProps.Layers[0].elements[0].h = Bm1.Size.Height;
+									comp_work.GraphProps.Layers[0]._f28a7_[0].w = Bm1.Size.Width;
+									comp_work.GraphProps.Layers[0]._f28a7_[0].h = Bm1.Size.Height;
 								}
 							}
 						}
@@ -450,32 +452,32 @@ namespace EvviVan
 					// The guards keep the ratios at most 1 and avoid division by zero.
 					if ((comp_work.IsElectricalNode || comp_work.IsHydraulicPoint) && ps_bitmap_w > 0.0 && ps_bitmap_h <= ps_bitmap_w && ps_point_w <= ps_bitmap_h && ps_point_w < ps_bitmap_w / 2)
 					{
-						foreach (ComponentGraphics.LayerParams c1 in comp_work.GraphProps.Layers)
+						foreach (ComponentGraphics._c12c_ c1 in comp_work.GraphProps.Layers)
 							if (c1.Animations != null)
-								if (!string.IsNullOrEmpty(c1.Animations.PneumValve.Param) && (c1.Animations.PneumValve.Param == "PIC_x"))
+								if (!string.IsNullOrEmpty(c1.Animations.Rotation._f27b3_) && (c1.Animations.Rotation._f27b3_ == "PIC_x"))
 								{
 									// e.g. bitmap 40 wide and 20 high with multiplier 90 gives an
 									// angle of 20/40*90 = 45.
-									double val = ps_bitmap_h / ps_bitmap_w * c1.Animations.PneumValve.Multiplier;
-									if (!FTCompare.IsEqual(c1.angle, val)) c1.angle = val;
+									double val = ps_bitmap_h / ps_bitmap_w * c1.Animations.Rotation.Multiplier;
+									if (!FTCompare._f2fe0_(c1.rotation, val)) c1.rotation = val;
 								}
-								else if (!string.IsNullOrEmpty(c1.Animations.PneumValve.Param) && (c1.Animations.PneumValve.Param == "PIC_x1"))
+								else if (!string.IsNullOrEmpty(c1.Animations.Rotation._f27b3_) && (c1.Animations.Rotation._f27b3_ == "PIC_x1"))
 								{
 									// e.g. point width 5, bitmap width 40, multiplier 90 gives
 									// 5*2/40*90 = 22.5.
-									double val = ps_point_w * 2 / ps_bitmap_w * c1.Animations.PneumValve.Multiplier;
-									if (!FTCompare.IsEqual(c1.angle, val)) c1.angle = val;
+									double val = ps_point_w * 2 / ps_bitmap_w * c1.Animations.Rotation.Multiplier;
+									if (!FTCompare._f2fe0_(c1.rotation, val)) c1.rotation = val;
 								}
 					}
 
 					if (comp_work.IsElectricalLine && ps_bitmap_w > 0.0 &&  ps_bitmap_h <= ps_bitmap_w)
 					{
-						foreach (ComponentGraphics.LayerParams c1 in comp_work.GraphProps.Layers)
+						foreach (ComponentGraphics._c12c_ c1 in comp_work.GraphProps.Layers)
 							if (c1.Animations != null)
-								if (!string.IsNullOrEmpty(c1.Animations.PneumValve.Param) && (c1.Animations.PneumValve.Param == "PIC_CYL_x"))
+								if (!string.IsNullOrEmpty(c1.Animations.Rotation._f27b3_) && (c1.Animations.Rotation._f27b3_ == "PIC_CYL_x"))
 								{
-									double val = ps_bitmap_h / ps_bitmap_w * c1.Animations.PneumValve.Multiplier;
-									if (!FTCompare.IsEqual(c1.angle, val)) c1.angle = val;
+									double val = ps_bitmap_h / ps_bitmap_w * c1.Animations.Rotation.Multiplier;
+									if (!FTCompare._f2fe0_(c1.rotation, val)) c1.rotation = val;
 								}
 
 					}
@@ -485,32 +487,32 @@ namespace EvviVan
 					// Actuators and presenters are drawn at their unactuated position, so the
 					// preview shows the rest state.
 					if (comp_work.IsPneumActuatorOrTransmitter || comp_work.IsPresenter )
-						comp_work.attributes.setAttribute("posNoActuated",0);
+						comp_work._f2633_._f2a24_("posNoActuated",0);
 					#endregion	//---------- Set animation parameters to there initial position so a correct bitmap image can be draw ----------//
 
 					#region 	//---------- Refresh Component Parameters from Dialog ControlList ----------//
-					comp_work.RefreshParameters(new FTComponent.GetParamValueDelegate(getParamValue));
-					if (ctrlList != null)
+					comp_work._f26f1_(new FTComponent.GetParamValueDelegate(getParamValue));
+					if (_f822_ != null)
 					{
 						try
 						{
 							//get value in all controls
-							foreach (FS5PropertyControlManual._c3e_ c1 in ctrlList)
+							foreach (FS5PropertyControlManual._c3e_ c1 in _f822_)
 							{
-								FTParameter param = comp_work.attributes.FindParameter(c1.Ident);
+								FTParameter param = comp_work._f2633_._f9bb_(c1.Ident);
 								if (param != null)
 								{
 									// Edit mode is taken from the controller settings before the
 									// value is written.
-									if (controller_props.ContainsKey(param.name)) param.inEditMode = controller_props[param.name];
+									if (controller_props.ContainsKey(param.name)) param._f2d88_ = controller_props[param.name];
 									if (param is FTParameterReal)
 									{
 										double v;
-										// Commas become dots and parsing uses IC, so "1,5" and
+										// Commas become dots and parsing uses _f3a_, so "1,5" and
 										// "1.5" both read as 1.5. An out-of-range or unparsable
 										// value keeps the old value, but the selected unit still
 										// applies.
-										if (double.TryParse(c1.Value.Replace(",", "."), NumberStyles.Float, IC, out v))
+										if (double.TryParse(c1.Value.Replace(",", "."), NumberStyles.Float, _f3a_, out v))
 										{
 											if (v >= param.GetMinValue(c1.Unit) && v <= param.GetMaxValue(c1.Unit)) param.SetValue(v, c1.Unit);
 											else param.unit.SetUnit(c1.Unit);
@@ -542,7 +544,7 @@ namespace EvviVan
 									// Any handler returning true marks the clone for 180-degree
 									// rotation; false never clears it.
 									foreach (FTEventHandler handler in evl)
-										if (handler.Eval(true, handler.Script, comp_work.attributes.Parameter, new PointD(), comp_work.GraphProps, comp_work.GraphProps.posX, comp_work.GraphProps.posY,
+										if (handler.Eval(true, handler.Script, comp_work._f2633_.Parameter, new PointD(), comp_work.GraphProps, comp_work.GraphProps.origin.X, comp_work.GraphProps.origin.Y,
 													new PointD(), 0, null, null, null))
 											comp_work.GraphProps.rotate180 = ComponentGraphics.Rotate180.Yes;
 								}
@@ -561,12 +563,12 @@ namespace EvviVan
 					{
 						try
 						{
-							if (ctrlList != null)
+							if (_f822_ != null)
 							{
-								FS5PropertyControlManual._c3e_ c1 = findCptrlValues("waveForm");
+								FS5PropertyControlManual._c3e_ c1 = _f9bb_("waveForm");
 								// A waveForm value that is not an integer throws, and that skips
 								// the presenter refresh below.
-								if (c1 != null) comp_work.attributes.setAttribute("waveForm", int.Parse(c1.Value));
+								if (c1 != null) comp_work._f2633_._f2a24_("waveForm", int.Parse(c1.Value));
 
 								//update presenter
 								comp_work.setTexts(null, null, null, 1.0, 1.0, new Point(), true, FTCircuit.Conn2Attribs.None, circ.edge_percision, null);
@@ -580,7 +582,7 @@ namespace EvviVan
 					{
 						try
 						{
-							FTConnector arrowConn = comp_work.FindConnectorByName("A");
+							FTConnector arrowConn = comp_work._f2afc_("A");
 							if (arrowConn != null) arrowConn.label = tbArrowText.tbArrowText.Text;
 						}
 						catch { }
@@ -590,29 +592,29 @@ namespace EvviVan
 					#region	//---------- Refresh Component Position and Angle ----------//
 					try
 					{
-						if (tbXpos.Text.Length > 0)
+						if (textBoxLeftPosition.Text.Length > 0)
 						{
 							// Positions accept a comma or dot as decimal mark; unparsable text
 							// keeps the clone's value.
-							double xPos = Double.Parse(tbXpos.Text.Replace(',', '.'), IC);
-							comp_work.GraphProps.posX = xPos;
+							double xPos = Double.Parse(textBoxLeftPosition.Text.Replace(',', '.'), _f3a_);
+							comp_work.GraphProps.origin.X = xPos;
 						}
 					}
 					catch { }
 					try
 					{
-						if (tbYpos.Text.Length > 0)
+						if (textBoxTopPosition.Text.Length > 0)
 						{
-							double yPos = Double.Parse(tbYpos.Text.Replace(',', '.'), IC);
-							comp_work.GraphProps.posY = yPos;
+							double yPos = Double.Parse(textBoxTopPosition.Text.Replace(',', '.'), _f3a_);
+							comp_work.GraphProps.origin.Y = yPos;
 						}
 					}
 					catch { }
 					try
 					{
-						if (tbGrad.Text.Length > 0)
+						if (textBoxRotationDegree.Text.Length > 0)
 						{
-							double nRotation = Double.Parse(tbGrad.Text.Replace(',', '.'), IC);
+							double nRotation = Double.Parse(textBoxRotationDegree.Text.Replace(',', '.'), _f3a_);
 							comp_work.GraphProps.rotation = nRotation;
 						}
 					}
@@ -620,26 +622,26 @@ namespace EvviVan
 					#endregion	//---------- Refresh Component Position and Angle ----------//
 
 					#region 	//---------- Refresh component Size ----------//
-					if (comp_work.ObjectType == FTObject.ObjectType.Text)
+					if (comp_work._f26c6_ == FTObject.ObjectType.Text)
 					{
-						ComponentGraphics.LayerParams.GraphElements[] einfache;
-						einfache = comp_work.GraphProps.Layers[0].elements;
+						ComponentGraphics._c12c_._s23_[] einfache;
+						einfache = comp_work.GraphProps.Layers[0]._f28a7_;
 						try
 						{
-							if (tbSizeX.Text.Length > 0)
+							if (textBoxWidth.Text.Length > 0)
 							{
 								// Size fields are converted to millimetres with their dimension
 								// label before they are stored.
-								double sizeW = lblToMilimeter(tbSizeX.Text, sizeW_dim);
+								double sizeW = _f872_(textBoxWidth.Text, comboBoxWidth);
 								einfache[0].w = sizeW;
 							}
 						}
 						catch (Exception) { }
 						try
 						{
-							if (tbSizeY.Text.Length > 0)
+							if (textBoxHeight.Text.Length > 0)
 							{
-								double sizeH = lblToMilimeter(tbSizeY.Text, sizeH_dim);
+								double sizeH = _f872_(textBoxHeight.Text, comboBoxHeight);
 								einfache[0].h = sizeH;
 							}
 						}
@@ -648,15 +650,15 @@ namespace EvviVan
 					#endregion 	//---------- Refresh component Size ----------//
 
 					#region 	//---------- Refresh Length for lines ----------//
-					if (comp_work.ObjectType == FTObject.ObjectType.Line)
+					if (comp_work._f26c6_ == FTObject.ObjectType.Line)
 					{
-						ComponentGraphics.LayerParams.GraphElements[] lines;
-						lines = comp_work.GraphProps.Layers[0].elements;
+						ComponentGraphics._c12c_._s23_[] lines;
+						lines = comp_work.GraphProps.Layers[0]._f28a7_;
 						try
 						{
 							if (tbLenX.Text.Length > 0)
 							{
-								double nx = Double.Parse(tbLenX.Text.Replace(',', '.'), IC);
+								double nx = Double.Parse(tbLenX.Text.Replace(',', '.'), _f3a_);
 								lines[0].dx1 = nx;
 							}
 						}
@@ -665,39 +667,39 @@ namespace EvviVan
 						{
 							if (tbLenY.Text.Length > 0)
 							{
-								double ny = Double.Parse(tbLenY.Text.Replace(',', '.'), IC);
+								double ny = Double.Parse(tbLenY.Text.Replace(',', '.'), _f3a_);
 								lines[0].end = ny;
 							}
 						}
 						catch (Exception) { }
 						try
 						{
-							if (tbSizeX.Text.Length > 0)
+							if (textBoxWidth.Text.Length > 0)
 							{
-								double sizeW = lblToMilimeter(tbSizeX.Text, sizeW_dim);
+								double sizeW = _f872_(textBoxWidth.Text, comboBoxWidth);
 								lines[0].r1 = sizeW;
 							}
 						}
 						catch (Exception) { }
 						try
 						{
-							if (tbSizeY.Text.Length > 0)
+							if (textBoxHeight.Text.Length > 0)
 							{
-								double sizeH = lblToMilimeter(tbSizeY.Text, sizeH_dim);
-								lines[0].r2 = sizeH;
+								double sizeH = _f872_(textBoxHeight.Text, comboBoxHeight);
+								lines[0]._f27b0_ = sizeH;
 							}
 						}
 						catch (Exception) { }
 
 						// add endpoint segments if length > 0
-						if (!FTCompare.IsZero(lines[0].dx1) || !FTCompare.IsZero(lines[0].end))
+						if (!FTCompare._f2fe1_(lines[0].dx1) || !FTCompare._f2fe1_(lines[0].end))
 						{
-							ComponentGraphics.LayerParams.GraphElements[] elements2 = new ComponentGraphics.LayerParams.GraphElements[1];
+							ComponentGraphics._c12c_._s23_[] elements2 = new ComponentGraphics._c12c_._s23_[1];
 
-							elements2[0].SetLine(new PointD(lines[0].x1, lines[0].y1), lines[0].r1, lines[0].r2, lines[0].dx1, lines[0].end, lines[0].angle, lines[0].thickness,
-								lines[0].lineColor, lines[0].FillColor, lines[0].style, lines[0].start_cap, lines[0].end_cap, !lines[0].outline);
+							elements2[0].SetLine(new PointD(lines[0].x1, lines[0].y1), lines[0].r1, lines[0]._f27b0_, lines[0].dx1, lines[0].end, lines[0]._f27be_, lines[0].thickness,
+								lines[0].color, lines[0]._f20c7_, lines[0].style, lines[0]._f2675_, lines[0]._f2676_, !lines[0].outline);
 
-							comp_work.GraphProps.Layers[0].AddElements(elements2);
+							comp_work.GraphProps.Layers[0]._f28ab_(elements2);
 						}
 					}
 					#endregion 	//---------- Refresh length for lines ----------//
@@ -705,31 +707,31 @@ namespace EvviVan
 					#region 	//---------- Refresh color, transparency, outline, thickness, line style, caps and FillMode from dialog ----------//
 					try
 					{
-						if (btnCol.Visible && comp_work.GraphProps.Layers[0].elementCount == 1)
+						if (comboBoxBackgroundColor.Visible && comp_work.GraphProps.Layers[0].get_prim_count == 1)
 						{
 							// With a single element the group colour is made transparent, so the
 							// element's own line and fill colours show.
 							comp_work.GraphProps.color = Color.Transparent;
-							ComponentGraphics.LayerParams.GraphElements[] einfache = comp_work.GraphProps.Layers[0].elements;
-							einfache[0].color = colBox.color;
-							if (btnCol.Enabled == true) einfache[0].FillColor = btnCol.color;
-							else einfache[0].FillColor = Color.Transparent;
+							ComponentGraphics._c12c_._s23_[] einfache = comp_work.GraphProps.Layers[0]._f28a7_;
+							einfache[0].color = comboBoxLineColor.color;
+							if (comboBoxBackgroundColor.Enabled == true) einfache[0]._f20c7_ = comboBoxBackgroundColor.color;
+							else einfache[0]._f20c7_ = Color.Transparent;
 						}
-						else if (colBox.Enabled && !FTCompare.IsEqualColor(colBox.color, comp_work.GraphProps.color)) comp_work.GraphProps.color = colBox.color;
+						else if (comboBoxLineColor.Enabled && !FTCompare._f2fe3_(comboBoxLineColor.color, comp_work.GraphProps.color)) comp_work.GraphProps.color = comboBoxLineColor.color;
 					}
 					catch {}
 					try
 					{
-						if (outline.Visible && comp_work.GraphProps.Layers[0].elementCount == 1)
+						if (outline.Visible && comp_work.GraphProps.Layers[0].get_prim_count == 1)
 						{
-							ComponentGraphics.LayerParams.GraphElements[] einfache = comp_work.GraphProps.Layers[0].elements;
+							ComponentGraphics._c12c_._s23_[] einfache = comp_work.GraphProps.Layers[0]._f28a7_;
 							einfache[0].outline = outline_gp.Checked;
 						}
 					}
 					catch { }
 					try
 					{
-						if (fillModeBox.Visible && comp_work.GraphProps.Layers[0].elementCount == 1)
+						if (fillModeBox.Visible && comp_work.GraphProps.Layers[0].get_prim_count == 1)
 						{
 							if (fillModeCheck.Checked) comp_work.GraphProps.Layers[0].SetFillMode(fillModeBox.fillMode, 1.0, fillOption.Checked);
 							else comp_work.GraphProps.Layers[0].SetFillMode(null, 1.0, fillOption.Checked);
@@ -738,37 +740,37 @@ namespace EvviVan
 					catch { }
 					try
 					{
-						if (UI_Thickness.Visible && comp_work.GraphProps.Layers[0].elementCount == 1)
+						if (comboBoxLineWidth.Visible && comp_work.GraphProps.Layers[0].get_prim_count == 1)
 						{
-							ComponentGraphics.LayerParams.GraphElements[] einfache = comp_work.GraphProps.Layers[0].elements;
-							einfache[0].thickness = UI_Thickness.thickness;
+							ComponentGraphics._c12c_._s23_[] einfache = comp_work.GraphProps.Layers[0]._f28a7_;
+							einfache[0].thickness = comboBoxLineWidth.thickness;
 						}
 					}
 					catch { }
 					try
 					{
-						if (lineStyle.Visible && comp_work.GraphProps.Layers[0].elementCount == 1)
+						if (comboBoxLineStyle.Visible && comp_work.GraphProps.Layers[0].get_prim_count == 1)
 						{
-							ComponentGraphics.LayerParams.GraphElements[] einfache = comp_work.GraphProps.Layers[0].elements;
-							einfache[0].style = lineStyle.style;
+							ComponentGraphics._c12c_._s23_[] einfache = comp_work.GraphProps.Layers[0]._f28a7_;
+							einfache[0].style = comboBoxLineStyle.style;
 						}
 					}
 					catch { }
 					try
 					{
-						if (UI_lStartCap.Visible && comp_work.GraphProps.Layers[0].elementCount == 1)
+						if (comboBoxLineStartCap.Visible && comp_work.GraphProps.Layers[0].get_prim_count == 1)
 						{
-							ComponentGraphics.LayerParams.GraphElements[] einfache = comp_work.GraphProps.Layers[0].elements;
-							einfache[0].start_cap = UI_lStartCap.cap;
+							ComponentGraphics._c12c_._s23_[] einfache = comp_work.GraphProps.Layers[0]._f28a7_;
+							einfache[0]._f2675_ = comboBoxLineStartCap.cap;
 						}
 					}
 					catch { }
 					try
 					{
-						if (UI_lEndCap.Visible && comp_work.GraphProps.Layers[0].elementCount == 1)
+						if (comboBoxLineEndCap.Visible && comp_work.GraphProps.Layers[0].get_prim_count == 1)
 						{
-							ComponentGraphics.LayerParams.GraphElements[] einfache = comp_work.GraphProps.Layers[0].elements;
-							einfache[0].end_cap = UI_lEndCap.cap;
+							ComponentGraphics._c12c_._s23_[] einfache = comp_work.GraphProps.Layers[0]._f28a7_;
+							einfache[0]._f2676_ = comboBoxLineEndCap.cap;
 						}
 					}
 					catch { }
@@ -780,10 +782,10 @@ namespace EvviVan
 					{
 						// The text origin moves down by the object height for bottom alignment and
 						// half of it for centre; e.g. height 10 moves it by 10 or 5.
-						if (comp_work.GraphProps.text_box.valign == ComponentGraphics.cVALIGN.Bottom) new_origin.Y += comp_work.GraphProps.extent.Height;
-						else if (comp_work.GraphProps.text_box.valign == ComponentGraphics.cVALIGN.Center) new_origin.Y += comp_work.GraphProps.extent.Height / 2;
+						if (comp_work.GraphProps.text_box._f278d_ == ComponentGraphics._f273b_.Bottom) new_origin.Y += comp_work.GraphProps.extent.Height;
+						else if (comp_work.GraphProps.text_box._f278d_ == ComponentGraphics._f273b_.Center) new_origin.Y += comp_work.GraphProps.extent.Height / 2;
 
-						RectangleD nExtend = comp_work.GraphProps.text_box.Calc(new_origin);
+						RectangleD nExtend = comp_work.GraphProps.text_box._f279a_(new_origin);
 						// Only Y, height and width are taken from the calculated text box; origin
 						// X stays.
 						comp_work.GraphProps.origin.Y = nExtend.Y;
@@ -793,12 +795,12 @@ namespace EvviVan
 					#endregion 	//---------- correct text box Origin if valign is defined below 2D object and refresh label extend ----------//
 
 					#region	//---------- Refresh connector labels from Dialog ----------//
-					if (portTabControl.TabPages.Contains(tpConnectors))
+					if (tabControlProperties.TabPages.Contains(tabPageConnectionLabels))
 					{
-						foreach (Control ctrl in portFlowLayout.Controls)
-							if (ctrl is LabelCtrl.PortLabel)
+						foreach (Control ctrl in panelConnectionLabelBackgound.Controls)
+							if (ctrl is LabelCtrl._c208_)
 							{
-								LabelCtrl.PortLabel b = (LabelCtrl.PortLabel)ctrl;
+								LabelCtrl._c208_ b = (LabelCtrl._c208_)ctrl;
 								// Only modified port labels are copied; the original and the clone
 								// are both passed.
 								if (b.Modified) getSetPort(c, comp_work, b.Port);
@@ -806,10 +808,10 @@ namespace EvviVan
 					}
 					#endregion	//---------- Refresh connector labels from Dialog ----------//
 
-					if ((TabPageSymbolVariants != null) && (varTabControl != null))
-						comp_SwitchSymbol(comp_work);
+					if ((TabPageSymbolVariants != null) && (_f81e_ != null))
+						_f92e_(comp_work);
 
-					if (comp_work.ObjectType == FTObject.ObjectType.PixParts)
+					if (comp_work._f26c6_ == FTObject.ObjectType.PixParts)
 					{
 						try
 						{
@@ -854,15 +856,15 @@ namespace EvviVan
         {
             try
             {
-                if (ctrlList != null)
+                if (_f822_ != null)
                 {
-                    FS5PropertyControlManual._c3e_ c1 = findCptrlValues(param);
+                    FS5PropertyControlManual._c3e_ c1 = _f9bb_(param);
                     if (c1 != null && c1.Value != null) return c1.Value;
                 }
                 else
                 {
-                    FTParameter c = comp.attributes.FindParameter(param);
-                    if (c != null) return c.getValueString();
+                    FTParameter c = comp._f2633_._f9bb_(param);
+                    if (c != null) return c._f2def_();
                 }
             }
             catch { }

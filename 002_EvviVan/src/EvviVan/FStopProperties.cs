@@ -37,20 +37,9 @@ namespace EvviVan
 		private bool _f80b_;
 		private int m_selected_column;
 		private _cec_._sd_[] m_dialog_langs;
-		private DistanceRuleEditor distanceRuleEditor;
 		private _c5b_ _f818_;
 		private _c53_ _f819_;
 		private _cd6_ _f81e_;
-		private ControllerEditor controllerEditor;
-		private ValueTableEditor valueTableEditor;
-		private CharacteristicEditor characteristicEditor;
-		private CharacteristicPreview characteristicPreview;
-		private MaterialEditor materialEditor;
-		private PlcTagEditor plcTagEditor;
-		private ConnectionEditor connectionEditor;
-		private TerminalEditor terminalEditor;
-		private LabelEditor labelEditor;
-		private BomEditor bomEditor;
 		private FluidSIMUserControls.ParameterUserControl parameterControl;
 		private FluidSIMUserControls.MeasuringUserControl measuringControl;
 		private _c166_._c167_.FTParameterReal f_const_tmp;
@@ -329,7 +318,6 @@ namespace EvviVan
 		private LineCtrls._c201_ lineEndControl2;
 		private Label label43;
 		private TabPage tabPage12;
-		private LinkControl linkControl1;
 		private Button button22;
 		private Button button23;
 		private CheckBox checkBox22;
@@ -408,7 +396,7 @@ namespace EvviVan
 		private double m_last_height = -1d;
 		private double m_last_split = -1d;
 		private bool m_auto_size = true;
-		private Dictionary<string, _c166_._c167_.ControllerSettings.ControllerProperty> controller_props = new Dictionary<string, _c166_._c167_.ControllerSettings.ControllerProperty>();
+		private Dictionary<string, _c166_._c167_._c194_._c195_> controller_props = new Dictionary<string, _c166_._c167_._c194_._c195_>();
 		private List<TabPage> _f828_ = new List<TabPage>();
 		private _f82d_ tab = _f82d_._e48_;
 		private List<TabPage> _f5f_ = new List<TabPage>();
@@ -499,7 +487,7 @@ namespace EvviVan
 				_f828_ = new List<TabPage> { tabPageEventHandlers, tabPageErrorModel };
 				// The line-settings option is restored from the parent's settings, so the choice
 				// persists between openings of the dialog.
-				checkbox_use_line_settings.Checked = _f3c_.m_settings.FStopPropertiesUseLineSettings;
+				checkbox_use_line_settings.Checked = _f3c_._f11e2_.FStopPropertiesUseLineSettings;
 				// The requested tab is only stored here. No page is selected in the constructor.
 				tab = activated_tab;
 			}

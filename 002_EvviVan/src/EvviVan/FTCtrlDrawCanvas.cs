@@ -258,7 +258,7 @@ namespace EvviVan
 							{
 								_f818_._fe4a_._f1f68_ =
 									_f818_._fbae_._f1f68_ = true;
-								_f87e_(_f879_._f250_);
+								MeasureRndSignalChanged(_f879_._f250_);
 							}
 							else
 							{
@@ -537,7 +537,7 @@ namespace EvviVan
 					{
 						if (ms != null)
 						{
-							FTFileReader reader = new FTFileReader(null);
+							_c1eb_ reader = new _c1eb_(null);
 							// Source name passed to the reader for this in-memory data.
 							reader._f254a_ = "SwitchConfigurator";
 							if (reader._f3740_(ms))

@@ -686,7 +686,7 @@ namespace EvviVan {
 									List<_s8_> new_circuits;
 									if(_f13db_(ref fname, out new_circuits)!=null && new_circuits!=null && new_circuits.Count>0) 
 									{
-										if(_f14e2_(new_circuits, _f1202_, true, true)) _f153c_();
+										if(_f14e2_(new_circuits, _f1202_, true, true)) ShowInsertCountLimitedMessage();
 										skipfile = true;
 									}
 								}

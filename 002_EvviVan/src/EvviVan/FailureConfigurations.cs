@@ -114,7 +114,7 @@ namespace EvviVan
                         // images, so the index never goes out of range.
                         if (c._f211a_)  /* geschützt */
                             n.ImageIndex = n.SelectedImageIndex = treeViewImageCircuitLocked;
-                        else if (c._f2124_ == FTCircuit.SchemeType.ElectricPower || imageList1.Images.Count < 4)
+                        else if (c._f2124_ == FTCircuit._f2123_.Circuit || imageList1.Images.Count < 4)
                             n.ImageIndex = n.SelectedImageIndex = treeViewImageCircuit;
                         else n.ImageIndex = n.SelectedImageIndex = treeViewImageComponentList;
 

@@ -351,6 +351,30 @@ namespace EvviVan
 
             public bool not_first_attempt = true;
 
+            // Set while this technology holds its network licence; Logout gives it back.
+            public bool __connected = true;
+            // Set while the licence server waits for this login to confirm; a reply clears it.
+            public bool logout_requested;
+
+            /// <summary>
+            /// Gives the network licence back: the empty "Run" value tells the RENVEVIA client that
+            /// the technology is no longer used.
+            /// </summary>
+            public void Logout()
+            {
+                __connected = false;
+                try
+                {
+                    RegistryKey psk = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(key, true);
+                    if (psk != null)
+                    {
+                        psk.SetValue("Run", "");
+                        psk.Close();
+                    }
+                }
+                catch { }
+            }
+
             public ToolStripMenuItem _f128f_;
             public ToolStripMenuItem _f1290_;
 

@@ -77,7 +77,7 @@ namespace EvviVan
 						if (wrtr == null) return false;
 						if (wrtr.IsOpen)
 						{
-							data = BitmapUtils.GetBitmapBGRData(_buffer_img, data);
+							data = GalriVia._c164_._f2cdb_(_buffer_img);
 							if (format == "PNG" && alpha)
 							{
 								buffer = new byte[width * 4];
@@ -210,7 +210,7 @@ namespace EvviVan
 							// The converted bitmap replaces bmp and the original is disposed, so
 							// the caller must only use the returned bitmap. The resolution is
 							// copied so the saved file keeps its DPI.
-							Bitmap bmp_tmp = BitmapUtils.ConvertTo1bit(bmp, _BitsPerPixel);
+							Bitmap bmp_tmp = GalriVia._c164_.ReduceColorDepth(bmp, _BitsPerPixel);
 							if (bmp_tmp != null && bmp_tmp != bmp)
 							{
 								bmp_tmp.SetResolution(bmp.HorizontalResolution, bmp.VerticalResolution);
@@ -248,10 +248,10 @@ namespace EvviVan
 			}
 			// On cancel the progress window is left open; it is only closed after a completed run.
 			if (e.Cancelled) return;
-			if (lpw != null)
+			if (_f10db_ != null)
 			{
-				lpw.DialogResult = DialogResult.OK;
-				lpw.Close();
+				_f10db_.DialogResult = DialogResult.OK;
+				_f10db_.Close();
 			}
 		}
 
@@ -337,13 +337,13 @@ namespace EvviVan
 					{
 						ObjectBrowserTab1.Enabled = ObjectBrowserTab1.Visible = toolStripSeparator8.Visible = true;
 						frm.Tag = ObjectBrowserTab1;
-						_f11e2_.objbper = true;
+						_f11e2_._f1183_ = true;
 					}
 					if (panel == _f172e_)
 					{
 						ObjectBrowserTab2.Enabled = ObjectBrowserTab2.Visible = toolStripSeparator8.Visible = true;
 						frm.Tag = ObjectBrowserTab2;
-						_f11e2_.objbper2 = true;
+						_f11e2_._f1184_ = true;
 					}
 				}
 				// A panel shows one tool window at a time; the others stay in Controls but hidden.
@@ -354,21 +354,21 @@ namespace EvviVan
 				frm.Show();
 				if (panel == _f7f1_)
 				{
-					CompLibTabClose1.Show();
+					_f1707_.Show();
 					_f1702_.Show();
 				}
 				if (panel == _f172e_)
 				{
-					CompLibTabClose2.Show();
+					_f172f_.Show();
 					_f1730_.Show();
 				}
-				UpdateToolStripStatus();
+				_f121a_();
 			}
 		}
 
 		public static void FixupWindow(Form frm)
 		{
-			frm.Icon = SharedResources.icn;
+			frm.Icon = SharedResources._f2548_;
 			frm.ShowIcon = true;
 			frm.ShowInTaskbar = true;
 		}
@@ -413,7 +413,7 @@ namespace EvviVan
 						{
 							ObjectBrowserTab1.Enabled = false;
 							ObjectBrowserTab1.Checked = false;
-							_f11e2_.objbper = _f11e2_.objbper2 = false;
+							_f11e2_._f1183_ = _f11e2_._f1184_ = false;
 						}
 						// The panel falls back to the next still-docked window in the order
 						// library, project files, object browser. If none is left, the close
@@ -421,7 +421,7 @@ namespace EvviVan
 						if (CompLibTab1.Enabled) DockDiagram(_f806_, panel);
 						else if (ProjectFilesTab1.Enabled) DockDiagram(prj_wnd, panel);
 						else if (ObjectBrowserTab1.Enabled) DockDiagram(obj_wnd, panel);
-						else CompLibTabClose1.Hide();
+						else _f1707_.Hide();
 						if (frm.WindowState != FormWindowState.Normal)
 						{
 							frm.WindowState = FormWindowState.Normal;
@@ -445,12 +445,12 @@ namespace EvviVan
 						{
 							ObjectBrowserTab2.Enabled = false;
 							ObjectBrowserTab2.Checked = false;
-							_f11e2_.objbper = _f11e2_.objbper2 = false;
+							_f11e2_._f1183_ = _f11e2_._f1184_ = false;
 						}
 						if (CompLibTab2.Enabled) DockDiagram(_f806_, panel);
 						else if (ProjectFilesTab2.Enabled) DockDiagram(prj_wnd, panel);
 						else if (ObjectBrowserTab2.Enabled) DockDiagram(obj_wnd, panel);
-						else CompLibTabClose2.Hide();
+						else _f172f_.Hide();
 						if (frm.WindowState != FormWindowState.Normal)
 						{
 							frm.WindowState = FormWindowState.Normal;
@@ -472,30 +472,30 @@ namespace EvviVan
 					}
 					if (frm is ObjectBrowserWindow)
 					{
-						_f11e2_.objbp = frm.Location;
-						_f11e2_.objbsz = frm.Size;
+						_f11e2_._f1185_ = frm.Location;
+						_f11e2_._f1186_ = frm.Size;
 					}
 					frm.Activate();
 					frm.BringToFront();
 				}
-				UpdateToolStripStatus();
+				_f121a_();
 			}
 		}
 
 		void tabControl2_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// Tab selection changes made while the tabs are rebuilt must not activate windows.
-			if (!updating_tabs)
+			if (!_f10e4_)
 			{
 				try
 				{
-					if (tabControl2.SelectedTab != null)
+					if (_f1706_.SelectedTab != null)
 					{
-						string path = tabControl2.SelectedTab.ToolTipText;
+						string path = _f1706_.SelectedTab.ToolTipText;
 						// Tag holds the window id as a long, with the tooltip path as a fallback.
 						// A Tag of another type throws, and the catch ignores it.
-						_c17_ dw = GetDiagramWindowById((long)tabControl2.SelectedTab.Tag);
-						if (dw == null) dw = GetDiagramWindowByPath(path);
+						_c17_ dw = _f1208_((long)_f1706_.SelectedTab.Tag);
+						if (dw == null) dw = _f1207_(path);
 						if (dw != null && dw != _f1202_) dw.Activate();
 					}
 				}
@@ -528,7 +528,7 @@ namespace EvviVan
 						// The third argument is true only for a single dropped file. The first
 						// exception stops the remaining files.
 						_c17_ w = _f13e2_(ss, out new_file, (s.Length < 2), true);
-						if (w != null && !new_file) CreateImportedTabDocuments(ss);
+						if (w != null && !new_file) _f132b_(ss);
 					}
 					catch (Exception ex)
 					{
@@ -568,10 +568,10 @@ namespace EvviVan
 
 			if (result == DialogResult.OK)
 			{
-				this.UpdateCaptionText(fname);
+				this._f1310_(fname);
 				bool open_existing;
 				_c17_ idwx = this._f13e2_(fname, out open_existing, true, true);
-				if (idwx != null && !open_existing) CreateImportedTabDocuments(fname);
+				if (idwx != null && !open_existing) _f132b_(fname);
 			}
 		}
 
@@ -632,7 +632,7 @@ namespace EvviVan
 						if (SharedResources.dpi_scale > 1.05) x *= SharedResources.dpi_scale;
 						// The lower zoom bound is exclusive and the upper bound inclusive;
 						// out-of-range or unparsable input turns the text red without zooming.
-						if (x > _f1202_.Minzoom * 100 && x <= _f1202_.Maxzoom * 100)
+						if (x > _f1202_._f289_ * 100 && x <= _f1202_._f28a_ * 100)
 						{
 							_f1202_.Zoom(x / 100, false);
 							_f1768_.ForeColor = Control.DefaultForeColor;
@@ -703,7 +703,7 @@ namespace EvviVan
 				_c17_ idw2 = _f1202_;
 				if (idw2 != null && idw2._f288_ != null)
 				{
-					_c17_[] idw_list = GetDiagramWindows(idw2._f288_);
+					_c17_[] idw_list = _f120b_(idw2._f288_);
 					if (idw_list != null)
 					{
 						// Picks the smallest MRUIndex from 1 up that no window on this record
@@ -711,16 +711,16 @@ namespace EvviVan
 						for (int lld = 1; lld < idw_list.Length + MaxLRUItems; lld++)
 						{
 							bool hit = false;
-							foreach (_c17_ w in idw_list) if (w.MRUIndex == lld) { hit = true; break; }
+							foreach (_c17_ w in idw_list) if (w._f2ea_ == lld) { hit = true; break; }
 							if (!hit)
 							{
 								new_idw = new _c17_(this, idw2._f288_);
 								try
 								{
-									new_idw.MRUIndex = lld;
-									new_idw.UpdateLRU();
-									this.DiagramWindows.Add(new_idw);
-									new_idw.NewDiagram();
+									new_idw._f2ea_ = lld;
+									new_idw._f2f7_();
+									this._f10b2_.Add(new_idw);
+									new_idw._f31d_(idw2._f2a0_, false);
 									// The current window is restored before the new one is shown
 									// maximized.
 									if (idw2.WindowState == FormWindowState.Maximized)
@@ -730,7 +730,7 @@ namespace EvviVan
 										new_idw.WindowState = FormWindowState.Maximized;
 									}
 									else new_idw.Show();
-									if (idw2.DefaultZoom == _c17_._ZoomState.Normal) new_idw.Zoom(_c17_._ZoomState.Normal, true);
+									if (idw2._f28d_() > 0) new_idw.Zoom(idw2._f28d_(), true);
 									break;
 								}
 								catch
@@ -740,7 +740,7 @@ namespace EvviVan
 								}
 							}
 						}
-						UpdateToolStripStatus();
+						_f121a_();
 					}
 				}
 			}
@@ -752,7 +752,22 @@ namespace EvviVan
 
 		public void refreshTimer_Tick(object state, EventArgs myEventArgs)
 		{
-			RefreshTimerUpdate();
+			_f121a_();
+		}
+
+		/// <summary>The component library window when it is shown under the screen point, else null.</summary>
+		_c20_ GetComponentLibraryWindowAtPos(Point pos)
+		{
+			if (_f806_ != null && _f806_.Visible && _f806_.RectangleToScreen(_f806_.ClientRectangle).Contains(pos)) return _f806_;
+			return null;
+		}
+
+		/// <summary>The circuit window shown under the screen point, else null.</summary>
+		_c17_ GetDiagramWindowAtPos(Point pos)
+		{
+			foreach (_c17_ w in _f10b2_)
+				if (w.Visible && w.RectangleToScreen(w.ClientRectangle).Contains(pos)) return w;
+			return null;
 		}
 	}
 }

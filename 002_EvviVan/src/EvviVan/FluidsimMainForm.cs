@@ -56,7 +56,7 @@ namespace EvviVan
                 bool canEditStaticAttributes = false;
                 // True whenever any protection flag is set on the active circuit. Many view and
                 // structure items are disabled by any restriction at all, whatever the flag.
-                bool isRestricted = (_f1202_ != null) && (_f1202_._f288_ != null) && (_f1202_._f288_.protection.forbidden_haemmer_ops != GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NONE);
+                bool isRestricted = (_f1202_ != null) && (_f1202_._f288_ != null) && (_f1202_._f288_._f1ba5_._f261b_ != 0);
 
                 GalriVia.FTProject temp = _f10c0_;
                 // The settings supply checked states further down, so without them the method
@@ -64,19 +64,19 @@ namespace EvviVan
                 if (_f11e2_ == null) return;
                 // The database user item is only updated after a project path is known and while
                 // the item is available. Otherwise it keeps its current checked state.
-                if ((!string.IsNullOrEmpty(last_project_path)) && (user_database.Available)) user_database.Checked = (GalriVia.SharedResources.RequireDatabaseUser != "XX");
+                if ((!string.IsNullOrEmpty(_f165b_)) && (_f1797_.Available)) _f1797_.Checked = (GalriVia.SharedResources._f1110_ != "XX");
                 MenuItemExpertMode.Checked = _f11e2_._f1122_;
                 // A missing diagram or circuit counts as stopped, so stopped-only items are not
                 // blocked merely because no circuit is open.
-                bool simulationStopped = ((_f1202_ == null) || (_f1202_._f288_ == null) || (_f1202_._f288_.sim_type == GalriVia.FTCircuit.SimType.None));
+                bool simulationStopped = ((_f1202_ == null) || (_f1202_._f288_ == null) || (_f1202_._f288_._f203a_ == GalriVia.FTCircuit._f2039_.None));
                 // Editing is allowed when no circuit is open. With a circuit, it must be unlocked
                 // and must not carry the no-edit flag.
-                bool editAllowed = ((_f1202_ == null) || (_f1202_._f288_ == null) || ((!_f1202_._f288_.is_locked) && ((_f1202_._f288_.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOEDIT) == 0)));
+                bool editAllowed = ((_f1202_ == null) || (_f1202_._f288_ == null) || ((!_f1202_._f288_._f2034_) && ((_f1202_._f288_._f1ba5_._f261b_ & GalriVia._f2616_.WBT_NOEDIT) == 0)));
                 // The Execute button image is reset to its normal picture whenever the simulation
                 // is not in Start. The image is compared first so it is not reassigned needlessly.
                 // This test does not check the circuit for null; it reads it whenever a diagram
                 // exists.
-                if ((_f1202_ == null) || (_f1202_._f288_.sim_type != GalriVia.FTCircuit.SimType.Start))
+                if ((_f1202_ == null) || (_f1202_._f288_._f203a_ != GalriVia.FTCircuit._f2039_.Start))
                     if (ToolStripButtonExecute.Image != play_norm_bmp) ToolStripButtonExecute.Image = play_norm_bmp;
 
                 // Querying the installed printers can throw. The empty catch keeps the rest of the
@@ -89,15 +89,15 @@ namespace EvviVan
                         // Saving requires the circuit to be editable, the simulation to be
                         // stopped, and the no-save flag to be clear. Save As follows the same
                         // rule.
-                        bool saveEnabled = editAllowed && simulationStopped && ((_f1202_._f288_.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOSAVE) == 0);
+                        bool saveEnabled = editAllowed && simulationStopped && ((_f1202_._f288_._f1ba5_._f261b_ & GalriVia._f2616_.WBT_NOSAVE) == 0);
                         ToolStripButtonSave.Enabled = MenuItemSaveFile.Enabled = saveEnabled;
                         MenuItemSaveFileAs.Enabled = saveEnabled;
                         MenuItemCloseFile.Enabled = true;
                         // Printing needs an installed printer and something to print. That is
                         // either components in the active circuit or at least one circuit in the
                         // active project.
-                        ToolStripButtonPrint.Enabled = MenuItemPrintFile.Enabled = printerInstalled && ((_f1202_._f288_.Components.Count > 0) || ((temp != null) && (temp.pro_info != null) && (temp.pro_info.AllCircuits.Count > 0)));
-                        MenuItemExportCircuit.Enabled = (_f1202_._f288_.Components.Count > 0) || ((temp != null) && (temp.pro_info != null) && (temp.pro_info.AllCircuits.Count > 0));
+                        ToolStripButtonPrint.Enabled = MenuItemPrintFile.Enabled = printerInstalled && ((_f1202_._f288_.Components.Count > 0) || ((temp != null) && (temp._f32a9_ != null) && (temp._f32a9_.AllCircuits.Count > 0)));
+                        MenuItemExportCircuit.Enabled = (_f1202_._f288_.Components.Count > 0) || ((temp != null) && (temp._f32a9_ != null) && (temp._f32a9_.AllCircuits.Count > 0));
                         // Page preview, unlike Print, looks only at the active circuit's
                         // components and ignores project circuits.
                         MenuItemPagePreview.Enabled = (_f1202_._f288_.Components.Count > 0) && printerInstalled;
@@ -109,8 +109,8 @@ namespace EvviVan
                         MenuItemCloseFile.Enabled = false;
                         // With no circuit open, only the project's circuits can make Print and
                         // Export available.
-                        ToolStripButtonPrint.Enabled = MenuItemPrintFile.Enabled = printerInstalled && (temp != null) && (temp.pro_info != null) && (temp.pro_info.AllCircuits.Count > 0);
-                        MenuItemExportCircuit.Enabled = (temp != null) && (temp.pro_info != null) && (temp.pro_info.AllCircuits.Count > 0);
+                        ToolStripButtonPrint.Enabled = MenuItemPrintFile.Enabled = printerInstalled && (temp != null) && (temp._f32a9_ != null) && (temp._f32a9_.AllCircuits.Count > 0);
+                        MenuItemExportCircuit.Enabled = (temp != null) && (temp._f32a9_ != null) && (temp._f32a9_.AllCircuits.Count > 0);
                         MenuItemPagePreview.Enabled = MenuItemPageSetup.Enabled = false;
                     }
                 } catch
@@ -127,7 +127,7 @@ namespace EvviVan
                 {
                     // The undo entry sits one step before current_haemmer_pos. An empty or null
                     // text means there is nothing to undo.
-                    string text = _f1202_._f288_.get_haemmer_op_text(_f1202_._f288_.current_haemmer_pos - 1);
+                    string text = _f1202_._f288_._f220b_(_f1202_._f288_._f2154_ - 1);
                     if ((text != null) && (text.Length > 0))
                     {
                         MenuItemUndo.Text = GalriVia.SharedResources.TransProg("~MenuItemUndo") + ": " + GalriVia.SharedResources.TransProg(text);
@@ -135,11 +135,11 @@ namespace EvviVan
                         // Undo entries are listed newest first, walking back from the current
                         // position. Each item's Name holds its history index so the click handler
                         // knows how far to undo.
-                        for (int i = _f1202_._f288_.current_haemmer_pos - 1; i >= 0; i--)
+                        for (int i = _f1202_._f288_._f2154_ - 1; i >= 0; i--)
                         {
                             System.Windows.Forms.ToolStripMenuItem item = new System.Windows.Forms.ToolStripMenuItem();
                             item.Name = i.ToString();
-                            item.Text = GalriVia.SharedResources.TransProg(_f1202_._f288_.get_haemmer_op_text(i));
+                            item.Text = GalriVia.SharedResources.TransProg(_f1202_._f288_._f220b_(i));
                             item.Click += new EventHandler(this._f1399_);
                             ToolStripSplitButtonUndo.DropDownItems.Add(item);
                             // At most 25 entries are listed. For example, with 40 undoable steps
@@ -151,13 +151,13 @@ namespace EvviVan
                                 {
                                     // The summary item is added only when more steps exist than
                                     // were listed. With exactly 25 steps no separator is shown.
-                                    if (n < _f1202_._f288_.current_haemmer_pos)
+                                    if (n < _f1202_._f288_._f2154_)
                                     {
                                         System.Windows.Forms.ToolStripSeparator item2 = new System.Windows.Forms.ToolStripSeparator();
                                         ToolStripSplitButtonUndo.DropDownItems.Add(item2);
                                         item = new System.Windows.Forms.ToolStripMenuItem();
                                         item.Name = "0";
-                                        item.Text = _f1202_._f288_.current_haemmer_pos.ToString() + " " + GalriVia.SharedResources.TransProg("~MenuItemUndoRedoNActions");
+                                        item.Text = _f1202_._f288_._f2154_.ToString() + " " + GalriVia.SharedResources.TransProg("~MenuItemUndoRedoNActions");
                                         item.Click += new EventHandler(this._f1399_);
                                         ToolStripSplitButtonUndo.DropDownItems.Add(item);
                                     }
@@ -175,16 +175,16 @@ namespace EvviVan
                     }
                     // The redo entry is the one at current_haemmer_pos itself. Entries run up to,
                     // but not including, current_haemmer_end_pos.
-                    text = _f1202_._f288_.get_haemmer_op_text(_f1202_._f288_.current_haemmer_pos);
+                    text = _f1202_._f288_._f220b_(_f1202_._f288_._f2154_);
                     if ((text != null) && (text.Length > 0))
                     {
                         MenuItemRedo.Text = GalriVia.SharedResources.TransProg("~MenuItemRedo") + ": " + GalriVia.SharedResources.TransProg(text);
                         int n = 0;
-                        for (int i = _f1202_._f288_.current_haemmer_pos; i < _f1202_._f288_.current_haemmer_end_pos; i++)
+                        for (int i = _f1202_._f288_._f2154_; i < _f1202_._f288_._f2155_; i++)
                         {
                             System.Windows.Forms.ToolStripMenuItem item = new System.Windows.Forms.ToolStripMenuItem();
                             item.Name = i.ToString();
-                            item.Text = GalriVia.SharedResources.TransProg(_f1202_._f288_.get_haemmer_op_text(i));
+                            item.Text = GalriVia.SharedResources.TransProg(_f1202_._f288_._f220b_(i));
                             item.Click += new EventHandler(this._f139a_);
                             ToolStripSplitButtonRedo.DropDownItems.Add(item);
                             if (++n >= 25)
@@ -194,13 +194,13 @@ namespace EvviVan
                                     // The redo summary item is named end_pos − 1, so clicking it
                                     // redoes every remaining step. Its text shows how many steps
                                     // remain.
-                                    if (n < _f1202_._f288_.current_haemmer_end_pos - _f1202_._f288_.current_haemmer_pos)
+                                    if (n < _f1202_._f288_._f2155_ - _f1202_._f288_._f2154_)
                                     {
                                         System.Windows.Forms.ToolStripSeparator item2 = new System.Windows.Forms.ToolStripSeparator();
                                         ToolStripSplitButtonRedo.DropDownItems.Add(item2);
                                         item = new System.Windows.Forms.ToolStripMenuItem();
-                                        item.Name = (_f1202_._f288_.current_haemmer_end_pos - 1).ToString();
-                                        item.Text = (_f1202_._f288_.current_haemmer_end_pos - _f1202_._f288_.current_haemmer_pos).ToString() + " " + GalriVia.SharedResources.TransProg("~MenuItemUndoRedoNActions");
+                                        item.Name = (_f1202_._f288_._f2155_ - 1).ToString();
+                                        item.Text = (_f1202_._f288_._f2155_ - _f1202_._f288_._f2154_).ToString() + " " + GalriVia.SharedResources.TransProg("~MenuItemUndoRedoNActions");
                                         item.Click += new EventHandler(this._f139a_);
                                         ToolStripSplitButtonRedo.DropDownItems.Add(item);
                                     }
@@ -232,7 +232,7 @@ namespace EvviVan
                         if (_f1202_._f2a0_ == _c17_._f29f_._e35_)
                         {
                             MenuItemViewCircuitDiagram.ShortcutKeys = System.Windows.Forms.Keys.None; MenuItemViewPartsList.ShortcutKeys = System.Windows.Forms.Keys.F12;
-                            if (_f1202_._f288_.selected_component_list().Count > 0)
+                            if (_f1202_._f288_._f24ca_().Count > 0)
                             {
                                 canCutCopy = canDelete = true;
                                 ToolStripButtonCut.Enabled = MenuItemCut.Enabled = true;
@@ -245,7 +245,7 @@ namespace EvviVan
                                 ToolStripButtonCopy.Enabled = MenuItemCopy.Enabled = false;
                                 // Without selected components, Delete can still apply to a
                                 // selected line or text. Cut and Copy stay disabled in that case.
-                                if ((_f1202_._f288_.find_selected_line(true)) || (_f1202_._f288_.find_selected_text(true)))
+                                if ((_f1202_._f288_._f24c7_(1).Count > 0) || (_f1202_._f288_._f24cf_(1, false).Count > 0))
                                     MenuItemDelete.Enabled = canDelete = true;
                                 else
                                     MenuItemDelete.Enabled = false;
@@ -253,8 +253,8 @@ namespace EvviVan
                             // A throwaway Haemmer is built only to ask whether the clipboard holds
                             // circuit data. Image and DXF clipboard content also make Paste
                             // available.
-                            GalriVia.Haemmer PasteHaemmer = new GalriVia.Haemmer(null);
-                            canPaste = ToolStripButtonPaste.Enabled = MenuItemPaste.Enabled = (PasteHaemmer.IsClipBoardAssimilable()) || (CanPasteImage()) || (CanPasteDxf());
+                            GalriVia._c1eb_ PasteHaemmer = new GalriVia._c1eb_(null);
+                            canPaste = ToolStripButtonPaste.Enabled = MenuItemPaste.Enabled = (PasteHaemmer._f387d_()) || (_f1210_()) || (_f1211_());
                         } else
                         {
                             MenuItemViewPartsList.ShortcutKeys = System.Windows.Forms.Keys.None; MenuItemViewCircuitDiagram.ShortcutKeys = System.Windows.Forms.Keys.F12;
@@ -303,8 +303,8 @@ namespace EvviVan
                 MenuItemTomakeBitmap.Enabled = canMakeBitmap;
                 if ((_f1202_ != null) && (_f1202_._f288_ != null) && simulationStopped && editAllowed)
                 {
-                    canEditDynamicAttributes = _f1202_.can_show_attributes(true, true);
-                    canEditStaticAttributes = _f1202_.can_show_attributes(false, true);
+                    canEditDynamicAttributes = _f1202_._f63d_(true, true);
+                    canEditStaticAttributes = _f1202_._f63d_(false, true);
                 }
                 // These repeat the assignments just above with the same values. The attribute
                 // check in between does not change them.
@@ -314,8 +314,8 @@ namespace EvviVan
                 MenuItemTomakeBitmap.Enabled = canMakeBitmap;
                 if ((_f1202_ != null) && (_f1202_._f288_ != null) && simulationStopped && editAllowed)
                 {
-                    canMirror = _f1202_.can_mirror_selection(1.0, 1.0);
-                    canRotate = _f1202_.can_rotate_selection(0.0);
+                    canMirror = _f1202_._f565_(1.0, 1.0);
+                    canRotate = _f1202_._f562_(0.0);
                 }
                 ToolStripButtonRotate.Enabled = MenuItemRotate.Enabled = canRotate;
                 MenuItemMirror.Enabled = canMirror;
@@ -332,11 +332,11 @@ namespace EvviVan
                 ToolStripButtonAlignTop.Enabled = MenuItemAlignTop.Enabled = canAlign;
                 ToolStripButtonAlignVCenter.Enabled = MenuItemAlignVCenter.Enabled = canAlign;
                 ToolStripButtonAlignBottom.Enabled = MenuItemAlignBottom.Enabled = canAlign;
-                MenuItemEnableScale.Checked = ToolStripButtonEnableScale.Checked = scaling_enabled;
-                MenuItemEnableRotate.Checked = ToolStripButtonEnableRotate.Checked = rotation_enabled;
-                MenuItemEditPolyline.Checked = ToolStripButtonEditPolyLine.Checked = polyline_edit_enabled;
+                MenuItemEnableScale.Checked = ToolStripButtonEnableScale.Checked = _f10e8_;
+                MenuItemEnableRotate.Checked = ToolStripButtonEnableRotate.Checked = _f10e9_;
+                MenuItemEditPolyline.Checked = ToolStripButtonEditPolyLine.Checked = _f10ea_;
                 MenuItemProtectConnectorTexts.Checked = _f11e2_._f110b_;
-                MenuItemConnectAutomatically.Checked = ToolStripButtonConnectAutomatically.Checked = _f11e2_.ConnectAutomatically;
+                MenuItemConnectAutomatically.Checked = ToolStripButtonConnectAutomatically.Checked = _f11e2_._f1145_;
                 // The terminal-description and connect-while-there states are refreshed only while
                 // editing is possible. Otherwise they keep their last values.
                 if ((_f1202_ != null) && (_f1202_._f288_ != null) && simulationStopped && editAllowed)
@@ -367,26 +367,26 @@ namespace EvviVan
                         // scale, which is the 100 % view on this display.
                         MenuItemViewNoZoom.Enabled = ToolStripButtonNoZoom.Enabled = true; ToolStripButtonNoZoom.Checked = GalriVia.FTCompare.dbl_equ(_f1202_._f28d_(), GalriVia.SharedResources.dpi_scale);
                         MenuItemShowGrid.Enabled = ToolStripButtonViewGrid.Enabled = !isRestricted;
-                        MenuItemShowGrid.Checked = ToolStripButtonViewGrid.Checked = _f1202_._f2dc_;
+                        MenuItemShowGrid.Checked = ToolStripButtonViewGrid.Checked = _f1202_._f2dd_;
                         MenuItemShowPageDividers.Enabled = ToolStripButtonViewPageDividers.Enabled = !isRestricted;
-                        MenuItemShowPageDividers.Checked = ToolStripButtonViewPageDividers.Checked = _f1202_.show_page_dividers;
+                        MenuItemShowPageDividers.Checked = ToolStripButtonViewPageDividers.Checked = _f1202_._f2df_;
                         MenuItemShowRulers.Enabled = ToolStripButtonViewRulers.Enabled = !isRestricted;
-                        MenuItemShowRulers.Checked = ToolStripButtonViewRulers.Checked = _f1202_.show_rulers;
+                        MenuItemShowRulers.Checked = ToolStripButtonViewRulers.Checked = _f1202_._f2de_;
                         MenuItemShowPageBorders.Enabled = ToolStripButtonViewPageBorders.Enabled = !isRestricted;
-                        MenuItemShowPageBorders.Checked = ToolStripButtonViewPageBorders.Checked = _f1202_.print_page_borders;
+                        MenuItemShowPageBorders.Checked = ToolStripButtonViewPageBorders.Checked = _f1202_._f2dc_;
                         MenuItemDisplaySwitchingElementsTable.Enabled = true;
-                        MenuItemDisplaySwitchingElementsTable.Checked = _f1202_._f288_.UseSwitchingElementTable;
+                        MenuItemDisplaySwitchingElementsTable.Checked = _f1202_._f288_._f2022_;
                         MenuItemDisplayConnectorDescriptions.Enabled = true;
-                        MenuItemDisplayConnectorDescriptionsAll.Checked = (_f1202_._f288_.terminal_descriptions_visibility == GalriVia.FTCircuit.TERMINAL_DESCRIPTIONS_VISIBILITY.All);
-                        MenuItemDisplayConnectorDescriptionsIndividual.Checked = (_f1202_._f288_.terminal_descriptions_visibility == GalriVia.FTCircuit.TERMINAL_DESCRIPTIONS_VISIBILITY.Individual);
-                        MenuItemDisplayConnectorDescriptionsNone.Checked = (_f1202_._f288_.terminal_descriptions_visibility == GalriVia.FTCircuit.TERMINAL_DESCRIPTIONS_VISIBILITY.None);
+                        MenuItemDisplayConnectorDescriptionsAll.Checked = (_f1202_._f288_._f2028_ == GalriVia.FTCircuit._f2027_.All);
+                        MenuItemDisplayConnectorDescriptionsIndividual.Checked = (_f1202_._f288_._f2028_ == GalriVia.FTCircuit._f2027_.Individual);
+                        MenuItemDisplayConnectorDescriptionsNone.Checked = (_f1202_._f288_._f2028_ == GalriVia.FTCircuit._f2027_.None);
                         MenuItemDisplayTerminalDirections.Enabled = true;
-                        ViewMenuDirectionArrowsForAllTerminals.Checked = (_f1202_._f288_.terminal_direction_arrows_visibility == GalriVia.FTCircuit.TERMINAL_DESCRIPTIONS_VISIBILITY.All);
-                        ViewMenuDirectionArrowsForSelectedTerminals.Checked = (_f1202_._f288_.terminal_direction_arrows_visibility == GalriVia.FTCircuit.TERMINAL_DESCRIPTIONS_VISIBILITY.Individual);
-                        ViewMenuDirectionArrowsForNoTerminals.Checked = (_f1202_._f288_.terminal_direction_arrows_visibility == GalriVia.FTCircuit.TERMINAL_DESCRIPTIONS_VISIBILITY.None);
+                        ViewMenuDirectionArrowsForAllTerminals.Checked = (_f1202_._f288_._f2029_ == GalriVia.FTCircuit._f2027_.All);
+                        ViewMenuDirectionArrowsForSelectedTerminals.Checked = (_f1202_._f288_._f2029_ == GalriVia.FTCircuit._f2027_.Individual);
+                        ViewMenuDirectionArrowsForNoTerminals.Checked = (_f1202_._f288_._f2029_ == GalriVia.FTCircuit._f2027_.None);
                         SpecialFluidOpticsMenu.Enabled = true;
-                        SpecialFluidOpticsMenu.Checked = _f1202_._f288_.UseFluidOpticsProperty;
-                        ViewMenuComponentProperties.Checked = _f1202_._f288_.ShowPropWindow;
+                        SpecialFluidOpticsMenu.Checked = _f1202_._f288_._f2024_;
+                        ViewMenuComponentProperties.Checked = _f1202_._f288_._f2023_;
                         MenuItemViewGrafcet.Enabled = true;
                         ViewMenuCircuitDiagnosis.Enabled = true;
                     }
@@ -442,7 +442,7 @@ namespace EvviVan
                 MenuItemViewMode.Enabled = (_f1202_ != null) && !isRestricted;
                 MenuItemViewCircuitDiagram.Enabled = (_f1202_ != null) && !isRestricted;
                 MenuItemViewPartsList.Enabled = (_f1202_ != null) && !isRestricted;
-                MenuItemTerminalSimulation.Enabled = (_f1202_ != null) && (_f1202_.get_terminal_sim_state() != Didactic.TerminalSimState.None);
+                MenuItemTerminalSimulation.Enabled = (_f1202_ != null) && (_f1202_._f361_() != Didactic._fbbb_.None);
                 OptionsMenuCircuitDiagramAlwaysOnTop.Checked = !_f11e2_.DisableAlwaysOnTop;
                 toolStripButtonSnapGrid.Checked = _f11e2_._f1132_;
                 toolStripButtonSnapEndPoint.Checked = _f11e2_._f1133_;
@@ -463,14 +463,14 @@ namespace EvviVan
                         MenuItemDrawCircle.Checked = ToolStripButtonDrawCircle.Checked = _f1202_.IsMode_DrawCircle();
                         MenuItemDrawEllipse.Checked = ToolStripButtonDrawEllipse.Checked = _f1202_.IsMode_DrawEllipse();
                         MenuItemDrawText.Checked = ToolStripButtonDrawText.Checked = _f1202_.IsMode_AddText();
-                        MenuItemDrawStaticTable.Checked = ToolStripButtonDrawStaticTable.Checked = _f1202_.is_draw_static_table();
+                        MenuItemDrawStaticTable.Checked = ToolStripButtonDrawStaticTable.Checked = _f1202_.IsMode_AddDrawing();
                         MenuItemDrawImage.Checked = ToolStripButtonDrawImage.Checked = _f1202_.IsMode_EditImage();
-                        MenuItemDrawPartsList.Checked = ToolStripButtonDrawPartsList.Checked = _f1202_.is_draw_parts_list();
-                        MenuItemDrawTerminalAssignmentDiagram.Checked = ToolStripButtonDrawListOrTable.Checked = _f1202_.is_draw_connections_list();
-                        MenuItemDrawCableMap.Checked = _f1202_.is_draw_cable_map();
-                        MenuItemDrawCableList.Checked = _f1202_.is_draw_cable_list();
-                        MenuItemDrawTubeList.Checked = _f1202_.is_draw_tube_list();
-                        MenuItemDrawWiringList.Checked = _f1202_.is_draw_wiring_list();
+                        MenuItemDrawPartsList.Checked = ToolStripButtonDrawPartsList.Checked = _f1202_.IsMode_DrawLine();
+                        MenuItemDrawTerminalAssignmentDiagram.Checked = ToolStripButtonDrawListOrTable.Checked = _f1202_.IsMode_AddPowerDevice();
+                        MenuItemDrawCableMap.Checked = _f1202_.IsMode_EditText();
+                        MenuItemDrawCableList.Checked = _f1202_.IsMode_EditFlexList();
+                        MenuItemDrawTubeList.Checked = _f1202_.IsMode_EditTextAlignment();
+                        MenuItemDrawWiringList.Checked = _f1202_.IsMode_EditFlexListItems();
                         MenuItemDimH.Checked = ToolStripButtonDimH.Checked = _f1202_.is_dim_h();
                         MenuItemDimV.Checked = ToolStripButtonDimV.Checked = _f1202_.is_dim_v();
                         MenuItemDimD.Checked = ToolStripButtonDimD.Checked = _f1202_.is_dim_d();
@@ -490,7 +490,7 @@ namespace EvviVan
                 {
                     // Diagnosis
                     MenuItemShowDiagnosisToolStrip.Checked = _f11e2_._f112c_;
-                    if (GalriVia.SharedResources.IsFeatureEnabled(GalriVia.SharedResources.Feature.Diagnosis))
+                    if (GalriVia.SharedResources._f2517_(GalriVia.SharedResources._f2511_.Diagnosis))
                     {
                         bool activeCircuitAvailable = (_f1202_ != null) && (_f1202_._f288_ != null);
 
@@ -509,19 +509,19 @@ namespace EvviVan
                             _f17ac_.Enabled = false;
                             bool mode_has_no_content = true;
                             bool mode_allows_repair = false;
-                            if (_f17ac_.SelectedItem != null && _f17ac_.SelectedItem is GalriVia.ObjectManager.ModeSet.Mode)
+                            if (_f17ac_.SelectedItem != null && _f17ac_.SelectedItem is GalriVia._c15a_._c15b_._c15c_)
                             {
-                                GalriVia.ObjectManager.ModeSet.Mode mode = (GalriVia.ObjectManager.ModeSet.Mode)_f17ac_.SelectedItem;
-                                mode_has_no_content = mode.content.Count < 1;
-                                if (mode.type != GalriVia.ObjectManager.ModeSet.ModeType.None)
+                                GalriVia._c15a_._c15b_._c15c_ mode = (GalriVia._c15a_._c15b_._c15c_)_f17ac_.SelectedItem;
+                                mode_has_no_content = mode._f2c25_.Count < 1;
+                                if (mode._f2c19_ != GalriVia._c15a_._c15b_._c15c_.RepairMode.None)
                                     mode_allows_repair = true;
                             }
                             MenuItemActivateRepairMode.Enabled = toolStripButtonRepair.Enabled = mode_allows_repair && !mode_has_no_content;
                         }
                         else
                         {
-                            GalriVia.ObjectManager.ModeSet mset;
-                            GalriVia.FTProject project = get_active_modeset(out mset);
+                            GalriVia._c15a_._c15b_ mset;
+                            GalriVia.FTProject project = _f16e8_(out mset);
                             if (project != null)
                             {
                                 try
@@ -529,15 +529,15 @@ namespace EvviVan
                                     // The mode list is rebuilt only when the mode set it was
                                     // filled from, kept in Tag, differs from the active one. This
                                     // keeps the user's selection across refreshes.
-                                    if ((_f17ac_.Tag == null) || (!(_f17ac_.Tag is GalriVia.ObjectManager.ModeSet))
-                                        || (!GalriVia.FTCompare.is_equal_modeset((GalriVia.ObjectManager.ModeSet)_f17ac_.Tag, mset)))
+                                    if ((_f17ac_.Tag == null) || (!(_f17ac_.Tag is GalriVia._c15a_._c15b_))
+                                        || (!GalriVia.FTCompare.is_equal_modeset((GalriVia._c15a_._c15b_)_f17ac_.Tag, mset)))
                                     {
                                         _f17ac_.Items.Clear();
                                         // A mode set that allows several modes gets a leading "-"
                                         // entry for selecting no mode.
                                         if (mset.multiple)
-                                            _f17ac_.Items.Add(new GalriVia.ObjectManager.ModeSet.Mode("-"));
-                                        foreach (GalriVia.ObjectManager.ModeSet.Mode m in mset.modes)
+                                            _f17ac_.Items.Add(new GalriVia._c15a_._c15b_._c15c_("-"));
+                                        foreach (GalriVia._c15a_._c15b_._c15c_ m in mset._f2c27_)
                                             if (m.Visible)
                                                 _f17ac_.Items.Add(m);
                                         _f17ac_.Tag = mset;
@@ -548,17 +548,17 @@ namespace EvviVan
                                 }
                                 try
                                 {
-                                    if (!string.IsNullOrEmpty(project.simulation_variant))
+                                    if (!string.IsNullOrEmpty(project._f201a_))
                                     {
                                         // The project's saved simulation variant is matched by raw
                                         // title or by translated title, so a name saved under
                                         // another UI language still matches. Selection is
                                         // reassigned only when it differs, to avoid raising change
                                         // events on every refresh.
-                                        foreach (GalriVia.ObjectManager.ModeSet.Mode m in _f17ac_.Items)
-                                            if ((m.Title == project.simulation_variant) || (GalriVia.SharedResources.TransProg(m.Title) == GalriVia.SharedResources.TransProg(project.simulation_variant)))
+                                        foreach (GalriVia._c15a_._c15b_._c15c_ m in _f17ac_.Items)
+                                            if ((m.Title == project._f201a_) || (GalriVia.SharedResources.TransProg(m.Title) == GalriVia.SharedResources.TransProg(project._f201a_)))
                                             {
-                                                if (!GalriVia.FTCompare.is_equal_mode((GalriVia.ObjectManager.ModeSet.Mode)_f17ac_.SelectedItem, m))
+                                                if (!GalriVia.FTCompare._f2fe8_((GalriVia._c15a_._c15b_._c15c_)_f17ac_.SelectedItem, m))
                                                 {
                                                     _f17ac_.SelectedItem = m;
                                                 }
@@ -585,7 +585,7 @@ namespace EvviVan
                                 try
                                 {
                                     _f17ac_.Items.Clear();
-                                    _f17ac_.Items.Add(new GalriVia.ObjectManager.ModeSet.Mode("-"));
+                                    _f17ac_.Items.Add(new GalriVia._c15a_._c15b_._c15c_("-"));
                                     _f17ac_.SelectedIndex = 0;
                                 }
                                 catch
@@ -601,18 +601,18 @@ namespace EvviVan
 
                         if (activeCircuitAvailable)
                         {
-                            MenuItemInsertVirtualVoltageMeter.Checked = ToolStripButtonInsertVoltageMeter.Checked = _f1202_.is_meter_inserted(GalriVia.FTComponent.ComponentProperty.ValueType.CurrentVoltage);
-                            MenuItemInsertVirtualCurrentMeter.Checked = ToolStripButtonInsertCurrentMeter.Checked = _f1202_.is_meter_inserted(GalriVia.FTComponent.ComponentProperty.ValueType.CurrentCurrent);
-                            MenuItemInsertVirtualPressureMeter.Checked = ToolStripButtonInsertPressureMeter.Checked = _f1202_.is_meter_inserted(GalriVia.FTComponent.ComponentProperty.ValueType.AbsolutePressure);
-                            MenuItemInsertVirtualFlowMeter.Checked = ToolStripButtonInsertFlowMeter.Checked = _f1202_.is_meter_inserted(GalriVia.FTComponent.ComponentProperty.ValueType.PneumaticMassFlow);
-                            MenuItemInsertVirtualUniversalMeter.Checked = ToolStripButtonInsertUniversalMeter.Checked = _f1202_.is_meter_inserted(GalriVia.FTComponent.ComponentProperty.ValueType.None);
-                            MenuItemActivateRepairMode.Checked = toolStripButtonRepair.Checked = _f1202_.is_repair_mode_active();
+                            MenuItemInsertVirtualVoltageMeter.Checked = ToolStripButtonInsertVoltageMeter.Checked = _f1202_._f4ca_(GalriVia.FTComponent._c143_._ce7_.CurrentVoltage);
+                            MenuItemInsertVirtualCurrentMeter.Checked = ToolStripButtonInsertCurrentMeter.Checked = _f1202_._f4ca_(GalriVia.FTComponent._c143_._ce7_.CurrentCurrent);
+                            MenuItemInsertVirtualPressureMeter.Checked = ToolStripButtonInsertPressureMeter.Checked = _f1202_._f4ca_(GalriVia.FTComponent._c143_._ce7_.AbsolutePressure);
+                            MenuItemInsertVirtualFlowMeter.Checked = ToolStripButtonInsertFlowMeter.Checked = _f1202_._f4ca_(GalriVia.FTComponent._c143_._ce7_.PneumaticMassFlow);
+                            MenuItemInsertVirtualUniversalMeter.Checked = ToolStripButtonInsertUniversalMeter.Checked = _f1202_._f4ca_(GalriVia.FTComponent._c143_._ce7_.None);
+                            MenuItemActivateRepairMode.Checked = toolStripButtonRepair.Checked = _f1202_._f4cc_();
                         }
                         // Meters need an open circuit. A circuit that still needs validation must
                         // be unlocked. A restricted circuit must not carry the full no-edit flag.
                         bool meter_insertion_enabled = activeCircuitAvailable
-                            && ((!need_a_circuit_valdiation_first) || (!_f1202_._f288_.is_locked))
-                            && ((!isRestricted) || ((_f1202_._f288_.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOEDIT) != GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOEDIT));
+                            && ((!need_a_circuit_valdiation_first) || (!_f1202_._f288_._f2034_))
+                            && ((!isRestricted) || ((_f1202_._f288_._f1ba5_._f261b_ & GalriVia._f2616_.WBT_NOEDIT) != GalriVia._f2616_.WBT_NOEDIT));
                         MenuItemInsertVirtualVoltageMeter.Enabled = ToolStripButtonInsertVoltageMeter.Enabled = meter_insertion_enabled;
                         MenuItemInsertVirtualCurrentMeter.Enabled = ToolStripButtonInsertCurrentMeter.Enabled = meter_insertion_enabled;
                         MenuItemInsertVirtualPressureMeter.Enabled = ToolStripButtonInsertPressureMeter.Enabled = meter_insertion_enabled;
@@ -630,7 +630,7 @@ namespace EvviVan
                 // comes first, so Tag is not read when the window is null.
                 ProjectFilesTab1.Enabled = ProjectFilesTab1.Visible = toolStripSeparator4.Visible = (MenuItemViewProject.Enabled && prj_wnd.Tag == ProjectFilesTab1);
                 ProjectFilesTab2.Enabled = ProjectFilesTab2.Visible = toolStripSeparator7.Visible = (MenuItemViewProject.Enabled && prj_wnd.Tag == ProjectFilesTab2);
-                if (GalriVia.SharedResources.IsFeatureEnabled(GalriVia.SharedResources.Feature.ObjectBrowser))
+                if (GalriVia.SharedResources._f2517_(GalriVia.SharedResources._f2511_.ObjectBrowser))
                 {
                     MenuItemViewObjectBrowser.Checked = obj_wnd != null && obj_wnd.Visible;
                     MenuItemViewObjectBrowser.Enabled = obj_wnd != null && Projects.Count > 0;
@@ -643,8 +643,8 @@ namespace EvviVan
                 CompLibTab2.Enabled = CompLibTab2.Visible = toolStripSeparator5.Visible = (_f1728_.Enabled && _f806_.Tag == CompLibTab2);
                 if ((_f806_ != null) && simulationStopped)
                 {
-                    MenuItemRemoveActiveLibrary.Enabled = _f806_.library_can_be_removed(true);
-                    MenuItemRenameActiveLibrary.Enabled = _f806_.library_can_be_renamed(true);
+                    MenuItemRemoveActiveLibrary.Enabled = _f806_._f730_(true);
+                    MenuItemRenameActiveLibrary.Enabled = _f806_._f723_(true);
                     MenuItemDeleteAllComponentsOnLibraryPage.Enabled = _f806_.all_components_on_active_library_page_can_be_deleted(true);
                 } else
                 {
@@ -658,8 +658,8 @@ namespace EvviVan
                 else
                     MenuItemSelectAll.Enabled = false;
 
-                bool activeProjectExists = (temp != null) && (temp.pro_info != null);
-                bool simulationActive = (current_sim_type != GalriVia.FTCircuit.SimType.None);
+                bool activeProjectExists = (temp != null) && (temp._f32a9_ != null);
+                bool simulationActive = (_f1215_ != GalriVia.FTCircuit._f2039_.None);
                 MenuItemProjectProps.Enabled = activeProjectExists;
                 ToolStripButtonProjectProps.Enabled = activeProjectExists;
                 MenuItemManageCables.Enabled = activeProjectExists;
@@ -668,7 +668,7 @@ namespace EvviVan
                 // diagram. A circuit that already belongs to another open project cannot be added.
                 if (activeProjectExists && (_f1202_ != null) && (!isRestricted))
                 {
-                    bool activeCircuitInProject = (temp != null) && (temp.pro_info != null) && temp.pro_info.ic_way_contains_circuit(_f1202_._f288_);
+                    bool activeCircuitInProject = (temp != null) && (temp._f32a9_ != null) && temp._f32a9_._f20b8_(_f1202_._f288_);
                     MenuItemAddActiveWindowToProject.Enabled = (!activeCircuitInProject) && (GetProjectNameOfOpenProject(_f1202_._f288_) == null);
                     MenuItemRemoveActiveWindowFromProject.Enabled = activeCircuitInProject;
                 } else
@@ -678,9 +678,9 @@ namespace EvviVan
                 }
                 MenuItemProjectSave.Enabled = activeProjectExists && !simulationActive;
                 MenuItemProjectSaveAs.Enabled = activeProjectExists && !simulationActive;
-                // This reads temp.pro_info only after activeProjectExists has confirmed both are
+                // This reads temp._f32a9_ only after activeProjectExists has confirmed both are
                 // non-null.
-                MenuItemRenumberProjectPages.Enabled = activeProjectExists && (temp.pro_info.AllCircuits.Count > 0);
+                MenuItemRenumberProjectPages.Enabled = activeProjectExists && (temp._f32a9_.AllCircuits.Count > 0);
                 FileProjectsMenuPrint.Enabled = activeProjectExists;
                 FileProjectsMenuPrintPreview.Enabled = activeProjectExists;
                 FileProjectsMenuWwwProto.Enabled = activeProjectExists;
@@ -713,16 +713,16 @@ namespace EvviVan
                 // The normal simulation controls are used when neither the no-simulation nor the
                 // SWF-file flag is set. Whether they are enabled depends on the circuit and the
                 // validation state.
-                if ((_f1202_ != null) && (_f1202_._f288_ != null) && ((_f1202_._f288_.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOSIM) == 0) && ((_f1202_._f288_.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_SWF_FILE) == 0))
+                if ((_f1202_ != null) && (_f1202_._f288_ != null) && ((_f1202_._f288_._f1ba5_._f261b_ & GalriVia._f2616_.WBT_NOSIM) == 0) && ((_f1202_._f288_._f1ba5_._f261b_ & GalriVia._f2616_.WBT_SWF_FILE) == 0))
                 {
                     bool simulationControlsEnabled = true;
                     if (_f1202_._f288_.simulation_disabled || need_a_circuit_valdiation_first) simulationControlsEnabled = false;
                     MenuItemSimStop.Enabled = MenuItemSimExecute.Enabled = MenuItemSimPause.Enabled = MenuItemSimStepBack.Enabled = MenuItemSimStep.Enabled = MenuItemSimStateChange.Enabled = simulationControlsEnabled;
                     ToolStripButtonStop.Enabled = ToolStripButtonExecute.Enabled = ToolStripButtonPause.Enabled = ToolStripButtonStepBack.Enabled = ToolStripButtonStep.Enabled = ToolStripButtonStateChange.Enabled = simulationControlsEnabled;
-                    ToolStripButtonExecute.Checked = ((_f1202_ != null) && (_f1202_._f288_ != null) && (_f1202_._f288_.sim_type == GalriVia.FTCircuit.SimType.Start));
-                    ToolStripButtonStep.Checked = ((_f1202_ != null) && (_f1202_._f288_ != null) && (_f1202_._f288_.sim_type == GalriVia.FTCircuit.SimType.Step));
-                    ToolStripButtonStateChange.Checked = ((_f1202_ != null) && (_f1202_._f288_ != null) && (_f1202_._f288_.sim_type == GalriVia.FTCircuit.SimType.StateChange));
-                    ToolStripButtonPause.Checked = ((_f1202_ != null) && (_f1202_._f288_ != null) && (_f1202_._f288_.sim_type == GalriVia.FTCircuit.SimType.Pause));
+                    ToolStripButtonExecute.Checked = ((_f1202_ != null) && (_f1202_._f288_ != null) && (_f1202_._f288_._f203a_ == GalriVia.FTCircuit._f2039_.Start));
+                    ToolStripButtonStep.Checked = ((_f1202_ != null) && (_f1202_._f288_ != null) && (_f1202_._f288_._f203a_ == GalriVia.FTCircuit._f2039_.Step));
+                    ToolStripButtonStateChange.Checked = ((_f1202_ != null) && (_f1202_._f288_ != null) && (_f1202_._f288_._f203a_ == GalriVia.FTCircuit._f2039_._e9e_));
+                    ToolStripButtonPause.Checked = ((_f1202_ != null) && (_f1202_._f288_ != null) && (_f1202_._f288_._f203a_ == GalriVia.FTCircuit._f2039_._e57_));
                     ToolStripButtonStop.Checked = ((_f1202_ != null) && (_f1202_._f288_ != null) && simulationStopped);
                     // Stepping back needs a snapshot index above 1, and forward needs one before
                     // the last snapshot. With 10 snapshots, index 9 disables Forward.
@@ -735,12 +735,12 @@ namespace EvviVan
                         MenuItemSimForward.Enabled = MenuItemSimRewind.Enabled = false;
                         ToolStripButtonForward.Enabled = ToolStripButtonRewind.Enabled = false;
                     }
-                } else if ((_f1202_ != null) && (_f1202_._f288_ != null) && ((_f1202_._f288_.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_SWF_FILE) != 0) && (_f1202_.get_terminal_sim_state() != Didactic.TerminalSimState.None))
+                } else if ((_f1202_ != null) && (_f1202_._f288_ != null) && ((_f1202_._f288_._f1ba5_._f261b_ & GalriVia._f2616_.WBT_SWF_FILE) != 0) && (_f1202_._f361_() != Didactic._fbbb_.None))
                 {
-                    Didactic.TerminalSimState terminal_simu_state = _f1202_.get_terminal_sim_state();
-                    ToolStripButtonStop.Checked = (terminal_simu_state == Didactic.TerminalSimState.Stop);
-                    ToolStripButtonExecute.Checked = (terminal_simu_state == Didactic.TerminalSimState.Execute);
-                    ToolStripButtonPause.Checked = (terminal_simu_state == Didactic.TerminalSimState.Pause);
+                    Didactic._fbbb_ terminal_simu_state = _f1202_._f361_();
+                    ToolStripButtonStop.Checked = (terminal_simu_state == Didactic._fbbb_.Stop);
+                    ToolStripButtonExecute.Checked = (terminal_simu_state == Didactic._fbbb_._e56_);
+                    ToolStripButtonPause.Checked = (terminal_simu_state == Didactic._fbbb_._e57_);
                     ToolStripButtonStop.Enabled = ToolStripButtonExecute.Enabled = ToolStripButtonPause.Enabled = true;
                     MenuItemSimStop.Enabled = MenuItemSimExecute.Enabled = MenuItemSimPause.Enabled = true;
                     MenuItemSimStepBack.Enabled = ToolStripButtonStepBack.Enabled = (_f1202_.simulation_snapshot_index > 1);
@@ -785,8 +785,8 @@ namespace EvviVan
                 // Drawing also needs diagram mode and an unlocked circuit. A restricted circuit is
                 // allowed only when the full no-edit flag is not set.
                 bool drawingAllowed = (_f1202_ != null) && (_f1202_._f288_ != null) && (_f1202_._f2a0_ == _c17_._f29f_._e35_)
-                    && simulationStopped && (!_f1202_._f288_.is_locked)
-                    && ((!isRestricted) || ((_f1202_._f288_.protection.forbidden_haemmer_ops & GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOEDIT) != GalriVia.WBT_FORBIDDEN_FLAGS.WBT_NOEDIT));
+                    && simulationStopped && (!_f1202_._f288_._f2034_)
+                    && ((!isRestricted) || ((_f1202_._f288_._f1ba5_._f261b_ & GalriVia._f2616_.WBT_NOEDIT) != GalriVia._f2616_.WBT_NOEDIT));
                 if (drawingAllowed)
                 {
                     // Every draw and insert item is enabled together. The custom database submenu
@@ -816,7 +816,7 @@ namespace EvviVan
                 }
 
                 update_insert_menus(_f1202_, false);
-                canEditProperties = (_f1202_ != null) && _f1202_.can_edit_properties(true);
+                canEditProperties = (_f1202_ != null) && _f1202_._f54e_(true);
                 MenuItemProperties.Enabled = canEditProperties;
                 if (GalriVia.SharedResources.ShowToolWindows)
                 {
@@ -881,8 +881,8 @@ namespace EvviVan
 
                 if (_f1202_ != null)
                 {
-                    bool canEditConnections = _f1202_.can_edit_connections(true);
-                    canSearchObjects = can_search_objects(true);
+                    bool canEditConnections = _f1202_._f56a_(true);
+                    canSearchObjects = _f1455_(true);
                     // The diagram's own toolbar receives the flags computed above. extraOption is
                     // always false here.
                     _f1202_._f302_(canCutCopy, canDelete, canPaste, canGroup, canUngroup, canMakeBitmap, canRotate, canAlign, canMirror, canEditProperties, canEditConnections, anyComponentSelected, extraOption, canDescribeComponent, canSearchObjects, canEditDynamicAttributes, canEditStaticAttributes);

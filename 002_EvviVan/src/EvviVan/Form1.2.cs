@@ -59,7 +59,7 @@ namespace EvviVan
                     List<FTCircuit.DrawCircuit> draw_collection = new List<FTCircuit.DrawCircuit>();
                     // When printing a selection with no project or no print collection, the list
                     // stays empty.
-                    if (Dlg.selection_for_print)
+                    if (Dlg.ExportProject)
                     {
                         if (Dlg.prj != null && Dlg.prj.print_collection != null)
                         {
@@ -92,21 +92,21 @@ namespace EvviVan
                     int sz = draw_collection.Count;
                     int repeats = 1;
                     bool aborted = false;
-                    SharedResources.PDFCreateDTCMap = false;
-                    SharedResources.PDFCreateDTCMapPage = 0;
-                    SharedResources.PDFCreateDTCMapColor = Color.Transparent;
+                    SharedResources._f2528_ = false;
+                    SharedResources._f2529_ = 0;
+                    SharedResources._f252a_ = Color.Transparent;
                     // A reference map needs two passes. In the first pass, PDFCreateDTCMap makes
                     // the page helpers only count pages and record which page each circuit lands
                     // on. The second pass renders for real. It is only done for PDF exports with
                     // more than one circuit and with all PDF link settings enabled.
-                    if (SharedResources.IsEnabled(SharedResources.Setting.ExportPDF) && SharedResources.PDFEnabled && SharedResources.IsEnabled(SharedResources.Setting.ExportPDFLinks) &&
-                        Dlg.format == "PDF" && sz > 1 && Dlg.CreateReferenceMap)
+                    if (SharedResources._f2517_(SharedResources._f2511_.ExportPDFLinks) && SharedResources._f252b_ && SharedResources._f2517_(SharedResources._f2511_.ExportPDFLinks) &&
+                        Dlg.format == "PDF" && sz > 1 && Dlg.exportCrossReferenceLinks)
                     {
-                        SharedResources.PDFCreateDTCMap = true;
+                        SharedResources._f2528_ = true;
                         repeats = 2;
                         SharedResources.PDFObjectRefPages = new Dictionary<long, int>();
-                        if (Dlg.ColorizeReferences) 
-                            SharedResources.PDFCreateDTCMapColor = Dlg.ReferenceColor;
+                        if (Dlg.overrideLinkColor) 
+                            SharedResources._f252a_ = Dlg.linkColor;
                     }
                     for (int cntr = 0; cntr < repeats; cntr++)
                     {
@@ -166,7 +166,7 @@ namespace EvviVan
                                     options.ParentCircuitEditorConnectionList = circ.CircuitEditorConnectionList;
                                     rect = circ.GetRealExtent(active_page, options);
                                     rect.Inflate(4, 4);
-                                    Dlg.SetExtent((int)rect.Width, (int)rect.Height);
+                                    Dlg.UpdateSizes((int)rect.Width, (int)rect.Height);
 
                                     // Restores the handle before the draw. After the draw, the
                                     // handle is read back. If DrawCircuit closed the document
@@ -178,12 +178,12 @@ namespace EvviVan
                                     // written before the next is drawn. A false return means the
                                     // user pressed Cancel on an error message, and the whole
                                     // export stops.
-                                    if (DrawCircuit(circ, active_page, current_file, Dlg, Dlg.selection_for_print ? Path.GetFileNameWithoutExtension(Project.file_name) : circ.description, sz == 1))
+                                    if (DrawCircuit(circ, active_page, current_file, Dlg, Dlg.ExportProject ? Path.GetFileNameWithoutExtension(Project.file_name) : circ.description, sz == 1))
                                     {
                                         org_pdf = SharedResources.PDF;
                                         SharedResources.PDF = IntPtr.Zero;
 
-                                        if (!Dlg.MultiPagePDF || Dlg.format != "PDF")
+                                        if (!Dlg.optionFlag || Dlg.format != "PDF")
                                         {
                                             nr++;
                                             // Numbered files are derived from the chosen name. For
@@ -247,12 +247,12 @@ namespace EvviVan
                                                 // Double buffering and the shared DrawPanel are
                                                 // forced on for PDF output and restored after the
                                                 // page loop.
-                                                bool double_buffering = SharedResources.m_DoubleBufferingEnabled;
+                                                bool double_buffering = SharedResources._f2525_;
                                                 if (pdf_multiple_pages)
                                                 {
-                                                    SharedResources.m_DoubleBufferingEnabled = true;
-                                                    if (SharedResources.DrawPanel == null)
-                                                        SharedResources.DrawPanel = new BasicDraw();
+                                                    SharedResources._f2525_ = true;
+                                                    if (SharedResources._f252d_ == null)
+                                                        SharedResources._f252d_ = new _c14b_();
                                                 }
 
                                                 bool more_pages;
@@ -268,7 +268,7 @@ namespace EvviVan
                                                         // Dlg.res is temporarily set to the page dpi so that
                                                         // the new PDF page is created at that resolution. It
                                                         // is restored right after.
-                                                        CopyConfigToDialog(circ, Dlg, Dlg.selection_for_print
+                                                        CopyConfigToDialog(circ, Dlg, Dlg.ExportProject
                                                                                           ? Path.GetFileNameWithoutExtension(
                                                                                                 Project.file_name)
                                                                                           : circ.description);
@@ -294,18 +294,18 @@ namespace EvviVan
                                                         // Records the page the circuit lands on, keyed by
                                                         // circuit ID. The final pass can then resolve
                                                         // references to it.
-                                                        if (SharedResources.PDFCreateDTCMap && SharedResources.PDFObjectRefPages != null && SharedResources.ExportPDF != null)
-                                                            SharedResources.PDFObjectRefPages[circ.ID] = SharedResources.PDFCreateDTCMapPage;
+                                                        if (SharedResources._f2528_ && SharedResources.PDFObjectRefPages != null && SharedResources._f2526_ != null)
+                                                            SharedResources.PDFObjectRefPages[circ.ID] = SharedResources._f2529_;
                                                         
                                                         circ.RecalculateConnections();
-                                                        SharedResources.DrawPanel.offsetX = SharedResources.DrawPanel.offsetY = 1.0;
-                                                        SharedResources.ExportDpi = dpi;
+                                                        SharedResources._f252d_.offsetX = SharedResources._f252d_.offsetY = 1.0;
+                                                        SharedResources._f252f_ = dpi;
                                                         using (Graphics bmgr2 = CreateGraphics())
                                                         {
-                                                            SharedResources.DrawPanel.Draw(bmgr2, 0, 0, new RectangleD());
+                                                            SharedResources._f252d_.Draw(bmgr2, 0, 0, new RectangleD());
                                                         }
 
-                                                        SharedResources.DrawPanel.Clear(true);
+                                                        SharedResources._f252d_.Clear(true);
                                                     }
 
                                                     ImageFormat image_format;
@@ -318,7 +318,7 @@ namespace EvviVan
                                                     org_pdf = SharedResources.PDF;
                                                     SharedResources.PDF = IntPtr.Zero;
 
-                                                    if (!Dlg.MultiPagePDF || Dlg.format != "PDF")
+                                                    if (!Dlg.optionFlag || Dlg.format != "PDF")
                                                     {
                                                         nr++;
                                                         current_file = Path.GetFileNameWithoutExtension(file_name) + "_" +
@@ -331,8 +331,8 @@ namespace EvviVan
 
                                                 if (pdf_multiple_pages)
                                                 {
-                                                    SharedResources.m_DoubleBufferingEnabled = double_buffering;
-                                                    SharedResources.DrawPanel = null;
+                                                    SharedResources._f2525_ = double_buffering;
+                                                    SharedResources._f252d_ = null;
                                                 }
                                             }
                                         }
@@ -358,7 +358,7 @@ namespace EvviVan
 
                         // The first pass is over, so the next pass writes real page sizes instead
                         // of counting.
-                        SharedResources.PDFCreateDTCMap = false;
+                        SharedResources._f2528_ = false;
                     }
 
                     // The document is closed once at the end, only when nothing was aborted and a
@@ -390,7 +390,7 @@ namespace EvviVan
         /// </summary>
         private static IntPtr FTPDFcreatePDF(int dpi, double widthInCm, double heightInCm)
         {
-            if (SharedResources.IsEnabled(SharedResources.Setting.ExportPDF))
+            if (SharedResources._f2517_(SharedResources._f2511_.ExportPDFLinks))
             {
                 try
                 {
@@ -400,21 +400,21 @@ namespace EvviVan
                 }
 
                 // Global wrapper
-                SharedResources.ExportPDF = new PDF(widthInCm, heightInCm);
-                SharedResources.ExportPDF.dpi = dpi;
-                SharedResources.ExportPDF.SetPenCap(System.Drawing.Drawing2D.LineCap.Round);
-                if (SharedResources.PDFCreateDTCMapColor != Color.Transparent)
-                    SharedResources.ExportPDF.SetStrokeColor(SharedResources.PDFCreateDTCMapColor, true);
+                SharedResources._f2526_ = new PDF(widthInCm, heightInCm);
+                SharedResources._f2526_.dpi = dpi;
+                SharedResources._f2526_.SetPenCap(System.Drawing.Drawing2D.LineCap.Round);
+                if (SharedResources._f252a_ != Color.Transparent)
+                    SharedResources._f2526_.SetStrokeColor(SharedResources._f252a_, true);
                 else
-                    SharedResources.ExportPDF.SetStrokeColor(-1, -1, -1, -1, true);
+                    SharedResources._f2526_.SetStrokeColor(-1, -1, -1, -1, true);
 
                 // In the counting pass, the page size is not set. Only the reference-map page
                 // counter advances.
-                if (SharedResources.PDFCreateDTCMap)
-                    SharedResources.PDFCreateDTCMapPage++;
+                if (SharedResources._f2528_)
+                    SharedResources._f2529_++;
                 else
                 {
-					SharedResources.ExportPDF.SetPageSize();
+					SharedResources._f2526_.SetPageSize();
                 }
             }
             return FTPDFcreatePDFX(dpi, widthInCm, heightInCm);
@@ -426,13 +426,13 @@ namespace EvviVan
         /// </summary>
         private static IntPtr FTPDFnewPage(IntPtr pdf, int dpi, double widthInCm, double heightInCm)
         {
-            if (SharedResources.IsEnabled(SharedResources.Setting.ExportPDF))
+            if (SharedResources._f2517_(SharedResources._f2511_.ExportPDFLinks))
             {
-                if (SharedResources.PDFCreateDTCMap)
-                    SharedResources.PDFCreateDTCMapPage++;
-                else if (SharedResources.ExportPDF != null)
+                if (SharedResources._f2528_)
+                    SharedResources._f2529_++;
+                else if (SharedResources._f2526_ != null)
                 {
-                    SharedResources.ExportPDF.SetPageSize(widthInCm, heightInCm);
+                    SharedResources._f2526_.SetPageSize(widthInCm, heightInCm);
                 }
             }
             return FTPDFnewPageX(pdf, dpi, widthInCm, heightInCm);
@@ -443,8 +443,8 @@ namespace EvviVan
         /// </summary>
         private static void FTPDFdeletePDF(IntPtr pdf)
         {
-            if (SharedResources.IsEnabled(SharedResources.Setting.ExportPDF) && SharedResources.ExportPDF != null)
-                SharedResources.ExportPDF = null;
+            if (SharedResources._f2517_(SharedResources._f2511_.ExportPDFLinks) && SharedResources._f2526_ != null)
+                SharedResources._f2526_ = null;
             FTPDFdeletePDFX(pdf);
         }
 
@@ -455,11 +455,11 @@ namespace EvviVan
                                         [MarshalAs(UnmanagedType.LPWStr)] String filename,
                                         int openPdf)
         {
-            if (SharedResources.IsEnabled(SharedResources.Setting.ExportPDF))
+            if (SharedResources._f2517_(SharedResources._f2511_.ExportPDFLinks))
             {
-                if (SharedResources.ExportPDF != null)
+                if (SharedResources._f2526_ != null)
                 {
-                    if (!SharedResources.ExportPDF.save(filename, !(openPdf == 0)))
+                    if (!SharedResources._f2526_.save(filename, !(openPdf == 0)))
                         return 1;
                     return 0;
                 }
@@ -483,16 +483,16 @@ namespace EvviVan
 
             // If a background save is still running and cancel was not pressed, that job is
             // cancelled and this call reports success without drawing.
-            if (m_exportbackgroundworker.IsBusy && !IsCancelBtnPressed(ref m_bCancelExport))
+            if (_f1245_.IsBusy && !_f149c_(ref _f10db_))
             {
-                m_exportbackgroundworker.CancelAsync();
+                _f1245_.CancelAsync();
                 return true;
             }
 
-            FTDraw.OptionSet options = new FTDraw.OptionSet(true, true, true, true, true, true, true);
+            FTComponent.ComponentGraphics._c12c_._c12f_ options = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
             options.DesignMode = true;
             options.Editor = true;
-            options.ParentProject = circ.ParentProject;
+            options.ParentProject = _f7d6_(circ);
             options.ParentCircuitEditorConnectionList = circ.CircuitEditorConnectionList;
 
             RectangleD rect = circ.GetRealExtent(active_page, options);
@@ -500,8 +500,8 @@ namespace EvviVan
 
             // For example, res 300 and scale 50 % give zoom = 3.0 * 0.5 = 1.5.
             double scale = Dlg.scale / 100f;
-            double width = Math.Abs(Dlg.ImageWidth);
-            double height = Math.Abs(Dlg.ImageHeight);
+            double width = Math.Abs(Dlg.absPixelWidth);
+            double height = Math.Abs(Dlg.absPixelHeight);
             double zoom = Dlg.res / 100.0 * scale;
 
             if (Dlg.format == "DXF")
@@ -515,49 +515,49 @@ namespace EvviVan
                 }
                 else
                 {
-                    AddFileToRecentlyUsed(file_name);
+                    _f132b_(file_name);
                 }
                 _f121a_();
                 return true;
             }
             if (Dlg.format == "PDF")
             {
-                if (SharedResources.PDFEnabled)
+                if (SharedResources._f252b_)
                 {
                     String path = Directory.GetCurrentDirectory();
                     // The PDF library is run with the program directory as the current directory.
                     // The previous directory is restored afterwards.
-                    Directory.SetCurrentDirectory(SharedResources.FluidSIM_Directory);
+                    Directory.SetCurrentDirectory(SharedResources._f257c_);
                     try
                     {
                         CopyConfigToDialog(circ, Dlg, description);
 
-                        bool i = SharedResources.m_DoubleBufferingEnabled;
-                        SharedResources.m_DoubleBufferingEnabled = true;
+                        bool i = SharedResources._f2525_;
+                        SharedResources._f2525_ = true;
 
-                        if(SharedResources.DrawPanel == null)
-                            SharedResources.DrawPanel = new BasicDraw();
+                        if(SharedResources._f252d_ == null)
+                            SharedResources._f252d_ = new _c14b_();
 
                         using (Graphics gr = CreateGraphics())
                         {
                             circ.RecalculateConnections();
-                            SharedResources.DrawPanel.offsetX = SharedResources.DrawPanel.offsetY = 1;
-                            SharedResources.ExportDpi = Dlg.res;
+                            SharedResources._f252d_.offsetX = SharedResources._f252d_.offsetY = 1;
+                            SharedResources._f252f_ = Dlg.res;
                             // Stores the zoom without the scale factor, which is res / 100.
-                            SharedResources.ExportScale = zoom / scale;
+                            SharedResources._f2530_ = zoom / scale;
                             circ.Draw(gr, active_page, new PointD(0, 0), 
-                                                  SharedResources.DrawPanel.zoom = zoom * 0.9999 / 1.016, false, true, 
+                                                  SharedResources._f252d_.zoom = zoom * 0.9999 / 1.016, false, true, 
                                                   _f7d6_(circ), GetConnectionList(circ), null);
-                            SharedResources.DrawPanel.Clear(true);
+                            SharedResources._f252d_.Clear(true);
                         }
 
-                        SharedResources.m_DoubleBufferingEnabled = i;
-                        SharedResources.DrawPanel = null;
+                        SharedResources._f2525_ = i;
+                        SharedResources._f252d_ = null;
 
 						// In single-page mode, every call writes and closes its own file. This
 						// leaves SharedResources.PDF at zero, so the next call starts a new
 						// document.
-						if (!Dlg.MultiPagePDF)
+						if (!Dlg.optionFlag)
 							PDFclose(file_name);
 					}
                     catch
@@ -703,29 +703,29 @@ namespace EvviVan
                     {
                         bool cancel_pending = false;
                         // cancel pending jobs
-                        if (m_exportbackgroundworker.IsBusy)
+                        if (_f1245_.IsBusy)
                         {
-                            if (!IsCancelBtnPressed(ref m_bCancelExport))
+                            if (!_f149c_(ref _f10db_))
                             {
-                                m_exportbackgroundworker.CancelAsync();
+                                _f1245_.CancelAsync();
                                 cancel_pending = true;
                             }
                         }
 
-                        if (!cancel_pending && !m_exportbackgroundworker.IsBusy)
-                            m_exportbackgroundworker.RunWorkerAsync(new object[] {file_name, Dlg.format, bmp, multiple_bitmaps, (int)height, Dlg.colorDepth, AppSettings.DesignMode});
+                        if (!cancel_pending && !_f1245_.IsBusy)
+                            _f1245_.RunWorkerAsync(new object[] {file_name, Dlg.format, bmp, multiple_bitmaps, (int)height, Dlg.colorDepth, AppSettings.DesignMode});
                         else if (bmp != null)
                             bmp.Dispose();
 
                         // Requests cancellation whenever the cancel button has not been pressed.
-                        if (!IsCancelBtnPressed(ref m_bCancelExport))
-                            m_exportbackgroundworker.CancelAsync();
+                        if (!_f149c_(ref _f10db_))
+                            _f1245_.CancelAsync();
                     }
                     else
                     {
                         // PDFExporter returns the bitmap it was given, or a replacement, and this
                         // caller disposes whatever comes back.
-                        bmp = PDFExporter(file_name, Dlg.format, bmp, multiple_bitmaps, (int)height, Dlg.colorDepth, AppSettings.DesignMode, null);
+                        bmp = SaveImage(file_name, Dlg.format, bmp, multiple_bitmaps, (int)height, Dlg.colorDepth, AppSettings.DesignMode, null);
                         if (bmp != null)
                             bmp.Dispose();
                     }
@@ -755,7 +755,7 @@ namespace EvviVan
                 if (val != 0)
                     throw new Exception(file_name);
 
-                AddFileToRecentlyUsed(file_name);
+                _f132b_(file_name);
             }
             catch
             {
@@ -771,7 +771,7 @@ namespace EvviVan
         private void CopyConfigToDialog(FTCircuit circ, ExportCircuitForm Dlg, String description)
         {
             string path = Directory.GetCurrentDirectory();
-            Directory.SetCurrentDirectory(SharedResources.FluidSIM_Directory);
+            Directory.SetCurrentDirectory(SharedResources._f257c_);
             try
             {
                 if (SharedResources.PDF != IntPtr.Zero)
@@ -815,7 +815,7 @@ namespace EvviVan
         {
             if (_f1202_ != null && _f1202_._f288_ != null)
             {
-                _f1202_.ResetToolMode();
+                _f1202_._f545_();
 
                 if (!menu_item.Checked)
                 {
@@ -861,35 +861,35 @@ namespace EvviVan
                         }
                     }
                     else if (menu_item == MenuItemDrawLine)
-                        _f1202_.AddStraightLine();
+                        _f1202_.SetMode_DrawLine();
                     else if (menu_item == MenuItemDrawRectangle)
-                        _f1202_.AddRectangle();
+                        _f1202_.SetMode_DrawRectangle();
                     else if (menu_item == MenuItemDrawCircle)
-                        _f1202_.AddCircle();
+                        _f1202_.SetMode_DrawCircle();
                     else if (menu_item == MenuItemDrawEllipse)
-                        _f1202_.AddEllipse();
+                        _f1202_.SetMode_DrawEllipse();
                     else if (menu_item == MenuItemDrawText)
-                        _f1202_.AddText();
+                        _f1202_.SetMode_AddText();
                     else if (menu_item == MenuItemDrawStaticTable)
-                        _f1202_.AddTable();
+                        _f1202_.SetMode_AddDrawing();
                     else if (menu_item == MenuItemDrawImage)
-                        _f1202_.AddClipart();
+                        _f1202_.SetMode_EditImage();
                     else if (menu_item == MenuItemDrawPartsList)
-                        _f1202_.AddPartsList();
+                        _f1202_.SetMode_DrawLine();
                     else if (menu_item == MenuItemDrawPolyLine)
-                        _f1202_.AddPolyLine();
+                        _f1202_.SetMode_DrawPolyLine();
                     else if (menu_item == MenuItemDrawCable)
                         _f1202_.AddCable();
                     else if (menu_item == MenuItemDrawTerminalAssignmentDiagram)
-                        _f1202_.AddTerminalDiagram();
+                        _f1202_.SetMode_AddPowerDevice();
                     else if (menu_item == MenuItemDrawCableMap)
-                        _f1202_.AddMap();
+                        _f1202_.SetMode_EditText();
                     else if (menu_item == MenuItemDrawCableList)
-                        _f1202_.AddCableList();
+                        _f1202_.SetMode_EditFlexList();
                     else if (menu_item == MenuItemDrawTubeList)
-                        _f1202_.AddTubeList();
+                        _f1202_.SetMode_EditTextAlignment();
                     else if (menu_item == MenuItemDrawWiringList)
-                        _f1202_.AddWireList();
+                        _f1202_.SetMode_EditFlexListItems();
                     else if (menu_item == MenuItemDrawTerm)
                         _f1202_.AddTerm();
                     else if (menu_item == MenuItemDrawTerms)
@@ -905,17 +905,17 @@ namespace EvviVan
                     else if (menu_item == MenuItemDimF)
                         _f1202_.AddRadius();
                     else if (menu_item == MenuItemInsertVirtualVoltageMeter)
-                        _f1202_.AddVirtualMeter(FTComponentData.e_MeasurementValue.CurrentVoltage);
+                        _f1202_.SetMode_EditVMeter(FTComponent._c143_._ce7_.CurrentVoltage);
                     else if (menu_item == MenuItemInsertVirtualCurrentMeter)
-                        _f1202_.AddVirtualMeter(FTComponentData.e_MeasurementValue.CurrentCurrent);
+                        _f1202_.SetMode_EditVMeter(FTComponent._c143_._ce7_.CurrentCurrent);
                     else if (menu_item == MenuItemInsertVirtualPressureMeter)
-                        _f1202_.AddVirtualMeter(FTComponentData.e_MeasurementValue.AbsolutePressure);
+                        _f1202_.SetMode_EditVMeter(FTComponent._c143_._ce7_.AbsolutePressure);
                     else if (menu_item == MenuItemInsertVirtualFlowMeter)
-                        _f1202_.AddVirtualMeter(FTComponentData.e_MeasurementValue.PneumaticMassFlow);
+                        _f1202_.SetMode_EditVMeter(FTComponent._c143_._ce7_.PneumaticMassFlow);
                     else if (menu_item == MenuItemInsertVirtualUniversalMeter)
-                        _f1202_.AddVirtualMeter(FTComponentData.e_MeasurementValue.None);
+                        _f1202_.SetMode_EditVMeter(FTComponent._c143_._ce7_.None);
                     else if (menu_item == MenuItemActivateRepairMode)
-                        _f1202_.AddRepairBox();
+                        _f1202_.SetMode_SwitchSim();
 
                     // Holding Shift while choosing the command flips the new object.
                     if ((ModifierKeys & Keys.Shift) == Keys.Shift)
@@ -937,7 +937,7 @@ namespace EvviVan
 
             if (_f1202_ != null)
             {
-                _f1202_.ResetToolMode();
+                _f1202_._f545_();
                 _f121a_();
             }
         }

@@ -20,6 +20,13 @@ namespace EvviVan
 {
     public partial class _c86_ : System.Windows.Forms.Form
     {
+        // Highest file version this program reads (the writer's root element goes up to 5);
+        // a newer file is reported as such.
+        private const int _f10ae_ = 5;
+
+        // Default export resolution in dpi (the export dialog's default).
+        internal static int _f125f_ = 300;
+
         private void AutoSaveTiff(FTCircuit circ, FTProject prj)
         {
             // With no circuit given, the first page of the project stands in as the circuit. The
@@ -358,7 +365,7 @@ namespace EvviVan
                     // path. Everything else is saved on its own.
                     if (_f7d6_(_f1202_._f288_) is FTProject prj && prj._f32a9_ != null
                         && prj._f14ef_ && prj._f32a9_._f20b8_(_f1202_._f288_))
-                        _f14ed_(sender, e);
+                        SaveProjectList(sender, e);
                     else
                         _f13bc_(_f1202_._f288_);
                 }
@@ -436,7 +443,7 @@ namespace EvviVan
                     if (prj != null && prj._f32a9_ != null && !prj._f14ef_)
                         foreach (FTCircuit circ in prj._f32a9_)
                             if (check_all || circ == _f1202_._f288_)
-                                if (circ._f203a_ == FTCircuit._f2123_._e2d_)
+                                if (circ._f2124_ == FTCircuit._f2123_.Circuit)
                                     if (circs.ContainsKey(circ))
                                         circs[circ].Add(null);
                                     else
@@ -517,7 +524,7 @@ namespace EvviVan
                                             _c17_ first_form = circs[circ][0];
                                             if (first_form != null
                                                 && _f14e2_(services, first_form, false, true))
-                                                _f153c_();
+                                                ShowInsertCountLimitedMessage();
                                         }
                                         InvalidateAllViews(n_circ, false);
                                     }
@@ -627,7 +634,7 @@ namespace EvviVan
                         {
                             string msg = SharedResources.TransProg(
                                 "~MessageFileNotFound");
-                            if (FTConvert._f3845_(orig_file_name) > _f10ae_)
+                            if (_c1eb_._f3845_(orig_file_name) > _f10ae_)
                                 msg = SharedResources.TransProg(
                                     "~MessageFileIsFromNewerVersion");
 
@@ -856,7 +863,7 @@ namespace EvviVan
             return new int[] { ret, total, used };
         }
 
-        private string _f13d8_(FTConvert xml, string file_name)
+        private string _f13d8_(_c1eb_ xml, string file_name)
         {
             try
             {
@@ -889,7 +896,7 @@ namespace EvviVan
             return null;
         }
 
-        private string _f13d9_(FTConvert xml, string file_name)
+        private string _f13d9_(_c1eb_ xml, string file_name)
         {
             try
             {
@@ -926,7 +933,7 @@ namespace EvviVan
         {
             services = null;
 
-            FTConvert xml = new FTConvert(this._f809_);
+            _c1eb_ xml = new _c1eb_(this._f809_);
             xml._f3727_ = _f13d8_;
             xml._f3728_ = _f13d9_;
 

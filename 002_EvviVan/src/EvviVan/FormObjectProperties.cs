@@ -19,7 +19,7 @@ namespace EvviVan
         {
             try
             {
-                GalriVia.FTConnector connector = this.circ.get_connector_by_ID(idcon);
+                GalriVia.FTConnector connector = this.circ._f3f8_(idcon);
                 if (connector != null && (object)connector.component == (object)c)
                 {
                     double previewWidth = preview_comp.GraphProps.extent.Width;
@@ -33,8 +33,8 @@ namespace EvviVan
                     int Height = clientSize.Height;
                     double scaleY = previewHeight / Height;
                     double radius = Math.Max(scaleY, scaleX) * 4.0;
-                    double X = connector.GraphProps.position.X;
-                    double Y = connector.GraphProps.position.Y;
+                    double X = connector.GraphProps._f2b0c_.X;
+                    double Y = connector.GraphProps._f2b0c_.Y;
                     // The layers of c and of its preview are matched by index. Stopping at the
                     // shorter array keeps the index valid for both.
                     int layerCount = Math.Min(c.GraphProps.Layers.Length, preview_comp.GraphProps.Layers.Length);
@@ -44,9 +44,9 @@ namespace EvviVan
                         // the first matching layer gets the marker.
                         if ((object)c.GraphProps.Layers[index] == (object)connector.layer)
                         {
-                            FTComponent.ComponentGraphics.GraphicLayer.Primitive marker = new FTComponent.ComponentGraphics.GraphicLayer.Primitive();
-                            marker.SetEllipse(new PointD(X, Y), radius, radius / 2.0, Color.Black, Color.Red, LineStyle.STY_STDLINE, true);
-                            preview_comp.GraphProps.Layers[index].AddPrimitives(new FTComponent.ComponentGraphics.GraphicLayer.Primitive[1]
+                            FTComponent.ComponentGraphics._c12c_._s23_ marker = new FTComponent.ComponentGraphics._c12c_._s23_();
+                            marker._f27cb_(new PointD(X, Y), radius, radius / 2.0, Color.Black, Color.Red, LineStyle.STY_STDLINE, true);
+                            preview_comp.GraphProps.Layers[index]._f28ab_(new FTComponent.ComponentGraphics._c12c_._s23_[1]
                             {
               marker
                             });
@@ -69,7 +69,7 @@ namespace EvviVan
         {
             try
             {
-                FTComponent objectById = this.circ.GetComponentById(this._f5a_);
+                FTComponent objectById = this.circ._f3e2_(this._f5a_);
                 if (objectById == null)
                 {
                     this.Close();
@@ -83,7 +83,7 @@ namespace EvviVan
                         // Empty slots are filled in the circuit itself, not just in the list.
                         // Every listed layer then has a LayerInfo afterwards.
                         if (this.circ.Layers[index] == null)
-                            this.circ.Layers[index] = new GalriVia.FTCircuit.LayerInfo();
+                            this.circ.Layers[index] = new GalriVia.FTCircuit._cf0_();
                         string str = this.circ.Layers[index].description != null ? this.circ.Layers[index].description : "";
                         this.comboBoxLayer.Items.Add((object)(index.ToString() + " " + str));
                     }
@@ -127,7 +127,7 @@ namespace EvviVan
                     }
                 }
             }
-            this.OnRefreshChanged();
+            this._f975_();
         }
 
         /// <summary>
@@ -150,18 +150,18 @@ namespace EvviVan
                 this.symPistonRod._f1f2d_ = new SymCtrl.CallBackDelegate(this.CheckValveChanged);
                 this.symPistonRod._f514_ = (FTComponent)null;
                 this.symCylinder._f514_ = this.symNullAxle._f514_ = (FTComponent)null;
-                this.BodySpringLeftCheckBox.Checked = this.BodySpringRightCheckBox.Checked = false;
+                this.checkBoxLeft.Checked = this.checkBoxRight.Checked = false;
                 this.checkBoxCylinderCushioning.Checked = this.checkBoxAdjustableCushioning.Checked = this.checkBoxSelfAdjustingCushioning.Checked = false;
-                this.Connection1CheckBox.Checked = true;
+                this.radioButtonSingleActingCylinderDefaultImage.Checked = true;
                 this.trackBarNullAxle.Value = 0;
-                foreach (FTComponent.ComponentGraphics.GraphicLayer templateLayer in template_comp.GraphProps.Layers)
+                foreach (FTComponent.ComponentGraphics._c12c_ templateLayer in template_comp.GraphProps.Layers)
                 {
                     FTComponent part = new FTComponent(FTObject.ObjectType.Component);
-                    part.GraphProps.Layers = new FTComponent.ComponentGraphics.GraphicLayer[1];
+                    part.GraphProps.Layers = new FTComponent.ComponentGraphics._c12c_[1];
                     // Each template layer becomes a one-layer part whose reference is moved to 0,0
                     // and whose extent is its own drawn size. This lets the selectors draw it on
                     // its own.
-                    FTComponent.ComponentGraphics.GraphicLayer partLayer = templateLayer.Clone(true, true);
+                    FTComponent.ComponentGraphics._c12c_ partLayer = templateLayer.Clone(true, true);
                     part.GraphProps.Layers[0] = partLayer;
                     partLayer.reference_x = partLayer.reference_y = 0.0;
                     RectangleD realExtent = partLayer.GetRealExtent();
@@ -195,7 +195,7 @@ namespace EvviVan
                 bool magneticLeft = false;
                 // Only layers that also exist in the template are considered. Name prefixes encode
                 // the features, so renaming a template layer silently drops that feature here.
-                foreach (FTComponent.ComponentGraphics.GraphicLayer layer in c.GraphProps.Layers)
+                foreach (FTComponent.ComponentGraphics._c12c_ layer in c.GraphProps.Layers)
                 {
                     if (dictionary.ContainsKey(layer.name))
                     {
@@ -203,18 +203,18 @@ namespace EvviVan
                         {
                             connectionX = layer.reference_x;
                             if (layer.name.EndsWith("1"))
-                                this.Connection1CheckBox.Checked = true;
+                                this.radioButtonSingleActingCylinderDefaultImage.Checked = true;
                             else if (layer.name.EndsWith("1EX"))
-                                this.Connection1ExCheckBox.Checked = true;
+                                this.radioButtonSingleActingCylinderVariableImage.Checked = true;
                             else
-                                this.Connection2CheckBox.Checked = true;
+                                this.radioButtonDoubleActingCylinder.Checked = true;
                         }
                         if (layer.name.StartsWith("MC_") && layer.name.EndsWith("_L"))
                             magneticLeft = true;
                         if (layer.name.StartsWith("SPL_"))
-                            this.BodySpringLeftCheckBox.Checked = true;
+                            this.checkBoxLeft.Checked = true;
                         if (layer.name.StartsWith("SPR_"))
-                            this.BodySpringRightCheckBox.Checked = true;
+                            this.checkBoxRight.Checked = true;
                         if (layer.name.StartsWith("CU_"))
                         {
                             this.checkBoxCylinderCushioning.Checked = true;
@@ -277,8 +277,8 @@ namespace EvviVan
                 catch
                 {
                 }
-                FTParameterReal parameterByName1 = (FTParameterReal)c.Parameters.GetParameterByName("xStart");
-                FTParameterReal parameterByName2 = (FTParameterReal)c.Parameters.GetParameterByName("xMax");
+                _c166_._c167_.FTParameterReal parameterByName1 = (_c166_._c167_.FTParameterReal)c._f2633_._f9bb_("xStart");
+                _c166_._c167_.FTParameterReal parameterByName2 = (_c166_._c167_.FTParameterReal)c._f2633_._f9bb_("xMax");
                 // With valid xStart/xMax, the slider runs 0..1000 as the fraction xStart / xMax,
                 // clamped to 0..1. Example: xStart 25 and xMax 100 give Value 250. xMax must be
                 // above 0 to avoid dividing by zero.
@@ -290,9 +290,9 @@ namespace EvviVan
                         this.trackBarNullAxle.TickFrequency = this.trackBarNullAxle.Maximum / 10;
                         this.trackBarNullAxle.LargeChange = this.trackBarNullAxle.Maximum / 10;
                         this.trackBarNullAxle.SmallChange = this.trackBarNullAxle.Maximum / 100;
-                        this.xmax = parameterByName2.GetMoUnitValue();
-                        this.xstart = parameterByName1.GetMoUnitValue();
-                        double ratio = this.xstart / this.xmax;
+                        this.cyl_stroke_end = parameterByName2.GetMoUnitValue();
+                        this.cyl_stroke_start = parameterByName1.GetMoUnitValue();
+                        double ratio = this.cyl_stroke_start / this.cyl_stroke_end;
                         if (ratio < 0.0)
                             ratio = 0.0;
                         if (ratio > 1.0)
@@ -346,11 +346,11 @@ namespace EvviVan
         {
             if (this.isInitializing)
                 return;
-            c.UpdateComponentBody(this.circ.Components, remove_lost_connector_obects, this.trackBarNullAxle.Value, this.trackBarNullAxle.Maximum, this.Connection1CheckBox.Checked, this.Connection1ExCheckBox.Checked, this.Connection2CheckBox.Checked, this.BodySpringLeftCheckBox.Checked, this.BodySpringRightCheckBox.Checked, this.checkBoxCylinderCushioning.Checked, this.checkBoxAdjustableCushioning.Checked, this.checkBoxSelfAdjustingCushioning.Checked, this.symCylinder._f514_, this.symNullAxle._f514_, this.symPistonRod._f514_);
+            c._f854_(this.circ.Components, remove_lost_connector_obects, this.trackBarNullAxle.Value, this.trackBarNullAxle.Maximum, this.radioButtonSingleActingCylinderDefaultImage.Checked, this.radioButtonSingleActingCylinderVariableImage.Checked, this.radioButtonDoubleActingCylinder.Checked, this.checkBoxLeft.Checked, this.checkBoxRight.Checked, this.checkBoxCylinderCushioning.Checked, this.checkBoxAdjustableCushioning.Checked, this.checkBoxSelfAdjustingCushioning.Checked, this.symCylinder._f514_, this.symNullAxle._f514_, this.symPistonRod._f514_);
             try
             {
                 if (this.trackBarNullAxle.Maximum > 0)
-                    this.xstart = this.xmax * (double)this.trackBarNullAxle.Value / (double)this.trackBarNullAxle.Maximum;
+                    this.cyl_stroke_start = this.cyl_stroke_end * (double)this.trackBarNullAxle.Value / (double)this.trackBarNullAxle.Maximum;
             }
             catch
             {
@@ -368,48 +368,48 @@ namespace EvviVan
             this.isInitializing = true;
             try
             {
-                this.ValvePosition1Selector._f25_ = new ArrayList();
-                this.ValvePosition2Selector._f25_ = new ArrayList();
-                this.ValvePosition2Selector._f25_.Add((object)null);
-                this.ValvePosition3Selector._f25_ = new ArrayList();
-                this.ValvePosition3Selector._f25_.Add((object)null);
-                this.ValvePosition4Selector._f25_ = new ArrayList();
-                this.ValvePosition4Selector._f25_.Add((object)null);
-                this.ValvePosition4Selector._f514_ = (FTComponent)null;
-                this.ValvePosition1Selector._f514_ = this.ValvePosition2Selector._f514_ = this.ValvePosition3Selector._f514_ = (FTComponent)null;
-                this.ValvePosition1Selector._f1f2d_ = this.ValvePosition2Selector._f1f2d_ = this.ValvePosition3Selector._f1f2d_ = this.ValvePosition4Selector._f1f2d_ = new SymCtrl.CallBackDelegate(this.UpdateInletOutletPosition);
-                this.ManualLeftSelector._f1f2d_ = this.ManualRightSelector._f1f2d_ = this.ActuationLeftSelector._f1f2d_ = this.ActuationRightSelector._f1f2d_ = this.symMechanicallyLeft._f1f2d_ = this.symMechanicallyRight._f1f2d_ = new SymCtrl.CallBackDelegate(this.UpdatePreview);
-                this.ManualLeftSelector._f25_ = new ArrayList();
-                this.ManualLeftSelector._f25_.Add((object)null);
-                this.ManualRightSelector._f25_ = new ArrayList();
-                this.ManualRightSelector._f25_.Add((object)null);
-                this.ActuationLeftSelector._f25_ = new ArrayList();
-                this.ActuationLeftSelector._f25_.Add((object)null);
-                this.ActuationRightSelector._f25_ = new ArrayList();
-                this.ActuationRightSelector._f25_.Add((object)null);
+                this.symElectricallyLeft._f25_ = new ArrayList();
+                this.symElectricallyRight._f25_ = new ArrayList();
+                this.symElectricallyRight._f25_.Add((object)null);
                 this.symMechanicallyLeft._f25_ = new ArrayList();
                 this.symMechanicallyLeft._f25_.Add((object)null);
                 this.symMechanicallyRight._f25_ = new ArrayList();
                 this.symMechanicallyRight._f25_.Add((object)null);
-                this.symMechanicallyLeft._f514_ = (FTComponent)null;
-                this.ManualLeftSelector._f514_ = this.ActuationLeftSelector._f514_ = (FTComponent)null;
                 this.symMechanicallyRight._f514_ = (FTComponent)null;
-                this.ManualRightSelector._f514_ = this.ActuationRightSelector._f514_ = (FTComponent)null;
-                this.checkBoxSpringReturnedLeft.Checked = this.PilotPressureLeftCheckBox.Checked = this.checkBoxPilotedLeft.Checked = this.checkBoxExternalSupplyActuatorLeft.Checked = false;
-                this.checkBoxSpringReturnedRight.Checked = this.PilotPressureRightCheckBox.Checked = this.checkBoxPilotedRight.Checked = this.checkBoxExternalSupplyActuatorRight.Checked = false;
+                this.symElectricallyLeft._f514_ = this.symElectricallyRight._f514_ = this.symMechanicallyLeft._f514_ = (FTComponent)null;
+                this.symElectricallyLeft._f1f2d_ = this.symElectricallyRight._f1f2d_ = this.symMechanicallyLeft._f1f2d_ = this.symMechanicallyRight._f1f2d_ = new SymCtrl.CallBackDelegate(this.UpdateInletOutletPosition);
+                this.symActuatorLeft._f1f2d_ = this.symActuatorRight._f1f2d_ = this.symSpringLeft._f1f2d_ = this.symSpringRight._f1f2d_ = this.symSignalLeft._f1f2d_ = this.symSignalRight._f1f2d_ = new SymCtrl.CallBackDelegate(this.UpdatePreview);
+                this.symActuatorLeft._f25_ = new ArrayList();
+                this.symActuatorLeft._f25_.Add((object)null);
+                this.symActuatorRight._f25_ = new ArrayList();
+                this.symActuatorRight._f25_.Add((object)null);
+                this.symSpringLeft._f25_ = new ArrayList();
+                this.symSpringLeft._f25_.Add((object)null);
+                this.symSpringRight._f25_ = new ArrayList();
+                this.symSpringRight._f25_.Add((object)null);
+                this.symSignalLeft._f25_ = new ArrayList();
+                this.symSignalLeft._f25_.Add((object)null);
+                this.symSignalRight._f25_ = new ArrayList();
+                this.symSignalRight._f25_.Add((object)null);
+                this.symSignalLeft._f514_ = (FTComponent)null;
+                this.symActuatorLeft._f514_ = this.symSpringLeft._f514_ = (FTComponent)null;
+                this.symSignalRight._f514_ = (FTComponent)null;
+                this.symActuatorRight._f514_ = this.symSpringRight._f514_ = (FTComponent)null;
+                this.checkBoxSpringReturnedLeft.Checked = this.checkBoxPneumaticSpringLeft.Checked = this.checkBoxPilotedLeft.Checked = this.checkBoxExternalSupplyActuatorLeft.Checked = false;
+                this.checkBoxSpringReturnedRight.Checked = this.checkBoxPneumaticSpringRight.Checked = this.checkBoxPilotedRight.Checked = this.checkBoxExternalSupplyActuatorRight.Checked = false;
                 this.checkBoxDominantPrimarySignal.Checked = false;
                 Dictionary<string, FTComponent> dictionary = new Dictionary<string, FTComponent>();
                 FTComponent part;
-                FTComponent.ComponentGraphics.GraphicLayer partLayer;
+                FTComponent.ComponentGraphics._c12c_ partLayer;
                 RectangleD realExtent;
-                foreach (FTComponent.ComponentGraphics.GraphicLayer templateLayer in template_comp.GraphProps.Layers)
+                foreach (FTComponent.ComponentGraphics._c12c_ templateLayer in template_comp.GraphProps.Layers)
                 {
                     // Layers with these prefixes are never turned into parts, so the EM checks in
                     // the branches below never match from this loop.
                     if (!templateLayer.name.StartsWith("APNEUEML") && !templateLayer.name.StartsWith("APNEUEMR") && (!templateLayer.name.StartsWith("AHYDEML") && !templateLayer.name.StartsWith("AHYDEMR")))
                     {
                         part = new FTComponent(FTObject.ObjectType.Component);
-                        part.GraphProps.Layers = new FTComponent.ComponentGraphics.GraphicLayer[1];
+                        part.GraphProps.Layers = new FTComponent.ComponentGraphics._c12c_[1];
                         partLayer = templateLayer.Clone(true, true);
                         part.GraphProps.Layers[0] = partLayer;
                         partLayer.reference_x = partLayer.reference_y = 0.0;
@@ -420,40 +420,40 @@ namespace EvviVan
                         // same part goes to all four position lists.
                         if (templateLayer.name.StartsWith("B" + pins.ToString() + "_"))
                         {
-                            this.ValvePosition1Selector._f25_.Add((object)part);
-                            this.ValvePosition2Selector._f25_.Add((object)part);
-                            this.ValvePosition3Selector._f25_.Add((object)part);
-                            this.ValvePosition4Selector._f25_.Add((object)part);
+                            this.symElectricallyLeft._f25_.Add((object)part);
+                            this.symElectricallyRight._f25_.Add((object)part);
+                            this.symMechanicallyLeft._f25_.Add((object)part);
+                            this.symMechanicallyRight._f25_.Add((object)part);
                         }
                         else if (templateLayer.name.StartsWith("AMANL"))
-                            this.ManualLeftSelector._f25_.Add((object)part);
+                            this.symActuatorLeft._f25_.Add((object)part);
                         else if (templateLayer.name.StartsWith("AMANR"))
-                            this.ManualRightSelector._f25_.Add((object)part);
+                            this.symActuatorRight._f25_.Add((object)part);
                         else if (templateLayer.name.StartsWith("APNEUL") || templateLayer.name.StartsWith("AEML") || (templateLayer.name.StartsWith("APNEUEML") || templateLayer.name.StartsWith("AHYDL")) || templateLayer.name.StartsWith("AHYDEML"))
-                            this.ActuationLeftSelector._f25_.Add((object)part);
+                            this.symSpringLeft._f25_.Add((object)part);
                         else if (templateLayer.name.StartsWith("APNEUR") || templateLayer.name.StartsWith("AEMR") || (templateLayer.name.StartsWith("APNEUEMR") || templateLayer.name.StartsWith("AHYDR")) || templateLayer.name.StartsWith("AHYDEMR"))
-                            this.ActuationRightSelector._f25_.Add((object)part);
+                            this.symSpringRight._f25_.Add((object)part);
                         else if (templateLayer.name.StartsWith("AMECHL"))
-                            this.symMechanicallyLeft._f25_.Add((object)part);
+                            this.symSignalLeft._f25_.Add((object)part);
                         else if (templateLayer.name.StartsWith("AMECHR"))
-                            this.symMechanicallyRight._f25_.Add((object)part);
+                            this.symSignalRight._f25_.Add((object)part);
                     }
                 }
                 try
                 {
                     // Reversed from index 1 so the leading null "none" entry stays first.
-                    this.ManualLeftSelector._f25_.Reverse(1, this.ManualLeftSelector._f25_.Count - 1);
-                    this.ManualRightSelector._f25_.Reverse(1, this.ManualRightSelector._f25_.Count - 1);
-                    this.ActuationLeftSelector._f25_.Reverse(1, this.ActuationLeftSelector._f25_.Count - 1);
-                    this.ActuationRightSelector._f25_.Reverse(1, this.ActuationRightSelector._f25_.Count - 1);
-                    this.symMechanicallyLeft._f25_.Reverse(1, this.symMechanicallyLeft._f25_.Count - 1);
-                    this.symMechanicallyRight._f25_.Reverse(1, this.symMechanicallyRight._f25_.Count - 1);
+                    this.symActuatorLeft._f25_.Reverse(1, this.symActuatorLeft._f25_.Count - 1);
+                    this.symActuatorRight._f25_.Reverse(1, this.symActuatorRight._f25_.Count - 1);
+                    this.symSpringLeft._f25_.Reverse(1, this.symSpringLeft._f25_.Count - 1);
+                    this.symSpringRight._f25_.Reverse(1, this.symSpringRight._f25_.Count - 1);
+                    this.symSignalLeft._f25_.Reverse(1, this.symSignalLeft._f25_.Count - 1);
+                    this.symSignalRight._f25_.Reverse(1, this.symSignalRight._f25_.Count - 1);
                 }
                 catch
                 {
                 }
                 double connectionX = 0.0;
-                foreach (FTComponent.ComponentGraphics.GraphicLayer layer in c.GraphProps.Layers)
+                foreach (FTComponent.ComponentGraphics._c12c_ layer in c.GraphProps.Layers)
                 {
                     // The connection layer for this pin count gives the X that marks the initial
                     // position.
@@ -467,7 +467,7 @@ namespace EvviVan
                 // Body layers fill positions 1..4 in the order they appear in c. A fifth or later
                 // body layer is counted but not shown. A body counts as initial when its reference
                 // X is within 2 units of the connection.
-                foreach (FTComponent.ComponentGraphics.GraphicLayer layer in c.GraphProps.Layers)
+                foreach (FTComponent.ComponentGraphics._c12c_ layer in c.GraphProps.Layers)
                 {
                     if (dictionary.ContainsKey(layer.name))
                     {
@@ -476,63 +476,63 @@ namespace EvviVan
                             switch (position)
                             {
                                 case 1:
-                                    this.ValvePosition1Selector._f514_ = dictionary[layer.name];
-                                    this.InitialPosition1CheckBox.Checked = Math.Abs(layer.reference_x - connectionX) < 2.0;
+                                    this.symElectricallyLeft._f514_ = dictionary[layer.name];
+                                    this.radioButtonMonostable.Checked = Math.Abs(layer.reference_x - connectionX) < 2.0;
                                     break;
                                 case 2:
-                                    this.ValvePosition2Selector._f514_ = dictionary[layer.name];
-                                    this.InitialPosition2CheckBox.Checked = Math.Abs(layer.reference_x - connectionX) < 2.0;
+                                    this.symElectricallyRight._f514_ = dictionary[layer.name];
+                                    this.radioButtonBistable.Checked = Math.Abs(layer.reference_x - connectionX) < 2.0;
                                     break;
                                 case 3:
-                                    this.ValvePosition3Selector._f514_ = dictionary[layer.name];
-                                    this.InitialPosition3CheckBox.Checked = Math.Abs(layer.reference_x - connectionX) < 2.0;
+                                    this.symMechanicallyLeft._f514_ = dictionary[layer.name];
+                                    this.radioButtonPulled.Checked = Math.Abs(layer.reference_x - connectionX) < 2.0;
                                     break;
                                 case 4:
-                                    this.ValvePosition4Selector._f514_ = dictionary[layer.name];
-                                    this.InitialPosition4CheckBox.Checked = Math.Abs(layer.reference_x - connectionX) < 2.0;
+                                    this.symMechanicallyRight._f514_ = dictionary[layer.name];
+                                    this.radioButtonPushed.Checked = Math.Abs(layer.reference_x - connectionX) < 2.0;
                                     break;
                             }
                             ++position;
                         }
                         else if (layer.name.StartsWith("AMANL"))
-                            this.ManualLeftSelector._f514_ = dictionary[layer.name];
+                            this.symActuatorLeft._f514_ = dictionary[layer.name];
                         else if (layer.name.StartsWith("APNEUL") || layer.name.StartsWith("AEML") || (layer.name.StartsWith("APNEUEML") || layer.name.StartsWith("AHYDL")) || layer.name.StartsWith("AHYDEML"))
-                            this.ActuationLeftSelector._f514_ = dictionary[layer.name];
+                            this.symSpringLeft._f514_ = dictionary[layer.name];
                         else if (layer.name.StartsWith("AMECHL"))
-                            this.symMechanicallyLeft._f514_ = dictionary[layer.name];
+                            this.symSignalLeft._f514_ = dictionary[layer.name];
                         else if (layer.name.StartsWith("SPL"))
                             this.checkBoxSpringReturnedLeft.Checked = true;
                         else if (layer.name.StartsWith("PLTL"))
                             this.checkBoxPilotedLeft.Checked = true;
                         else if (layer.name.StartsWith("PPLTL"))
-                            this.PilotPressureLeftCheckBox.Checked = true;
+                            this.checkBoxPneumaticSpringLeft.Checked = true;
                         else if (layer.name.StartsWith("EXTSUPL"))
                             this.checkBoxExternalSupplyActuatorLeft.Checked = true;
                         else if (layer.name.StartsWith("DOML"))
                         {
                             this.checkBoxDominantPrimarySignal.Checked = true;
                             if (layer.name.Equals("DOML1"))
-                                this.DominantLeftCheckBox.Checked = true;
+                                this.radioButtonPrimarySignalLeft.Checked = true;
                         }
                         else if (layer.name.StartsWith("AMANR"))
-                            this.ManualRightSelector._f514_ = dictionary[layer.name];
+                            this.symActuatorRight._f514_ = dictionary[layer.name];
                         else if (layer.name.StartsWith("APNEUR") || layer.name.StartsWith("AEMR") || (layer.name.StartsWith("APNEUEMR") || layer.name.StartsWith("AHYDR")) || layer.name.StartsWith("AHYDEMR"))
-                            this.ActuationRightSelector._f514_ = dictionary[layer.name];
+                            this.symSpringRight._f514_ = dictionary[layer.name];
                         else if (layer.name.StartsWith("AMECHR"))
-                            this.symMechanicallyRight._f514_ = dictionary[layer.name];
+                            this.symSignalRight._f514_ = dictionary[layer.name];
                         else if (layer.name.StartsWith("SPR"))
                             this.checkBoxSpringReturnedRight.Checked = true;
                         else if (layer.name.StartsWith("PLTR"))
                             this.checkBoxPilotedRight.Checked = true;
                         else if (layer.name.StartsWith("PPLTR"))
-                            this.PilotPressureRightCheckBox.Checked = true;
+                            this.checkBoxPneumaticSpringRight.Checked = true;
                         else if (layer.name.StartsWith("EXTSUPR"))
                             this.checkBoxExternalSupplyActuatorRight.Checked = true;
                         else if (layer.name.StartsWith("DOMR"))
                         {
                             this.checkBoxDominantPrimarySignal.Checked = true;
                             if (layer.name.Equals("DOMR1"))
-                                this.DominantRightCheckBox.Checked = true;
+                                this.radioButtonPrimarySignalRight.Checked = true;
                         }
                     }
                 }
@@ -541,48 +541,48 @@ namespace EvviVan
                 // When the valve has an actuated position number and a positive posNoInit, that
                 // position is forced initial. It stays set only if a symbol exists there. The
                 // check boxes for other positions keep what the drawing gave them.
-                if (c.Parameters.TryGetIntValue("posNoActuated", out actuated) && actuated != 0 && (c.Parameters.TryGetIntValue("posNoInit", out initialPosition) && initialPosition > 0))
+                if (c._f2633_._f2a21_("posNoActuated", out actuated) && actuated != 0 && (c._f2633_._f2a21_("posNoInit", out initialPosition) && initialPosition > 0))
                 {
                     switch (initialPosition)
                     {
                         case 1:
-                            this.InitialPosition1CheckBox.Checked = this.ValvePosition1Selector._f514_ != null;
+                            this.radioButtonMonostable.Checked = this.symElectricallyLeft._f514_ != null;
                             break;
                         case 2:
-                            this.InitialPosition2CheckBox.Checked = this.ValvePosition2Selector._f514_ != null;
+                            this.radioButtonBistable.Checked = this.symElectricallyRight._f514_ != null;
                             break;
                         case 3:
-                            this.InitialPosition3CheckBox.Checked = this.ValvePosition3Selector._f514_ != null;
+                            this.radioButtonPulled.Checked = this.symMechanicallyLeft._f514_ != null;
                             break;
                         case 4:
-                            this.InitialPosition4CheckBox.Checked = this.ValvePosition4Selector._f514_ != null;
+                            this.radioButtonPushed.Checked = this.symMechanicallyRight._f514_ != null;
                             break;
                     }
                 }
-                if (this.ValvePosition1Selector._f514_ == null)
-                    this.ValvePosition1Selector._f514_ = (FTComponent)this.ValvePosition1Selector._f25_[0];
+                if (this.symElectricallyLeft._f514_ == null)
+                    this.symElectricallyLeft._f514_ = (FTComponent)this.symElectricallyLeft._f25_[0];
                 // External supply only applies to a pilot-operated side.
-                this.checkBoxExternalSupplyActuatorLeft.Enabled = this.checkBoxPilotedLeft.Checked || this.PilotPressureLeftCheckBox.Checked;
-                this.checkBoxExternalSupplyActuatorRight.Enabled = this.checkBoxPilotedRight.Checked || this.PilotPressureRightCheckBox.Checked;
+                this.checkBoxExternalSupplyActuatorLeft.Enabled = this.checkBoxPilotedLeft.Checked || this.checkBoxPneumaticSpringLeft.Checked;
+                this.checkBoxExternalSupplyActuatorRight.Enabled = this.checkBoxPilotedRight.Checked || this.checkBoxPneumaticSpringRight.Checked;
                 if (!this.checkBoxDominantPrimarySignal.Checked)
                 {
-                    this.DominantLeftCheckBox.Checked = this.DominantRightCheckBox.Checked = false;
-                    this.DominantLeftCheckBox.Enabled = this.DominantRightCheckBox.Enabled = false;
+                    this.radioButtonPrimarySignalLeft.Checked = this.radioButtonPrimarySignalRight.Checked = false;
+                    this.radioButtonPrimarySignalLeft.Enabled = this.radioButtonPrimarySignalRight.Enabled = false;
                 }
                 this.checkBoxDominantPrimarySignal.Enabled = this._f859_();
-                this.InitialPosition2CheckBox.Enabled = !(this.ValvePosition2Selector._f514_ == null);
-                this.InitialPosition3CheckBox.Enabled = !(this.ValvePosition3Selector._f514_ == null);
-                this.InitialPosition4CheckBox.Enabled = !(this.ValvePosition4Selector._f514_ == null);
-                this.ValvePosition1Selector.Setup();
-                this.ValvePosition2Selector.Setup();
-                this.ValvePosition3Selector.Setup();
-                this.ValvePosition4Selector.Setup();
+                this.radioButtonBistable.Enabled = !(this.symElectricallyRight._f514_ == null);
+                this.radioButtonPulled.Enabled = !(this.symMechanicallyLeft._f514_ == null);
+                this.radioButtonPushed.Enabled = !(this.symMechanicallyRight._f514_ == null);
+                this.symElectricallyLeft.Setup();
+                this.symElectricallyRight.Setup();
                 this.symMechanicallyLeft.Setup();
-                this.ManualLeftSelector.Setup();
-                this.ActuationLeftSelector.Setup();
                 this.symMechanicallyRight.Setup();
-                this.ManualRightSelector.Setup();
-                this.ActuationRightSelector.Setup();
+                this.symSignalLeft.Setup();
+                this.symActuatorLeft.Setup();
+                this.symSpringLeft.Setup();
+                this.symSignalRight.Setup();
+                this.symActuatorRight.Setup();
+                this.symSpringRight.Setup();
             }
             catch
             {
@@ -599,8 +599,8 @@ namespace EvviVan
             try
             {
                 return this.checkBoxPilotedLeft.Checked || this.checkBoxPilotedRight.Checked
-                    || (this.ActuationLeftSelector._f514_ != null && this.ActuationLeftSelector._f514_.is_surface_dependent)
-                    || (this.ActuationRightSelector._f514_ != null && this.ActuationRightSelector._f514_.is_surface_dependent);
+                    || (this.symSpringLeft._f514_ != null && this.symSpringLeft._f514_.is_surface_dependent)
+                    || (this.symSpringRight._f514_ != null && this.symSpringRight._f514_.is_surface_dependent);
             }
             catch
             {
@@ -618,13 +618,13 @@ namespace EvviVan
         {
             if (this.isInitializing)
                 return;
-            bool initial1 = this.InitialPosition1CheckBox.Checked;
-            bool initial2 = this.InitialPosition2CheckBox.Checked;
-            bool initial3 = this.InitialPosition3CheckBox.Checked;
-            bool initial4 = this.InitialPosition4CheckBox.Checked;
+            bool initial1 = this.radioButtonMonostable.Checked;
+            bool initial2 = this.radioButtonBistable.Checked;
+            bool initial3 = this.radioButtonPulled.Checked;
+            bool initial4 = this.radioButtonPushed.Checked;
             if (!this.checkBoxSpringReturnedLeft.Checked || !this.checkBoxSpringReturnedRight.Checked)
             {
-                if (!FTComponent.isEmpty(this.ManualLeftSelector._f514_) && !FTComponent.isEmpty(this.ManualRightSelector._f514_))
+                if (!FTComponent._f29ad_(this.symActuatorLeft._f514_) && !FTComponent._f29ad_(this.symActuatorRight._f514_))
                 {
                     if (this.checkBoxSpringReturnedLeft.Checked)
                     {
@@ -634,26 +634,26 @@ namespace EvviVan
                     else if (this.checkBoxSpringReturnedRight.Checked)
                     {
                         initial1 = initial2 = initial3 = initial4 = false;
-                        if (this.ValvePosition4Selector._f514_ != null)
+                        if (this.symMechanicallyRight._f514_ != null)
                             initial4 = true;
-                        else if (this.ValvePosition3Selector._f514_ != null)
+                        else if (this.symMechanicallyLeft._f514_ != null)
                             initial3 = true;
-                        else if (this.ValvePosition2Selector._f514_ != null)
+                        else if (this.symElectricallyRight._f514_ != null)
                             initial2 = true;
-                        else if (this.ValvePosition1Selector._f514_ != null)
+                        else if (this.symElectricallyLeft._f514_ != null)
                             initial1 = true;
                     }
                 }
             }
-            c.UpdateComponentAdapter(this.circ.Components, pins, remove_lost_connector_objects, this.checkBoxPilotedLeft.Checked, this.checkBoxPilotedRight.Checked, this.PilotPressureLeftCheckBox.Checked, this.PilotPressureRightCheckBox.Checked, this.checkBoxExternalSupplyActuatorLeft.Checked, this.checkBoxExternalSupplyActuatorRight.Checked, this.checkBoxDominantPrimarySignal.Checked, this.DominantLeftCheckBox.Checked, this.DominantRightCheckBox.Checked, this.checkBoxSpringReturnedLeft.Checked, this.checkBoxSpringReturnedRight.Checked, initial1, initial2, initial3, initial4, this.ManualLeftSelector._f514_, this.ManualRightSelector._f514_, this.ActuationLeftSelector._f514_, this.ActuationRightSelector._f514_, this.symMechanicallyLeft._f514_, this.symMechanicallyRight._f514_, this.ValvePosition1Selector._f514_, this.ValvePosition2Selector._f514_, this.ValvePosition3Selector._f514_, this.ValvePosition4Selector._f514_);
+            c._f85a_(this.circ.Components, pins, remove_lost_connector_objects, this.checkBoxPilotedLeft.Checked, this.checkBoxPilotedRight.Checked, this.checkBoxPneumaticSpringLeft.Checked, this.checkBoxPneumaticSpringRight.Checked, this.checkBoxExternalSupplyActuatorLeft.Checked, this.checkBoxExternalSupplyActuatorRight.Checked, this.checkBoxDominantPrimarySignal.Checked, this.radioButtonPrimarySignalLeft.Checked, this.radioButtonPrimarySignalRight.Checked, this.checkBoxSpringReturnedLeft.Checked, this.checkBoxSpringReturnedRight.Checked, initial1, initial2, initial3, initial4, this.symActuatorLeft._f514_, this.symActuatorRight._f514_, this.symSpringLeft._f514_, this.symSpringRight._f514_, this.symSignalLeft._f514_, this.symSignalRight._f514_, this.symElectricallyLeft._f514_, this.symElectricallyRight._f514_, this.symMechanicallyLeft._f514_, this.symMechanicallyRight._f514_);
         }
 
         /// <summary>
         /// Adds a copy of the part's only layer, shifted right by x.
         /// </summary>
-        private FTComponent.ComponentGraphics.GraphicLayer DrawClone(ArrayList layers, FTComponent lc, double x)
+        private FTComponent.ComponentGraphics._c12c_ DrawClone(ArrayList layers, FTComponent lc, double x)
         {
-            FTComponent.ComponentGraphics.GraphicLayer layer = lc.GraphProps.Layers[0].Clone(true, true);
+            FTComponent.ComponentGraphics._c12c_ layer = lc.GraphProps.Layers[0].Clone(true, true);
             layer.reference_x += x;
             layers.Add((object)layer);
             return layer;
@@ -665,7 +665,7 @@ namespace EvviVan
         /// </summary>
         private static void DrawNext(FTComponent body, ArrayList layers, ref double x, ref int count)
         {
-            FTComponent.ComponentGraphics.GraphicLayer layer = body.GraphProps.Layers[0].Clone(true, true);
+            FTComponent.ComponentGraphics._c12c_ layer = body.GraphProps.Layers[0].Clone(true, true);
             layer.reference_x += x;
             RectangleD realExtent = layer.GetRealExtent();
             layers.Add((object)layer);
@@ -680,7 +680,7 @@ namespace EvviVan
         /// </summary>
         private void _f86f_()
         {
-            FTComponent componentById = this.circ.GetComponentById(this._f5a_);
+            FTComponent componentById = this.circ._f3e2_(this._f5a_);
             if (componentById == null)
             {
                 this.Close();
@@ -690,10 +690,10 @@ namespace EvviVan
                 FTComponent component = componentById.Clone(true, true, true);
                 component.GroupParent = (FTComponent)null;
                 component.GraphProps.rotation = 0.0;
-                component.GraphProps.scale_x = component.GraphProps.scale_y = 1.0;
-                this._f85a_(component, this.valvePins, false);
+                component.GraphProps._f0_ = component.GraphProps._f1_ = 1.0;
+                this._f85a_(component, this.old_valve_type, false);
                 this.checkBoxDominantPrimarySignal.Enabled = this._f859_();
-                this.Preview(component);
+                this._f83d_(component);
             }
         }
 
@@ -708,26 +708,26 @@ namespace EvviVan
         /// </summary>
         private void UpdateInletOutletPosition(SymCtrl._c207_ body)
         {
-            if (body == this.ValvePosition2Selector)
+            if (body == this.symElectricallyRight)
             {
                 if (body._f514_ == null)
-                    this.InitialPosition2CheckBox.Checked = false;
-                this.InitialPosition2CheckBox.Enabled = !(body._f514_ == null);
+                    this.radioButtonBistable.Checked = false;
+                this.radioButtonBistable.Enabled = !(body._f514_ == null);
             }
-            else if (body == this.ValvePosition3Selector)
+            else if (body == this.symMechanicallyLeft)
             {
                 if (body._f514_ == null)
-                    this.InitialPosition3CheckBox.Checked = false;
-                this.InitialPosition3CheckBox.Enabled = !(body._f514_ == null);
+                    this.radioButtonPulled.Checked = false;
+                this.radioButtonPulled.Enabled = !(body._f514_ == null);
             }
-            else if (body == this.ValvePosition4Selector)
+            else if (body == this.symMechanicallyRight)
             {
                 if (body._f514_ == null)
-                    this.InitialPosition4CheckBox.Checked = false;
-                this.InitialPosition4CheckBox.Enabled = !(body._f514_ == null);
+                    this.radioButtonPushed.Checked = false;
+                this.radioButtonPushed.Enabled = !(body._f514_ == null);
             }
-            if (!this.InitialPosition2CheckBox.Checked && !this.InitialPosition3CheckBox.Checked && !this.InitialPosition4CheckBox.Checked)
-                this.InitialPosition1CheckBox.Checked = true;
+            if (!this.radioButtonBistable.Checked && !this.radioButtonPulled.Checked && !this.radioButtonPushed.Checked)
+                this.radioButtonMonostable.Checked = true;
             this._f86f_();
         }
 
@@ -743,10 +743,10 @@ namespace EvviVan
                 // The value is snapped when it is within 1e-12 of a 3-decimal number. This hides
                 // floating-point residue from the unit conversion, so 12.500000000000002 shows as
                 // 12.5. The result is formatted with MyCC, and errors give an empty string.
-                double withUnitLength = FTConvert.PX2ValueWithUnitLength(v, FTConvert.GetFTUnitLength(ContListUnitLength.Text));
+                double withUnitLength = FTConvert._f3003_(v, FTConvert.GetFTUnitLength(ContListUnitLength.Text));
                 if (Math.Abs(withUnitLength - Math.Round(withUnitLength, 3)) < 1E-12)
                     withUnitLength = Math.Round(withUnitLength, 10);
-                return string.Format((IFormatProvider)this.MyCC, "{0:G29}", (object)withUnitLength);
+                return string.Format((IFormatProvider)_f3a_, "{0:G29}", (object)withUnitLength);
             }
             catch
             {
@@ -760,7 +760,7 @@ namespace EvviVan
             {
                 // Commas are turned into points before parsing with MyCC, so either decimal mark
                 // is accepted. An empty string reads as 0, and unparsable text also returns 0.
-                double value = string.IsNullOrEmpty(str) ? 0.0 : double.Parse(str.Replace(',', '.'), (IFormatProvider)this.MyCC);
+                double value = string.IsNullOrEmpty(str) ? 0.0 : double.Parse(str.Replace(',', '.'), (IFormatProvider)_f3a_);
                 return FTConvert.Value2PX(value, FTConvert.GetFTUnitLength(ContListUnitLength.Text));
             }
             catch
@@ -777,10 +777,10 @@ namespace EvviVan
                 ContListUnitLength.Items.AddRange((object[])FTConvert.GetUnitLengthList());
                 // The "Modul" default is not offered as a text unit here and is shown as mm
                 // instead.
-                if (this.myEvviVan.Settings.DefaultLengthUnit == FTUnitLength.Unit_Modul)
+                if (this._f3c_._f11e2_._f1119_ == FTUnitLength.Unit_Modul)
                     ContListUnitLength.Text = FTConvert.GetUnitLengthStr(FTUnitLength.Unit_mm);
                 else
-                    ContListUnitLength.Text = FTConvert.GetUnitLengthStr(this.myEvviVan.Settings.DefaultLengthUnit);
+                    ContListUnitLength.Text = FTConvert.GetUnitLengthStr(this._f3c_._f11e2_._f1119_);
             }
             catch
             {
@@ -798,9 +798,10 @@ namespace EvviVan
             ContListUnitFlow.Items.Clear();
             ContListUnitFlow.Items.AddRange((object[])FTConvert.GetUnitFlowList());
         }
-        public void SetWindowTitle(string id)
+        public bool SetWindowTitle(string id)
         {
             this.Text = id + "  " + SharedResources.TransProg("~TitleObjectProperties");
+            return true;
         }
 
         /// <summary>
@@ -810,11 +811,11 @@ namespace EvviVan
         /// </summary>
         private void SetText(FTComponent comp)
         {
-            if (!SharedResources.CheckPermission(SharedResources.DSF_Licence.CustomLanguages))
+            if (!SharedResources._f2517_(SharedResources._f2511_.CustomLanguages))
                 return;
             if (comp.GraphProps.text_box == null)
             {
-                this.TextTabPage.Visible = false;
+                this.tabPageEditText.Visible = false;
             }
             else
             {
@@ -857,14 +858,14 @@ namespace EvviVan
         /// <summary>
         /// The signal editor takes precedence over the curve editor. Null when neither is open.
         /// </summary>
-        private SignalEditing.SignalCurve CurrentCurve
+        private global::Canvas.Canvas CurrentCurve
         {
             get
             {
-                if (this.signalEditor != null)
-                    return this.signalEditor.GetCurve();
-                if (this.curveEditor != null)
-                    return this.curveEditor.Curve;
+                if (this._f818_ != null)
+                    return this._f818_._fe4b_;
+                if (this._f81a_ != null)
+                    return this._f81a_._f1fb8_;
                 return null;
             }
         }
@@ -921,7 +922,7 @@ namespace EvviVan
                 {
                     if (x <= this.CurrentCurve.GetBearPoints()[0].X)
                         return this.CurrentCurve.GetBearPoints()[0].Y;
-                    if (this.curveEditor.RepeatCheckBox.Checked)
+                    if (this._f81a_._f1fbb_.Checked)
                     {
                         int last = this.CurrentCurve.GetBearPoints().Length - 1;
                         // Only x strictly greater than the last X wraps, so x equal to the last X
@@ -948,7 +949,7 @@ namespace EvviVan
             return 0.0;
         }
 
-        private void MeasureRndSignalChanged(object sender, Canvas.Canvas.CanvasEventArgs e)
+        private void MeasureRndSignalChanged(object sender, Canvas.Canvas._c10_ e)
         {
             this.MeasureRndSignalChanged(sender);
         }
@@ -959,29 +960,29 @@ namespace EvviVan
         /// </summary>
         private void MeasureRndSignalChanged(object sender)
         {
-            Canvas.Canvas canvas1 = (Canvas.Canvas)sender;
+            Canvas.Canvas._c16_ canvas1 = (Canvas.Canvas._c16_)sender;
             Canvas._c14_[] selectedPoints = canvas1.GetSelectedPoints();
             if (selectedPoints != null && selectedPoints.Length == 1)
             {
-                if (this.signalEditor != null)
+                if (this._f818_ != null)
                 {
-                    this.signalEditor.XInput.Active = this.signalEditor.YInput.Active = true;
-                    this.signalEditor.XInput.Update(selectedPoints[0].X, false);
-                    this.signalEditor.YInput.Update(selectedPoints[0].Y, false);
+                    this._f818_._fe4a_._f1f68_ = this._f818_._fbae_._f1f68_ = true;
+                    this._f818_._fe4a_.SetParameterValue(selectedPoints[0].X);
+                    this._f818_._fbae_.SetParameterValue(selectedPoints[0].Y);
                 }
-                if (this.curveEditor != null)
+                if (this._f81a_ != null)
                 {
-                    this.curveEditor.XInput.Active = this.curveEditor.YInput.Active = true;
-                    this.curveEditor.XInput.Update(selectedPoints[0].X, false);
-                    this.curveEditor.YInput.Update(selectedPoints[0].Y, false);
+                    this._f81a_._f1fba_._f1f68_ = this._f81a_._f1fb9_._f1f68_ = true;
+                    this._f81a_._f1fba_.SetParameterValue(selectedPoints[0].X);
+                    this._f81a_._f1fb9_.SetParameterValue(selectedPoints[0].Y);
                 }
             }
             else
             {
-                if (this.signalEditor != null)
-                    this.signalEditor.XInput.Active = this.signalEditor.YInput.Active = false;
-                if (this.curveEditor != null)
-                    this.curveEditor.XInput.Active = this.curveEditor.YInput.Active = false;
+                if (this._f818_ != null)
+                    this._f818_._fe4a_._f1f68_ = this._f818_._fbae_._f1f68_ = false;
+                if (this._f81a_ != null)
+                    this._f81a_._f1fba_._f1f68_ = this._f81a_._f1fb9_._f1f68_ = false;
             }
         }
     }

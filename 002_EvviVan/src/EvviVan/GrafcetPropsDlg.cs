@@ -46,12 +46,12 @@ namespace EvviVan
 
 		public Dictionary<string, string> BuildCompleteCircuitListTree(bool verbose_output)
 		{
-			return circ.BuildCompleteCircuitListTree(prj, main_form_parent._f10c0_.language, verbose_output);
+			return circ._ff41_(prj, main_form_parent._f11e2_._f1122_, verbose_output);
 		}
 
 		public List<string> CompleteStepList()
 		{
-			return circ.CompleteStepList(prj, main_form_parent._f10c0_.language, false);
+			return circ._fe79_(prj, main_form_parent._f11e2_._f1122_, false);
 		}
 
 		/// <summary>
@@ -60,7 +60,7 @@ namespace EvviVan
 		public List<string> StepListForCircuit(bool is_action)
 		{			
 			string grafcet = is_action ? actionPage.Grafcet : null;			
-			return circ.StepListForCircuit(SubcircuitComponentID, grafcet, is_action);
+			return circ._fe7e_(SubcircuitComponentID, grafcet, is_action);
 		}
 
 		/// <summary>
@@ -97,7 +97,7 @@ namespace EvviVan
 					// the circuit itself is only changed in ok_Click.
 					FTComponent temp_comp = c.Clone(true, true, true);
 					BatchSetProperties(temp_comp);
-					RectangleD r = ((FTComponent.ComponentGraphics)temp_comp.GraphProps).GetBoundingBox();
+					RectangleD r = ((FTComponent.ComponentGraphics)temp_comp.GraphProps)._f2767_();
 
 					// Zoom steps down from 2 (1 for transitions) to 1.5, then 1, then fits exactly
 					// with a 1.2 margin; e.g. a 300-wide box in a 200-wide preview gives 200 / 300
@@ -192,7 +192,7 @@ namespace EvviVan
 
 					stepPage.PartGrafcet = cmp._f2633_._f2a22_("enclosedSubs");
 
-					stepPage.FormDescription = new GetStringListDelegate(circ.GetMasterGrafcetNames);
+					stepPage.FormDescription = new GetStringListDelegate(circ._fe7a_);
 					stepPage.PreviewUpdateRequired += new EventHandler(Step_dlg_PreviewUpdateRequired);
 				}//if
 				else if (cmp._f26ed_)
@@ -227,13 +227,13 @@ namespace EvviVan
 					actionPage.Description = cmp._f2633_._f2a22_("alloc-descr");
 					actionPage.Variable = cmp._f2633_._f2a22_("var");
                     
-					actionPage.FormDescription = new GetStringListDelegate(circ.GetMasterGrafcetNames);
+					actionPage.FormDescription = new GetStringListDelegate(circ._fe7a_);
 					actionPage.TreeDescription = new GetStringTreeDelegate(BuildCompleteCircuitListTree);
 					actionPage.VarDescription = new GetStringListDelegate(CompleteStepList);
 					actionPage.RelStepList = new GetStringListDelegate(StepListForCircuit);
                      
-					actionPage.ShowConditionDescription = cmp._f2633_.GetBoolPropertyValue("show-cond-descr");
-					actionPage.ShowActionDescription = cmp._f2633_.GetBoolPropertyValue("show-alloc-descr");
+					actionPage.ShowConditionDescription = cmp._f2633_._f2a1f_("show-cond-descr");
+					actionPage.ShowActionDescription = cmp._f2633_._f2a1f_("show-alloc-descr");
                     
 					actionPage.Grafcet = cmp._f2633_._f2a22_("sub-grafcet");
 					actionPage.Steps = cmp._f2633_._f2a22_("steps");
@@ -249,7 +249,7 @@ namespace EvviVan
 					HideExtraTabPages(tabPage1);
 					HideExtraTabPages(tabPage2);			
 
-					transitionPage.ShowDescription = cmp._f2633_.GetBoolPropertyValue("show-cond-descr");
+					transitionPage.ShowDescription = cmp._f2633_._f2a1f_("show-cond-descr");
 					transitionPage.Transitionname = cmp._f2633_._f2a22_("name");
 					transitionPage.Description = cmp._f2633_._f2a22_("cond-descr");
 					transitionPage.Condition = cmp._f2633_._f2a22_("condition");                   
@@ -302,7 +302,7 @@ namespace EvviVan
 			if(cmp._f26ee_) 
 			{
 				try {
-					FTConnector in1 = cmp.FindConnector("GC_T_out");
+					FTConnector in1 = cmp._f2afc_("GC_T_out");
 					if(in1 != null) 
 					{
 						// A transition with target info shows no outgoing connector; its existing
@@ -444,12 +444,12 @@ namespace EvviVan
 					
 					// This method also runs on preview clones, so the connector here is hidden and
 					// unlinked on the clone as well as on the real component.
-					FTConnector in1 = comp.FindConnector("GrafcetTransitionOut");
+					FTConnector in1 = comp._f2afc_("GrafcetTransitionOut");
 					if(in1 != null) 
 					{
 						in1.GraphProps.visible = String.IsNullOrEmpty(target_info);
 						if (in1.connection != null)
-							in1.RemoveLine();
+							in1._f2b41_();
 					}
 
 					comp._f2633_._f2a24_("condition", transitionPage.Condition.Trim());

@@ -102,6 +102,10 @@ namespace EvviVan
         internal const string RegStringLanguageCustom = "LanguageCustom";
         internal const string RegStringTranslationTable = "TranslationTable";
         internal const string RegStringDataBase = "DataBase";
+        // Value names of the database options (ManageDataBase._c8b_).
+        internal const string _f44f7_ = "DataBases";
+        internal const string _f44f9_ = "TranslationTables";
+        internal const string _f44fa_ = "CustomDataBases";
 
         // settings.cs
         internal const string RegStringRenderMode = "RenderMode";

@@ -14,30 +14,30 @@ namespace EvviVan
     /// entries. The "All" entry and the single entries must stay consistent: "All" is checked only
     /// while every mapped entry is checked.
     /// </summary>
-    private void MenuItemToggleConnectorDescriptions_Click(object sender, EventArgs e)
+    private void _f161d_(object sender, EventArgs e)
     {
       // Does nothing unless this supervisor mode is active.
-      if (SharedResources.CheckSuperVisorMode(SharedResources.SuperVisorModes.FluidDrawV6))
+      if (SharedResources._f2517_(SharedResources._f2511_.FluidDrawV6))
       {
         try
         {
-          if (sender == MenuToggleConnDescr)
+          if (sender == _f10b5_)
           {
-            MenuToggleConnDescr.Checked = !MenuToggleConnDescr.Checked;
-            ConnectorDescriptionsVisible = MenuToggleConnDescr.Checked;
+            _f10b5_.Checked = !_f10b5_.Checked;
+            _f10b9_ = _f10b5_.Checked;
           }
           else if (sender is ToolStripMenuItem && SelectionMenuItemAssignment.ContainsKey((ToolStripMenuItem)sender))
           {
             ToolStripMenuItem menuitem = (ToolStripMenuItem)sender;
-            FTCircuit.ConnectorDescriptionsVisible connectiondescriptions_visible = SelectionMenuItemAssignment[menuitem];
-            if (connectiondescriptions_visible == FTCircuit.ConnectorDescriptionsVisible.All)
+            FTCircuit._f2038_ connectiondescriptions_visible = SelectionMenuItemAssignment[menuitem];
+            if (connectiondescriptions_visible == FTCircuit._f2038_.All)
             {
               // Switching "All" sets every category on or off at once, then mirrors its own check
               // state onto every mapped submenu entry.
               menuitem.Checked = !menuitem.Checked;
-              if (menuitem.Checked) SetConnectorDescriptionsVisibleAll(FTCircuit.ConnectorDescriptionsVisible.All);
-              else SetConnectorDescriptionsVisibleAll(FTCircuit.ConnectorDescriptionsVisible.None);
-              foreach (ToolStripItem item in MenuItemDisplayConnectorDescriptions.DropDownItems)
+              if (menuitem.Checked) _f10bc_(FTCircuit._f2038_.All);
+              else _f10bc_(FTCircuit._f2038_.None);
+              foreach (ToolStripItem item in _f10b4_.DropDownItems)
                 if (item is ToolStripMenuItem && SelectionMenuItemAssignment.ContainsKey((ToolStripMenuItem)item))
                   ((ToolStripMenuItem)item).Checked = menuitem.Checked;
             }
@@ -45,13 +45,13 @@ namespace EvviVan
             {
               // The check state comes from the current visibility of that category, not from the
               // old menu state, so the menu cannot drift from the circuit.
-              menuitem.Checked = !AreConnectorDescriptionsVisible(connectiondescriptions_visible);
-              if (menuitem.Checked) SetConnectorDescriptionsVisible(connectiondescriptions_visible);
-              else SetConnectorDescriptionsNotVisible(connectiondescriptions_visible);
+              menuitem.Checked = !_f10bb_(connectiondescriptions_visible);
+              if (menuitem.Checked) _f10bd_(connectiondescriptions_visible);
+              else _f10be_(connectiondescriptions_visible);
               // Only entries present in SelectionMenuItemAssignment count here. Other items in the
               // dropdown are ignored.
               bool all_checked = true;
-              foreach (ToolStripItem item in MenuItemDisplayConnectorDescriptions.DropDownItems)
+              foreach (ToolStripItem item in _f10b4_.DropDownItems)
               {
                 if (item is ToolStripMenuItem && SelectionMenuItemAssignment.ContainsKey((ToolStripMenuItem)item))
                   if (!((ToolStripMenuItem)item).Checked)
@@ -60,15 +60,15 @@ namespace EvviVan
                     break;
                   }
               }
-              MenuItemDisplayAllConnectorDescriptions.Checked = all_checked;
-              if (all_checked) SetConnectorDescriptionsVisibleAll(FTCircuit.ConnectorDescriptionsVisible.All);
+              _f10b6_.Checked = all_checked;
+              if (all_checked) _f10bc_(FTCircuit._f2038_.All);
             }
           }
           // The construction position is invalidated before the views are redrawn, so they pick up
           // the new label layout.
           if (_f1202_ != null)
           {
-            _f1202_.InvalidateCircuitConstructionGUIPosition();
+            _f1202_._f3fc_();
             InvalidateAllViews(_f1202_._f288_, true);
           }
         }
@@ -160,7 +160,7 @@ namespace EvviVan
     {
       try
       {
-        if (SharedResources.CheckSuperVisorMode(SharedResources.SuperVisorModes.DebugMenu))
+        if (SharedResources._f2517_(SharedResources._f2511_.DebugMenu))
         {
           // Nothing happens unless the user answers Yes. All open documents are then closed before
           // the circuits are gathered.
@@ -190,7 +190,7 @@ namespace EvviVan
     {
       try
       {
-        if (SharedResources.CheckSuperVisorMode(SharedResources.SuperVisorModes.DebugMenu))
+        if (SharedResources._f2517_(SharedResources._f2511_.DebugMenu))
         {
           if (MessageBox.Show("All Circuits in " + SharedResources.ApplicationDataDriveOldTextPath + " are converted. Proceed?", "Convert Circuits", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != System.Windows.Forms.DialogResult.Yes) return;
           MenuItemCloseAllDocuments_Click(sender, e);
@@ -274,29 +274,29 @@ namespace EvviVan
       if (_f1202_ != null && _f1202_._f288_ != null)
       {
         FTCircuit circ = _f1202_._f288_;
-        if (sender==GotoParentMenuItem)
+        if (sender==ViewMenuDirectionArrowsForAllTerminals)
         {
-          circ.ReplacePartsSelection = FTCircuit.ReplacePartsSelections.All;
+          circ._f2029_ = FTCircuit._f2027_.All;
         }
-        else if (sender == ChangeReplacePartSelectionToOneItemMenuItem)
+        else if (sender == ViewMenuDirectionArrowsForSelectedTerminals)
         {
-          circ.ReplacePartsSelection = FTCircuit.ReplacePartsSelections.Individual;
+          circ._f2029_ = FTCircuit._f2027_.Individual;
         }
-        else if (sender == ChangeReplacePartSelectionToNoneMenuItem)
+        else if (sender == ViewMenuDirectionArrowsForNoTerminals)
         {
-          circ.ReplacePartsSelection = FTCircuit.ReplacePartsSelections.None;
+          circ._f2029_ = FTCircuit._f2027_.None;
         }
-        else if (circ.ReplacePartsSelection == FTCircuit.ReplacePartsSelections.All)
+        else if (circ._f2029_ == FTCircuit._f2027_.All)
         {
-          circ.ReplacePartsSelection = FTCircuit.ReplacePartsSelections.Individual;
+          circ._f2029_ = FTCircuit._f2027_.Individual;
         }
-        else if (circ.ReplacePartsSelection == FTCircuit.ReplacePartsSelections.Individual)
+        else if (circ._f2029_ == FTCircuit._f2027_.Individual)
         {
-          circ.ReplacePartsSelection = FTCircuit.ReplacePartsSelections.None;
+          circ._f2029_ = FTCircuit._f2027_.None;
         }
         else
         {
-          circ.ReplacePartsSelection = FTCircuit.ReplacePartsSelections.All;
+          circ._f2029_ = FTCircuit._f2027_.All;
         }
       }
       _f121a_();
@@ -313,38 +313,38 @@ namespace EvviVan
         FTCircuit circ = _f1202_._f288_;
         if (sender==MenuItemDisplayConnectorDescriptionsAll)
         {
-          circ.ConnectorDescriptionsSelection = FTCircuit.ReplacePartsSelections.All;
+          circ._f2028_ = FTCircuit._f2027_.All;
         }
         else if (sender == MenuItemDisplayConnectorDescriptionsIndividual)
         {
-          circ.ConnectorDescriptionsSelection = FTCircuit.ReplacePartsSelections.Individual;
+          circ._f2028_ = FTCircuit._f2027_.Individual;
         }
         else if (sender == MenuItemDisplayConnectorDescriptionsNone)
         {
-          circ.ConnectorDescriptionsSelection = FTCircuit.ReplacePartsSelections.None;
+          circ._f2028_ = FTCircuit._f2027_.None;
         }
-        else if (circ.ConnectorDescriptionsSelection == FTCircuit.ReplacePartsSelections.All)
+        else if (circ._f2028_ == FTCircuit._f2027_.All)
         {
-          circ.ConnectorDescriptionsSelection = FTCircuit.ReplacePartsSelections.Individual;
+          circ._f2028_ = FTCircuit._f2027_.Individual;
         }
-        else if (circ.ConnectorDescriptionsSelection == FTCircuit.ReplacePartsSelections.Individual)
+        else if (circ._f2028_ == FTCircuit._f2027_.Individual)
         {
-          circ.ConnectorDescriptionsSelection = FTCircuit.ReplacePartsSelections.None;
+          circ._f2028_ = FTCircuit._f2027_.None;
         }
         else
         {
-          circ.ConnectorDescriptionsSelection = FTCircuit.ReplacePartsSelections.All;
+          circ._f2028_ = FTCircuit._f2027_.All;
         }
-        FTCircuit.ReplacePartsSelections sel = circ.ConnectorDescriptionsSelection;
+        FTCircuit._f2027_ sel = circ._f2028_;
         // For All, the non-virtual components and replacement parts of every component are
         // gathered in a separate list first. They are appended after the loop because adding while
         // iterating Components would change the collection being enumerated.
-        if (sel == FTCircuit.ReplacePartsSelections.All)
+        if (sel == FTCircuit._f2027_.All)
         {
-          FTCircuit.ListWithFireEvent<FTComponent> new_ranges=new FTCircuit.ListWithFireEvent<FTComponent>();
+          FTCircuit._cee_<FTComponent> new_ranges=new FTCircuit._cee_<FTComponent>();
           foreach (FTComponent comp in _f1202_._f288_.Components)
           {
-            FTComponent[] comp_list = comp.GetNonVirtualComponents_and_ReplacementParts(TaskAssistant.ReplacementPartsSettings, false, circ.CircuitDesignMode, ftmcc_interface);
+            FTComponent[] comp_list = comp._f29ca_(_f11e2_._f118d_, false, circ._f1ddc_, _f809_);
             if (comp_list!=null) new_ranges.AddRange(comp_list);
           }
           _f1202_._f288_.Components.AddRange(new_ranges);
@@ -355,8 +355,8 @@ namespace EvviVan
             {
               // A label is visible for All, or for Individual when its own visible_sel flag is
               // set. With None every label is hidden.
-              if (con.ConnDescr!=null) 
-                con.ConnDescr.GraphProps.visible = (sel==FTCircuit.ReplacePartsSelections.All || sel==FTCircuit.ReplacePartsSelections.Individual && con.ConnDescr.GraphProps.visible_sel);
+              if (con._f2b1b_!=null) 
+                con._f2b1b_.GraphProps.visible = (sel==FTCircuit._f2027_.All || sel==FTCircuit._f2027_.Individual && con._f2b1b_.GraphProps._f2732_);
             }
           }
         _f1202_._f288_.SetChangedFlag();

@@ -190,7 +190,7 @@ namespace EvviVan
 							{
 								string packed_file_name2 = packed_file_name.Split('\\')[0];
 								string folder = Path.GetDirectoryName(file_name);
-								DidaBinary internal_didabinary = new DidaBinary(Path.Combine(folder, packed_file_name2 + ".bin"));
+								GalriVia._c1bb_ internal_didabinary = new GalriVia._c1bb_(Path.Combine(folder, packed_file_name2 + ".bin"));
 								// Only archives whose _f3158_ is set are cached in
 								// PackedDidaBinary; a failed archive is opened again on every
 								// call.
@@ -246,7 +246,7 @@ namespace EvviVan
 						if (dlg.ShowDialog(this) == DialogResult.OK)
 						{
 							// falls nicht geändert, dann muss nicht nochmal geladen werden
-							ZeichnungsBlattGröße blattgröße = circuit._f1ba5_;
+							GalriVia._s1f_ blattgröße = circuit._f1ba5_;
 							// The drawing is built again only when the dialog changed something.
 							// Reloading is skipped when the scale is within 0.01 of 1, _ff63_ and
 							// _ff64_ are set and _ff65_ is clear. For example, a scale of 1.005
@@ -292,7 +292,7 @@ namespace EvviVan
 						// _f153c_ runs only when that succeeds.
 						if (pid_sections != null && pid_sections.Count > 0)
 							if (_f14e2_(pid_sections, circ_wnd2, false, true))
-								_f153c_();
+								ShowInsertCountLimitedMessage();
 
 						// The slide header and position 1 are stored on the window so it can step
 						// through the slide file.

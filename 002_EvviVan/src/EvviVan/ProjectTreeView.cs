@@ -206,7 +206,7 @@ namespace EvviVan
                                     else
                                         newNode.ImageIndex = newNode.SelectedImageIndex = 5;
                                 else if (circuit._f211b_) newNode.ImageIndex = newNode.SelectedImageIndex = 7;
-                                else if (circuit._f2124_ == GalriVia.FTSimulationMode._f15d7_ || ImageList.Images.Count < 4)
+                                else if (circuit._f2124_ == GalriVia.FTCircuit._f2123_.Circuit || ImageList.Images.Count < 4)
                                     newNode.ImageIndex = newNode.SelectedImageIndex = 2;
                                 else
                                     newNode.ImageIndex = newNode.SelectedImageIndex = 3;
@@ -240,7 +240,7 @@ namespace EvviVan
                                 TreeNode subnode;
                                 try
                                 {
-                                    name = node._f2217_;
+                                    name = node.description;
                                     // The name is cut to its file-name part only when it has no
                                     // invalid character after the first position; IndexOfAny gives
                                     // -1 when none is found.
@@ -253,7 +253,7 @@ namespace EvviVan
                                     if (sub_list != null) subnode = new TreeNode(name, sub_list);
                                     else subnode = new TreeNode(GalriVia.SharedResources.TransProg(name));
                                 }
-                                catch { subnode = new TreeNode(node._f2217_, sub_list); }
+                                catch { subnode = new TreeNode(node.description, sub_list); }
                                 if (nodeImages != null)
                                 { subnode.ImageIndex = 0; if (sub_list != null) subnode.SelectedImageIndex = 1; }
 
@@ -293,7 +293,7 @@ namespace EvviVan
                             ExpandTab.Add(node.Tag, true);
                     if (nodeImages != null) ImageList = nodeImages;
                     TreeNode[] sub_list = BuildSubTree(project._f32a9_, project.file_name);
-                    string project_name = ((project._f32a9_._f2217_ != null) && (project._f32a9_._f2217_.Length > 0)) ? project._f32a9_._f2217_ : Path.GetFileName(project.file_name);
+                    string project_name = ((project._f32a9_.description != null) && (project._f32a9_.description.Length > 0)) ? project._f32a9_.description : Path.GetFileName(project.file_name);
                     TreeNode top;
                     if (sub_list != null) top = new TreeNode(project_name, sub_list);
                     else top = new TreeNode(project_name);

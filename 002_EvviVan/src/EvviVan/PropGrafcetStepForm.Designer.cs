@@ -116,7 +116,7 @@ namespace EvviVan
             // PropGrafcetStepDisplay
             // 
             this.PropGrafcetStepDisplay.ActivationLink = false;
-            this.PropGrafcetStepDisplay.ShowTypeSelection = true;
+            this.PropGrafcetStepDisplay.isReadOnly = true;
             this.PropGrafcetStepDisplay.Location = new System.Drawing.Point(9, 159);
             this.PropGrafcetStepDisplay.Name = "PropGrafcetStepDisplay";
             this.PropGrafcetStepDisplay.PartGrafcet = "";

@@ -44,7 +44,7 @@ namespace EvviVan
 					// circuit is not changed until Apply.
 					GalriVia.FTComponent tmp = c.Clone(true, true, true);
 					ApplySettings(tmp);
-					GalriVia.RectangleD extents = tmp.GraphProps.GetExtents();
+					GalriVia.RectangleD extents = tmp.GraphProps._f2767_();
 					// Tries zoom 2, then 1.5, then 1; if the shape still does not fit, it scales
 					// to the box with a 1.2 margin, e.g. width 500 in a 346-wide box gives
 					// 346/500/1.2 ≈ 0.58.
@@ -116,7 +116,7 @@ namespace EvviVan
 				// The step control gets the partial-chart names from the circuit and can lock this
 				// dialog, which stops Activated and Apply from reloading the fields over the
 				// user's edits.
-				GrafcetUserControl.GetStringListDelegate getter = circ.GetPartialGrafcetNames;
+				GrafcetUserControl.GetStringListDelegate getter = circ._fe7a_;
 				GrafcetUserControl.LockDialogDelegate locker = LockDialog;
 
 				this.PropGrafcetStepDisplay.FormDescription = getter;
@@ -266,7 +266,7 @@ namespace EvviVan
 		{
 			// Editing is disabled while a simulation runs (state other than 0), and in that case
 			// the fields are not reloaded either.
-			if (circ == null || circ._f203a_ != GalriVia.FTCircuit._f2039_.Start)
+			if (circ == null || circ._f203a_ != GalriVia.FTCircuit._f2039_.None)
 			{
 				ButtonApply.Enabled = ButtonOK.Enabled = false;
 				return;

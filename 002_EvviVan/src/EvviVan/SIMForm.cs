@@ -60,8 +60,8 @@ namespace EvviVan
 						case 0x020E: // WM_MOUSEHWHEEL
 							int z = (Int16)GalriVia.OS.User32.HIWORD( m.WParam );
 						
-							int keys1 = GalriVia.OS.User32.GETSHORT( m.WParam );
-							int xPos1 = GalriVia.OS.User32.GETSHORT( m.LParam );
+							int keys1 = GalriVia.OS.User32.LOWORD( m.WParam );
+							int xPos1 = GalriVia.OS.User32.LOWORD( m.LParam );
 							int yPos1 = GalriVia.OS.User32.HIWORD( m.LParam );
 							
 							if ( z <= -120 || z >= 120 )
@@ -78,7 +78,7 @@ namespace EvviVan
 							break;
 						
 						case 0x0245: // WM_POINTERUPDATE
-							int xPos2 = GalriVia.OS.User32.GETSHORT( m.LParam );
+							int xPos2 = GalriVia.OS.User32.LOWORD( m.LParam );
 							int yPos2 = GalriVia.OS.User32.HIWORD( m.LParam );
 							
 							_c17_ simForm1 = (_c17_)Parent;
@@ -93,7 +93,7 @@ namespace EvviVan
 							break;
 
 						case 0x0247: // WM_POINTERUP
-							int xPos3 = GalriVia.OS.User32.GETSHORT( m.LParam );
+							int xPos3 = GalriVia.OS.User32.LOWORD( m.LParam );
 							int yPos3 = GalriVia.OS.User32.HIWORD( m.LParam );
 							
 							_c17_ simForm11 = (_c17_)Parent;
@@ -127,18 +127,18 @@ namespace EvviVan
 				Keys keys1 = Keys.Control;
 				Keys keys2 = Keys.Shift;
 				
-				if ( simForm.ParentWnd.settings.zoomingWheelDir == FTConst.ORDER_FIXP1_FIXP2 )
+				if ( simForm.ParentWnd._f11e2_._f1138_ == FTConst._f2f6d_ )
 				{
 					keys1 = Keys.Shift;
 					keys2 = Keys.Control;
 				}
-                if ( simForm.ParentWnd.settings.zoomingWheelDir == FTConst.ORDER_FIXP1_FLOAT )
+                if ( simForm.ParentWnd._f11e2_._f1138_ == FTConst._f2f6e_ )
                     keys1 = Keys.None;
 
 				if ( (Control.ModifierKeys & ( Keys.Shift | Keys.Control ) ) == keys1 )
 				{
 					int d = e.Delta;
-					if ( simForm.ParentWnd.settings.invertWheelDir ) d *= -1;
+					if ( simForm.ParentWnd._f11e2_._f1139_ ) d *= -1;
 					if ( d > 0 )
 						simForm.ZoomIn( true );
 					else
@@ -174,7 +174,7 @@ namespace EvviVan
 						a = a.Substring( a.IndexOf( ']' ) + 1 );
 						b = b.Substring( b.IndexOf( ']' ) + 1 );
 						
-						int d = string.Compare( FTCompare.GetSortKey( a ), FTCompare.GetSortKey( b ) );
+						int d = string.Compare( FTCompare.NormalizeLabel( a ), FTCompare.NormalizeLabel( b ) );
 						if ( d == 0 ) return string.Compare( x.Text, y.Text );
 						return d;
 					}

@@ -289,7 +289,7 @@ namespace EvviVan
         /// </summary>
         private void Dialog_Activated(object sender, EventArgs e)
         {
-            if (circ == null || circ._f203a_ != GalriVia.FTCircuit._d4e_._f347a_)
+            if (circ == null || circ._f203a_ != GalriVia.FTCircuit._f2039_.None)
             {
                 ButtonApply.Enabled = ButtonOK.Enabled = false;
                 return;

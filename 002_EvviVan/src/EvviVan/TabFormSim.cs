@@ -223,7 +223,7 @@ namespace EvviVan
 
     protected override void OnMouseWheel( MouseEventArgs e )
     {
-      ParentWnd._f134d_( e );
+      ParentWnd.SendMouseWheelEvent( e );
     }
 
     public GalriVia.PointD _f314_( GalriVia._s19_ Delta )

@@ -32,15 +32,15 @@ namespace EvviVan
                 // A page that is open but not part of the chosen project is exported alone, under
                 // its own file name. Otherwise every page of the project is exported under the
                 // project's file name.
-                if (_f1202_ != null && _f1202_._f288_ != null && (Project == null || Project.Circuits == null || !Project.Circuits.Contains(_f1202_._f288_)))
+                if (_f1202_ != null && _f1202_._f288_ != null && (Project == null || Project._f32a9_ == null || !Project._f32a9_._f20b8_(_f1202_._f288_)))
                 {
                     file_name = _f1202_._f288_.file_name;
                     circuits.Add(_f1202_._f288_);
                 }
-                else if (Project != null && Project.Circuits != null)
+                else if (Project != null && Project._f32a9_ != null)
                 {
                     file_name = Project.file_name;
-                    foreach (FTCircuit circ in Project.Circuits)
+                    foreach (FTCircuit circ in Project._f32a9_)
                         circuits.Add(circ);
                 }
 
@@ -66,15 +66,15 @@ namespace EvviVan
                         if (layers != null && !(layer > 0 && layer <= 255 && layer >= 1 && (show_covered_symbols || layers[layer] == null || layers[layer].visible)))
                             continue;
 
-                        if (comp.is_cross_reference_object || comp.Type == FTObject.ObjectType.FunctionalDiagram || comp.Type == FTObject.ObjectType.LineEnd || comp._f2a75_ != null)
+                        if (comp.is_cross_reference_object || comp._f26c6_ == FTObject.ObjectType.FunctionalDiagram || comp._f26c6_ == FTObject.ObjectType.LineEnd || comp._f2a75_ != null)
                             continue;
                         // Terminal strips and light barriers are exported even when hidden; every
                         // other hidden symbol is left out.
-                        if (!comp.GraphProps.visible && comp.Type != FTObject.ObjectType.TerminalStrip && comp.Type != FTObject.ObjectType.LightBarrier)
+                        if (!comp.GraphProps.visible && comp._f26c6_ != FTObject.ObjectType.TerminalStrip && comp._f26c6_ != FTObject.ObjectType.LightBarrier)
                             continue;
-                        if (comp.Type == FTObject.ObjectType.Text && !comp._f2a4b_)
+                        if (comp._f26c6_ == FTObject.ObjectType.Text && !comp._f2a4b_)
                             continue;
-                        if (comp.Type == FTObject.ObjectType.Group || comp.Type == FTObject.ObjectType.Label || comp.Type == FTObject.ObjectType.Table || comp._f2a4e_)
+                        if (comp._f26c6_ == FTObject.ObjectType.Group || comp._f26c6_ == FTObject.ObjectType.Label || comp._f26c6_ == FTObject.ObjectType.Table || comp._f2a4e_)
                             continue;
 
                         bool flag;
@@ -166,7 +166,7 @@ namespace EvviVan
                                 String[] arr_y = y.Split("\t".ToCharArray());
                                 if (arr_x.Length > 3 && arr_y.Length > 3)
                                 {
-                                    int ret = FTCompare.convertNumbersToFixedLength(arr_x[3]).CompareTo(FTCompare.convertNumbersToFixedLength(arr_y[3]));
+                                    int ret = FTCompare.NormalizeLabel(arr_x[3]).CompareTo(FTCompare.NormalizeLabel(arr_y[3]));
                                     if (ret != 0) return ret;
                                 }
                                 return x.CompareTo(y);
@@ -519,7 +519,7 @@ namespace EvviVan
                     // Only pages that can be written get the changed flag, so read-only pages are
                     // never marked dirty.
                     foreach (_c17_ view in _f10b2_)
-                        if (view._f288_ != null && view._f288_._f203a_ == Rights.ReadWrite)
+                        if (view._f288_ != null && !view._f288_._f2034_)
                             view._f288_.SetChangedFlag();
                 }
             }
@@ -630,7 +630,7 @@ namespace EvviVan
                     if (view != null && !created)
                     {
                         _f132b_(file);
-                        FTCircuit.AutToSym(_f11e2_._f112a_, view._f288_.Components);
+                        FTCircuit._f205c_(_f11e2_._f112a_, view._f288_.Components);
                     }
                 }
             }
@@ -758,13 +758,13 @@ namespace EvviVan
                         {
                             if (comp.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
                             {
-                                if (comp.combined_symbologies_data != null && !String.IsNullOrEmpty(comp.combined_symbologies_data.MoName))
+                                if (comp._f2633_ != null && !String.IsNullOrEmpty(comp._f2633_.MoName))
                                 {
-                                    String combined_name = comp.combined_symbologies_data.MoName;
+                                    String combined_name = comp._f2633_.MoName;
                                     String dida_symbol = comp._f26f4_();
                                     if (!String.IsNullOrEmpty(dida_symbol)) combined_name += "_" + dida_symbol;
                                     bool combined_symbol = ((dida_page || !SharedResources._fb45_.ContainsKey(combined_name)) ? false : true) || (dida_page && comp_jumps.ContainsKey(combined_name.ToLower()));
-                                    bool combined_translation_symbol = ((dida_page || !SharedResources._fb45_.ContainsKey(comp.combined_symbologies_data.MoName)) ? false : true) || (dida_page && comp_jumps.ContainsKey(comp.combined_symbologies_data.MoName.ToLower()));
+                                    bool combined_translation_symbol = ((dida_page || !SharedResources._fb45_.ContainsKey(comp._f2633_.MoName)) ? false : true) || (dida_page && comp_jumps.ContainsKey(comp._f2633_.MoName.ToLower()));
                                     // A combined name is kept only if it is the first one found,
                                     // or the same as the one found before. Otherwise the base
                                     // MoName is used.
@@ -774,7 +774,7 @@ namespace EvviVan
                                     }
                                     else if (combined_translation_symbol)
                                     {
-                                        comp_name = comp.combined_symbologies_data.MoName;
+                                        comp_name = comp._f2633_.MoName;
                                     }
                                 }
                                 else if (comp._f26e0_() != null)
@@ -819,13 +819,13 @@ namespace EvviVan
                     FTCircuit._f202a_ symbols = _f1202_._f288_._f202b_;
                     dlg.radioButton1.Checked = symbols == FTCircuit._f202a_.Individual;
                     dlg._fe18_.Checked = symbols == FTCircuit._f202a_.Description;
-                    dlg._fe17_.Checked = symbols == FTCircuit._f202a_.LogicOperation;
+                    dlg._fe17_.Checked = symbols == FTCircuit._f202a_._e7e_;
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
                         if (dlg._fe18_.Checked)
                             _f1202_._f288_._f202b_ = FTCircuit._f202a_.Description;
                         else if (dlg._fe17_.Checked)
-                            _f1202_._f288_._f202b_ = FTCircuit._f202a_.LogicOperation;
+                            _f1202_._f288_._f202b_ = FTCircuit._f202a_._e7e_;
                         else
                             _f1202_._f288_._f202b_ = FTCircuit._f202a_.Individual;
 
@@ -1014,7 +1014,7 @@ namespace EvviVan
                 foreach (FTProject Project in Projects)
                 {
                     // A file that belongs to an open project keeps its lock.
-                    if (Project != null && Project.Circuits != null && Project.Circuits.Contains(file_name))
+                    if (Project != null && Project._f32a9_ != null && Project._f32a9_._f20b8_(file_name))
                         return false;
                 }
 
@@ -1038,14 +1038,14 @@ namespace EvviVan
             {
                 // Projects flagged _f14ef_ keep their locks. Pages still used by another open
                 // project are skipped.
-                if (Project != null && Project.Circuits != null && !Project._f14ef_)
+                if (Project != null && Project._f32a9_ != null && !Project._f14ef_)
                 {
-                    foreach (FTCircuit circ in Project.Circuits)
+                    foreach (FTCircuit circ in Project._f32a9_)
                     {
                         bool found = true;
                         foreach (FTProject pro in Projects)
                         {
-                            if (Project != pro && pro.Circuits != null && pro.Circuits.Contains(circ.file_name))
+                            if (Project != pro && pro._f32a9_ != null && pro._f32a9_._f20b8_(circ.file_name))
                             {
                                 found = false;
                                 break;
@@ -1084,10 +1084,10 @@ namespace EvviVan
 
             try
             {
-                if (_f10c0_ != null && _f10c0_.Circuits != null)
+                if (_f10c0_ != null && _f10c0_._f32a9_ != null)
                 {
                     FTCircuit first_circ = null;
-                    foreach (FTCircuit circ in _f10c0_.Circuits)
+                    foreach (FTCircuit circ in _f10c0_._f32a9_)
                     {
                         first_circ = circ;
                         break;

@@ -29,19 +29,19 @@ namespace EvviVan
       if (SharedResources.kiosk_mode && MainWnd.dialog_open) return;
       // While the circuit is not stopped, a double click only operates the component in _f2b6_ if
       // it is operable. It never edits.
-      if (_f288_ != null && _f288_.run_state != FTCircuit.RunState.Stopped)
+      if (_f288_ != null && _f288_._f203a_ != FTCircuit._f2039_.None)
       {
         if (_f2b6_ != null && _f2b6_.is_operable) ParentWnd.operate_component(_f2b6_);
         return;
       }
       // Editing is blocked on read-only circuits and on workbenches flagged WBT_NOEDIT.
-      if (_f288_.read_only || (_f288_.workbench.flags & WorkbenchFlags.WBT_NOEDIT) != 0) return;
+      if (_f288_._f2033_.ReadOnly || (_f288_._f1ba5_._f261b_ & _f2616_.WBT_NOEDIT) != 0) return;
       if (_f288_ != null && _f288_.Components != null)
       {
         foreach (FTComponent comp in _f288_.Components)
-          comp.GraphProps.reset_highlight();
+          comp.GraphProps._f267f_();
       }
-      _f288_.clear_temp_state();
+      _f288_._f21d6_();
       if (_f296_ == EditMode.ET_READ_ONLY) return;
       if (_f29e_ == _f298_.TM_ZOOM_IN || _f29e_ == _f298_.TM_ZOOM_OUT || _f29e_ == _f298_.TM_PAN) return;
 
@@ -74,24 +74,24 @@ namespace EvviVan
             // action on success and cancelled when nothing was turned or on failure.
             if (_f562_(90))
             {
-              _f288_.end_undo_action("~ActionRotateObjects", true);
+              _f288_._f220a_("~ActionRotateObjects", true);
               _f288_.SetChangedFlag();
               InvalidateAllViews(false);
             }
             else
-              _f288_.cancel_undo_action();
-            ParentWnd.Update_componentbox();
+              _f288_._f220c_();
+            ParentWnd._f121a_();
           }
           catch
           {
-            _f288_.cancel_undo_action();
+            _f288_._f220c_();
           }
           return;
         }
         _f288_.SetChangedFlag();
       }
       // Any pending undo action is dropped before a property dialog opens.
-      _f288_.cancel_undo_action();
+      _f288_._f220c_();
       _f296_ = EditMode.ET_EDIT;
 
       // Hits are tested in order: connectors, then lines, then components. A connector on a
@@ -100,12 +100,12 @@ namespace EvviVan
       if (connector != null)
       {
         // A connector of a Terminal opens the terminal's component dialog instead.
-        if (connector.component != null && connector.component.id_class == FTObject.ObjectType.Terminal)
+        if (connector.component != null && connector.component._f26c6_ == FTObject.ObjectType.Terminal)
         {
           select_comp_for_edit(connector.component);
           return;
         }
-        select_connector_for_edit(connector);
+        _f4ee_(connector);
         return;
       }
 
@@ -122,23 +122,23 @@ namespace EvviVan
         try
         {
           // a text attached to a connector edits its owner
-          if (ParentWnd.project_options.edit_owner_of_texts || ParentWnd.project_options.edit_owner_always)
-            if (_f2b6_ != null && comp2.ID == _f2b6_.ID && comp2.id_class == FTObject.ObjectType.Text)
-              if (DateTime.Now.Subtract(_f46b_).TotalMilliseconds < 400 || _f288_.get_selected_components(2).Count != 1 || ParentWnd.project_options.edit_owner_always)
+          if (ParentWnd._f11e2_.edit_owner_of_texts || ParentWnd._f11e2_.edit_owner_always)
+            if (_f2b6_ != null && comp2.ID == _f2b6_.ID && comp2._f26c6_ == FTObject.ObjectType.Text)
+              if (DateTime.Now.Subtract(_f46b_).TotalMilliseconds < 400 || _f288_._f24ca_(2).Count != 1 || ParentWnd._f11e2_.edit_owner_always)
               {
                 // Read before comp2 is replaced, so the owner takes on the same selection state as
                 // the clicked text.
                 FTComponent.ComponentGraphics.State state = comp2.GraphProps.state;
-                if (comp2.conn_line is FTConnector)
+                if (comp2._f2a75_ is FTConnector)
                 {
-                  FTConnector owner = (FTConnector)comp2.conn_line;
+                  FTConnector owner = (FTConnector)comp2._f2a75_;
                   // A connector owner inside a macro leads to the macro itself, not to the inner
                   // component.
-                  if (owner.component.GetMaster().is_macro)
-                    comp2 = owner.component.GetMaster();
+                  if (owner.component._f2a53_()._f2a4b_)
+                    comp2 = owner.component._f2a53_();
                   else
                     comp2 = owner.component;
-                  comp2.set_state(state, ParentWnd.selection_color, ParentWnd.highlight_color, _f288_.active_layer);
+                  comp2._f2688_(state, ParentWnd._f10ba_, ParentWnd._f10b9_, _f288_._f2097_);
                 }
               }
         }
@@ -164,11 +164,11 @@ namespace EvviVan
         // count selected components, connectors, lines
 
         int count = 0;
-        FTCircuit.StopwatchList<FTComponent> comps = _f288_.get_selected_components(just_check ? 2 : -1);
+        FTCircuit._cee_<FTComponent> comps = _f288_._f24ca_(just_check ? 2 : -1);
         count += comps.Count;
-        List < FTLine > lines = _f288_.get_selected_lines(just_check ? 2 : -1);
+        List < FTLine > lines = _f288_._f24c7_(just_check ? 2 : -1);
         count += lines.Count;
-        List < FTConnector > connectors = _f288_.get_selected_connectors_or_measurement_tips(2);
+        List < FTConnector > connectors = _f288_._f24c9_(2);
         count += connectors.Count;
 
         if (count > 0)
@@ -176,7 +176,7 @@ namespace EvviVan
           // For a check it is enough that anything is selected; no dialog opens.
           if (just_check) return (true);
   
-          FTCircuit.StopwatchList<FTComponent> comps_media= _f288_.GetSelected_Components_Sequentially();
+          FTCircuit._cee_<FTComponent> comps_media= _f288_._f24cb_();
 
           // a macro with a single inner component
 
@@ -186,14 +186,14 @@ namespace EvviVan
             {
               // A copy is filtered, so the loop can keep walking exemplarComponents while entries
               // are removed.
-              FTCircuit.StopwatchList<FTComponent> comps_media2 = new FTCircuit.StopwatchList<FTComponent>(comps_media[0].exemplarComponents);
+              FTCircuit._cee_<FTComponent> comps_media2 = new FTCircuit._cee_<FTComponent>(comps_media[0]._f2a35_);
 
               // ignore attached and connected components
-              foreach (FTComponent obj in comps_media[0].exemplarComponents)
+              foreach (FTComponent obj in comps_media[0]._f2a35_)
               {
                 // Inner components attached to another object, or reached through a connector of
                 // one, are not candidates.
-                if (obj.conn_line != null)
+                if (obj._f2a75_ != null)
                   comps_media2.Remove(obj);
                 foreach (FTConnector c1 in obj)
                 {
@@ -215,7 +215,7 @@ namespace EvviVan
           {
             // A single plain group is not edited directly, but a macro is. Non-macro groups fall
             // through to the multiple-object path, where they are skipped.
-            if (comps_media[0].id_class != FTObject.ObjectType.Group || comps_media[0].is_macro)  // group bypass
+            if (comps_media[0]._f26c6_ != FTObject.ObjectType.Group || comps_media[0]._f2a4b_)  // group bypass
             {
               comps = comps_media;
               count = 1;
@@ -243,7 +243,7 @@ namespace EvviVan
             }
             else if (connectors.Count == 1)
             {
-              select_connector_for_edit(connectors[0]);
+              _f4ee_(connectors[0]);
             }
           }
           else			// multiple objects
@@ -253,7 +253,7 @@ namespace EvviVan
             List < FTObject > l = new List<FTObject>(comps.Count);
             foreach (FTComponent comp in comps)
             {
-              if (comp.id_class != FTObject.ObjectType.Group || comp.is_macro)  // group bypass
+              if (comp._f26c6_ != FTObject.ObjectType.Group || comp._f2a4b_)  // group bypass
               {
                 l.Add(comp);
               }
@@ -283,7 +283,7 @@ namespace EvviVan
     /// <param name="l">The line.</param>
     public void select_line_for_edit(FTLine l)
     {
-      ParentWnd.select_line_for_edit(_f288_,l);
+      ParentWnd._f552_(_f288_,l);
     }
 
     /// <summary>
@@ -292,7 +292,7 @@ namespace EvviVan
     /// <param name="c">The component.</param>
     private void select_comp_for_edit(FTComponent c)
     {
-      ParentWnd.select_foe_edit(_f288_,c);
+      ParentWnd._f4ed_(_f288_,c);
     }
 
     /// <summary>
@@ -307,32 +307,32 @@ namespace EvviVan
       {
         // The undo state is saved before the dialog, so Cancel or an exception can roll back what
         // the dialog changed.
-        _f288_.start_undo_action();
-        _f288_.save_undo_state(true);
+        _f288_._f220d_();
+        _f288_._f21d5_(true);
         
         try
         {
           SectionGraphicProps dlg = new SectionGraphicProps(ParentWnd, _f288_, objects);
           if (dlg.ShowDialog() == DialogResult.OK)
           {
-            _f288_.end_undo_action("~ActionEditComponentProperties", true);
+            _f288_._f220a_("~ActionEditComponentProperties", true);
           }
           else
           {
-            _f288_.cancel_undo_action();
+            _f288_._f220c_();
           }
 
           InvalidateAllViews(false);
-          ParentWnd.Update_componentbox();
+          ParentWnd._f121a_();
 
         }
 
         catch
         {
-          _f288_.cancel_undo_action();
+          _f288_._f220c_();
         }
         // Undo mode is closed on every path, including after an exception.
-        _f288_.end_undo_mode();
+        _f288_._f220d_();
       }
     }
 
@@ -344,7 +344,7 @@ namespace EvviVan
     {
       // An edit window already showing circ is reused. Null entries in windows_cascade are
       // skipped.
-      foreach (_c17_ ch in ParentWnd.windows_cascade)
+      foreach (_c17_ ch in ParentWnd._f10b2_)
       {
         if (ch == null) continue;
         if (ch._f288_ == circ && ch._f2a0_ == _f29f_.CT_EDIT)
@@ -362,7 +362,7 @@ namespace EvviVan
       {
         // Another window is opened, by file name, only for a circuit other than this window's own.
         bool first_time;
-        open_wnd = ParentWnd.open_window(circ.file_name, out first_time, true, false);
+        open_wnd = ParentWnd._f13e2_(circ.file_name, out first_time, true, false);
       }
       // Stops if no window was opened or if the opened window holds a different circuit.
       if (open_wnd==null || open_wnd._f288_!=circ)
@@ -380,7 +380,7 @@ namespace EvviVan
     public int _f557_(FTComponent comp, int type)
     {
       // Measuring tips are handled only in the Diagnosis program state.
-      if (SharedResources.do_program(SharedResources.ProgramState.Diagnosis))
+      if (SharedResources._f2517_(SharedResources._f2511_.Diagnosis))
       {
         try
         {
@@ -393,10 +393,10 @@ namespace EvviVan
               type = -type - 1;
               if (comp.comp_props.mtips.Length > type)
               {
-                _f288_.save_undo_state(true);
+                _f288_._f21d5_(true);
                 comp.comp_props.mtips[type] = 0;
                 comp.comp_props.extern_num_mtips = 0;
-                _f288_.end_undo_action("~DeleteMeasuringTip", true);
+                _f288_._f220a_("~DeleteMeasuringTip", true);
               }
               ParentWnd.InvalidateAllViews(_f288_, true);
             }//add one new tip
@@ -473,18 +473,18 @@ namespace EvviVan
       if (_f288_ != null)
       {
         _f288_.clear_boding_line_register();
-        FTCircuit.StopwatchList<FTComponent> components = _f288_.get_selected_top_components();
-        FTCircuit.StopwatchList<FTComponent> attached = new FTCircuit.StopwatchList<FTComponent>();
+        FTCircuit._cee_<FTComponent> components = _f288_._f24d0_();
+        FTCircuit._cee_<FTComponent> attached = new FTCircuit._cee_<FTComponent>();
         foreach (FTComponent comp in components)
         {
-          if (comp.conn_line != null)
+          if (comp._f2a75_ != null)
           {
             try
             {
               // objects attached to a selected owner move with it
-              if (comp.conn_line is FTComponent && ((FTComponent)comp.conn_line).GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
+              if (comp._f2a75_ is FTComponent && ((FTComponent)comp._f2a75_).GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
                 attached.Add(comp);
-              else if (comp.conn_line is FTConnector && ((FTConnector)comp.conn_line).component.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
+              else if (comp._f2a75_ is FTConnector && ((FTConnector)comp._f2a75_).component.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
                 attached.Add(comp);
             }
             catch
@@ -514,8 +514,8 @@ namespace EvviVan
             return false;
           }
 
-          FTComponent.ComponentGraphics.ExtentCalc.Options options =
-            new FTComponent.ComponentGraphics.ExtentCalc.Options(true, true, true, true, true, true, true);
+          FTComponent.ComponentGraphics._c12c_._c12f_ options =
+            new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
           // The bounds are seeded from the first component's extent, and the loop below only
           // widens them.
           RectangleD first = components[0].GraphProps.GetRealExtent(options);
@@ -540,7 +540,7 @@ namespace EvviVan
             }
           }
 
-          _f288_.start_undo_mode();
+          _f288_._f21d5_();
 
           foreach (FTComponent comp in components)
           {
@@ -567,23 +567,23 @@ namespace EvviVan
 
             // Objects already in place within tolerance are left untouched, together with their
             // attached objects.
-            if (!FTCompare.is_equal(dx, 0f) || !FTCompare.is_equal(dy, 0f))
+            if (!FTCompare._f2c54_(dx, 0f) || !FTCompare._f2c54_(dy, 0f))
             {
-              comp.GraphProps.move_by(dx, dy);
+              comp.GraphProps._f2762_(dx, dy);
               // Attached objects shift by the same offset as their owner, so they keep their place
               // relative to it.
-              FTCircuit.StopwatchList<FTComponent> attached_comps = comp.get_attached_components();
+              FTCircuit._cee_<FTComponent> attached_comps = comp.get_attached_components();
               foreach (FTComponent attached_comp in attached_comps)
-                attached_comp.GraphProps.move_by(dx, dy);
+                attached_comp.GraphProps._f2762_(dx, dy);
             }
           }
 
           // All selected components, not just the top ones, get their status text refreshed.
-          components = _f288_.get_selected_components();
+          components = _f288_._f24ca_();
           foreach (FTComponent comp in components)
-            _f288_.SetStatusText(null, new SetStatusTextDelegate(ParentWnd._f1354_), comp);
+            _f288_._f2134_(null, new SetStatusTextDelegate(ParentWnd._f1354_), comp);
 
-          _f288_.end_undo_action("~ActionAlignObjects", true);
+          _f288_._f220a_("~ActionAlignObjects", true);
           _f288_.SetChangedFlag();
           InvalidateAllViews(false);
         }
@@ -602,14 +602,14 @@ namespace EvviVan
     {
       if (_f288_ != null)
       {
-        FTCircuit.StopwatchList<FTComponent> components = _f288_.get_selected_top_components();
+        FTCircuit._cee_<FTComponent> components = _f288_._f24d0_();
         if (cross_reference && components.Count > 0)
         {
           foreach (FTComponent comp in components)
           {
             // A cross-reference cannot wrap any object whose macro name is found in the macro
             // library.
-            if (comp.macro_info != null && comp.macro_info.MoName != null && ParentWnd.macro_library.find_macro(comp.macro_info.MoName) != null)
+            if (comp._f2633_ != null && comp._f2633_.MoName != null && ParentWnd.macro_library.find_macro(comp._f2633_.MoName) != null)
               return false;
           }
           if (only_check)
@@ -633,7 +633,7 @@ namespace EvviVan
               bool contains_macro = false;
               foreach (FTComponent comp in components)
               {
-                if (comp.macro_info != null && comp.macro_info.MoName != null && ParentWnd.macro_library.find_macro(comp.macro_info.MoName) != null)
+                if (comp._f2633_ != null && comp._f2633_.MoName != null && ParentWnd.macro_library.find_macro(comp._f2633_.MoName) != null)
                 {
                   contains_macro = true;
                   break;
@@ -659,21 +659,21 @@ namespace EvviVan
           }
 
           if (create_macro)
-            _f288_.end_undo_action("~ActionCreateMacroObject", true);
+            _f288_._f220a_("~ActionCreateMacroObject", true);
           else
-            _f288_.end_undo_action("~ActionGroupObjects", true);
+            _f288_._f220a_("~ActionGroupObjects", true);
           _f288_.SetChangedFlag();
 
-          FTComponent group = new FTComponent(FTObject.ObjectType.Group, _f288_.get_comp_by_ID(_f2a7_));
-          group.exemplarComponents = components;
+          FTComponent group = new FTComponent(FTObject.ObjectType.Group, _f288_._f3e2_(_f2a7_));
+          group._f2a35_ = components;
           group.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
           if (create_macro || cross_reference)
           {
             // The new object goes to the active layer only while the layer is not locked.
-            if (!_f288_.layer_locked)
-              group.GraphProps.layer = _f288_.active_layer;
+            if (!_f288_._f2098_)
+              group.GraphProps.layer = _f288_._f2097_;
             if (create_macro)
-              group.is_macro = true;
+              group._f2a4b_ = true;
             if (cross_reference)
               group.is_cross_reference_object = true;
           }
@@ -697,7 +697,7 @@ namespace EvviVan
     {
       if (_f288_ != null)
       {
-        List<FTComponent> groups = _f288_.get_selected_groups();
+        List<FTComponent> groups = _f288_._f24d2_();
         if (groups.Count > 0)
         {
           if (only_check)
@@ -707,7 +707,7 @@ namespace EvviVan
           {
             // Empty or locked groups are left as they are, yet the method still records the
             // ungroup action and returns true.
-            if (group.exemplarComponents != null && group.exemplarComponents.Count > 0 && !group.is_locked)
+            if (group._f2a35_ != null && group._f2a35_.Count > 0 && !group.is_locked)
             {
               if (group.is_cross_reference_object)
               {
@@ -719,30 +719,30 @@ namespace EvviVan
                   {
                     // The first text line, or an empty string, is kept as the Reference attribute,
                     // so the text stays attribute-driven once the group is gone.
-                    string text = !(reference.GraphProps.text_box == null || reference.GraphProps.text_box.lines == null || reference.GraphProps.text_box.lines.Length <= 0) ? reference.GraphProps.text_box.lines[0] : "";
+                    string text = !(reference.GraphProps.text_box == null || reference.GraphProps.text_box._f2230_ == null || reference.GraphProps.text_box._f2230_.Length <= 0) ? reference.GraphProps.text_box._f2230_[0] : "";
                     reference.SetAttribute("Reference", text, "");
-                    reference.GraphProps.text_box.attribute_names = new string[] { "Reference" };
+                    reference.GraphProps.text_box._f2783_ = new string[] { "Reference" };
                     reference.GraphProps.text_box.uses_attributes = true;
                   }
                   // An existing Label is kept; only a missing one takes the group description.
                   if (reference.GetAttributeValue("Label") == null)
-                    reference.SetAttribute("Label", group.description, "");
+                    reference.SetAttribute("Label", group.DKI.description, "");
                 }
                 if (target != null)
                 {
                   if (!target.GraphProps.text_box.uses_attributes)
                   {
-                    string text = !(target.GraphProps.text_box == null || target.GraphProps.text_box.lines == null || target.GraphProps.text_box.lines.Length <= 0) ? target.GraphProps.text_box.lines[0] : "";
+                    string text = !(target.GraphProps.text_box == null || target.GraphProps.text_box._f2230_ == null || target.GraphProps.text_box._f2230_.Length <= 0) ? target.GraphProps.text_box._f2230_[0] : "";
                     target.SetAttribute("Target", text, "");
-                    target.GraphProps.text_box.attribute_names = new string[] { "Target" };
+                    target.GraphProps.text_box._f2783_ = new string[] { "Target" };
                     target.GraphProps.text_box.uses_attributes = true;
                   }
                   if (target.GetAttributeValue("Label") == null)
-                    target.SetAttribute("Label", group.description, "");
+                    target.SetAttribute("Label", group.DKI.description, "");
                 }
               }
 
-              foreach (FTComponent member in group.exemplarComponents)
+              foreach (FTComponent member in group._f2a35_)
               {
                 // Members are cut loose from the group before the group is deleted.
                 member.GroupParent = null;
@@ -767,23 +767,23 @@ namespace EvviVan
                 {
                   foreach (FTComponent.ComponentAttribute attr in group.DKI)
                   {
-                    if (attr != null && attr.text_component != null)
+                    if (attr != null && attr._f2a30_ != null)
                     {
-                      FTComponent owner = attr.text_component;
+                      FTComponent owner = attr._f2a30_;
                       if (owner.GraphProps.text_box != null)
                       {
                         // The first attribute whose text component has a text box hands the
                         // group's DKI data to that component. The break limits this to one owner.
-                        attr.text_component = null;
+                        attr._f2a30_ = null;
                         owner.DKI = group.DKI;
                         owner.dki_source = group.dki_source;
                         owner.is_dki_holder = group.is_dki_holder;
                         owner.designation = group.designation;
                         // The attribute name is rewritten only when the text box shows exactly one
                         // attribute.
-                        if (owner.GraphProps.text_box.attribute_names.Length == 1)
-                          owner.GraphProps.text_box.attribute_names[0] = owner.designation + FTConst.LABEL_SUFFIX;
-                        owner.conn_line = null;
+                        if (owner.GraphProps.text_box._f2783_.Length == 1)
+                          owner.GraphProps.text_box._f2783_[0] = owner.designation + FTConst.LABEL_SUFFIX;
+                        owner._f2a75_ = null;
                         try
                         {
                           // Members listed in dki_members lose their holder flag, so only the new
@@ -806,7 +806,7 @@ namespace EvviVan
               _f288_.Delete(group);
             }
           }
-          _f288_.end_undo_action("~ActionUnGroupObjects", true);
+          _f288_._f220a_("~ActionUnGroupObjects", true);
           _f288_.SetChangedFlag();
           // Connections are rebuilt once, after all groups have been deleted.
           _f288_.update_connections();
@@ -828,54 +828,54 @@ namespace EvviVan
       {
         _f288_.clear_boding_line_register();
 
-        FTCircuit.StopwatchList<FTComponent> comps = _f288_.get_selected_top_components();
+        FTCircuit._cee_<FTComponent> comps = _f288_._f24d0_();
         if (comps.Count > 0)
         {
           // A zero angle counts as done without opening undo mode, so no undo entry is made.
-          if (FTCompare.is_equal(deg, 0f))
+          if (FTCompare._f2c54_(deg, 0f))
             return true;
           // Undo mode is opened here but not closed; the caller ends or cancels the action.
-          _f288_.start_undo_mode();
+          _f288_._f21d5_();
 
           foreach (FTComponent comp in comps)
           {
             // Objects attached to another selected object are turned by their owner's transform.
             // Those on a line or on an unselected owner are turned on their own.
-            if (comp.conn_line == null || (
-              (comp.conn_line is FTComponent && !comps.Contains(((FTComponent)comp.conn_line).GetMaster())) ||
-              (comp.conn_line is FTConnector && !comps.Contains(((FTConnector)comp.conn_line).component.GetMaster()))
-              || comp.conn_line is FTLine))
+            if (comp._f2a75_ == null || (
+              (comp._f2a75_ is FTComponent && !comps.Contains(((FTComponent)comp._f2a75_)._f2a53_())) ||
+              (comp._f2a75_ is FTConnector && !comps.Contains(((FTConnector)comp._f2a75_).component._f2a53_()))
+              || comp._f2a75_ is FTLine))
             {
               // The pivot is the centre of the object's own box: origin (10, 20) with extent 40 x
               // 20 gives (30, 30).
               double x = comp.GraphProps.origin.X + comp.GraphProps.extent.Width / 2;
               double y = comp.GraphProps.origin.Y + comp.GraphProps.extent.Height / 2;
 
-              comp.rotate_for_deg(deg, x, y, true);
+              comp._f29de_(deg, x, y, true);
 
               // Groups transform their members; other objects transform around the pivot.
-              if (comp.exemplarComponents != null && comp.exemplarComponents.Count > 0)
+              if (comp._f2a35_ != null && comp._f2a35_.Count > 0)
               {
-                comp.members_transform(1, 1, deg, _f288_.Components);
+                comp._f2a58_(1, 1, deg, _f288_.Components);
               }
               else
-                comp.transform_by(1, 1, deg, x, y, _f288_.Components);
+                comp._f2a64_(1, 1, deg, x, y, _f288_.Components);
             }
           }
 
           // adjust connection lines inside groups
-          comps = _f288_.get_selected_components();
+          comps = _f288_._f24ca_();
           // A connection line between two members of the same group is straightened to the new
           // angle.
           foreach (FTComponent comp in comps)
           {
             foreach (FTConnector conn in comp)
               if (conn.connection != null && conn.line != null && comp.GroupParent != null && conn.connection.component.GroupParent == comp.GroupParent)
-                conn.line.straight_line(deg);
+                conn.line._f2699_(deg);
           }
 
           foreach (FTComponent comp in comps)
-            _f288_.SetStatusText(null, new SetStatusTextDelegate(ParentWnd._f1354_), comp);
+            _f288_._f2134_(null, new SetStatusTextDelegate(ParentWnd._f1354_), comp);
 
           return (true);
         }
@@ -895,50 +895,50 @@ namespace EvviVan
       {
         _f288_.clear_boding_line_register();
 
-        FTCircuit.StopwatchList<FTComponent> comps = _f288_.get_selected_top_components();
+        FTCircuit._cee_<FTComponent> comps = _f288_._f24d0_();
         if (comps.Count > 0)
         {
           // A scale of (1, 1) changes nothing and returns true without an undo entry.
-          if (FTCompare.is_equal(x_scale, 1f) && FTCompare.is_equal(y_scale, 1f))
+          if (FTCompare._f2c54_(x_scale, 1f) && FTCompare._f2c54_(y_scale, 1f))
             return true;
 
-          _f288_.start_undo_mode();
+          _f288_._f21d5_();
 
           foreach (FTComponent comp in comps)
           {
-            if (comp.conn_line == null || (
-              (comp.conn_line is FTComponent && !comps.Contains(((FTComponent)comp.conn_line).GetMaster())) ||
-              (comp.conn_line is FTConnector && !comps.Contains(((FTConnector)comp.conn_line).component.GetMaster()))
+            if (comp._f2a75_ == null || (
+              (comp._f2a75_ is FTComponent && !comps.Contains(((FTComponent)comp._f2a75_)._f2a53_())) ||
+              (comp._f2a75_ is FTConnector && !comps.Contains(((FTConnector)comp._f2a75_).component._f2a53_()))
               ))
             {
               double x = comp.GraphProps.origin.X + comp.GraphProps.extent.Width / 2;
               double y = comp.GraphProps.origin.Y + comp.GraphProps.extent.Height / 2;
 
-              comp.mirror_for_deg(x_scale, y_scale, x, y, true);
+              comp._f29dc_(x_scale, y_scale, x, y, true);
 
-              if (comp.exemplarComponents != null && comp.exemplarComponents.Count > 0)
+              if (comp._f2a35_ != null && comp._f2a35_.Count > 0)
               {
-                comp.members_transform(x_scale, y_scale, 0, _f288_.Components);
+                comp._f2a58_(x_scale, y_scale, 0, _f288_.Components);
               }
               else
-                comp.transform_by(x_scale, y_scale, 0, x, y, _f288_.Components);
+                comp._f2a64_(x_scale, y_scale, 0, x, y, _f288_.Components);
             }
           }
 
           // adjust connection lines inside groups
-          comps = _f288_.get_selected_components();
+          comps = _f288_._f24ca_();
           foreach (FTComponent comp in comps)
           {
             foreach (FTConnector conn in comp)
               if (conn.connection != null && conn.line != null && comp.GroupParent != null && conn.connection.component.GroupParent == comp.GroupParent)
-                conn.line.mirror(x_scale, y_scale);
+                conn.line._f2696_(x_scale, y_scale);
           }
 
           foreach (FTComponent comp in comps)
-            _f288_.SetStatusText(null, new SetStatusTextDelegate(ParentWnd._f1354_), comp);
+            _f288_._f2134_(null, new SetStatusTextDelegate(ParentWnd._f1354_), comp);
 
           // Unlike _f562_, _f565_ closes its own undo action.
-          _f288_.end_undo_action("~ActionMirrorObjects", true);
+          _f288_._f220a_("~ActionMirrorObjects", true);
           _f288_.SetChangedFlag();
           InvalidateAllViews(false);
 
@@ -973,15 +973,15 @@ namespace EvviVan
         if (menu_item.Tag != null && menu_item.Tag is long)
         {
           long component_id = (long)menu_item.Tag;
-          FTComponent comp = _f288_.get_comp_by_ID(component_id);
+          FTComponent comp = _f288_._f3e2_(component_id);
 
-          FTProject prj=ParentWnd.get_parent_project(_f288_);
+          FTProject prj=ParentWnd._f7d6_(_f288_);
 
           // An ID not found in this circuit is looked up across the project's cached files.
-          if(comp==null && prj!=null && prj.file_cache!=null)
+          if(comp==null && prj!=null && prj._f32a9_!=null)
           {
             FTCircuit circ = null;
-            comp = prj.get_comp_by_ID(component_id,out circ);
+            comp = prj._f3e2_(component_id,out circ);
           }
           if (comp != null)
             ParentWnd.work_area_edit_sub_component(comp);
@@ -1008,30 +1008,30 @@ namespace EvviVan
         {
           // parent
           long big_comp_id = (long)menu_item.OwnerItem.Tag;
-          FTComponent big_comp = _f288_.get_comp_by_ID(big_comp_id);
+          FTComponent big_comp = _f288_._f3e2_(big_comp_id);
 
           long component_id = (long)menu_item.Tag;
           FTCircuit comp_circ = _f288_;
-          FTComponent comp = _f288_.get_comp_by_ID(component_id);
-          FTProject prj = ParentWnd.get_parent_project(_f288_);
+          FTComponent comp = _f288_._f3e2_(component_id);
+          FTProject prj = ParentWnd._f7d6_(_f288_);
 
-          if (comp == null && prj != null && prj.file_cache != null)
+          if (comp == null && prj != null && prj._f32a9_ != null)
           {
             // The linked component may sit in another circuit of the project, and comp_circ then
             // names that circuit for the text.
-            comp = prj.get_comp_by_ID(component_id, out comp_circ);
+            comp = prj._f3e2_(component_id, out comp_circ);
           }
           if (comp != null && big_comp != null)
           {
             // find free space
-            FTComponent.ComponentGraphics.HAlign Halign = FTComponent.ComponentGraphics.HAlign.Left;
-            FTComponent.ComponentGraphics.VAlign Valign = FTComponent.ComponentGraphics.VAlign.Center;
+            FTComponent.ComponentGraphics._f273a_ Halign = FTComponent.ComponentGraphics._f273a_.Left;
+            FTComponent.ComponentGraphics._f273b_ Valign = FTComponent.ComponentGraphics._f273b_.Center;
 
             FTComponent text_comp = new FTComponent(FTObject.ObjectType.Text);
             text_comp.GraphProps.extent.Width = 10;
             text_comp.GraphProps.extent.Height = 10;
 
-            RectangleD mrg = big_comp.GraphProps.get_bounds();
+            RectangleD mrg = big_comp.GraphProps._f276a_();
 
             // The default place is 10 units right of the parent's bounds at half height. Right
             // 200, Top 40 and Height 60 give (210, 70).
@@ -1046,23 +1046,23 @@ namespace EvviVan
               {
                 if (connector.get_line_func() == FTConnector.Pos.Left)
                 {
-                  Halign = FTComponent.ComponentGraphics.HAlign.Right;
+                  Halign = FTComponent.ComponentGraphics._f273a_.Right;
                   text_comp.GraphProps.origin = new PointD(mrg.Left - 10, mrg.Top + mrg.Height / 2);
                 }
                 if (connector.get_line_func() == FTConnector.Pos.Top)
                 {
-                  Halign = FTComponent.ComponentGraphics.HAlign.Center;
+                  Halign = FTComponent.ComponentGraphics._f273a_.Center;
                   text_comp.GraphProps.origin = new PointD(mrg.Left + (mrg.Width / 2), mrg.Top - 20);
                 }
                 if (connector.get_line_func() == FTConnector.Pos.Bottom)
                 {
-                  Halign = FTComponent.ComponentGraphics.HAlign.Center;
+                  Halign = FTComponent.ComponentGraphics._f273a_.Center;
                   text_comp.GraphProps.origin = new PointD(mrg.Left + (mrg.Width / 2), mrg.Bottom + 10);
                 }
                 break;
               }
             }
-						double font_height = ParentWnd.project_options.init_object_font_size_px;
+						double font_height = ParentWnd._f11e2_._f119a_;
             // avoid overlapping existing texts
 						
 						foreach (FTComponent comp1 in _f288_.Components)
@@ -1089,30 +1089,30 @@ namespace EvviVan
             // With a project, the text names the circuit as well: circuit name, a dot, the
             // designation, then the suffix.
             if (prj != null)
-              text[0] = prj.file_cache.get_circuit_name(comp_circ) + "." + comp.designation + FTConst.EXTERNAL_DESIGNATION_SUFFIX;
+              text[0] = prj._f32a9_._f3293_(comp_circ) + "." + comp.designation + FTConst.EXTERNAL_DESIGNATION_SUFFIX;
             else
               text[0] = comp.designation + FTConst.EXTERNAL_DESIGNATION_SUFFIX;
             text_comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(text, "Arial", font_height, FontStyle.Regular, 0,
-                Color.Black, Halign, Valign, FTComponent.ComponentGraphics.FTTextBox.TextType.TT_CROSS_REFERENCE_TEXT);
+                Color.Black, Halign, Valign, FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
             // The text records the linked component's ID.
-            text_comp.GraphProps.text_box.connected_object = new long[] { component_id };
+            text_comp.GraphProps.text_box._f2785_ = new long[] { component_id };
             text_comp.is_cross_reference_object = true;
-            text_comp.GraphProps.set_highlight(FTComponent.ComponentGraphics.HighlightMode.AnimatedHighlighted);
+            text_comp.GraphProps._f267c_(FTComponent.ComponentGraphics._f2670_.AnimatedHighlighted);
 
             // The text is attached to the parent and listed in its cross_references.
-            text_comp.conn_line = big_comp;
-            if (big_comp.cross_references == null)
-              big_comp.cross_references = new List<FTComponent>();
-            big_comp.cross_references.Add(text_comp);
+            text_comp._f2a75_ = big_comp;
+            if (big_comp._f2aeb_ == null)
+              big_comp._f2aeb_ = new List<FTComponent>();
+            big_comp._f2aeb_.Add(text_comp);
 
             // The undo state is saved before the text is added, so it records the circuit without
             // the text.
-            _f288_.save_undo_state();
+            _f288_._f21d5_();
             _f288_.Components.Add(text_comp);
 
-            _f288_.end_undo_action("~MenuItemInsertCrossReference", true);
+            _f288_._f220a_("~MenuItemInsertCrossReference", true);
             _f288_.SetChangedFlag();
-            ParentWnd.Update_componentbox();
+            ParentWnd._f121a_();
           }
         }
       }

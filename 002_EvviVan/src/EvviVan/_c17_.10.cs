@@ -233,7 +233,7 @@ namespace EvviVan
 
 										// Undo steps are only recorded while the simulation is
 										// stopped.
-										if (_f288_._f203a_ == SimulationMode.Stopped) _f288_._f21d5_();
+										if (_f288_._f203a_ == FTCircuit._f2039_.None) _f288_._f21d5_();
 										bool ok = false;
 										if (_f296_ == EditMode._e26_)
 										{
@@ -279,7 +279,7 @@ namespace EvviVan
 												_f296_ = EditMode.NormalMode;
 												_f29c_ = 0;
 												this.draw_point4 = this.draw_point3 = this.draw_point2 = _f29a_ = new PointD(0, 0);
-												if (_f288_._f203a_ == SimulationMode.Stopped) _f288_._f220a_("~SetMeasuringTip", true);
+												if (_f288_._f203a_ == FTCircuit._f2039_.None) _f288_._f220a_("~SetMeasuringTip", true);
 
 												if (comp_sel._e13c_._f2901_ == FTComponent._c143_._ce7_.None) _f54e_(false);
 											}
@@ -292,7 +292,7 @@ namespace EvviVan
 											InvalidateAllViews(false);
 										}
 										else
-											if (_f288_._f203a_ == SimulationMode.Stopped) _f288_._f220c_();
+											if (_f288_._f203a_ == FTCircuit._f2039_.None) _f288_._f220c_();
 									}
 								// A drop with a pending sensor always ends the handler, whether or
 								// not it was accepted.
@@ -425,7 +425,7 @@ namespace EvviVan
 
 			// While a simulation runs, editing is blocked. A release only selects, or operates the
 			// object under the cursor through _f52e_. Zoom mode _e1c_ is still allowed.
-			if (_f288_._f203a_ != SimulationMode.Stopped && _f296_ != EditMode._e1c_)
+			if (_f288_._f203a_ != FTCircuit._f2039_.None && _f296_ != EditMode._e1c_)
 			{
 				// Finishing a measuring-tool drag during simulation just resets the drag state
 				// without recording anything.
@@ -549,7 +549,7 @@ namespace EvviVan
 									// The unconnected copy hides its connector line and its
 									// connector, so that it does not draw over existing LOGO
 									// objects.
-									FTComponent.ComponentGraphics t_gr = t_comp.GraphProps._f2763_("con_line");
+									FTComponent.ComponentGraphics._c12c_ t_gr = t_comp.GraphProps._f2763_("con_line");
 									t_gr.visible = false;
 
 									t_conn.GraphProps.visible = false;
@@ -570,7 +570,7 @@ namespace EvviVan
 
 				ParentWnd._f806_._f7b9_();
 				InvalidateAllViews(true);
-				if (t_view != null && t_view._f288_._f203a_ != SimulationMode.Stopped)
+				if (t_view != null && t_view._f288_._f203a_ != FTCircuit._f2039_.None)
 					MessageBox.Show(SharedResources.TransProg("~MessageOperationNotPossibleInSimulationMode"),
 									"FluidSIM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
@@ -939,7 +939,7 @@ namespace EvviVan
 									t_conn._f2b19_.description = "~ElectricValveActuation";
 								}
 								t_conn.GraphProps.extent = new _s19_(10, 10);
-								FTComponent.ComponentGraphics t_gr = t_comp.GraphProps.Layers[0];
+								FTComponent.ComponentGraphics._c12c_ t_gr = t_comp.GraphProps.Layers[0];
 								t_conn.GraphProps._f2b0c_ = new PointD(rx3 / t_comp.GraphProps._f0_ - t_gr.reference_x, ry3 / t_comp.GraphProps._f1_ - t_gr.reference_y);
 								t_comp.AddConnector(t_gr, t_conn);
 							}

@@ -512,7 +512,7 @@ namespace EvviVan
             }
             // Opening is cancelled when ParentWnd._f10ef_ is set, _f203a_ is not the default and
             // _f2b6_ exists.
-            if (this.ParentWnd._f10ef_ && _f288_._f203a_ != default(FTCircuit._c293_) && this._f2b6_ != null)
+            if (this.ParentWnd._f10ef_ && _f288_._f203a_ != FTCircuit._f2039_.None && this._f2b6_ != null)
             {
 				e.Cancel = true;
 				return;
@@ -868,7 +868,7 @@ namespace EvviVan
                     // that case.
                     this._f2b9_ = null;
                     if (selection == null || selection.Count == 0)
-                        if (this._f288_._f203a_ != default(FTCircuit._c293_))
+                        if (this._f288_._f203a_ != FTCircuit._f2039_.None)
                         {
                             if (this._f2b6_ != null && this._f2b6_._f26c6_ == FTObject.ObjectType._e13c_)
                             {

@@ -622,7 +622,7 @@ namespace EvviVan
             {
                 // Backspace first tries a "goto" action (Shift goes forward); only if none handles
                 // it does it fall back to the parent window's handler.
-                if (_f288_._f1ba5_._f261b_ != EvviVan._c8a_._f4c8_._f19f_)
+                if (_f288_._f1ba5_._f261b_ != 0)
                 {
                     string command = ((ModifierKeys & Keys.Shift) == Keys.Shift) ? "goto FORE" : "goto BACK";
                     FTComponent._c135_ action = new FTComponent._c135_(FTComponent._c135_._f2a29_._e161_, command, FTComponent._c135_._f2a2a_._e167_);
@@ -645,7 +645,7 @@ namespace EvviVan
             try
             {
                 // When not in the _e16d_ state, key up only ends the rubber-band selection.
-                if (_f288_._f203a_ != _f29c_._e16d_)
+                if (_f288_._f203a_ != FTCircuit._f2039_.None)
                 {
                     ParentWnd._f166e_(_f288_); // end rubberband selection
                     return;

@@ -70,8 +70,8 @@ namespace EvviVan
             // Division that is switched off stays off.
             if (!GalriVia.FTCompare._f2fd7_(_f1d20_, _f1d21_))
             {
-                if (_f288_._f2126_._f25e4_ != GalriVia.PageDivisionData._f25e3_.Off)
-                    _f288_._f2126_._f25e4_ = GalriVia.PageDivisionData._f25e3_.Manual;
+                if (_f288_._f2126_._f25e4_ != GalriVia.PageDivisionData._f25e3_._ea9_)
+                    _f288_._f2126_._f25e4_ = GalriVia.PageDivisionData._f25e3_.None;
                 _f288_._f212c_ = true;
                 _f288_._f2174_ = true;
             }
@@ -218,7 +218,7 @@ namespace EvviVan
                     string path = (string)e.Node.Tag;
                     // Selecting the page that is already open does nothing while its circuit is
                     // running.
-                    if (path == _f288_.file_name && _f288_._f203a_ != GalriVia.FTCircuit.CircuitState.Stopped) return;
+                    if (path == _f288_.file_name && _f288_._f203a_ != GalriVia.FTCircuit._f2039_.None) return;
                     // If the parent refuses to leave the current circuit, the selection goes back
                     // to the node of the open file. A node of the same name in the tree is found
                     // by path.

@@ -86,7 +86,7 @@ namespace EvviVan
                             double scale = zoom;
                             Point mousePos = DrawPanel.PointToClient(Cursor.Position);
                             if (ParentWnd.ActiveMdiChild == this)
-                                ParentWnd._f135e_(zoom);
+                                ParentWnd.SetZoomWindow(zoom);
                             FTConnector activeConnector;
                             // In the default edit mode no connector is treated as active. Later
                             // branches may still replace this value.

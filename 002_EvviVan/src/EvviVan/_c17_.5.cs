@@ -74,7 +74,7 @@ namespace EvviVan
             e.Cancel = true;
           else
           {
-            if (_f288_._f203a_ != GalriVia._f29d_.diag_file && ParentWnd._f120b_(_f288_).Length < 2
+            if (_f288_._f203a_ != GalriVia.FTCircuit._f2039_.None && ParentWnd._f120b_(_f288_).Length < 2
                   && ParentWnd._f7d6_(_f288_) == null)
               ParentWnd._f1654_(_f288_);
 

@@ -37,7 +37,7 @@ namespace EvviVan
      // The object is placed at its start origin _f2720_ plus the offset, so repeated moves do not
      // accumulate.
      _f2b8_.GraphProps.origin=_f2b8_.GraphProps._f2720_;
-     _f2b8_.GraphProps.origin.Offset(_f291_.Size);
+     _f2b8_.GraphProps.origin.Offset(_f291_.Width, _f291_.Height);
     }
     if((_f4ca_()) || (_f4cb_())) InvalidateAllViews(false);
    }
@@ -324,7 +324,7 @@ namespace EvviVan
        }
        // The connector type of _f2c1_'s first layer-0 connector limits the connector search; NA is
        // used when there is no marker.
-       FTObject.ConnectorType conType=FTObject.ConnectorType.NA;
+       FTObject._c297_ conType=FTObject._c297_.NA;
        if(_f2c1_!=null)
        {
         _f2c1_.GraphProps.Layers[0]._f2884_[0]._f2b41_();
@@ -346,7 +346,7 @@ namespace EvviVan
          double moveY=_f291_.Y/1.0;
          // A connection is made only when conn has both _f2b24_ and _f2b06_, _f2a6a_ is false for
          // the circuit components, and conn is not Rotational. Otherwise _f2fd_ gets _f2c7_.
-         if(conn._f2b24_ && conn._f2b06_ && !conn._f2a6a_(_f288_.Components) && conn._f1d68_!=FTObject.ConnectorType.Rotational)
+         if(conn._f2b24_ && conn._f2b06_ && !conn._f2a6a_(_f288_.Components) && conn._f1d68_!=FTObject._c297_.Rotational)
          {
           conn._f2b41_();
           // If the segment ending at point _f2b0_ is vertical (equal X), the marker keeps that
@@ -624,7 +624,7 @@ namespace EvviVan
          if(ParentWnd._f11e2_._f110c_ || ParentWnd._f11e2_._f110b_) if(comps.Count==1)
          {
           FTComponent comp=comps[0];
-          if(comp.GraphProps._f266f_==FTComponent.ComponentGraphics._f273e_._f2744_ || ParentWnd._f11e2_._f110b_) if(comp._f26c6_==FTObject.ObjectType.Text)
+          if(comp.GraphProps._f266f_==FTComponent.ComponentGraphics.State.Selected || ParentWnd._f11e2_._f110b_) if(comp._f26c6_==FTObject.ObjectType.Text)
           {
            if(comp._f2a75_ is FTConnector)
            {
@@ -762,7 +762,7 @@ namespace EvviVan
           RectangleD rec=component.GraphProps._f276a_();
           double left=rec.Left; double right=rec.Right; double top=rec.Top; double bottom=rec.Bottom;
           if(component.Cable!=null && component.Cable.wires!=null)
-          foreach(FTComponent.CableData.CableWire wire in component.Cable.wires)
+          foreach(FTComponent._c13e_._c13f_ wire in component.Cable.wires)
           {
            FTLine wireLine=_f288_._f3f4_(wire.objIdx);
            if(wireLine!=null && wireLine._f2645_!=null)
@@ -1517,7 +1517,7 @@ namespace EvviVan
      InvalidateAllViews(true);
     }
     // sender is cast to Panel; any other sender throws here and the exception is swallowed.
-    _f46c_((double)(movedX),(double)(movedY),(Panel)(sender));
+    _f46c_((int)(movedX),(int)(movedY),(Panel)(sender));
     // Paints synchronously in every mode except NormalMode.
     if(_f296_!=EditMode.NormalMode) this.Update();
    }

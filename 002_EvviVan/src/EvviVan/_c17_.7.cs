@@ -100,7 +100,7 @@ namespace EvviVan {
             try {
                 // The status position is only refreshed in state _e203c_; in any other state the
                 // status text is left unchanged.
-                if (_f288_._f203a_ != GalriVia.FTCircuit.StateMachineEnum._e203c_)
+                if (_f288_._f203a_ != GalriVia.FTCircuit._f2039_.None)
                     return;
                 double x = _f29a_.X, y = _f29a_.Y;
                 if (_f29e_ == _f298_._e30_) {

@@ -25,7 +25,7 @@ namespace EvviVan
             // Only when the circuit is in the All view: each component, connector and attached
             // line gets _f267f_ called on its graphics before the press is handled. The Components
             // check keeps an empty circuit from throwing.
-            if (_f288_ != null && _f288_._f203a_ == FTCircuit._f2038_.All && _f288_.Components != null)
+            if (_f288_ != null && _f288_._f203a_ == FTCircuit._f2039_.None && _f288_.Components != null)
                 foreach (FTComponent component in _f288_.Components)
                 {
                     component.GraphProps._f267f_();
@@ -105,7 +105,7 @@ namespace EvviVan
             // Outside the All view, and unless the mode is _e1c_, no editing happens. A press can
             // only start diagnosis linking or go to ParentWnd._f1664_, and this branch always
             // returns.
-            if (_f288_._f203a_ != FTCircuit._f2038_.All && _f296_ != EditMode._e1c_)
+            if (_f288_._f203a_ != FTCircuit._f2039_.None && _f296_ != EditMode._e1c_)
             {
                 // The press is on an object of type _e13c_ with the Diagnosis feature on. That
                 // object becomes _f2b8_, a rubber-band rectangle of zero size starts at the cursor
@@ -622,8 +622,8 @@ namespace EvviVan
                                         _f3fb_();
                                     // Ctrl on a line whose state is not NA sets it back to NA.
                                     // Otherwise the line becomes Selected.
-                                    close_line.GraphProps.state = close_line.GraphProps.state != FTLine._c124_.State.NA && ModifierKeys == Keys.Control ?
-                                        FTLine._c124_.State.NA : FTLine._c124_.State.Selected;
+                                    close_line.GraphProps.state = close_line.GraphProps.state != FTLine._c124_.State.Normal && ModifierKeys == Keys.Control ?
+                                        FTLine._c124_.State.Normal : FTLine._c124_.State.Selected;
                                     close_line._f2688_(close_line.GraphProps.state);
                                     close_line.GraphProps._f104b_ = _f2b0_;
                                     _f3fe_(ref _f2c1_, 0, 0, close_line.connector.component._f2a3b_);
@@ -662,7 +662,7 @@ namespace EvviVan
                                         // A handle was hit. The component becomes the only
                                         // selection, unless it is Static, and a resize, rotate or
                                         // curve edit starts.
-                                        if (_f2be_ != FTObject._c66_.NA ||
+                                        if (_f2be_ != _f3e0_._e37_ ||
                                             _f2bf_ >= 0 || _f2c0_ >= 0)
                                         {
                                             _f3fb_();
@@ -827,19 +827,19 @@ namespace EvviVan
                                                 if (closest_component_with_text.GraphProps.text_box != null &&
                                                     closest_component_with_text.GraphProps.text_box._f2783_ != null && closest_component_with_text.GraphProps.text_box._f2783_.Length > 0)
                                                 {
-                                                    ConfigPages.ConfigPagesAppearance config_pages_appearance = ConfigPages.ConfigPagesAppearance._e75_;
+                                                    _cdf_._f82d_ config_pages_appearance = _cdf_._f82d_._e75_;
                                                     string str = closest_component_with_text.GraphProps.text_box._f2783_[0];
                                                     // Only with feature _c137_ on, the three listed
                                                     // strings open the sheet properties on page _e7a_
                                                     // instead of _e75_.
                                                     if (SharedResources._f2517_(SharedResources._f2511_._c137_) && !string.IsNullOrEmpty(str))
                                                         if (str == FTConst._f2fbc_ || str == FTConst._f2fbe_ || str == FTConst._f2fbd_)
-                                                            config_pages_appearance = ConfigPages.ConfigPagesAppearance._e7a_;
+                                                            config_pages_appearance = _cdf_._f82d_._e7a_;
                                                     FTProject project = ParentWnd._f7d6_(_f288_);
                                                     if (project != null && !string.IsNullOrEmpty(str) &&
                                                         (str == FTConst._f2fc7_ || str == FTConst._f2fc2_))
                                                         ParentWnd._f1433_(project, project._f32a9_,
-                                                            null, ConfigPages.ConfigPagesAppearance._e75_, this);
+                                                            null, _cdf_._f82d_._e75_, this);
                                                     else
                                                         ParentWnd.OpenCircuitProps(_f288_, config_pages_appearance, str, this);
                                                 }

@@ -89,7 +89,7 @@ namespace EvviVan
                     GalriVia.FTComponent ftcomponent = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType._e13c_, this._f288_._f3e2_(this._f2a7_));
                     // The Z location is set to _e156_ here and overwritten with Foreground a few
                     // lines later.
-                    ftcomponent.GraphProps._f2746_ = GalriVia.FTComponent.ComponentGraphics.ZLocation._e156_;
+                    ftcomponent.GraphProps._f2746_ = GalriVia.FTComponent.ComponentGraphics.ZLocation.AboveAll;
                     ftcomponent._f64e_ = false;
                     ftcomponent.GraphProps._f275e_("default");
                     ftcomponent.GraphProps._f28ab_(new GalriVia.FTComponent.ComponentGraphics._c12c_._s23_[]
@@ -105,7 +105,7 @@ namespace EvviVan
                     // An explicit meter type wins. Its display unit comes from
                     // MeasuringDisplayUnitMapping, so every non-NotSet type must have an entry
                     // there or the lookup throws and null is returned.
-                    if (meas_type != GalriVia.FTComponent._c143_._ce7_.NotSet)
+                    if (meas_type != GalriVia.FTComponent._c143_._ce7_.None)
                     {
                         ftcomponent._e13c_._f2901_ = meas_type;
                         string param_name = GalriVia.FTComponent._c143_.MeasuringDisplayUnitMapping[meas_type];
@@ -176,12 +176,12 @@ namespace EvviVan
                     }
                     // In the editor, _f21d5_ runs before the component is added, and the action
                     // name is recorded after the add.
-                    if (this._f288_._f203a_ == _c16_._f201c_.Editor)
+                    if (this._f288_._f203a_ == FTCircuit._f2039_.None)
                     {
                         this._f288_._f21d5_();
                     }
                     this._f288_.Components.Add(ftcomponent);
-                    if (this._f288_._f203a_ == _c16_._f201c_.Editor)
+                    if (this._f288_._f203a_ == FTCircuit._f2039_.None)
                     {
                         this._f288_._f220a_("~ActionInsertVirtualMeasuringInstrument", true);
                         this._f288_.SetChangedFlag();
@@ -189,12 +189,12 @@ namespace EvviVan
                         // An inferred meter gets the follow-up step _f54e_(false) in the editor.
                         // Outside the editor it is handed to ParentWnd instead. An explicit meter
                         // type skips both.
-                        if (meas_type == GalriVia.FTComponent._c143_._ce7_.NotSet)
+                        if (meas_type == GalriVia.FTComponent._c143_._ce7_.None)
                         {
                             this._f54e_(false);
                         }
                     }
-                    else if (meas_type == GalriVia.FTComponent._c143_._ce7_.NotSet)
+                    else if (meas_type == GalriVia.FTComponent._c143_._ce7_.None)
                     {
                         this.ParentWnd._f1664_(this._f288_, ftcomponent, null, 0, -1);
                         this.ParentWnd._f1668_(this._f288_, ftcomponent);
@@ -559,7 +559,7 @@ namespace EvviVan
             }
             // Outside the editor, Escape in move mode _e25_ puts the dragged component back at its
             // stored origin. Letters then cycle the display flags.
-            if (this._f288_._f203a_ != _c16_._f201c_.Editor)
+            if (this._f288_._f203a_ != FTCircuit._f2039_.None)
             {
                 if (c == 27)
                 {
@@ -678,7 +678,7 @@ namespace EvviVan
             }
             else if (c == 'P')
             {
-                if (this._f288_._f203a_ == _c16_._f201c_.Editor)
+                if (this._f288_._f203a_ == FTCircuit._f2039_.None)
                 {
                     this.ParentWnd._f146f_(sender, e);
                 }
@@ -792,7 +792,7 @@ namespace EvviVan
                     GalriVia.SharedResources._c11f_ value_cache = null;
                     value_cache = GalriVia.SharedResources._f25ae_(this._f288_, prj);
                     this._f2ec_.Setup(this._f288_.PartsListSettings, this._f288_, prj, this.ParentWnd.ProfessionalGetCircuitDKIDBList(this._f288_), value_cache);
-                    this._f288_._f2124_ = GalriVia.FTCircuit._f2123_.PartsList;
+                    this._f288_._f2124_ = GalriVia.FTCircuit._f2123_._ea6_;
                 }
                 else
                 {
@@ -895,7 +895,7 @@ namespace EvviVan
                     GalriVia.FTComponent ftcomponent = this._f288_._f3e2_(this._f2a7_);
                     if (ftcomponent != null)
                     {
-                        if (this._f288_._f203a_ == _c16_._f201c_.Editor)
+                        if (this._f288_._f203a_ == FTCircuit._f2039_.None)
                         {
                             ftcomponent.GraphProps._f267c_(GalriVia.FTComponent.ComponentGraphics._f2670_.AnimatedHighlighted);
                         }
@@ -938,7 +938,7 @@ namespace EvviVan
         {
             try
             {
-                if (this._f288_._f203a_ != _c16_._f201c_.Editor)
+                if (this._f288_._f203a_ != FTCircuit._f2039_.None)
                 {
                     this._f288_._f1e92_(this.ParentWnd._f7d6_(this._f288_));
                     e.Graphics.Clear(this._f2a8_.BackColor);
@@ -958,7 +958,7 @@ namespace EvviVan
         {
             try
             {
-                if (GalriVia.SharedResources._f2517_(GalriVia.SharedResources._f2511_.Diagnosis) && this._f288_._f203a_ != _c16_._f201c_.Editor)
+                if (GalriVia.SharedResources._f2517_(GalriVia.SharedResources._f2511_.Diagnosis) && this._f288_._f203a_ != FTCircuit._f2039_.None)
                 {
                     GalriVia._c1d4_._c1da_ diagnosis = this.ParentWnd._f165d_(this._f288_);
                     GalriVia._c15a_._c15b_._c15c_ diagnosis2 = diagnosis._f337f_;

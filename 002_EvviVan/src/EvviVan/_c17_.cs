@@ -246,7 +246,6 @@ namespace EvviVan
 			catch { }
 			_f32f_();
 		}
-		private _cea_ _f2a1_ = null;
 		private _c20_._c15_ _f2a8_ = null;	// panel for displaying grafcet state (edit-view-run)
 		private _c20_._c15_ _f2aa_ = null;  // panel for display diagnosis windows (repair mode...)
 		private FTConnector _f2ac_ = null;	// temp storage for editing connectors
@@ -377,7 +376,7 @@ namespace EvviVan
 				if(_f288_.file_name != null && Path.GetExtension(_f288_.file_name).ToUpperInvariant() == ".CIRC")
 					reference = _f288_._f211c_;
 				else
-					if (!SharedResources._f2517_(SharedResources._f2511_.DebugMenu) && _f288_._f1ba5_._f261b_ != SharedResources._f26fd_.DISABLED && !string.IsNullOrEmpty(_f288_.description))
+					if (!SharedResources._f2517_(SharedResources._f2511_.DebugMenu) && _f288_._f1ba5_._f261b_ != 0 && !string.IsNullOrEmpty(_f288_.description))
 					reference = _f288_.description;
 				else
 					if (string.IsNullOrEmpty(_f288_.file_name))
@@ -649,7 +648,7 @@ namespace EvviVan
 			// Didactic circuits get a topic tree, tighter zoom limits (0.25 to 4.0), no grid,
 			// frame, terminators or port numbers, and a 2000 x 2000 maximum drawing size. This
 			// uses _f288_ without a null check, so a null Circuit throws here.
-			if (_f288_._f1ba5_._f261b_ != SharedResources._f26fd_.DISABLED)
+			if (_f288_._f1ba5_._f261b_ != 0)
 			{
 				try
 				{

@@ -78,7 +78,7 @@ namespace EvviVan {
 			// While a simulation state is set, a connector only counts as hit if one of these
 			// checks passes on it or on its component. Otherwise connector highlighting is
 			// suppressed.
-			if (ftConnector1 != null && this._f288_._f203a_ != FTCircuit._f2039_.NA && !_f4cb_() && !_f4ca_() && !_f4cd_(ftConnector1) && !_f4cd_(ftConnector1.component)) ftConnector1 = null;
+			if (ftConnector1 != null && this._f288_._f203a_ != FTCircuit._f2039_.None && !_f4cb_() && !_f4ca_() && !_f4cd_(ftConnector1) && !_f4cd_(ftConnector1.component)) ftConnector1 = null;
 			// Hits are computed in DrawPanel coordinates, so a move over any other panel yields no
 			// connector or line.
 			if (panel != this.DrawPanel) ftConnector1 = null;
@@ -209,7 +209,7 @@ namespace EvviVan {
 								// container-like components switches the parent into the _f10e8_
 								// mode. The earlier value is kept in _f10eb_ so it can be
 								// restored.
-								if (this._f288_._f203a_ == FTCircuit._f2039_.NA && this.ParentWnd._f11e2_._f1102_ && !component._f2a47_ && (component._f26c6_ == FTObject.ObjectType._e13b_ || component._f26c6_ == FTObject.ObjectType.Table || component._f26c6_ == FTObject.ObjectType.FunctionalDiagram || component._f26c6_ == FTObject.ObjectType._e138_ || component._f26c6_ == FTObject.ObjectType._e135_ || component._f26c6_ == FTObject.ObjectType._e137_ || component._f26c6_ == FTObject.ObjectType._ea6_ || component._f26f0_ || component._f26ef_)) {
+								if (this._f288_._f203a_ == FTCircuit._f2039_.None && this.ParentWnd._f11e2_._f1102_ && !component._f2a47_ && (component._f26c6_ == FTObject.ObjectType._e13b_ || component._f26c6_ == FTObject.ObjectType.Table || component._f26c6_ == FTObject.ObjectType.FunctionalDiagram || component._f26c6_ == FTObject.ObjectType._e138_ || component._f26c6_ == FTObject.ObjectType._e135_ || component._f26c6_ == FTObject.ObjectType._e137_ || component._f26c6_ == FTObject.ObjectType._ea6_ || component._f26f0_ || component._f26ef_)) {
 									if (!ParentWnd._f10e8_ && !ParentWnd._f10e9_ && this._f296_ == _c17_.EditMode.NA) {
 										GalriVia.RectangleD locationExtent = component.GraphProps._f276a_();
 										// The frame band is 4 pixels wide, scaled for DPI. The
@@ -247,7 +247,7 @@ namespace EvviVan {
 								if (StealthMode) {
 									StopShowingToolTip();
 									this._f641_.Hide(DrawPanel);
-								} else if (this._f288_._f203a_ == FTCircuit._f2039_.NA || this._f288_._f203a_ == FTCircuit._f2039_.Pause)
+								} else if (this._f288_._f203a_ == FTCircuit._f2039_.None || this._f288_._f203a_ == FTCircuit._f2039_._e57_)
 									if (component._f2633_.MoName != null || component._f26ea_)
 										if (ftComponent == null || ftComponent.ID != component.ID) {
 											var sbInfo = new StringBuilder();
@@ -718,7 +718,7 @@ namespace EvviVan {
 			// With no component hovered, any pending tooltip is cancelled.
 			if (this._f2b6_ == null) StopShowingToolTip();
 			// The status bar is written only in edit mode, not during simulation.
-			if (statusEditMode && this._f288_._f203a_ == FTCircuit._f2039_.NA) this.ParentWnd._f1354_(str);
+			if (statusEditMode && this._f288_._f203a_ == FTCircuit._f2039_.None) this.ParentWnd._f1354_(str);
 
 			// Removes the old connector highlight. Its area starts at the origin and is 10 units
 			// wide.

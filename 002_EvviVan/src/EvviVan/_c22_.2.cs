@@ -350,15 +350,15 @@ namespace EvviVan {
       try {
         int offset = richTextBox1.Top;
         if (checkBox5.Checked) {
-          _fa93_.Visible = true;
-          _fa97_.Visible = true;
-          // With the XML view shown, richTextBox1 moves below _fa93_, keeping the same gap that _fa93_
-          // has below _f9fd_.
-          richTextBox1.Top = _fa93_.Bottom + _fa93_.Top - _f9fd_.Bottom;
+          buttonFindTarget.Visible = true;
+          buttonPredefinedVariable.Visible = true;
+          // With the XML view shown, richTextBox1 moves below buttonFindTarget, keeping the same gap that buttonFindTarget
+          // has below buttonBrowse.
+          richTextBox1.Top = buttonFindTarget.Bottom + buttonFindTarget.Top - buttonBrowse.Bottom;
         } else {
-          _fa93_.Visible = false;
-          _fa97_.Visible = false;
-          richTextBox1.Top = _fa93_.Top;
+          buttonFindTarget.Visible = false;
+          buttonPredefinedVariable.Visible = false;
+          richTextBox1.Top = buttonFindTarget.Top;
         }
         // The height changes by the opposite amount, so the bottom edge of richTextBox1 stays where it
         // was.

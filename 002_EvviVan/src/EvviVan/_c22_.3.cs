@@ -39,7 +39,7 @@ namespace EvviVan
 					if (!c._f2a40_ && !c._f2a43_ || !comp._f2a48_)
 						if (!comp._f2a40_ && !comp._f2a43_ || !c._f2a48_)
 							if (!c._f2a86_._f2a7f_ || c._f2a86_._f802_!=comp.ID)
-								if (c!=comp && c.designation==_fa00_.Text)
+								if (c!=comp && c.designation==textBoxUserEditTextObjectID.Text)
 								{
 									// _f59_ stays true only while the message box is open.
 									_f59_=true;
@@ -82,21 +82,21 @@ namespace EvviVan
 				}
 			}
 			
-			circ._f21d5_(comp.designation!=_fa00_.Text 
+			circ._f21d5_(comp.designation!=textBoxUserEditTextObjectID.Text 
 				|| comp._f26c6_==FTObject.ObjectType._e138_
 				|| comp._f26c6_==FTObject.ObjectType._e135_
 				|| comp._f26c6_==FTObject.ObjectType._e137_
 				|| comp._f26c6_==FTObject.ObjectType._e136_);
 			
-			comp._f64e_=_f6a6_.Checked;
+			comp._f64e_=checkBoxDoDisplayInPartsLists.Checked;
 			comp.DKI.part_nr=textBoxRefNumber.Text;
-			comp.designation=_fa00_.Text;
+			comp.designation=textBoxUserEditTextObjectID.Text;
 			// Connectors whose _f2b19_ has _f2b01_ set always carry the component's designation.
 			foreach (FTConnector conn in comp) if (conn._f2b19_!=null && conn._f2b19_._f2b01_)
 			{
 				conn.designation=comp.designation;
 			}
-			comp.DKI.description=_fa7_.Text;
+			comp.DKI.description=textBoxDescription.Text;
 			
 			if (tabControlProperties.TabPages.Contains(tabPageIdentification))
 			{
@@ -126,42 +126,42 @@ namespace EvviVan
 					comp._f271a_=null;
 				}
 
-				comp._f2a86_._f668_=detailedDesignationControl._f1f06_.Text;
-				comp._f2a86_._f66a_=detailedDesignationControl._f1f04_.Text;
-				comp._f2a86_._f2a7a_=detailedDesignationControl._fa94_.Text;
-				comp._f2a86_._f669_=detailedDesignationControl._f1f02_.Text;
+				comp._f2a86_._f668_=detailedDesignationControl.textBoxInstallation.Text;
+				comp._f2a86_._f66a_=detailedDesignationControl.textBoxCircuit.Text;
+				comp._f2a86_._f2a7a_=detailedDesignationControl.textBoxDesignation.Text;
+				comp._f2a86_._f669_=detailedDesignationControl.textBoxLocation.Text;
                 // When checked, both fields are set to "\0" instead of the text box values.
-                if (detailedDesignationControl._f3b33_.Checked) comp._f2a86_._f2a79_ = comp._f2a86_._f2a7b_ = "\0";
+                if (detailedDesignationControl.checkBoxInheritPrefixPostfix.Checked) comp._f2a86_._f2a79_ = comp._f2a86_._f2a7b_ = "\0";
                 else
                 {
-                    comp._f2a86_._f2a79_ = detailedDesignationControl._f3b31_.Text;
-                    comp._f2a86_._f2a7b_ = detailedDesignationControl._f3b32_.Text;
+                    comp._f2a86_._f2a79_ = detailedDesignationControl.textBoxPrefix.Text;
+                    comp._f2a86_._f2a7b_ = detailedDesignationControl.textBoxPostfix.Text;
                 }
-                comp._f2a86_._f2a7c_ = detailedDesignationControl._f3b27_.Checked;
-				comp._f2a86_._f2a7e_ = detailedDesignationControl._f3b25_.Checked;
-				comp._f2a86_._f2a7d_ = detailedDesignationControl._f3b26_.Checked;
+                comp._f2a86_._f2a7c_ = detailedDesignationControl.checkBoxInheritInstallation.Checked;
+				comp._f2a86_._f2a7e_ = detailedDesignationControl.checkBoxInheritCircuit.Checked;
+				comp._f2a86_._f2a7d_ = detailedDesignationControl.checkBoxInheritLocation.Checked;
 
-                comp._f2a86_._f2a7f_ = detailedDesignationControl._f3b2c_.SelectedIndex>0;
+                comp._f2a86_._f2a7f_ = detailedDesignationControl.comboBoxConvention.SelectedIndex>0;
 
-                comp._f2a86_._f2431_ = detailedDesignationControl._fad6_.Checked;
+                comp._f2a86_._f2431_ = detailedDesignationControl.checkBoxSuppressInheritedData.Checked;
 				foreach (FTConnector c in comp) if (c._f2b19_!=null && !c._f2b19_._f2b01_) 
 					c._f2b19_._f2431_=comp._f2a86_._f2431_;
 				
-				if (detailedDesignationControl._f3b2c_.SelectedIndex==1) comp._f2a86_.designating_system = FTComponent.DesignatingSystem._e16b_;
-				else if (detailedDesignationControl._f3b2c_.SelectedIndex==2) comp._f2a86_.designating_system = FTComponent.DesignatingSystem.Electric;
-				else if (detailedDesignationControl._f3b2c_.SelectedIndex==3) comp._f2a86_.designating_system = FTComponent.DesignatingSystem.UserDefined;
+				if (detailedDesignationControl.comboBoxConvention.SelectedIndex==1) comp._f2a86_.designating_system = FTComponent.DesignatingSystem._e16b_;
+				else if (detailedDesignationControl.comboBoxConvention.SelectedIndex==2) comp._f2a86_.designating_system = FTComponent.DesignatingSystem.Electric;
+				else if (detailedDesignationControl.comboBoxConvention.SelectedIndex==3) comp._f2a86_.designating_system = FTComponent.DesignatingSystem.UserDefined;
 				
 				// This overrides the designation typed at the top, after the connectors above
 				// already received the typed value.
-				if (comp._f2a86_._f2a7f_) comp.designation=detailedDesignationControl._f3b15_;
+				if (comp._f2a86_._f2a7f_) comp.designation=detailedDesignationControl.fullDesignation;
 				
             }
 
 			try
 			{
-				if (_fa99_.Visible)
+				if (checkBoxContactActuator.Visible)
 				{
-					if (_fa99_.Checked)
+					if (checkBoxContactActuator.Checked)
 					{
 						if (comp._f2ade_==null || !comp._f2ade_._f2a28_)
 						{
@@ -1221,9 +1221,9 @@ namespace EvviVan
 				if (radioButtonCenterAlignmentVertical.Checked) comp.GraphProps.text_box._f278d_=FTComponent.ComponentGraphics._f273b_.Center;
 				if (radioButtonBottomAlignement.Checked) comp.GraphProps.text_box._f278d_=FTComponent.ComponentGraphics._f273b_.Bottom;
 				
-				comp.GraphProps.text_box._f652_ = _f6a8_.Checked;
+				comp.GraphProps.text_box._f652_ = checkBoxFrameText.Checked;
 				
-				comp.GraphProps.text_box._f277c_ = !_fa95_.Checked;
+				comp.GraphProps.text_box._f277c_ = !checkBoxFixTextWidth.Checked;
 				
                                 if (!comp.GraphProps.text_box._f278e_)
                                 {
@@ -1265,9 +1265,9 @@ namespace EvviVan
 				if (label_tmp!=null && circ._f3e2_(label_tmp.ID)!=null)
 				{
 					FTComponent label=circ._f3e2_(label_tmp.ID);
-					label.GraphProps.visible=_fa01_.Checked;
+					label.GraphProps.visible=modifyParentOnly.Checked;
 				}
-				else if (_fa01_.Checked && (comp.GraphProps.text_box==null || !richTextBox1.Text.Equals(old_designation+FTConst._f2f9d_)))
+				else if (modifyParentOnly.Checked && (comp.GraphProps.text_box==null || !richTextBox1.Text.Equals(old_designation+FTConst._f2f9d_)))
 					
 				{
 					if (circ._f2021_)
@@ -1601,7 +1601,7 @@ namespace EvviVan
 					}
 				}
 				
-				comp._f26f1_(new FTComponent.GetParamValueDelegate(_f846_));
+				comp._f26f1_(new FTComponent.GetParamValueDelegate(getParamValue));
 				#endregion
 				#region AnalyseDynamic
 				if (_f816_!=null)
@@ -1868,7 +1868,7 @@ namespace EvviVan
 					comp._f2669_(FTConst._f2f79_));
 			
 			// Layer
-			int new_layer=_fa6_.SelectedIndex+1;
+			int new_layer=comboBoxLayer.SelectedIndex+1;
 			int old_layer=comp.GraphProps.layer;
 			comp.GraphProps.layer=new_layer;
 			FTCircuit._cee_<FTComponent> subcomps=comp._f2aee_();
@@ -1887,7 +1887,7 @@ namespace EvviVan
 					foreach (Control c in panelConnectionLabelBackgound.Controls) if (c is LabelCtrl._c208_)
 					{
 						LabelCtrl._c208_ lc=(LabelCtrl._c208_)c;
-						if (lc.Visible) lc._f3a5d_(comp,_f3c_._f11e2_._f118b_,_f3c_._f11e2_._f118d_,detailedDesignationControl._fad6_.Checked,
+						if (lc.Visible) lc._f3a5d_(comp,_f3c_._f11e2_._f118b_,_f3c_._f11e2_._f118d_,detailedDesignationControl.checkBoxSuppressInheritedData.Checked,
 							_f3c_._f11e2_._f11b1_,_f3c_._f11e2_._f11b2_);
 					}
 				}

@@ -387,13 +387,13 @@ namespace EvviVan
                             // typed.
                             string fs = richTextBox1.Text;
                             SharedResources.TranslateControls(this);
-                            SharedResources.TranslateControls(_f7ec_.Items);
+                            SharedResources.TranslateControls(contextMenuTextBox.Items);
                             SharedResources.TransProg(DatagridViewKatalog.Columns);
                             SharedResources.TransProg(DatagridViewUserdefined.Columns);
                             SharedResources.TransProg(dgridTerminals.Columns);
                             SharedResources.TransProg(dgridCableData.Columns);
-                            SharedResources.TranslateControls(_fa65_.Items);
-                            SharedResources.TranslateControls(_fa66_.Items);
+                            SharedResources.TranslateControls(toolStripDatagridviewKatalog.Items);
+                            SharedResources.TranslateControls(toolStripDatagridviewUserdefined.Items);
                             SharedResources.TranslateControls(toolStrip3.Items);
                             SharedResources.TransProg(DatagridviewDKIBehaviour.Columns);
                             SharedResources.TransProg(dataGridViewErrorModel.Columns);
@@ -599,8 +599,8 @@ namespace EvviVan
                 this.Close();
                 return;
             }
-            _f9fd_.Enabled = checkBox5.Checked;
-            _fa93_.Enabled = checkBox5.Checked;
+            buttonBrowse.Enabled = checkBox5.Checked;
+            buttonFindTarget.Enabled = checkBox5.Checked;
             _f900_();
             _f83d_(c);
         }
@@ -864,7 +864,7 @@ namespace EvviVan
             if (c._f2a75_ == null && c.GraphProps.text_box != null && c.GraphProps.text_box._f278e_
                 && c.GraphProps.text_box._f2783_ != null && c.GraphProps.text_box._f2783_.Length == 1)
             {
-                if (_fa01_.Checked)
+                if (modifyParentOnly.Checked)
                 {
                     bool result = false;
                     if (SharedResources._f2517_(SharedResources._f2511_._c137_))
@@ -881,12 +881,12 @@ namespace EvviVan
                     if (richTextBox1.Text.Equals(c.designation + ".~DKIType"))
                     {
                         richTextBox1.Text = richTextBox1.Text.Replace(".~DKIType", FTConst._f2f9d_);
-                        _f6a8_.Checked = result;
+                        checkBoxFrameText.Checked = result;
                     }
                     if (richTextBox1.Text.Equals(c.designation + ".~DKIPartNumber"))
                     {
                         richTextBox1.Text = richTextBox1.Text.Replace(".~DKIPartNumber", FTConst._f2f9d_);
-                        _f6a8_.Checked = result;
+                        checkBoxFrameText.Checked = result;
                     }
                 }
                 else
@@ -894,7 +894,7 @@ namespace EvviVan
                     if (richTextBox1.Text.Equals(c.designation + FTConst._f2f9d_))
                     {
                         richTextBox1.Text = richTextBox1.Text.Replace(FTConst._f2f9d_, ".~DKIType");
-                        _f6a8_.Checked = false;
+                        checkBoxFrameText.Checked = false;
                     }
                 }
             }
@@ -930,9 +930,9 @@ namespace EvviVan
                 try
                 {
                     if (ca != null && ca.id == FTConst._f2f9c_)
-                        _fa01_.Checked = hidden_cell.Value == null || !(bool)hidden_cell.Value;
+                        modifyParentOnly.Checked = hidden_cell.Value == null || !(bool)hidden_cell.Value;
                     if (ca != null && ca.name == FTConst._f2f79_)
-                        _fa9c_.Checked = hidden_cell.Value == null || !(bool)hidden_cell.Value;
+                        checkBoxDoDisplayDKI.Checked = hidden_cell.Value == null || !(bool)hidden_cell.Value;
                 }
                 catch { }
             }

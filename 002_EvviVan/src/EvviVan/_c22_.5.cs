@@ -27,7 +27,7 @@ namespace EvviVan
             comboBoxLineStartCap._f39f4_ = new LineCtrls._c201_.LineEndCapCallBackDelegate(_f955_);
             comboBoxLineEndCap._f39f4_ = new LineCtrls._c201_.LineEndCapCallBackDelegate(_f955_);
 
-            foreach (Control c in groupBoxLabel.Controls)
+            foreach (Control c in panelConnectionLabelBackgound.Controls)
                 if (c is LabelCtrl._c208_)
                 {
                     LabelCtrl._c208_ lc = (LabelCtrl._c208_)c;
@@ -608,7 +608,7 @@ namespace EvviVan
 
 
                         foreach (DataGridViewCell c in row.Cells)
-                            _f9aa_(c);
+                            CellToTranslateCheck(c);
                     }
                 }
                 catch
@@ -633,10 +633,10 @@ namespace EvviVan
                     string name = (string)this.DatagridViewUserdefined.Rows[e.RowIndex].Cells[0].Tag;
                     string value = (string)this.DatagridViewUserdefined.Rows[e.RowIndex].Cells[1].Value;
                     if (name == FTConst._f2f74_)
-                        textBoxDesignation.Text = value;
+                        textBoxObjectID.Text = value;
                     else
                         if (name == FTConst._f2f79_)
-                        this.textBoxFluidSIMComponentID.Text = value;
+                        this.textBoxDescription.Text = value;
                 }
             }
             catch
@@ -866,9 +866,9 @@ namespace EvviVan
 
         private void textBoxDesignationFromParentObject_TextChanged(object sender, EventArgs e)
         {
-            // If the designating-system tab is not shown, _fa00_ mirrors _fa94_ directly.
+            // If the designating-system tab is not shown, textBoxUserEditTextObjectID mirrors textBoxObjectID directly.
             if (!tabControlProperties.TabPages.Contains(tabPageDesignatingSystem))
-                _fa00_.Text = _fa94_.Text;
+                textBoxUserEditTextObjectID.Text = textBoxObjectID.Text;
 
             try
             {
@@ -879,11 +879,11 @@ namespace EvviVan
                     return;
                 }
 
-                // A usable parent designation (non-empty, without '?') turns on _fa01_ only when
+                // A usable parent designation (non-empty, without '?') turns on modifyParentOnly only when
                 // this component has no designation of its own or still holds a '?' placeholder.
-                if (_fa94_.Text.Length > 0 && !_fa94_.Text.Contains("?"))
+                if (textBoxObjectID.Text.Length > 0 && !textBoxObjectID.Text.Contains("?"))
                     if (c.designation == null || c.designation.Length < 1 || c.designation.Contains("?"))
-                        _fa01_.Checked = true;
+                        modifyParentOnly.Checked = true;
             }
             catch
             { }
@@ -899,14 +899,14 @@ namespace EvviVan
                     FTCircuit conCirc = circ;
                     FTComponent pc = null;
 
-                    detailedDesignationControl._f3b18_ = comboBoxParentSymbolType.SelectedIndex == 1 ? "~OptionInheritFromPrimarySymbol" : "~OptionInheritFromParentObject";
+                    detailedDesignationControl.InheritOptionText = comboBoxParentSymbolType.SelectedIndex == 1 ? "~OptionInheritFromPrimarySymbol" : "~OptionInheritFromParentObject";
                     // An ID below 1 means no parent is linked yet, so the parent is resolved by
                     // designation, first in this circuit and then in every project circuit.
                     if (_f802_ < 1)
                     {
-                        if (!string.IsNullOrEmpty(textBoxDesignationFromParentObject.Text))
+                        if (!string.IsNullOrEmpty(textBoxUniqueSymbolName.Text))
                         {
-                            string mach = textBoxDesignationFromParentObject.Text;
+                            string mach = textBoxUniqueSymbolName.Text;
                             foreach (FTComponent comp in circ.Components)
                                 if (!comp._f2a57_ && comp._f2a86_._f2a7f_ && comp._f2a86_._f802_ < 1 &&
                                     comp.ID != c.ID && (!comp._f2a26_ && !comp._f2718_) && mach == comp.designation)
@@ -939,14 +939,14 @@ namespace EvviVan
                         if (pc == null && prj != null)
                             pc = prj._f3e2_(_f802_, out conCirc);
                         if (pc != null)
-                            textBoxDesignationFromParentObject.Text = pc.designation;
+                            textBoxUniqueSymbolName.Text = pc.designation;
                     }
 
-                    detailedDesignationControl._f3b19_ = _f802_;
-                    detailedDesignationControl._f3b1a_ = comboBoxParentSymbolType.SelectedIndex == 1;
+                    detailedDesignationControl.ParentId = _f802_;
+                    detailedDesignationControl.UseParentDesignationBase = comboBoxParentSymbolType.SelectedIndex == 1;
 
                     // Only the secondary-symbol type (index 1) copies the parent's designation
-                    // text into _fa94_.
+                    // text into textBoxObjectID.
                     if (comboBoxParentSymbolType.SelectedIndex == 1)
                     {
                         if (pc == null)
@@ -957,13 +957,13 @@ namespace EvviVan
 
                         if (pc != null)
                             if (pc._f2a86_._f2a7f_)
-                                _fa94_.Text = pc._f2a86_._f2a7a_;
+                                textBoxObjectID.Text = pc._f2a86_._f2a7a_;
                             else
-                                _fa94_.Text = pc.designation;
+                                textBoxObjectID.Text = pc.designation;
                     }
                 }
                 else
-                    detailedDesignationControl._f3b19_ = 0;
+                    detailedDesignationControl.ParentId = 0;
             }
             catch
             {

@@ -440,7 +440,7 @@ namespace EvviVan
             // Keeps the entered text in cell.Tag. When the translation table in DatagridViewUserdefined.Tag has an
             // entry for that text, Value shows the translation and the cell gets the Info colour.
             // Rows whose first cell is tagged _f2f79_ or _f2f74_ also copy the entered text into
-            // _fa7_ or textBoxRefNumber.
+            // textBoxDescription or textBoxRefNumber.
             try
             {
                 DataGridViewRow row = cell.OwningRow;
@@ -477,7 +477,7 @@ namespace EvviVan
                     {
                         string ptag = (string)row.Cells[0].Tag;
                         if(ptag == FTConst._f2f79_)
-                            _fa7_.Text = (string)cell.Tag;
+                            textBoxDescription.Text = (string)cell.Tag;
                         if(ptag == FTConst._f2f74_)
                             textBoxRefNumber.Text = (string)cell.Tag;
                     }
@@ -744,7 +744,7 @@ namespace EvviVan
                             str = (string)row.Cells[0].Tag;
                             if(!string.IsNullOrEmpty(str) && str == FTConst._f2f79_)
                             {
-                                row.Cells[2].Value = _fa9c_.Checked;
+                                row.Cells[2].Value = checkBoxDoDisplayDKI.Checked;
                                 return;
                             }
                         }
@@ -766,7 +766,7 @@ namespace EvviVan
                             str = (string)row.Cells[0].Tag;
                             if(!string.IsNullOrEmpty(str) && str == FTConst._f2f79_)
                             {
-                                row.Cells[2].Value = _fa9c_.Checked;
+                                row.Cells[2].Value = checkBoxDoDisplayDKI.Checked;
                                 return;
                             }
                         }
@@ -776,7 +776,7 @@ namespace EvviVan
                 {
                 }
             }
-            if(_fa9c_.Checked)
+            if(checkBoxDoDisplayDKI.Checked)
             {
                 try
                 {
@@ -791,7 +791,7 @@ namespace EvviVan
                     cell1.Tag = FTConst._f2f79_;
                     cell1.Value = val;
                     DataGridViewTextBoxCell cell2 = new DataGridViewTextBoxCell();
-                    string val2 = _fa7_.Text;
+                    string val2 = textBoxDescription.Text;
                     // The raw text also goes into Tag, as CellToTranslateCheck expects.
                     cell2.Tag = val2;
                     cell2.Value = val2;
@@ -880,7 +880,7 @@ namespace EvviVan
         private void _f9b5_(object sender, EventArgs e)
         {
             // Index 0 means no inheritance, 1 inherit from the primary symbol, and 2 inherit from
-            // the parent object. Switching to 2 saves the state of detailedDesignationControl._fad6_ in _f827_ and
+            // the parent object. Switching to 2 saves the state of detailedDesignationControl.checkBoxSuppressInheritedData in _f827_ and
             // forces it off unless _f829_ is set. Indexes 0 and 1 restore it from _f827_.
             if(_f59_)
                 return;
@@ -888,45 +888,45 @@ namespace EvviVan
             {
                 if(comboBoxParentSymbolType.SelectedIndex == 0)
                 {
-                    _faac_.Visible = false;
-                    detailedDesignationControl._f3b18_ = null;
+                    groupBox2.Visible = false;
+                    detailedDesignationControl.InheritOptionText = null;
                     buttonEditParentSymbol.Enabled = false;
                     textBoxUniqueSymbolName.Enabled = false;
-                    detailedDesignationControl._fad6_.Checked = _f827_;
+                    detailedDesignationControl.checkBoxSuppressInheritedData.Checked = _f827_;
                 }
                 else if(comboBoxParentSymbolType.SelectedIndex == 1)
                 {
-                    _faac_.Text = SharedResources.TransProg("~PrimarySymbol");
-                    _faac_.Visible = true;
-                    detailedDesignationControl._f3b18_ = "~OptionInheritFromPrimarySymbol";
+                    groupBox2.Text = SharedResources.TransProg("~PrimarySymbol");
+                    groupBox2.Visible = true;
+                    detailedDesignationControl.InheritOptionText = "~OptionInheritFromPrimarySymbol";
                     buttonEditParentSymbol.Enabled = true;
                     textBoxUniqueSymbolName.Enabled = true;
-                    detailedDesignationControl._fad6_.Checked = _f827_;
+                    detailedDesignationControl.checkBoxSuppressInheritedData.Checked = _f827_;
                 }
                 else if(comboBoxParentSymbolType.SelectedIndex == 2)
                 {
-                    _faac_.Text = SharedResources.TransProg("~ParentObject");
-                    _faac_.Visible = true;
-                    detailedDesignationControl._f3b18_ = "~OptionInheritFromParentObject";
+                    groupBox2.Text = SharedResources.TransProg("~ParentObject");
+                    groupBox2.Visible = true;
+                    detailedDesignationControl.InheritOptionText = "~OptionInheritFromParentObject";
                     buttonEditParentSymbol.Enabled = true;
                     textBoxUniqueSymbolName.Enabled = true;
-                    _f827_ = detailedDesignationControl._fad6_.Checked;
+                    _f827_ = detailedDesignationControl.checkBoxSuppressInheritedData.Checked;
                     if(!_f829_)
-                        detailedDesignationControl._fad6_.Checked = false;
+                        detailedDesignationControl.checkBoxSuppressInheritedData.Checked = false;
                 }
                 //---
                 if(comboBoxParentSymbolType.SelectedIndex == 1)
                 {
-                    // Inheriting from the primary symbol unchecks and locks _f6a6_ and disables
-                    // _fa94_.
-                    _f6a6_.Checked = false;
-                    _f6a6_.Enabled = false;
-                    _fa94_.Enabled = false;
+                    // Inheriting from the primary symbol unchecks and locks checkBoxDoDisplayInPartsLists and disables
+                    // textBoxObjectID.
+                    checkBoxDoDisplayInPartsLists.Checked = false;
+                    checkBoxDoDisplayInPartsLists.Enabled = false;
+                    textBoxObjectID.Enabled = false;
                 }
                 else
                 {
-                    _f6a6_.Enabled = true;
-                    _fa94_.Enabled = true;
+                    checkBoxDoDisplayInPartsLists.Enabled = true;
+                    textBoxObjectID.Enabled = true;
                 }
                 //---
                 FTComponent comp = circ._f3e2_(_f5a_);

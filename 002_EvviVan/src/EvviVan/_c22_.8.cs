@@ -261,7 +261,7 @@ namespace EvviVan {
                       if (props.ControllerDeadZone >= 0 && props.ControllerDeadZone < 100) deadZone = props.ControllerDeadZone;
                       // FT.Special.ControllerInt
                       _c28_ intDialog = new _c28_(ctrlParam);
-                      intDialog._fb25_.Text = _fa00_.Text + "." + ctrlParam._f2d7e_;
+                      intDialog._fb25_.Text = textBoxUserEditTextObjectID.Text + "." + ctrlParam._f2d7e_;
                       intDialog._fb3c_.Text = secondaryKey;
                       intDialog._fb43_.Text = primaryKey;
                       intDialog._fb26_.Text = description;
@@ -311,7 +311,7 @@ namespace EvviVan {
                       if (props.ControllerDeadZone >= 0 && props.ControllerDeadZone < 100) deadZone = props.ControllerDeadZone;
                       // FT.Special.ControllerReal
                       _c27_ realDialog = new _c27_(ctrlParam);
-                      realDialog._fb25_.Text = _fa00_.Text + "." + ctrlParam._f2d7e_;
+                      realDialog._fb25_.Text = textBoxUserEditTextObjectID.Text + "." + ctrlParam._f2d7e_;
                       realDialog._fb2a_.Text = primaryKey;
                       realDialog._fb3c_.Text = secondaryKey;
                       realDialog._fb26_.Text = description;
@@ -362,7 +362,7 @@ namespace EvviVan {
         GalriVia._c166_._c167_.FTParameterReal param = e.param;
         GalriVia._c166_._c167_._c194_._c195_ props = e._f35b_;
         _c27_ dialog = new _c27_(param);
-        dialog._fb25_.Text = _fa00_.Text + "." + param._f2d7e_;
+        dialog._fb25_.Text = textBoxUserEditTextObjectID.Text + "." + param._f2d7e_;
         if (!String.IsNullOrEmpty(props._f2d93_)) dialog._fb26_.Text = props._f2d93_;
         _f59_ = true;
         if (dialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK) {

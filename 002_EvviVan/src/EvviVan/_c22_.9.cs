@@ -3536,7 +3536,6 @@ namespace EvviVan
       this.textBoxUserEditTextObjectID.ReadOnly = true;
       this.textBoxUserEditTextObjectID.Size = new System.Drawing.Size(222, 20);
       this.textBoxUserEditTextObjectID.TabIndex = 11;
-      this.textBoxUserEditTextObjectID.Enter += new System.EventHandler(this.textBoxObjectID_Enter);
       // 
       // modifyParentOnly
       // 
@@ -3547,7 +3546,6 @@ namespace EvviVan
       this.modifyParentOnly.TabIndex = 14;
       this.modifyParentOnly.Text = "~DoDisplay";
       this.modifyParentOnly.UseVisualStyleBackColor = true;
-      this.modifyParentOnly.CheckedChanged += new System.EventHandler(this.modifyParentOnly_CheckedChanged);
       // 
       // textBoxDescription
       // 
@@ -3601,8 +3599,7 @@ namespace EvviVan
       this.textBoxObjectID.Name = "textBoxObjectID";
       this.textBoxObjectID.Size = new System.Drawing.Size(138, 20);
       this.textBoxObjectID.TabIndex = 13;
-      this.textBoxObjectID.TextChanged += new System.EventHandler(this.textBoxObjectID_TextChanged);
-      this.textBoxObjectID.Enter += new System.EventHandler(this.textBoxObjectID_Enter);
+      this.textBoxObjectID.TextChanged += new System.EventHandler(this.textBoxDesignationFromParentObject_TextChanged);
       // 
       // toolStripSeparator7
       // 

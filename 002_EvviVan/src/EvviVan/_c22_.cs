@@ -60,8 +60,8 @@ namespace EvviVan
                 buttonToolsTranslationTable.Visible = false;
                 toolStripButtonShowTranslationTable.Visible = false;
                 toolStripDropDownButtonTextBuffer.Visible = false;
-                _faaa_.Visible = false;
-                _faae_.Visible = false;
+                toolStripSeparatorUser1.Visible = false;
+                toolStripSeparatorUser2.Visible = false;
             }
             if (!GalriVia.SharedResources._f2517_(GalriVia.SharedResources._f2511_.ProductCatalog)) {
                 buttonFindDKIdata.Visible = false;
@@ -106,11 +106,11 @@ namespace EvviVan
                 {
                     proto = SharedResources._f254e_;
                     typedev = "Hyd";
-                    _fa37_.Visible = _fa36_.Visible = false;
+                    checkBoxPneumaticSpringRight.Visible = checkBoxPneumaticSpringLeft.Visible = false;
                     // The hidden rows are filled by moving the next controls up to their places.
-                    _fa39_.Location = new Point(_fa39_.Location.X, _fa37_.Location.Y);
-                    _fa38_.Location = new Point(_fa38_.Location.X, _fa36_.Location.Y);
-                    _fa42_.Text = _fa3e_.Text = SharedResources.TransProg("~LabelHydraulically");
+                    checkBoxExternalSupplyActuatorRight.Location = new Point(checkBoxExternalSupplyActuatorRight.Location.X, checkBoxPneumaticSpringRight.Location.Y);
+                    checkBoxExternalSupplyActuatorLeft.Location = new Point(checkBoxExternalSupplyActuatorLeft.Location.X, checkBoxPneumaticSpringLeft.Location.Y);
+                    labelPneumaticallyRight.Text = labelPneumaticallyLeft.Text = SharedResources.TransProg("~LabelHydraulically");
                 }
                 if (component._f2633_.MoName == typedev + ".DirectionalValve.TwoPins")
                     old_valve_type = 2;
@@ -146,27 +146,27 @@ namespace EvviVan
             try {
                 pnout = component._f2afd_();
                 if (pnout != null) {
-                    this._fa92_.Visible = true;
+                    this.buttonFindIdentificationTarget.Visible = true;
                     FTCircuit connc = null;
                     // The button is shown whenever the element has this connector, but it is
                     // enabled only when the lookup finds a target.
-                    this._fa92_.Enabled = (_f993_(pnout, ref connc) != null);
+                    this.buttonFindIdentificationTarget.Enabled = (_f993_(pnout, ref connc) != null);
                 } else
-                    this._fa92_.Visible = false;
+                    this.buttonFindIdentificationTarget.Visible = false;
             } catch {
-                this._fa92_.Visible = false;
+                this.buttonFindIdentificationTarget.Visible = false;
             }
             
             try {
                 // This option is offered only for elements that are not text and not one of the
                 // terminal, strip, line-end, cable or junction kinds.
                 if (component.GraphProps.text_box == null && component._f26c6_ != GalriVia.FTObject.ObjectType.Terminal && component._f26c6_ != GalriVia.FTObject.ObjectType.TerminalStrip && component._f26c6_ != GalriVia.FTObject.ObjectType.LineEnd && component._f26c6_ != GalriVia.FTObject.ObjectType.Cable && component._f26c6_ != GalriVia.FTObject.ObjectType._e133_) {
-                    this._fa99_.Visible = true;
-                    this._fa99_.Checked = (component._f2ade_ != null && component._f2ade_._f2a28_);
+                    this.checkBoxContactActuator.Visible = true;
+                    this.checkBoxContactActuator.Checked = (component._f2ade_ != null && component._f2ade_._f2a28_);
                 } else
-                    this._fa99_.Visible = false;
+                    this.checkBoxContactActuator.Visible = false;
             } catch {
-                this._fa99_.Visible = false;
+                this.checkBoxContactActuator.Visible = false;
             }
 
             // The geometry tab is removed for elements without drawable primitives, unless they
@@ -176,9 +176,9 @@ namespace EvviVan
                 if (component.GraphProps.text_box == null && !component._f2a4b_)
                 _f60_(tabPageDrawingProperties);
             }
-            textBoxScaleX.Text = String.Format(format_german, "{0:G29}", component.GraphProps._f0_);
-            textBoxScaleY.Text = String.Format(format_german, "{0:G29}", component.GraphProps._f1_);
-            textBoxRotationDegree.Text = String.Format(format_german, "{0:G29}", component.GraphProps.rotation);
+            textBoxScaleX.Text = String.Format(_f3a_, "{0:G29}", component.GraphProps._f0_);
+            textBoxScaleY.Text = String.Format(_f3a_, "{0:G29}", component.GraphProps._f1_);
+            textBoxRotationDegree.Text = String.Format(_f3a_, "{0:G29}", component.GraphProps.rotation);
             _f873_(comboBoxLeftUnit);
             textBoxLeftPosition.Text = _f872_(component.GraphProps.origin.X, comboBoxLeftUnit);
             _f873_(comboBoxTopUnit);
@@ -217,9 +217,9 @@ namespace EvviVan
                     }
                     else
                     {
-                        _f697_.Visible = false;
+                        labelLineStartCap.Visible = false;
                         comboBoxLineStartCap.Visible = false;
-                        _f696_.Visible = false;
+                        labelLineEndCap.Visible = false;
                         comboBoxLineEndCap.Visible = false;
                     }
                     comboBoxLineColor.Enabled = true;
@@ -234,21 +234,21 @@ namespace EvviVan
                     {
                         checkBoxFillWithColor.Visible = false;
                         comboBoxBackgroundColor.Visible = false;
-                        _fabc_.Visible = false;
+                        groupBoxBackgroundColor.Visible = false;
                         checkBoxHatching.Visible = false;
-                        _f6be_.Visible = false;
+                        groupBoxHatching.Visible = false;
                         hatchingControl.Visible = false;
-                        _f6c0_.Visible = false;
+                        groupBoxFillMode.Visible = false;
                         if (component._f26c6_ == GalriVia.FTObject.ObjectType._e138_)
                         {
-                            _f643_.Location = new Point(checkBoxOverwriteColor.Location.X, checkBoxOverwriteColor.Location.Y);
-                            _f643_.Visible = true;
+                            labelColor.Location = new Point(checkBoxOverwriteColor.Location.X, checkBoxOverwriteColor.Location.Y);
+                            labelColor.Visible = true;
                         }
                     }
                     else
                     {
-                        _f643_.Location = new Point(checkBoxOverwriteColor.Location.X, checkBoxOverwriteColor.Location.Y);
-                        _f643_.Visible = true;
+                        labelColor.Location = new Point(checkBoxOverwriteColor.Location.X, checkBoxOverwriteColor.Location.Y);
+                        labelColor.Visible = true;
 
                         if (!FTCompare._f2fe3_(figures[0]._f20c7_, Color.Transparent))
                         {
@@ -286,8 +286,8 @@ namespace EvviVan
                     }
                     else
                     {
-                        _f692_.Visible = false;
-                        _f6c0_.Visible = false;
+                        groupBoxMathArc.Visible = false;
+                        groupBoxFillMode.Visible = false;
                     }
                     if (component._f26c6_ == GalriVia.FTObject.ObjectType._e135_ || component._f26c6_ == GalriVia.FTObject.ObjectType._e138_ || component._f26c6_ == GalriVia.FTObject.ObjectType._e137_)
                     {
@@ -341,33 +341,33 @@ namespace EvviVan
                 {
                     comboBoxBackgroundColor.Visible = false;
                     checkBoxFillWithColor.Visible = false;
-                    _fabc_.Visible = false;
-                    _f6c0_.Visible = false;
+                    groupBoxBackgroundColor.Visible = false;
+                    groupBoxFillMode.Visible = false;
                     checkBoxHatching.Visible = false;
-                    _f6be_.Visible = false;
+                    groupBoxHatching.Visible = false;
                     hatchingControl.Visible = false;
-                    _f692_.Visible = false;
+                    groupBoxMathArc.Visible = false;
                 }
             }
             else
             {
                 comboBoxBackgroundColor.Visible = false;
                 checkBoxFillWithColor.Visible = false;
-                _fabc_.Visible = false;
-                _f6c0_.Visible = false;
+                groupBoxBackgroundColor.Visible = false;
+                groupBoxFillMode.Visible = false;
                 checkBoxHatching.Visible = false;
-                _f6be_.Visible = false;
+                groupBoxHatching.Visible = false;
                 hatchingControl.Visible = false;
-                _f692_.Visible = false;
-                _f69c_.Visible = false;
-                _fa78_.Visible = false;
+                groupBoxMathArc.Visible = false;
+                labelLineStyle.Visible = false;
+                labelLineWidth.Visible = false;
             
                 comboBoxLineStyle.Visible = false;
                 comboBoxLineWidth.Visible = false;
             
-                _f697_.Visible = false;
+                labelLineStartCap.Visible = false;
                 comboBoxLineStartCap.Visible = false;
-                _f696_.Visible = false;
+                labelLineEndCap.Visible = false;
                 comboBoxLineEndCap.Visible = false;
             
                 groupBoxSize.Visible = false;
@@ -382,7 +382,7 @@ namespace EvviVan
             }
             
             if( component.DKI.sym_name != null)
-            this._f9ee_.Text = component.DKI.sym_name;
+            this.textBoxBauteilstatus.Text = component.DKI.sym_name;
             
             // The part number is taken from the descriptor, then the component attribute, then the
             // descriptor attribute. The first non-empty value wins.
@@ -391,15 +391,15 @@ namespace EvviVan
             else if (!string.IsNullOrEmpty(component.DKI.GetAttributeValue(FTConst._f2f74_))) textBoxRefNumber.Text = component.DKI.GetAttributeValue(FTConst._f2f74_);
 
             if( component.designation != null)
-            this._fa00_.Text = component.designation;
+            this.textBoxUserEditTextObjectID.Text = component.designation;
 
             // The description from the descriptor is used even when it is empty. Only null falls
             // through to the attributes.
-            if (component.DKI.description != null) _fa7_.Text = component.DKI.description;
-            else if (!string.IsNullOrEmpty(component.GetAttributeValue(FTConst._f2f79_))) _fa7_.Text = component.GetAttributeValue(FTConst._f2f79_);
-            else if (!string.IsNullOrEmpty(component.DKI.GetAttributeValue(FTConst._f2f79_))) _fa7_.Text = component.DKI.GetAttributeValue(FTConst._f2f79_);
+            if (component.DKI.description != null) textBoxDescription.Text = component.DKI.description;
+            else if (!string.IsNullOrEmpty(component.GetAttributeValue(FTConst._f2f79_))) textBoxDescription.Text = component.GetAttributeValue(FTConst._f2f79_);
+            else if (!string.IsNullOrEmpty(component.DKI.GetAttributeValue(FTConst._f2f79_))) textBoxDescription.Text = component.DKI.GetAttributeValue(FTConst._f2f79_);
 
-            this._f6a6_.Checked = component._f64e_;
+            this.checkBoxDoDisplayInPartsLists.Checked = component._f64e_;
             
             FTComponent labelcomp = component._f2645_;
             // The label counts as shown when its component is visible and still in the circuit. It
@@ -410,7 +410,7 @@ namespace EvviVan
                      component.GraphProps.text_box._f2783_ != null && component.GraphProps.text_box._f2783_.Length == 1 &&
                      component.GraphProps.text_box._f2783_[0].Equals(component.designation + FTConst._f2f9d_))
                 componentVisible = true;
-            this._fa01_.Checked = componentVisible;
+            this.modifyParentOnly.Checked = componentVisible;
 // ------ Symbol Varianten
             try {
             // The variants tab is built once per dialog. If building fails, it is cleared so a
@@ -442,7 +442,7 @@ namespace EvviVan
                         options.Add(item);
                     }
                     
-                    _f81e_ = new _cd6_(options, _f83c_);
+                    _f81e_ = new _cd6_(options, setComp);
                     TabPageSymbolVariants.Controls.Add(_f81e_);
                     _f81e_.Dock = DockStyle.Fill;
                 }
@@ -484,7 +484,7 @@ namespace EvviVan
                         List<_cd6_._cd7_> options = new List<_cd6_._cd7_>();
                         options.Add(item);
                         
-                        this._f81e_ = new _cd6_(options, _f83c_);
+                        this._f81e_ = new _cd6_(options, setComp);
                         TabPageSymbolVariants.Controls.Add(_f81e_);
                         _f81e_.Dock = DockStyle.Fill;
                     }
@@ -1226,12 +1226,12 @@ namespace EvviVan
                         // The extension chart's delegate is assigned with "=", which replaces any
                         // earlier handler. The retraction chart's delegate below is added with
                         // "+=".
-                        this._f818_._fe4b_._f250_._fb1_ = this._f87a_;
-                        this._f818_._fe4b_._f250_.EventBearPointGetSelection += this._f87d_;
+                        this._f818_._fe4b_._f250_._fb1_ = this.InterpolateCurve;
+                        this._f818_._fe4b_._f250_.EventBearPointGetSelection += this.MeasureRndSignalChanged;
                         this._f818_._fe4b_._f250_.EventBearPointLostSelection += this._f880_;
                         this._f818_._fe4b_._f250_.EventMouseMove += this._f87f_;
-                        this._f818_._fe4c_._f250_._fb1_ += this._f87a_;
-                        this._f818_._fe4c_._f250_.EventBearPointGetSelection += this._f87d_;
+                        this._f818_._fe4c_._f250_._fb1_ += this.InterpolateCurve;
+                        this._f818_._fe4c_._f250_.EventBearPointGetSelection += this.MeasureRndSignalChanged;
                         this._f818_._fe4c_._f250_.EventBearPointLostSelection += this._f880_;
                         this._f818_._fe4c_._f250_.EventMouseMove += this._f87f_;
                         bool use_const_force = component._f2633_._f2a1f_("use_F_const");
@@ -1358,8 +1358,8 @@ namespace EvviVan
                         this._f81a_._f1fb8_._f12f_ = component._f2633_._f9bb_("tp").GetMaxValue(component._f2633_._f9bb_("tp").unit.GetUnitString());
                         this._f81a_._f1fb8_._f130_ = component._f2633_._f9bb_("up").GetMinValue(component._f2633_._f9bb_("up").unit.GetUnitString());
                         this._f81a_._f1fb8_._f131_ = component._f2633_._f9bb_("up").GetMaxValue(component._f2633_._f9bb_("up").unit.GetUnitString());
-                        this._f81a_._f1fb8_._f250_._fb1_ = this._f87b_;
-                        this._f81a_._f1fb8_._f250_.EventBearPointGetSelection += this._f87d_;
+                        this._f81a_._f1fb8_._f250_._fb1_ = this.InterpolateCurveRepeated;
+                        this._f81a_._f1fb8_._f250_.EventBearPointGetSelection += this.MeasureRndSignalChanged;
                         this._f81a_._f1fb8_._f250_.EventBearPointLostSelection += this._f880_;
                         this._f81a_._f1fb8_._f250_.EventMouseMove += this._f87f_;
                         this._f81a_._f1fbb_.Checked = component._f2633_._f2a1f_("repeat");
@@ -1400,7 +1400,7 @@ namespace EvviVan
                 this._fa6e_.Visible = false;
                 _f60_(tabPageImage);
                 _f60_(tabPageComponentParameters);
-                _f877_(component);
+                SetText(component);
 
                 // Linked text is resolved only when the text box is still empty. This keeps a
                 // refill of the dialog from rewriting links the user has already edited.
@@ -1545,8 +1545,8 @@ namespace EvviVan
                     this.richTextBox1.Lines = component.GraphProps.text_box._f2230_;
                 this.richTextBox1.Focus();
                 this.checkBox5.Checked = component.GraphProps.text_box._f278e_;
-                this._f9fd_.Enabled = component.GraphProps.text_box._f278e_;
-                this._fa93_.Enabled = component.GraphProps.text_box._f278e_;
+                this.buttonBrowse.Enabled = component.GraphProps.text_box._f278e_;
+                this.buttonFindTarget.Enabled = component.GraphProps.text_box._f278e_;
                 this._f900_();
                 this.colorDialog.Color = component.GraphProps.text_box.color;
                 this.fontDialog1.Font = SharedResources._f25d3_(null, component.GraphProps.text_box.font_name, component.GraphProps.text_box.height, component.GraphProps.text_box._fae0_);
@@ -1561,8 +1561,8 @@ namespace EvviVan
                 this.radioButtonTopAlignment.Checked = vAlignment == FTComponent.ComponentGraphics._f273b_.Top;
                 this.radioButtonCenterAlignmentVertical.Checked = vAlignment == FTComponent.ComponentGraphics._f273b_.Center;
                 this.radioButtonBottomAlignement.Checked = vAlignment == FTComponent.ComponentGraphics._f273b_.Bottom;
-                this._f6a8_.Checked = component.GraphProps.text_box._f652_;
-                this._fa95_.Checked = !(component.GraphProps.text_box._f277c_);
+                this.checkBoxFrameText.Checked = component.GraphProps.text_box._f652_;
+                this.checkBoxFixTextWidth.Checked = !(component.GraphProps.text_box._f277c_);
             }
 
             // Bitmap-Bilddateipfad einlesen...
@@ -1606,16 +1606,16 @@ namespace EvviVan
             }
             else
             {
-                this._f698_.Visible = false;
+                this.groupBoxImageLocation.Visible = false;
             }
 
             _f833_(component.DKI, false);
             _f70_(component._f2ae9_, DatagridViewUserdefined.RowCount > 1);
             FTComponent attr_link_gfx = component._f266a_(FTConst._f2f79_);
             if (attr_link_gfx != null && attr_link_gfx.GraphProps.visible)
-                this._fa9c_.Checked = true;
+                this.checkBoxDoDisplayDKI.Checked = true;
             else
-                this._fa9c_.Checked = false;
+                this.checkBoxDoDisplayDKI.Checked = false;
             
 
             // All five connection rows are reset to empty and the first entry before the stored
@@ -1938,8 +1938,8 @@ namespace EvviVan
                 _f60_(tabPageRepresentation);
             // multi-lang
             if (!GalriVia.SharedResources._f2517_(GalriVia.SharedResources._f2511_.CustomLanguages)) {
-                this._faaf_.Visible = false;
-                this.richTextBox1.Height = _faaf_.Bottom - richTextBox1.Top;
+                this.groupBoxCustomTranlations.Visible = false;
+                this.richTextBox1.Height = groupBoxCustomTranlations.Bottom - richTextBox1.Top;
             }
             if (!GalriVia.SharedResources._f2517_(GalriVia.SharedResources._f2511_.ProductCatalog)) {
                 _f60_(tabPageCatalogueProperties);
@@ -1949,20 +1949,20 @@ namespace EvviVan
             _f8f2_(component);
 
             if (this.tabControlProperties.TabPages.Contains(tabPageConfigureValve) && component._f2a46_) {
-                _fa42_.Text = _fa3e_.Text = SharedResources.TransProg("~LabelHydraulically");
+                labelPneumaticallyRight.Text = labelPneumaticallyLeft.Text = SharedResources.TransProg("~LabelHydraulically");
             }
 
             if (GalriVia.SharedResources._f2517_(GalriVia.SharedResources._f2511_._c137_)) {
                 // Designation setup runs on the first fill, or when the field is empty. The values
                 // from the project are then read back.
-                if (!need_designation_setup || detailedDesignationControl._fa94_.Text == null || detailedDesignationControl._fa94_.Text.Length < 1) {
+                if (!need_designation_setup || detailedDesignationControl.textBoxDesignation.Text == null || detailedDesignationControl.textBoxDesignation.Text.Length < 1) {
                     long graph_ref_id = -1;
                     FTConnector pnin = component._f2afd_();
                     if (pnin != null)
                         graph_ref_id = pnin.ID;
                     detailedDesignationControl.Setup(component._f2a86_, component.designation, graph_ref_id,
-                                        circ, prj, _f876_, this._fa00_, _fa94_, _f3c_._f10b3_, _f905_, _f906_);
-                    has_mach_subsys = detailedDesignationControl._fad6_.Checked;
+                                        circ, prj, SetWindowTitle, this.textBoxUserEditTextObjectID, textBoxObjectID, _f3c_._f10b3_, _f905_, _f906_);
+                    has_mach_subsys = detailedDesignationControl.checkBoxSuppressInheritedData.Checked;
                 }
                 var items = new List<string>();
                 this.textBoxUniqueSymbolName.Items.Clear();
@@ -2030,14 +2030,14 @@ namespace EvviVan
                 _f999_(component);
                 need_designation_setup = false;
             } else {
-                _fa94_.Text = component.designation;
+                textBoxObjectID.Text = component.designation;
                 _f60_(tabPageIdentification);
             }
 
             if (component._f26c6_ == GalriVia.FTObject.ObjectType._e133_)
             {
                 this.symbolPicture.style = component.GraphProps._f1100_;
-                this.symbolPicture._f1f2f_ = false;
+                this.symbolPicture.showInterruption = false;
                 bool has_elconn = false;
                 foreach (FTConnector connector in component)
                 {
@@ -2050,28 +2050,28 @@ namespace EvviVan
 
                 if (!has_elconn)
                 {
-                    this.symbolPicture._f1f30_ = false;
-                    this.symbolPicture._f1f31_ = false;
+                    this.symbolPicture._f1f59_ = false;
+                    this.symbolPicture.showJunction = false;
                 }
                 var junc_conns = component._f2af6_();
                 try {
-                this.symbolPicture._f48d_ = this.symbolPicture.le = this.symbolPicture._f1f2e_ = this.symbolPicture._f1b38_ = false;
+                this.symbolPicture.west = this.symbolPicture.le = this.symbolPicture.north = this.symbolPicture.south = false;
                 foreach (FTConnector jc in junc_conns) {
                     int yesno = jc._f2b2c_();
                     // Each returned code sets one flag; codes other than 4, 6, 8 and 2 are
                     // ignored. If reading fails, all four flags are set to true.
                     if (yesno == 4)
-                        this.symbolPicture._f48d_ = true;
+                        this.symbolPicture.west = true;
                     else if (yesno == 6)
                         this.symbolPicture.le = true;
                     else if (yesno == 8)
-                        this.symbolPicture._f1f2e_ = true;
+                        this.symbolPicture.north = true;
                     else if (yesno == 2)
-                        this.symbolPicture._f1b38_ = true;
+                        this.symbolPicture.south = true;
                 }
                 }
                 catch {
-                    this.symbolPicture._f48d_ = this.symbolPicture.le = this.symbolPicture._f1f2e_ = this.symbolPicture._f1b38_ = true;
+                    this.symbolPicture.west = this.symbolPicture.le = this.symbolPicture.north = this.symbolPicture.south = true;
                 }
                 
                 symbolPicture.Setup();
@@ -2081,7 +2081,7 @@ namespace EvviVan
                 {
                     // Anzeige veranlassen
                     this.tabControlProperties.SelectedTab = tabPageRepresentation;
-                    this.symbolPicture._f1f2d_ = _f9a7_;
+                    this.symbolPicture.callback = _f9a7_;
                 }
             }
             else if (component._f26c6_ == GalriVia.FTObject.ObjectType._e138_ || component._f26c6_ == GalriVia.FTObject.ObjectType._e135_ ||

@@ -126,8 +126,8 @@ namespace EvviVan
 					groupBoxQuantities.Left = groupBoxTerminator.Left;
 				}
 
-				checkBoxPressure.Checked = conn.show_p;
-				checkBoxFlowRate.Checked = conn.show_q;
+				checkBoxPressure.Checked = conn._f2b09_;
+				checkBoxFlowRate.Checked = conn._f2b0a_;
 
 				// create symbols for terminators
 				// (for connectors only)
@@ -475,7 +475,7 @@ namespace EvviVan
 		{
 			// Editing is allowed only in design mode. The check runs on every activation because
 			// the mode can change while the dialog is open.
-			if (circ == null || circ._f203a_ != FTCircuit._f2039_.Start)
+			if (circ == null || circ._f203a_ != FTCircuit._f2039_.None)
 			{
 				ButtonApply.Enabled = ButtonOK.Enabled = false;
 				return;
@@ -705,8 +705,8 @@ namespace EvviVan
 				if (ftconnector._f1d68_ == FTObject._c297_.Pneumatic || ftconnector._f1d68_ == FTObject._c297_.Hydraulic)
 				{
 					// set special output
-					ftconnector.show_p = checkBoxPressure.Checked;
-					ftconnector.show_q = checkBoxFlowRate.Checked;
+					ftconnector._f2b09_ = checkBoxPressure.Checked;
+					ftconnector._f2b0a_ = checkBoxFlowRate.Checked;
 				}
 				else if (ftconnector._f1d68_ == FTObject._c297_.Electric)
 				{

@@ -404,7 +404,7 @@ namespace EvviVan
             // Apply and OK are disabled unless every circuit or project that is present reports a
             // Good integrity state. Then the dialog refreshes and reselects its component on each
             // activation.
-            if ((circ == null && prj == null) || (circ != null && circ._f203a_ != FTCircuit._f2039_.Start) || (prj != null && prj._f203a_ != FTCircuit._f2039_.Start))
+            if ((circ == null && prj == null) || (circ != null && circ._f203a_ != FTCircuit._f2039_.None) || (prj != null && prj._f203a_ != FTCircuit._f2039_.None))
             {
                 ButtonApply.Enabled = ButtonOK.Enabled = false;
                 return;
@@ -456,9 +456,9 @@ namespace EvviVan
                     // typed label as the lookup key. Every match except the component itself is
                     // highlighted (if visible) and passed to _f11f9_.
                     if (c.GraphProps.text_box != null && c.GraphProps.text_box._f2785_ != null)
-                        t = FTCircuit._fb5a_(c.GraphProps.text_box._f2785_, circ, prj);
+                        t = FTCircuit.GetLinkedComponents(c.GraphProps.text_box._f2785_, circ, prj);
                     else
-                        t = FTCircuit._fb5a_(n, circ, prj);
+                        t = FTCircuit.GetLinkedComponents(n, circ, prj);
 
                     if (t != null) {
                         foreach (FTComponent q in t) {
@@ -521,9 +521,9 @@ namespace EvviVan
                 {
                     FTComponent[] t = null;
                     if (c.GraphProps.text_box != null && c.GraphProps.text_box._f2785_ != null)
-                        t = FTCircuit._fb5a_(c.GraphProps.text_box._f2785_, circ, prj);
+                        t = FTCircuit.GetLinkedComponents(c.GraphProps.text_box._f2785_, circ, prj);
                     else
-                        t = FTCircuit._fb5a_(n, circ, prj);
+                        t = FTCircuit.GetLinkedComponents(n, circ, prj);
                     // With several matches, only the first one is displayed.
                     if (t != null && t.Length > 0) {
                         FTComponent target = t[0];

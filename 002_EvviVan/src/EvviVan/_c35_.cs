@@ -258,7 +258,7 @@ namespace EvviVan {
 
 		private void OnFormActivated(object sender, EventArgs e) {
 			// Outside edit mode the dialog stays open for viewing but OK and Apply are disabled.
-			if (circ == null || circ._f203a_ != FTCircuit._f2039_.Start) {
+			if (circ == null || circ._f203a_ != FTCircuit._f2039_.None) {
 				ButtonApply.Enabled = ButtonOK.Enabled = false;
 				return;
 			}

@@ -987,7 +987,7 @@ namespace EvviVan {
 
 			// Apply and OK only work while the circuit is in the state shown here. The first
 			// activation then translates the controls once, loads the data and selects the line.
-			if (circ == null || circ._f203a_ != FTCircuit._c2ef_._e2f1_) {
+			if (circ == null || circ._f203a_ != FTCircuit._f2039_.None) {
                 ButtonApply.Enabled = ButtonOK.Enabled = false;
                 return;
 			} else {

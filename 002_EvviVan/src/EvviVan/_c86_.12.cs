@@ -472,7 +472,7 @@ namespace EvviVan
 					{
 						if (prj_wnd.Visible) _f1429_();
 						if (obj_wnd != null && obj_wnd.Visible)
-							_f163c_();
+							ToggleObjectBrowser();
 					}
 
 					_f121a_();

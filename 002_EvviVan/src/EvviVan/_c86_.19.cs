@@ -297,16 +297,15 @@ namespace EvviVan {
                 return;
             if (comp != null && comp._f26ed_) {
                 foreach (Form form in _f10f1_) {
-                    if (form is _c61_) {
-                        _c61_ frmComp = (_c61_)form;
-                        if (frmComp._f5d_ == comp.ID) {
+                    if (form is GrafcetPropsDlg) {
+                        GrafcetPropsDlg frmComp = (GrafcetPropsDlg)form;
+                        if (frmComp.SubcircuitComponentID == comp.ID) {
                             frmComp.Activate();
                             return;
                         }
                     }
                 }
-                _c61_ frm = new _c61_(circ, comp.ID, this);
-                frm._f72_();
+                GrafcetPropsDlg frm = new GrafcetPropsDlg(circ, comp.ID, this);
                 if (SharedResources.ModelessDialogs)
                     frm.Show();
                 else
@@ -324,16 +323,15 @@ namespace EvviVan {
                 return;
             if (comp != null && comp._f26ee_) {
                 foreach (Form form in _f10f1_) {
-                    if (form is _c69_) {
-                        _c69_ frmComp = (_c69_)form;
-                        if (frmComp._f5d_ == comp.ID) {
+                    if (form is GrafcetPropsDlg) {
+                        GrafcetPropsDlg frmComp = (GrafcetPropsDlg)form;
+                        if (frmComp.SubcircuitComponentID == comp.ID) {
                             frmComp.Activate();
                             return;
                         }
                     }
                 }
-                _c69_ frm = new _c69_(circ, comp.ID, this);
-                frm._f72_();
+                GrafcetPropsDlg frm = new GrafcetPropsDlg(circ, comp.ID, this);
                 if (SharedResources.ModelessDialogs)
                     frm.Show();
                 else
@@ -351,16 +349,15 @@ namespace EvviVan {
                 return;
             if (comp != null && comp._f26f0_) {
                 foreach (Form form in _f10f1_) {
-                    if (form is _c68_) {
-                        _c68_ frmComp = (_c68_)form;
-                        if (frmComp._f5d_ == comp.ID) {
+                    if (form is GrafcetPropsDlg) {
+                        GrafcetPropsDlg frmComp = (GrafcetPropsDlg)form;
+                        if (frmComp.SubcircuitComponentID == comp.ID) {
                             frmComp.Activate();
                             return;
                         }
                     }
                 }
-                _c68_ frm = new _c68_(circ, comp.ID, this);
-                frm._f72_();
+                GrafcetPropsDlg frm = new GrafcetPropsDlg(circ, comp.ID, this);
                 if (SharedResources.ModelessDialogs)
                     frm.Show();
                 else

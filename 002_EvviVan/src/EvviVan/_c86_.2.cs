@@ -266,7 +266,7 @@ namespace EvviVan
 		{
 			try
 			{
-				_s47_ point = new _s47_(p);
+				global::System.Drawing.Point point = p;
 				// Native hit testing also finds windows that do not belong to this form. A form
 				// matches when its own handle or any nested control's handle is the one hit.
 				IntPtr intPtr = _c1e7_.WindowFromPoint(point);

@@ -117,9 +117,7 @@
                         else if (popUp is ManageTerminalStrips) ID = ((ManageTerminalStrips)popUp)._f5d_;
                         else if (popUp is SwitchingElementsTablePropsDialog) ID = ((SwitchingElementsTablePropsDialog)popUp).ComponentId;
                         else if (popUp is _c67_) ID = ((_c67_)popUp)._f5d_;
-                        else if (popUp is _c61_) ID = ((_c61_)popUp)._f5d_;
-                        else if (popUp is _c69_) ID = ((_c69_)popUp)._f5d_;
-                        else if (popUp is _c68_) ID = ((_c68_)popUp)._f5d_;
+                        else if (popUp is GrafcetPropsDlg) ID = ((GrafcetPropsDlg)popUp).SubcircuitComponentID;
                         else if (popUp is OscilloscopePopUpDlg) ID = ((OscilloscopePopUpDlg)popUp)._f5d_;
                         else if (popUp is Oscilloscope2ChPopUpDlg) ID = ((Oscilloscope2ChPopUpDlg)popUp)._f5d_;
                         else if (popUp is Oscilloscope4ChPopUpDlg) ID = ((Oscilloscope4ChPopUpDlg)popUp)._f5d_;

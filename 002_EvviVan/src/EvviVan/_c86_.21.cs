@@ -279,7 +279,7 @@ namespace EvviVan
                                             _f121a_();
                                             if (validDeviceInitRes == -7) MessageBox.Show("DLL Version mismatch.", "FluidSIM", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                             else MessageBox.Show(SharedResources.TransProg("~MessageSimulationError"), "FluidSIM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                            sim._f33af_();
+                                            sim.AbortSimulation();
                                             _f121a_();
                                             return;
                                         }
@@ -291,7 +291,7 @@ namespace EvviVan
                                             if (MessageBox.Show(SharedResources.TransProg("~MessageWarningUnableToInitEasyPort").Replace(". ", "." + Environment.NewLine), "FluidSIM", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                                             {
                                                 _f121a_();
-                                                sim._f33af_();
+                                                sim.AbortSimulation();
                                                 foreach (long id in blockedParts.Keys)
                                                 {
                                                     foreach (FTCircuit cc in sim._f531_)
@@ -390,12 +390,12 @@ namespace EvviVan
                                         // The tick handler drives the simulation every 25 ms. The
                                         // timer goes into the list before the UI refresh, so the
                                         // refresh already sees it as running.
-                                        circuitTimer.Tick += new EventHandler(_f1380_);
+                                        circuitTimer.Tick += new EventHandler(SimulationTimerTick);
                                         circuitTimer.Interval = 25;
                                         circuitTimer.Start();
                                         SimTimer.Add(circuitTimer);
                                         _f121a_();
-                                        _f1385_(sim);                                        
+                                        UpdateSimulationTime(sim);                                        
                                     }
                                 }
                             }
@@ -417,7 +417,7 @@ namespace EvviVan
                                         if (s._f338e_)
                                         {
                                             hadOtherSleepingCircs = true;
-                                            s._f33b3_(s._f338b_);
+                                            s.RequestUpdate(s._f338b_);
                                         }
                                         foreach (FTCircuit circ in s._f531_)
                                             circ._f203a_ = FTCircuit._f2039_.Start;
@@ -629,7 +629,7 @@ namespace EvviVan
                         }
                         else
                         {
-                            s._f33af_();
+                            s.AbortSimulation();
                             d.Tag = null;
                             d.Stop();
                             SimTimer.Remove(d);
@@ -648,7 +648,7 @@ namespace EvviVan
                                 InvalidateAllViews(circ, false);
                                 if (_f1202_ != null && _f1202_._f288_ == circ) _f1354_(SharedResources.TransProg("~StatusEditMode"));
                             }
-                            _f1385_(s);
+                            UpdateSimulationTime(s);
                             s.Dispose();
                         }
                         break;
@@ -698,7 +698,7 @@ namespace EvviVan
                                 {
                                     s._f3430_();
                                     foreach (FTCircuit circ in s._f531_) InvalidateAllViews(circ, false);
-                                    _f1385_(s);
+                                    UpdateSimulationTime(s);
                                 }
                                 break;
                             }
@@ -721,7 +721,7 @@ namespace EvviVan
                                 if (s._f531_.Contains(_f1202_._f288_) && d.Enabled)
                                 {
                                     s._f3430_();
-                                    _f1385_(s);
+                                    UpdateSimulationTime(s);
                                     break;
                                 }
                             }

@@ -75,7 +75,7 @@ namespace EvviVan
 
                         // The first simulation whose circuit list contains the circuit wins; a
                         // circuit is expected to belong to at most one running simulation.
-                        if (xsimtick.aCIRCUITS.Contains(circ))
+                        if (xsimtick._f531_.Contains(circ))
                             return xsimtick;
                     }
                 }
@@ -97,18 +97,18 @@ namespace EvviVan
                     // The stop time is the simulation's accumulated seconds plus the wall-clock
                     // time since its start; for example 12.0 seconds plus 1500 ms elapsed gives
                     // 13.5.
-                    double helpseconds = xsimtick.seconds;
+                    double helpseconds = xsimtick._f203b_;
                     DateTime dtn = DateTime.Now;
-                    TimeSpan ts = dtn.Subtract(xsimtick.start);
+                    TimeSpan ts = dtn.Subtract(xsimtick._f3388_);
 
                     double s = helpseconds + (ts.TotalMilliseconds / 1000);
 
 
                     // Only the first simulation containing the circuit is stopped; the loop ends
                     // there.
-                    if (xsimtick.aCIRCUITS.Contains(circ))
+                    if (xsimtick._f531_.Contains(circ))
                     {
-                        xsimtick.StopSimulation(s); break;
+                        xsimtick.RequestUpdate(s); break;
                     }
                 }
             }
@@ -144,12 +144,12 @@ namespace EvviVan
                 {
                     // posNoWanted carries the target position; without an integer value nothing
                     // changes.
-                    FTParameter p = _compo._parameter.GetParameterByName("posNoWanted");
+                    _c194_ p = _compo._f2633_._f9bb_("posNoWanted");
                     if (p != null && p is FTParameterInt)
                     {
-                        _compo._parameter.SetIntegerValue("posNo", ((FTParameterInt)p).IntValue);
+                        _compo._f2633_._f2a24_("posNo", ((FTParameterInt)p)._f2de3_);
 
-                        var props = _f809_.GetEventHandlersComponent(_compo);
+                        var props = _f809_._f2e07_(_compo);
                         if (props != null)
                         {
                             Dictionary<Int64, PointD> gx = new Dictionary<Int64, PointD>();
@@ -205,44 +205,44 @@ namespace EvviVan
         {
             try
             {
-                if (_compo._parameter.MoName != null && _compo.IsSwitch)
+                if (_compo._f2633_.MoName != null && _compo._f2a4a_)
                 {
-                    FTParameter mode = _compo._parameter.GetParameterByName("mode");
+                    _c194_ mode = _compo._f2633_._f9bb_("mode");
                     if (mode != null && mode is FTParameterInt)
                     {
                         // wantEqual is true when the clicked switch sits at its initial mode
                         // value; linked switches then return to their own initial value, otherwise
                         // they take the other of the two states.
-                        bool wantEqual = ((FTParameterInt)mode).IntValue == ((FTParameterInt)mode).InitIntValue;
+                        bool wantEqual = ((FTParameterInt)mode)._f2de3_ == ((FTParameterInt)mode).int_start_val;
                         FTConnector connStart = _compo.connectedCon();
                         if (connStart != null && connStart.uiType == FTObject._c297_._e1d4_ && !string.IsNullOrEmpty(connStart.designation))
                         {
-                            foreach (FTCircuit c in xsimtick.aCIRCUITS)
+                            foreach (FTCircuit c in xsimtick._f531_)
                                 foreach (FTComponent compN in c.Components)
                                 {
                                     // The clicked switch itself is excluded so it is not reset by
                                     // its own synchronisation.
-                                    if (!object.ReferenceEquals(compN, _compo) && compN._parameter.MoName != null && compN.IsSwitch)
+                                    if (!object.ReferenceEquals(compN, _compo) && compN._f2633_.MoName != null && compN._f2a4a_)
                                     {
                                         FTConnector connN = compN.connectedCon();
                                         if (connN != null && connN.uiType == FTObject._c297_._e1d4_ && !string.IsNullOrEmpty(connN.designation)
                                             && connStart.designation == connN.designation)
                                         {
-                                            FTParameter modeN = compN._parameter.GetParameterByName("mode");
+                                            _c194_ modeN = compN._f2633_._f9bb_("mode");
                                             // The mode is first reset to its initial value; a null
                                             // result from SetIntegerValue skips this switch.
-                                            if (modeN != null && modeN is FTParameterInt && compN._parameter.SetIntegerValue("mode", ((FTParameterInt)modeN).InitIntValue) != null)
+                                            if (modeN != null && modeN is FTParameterInt && compN._f2633_._f2a24_("mode", ((FTParameterInt)modeN).int_start_val) != null)
                                             {
                                                 ((FTParameterInt)modeN).LineActiveStatusBeforeSimulation = true;
                                                 if (wantEqual)
-                                                    ((FTParameterInt)modeN).IntValue = ((FTParameterInt)modeN).InitIntValue;
+                                                    ((FTParameterInt)modeN)._f2de3_ = ((FTParameterInt)modeN).int_start_val;
                                                 else
-                                                    ((FTParameterInt)modeN).IntValue = 1 - ((FTParameterInt)modeN).InitIntValue;
+                                                    ((FTParameterInt)modeN)._f2de3_ = 1 - ((FTParameterInt)modeN).int_start_val;
 
-                                                var props = _f809_.GetEventHandlersComponent(compN);
+                                                var props = _f809_._f2e07_(compN);
                                                 if (props != null)
                                                 {
-                                                    foreach (FTEventHandler eh in props.EventHandlers)
+                                                    foreach (FTEventHandler eh in props._f2d38_)
                                                         if (eh.type == FTEventHandler.Type.ValueChanged)
                                                             _CheckFTEventHandler(eh, compN, sounds);
                                                 }
@@ -279,7 +279,7 @@ namespace EvviVan
             // centre, so handlers can test hits regardless of rotation.
             FTConvert.convertPoint2From(x, y, _compo.GraphProps.rotation, bb.Center, out x, out y);
 
-            if (eh.Eval(true, eh.category, _compo._parameter.Parameter, bb.Center, _compo.GraphProps, _compo.GraphProps.Schrift, _compo.GraphProps.SimSchrift,
+            if (eh.Eval(true, eh._f2d42_, _compo._f2633_.Parameter, bb.Center, _compo.GraphProps, _compo.GraphProps._f0_, _compo.GraphProps._f1_,
                    new PointD(x, y), 0, null, sounds, null))
             {
                 invalidateAll = true;
@@ -317,41 +317,41 @@ namespace EvviVan
 
                         // Simulation time at the click is computed for every timer but used only
                         // for the matching simulation when a start-state circuit must stop.
-                        double helpseconds = xsimtick.seconds;
+                        double helpseconds = xsimtick._f203b_;
                         DateTime dtn = DateTime.Now;
-                        TimeSpan ts = dtn.Subtract(xsimtick.start);
+                        TimeSpan ts = dtn.Subtract(xsimtick._f3388_);
 
                         double helpsecondsX = helpseconds + (ts.TotalMilliseconds / 1000);
 
-                        if (xsimtick.aCIRCUITS.Contains(fTCircuit))
+                        if (xsimtick._f531_.Contains(fTCircuit))
                         {
                             Dictionary<string, GalriVia._c1d4_._c1da_._c1dc_> sounds = new Dictionary<string, GalriVia._c1d4_._c1da_._c1dc_>();
 
                             // In diagnosis mode, use the element that owns the clicked object
-                            if (SharedResources.IsModeActive(SharedResources.Modes.Diagnosis) && _f1202_.IsSimulationRunning())
+                            if (SharedResources._f2517_(SharedResources._f2511_.Diagnosis) && (_f1202_._f288_._f203a_ != FTCircuit._f2039_.Stop && _f1202_._f288_._f203a_ != FTCircuit._f2039_.None))
                             {
                                 // These three checks run in sequence, so a sub-element can be
                                 // lifted to its owning component, then to the component of an
                                 // owning connector, or turned into a line click.
-                                if (xcomp != null && xcomp.ElementOf != null && xcomp.ElementOf.ObjectType == FTObject.ObjectType.Component)
-                                    xcomp = (FTComponent)xcomp.ElementOf;
-                                if (xcomp != null && xcomp.ElementOf != null && xcomp.ElementOf.ObjectType == FTObject.ObjectType.Connector)
-                                    xcomp = ((FTConnector)xcomp.ElementOf).component;
-                                if (xcomp != null && xcomp.ElementOf != null && xcomp.ElementOf.ObjectType == FTObject.ObjectType.Line)
+                                if (xcomp != null && xcomp._f2a75_ != null && xcomp._f2a75_._f26c6_ == FTObject.ObjectType.Component)
+                                    xcomp = (FTComponent)xcomp._f2a75_;
+                                if (xcomp != null && xcomp._f2a75_ != null && xcomp._f2a75_._f26c6_ == FTObject.ObjectType.Connector)
+                                    xcomp = ((FTConnector)xcomp._f2a75_).component;
+                                if (xcomp != null && xcomp._f2a75_ != null && xcomp._f2a75_._f26c6_ == FTObject.ObjectType.Line)
                                 {
-                                    _line = (FTLine)xcomp.ElementOf;
+                                    _line = (FTLine)xcomp._f2a75_;
                                     xcomp = null;
                                 }
                             }
 
                             // Only components drawn in the normal colour state react; otherwise
                             // the click is treated as a line click if a line was given.
-                            if (xcomp != null && xcomp._parameter != null && xcomp.GraphProps.ColorDraw == FTComponent.ComponentGraphics.colorSelection.normal)
+                            if (xcomp != null && xcomp._f2633_ != null && xcomp.GraphProps.ColorDraw == FTComponent.ComponentGraphics.colorSelection.normal)
                             {
                                 // A component already touched in this simulation is not switched
                                 // again; the time of the repeated touch is recorded once and the
                                 // next timer is checked.
-                                if (xsimtick.touched_objects.Contains(xcomp))
+                                if (xsimtick._f3380_.Contains(xcomp))
                                 {
                                     if (!xsimtick.touch_sticked_objects.ContainsKey(xcomp))
                                         xsimtick.touch_sticked_objects.Add(xcomp, DateTime.Now);
@@ -360,28 +360,28 @@ namespace EvviVan
                                 else
                                 {
                                     // Components carrying no_manual_switch ignore manual clicks.
-                                    if (xcomp._parameter.IsParameter("no_manual_switch"))
+                                    if (xcomp._f2633_._f9bb_("no_manual_switch") != null)
                                         continue;
 
-                                    var props = _f809_.GetEventHandlersComponent(xcomp);
+                                    var props = _f809_._f2e07_(xcomp);
 
                                     // Error search time?
-                                    if (SharedResources.IsModeActive(SharedResources.Modes.Diagnosis) && _f1202_.IsSimulationRunning() && xcomp.ObjectType == FTObject.ObjectType.Component)
+                                    if (SharedResources._f2517_(SharedResources._f2511_.Diagnosis) && (_f1202_._f288_._f203a_ != FTCircuit._f2039_.Stop && _f1202_._f288_._f203a_ != FTCircuit._f2039_.None) && xcomp._f26c6_ == FTObject.ObjectType.Component)
                                     {
-                                        if (xsimtick.work_order != null)
+                                        if (xsimtick._f337f_ != null)
                                         {
                                             // With repair mode none, clicks in diagnosis do
                                             // nothing and report true.
-                                            if (xsimtick.work_order.repair_mode == Repair.RepairMode.none)
+                                            if (xsimtick._f337f_._f2c19_ == _c15a_._c15b_._c15c_.RepairMode.None)
                                                 return true;
 
-                                            if (props != null && xcomp._parameter.Parameter.ContainsKey("error_mode"))
+                                            if (props != null && xcomp._f2633_.Parameter.ContainsKey("error_mode"))
                                             {
                                                 int tag;
-                                                if (xcomp._parameter.GetIntegerValue("error_mode", out tag))
+                                                if (xcomp._f2633_._f2a21_("error_mode", out tag))
                                                 {
-                                                    bool testValue = xsimtick.work_order.repair_status_post;
-                                                    if (xsimtick.work_order.repair_mode == Repair.RepairMode.REP_ONE)
+                                                    bool testValue = xsimtick._f337f_._f2c1c_;
+                                                    if (xsimtick._f337f_._f2c19_ == _c15a_._c15b_._c15c_.RepairMode._e195_)
                                                     {
                                                         // A chosen defect counts when it matches the current
                                                         // error mode or the one already recorded as repaired
@@ -389,12 +389,12 @@ namespace EvviVan
                                                         // wrong and stops.
                                                         if (repairToBeSelected >= 0)
                                                         {
-                                                            if (tag == repairToBeSelected || xsimtick.work_order.repaired_comp_IDs.ContainsKey(xcomp.ID) && xsimtick.work_order.repaired_comp_IDs[xcomp.ID] == repairToBeSelected)
+                                                            if (tag == repairToBeSelected || xsimtick._f337f_.repaired_comp_IDs.ContainsKey(xcomp.ID) && xsimtick._f337f_.repaired_comp_IDs[xcomp.ID] == repairToBeSelected)
                                                             {
                                                             }
                                                             else
                                                             {
-                                                                xcomp.GraphProps.setDefect(FTComponent.ComponentGraphics.defect.IncorrectDefect, xsimtick.work_order.aktRepairColor);
+                                                                xcomp.GraphProps.setDefect(FTComponent.ComponentGraphics.defect.IncorrectDefect, xsimtick._f337f_._f2c1a_);
                                                                 return true;
                                                             }
                                                         }
@@ -406,7 +406,7 @@ namespace EvviVan
                                                             // than one defect option opens the selection dialog
                                                             // and returns false; with one option the repair goes
                                                             // ahead directly.
-                                                            if (props.GetDefExchanges("error_mode", ref a, ref b) && a.Length > 1)
+                                                            if (props._f2d32_("error_mode", ref a, ref b) && a.Length > 1)
                                                             {
                                                                 _f1202_._f453_(xcomp, 0, b, a);
                                                                 return false;
@@ -416,22 +416,22 @@ namespace EvviVan
 
                                                     falseDefect = true;
                                                     // Repair the defect and check whether any repairable defect remains
-                                                    if (tag != 0 || xsimtick.work_order.repaired_comp_IDs.ContainsKey(xcomp.ID))
+                                                    if (tag != 0 || xsimtick._f337f_.repaired_comp_IDs.ContainsKey(xcomp.ID))
                                                     {
-                                                        xcomp._parameter.SetIntegerValue("error_mode", 0);
-                                                        xcomp.GraphProps.setDefect(FTComponent.ComponentGraphics.defect.Repaired, xsimtick.work_order.aktRepairSuccessColor);
+                                                        xcomp._f2633_._f2a24_("error_mode", 0);
+                                                        xcomp.GraphProps.setDefect(FTComponent.ComponentGraphics.defect.Repaired, xsimtick._f337f_._f2c1b_);
                                                         testValue = false;
                                                         invalidateAll = true;
                                                         // The original error mode is stored only when
                                                         // nonzero, so a repeat click keeps the first
                                                         // recorded value.
                                                         if (tag != 0)
-                                                            xsimtick.work_order.repaired_comp_IDs[xcomp.ID] = tag;
+                                                            xsimtick._f337f_.repaired_comp_IDs[xcomp.ID] = tag;
                                                         // testValue becomes true as soon as any listed
                                                         // defect object still carries a nonzero error_mode;
                                                         // components without the parameter count as
                                                         // repaired.
-                                                        foreach (Repair.RepairableDefects rd in xsimtick.work_order.rep_defects)
+                                                        foreach (_c15a_._c15b_._c15c_._c15d_ rd in xsimtick._f337f_._f2c25_)
                                                             if (xsimtick.objects.ContainsKey(rd.ID))
                                                             {
                                                                 FTObject obj = xsimtick.objects[rd.ID];
@@ -440,7 +440,7 @@ namespace EvviVan
                                                                     if (obj is FTComponent)
                                                                     {
                                                                         FTComponent oc = (FTComponent)obj;
-                                                                        if (!oc._parameter.GetIntegerValue("error_mode", out tag) || tag == 0)
+                                                                        if (!oc._f2633_._f2a21_("error_mode", out tag) || tag == 0)
                                                                             continue;
                                                                         else
                                                                         {
@@ -452,7 +452,7 @@ namespace EvviVan
                                                                     if (obj is FTLine)
                                                                     {
                                                                         FTLine ol = (FTLine)obj;
-                                                                        if (ol._parameter.GetIntegerValue("error_mode", out tag) && tag != 0)
+                                                                        if (ol._f2633_._f2a21_("error_mode", out tag) && tag != 0)
                                                                         {
                                                                             testValue = true;
                                                                             break;
@@ -465,13 +465,13 @@ namespace EvviVan
                                                         falseDefect = !testValue;
                                                     }
                                                     else
-                                                        xcomp.GraphProps.setDefect(FTComponent.ComponentGraphics.defect.IncorrectDefect, xsimtick.work_order.aktRepairColor);
+                                                        xcomp.GraphProps.setDefect(FTComponent.ComponentGraphics.defect.IncorrectDefect, xsimtick._f337f_._f2c1a_);
 
                                                     // Views are redrawn only when the open-defects flag
                                                     // actually changes.
-                                                    if (testValue != xsimtick.work_order.repair_status_post)
+                                                    if (testValue != xsimtick._f337f_._f2c1c_)
                                                     {
-                                                        xsimtick.work_order.repair_status_post = testValue;
+                                                        xsimtick._f337f_._f2c1c_ = testValue;
                                                         InvalidateAllViews(fTCircuit, true);
                                                     }
                                                 }
@@ -480,7 +480,7 @@ namespace EvviVan
                                             {
                                                 // Clicking a component without error_mode or event
                                                 // handlers counts as a wrong defect choice.
-                                                xcomp.GraphProps.setDefect(FTComponent.ComponentGraphics.defect.IncorrectDefect, xsimtick.work_order.aktRepairColor);
+                                                xcomp.GraphProps.setDefect(FTComponent.ComponentGraphics.defect.IncorrectDefect, xsimtick._f337f_._f2c1a_);
                                                 falseDefect = true;
                                             }
                                         }
@@ -491,23 +491,23 @@ namespace EvviVan
                                         // before handlers run so the same component is not
                                         // triggered twice.
                                         if (!shiftDown && !ctrlDown)
-                                            xsimtick.touched_objects.Add(xcomp);
+                                            xsimtick._f3380_.Add(xcomp);
                                         if (ctrlDown)
-                                            xsimtick.tempPinnedDrill.Add(xcomp);
+                                            xsimtick._f3381_.Add(xcomp);
 
                                         if (props != null)
                                         {
                                             // A MouseDown handler that changes a distributor or
                                             // junctor outside start state updates its connections
                                             // and ends handler processing.
-                                            foreach (FTEventHandler eh in props.EventHandlers)
+                                            foreach (FTEventHandler eh in props._f2d38_)
                                                 if (eh.type == FTEventHandler.Type.MouseDown)
                                                     if (_CheckFTEventHandler(eh, xcomp, sounds))
                                                     {
                                                         invalidateAll = true;
-                                                        if (xcomp.IsSwitch) SyncLinkedSwitches(fTCircuit, xcomp, xsimtick, sounds);
+                                                        if (xcomp._f2a4a_) SyncLinkedSwitches(fTCircuit, xcomp, xsimtick, sounds);
                                                         else
-                                                        if (fTCircuit.swState != GalriVia.FTCircuit.SW.Start)
+                                                        if (fTCircuit._f203a_ != GalriVia.FTCircuit._f2039_.Start)
                                                             if ((xcomp.IsDistributor || xcomp.IsJunctor))
                                                             {
                                                                 UpdateDistributorConnections(fTCircuit, xcomp, xsimtick, sounds);
@@ -517,14 +517,14 @@ namespace EvviVan
 
                                             // MouseUp handlers run only when no MouseDown handler
                                             // made a change, and never in start state.
-                                            if (!invalidateAll && fTCircuit.swState != GalriVia.FTCircuit.SW.Start)
+                                            if (!invalidateAll && fTCircuit._f203a_ != GalriVia.FTCircuit._f2039_.Start)
                                             {
-                                                foreach (FTEventHandler eh in props.EventHandlers)
+                                                foreach (FTEventHandler eh in props._f2d38_)
                                                     if (eh.type == FTEventHandler.Type.MouseUp)
                                                         if (_CheckFTEventHandler(eh, xcomp, sounds))
                                                         {
                                                             invalidateAll = true;
-                                                            if (xcomp.IsSwitch) SyncLinkedSwitches(fTCircuit, xcomp, xsimtick, sounds);
+                                                            if (xcomp._f2a4a_) SyncLinkedSwitches(fTCircuit, xcomp, xsimtick, sounds);
                                                         }
                                             }
                                         }
@@ -532,19 +532,19 @@ namespace EvviVan
                                 }
                             }
                             else
-                              if (_line != null && SharedResources.IsModeActive(SharedResources.Modes.Diagnosis) && _f1202_.IsSimulationRunning() && xsimtick.work_order != null)
+                              if (_line != null && SharedResources._f2517_(SharedResources._f2511_.Diagnosis) && (_f1202_._f288_._f203a_ != FTCircuit._f2039_.Stop && _f1202_._f288_._f203a_ != FTCircuit._f2039_.None) && xsimtick._f337f_ != null)
                             {
-                                if (xsimtick.work_order.repair_mode == Repair.RepairMode.none)
+                                if (xsimtick._f337f_._f2c19_ == _c15a_._c15b_._c15c_.RepairMode.None)
                                     return true;
 
-                                var props = _f809_.GetEventHandlersComponent(_line);
-                                if (props != null && _line._parameter != null && _line._parameter.Parameter != null && _line._parameter.Parameter.ContainsKey("error_mode"))
+                                var props = _f809_._f2e07_(_line);
+                                if (props != null && _line._f2633_ != null && _line._f2633_.Parameter != null && _line._f2633_.Parameter.ContainsKey("error_mode"))
                                 {
                                     int tag;
-                                    if (_line._parameter.GetIntegerValue("error_mode", out tag))
+                                    if (_line._f2633_._f2a21_("error_mode", out tag))
                                     {
-                                        bool testValue = xsimtick.work_order.repair_status_post;
-                                        if (xsimtick.work_order.repair_mode == Repair.RepairMode.REP_ONE)
+                                        bool testValue = xsimtick._f337f_._f2c1c_;
+                                        if (xsimtick._f337f_._f2c19_ == _c15a_._c15b_._c15c_.RepairMode._e195_)
                                         {
                                             if (repairToBeSelected >= 0)
                                             {
@@ -556,7 +556,7 @@ namespace EvviVan
                                                 }
                                                 else
                                                 {
-                                                    _line.GraphProps.setDefect(GalriVia.FTLine._c124_.defect.IncorrectDefect, line_segment, xsimtick.work_order.aktRepairColor);
+                                                    _line.GraphProps.setDefect(GalriVia.FTLine._c124_.defect.IncorrectDefect, line_segment, xsimtick._f337f_._f2c1a_);
                                                     return true;
                                                 }
                                             }
@@ -564,7 +564,7 @@ namespace EvviVan
                                             {
                                                 int[] a = null;
                                                 string[] b = null;
-                                                if (props.GetDefExchanges("error_mode", ref a, ref b) && a.Length > 1)
+                                                if (props._f2d32_("error_mode", ref a, ref b) && a.Length > 1)
                                                 {
                                                     _f1202_._f453_(_line, line_segment, b, a);
                                                     return false;
@@ -575,11 +575,11 @@ namespace EvviVan
                                         // Repair the defect and check whether any repairable defect remains
                                         if (tag != 0)
                                         {
-                                            _line._parameter.SetIntegerValue("error_mode", 0);
-                                            _line.GraphProps.setDefect(GalriVia.FTLine._c124_.defect.Repaired, line_segment, xsimtick.work_order.aktRepairSuccessColor);
+                                            _line._f2633_._f2a24_("error_mode", 0);
+                                            _line.GraphProps.setDefect(GalriVia.FTLine._c124_.defect.Repaired, line_segment, xsimtick._f337f_._f2c1b_);
                                             testValue = false;
                                             invalidateAll = true;
-                                            foreach (Repair.RepairableDefects rd in xsimtick.work_order.rep_defects)
+                                            foreach (_c15a_._c15b_._c15c_._c15d_ rd in xsimtick._f337f_._f2c25_)
                                                 if (xsimtick.objects.ContainsKey(rd.ID))
                                                 {
                                                     FTObject obj = xsimtick.objects[rd.ID];
@@ -589,7 +589,7 @@ namespace EvviVan
                                                         if (obj is FTComponent)
                                                         {
                                                             FTComponent oc = (FTComponent)obj;
-                                                            if (!oc._parameter.GetIntegerValue("error_mode", out tag) || tag == 0)
+                                                            if (!oc._f2633_._f2a21_("error_mode", out tag) || tag == 0)
                                                                 continue;
                                                             else
                                                             {
@@ -601,7 +601,7 @@ namespace EvviVan
                                                         if (obj is FTLine)
                                                         {
                                                             FTLine ol = (FTLine)obj;
-                                                            if (ol._parameter.GetIntegerValue("error_mode", out tag) && tag != 0)
+                                                            if (ol._f2633_._f2a21_("error_mode", out tag) && tag != 0)
                                                             {
                                                                 testValue = true;
                                                                 break;
@@ -613,20 +613,20 @@ namespace EvviVan
                                         }
                                         else
                                         {
-                                            _line.GraphProps.setDefect(GalriVia.FTLine._c124_.defect.IncorrectDefect, line_segment, xsimtick.work_order.aktRepairColor);
+                                            _line.GraphProps.setDefect(GalriVia.FTLine._c124_.defect.IncorrectDefect, line_segment, xsimtick._f337f_._f2c1a_);
                                             falseDefect = true;
                                         }
 
-                                        if (testValue != xsimtick.work_order.repair_status_post)
+                                        if (testValue != xsimtick._f337f_._f2c1c_)
                                         {
-                                            xsimtick.work_order.repair_status_post = testValue;
+                                            xsimtick._f337f_._f2c1c_ = testValue;
                                             InvalidateAllViews(fTCircuit, true);
                                         }
                                     }
                                 }
                                 else
                                 {
-                                    _line.GraphProps.setDefect(GalriVia.FTLine._c124_.defect.IncorrectDefect, line_segment, xsimtick.work_order.aktRepairColor);
+                                    _line.GraphProps.setDefect(GalriVia.FTLine._c124_.defect.IncorrectDefect, line_segment, xsimtick._f337f_._f2c1a_);
                                     falseDefect = true;
                                 }
                             }
@@ -636,21 +636,21 @@ namespace EvviVan
                             {
                                 // In start state a change ends the simulation at the click time;
                                 // otherwise the simulation is told to begin a new cycle.
-                                if (fTCircuit.swState == GalriVia.FTCircuit.SW.Start)
-                                    xsimtick.StopSimulation(helpsecondsX);
+                                if (fTCircuit._f203a_ == GalriVia.FTCircuit._f2039_.Start)
+                                    xsimtick.RequestUpdate(helpsecondsX);
                                 else
-                                    xsimtick.NewCycle = true;
+                                    xsimtick._f338e_ = true;
 
                                 InvalidateAllViews(fTCircuit, false);
                             }
 
                             // The valve sound plays only while the circuit is in simulation state.
-                            if (fTCircuit.swState != GalriVia.FTCircuit.SW.Simulation) sounds.Remove("valve.wav");
+                            if (fTCircuit._f203a_ != GalriVia.FTCircuit._f2039_._e57_) sounds.Remove("valve.wav");
 
                             // If we want to activate the soundplayer, we need sounds
                             if (sounds.Count > 0)
                             {
-                                Utils.SoundStartStuff(sounds);
+                                GalriVia.OS._c1ea_._f350b_(sounds);
                             }
 
                             // Only the first simulation containing the circuit handles the click.

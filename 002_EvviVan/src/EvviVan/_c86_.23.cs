@@ -86,10 +86,10 @@ namespace EvviVan
 												// bSim is set only when a handler reports a change.
 												// The simulation is then advanced once after the
 												// loop, not once per handler.
-												if (_f1663_(sub, comp, sounds))
+												if (_CheckFTEventHandler(sub, comp, sounds))
 												{
 													bSim = true;
-													_f1661_(circ, comp, sim, sounds);
+													SyncLinkedSwitches(circ, comp, sim, sounds);
 												}
 											}
 										}
@@ -448,7 +448,7 @@ namespace EvviVan
 						if (bSim)
 						{
 							if (circ._f203a_ == FTCircuit._f2039_.Start)
-								sim._f33b3_(FTime);
+								sim.RequestUpdate(FTime);
 							else
 								sim._f338e_ = true;
 							InvalidateAllViews(circ, false);
@@ -597,10 +597,10 @@ namespace EvviVan
 									{
 										if (sub.type == _c166_._c167_.FTEventHandler.Type.MouseUp)
 										{
-											if (_f1663_(sub, comp, sounds))
+											if (_CheckFTEventHandler(sub, comp, sounds))
 											{
 												bSim = true;
-												_f1661_(circ, comp, sim, sounds);
+												SyncLinkedSwitches(circ, comp, sim, sounds);
 											}
 										}
 									}
@@ -611,7 +611,7 @@ namespace EvviVan
 						sim._f3381_.Clear();
 
 						if (bSim)
-							sim._f33b3_(FTime);
+							sim.RequestUpdate(FTime);
 
 						if (circ._f203a_ != FTCircuit._f2039_._e57_)
 						{
@@ -683,7 +683,7 @@ namespace EvviVan
 							{
 								// The handler result is ignored, and the collected sounds are
 								// never played here.
-								_f1663_(sub, comp, sounds);
+								_CheckFTEventHandler(sub, comp, sounds);
 							}
 						}
 					}
@@ -697,7 +697,7 @@ namespace EvviVan
 				}
 				else
 				{
-					simulation._f33b3_(FTime);
+					simulation.RequestUpdate(FTime);
 				}
 			}
 			catch { /* ignored */ }

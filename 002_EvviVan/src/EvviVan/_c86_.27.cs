@@ -199,6 +199,10 @@ namespace EvviVan
             public GalriVia.Controls._f3130_ _f11cf_ = GalriVia.Controls._f3130_.Bottom;
             // The file preview (SelectFileDialog) also lists the files of subfolders.
             public bool _f111e_;
+            // Parts lists and product inserts carry prices.
+            public bool _f1115_;
+            // Inserted products get no part-number attribute.
+            public bool _f10f7_;
 
             /// <summary>
             /// Reads a number written as text; a missing or unreadable value gives default_value.
@@ -345,5 +349,175 @@ namespace EvviVan
         // Circuit files still to open one after another for a debug simulation run (null: none).
         private List<string> timer_open_circuits;
         private DateTime last_autosave = DateTime.Now;
+            // Menu items and tool strip items that the feature switches show or hide (_f1201_, Load).
+        private System.Windows.Forms.ToolStripMenuItem _f172d_ = new System.Windows.Forms.ToolStripMenuItem(), _f175e_ = new System.Windows.Forms.ToolStripMenuItem(), _f1772_ = new System.Windows.Forms.ToolStripMenuItem();
+        private System.Windows.Forms.ToolStripMenuItem _f176e_ = new System.Windows.Forms.ToolStripMenuItem(), _f176f_ = new System.Windows.Forms.ToolStripMenuItem(), _f1777_ = new System.Windows.Forms.ToolStripMenuItem();
+        private System.Windows.Forms.ToolStripMenuItem _f1778_ = new System.Windows.Forms.ToolStripMenuItem(), _f1779_ = new System.Windows.Forms.ToolStripMenuItem(), _f1776_ = new System.Windows.Forms.ToolStripMenuItem();
+        private System.Windows.Forms.ToolStripMenuItem _f1767_ = new System.Windows.Forms.ToolStripMenuItem(), _f177a_ = new System.Windows.Forms.ToolStripMenuItem(), _f1774_ = new System.Windows.Forms.ToolStripMenuItem();
+        private System.Windows.Forms.ToolStripMenuItem _f17a4_ = new System.Windows.Forms.ToolStripMenuItem(), _f1775_ = new System.Windows.Forms.ToolStripMenuItem(), _f1796_ = new System.Windows.Forms.ToolStripMenuItem();
+        private System.Windows.Forms.ToolStripMenuItem _f1739_ = new System.Windows.Forms.ToolStripMenuItem(), _f1760_ = new System.Windows.Forms.ToolStripMenuItem(), _f1795_ = new System.Windows.Forms.ToolStripMenuItem();
+        private System.Windows.Forms.ToolStripMenuItem _f16f9_ = new System.Windows.Forms.ToolStripMenuItem(), _f179c_ = new System.Windows.Forms.ToolStripMenuItem(), _f17aa_ = new System.Windows.Forms.ToolStripMenuItem();
+        private System.Windows.Forms.ToolStripMenuItem _f17a6_ = new System.Windows.Forms.ToolStripMenuItem(), _f17a7_ = new System.Windows.Forms.ToolStripMenuItem(), _f17a3_ = new System.Windows.Forms.ToolStripMenuItem();
+        private System.Windows.Forms.ToolStripMenuItem _f1737_ = new System.Windows.Forms.ToolStripMenuItem(), _f1738_ = new System.Windows.Forms.ToolStripMenuItem();
+        private System.Windows.Forms.ToolStripMenuItem _f1733_ = new System.Windows.Forms.ToolStripMenuItem(), _f1735_ = new System.Windows.Forms.ToolStripMenuItem();
+        // Library folder chooser (_f1312_).
+        private System.Windows.Forms.FolderBrowserDialog _fdc7_ = new System.Windows.Forms.FolderBrowserDialog();
+        // Loads a project in the background (_f1405_, _f1406_).
+        private System.ComponentModel.BackgroundWorker _f1404_;
+        // Page of the options dialog shown last, and whether the language list came from the
+        // language window (both handed to _ca1_).
+        private int _f14b8_;
+        private bool _f10f0_;
+        // Pages printed so far and pages to print, for the progress of a print job.
+        private int _f1482_, _f1483_;
+        // The circuit being printed (_f1481_).
+        private FTCircuit _f1480_;
+        // Set to switch off the dongle check of the CodeMeter timer (_f1263_).
+        private bool _f1601_;
+
+        /// <summary>
+        /// The expert-mode item shows which of the two setting sets (_f1122_) is in use.
+        /// </summary>
+        private void _f12fa_()
+        {
+            MenuItemExpertMode.Checked = _f11e2_._f1122_;
+        }
+
+        /// <summary>
+        /// View > Full screen: the window loses its frame and fills the screen; a second click
+        /// brings the frame back.
+        /// </summary>
+        private void _f161f_(object sender, EventArgs e)
+        {
+            _f10cb_.Checked = !_f10cb_.Checked;
+            if (_f10cb_.Checked)
+            {
+                FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+                WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            }
+            else
+            {
+                FormBorderStyle = System.Windows.Forms.FormBorderStyle.Sizable;
+                WindowState = System.Windows.Forms.FormWindowState.Normal;
+            }
+        }
+
+        /// <summary>
+        /// View > Hide explanations: the tool tips of the menus and tool strips are switched off
+        /// and on.
+        /// </summary>
+        private void _f1620_(object sender, EventArgs e)
+        {
+            _f10cc_.Checked = !_f10cc_.Checked;
+            menuStrip1.ShowItemToolTips = !_f10cc_.Checked;
+            foreach (System.Windows.Forms.Control c in toolStripContainer1.TopToolStripPanel.Controls)
+                if (c is System.Windows.Forms.ToolStrip) ((System.Windows.Forms.ToolStrip)c).ShowItemToolTips = !_f10cc_.Checked;
+        }
+
+        /// <summary>
+        /// Didactics > New designation standard: switches between the new and the old designation
+        /// standard (_f112b_ set means the old one).
+        /// </summary>
+        private void _f1623_(object sender, EventArgs e)
+        {
+            SharedResources._f112b_ = _f11e2_._f112b_ = !_f11e2_._f112b_;
+            _f10b1_.Checked = !_f11e2_._f112b_;
+            InvalidateAllViews(null, true);
+        }
+
+        /// <summary>
+        /// Opens another window on the active window's circuit; null without an active circuit.
+        /// </summary>
+        private _c17_ _f1364_()
+        {
+            if (_f1202_ == null || _f1202_._f288_ == null) return null;
+            return _f13d2_(_f1202_._f288_, 0, true);
+        }
+
+        /// <summary>
+        /// A functional diagram was double-clicked. Its editor (feature NewFunctionalDiagramEditor)
+        /// is not part of this program, so only the feature check runs, as for flex lists
+        /// (_f154f_).
+        /// </summary>
+        public void _f1555_(FTCircuit circ, FTComponent c)
+        {
+            SharedResources._f2517_(SharedResources._f2511_.NewFunctionalDiagramEditor);
+        }
+
+        /// <summary>
+        /// Recalculates every circuit of a project (_f138e_); with recalculate false the circuits
+        /// stay as they are.
+        /// </summary>
+        private void _f138c_(FTProject project, bool recalculate)
+        {
+            if (!recalculate || project == null || project._f32a9_ == null) return;
+            foreach (FTCircuit circ in project._f32a9_) _f138e_(circ);
+        }
+
+        /// <summary>
+        /// Save indicator: the caption carries a "*" while the active circuit has unsaved changes.
+        /// </summary>
+        private void DoSaveCheck()
+        {
+            bool changed = _f1202_ != null && _f1202_._f288_ != null && _f1202_._f288_._f2174_;
+            string title = Text.TrimEnd('*', ' ');
+            string shown = changed ? title + " *" : title;
+            if (Text != shown) Text = shown;
+        }
+
+        /// <summary>
+        /// The simulation reports a new state, possibly from its worker thread: the menus and tool
+        /// strips follow on the window's thread.
+        /// </summary>
+        private void _f165e_(long circuit_id)
+        {
+            if (InvokeRequired) BeginInvoke(new System.Windows.Forms.MethodInvoker(_f121a_));
+            else _f121a_();
+        }
+
+        /// <summary>
+        /// Network licence check before a simulation starts: a technology whose RENVEVIA login is
+        /// gone refuses the start (true) with the licence warning; otherwise it counts as one
+        /// running login.
+        /// </summary>
+        private bool _f137b_(RENVEVIA renvevia, ref int numRunning)
+        {
+            if (!renvevia.__connected)
+            {
+                System.Windows.Forms.MessageBox.Show(this, SharedResources.TransProg("~MessageNoLicenseConnectorWarning"), "FluidSIM", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
+                return true;
+            }
+            if (SimTimer.Count > 0) numRunning++;
+            return false;
+        }
+            // Event arguments that carry the file name of the object to preselect (_f14af_).
+        public class _c87_ : EventArgs
+        {
+            public string file_name;
+            public override string ToString() { return file_name; }
+        }
+
+        // Orders tool strips by their place in the tool strip panel: row (Y) first, then column (X).
+        public class _c91_ : System.Collections.IComparer
+        {
+            public int Compare(object x, object y)
+            {
+                Point a = ((System.Windows.Forms.Control)x).Location, b = ((System.Windows.Forms.Control)y).Location;
+                return a.Y != b.Y ? a.Y.CompareTo(b.Y) : a.X.CompareTo(b.X);
+            }
+        }
+
+        // Product attributes of one parts-list line (list import, product catalogue): customer
+        // part number (_f14c8_), type, designation, symbol, description, further attributes
+        // (_f14cd_, "name=value&..."), order numbers (_f942_, _f943_, _ffd6_), designation and
+        // description texts (_f14c9_, _f14ca_), weight (_f14cb_, negative: unknown) and unit
+        // (_f14cc_).
+        public class _c92_
+        {
+            public string _f14c8_, type, designation, sym_name, description, _f14cd_, _f942_, _f943_, _ffd6_, _f14c9_, _f14ca_, _f14cc_;
+            public double _f14cb_ = -1;
+
+            public _c92_ Clone() { return (_c92_)MemberwiseClone(); }
+        }
     }
 }

@@ -275,10 +275,10 @@ namespace EvviVan {
 		private void _f1277_()
 			{
             // Language codes other than these four leave the previous resource set in place.
-            if(_f11e2_._f1110_=="DE")SharedResources._fb45_=_c6e_._fb44_();
-			if(_f11e2_._f1110_=="ENUS")SharedResources._fb45_=_c6f_._fb44_();
-			if(_f11e2_._f1110_=="FR")SharedResources._fb45_=_c71_._fb44_();
-			if(_f11e2_._f1110_=="ES")SharedResources._fb45_=_c70_._fb44_();
+            if(_f11e2_._f1110_=="DE")SharedResources._fb45_=SharedResources.help_mapping_enus;
+			if(_f11e2_._f1110_=="ENUS")SharedResources._fb45_=HelpPageIndex.GetPageNumbers();
+			if(_f11e2_._f1110_=="FR")SharedResources._fb45_=SharedResources.help_mapping_enus;
+			if(_f11e2_._f1110_=="ES")SharedResources._fb45_=SharedResources.help_mapping_enus;
 			 _f12fe_();
 			 // Right-to-left layout is applied to the menu, the status bar and every top toolbar
 			 // as a group, so they always switch direction together.

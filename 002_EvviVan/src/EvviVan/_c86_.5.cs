@@ -209,7 +209,7 @@ namespace EvviVan
                     files = System.IO.Directory.GetFiles(gfxDir, "*.bmp");
                     foreach (string file in files)
                     {
-                        tsi = new ToolStripButton("", new Bitmap(file), new EventHandler(TaskToolBarItem_Click));
+                        tsi = new ToolStripButton("", new Bitmap(file), new EventHandler(_f1279_));
                         tsi.Tag = System.IO.Path.GetFileNameWithoutExtension(file);
                         tsi.ToolTipText = System.IO.Path.GetFileNameWithoutExtension(file);
 
@@ -227,7 +227,7 @@ namespace EvviVan
                                 Int32.TryParse(posstr, out pos);
                             }
                         }
-                        TaskToolStrip.Items.Insert(pos, tsi);
+                        _f16fa_.Items.Insert(pos, tsi);
                     }
                 }
             }
@@ -1804,7 +1804,7 @@ namespace EvviVan
             _f1245_ = new BackgroundWorker();
             _f1245_.WorkerSupportsCancellation = true;
             _f1245_.DoWork += new DoWorkEventHandler(_f1345_);
-            _f1245_.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_f134c_);
+            _f1245_.RunWorkerCompleted += new RunWorkerCompletedEventHandler(saveDiagramBackgroundWorker_RunWorkerCompleted);
 
             _f1247_ = new BackgroundWorker();
             _f1247_.WorkerSupportsCancellation = true;
@@ -1827,7 +1827,7 @@ namespace EvviVan
             _f1404_.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_f1406_);
 
             _f1319_();
-            _f15d2_();
+            InitConnectionTypesDropDown();
 
             // The play images are scaled up only above about 105 percent DPI. Smaller scales keep
             // the original bitmaps.
@@ -1856,7 +1856,7 @@ namespace EvviVan
 
                 item.Size = new Size(toolStripPenWidth.Width, toolStripPenWidth.Height);
                 item.Text = "        ";
-                item.Paint += new PaintEventHandler(PenWidthItems_Paint);
+                item.Paint += new PaintEventHandler(ToolStripPenWidth_DropDown_Paint);
                 penWidthItems[i] = item;
             }
             toolStripPenWidth.DropDownItems.Clear();
@@ -1873,7 +1873,7 @@ namespace EvviVan
 
 
                 item.Text = "      ";
-                item.Paint += new PaintEventHandler(PenColorItems_Paint);
+                item.Paint += new PaintEventHandler(toolStripPenColor_DropDownItem_Paint);
                 penColorItems[i] = item;
             }
             toolStripPenColor.DropDownItems.Clear();
@@ -2055,10 +2055,10 @@ namespace EvviVan
             }
             if (_f11e2_._f1179_ && _f11e2_._f1189_ == 0 && CompLibTab1.Visible && !CompLibTab1.Checked) _f1497_();
             else if (_f11e2_._f1179_ && _f11e2_._f1189_ == 1 && ProjectFilesTab1.Visible && !ProjectFilesTab1.Checked) _f1429_();
-            else if (_f11e2_._f1183_ && _f11e2_._f1189_ == 2 && ObjectBrowserTab1.Visible && !ObjectBrowserTab1.Checked) _f163c_();
+            else if (_f11e2_._f1183_ && _f11e2_._f1189_ == 2 && ObjectBrowserTab1.Visible && !ObjectBrowserTab1.Checked) ToggleObjectBrowser();
             if (_f11e2_._f117a_ && _f11e2_._f118a_ == 0 && CompLibTab2.Visible && !CompLibTab2.Checked) _f1497_();
             else if (_f11e2_._f117a_ && _f11e2_._f118a_ == 1 && ProjectFilesTab2.Visible && !ProjectFilesTab2.Checked) _f1429_();
-            else if (_f11e2_._f1184_ && _f11e2_._f118a_ == 2 && ObjectBrowserTab2.Visible && !ObjectBrowserTab2.Checked) _f163c_();
+            else if (_f11e2_._f1184_ && _f11e2_._f118a_ == 2 && ObjectBrowserTab2.Visible && !ObjectBrowserTab2.Checked) ToggleObjectBrowser();
 
 
             if (_f11e2_._f117b_) _f806_.TopMost = true;
@@ -2131,10 +2131,10 @@ namespace EvviVan
             _fe78_.Tick += new EventHandler(_f7a_);
             _fe78_.Interval = 100;
             _fe78_.Start();
-            _f126f_.Tick += new EventHandler(_f137e_);
+            _f126f_.Tick += new EventHandler(refreshTimer_Tick);
             _f126f_.Interval = 133;
             _f126f_.Start();
-            _f1270_.Tick += new EventHandler(_f136c_);
+            _f1270_.Tick += new EventHandler(CrossRefTimerTick);
             _f1270_.Interval = 566;
             _f1270_.Start();
             _f12fe_();

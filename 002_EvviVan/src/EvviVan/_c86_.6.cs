@@ -496,7 +496,7 @@ namespace EvviVan
 			else if (_f11e2_._f117a_) DockDiagram(_f806_, _f172e_);
 			else {
 				_f806_.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
-				_f134f_(_f806_);
+				FixupWindow(_f806_);
 				_f806_.Show();
 				_f806_.Location = GalriVia._c1ab_._f30d5_(_f11e2_._f117c_);
 				_f806_.Size = _f11e2_._f117d_;

@@ -1190,7 +1190,7 @@ namespace EvviVan
 			int first = (int)array[4];
 			int second = (int)array[5];
 			bool option = (bool)array[6];
-			bitmap = this._f134b_(file_name, name, bitmap, streams, first, second, option, backgroundWorker);
+			bitmap = SaveImage(file_name, name, bitmap, streams, first, second, option, backgroundWorker);
 			e.Result = bitmap;
 		}
 	}

@@ -52,7 +52,7 @@ namespace EvviVan
 						// Only the first pending file is tried each tick. The timer menu handler
 						// is invoked only when opening returns a non-null result.
 						if (_f13e2_(timer_open_circuits[0], out _, false, false) != null)
-							_f1641_(MainMenuOpenTimer, new EventArgs());
+							_f1641_(MenuItemSimExecute, new EventArgs());
 					}
 					else 
 						timer_open_circuits = null;
@@ -146,7 +146,7 @@ namespace EvviVan
 				{
 					//Remote logins aufgrund eines echten Timeouts geschlossen
 					is_closing_down = is_last_warning = true;
-					timer_simulation.Stop();
+					_f1271_.Stop();
 					drop_app = true;
 					Close();
 					return;
@@ -163,7 +163,7 @@ namespace EvviVan
 				if (cnt_remotelabs == 1 && !is_closing_down)
 				{
 					is_closing_down = true;
-					timer_simulation.Stop();
+					_f1271_.Stop();
 					string message = SharedResources.TransProg("~MessageNoLicenseConnectorWarning") + Environment.NewLine;
 					message += Regex.Replace(SharedResources.TransProg("~MessageNoLicenseConnectorInfo"), @"\.\s*", @"." + Environment.NewLine);
 					MessageBox.Show(this, message, "FluidSIM", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -188,7 +188,7 @@ namespace EvviVan
 						if (_f1288_.__connected)
 							_f1288_.Logout();
 					}
-					timer_simulation.Start();
+					_f1271_.Start();
 				}
 
 				// Back-dating by 201 s puts the logins past the 200 s stage. The 250 s limit in
@@ -197,7 +197,7 @@ namespace EvviVan
 				if (cnt_remotelabs > 1 && !is_last_warning)
 				{
 					is_closing_down = is_last_warning = true;
-					timer_simulation.Stop();
+					_f1271_.Stop();
 					string message = SharedResources.TransProg("~MessageNoLicenseConnectorWarning") + Environment.NewLine;
 					message += Regex.Replace(SharedResources.TransProg("~MessageNoLicenseConnectorFinalWarning"), @"\.\s*", @"." + Environment.NewLine);
 					MessageBox.Show(this, message, "FluidSIM", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -221,7 +221,7 @@ namespace EvviVan
 						if (_f1288_.__connected) 
 							_f1288_.Logout();
 					}
-					timer_simulation.Start();
+					_f1271_.Start();
 				}
 			}
 			else 
@@ -401,14 +401,14 @@ namespace EvviVan
 			{
 				// A reply containing "Error" ends the login. Only a reply for the current license
 				// index renews the login time, and with it the autosave time.
-				string response = renvevia.PeepMsg();
+				string response = renvevia.CheckNextMessage();
 				if (!String.IsNullOrEmpty(response)) 
 				{
 					if (response.Contains("Error")) 
 						renvevia.Logout();
 					else 
 					{
-						int lic_index = renvevia.ParseResponse(response);
+						int lic_index = renvevia.Recieve(response);
 						if (lic_index == renvevia.current_lic_index) 
 						{
 							renvevia._f128b_ = DateTime.Now;
@@ -428,7 +428,7 @@ namespace EvviVan
 			//Timeouts:
 			if (DateTime.Now.Subtract(renvevia._f128b_).TotalSeconds > 250 && is_closing_down && is_last_warning) 
 			{
-				timer_simulation.Stop();
+				_f1271_.Stop();
 				Close();
 				return true;
 			}
@@ -491,8 +491,8 @@ namespace EvviVan
 					var timer_tag = (_c1d4_._c1da_) myTimer.Tag;
 					if (timer_tag != null)
 					{
-						bool will_make_step = timer_tag.sim_state != FTCircuit._f2039_.Stop
-							&& timer_tag.sim_state != FTCircuit._f2039_.Reset;
+						bool will_make_step = timer_tag._f3384_ != FTCircuit._f2039_.Stop
+							&& timer_tag._f3384_ != FTCircuit._f2039_.Reset;
 
 						if (will_make_step) 
 							timer_tag._f33a9_();
@@ -532,7 +532,7 @@ namespace EvviVan
 
 							// Time advances only when the state equals 0 and at least the minimum
 							// step (_f3393_) is pending.
-							if (timer_tag.sim_state == 0 
+							if (timer_tag._f3384_ == 0 
 								&& sim_time - timer_tag._f203b_ >= timer_tag._f3393_) 
 								timer_tag.IncreaseTimeByDeltaTime(sim_time);
 
@@ -598,7 +598,7 @@ namespace EvviVan
 
 								if (circ._f203a_ == FTCircuit._f2039_._e9e_ && timer_tag._f338c_) 
 								{
-									timer_tag.sim_state = FTCircuit._f2039_._e57_;
+									timer_tag._f3384_ = FTCircuit._f2039_._e57_;
 									timer_tag._f338c_ = false;
 								}
 
@@ -613,24 +613,24 @@ namespace EvviVan
 										) 
 									{
 										timer_tag._f338a_ = timer_tag._f203b_;
-										timer_tag.sim_state = FTCircuit._f2039_._e57_;
+										timer_tag._f3384_ = FTCircuit._f2039_._e57_;
 										timer_tag._f338c_ = false;
 									}
 								}
 							}
 						}
 						
-						if (timer_tag.sim_state == FTCircuit._f2039_.Error) 
+						if (timer_tag._f3384_ == FTCircuit._f2039_.Error) 
 						{
 							// The flag is set around the modal box so that ticks fired while it is
 							// open return early.
 							in_simulation_loop = true;
-							timer_tag.sim_state = FTCircuit._f2039_.Stop;
+							timer_tag._f3384_ = FTCircuit._f2039_.Stop;
 							MessageBox.Show(SharedResources.TransProg("~MessageSimulationError"), "FluidSIM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 							in_simulation_loop = false;
 						}
 
-						if (timer_tag.sim_state == FTCircuit._f2039_._e9f_) 
+						if (timer_tag._f3384_ == FTCircuit._f2039_._e9f_) 
 						{
 							try 
 							{
@@ -649,7 +649,7 @@ namespace EvviVan
 											if (circ == current_active_circ) 
 											{
 												fault_circ = null;
-												CloseSimulation(circ);
+												_f1654_(circ);
 												break;
 											}
 
@@ -658,17 +658,17 @@ namespace EvviVan
 									}
 								}
 								if (fault_circ != null)
-									CloseSimulation(fault_circ);
+									_f1654_(fault_circ);
 								in_simulation_loop = true;
 								string text = SharedResources.TransProg("~QuestionSimulationElectricalShortCircuit");
 								text = text.Replace(". ", Environment.NewLine);
 								// Answering No stops the simulation. Yes resumes it in the paused
 								// state and resets the short-circuit durations.
 								if (MessageBox.Show(text, "FluidSIM", MessageBoxButtons.YesNo,MessageBoxIcon.Question) == DialogResult.No) 
-									timer_tag.sim_state = FTCircuit._f2039_.Stop;
+									timer_tag._f3384_ = FTCircuit._f2039_.Stop;
 								else 
 								{
-									timer_tag.sim_state = FTCircuit._f2039_._e57_;
+									timer_tag._f3384_ = FTCircuit._f2039_._e57_;
 									timer_tag.shortcut_connector_duration.Clear();
 								}
 								in_simulation_loop = false;
@@ -678,12 +678,12 @@ namespace EvviVan
 								in_simulation_loop = false;
 							}
 						}
-						else if (timer_tag.sim_state == FTCircuit._f2039_._e57_) 
+						else if (timer_tag._f3384_ == FTCircuit._f2039_._e57_) 
 						{
 							//Simulation is finished (regularly):
 							if (!timer_tag.in_update_phase) 
 							{
-								timer_tag.sim_state = FTCircuit._f2039_.None;
+								timer_tag._f3384_ = FTCircuit._f2039_.None;
 								timer_tag._f3430_();
 								myTimer.Stop();
 								foreach (FTCircuit circ in timer_tag._f531_) 
@@ -695,7 +695,7 @@ namespace EvviVan
 								_f121a_();
 							}
 						}
-						else if (timer_tag.sim_state == FTCircuit._f2039_.Stop || timer_tag.sim_state == FTCircuit._f2039_.Reset) 
+						else if (timer_tag._f3384_ == FTCircuit._f2039_.Stop || timer_tag._f3384_ == FTCircuit._f2039_.Reset) 
 						{
 							if (!timer_tag.in_update_phase) 
 							{
@@ -704,16 +704,16 @@ namespace EvviVan
 								// Reset from a paused circuit starts pausing again, and reset from
 								// a running circuit restarts it. Both are triggered only after the
 								// teardown below. This reads circuit_window without a null check.
-								if (   timer_tag.sim_state == FTCircuit._f2039_.Reset 
+								if (   timer_tag._f3384_ == FTCircuit._f2039_.Reset 
 									&& _f1202_._f288_._f203a_ == FTCircuit._f2039_._e57_
 									) 
 									autosim = true;
-								else if (   timer_tag.sim_state == FTCircuit._f2039_.Reset 
+								else if (   timer_tag._f3384_ == FTCircuit._f2039_.Reset 
 									&& _f1202_._f288_._f203a_ == FTCircuit._f2039_.Start
 									) 
 									autoreset = true;
-								timer_tag.sim_state = FTCircuit._f2039_.None;
-								timer_tag._f33af_();
+								timer_tag._f3384_ = FTCircuit._f2039_.None;
+								timer_tag.AbortSimulation();
 								// The tag is cleared before disposal, so the next tick of this
 								// timer finds a null tag and does nothing.
 								myTimer.Tag = null;
@@ -858,7 +858,7 @@ namespace EvviVan
 			if (_f10e3_) 
 			{
 				_f10e3_ = false;
-				_f15e5_();
+				OpenPassedFiles();
 				Activate();
 				return;
 			}

@@ -543,10 +543,10 @@ namespace EvviVan {
                 MenuItemView.DropDownItems.Add(_f10b7_);
             }
 
-            GalriVia.SharedResources.help_mapping_enus = _c6f_._fb44_();
+            GalriVia.SharedResources.help_mapping_enus = HelpPageIndex.GetPageNumbers();
             GalriVia.SharedResources._fb45_ = GalriVia.SharedResources.help_mapping_enus;
-            this.DragDrop += new DragEventHandler(_f1356_);
-            this.DragEnter += new DragEventHandler(_f1357_);
+            this.DragDrop += new DragEventHandler(FluidConsole_DragDrop);
+            this.DragEnter += new DragEventHandler(FluidConsole_DragEnter);
 
             GalriVia.SharedResources._f257c_ = Directory.GetCurrentDirectory();
             // Without ad_kb.dll in the working directory, the executable's folder is used as the

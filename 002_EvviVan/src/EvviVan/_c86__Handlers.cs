@@ -32,8 +32,8 @@ namespace EvviVan {
 			_f59_ = true;
 
 			try {
-				if (System.Messaging.MessageQueue.Exists(_f15e6_) && _f15e7_ == null) {
-					_f15e7_ = new System.Messaging.MessageQueue(_f15e6_);
+				if (System.Messaging.MessageQueue.Exists(MessageQueuePath) && _f15e7_ == null) {
+					_f15e7_ = new System.Messaging.MessageQueue(MessageQueuePath);
 					_f15e7_.Formatter = new System.Messaging.XmlMessageFormatter(new Type[] { typeof(System.String) });
 				}
 
@@ -135,7 +135,7 @@ namespace EvviVan {
 								dlg.aspect = true;
 								dlg.UpdateSizes();
 
-								_f1577_(_f1202_._f288_, _f1202_._f2a7_, param, dlg, _f1202_._f288_.description, true);
+								DrawCircuit(_f1202_._f288_, _f1202_._f2a7_, param, dlg, _f1202_._f288_.description, true);
 							} catch { }
 						}
 						#endregion

@@ -229,18 +229,18 @@ namespace EvviVan {
 					}
 					// Arrangement 4 docks the window into the first project panel, arrangement 3
 					// into the second; otherwise it floats as a tool window.
-					if(this._sim.Options.global_win_arrangement_4) {
-						if(!this._sim.ProjectFilesTab1.Visible) this._sim.SetWindowArrangement(this, this._sim._f7f1_);
-					} else if(this._sim.Options.global_win_arrangement_3) {
-						if(!this._sim.ProjectFilesTab2.Visible) this._sim.SetWindowArrangement(this, this._sim._f172e_);
+					if(this._sim._f11e2_._f117f_) {
+						if(!this._sim.ProjectFilesTab1.Visible) this._sim.DockDiagram(this, this._sim._f7f1_);
+					} else if(this._sim._f11e2_._f1180_) {
+						if(!this._sim.ProjectFilesTab2.Visible) this._sim.DockDiagram(this, this._sim._f172e_);
 					} else {
 						//show float
-						if(!this.TopMost || (!Location.Equals(this._sim.Options.global_win_arrangement_3_location) || !Size.Equals(this._sim.Options.global_win_arrangement_3_size))) {
+						if(!this.TopMost || (!Location.Equals(this._sim._f11e2_._f1181_) || !Size.Equals(this._sim._f11e2_._f1182_))) {
 							this.FormBorderStyle=FormBorderStyle.SizableToolWindow;
 							_c86_.SetWindowOwner(this);
 							this.Show();
-							this.Location=DpiHelper.ScaleDpi(this._sim.Options.global_win_arrangement_3_location);
-							this.Size=this._sim.Options.global_win_arrangement_3_size;
+							this.Location=GalriVia._c1ab_._f30d5_(this._sim._f11e2_._f1181_);
+							this.Size=this._sim._f11e2_._f1182_;
 						}
 					}
 				} else {
@@ -251,8 +251,8 @@ namespace EvviVan {
 						this._sim.ReceiveFocus();
 						// Sets the flag for the panel the window was docked in, so a later
 						// successful open docks it back into that panel.
-						if(p==this._sim._f7f1_) this._sim.Options.global_win_arrangement_4=true;
-						if(p==this._sim._f172e_) this._sim.Options.global_win_arrangement_3=true;
+						if(p==this._sim._f7f1_) this._sim._f11e2_._f117f_=true;
+						if(p==this._sim._f172e_) this._sim._f11e2_._f1180_=true;
 					} else this.Hide();
 				}
 				// The new tab is only added and selected after its tree is filled, so
@@ -391,7 +391,7 @@ namespace EvviVan {
 					TreeNode tn=this.CurrentTreeView.Nodes[0];
 					if(tn!=null && tn.Tag!=null && tn.Tag is FTProject) {
 						FTProject p=(FTProject)tn.Tag;
-						bool inproject=p._f32a9_.ContainsCircuit(this._sim._f1202_.Circuit);
+						bool inproject=p._f32a9_._f20b8_(this._sim._f1202_.Circuit);
 						this.MenuItemAddActiveWindowToProject.Enabled=!inproject;
 						this.MenuItemRemoveActiveWindowFromProject.Enabled=inproject;
 					} else this.MenuItemAddActiveWindowToProject.Enabled=this.MenuItemRemoveActiveWindowFromProject.Enabled=false;
@@ -477,7 +477,7 @@ namespace EvviVan {
 						// start.
 						this.CurrentTreeView.SelectedNode=n;
 						if(n.Tag is FTTreeNode && ((FTTreeNode)n.Tag).text==FTConst._ObjectsToBePlaced) e.Effect=DragDropEffects.None;
-						if(n.Tag is FTTreeNode && this.CurrentTreeView.ActiveFolder!=null && this.CurrentTreeView.ActiveFolder.IsParentOf((FTTreeNode)n.Tag, true)) e.Effect=DragDropEffects.None;
+						if(n.Tag is FTTreeNode && this.CurrentTreeView.ActiveFolder!=null && this.CurrentTreeView.ActiveFolder._f329b_((FTTreeNode)n.Tag, true)) e.Effect=DragDropEffects.None;
 					} else this.CurrentTreeView.SelectedNode=this.oldNode;
 			} catch {}
 			SetDragEffect(e);
@@ -573,9 +573,9 @@ namespace EvviVan {
 									// Looks up a page of the same base name with a .circ extension
 									// anywhere in the project, e.g. "sub/pump.txt" looks for
 									// "pump.circ".
-									FTCircuit okFF=ap._f32a9_.FindCircuit(Path.ChangeExtension(Path.GetFileName(c.file_name),"circ"));
+									FTCircuit okFF=ap._f32a9_.GetCircuitByShortFilename(Path.ChangeExtension(Path.GetFileName(c.file_name),"circ"));
 									if(okFF!=null) {
-										FTTreeNode root=ap._f32a9_.FindParentFolder(c);
+										FTTreeNode root=ap._f32a9_._f18f9_(c);
 										if(root!=null) {
 											FTCircuit circ=this._sim._f1635_(okFF, ap, ap);
 											// The copy keeps the .circ file name but takes the
@@ -594,7 +594,7 @@ namespace EvviVan {
 								// Gives each page a unique file name, compared case-insensitively,
 								// by appending a counter to the base name: two "a.circ" become
 								// "a.circ" and "a_1.circ", a third becomes "a_2.circ".
-								if(SharedResources.IsFeatureEnabled(SharedResources.Feature.DebugMenu)) { // test name!
+								if(SharedResources._f2517_(SharedResources._f2511_.DebugMenu)) { // test name!
 									string nn_=Path.GetFileName(okF.file_name);
 									int ni=1;
 									while(tbnames.ContainsKey(nn_.ToLower())) nn_=Path.GetFileNameWithoutExtension(okF.file_name)+"_"+(ni++).ToString()+Path.GetExtension(okF.file_name);
@@ -606,8 +606,8 @@ namespace EvviVan {
 								// Old pages are removed before their copies are added, and
 								// OpenProject(ap) is then called without add_new, so it only
 								// refreshes the existing tab.
-								foreach(FTCircuit f in cd_replacements.Keys) cd_replacements[f].RemoveCircuit(f);
-								foreach(FTCircuit f in cd_replacements2.Keys) cd_replacements2[f].AddCircuit(f);
+								foreach(FTCircuit f in cd_replacements.Keys) cd_replacements[f]._f329e_(f);
+								foreach(FTCircuit f in cd_replacements2.Keys) cd_replacements2[f]._f32a2_(f);
 								this._f13ec_(ap);
 							}
 						} catch { }
@@ -660,7 +660,7 @@ namespace EvviVan {
 						_c17_ w=this._sim._f1202_;
 						if(w!=null) {
 							w._f288_=copy;
-							w.RefreshCircuit();
+							w.InvalidateAllViews(true);
 						}
 						if(this._sim._f13f2_(copy, -1L, target, folder)) {
 							this._f1883_=target;
@@ -742,16 +742,16 @@ namespace EvviVan {
 					FTProject prj=(FTProject)tn.Tag;
 					// Duplicates only pages that belong to this tab's project; the copy goes into
 					// the same folder as the original.
-					if(prj!=null && prj._f32a9_!=null && prj._f32a9_.ContainsCircuit(f)) {
+					if(prj!=null && prj._f32a9_!=null && prj._f32a9_._f20b8_(f)) {
 						FTCircuit copy=this._sim._f1635_(f, prj, prj);
 						if(copy!=null && this.CurrentTreeView.Nodes!=null && this.CurrentTreeView.Nodes.Count==1) {
-							FTTreeNode folder=prj._f32a9_.FindParentFolder(f);
+							FTTreeNode folder=prj._f32a9_._f18f9_(f);
 							copy.file_name=this._sim._f13a7_(prj).file_name;
 							_c17_ w=this._sim._f1202_;
 							if(w!=null) {
 								w._f288_=copy;
-								w.RefreshCircuit();
-								if(copy.Kind==FTCircuit.CircuitKind.PartsList) w._f31d_(_c17_._f29f_._e36_, false);
+								w.InvalidateAllViews(true);
+								if(copy._f2124_==FTCircuit._f2123_._ea6_) w._f31d_(_c17_._f29f_._e36_, false);
 							}
 							if(this._sim._f13f2_(copy, -1L, this._f1883_, folder)) this._sim.OpenCircuitProps(copy, _cdf_._f82d_._e75_);
 						}

@@ -135,7 +135,7 @@ namespace EvviVan
             try
             {
                 if (!string.IsNullOrEmpty(label))// If label is empty, this limit is not exported and not referenced in the defined zone
-                    cell.Value = string.Format(SharedResources._f3a_, "{0:G5}", FTConvert.Value2Value(val, source_unit, dest_unit));
+                    cell.Value = string.Format(SharedResources._f3a_, "{0:G5}", FTConvert.Value2Value(val, source_unit, FTConvert._f3019_(dest_unit)));
             }
             catch
             {

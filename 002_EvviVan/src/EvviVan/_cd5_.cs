@@ -173,7 +173,7 @@ namespace EvviVan
       {
         // The tree edits the object returned by Clone, kept in StateView.Tag and in every node
         // Tag. Nothing reaches the component until Apply assigns StateView.Tag to GraphProps.
-        StateView.Tag = diagram = diagram.Clone(true);
+        StateView.Tag = diagram = diagram.Clone();
 
         if ((diagram != null) && (diagram.components != null) && (diagram.components.Count > 0))
         {

@@ -701,7 +701,7 @@ namespace EvviVan
         private void Form_Activated(object sender, EventArgs e)
         {
             // OK and Apply are disabled unless the circuit is in the _e96_ state.
-            if (circ == null || circ._f203a_ != FTCircuit._cf5_._e96_)
+            if (circ == null || circ._f203a_ != FTCircuit._f2039_.None)
             {
                 ButtonApply.Enabled = ButtonOK.Enabled = false;
                 return;

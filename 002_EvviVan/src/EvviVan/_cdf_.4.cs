@@ -24,7 +24,7 @@ namespace EvviVan
             _f1ee6_.CellClick += new DataGridViewCellEventHandler(this._faea_);
             // If the flag is set on the shared resources, the circuit or the node, both tab pages
             // are passed to _f60_. The encryption page can also be passed again below.
-            if (SharedResources._f201b_ || (circ != null && circ._f201b_) || (node != null && node._f201b_))
+            if (SharedResources._f201b_ || (circ != null && circ._f201b_) || (node != null && node.IsLocked))
             {
                 _f60_(_f1eed_);
                 _f60_(_f1ef3_);

@@ -61,7 +61,7 @@ namespace GalriVia
                         // hydraulic check below, because that check reads this map to decide
                         // whether another open connector sits on the same point. Distributors are
                         // left out so their connectors never count as partners.
-                        if (con.GraphProps.visible && con.connection == null && comp._f26c6_ != FTObject.ObjectType.Distributor
+                        if (con.GraphProps.visible && con.connection == null && comp._f26c6_ != FTObject.ObjectType._e133_
                             && (con._f1d68_ == FTObject._c297_.Pneumatic || con._f1d68_ == FTObject._c297_.Hydraulic))
                         {
                             List<FTConnector> open_list;
@@ -128,12 +128,12 @@ namespace GalriVia
 
                         // Open pneumatic and hydraulic connectors
                         if ((warnings._f244d_._f2441_ || warnings._f244e_._f2441_)
-                            && con.GraphProps.visible && con.connection == null && comp._f26c6_ != FTObject.ObjectType.Distributor
+                            && con.GraphProps.visible && con.connection == null && comp._f26c6_ != FTObject.ObjectType._e133_
                             && (con._f1d68_ == FTObject._c297_.Pneumatic || con._f1d68_ == FTObject._c297_.Hydraulic))
                         {
                             // Plugged connectors and connectors whose definition does not require
                             // a connection are never reported as open.
-                            if (con.is_plugged || con.definition != null && !con.definition.must_connect)
+                            if (con._f2b1d_ != FTConnector._f2b1c_.None || con._f2b19_ != null && !con._f2b19_._f2b05_)
                                 continue;
 
                             // An open connector counts as joined only when every other open
@@ -169,7 +169,7 @@ namespace GalriVia
 
                         // Open electric and digital connectors
                         if ((warnings._f244f_._f2441_ || warnings._f2450_._f2441_)
-                            && con.GraphProps.visible && con.connection == null && comp._f26c6_ != FTObject.ObjectType.Distributor
+                            && con.GraphProps.visible && con.connection == null && comp._f26c6_ != FTObject.ObjectType._e133_
                             && (con._f1d68_ == FTObject._c297_.Electric || con._f1d68_ == FTObject._c297_.Digital))
                         {
                             // The map only holds pneumatic and hydraulic connectors, so an
@@ -265,16 +265,16 @@ namespace GalriVia
                                     for (int y = grid_pos.Y - 7; y <= grid_pos.Y + 7; y++)
                                     {
                                         Point near = new Point(x, y);
-                                        if (near == grid_pos || FTCompare.Distance(near, grid_pos) >= 10d || !visible_connectors.ContainsKey(near))
+                                        if (near == grid_pos || FTCompare._f2fec_(near, grid_pos) >= 10d || !visible_connectors.ContainsKey(near))
                                             continue;
 
                                         foreach (FTConnector other in visible_connectors[near])
                                         {
                                             // Skips the connector's own component, components
-                                            // owned by another sheet, the connector it is already
+                                            // in another page box, the connector it is already
                                             // connected to, and related components.
-                                            if (ReferenceEquals(comp, other.component) || !ReferenceEquals(comp.Owner, other.component.Owner)
-                                                || ReferenceEquals(con.connection, other) || comp.IsRelatedTo(other.component))
+                                            if (ReferenceEquals(comp, other.component) || !ReferenceEquals(comp._f2a3b_, other.component._f2a3b_)
+                                                || ReferenceEquals(con.connection, other) || comp._f2a6a_(other.component))
                                                 continue;
 
                                             Point other_pos = other.Origin.ToInt();
@@ -286,7 +286,7 @@ namespace GalriVia
                                                 // Distributor connectors are never flagged
                                                 // themselves; only the distributor component gets
                                                 // the overlap flag.
-                                                if (other.component._f26c6_ != FTObject.ObjectType.Distributor)
+                                                if (other.component._f26c6_ != FTObject.ObjectType._e133_)
                                                     other.GraphProps._f267c_(warnings._f244a_._f2445_);
                                                 other.component.GraphProps._f267c_(warnings._f244a_._f2444_);
                                                 free = false;
@@ -298,7 +298,7 @@ namespace GalriVia
 
                             if (!free)
                             {
-                                if (comp._f26c6_ != FTObject.ObjectType.Distributor)
+                                if (comp._f26c6_ != FTObject.ObjectType._e133_)
                                     con.GraphProps._f267c_(warnings._f244a_._f2445_);
                                 comp.GraphProps._f267c_(warnings._f244a_._f2444_);
                             }
@@ -307,7 +307,7 @@ namespace GalriVia
                 }
 
                 // Repeated designations and multiple links
-                if (warnings._f2447_._f2441_ || warnings.MultipleLinks._f2441_)
+                if (warnings._f2447_._f2441_ || warnings._f2454_._f2441_)
                 {
                     // Designations and link IDs are gathered from the components checked here and,
                     // further down, from all other sheets of the project, so duplicates across
@@ -323,11 +323,11 @@ namespace GalriVia
                         by_id.Add(comp.ID, comp);
                         // Slaves, cross-reference objects, copies, frames and placeholders are
                         // left out because they repeat designations on purpose.
-                        if (comp.master == null && !comp.is_cross_reference_object && !comp.is_copy
-                            && comp._f26c6_ != FTObject.ObjectType.Frame && !comp.is_placeholder)
+                        if (!comp._f2718_ && !comp.is_cross_reference_object && !(comp._f2a86_._f2a7f_ && comp._f2a86_._f802_ > 0)
+                            && comp._f26c6_ != FTObject.ObjectType.Frame && !comp._f2a4e_)
                         {
                             candidates.Add(comp);
-                            CollectDesignations(by_designation, by_link, comp);
+                            _f2480_(by_designation, by_link, comp);
                         }
                     }
 
@@ -343,9 +343,9 @@ namespace GalriVia
                                 // Components already collected from this list are skipped so their
                                 // designations are not counted twice, which would report every
                                 // designation as duplicated.
-                                if (!by_id.ContainsKey(comp.ID) && comp.master == null && !comp.is_cross_reference_object && !comp.is_copy
-                                    && comp._f26c6_ != FTObject.ObjectType.Frame && !comp.is_placeholder)
-                                    CollectDesignations(by_designation, by_link, comp);
+                                if (!by_id.ContainsKey(comp.ID) && !comp._f2718_ && !comp.is_cross_reference_object && !(comp._f2a86_._f2a7f_ && comp._f2a86_._f802_ > 0)
+                                    && comp._f26c6_ != FTObject.ObjectType.Frame && !comp._f2a4e_)
+                                    _f2480_(by_designation, by_link, comp);
                             }
                         }
                     }
@@ -365,18 +365,18 @@ namespace GalriVia
                             if (string.IsNullOrEmpty(comp.designation))
                                 continue;
 
-                            string key = NormalizeDesignation(comp.designation);
+                            string key = _f2042_(comp.designation);
 
-                            if (comp.has_labels)
+                            if (comp._f2a47_)
                             {
-                                FTComponent.Label[] labels = comp.GetLabels(false);
+                                FTComponent._s26_[] labels = comp._f29e7_(false);
                                 if (labels != null && labels.Length > 0)
                                 {
-                                    foreach (FTComponent.Label label in labels)
+                                    foreach (FTComponent._s26_ label in labels)
                                     {
                                         // Labels are normalized with the same rule as designations
                                         // so both can be matched against the same key.
-                                        string label_key = NormalizeDesignation(label.label);
+                                        string label_key = _f2042_(label.label);
                                         if (by_designation.ContainsKey(label_key) && by_designation[label_key].Count > 1)
                                         {
                                             foreach (FTComponent other in by_designation[label_key])
@@ -389,20 +389,20 @@ namespace GalriVia
 
                             // Any component with a non-empty position label becomes a suspect,
                             // with no lookup in the designation map.
-                            if (comp.has_position || comp.has_pos_label)
+                            if (comp._f2a40_ || comp._f2a43_)
                             {
-                                string pos_label = comp.Model.GetParameterString("pos_label");
+                                string pos_label = comp._f2633_._f2a22_("pos_label");
                                 if (!string.IsNullOrEmpty(pos_label) && !suspects.ContainsKey(comp))
                                     suspects.Add(comp, true);
                             }
 
-                            if (comp.has_numbered_labels)
+                            if (comp._f2a3f_)
                             {
                                 // Numbered label parameters run from label1 up to the label count;
                                 // one non-empty text makes the component a suspect.
-                                for (int n = 1; n <= comp.GetLabelCount(); n++)
+                                for (int n = 1; n <= comp._f29ed_(); n++)
                                 {
-                                    string text = comp.Model.GetParameterString("label" + n.ToString());
+                                    string text = comp._f2633_._f2a22_("label" + n.ToString());
                                     if (!string.IsNullOrEmpty(text) && !suspects.ContainsKey(comp))
                                         suspects.Add(comp, true);
                                 }
@@ -422,7 +422,7 @@ namespace GalriVia
                             {
                                 // Connector designations are looked up as they stand, without
                                 // normalizing, so they only match keys stored in that exact form.
-                                if (con.definition != null && !string.IsNullOrEmpty(con.designation)
+                                if (con._f2b19_ != null && !string.IsNullOrEmpty(con.designation)
                                     && by_designation.ContainsKey(con.designation) && by_designation[con.designation].Count > 1)
                                 {
                                     foreach (FTComponent other in by_designation[con.designation])
@@ -438,8 +438,8 @@ namespace GalriVia
                         {
                             try
                             {
-                                var exporter = new ComponentExporter(null);
-                                MemoryStream stream = exporter.ExportComponents(new List<FTComponent>(suspects.Keys).ToArray(), bw);
+                                var exporter = new _c1eb_(null);
+                                MemoryStream stream = exporter._f3883_(new List<FTComponent>(suspects.Keys).ToArray(), bw);
                                 // A null export ends the whole method early with the list, so the
                                 // multiple-link check and all checks after it are skipped for this
                                 // run.
@@ -477,7 +477,7 @@ namespace GalriVia
                                                     // For a connector defined at component level the
                                                     // clash belongs to the whole component, so the
                                                     // component is flagged instead of the connector.
-                                                    if (con.definition != null && con.definition.is_component_level)
+                                                    if (con._f2b19_ != null && con._f2b19_._f2b01_)
                                                         con.component.GraphProps._f267c_(warnings._f2447_._f2444_);
                                                     else
                                                         con.GraphProps._f267c_(warnings._f2447_._f2445_);
@@ -532,7 +532,7 @@ namespace GalriVia
                     // A link ID seen on more than one component marks the linked target, when it
                     // is in this list, and every linker in this list. Components from other sheets
                     // add to the count but are never flagged.
-                    if (warnings.MultipleLinks._f2441_)
+                    if (warnings._f2454_._f2441_)
                     {
                         foreach (long id in by_link.Keys)
                         {
@@ -542,10 +542,10 @@ namespace GalriVia
                                 try
                                 {
                                     if (by_id.ContainsKey(id))
-                                        by_id[id].GraphProps._f267c_(warnings.MultipleLinks._f2444_);
+                                        by_id[id].GraphProps._f267c_(warnings._f2454_._f2444_);
                                     foreach (FTComponent comp in linked)
                                         if (by_id.ContainsKey(comp.ID))
-                                            comp.GraphProps._f267c_(warnings.MultipleLinks._f2444_);
+                                            comp.GraphProps._f267c_(warnings._f2454_._f2444_);
                                 }
                                 catch
                                 {
@@ -556,7 +556,7 @@ namespace GalriVia
                 }
 
                 // Texts that still show their default value
-                if (warnings.DefaultTexts._f2441_)
+                if (warnings._f2457_._f2441_)
                 {
                     foreach (FTComponent comp in comps)
                     {
@@ -567,16 +567,16 @@ namespace GalriVia
                             var box = comp.GraphProps.text_box;
                             // Texts and defaults are compared by index, so boxes whose two arrays
                             // differ in length are skipped.
-                            if (box != null && box.default_texts != null && comp.GraphProps.visible && box.texts != null && box.texts.Length == box.default_texts.Length)
+                            if (box != null && box._f2780_ != null && comp.GraphProps.visible && box._f2230_ != null && box._f2230_.Length == box._f2780_.Length)
                             {
-                                for (int n = 0; n < box.texts.Length; n++)
+                                for (int n = 0; n < box._f2230_.Length; n++)
                                 {
                                     // A text counts as an untouched default only when it ends with
                                     // a tab and equals the default once trailing tabs are removed;
                                     // the same text without the tab is not reported.
-                                    if (box.texts[n] != null && box.texts[n].EndsWith("\t") && box.texts[n].TrimEnd('\t') == box.default_texts[n])
+                                    if (box._f2230_[n] != null && box._f2230_[n].EndsWith("\t") && box._f2230_[n].TrimEnd('\t') == box._f2780_[n])
                                     {
-                                        comp.GraphProps._f267c_(warnings.DefaultTexts._f2444_);
+                                        comp.GraphProps._f267c_(warnings._f2457_._f2444_);
                                         break;
                                     }
                                 }
@@ -589,7 +589,7 @@ namespace GalriVia
                 }
 
                 // Texts that differ from their default value
-                if (warnings.ModifiedTexts._f2441_)
+                if (warnings._f2458_._f2441_)
                 {
                     foreach (FTComponent comp in comps)
                     {
@@ -598,16 +598,16 @@ namespace GalriVia
                         try
                         {
                             var box = comp.GraphProps.text_box;
-                            if (box != null && box.default_texts != null && comp.GraphProps.visible && box.texts != null && box.texts.Length == box.default_texts.Length)
+                            if (box != null && box._f2780_ != null && comp.GraphProps.visible && box._f2230_ != null && box._f2230_.Length == box._f2780_.Length)
                             {
-                                for (int n = 0; n < box.texts.Length; n++)
+                                for (int n = 0; n < box._f2230_.Length; n++)
                                 {
-                                    string default_text = box.default_texts[n];
+                                    string default_text = box._f2780_[n];
                                     // Empty defaults and defaults that are variables are ignored,
                                     // since their shown text is expected to differ.
-                                    if (box.texts[n] != default_text && !string.IsNullOrEmpty(default_text) && !FTCompare.IsVariable(default_text))
+                                    if (box._f2230_[n] != default_text && !string.IsNullOrEmpty(default_text) && !IsVariable(default_text))
                                     {
-                                        comp.GraphProps._f267c_(warnings.ModifiedTexts._f2444_);
+                                        comp.GraphProps._f267c_(warnings._f2458_._f2444_);
                                         break;
                                     }
                                 }
@@ -629,28 +629,28 @@ namespace GalriVia
                         try
                         {
                             var box = comp.GraphProps.text_box;
-                            if (box != null && box.has_placeholders)
+                            if (box != null && box._f278e_)
                             {
-                                if (comp.GraphProps.visible && box.texts != null)
+                                if (comp.GraphProps.visible && box._f2230_ != null)
                                 {
-                                    for (int n = 0; n < box.texts.Length; n++)
+                                    for (int n = 0; n < box._f2230_.Length; n++)
                                     {
                                         // A text framed in angle brackets is a placeholder that
                                         // was not replaced.
-                                        if (box.texts[n] != null && box.texts[n].StartsWith("<") && box.texts[n].EndsWith(">"))
+                                        if (box._f2230_[n] != null && box._f2230_[n].StartsWith("<") && box._f2230_[n].EndsWith(">"))
                                             comp.GraphProps._f267c_(warnings._f2449_._f2444_);
                                     }
                                 }
                             }
                             else if (comp._f26c6_ == FTObject.ObjectType.Bitmap && comp.GraphProps.Layers[0].get_prim_count > 0
-                                && comp.GraphProps.Layers[0].prims[0].is_image && comp.GraphProps.Layers[0].prims[0].image_link != null)
+                                && comp.GraphProps.Layers[0]._f28a7_[0]._f90f_ && comp.GraphProps.Layers[0]._f28a7_[0].image_link != null)
                             {
-                                string path = comp.GraphProps.Layers[0].prims[0].image_link;
+                                string path = comp.GraphProps.Layers[0]._f28a7_[0].image_link;
                                 // A path with one leading backslash is taken as relative to the
                                 // shared image folder; a leading double backslash marks a network
                                 // path and is used as it stands.
                                 if (path != null && path.Length > 2 && path[0] == '\\' && path[1] != '\\')
-                                    path = Path.Combine(SharedResources._f2478_, comp.GraphProps.Layers[0].prims[0].image_link.Substring(1));
+                                    path = Path.Combine(SharedResources._f2478_, comp.GraphProps.Layers[0]._f28a7_[0].image_link.Substring(1));
                                 // A path that does not exist, or cannot be checked, flags the
                                 // image as unresolved.
                                 if (!File.Exists(path))
@@ -663,7 +663,7 @@ namespace GalriVia
                     }
                 }
 
-                if (warnings.InvalidReferences._f2441_)
+                if (warnings._f2452_._f2441_)
                 {
                     foreach (FTComponent comp in comps)
                     {
@@ -671,10 +671,10 @@ namespace GalriVia
                             return null;
                         try
                         {
-                            // Components whose reference or link cannot be resolved within this
-                            // circuit or the project are flagged.
-                            if (comp.HasInvalidReference(ref_circ, prj) || comp.HasInvalidLink(ref_circ, prj))
-                                comp.GraphProps._f267c_(warnings.InvalidReferences._f2444_);
+                            // Components whose reference or link chain, followed within this
+                            // circuit or the project, leads back round in a loop are flagged.
+                            if (comp._f2a87_(ref_circ, prj) || comp._f2a88_(ref_circ, prj))
+                                comp.GraphProps._f267c_(warnings._f2452_._f2444_);
                         }
                         catch
                         {
@@ -695,12 +695,12 @@ namespace GalriVia
                         if (bw != null && bw.CancellationPending)
                             return null;
                         // Static and hidden components are never reported as outside the paper.
-                        if ((comp.GraphProps.attributes & FTComponent.ComponentGraphics.Attributes.Static) != 0 || !comp.GraphProps.visible)
+                        if ((comp.GraphProps._f2747_ & FTComponent.ComponentGraphics._f273c_.Static) != 0 || !comp.GraphProps.visible)
                             continue;
 
                         var box = comp.GraphProps.text_box;
                         // Text boxes with no first text are skipped because they draw nothing.
-                        if (box != null && (box.texts == null || box.texts.Length < 1 || string.IsNullOrEmpty(box.texts[0])))
+                        if (box != null && (box._f2230_ == null || box._f2230_.Length < 1 || string.IsNullOrEmpty(box._f2230_[0])))
                             continue;
 
                         RectangleD rect;
@@ -708,13 +708,13 @@ namespace GalriVia
                             rect = bounds[comp.ID];
                         else
                         {
-                            rect = comp.GraphProps.GetBoundingBox();
+                            rect = comp.GraphProps._f2767_();
                             bounds.Add(comp.ID, rect);
                         }
 
-                        if (comp.Model != null && comp.Model.MoName != null && comp.Model.MoName == "Digital.Logo.Switch")
+                        if (comp._f2633_ != null && comp._f2633_.MoName != null && comp._f2633_.MoName == "Digital.Logo.Switch")
                         {
-                            FTComponent.ComponentGraphics.Shape shape = comp.GraphProps.FindShape("con_line");
+                            FTComponent.ComponentGraphics._c12c_ shape = comp.GraphProps._f2763_("con_line");
                             if (shape != null && !shape.visible)
                             {
                                 // When the connection line shape of this switch model is hidden,
@@ -737,7 +737,7 @@ namespace GalriVia
                         PointD[] corners = null;
                         // Rotated components are tested by their four rotated corners, since the
                         // plain box no longer matches what is drawn.
-                        if (!FTCompare.IsEqual(comp.GraphProps.rotation, 0f))
+                        if (!FTCompare._f2c54_(comp.GraphProps.rotation, 0f))
                             corners = FTObject.RotateRectangle(rect, comp.GraphProps.rotation);
 
                         bool outside = false;
@@ -758,7 +758,7 @@ namespace GalriVia
                         // The flag goes on the topmost component so a part lying outside marks the
                         // whole group.
                         if (outside)
-                            comp.GetTopComponent().GraphProps._f267c_(warnings._f2451_._f2444_);
+                            comp._f2a52_().GraphProps._f267c_(warnings._f2451_._f2444_);
                     }
                 }
 
@@ -783,9 +783,9 @@ namespace GalriVia
                     // Ducts and cables come from the whole project when this circuit is one of its
                     // sheets, so cables routed on other sheets count too.
                     if (prj != null && prj._f32a9_ != null && prj._f32a9_._f20b8_(ref_circ))
-                        ducts = prj._f32a9_.GetDucts();
+                        ducts = prj._f32a9_._f229a_();
                     else
-                        ducts = ref_circ.GetDucts();
+                        ducts = ref_circ._f229a_();
                     if (prj != null && prj._f32a9_ != null && prj._f32a9_._f20b8_(ref_circ))
                         cables = prj._f32a9_._f229b_();
                     else
@@ -807,22 +807,22 @@ namespace GalriVia
                             // Counts the wires of every known cable routed through this duct and
                             // notes those cables as routed.
                             int wire_count = 0;
-                            if (duct.Duct != null && duct.Duct.cables != null)
+                            if (duct._e139_ != null && duct._e139_.cables != null)
                             {
-                                foreach (FTComponent.DuctInfo.CableEntry entry in duct.Duct.cables)
+                                foreach (FTComponent._c140_._c141_ entry in duct._e139_.cables)
                                 {
-                                    if (!cable_by_id.ContainsKey(entry.cable_id))
+                                    if (!cable_by_id.ContainsKey(entry._f7c_))
                                         continue;
-                                    FTComponent cable = (FTComponent)cable_by_id[entry.cable_id];
+                                    FTComponent cable = (FTComponent)cable_by_id[entry._f7c_];
                                     if (cable.Cable != null && cable.Cable.wires != null)
                                     {
-                                        routed[entry.cable_id] = true;
+                                        routed[entry._f7c_] = true;
                                         wire_count += cable.Cable.wires.Count;
                                     }
                                 }
                             }
                             // A duct without duct info is treated as overfilled.
-                            if (duct.Duct == null || wire_count > duct.Duct.capacity)
+                            if (duct._e139_ == null || wire_count > duct._e139_._f18ff_)
                                 overfilled.Add(duct);
                         }
 
@@ -832,11 +832,11 @@ namespace GalriVia
                             // routed set, so they are reported as if they had no duct.
                             foreach (FTComponent duct in overfilled)
                             {
-                                if (duct.Duct == null || duct.Duct.cables == null)
+                                if (duct._e139_ == null || duct._e139_.cables == null)
                                     continue;
-                                foreach (FTComponent.DuctInfo.CableEntry entry in duct.Duct.cables)
-                                    if (routed.ContainsKey(entry.cable_id))
-                                        routed.Remove(entry.cable_id);
+                                foreach (FTComponent._c140_._c141_ entry in duct._e139_.cables)
+                                    if (routed.ContainsKey(entry._f7c_))
+                                        routed.Remove(entry._f7c_);
                             }
                         }
                     }
@@ -847,8 +847,8 @@ namespace GalriVia
                             return null;
                         // Virtual cables are never reported. A real cable is reported if it names
                         // no duct or if it is not routed through a duct that has room.
-                        if (comp._f26c6_ == FTObject.ObjectType.Cable && comp.Cable != null && !comp.Cable.is_virtual
-                            && (string.IsNullOrEmpty(comp.Cable.duct) || !routed.ContainsKey(comp.ID)))
+                        if (comp._f26c6_ == FTObject.ObjectType.Cable && comp.Cable != null && !comp.Cable._f2aa7_
+                            && (string.IsNullOrEmpty(comp.Cable._f2aa8_) || !routed.ContainsKey(comp.ID)))
                             comp.GraphProps._f267c_(warnings._f2456_._f2444_);
                     }
                 }
@@ -857,8 +857,8 @@ namespace GalriVia
                 if (warnings._f244a_._f2441_)
                 {
                     // Each pair is tested once, with the second index always after the first. Text
-                    // without a frame, placeholders and components that opt out of the overlap
-                    // check are skipped on both sides.
+                    // without a frame and placeholders are skipped on both sides; a component has
+                    // no setting of its own that takes it out of the overlap check.
                     for (int n = 0; n < comps.Count; n++)
                     {
                         FTComponent first = comps[n];
@@ -866,9 +866,9 @@ namespace GalriVia
                             continue;
                         if (bw != null && bw.CancellationPending)
                             return null;
-                        if (first._f26c6_ == FTObject.ObjectType.Text && !first.has_frame)
+                        if (first._f26c6_ == FTObject.ObjectType.Text && (first.GraphProps.text_box == null || !first.GraphProps.text_box._f652_))
                             continue;
-                        if (first.is_placeholder || !first.check_overlap)
+                        if (first._f2a4e_)
                             continue;
 
                         RectangleD first_rect;
@@ -876,18 +876,18 @@ namespace GalriVia
                             first_rect = bounds[first.ID];
                         else
                         {
-                            first_rect = first.GraphProps.GetBoundingBox();
+                            first_rect = first.GraphProps._f2767_();
                             bounds.Add(first.ID, first_rect);
                         }
                         // Distributors are shrunk by 6 units per side and other components by 1,
                         // so items that merely touch are not reported.
-                        if (first._f26c6_ == FTObject.ObjectType.Distributor)
+                        if (first._f26c6_ == FTObject.ObjectType._e133_)
                             first_rect.Inflate(-6d, -6d);
                         else
                             first_rect.Inflate(-1d, -1d);
 
                         PointD[] first_corners = null;
-                        if (!FTCompare.IsEqual(first.GraphProps.rotation, 0f))
+                        if (!FTCompare._f2c54_(first.GraphProps.rotation, 0f))
                             first_corners = FTObject.RotateRectangle(first_rect, first.GraphProps.rotation);
 
                         for (int m = n + 1; m < comps.Count; m++)
@@ -897,11 +897,11 @@ namespace GalriVia
                                 continue;
                             if (bw != null && bw.CancellationPending)
                                 return null;
-                            if (!ReferenceEquals(first.Owner, second.Owner))
+                            if (!ReferenceEquals(first._f2a3b_, second._f2a3b_))
                                 continue;
-                            if (second._f26c6_ == FTObject.ObjectType.Text && !second.has_frame)
+                            if (second._f26c6_ == FTObject.ObjectType.Text && (second.GraphProps.text_box == null || !second.GraphProps.text_box._f652_))
                                 continue;
-                            if (second.is_placeholder || !second.check_overlap)
+                            if (second._f2a4e_)
                                 continue;
 
                             RectangleD second_rect;
@@ -909,16 +909,16 @@ namespace GalriVia
                                 second_rect = bounds[second.ID];
                             else
                             {
-                                second_rect = second.GraphProps.GetBoundingBox();
+                                second_rect = second.GraphProps._f2767_();
                                 bounds.Add(second.ID, second_rect);
                             }
-                            if (second._f26c6_ == FTObject.ObjectType.Distributor)
+                            if (second._f26c6_ == FTObject.ObjectType._e133_)
                                 second_rect.Inflate(-6d, -6d);
                             else
                                 second_rect.Inflate(-1d, -1d);
 
                             PointD[] second_corners = null;
-                            if (!FTCompare.IsEqual(second.GraphProps.rotation, 0f))
+                            if (!FTCompare._f2c54_(second.GraphProps.rotation, 0f))
                                 second_corners = FTObject.RotateRectangle(second_rect, second.GraphProps.rotation);
 
                             bool hit;
@@ -933,15 +933,15 @@ namespace GalriVia
                             else
                                 hit = FTCompare.PolygonIntersects(second_corners, first_rect);
 
-                            if (hit && !first.IsRelatedTo(second))
+                            if (hit && !first._f2a6a_(second))
                             {
                                 // A box overlap between a distributor and a component is confirmed
                                 // against the component's shapes, because a distributor often sits
                                 // inside a symbol's bounding box without touching its drawing.
-                                if (first._f26c6_ == FTObject.ObjectType.Distributor && second._f26c6_ == FTObject.ObjectType.Component && second.GraphProps.Layers != null)
-                                    hit = CheckShapeOverlap(first, second);
-                                else if (second._f26c6_ == FTObject.ObjectType.Distributor && first._f26c6_ == FTObject.ObjectType.Component && first.GraphProps.Layers != null)
-                                    hit = CheckShapeOverlap(second, first);
+                                if (first._f26c6_ == FTObject.ObjectType._e133_ && second._f26c6_ == FTObject.ObjectType.Component && second.GraphProps.Layers != null)
+                                    hit = _f247e_(first, second);
+                                else if (second._f26c6_ == FTObject.ObjectType._e133_ && first._f26c6_ == FTObject.ObjectType.Component && first.GraphProps.Layers != null)
+                                    hit = _f247e_(second, first);
 
                                 if (hit)
                                 {
@@ -962,7 +962,7 @@ namespace GalriVia
                         continue;
                     if (bw != null && bw.CancellationPending)
                         return null;
-                    if (comp._f26c6_ == FTObject.ObjectType.Text || comp.ConnectorCount <= 0)
+                    if (comp._f26c6_ == FTObject.ObjectType.Text || comp._f2af0_ <= 0)
                         continue;
 
                     foreach (FTConnector con in comp)
@@ -987,14 +987,14 @@ namespace GalriVia
                             // A direct line is drawn as one straight piece from first to last
                             // point, so only that piece is tested, and the loop is left after it
                             // below.
-                            if (con.line.GraphProps.direct)
+                            if (con.line.GraphProps._f2673_)
                             {
                                 start = con.line.Point(0);
                                 end = con.line.Point(con.line.GraphProps.point.Count - 1);
                             }
 
                             // Segments of length 0.9 or less are ignored.
-                            if (FTCompare.Distance(start, end) > 0.9)
+                            if (FTCompare._f2fec_(start, end) > 0.9)
                             {
                                 // The 5-unit offset moves the segment to the connector centre and
                                 // the extra unit keeps straight segments from having zero width. A
@@ -1010,8 +1010,8 @@ namespace GalriVia
                                 {
                                     if (bw != null && bw.CancellationPending)
                                         return null;
-                                    if (!other.GraphProps.visible || other._f26c6_ == FTObject.ObjectType.Text || other.ConnectorCount <= 0
-                                        || !ReferenceEquals(comp.Owner, other.Owner))
+                                    if (!other.GraphProps.visible || other._f26c6_ == FTObject.ObjectType.Text || other._f2af0_ <= 0
+                                        || !ReferenceEquals(comp._f2a3b_, other._f2a3b_))
                                         continue;
 
                                     if (warnings._f244a_._f2441_ && !ReferenceEquals(comp, other) && !ReferenceEquals(con.connection.component, other))
@@ -1021,14 +1021,14 @@ namespace GalriVia
                                             other_rect = bounds[other.ID];
                                         else
                                         {
-                                            other_rect = other.GraphProps.GetBoundingBox();
+                                            other_rect = other.GraphProps._f2767_();
                                             bounds.Add(other.ID, other_rect);
                                         }
                                         other_rect.Inflate(-2d, -2d);
 
                                         // Rotations of 0 and 180 degrees leave the box in place,
                                         // so only other angles need the polygon test.
-                                        bool rotated = !FTCompare.IsEqual(other.GraphProps.rotation, 0f) && !FTCompare.IsEqual(other.GraphProps.rotation, 180f);
+                                        bool rotated = !FTCompare._f2c54_(other.GraphProps.rotation, 0f) && !FTCompare._f2c54_(other.GraphProps.rotation, 180f);
                                         bool hit;
                                         if (rotated)
                                             hit = FTCompare.PolygonIntersects(FTObject.RotateRectangle(other_rect, other.GraphProps.rotation), seg_rect);
@@ -1037,9 +1037,9 @@ namespace GalriVia
 
                                         // A direct line runs diagonally, so a hit on its bounding
                                         // rectangle is confirmed against the real segment.
-                                        if (hit && con.line.GraphProps.direct)
+                                        if (hit && con.line.GraphProps._f2673_)
                                         {
-                                            var segment = new LineD(pos.X + start.X + 5d, pos.Y + start.Y + 5d, pos.X + end.X + 5d, pos.Y + end.Y + 5d);
+                                            var segment = new _s17_(pos.X + start.X + 5d, pos.Y + start.Y + 5d, pos.X + end.X + 5d, pos.Y + end.Y + 5d);
                                             if (rotated)
                                                 hit = segment.IntersectsWith(FTObject.RotateRectangle(other_rect, other.GraphProps.rotation));
                                             else
@@ -1052,7 +1052,7 @@ namespace GalriVia
                                             // confirmed against the shapes, so a line through
                                             // empty parts of the box is not reported.
                                             if (other._f26c6_ == FTObject.ObjectType.Component && other.GraphProps.Layers != null)
-                                                hit = CheckShapeOverlap(con.line.GetSegment(seg), other);
+                                                hit = _f247e_(con.line._f2692_(seg), other);
                                             if (hit)
                                             {
                                                 con.line.GraphProps._f267c_(warnings._f244a_._f2446_);
@@ -1069,7 +1069,7 @@ namespace GalriVia
                                             // and connectors of distributors and line ends, which
                                             // lines are meant to pass through.
                                             if (ReferenceEquals(con, other_con) || !other_con.GraphProps.visible || ReferenceEquals(con.connection, other_con)
-                                                || other._f26c6_ == FTObject.ObjectType.Distributor || other._f26c6_ == FTObject.ObjectType.LineEnd)
+                                                || other._f26c6_ == FTObject.ObjectType._e133_ || other._f26c6_ == FTObject.ObjectType.LineEnd)
                                                 continue;
                                             if (same_place != null && same_place.Contains(other_con))
                                                 continue;
@@ -1088,9 +1088,9 @@ namespace GalriVia
                                             // its origin.
                                             var con_rect = new RectangleD(other_pos.X, other_pos.Y, 10d, 10d);
                                             bool hit = con_rect.IntersectsWith(seg_rect);
-                                            if (hit && con.line.GraphProps.direct)
+                                            if (hit && con.line.GraphProps._f2673_)
                                             {
-                                                var segment = new LineD(pos.X + start.X + 5d, pos.Y + start.Y + 5d, pos.X + end.X + 5d, pos.Y + end.Y + 5d);
+                                                var segment = new _s17_(pos.X + start.X + 5d, pos.Y + start.Y + 5d, pos.X + end.X + 5d, pos.Y + end.Y + 5d);
                                                 hit = segment.IntersectsWith(con_rect);
                                             }
 
@@ -1109,7 +1109,7 @@ namespace GalriVia
                                             // Direct lines are not compared here, so two diagonal
                                             // lines on top of each other are not reported.
                                             if (ReferenceEquals(con, other_con) || other_con.connection == null || other_con.line == null
-                                                || other_con.line.GraphProps.point == null || other_con.line.GraphProps.direct)
+                                                || other_con.line.GraphProps.point == null || other_con.line.GraphProps._f2673_)
                                                 continue;
 
                                             PointD other_pos = positions[other_con];
@@ -1117,7 +1117,7 @@ namespace GalriVia
                                             {
                                                 PointD other_start = other_con.line.Point(other_seg - 1);
                                                 PointD other_end = other_con.line.Point(other_seg);
-                                                if (FTCompare.Distance(other_start, other_end) <= 0.9)
+                                                if (FTCompare._f2fec_(other_start, other_end) <= 0.9)
                                                     continue;
 
                                                 // Two segments overlap when both are vertical on the
@@ -1126,12 +1126,12 @@ namespace GalriVia
                                                 // ranges meet. These coordinates are based on the
                                                 // rounded connector position, unlike the exact
                                                 // position used above.
-                                                bool vertical_overlap = FTCompare.IsEqual(start.X, end.X) && FTCompare.IsEqual(other_start.X, other_end.X)
+                                                bool vertical_overlap = FTCompare._f2c54_(start.X, end.X) && FTCompare._f2c54_(other_start.X, other_end.X)
                                                     && Math.Abs(grid_pos.X + start.X - (other_pos.X + other_start.X)) < 1d
-                                                    && RangesOverlap(grid_pos.Y + start.Y, grid_pos.Y + end.Y, other_pos.Y + other_start.Y, other_pos.Y + other_end.Y);
-                                                bool horizontal_overlap = FTCompare.IsEqual(start.Y, end.Y) && FTCompare.IsEqual(other_start.Y, other_end.Y)
+                                                    && _f243a_(grid_pos.Y + start.Y, grid_pos.Y + end.Y, other_pos.Y + other_start.Y, other_pos.Y + other_end.Y);
+                                                bool horizontal_overlap = FTCompare._f2c54_(start.Y, end.Y) && FTCompare._f2c54_(other_start.Y, other_end.Y)
                                                     && Math.Abs(grid_pos.Y + start.Y - (other_pos.Y + other_start.Y)) < 1d
-                                                    && RangesOverlap(grid_pos.X + start.X, grid_pos.X + end.X, other_pos.X + other_start.X, other_pos.X + other_end.X);
+                                                    && _f243a_(grid_pos.X + start.X, grid_pos.X + end.X, other_pos.X + other_start.X, other_pos.X + other_end.X);
 
                                                 if (vertical_overlap || horizontal_overlap)
                                                 {
@@ -1149,33 +1149,33 @@ namespace GalriVia
 
                             // A direct line was fully tested on the first pass, so the remaining
                             // segments are skipped.
-                            if (con.line.GraphProps.direct)
+                            if (con.line.GraphProps._f2673_)
                                 break;
                         }
                     }
                 }
 
                 // Item links shared by more than two objects or left alone
-                if (warnings.ItemLinks._f2441_)
+                if (warnings._f2448_._f2441_)
                 {
                     FTComponent[] linked;
                     // Linked components come from the whole project when this circuit is a sheet
                     // of it, so a partner on another sheet counts.
                     if (prj != null && prj._f32a9_ != null && prj._f32a9_._f20b8_(ref_circ))
-                        linked = prj._f32a9_.GetLinkedComponents();
+                        linked = prj._f32a9_._f11f8_();
                     else
-                        linked = ref_circ.GetLinkedComponents();
+                        linked = ref_circ._f11f8_();
 
                     var by_key = new Dictionary<string, List<long>>();
                     if (linked != null && linked.Length > 0)
                     {
                         foreach (FTComponent comp in linked)
                         {
-                            if (string.IsNullOrEmpty(comp.link_key))
+                            if (string.IsNullOrEmpty(comp._f26e1_))
                                 continue;
-                            if (!by_key.ContainsKey(comp.link_key))
-                                by_key.Add(comp.link_key, new List<long>(1));
-                            by_key[comp.link_key].Add(comp.ID);
+                            if (!by_key.ContainsKey(comp._f26e1_))
+                                by_key.Add(comp._f26e1_, new List<long>(1));
+                            by_key[comp._f26e1_].Add(comp.ID);
                         }
                     }
 
@@ -1191,7 +1191,7 @@ namespace GalriVia
                         {
                             foreach (long id in ids)
                                 if (comp_by_id.ContainsKey(id))
-                                    comp_by_id[id].GraphProps._f267c_(warnings.ItemLinks._f2444_);
+                                    comp_by_id[id].GraphProps._f267c_(warnings._f2448_._f2444_);
                             continue;
                         }
                         // A key held by a single object has lost its partner and gets the
@@ -1214,24 +1214,24 @@ namespace GalriVia
                 // The visited set is cleared between checks so each walk starts fresh and does not
                 // skip components reached by an earlier one.
                 var visited = new Dictionary<long, bool>();
-                if (warnings.UnassignedContacts._f2441_)
-                    CheckAssignments(comps, visited, true, null, null, null, null, true);
+                if (warnings._f2459_._f2441_)
+                    _f246f_(comps, visited, true, null, null, null, null, true);
                 visited.Clear();
-                if (warnings.UnassignedCoils._f2441_)
-                    CheckAssignments(comps, visited, true, null, null, null, null, false);
-                if (warnings.Potentials._f2441_)
+                if (warnings._f245a_._f2441_)
+                    _f246f_(comps, visited, true, null, null, null, null, false);
+                if (warnings._f245b_._f2441_)
                 {
                     visited.Clear();
-                    CheckPotentials(comps, potentials, visited, warnings.Potentials._f2444_, warnings.Potentials._f2445_);
+                    _f2469_(comps, potentials, visited, warnings._f245b_._f2444_, warnings._f245b_._f2445_);
                 }
-                if (warnings.Markers._f2441_)
-                    CheckMarkers(comps, warnings.Markers._f2444_);
+                if (warnings._f245c_._f2441_)
+                    _f245c_(comps, warnings._f245c_._f2444_);
 
                 if (warnings._f245d_._f2441_)
                 {
                     // A parameter set of -1 marks a model whose parameter set is invalid.
                     foreach (FTComponent comp in comps)
-                        if (comp.Model != null && comp.Model.parameter_set == -1)
+                        if (comp._f2633_ != null && comp._f2633_._f2a1c_ == -1)
                             comp.GraphProps._f267c_(FTComponent.ComponentGraphics._f2670_.InvalidParameterSet);
                 }
 
@@ -1239,10 +1239,10 @@ namespace GalriVia
                 {
                     foreach (FTComponent comp in comps)
                     {
-                        if (comp.Model == null || comp.Model.Parameter == null)
+                        if (comp._f2633_ == null || comp._f2633_.Parameter == null)
                             continue;
-                        foreach (FTModel.Parameters.Entry param in comp.Model.Parameter.Values)
-                            if (param.was_corrected)
+                        foreach (_c166_._c167_._c194_ param in comp._f2633_.Parameter.Values)
+                            if (param._f2d84_)
                                 comp.GraphProps._f267c_(FTComponent.ComponentGraphics._f2670_.CorrectedParameterSet);
                     }
                 }
@@ -1252,6 +1252,15 @@ namespace GalriVia
             }
 
             return comps;
+        }
+
+        /// <summary>
+        /// A text framed in angle brackets is a variable, the same form the placeholder check
+        /// above looks for.
+        /// </summary>
+        private static bool IsVariable(string text)
+        {
+            return text.StartsWith("<") && text.EndsWith(">");
         }
     }
 }

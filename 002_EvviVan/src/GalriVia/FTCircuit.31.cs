@@ -225,6 +225,12 @@ namespace GalriVia
                 return _f20f0_ != null ? _f20f0_.Count : 0;
             }
 
+            /// <summary>True when the list shows the attribute, under its name or its translation in lang.</summary>
+            public bool _f20fa_(string name, string lang)
+            {
+                return _f20f0_ != null && (_f20f0_.Contains(name) || _f20f0_.Contains(SharedResources._f25b8_(name, lang)));
+            }
+
             /// <summary>
             /// The attribute names the list shows and, in components, the pages it covers: the own
             /// page, or with a project every page (_ea0_, _ea1_) or the selected pages (_ea2_). The

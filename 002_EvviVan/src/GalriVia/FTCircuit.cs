@@ -132,6 +132,23 @@ namespace GalriVia
 
         public bool _f2132_ = false;
 
+        /// <summary>Times the sheet settings were confirmed for saving (the properties dialog's OK).</summary>
+        public int _changeCountOnSave;
+
+        public void IncrementChangeCountOnSave() { _changeCountOnSave++; }
+
+        /// <summary>
+        /// Brings the standard-size values of the sheet (mm and inch) in line with its size, so a
+        /// 210 x 297 mm sheet is found again as A4.
+        /// </summary>
+        public void ApplyPageSettings()
+        {
+            _f1ba5_._f261c_ = FTConvert._f3000_(_f1ba5_._f140f_, _f1ba5_.unit);
+            _f1ba5_._f261e_ = FTConvert._f3000_(_f1ba5_._f2618_, _f1ba5_.unit);
+            _f1ba5_._f261d_ = FTConvert.ToInches(_f1ba5_._f140f_, _f1ba5_.unit);
+            _f1ba5_._f261f_ = FTConvert.ToInches(_f1ba5_._f2618_, _f1ba5_.unit);
+        }
+
         private static string _f2042_(string label)
         {
             return SharedResources._f2042_(label);

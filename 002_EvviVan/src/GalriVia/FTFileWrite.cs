@@ -19,55 +19,55 @@ namespace GalriVia
         #region private write functions
 
 
-        private void Write_ScrewOptions(FTProjectOptions._ScrewOptions so)
+        private void _f38a9_(_c1d4_._c1d5_ so)
         {
             _f376e_(_f35b4_);
-            WriteAttribute(_f3627_, so.inherit);
+            _f3744_(_f3627_, so.inherit);
 
             // The inherit, gravity and density flags are always written. The remaining values are
             // written only when they differ from a new _ScrewOptions.
-            WriteAttribute(_f35b5_, so._use_gravity);
-            WriteAttribute(_f35b6_, so._gravity_x);
-            WriteAttribute(_f35b7_, so._gravity_y);
-            WriteAttribute(_f35b8_, so._use_density);
+            _f3744_(_f35b5_, so._f3347_);
+            _f3743_(_f35b6_, so._f3345_);
+            _f3743_(_f35b7_, so._f3346_);
+            _f3744_(_f35b8_, so._f3348_);
 
-            FTProjectOptions._ScrewOptions _default = new FTProjectOptions._ScrewOptions();
-            if (!FTCompare.Equals(_default._screw_length, so._screw_length)) WriteAttribute(_f35c4_, so._screw_length);
-            if (!FTCompare.Equals(_default._screw_delta, so._screw_delta)) WriteAttribute(_f35c5_, so._screw_delta);
-            if (!FTCompare.Equals(_default._screw_delta_rad, so._screw_delta_rad)) WriteAttribute(_f35c6_, so._screw_delta_rad);
-            if (!FTCompare.Equals(_default._tau, so._tau)) WriteAttribute(_f35c7_, so._tau);
-            if (!FTCompare.Equals(_default._kv_single, so._kv_single)) WriteAttribute(_f35c8_, so._kv_single);
-            if (!FTCompare.Equals(_default._proportion, so._proportion)) WriteAttribute(_f35c9_, so._proportion);
-            if (!FTCompare.Equals(_default._delta, so._delta)) WriteAttribute(_f35ca_, so._delta);
-            if (!FTCompare.Equals(_default._deltap, so._deltap)) WriteAttribute(_f35cb_, so._deltap);
+            _c1d4_._c1d5_ _default = new _c1d4_._c1d5_();
+            if (!FTCompare.Equals(_default._f3349_, so._f3349_)) _f3749_(_f35c4_, so._f3349_);
+            if (!FTCompare.Equals(_default._f334a_, so._f334a_)) _f3749_(_f35c5_, so._f334a_);
+            if (!FTCompare.Equals(_default._f334b_, so._f334b_)) _f3749_(_f35c6_, so._f334b_);
+            if (!FTCompare.Equals(_default._f334c_, so._f334c_)) _f3749_(_f35c7_, so._f334c_);
+            if (!FTCompare.Equals(_default._f334d_, so._f334d_)) _f3749_(_f35c8_, so._f334d_);
+            if (!FTCompare.Equals(_default._f334e_, so._f334e_)) _f3749_(_f35c9_, so._f334e_);
+            if (!FTCompare.Equals(_default._f334f_, so._f334f_)) _f3749_(_f35ca_, so._f334f_);
+            if (!FTCompare.Equals(_default._f3350_, so._f3350_)) _f3749_(_f35cb_, so._f3350_);
             // Written only when false, so a missing attribute means true.
-            if (!so._use_differential_angle) WriteAttribute(_f35cc_, so._use_differential_angle);
-            if (!FTCompare.Equals(_default._pressure_delta, so._pressure_delta)) WriteAttribute(_f35cd_, so._differential_angle);
-            if (!FTCompare.Equals(_default._screw_length, so._differential_angle)) WriteAttribute(_f35ce_, so._differential_angle);
+            if (!so._f3351_) _f3744_(_f35cc_, so._f3351_);
+            if (!FTCompare.Equals(_default._f3352_, so._f3352_)) _f3749_(_f35cd_, so._f3352_);
+            if (!FTCompare.Equals(_default._f3353_, so._f3353_)) _f3749_(_f35ce_, so._f3353_);
 
-            WriteAttribute(_f35b9_, so._find_confluent_solution);
+            _f3744_(_f35b9_, so._f3354_);
             
             output.WriteEndElement();
         }
 
-        private void Write_Turbine(FTProjectOptions._Turbine elbow)
+        private void _f38aa_(_c1d4_._c1d6_ elbow)
         {
             _f376e_(_f35ba_);
-            WriteAttribute(_f3627_, elbow.inherit);
+            _f3744_(_f3627_, elbow.inherit);
             // The turbine type is stored as its integer value. Renumbering the enum would change
             // the meaning of saved files.
-            WriteAttribute(_f35bb_, (int)elbow._turbine_type);
-            WriteAttribute(_f35bc_, elbow._rel_bernoulli);
-            WriteAttribute(_f3717_, elbow._use_outflow_angles);
-            WriteAttribute(_f3718_, elbow._use_blade_coeff);
+            _f3747_(_f35bb_, (int)elbow._f3356_);
+            _f3744_(_f35bc_, elbow._f3357_);
+            _f3744_(_f3717_, elbow._f3358_);
+            _f3744_(_f3718_, elbow._f3359_);
 
-            FTProjectOptions._Turbine _default = new FTProjectOptions._Turbine();
+            _c1d4_._c1d6_ _default = new _c1d4_._c1d6_();
 
-            if (!FTCompare.Equals(_default._exit_x, elbow._exit_x)) WriteAttribute(_f35bd_, elbow._exit_x);
-            if (!FTCompare.Equals(_default._exit_y, elbow._exit_y)) WriteAttribute(_f35be_, elbow._exit_y);
-            if (!FTCompare.Equals(_default._blade_coeff, elbow._blade_coeff)) WriteAttribute(_f35bf_, elbow._blade_coeff);
-            if (!FTCompare.Equals(_default._blade_coeff2, elbow._blade_coeff2)) WriteAttribute(_f35c0_, elbow._blade_coeff2);
-            if (!FTCompare.Equals(_default._convergent_angle, elbow._convergent_angle)) WriteAttribute(_f35c1_, elbow._convergent_angle);
+            if (!FTCompare.Equals(_default._f335a_, elbow._f335a_)) _f3749_(_f35bd_, elbow._f335a_);
+            if (!FTCompare.Equals(_default._f335b_, elbow._f335b_)) _f3749_(_f35be_, elbow._f335b_);
+            if (!FTCompare.Equals(_default._f335c_, elbow._f335c_)) _f3749_(_f35bf_, elbow._f335c_);
+            if (!FTCompare.Equals(_default._f335d_, elbow._f335d_)) _f3749_(_f35c0_, elbow._f335d_);
+            if (!FTCompare.Equals(_default._f335e_, elbow._f335e_)) _f3749_(_f35c1_, elbow._f335e_);
 
             output.WriteEndElement();
         }
@@ -164,8 +164,8 @@ namespace GalriVia
                             _f3744_(_f3627_, true);
                         output.WriteEndElement();
                     }
-                Write_ScrewOptions(tree.screw_options);
-                Write_Turbine(tree.turbine);
+                _f38a9_(tree._f202e_);
+                _f38aa_(tree._f202f_);
                 _f38ab_(tree._f2030_);
                 _f38ac_(tree._f2031_);
                 _f38ad_(tree._f203c_);
@@ -219,7 +219,7 @@ namespace GalriVia
                         // Only attributes that are not inherited are written. The element itself
                         // is written even when none remain.
                         if(at.inherited==false)
-                            Write_ComponentAttribute(at, false);
+                            _f388b_(at, false);
                     }
                     output.WriteEndElement();
                 }
@@ -300,13 +300,13 @@ namespace GalriVia
             bool ok = true;
             try
             {
-                bool _export_subcircs_as_Relative_ref = prj._export_subcircs_as_Relative_ref;
+                bool _export_subcircs_as_Relative_ref = prj._f14ef_;
                 bool _encrypt = false;
                 if (filename != null)
                 {
                     // A password forces compression, because encryption is applied only by
                     // wrapping the compressed stream. An uncompressed file is never encrypted.
-                    if (prj.circuit.password != null && prj.circuit.password.Length > 0)
+                    if (prj._f32a9_.password != null && prj._f32a9_.password.Length > 0)
                         _encrypt = compress_file = true;
                 }
                 _f371a_ = compress_file;
@@ -315,7 +315,7 @@ namespace GalriVia
                 try
                 {
                     FileStream fs = null;
-                    FTCryptoStream cr = null;
+                    _c1ed_ cr = null;
                     GZipStream compress_stream = null;
                     GC.Collect();
                     if (filename != null)
@@ -343,11 +343,11 @@ namespace GalriVia
                                 // attached. They stay unencrypted, ahead of the encrypted and
                                 // compressed body.
                                 fs.Write(SharedResources._f2549_, 0, SharedResources._f2549_.Length);
-                                cr = GetCryptoStream(fs, prj.circuit.password);
+                                cr = _f2016_(fs, prj._f32a9_.password);
                                 // leaveOpen is true, so the crypto stream and the file stay open
                                 // after the gzip stream closes. Both are closed explicitly after
                                 // the XML is finished.
-                                compress_stream = new GZipStream(cr._cryptostream, CompressionMode.Compress, true);
+                                compress_stream = new GZipStream(cr._f1b39_, CompressionMode.Compress, true);
                             }
                             else
                                 compress_stream = new GZipStream(fs, CompressionMode.Compress, true);
@@ -369,18 +369,18 @@ namespace GalriVia
                         int o = prj.UsedFeaturesVersion(_f809_);
                         if (o > _version) _version = o;
                         _f376e_(_f3594_ + _version.ToString());
-                        if (_f254a_ != null) WriteAttribute(_f3597_, _f254a_);
-                        if (_f13be_ != null) WriteAttribute(_f3598_, _f13be_);
+                        if (_f254a_ != null) _f376b_(_f3597_, _f254a_);
+                        if (_f13be_ != null) _f376b_(_f3598_, _f13be_);
                         // writes the original file name that got opened so that we can convert relative file names again afterwards to absolute
-                        Write_OrgFileName(filename);
+                        _f3768_(filename);
 
-                        if (prj.circuit != null)
+                        if (prj._f32a9_ != null)
                         {
-                            int all_c = prj.circuit.AllCircuits != null ? prj.circuit.AllCircuits.Count : 0;
+                            int all_c = prj._f32a9_.AllCircuits != null ? prj._f32a9_.AllCircuits.Count : 0;
                             int count = 0;
                             // The file's directory is the base for relative paths written for
                             // sub-circuits and scripts.
-                            if (!Write_FTProjectNode(prj.circuit, Path.GetDirectoryName(filename), _export_subcircs_as_Relative_ref, compress_file, set_progress_val, all_c, ref count)) ok = false;
+                            if (!Write_FTProjectNode(prj._f32a9_, Path.GetDirectoryName(filename), _export_subcircs_as_Relative_ref, compress_file, set_progress_val, all_c, ref count)) ok = false;
                         }
 
                         output.WriteEndElement();
@@ -412,7 +412,7 @@ namespace GalriVia
                         if (filename != null && File.Exists(filename) && SharedResources.VerifyFileWrite)
                             try
                             {
-                                byte[] b = LoadFTNETBinaryDataFile(filename, prj.circuit.password);
+                                byte[] b = _f373b_(filename, prj._f32a9_.password);
                                 // The saved file is read back. A null result or fewer than 100
                                 // bytes counts as failure and returns false at once.
                                 if (b == null || b.Length <100) return false;
@@ -459,16 +459,16 @@ namespace GalriVia
                 output.WriteStartDocument();
                 _f376e_(_f3594_);
                 if (_f254a_ != null)
-                    WriteAttribute(_f3597_, _f254a_);
+                    _f376b_(_f3597_, _f254a_);
                 if (_f13be_ != null)
-                    WriteAttribute(_f3598_, _f13be_);
+                    _f376b_(_f3598_, _f13be_);
 
                 // write original file name
-                Write_OrgFileName("Clipboard");
+                _f3768_("Clipboard");
 
                 _f376e_(_f359b_);
-                WriteAttribute(_f3577_, _f3719_);
-                WriteAttribute(_f3583_, SharedResources.softwarebuild);
+                _f376b_(_f3577_, _f3719_);
+                _f376b_(_f3583_, Application.ProductVersion);
 
                 if (tt != null && tt.Count > 0)
                 {
@@ -478,24 +478,24 @@ namespace GalriVia
                     // Layer arrays are written first, each with its own fresh binary-reference and
                     // connector-index dictionaries.
                     foreach (object o in tt)
-                        if (o is FTComponent.ComponentGraphics.FTComponentLayer[])
+                        if (o is FTComponent.ComponentGraphics._c12c_[])
                         {
                             Dictionary<string, int> bin_ref = new Dictionary<string, int>();
                             Dictionary<long, int> dict_IDtoConnIdx = new Dictionary<long, int>();
-                            foreach (FTComponent.ComponentGraphics.FTComponentLayer cl in (FTComponent.ComponentGraphics.FTComponentLayer[])o)
+                            foreach (FTComponent.ComponentGraphics._c12c_ cl in (FTComponent.ComponentGraphics._c12c_[])o)
                                 _f38a8_(true, false, bin_ref, dict_IDtoConnIdx, cl);
                         }
 
                     // Only the first single layer supplies the component info block; later ones
                     // are ignored.
                     foreach (object o in tt)
-                        if (o is FTComponent.ComponentGraphics.FTComponentLayer)
+                        if (o is FTComponent.ComponentGraphics._c12c_)
                         {
                             _f376e_(_f35f0_);
-                            WriteAttribute(_f35ef_, ((FTComponent.ComponentGraphics.FTComponentLayer)o).name);
-                            WriteAttribute(_f3613_, ((FTComponent.ComponentGraphics.FTComponentLayer)o).description);
-                            WriteAttribute(_f3587_, ((FTComponent.ComponentGraphics.FTComponentLayer)o).reference_x);
-                            WriteAttribute(_f3588_, ((FTComponent.ComponentGraphics.FTComponentLayer)o).reference_y);
+                            _f376b_(_f35ef_, ((FTComponent.ComponentGraphics._c12c_)o).name);
+                            _f376b_(_f3613_, ((FTComponent.ComponentGraphics._c12c_)o).description);
+                            _f3743_(_f3587_, ((FTComponent.ComponentGraphics._c12c_)o).reference_x);
+                            _f3743_(_f3588_, ((FTComponent.ComponentGraphics._c12c_)o).reference_y);
                             output.WriteEndElement(); // ~component
                             break;// only one component info block allowed
                         }
@@ -517,18 +517,18 @@ namespace GalriVia
                     // above.
                     i = 100000;
                     foreach (object o in tt)
-                        if (o is FTComponent.ComponentGraphics.FTComponentLayer.FTGraphicObject)
+                        if (o is FTComponent.ComponentGraphics._c12c_._s23_)
                         {
-                            FTComponent.ComponentGraphics.FTComponentLayer.FTGraphicObject go = (FTComponent.ComponentGraphics.FTComponentLayer.FTGraphicObject)o;
-                            Write_FTGraphicObject(go, null, code_ident_code);
+                            FTComponent.ComponentGraphics._c12c_._s23_ go = (FTComponent.ComponentGraphics._c12c_._s23_)o;
+                            _f3888_(go, null, code_ident_code);
                         }
                         else 
                             if (o is FTConnector)
-                                Write_FTConnector((FTConnector)o, i++, false);
+                                _f3884_((FTConnector)o, i++, false);
                             else if (o is FTCircuit)
                                     _f389a_(null, (FTCircuit)o, null, false, false);
                             else if (o is FTComponent.ComponentAttribute)
-                                Write_ComponentAttribute((FTComponent.ComponentAttribute)o,false);
+                                _f388b_((FTComponent.ComponentAttribute)o,false);
                 }
                 output.WriteEndElement();
                 output.WriteEndElement();
@@ -595,11 +595,11 @@ namespace GalriVia
                     output.WriteEndElement();  // head
                     _f376e_("body"); // document root 
                     _f376e_("form");
-                    WriteAttribute("name", "Export");
-                    WriteAttribute("method", "post");
-                    WriteAttribute("action", "https://ssp.zallevia.com/addtobasket/wrap");
+                    _f376b_("name", "Export");
+                    _f376b_("method", "post");
+                    _f376b_("action", "https://ssp.zallevia.com/addtobasket/wrap");
                     _f376e_("table");
-                    WriteAttribute("border", "0");
+                    _f376b_("border", "0");
                     int row_number = 0;
                     int row_index = 0;
                     int xm_index = -1;
@@ -610,9 +610,9 @@ namespace GalriVia
                         // The header row is grey, odd data rows are shaded, and even rows have no
                         // background.
                         if (row_index == 0)
-                            WriteAttribute("bgcolor", "#CCCCCC");
+                            _f376b_("bgcolor", "#CCCCCC");
                         else if (row_index % 2 == 1)
-                            WriteAttribute("bgcolor", "#DCEBF6");
+                            _f376b_("bgcolor", "#DCEBF6");
 
                         foreach (string s in ss)
                         {
@@ -635,53 +635,53 @@ namespace GalriVia
                             if (row_index > 0 && col_number == ident_code_1_index && !ss1.StartsWith("&"))
                             {
                                 _f376e_("input");
-                                WriteAttribute("type", "text");
+                                _f376b_("type", "text");
                                 // Field names carry the row number, e.g. "ic1_3" for the fourth
                                 // line. The header is row 0, so data fields start at 1.
-                                WriteAttribute("name", "ic1_" + row_number.ToString());
-                                WriteAttribute("value", ss1);
+                                _f376b_("name", "ic1_" + row_number.ToString());
+                                _f376b_("value", ss1);
                                 output.WriteEndElement();
                             }
                             else if (row_index > 0 && col_number == ident_code_2_index && !ss1.StartsWith("&"))
                             {
                                 _f376e_("input");
-                                WriteAttribute("type", "text");
-                                WriteAttribute("name", "ic2_" + row_number.ToString());
-                                WriteAttribute("value", ss1);
+                                _f376b_("type", "text");
+                                _f376b_("name", "ic2_" + row_number.ToString());
+                                _f376b_("value", ss1);
                                 output.WriteEndElement();
                             }
                             else if (row_index > 0 && col_number == xm_index && !ss1.StartsWith("&"))
                             {
                                 _f376e_("input");
-                                WriteAttribute("type", "text");
-                                WriteAttribute("name", "xm_" + row_number.ToString());
-                                WriteAttribute("value", ss1);
+                                _f376b_("type", "text");
+                                _f376b_("name", "xm_" + row_number.ToString());
+                                _f376b_("value", ss1);
                                 output.WriteEndElement();
                             }
                             else if (row_index > 0 && col_number == screw_index && !ss1.StartsWith("&"))
                             {
                                 _f376e_("input");
-                                WriteAttribute("type", "text");
-                                WriteAttribute("name", "m_" + row_number.ToString());
-                                WriteAttribute("value", ss1);
+                                _f376b_("type", "text");
+                                _f376b_("name", "m_" + row_number.ToString());
+                                _f376b_("value", ss1);
                                 output.WriteEndElement();
                                 // Without a quantity column, each part gets a hidden quantity of
                                 // 1.
                                 if (qty_index < 0)
                                 {
                                     _f376e_("input");
-                                    WriteAttribute("type", "hidden");
-                                    WriteAttribute("name", "q_" + row_number.ToString());
-                                    WriteAttribute("value", "1");
+                                    _f376b_("type", "hidden");
+                                    _f376b_("name", "q_" + row_number.ToString());
+                                    _f376b_("value", "1");
                                     output.WriteEndElement();
                                 }
                             }
                             else if (row_index > 0 && col_number == qty_index && !ss1.StartsWith("&"))
                             {
                                 _f376e_("input");
-                                WriteAttribute("type", "text");
-                                WriteAttribute("name", "q_" + row_number.ToString());
-                                WriteAttribute("value", ss1);
+                                _f376b_("type", "text");
+                                _f376b_("name", "q_" + row_number.ToString());
+                                _f376b_("value", ss1);
                                 output.WriteEndElement();
                             }
                             else if (s != null && s.Length >= 1)
@@ -700,15 +700,15 @@ namespace GalriVia
 
 
                     _f376e_("input");
-                    WriteAttribute("type", "hidden");
-                    WriteAttribute("name", "callerid");
-                    WriteAttribute("value", "fluiddraw");
+                    _f376b_("type", "hidden");
+                    _f376b_("name", "callerid");
+                    _f376b_("value", "fluiddraw");
                     output.WriteEndElement();
 
                     _f376e_("input");
-                    WriteAttribute("type", "button");
-                    WriteAttribute("value", SharedResources.TransProg("~UploadButton"));
-                    WriteAttribute("onclick", "javascript: document.forms['Export'].submit();");
+                    _f376b_("type", "button");
+                    _f376b_("value", SharedResources.TransProg("~UploadButton"));
+                    _f376b_("onclick", "javascript: document.forms['Export'].submit();");
                     output.WriteEndElement();
 
                     output.WriteEndElement(); // form
@@ -726,6 +726,26 @@ namespace GalriVia
             {
             }
             return false; // error
+        }
+
+        /// <summary>
+        /// One entry of the line table file that GetLineTableFromFTD and WriteLineTableFromFTD
+        /// read and write; a new entry holds the defaults the reader applies.
+        /// </summary>
+        public class _LineDef
+        {
+            public string description;
+            public LineStyle style = LineStyle.STY_STDLINE;
+            public double thickness;
+            public _f2e9c_ airflow_label_start = _f2e9c_.CAP_NONE;
+            public _f2e9c_ airflow_label_end = _f2e9c_.CAP_NONE;
+            public Color _Color = Color.Black;
+            public Color _FillColor = Color.Transparent;
+
+            public _LineDef(string desc)
+            {
+                description = desc;
+            }
         }
 
         public List<_LineDef> GetLineTableFromFTD(string filename)
@@ -746,21 +766,21 @@ namespace GalriVia
                             // find root element
                             while (input.Read())
                                 if (input.NodeType == XmlNodeType.Element && input.Name == _f359b_ 
-                                    && ReadStringAttribute(_f3577_,"")==_f3635_)
+                                    && _f3775_(_f3577_,"")==_f3635_)
                                     while (input.Read())
                                         if (input.NodeType == XmlNodeType.Element && input.Name == _f3634_)
                                         {
-                                            string desc = ReadStringAttribute(_f35d0_, "");
+                                            string desc = _f3775_(_f35d0_, "");
                                             // Entries without a description are skipped.
                                             if (desc.Length > 0)
                                             {
                                                 _LineDef linedef = new _LineDef(desc);
-                                                linedef.style = ReadStringAttribute(_f3551_, LineStyle.STY_STDLINE);
-                                                linedef.thickness = ReadDoubleAttribute(_f3555_, _f2545_);
-                                                linedef.airflow_label_start = ReadStringAttribute(_f3552_, _FTCaps.CAP_NONE);
-                                                linedef.airflow_label_end = ReadStringAttribute(_f3553_, _FTCaps.CAP_NONE);
-                                                linedef._Color = ReadColorAttribute(_f3549_, Color.Black);
-                                                linedef._FillColor = ReadColorAttribute(_f3557_, Color.Transparent);
+                                                linedef.style = _f377a_(_f3551_, LineStyle.STY_STDLINE);
+                                                linedef.thickness = _f376f_(_f3555_, _f2545_);
+                                                linedef.airflow_label_start = _f378a_(_f3552_, _f2e9c_.CAP_NONE);
+                                                linedef.airflow_label_end = _f378a_(_f3553_, _f2e9c_.CAP_NONE);
+                                                linedef._Color = _f3792_(_f3549_, Color.Black);
+                                                linedef._FillColor = _f3792_(_f3557_, Color.Transparent);
                                                 _lds.Add(linedef);
                                             }
                                         }
@@ -799,28 +819,28 @@ namespace GalriVia
                     _f376e_(_f3594_);
 
                     _f376e_(_f359b_);
-                    WriteAttribute(_f3577_, _f3635_);
+                    _f376b_(_f3577_, _f3635_);
 
                     foreach (_LineDef ld in _lds )
                     {
                         _f376e_(_f3634_);
-                        WriteAttribute(_f35d0_, ld.description );
+                        _f376b_(_f35d0_, ld.description );
                         // Attributes equal to the defaults that GetLineTableFromFTD applies are
                         // omitted.
                         if (ld.style != LineStyle.STY_STDLINE)
-                            WriteAttribute(_f3551_, ld.style);
+                            _f374a_(_f3551_, ld.style);
                         if (ld.thickness != 0d)
-                            WriteAttribute(_f3555_, ld.thickness);
-                        if (ld.airflow_label_start != _FTCaps.CAP_NONE)
-                            WriteAttribute(_f3552_, ld.airflow_label_start);
-                        if (ld.airflow_label_end != _FTCaps.CAP_NONE)
-                            WriteAttribute(_f3553_, ld.airflow_label_end);
+                            _f3743_(_f3555_, ld.thickness);
+                        if (ld.airflow_label_start != _f2e9c_.CAP_NONE)
+                            _f3767_(_f3552_, ld.airflow_label_start);
+                        if (ld.airflow_label_end != _f2e9c_.CAP_NONE)
+                            _f3767_(_f3553_, ld.airflow_label_end);
                         // Colors are compared by ARGB because Color equality also compares names,
                         // so a black built from ARGB values would not equal Color.Black.
                         if (ld._Color.ToArgb() != Color.Black.ToArgb())
-                            WriteAttribute(_f3549_, ld._Color);
+                            _f3749_(_f3549_, ld._Color);
                         if (ld._FillColor.ToArgb() != Color.Transparent.ToArgb())
-                            WriteAttribute(_f3557_, ld._FillColor);
+                            _f3749_(_f3557_, ld._FillColor);
                         output.WriteEndElement();
                     }
 
@@ -840,5 +860,23 @@ namespace GalriVia
             return false; // error
         }
 
+    }
+
+    /// <summary>
+    /// The file format version a project needs: each flag holds when one of its circuits sets the
+    /// circuit's flag of that version (FTCircuit._f2167_, _f2162_, _f2161_ and _f216d_).
+    /// </summary>
+    public partial class FTProject
+    {
+        public bool _FTOptions22 { get { foreach (FTCircuit c in _f32be_()) if (c._f2167_) return true; return false; } }
+        public bool _parallel_Solvers_for_PC { get { foreach (FTCircuit c in _f32be_()) if (c._f2162_) return true; return false; } }
+        public bool _ExportSkinTypes { get { foreach (FTCircuit c in _f32be_()) if (c._f2161_) return true; return false; } }
+
+        public int UsedFeaturesVersion(_c166_ kb)
+        {
+            int version = 2;
+            foreach (FTCircuit c in _f32be_()) version = Math.Max(version, c._f216d_(kb));
+            return version;
+        }
     }
 }

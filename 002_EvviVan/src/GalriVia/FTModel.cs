@@ -245,7 +245,7 @@ namespace GalriVia
                                                         line_con.line._f26b0_();
                                                     }
                                                 }
-                                                if (con.handle != null)
+                                                if (con._f2b1b_ != null)
                                                 {
                                                     // The layer offset is scaled by the component scale
                                                     // and then rotated with the component, so the handle
@@ -253,8 +253,8 @@ namespace GalriVia
                                                     // the default first so offsets do not pile up
                                                     // between calls.
                                                     PointD transform_to_origin = new PointD(layer._f3dc_ * comp.GraphProps._f0_, layer._f3dd_ * comp.GraphProps._f1_);
-                                                    con.handle.GraphProps.origin = con.handle.GraphProps.default_origin;
-                                                    con.handle.GraphProps.origin.Offset(FTObject.rotatePoint(comp.GraphProps.rotation, transform_to_origin));
+                                                    con._f2b1b_.GraphProps.origin = con._f2b1b_.GraphProps._f2720_;
+                                                    con._f2b1b_.GraphProps.origin.Offset(FTObject.rotatePoint(comp.GraphProps.rotation, transform_to_origin));
                                                 }
                                             }
                                 }

@@ -72,6 +72,23 @@ namespace GalriVia
             return result.ToArray();
         }
 
+        /// <summary>
+        /// As above, added to shapes as FTIOBase line segments with Y upwards; bounds is widened
+        /// to take them in.
+        /// </summary>
+        public void CreateHatching(string text, double angle, double spacing, bool fill_pie,
+            ref FTIOBase.FTRectD bounds, ref List<FTIOBase.FTHatchingShape> shapes)
+        {
+            foreach (_s17_ line in CreateHatching(text, angle, spacing, fill_pie))
+            {
+                FTIOBase.FTPointD a = new FTIOBase.FTPointD(line.p1.X, -line.p1.Y), b = new FTIOBase.FTPointD(line.p2.X, -line.p2.Y);
+                if (shapes.Count == 0) { bounds.X1 = bounds.X2 = a.X; bounds.Y1 = bounds.Y2 = a.Y; }
+                bounds.X1 = Math.Min(bounds.X1, Math.Min(a.X, b.X)); bounds.X2 = Math.Max(bounds.X2, Math.Max(a.X, b.X));
+                bounds.Y1 = Math.Min(bounds.Y1, Math.Min(a.Y, b.Y)); bounds.Y2 = Math.Max(bounds.Y2, Math.Max(a.Y, b.Y));
+                shapes.Add(new FTIOBase.FTHatchingLineSegment(a, b));
+            }
+        }
+
         // The closed outline of the primitive element at the reader, or null for other elements.
         private static PointD[] Outline(XmlReader r, bool fill_pie)
         {

@@ -84,6 +84,51 @@ namespace GalriVia
         }
 
         /// <summary>
+        /// Counting mode of a label list, from its first label: a..z, A..Z or 1..99.
+        /// </summary>
+        public static DividerCountMode _f1af8_(string[] labels)
+        {
+            string first = labels != null && labels.Length > 0 ? labels[0] : null;
+            if (!string.IsNullOrEmpty(first) && char.IsLower(first[0])) return DividerCountMode._ea8_;
+            if (!string.IsNullOrEmpty(first) && char.IsUpper(first[0])) return DividerCountMode._ea7_;
+            return DividerCountMode._ea6_;
+        }
+
+        /// <summary>
+        /// count labels counted on from start in the given mode ("C" gives C, D, E ...); with
+        /// bottom_right the list runs backwards, so start is its last label. skip_i_o leaves out
+        /// the letters I and O.
+        /// </summary>
+        public static string[] MakeEnumStrings(int count, string start, DividerCountMode mode, bool bottom_right, bool skip_i_o)
+        {
+            string[] labels = new string[Math.Max(0, count)];
+            int number;
+            if (mode == DividerCountMode._ea6_) number = int.TryParse(start, out number) ? number : 1;
+            else number = string.IsNullOrEmpty(start) ? 0 : char.ToUpperInvariant(start[0]) - 'A';
+            for (int i = 0; i < labels.Length; i++)
+            {
+                string label;
+                if (mode == DividerCountMode._ea6_) label = (number++).ToString();
+                else
+                {
+                    while (skip_i_o && (number == 'I' - 'A' || number == 'O' - 'A')) number++;
+                    label = ((char)('A' + number++ % 26)).ToString();
+                    if (mode == DividerCountMode._ea8_) label = label.ToLowerInvariant();
+                }
+                labels[bottom_right ? labels.Length - 1 - i : i] = label;
+            }
+            return labels;
+        }
+
+        /// <summary>count borders spread evenly from 0 to size (count 5 over 400 gives 0, 100 ... 400).</summary>
+        public static double[] MakeNumberRange(int count, double size)
+        {
+            double[] borders = new double[Math.Max(0, count)];
+            for (int i = 0; i < borders.Length; i++) borders[i] = borders.Length > 1 ? size * i / (borders.Length - 1) : 0;
+            return borders;
+        }
+
+        /// <summary>
         /// All borders and labels in one text. A ruler component carries it as its description,
         /// so an unchanged division is recognised.
         /// </summary>

@@ -30,27 +30,24 @@ namespace GalriVia
         private static string X_DICTLIST_FILE => _f3693_; private static string X_LIBRARY_FILE => _f35fc_; private static string A_FORMAT_FLUIDIC => _f352c_; private static string A_FORMAT_ELECTRIC => _f352d_;
         private static string A_FORMAT_FILENAME => _f3534_; private static string A_FORMAT_STMTLIST => _f3628_; private static string A_FORMAT_BOM => _f3629_; private static string A_FORMAT_WIRELIST => _f362a_;
         private static string A_FORMAT_CONNDIAG => _f362b_; private static string A_VALUE => _f35e1_;
-        // The slots of the others are not known. Like the table, each holds a neutral key made
-        // from its own name, so what FTFileWrite writes this file reads back.
-        private const string A_AUTO_DESIGN = nameof(A_AUTO_DESIGN), A_BMP_TYPE = nameof(A_BMP_TYPE), A_COUNT = nameof(A_COUNT);
-        private const string A_DIMENSION_CHECK_EPS = nameof(A_DIMENSION_CHECK_EPS), A_DIMENSION_DELTA_MASS_FLOW_EPS = nameof(A_DIMENSION_DELTA_MASS_FLOW_EPS), A_DIMENSION_DELTA_POS_EPS = nameof(A_DIMENSION_DELTA_POS_EPS);
-        private const string A_DIMENSION_DELTA_PRESS_EPS = nameof(A_DIMENSION_DELTA_PRESS_EPS), A_DIMENSION_DELTA_TEMP_EPS = nameof(A_DIMENSION_DELTA_TEMP_EPS), A_DIMENSION_DELTA_VOLUME_EPS = nameof(A_DIMENSION_DELTA_VOLUME_EPS);
-        private const string A_FORMAT = nameof(A_FORMAT), A_GRAFCET_ACTION_QUAL = nameof(A_GRAFCET_ACTION_QUAL), A_GRAFCET_ACTION_WIDTH = nameof(A_GRAFCET_ACTION_WIDTH);
-        private const string A_GRAFCET_LINE_SPACING = nameof(A_GRAFCET_LINE_SPACING), A_GRAFCET_MODE = nameof(A_GRAFCET_MODE), A_GRAFCET_STEP_HEIGHT = nameof(A_GRAFCET_STEP_HEIGHT);
-        private const string A_GRAFCET_STEP_NUMBERS = nameof(A_GRAFCET_STEP_NUMBERS), A_GRAFCET_STEP_WIDTH = nameof(A_GRAFCET_STEP_WIDTH), A_GRAFCET_TRANS_COND = nameof(A_GRAFCET_TRANS_COND);
-        private const string A_GRAFCET_TRANS_LENGTH = nameof(A_GRAFCET_TRANS_LENGTH), A_HEAT_EXCHANGER = nameof(A_HEAT_EXCHANGER), A_HEAT_EXCHANGER_FIX_COOL_TEMP = nameof(A_HEAT_EXCHANGER_FIX_COOL_TEMP);
-        private const string A_INHERITED = nameof(A_INHERITED), A_LINE_HEAT_TRANS = nameof(A_LINE_HEAT_TRANS), A_LINE_LEAKAGE = nameof(A_LINE_LEAKAGE);
-        private const string A_LINE_LEAKAGE2 = nameof(A_LINE_LEAKAGE2), A_LINE_THERMAL_EXCHANGE = nameof(A_LINE_THERMAL_EXCHANGE), A_LINE_V_LEAKAGE = nameof(A_LINE_V_LEAKAGE);
-        private const string A_MODELL_LINE_TEMP = nameof(A_MODELL_LINE_TEMP), A_MODELL_PIPE = nameof(A_MODELL_PIPE), A_MODELL_VB = nameof(A_MODELL_VB);
-        private const string A_NAME = nameof(A_NAME), A_NS = nameof(A_NS), A_ORIG_TYPE = nameof(A_ORIG_TYPE);
-        private const string A_TEMPLATE2 = nameof(A_TEMPLATE2), A_TEMPLATE_ATTRIB = nameof(A_TEMPLATE_ATTRIB), A_TYPE = nameof(A_TYPE);
-        private const string A_UNIT = nameof(A_UNIT), A_WIRE_VALUE = nameof(A_WIRE_VALUE);
-        private const string X_CIRCUIT = nameof(X_CIRCUIT), X_CIRCUITTYPE_SYMBOLBAR = nameof(X_CIRCUITTYPE_SYMBOLBAR), X_CIRCUIT_TYPE_BBL = nameof(X_CIRCUIT_TYPE_BBL);
-        private const string X_DESCRIPTION = nameof(X_DESCRIPTION), X_DESIGNATION = nameof(X_DESIGNATION), X_DICTLIST_ROOT = nameof(X_DICTLIST_ROOT);
-        private const string X_INFO = nameof(X_INFO), X_LIBRARY_FILE_PATH = nameof(X_LIBRARY_FILE_PATH), X_NEUTRAL_WIRE = nameof(X_NEUTRAL_WIRE);
-        private const string X_PARTNR = nameof(X_PARTNR), X_RESET_PARAMS = nameof(X_RESET_PARAMS), X_SIGNAL_PLUG = nameof(X_SIGNAL_PLUG);
-        private const string X_SIMPLE_COMPONENT = nameof(X_SIMPLE_COMPONENT), X_SIMPLE_COMP_EMBEDDED = nameof(X_SIMPLE_COMP_EMBEDDED), X_WIRE_COLOR = nameof(X_WIRE_COLOR);
-        private const string X_WIRE_TYPE = nameof(X_WIRE_TYPE);
+        // The others are the slots that the writers (FTFileWrite, _c1eb_.12) write for the same
+        // element or attribute, so what they write this file reads back.
+        private static string A_MODELL_VB => _f35b5_; private static string A_MODELL_PIPE => _f35b6_; private static string A_LINE_LEAKAGE => _f35b7_; private static string A_LINE_LEAKAGE2 => _f35b8_;
+        private static string A_LINE_V_LEAKAGE => _f35c4_; private static string A_LINE_HEAT_TRANS => _f35c5_; private static string A_HEAT_EXCHANGER => _f35c6_; private static string A_LINE_THERMAL_EXCHANGE => _f35c7_;
+        private static string A_HEAT_EXCHANGER_FIX_COOL_TEMP => _f35c8_; private static string A_DIMENSION_DELTA_PRESS_EPS => _f35c9_; private static string A_DIMENSION_DELTA_MASS_FLOW_EPS => _f35ca_; private static string A_DIMENSION_DELTA_TEMP_EPS => _f35cb_;
+        private static string A_DIMENSION_CHECK_EPS => _f35cc_; private static string A_DIMENSION_DELTA_VOLUME_EPS => _f35cd_; private static string A_DIMENSION_DELTA_POS_EPS => _f35ce_; private static string A_MODELL_LINE_TEMP => _f35b9_;
+        private static string A_GRAFCET_MODE => _f35bb_; private static string A_GRAFCET_STEP_NUMBERS => _f35bc_; private static string A_GRAFCET_TRANS_COND => _f3717_; private static string A_GRAFCET_ACTION_QUAL => _f3718_;
+        private static string A_GRAFCET_STEP_WIDTH => _f35bd_; private static string A_GRAFCET_STEP_HEIGHT => _f35be_; private static string A_GRAFCET_ACTION_WIDTH => _f35bf_; private static string A_GRAFCET_TRANS_LENGTH => _f35c0_;
+        private static string A_GRAFCET_LINE_SPACING => _f35c1_; private static string A_NAME => _f35ef_; private static string A_TYPE => _f3577_; private static string X_CIRCUIT => _f359b_;
+        private static string X_CIRCUIT_TYPE_BBL => _f3614_; private static string X_DICTLIST_ROOT => _f3692_; private static string X_LIBRARY_FILE_PATH => _f3617_; private static string X_SIMPLE_COMP_EMBEDDED => _f3615_;
+        private static string A_COUNT => _f3619_; private static string A_NS => _f3597_; private static string A_TEMPLATE_ATTRIB => _f3598_; private static string A_TEMPLATE2 => _f3615_;
+        private static string X_PARTNR => _f35fd_; private static string X_DESIGNATION => _f35ff_; private static string A_AUTO_DESIGN => _f36ea_; private static string A_FORMAT => _f35d4_;
+        private static string X_DESCRIPTION => _f3613_; private static string X_INFO => _f35ac_; private static string X_WIRE_COLOR => _f36ca_; private static string X_WIRE_TYPE => _f36cb_;
+        private static string A_WIRE_VALUE => _f35d5_; private static string X_NEUTRAL_WIRE => _f36ce_; private static string X_SIGNAL_PLUG => _f35df_; private static string A_UNIT => _f3625_;
+        private static string A_ORIG_TYPE => _f35d2_; private static string A_INHERITED => _f3626_;
+        private static string A_BMP_TYPE => _f3583_; private string X_CIRCUITTYPE_SYMBOLBAR => _f3719_; private static string X_SIMPLE_COMPONENT => _f35f0_;
+        // _f3889_ writes a parameter under its kind's name (_f2dda_), "parameter" for these.
+        private const string X_RESET_PARAMS = "parameter";
 
 
 
@@ -63,22 +60,22 @@ namespace GalriVia
         private void _f386c_(_c1d4_._c1d5_ sim_mod)
         {
             sim_mod.inherit = _f3791_(A_INHERIT, sim_mod.inherit);
-            sim_mod.relief_valve_model = _f3791_(A_MODELL_VB, sim_mod.relief_valve_model);
-            sim_mod.line_model = _f376f_(A_MODELL_PIPE, sim_mod.line_model);
-            sim_mod.line_leakage = _f376f_(A_LINE_LEAKAGE, sim_mod.line_leakage);
-            sim_mod.line_leakage2 = _f3791_(A_LINE_LEAKAGE2, sim_mod.line_leakage2);
-            sim_mod.line_v_leakage = GetAttributeFloat(A_LINE_V_LEAKAGE, sim_mod.line_v_leakage);
-            sim_mod.line_heat_trans = GetAttributeFloat(A_LINE_HEAT_TRANS, sim_mod.line_heat_trans);
-            sim_mod.heat_exchanger = GetAttributeFloat(A_HEAT_EXCHANGER, sim_mod.heat_exchanger);
-            sim_mod.line_thermal_exchange = GetAttributeFloat(A_LINE_THERMAL_EXCHANGE, sim_mod.line_thermal_exchange);
-            sim_mod.heat_exchanger_fix_temp = GetAttributeFloat(A_HEAT_EXCHANGER_FIX_COOL_TEMP, sim_mod.heat_exchanger_fix_temp);
-            sim_mod.delta_press_eps = GetAttributeFloat(A_DIMENSION_DELTA_PRESS_EPS, sim_mod.delta_press_eps);
-            sim_mod.delta_mass_flow_eps = GetAttributeFloat(A_DIMENSION_DELTA_MASS_FLOW_EPS, sim_mod.delta_mass_flow_eps);
-            sim_mod.delta_temp_eps = GetAttributeFloat(A_DIMENSION_DELTA_TEMP_EPS, sim_mod.delta_temp_eps);
-            sim_mod.check_eps = _f3791_(A_DIMENSION_CHECK_EPS, sim_mod.check_eps);
-            sim_mod.delta_volume_eps = GetAttributeFloat(A_DIMENSION_DELTA_VOLUME_EPS, sim_mod.delta_volume_eps);
-            sim_mod.delta_pos_eps = GetAttributeFloat(A_DIMENSION_DELTA_POS_EPS, sim_mod.delta_pos_eps);
-            sim_mod.line_temp_model = _f3791_(A_MODELL_LINE_TEMP, sim_mod.line_temp_model);
+            sim_mod._f3347_ = _f3791_(A_MODELL_VB, sim_mod._f3347_);
+            sim_mod._f3345_ = _f376f_(A_MODELL_PIPE, sim_mod._f3345_);
+            sim_mod._f3346_ = _f376f_(A_LINE_LEAKAGE, sim_mod._f3346_);
+            sim_mod._f3348_ = _f3791_(A_LINE_LEAKAGE2, sim_mod._f3348_);
+            sim_mod._f3349_ = _f3792_(A_LINE_V_LEAKAGE, sim_mod._f3349_);
+            sim_mod._f334a_ = _f3792_(A_LINE_HEAT_TRANS, sim_mod._f334a_);
+            sim_mod._f334b_ = _f3792_(A_HEAT_EXCHANGER, sim_mod._f334b_);
+            sim_mod._f334c_ = _f3792_(A_LINE_THERMAL_EXCHANGE, sim_mod._f334c_);
+            sim_mod._f334d_ = _f3792_(A_HEAT_EXCHANGER_FIX_COOL_TEMP, sim_mod._f334d_);
+            sim_mod._f334e_ = _f3792_(A_DIMENSION_DELTA_PRESS_EPS, sim_mod._f334e_);
+            sim_mod._f334f_ = _f3792_(A_DIMENSION_DELTA_MASS_FLOW_EPS, sim_mod._f334f_);
+            sim_mod._f3350_ = _f3792_(A_DIMENSION_DELTA_TEMP_EPS, sim_mod._f3350_);
+            sim_mod._f3351_ = _f3791_(A_DIMENSION_CHECK_EPS, sim_mod._f3351_);
+            sim_mod._f3352_ = _f3792_(A_DIMENSION_DELTA_VOLUME_EPS, sim_mod._f3352_);
+            sim_mod._f3353_ = _f3792_(A_DIMENSION_DELTA_POS_EPS, sim_mod._f3353_);
+            sim_mod._f3354_ = _f3791_(A_MODELL_LINE_TEMP, sim_mod._f3354_);
         }
 
         private void _f386d_(_c1d4_._c1d6_ grafcet)
@@ -86,15 +83,15 @@ namespace GalriVia
             grafcet.inherit = _f3791_(A_INHERIT, grafcet.inherit);
             // The stored int is cast to the enum without a range check. A value outside the enum
             // is kept as is.
-            grafcet.mode = (_c1d4_._c1d6_.GrafcetMode)_f378c_(A_GRAFCET_MODE, (int)grafcet.mode);
-            grafcet.show_step_numbers = _f3791_(A_GRAFCET_STEP_NUMBERS, grafcet.show_step_numbers);
-            grafcet.show_transition_conditions = _f3791_(A_GRAFCET_TRANS_COND, grafcet.show_transition_conditions);
-            grafcet.show_action_qualifiers = _f3791_(A_GRAFCET_ACTION_QUAL, grafcet.show_action_qualifiers);
-            grafcet.step_width = GetAttributeFloat(A_GRAFCET_STEP_WIDTH, grafcet.step_width);
-            grafcet.step_height = GetAttributeFloat(A_GRAFCET_STEP_HEIGHT, grafcet.step_height);
-            grafcet.action_width = GetAttributeFloat(A_GRAFCET_ACTION_WIDTH, grafcet.action_width);
-            grafcet.transition_length = GetAttributeFloat(A_GRAFCET_TRANS_LENGTH, grafcet.transition_length);
-            grafcet.line_spacing = GetAttributeFloat(A_GRAFCET_LINE_SPACING, grafcet.line_spacing);
+            grafcet._f3356_ = (_c1d4_._c1d6_.GrafcetMode)_f378c_(A_GRAFCET_MODE, (int)grafcet._f3356_);
+            grafcet._f3357_ = _f3791_(A_GRAFCET_STEP_NUMBERS, grafcet._f3357_);
+            grafcet._f3358_ = _f3791_(A_GRAFCET_TRANS_COND, grafcet._f3358_);
+            grafcet._f3359_ = _f3791_(A_GRAFCET_ACTION_QUAL, grafcet._f3359_);
+            grafcet._f335a_ = _f3792_(A_GRAFCET_STEP_WIDTH, grafcet._f335a_);
+            grafcet._f335b_ = _f3792_(A_GRAFCET_STEP_HEIGHT, grafcet._f335b_);
+            grafcet._f335c_ = _f3792_(A_GRAFCET_ACTION_WIDTH, grafcet._f335c_);
+            grafcet._f335d_ = _f3792_(A_GRAFCET_TRANS_LENGTH, grafcet._f335d_);
+            grafcet._f335e_ = _f3792_(A_GRAFCET_LINE_SPACING, grafcet._f335e_);
         }
 
         // ###################################################################################################################################
@@ -191,7 +188,7 @@ namespace GalriVia
         /// Reads the children of a line element up to its end tag. Unknown children are skipped
         /// whole so the reader stays aligned.
         /// </summary>
-        private void ReadComponentOrLine(FTLine line, string _name, List<_c1eb_.CompDesignationElement> comp_coll)
+        private void ReadComponentOrLine(FTLine line, string _name, List<_s51_> comp_coll)
         {
             while (input.Read())
             {
@@ -203,7 +200,7 @@ namespace GalriVia
                     if (input.Name == X_DESIGNATION)
                     {
                         line.designation = _f3775_(A_VALUE, "");
-                        line.auto_designation = _f3791_(A_AUTO_DESIGN, false);
+                        line._f21e4_ = _f3791_(A_AUTO_DESIGN, false);
 
                         // A non-empty format queues the line for designation formatting after the
                         // whole file is read. Here the attribute argument is null, meaning the
@@ -211,7 +208,7 @@ namespace GalriVia
                         string format = _f3775_(A_FORMAT, "");
                         if ((format != null) && (format.Length > 0))
                         {
-                            _c1eb_.CompDesignationElement _c = new _c1eb_.CompDesignationElement(line, _name, null, format);
+                            _s51_ _c = new _s51_(line, _name, null, format);
                             comp_coll.Add(_c);
                         }
                     }
@@ -220,26 +217,26 @@ namespace GalriVia
                         line.DKI.description = _f3775_(A_VALUE, "");
                     else
                     if (input.Name == X_INFO)
-                        line.DKI.info = _f3775_(A_VALUE, null);
+                        line.DKI._f1344_ = _f3775_(A_VALUE, null);
                     else
                     if (input.Name == X_WIRE_COLOR)
                     {
                         // Wire settings apply only to lines that have a Wire. For other lines the
                         // element is read and ignored.
                         if (line.Wire != null)
-                            line.Wire.wire_color = _f3775_(A_WIRE_VALUE, "");
+                            line.Wire._f264c_ = _f3775_(A_WIRE_VALUE, "");
                     }
                     else
                     if (input.Name == X_WIRE_TYPE)
                     {
                         if (line.Wire != null)
-                            line.Wire.wire_type = _f3775_(A_WIRE_VALUE, "");
+                            line.Wire._f2652_ = _f3775_(A_WIRE_VALUE, "");
                     }
                     else
                     if (input.Name == X_NEUTRAL_WIRE)
                     {
                         if (line.Wire != null)
-                            line.Wire.neutral_wire = _f3791_(A_VALUE, false);
+                            line.Wire._f1d88_ = _f3791_(A_VALUE, false);
                     }
 
                     else
@@ -267,7 +264,7 @@ namespace GalriVia
                                 // keeping the untranslated key.
                                 if ((orig_attr_type != null) && (orig_attr_type.StartsWith("~"))) _attr_type = orig_attr_type;
                                 _attr = new FTComponent.ComponentAttribute(_attr_type, _attr_value, _attr_unit);
-                                _attr.is_inherited = _f3791_(A_INHERITED, false);
+                                _attr._f2a31_ = _f3791_(A_INHERITED, false);
 
                                 line._f2ae9_.Add(_attr);
                             }
@@ -279,7 +276,7 @@ namespace GalriVia
                                 {
                                     // The queued element refers to this attribute, so its format
                                     // is applied to the attribute rather than to the designation.
-                                    _c1eb_.CompDesignationElement _c = new _c1eb_.CompDesignationElement(line, _name, _attr, _format);
+                                    _s51_ _c = new _s51_(line, _name, _attr, _format);
                                     comp_coll.Add(_c);
                                 }
                             }
@@ -361,18 +358,18 @@ namespace GalriVia
         /// </summary>
         private static void _f3872_(FTComponent new_component)
         {
-            if (new_component.type != FTObject.ObjectType.Text)
+            if (new_component._f26c6_ != FTObject.ObjectType.Text)
             {
 
                 // testing to identify classless symbols as LineEndPoints...
                 if ((new_component.GraphProps.Layers != null) && (new_component.GraphProps.Layers.Length == 1))
-                    if ((new_component.GraphProps.Layers[0].get_prim_count < 1) && (new_component.pipes == 2))
+                    if ((new_component.GraphProps.Layers[0].get_prim_count < 1) && (new_component._f2af0_ == 2))
                     {
-                        new_component.type = FTObject.ObjectType.LineEnd;
+                        new_component._f26c6_ = FTObject.ObjectType.LineEnd;
                         return;
                     }
 
-                if (new_component.type == FTObject.ObjectType.Component)
+                if (new_component._f26c6_ == FTObject.ObjectType.Component)
                 {
                     // Each dimension below 1.0 is raised to 4.0 on its own. For example, 0 x 10
                     // becomes 4 x 10.
@@ -383,22 +380,22 @@ namespace GalriVia
                     }
 
 
-                    // Only a single layer with prim_style 1 is treated as a plain drawing shape.
-                    if ((new_component.GraphProps.Layers != null) && (new_component.GraphProps.Layers.Length == 1) && (new_component.GraphProps.Layers[0].prim_style == 1))
+                    // Only a single layer with one primitive is treated as a plain drawing shape.
+                    if ((new_component.GraphProps.Layers != null) && (new_component.GraphProps.Layers.Length == 1) && (new_component.GraphProps.Layers[0].get_prim_count == 1))
                     {
                         // This assumes the layer holds at least one primitive; prims[0] throws on
                         // an empty array.
-                        FTComponent.ComponentGraphics.ComponentPart.PrimitiveGraphicsObject[] prims = new_component.GraphProps.Layers[0].gfx_prim;
+                        FTComponent.ComponentGraphics._c12c_._s23_[] prims = new_component.GraphProps.Layers[0]._f28a7_;
                         // Arc, ellipse and pie all map to Circle. Each test is independent, so the
                         // type follows whichever listed kind the first primitive has.
-                        if (prims[0].prim_type == FTComponent.ComponentGraphics.ComponentPart.PrimitiveGraphicsObject.PrimitiveType.Circle) new_component.type = FTObject.ObjectType.Circle;
-                        if (prims[0].prim_type == FTComponent.ComponentGraphics.ComponentPart.PrimitiveGraphicsObject.PrimitiveType.Arc) new_component.type = FTObject.ObjectType.Circle; 
-                        if (prims[0].prim_type == FTComponent.ComponentGraphics.ComponentPart.PrimitiveGraphicsObject.PrimitiveType.Ellipse) new_component.type = FTObject.ObjectType.Circle;
-                        if (prims[0].prim_type == FTComponent.ComponentGraphics.ComponentPart.PrimitiveGraphicsObject.PrimitiveType.Pie) new_component.type = FTObject.ObjectType.Circle;
-                        if (prims[0].prim_type == FTComponent.ComponentGraphics.ComponentPart.PrimitiveGraphicsObject.PrimitiveType.Rectangle) new_component.type = FTObject.ObjectType.Rectangle;
-                        if (prims[0].prim_type == FTComponent.ComponentGraphics.ComponentPart.PrimitiveGraphicsObject.PrimitiveType.Line) new_component.type = FTObject.ObjectType.Line;
-                        if (prims[0].prim_type == FTComponent.ComponentGraphics.ComponentPart.PrimitiveGraphicsObject.PrimitiveType.ArrowLine) new_component.type = FTObject.ObjectType.Arrow;
-                        if (prims[0].prim_type == FTComponent.ComponentGraphics.ComponentPart.PrimitiveGraphicsObject.PrimitiveType.Picture) new_component.type = FTObject.ObjectType.Bitmap;
+                        if (prims[0]._f27ba_ == FTComponent.ComponentGraphics._c12c_._s23_._f27b7_.Circle) new_component._f26c6_ = FTObject.ObjectType.Circle;
+                        if (prims[0]._f27ba_ == FTComponent.ComponentGraphics._c12c_._s23_._f27b7_.Arc) new_component._f26c6_ = FTObject.ObjectType.Circle; 
+                        if (prims[0]._f27ba_ == FTComponent.ComponentGraphics._c12c_._s23_._f27b7_.Ellipse) new_component._f26c6_ = FTObject.ObjectType.Circle;
+                        if (prims[0]._f27ba_ == FTComponent.ComponentGraphics._c12c_._s23_._f27b7_._e160_) new_component._f26c6_ = FTObject.ObjectType.Circle;
+                        if (prims[0]._f27ba_ == FTComponent.ComponentGraphics._c12c_._s23_._f27b7_.Rectangle) new_component._f26c6_ = FTObject.ObjectType.Rectangle;
+                        if (prims[0]._f27ba_ == FTComponent.ComponentGraphics._c12c_._s23_._f27b7_.Line) new_component._f26c6_ = FTObject.ObjectType.Line;
+                        if (prims[0]._f27ba_ == FTComponent.ComponentGraphics._c12c_._s23_._f27b7_._e15e_) new_component._f26c6_ = FTObject.ObjectType.Arrow;
+                        if (prims[0]._f27ba_ == FTComponent.ComponentGraphics._c12c_._s23_._f27b7_._e15f_) new_component._f26c6_ = FTObject.ObjectType.Bitmap;
                     }
 
                 }
@@ -406,10 +403,6 @@ namespace GalriVia
 
         }
 
-
-        private void SkipSubFrame(_SubFrame frame)
-        {
-        }
 
         /// <summary>
         /// Reads one circuit group and, recursively, its child groups. Returns on the group's end
@@ -468,7 +461,7 @@ namespace GalriVia
                             node._f2125_.file_name = GetAbsPath(_f3775_(A_FILENAME, ""), file_dir);
                             node._f2125_._f25f3_ = _f3791_(A_INHERIT, false);
                             if (!input.IsEmptyElement)
-                                SkipSubFrame(node._f2125_);
+                                _f37cb_(node._f2125_);
                         }
                         else
                         if (input.Name == X_DEFAULT_COMP)
@@ -505,6 +498,7 @@ namespace GalriVia
                         else
                         if (input.Name == X_DICTLIST_ROOT)
                         {
+                            node._f1113_ = _f3775_(A_ID, null);
                         }
                         else
                         if (input.Name == X_DICTLIST)
@@ -556,7 +550,7 @@ namespace GalriVia
                                 }
 
                                 if (!found)
-                                    node.LoadProductLibrary(_s, shared_res, OnFileOK, parent_result);
+                                    node._f32a2_(_s, _f809_, _f3727_, _f3728_);
                             }
                         }
 
@@ -581,7 +575,7 @@ namespace GalriVia
                                 if (string.IsNullOrEmpty(ns)) ns = _f3775_(A_NAME, "");
 
                                 string _template = _f3775_(A_TEMPLATE2, "");
-                                FTCircuit c = old_simple_read_component(null, file_dir, sym_lib_graphics);
+                                FTCircuit c = _f384a_(null, file_dir, sym_lib_graphics);
                                 if (c != null)
                                 {
                                     c.file_name = ns;
@@ -594,15 +588,15 @@ namespace GalriVia
                                         // type "Valve" and description "Check".
                                         if (string.IsNullOrEmpty(c.file_name))
                                         {
-                                            string ff_name = c.type_element + "_" + c.description;
+                                            string ff_name = c._f211d_ + "_" + c.description;
                                             if (!string.IsNullOrEmpty(ff_name))
-                                                c.file_name = FTCircuit.ClearFileName(ff_name);
+                                                c.file_name = FTCircuit._f2047_(ff_name);
                                         }
                                     }
                                     catch
                                     { }
 
-                                    node.LoadProductLibrary(c);
+                                    node._f32a2_(c);
                                 }
                             }
                         }
@@ -683,10 +677,10 @@ namespace GalriVia
                 // An input already set by the caller is used as is, and no file is opened.
                 if ((filename != null) && (input == null))
                 {
-                    if ((OnFileOK != null) && (FlaggedAsReadProtected(filename)))
-                        password = OnFileOK(this, filename);
+                    if ((_f3727_ != null) && (_f3730_(filename)))
+                        password = _f3727_(this, filename);
 
-                    if (!OpenFileAndGotoCTTemplateRoot(filename))
+                    if (!_f3741_(filename))
                         return null;
                 }
 
@@ -699,24 +693,24 @@ namespace GalriVia
 
                     while (input.Read())
                     {
-                        if ((input.NodeType == XmlNodeType.Element) && (IsCircuitAndNodeNS()))
+                        if ((input.NodeType == XmlNodeType.Element) && (_f372b_()))
                         {
-                            _namespace = _f3775_(A_NS, "");
-                            _version = _f3775_(A_TEMPLATE_ATTRIB, "");
+                            _f254a_ = _f3775_(A_NS, "");
+                            _f13be_ = _f3775_(A_TEMPLATE_ATTRIB, "");
 
                             // Only symbol loads check the requested template version. Versions
                             // below 1.1 switch to legacy mode.
                             if (sym_lib_graphics != null) // if loaded as symbol
                             {
-                                _requestedVersion = _f3775_("template-version", "");
+                                _f3720_ = _f3775_("template-version", "");
                                 double requested = 0;
-                                if (double.TryParse(_requestedVersion, System.Globalization.NumberStyles.Float, number_format, out requested))
+                                if (double.TryParse(_f3720_, System.Globalization.NumberStyles.Float, _f3a_, out requested))
                                     if (requested < 1.1)
-                                        isLegacyMode = project.isLegacyMode = true;
+                                        _f32ac_ = project.isLegacyMode = true;
                             }
 
-                            project._namespace = _namespace;
-                            project._version = _version;
+                            project._namespace = _f254a_;
+                            project._version = _f13be_;
 
                             while (input.Read())
                             {
@@ -728,10 +722,10 @@ namespace GalriVia
                                         // The root group's count attribute sets the progress
                                         // total. It defaults to 100.
                                         count_total = _f378c_(A_COUNT, count_total);
-                                        project.CtFileNodeCollection = ReadCircuitsTreeNode(null, Path.GetDirectoryName(filename), currently_opened_cts, sym_lib_graphics, set_progress_val, count_total, ref count, ref recalc, take_old);
+                                        project._f32a9_ = ReadCircuitsTreeNode(null, Path.GetDirectoryName(filename), currently_opened_cts, sym_lib_graphics, set_progress_val, count_total, ref count, ref recalc, take_old);
                                     }
                                     else
-                                    if (!IsCircuitAndNodeNS()) _f3873_();
+                                    if (!_f372b_()) _f3873_();
                                 }
                                 else if (input.NodeType == XmlNodeType.EndElement)
                                 {
@@ -747,28 +741,28 @@ namespace GalriVia
 
                     // Exclusions are resolved only after the whole tree is read, since they name
                     // other circuits by path.
-                    project.isSomeCircuitHaveClassicSetting = recalc;
+                    project._f14ef_ = recalc;
                     try
                     {
-                        if (project.CtFileNodeCollection != null)
-                        foreach (FTCircuit c in project.CtFileNodeCollection)
+                        if (project._f32a9_ != null)
+                        foreach (FTCircuit c in project._f32a9_)
                         {
-                            if (c.PartsListSettings._ProductLibraryExclusions != null)
+                            if (c.PartsListSettings._f20b5_ != null)
                             {
                                 // Create new
-                                c.PartsListSettings.ProductLibraryParentRecursiveExclusions = new List<long>();
+                                c.PartsListSettings._f20b4_ = new List<long>();
 
-                                foreach (FTCircuit rc in project.CtFileNodeCollection)
+                                foreach (FTCircuit rc in project._f32a9_)
                                 {
                                     try
                                     {
                                         // An exclusion may be stored as a relative or an absolute
                                         // block path, so both forms are matched to find the
                                         // circuit ID.
-                                        if (c.PartsListSettings._ProductLibraryExclusions.Contains(project.CtFileNodeCollection.SearchAndGetCircuitBlockRelativePath(rc)))
-                                            c.PartsListSettings.ProductLibraryParentRecursiveExclusions.Add(rc.ID);
-                                        else if (c.PartsListSettings._ProductLibraryExclusions.Contains(project.CtFileNodeCollection.SearchAndGetCircuitBlockAbsolutePath(rc)))
-                                            c.PartsListSettings.ProductLibraryParentRecursiveExclusions.Add(rc.ID);
+                                        if (c.PartsListSettings._f20b5_.Contains(project._f32a9_._f3292_(rc)))
+                                            c.PartsListSettings._f20b4_.Add(rc.ID);
+                                        else if (c.PartsListSettings._f20b5_.Contains(project._f32a9_._f3293_(rc)))
+                                            c.PartsListSettings._f20b4_.Add(rc.ID);
                                     }
                                     catch { }
                                 }
@@ -779,22 +773,22 @@ namespace GalriVia
 
 
                     // Reassembly runs only when some group held old-format embedded symbols.
-                    if (recalc) project.XMLCircTreeNodeCollection_CheckLegacySettingsAndReassemble();
+                    if (recalc) project._f10e6_();
 
                     // The first circuit with a project index sets the project's index.
-                    foreach (FTCircuit new_named_block in project.CtFileNodeCollection)
-                        if (!string.IsNullOrEmpty(new_named_block.project_idx))
+                    foreach (FTCircuit new_named_block in project._f32a9_)
+                        if (!string.IsNullOrEmpty(new_named_block._f201a_))
                         {
-                            project.project_idx = new_named_block.project_idx;
+                            project._f201a_ = new_named_block._f201a_;
                             break;
                         }
 
-                    if ((password != null) && (project.CtFileNodeCollection != null))
+                    if ((password != null) && (project._f32a9_ != null))
                     {
-                        project.CtFileNodeCollection.password = password;
+                        project._f32a9_.password = password;
                         if (password == SharedResources._f2557_)
                         {
-                            foreach (FTCircuit c in project.CtFileNodeCollection)
+                            foreach (FTCircuit c in project._f32a9_)
                                 c.password = password;
                         }
                     }
@@ -846,7 +840,7 @@ namespace GalriVia
             {
                 // Version and namespace are reset so a value from the previous file is not carried
                 // over.
-                _version = null; _namespace = null;
+                _f13be_ = null; _f254a_ = null;
                 if ((worker != null) && (worker.CancellationPending)) return null;
 
                 #region Update Progress Bar
@@ -868,9 +862,9 @@ namespace GalriVia
                 FTCircuit node = null;
                 string _extension = Path.GetExtension(fname).ToUpperInvariant();
                 if (_extension == ".CT")
-                    node = new FTCircuit(fname, shared_res);
+                    node = new FTCircuit(fname, _f809_);
                 else if ((_extension == ".CIRC") || (_extension == ".XML"))
-                    node = old_simple_read_component(fname, null);
+                    node = _f384a_(fname, null);
 
                 if (node != null)
                 if (string.Compare(Path.GetFileNameWithoutExtension(fname), "dirinfo", true) == 0)
@@ -881,8 +875,8 @@ namespace GalriVia
                 else
                 {
                     // Library circuits loaded from folders are recalculated at scale 1.0.
-                    node.RecalculateDependentValues(1.0);
-                    new_node.LoadProductLibrary(node);
+                    node._f2146_(1.0);
+                    new_node._f32a2_(node);
                 }
 
             }
@@ -913,12 +907,12 @@ namespace GalriVia
         /// characters, or nothing could be read. Otherwise it returns the pasted components
         /// rescaled to new_basic_scale.
         /// </summary>
-        public FTCircuit.CircuitPrimitiveCollection<FTComponent> _f387e_(double new_basic_scale)
+        public FTCircuit._cee_<FTComponent> _f387e_(double new_basic_scale)
         {
             if (!_f387d_())
                 return null;
 
-            FTCircuit.CircuitPrimitiveCollection<FTComponent> comp_coll = new FTCircuit.CircuitPrimitiveCollection<FTComponent>();
+            FTCircuit._cee_<FTComponent> comp_coll = new FTCircuit._cee_<FTComponent>();
 
             try
             {
@@ -938,7 +932,7 @@ namespace GalriVia
                     // ReadCircuitTemplateRoot
                     while (input.Read())
                     {
-                        if ((input.NodeType == XmlNodeType.Element) && (IsCircuitAndNodeNS()))
+                        if ((input.NodeType == XmlNodeType.Element) && (_f372b_()))
                         {
                             while (input.Read())
                             {
@@ -947,15 +941,15 @@ namespace GalriVia
                                     if ((input.Name == X_CIRCUIT) &&
                                         (_f3775_(A_TYPE, "") == X_CIRCUITTYPE_SYMBOLBAR))
                                     {
-                                        chk_out = _f378c_(A_BMP_TYPE, 0) == SharedResources.NameChkNull;
+                                        _f371f_ = _f3775_(A_BMP_TYPE, "") == Application.ProductVersion;
 
                                         // Only content holding simple components is returned.
                                         // Other symbol bars fall through to an empty collection.
                                         if (_clip_data.Contains(X_SIMPLE_COMPONENT))
                                         {
-                                            FTCircuit tmp_ct = old_simple_read_component(null, null);
+                                            FTCircuit tmp_ct = _f384a_(null, null);
                                             if (tmp_ct == null) return null;
-                                            tmp_ct.RecalculateDependentValues(new_basic_scale);
+                                            tmp_ct._f2146_(new_basic_scale);
                                             comp_coll.AddRange(tmp_ct.Components);
                                             // The temporary circuit's file name is cleared, so
                                             // pasted components carry no link to a file.
@@ -992,5 +986,17 @@ namespace GalriVia
             }
             return comp_coll;
         }
+    }
+
+    /// <summary>
+    /// What the project reader keeps of a project file: the root's namespace and version, the
+    /// legacy flag of old templates and the first circuit's _f201a_.
+    /// </summary>
+    public partial class FTProject
+    {
+        public string _namespace;
+        public string _version;
+        public bool isLegacyMode;
+        public string _f201a_;
     }
 }

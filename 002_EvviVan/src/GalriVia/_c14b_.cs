@@ -206,6 +206,11 @@ namespace GalriVia
             Add(null, g => g.DrawRectangle(pen, rect));
         }
 
+        public void _f27c9_(Pen pen, RectangleD rect)
+        {
+            _f27c9_(pen, rect.ToRectangle());
+        }
+
         // ellipse outline in the box (x, y, w, h)
         public void _f27cc_(Pen pen, int x, int y, int w, int h)
         {

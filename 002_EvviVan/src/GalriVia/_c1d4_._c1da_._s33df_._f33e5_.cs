@@ -2473,6 +2473,12 @@ namespace GalriVia {
 
                 return true;
             }
+
+            /// <summary>
+            /// Runs once the model text is complete, before it is handed out. What the program did
+            /// here is not in the tree, so nothing more happens at this point.
+            /// </summary>
+            private void _f33ad_() { }
         }
     }
 }

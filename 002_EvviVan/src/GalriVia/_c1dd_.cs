@@ -87,6 +87,19 @@ namespace GalriVia
             this.cancelFlag = cancel_flag;
         }
 
+        /// <summary>
+        /// Creates the shared per-language score tables once. No pair scores ship with the
+        /// program, so the tables start empty and only equal characters score.
+        /// </summary>
+        static void _f347e_()
+        {
+            if (pval_d != null) return;
+            pval_e = new byte[256, 256];
+            pval_d = new byte[256, 256];
+            pairValues_e = new CharPairValue[HashSize + 1];
+            pairValues_d = new CharPairValue[HashSize + 1];
+        }
+
         ~_c1dd_()
         {
             Dispose();
@@ -295,6 +308,15 @@ namespace GalriVia
                 }
 
 				return m;
+            }
+
+            /// <summary>
+            /// Score of item against word in percent of item's length.
+            /// </summary>
+            unsafe private float Compare(string item, string word)
+            {
+                fixed (char* a = item, b = word)
+                    return Compare(a, item.Length, b, word.Length, 0, 0, 0, 0) / item.Length;
             }
 
             public List<String>[] Search()

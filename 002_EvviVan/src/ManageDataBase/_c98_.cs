@@ -19,7 +19,7 @@ namespace ManageDataBase
         public delegate void SetLastPathDelegate(string file);
         public delegate FTProject AddCompLibDelegate(string file_name);
         public delegate FTProject GetCompLibByFileNameDelegate(string file_name);
-        public delegate List<FTProject> GetLibsDelegate();
+        public delegate FTProject[] GetLibsDelegate();
 
         private GetLastPathDelegate getLastPath;
         private SetLastPathDelegate setLastPath;

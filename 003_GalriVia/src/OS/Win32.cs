@@ -9,7 +9,7 @@ namespace GalriVia.OS
     /// Thin P/Invoke wrappers over user32 window, capture, message and positioning functions; the
     /// constants mirror the Win32 values of the same names.
     /// </summary>
-    public static class Win32
+    public static class User32
     {
         public const int SW_RESTORE = 9;
         public const int SW_MINIMIZE = 6;

@@ -43,6 +43,7 @@ namespace GalriVia
         public const string _f2f93_ = "_f2f93_";
         public const string _f2f94_ = "_f2f94_";
         public const string _f2f95_ = "_f2f95_";
+        public const string _f1816_ = "_f1816_";
         public const string _f2f96_ = "_f2f96_";
         public const string _f2f97_ = "_f2f97_";
         public const string _f2f98_ = "_f2f98_";

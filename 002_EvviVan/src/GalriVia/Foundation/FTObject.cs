@@ -56,6 +56,14 @@ namespace GalriVia
         }
 
         /// <summary>
+        /// As _f26ce_, rotated about the centre of around.
+        /// </summary>
+        public static Point[] _f26ce_(Rectangle rect, RectangleD around, double angle)
+        {
+            return _f26ce_(rect, new Point((int)(around.X + around.Width / 2), (int)(around.Y + around.Height / 2)), angle);
+        }
+
+        /// <summary>
         /// The four corners of rect rotated by angle degrees about p, in the order top-left,
         /// bottom-left, bottom-right, top-right.
         /// </summary>

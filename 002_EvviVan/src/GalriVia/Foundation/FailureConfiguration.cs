@@ -19,6 +19,14 @@ namespace GalriVia
             /// <summary>The failure configurations.</summary>
             public List<_c15c_> _f2c27_ = new List<_c15c_>();
 
+            /// <summary>A copy with its own list of failure configurations.</summary>
+            public _c15b_ Clone()
+            {
+                _c15b_ copy = (_c15b_)MemberwiseClone();
+                copy._f2c27_ = new List<_c15c_>(_f2c27_);
+                return copy;
+            }
+
             /// <summary>
             /// The failure configuration with the given title, or null.
             /// </summary>
@@ -48,9 +56,13 @@ namespace GalriVia
                 public Color _f2c1a_;
                 public Color _f2c1b_;
                 public RepairMode _f2c19_;
+                /// <summary>True once the failure is found: the view then takes _f2c1a_, else _f2c1b_.</summary>
+                public bool _f2c1c_;
                 /// <summary>-1 when not set.</summary>
                 public int _f2c1e_ = -1;
                 public int _f2c1f_ = -1;
+                /// <summary>Elements repaired during the diagnosis run: ID and the failure they had.</summary>
+                public Dictionary<long, int> repaired_comp_IDs = new Dictionary<long, int>();
                 /// <summary>The failing elements.</summary>
                 public List<_c15d_> _f2c25_ = new List<_c15d_>();
 

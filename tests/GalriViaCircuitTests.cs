@@ -1,0 +1,80 @@
+using System.IO;
+using System.Linq;
+using GalriVia;
+using Xunit;
+
+// A circuit through GalriVia's own code: two symbols that FTCircuit draws itself, joined by a
+// line between their pins, written to a circuit file and read back.
+public class GalriViaCircuitTests
+{
+    static FTCircuit TwoConnectedSymbols()
+    {
+        var circ = new FTCircuit((_c166_)null);
+        FTComponent plug = FTCircuit._f24ac_(1, FTConnector._f2b1c_._e18f_, FTObject._c297_.Pneumatic, 1.0, false);
+        FTComponent exhaust = FTCircuit._f24ac_(1, FTConnector._f2b1c_._e194_, FTObject._c297_.Pneumatic, 1.0, false);
+        plug.GraphProps.origin = new PointD(10, 10);
+        exhaust.GraphProps.origin = new PointD(50, 10);
+        circ.Components.Add(plug);
+        circ.Components.Add(exhaust);
+
+        FTConnector a = plug._f2af3_(), b = exhaust._f2af3_();
+        Assert.NotNull(a.Connect(b, new[] { a.Origin, b.Origin }, true, false));
+        return circ;
+    }
+
+    [Fact]
+    public void CircuitWithTwoConnectedComponentsSavesAndReadsBack()
+    {
+        FTCircuit circ = TwoConnectedSymbols();
+        string file = Path.Combine(Path.GetTempPath(), "galrivia-roundtrip.ct");
+        try
+        {
+            Assert.True(new _c1eb_(null)._f389a_(file, circ, null, false, false, false, null));
+            FTCircuit read = new _c1eb_(null)._f384a_(file, null);
+
+            Assert.NotNull(read);
+            var comps = read.Components.Cast<FTComponent>().Where(c => c._f26c6_ == FTObject.ObjectType.Component).ToList();
+            Assert.Equal(2, comps.Count);
+            // _f2af3_ gives only free connectors, so the read ones are taken from the full list
+            FTConnector ra = comps[0]._f2af4_().Single();
+            Assert.NotNull(ra.connection);
+            Assert.Same(comps[1], ra.connection.component);
+        }
+        finally { File.Delete(file); }
+    }
+
+    // The shell's part of the Explorer thumbnail plug-in: it asks the provider for a thumbnail of
+    // a circuit file and saves the image.
+    [Fact]
+    public void ThumbnailProviderDrawsCircuitFile()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "galrivia-thumb.ct"), png = Path.ChangeExtension(file, ".png");
+        try
+        {
+            Assert.True(new _c1eb_(null)._f389a_(file, TwoConnectedSymbols(), null, false, false, false, null));
+            using (var image = new FTThumbnail.CircThumbnailProvider().GetThumbnail(file, 96))
+            {
+                Assert.Equal(96, image.Width);
+                image.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            Assert.True(new FileInfo(png).Length > 0);
+        }
+        finally { File.Delete(file); File.Delete(png); }
+    }
+
+    // A project over a tree of circuits finds a component and its circuit by ID; a circuit is
+    // added once only.
+    [Fact]
+    public void ProjectFindsComponentOfItsCircuits()
+    {
+        var project = new FTProject(new FTTreeNode(null));
+        FTCircuit circ = TwoConnectedSymbols();
+        FTComponent second = circ.Components[1];
+
+        Assert.True(project._f32a2_(circ));
+        Assert.False(project._f32a2_(circ));
+        Assert.Same(second, project._f3e2_(second.ID, out FTCircuit owner));
+        Assert.Same(circ, owner);
+        Assert.Null(project._f3e2_(-5, out owner));
+    }
+}
