@@ -213,6 +213,11 @@ namespace GalriVia
             return _f2fec_(a, b) <= tolerance;
         }
 
+        public static bool _f2fe2_(_s19_ a, _s19_ b, double tolerance)
+        {
+            return _f2fe2_(a.Width, b.Width, tolerance) && _f2fe2_(a.Height, b.Height, tolerance);
+        }
+
         /// <summary>
         /// Color equality also compares the name and kind. Color.Red and Color.FromArgb(255, 0, 0)
         /// are unequal by ==, but equal by ToArgb.

@@ -19,6 +19,14 @@ namespace GalriVia
         }
 
         /// <summary>
+        /// As Float, with the given decimal separator whatever the culture: 1.5 with ',' gives "1,5".
+        /// </summary>
+        public static string Float(double value, char separator)
+        {
+            return Float(value).Replace(',', separator).Replace('.', separator);
+        }
+
+        /// <summary>
         /// Negative values return the given text instead of a number. Other values are rounded to
         /// two places, so 3.456 becomes "3.46".
         /// </summary>

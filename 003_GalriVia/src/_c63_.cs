@@ -685,6 +685,24 @@ namespace GalriVia
 			return null;
 		}
 
+		public FTConnector _f3f8_(long id, out FTCircuit owner)
+		{
+			if (this._f32a9_ != null)
+			{
+				foreach (FTCircuit circuit in this._f32a9_)
+				{
+					FTConnector result = circuit._f3f8_(id);
+					if (result != null)
+					{
+						owner = circuit;
+						return result;
+					}
+				}
+			}
+			owner = null;
+			return null;
+		}
+
 		/// <summary>
 		/// Every circuit of the project tree, the nodes' own circuits first and then those of
 		/// their child nodes; nothing when there is no tree.

@@ -293,6 +293,31 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(System.IO.Stream fs, _c166_ K
 	} finally { File.Delete(temp); }
 }
 
+// the title and descriptions of a circuit file (a file, its stream or its bytes), read by the reader above
+public static _s37_ _f2eb1_(string filename)
+{
+	_s37_ info;
+	_s1f_ frame;
+	FTCircuit._c100_ parts_list;
+	_f2ebd_(filename, null, new FTCircuit._cf0_[256], out info, out frame, out parts_list);
+	return info;
+}
+
+public static _s37_ _f2eb1_(System.IO.Stream fs)
+{
+	string temp = Path.GetTempFileName();
+	try {
+		using (FileStream f = File.Create(temp)) fs.CopyTo(f);
+		return _f2eb1_(temp);
+	} finally { File.Delete(temp); }
+}
+
+public static _s37_ _f2eb1_(byte[] data)
+{
+	if (data == null) return new _s37_();
+	using (MemoryStream ms = new MemoryStream(data)) return _f2eb1_(ms);
+}
+
 // sym_lib: the library's symbols by name (the reader takes its symbols from Kb)
 public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, FTCircuit._cf0_[] layers,
 	out _c1a4_._s37_ circ_props, out _s1f_ _fdeb_, out FTCircuit._c100_ parts_list_options,

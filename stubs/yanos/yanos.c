@@ -138,7 +138,7 @@ int initOutput(int id, int firstOption, int rows, const char *varMap, int option
 		if (s->data_index[k] != 0) { s->pairs[2 * s->npairs] = s->data_index[k]; s->pairs[2 * s->npairs + 1] = k; s->npairs++; }
 	s->reals = calloc((size_t)rows * (s->nvar ? s->nvar : 1), sizeof(double));
 	s->ints = calloc(1, sizeof(int));
-	*outputId = 0;
+	*outputId = s->nvar;           /* the real columns per row; int columns would follow them */
 	*pairsPtr = s->pairs; *pairsCount = 2 * s->npairs;
 	*realsPtr = s->reals; *realsCount = rows * s->nvar;
 	*intsPtr = s->ints; *intsCount = 0;

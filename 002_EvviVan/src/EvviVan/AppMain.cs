@@ -134,7 +134,7 @@ namespace EvviVan
 
 			if (!skipLicenseCheck)
 			{
-				Process[] processLst = Process.GetProcessesByName("CodeMeter");
+				Process[] processLst = ProcessesNamed("CodeMeter");
 
 				if( processLst.Length < 1)
 				{
@@ -180,7 +180,7 @@ namespace EvviVan
 
 			if (GalriVia.SharedResources._f2554_)
 			{
-				Process[] processReleaseLst = Process.GetProcessesByName("RENVEVIAClient");
+				Process[] processReleaseLst = ProcessesNamed("RENVEVIAClient");
 
 				if( processReleaseLst.Length < 1)
 				{
@@ -218,7 +218,7 @@ namespace EvviVan
 
 			if (wasCodeMeterStarted)
 			{
-				Process[] codeMeterProcList = Process.GetProcessesByName("CodeMeter");
+				Process[] codeMeterProcList = ProcessesNamed("CodeMeter");
 
 				try
 				{
@@ -248,7 +248,7 @@ namespace EvviVan
 			{
 				if (wasCodeMeterStarted)
 				{
-					Process[] renveViaProcList = Process.GetProcessesByName("RENVEVIAClient");
+					Process[] renveViaProcList = ProcessesNamed("RENVEVIAClient");
 
 					try
 					{
@@ -299,6 +299,30 @@ namespace EvviVan
 
 
 		
+
+		/// <summary>
+		/// The running processes of a program. Under Mono a .NET program runs as the runtime
+		/// (mono-sgen), so there its command line names the program, e.g. ".../CodeMeter.exe".
+		/// </summary>
+		private static Process[] ProcessesNamed(string name)
+		{
+			Process[] found = Process.GetProcessesByName(name);
+			if (found.Length > 0 || Environment.OSVersion.Platform != PlatformID.Unix)
+				return found;
+			System.Collections.Generic.List<Process> list = new System.Collections.Generic.List<Process>();
+			foreach (Process p in Process.GetProcesses())
+				try
+				{
+					foreach (string arg in File.ReadAllText("/proc/" + p.Id + "/cmdline").Split('\0'))
+						if (arg.EndsWith(".exe", StringComparison.OrdinalIgnoreCase) && Path.GetFileNameWithoutExtension(arg) == name)
+						{
+							list.Add(p);
+							break;
+						}
+				}
+				catch { }
+			return list.ToArray();
+		}
 
 		private static bool registryKeyExist1(string sub_key)
 		{

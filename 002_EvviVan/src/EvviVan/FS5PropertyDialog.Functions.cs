@@ -578,12 +578,12 @@ namespace EvviVan
 						catch { }
 					}
 
-					if (tbArrowText != null)
+					if (_f814_ != null)
 					{
 						try
 						{
 							FTConnector arrowConn = comp_work._f2afc_("A");
-							if (arrowConn != null) arrowConn.label = tbArrowText.tbArrowText.Text;
+							if (arrowConn != null) arrowConn.label = _f814_._fbca_.Text;
 						}
 						catch { }
 					}
@@ -697,7 +697,7 @@ namespace EvviVan
 							ComponentGraphics._c12c_._s23_[] elements2 = new ComponentGraphics._c12c_._s23_[1];
 
 							elements2[0].SetLine(new PointD(lines[0].x1, lines[0].y1), lines[0].r1, lines[0]._f27b0_, lines[0].dx1, lines[0].end, lines[0]._f27be_, lines[0].thickness,
-								lines[0].color, lines[0]._f20c7_, lines[0].style, lines[0]._f2675_, lines[0]._f2676_, !lines[0].outline);
+								lines[0].color, lines[0]._f20c7_, lines[0].style, lines[0]._f2675_, lines[0]._f2676_, !lines[0]._f27bf_);
 
 							comp_work.GraphProps.Layers[0]._f28ab_(elements2);
 						}
@@ -722,19 +722,19 @@ namespace EvviVan
 					catch {}
 					try
 					{
-						if (outline.Visible && comp_work.GraphProps.Layers[0].get_prim_count == 1)
+						if (groupBoxFillMode.Visible && comp_work.GraphProps.Layers[0].get_prim_count == 1)
 						{
 							ComponentGraphics._c12c_._s23_[] einfache = comp_work.GraphProps.Layers[0]._f28a7_;
-							einfache[0].outline = outline_gp.Checked;
+							einfache[0]._f27bf_ = radioButtonSolidArc.Checked;
 						}
 					}
 					catch { }
 					try
 					{
-						if (fillModeBox.Visible && comp_work.GraphProps.Layers[0].get_prim_count == 1)
+						if (hatchingControl.Visible && comp_work.GraphProps.Layers[0].get_prim_count == 1)
 						{
-							if (fillModeCheck.Checked) comp_work.GraphProps.Layers[0].SetFillMode(fillModeBox.fillMode, 1.0, fillOption.Checked);
-							else comp_work.GraphProps.Layers[0].SetFillMode(null, 1.0, fillOption.Checked);
+							if (checkBoxHatching.Checked) comp_work.GraphProps.Layers[0]._f288e_(hatchingControl._f448a_, 1.0, radioButtonPieArc.Checked);
+							else comp_work.GraphProps.Layers[0]._f288e_(null, 1.0, radioButtonPieArc.Checked);
 						}
 					}
 					catch { }

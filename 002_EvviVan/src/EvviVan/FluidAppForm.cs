@@ -765,7 +765,7 @@ namespace EvviVan
         private delegate string RetypePasswordDlgCallback(_c1eb_ xml, string file_name);
 
         public delegate void SetProgressBarValueDelegate(int val);
-        private delegate FTCircuit LoadFileDelegate(ref string file_name, out List<PartListEntry> part_list);
+        private delegate FTCircuit LoadFileDelegate(ref string file_name, out List<_s8_> part_list);
 
         private delegate int[] WaitForGetLicenseInfoDelegate(_c1e6_._f34de_ lic, BackgroundWorker worker);
         private delegate string WaitForWibuDelegate(int timeout_seconds, string server, BackgroundWorker worker);

@@ -600,7 +600,7 @@ namespace EvviVan
 			{
 				try
 				{
-					p.ZoomNoCenter();
+					_f1491_(sender, e);
 				}
 				catch
 				{

@@ -275,7 +275,7 @@ namespace EvviVan
                 {
                     // When the component library window is active, only Copy can be enabled, and
                     // only if a library component is selected.
-                    ToolStripButtonCopy.Enabled = MenuItemCopy.Enabled = _f806_.any_component_is_selected();
+                    ToolStripButtonCopy.Enabled = MenuItemCopy.Enabled = _f806_._f7a0_();
                     ToolStripButtonCut.Enabled = MenuItemCut.Enabled = false;
                     ToolStripButtonPaste.Enabled = MenuItemPaste.Enabled = false;
                     MenuItemDelete.Enabled = false;
@@ -361,11 +361,11 @@ namespace EvviVan
                         MenuItemViewZoomOut.Enabled = ToolStripButtonZoomOut.Enabled = (_f1202_._f28d_() > _f1202_._f289_);
                         MenuItemViewFitToWindow.Enabled = ToolStripButtonFitToWindow.Enabled = (_f1202_._f288_.Components.Count > 0);
                         MenuItemViewZoomRect.Enabled = ToolStripButtonZoomRect.Enabled = (_f1202_._f288_.Components.Count > 0);
-                        MenuItemViewZoomRect.Checked = ToolStripButtonZoomRect.Checked = _f1202_.is_zoom_rectangle();
+                        MenuItemViewZoomRect.Checked = ToolStripButtonZoomRect.Checked = _f1202_._f4d8_();
                         MenuItemViewPreviousView.Enabled = ToolStripButtonLastView.Enabled = _f1202_.enable_last_view;
                         // The no-zoom button counts as checked when the total zoom equals the DPI
                         // scale, which is the 100 % view on this display.
-                        MenuItemViewNoZoom.Enabled = ToolStripButtonNoZoom.Enabled = true; ToolStripButtonNoZoom.Checked = GalriVia.FTCompare.dbl_equ(_f1202_._f28d_(), GalriVia.SharedResources.dpi_scale);
+                        MenuItemViewNoZoom.Enabled = ToolStripButtonNoZoom.Enabled = true; ToolStripButtonNoZoom.Checked = GalriVia.FTCompare._f2c54_(_f1202_._f28d_(), GalriVia.SharedResources.dpi_scale);
                         MenuItemShowGrid.Enabled = ToolStripButtonViewGrid.Enabled = !isRestricted;
                         MenuItemShowGrid.Checked = ToolStripButtonViewGrid.Checked = _f1202_._f2dd_;
                         MenuItemShowPageDividers.Enabled = ToolStripButtonViewPageDividers.Enabled = !isRestricted;
@@ -456,8 +456,8 @@ namespace EvviVan
                     // other states the toolbar keeps showing the last tool.
                     if (simulationStopped && !isRestricted)
                     {
-                        MenuItemDrawConductionLine.Checked = ToolStripButtonDrawConductionLine.Checked = _f1202_.is_draw_conduction_line();
-                        MenuItemDrawLine.Checked = ToolStripButtonDrawLine.Checked = _f1202_.IsMode_DrawLine();
+                        MenuItemDrawConductionLine.Checked = ToolStripButtonDrawConductionLine.Checked = _f1202_.IsMode_AddComponent();
+                        MenuItemDrawLine.Checked = ToolStripButtonDrawLine.Checked = _f1202_.IsMode_AddValve();
                         MenuItemDrawPolyLine.Checked = ToolStripButtonDrawPolyLine.Checked = _f1202_.IsMode_DrawPolyLine();
                         MenuItemDrawRectangle.Checked = ToolStripButtonDrawRectangle.Checked = _f1202_.IsMode_DrawRectangle();
                         MenuItemDrawCircle.Checked = ToolStripButtonDrawCircle.Checked = _f1202_.IsMode_DrawCircle();
@@ -471,15 +471,15 @@ namespace EvviVan
                         MenuItemDrawCableList.Checked = _f1202_.IsMode_EditFlexList();
                         MenuItemDrawTubeList.Checked = _f1202_.IsMode_EditTextAlignment();
                         MenuItemDrawWiringList.Checked = _f1202_.IsMode_EditFlexListItems();
-                        MenuItemDimH.Checked = ToolStripButtonDimH.Checked = _f1202_.is_dim_h();
-                        MenuItemDimV.Checked = ToolStripButtonDimV.Checked = _f1202_.is_dim_v();
-                        MenuItemDimD.Checked = ToolStripButtonDimD.Checked = _f1202_.is_dim_d();
-                        MenuItemDimA.Checked = ToolStripButtonDimA.Checked = _f1202_.is_dim_a();
-                        MenuItemDimF.Checked = ToolStripButtonDimF.Checked = _f1202_.is_dim_f();
-                        MenuItemDrawTerm.Checked = ToolStripButtonDrawSingleTerminal.Checked = _f1202_.is_draw_terminal();
-                        MenuItemDrawTerms.Checked = ToolStripButtonDrawMultipleTerminals.Checked = _f1202_.is_draw_terminals();
-                        MenuItemDrawCable.Checked = ToolStripButtonDrawCable.Checked = _f1202_.is_draw_cable();
-                        toolStripButtonEditMode.Checked = _f1202_.is_edit_mode();
+                        MenuItemDimH.Checked = ToolStripButtonDimH.Checked = _f1202_.IsMode_AddTestPoint();
+                        MenuItemDimV.Checked = ToolStripButtonDimV.Checked = _f1202_.IsMode_AddTestGroup();
+                        MenuItemDimD.Checked = ToolStripButtonDimD.Checked = _f1202_.IsMode_AddComputeMechanical();
+                        MenuItemDimA.Checked = ToolStripButtonDimA.Checked = _f1202_.IsMode_EditComputeMechanical();
+                        MenuItemDimF.Checked = ToolStripButtonDimF.Checked = _f1202_.IsMode_AddFreeMove();
+                        MenuItemDrawTerm.Checked = ToolStripButtonDrawSingleTerminal.Checked = _f1202_.IsMode_AddMasterValve();
+                        MenuItemDrawTerms.Checked = ToolStripButtonDrawMultipleTerminals.Checked = _f1202_._f4d7_();
+                        MenuItemDrawCable.Checked = ToolStripButtonDrawCable.Checked = _f1202_.IsMode_AddPowerElement();
+                        toolStripButtonEditMode.Checked = _f1202_.IsMode_NormalMode();
                     }
                 }
 
@@ -669,7 +669,7 @@ namespace EvviVan
                 if (activeProjectExists && (_f1202_ != null) && (!isRestricted))
                 {
                     bool activeCircuitInProject = (temp != null) && (temp._f32a9_ != null) && temp._f32a9_._f20b8_(_f1202_._f288_);
-                    MenuItemAddActiveWindowToProject.Enabled = (!activeCircuitInProject) && (GetProjectNameOfOpenProject(_f1202_._f288_) == null);
+                    MenuItemAddActiveWindowToProject.Enabled = (!activeCircuitInProject) && (_f7d6_(_f1202_._f288_) == null);
                     MenuItemRemoveActiveWindowFromProject.Enabled = activeCircuitInProject;
                 } else
                 {
@@ -849,9 +849,9 @@ namespace EvviVan
                         {
                             if (component.GraphProps.state == GalriVia.FTComponent.ComponentGraphics.State.Selected)
                             {
-                                string mo_name = component.getModeName();
-                                if (component.x_subclass != null && !string.IsNullOrEmpty(component.x_subclass.MoName) && GalriVia.SharedResources.objectsprops.ContainsKey(component.x_subclass.MoName))
-                                    mo_name = component.x_subclass.MoName;
+                                string mo_name = component._f26e0_();
+                                if (component._f2633_ != null && !string.IsNullOrEmpty(component._f2633_.MoName) && GalriVia.SharedResources._fb45_.ContainsKey(component._f2633_.MoName))
+                                    mo_name = component._f2633_.MoName;
                                 if (mo_name != null)
                                 {
                                     if (choosen_modeset == null)

@@ -56,27 +56,27 @@ namespace EvviVan
                     bool pdf_multiple_pages = Dlg.format == "PDF";
 
                     // create list of circ + page_nr
-                    List<FTCircuit.DrawCircuit> draw_collection = new List<FTCircuit.DrawCircuit>();
+                    List<FTCircuit._cef_> draw_collection = new List<FTCircuit._cef_>();
                     // When printing a selection with no project or no print collection, the list
                     // stays empty.
                     if (Dlg.ExportProject)
                     {
                         if (Dlg.prj != null && Dlg.prj.print_collection != null)
                         {
-                            foreach (FTCircuit.DrawCircuit elem in Dlg.prj.print_collection)
+                            foreach (FTCircuit._cef_ elem in Dlg.prj.print_collection)
                                 draw_collection.Add(elem);
                         }
                     }
                     else
                     {
                         // single circuit
-                        draw_collection.Add(new FTCircuit.DrawCircuit(active_circ, active_circ.GetDrawPage(_f1202_._f2ea_)));
+                        draw_collection.Add(new FTCircuit._cef_(active_circ, active_circ._f3e2_(_f1202_._f2a7_)));
                     }
 
                     int nr = 1;
                     string current_file = file_name;
 
-                    FTCircuit.DrawCircuit last = draw_collection[draw_collection.Count - 1];
+                    FTCircuit._cef_ last = draw_collection[draw_collection.Count - 1];
 
                     // The native PDF handle is kept here between circuits. Before each draw it is
                     // written back into SharedResources.PDF and cleared again afterwards.
@@ -110,29 +110,29 @@ namespace EvviVan
                     }
                     for (int cntr = 0; cntr < repeats; cntr++)
                     {
-                        foreach (FTCircuit.DrawCircuit draw_elem in draw_collection)
+                        foreach (FTCircuit._cef_ draw_elem in draw_collection)
                         {
                             FTCircuit circ = draw_elem.circ;
-                            long active_page = draw_elem.active_page;
+                            long active_page = draw_elem._f2a6_;
 
-                            if (circ.CircuitType == FTCircuit.ENUM_CircuitType.Schematic)
+                            if (circ._f2124_ == FTCircuit._f2123_.Circuit)
                             {
-                                int backup_page = circ.CurrentPage;
-                                circ.CurrentPage = 0;
+                                int backup_page = circ._f1570_;
+                                circ._f1570_ = 0;
 
                                 // Uses <= so the loop runs GetNbPages() + 1 times, covering pages
                                 // 0 through GetNbPages().
-                                while ((circ.CurrentPage <= circ.GetNbPages()))
+                                while ((circ._f1570_ <= circ._f2056_()))
                                 {
-                                    List<GalriVia.DiagramTools.Kkigou_dbase> ki_nyu_db_data = null;
-                                    SharedResources.CEntry tmpEntry = null;
-                                    string ki_nyu_filename = circ.GetKikiFileName(Project);
+                                    List<_c1eb_._c1f1_> ki_nyu_db_data = null;
+                                    SharedResources._c11f_ tmpEntry = null;
+                                    string ki_nyu_filename = circ._f2141_(Project);
                                     // The ki_nyu data is read once per file name and cached in
-                                    // g_KiNyuArray. ReadDkiDb runs outside the lock, so two
+                                    // _f10e5_. ReadDkiDb runs outside the lock, so two
                                     // callers may both read the file, but the second check inside
                                     // the lock keeps only the first result. A null result is not
                                     // cached and will be read again next time.
-                                    if (!g_KiNyuArray.ContainsKey(ki_nyu_filename))
+                                    if (!_f10e5_.ContainsKey(ki_nyu_filename))
                                     {
                                         // read the ki_nyu_db once and cache it
                                         var xx = ReadDkiDb(ki_nyu_filename);
@@ -141,29 +141,29 @@ namespace EvviVan
                                             var locked = false;
                                             try
                                             {
-                                                Monitor.Enter(g_KiNyuArray, ref locked);
-                                                if (!g_KiNyuArray.ContainsKey(ki_nyu_filename))
-                                                    g_KiNyuArray.Add(ki_nyu_filename, xx);
+                                                Monitor.Enter(_f10e5_, ref locked);
+                                                if (!_f10e5_.ContainsKey(ki_nyu_filename))
+                                                    _f10e5_.Add(ki_nyu_filename, xx);
                                             }
                                             finally
                                             {
                                                 if(locked)
-                                                    Monitor.Exit(g_KiNyuArray);
+                                                    Monitor.Exit(_f10e5_);
                                             }
                                         }
                                     }
                                     // Looked up again because the file may have failed to read. In
                                     // that case ki_nyu_db_data stays null.
-                                    if (g_KiNyuArray.ContainsKey(ki_nyu_filename))
-                                        ki_nyu_db_data = (List<GalriVia.DiagramTools.Kkigou_dbase>)g_KiNyuArray[ki_nyu_filename];
+                                    if (_f10e5_.ContainsKey(ki_nyu_filename))
+                                        ki_nyu_db_data = (List<_c1eb_._c1f1_>)_f10e5_[ki_nyu_filename];
 
-                                    tmpEntry = SharedResources.PerformLocalCircuitReferences(circ, Project);
-                                    FTCircuit.UpdateReferences(circ.Components, circ, Project, ki_nyu_db_data, tmpEntry,
+                                    tmpEntry = SharedResources._f25ae_(circ, Project);
+                                    FTCircuit._f222e_(circ.Components, circ, Project, ki_nyu_db_data, tmpEntry,
                                                                ki_nyu_filename, null);
-                                    FTCircuit.UpdateTagnumbers(circ.Components, circ, Project, out bool _, tmpEntry,
-                                                               null, AppSettings.TagNumberMode, null);
-                                    FTCircuit.PrepareDrawPanel(circ, Project, DrawPanel);
-                                    options.ParentCircuitEditorConnectionList = circ.CircuitEditorConnectionList;
+                                    FTCircuit._f2247_(circ.Components, circ, Project, out bool _, tmpEntry,
+                                                               null, _f11e2_._f1199_, null);
+                                    FTCircuit._f744_(circ, Project, _f809_);
+                                    options._f28a1_ = circ._f2024_;
                                     rect = circ.GetRealExtent(active_page, options);
                                     rect.Inflate(4, 4);
                                     Dlg.UpdateSizes((int)rect.Width, (int)rect.Height);
@@ -202,7 +202,7 @@ namespace EvviVan
                                         break;
                                     }
 
-                                    circ.CurrentPage++;
+                                    circ._f1570_++;
                                 }
 
                                 // Leaves the circuit loop and skips the page restore. The outer
@@ -212,8 +212,8 @@ namespace EvviVan
 
                                 // Restores the page shown before export, then recalculates and
                                 // redraws, because the export loop changed CurrentPage.
-                                circ.CurrentPage = backup_page;
-                                circ.RecalculateConnections();
+                                circ._f1570_ = backup_page;
+                                FTCircuit._f744_(circ, _f7d6_(circ), _f809_);
                                 circ.SetChangedFlag();
                                 InvalidateAllViews(circ, true);
                             }
@@ -224,7 +224,7 @@ namespace EvviVan
                                     try
                                     {
                                         int dpi = Dlg.res;
-                                        rect = new RectangleD(new PointD(0, 0), editor.Circuit.PDFStandardConform.GetSize());
+                                        rect = new RectangleD(new PointD(0, 0), editor.Circuit._f1ba5_._f2620_());
                                         int pxW = (int)(rect.Width * dpi / Dlg.res);
                                         int pxH = (int)(rect.Height * dpi / Dlg.res);
 
@@ -238,7 +238,7 @@ namespace EvviVan
                                             rect.Inflate(4, 4);
                                             // Picks the zoom that makes the inflated extent fit
                                             // the bitmap on both axes.
-                                            ExportZoom = System.Math.Min(bm.Width / rect.Width, bm.Height / rect.Height);
+                                            _f37e_ = System.Math.Min(bm.Width / rect.Width, bm.Height / rect.Height);
 
                                             Rectangle v = rect.ToRectangle();
 
@@ -275,10 +275,10 @@ namespace EvviVan
                                                         // The export zoom combines resolution and scale. For
                                                         // example, 300 dpi at 50 % gives 3.0 * 0.5 = 1.5.
                                                         double actual_zoom = Dlg.scale / 100f; // scale in export dialog
-                                                        // This overrides the fit-to-bitmap ExportZoom
+                                                        // This overrides the fit-to-bitmap _f37e_
                                                         // computed above whenever the output is a multi-page
                                                         // PDF.
-                                                        ExportZoom = (Dlg.res / 100.0) * actual_zoom;
+                                                        _f37e_ = (Dlg.res / 100.0) * actual_zoom;
                                                         Dlg.res = org_dpi;
                                                     }
 
@@ -286,8 +286,8 @@ namespace EvviVan
                                                     // has rows or columns left. m_PartsListRow and
                                                     // m_PartsListColumn carry the position, and each
                                                     // loop iteration emits one more page.
-                                                    more_pages = editor.View.DrawPage(circ.PartsListSettings, circ.Connections, gr, ref _f1476_, ref _f1477_, v, 
-                                                                                      ExportZoom, false);
+                                                    more_pages = editor._f2ec_._f2107_(circ.PartsListSettings, circ._f211c_, gr, ref _f1476_, ref _f1477_, v, 
+                                                                                      _f37e_, false);
 
                                                     if (pdf_multiple_pages)
                                                     {
@@ -297,8 +297,8 @@ namespace EvviVan
                                                         if (SharedResources._f2528_ && SharedResources.PDFObjectRefPages != null && SharedResources._f2526_ != null)
                                                             SharedResources.PDFObjectRefPages[circ.ID] = SharedResources._f2529_;
                                                         
-                                                        circ.RecalculateConnections();
-                                                        SharedResources._f252d_.offsetX = SharedResources._f252d_.offsetY = 1.0;
+                                                        FTCircuit._f744_(circ, _f7d6_(circ), _f809_);
+                                                        SharedResources._f252d_._f861_ = SharedResources._f252d_._f862_ = 1.0;
                                                         SharedResources._f252f_ = dpi;
                                                         using (Graphics bmgr2 = CreateGraphics())
                                                         {
@@ -342,7 +342,7 @@ namespace EvviVan
                                     }
                                 }
 
-                                circ.RecalculateConnections();
+                                FTCircuit._f744_(circ, _f7d6_(circ), _f809_);
                                 circ.SetChangedFlag();
                                 InvalidateAllViews(circ, true);
                             }
@@ -400,7 +400,7 @@ namespace EvviVan
                 }
 
                 // Global wrapper
-                SharedResources._f2526_ = new PDF(widthInCm, heightInCm);
+                SharedResources._f2526_ = new FTPDFlib._c294_(widthInCm, heightInCm);
                 SharedResources._f2526_.dpi = dpi;
                 SharedResources._f2526_.SetPenCap(System.Drawing.Drawing2D.LineCap.Round);
                 if (SharedResources._f252a_ != Color.Transparent)
@@ -490,10 +490,10 @@ namespace EvviVan
             }
 
             FTComponent.ComponentGraphics._c12c_._c12f_ options = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
-            options.DesignMode = true;
-            options.Editor = true;
-            options.ParentProject = _f7d6_(circ);
-            options.ParentCircuitEditorConnectionList = circ.CircuitEditorConnectionList;
+            options._f289c_ = true;
+            options._f2891_ = true;
+            options._f1ddc_ = circ._f1ddc_;
+            options._f28a1_ = circ._f2024_;
 
             RectangleD rect = circ.GetRealExtent(active_page, options);
             rect.Inflate(4, 4);
@@ -540,14 +540,14 @@ namespace EvviVan
 
                         using (Graphics gr = CreateGraphics())
                         {
-                            circ.RecalculateConnections();
-                            SharedResources._f252d_.offsetX = SharedResources._f252d_.offsetY = 1;
+                            FTCircuit._f744_(circ, _f7d6_(circ), _f809_);
+                            SharedResources._f252d_._f861_ = SharedResources._f252d_._f862_ = 1;
                             SharedResources._f252f_ = Dlg.res;
                             // Stores the zoom without the scale factor, which is res / 100.
                             SharedResources._f2530_ = zoom / scale;
-                            circ.Draw(gr, active_page, new PointD(0, 0), 
+                            circ.DrawCircuit(gr, active_page, new _s19_(0, 0), 
                                                   SharedResources._f252d_.zoom = zoom * 0.9999 / 1.016, false, true, 
-                                                  _f7d6_(circ), GetConnectionList(circ), null);
+                                                  _f7d6_(circ), _f165d_(circ), null);
                             SharedResources._f252d_.Clear(true);
                         }
 
@@ -652,9 +652,9 @@ namespace EvviVan
                         gr.Clear(Color.White);
                         // Each strip uses the same draw factor as the single-bitmap path, so the
                         // assembled strips match an unsplit export.
-                        circ.Draw(gr, active_page, new PointD(x, y),
+                        circ.DrawCircuit(gr, active_page, new _s19_(x, y),
                                                             (zoom * 0.9999) / 1.016, false, false, 
-                                                            null, GetConnectionList(circ), null);
+                                                            null, _f165d_(circ), null);
 
                         // keep the PNG fragment in memory
                         MemoryStream ms = new MemoryStream();
@@ -673,9 +673,9 @@ namespace EvviVan
                 }
                 else
                 {
-                    circ.Draw(gr, active_page, new PointD(x, y),
+                    circ.DrawCircuit(gr, active_page, new _s19_(x, y),
                                                         (zoom * 0.9999) / 1.016, false, false, 
-                                                        null, GetConnectionList(circ), null);
+                                                        null, _f165d_(circ), null);
                     gr.Dispose();
                     gr = null;
 
@@ -713,7 +713,7 @@ namespace EvviVan
                         }
 
                         if (!cancel_pending && !_f1245_.IsBusy)
-                            _f1245_.RunWorkerAsync(new object[] {file_name, Dlg.format, bmp, multiple_bitmaps, (int)height, Dlg.colorDepth, AppSettings.DesignMode});
+                            _f1245_.RunWorkerAsync(new object[] {file_name, Dlg.format, bmp, multiple_bitmaps, (int)height, Dlg.colorDepth, Dlg.format == "PNG"});
                         else if (bmp != null)
                             bmp.Dispose();
 
@@ -725,7 +725,7 @@ namespace EvviVan
                     {
                         // PDFExporter returns the bitmap it was given, or a replacement, and this
                         // caller disposes whatever comes back.
-                        bmp = SaveImage(file_name, Dlg.format, bmp, multiple_bitmaps, (int)height, Dlg.colorDepth, AppSettings.DesignMode, null);
+                        bmp = SaveImage(file_name, Dlg.format, bmp, multiple_bitmaps, (int)height, Dlg.colorDepth, Dlg.format == "PNG", null);
                         if (bmp != null)
                             bmp.Dispose();
                     }
@@ -779,22 +779,22 @@ namespace EvviVan
                     // The sizes are divided by 10 to give the centimetre values the helpers take,
                     // for example 297 becomes 29.7. Landscape passes Width and Height in order,
                     // and portrait swaps them.
-                    if (circ.PDFStandardConform.SizeLandscape)
-                        SharedResources.PDF = FTPDFnewPage(SharedResources.PDF, Dlg.res, (circ.PDFStandardConform.Width) / 10.0, (circ.PDFStandardConform.Height) / 10.0);
+                    if (circ._f1ba5_._f2619_)
+                        SharedResources.PDF = FTPDFnewPage(SharedResources.PDF, Dlg.res, (circ._f1ba5_._f261e_) / 10.0, (circ._f1ba5_._f261c_) / 10.0);
                     else
-                        SharedResources.PDF = FTPDFnewPage(SharedResources.PDF, Dlg.res, (circ.PDFStandardConform.Height) / 10.0, (circ.PDFStandardConform.Width) / 10.0);
+                        SharedResources.PDF = FTPDFnewPage(SharedResources.PDF, Dlg.res, (circ._f1ba5_._f261c_) / 10.0, (circ._f1ba5_._f261e_) / 10.0);
 
                 }
                 else
                 {
-                    if (circ.PDFStandardConform.SizeLandscape)
-                        SharedResources.PDF = FTPDFcreatePDF(Dlg.res, (circ.PDFStandardConform.Width) / 10.0, (circ.PDFStandardConform.Height) / 10.0);
+                    if (circ._f1ba5_._f2619_)
+                        SharedResources.PDF = FTPDFcreatePDF(Dlg.res, (circ._f1ba5_._f261e_) / 10.0, (circ._f1ba5_._f261c_) / 10.0);
                     else
-                        SharedResources.PDF = FTPDFcreatePDF(Dlg.res, (circ.PDFStandardConform.Height) / 10.0, (circ.PDFStandardConform.Width) / 10.0);
+                        SharedResources.PDF = FTPDFcreatePDF(Dlg.res, (circ._f1ba5_._f261c_) / 10.0, (circ._f1ba5_._f261e_) / 10.0);
 
                     // Producer and title are set only when a document is created, not for later
                     // pages.
-                    FTPDFsetProducer(SharedResources.PDF, "FluidSIM (" + CurrentEdition + ")");
+                    FTPDFsetProducer(SharedResources.PDF, "FluidSIM (" + _f10ad_ + ")");
                     FTPDFsetTitle(SharedResources.PDF, description);
                 }
             }
@@ -861,7 +861,7 @@ namespace EvviVan
                         }
                     }
                     else if (menu_item == MenuItemDrawLine)
-                        _f1202_.SetMode_DrawLine();
+                        _f1202_.SetMode_AddValve();
                     else if (menu_item == MenuItemDrawRectangle)
                         _f1202_.SetMode_DrawRectangle();
                     else if (menu_item == MenuItemDrawCircle)
@@ -879,7 +879,7 @@ namespace EvviVan
                     else if (menu_item == MenuItemDrawPolyLine)
                         _f1202_.SetMode_DrawPolyLine();
                     else if (menu_item == MenuItemDrawCable)
-                        _f1202_.AddCable();
+                        _f1202_.SetMode_AddPowerElement();
                     else if (menu_item == MenuItemDrawTerminalAssignmentDiagram)
                         _f1202_.SetMode_AddPowerDevice();
                     else if (menu_item == MenuItemDrawCableMap)
@@ -891,19 +891,19 @@ namespace EvviVan
                     else if (menu_item == MenuItemDrawWiringList)
                         _f1202_.SetMode_EditFlexListItems();
                     else if (menu_item == MenuItemDrawTerm)
-                        _f1202_.AddTerm();
+                        _f1202_.SetMode_AddMasterValve();
                     else if (menu_item == MenuItemDrawTerms)
-                        _f1202_.AddTerms();
+                        _f1202_.SetMode_AddConMultiplicity();
                     else if (menu_item == MenuItemDimH)
-                        _f1202_.AddDimHorizontal();
+                        _f1202_.SetMode_AddTestPoint();
                     else if (menu_item == MenuItemDimV)
-                        _f1202_.AddDimVertical();
+                        _f1202_.SetMode_AddTestGroup();
                     else if (menu_item == MenuItemDimD)
-                        _f1202_.AddDimDiagonal();
+                        _f1202_.SetMode_AddComputeMechanical();
                     else if (menu_item == MenuItemDimA)
-                        _f1202_.AddDimAngular();
+                        _f1202_.SetMode_EditComputeMechanical();
                     else if (menu_item == MenuItemDimF)
-                        _f1202_.AddRadius();
+                        _f1202_.SetMode_AddFreeMove();
                     else if (menu_item == MenuItemInsertVirtualVoltageMeter)
                         _f1202_.SetMode_EditVMeter(FTComponent._c143_._ce7_.CurrentVoltage);
                     else if (menu_item == MenuItemInsertVirtualCurrentMeter)
@@ -1033,5 +1033,23 @@ namespace EvviVan
         private void tbEditorLinie_Click(object sender, System.EventArgs e) => miHTSchichtEditEinfuegenEvent_Handler(MenuItemDrawConductionLine, e);
         private void tbEditorLineObject_Click(object sender, System.EventArgs e) => miImportDataEvent_Handler(MenuItemDrawLine, e);
         #endregion EventHandlers
+
+        /// <summary>The image format of an export format name (BMP, GIF, PNG, TIF, JPG).</summary>
+        private static class ImageFormats
+        {
+            public static bool TryGetImageFormat(string format, out ImageFormat image_format)
+            {
+                switch (format)
+                {
+                    case "BMP": image_format = ImageFormat.Bmp; return true;
+                    case "GIF": image_format = ImageFormat.Gif; return true;
+                    case "PNG": image_format = ImageFormat.Png; return true;
+                    case "TIF": image_format = ImageFormat.Tiff; return true;
+                    case "JPG": image_format = ImageFormat.Jpeg; return true;
+                }
+                image_format = null;
+                return false;
+            }
+        }
     }
 }

@@ -790,13 +790,13 @@ namespace EvviVan
         private void InitPressureUnitComboBox(System.Windows.Forms.ComboBox ContListUnitPressure)
         {
             ContListUnitPressure.Items.Clear();
-            ContListUnitPressure.Items.AddRange((object[])FTConvert.GetUnitPressureList());
+            ContListUnitPressure.Items.AddRange((object[])FTConvert._f3034_());
         }
 
         private void InitFlowUnitComboBox(System.Windows.Forms.ComboBox ContListUnitFlow)
         {
             ContListUnitFlow.Items.Clear();
-            ContListUnitFlow.Items.AddRange((object[])FTConvert.GetUnitFlowList());
+            ContListUnitFlow.Items.AddRange((object[])FTConvert._f303a_(false));
         }
         public bool SetWindowTitle(string id)
         {

@@ -42,7 +42,7 @@ namespace EvviVan
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
         // url-start-project in file filter
         private System.Windows.Forms.ToolStripMenuItem MenuItemUrlStartProject;
-        private System.Windows.Forms.Panel _f7f1_;
+        public System.Windows.Forms.Panel _f7f1_;
         public const string ProgramName = "FluidSIM";
         public const string ProgramTitle = "FluidSIM";
         // regkeys values

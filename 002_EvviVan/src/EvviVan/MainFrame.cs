@@ -80,7 +80,7 @@ namespace EvviVan
 
       private void MenuItemImportFile_Click(object sender, EventArgs e)
     {
-      if (_f1202_ != null) _f1202_.CmdImportFile();
+      if (_f1202_ != null) _f1567_(sender, e);
     }
 
     private void MenuItemViewConnectionDialog_Click(object sender, EventArgs e)
@@ -88,7 +88,7 @@ namespace EvviVan
       try
       {
         TaskAssistant.Visible = !TaskAssistant.Visible;
-        foreach (_c17_ v in allviews) v.InvalidateAllViews(true);
+        foreach (_c17_ v in _f10b2_) v.InvalidateAllViews(true);
         _f121a_();
       }
       catch
@@ -105,8 +105,8 @@ namespace EvviVan
     {
       try
       {
-        SetupUnitSystem unitsetup_dlg = new SetupUnitSystem(SharedResources.TransProg("~MenuItemSetupUnits").Replace("...", ""), TaskAssistant.UnitSystem);
-        if (unitsetup_dlg.ShowDialog() == DialogResult.OK) TaskAssistant.UnitSystem = unitsetup_dlg.UnitSystem;
+        SetupUnitSystem unitsetup_dlg = new SetupUnitSystem(SharedResources.TransProg("~MenuItemSetupUnits").Replace("...", ""), standardUnitLength);
+        if (unitsetup_dlg.ShowDialog() == DialogResult.OK) standardUnitLength = unitsetup_dlg.UnitSystem;
       }
       catch
       {
@@ -141,14 +141,14 @@ namespace EvviVan
     {
       if (_f1202_ != null)
       {
-        _f1202_.CmdPasteCircuit();
+        _f7c4_(sender, e);
       }
     }
     private void MenuItemPasteBitmapFromClipboard_Click(object sender, EventArgs e)
     {
       if (_f1202_ != null)
       {
-        _f1202_.CmdPasteObject();
+        _f7c4_(sender, e);
       }
     }
 
@@ -164,7 +164,7 @@ namespace EvviVan
         {
           // Nothing happens unless the user answers Yes. All open documents are then closed before
           // the circuits are gathered.
-          if (MessageBox.Show("All Circuits in " + SharedResources.ApplicationDataDriveOldTextPath + " are checked. Proceed?", "Check Circuits", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != System.Windows.Forms.DialogResult.Yes) return;
+          if (MessageBox.Show("All Circuits in " + SharedResources._f257d_ + " are checked. Proceed?", "Check Circuits", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != System.Windows.Forms.DialogResult.Yes) return;
           MenuItemCloseAllDocuments_Click(sender, e);
           // The file list is built only when no check is already pending. A second click while a
           // list exists does not restart or rescan.
@@ -172,7 +172,7 @@ namespace EvviVan
           {
             TaskAssistant.Messages.FileErrors.Clear();
             // The search covers every subfolder. An empty folder gives an empty list.
-            string[] filenames = Directory.GetFiles(SharedResources.ApplicationDataDriveOldTextPath, "*.circ", SearchOption.AllDirectories);
+            string[] filenames = Directory.GetFiles(SharedResources._f257d_, "*.circ", SearchOption.AllDirectories);
             circuit_files_to_check = new List<string>(filenames);
           }
         }
@@ -192,22 +192,22 @@ namespace EvviVan
       {
         if (SharedResources._f2517_(SharedResources._f2511_.DebugMenu))
         {
-          if (MessageBox.Show("All Circuits in " + SharedResources.ApplicationDataDriveOldTextPath + " are converted. Proceed?", "Convert Circuits", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != System.Windows.Forms.DialogResult.Yes) return;
+          if (MessageBox.Show("All Circuits in " + SharedResources._f257d_ + " are converted. Proceed?", "Convert Circuits", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != System.Windows.Forms.DialogResult.Yes) return;
           MenuItemCloseAllDocuments_Click(sender, e);
           // Demo project rebuilding is turned off for the batch and turned back on after the loop.
           SharedResources.RebuildDemoProjects = false;
           TaskAssistant.Messages.FileErrors.Clear();
-          string[] filenames = Directory.GetFiles(SharedResources.ApplicationDataDriveOldTextPath, "*.circ", SearchOption.AllDirectories);
+          string[] filenames = Directory.GetFiles(SharedResources._f257d_, "*.circ", SearchOption.AllDirectories);
           circuit_files_to_check = new List<string>(filenames);
           foreach (string fname in circuit_files_to_check)
           {
             bool exists;
-            _c17_ OV = OpenCircuitFile(fname, out exists, false,false);
+            _c17_ OV = _f13e2_(fname, out exists, false,false);
             // Files that fail to open are skipped without a message.
             if (OV!=null)
             {
-              FTCircuit.ChangeProjectReferences(OV.Circ, null, ftmcc_interface);
-              SaveDocument(OV.Circ);
+              FTCircuit._f744_(OV.Circ, null, _f809_);
+              _f13bc_(OV.Circ);
               OV.Close();
             }
           }
@@ -424,20 +424,20 @@ namespace EvviVan
         }
         // The copy is made by writing the circuit to a temporary PNU XML file and loading it back,
         // so the new circuit shares no objects with the source.
-        c_PNU_converter_and_loader loader = new c_PNU_converter_and_loader(ftmcc_interface);
+        _c1eb_ loader = new _c1eb_(_f809_);
         // Saving changes the file name, the file dates and the changed flag of the source circuit,
         // so they are kept here and written back after the save. Without this the source would
         // look as if it had been saved to the temporary file.
         string temp_file = circ.file_name;
-        long temp_date = circ.FileDateModified;
-        long temp_date2 = circ.FileDateFirstSaved;
+        long temp_date = circ._f2114_;
+        long temp_date2 = circ._f2115_;
         circ_filename = Path.GetTempFileName();
-        bool modified = circ.circ_changed;
-        loader.SaveFTCircuitInPNUXMLTextFile(circ_filename, circ, src_prj==null?null:src_prj.file_name, false, true);
-        circ.circ_changed = modified;
+        bool modified = circ._f2174_;
+        loader._f389a_(circ_filename, circ, src_prj==null?null:src_prj.file_name, false, true);
+        circ._f2174_ = modified;
         circ.file_name = temp_file;
-        circ.FileDateModified = temp_date;
-        circ.FileDateFirstSaved = temp_date2;
+        circ._f2114_ = temp_date;
+        circ._f2115_ = temp_date2;
         // These stay null when there is no destination project, and then the renaming of terminal
         // strips and harnesses below is skipped.
         Dictionary<string, bool> terminalstripnames_in_prj = null;
@@ -449,15 +449,15 @@ namespace EvviVan
         }
         // The file is loaded against the destination project's file name, so the copy resolves its
         // references in the new project.
-        FTCircuit new_circ = loader.LoadFTCircuitFromPNUXMLTextFile(circ_filename, dest_prj==null?null:dest_prj.file_name);
+        FTCircuit new_circ = loader._f384a_(circ_filename, dest_prj==null?null:dest_prj.file_name);
         // The copy has never been saved in its new place, so it is marked as changed.
-        new_circ.circ_changed = true;
+        new_circ._f2174_ = true;
         foreach (FTComponent comp in new_circ.Components)
         {
           // Non-component objects whose designation starts with "?" get "?" plus their ID, so they
           // cannot clash with such designations already in the destination. For example, ID 17
           // gives "?17".
-          if (comp.ftype!=FTObject.ObjectType.Component && comp.designation.StartsWith("?"))
+          if (comp._f26c6_!=FTObject.ObjectType.Component && comp.designation.StartsWith("?"))
           {
             comp.designation = "?" + comp.ID.ToString();
             if (comp.extension.HasDesignation) comp.extension.Designation = "?" + comp.ID.ToString();
@@ -466,7 +466,7 @@ namespace EvviVan
           // until it is free. For example, if "X1" and "X1_1" are taken, the result is "X1_2". The
           // extension designation is used when there is one; otherwise the plain designation is
           // used.
-          if (terminalstripnames_in_prj != null && comp.ftype == FTObject.ObjectType.TerminalStrip)
+          if (terminalstripnames_in_prj != null && comp._f26c6_ == FTObject.ObjectType.TerminalStrip)
           {
             if (comp.extension.HasDesignation)
             {
@@ -487,7 +487,7 @@ namespace EvviVan
           }
           // Harnesses follow the same suffix rule, checked against the cable bundle names of the
           // destination.
-          if (cablebundlenames_in_prj != null && comp.ftype == FTObject.ObjectType.Harness)
+          if (cablebundlenames_in_prj != null && comp._f26c6_ == FTObject.ObjectType.Harness)
           {
             if (comp.extension.HasDesignation)
             {
@@ -507,7 +507,7 @@ namespace EvviVan
         }
         // Runs after loading so the copied circuit's project references are rebuilt for the
         // destination.
-        FTCircuit.ChangeProjectReferences(new_circ,null,ftmcc_interface);
+        FTCircuit._f744_(new_circ,null,_f809_);
         // A failure to delete the temporary file is ignored, so it never discards a copy that was
         // already built.
         try { File.Delete(circ_filename); } catch { }
@@ -539,7 +539,7 @@ namespace EvviVan
           {
             if (obj_wnd.Visible)
             {
-              WriteTabToolStripState(0, parent);
+              _f139e_(0, parent);
               tsb.Checked=false;
             }
             else
@@ -547,18 +547,18 @@ namespace EvviVan
               // Only one form per panel is shown. The other docked forms are hidden first.
               foreach (Form frm in parent.Controls) if (frm!=obj_wnd) frm.Hide();
               obj_wnd.Show();
-              if (parent==TaskAssistant1)
+              if (parent==_f7f1_)
               {
-                WriteTabToolStripState(taskassistant_tabstripbutton_idx1, obj_wnd.Parent);
+                _f139e_(_f1273_, parent);
                 // The Checked state of exactly one of the three tab buttons follows the button of
                 // the browser.
                 ObjectBrowserTab1.Checked=(tsb==ObjectBrowserTab1);
                 CompLibTab1.Checked=(tsb==CompLibTab1);
                 ProjectFilesTab1.Checked = (tsb == ProjectFilesTab1);
               }
-              if (parent==TaskAssistant2)
+              if (parent==_f172e_)
               {
-                WriteTabToolStripState(taskassistant_tabstripbutton_idx2, obj_wnd.Parent);
+                _f139e_(_f1274_, parent);
                 ObjectBrowserTab2.Checked=(tsb==ObjectBrowserTab2);
                 CompLibTab2.Checked=(tsb==CompLibTab2);
                 ProjectFilesTab2.Checked = (tsb == ProjectFilesTab2);
@@ -582,12 +582,12 @@ namespace EvviVan
         bool internet_connection;
         // The first call only checks for an update. The download runs only after the user agrees,
         // through the second call with both flags set.
-        bool new_update_available = NewUpdateAvailable(false, false, out internet_connection);
+        bool new_update_available = _f10d4_(false, false, out internet_connection);
         if (new_update_available)
         {
           if (MessageBox.Show(SharedResources.TransProg("~MessageNewUpdateAvailable") + "\n" + SharedResources.TransProg("~QuestionDownloadNewUpdateNow"), "FluidSIM " + Application.ProductVersion.ToString(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
           {
-            NewUpdateAvailable(true, true, out internet_connection);
+            _f10d4_(true, true, out internet_connection);
           }
         }
         else
@@ -611,12 +611,12 @@ namespace EvviVan
       try
       {
         bool do_register = true;
-        string registration_app_filename = Path.Combine(SharedResources.ApplicationDirectoryPath, "RegisterFluidSIM.exe");
+        string registration_app_filename = Path.Combine(SharedResources._f2592_, "RegisterFluidSIM.exe");
         if (File.Exists(registration_app_filename))
         {
           if (only_if_not_registered)
           {
-            Microsoft.Win32.RegistryKey regkeys = RegistryAccess.OpenSubKey(@"Software\Zallevia Didactic\Register");
+            Microsoft.Win32.RegistryKey regkeys = _c1af_.OpenSubKey(@"Software\Zallevia Didactic\Register");
             if (regkeys != null)
             {
               regkeys.Close();

@@ -153,14 +153,14 @@ namespace EvviVan {
 						// The ID is first looked up as an object. When no object with an owning
 						// circuit is found, the same ID is tried as a circuit ID, so page nodes
 						// get a page preview.
-						GalriVia.FTObject obj = project.FTObjectFromID(nodebase.ID, out GalriVia.FTCircuit cir);
+						GalriVia.FTObject obj = project._f21f3_(nodebase.ID, out GalriVia.FTCircuit cir);
 						if (obj != null && cir != null) {
 							// The bitmap is requested 3 px smaller than the bounds and drawn at
 							// (1,1), leaving room for the border drawn last. Only FTComponent
 							// objects produce an image here.
 							if (obj is GalriVia.FTComponent) bmp = ((GalriVia.FTComponent)obj).GetBitmap(g, e.Bounds.Size.Width - 3, e.Bounds.Size.Height - 3, angle);
 						} else {
-							GalriVia.FTCircuit ch_cir = project.CircuitFromID(nodebase.ID);
+							GalriVia.FTCircuit ch_cir = project._f32c0_(nodebase.ID);
 							if (ch_cir != null) bmp = ch_cir.GetBitmap(g, e.Bounds.Size.Width - 3, e.Bounds.Size.Height - 3, angle);
 						}
 					}
@@ -391,7 +391,7 @@ namespace EvviVan {
     /// </summary>
     private void PopulateTreeView(FTProject project, string filter, SearchOptions search_options, bool add_new)
     {
-      if ((project == null) || (project.FTRoot == null)) return;
+      if ((project == null) || (project._f32a9_ == null)) return;
 
       try {
         TabPage tp = this.TabPageFromProject(project);
@@ -458,25 +458,25 @@ namespace EvviVan {
           }
           // Docks into the left or bottom panel chosen in the ini settings, but only if that
           // panel's tab is not already visible.
-          if (evviVanForm.inifile.ProjectsBrowserPanelLeft) {
+          if (evviVanForm._f11e2_._f1183_) {
             if (!evviVanForm.ObjectBrowserTab1.Visible) {
-              evviVanForm.DockFormToPanel(this, evviVanForm._f7f1_);
+              evviVanForm.DockDiagram(this, evviVanForm._f7f1_);
             }
           }
-          else if (evviVanForm.inifile.ProjectsBrowserPanelBottom) {
+          else if (evviVanForm._f11e2_._f1184_) {
             if (!evviVanForm.ObjectBrowserTab2.Visible) {
-              evviVanForm.DockFormToPanel(this, evviVanForm._f172e_);
+              evviVanForm.DockDiagram(this, evviVanForm._f172e_);
             }
           }
           else {
             // As a floating window, it is re-shown and restored to the saved location and size,
             // unless it is already TopMost at exactly those values.
-            if ((!this.TopMost)||((!this.Location.Equals(evviVanForm.inifile.ProjectsBrowserWindowLocation))||(!this.Size.Equals(evviVanForm.inifile.ProjectsBrowserWindowSize)))) {
+            if ((!this.TopMost)||((!this.Location.Equals(evviVanForm._f11e2_._f1185_))||(!this.Size.Equals(evviVanForm._f11e2_._f1186_)))) {
               this.FormBorderStyle = FormBorderStyle.SizableToolWindow;
               _c86_.InstallSafeOwnerFor(this);
               this.Show();
-              this.Location = Location_Ex.FromINIReadableString(evviVanForm.inifile.ProjectsBrowserWindowLocation);
-              this.Size = evviVanForm.inifile.ProjectsBrowserWindowSize;
+              this.Location = GalriVia._c1ab_._f30d5_(evviVanForm._f11e2_._f1185_);
+              this.Size = evviVanForm._f11e2_._f1186_;
             }
           }
         }
@@ -490,8 +490,8 @@ namespace EvviVan {
             // afterwards. The saved placement then still names the panel the window was in.
             evviVanForm._f1350_(this, (Panel)this.Parent);
             evviVanForm.RecalculateDockLayout();
-            if (p == evviVanForm._f7f1_) evviVanForm.inifile.ProjectsBrowserPanelLeft = true;
-            if (p == evviVanForm._f172e_) evviVanForm.inifile.ProjectsBrowserPanelBottom = true;
+            if (p == evviVanForm._f7f1_) evviVanForm._f11e2_._f1183_ = true;
+            if (p == evviVanForm._f172e_) evviVanForm._f11e2_._f1184_ = true;
           }
           else this.Hide();
         }
@@ -526,12 +526,12 @@ namespace EvviVan {
         GalriVia.FTTreeNode ftnode = this._f1884_;
         if ((ftnode != null) && (ftnode.text == FTConst._ObjectsToBePlaced))
         {
-          GalriVia.FTProject prj = this.evviVanForm.projectManager.FindProjectFromAssemblyTreeNode(ftnode);
+          GalriVia.FTProject prj = this.evviVanForm._f806_._f72d_(ftnode);
           if (prj == null)
           {
             // Create a new project based on the current filename
             string filename = ((FTProject)((ClassTreeViewEx)tabControl1.SelectedTab.Tag).Nodes[0].Tag).file_name;
-            prj = evviVanForm.projectManager.InsertProjectIntoAssemblyTreeNode(ftnode, filename, true);
+            prj = evviVanForm._f806_._f71c_(ftnode, filename, true);
           }
         }
         else if (this._f1885_ != null)
@@ -555,7 +555,7 @@ namespace EvviVan {
       if (e.CloseReason == CloseReason.UserClosing)
       {
         e.Cancel = true;
-        evviVanForm.HideObjectBrowser();
+        evviVanForm.ToggleObjectBrowser();
       }
     }
 
@@ -608,7 +608,7 @@ namespace EvviVan {
         if ((O != null)&&(prj!=null))
         {
           FTCircuit ch_cir;
-          prj.FTObjectFromID(O.ID, out ch_cir);
+          prj._f21f3_(O.ID, out ch_cir);
           if (ch_cir != null)
           {
             // Target object is now in ch_cir
@@ -653,10 +653,10 @@ namespace EvviVan {
         FTProject prj = this._f1883_;
         if ((O != null) && (prj != null)) {
           FTCircuit ch_cir;
-          prj.FTObjectFromID(O.ID, out ch_cir);
+          prj._f21f3_(O.ID, out ch_cir);
           // Open is disabled for terminal strips and for objects in the build-later folder. Cut
           // and copy are allowed only for components, and delete stays enabled.
-          if ((O.obj_type == FTObject.ObjectType.TerminalStrip)||(ch_cir.IsProjectBuildLaterObjectFolder))
+          if ((O._f26c6_ == FTObject.ObjectType.TerminalStrip)||(ch_cir.IsProjectBuildLaterObjectFolder))
             openToolStripMenuItem.Enabled = false;
           else openToolStripMenuItem.Enabled = true;
           if (O is FTComponent) {
@@ -714,7 +714,7 @@ namespace EvviVan {
 
     private void toolStripMenuItem1_Click(object sender, System.EventArgs e) {
       try {
-        if (this._f1883_ != null) evviVanForm.BasicEdit_FileOpenProjectInEditor(this._f1883_, this._f1883_.FTRoot);
+        if (this._f1883_ != null) evviVanForm.BasicEdit_FileOpenProjectInEditor(this._f1883_, this._f1883_._f32a9_);
       } catch (Exception) {
 
       }
@@ -870,18 +870,18 @@ namespace EvviVan {
         if ((O != null) && (prj != null))
         {
           FTCircuit ch_cir;
-          prj.FTObjectFromID(O.ID, out ch_cir);
+          prj._f21f3_(O.ID, out ch_cir);
           if (ch_cir != null)
           {
             ch_cir.UnselectAll();
             if (O is FTComponent)
             {
               FTComponent comp = (FTComponent)O;
-              comp = comp.GetMainComponent();
+              comp = comp._f2a53_();
               if (comp.GraphProps.visible)
               {
                 comp.SelectObject();
-                comp.UpdateState(comp.GraphProps.state, FTCircuit.UpdateScope.All, false, 0);
+                comp._f2688_(comp.GraphProps.state, FTCircuit._f2038_.All, false, 0);
               }
             }
             if (O is FTConnector)
@@ -937,7 +937,7 @@ namespace EvviVan {
       try
       {
         FTCircuit cir = this._f1885_;
-        if (cir != null) evviVanForm.OpenCircuitProps(cir, CircuitPropsForm.Page.General);
+        if (cir != null) evviVanForm.OpenCircuitProps(cir, _cdf_._f82d_._e75_);
       }
       catch { }
     }
@@ -963,7 +963,7 @@ namespace EvviVan {
       try
       {
         FTCircuit cir = this._f1885_;
-        if (cir != null) evviVanForm.CloseProjectWindows(cir.file_name);
+        if (cir != null) evviVanForm._f13d0_(cir.file_name);
       }
       catch { }
     }

@@ -97,7 +97,7 @@ namespace EvviVan
                         FTCircuit._f2123_ old_state = active_circ._f2124_;
                         OpenCircuitProps(active_circ, _cdf_._f82d_._e78_);
                         if (active_circ._f2124_ != old_state)
-                            _f1202_._f31d_((active_circ._f2124_ == FTCircuit._f2123_.All) ? _c17_._f29f_.Update : _c17_._f29f_.Select, false);
+                            _f1202_._f31d_((active_circ._f2124_ == FTCircuit._f2123_._ea6_) ? _c17_._f29f_.Update : _c17_._f29f_.Select, false);
                     }
                 }
                 catch
@@ -132,7 +132,7 @@ namespace EvviVan
                         FTCircuit._f2123_ old_state = active_circ._f2124_;
                         OpenCircuitProps(active_circ, _cdf_._f82d_._e79_);
                         if (active_circ._f2124_ != old_state)
-                            _f1202_._f31d_((active_circ._f2124_ == FTCircuit._f2123_.All) ? _c17_._f29f_.Update : _c17_._f29f_.Select, true);
+                            _f1202_._f31d_((active_circ._f2124_ == FTCircuit._f2123_._ea6_) ? _c17_._f29f_.Update : _c17_._f29f_.Select, true);
                     }
                 }
                 catch

@@ -9,13 +9,13 @@ namespace EvviVan
 {
     public class StateDiagramPopUpDlg : Form
     {
-        FTCircuit.StateDiagramComponent diag_comp;
+        FTCircuit._cfa_._cfb_._cfc_ diag_comp;
 
         private IContainer components;
         private _c279_ steeringWheelCtrl1;
         private _c279_ steeringWheelCtrl2;
 
-        public StateDiagramPopUpDlg(FTCircuit.StateDiagramComponent d)
+        public StateDiagramPopUpDlg(FTCircuit._cfa_._cfb_._cfc_ d)
         {
             InitializeComponent();
 
@@ -28,18 +28,18 @@ namespace EvviVan
             steeringWheelCtrl1.Maximum = 1000000;
             // The wheel holds values times 10000, so a scale of 1.5 sits at 15000. This range
             // covers scales from 0.0001 to 100.
-            steeringWheelCtrl1.Value = diag_comp.Scale * 10000;
+            steeringWheelCtrl1.Value = diag_comp._f20bb_ * 10000;
 
             steeringWheelCtrl2.Minimum = -1000000;
             steeringWheelCtrl2.Maximum = 1000000;
             // Offset uses the same factor of 10000, giving offsets from -100 to 100.
-            steeringWheelCtrl2.Value = diag_comp.Offset * 10000;
+            steeringWheelCtrl2.Value = diag_comp._f20bc_ * 10000;
         }
 
         private void steeringWheelCtrl1_ValueChanged(object sender, EventArgs e)
         {
             // The .0 keeps the division in floating point.
-            this.diag_comp.Scale = steeringWheelCtrl1.Value / 10000.0;
+            this.diag_comp._f20bb_ = steeringWheelCtrl1.Value / 10000.0;
         }
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace EvviVan
 
         private void steeringWheelCtrl2_ValueChanged(object sender, EventArgs e)
         {
-            this.diag_comp.Offset = steeringWheelCtrl2.Value / 10000.0;
+            this.diag_comp._f20bc_ = steeringWheelCtrl2.Value / 10000.0;
         }
 
         protected override void Dispose(bool disposing)

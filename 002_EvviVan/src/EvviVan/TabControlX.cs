@@ -171,7 +171,7 @@ namespace EvviVan
                 else
                 {
                     System.Drawing.Drawing2D.Matrix transform = null;
-                    GalriVia.FTComponent.ComponentGraphics.GraphicsText.Helper.DrawString(e.Graphics, transform, fore_brush, rti.X, rti.Y, rti.Width, rti.Height, font.Name, font.Size, GalriVia.FTComponent.ComponentGraphics.HAlign.Left, GalriVia.FTComponent.ComponentGraphics.VAlign.Top, FontStyle.Regular, title, false, false);
+                    GalriVia.FTComponent.ComponentGraphics._c12c_._s23_.DrawString(e.Graphics, transform, fore_brush, rti.X, rti.Y, rti.Width, rti.Height, font.Name, font.Size, GalriVia.FTComponent.ComponentGraphics._f273a_.Left, GalriVia.FTComponent.ComponentGraphics._f273b_.Top, FontStyle.Regular, title, false, false);
                 }
 
                 if (imgwidth > 0)

@@ -12,9 +12,9 @@ namespace EvviVan
   Form
 	{
 		/// <summary>
-		///  TableAndFormulasProps Menu: Mark Component(s) as "Formula Configurable"
+		/// Line context menu, Straight line: the selected lines are drawn straight (_f2673_).
 		/// </summary>
-		private void OnContextMenuMarkAsFormulaConfigurable( object sender, EventArgs e )
+		private void _f303_( object sender, EventArgs e )
 		{
 			List<GalriVia.FTLine> sel_lines = _f288_._f24c7_(-1);
 			if (sel_lines != null && sel_lines.Count > 0)
@@ -40,9 +40,9 @@ namespace EvviVan
 		}
 
 		/// <summary>
-		///  TableAndFormulasProps Menu: UnMark Component(s) as "Formula Configurable"
+		/// Line context menu, Orthogonal line: the selected lines are drawn orthogonal again.
 		/// </summary>
-		private void OnContextMenuMarkAsNotFormulaConfigurable( object sender, EventArgs e )
+		private void _f304_( object sender, EventArgs e )
 		{
 			List<GalriVia.FTLine> sel_lines = _f288_._f24c7_(-1);
 			if (sel_lines != null && sel_lines.Count > 0)

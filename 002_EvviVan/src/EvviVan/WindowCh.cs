@@ -64,7 +64,7 @@ namespace EvviVan
           deselect_all();
           // Static components are not rotated, but the selection has already been cleared by this
           // point.
-          if ((hit.GraphProps.flags & FTComponent.ComponentGraphics.GraphicFlags.Static) != 0) return;
+          if ((hit.GraphProps._f2747_ & FTComponent.ComponentGraphics._f273c_.Static) != 0) return;
           // Only the hit component is selected, so _f562_ turns just that one.
           hit.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
           _f296_ = EditMode.ET_EDIT;
@@ -432,7 +432,7 @@ namespace EvviVan
     /// </summary>
     /// <param name="sender">The sender.</param>
     /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
-    private void refresh_timer_Tick(object sender, System.EventArgs e)
+    private void _f558_(object sender, System.EventArgs e)
     {
       try
       {
@@ -572,7 +572,7 @@ namespace EvviVan
               comp.GraphProps._f2762_(dx, dy);
               // Attached objects shift by the same offset as their owner, so they keep their place
               // relative to it.
-              FTCircuit._cee_<FTComponent> attached_comps = comp.get_attached_components();
+              FTCircuit._cee_<FTComponent> attached_comps = comp._f2aee_();
               foreach (FTComponent attached_comp in attached_comps)
                 attached_comp.GraphProps._f2762_(dx, dy);
             }
@@ -680,7 +680,7 @@ namespace EvviVan
           _f288_.Components.Add(group);
           // The list is re-sorted after the group is added, and update_members runs after that.
           FTCircuit.sort_components(_f288_.Components);
-          group.update_members();
+          group._f2a61_();
           InvalidateAllViews(false);
           return true;
         }
@@ -707,7 +707,7 @@ namespace EvviVan
           {
             // Empty or locked groups are left as they are, yet the method still records the
             // ungroup action and returns true.
-            if (group._f2a35_ != null && group._f2a35_.Count > 0 && !group.is_locked)
+            if (group._f2a35_ != null && group._f2a35_.Count > 0 && !group._f2a4e_)
             {
               if (group.is_cross_reference_object)
               {
@@ -1044,17 +1044,17 @@ namespace EvviVan
             {
               if (connector.link != null && connector.link.component_id == component_id)
               {
-                if (connector.get_line_func() == FTConnector.Pos.Left)
+                if (connector._f2b38_() == FTConnector.Pos.Left)
                 {
                   Halign = FTComponent.ComponentGraphics._f273a_.Right;
                   text_comp.GraphProps.origin = new PointD(mrg.Left - 10, mrg.Top + mrg.Height / 2);
                 }
-                if (connector.get_line_func() == FTConnector.Pos.Top)
+                if (connector._f2b38_() == FTConnector.Pos.Top)
                 {
                   Halign = FTComponent.ComponentGraphics._f273a_.Center;
                   text_comp.GraphProps.origin = new PointD(mrg.Left + (mrg.Width / 2), mrg.Top - 20);
                 }
-                if (connector.get_line_func() == FTConnector.Pos.Bottom)
+                if (connector._f2b38_() == FTConnector.Pos.Bottom)
                 {
                   Halign = FTComponent.ComponentGraphics._f273a_.Center;
                   text_comp.GraphProps.origin = new PointD(mrg.Left + (mrg.Width / 2), mrg.Bottom + 10);

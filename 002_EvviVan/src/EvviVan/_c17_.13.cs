@@ -289,7 +289,7 @@ namespace EvviVan
                                         prefix = prefix.TrimStart('?');
                                         if (prefix.Length > 0)
                                         {
-                                            string counter_key = _f5af_(prjDesignation, prjArtNumber, prjSerialNumber, c1,
+                                            string counter_key = BuildDesignationPrefix(prjDesignation, prjArtNumber, prjSerialNumber, c1,
                                                 prefix);
                                             if (!used_numbers.ContainsKey(counter_key))
                                                 used_numbers.Add(counter_key, new Dictionary<int, bool>());

@@ -161,7 +161,7 @@ namespace EvviVan
                                             // chosen yet, so the measure cursor is always allowed.
                                             // Otherwise _f2ad0_ must accept the type together with
                                             // the probe IDs.
-                                            if (edit_vmeter_type == default(VMetricType) || FTComponent._c143_._f2ad0_(edit_vmeter_type, _f29b_, connector2ID, connector3ID))
+                                            if (edit_vmeter_type == default(FTComponent._c143_._ce7_) || FTComponent._c143_._f2ad0_(edit_vmeter_type, _f29b_, connector2ID, connector3ID))
                                                 _f32e_(_f2e5_);
                                             else
                                                 _f32e_(Cursors.Default);
@@ -385,7 +385,7 @@ namespace EvviVan
                                             _f32e_(_f2c7_);
                                         else if (_f4ca_() && !_f4ce_(_f2ae_))
                                             _f32e_(_f2c7_);
-                                        else if (_f4ca_() && edit_vmeter_type != default(VMetricType) && !FTComponent._c143_._f2ad0_(edit_vmeter_type, _f29b_, connector2ID, connector3ID))
+                                        else if (_f4ca_() && edit_vmeter_type != default(FTComponent._c143_._ce7_) && !FTComponent._c143_._f2ad0_(edit_vmeter_type, _f29b_, connector2ID, connector3ID))
                                             _f32e_(_f2c7_);
                                         else if ((_f4cb_() || _f4ca_()) &&
                                             _f2ae_.component != null &&
@@ -420,7 +420,7 @@ namespace EvviVan
                                         }
                                         else if (_f4ca_() && _f2af_.connector != null)
                                         {
-                                            if (_f52c_(new PointD((mousePos.X - offset.X) / zoom, (mousePos.Y - offset.Y) / zoom), _f2af_) != null && edit_vmeter_type != default(VMetricType) && FTComponent._c143_._f2ad0_(edit_vmeter_type, _f29b_, connector2ID, connector3ID))
+                                            if (_f52c_(new PointD((mousePos.X - offset.X) / zoom, (mousePos.Y - offset.Y) / zoom), _f2af_) != null && edit_vmeter_type != default(FTComponent._c143_._ce7_) && FTComponent._c143_._f2ad0_(edit_vmeter_type, _f29b_, connector2ID, connector3ID))
                                                 _f32e_(_f2c3_);
                                             else
                                                 _f32e_(_f2c7_);
@@ -1664,7 +1664,7 @@ namespace EvviVan
                                                                 _f33e_._f2b95_(connectedBrush, centerX - middleHalfWidth + offset.X, centerY - middleHalfHeight + offset.Y, 2 * middleHalfWidth, 2 * middleHalfHeight);
                                                                 _f33e_._f27cc_(intersectPen, centerX - outerHalfWidth + offset.X, centerY - outerHalfHeight + offset.Y, 2 * outerHalfWidth, 2 * outerHalfHeight);
                                                             }
-                                                            if (connector.GraphProps._f2b0f_ != default(FTConnector._cb5_) && connector._f2b1d_ != default(FTConnector._f2b1c_))
+                                                            if (connector.GraphProps._f2b0f_ != default(FTConnector._c145_._f2b0e_) && connector._f2b1d_ != default(FTConnector._f2b1c_))
                                                             {
                                                                 try
                                                                 {

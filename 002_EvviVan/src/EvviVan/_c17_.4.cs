@@ -76,11 +76,11 @@ namespace EvviVan
 			}
 			if (intensity > 0.0)
 			{
-				s._f27cb_(new GalriVia.PointD(centerX, centerY), num, 2.0, color, fillColor, GalriVia.LineStyle.STY_STDLINE, roundCorners: true);
+				s._f27cb_(new GalriVia.PointD(centerX, centerY), num, 2.0, color, fillColor, GalriVia.LineStyle.STY_STDLINE, true);
 			}
 			else
 			{
-				s._f27cb_(new GalriVia.PointD(centerX, centerY), num, GalriVia.SharedResources._f2545_, color, fillColor, GalriVia.LineStyle.STY_STDLINE, roundCorners: true);
+				s._f27cb_(new GalriVia.PointD(centerX, centerY), num, GalriVia.SharedResources._f2545_, color, fillColor, GalriVia.LineStyle.STY_STDLINE, true);
 			}
 			list.Add(s);
 			if (intensity > 0.0)

@@ -764,7 +764,7 @@ namespace EvviVan
           if(component.Cable!=null && component.Cable.wires!=null)
           foreach(FTComponent._c13e_._c13f_ wire in component.Cable.wires)
           {
-           FTLine wireLine=_f288_._f3f4_(wire.objIdx);
+           FTLine wireLine=_f288_._f3f4_(wire._f104a_);
            if(wireLine!=null && wireLine._f2645_!=null)
            {
             double o_x=wireLine._f2645_.GraphProps.origin.X;

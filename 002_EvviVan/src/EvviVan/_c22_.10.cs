@@ -88,6 +88,15 @@ namespace EvviVan
         private NumericUpDown numericUpDownCutFrom;
         private TabPage tabPageDesignatingSystem;
         private Control _fa6e_;
+        private double ps_bitmap_w;
+        private double ps_bitmap_h;
+        private double ps_point_w;
+        private Control waveFormBox;
+        private TextBox tbLenX;
+        private TextBox tbLenY;
+        private ListBox TextBookListBox;
+        private CheckBox TextNoneCheckBox;
+        private string textLanguage;
     }
 
     // The child controls and small dialogs the object-properties dialog creates; no file declares

@@ -362,7 +362,7 @@ namespace EvviVan
         {
             // Apply and OK are enabled only while the circuit is in this status. In any other
             // status, both buttons are disabled.
-            if (circ != null && circ._f203a_ == FTObject.STATUS._f2a9a_)
+            if (circ != null && circ._f203a_ == FTCircuit._f2039_.None)
             {
                 ButtonApply.Enabled = ButtonOK.Enabled = true;
                 _f684_(textBoxRotationDegree, new EventArgs());

@@ -17,7 +17,7 @@ namespace EvviVan
         private TreeView treeViewObjects = new TreeView();
 
         public _c287_(List<FTTreeNode> nodes, bool fuzzy_search, bool keep_position, bool maximized, Point location, Size size,
-            object filter, object columns, string act_fname, _c11f_ reference, bool chosen)
+            object filter, object columns, string act_fname, SharedResources._c11f_ reference, bool chosen)
         {
             Text = SharedResources.TransProg("~TitleObjectBrowser");
             treeViewObjects.Dock = DockStyle.Fill;

@@ -733,7 +733,7 @@ namespace EvviVan
 						_f1202_._f545_();
 						_f1202_._f288_._f21d5_();
 
-						Point pos = Cursor.Position;
+						Point pos = System.Windows.Forms.Cursor.Position;
 						pos = this.PointToScreen(pos);
 						pos = _f1202_.DrawPanel.PointToClient(pos);
 

@@ -495,7 +495,7 @@ namespace EvviVan
 					try
 					{
 						foreach (FTCircuit fc in Project._f32a9_)
-							if (fc._f203a_ != FTCircuit.ODrawType._f2037_)
+							if (fc._f203a_ != FTCircuit._f2039_.None)
 							{
 								_f1654_(fc);
 								break;

@@ -818,7 +818,7 @@ namespace EvviVan
                 // The active window's layout is appended a second time as the last entry. This is
                 // skipped when there is no active child window with a file.
                 if (mw.file != null && mw.file.Length > 0) _f11f4_._f11f0_.Add(mw);
-                _f11f4_._f11f3_(_c86_.RegKeyWindowLayout);
+                _f11f4_.Save(_c86_.RegKeyWindowLayout);
             }
             IComparer myComparer = new _c91_();
             // Toolbars are sorted before the loop so that column and row numbers follow their

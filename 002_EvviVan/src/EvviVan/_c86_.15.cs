@@ -458,7 +458,7 @@ namespace EvviVan
 
                     // Schematic views are tiled over several pages; other view types are printed
                     // as a parts list in the branch below.
-                    if (circ._f2124_ == FTCircuit.ViewType.Schematic)
+                    if (circ._f2124_ == FTCircuit._f2123_.Circuit)
                     {
                         //--------------------------------------------------------------
                         // to minimize the displayed circut extent

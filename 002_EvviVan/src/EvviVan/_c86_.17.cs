@@ -429,7 +429,7 @@ namespace EvviVan {
 						// when _f14e2_ reports success.
 						if (new_items != null && new_items.Count > 0) {
 							if (this._f14e2_(new_items, this._f1202_, true, true))
-								this._f153c_();
+								this.ShowInsertCountLimitedMessage();
 						} else
 							MessageBox.Show(file_name + "\n" + GalriVia.SharedResources.TransProg("~MessageFailedToLoadFile"), "FluidSIM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					}
@@ -473,7 +473,7 @@ namespace EvviVan {
 							// The first occurrence of a name wins. Names from props are added
 							// before those from dbs2, so they take precedence.
 							if (!dict.ContainsKey(name)) {
-								GalriVia.FTComponent.ComponentAttribute attr = new GalriVia.FTComponent.ComponentAttribute(name, value);
+								GalriVia.FTComponent.ComponentAttribute attr = new GalriVia.FTComponent.ComponentAttribute(name, value, "");
 								current_item._f14cd_.Add(attr);
 								dict[name] = attr;
 							}
@@ -494,7 +494,7 @@ namespace EvviVan {
 						// needs an exact name match.
 						if (GalriVia.SharedResources._f25b8_(name, lang) == GalriVia.SharedResources._f25b8_(FTConst._f2f71_, lang) && value.Length > 0) manuf2 = value;
 						if (!dict.ContainsKey(name)) {
-							GalriVia.FTComponent.ComponentAttribute attr = new GalriVia.FTComponent.ComponentAttribute(name, value);
+							GalriVia.FTComponent.ComponentAttribute attr = new GalriVia.FTComponent.ComponentAttribute(name, value, "");
 							current_item._f14cd_.Add(attr);
 							dict[name] = attr;
 						}

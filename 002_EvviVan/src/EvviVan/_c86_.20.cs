@@ -16,13 +16,7 @@
     using FTDomainTools;
     using static GalriVia.FTComponent.ComponentGraphics;
     using ManageDataBase;
-    using static GalriVia.FTComponent.ComponentGraphics._c12c_._c129_.Electrical_device_types;
     using PartsListCtrl;
-    using ValdeVan.EvviVan.Database;
-    using ValdeVan.EvviVan.Database.Components;
-    using ValdeVan.EvviVan.Database.Interfaces;
-    using ValdeVan.EvviVan.Database.Components.FieldBus;
-    using ValdeVan.EvviVan.Questions;
 
     #endregion
 

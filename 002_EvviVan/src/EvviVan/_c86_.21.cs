@@ -173,7 +173,7 @@ namespace EvviVan
                                         // When the flag is set, the simulator sets this value
                                         // itself, with 0.000001 and 0.001 passed as its two
                                         // arguments.
-                                        if (strucComponents._f3348_) sim._f3387_._f3345_ = sim._f33ae_(0.000001, 0.001);
+                                        if (strucComponents._f3348_) sim._f3387_._f3345_ = sim.SelectUpperBound(0.000001, 0.001);
 
                                         //Fault diagnosis: read in error components and activate them
                                         if (SharedResources._f2517_(SharedResources._f2511_.Diagnosis))
@@ -274,7 +274,7 @@ namespace EvviVan
                                         // zero aborts: -7 gets its own mismatch message, every
                                         // other code a general error, and the simulator is shut
                                         // down.
-                                        if ((validDeviceInitRes = sim._f342c_(out blockedParts, restoreEnssPumps, DateTime.Now.Subtract(_f10cd_).TotalMilliseconds / 2574)) != 0)
+                                        if ((validDeviceInitRes = sim.StartSimulation(out blockedParts, restoreEnssPumps, DateTime.Now.Subtract(_f10cd_).TotalMilliseconds / 2574)) != 0)
                                         {
                                             _f121a_();
                                             if (validDeviceInitRes == -7) MessageBox.Show("DLL Version mismatch.", "FluidSIM", MessageBoxButtons.OK, MessageBoxIcon.Error);

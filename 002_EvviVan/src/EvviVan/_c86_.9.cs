@@ -530,7 +530,7 @@ namespace EvviVan
                         bool TextChanged = false;
                         if(e.Error == null)
                             if(wnd == null || _f10b2_.Contains(wnd))
-                                if(circ._f203a_ == GalriVia.FileAccessAbility.read_write)
+                                if(circ._f203a_ == GalriVia.FTCircuit._f2039_.None)
                                 {
                                     try
                                     {

@@ -476,9 +476,9 @@ namespace EvviVan {
 						circ = prj._f32c1_(true);
 
 					if (circ == null) {
-						BrowseObjectsCtrl._c22b_ dlg = new BrowseObjectsCtrl._c22b_(prj, "~MessageAssignTerminalStripToCircuit", false);
-						if (dlg.ShowDialog(owner) == DialogResult.OK)
-							circ = dlg._fe01_;
+						BrowseObjectsCtrl._c22b_ browse_dlg = new BrowseObjectsCtrl._c22b_(prj, "~MessageAssignTerminalStripToCircuit", false);
+						if (browse_dlg.ShowDialog(owner) == DialogResult.OK)
+							circ = browse_dlg._fe01_;
 					}
 				}
 
@@ -630,9 +630,9 @@ namespace EvviVan {
 						circ = prj._f32c1_(true);
 
 					if (circ == null) {
-						BrowseObjectsCtrl._c22b_ dlg = new BrowseObjectsCtrl._c22b_(prj, "~MessageAssignCableToCircuit", true);
-						if (dlg.ShowDialog(owner) == DialogResult.OK)
-							circ = dlg._fe01_;
+						BrowseObjectsCtrl._c22b_ browse_dlg = new BrowseObjectsCtrl._c22b_(prj, "~MessageAssignCableToCircuit", true);
+						if (browse_dlg.ShowDialog(owner) == DialogResult.OK)
+							circ = browse_dlg._fe01_;
 					}
 				}
 

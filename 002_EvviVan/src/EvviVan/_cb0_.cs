@@ -277,10 +277,10 @@ namespace EvviVan {
 					// A double-click on the objects-to-be-placed folder opens it in the symbol
 					// library, unless it is already open there.
 					if(node!=null && node.text==FTConst._ObjectsToBePlaced) {
-						FTProject p=this._sim.SymbolLibrary.FindProjectForFolder(node);
+						FTProject p=this._sim._f806_._f72d_(node);
 						if(p==null) {
 							string file_name=((FTProject)((ProjectTreeView)this.tabControl1.SelectedTab.Tag).Nodes[0].Tag).file_name;
-							p=this._sim.SymbolLibrary.OpenFolder(node, file_name, true);
+							p=this._sim._f806_._f71c_(node, file_name, true);
 						}
 					}
 				}
@@ -324,7 +324,7 @@ namespace EvviVan {
 		private void CloseAllWindowsToolStripMenuItem_Click(object sender, System.EventArgs e) {
 			try {
 				FTCircuit f=this._f1885_;
-				if(f!=null) this._sim.CloseCircuitWindows(f.file_name);
+				if(f!=null) this._sim._f13d0_(f.file_name);
 			} catch { }
 		}
 
@@ -717,8 +717,8 @@ namespace EvviVan {
 			try {
 				FTTreeNode node=this._f1884_;
 				if(node!=null && node.text==FTConst._ObjectsToBePlaced) {
-					FTProject p=this._sim.SymbolLibrary.FindProjectForFolder(node);
-					if(p==null) p=this._sim.SymbolLibrary.OpenFolder(node, this._f1883_.file_name, true);
+					FTProject p=this._sim._f806_._f72d_(node);
+					if(p==null) p=this._sim._f806_._f71c_(node, this._f1883_.file_name, true);
 				}
 			} catch { }
 		}

@@ -34,7 +34,7 @@ namespace EvviVan
 	public class _c58_ : UserControl
 	{
 		string[] paths;
-		GalriVia.CircuitPreviewRenderer xml;
+		GalriVia._c1eb_ xml;
 		Dictionary<string,FileSystemWatcher> fwatchers;
 		Dictionary<string,Bitmap> preview_bmps = new Dictionary<string,Bitmap> ();
 		bool changed;
@@ -144,7 +144,7 @@ namespace EvviVan
 			try {
 				this.IsRecursive = recursive;
 				if (this.xml == null)
-					this.xml = new GalriVia.CircuitPreviewRenderer (kb);
+					this.xml = new GalriVia._c1eb_ (kb);
 
 				this.changed = false;
 				this.previewChanged = false;
@@ -233,7 +233,7 @@ namespace EvviVan
 							// Rendered 16 pixels smaller than the tile, then drawn 8 in and 2
 							// down. The 20-pixel translucent band along the bottom keeps the name
 							// readable over the preview.
-							prev_bmp = this.xml.RenderPreview ((string)e.Item.Tag, e.Graphics, e.Bounds.Width - 16, e.Bounds.Height - 16);
+							prev_bmp = this.xml._f2cd8_ ((string)e.Item.Tag, e.Graphics, e.Bounds.Width - 16, e.Bounds.Height - 16);
 							prev_bmp.MakeTransparent (Color.White);
 							this.preview_bmps.Add ((string)e.Item.Tag, prev_bmp);
 						} else

@@ -964,7 +964,7 @@ namespace GalriVia
         /// <param name="_f138f_">The track number of the circuit.</param>
         /// <returns>THe collection of components including the changes.</returns>
         public static _cee_<FTComponent> _f221f_(_cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj,
-            string _f138f_, List<_c1eb_._c1f1_> _ff82_, SharedResources._c11f_ _ff9b_, out bool change, BackgroundWorker _f2398_)
+            string _f138f_, List<_c1eb_._c1f1_> _ff82_, SharedResources._c11f_ _ff9b_, out bool change, BackgroundWorker _f2398_ = null)
         {
             change = false;
             if (comps == null || _f2398_ != null && _f2398_.CancellationPending) return comps;

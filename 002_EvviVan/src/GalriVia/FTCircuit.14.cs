@@ -357,7 +357,7 @@ namespace GalriVia
         /// Marks lines that pass through bridge components. Marks on lines at _e133_ components are
         /// cleared first and then set again. Returns the same collection.
         /// </summary>
-        public static _cee_<FTComponent> _f22c4_(_cee_<FTComponent> comps, out bool changed, BackgroundWorker worker)
+        public static _cee_<FTComponent> _f22c4_(_cee_<FTComponent> comps, out bool changed, BackgroundWorker worker = null)
         {
             changed = false;
 

@@ -480,7 +480,7 @@ namespace GalriVia
         /// parameter entries are then synced to the target. Entries whose target cannot be found
         /// are blanked and their parameter entries deactivated.
         /// </summary>
-        public static FTCircuit._cee_<FTComponent> _f23f5_(FTCircuit._cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, Hashtable objectTable, FTObject._c127_ references, ref bool changed, System.ComponentModel.BackgroundWorker worker)
+        public static FTCircuit._cee_<FTComponent> _f23f5_(FTCircuit._cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, Hashtable objectTable, FTObject._c127_ references, ref bool changed, System.ComponentModel.BackgroundWorker worker = null)
         {
             try
             {
@@ -712,7 +712,7 @@ namespace GalriVia
             _f23fb_(FTCircuit._cee_<FTComponent> comps,
             FTCircuit ref_circ, bool force, 
             FTProject prj, Hashtable objectTable, ref bool changed, SharedResources._c11f_ options,
-            System.ComponentModel.BackgroundWorker worker)
+            System.ComponentModel.BackgroundWorker worker = null)
         {
             try
             {

@@ -132,7 +132,7 @@ namespace GalriVia
         /// <param name="comps">Komponenten</param>
         /// <param name="ref_circ">Seite</param>
         /// <returns>Komponenten, null bei Abbruch</returns>
-        public static _cee_<FTComponent> _f2402_(_cee_<FTComponent> comps, FTCircuit ref_circ, ref bool modified /*Schalter, falls sich etwas ändert*/, BackgroundWorker worker)
+        public static _cee_<FTComponent> _f2402_(_cee_<FTComponent> comps, FTCircuit ref_circ, ref bool modified /*Schalter, falls sich etwas ändert*/, BackgroundWorker worker = null)
         {
             foreach (FTComponent s_comp in comps)
             {
@@ -149,7 +149,7 @@ namespace GalriVia
 
         public static _cee_<FTComponent> _f240f_(_cee_<FTComponent> comps, FTCircuit ref_circ,
                                            FTProject prj, ref bool modified,
-                                           double line_font_size, BackgroundWorker worker)
+                                           double line_font_size, BackgroundWorker worker = null)
         {
             FTProject._c1cd_ node_root = new FTProject._c1cd_();
             // Null IDs and references make the called overload collect them itself.
@@ -160,7 +160,7 @@ namespace GalriVia
         public static _cee_<FTComponent> _f240f_(_cee_<FTComponent> comps, FTCircuit ref_circ,
                                            FTProject prj, Hashtable ht_ObjID, FTObject._c127_ references,
                                            FTProject._c1cd_ ref_tree, ref bool modified,
-                                           double line_font_size, BackgroundWorker worker)
+                                           double line_font_size, BackgroundWorker worker = null)
         {
             // Unlike the other methods, this one resets modified first, so the caller's previous
             // value is lost.

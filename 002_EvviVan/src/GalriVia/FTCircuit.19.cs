@@ -21,7 +21,7 @@ namespace GalriVia
 		public static bool _f241d_(Dictionary<string, _c1a0_> specs,
 				FTCircuit._cee_<FTComponent> comps, FTCircuit ref_circ, List<long> related_comps_to_be_added,
 				FTProject prj, FTObject._c127_ references, FTProject._c1cd_ ref_tree,
-				Hashtable objectMap, BackgroundWorker worker)
+				Hashtable objectMap, BackgroundWorker worker = null)
 		{
 			// Cancelling returns false even after changes were made. Any exception ends the work
 			// silently and returns what changed up to then.
@@ -442,7 +442,7 @@ namespace GalriVia
 		/// </summary>
 		public static FTCircuit._cee_<FTComponent> _f744_(FTCircuit._cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj,
 				_c166_ options, out bool changed, out bool updated, out bool modified,
-				ref bool allowed, BackgroundWorker worker)
+				ref bool allowed, BackgroundWorker worker = null)
 		{
 			changed = updated = modified = false;
 
@@ -459,7 +459,7 @@ namespace GalriVia
 		public static FTCircuit._cee_<FTComponent> _f744_(FTCircuit._cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj,
 				FTObject._c127_ references, FTProject._c1cd_ ref_tree, Hashtable objectMap, Dictionary<string, _c1a0_> specs,
 				_c166_ options, out bool changed, out bool updated, out bool modified,
-				ref bool allowed, BackgroundWorker worker)
+				ref bool allowed, BackgroundWorker worker = null)
 		{
 			changed = updated = modified = false;
 			if (!allowed || comps == null) return comps;
@@ -525,7 +525,7 @@ namespace GalriVia
 		/// <summary>
 		/// Refresh components and apply their real extents.
 		/// </summary>
-		public static _cee_<FTComponent> _f2438_(_cee_<FTComponent> comps, BackgroundWorker worker)
+		public static _cee_<FTComponent> _f2438_(_cee_<FTComponent> comps, BackgroundWorker worker = null)
 		{
 			// Every component is refreshed before any extent is measured, so the extents reflect
 			// refreshed graphics.
@@ -577,7 +577,7 @@ namespace GalriVia
 		/// Wire lines between component connections.
 		/// </summary>
 		public static _cee_<FTComponent> _f2460_(_cee_<FTComponent> comps,
-				out bool changed, BackgroundWorker worker)
+				out bool changed, BackgroundWorker worker = null)
 		{
 			changed = false;
 

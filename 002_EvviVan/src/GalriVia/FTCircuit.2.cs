@@ -32,7 +32,7 @@ namespace GalriVia
 		/// swallowed and the input list is returned.
 		/// </summary>
 		public static _cee_<FTComponent> _f205d_(_cee_<FTComponent> Components, FTCircuit ref_circ, FTProject prj, ref bool applyChanges, 
-			_c166_ library, BackgroundWorker worker)
+			_c166_ library, BackgroundWorker worker = null)
 		{try{
 			CosimulationMode mode = ref_circ.cosimulation_mode;
 

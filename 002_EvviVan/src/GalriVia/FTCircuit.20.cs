@@ -797,7 +797,7 @@ namespace GalriVia
         // main function for circuit checks
 
         public static bool _f152e_(_cee_<FTComponent> comps, FTCircuit ref_circ, FTDomainTools._c210_ kb, _s19_ _f4658_,
-          FTProject prj, _c11a_ warnings, BackgroundWorker _f2398_)
+          FTProject prj, _c11a_ warnings, BackgroundWorker _f2398_ = null)
         {
             try
             {

@@ -319,7 +319,7 @@ namespace GalriVia
             /// <param name="_f2398_"></param>
             /// <returns></returns>
             public static FTCircuit._cee_<FTComponent> _f2485_(FTCircuit._cee_<FTComponent> comps,
-			BackgroundWorker _f2398_)
+			BackgroundWorker _f2398_ = null)
 		{
 			try
 			{
@@ -358,7 +358,7 @@ namespace GalriVia
 		/// <returns></returns>
 		public static FTCircuit._cee_<FTComponent> _f2486_(FTCircuit._cee_<FTComponent> comps, 
 			_c166_ _fdee_,
-			BackgroundWorker _f2398_)
+			BackgroundWorker _f2398_ = null)
 		{
 			try
 			{
@@ -459,7 +459,7 @@ namespace GalriVia
 		/// <param name="_f2398_"></param>
 		/// <returns></returns>
 		public static FTCircuit._cee_<FTComponent> _f2487_(FTCircuit._cee_<FTComponent> comps,
-			BackgroundWorker _f2398_)
+			BackgroundWorker _f2398_ = null)
 		{
 			try
 			{
@@ -559,7 +559,7 @@ namespace GalriVia
 			FTProject prj,
 			FTCircuit._cf0_[] Layers,
 			Boolean _f1673_,
-			BackgroundWorker _f2398_)
+			BackgroundWorker _f2398_ = null)
 		{
 			FTProject._c1cd_ i = new FTProject._c1cd_();
 			// This overload passes null for the optional object, project map and reference table,

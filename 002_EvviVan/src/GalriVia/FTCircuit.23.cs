@@ -478,7 +478,7 @@ namespace GalriVia
     public static _cee_<FTComponent> _f2496_(
       _cee_<FTComponent> component_list,
       double _f1ddc_,
-      BackgroundWorker _f2398_)
+      BackgroundWorker _f2398_ = null)
     {
       // The templates are built once into static fields, using the _f1ddc_ of the first call;
       // later calls with another value reuse them. A failed build leaves its field null, and the

@@ -61,7 +61,7 @@ namespace GalriVia
         //  Updates the designations of the given components and the channel references.
         //  Returns null if the worker was cancelled.
         /// </summary>
-        public static FTCircuit._cee_<FTComponent> _f2074_( FTCircuit._cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, out bool changed, BackgroundWorker worker )
+        public static FTCircuit._cee_<FTComponent> _f2074_( FTCircuit._cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, out bool changed, BackgroundWorker worker  = null)
         {
             changed = false;
             try

@@ -518,6 +518,50 @@ namespace GalriVia
             }
 
             /// <summary>
+            /// Adds the samples of series from t_start to t_end to points (time, value), at most one
+            /// per dt, and gives the value range of the added points (MaxValue/MinValue if none).
+            /// </summary>
+            public static void _f20e4_(List<PointD> points, _c166_._c167_._c194_._c196_ series, double t_start, double t_end, double dt, out double y_min, out double y_max)
+            {
+                y_min = double.MaxValue;
+                y_max = double.MinValue;
+                if (series == null) return;
+                double last = double.NegativeInfinity;
+                for (int i = 0; i < series.Count; i++)
+                {
+                    double t = series.t(i), v = series.v(i);
+                    if (t < t_start || t > t_end || t - last < dt) continue;
+                    points.Add(new PointD(t, v));
+                    last = t;
+                    if (v < y_min) y_min = v;
+                    if (v > y_max) y_max = v;
+                }
+            }
+
+            /// <summary>
+            /// The value of series at time t: val1 from the left and val2 from the right, which
+            /// differ where the curve jumps at t. NaN outside the recorded time.
+            /// </summary>
+            public static void GetValue(out double val1, out double val2, _c166_._c167_._c194_._c196_ series, double t)
+            {
+                val1 = val2 = double.NaN;
+                if (series == null || series.Count < 1 || t < series.t(0) || t > series.t(series.Count - 1)) return;
+                int i = 0;
+                while (series.t(i) < t) i++;
+                if (series.t(i) > t)
+                {
+                    // between two samples: linear, so both sides agree
+                    double t0 = series.t(i - 1), v0 = series.v(i - 1);
+                    val1 = val2 = v0 + (series.v(i) - v0) * (t - t0) / (series.t(i) - t0);
+                    return;
+                }
+                // samples at t itself: the first is the value from the left, the last from the right
+                val1 = series.v(i);
+                while (i + 1 < series.Count && series.t(i + 1) == t) i++;
+                val2 = series.v(i);
+            }
+
+            /// <summary>
             /// Drops the cached scaling so that the next drawing rebuilds the curves, always when
             /// reset is set, otherwise once the time has passed the cached end.
             /// </summary>

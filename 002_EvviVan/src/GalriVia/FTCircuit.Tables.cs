@@ -17,7 +17,7 @@ namespace GalriVia
 		/// list's font and layout. A failure skips only that component. Returns null when
 		/// cancelled.
 		/// </summary>
-		public static _cee_<FTComponent> _f222e_(_cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, List<_c1eb_._c1f1_> _ff82_, SharedResources._c11f_ _ff9b_, string _f138f_, System.ComponentModel.BackgroundWorker _f2398_)
+		public static _cee_<FTComponent> _f222e_(_cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, List<_c1eb_._c1f1_> _ff82_, SharedResources._c11f_ _ff9b_, string _f138f_, System.ComponentModel.BackgroundWorker _f2398_ = null)
 		{
 			foreach (FTComponent comp in comps)
 			{
@@ -323,7 +323,7 @@ namespace GalriVia
 		/// runs the table passes in order. _f1391_ is built from the project or the circuit when
 		/// not supplied.
 		/// </summary>
-		public static _cee_<FTComponent> _f2247_(_cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, out bool _f69_, SharedResources._c11f_ _ff9b_, Hashtable _f1391_, double contact_image_font_size, System.ComponentModel.BackgroundWorker _f2398_)
+		public static _cee_<FTComponent> _f2247_(_cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, out bool _f69_, SharedResources._c11f_ _ff9b_, Hashtable _f1391_, double contact_image_font_size, System.ComponentModel.BackgroundWorker _f2398_ = null)
 		{
 			_f69_ = false;
 

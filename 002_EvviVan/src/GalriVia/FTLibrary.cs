@@ -45,7 +45,7 @@ namespace GalriVia
 					if (p != null)
 					{
 						p.SetKind(tag_str);
-						p.Hide = hide;
+						p._f2d82_ = hide;
 						p.NoScale = noScale;
 						return true;
 					}
@@ -88,7 +88,7 @@ namespace GalriVia
 					_c194_ p = Parameter[paramName];
 					if (p != null)
 					{
-						p.Marked = true;
+						p._f2d87_ = true;
 						return true;
 					}
 				}

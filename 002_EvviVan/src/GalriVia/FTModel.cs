@@ -1008,7 +1008,7 @@ namespace GalriVia
                 // the circuit is not running and the call returns false.
                 if (time < 1e-05)
                     _f3385_ = DateTime.Now;
-                if (_f3384_ != FTCircuit._f2039_._e57_)
+                if (_f3384_ != FTCircuit._f2039_.None)
                     return false;
 
                 bool lockTaken = false;

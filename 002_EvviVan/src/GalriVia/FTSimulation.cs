@@ -1021,8 +1021,8 @@ namespace GalriVia
             private int _f342a_;
             private int _f342b_;
             public bool _f338e_;
-            private bool _f338f_;
-            private bool _f338c_;
+            public bool _f338f_;
+            public bool _f338c_;
             public bool _f3383_;
             public bool _f20aa_;
             public bool _f2db2_;

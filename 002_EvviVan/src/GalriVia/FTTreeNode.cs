@@ -1655,6 +1655,19 @@ namespace GalriVia
 				return null;
 			}
 		}
+		/// <summary>
+		/// The profiles (_f229c_) of all circuits of this node and below; null when there are none.
+		/// </summary>
+		public FTComponent[] _f229c_()
+		{
+			lock (this.lock_obj)
+			{
+				FTCircuit._cee_<FTComponent> list = new FTCircuit._cee_<FTComponent>();
+				foreach (FTCircuit circ in (System.Collections.IEnumerable)this)
+					list.AddRange(circ._f229c_());
+				return list.Count > 0 ? list.ToArray() : null;
+			}
+		}
 		private FTComponent[] GetCompsOfType(FTObject.ObjectType object_type)
 		{
 			lock (this.lock_obj)

@@ -53,6 +53,24 @@ namespace GalriVia
             return file != null && entries.TryGetValue(Name(file), out data) ? data : null;
         }
 
+        // the lines of a text entry, null when the pack has none of that name
+        public string[] _f3161_(string file)
+        {
+            byte[] data = _f3160_(file);
+            if (data == null) return null;
+            List<string> lines = new List<string>();
+            using (StreamReader reader = new StreamReader(new MemoryStream(data), true))
+                for (string line = reader.ReadLine(); line != null; line = reader.ReadLine()) lines.Add(line);
+            return lines.ToArray();
+        }
+
+        // the picture of an image entry, null when the pack has none of that name
+        public System.Drawing.Bitmap _ffd8_(string file)
+        {
+            byte[] data = _f3160_(file);
+            return data == null ? null : new System.Drawing.Bitmap(new MemoryStream(data));
+        }
+
         // names of the entries matching a file pattern with * and ?
         public string[] GetFiles(string path, string pattern)
         {

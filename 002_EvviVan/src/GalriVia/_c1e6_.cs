@@ -36,6 +36,44 @@ namespace GalriVia
             UsServiceCounter
         }
 
+        /// <summary>
+        /// The 64-bit licence runtime is in use (64-bit process).
+        /// </summary>
+        public static bool use64BitLibrary
+        {
+            get { return IntPtr.Size == 8; }
+        }
+
+        /// <summary>
+        /// Name of the licensed package a licence entry number stands for (the _f34de_ entry);
+        /// an unknown number is shown as it is.
+        /// </summary>
+        public static string _f34df_(int product)
+        {
+            return Enum.IsDefined(typeof(_f34de_), product) ? ((_f34de_)product).ToString() : product.ToString();
+        }
+
+        /// <summary>
+        /// Technology letter of a licence entry (P, H, E, A: the last letter of its name).
+        /// </summary>
+        public static string _f34e0_(int product)
+        {
+            string name = _f34df_(product);
+            return name.Substring(name.Length - 1);
+        }
+
+        /// <summary>
+        /// Shows a serial number given as one number the way the stick shows it, mask and serial:
+        /// 50331649 (0x03000001) gives "3-1". Text that is no number stays as it is.
+        /// </summary>
+        public static string _f34e1_(string serial)
+        {
+            uint value;
+            if (!uint.TryParse(serial, out value))
+                return serial;
+            return (value >> 24).ToString() + "-" + (value & 0xFFFFFF).ToString();
+        }
+
         public static string GetWibuInfo(string source, int mode)
         {
             return GetWibuInfo(source, null, mode);

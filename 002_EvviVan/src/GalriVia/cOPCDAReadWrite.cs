@@ -32,6 +32,19 @@ namespace GalriVia
         }
 
         /// <summary>
+        /// A server's address for the OPC dialogs: with url the "opcda:///" form the item browser
+        /// takes, otherwise the plain server name.
+        /// </summary>
+        public static string _f2bf2_(string server, bool url)
+        {
+            const string prefix = "opcda:///";
+            if (string.IsNullOrEmpty(server)) return server;
+            bool is_url = server.StartsWith(prefix, StringComparison.OrdinalIgnoreCase);
+            if (url) return is_url ? server : prefix + server;
+            return is_url ? server.Substring(prefix.Length) : server;
+        }
+
+        /// <summary>
         /// The item's current value ("0" until written); null when not connected.
         /// </summary>
         public string GetValue(bool sync)

@@ -9,7 +9,7 @@ namespace GalriVia.OS
     /// Places vector drawings on the clipboard as an enhanced metafile through the raw Win32
     /// clipboard calls.
     /// </summary>
-    public class ClipboardHelper
+    public class _c1e8_
     {
         [DllImport("user32.dll")]
         static extern bool OpenClipboard(IntPtr hWndNewOwner);
@@ -19,6 +19,8 @@ namespace GalriVia.OS
         static extern IntPtr SetClipboardData(UInt32 uFormat, IntPtr hMem);
         [DllImport("user32.dll")]
         static extern bool CloseClipboard();
+        [DllImport("user32.dll")]
+        static extern IntPtr GetClipboardData(UInt32 uFormat);
 
         [DllImport("gdi32.dll")]
         public static extern bool TextOut(IntPtr hdc, int nXStart, int nYStart, string lpString, int cbString);
@@ -63,6 +65,27 @@ namespace GalriVia.OS
                 DeleteEnhMetaFile(hEnh);
             }
             return isok;
+        }
+
+        /// <summary>
+        /// The enhanced metafile on the clipboard, as a copy the caller owns; null when there is
+        /// none.
+        /// </summary>
+        public static Metafile GetEnhMetafileFromClipboard(IntPtr hWnd)
+        {
+            Metafile mf = null;
+            if (OpenClipboard(hWnd))
+            {
+                // Format 14 is CF_ENHMETAFILE; the clipboard keeps its handle, so a copy is taken.
+                IntPtr hEnh = GetClipboardData(14);
+                if (!hEnh.Equals(IntPtr.Zero))
+                {
+                    IntPtr hEMF = CopyEnhMetaFile(hEnh, IntPtr.Zero);
+                    if (!hEMF.Equals(IntPtr.Zero)) mf = new Metafile(hEMF, true);
+                }
+                CloseClipboard();
+            }
+            return mf;
         }
     }
 

@@ -35,6 +35,32 @@ namespace GalriVia
         }
 
         /// <summary>
+        /// Free page file (committable) memory in bytes; -1 when it cannot be read.
+        /// </summary>
+        public static long _f30e0_()
+        {
+            try
+            {
+                MyMemoryStatus mem = new MyMemoryStatus();
+                unsafe { mem.dwLength = sizeof(MyMemoryStatus); }
+                GlobalMemoryStatusEx(ref mem);
+                return mem.ullAvailPageFile;
+            }
+            catch
+            {
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// Number of processors the program can run on.
+        /// </summary>
+        public static int _f30db_()
+        {
+            return System.Environment.ProcessorCount;
+        }
+
+        /// <summary>
         /// Field order and widths must match the native MEMORYSTATUSEX layout: two 32-bit fields
         /// followed by seven 64-bit fields.
         /// </summary>

@@ -58,9 +58,9 @@ namespace GalriVia
         /// <summary>
         /// As _f26ce_, rotated about the centre of around.
         /// </summary>
-        public static Point[] _f26ce_(Rectangle rect, RectangleD around, double angle)
+        public static Point[] _f26ce_(Rectangle rect, Rectangle around, double angle)
         {
-            return _f26ce_(rect, new Point((int)(around.X + around.Width / 2), (int)(around.Y + around.Height / 2)), angle);
+            return _f26ce_(rect, new Point(around.X + around.Width / 2, around.Y + around.Height / 2), angle);
         }
 
         /// <summary>

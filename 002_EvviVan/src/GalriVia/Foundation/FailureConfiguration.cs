@@ -71,6 +71,15 @@ namespace GalriVia
                     Title = title;
                 }
 
+                /// <summary>A copy with its own lists of failing and repaired elements.</summary>
+                public _c15c_ Clone()
+                {
+                    _c15c_ copy = (_c15c_)MemberwiseClone();
+                    copy._f2c25_ = new List<_c15d_>(_f2c25_);
+                    copy.repaired_comp_IDs = new Dictionary<long, int>(repaired_comp_IDs);
+                    return copy;
+                }
+
                 /// <summary>A failing element (component or line) and the values it fails with.</summary>
                 public class _c15d_
                 {

@@ -37,6 +37,18 @@ namespace ValdeVan.EvviVan.Table.Base
             }
         }
 
+        // every cell, row by row
+        [XmlIgnore]
+        public IEnumerable<CellBase> Cells
+        {
+            get
+            {
+                foreach (Row row in Rows)
+                    foreach (CellBase cell in row.Cells)
+                        yield return cell;
+            }
+        }
+
         static readonly XmlSerializer serializer = new XmlSerializer(typeof(Table2D));
 
         /// <summary>
@@ -148,6 +160,24 @@ namespace ValdeVan.EvviVan.Table.Base
     public class CellBase
     {
         public string Text = "";
+        public CellBorders Borders = new CellBorders();
+    }
+
+    public enum CellBorder
+    {
+        None,
+        Default,
+    }
+
+    // the lines around a cell
+    public class CellBorders
+    {
+        public CellBorder Left, Top, Right, Bottom;
+
+        public void SetCellBorders(CellBorder border)
+        {
+            Left = Top = Right = Bottom = border;
+        }
     }
 
     /// <summary>

@@ -125,4 +125,13 @@ namespace GalriVia.OS
         SWP_NOOWNERZORDER = 0x0200,
         SWP_NOSENDCHANGING = 0x0400
     }
+
+    /// <summary>
+    /// Text encoding the program writes its files in (options, FileEncoding); Default is the
+    /// system code page.
+    /// </summary>
+    public enum _f2cca_
+    {
+        Default
+    }
 }

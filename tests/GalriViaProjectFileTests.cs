@@ -1,0 +1,111 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using GalriVia;
+using Xunit;
+
+// Project files: _c1eb_ writes a project (FTFileWrite) and reads it back (XMLRead).
+public class GalriViaProjectFileTests
+{
+    static string TempDir()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        Directory.CreateDirectory(dir);
+        return dir;
+    }
+
+    [Fact]
+    public void ProjectWithEmbeddedCircuitReadsBackEqual()
+    {
+        var kb = new _c166_();
+        var tree = new FTTreeNode(null) { text = "Root" };
+        tree._f202e_._f3349_ = Color.FromArgb(1, 2, 3);
+        tree._f202f_._f3356_ = _c1d4_._c1d6_.GrafcetMode.Control;
+        tree._f2030_._f335f_.SetValue(300.0, "");
+        var circuit = new FTCircuit(kb) { file_name = "a.ct" };
+        tree._f32a2_(circuit);
+        string file = Path.Combine(TempDir(), "p.prj");
+
+        Assert.True(new _c1eb_(kb)._f38b0_(file, new FTProject(tree) { _f14ef_ = true }, false, null));
+        FTProject back = new _c1eb_(kb)._f3879_(file, null);
+
+        Assert.True(back._f14ef_);
+        Assert.Equal("Root", back._f32a9_.text);
+        Assert.Equal(Color.FromArgb(1, 2, 3).ToArgb(), back._f32a9_._f202e_._f3349_.ToArgb());
+        Assert.Equal(_c1d4_._c1d6_.GrafcetMode.Control, back._f32a9_._f202f_._f3356_);
+        Assert.Equal("300", back._f32a9_._f2030_._f335f_._f2def_(-1));
+        Assert.Equal("a.ct", Assert.Single(back._f32a9_.Circuits).file_name);
+    }
+
+    [Fact]
+    public void CircuitNotEmbeddedIsLoadedFromItsFile()
+    {
+        var kb = new _c166_();
+        string dir = TempDir();
+        var circuit = new FTCircuit(kb);
+        Assert.True(new _c1eb_(kb)._f389a_(Path.Combine(dir, "sub.ct"), circuit, dir, false, false, false, null));
+        var tree = new FTTreeNode(null);
+        tree._f32a2_(circuit);
+        string file = Path.Combine(dir, "p.prj");
+
+        Assert.True(new _c1eb_(kb)._f38b0_(file, new FTProject(tree), false, null));
+        FTProject back = new _c1eb_(kb)._f3879_(file, null);
+
+        Assert.False(back._f14ef_);
+        Assert.Equal(Path.Combine(dir, "sub.ct"), Assert.Single(back._f32a9_.Circuits).file_name);
+    }
+
+    [Fact]
+    public void ReadOnlyTargetIsNotOverwrittenAndMissingFileReadsNull()
+    {
+        var kb = new _c166_();
+        string file = Path.Combine(TempDir(), "p.prj");
+        File.WriteAllText(file, "keep");
+        File.SetAttributes(file, FileAttributes.ReadOnly);
+
+        Assert.False(new _c1eb_(kb)._f38b0_(file, new FTProject(new FTTreeNode(null)), false, null));
+        Assert.Equal("keep", File.ReadAllText(file));
+        Assert.Null(new _c1eb_(kb)._f3879_(file + ".missing", null));
+    }
+
+    [Fact]
+    public void GroupAttributeKeepsItsUntranslatedNameOverItsTitle()
+    {
+        var kb = new _c166_();
+        var tree = new FTTreeNode(null);
+        var attribute = new FTComponent.ComponentAttribute("a1", "~Key", "v1", "") { _f2a2d_ = "Title" };
+        tree._f2ae9_ = new List<FTComponent.ComponentAttribute> { attribute };
+        string file = Path.Combine(TempDir(), "p.prj");
+
+        Assert.True(new _c1eb_(kb)._f38b0_(file, new FTProject(tree), false, null));
+        FTComponent.ComponentAttribute back = Assert.Single(new _c1eb_(kb)._f3879_(file, null)._f32a9_._f2ae9_);
+
+        Assert.Equal("~Key", back.name);
+        Assert.Equal("v1", back.value);
+    }
+
+    // The reader checks a circuit file against FTValidate's schema when the program asks for the
+    // messages: a file the writer wrote passes, a copy with stray text in its root is reported.
+    [Fact]
+    public void ReaderValidatesWrittenCircuitAndReportsBrokenCopy()
+    {
+        string dir = TempDir(), old = SharedResources._f257c_;
+        string file = Path.Combine(dir, "c.ct"), broken = Path.Combine(dir, "b.ct");
+        var reported = new List<string>();
+        var reader = new _c1eb_(null) { _f3728_ = (xml, name) => { reported.Add(name); return null; } };
+        SharedResources._f257c_ = dir; // no bin/kb folder here: the validator takes its embedded schema
+        try
+        {
+            Assert.True(new _c1eb_(null)._f389a_(file, new FTCircuit((_c166_)null), null, false, false, false, null));
+            Assert.NotNull(reader._f384a_(file, null));
+            Assert.Empty(reported);
+
+            string xml = File.ReadAllText(file);
+            File.WriteAllText(broken, xml.Insert(xml.IndexOf('>', xml.IndexOf("<_f3594_")) + 1, "broken"));
+            reader._f384a_(broken, null);
+            Assert.Equal(broken, Assert.Single(reported));
+            Assert.Contains("Line:", Assert.Single(reader._f3726_));
+        }
+        finally { SharedResources._f257c_ = old; }
+    }
+}

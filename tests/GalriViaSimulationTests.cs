@@ -1,0 +1,87 @@
+using System.IO;
+using System.Threading;
+using GalriVia;
+using Xunit;
+
+// The knowledge base (_c166_) read from a library file, and a circuit of one of its types run by
+// the simulation (_c1d4_._c1da_) on the engine stand-in (libyanos.so beside GalriVia.dll).
+public class GalriViaSimulationTests
+{
+    // A library in the file format's neutral keys: one type "Valve" with two real parameters.
+    const string Library =
+        "<?xml version=\"1.0\" encoding=\"utf-8\"?><_f3594_><_f359b_ _f3577_=\"_f35d9_\"><_f35da_ _f35d0_=\"Valve\" _f3598_=\"100\">" +
+        "<_f35dc_ _f35d0_=\"x\" _f3577_=\"Real\" _f35e1_=\"2.5\" _f35e4_=\"0\" _f35e5_=\"10\" _f3600_=\"0\"/>" +
+        "<_f35dc_ _f35d0_=\"y\" _f3577_=\"Real\" _f35e1_=\"0\" _f35e4_=\"0\" _f35e5_=\"10\" _f3600_=\"0\"/>" +
+        "</_f35da_></_f359b_></_f3594_>";
+
+    static _c166_ LoadLibrary(string dir)
+    {
+        string file = Path.Combine(dir, "lib.xml");
+        File.WriteAllText(file, Library);
+        return new _c1eb_(null)._f3914_(file);
+    }
+
+    static string TempDir()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        Directory.CreateDirectory(dir);
+        return dir;
+    }
+
+    [Fact]
+    public void ComponentTypeAndParametersComeFromLibraryFile()
+    {
+        _c166_ kb = LoadLibrary(TempDir());
+
+        _c166_._c167_ valve = kb._f2e07_("Valve");
+        Assert.NotNull(valve);
+        var x = Assert.IsType<_c166_._c167_.FTParameterReal>(valve._f3936_()["x"]);
+        Assert.Equal(2.5, x.GetMoUnitValue());
+        Assert.Equal(10, x.GetMoUnitMaxValue());
+        Assert.Null(kb._f2e07_("Pump"));
+    }
+
+    [Fact]
+    public void SimulationStartsStepsPausesAndStops()
+    {
+        string dir = TempDir(), old = SharedResources._f257c_;
+        Directory.CreateDirectory(Path.Combine(dir, "bin"));
+        Directory.CreateDirectory(Path.Combine(dir, "kb"));
+        File.WriteAllText(Path.Combine(dir, "kb", "aslib5.mo"), "package ASLIB end ASLIB;");
+        SharedResources._f257c_ = dir;
+        try
+        {
+            _c166_ kb = LoadLibrary(dir);
+            _c166_._c167_ valve = kb._f2e07_("Valve");
+            valve._f2dd9_("x", "state", true, false);
+            valve._f2dd9_("y", "output", true, false);
+            var circ = new FTCircuit(kb);
+            var comp = new FTComponent(FTObject.ObjectType.Component);
+            comp._f2633_.MoName = valve._f1239_;
+            comp._f2633_.Parameter = valve._f3936_();
+            circ.Components.Add(comp);
+
+            var sim = new _c1d4_._c1da_(circ, kb, null, null) { _f3387_ = new _c1d4_._c1d5_() };
+            Assert.Equal(0, sim.StartSimulation(out var missing, false, 0));
+            Assert.Equal(2, sim.parameters.Count);
+
+            // a step runs on the worker up to the requested time
+            Assert.True(sim._f3459_(0.05));
+            SpinWait.SpinUntil(() => sim.step_completed, 5000);
+            Assert.Equal(0.05, sim._f203b_, 6);
+            // the output got one sample per engine row, the last at the step's end
+            var samples = comp._f2633_.Parameter["y"].Samples;
+            Assert.True(samples.Count > 1);
+            Assert.Equal(0.05, samples.t(samples.Count - 1), 6);
+
+            // paused or stopped, no step is taken
+            sim._f3384_ = FTCircuit._f2039_._e57_;
+            Assert.False(sim._f3459_(0.1));
+            sim.StopSimulation();
+            Assert.False(sim._f3459_(0.1));
+            sim.AbortSimulation();
+            Assert.Equal(0.05, sim._f203b_, 6);
+        }
+        finally { SharedResources._f257c_ = old; }
+    }
+}
