@@ -277,4 +277,26 @@ public class AboveGalriViaTests
             Assert.All(table.Cells, c => Assert.Equal(ValdeVan.EvviVan.Table.Base.CellBorder.Default, c.Borders.Top));
         }
     }
+
+    // Example of ParamSliderCtrl (no program uses it): a value typed in sets the parameter.
+    [Fact]
+    public void ParamSliderSetsTheParameterFromItsText()
+    {
+        var param = new GalriVia._c166_._c167_.FTParameterReal("p", "", 2, 0, 10);
+        using (var slider = new ParamSliderCtrl.ParamSliderCtrl())
+        {
+            GalriVia._c166_._c167_.FTParameterReal changed = null;
+            slider.param = param;
+            slider.paramChangedCallback = p => changed = p;
+            Enter(slider, "param_value_textBox", "7.5");
+            Assert.Same(param, changed);
+            Assert.Equal(7.5, param.GetMoUnitValue());
+
+            // beyond the slider's range the text is refused
+            changed = null;
+            Enter(slider, "param_value_textBox", "12");
+            Assert.Null(changed);
+            Assert.Equal(7.5, param.GetMoUnitValue());
+        }
+    }
 }

@@ -53,6 +53,7 @@ public class GalriViaSimulationTests
         {
             _c166_ kb = LoadLibrary(dir);
             _c166_._c167_ valve = kb._f2e07_("Valve");
+            // kinds by the words SetKind compares; in a library file they come from hidden element names
             valve._f2dd9_("x", "state", true, false);
             valve._f2dd9_("y", "output", true, false);
             var circ = new FTCircuit(kb);

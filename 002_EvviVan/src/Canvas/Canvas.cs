@@ -22,6 +22,9 @@ namespace Canvas
 		}
 	}
 
+	/// <summary>The curve through the points: y at x, ok false where it has no value.</summary>
+	public delegate double _d1_(double x, out bool ok);
+
 	/// <summary>
 	/// Curve editor: a drawing area (_f250_) whose points can be selected and dragged, with the
 	/// axis values as captions around it.
@@ -53,8 +56,8 @@ namespace Canvas
 			public Pen _f14b_ = Pens.Red;
 			/// <summary>Number of grid lines per axis.</summary>
 			public int grid = 10;
-			/// <summary>Called after a point was moved.</summary>
-			public EventHandler _fb1_;
+			/// <summary>The curve drawn through the points; without it they are joined by straight lines.</summary>
+			public _d1_ _fb1_;
 			public event EventHandler<_c10_> EventBearPointGetSelection;
 			public event EventHandler<_c10_> EventBearPointLostSelection;
 			public event EventHandler<_c13_> EventMouseMove;
@@ -73,6 +76,12 @@ namespace Canvas
 			public _c14_[] _f1c6_()
 			{
 				return points.ToArray();
+			}
+
+			/// <summary>The selected point as an array of one, or an empty array.</summary>
+			public _c14_[] GetSelectedPoints()
+			{
+				return selected == null ? new _c14_[0] : new _c14_[] { selected };
 			}
 
 			/// <summary>Draws the curve again.</summary>
@@ -102,8 +111,27 @@ namespace Canvas
 					e.Graphics.DrawLine(_f149_, i * Width / grid, 0, i * Width / grid, Height);
 					e.Graphics.DrawLine(_f149_, 0, i * Height / grid, Width, i * Height / grid);
 				}
-				for (int i = 1; i < points.Count; i++)
-					e.Graphics.DrawLine(_f14a_, ToScreen(points[i - 1]), ToScreen(points[i]));
+				if (_fb1_ != null)
+				{
+					PointF last = PointF.Empty;
+					bool have = false;
+					for (int px = 0; px < Width; px++)
+					{
+						bool ok;
+						double x = ToCurve(new Point(px, 0)).X;
+						double y = _fb1_(x, out ok);
+						if (ok)
+						{
+							PointF s = ToScreen(new _c14_(x, y));
+							if (have) e.Graphics.DrawLine(_f14a_, last, s);
+							last = s;
+						}
+						have = ok;
+					}
+				}
+				else
+					for (int i = 1; i < points.Count; i++)
+						e.Graphics.DrawLine(_f14a_, ToScreen(points[i - 1]), ToScreen(points[i]));
 				foreach (_c14_ p in points)
 				{
 					PointF s = ToScreen(p);
@@ -147,8 +175,6 @@ namespace Canvas
 			protected override void OnMouseUp(MouseEventArgs e)
 			{
 				base.OnMouseUp(e);
-				if (dragging && _fb1_ != null)
-					_fb1_(this, EventArgs.Empty);
 				dragging = false;
 			}
 		}
@@ -181,6 +207,15 @@ namespace Canvas
 		public double _f131_ { get { return _f250_._f131_; } set { _f250_._f131_ = value; } }
 		/// <summary>Number of grid lines per axis.</summary>
 		public int _f21a_ { get { return _f250_.grid; } set { _f250_.grid = value; _f250_.Invalidate(); } }
+		/// <summary>Axis settings the callers pass (a flag and a count); the canvas keeps them as given.</summary>
+		public bool _f219_;
+		public int _f21b_;
+
+		/// <summary>Draws the area again after its range changed.</summary>
+		public void UpdateImageSections()
+		{
+			_f250_.Invalidate();
+		}
 
 		/// <summary>Sets the axis captions: x from x0 to x1, y from y0 to y1.</summary>
 		public void _f233_(double x0, double x1, double y0, double y1)

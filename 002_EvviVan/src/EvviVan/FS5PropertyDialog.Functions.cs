@@ -38,7 +38,7 @@ namespace EvviVan
 
 			// The attribute value table is filled before any designation or potential label is
 			// read below, so those lookups see current values.
-			FTCircuit.fillAttributeValueTable(circ, prj, dialogContext.evalScope);
+			FTCircuit._f744_(circ, prj, _f3c_._f809_);
 
 			DataGridViewCellStyle gridStyle = new DataGridViewCellStyle();
 			gridStyle.BackColor = Color.FromKnownColor(KnownColor.ControlLight);
@@ -97,11 +97,11 @@ namespace EvviVan
 								FTComponent comp1 = conn1.component;
 								// A component with a master instance is labelled by the master's
 								// designation.
-								if (conn1.component.HasMasterInstance) comp1 = conn1.component.GetMasterInstance();
+								if (conn1.component.GroupParent != null) comp1 = conn1.component._f2a52_();
 								string item = conn1.designation == null ? comp1.designation : comp1.designation + " : " + conn1.designation;
 								// Electrical points are labelled by their potential label instead
 								// of component and connector designation.
-								if (conn1.component.IsElectricalPoint) item = conn1.component.GetAttributeValue(FTConst.PotentialLabel);
+								if (conn1.component._f26c6_ == FTObject.ObjectType.Triconnector) item = conn1.component.GetAttributeValue(FTConst.PotentialLabel);
 								if (item == null) item = "";
 								cell4.Items.Add(item);
 								lstClosable.Add(new _c23_(conn1.ID, item));
@@ -137,9 +137,9 @@ namespace EvviVan
 							if (conn1 != null)
 							{
 								FTComponent comp1 = conn1.component;
-								if (conn1.component.HasMasterInstance) comp1 = conn1.component.GetMasterInstance();
+								if (conn1.component.GroupParent != null) comp1 = conn1.component._f2a52_();
 								string item = conn1.designation == null ? comp1.designation : comp1.designation + " : " + conn1.designation;
-								if (conn1.component.IsElectricalPoint) item = conn1.component.GetAttributeValue(FTConst.PotentialLabel);
+								if (conn1.component._f26c6_ == FTObject.ObjectType.Triconnector) item = conn1.component.GetAttributeValue(FTConst.PotentialLabel);
 								if (item == null) item = "";
 								cell5.Items.Add(item);
 								lstClosable2.Add(new _c23_(conn1.ID, item));
@@ -226,7 +226,7 @@ namespace EvviVan
 
 			if (CD == null || CD.cables == null) return 0;
 			int sum = 0;
-			FTCircuit.fillAttributeValueTable(circ, prj, dialogContext.evalScope);
+			FTCircuit._f744_(circ, prj, _f3c_._f809_);
 
 			DataGridViewCellStyle gridStyle = new DataGridViewCellStyle();
 			gridStyle.BackColor = Color.FromKnownColor(KnownColor.ControlLight);
@@ -356,7 +356,7 @@ namespace EvviVan
 						if (radioButtonBottomAlignement.Checked) vash = ComponentGraphics._f273b_.Bottom;
 						comp_work.GraphProps.text_box._f278c_ = hash;
 						comp_work.GraphProps.text_box._f278d_ = vash;
-						comp_work.GraphProps.text_box.visible = VKenner.Checked;
+						comp_work.GraphProps.text_box._f652_ = checkBoxFrameText.Checked;
 						comp_work.GraphProps.text_box._f277c_ = !checkBoxFixTextWidth.Checked;
 						comp_work.GraphProps.text_box._f278e_ = checkBox5.Checked;
 
@@ -384,43 +384,43 @@ namespace EvviVan
 							try
 							{
 								// set function scope
-								if (functionComboBox.SelectedItem != null && functionComboBox.SelectedItem is FTScopes.FunctionScope)
+								if (comboBoxCustomTranslation.SelectedItem != null && comboBoxCustomTranslation.SelectedItem is _cec_._sd_)
 								{
-									FTScopes.FunctionScope fscp = (FTScopes.FunctionScope)functionComboBox.SelectedItem;
-									comp_work.GraphProps.text_box.fctScope = fscp.forScope;
+									_cec_._sd_ fscp = (_cec_._sd_)comboBoxCustomTranslation.SelectedItem;
+									comp_work.GraphProps.text_box._f1113_ = fscp._f1fdb_;
 								}
 							}
-							catch { comp_work.GraphProps.text_box.fctScope = null; }
+							catch { comp_work.GraphProps.text_box._f1113_ = null; }
 							// refresh attached textbox parameters from text string
-							FTCircuit.refreshAttached(comp_work, circ, prj, dialogContext.evalScope);
+							FTCircuit._f744_(comp_work, circ, prj, _f3c_._f809_);
 							// The link button is enabled only when the first text line is linked.
 							if (comp_work.GraphProps.text_box._f2785_ != null && comp_work.GraphProps.text_box._f2785_.Length > 0 && comp_work.GraphProps.text_box._f2785_[0] > 0) buttonFindTarget.Enabled = true;
 							else buttonFindTarget.Enabled = false;
 						}
 						else
 						{
-							// A one-element list holds the clone, so translateAttributes works on
+							// A one-element list holds the clone, so _f2148_ works on
 							// it alone.
 							FTCircuit._cee_<FTComponent> circ2 = new FTCircuit._cee_<FTComponent>(1, circ._f1ddc_);
 							circ2.Add(comp_work);
-							comp_work.GraphProps.text_box._f2780_ = string.Join("\n", richTextBox1.Lines).Replace("\t", " ").Split('\n'); // remove old attributes assignment
-							// Clearing attrIDs drops the old attribute assignment, so it is
+							comp_work.GraphProps.text_box._f2230_ = string.Join("\n", richTextBox1.Lines).Replace("\t", " ").Split('\n'); // remove old attributes assignment
+							// Clearing _f2780_ drops the old attribute assignment, so it is
 							// rebuilt from the new text.
-							comp_work.GraphProps.text_box.attrIDs = null;
-							if (SharedResources.IsViewMode(SharedResources.ProgramViewMode.CustomLanguages))
+							comp_work.GraphProps.text_box._f2780_ = null;
+							if (SharedResources._f2517_(SharedResources._f2511_.CustomLanguages))
 							{
 								try
 								{
 									// set function scope
-									if (functionComboBox.SelectedItem != null && functionComboBox.SelectedItem is FTScopes.FunctionScope)
+									if (comboBoxCustomTranslation.SelectedItem != null && comboBoxCustomTranslation.SelectedItem is _cec_._sd_)
 									{
-										FTScopes.FunctionScope fscp = (FTScopes.FunctionScope)functionComboBox.SelectedItem;
-										comp_work.GraphProps.text_box.fctScope = fscp.forScope;
+										_cec_._sd_ fscp = (_cec_._sd_)comboBoxCustomTranslation.SelectedItem;
+										comp_work.GraphProps.text_box._f1113_ = fscp._f1fdb_;
 									}
 								}
-								catch { comp_work.GraphProps.text_box.fctScope = null; }
-								SharedResources.CultureContext ccText = SharedResources.GetTextCultureContext(circ, prj);
-								FTCircuit.translateAttributes(circ2, circ, prj, ccText, null);
+								catch { comp_work.GraphProps.text_box._f1113_ = null; }
+								SharedResources._c11f_ ccText = SharedResources._f25ae_(circ, prj);
+								FTCircuit._f2148_(circ2, circ, prj, ccText, null);
 							}
 						}
 					}
@@ -435,7 +435,7 @@ namespace EvviVan
 							{
 								// The element size is taken from the image file, so the preview
 								// keeps its pixel proportions.
-								comp_work.GraphProps.Layers[0]._f28a7_[0].greyscaleImg = true;
+								comp_work.GraphProps.Layers[0]._f28a7_[0]._f90f_ = true;
 								comp_work.GraphProps.Layers[0]._f28a7_[0].image_link = textBoxImageFile.Text;
 								using (Bitmap Bm1 = new Bitmap(textBoxImageFile.Text))
 								{
@@ -450,7 +450,7 @@ namespace EvviVan
 
 					#region	//---------- Refresh Animation Param PIC_x and PIC_CYL_x from Dialog ----------//
 					// The guards keep the ratios at most 1 and avoid division by zero.
-					if ((comp_work.IsElectricalNode || comp_work.IsHydraulicPoint) && ps_bitmap_w > 0.0 && ps_bitmap_h <= ps_bitmap_w && ps_point_w <= ps_bitmap_h && ps_point_w < ps_bitmap_w / 2)
+					if ((comp_work._f2a44_ || comp_work._f2a41_) && ps_bitmap_w > 0.0 && ps_bitmap_h <= ps_bitmap_w && ps_point_w <= ps_bitmap_h && ps_point_w < ps_bitmap_w / 2)
 					{
 						foreach (ComponentGraphics._c12c_ c1 in comp_work.GraphProps.Layers)
 							if (c1.Animations != null)
@@ -470,7 +470,7 @@ namespace EvviVan
 								}
 					}
 
-					if (comp_work.IsElectricalLine && ps_bitmap_w > 0.0 &&  ps_bitmap_h <= ps_bitmap_w)
+					if (comp_work._f2a3d_ && ps_bitmap_w > 0.0 &&  ps_bitmap_h <= ps_bitmap_w)
 					{
 						foreach (ComponentGraphics._c12c_ c1 in comp_work.GraphProps.Layers)
 							if (c1.Animations != null)
@@ -486,7 +486,7 @@ namespace EvviVan
 					#region	//---------- Set animation parameters to there initial position so a correct bitmap image can be draw ----------//
 					// Actuators and presenters are drawn at their unactuated position, so the
 					// preview shows the rest state.
-					if (comp_work.IsPneumActuatorOrTransmitter || comp_work.IsPresenter )
+					if (comp_work._f2a45_ || comp_work._f2a46_ )
 						comp_work._f2633_._f2a24_("posNoActuated",0);
 					#endregion	//---------- Set animation parameters to there initial position so a correct bitmap image can be draw ----------//
 
@@ -538,22 +538,22 @@ namespace EvviVan
 							try
 							{
 								// Eval the property handlers when control values changed
-								FTEventHandler[] evl = comp_work.GetHandlers(evalScope);
+								FTEventHandler[] evl = circ._f809_._f2e07_(comp_work._f2633_.MoName)._f2d38_;
 								if (evl != null && evl.Length > 0)
 								{
 									// Any handler returning true marks the clone for 180-degree
 									// rotation; false never clears it.
 									foreach (FTEventHandler handler in evl)
-										if (handler.Eval(true, handler.Script, comp_work._f2633_.Parameter, new PointD(), comp_work.GraphProps, comp_work.GraphProps.origin.X, comp_work.GraphProps.origin.Y,
+										if (handler.Eval(true, handler._f2d42_, comp_work._f2633_.Parameter, new PointD(), comp_work.GraphProps, comp_work.GraphProps._f0_, comp_work.GraphProps._f1_,
 													new PointD(), 0, null, null, null))
-											comp_work.GraphProps.rotate180 = ComponentGraphics.Rotate180.Yes;
+											comp_work.GraphProps._f2738_ = ComponentGraphics._f2736_._e13e_;
 								}
 							}
 							catch { }
 
 							//update presenter
-							comp_work.setTexts(null, null, null, 1.0, 1.0, new Point(), true, FTCircuit.Conn2Attribs.None, circ.edge_percision, null);
-							comp_work.PresenterRefresh(); // refresh presenter with present parameters
+							comp_work.GraphProps._f2759_();
+							comp_work._f26f1_(new FTComponent.GetParamValueDelegate(getParamValue)); // refresh presenter with present parameters
 						}
 						catch { }
 					}
@@ -571,8 +571,8 @@ namespace EvviVan
 								if (c1 != null) comp_work._f2633_._f2a24_("waveForm", int.Parse(c1.Value));
 
 								//update presenter
-								comp_work.setTexts(null, null, null, 1.0, 1.0, new Point(), true, FTCircuit.Conn2Attribs.None, circ.edge_percision, null);
-								comp_work.PresenterRefresh(); // refresh presenter with present parameters
+								comp_work.GraphProps._f2759_();
+								comp_work._f26f1_(new FTComponent.GetParamValueDelegate(getParamValue)); // refresh presenter with present parameters
 							}
 						}
 						catch { }
@@ -659,7 +659,7 @@ namespace EvviVan
 							if (tbLenX.Text.Length > 0)
 							{
 								double nx = Double.Parse(tbLenX.Text.Replace(',', '.'), _f3a_);
-								lines[0].dx1 = nx;
+								lines[0]._f21bf_ = nx;
 							}
 						}
 						catch (Exception) { }
@@ -692,11 +692,11 @@ namespace EvviVan
 						catch (Exception) { }
 
 						// add endpoint segments if length > 0
-						if (!FTCompare._f2fe1_(lines[0].dx1) || !FTCompare._f2fe1_(lines[0].end))
+						if (!FTCompare._f2fe1_(lines[0]._f21bf_) || !FTCompare._f2fe1_(lines[0].end))
 						{
 							ComponentGraphics._c12c_._s23_[] elements2 = new ComponentGraphics._c12c_._s23_[1];
 
-							elements2[0].SetLine(new PointD(lines[0].x1, lines[0].y1), lines[0].r1, lines[0]._f27b0_, lines[0].dx1, lines[0].end, lines[0]._f27be_, lines[0].thickness,
+							elements2[0]._f27ce_(new PointD(lines[0].x1, lines[0].y1), lines[0].r1, lines[0]._f27b0_, lines[0]._f21bf_, lines[0].end, lines[0]._f27be_, lines[0].thickness,
 								lines[0].color, lines[0]._f20c7_, lines[0].style, lines[0]._f2675_, lines[0]._f2676_, !lines[0]._f27bf_);
 
 							comp_work.GraphProps.Layers[0]._f28ab_(elements2);
@@ -803,7 +803,7 @@ namespace EvviVan
 								LabelCtrl._c208_ b = (LabelCtrl._c208_)ctrl;
 								// Only modified port labels are copied; the original and the clone
 								// are both passed.
-								if (b.Modified) getSetPort(c, comp_work, b.Port);
+								if (b.Visible) b._f3a5d_(comp_work, _f3c_._f11e2_._f118b_, _f3c_._f11e2_._f118d_, detailedDesignationControl.checkBoxSuppressInheritedData.Checked, _f3c_._f11e2_._f11b1_, _f3c_._f11e2_._f11b2_);
 							}
 					}
 					#endregion	//---------- Refresh connector labels from Dialog ----------//
@@ -834,7 +834,7 @@ namespace EvviVan
 					else
 					{
 						#region 	//---------- refresh presenter ----------//
-						comp_work.PresenterRefresh();
+						comp_work._f26f1_(new FTComponent.GetParamValueDelegate(getParamValue));
 						#endregion 	//---------- refresh presenter ----------//
 
 						#region 	//---------- create a bitmap image for preview box ----------//

@@ -819,26 +819,26 @@ namespace EvviVan
             }
             else
             {
-                string str1 = this.circ.get_text_box_rtf(this.prj);
+                string str1 = this.circ._f2140_(this.prj);
                 try
                 {
-                    if (comp.GraphProps.text_box.text != null)
-                        str1 = comp.GraphProps.text_box.text;
+                    if (comp.GraphProps.text_box._f2230_ != null)
+                        str1 = string.Join("\n", comp.GraphProps.text_box._f2230_);
                 }
                 catch
                 {
                 }
                 this.TextBookListBox.Items.Clear();
-                string book_filename = this.circ.get_project_info_file_path(this.prj);
+                string book_filename = this.circ._f213f_(this.prj);
                 try
                 {
-                    FTProject.TextBookItem[] book = SharedResources.ReadSRLBook(book_filename, this.textLanguage);
+                    SharedResources._c11f_ book = SharedResources._f25ae_(book_filename, this.textLanguage, null);
                     if (book != null)
                     {
-                        foreach (FTProject.TextBookItem item in book)
+                        foreach (string item in book._f1917_.Keys)
                         {
                             this.TextBookListBox.Items.Add((object)item);
-                            if (str1 == item.identifier)
+                            if (str1 == item)
                                 this.TextBookListBox.SelectedItem = (object)item;
                         }
                         if (this.TextBookListBox.SelectedIndex < 0)
@@ -850,7 +850,7 @@ namespace EvviVan
                 }
                 // A null text means "no text", which also disables the list. The list is disabled
                 // as well when it is empty.
-                this.TextNoneCheckBox.Checked = comp.GraphProps.text_box.text == null;
+                this.TextNoneCheckBox.Checked = comp.GraphProps.text_box._f2230_ == null;
                 this.TextBookListBox.Enabled = !this.TextNoneCheckBox.Checked && this.TextBookListBox.Items.Count > 0;
             }
         }

@@ -118,7 +118,7 @@ namespace EvviVan {
 			// becomes 33.
 			if (SharedResources.dpi_scale > 1.05)
 				if (this.tabControl1.ItemSize.Height < SharedResources.dpi_scale * 22)
-					this.tabControl1.ItemSize = new GalriVia.sizeF(this.tabControl1.ItemSize.Width, this.tabControl1.ItemSize.Height * SharedResources.dpi_scale).ToInt();
+					this.tabControl1.ItemSize = new GalriVia._s19_(this.tabControl1.ItemSize.Width, this.tabControl1.ItemSize.Height * SharedResources.dpi_scale).ToInt();
 
 			// Preview size follows the DPI factor: 128 at dpi 1.5 becomes 192.
 			if (SharedResources.dpi_scale > 1.05)
@@ -353,10 +353,11 @@ namespace EvviVan {
           this.TabPageFromProject(project);
         if ((tp != null)) {
           int icon = -1;
-          // OriginalCircuit uses image 1, NewCircuit gets no icon (-1), and any other state uses
-          // image 0. The index is set only when it changes, which avoids needless tab repaints.
-          if (project.open_state == FTCircuit.OpenState.OriginalCircuit) icon = 1;
-          else if (project.open_state != FTCircuit.OpenState.NewCircuit) icon = 0;
+          // A paused page of the project gives image 1, a running one image 0, and a project
+          // whose pages are all stopped no icon (-1). The index is set only when it changes, which
+          // avoids needless tab repaints.
+          foreach (FTCircuit c in project._f32be_())
+            if (c._f203a_ == FTCircuit._f2039_._e57_) icon = 1; else if (c._f203a_ != FTCircuit._f2039_.None && icon < 0) icon = 0;
           if (icon != tp.ImageIndex) tp.ImageIndex = icon;
         }
       }
@@ -473,7 +474,7 @@ namespace EvviVan {
             // unless it is already TopMost at exactly those values.
             if ((!this.TopMost)||((!this.Location.Equals(evviVanForm._f11e2_._f1185_))||(!this.Size.Equals(evviVanForm._f11e2_._f1186_)))) {
               this.FormBorderStyle = FormBorderStyle.SizableToolWindow;
-              _c86_.InstallSafeOwnerFor(this);
+              _c86_.SetWindowOwner(this);
               this.Show();
               this.Location = GalriVia._c1ab_._f30d5_(evviVanForm._f11e2_._f1185_);
               this.Size = evviVanForm._f11e2_._f1186_;
@@ -591,9 +592,12 @@ namespace EvviVan {
         FTObject O = this.CurrentTreeView.CurrentFTObject;
         if (O != null)
         {
-          if (O is FTComponent) this.evviVanForm.UpdateComponentProps((FTComponent)O);
-          if (O is FTConnector) this.evviVanForm.UpdateConnectorProps((FTConnector)O);
-          if (O is FTLine) this.evviVanForm.UpdateLineProps((FTLine)O);
+          // the property dialogs open on the object in the page that holds it
+          FTCircuit circ;
+          this._f1883_._f21f3_(O.ID, out circ);
+          if (O is FTComponent) this.evviVanForm._f4ed_(circ, (FTComponent)O);
+          if (O is FTConnector) this.evviVanForm._f4ee_(circ, (FTConnector)O);
+          if (O is FTLine) this.evviVanForm._f552_(circ, (FTLine)O);
         }
       }
       catch { }

@@ -463,7 +463,7 @@ namespace EvviVan
                         var dom = dom_name.Substring(0, 1).ToUpper();
                         if (DomainPaths.ContainsKey(dom_name))
                         {
-                            foreach (var c in _f809_._f2e09_)
+                            foreach (var c in _f809_.ComponentTypes)
                                 if (c.domains.Contains(dom) && !String.IsNullOrEmpty(c._f1239_))
                                     allowed_classes[c._f1239_] = true;
                         }

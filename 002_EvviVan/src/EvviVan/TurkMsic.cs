@@ -180,7 +180,7 @@ public class _c65_: UserControl
 			{
 				// The stored page value is read before the item list is rebuilt, so the loop below
 				// matches circuits against that stored value.
-				this.comboBoxPages.Text = c.Properties.GetProperty( "related_grafcet_pages" );
+				this.comboBoxPages.Text = c._f2633_._f2a22_( "related_grafcet_pages" );
 				this.checkBoxOption.Visible = false;
 			}
 	
@@ -189,7 +189,7 @@ public class _c65_: UserControl
 			if ( prj != null )
 			{
 				List<_c65_.CircuitEntry> entries = new List<CircuitEntry>();
-				foreach ( FTCircuit circ in prj.IndexCircuits )
+				foreach ( FTCircuit circ in prj._f32be_() )
 				{
 					_c65_.CircuitEntry e = new _c65_.CircuitEntry( circ );
 					this.comboBoxPages.Items.Add( e );
@@ -208,9 +208,9 @@ public class _c65_: UserControl
 				string key = "LabelIn" + x;
 				// Whether the key exists, not its value, decides whether a row is shown. An empty
 				// label still keeps its row.
-				if ( c.Properties.GetPropertyRef( key ) != null )
+				if ( c._f2633_._f9bb_( key ) != null )
 				{
-					string value = c.Properties.GetProperty( key );
+					string value = c._f2633_._f2a22_( key );
 					this.Inputs[x].Text = value;
 					lastTop = this.Inputs[x].Top;
 				}
@@ -226,9 +226,9 @@ public class _c65_: UserControl
 			for ( int x = 0; x < this.Outputs.Length; x++ )
 			{
 				string key = "LabelOut" + x;
-				if ( c.Properties.GetPropertyRef( key ) != null )
+				if ( c._f2633_._f9bb_( key ) != null )
 				{
-					string value = c.Properties.GetProperty( key );
+					string value = c._f2633_._f2a22_( key );
 					this.Outputs[x].Text = value;
 					lastTop = this.Inputs[x].Top;
 				}
@@ -253,33 +253,33 @@ public class _c65_: UserControl
 				string pages = this.comboBoxPages.Text;
 				if ( this.comboBoxPages.SelectedItem != null && this.comboBoxPages.SelectedItem is CircuitEntry)
 					pages = ( (CircuitEntry) this.comboBoxPages.SelectedItem).RelativeName;
-				c.Properties.SetProperty( "related_grafcet_pages", pages );
+				c._f2633_._f2a24_( "related_grafcet_pages", pages );
 			}
 	
 			for ( int x = 0; x < this.Inputs.Length; x++ )
 			{
 				string key = "LabelIn" + x;
-				if ( c.Properties.GetPropertyRef( key ) != null )
+				if ( c._f2633_._f9bb_( key ) != null )
 				{
-					c.Properties.SetProperty( key, this.Inputs[x].Text );
+					c._f2633_._f2a24_( key, this.Inputs[x].Text );
 					// The matching "in"+x text info, when present, gets the same name, so the
 					// label drawn on the part follows the setting.
-					FTTextInfo ti = c.Properties.GetPropertyRef( "in" + x);
+					_c166_._c167_._c199_ ti = c._f2633_._f9bb_( "in" + x) as _c166_._c167_._c199_;
 					if ( ti != null )
-						ti.Text = this.Inputs[x].Text;
+						ti._f2df7_ = this.Inputs[x].Text;
 				}
 			}
 	
 			for ( int x = 0; x < this.Outputs.Length; x++ )
 			{
 				string key = "LabelOut" + x;
-				if ( c.Properties.GetPropertyRef( key ) != null )
+				if ( c._f2633_._f9bb_( key ) != null )
 				{
-					c.Properties.SetProperty( key, this.Outputs[x].Text );
+					c._f2633_._f2a24_( key, this.Outputs[x].Text );
 					// Output names are mirrored onto "out"+x in the same way.
-					FTTextInfo ti = c.Properties.GetPropertyRef( "out" + x);
+					_c166_._c167_._c199_ ti = c._f2633_._f9bb_( "out" + x) as _c166_._c167_._c199_;
 					if ( ti != null )
-						ti.Text = this.Outputs[x].Text;
+						ti._f2df7_ = this.Outputs[x].Text;
 				}
 			}
 		}

@@ -197,7 +197,7 @@ namespace EvviVan
                   comps_media2.Remove(obj);
                 foreach (FTConnector c1 in obj)
                 {
-                  FTComponent comp1 = c1.get_comp_by_connection(comps_media2);
+                  FTComponent comp1 = c1.connection != null && comps_media2.Contains(c1.connection.component) ? c1.connection.component : null;
                   if (comp1 != null)
                     comps_media2.Remove(comp1);
                 }
@@ -391,11 +391,11 @@ namespace EvviVan
               // A negative type is a one-based tip number: -1 clears mtips[0] and -3 clears
               // mtips[2].
               type = -type - 1;
-              if (comp.comp_props.mtips.Length > type)
+              if (comp._e13c_._f2ad2_.Length > type)
               {
                 _f288_._f21d5_(true);
-                comp.comp_props.mtips[type] = 0;
-                comp.comp_props.extern_num_mtips = 0;
+                comp._e13c_._f2ad2_[type] = 0;
+                comp._e13c_._f2900_ = 0;
                 _f288_._f220a_("~DeleteMeasuringTip", true);
               }
               ParentWnd.InvalidateAllViews(_f288_, true);
@@ -404,12 +404,12 @@ namespace EvviVan
             {
               // A positive type is one-based too, so type 2 resets mtips[1] before that tip is
               // placed again. Only 1 to 3 set a placing mode.
-              comp.comp_props.mtips[type - 1] = 0;
+              comp._e13c_._f2ad2_[type - 1] = 0;
               _f29c_ = comp.ID;
 
-              if (type == 1) _f296_ = EditMode.ET_SET_MEASURE_TIPS_1;
-              if (type == 2) _f296_ = EditMode.ET_SET_MEASURE_TIPS_2;
-              if (type == 3) _f296_ = EditMode.ET_SET_MEASURE_TIPS_3;
+              if (type == 1) _f296_ = EditMode._e26_;
+              if (type == 2) _f296_ = EditMode._e27_;
+              if (type == 3) _f296_ = EditMode._e28_;
 
               if (calc_coordinates()) ParentWnd.block_diagram_modified = false;
             }
@@ -421,9 +421,9 @@ namespace EvviVan
       }
       // The result is read from _f296_, so it reports the tip being placed even when this call
       // changed nothing or the program is not in the Diagnosis state.
-      if (_f296_ == EditMode.ET_SET_MEASURE_TIPS_1) return (1);
-      if (_f296_ == EditMode.ET_SET_MEASURE_TIPS_2) return (2);
-      if (_f296_ == EditMode.ET_SET_MEASURE_TIPS_3) return (3);
+      if (_f296_ == EditMode._e26_) return (1);
+      if (_f296_ == EditMode._e27_) return (2);
+      if (_f296_ == EditMode._e28_) return (3);
       return (0);
     }
 
@@ -609,7 +609,7 @@ namespace EvviVan
           {
             // A cross-reference cannot wrap any object whose macro name is found in the macro
             // library.
-            if (comp._f2633_ != null && comp._f2633_.MoName != null && ParentWnd.macro_library.find_macro(comp._f2633_.MoName) != null)
+            if (comp._f2633_ != null && comp._f2633_.MoName != null && ParentWnd._f806_._f750_(comp._f2633_.MoName) != null)
               return false;
           }
           if (only_check)
@@ -633,7 +633,7 @@ namespace EvviVan
               bool contains_macro = false;
               foreach (FTComponent comp in components)
               {
-                if (comp._f2633_ != null && comp._f2633_.MoName != null && ParentWnd.macro_library.find_macro(comp._f2633_.MoName) != null)
+                if (comp._f2633_ != null && comp._f2633_.MoName != null && ParentWnd._f806_._f750_(comp._f2633_.MoName) != null)
                 {
                   contains_macro = true;
                   break;

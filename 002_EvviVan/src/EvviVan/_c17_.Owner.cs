@@ -3,8 +3,8 @@ using GalriVia;
 
 namespace EvviVan
 {
-    // Members of the main window and its options that only the circuit window, its dialogs and
-    // pop-ups use and no fragment declares.
+    // Members of the main window and its options that only the circuit window, its dialogs,
+    // pop-ups and tool windows use and no fragment declares.
     public partial class _c86_ : Form
     {
         /// <summary>The circuit window the clipboard contents were copied from; null when they do not come from a view.</summary>
@@ -23,6 +23,8 @@ namespace EvviVan
         public static bool _f136a_;
         /// <summary>Unit of the spacing _f157e_ of repeated lines.</summary>
         public FTUnitLength _f157f_ = FTUnitLength.Unit_mm;
+        /// <summary>Set when a pen or touch pointer moved over a circuit window's drawing panel.</summary>
+        public bool mouseMoved;
         /// <summary>Designations (_f1582_, _f1584_) and cross references (_f1583_, _f1585_) at the start and end of a connection line.</summary>
         public bool _f1582_, _f1583_, _f1584_, _f1585_;
 
@@ -35,6 +37,27 @@ namespace EvviVan
             if (comp == null) return false;
             _f1668_(circ, comp);
             return true;
+        }
+
+        /// <summary>
+        /// Makes the main window the owner of a floating tool window (project window, object
+        /// browser), so that it stays above the main window.
+        /// </summary>
+        public static void SetWindowOwner(Form frm)
+        {
+            foreach (Form f in Application.OpenForms)
+                if (f is _c86_ && f != frm)
+                {
+                    frm.Owner = f;
+                    return;
+                }
+        }
+
+        /// <summary>Gives the focus back to the active circuit window, or else to the main window.</summary>
+        public void ReceiveFocus()
+        {
+            Activate();
+            if (_f1202_ != null) _f1202_.Focus();
         }
 
         public partial class _c88_

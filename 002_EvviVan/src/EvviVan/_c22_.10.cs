@@ -97,6 +97,19 @@ namespace EvviVan
         private ListBox TextBookListBox;
         private CheckBox TextNoneCheckBox;
         private string textLanguage;
+        private _c22_PartsPicture picParts = new _c22_PartsPicture();
+    }
+
+    /// <summary>The picture of a parts object (ObjectType.PixParts) that the preview shows.</summary>
+    public class _c22_PartsPicture
+    {
+        public Image image;
+
+        /// <summary>A copy of the picture, or null while there is none.</summary>
+        public Bitmap GenParts()
+        {
+            return image == null ? null : new Bitmap(image);
+        }
     }
 
     // The child controls and small dialogs the object-properties dialog creates; no file declares

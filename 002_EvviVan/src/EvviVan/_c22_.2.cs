@@ -40,7 +40,7 @@ namespace EvviVan {
           string[] el_events = null;
           // Only the first entry that matches p_name is handled; every path through the body ends
           // in break, so later entries for the same parameter are never visited.
-          if (_f76f_._f2d32_(entry, p_name, ref el_index, ref el_type, ref el_tag, ref el_events)) {
+          if (_f76f_.GetValueRange(entry, p_name, ref el_index, ref el_type, ref el_tag, ref el_events)) {
             if (el_events != null) {
               // The disable list is applied before the enable list, so a field named in both lists
               // for the same value ends up visible.

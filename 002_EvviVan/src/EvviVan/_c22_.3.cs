@@ -740,7 +740,7 @@ namespace EvviVan
 			{
 				_f96d_(comp, true);
 
-				if (FTCircuit._f2068_(comp))
+				if (FTCircuit.ResetActuatedPosition(comp))
 					circ._f21d7_();
 				if (!componentEdited) 
 				{

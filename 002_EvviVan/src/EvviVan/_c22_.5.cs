@@ -738,9 +738,9 @@ namespace EvviVan
             {
                 List<string> newCodes;
                 if (prj != null)
-                    newCodes = prj._f994_();
+                    newCodes = prj.GetDesignations();
                 else
-                    newCodes = circ._f994_();
+                    newCodes = circ.GetDesignations();
 
                 // Duplicate codes are removed while the first-seen order is kept.
                 foreach (string c in newCodes)
@@ -820,13 +820,13 @@ namespace EvviVan
                                 // The object is searched in this circuit by two lookups first,
                                 // then in the whole project, which may return another circuit.
                                 if (obj == null)
-                                    circ._f904_(objectID, out obj);
+                                    circ.FindAttributeById(objectID, out obj);
 
                                 if (obj == null && prj != null)
                                 {
                                     obj = prj._f21f3_(objectID, out objectCircuit);
                                     if (obj == null)
-                                        prj._f904_(objectID, out obj, out objectCircuit);
+                                        prj.FindAttributeById(objectID, out obj, out objectCircuit);
                                 }
                                 if (obj != null)
                                 {

@@ -294,7 +294,7 @@ namespace EvviVan
         //---
         private void _f9a5_(object sender, DataGridViewSortCompareEventArgs e)
         {
-            // Columns 0 and 1 are compared on their values after FTConvert._f30d4_, and null cells
+            // Columns 0 and 1 are compared on their values after FTConvert.PadNumbersForSort, and null cells
             // compare as empty strings. Other columns, and any comparison that throws, fall back
             // to the grid's default sort because Handled stays false.
             if(e.Column.Index == 0 || e.Column.Index == 1)
@@ -303,8 +303,8 @@ namespace EvviVan
                 {
                     string str1 = (e.CellValue1 == null) ? "" : e.CellValue1.ToString();
                     string str2 = (e.CellValue2 == null) ? "" : e.CellValue2.ToString();
-                    str1 = FTConvert._f30d4_(str1);
-                    str2 = FTConvert._f30d4_(str2);
+                    str1 = FTConvert.PadNumbersForSort(str1);
+                    str2 = FTConvert.PadNumbersForSort(str2);
                     e.SortResult = string.Compare(str1, str2);
                     e.Handled = true;
                 }

@@ -554,7 +554,7 @@ namespace EvviVan
                     // If the native loader returns null, the file is read by a second importer;
                     // its result is rejected when the root is missing, or when it has no circuits
                     // and no value in the other checked field.
-                    p = _c1a4_._f2ef8_(file_name, _f809_, _f11e2_._f114d_,
+                    p = _c1a4_._f17eb_(file_name, null, _f809_, _f11e2_._f114d_,
                         new GalriVia._c1ca_.SetProgressBarValueDelegate(_f6db_));
 
                     if (p._f32a9_ == null ||

@@ -218,7 +218,7 @@ namespace EvviVan
                                                                                     if (p is _c166_._c167_.FTParameterInt)
                                                                                         fc._f2633_._f2a24_(p.name, p.GetMoUnitValue());
                                                                                     if (p is _c166_._c167_._c19a_)
-                                                                                        fc._f2633_._f2a24_(p.name, ((_c166_._c167_._c19a_)p)._f19a0_());
+                                                                                        fc._f2633_._f2a24_(p.name, ((_c166_._c167_._c19a_)p)._f2de2_);
                                                                                     if (p is _c166_._c167_._c199_)
                                                                                         fc._f2633_._f2a24_(p.name, p._f2def_());
                                                                                 }
@@ -243,7 +243,7 @@ namespace EvviVan
                                                                                     if (p is _c166_._c167_.FTParameterInt)
                                                                                         fl._f2633_._f2a24_(p.name, p.GetMoUnitValue());
                                                                                     if (p is _c166_._c167_._c19a_)
-                                                                                        fl._f2633_._f2a24_(p.name, ((_c166_._c167_._c19a_)p)._f19a0_());
+                                                                                        fl._f2633_._f2a24_(p.name, ((_c166_._c167_._c19a_)p)._f2de2_);
                                                                                     if (p is _c166_._c167_._c199_)
                                                                                         fl._f2633_._f2a24_(p.name, p._f2def_());
                                                                                 }

@@ -23,17 +23,17 @@ namespace EvviVan
         {
             // Stepping back only applies when a simulation dialog exists and more than one step
             // was recorded; with one step or none, the click starts a traced simulation instead.
-            if (_f1202_ != null && _f1202_.SimDlg != null && _f1202_.StepCount > 1)
+            if (_f1202_ != null && _f1202_._f2b1_ != null && _f1202_._f2b2_ > 1)
             {
                 // Goes back to the step before the current one, so StepCount 5 backsteps to step
                 // 4.
-                _f1202_.Backstep(_f1202_.StepCount - 1);
+                _f1202_._f608_(_f1202_._f2b2_ - 1);
                 return;
             }
             // Trace simulation runs first and the simulation handler second; both receive the same
             // sender and arguments.
-            sbBtnTraceSim_Click(sender, e);
-            sbBtHSimulation_Click(sender, e);
+            toolStripItemToggleState_Click(sender, e);
+            _f1641_(sender, e);
         }
 
         private void toolStripMenuItemRepairModeActive_Click(object sender, EventArgs e)
@@ -45,15 +45,15 @@ namespace EvviVan
             {
                 // The active tag is kept in _f165b_ before it is replaced, so checking the item
                 // again can restore it.
-                _f165b_ = SharedResources.RepairModeTag;
+                _f165b_ = SharedResources._f1110_;
                 // "XX" stands in as the tag while repair mode is off.
-                SharedResources.RepairModeTag = "XX";
+                SharedResources._f1110_ = "XX";
             }
             else
-                SharedResources.RepairModeTag = _f165b_;
+                SharedResources._f1110_ = _f165b_;
 
             // Deserialize runs after every toggle so the loaded data follows the changed tag.
-            Deserialize();
+            _f1277_();
         }
 
         /// <summary> Returns the simulation data that belongs to the delivered circuit </summary>
@@ -126,7 +126,7 @@ namespace EvviVan
                     GalriVia._c1d4_._c1da_ xsimtick = (GalriVia._c1d4_._c1da_)t.Tag;
 
                     // Every simulation receives the same end time, whatever circuits it holds.
-                    xsimtick.FBWARDSWITCHTIME(endTime);
+                    xsimtick.RequestUpdate(endTime);
                 }
             }
         }
@@ -140,7 +140,7 @@ namespace EvviVan
         {
             try
             {
-                if ((_compo.IsDistributor || _compo.IsJunctor))
+                if ((_compo._f26c6_ == FTObject.ObjectType.Distributor || _compo._f26c6_ == FTObject.ObjectType._e133_))
                 {
                     // posNoWanted carries the target position; without an integer value nothing
                     // changes.
@@ -160,7 +160,7 @@ namespace EvviVan
 
                             // Lines are moved only when the component is complete within the
                             // circuit's elements.
-                            if (GalriVia._c1d4_.IsCompComplete(_compo, fTCircuit.FTElements))
+                            if (GalriVia._c1d4_.IsCompComplete(_compo, fTCircuit.Components))
                             {
                                 foreach (FTConnector cx in _compo)
                                     if (cx.connection != null)
@@ -177,14 +177,14 @@ namespace EvviVan
                                             // The line is taken off the clipboard before moving
                                             // and added back only when its connector actually
                                             // moved.
-                                            px.line.RemoveFromClipBoard();
-                                            if (!GalriVia.FTCompare.IsSame(cx.Center, gpx))
+                                            px.line._f26c3_();
+                                            if (!(GalriVia.FTCompare._f2c54_(cx.Center.X, gpx.X) && GalriVia.FTCompare._f2c54_(cx.Center.Y, gpx.Y)))
                                             {
                                                 // The line end is shifted by the connector's offset;
                                                 // a centre moving from (10, 20) to (14, 20) moves
                                                 // the end by (4, 0).
-                                                px.lineConnectedToMe(cx, cx.Center.X - gpx.X, cx.Center.Y - gpx.Y);
-                                                px.line.AddBackClipBoard();
+                                                px._f2b52_(cx, cx.Center.X - gpx.X, cx.Center.Y - gpx.Y);
+                                                px.line._f26b0_();
                                             }
                                         }
                                     }
@@ -215,7 +215,7 @@ namespace EvviVan
                         // they take the other of the two states.
                         bool wantEqual = ((FTParameterInt)mode)._f2de3_ == ((FTParameterInt)mode).int_start_val;
                         FTConnector connStart = _compo.connectedCon();
-                        if (connStart != null && connStart.uiType == FTObject._c297_._e1d4_ && !string.IsNullOrEmpty(connStart.designation))
+                        if (connStart != null && connStart._f1d68_ == FTObject._c297_._e1d4_ && !string.IsNullOrEmpty(connStart.designation))
                         {
                             foreach (FTCircuit c in xsimtick._f531_)
                                 foreach (FTComponent compN in c.Components)
@@ -225,7 +225,7 @@ namespace EvviVan
                                     if (!object.ReferenceEquals(compN, _compo) && compN._f2633_.MoName != null && compN._f2a4a_)
                                     {
                                         FTConnector connN = compN.connectedCon();
-                                        if (connN != null && connN.uiType == FTObject._c297_._e1d4_ && !string.IsNullOrEmpty(connN.designation)
+                                        if (connN != null && connN._f1d68_ == FTObject._c297_._e1d4_ && !string.IsNullOrEmpty(connN.designation)
                                             && connStart.designation == connN.designation)
                                         {
                                             _c194_ modeN = compN._f2633_._f9bb_("mode");
@@ -233,7 +233,7 @@ namespace EvviVan
                                             // result from SetIntegerValue skips this switch.
                                             if (modeN != null && modeN is FTParameterInt && compN._f2633_._f2a24_("mode", ((FTParameterInt)modeN).int_start_val) != null)
                                             {
-                                                ((FTParameterInt)modeN).LineActiveStatusBeforeSimulation = true;
+                                                ((FTParameterInt)modeN).pending = true;
                                                 if (wantEqual)
                                                     ((FTParameterInt)modeN)._f2de3_ = ((FTParameterInt)modeN).int_start_val;
                                                 else
@@ -274,17 +274,17 @@ namespace EvviVan
             p.Y -= _f1202_._f2fb_.Y;
             double x = p.X / _f1202_._f28d_();
             double y = p.Y / _f1202_._f28d_();
-            RectangleD bb = _compo.GraphProps.GetComponentSize();
+            RectangleD bb = _compo.GraphProps._f2767_();
             // The point is turned into the component's unrotated frame around its bounding-box
             // centre, so handlers can test hits regardless of rotation.
-            FTConvert.convertPoint2From(x, y, _compo.GraphProps.rotation, bb.Center, out x, out y);
+            FTConvert._f3f1_(x, y, _compo.GraphProps.rotation, bb.Center, out x, out y);
 
             if (eh.Eval(true, eh._f2d42_, _compo._f2633_.Parameter, bb.Center, _compo.GraphProps, _compo.GraphProps._f0_, _compo.GraphProps._f1_,
                    new PointD(x, y), 0, null, sounds, null))
             {
                 invalidateAll = true;
-                _compo.GraphProps.mouseTouched = FTComponent.ComponentGraphics.calcTouchType.mse_down;
-                _compo.CallChanged();
+                _compo.GraphProps._f2738_ = FTComponent.ComponentGraphics._f2736_._e13e_;
+                _compo.changed = true;
             }
 
             return invalidateAll;
@@ -346,7 +346,7 @@ namespace EvviVan
 
                             // Only components drawn in the normal colour state react; otherwise
                             // the click is treated as a line click if a line was given.
-                            if (xcomp != null && xcomp._f2633_ != null && xcomp.GraphProps.ColorDraw == FTComponent.ComponentGraphics.colorSelection.normal)
+                            if (xcomp != null && xcomp._f2633_ != null && xcomp.GraphProps.state == FTComponent.ComponentGraphics.State.Normal)
                             {
                                 // A component already touched in this simulation is not switched
                                 // again; the time of the repeated touch is recorded once and the
@@ -394,7 +394,7 @@ namespace EvviVan
                                                             }
                                                             else
                                                             {
-                                                                xcomp.GraphProps.setDefect(FTComponent.ComponentGraphics.defect.IncorrectDefect, xsimtick._f337f_._f2c1a_);
+                                                                xcomp.GraphProps._f267c_(FTComponent.ComponentGraphics._f2670_.IncorrectDefect);
                                                                 return true;
                                                             }
                                                         }
@@ -406,7 +406,7 @@ namespace EvviVan
                                                             // than one defect option opens the selection dialog
                                                             // and returns false; with one option the repair goes
                                                             // ahead directly.
-                                                            if (props._f2d32_("error_mode", ref a, ref b) && a.Length > 1)
+                                                            if (props.GetValueRange("error_mode", ref a, ref b) && a.Length > 1)
                                                             {
                                                                 _f1202_._f453_(xcomp, 0, b, a);
                                                                 return false;
@@ -419,7 +419,7 @@ namespace EvviVan
                                                     if (tag != 0 || xsimtick._f337f_.repaired_comp_IDs.ContainsKey(xcomp.ID))
                                                     {
                                                         xcomp._f2633_._f2a24_("error_mode", 0);
-                                                        xcomp.GraphProps.setDefect(FTComponent.ComponentGraphics.defect.Repaired, xsimtick._f337f_._f2c1b_);
+                                                        xcomp.GraphProps._f267c_(FTComponent.ComponentGraphics._f2670_.Repaired);
                                                         testValue = false;
                                                         invalidateAll = true;
                                                         // The original error mode is stored only when
@@ -465,7 +465,7 @@ namespace EvviVan
                                                         falseDefect = !testValue;
                                                     }
                                                     else
-                                                        xcomp.GraphProps.setDefect(FTComponent.ComponentGraphics.defect.IncorrectDefect, xsimtick._f337f_._f2c1a_);
+                                                        xcomp.GraphProps._f267c_(FTComponent.ComponentGraphics._f2670_.IncorrectDefect);
 
                                                     // Views are redrawn only when the open-defects flag
                                                     // actually changes.
@@ -480,7 +480,7 @@ namespace EvviVan
                                             {
                                                 // Clicking a component without error_mode or event
                                                 // handlers counts as a wrong defect choice.
-                                                xcomp.GraphProps.setDefect(FTComponent.ComponentGraphics.defect.IncorrectDefect, xsimtick._f337f_._f2c1a_);
+                                                xcomp.GraphProps._f267c_(FTComponent.ComponentGraphics._f2670_.IncorrectDefect);
                                                 falseDefect = true;
                                             }
                                         }
@@ -508,7 +508,7 @@ namespace EvviVan
                                                         if (xcomp._f2a4a_) SyncLinkedSwitches(fTCircuit, xcomp, xsimtick, sounds);
                                                         else
                                                         if (fTCircuit._f203a_ != GalriVia.FTCircuit._f2039_.Start)
-                                                            if ((xcomp.IsDistributor || xcomp.IsJunctor))
+                                                            if ((xcomp._f26c6_ == FTObject.ObjectType.Distributor || xcomp._f26c6_ == FTObject.ObjectType._e133_))
                                                             {
                                                                 UpdateDistributorConnections(fTCircuit, xcomp, xsimtick, sounds);
                                                                 break;
@@ -556,7 +556,7 @@ namespace EvviVan
                                                 }
                                                 else
                                                 {
-                                                    _line.GraphProps.setDefect(GalriVia.FTLine._c124_.defect.IncorrectDefect, line_segment, xsimtick._f337f_._f2c1a_);
+                                                    _line.GraphProps._f267c_(GalriVia.FTLine._c124_._f2670_.IncorrectDefect); _line.GraphProps._f2679_ = line_segment;
                                                     return true;
                                                 }
                                             }
@@ -564,7 +564,7 @@ namespace EvviVan
                                             {
                                                 int[] a = null;
                                                 string[] b = null;
-                                                if (props._f2d32_("error_mode", ref a, ref b) && a.Length > 1)
+                                                if (props.GetValueRange("error_mode", ref a, ref b) && a.Length > 1)
                                                 {
                                                     _f1202_._f453_(_line, line_segment, b, a);
                                                     return false;
@@ -576,7 +576,7 @@ namespace EvviVan
                                         if (tag != 0)
                                         {
                                             _line._f2633_._f2a24_("error_mode", 0);
-                                            _line.GraphProps.setDefect(GalriVia.FTLine._c124_.defect.Repaired, line_segment, xsimtick._f337f_._f2c1b_);
+                                            _line.GraphProps._f267c_(GalriVia.FTLine._c124_._f2670_.Repaired); _line.GraphProps._f2679_ = line_segment;
                                             testValue = false;
                                             invalidateAll = true;
                                             foreach (_c15a_._c15b_._c15c_._c15d_ rd in xsimtick._f337f_._f2c25_)
@@ -613,7 +613,7 @@ namespace EvviVan
                                         }
                                         else
                                         {
-                                            _line.GraphProps.setDefect(GalriVia.FTLine._c124_.defect.IncorrectDefect, line_segment, xsimtick._f337f_._f2c1a_);
+                                            _line.GraphProps._f267c_(GalriVia.FTLine._c124_._f2670_.IncorrectDefect); _line.GraphProps._f2679_ = line_segment;
                                             falseDefect = true;
                                         }
 
@@ -626,7 +626,7 @@ namespace EvviVan
                                 }
                                 else
                                 {
-                                    _line.GraphProps.setDefect(GalriVia.FTLine._c124_.defect.IncorrectDefect, line_segment, xsimtick._f337f_._f2c1a_);
+                                    _line.GraphProps._f267c_(GalriVia.FTLine._c124_._f2670_.IncorrectDefect); _line.GraphProps._f2679_ = line_segment;
                                     falseDefect = true;
                                 }
                             }

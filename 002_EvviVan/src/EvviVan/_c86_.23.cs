@@ -642,7 +642,7 @@ namespace EvviVan
 			{
 				if (component != null)
 				{
-					string name = _f809_._f2e0b_(component._f2633_.MoName);
+					string name = _f809_.GetDisplayName(component._f2633_.MoName);
 					if (string.IsNullOrEmpty(name)) name = component._f2633_.MoName;
 					if (!string.IsNullOrEmpty(component.designation) && !component.designation.StartsWith("?")) name= name +"  -  "+component.designation;
 					return name;

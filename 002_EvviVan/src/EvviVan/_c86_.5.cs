@@ -1910,7 +1910,7 @@ namespace EvviVan
                     RK4 = Registry.CurrentUser.OpenSubKey(RegKeyParameters);
                     if (RK4 != null)
                     {
-                        foreach (GalriVia._c166_._c167_ cd in _f809_._f2e09_)
+                        foreach (GalriVia._c166_._c167_ cd in _f809_.ComponentTypes)
                             if (!string.IsNullOrEmpty(cd._f1239_))
                             {
                                 RegistryKey RK5 = RK4.OpenSubKey(cd._f1239_);

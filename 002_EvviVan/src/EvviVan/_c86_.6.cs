@@ -104,7 +104,7 @@ namespace EvviVan
 		private void _f12fe_() {
 			try {
 				if (_f809_ != null) {
-					foreach (GalriVia._c166_._c167_ circ in _f809_._f2e09_) {
+					foreach (GalriVia._c166_._c167_ circ in _f809_.ComponentTypes) {
 						// Only adds an entry when the circuit's source name has one and its own
 						// name does not yet, so existing mappings are never overwritten and Add
 						// cannot throw on a duplicate.

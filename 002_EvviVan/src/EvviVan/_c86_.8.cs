@@ -506,7 +506,7 @@ namespace EvviVan
 							if (circ._f203a_ == FTCircuit._f2039_._e57_) 
 							{
 								//Simulation is already completed by other circuit belonging to the same bunch of circuits.
-								if (timer_tag.in_update_phase) return;
+								if (timer_tag.update_pending) return;
 								myTimer.Stop();
 								InvalidateAllViews(circ, false);
 								return;
@@ -534,7 +534,7 @@ namespace EvviVan
 							// step (_f3393_) is pending.
 							if (timer_tag._f3384_ == 0 
 								&& sim_time - timer_tag._f203b_ >= timer_tag._f3393_) 
-								timer_tag.IncreaseTimeByDeltaTime(sim_time);
+								timer_tag._f3459_(sim_time);
 
 							if (timer_tag._f338d_ == 0)
 								timer_tag.last_calc_processor_time = DateTime.Now;
@@ -681,7 +681,7 @@ namespace EvviVan
 						else if (timer_tag._f3384_ == FTCircuit._f2039_._e57_) 
 						{
 							//Simulation is finished (regularly):
-							if (!timer_tag.in_update_phase) 
+							if (!timer_tag.update_pending) 
 							{
 								timer_tag._f3384_ = FTCircuit._f2039_.None;
 								timer_tag._f3430_();
@@ -697,7 +697,7 @@ namespace EvviVan
 						}
 						else if (timer_tag._f3384_ == FTCircuit._f2039_.Stop || timer_tag._f3384_ == FTCircuit._f2039_.Reset) 
 						{
-							if (!timer_tag.in_update_phase) 
+							if (!timer_tag.update_pending) 
 							{
 								myTimer.Stop();
 								bool autosim = false, autoreset = false;

@@ -605,6 +605,41 @@ namespace EvviVan
             this.MenuItemSaveFileAs = new ToolStripMenuItem("~MenuItemSaveFileAs", null, this._f13ca_);
             this.ToolStripButtonSave.Click += new System.EventHandler(this._f13c9_);
             this.MenuItemFile.DropDownItems.AddRange(new ToolStripItem[] { this.MenuItemSaveFile, this.MenuItemSaveFileAs });
+            // Pen and line drop-downs (Dokument1, FTFormMain), the zoom, layer and diagnosis
+            // combo boxes and the undo and redo split buttons.
+            this._f1768_ = new ToolStripComboBox();
+            this._f1784_ = new ToolStripDropDownButton();
+            this._f17a9_ = new ToolStripComboBox();
+            this._f17ac_ = new ToolStripComboBox();
+            this.toolStripPenWidth.Paint += new PaintEventHandler(this.toolStripPenWidth_Paint);
+            this.toolStripPenWidth.DropDownItemClicked += new ToolStripItemClickedEventHandler(this.ToolStripPenWidth_DropDown_ItemClicked);
+            this.toolStripPenWidth.DropDownClosed += new System.EventHandler(this.ToolStripPenWidth_DropDownClosed);
+            this.toolStripPenStyle.Paint += new PaintEventHandler(this.toolStripPenStyle_Paint);
+            this.toolStripPenStyle.DropDownItemClicked += new ToolStripItemClickedEventHandler(this.toolStripPenStyle_DropDown_ItemClicked);
+            this.toolStripPenStyle.DropDownClosed += new System.EventHandler(this.ToolStripPenStyle_DropDownClosed);
+            this.toolStripPenColor.Paint += new PaintEventHandler(this.toolStripPenColor_DropDown_Paint);
+            this.toolStripPenColor.DropDownItemClicked += new ToolStripItemClickedEventHandler(this.toolStripPenColor_DropDown_ItemClicked);
+            this.toolStripPenColor.DropDownClosed += new System.EventHandler(this.ToolStripPenColor_DropDownClosed);
+            this.toolStripLineEnd.DropDownItemClicked += new ToolStripItemClickedEventHandler(this.toolStripLineEnd_ItemClicked);
+            this.toolStripLineEnd.DropDownClosed += new System.EventHandler(this.toolStripLineEnd_Closing);
+            this.toolStripLineStart.Paint += new PaintEventHandler(this.toolStripDropDownButtonOutEnd_PaintButton);
+            this.toolStripLineStart.DropDownItemClicked += new ToolStripItemClickedEventHandler(this.toolStripDropDownButtonOutEnd_ItemClicked);
+            this.toolStripLineStart.DropDownClosed += new System.EventHandler(this.toolStripDropDownButtonOutEnd_Closing);
+            this._f1784_.Paint += new PaintEventHandler(this.toolStripDropDownButtonLineType_PaintButton);
+            this._f1784_.DropDownItemClicked += new ToolStripItemClickedEventHandler(this.toolStripDropDownButtonLineType_ItemClicked);
+            this._f1784_.DropDownClosed += new System.EventHandler(this.toolStripDropDownButtonLineType_Closing);
+            this._f1768_.Click += new System.EventHandler(this.diagramZoomComboClick);
+            this._f1768_.KeyPress += new KeyPressEventHandler(this.diagramZoomComboKeyPress);
+            this._f1768_.LostFocus += new System.EventHandler(this.diagramZoomComboLostFocus);
+            this.ToolStripSplitButtonUndo.ButtonClick += new System.EventHandler(this._f978_);
+            this.ToolStripSplitButtonRedo.ButtonClick += new System.EventHandler(this._f979_);
+            this.ToolStripButtonForward.Click += new System.EventHandler(this.toolStripItemForward_Click);
+            this.ToolStripButtonStateChange.Click += new System.EventHandler(this.toolStripItemToggleState_Click);
+            this._f173c_.Items.AddRange(new ToolStripItem[] { this.toolStripPenWidth, this.toolStripPenStyle, this.toolStripPenColor, this.toolStripLineStart, this.toolStripLineEnd, this._f1784_ });
+            this._f1726_.Items.Add(this._f1768_);
+            this._f17a8_.Items.Add(this._f17a9_);
+            this._f17ab_.Items.Add(this._f17ac_);
+            this._f16fa_.Items.AddRange(new ToolStripItem[] { this.ToolStripSplitButtonUndo, this.ToolStripSplitButtonRedo });
             this.SuspendLayout();
             // menuStrip1
             this.MenuItemFile.DropDownItems.AddRange(new ToolStripItem[] {

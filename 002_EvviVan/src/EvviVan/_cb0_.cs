@@ -155,9 +155,9 @@ namespace EvviVan {
 				TabPage tp=FindTabPageForProject(project);
 				if(tp!=null) {
 					int img=-1;
-					// Tab icons come from imageList2: 1 when paused, 0 for any other state except
-					// stopped, and -1 (no icon) when stopped.
-					if(project.SimulationState==FTCircuit.SimState.Paused) img=1; else if(project.SimulationState!=FTCircuit.SimState.Stopped) img=0;
+					// Tab icons come from imageList2: 1 when a page is paused, 0 when one runs, and
+					// -1 (no icon) when all pages are stopped.
+					foreach(FTCircuit c in project._f32be_()) if(c._f203a_==FTCircuit._f2039_._e57_) img=1; else if(c._f203a_!=FTCircuit._f2039_.None && img<0) img=0;
 					if(img!=tp.ImageIndex) tp.ImageIndex=img;
 				}
 			} catch { }
@@ -412,11 +412,11 @@ namespace EvviVan {
 		}
 
 		private void NewProjectCircuitFileToolStripMenuItem_Click(object sender, System.EventArgs e) {
-			this._sim.NewFTProjectPage(sender, e);
+			this._sim._f1440_(sender, e);
 		}
 
 		private void NewProjectPartsListFileToolStripMenuItem_Click(object sender, System.EventArgs e) {
-			this._sim.NewProjectPartsListPage(sender, e);
+			this._sim._f1441_(sender, e);
 		}
 
 		private void FolderPropertiesToolStripMenuItem_Click(object sender, System.EventArgs e) {
@@ -731,7 +731,7 @@ namespace EvviVan {
 		}
 
 		private void RemoveActiveWindowFromProject_Click(object sender, EventArgs e) {
-			this._sim.RemoveActiveWindowFromProject();
+			this._sim._f13f8_();
 		}
 
 		private void DuplicateFileToolStripMenuItem_Click(object sender, EventArgs e) {

@@ -18,6 +18,8 @@ namespace EvviVan
         private bool showing;
 
         public event EventHandler ValueChanged;
+        /// <summary>Raised when a newly set parameter comes in another unit than the one shown.</summary>
+        public event EventHandler UnitChanged;
 
         public bool _f1f68_;   // calculation allowed
         public bool _f1f69_;   // calculation override allowed
@@ -48,7 +50,14 @@ namespace EvviVan
         public _c166_._c167_.FTParameterReal Parameter
         {
             get { return parameter; }
-            set { parameter = value; ShowValue(); }
+            set
+            {
+                string old_unit = unitLabel.Text;
+                parameter = value;
+                ShowValue();
+                if (parameter != null && old_unit != "" && old_unit != unitLabel.Text)
+                    UnitChanged?.Invoke(this, EventArgs.Empty);
+            }
         }
 
         public void SetParameterValue(double value)
@@ -63,6 +72,7 @@ namespace EvviVan
         {
             showing = true;
             textBox.Text = parameter == null ? "" : parameter.GetValue(null).ToString("G7", _c166_._c167_.FTParameterReal.NumberFormat);
+            unitLabel.Text = parameter == null || parameter.unit == null ? "" : parameter.unit.GetUnitString();
             showing = false;
         }
 

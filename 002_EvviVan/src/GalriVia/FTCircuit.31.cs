@@ -518,47 +518,86 @@ namespace GalriVia
             }
 
             /// <summary>
-            /// Adds the samples of series from t_start to t_end to points (time, value), at most one
-            /// per dt, and gives the value range of the added points (MaxValue/MinValue if none).
+            /// Adds the course of series from t_start to t_end to points (time, value): the
+            /// compressed intervals (fitted curves sampled every dt, raw samples as stored) and then
+            /// the samples not yet compressed. Gives the value range of the added points
+            /// (MaxValue/MinValue if none).
             /// </summary>
             public static void _f20e4_(List<PointD> points, _c166_._c167_._c194_._c196_ series, double t_start, double t_end, double dt, out double y_min, out double y_max)
             {
                 y_min = double.MaxValue;
                 y_max = double.MinValue;
                 if (series == null) return;
-                double last = double.NegativeInfinity;
+                int first = points.Count;
+                Stored(series, t_start, t_end, dt, points);
                 for (int i = 0; i < series.Count; i++)
+                    if (series.t(i) >= t_start && series.t(i) <= t_end) points.Add(new PointD(series.t(i), series.v(i)));
+                for (int i = first; i < points.Count; i++)
                 {
-                    double t = series.t(i), v = series.v(i);
-                    if (t < t_start || t > t_end || t - last < dt) continue;
-                    points.Add(new PointD(t, v));
-                    last = t;
-                    if (v < y_min) y_min = v;
-                    if (v > y_max) y_max = v;
+                    if (points[i].Y < y_min) y_min = points[i].Y;
+                    if (points[i].Y > y_max) y_max = points[i].Y;
+                }
+            }
+
+            // the compressed part of a series: per stored interval its sub-intervals, each either a
+            // polynomial over (t - interval start) * intervals per second or interleaved (t, v) pairs
+            private static unsafe void Stored(_c166_._c167_._c194_._c196_ series, double t_start, double t_end, double dt, List<PointD> points)
+            {
+                _c166_._c167_._c194_._c196_._c197_ store = series.store;
+                // the same lock as Reduce, Resample and Free, so no interval is freed while read
+                lock (SharedResources._f2573_)
+                for (int i = 0; i < store.listCount; i++)
+                {
+                    IntPtr* list = (IntPtr*)store.list.ToPointer();
+                    _c166_._c167_._c194_._c196_._s33_* interval = (_c166_._c167_._c194_._c196_._s33_*)list[i].ToPointer();
+                    if (interval->_f2db9_ < 1) continue;
+                    _c166_._c167_._c194_._c196_._s33_._s34_* subs = (_c166_._c167_._c194_._c196_._s33_._s34_*)interval->_f2db8_.ToPointer();
+                    for (int k = 0; k < interval->_f2db9_; k++)
+                    {
+                        _c166_._c167_._c194_._c196_._s33_._s34_ sub = subs[k];
+                        if (sub._f2db6_ < 2) continue;
+                        if (sub._f2db7_)
+                        {
+                            double start = (double)i / series._f2d95_;
+                            for (double x = Math.Max(sub._f502_, t_start); x <= Math.Min(sub._f38a_, t_end); x += dt)
+                                points.Add(new PointD(x, _c166_._c167_._c194_._c196_._f2dc6_((x - start) * series._f2d95_, sub._f2db5_, sub._f2db6_)));
+                        }
+                        else
+                        {
+                            double* pp = (double*)sub._f2db5_.ToPointer();
+                            for (int j = 0; j + 1 < sub._f2db6_; j += 2)
+                                if (pp[j] >= t_start && pp[j] <= t_end) points.Add(new PointD(pp[j], pp[j + 1]));
+                        }
+                    }
                 }
             }
 
             /// <summary>
             /// The value of series at time t: val1 from the left and val2 from the right, which
-            /// differ where the curve jumps at t. NaN outside the recorded time.
+            /// differ where the curve jumps at t (two samples at t). Between samples the course is
+            /// linear. NaN outside the recorded time.
             /// </summary>
             public static void GetValue(out double val1, out double val2, _c166_._c167_._c194_._c196_ series, double t)
             {
                 val1 = val2 = double.NaN;
-                if (series == null || series.Count < 1 || t < series.t(0) || t > series.t(series.Count - 1)) return;
+                if (series == null) return;
+                List<PointD> course = new List<PointD>();
+                double y_min, y_max;
+                double slot = 1.0 / series._f2d95_;
+                _f20e4_(course, series, t - slot, t + slot, slot / 100, out y_min, out y_max);
+                if (course.Count < 1 || t < course[0].X || t > course[course.Count - 1].X) return;
                 int i = 0;
-                while (series.t(i) < t) i++;
-                if (series.t(i) > t)
+                while (course[i].X < t) i++;
+                if (course[i].X > t)
                 {
-                    // between two samples: linear, so both sides agree
-                    double t0 = series.t(i - 1), v0 = series.v(i - 1);
-                    val1 = val2 = v0 + (series.v(i) - v0) * (t - t0) / (series.t(i) - t0);
+                    PointD a = course[i - 1], b = course[i];
+                    val1 = val2 = a.Y + (b.Y - a.Y) * (t - a.X) / (b.X - a.X);
                     return;
                 }
                 // samples at t itself: the first is the value from the left, the last from the right
-                val1 = series.v(i);
-                while (i + 1 < series.Count && series.t(i + 1) == t) i++;
-                val2 = series.v(i);
+                val1 = course[i].Y;
+                while (i + 1 < course.Count && course[i + 1].X == t) i++;
+                val2 = course[i].Y;
             }
 
             /// <summary>

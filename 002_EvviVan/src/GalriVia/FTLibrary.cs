@@ -2159,7 +2159,7 @@ namespace GalriVia
 				public class _c196_ : IDisposable, System.Collections.IEnumerable
 				{
 					public int refCount;
-					public List<PointD> buffer;
+					public List<PointD> buffer = new List<PointD>();
 					public double time;
 					public bool _f2db2_;
 					public double startTime;

@@ -918,6 +918,16 @@ namespace GalriVia
                 step_completed = true;
             }
 
+            /// <summary>
+            /// Puts the circuits of the run into the paused state (_e57_), the state a run waits in
+            /// between steps and after it has finished.
+            /// </summary>
+            public void _f3430_()
+            {
+                foreach (FTCircuit c in _f531_)
+                    c._f203a_ = FTCircuit._f2039_._e57_;
+            }
+
             public void CancelAsync()
             {
                 // This cancels through the native library, not through
@@ -993,6 +1003,18 @@ namespace GalriVia
             public List<FTComponent> touch_buttons = new List<FTComponent>();
             public List<FTComponent> storage_components = new List<FTComponent>();
             public Dictionary<FTComponent, DateTime> touch_sticked_objects = new Dictionary<FTComponent, DateTime>();
+            // Components clicked during the run whose handlers are still to be run when the mouse is
+            // released (_f3380_), and those pinned with Ctrl (_f3381_).
+            public List<FTComponent> _f3380_ = new List<FTComponent>();
+            public List<FTComponent> _f3381_ = new List<FTComponent>();
+            // Kept for the main window's simulation timer: the step size shown and the ticks left
+            // before it may change (_f3396_, _f3397_), the simulation time of the last pause in
+            // step mode (_f338a_), the ticks since the start (_f338d_) and when the count began.
+            public double _f3396_ = 0.001;
+            public int _f3397_;
+            public double _f338a_;
+            public int _f338d_;
+            public DateTime last_calc_processor_time = DateTime.Now;
 
             public Dictionary<long, EasyPort.EPInterface.EasyPortDevice> parameter_easyport_outputs = new Dictionary<long, EasyPort.EPInterface.EasyPortDevice>();
             public Dictionary<long, EasyPort.EPInterface.EasyPortDevice> parameter_easyport_inputs = new Dictionary<long, EasyPort.EPInterface.EasyPortDevice>();

@@ -36,6 +36,12 @@ namespace SymCtrl
 			if (_f1f2d_ != null) _f1f2d_(this);
 		}
 
+		/// <summary>Shows the chosen symbol again after the caller changed the choice or the list.</summary>
+		public void Setup()
+		{
+			Invalidate();
+		}
+
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);
