@@ -278,6 +278,161 @@ public class AboveGalriViaTests
         }
     }
 
+    // A drawing-frame file: a circuit holding a frame description.
+    private static string FrameFile(string description)
+    {
+        var circ = new GalriVia.FTCircuit((GalriVia._c166_)null);
+        circ._f2125_._f25f2_ = description == null ? null : "<" + GalriVia._c1eb_._f359b_ + " " + GalriVia._c1eb_._f3577_ + "=\"" + GalriVia._c1eb_._f36ed_ + "\">"
+            + description + "</" + GalriVia._c1eb_._f359b_ + ">";
+        string file = System.IO.Path.GetTempFileName();
+        Assert.True(new GalriVia._c1eb_(null)._f389a_(file, circ, null, false, false, false, null));
+        return file;
+    }
+
+    [Fact]
+    public void DrawingFrameEditorSavesTheFrameEntered()
+    {
+        string file = FrameFile("<drawing-size width=\"420\" height=\"297\" unit=\"mm\" landscape=\"true\"/>"
+            + "<page-division><rows fixed-number=\"4\" numbering-scheme=\"A..Z\" first-item=\"A\"/></page-division>");
+        string plain = FrameFile(null);
+        try
+        {
+            Assert.True(ValdeVan.EvviVan.DrawingFrame.Controls.DrawingFrameEditor.IsEditable(file));
+            Assert.False(ValdeVan.EvviVan.DrawingFrame.Controls.DrawingFrameEditor.IsEditable(plain));
+            using (var editor = new ValdeVan.EvviVan.DrawingFrame.Controls.DrawingFrameEditor())
+            {
+                Assert.True(editor.LoadDrawingFrame(file, true));
+                Enter(editor, "textBoxRowFirstItem", "C");
+                typeof(Button).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(editor.AcceptButton, new object[] { System.EventArgs.Empty });
+                Assert.Equal(DialogResult.OK, editor.DialogResult);
+                Assert.Equal(file, editor.FileName);
+            }
+            var frame = ValdeVan.EvviVan.DrawingFrame.Base.FTDrawingFrame.FromXml(new GalriVia._c1eb_(null)._f384a_(file, null)._f2125_._f25f2_);
+            Assert.Equal("C", frame.PageDividerRowData.FirstItem);
+            Assert.Equal(420, frame.Drawing.Width);
+        }
+        finally { System.IO.File.Delete(file); System.IO.File.Delete(plain); }
+    }
+
+    [Fact]
+    public void PageDivisionIsDrawnAsOneComponent()
+    {
+        string xml = "<evvivan2><drawing-size width=\"297\" height=\"210\" unit=\"mm\" landscape=\"false\"/>"
+            + "<outer-margin unit=\"mm\" left=\"10\" top=\"10\" right=\"10\" bottom=\"10\"/><inner-margin unit=\"mm\" left=\"5\" top=\"5\" right=\"5\" bottom=\"5\"/>"
+            + "<page-division><rows tab-stops=\"10 100 200\" numbering-scheme=\"A..Z\" first-item=\"A\"/>"
+            + "<columns tab-stops=\"10 150 287\" numbering-scheme=\"1..99\" first-item=\"1\"/></page-division></evvivan2>";
+        string text = new ValdeVan.EvviVan.DrawingFrame.Base.FTDrawingFrame().RenderPageDivision(xml);
+        var reader = new GalriVia._c1eb_(null);
+        reader._f3740_(System.Text.Encoding.UTF8.GetBytes(text));
+        var circ = reader._f384a_(null, null);
+        Assert.Single(circ.Components);
+        // two fields each way, drawn on both sides: 2 x 2 labels and 2 x 1 separators per direction
+        Assert.Equal(12, circ.Components[0].GraphProps.Layers[0]._f28a7_.Length);
+    }
+
+    [Fact]
+    public void EditTableDialogGivesBackTheTableEntered()
+    {
+        var table = new ValdeVan.EvviVan.Table.Base.Table2D(2, 2);
+        using (var dialog = new ValdeVan.EvviVan.Table.Controls.EditTableDialog(new Point(int.MinValue, int.MinValue), table, null, null, "", "", null, null))
+        {
+            dialog.NumberOfLinesPerPage = 5;
+            dialog.DrawingLayer = 3;
+            var grid = (DataGridView)dialog.Controls[0];
+            grid.Rows[1].Cells[0].Value = "Pumpe";
+            typeof(Button).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(dialog.AcceptButton, new object[] { System.EventArgs.Empty });
+            Assert.Equal("Pumpe", dialog.Table.Rows[1].Cells[0].Text);
+            Assert.Equal("", table.Rows[1].Cells[0].Text); // the caller's table stays as it was
+            Assert.Equal(5, dialog.NumberOfLinesPerPage);
+            Assert.Equal(3, dialog.DrawingLayer);
+        }
+    }
+
+    private class ListRoot : ValdeVan.EvviVan.FlexList.Base.IFlexListObject
+    {
+        public object WrappedObject { get; set; }
+    }
+
+    // a circuit of components with the attribute Typ (null: a component without it)
+    private static ListRoot Components(params string[] types)
+    {
+        var circ = new GalriVia.FTCircuit((GalriVia._c166_)null);
+        foreach (string type in types)
+        {
+            var comp = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType.Component);
+            if (type != null) comp.SetAttribute("Typ", type, "");
+            circ.Components.Add(comp);
+        }
+        return new ListRoot { WrappedObject = circ };
+    }
+
+    [Fact]
+    public void FlexListPropertiesDialogGivesBackTheColumnsAndLayerEntered()
+    {
+        using (var dialog = new ValdeVan.EvviVan.FlexList.Controls.FlexListPropertiesDialog(new Point(int.MinValue, int.MinValue), null, Components("Pumpe")))
+        {
+            var columns = (CheckedListBox)dialog.Controls.Find("listColumns", true)[0];
+            columns.SetItemChecked(columns.Items.IndexOf("Typ"), true);
+            ((ComboBox)dialog.Controls.Find("comboBoxDrawingLayer", true)[0]).SelectedIndex = 2;
+            Assert.Equal(new[] { "Typ" }, dialog.ListDefinition.Columns);
+            Assert.Equal(3, dialog.DrawingLayer);
+        }
+    }
+
+    [Fact]
+    public void FlexListDefinitionDialogGivesBackTheNameEntered()
+    {
+        var definition = new ValdeVan.EvviVan.FlexList.Base.FlexListDefinition();
+        using (var dialog = new ValdeVan.EvviVan.FlexList.Controls.FlexListDefinitionEditingDialog(new Point(int.MinValue, int.MinValue), definition, Components()))
+        {
+            Enter(dialog, "textBoxName", "Stückliste");
+            Assert.Same(definition, dialog._f4c82_);
+            Assert.Equal("Stückliste", definition.Name);
+        }
+    }
+
+    [Fact]
+    public void FlexListListsComponentsWithAValueSortedByTheSortColumn()
+    {
+        var definition = new ValdeVan.EvviVan.FlexList.Base.FlexListDefinition();
+        definition.Columns.Add("Typ");
+        definition.SortColumns.Add("Typ");
+        var table = ValdeVan.EvviVan.FlexList.Base.FlexListEvaluator.Evaluate(definition, Components("Ventil", null, "Pumpe"), null).Table;
+        Assert.Equal(1, table.GetNumberOfHeaderRows());
+        Assert.Equal(new[] { "Typ", "Pumpe", "Ventil" }, table.Rows.ConvertAll(r => r.Cells[0].Text));
+    }
+
+    [Fact]
+    public void SortCriteriaGridSetsAndDeletesSortColumns()
+    {
+        var definition = new ValdeVan.EvviVan.FlexList.Base.FlexListDefinition();
+        using (var control = new ValdeVan.EvviVan.FlexList.Controls.SortCriteriaControl())
+        {
+            control._f4c82_ = definition;
+            var grid = (SourceGrid.Grid)control.Controls.Find("grid", true)[0];
+            new SourceGrid.CellContext(grid, new SourceGrid.Position(0, 0)).Value = "Typ";
+            Assert.Equal(new[] { "Typ" }, definition.SortColumns);
+            Assert.Equal(2, grid.Rows.Count); // a new empty row at the end
+
+            // Delete removes a row, but never the last (empty) one
+            grid.ActivePosition = new SourceGrid.Position(1, 0);
+            KeyDown(grid, Keys.Delete);
+            Assert.Equal(2, grid.Rows.Count);
+            grid.ActivePosition = new SourceGrid.Position(0, 0);
+            KeyDown(grid, Keys.Delete);
+            Assert.Empty(definition.SortColumns);
+            Assert.Equal(1, grid.Rows.Count);
+        }
+    }
+
+    private static void KeyDown(Control control, Keys key)
+    {
+        typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .Invoke(control, new object[] { new KeyEventArgs(key) });
+    }
+
     // Example of ParamSliderCtrl (no program uses it): a value typed in sets the parameter.
     [Fact]
     public void ParamSliderSetsTheParameterFromItsText()

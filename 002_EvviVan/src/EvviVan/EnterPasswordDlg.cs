@@ -6,7 +6,8 @@ namespace EvviVan
 {
     /// <summary>
     /// Asks for a password (failure configurations, _f16ec_; protected files, Form1); the caller
-    /// compares password. The file it is asked for, when given, is shown above the entry.
+    /// compares password. The file or circuit it is asked for and its description, when given, are
+    /// shown above the entry.
     /// </summary>
     public class EnterPasswordDlg : Form
     {
@@ -18,10 +19,9 @@ namespace EvviVan
         {
         }
 
-        public EnterPasswordDlg(string title, string file_name, string preset)
+        public EnterPasswordDlg(string title, string file_name, string description)
         {
             Text = SharedResources.TransProg(title);
-            textBoxPassword.Text = preset;
             textBoxPassword.UseSystemPasswordChar = true;
             textBoxPassword.Dock = DockStyle.Top;
             Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
@@ -30,6 +30,8 @@ namespace EvviVan
             Controls.Add(textBoxPassword);
             if (!string.IsNullOrEmpty(file_name))
                 Controls.Add(new Label { Text = file_name, Dock = DockStyle.Top, AutoSize = true });
+            if (!string.IsNullOrEmpty(description))
+                Controls.Add(new Label { Text = description, Dock = DockStyle.Top, AutoSize = true });
             Controls.Add(cancel);
             Controls.Add(ok);
             AcceptButton = ok;

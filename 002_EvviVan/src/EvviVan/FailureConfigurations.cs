@@ -261,7 +261,7 @@ namespace EvviVan
                                     entry._f1239_ = c._f2633_.MoName;
                                     int[] mode_values = null;
                                     string[] errors2 = null;
-                                    if (mo._f2d32_("error_mode", ref mode_values, ref errors2))
+                                    if (mo.GetValueRange("error_mode", ref mode_values, ref errors2))
                                     {
                                         errors = SharedResources.TransProg(errors2, true);
                                         values = mode_values;
@@ -294,7 +294,7 @@ namespace EvviVan
                                     entry._f1239_ = line._f2633_.MoName;
                                     int[] mode_values = null;
                                     string[] errors2 = null;
-                                    if (mo._f2d32_("error_mode", ref mode_values, ref errors2))
+                                    if (mo.GetValueRange("error_mode", ref mode_values, ref errors2))
                                     {
                                         errors = SharedResources.TransProg(errors2, true);
                                         values = mode_values;

@@ -8,7 +8,7 @@ namespace EvviVan
 {
     public partial class _c17_ : Form
     {
-        public void SetMouseOff(Point p, Panel panel)
+        public void _f46c_(Point p, Panel panel)
         {
             _f46c_(p.X, p.Y, panel);
         }

@@ -660,7 +660,7 @@ namespace EvviVan {
           prj._f21f3_(O.ID, out ch_cir);
           // Open is disabled for terminal strips and for objects in the build-later folder. Cut
           // and copy are allowed only for components, and delete stays enabled.
-          if ((O._f26c6_ == FTObject.ObjectType.TerminalStrip)||(ch_cir.IsProjectBuildLaterObjectFolder))
+          if ((O._f26c6_ == FTObject.ObjectType.TerminalStrip)||(ch_cir._f2020_))
             openToolStripMenuItem.Enabled = false;
           else openToolStripMenuItem.Enabled = true;
           if (O is FTComponent) {
@@ -718,7 +718,7 @@ namespace EvviVan {
 
     private void toolStripMenuItem1_Click(object sender, System.EventArgs e) {
       try {
-        if (this._f1883_ != null) evviVanForm.BasicEdit_FileOpenProjectInEditor(this._f1883_, this._f1883_._f32a9_);
+        if (this._f1883_ != null) evviVanForm._f1433_(this._f1883_, this._f1883_._f32a9_);
       } catch (Exception) {
 
       }
@@ -877,7 +877,7 @@ namespace EvviVan {
           prj._f21f3_(O.ID, out ch_cir);
           if (ch_cir != null)
           {
-            ch_cir.UnselectAll();
+            ch_cir._f3fb_();
             if (O is FTComponent)
             {
               FTComponent comp = (FTComponent)O;
@@ -990,7 +990,7 @@ namespace EvviVan {
 
     private void ObjectBrowserWindow_ResizeEnd(object sender, System.EventArgs e)
     {
-      evviVanForm.UpdateLayoutFromObjectBrowserSize(this);
+      evviVanForm.SnapWindow(this);
     }
 
     private void cSearchIsDisabledButController_CheckedChanged(object sender, System.EventArgs e)

@@ -657,7 +657,7 @@ namespace EvviVan
                                     m._f2441_ = true;
                         }
 
-                        FTCircuit._f243f_(circ.Components, circ, _f10b3_, circ._f1ba5_._f2620_(), big_project ? path_proj : null, vinfo);
+                        FTCircuit._f243f_(circ.Components, circ, _f10b3_, circ._f1ba5_._f2620_(), big_project ? path_proj : null, vinfo, null);
                     }
                     else
                     {

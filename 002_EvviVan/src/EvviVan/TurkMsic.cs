@@ -194,7 +194,7 @@ public class _c65_: UserControl
 					_c65_.CircuitEntry e = new _c65_.CircuitEntry( circ );
 					this.comboBoxPages.Items.Add( e );
 					// Circuits are matched by NamePart, while the list shows the full Name.
-					if ( circ.NamePart == this.comboBoxPages.Text )
+					if ( circ._f211e_ == this.comboBoxPages.Text )
 						entries.Add( e );
 				}
 				// An item is selected only on exactly one match. With no match, or several
@@ -1681,8 +1681,8 @@ public class CircuitEntry
 	/// </summary>
 	public CircuitEntry( FTCircuit circ )
 	{
-		this.RelativeName = circ.NamePart;
-		this.Name = circ.Name;
+		this.RelativeName = circ._f211e_;
+		this.Name = circ._f211c_;
 	}
 
 	/// <summary>

@@ -31,7 +31,7 @@ namespace EvviVan
       // it is operable. It never edits.
       if (_f288_ != null && _f288_._f203a_ != FTCircuit._f2039_.None)
       {
-        if (_f2b6_ != null && _f2b6_.is_operable) ParentWnd.operate_component(_f2b6_);
+        if (_f2b6_ != null && _f2b6_.HasAdjustableParameter()) ParentWnd._f1668_(_f288_, _f2b6_);
         return;
       }
       // Editing is blocked on read-only circuits and on workbenches flagged WBT_NOEDIT.
@@ -61,7 +61,7 @@ namespace EvviVan
         FTComponent hit = _f3e2_(x / zoom, y / zoom, zoom, out _f2be_, out _f2bf_, out _f2c0_, false, false, true, false, (Panel)sender);
         if (hit != null)
         {
-          deselect_all();
+          _f3fb_();
           // Static components are not rotated, but the selection has already been cleared by this
           // point.
           if ((hit.GraphProps._f2747_ & FTComponent.ComponentGraphics._f273c_.Static) != 0) return;
@@ -182,7 +182,7 @@ namespace EvviVan
 
           try
           {
-            if (comps_media.Count == 1 && comps_media[0].lineType)
+            if (comps_media.Count == 1 && comps_media[0]._f2a4b_)
             {
               // A copy is filtered, so the loop can keep walking exemplarComponents while entries
               // are removed.
@@ -472,7 +472,7 @@ namespace EvviVan
     {
       if (_f288_ != null)
       {
-        _f288_.clear_boding_line_register();
+        _f288_._f2202_();
         FTCircuit._cee_<FTComponent> components = _f288_._f24d0_();
         FTCircuit._cee_<FTComponent> attached = new FTCircuit._cee_<FTComponent>();
         foreach (FTComponent comp in components)
@@ -711,18 +711,18 @@ namespace EvviVan
             {
               if (group.is_cross_reference_object)
               {
-                FTComponent reference = group.get_reference_text();
-                FTComponent target = group.get_target_text();
+                FTComponent reference = group._f29e5_();
+                FTComponent target = group._f29e6_();
                 if (reference != null)
                 {
-                  if (!reference.GraphProps.text_box.uses_attributes)
+                  if (!reference.GraphProps.text_box._f278e_)
                   {
                     // The first text line, or an empty string, is kept as the Reference attribute,
                     // so the text stays attribute-driven once the group is gone.
                     string text = !(reference.GraphProps.text_box == null || reference.GraphProps.text_box._f2230_ == null || reference.GraphProps.text_box._f2230_.Length <= 0) ? reference.GraphProps.text_box._f2230_[0] : "";
                     reference.SetAttribute("Reference", text, "");
                     reference.GraphProps.text_box._f2783_ = new string[] { "Reference" };
-                    reference.GraphProps.text_box.uses_attributes = true;
+                    reference.GraphProps.text_box._f278e_ = true;
                   }
                   // An existing Label is kept; only a missing one takes the group description.
                   if (reference.GetAttributeValue("Label") == null)
@@ -730,12 +730,12 @@ namespace EvviVan
                 }
                 if (target != null)
                 {
-                  if (!target.GraphProps.text_box.uses_attributes)
+                  if (!target.GraphProps.text_box._f278e_)
                   {
                     string text = !(target.GraphProps.text_box == null || target.GraphProps.text_box._f2230_ == null || target.GraphProps.text_box._f2230_.Length <= 0) ? target.GraphProps.text_box._f2230_[0] : "";
                     target.SetAttribute("Target", text, "");
                     target.GraphProps.text_box._f2783_ = new string[] { "Target" };
-                    target.GraphProps.text_box.uses_attributes = true;
+                    target.GraphProps.text_box._f278e_ = true;
                   }
                   if (target.GetAttributeValue("Label") == null)
                     target.SetAttribute("Label", group.DKI.description, "");
@@ -746,8 +746,8 @@ namespace EvviVan
               {
                 // Members are cut loose from the group before the group is deleted.
                 member.GroupParent = null;
-                member.GraphProps.group_graphics = null;
-                if (group.is_cross_reference_object && member.GraphProps.text_box != null && member.GraphProps.text_box.uses_attributes)
+                member.GraphProps._f271f_ = null;
+                if (group.is_cross_reference_object && member.GraphProps.text_box != null && member.GraphProps.text_box._f278e_)
                 {
                   string reference_text = member.GetAttributeValue("Reference");
                   string target_text = member.GetAttributeValue("Target");
@@ -826,7 +826,7 @@ namespace EvviVan
     {
       if (_f288_ != null)
       {
-        _f288_.clear_boding_line_register();
+        _f288_._f2202_();
 
         FTCircuit._cee_<FTComponent> comps = _f288_._f24d0_();
         if (comps.Count > 0)
@@ -893,7 +893,7 @@ namespace EvviVan
     {
       if (_f288_ != null)
       {
-        _f288_.clear_boding_line_register();
+        _f288_._f2202_();
 
         FTCircuit._cee_<FTComponent> comps = _f288_._f24d0_();
         if (comps.Count > 0)
@@ -1042,7 +1042,7 @@ namespace EvviVan
             // Any other side keeps the right-hand default.
             foreach (FTConnector connector in big_comp)
             {
-              if (connector.link != null && connector.link.component_id == component_id)
+              if (connector._f2b19_ != null && connector._f2b19_._f2b02_ == component_id)
               {
                 if (connector._f2b38_() == FTConnector.Pos.Left)
                 {
@@ -1121,5 +1121,114 @@ namespace EvviVan
       }
     }
 
+
+    /// <summary>
+    /// Only visible objects that are not static take part in aligning.
+    /// </summary>
+    private bool is_alignable(FTComponent comp)
+    {
+      return comp.GraphProps.visible && (comp.GraphProps._f2747_ & FTComponent.ComponentGraphics._f273c_.Static) == 0;
+    }
+
+    /// <summary>
+    /// Takes the mouse position, in circuit coordinates, as the start of the measuring tip to be
+    /// placed. False when the pointer is outside the drawing.
+    /// </summary>
+    private bool calc_coordinates()
+    {
+      Point p = DrawPanel.PointToClient(Cursor.Position);
+      if (!DrawPanel.ClientRectangle.Contains(p)) return false;
+      Point offset = _f2fb_;
+      _f29a_ = new PointD((p.X - offset.X) / zoom, (p.Y - offset.Y) / zoom);
+      return true;
+    }
+
+    /// <summary>
+    /// Turns the selected objects 90 degrees as one undo step; only_check tells whether anything
+    /// is selected to turn.
+    /// </summary>
+    private bool Rotate_cw(bool only_check)
+    {
+      if (_f288_ == null || _f288_._f24d0_().Count < 1) return false;
+      if (only_check) return true;
+      try
+      {
+        if (_f562_(90))
+        {
+          _f288_._f220a_("~ActionRotateObjects", true);
+          _f288_.SetChangedFlag();
+          InvalidateAllViews(false);
+        }
+        else
+          _f288_._f220c_();
+        ParentWnd._f121a_();
+      }
+      catch
+      {
+        _f288_._f220c_();
+      }
+      return true;
+    }
+
+    /// <summary>
+    /// Context menu "Go to page": follows the page links of the one selected component, as a
+    /// click on the link does.
+    /// </summary>
+    private void _f566_(object sender, System.EventArgs e)
+    {
+      System.Collections.ArrayList comps = _f288_._f24ce_();
+      if (comps.Count != 1 || ((FTComponent)comps[0])._f392e_ == null) return;
+      foreach (FTComponent._c135_ link in ((FTComponent)comps[0])._f392e_)
+        if (link._f2a2b_ == FTComponent._c135_._f2a29_._e161_ && _f4e9_(link)) return;
+    }
+
+  }
+
+  /// <summary>
+  /// Graphic properties of several selected objects (components and lines) at once: the layer
+  /// they are drawn on. Opened by the circuit window's select_for_edit.
+  /// </summary>
+  public class SectionGraphicProps : Form
+  {
+    private FTObject[] objects;
+    private ComboBox comboBoxLayer = new ComboBox();
+
+    public SectionGraphicProps(_c86_ parent, FTCircuit circ, FTObject[] objects)
+    {
+      this.objects = objects;
+      Text = SharedResources.TransProg("~TitleObjectProperties");
+      FormBorderStyle = FormBorderStyle.FixedDialog;
+      StartPosition = FormStartPosition.CenterParent;
+      MinimizeBox = MaximizeBox = false;
+      Width = 300;
+      Height = 120;
+
+      comboBoxLayer.DropDownStyle = ComboBoxStyle.DropDownList;
+      comboBoxLayer.Dock = DockStyle.Top;
+      for (int i = 0; i < circ.Layers.Length; i++)
+        comboBoxLayer.Items.Add(i + (circ.Layers[i] != null && !string.IsNullOrEmpty(circ.Layers[i].description) ? " " + circ.Layers[i].description : ""));
+      // The layer of the first object is shown; OK gives every object the layer chosen.
+      int layer = objects[0] is FTLine ? ((FTLine)objects[0]).GraphProps.layer : ((FTComponent)objects[0]).GraphProps.layer;
+      if (layer >= 0 && layer < comboBoxLayer.Items.Count) comboBoxLayer.SelectedIndex = layer;
+
+      Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+      ok.Click += new EventHandler(buttonOK_Click);
+      Button cancel = new Button { Text = SharedResources.TransProg("~ButtonCancel"), DialogResult = DialogResult.Cancel, Dock = DockStyle.Bottom };
+      Controls.Add(comboBoxLayer);
+      Controls.Add(cancel);
+      Controls.Add(ok);
+      AcceptButton = ok;
+      CancelButton = cancel;
+    }
+
+    private void buttonOK_Click(object sender, EventArgs e)
+    {
+      if (comboBoxLayer.SelectedIndex < 0) return;
+      foreach (FTObject obj in objects)
+      {
+        if (obj is FTLine) ((FTLine)obj).GraphProps.layer = comboBoxLayer.SelectedIndex;
+        else if (obj is FTComponent) ((FTComponent)obj).GraphProps.layer = comboBoxLayer.SelectedIndex;
+      }
+    }
   }
 }

@@ -2110,12 +2110,12 @@ namespace EvviVan
 							t._f2ae9_.Add(t_att);
 
 							// The measured value is stored unless _f114a_ is set in the settings.
-							if (!ParentWnd._f11e2_._f114a_) t.SetAttribute("~DimensionValue", t._f2ab7_(true, ParentWnd._f11e2_._f1146_).ToString(), "");
+							if (!ParentWnd._f11e2_._f114a_) t.SetAttribute("~DimensionValue", t.GetDimensionValue(true, ParentWnd._f11e2_._f1146_).ToString(), "");
 							if (_f296_ == EditMode._e1f_ || _f296_ == EditMode._e20_) t._f29de_(angle, _f29a_.X + mid.X, _f29a_.Y + mid.Y, false);
 
 							// _f2aed_ can create a separate label component. In leader mode it is
 							// centred horizontally between points two and three.
-							FTComponent comp = t._f2aed_(ParentWnd._f11e2_._f1191_);
+							FTComponent comp = t.CreateDimensionText(ParentWnd._f11e2_._f1191_);
 							if (comp != null)
 							{
 								_f288_.Components.Add(comp);
@@ -2329,12 +2329,12 @@ namespace EvviVan
 							FTComponent.ComponentAttribute t_att = new FTComponent.ComponentAttribute("~DimensionValueString", "", "");
 							t._f2ae9_.Add(t_att);
 
-							if (!ParentWnd._f11e2_._f114a_) t.SetAttribute("~DimensionValue", t._f2ab7_(true, ParentWnd._f11e2_._f1146_).ToString(), "");
+							if (!ParentWnd._f11e2_._f114a_) t.SetAttribute("~DimensionValue", t.GetDimensionValue(true, ParentWnd._f11e2_._f1146_).ToString(), "");
 							// Unlike linear dimensions, arc dimensions are always rotated by
 							// angle, even when it is zero.
 							t._f29de_(angle, _f29a_.X + mid.X, _f29a_.Y + mid.Y, false);
 
-							FTComponent comp = t._f2aed_(ParentWnd._f11e2_._f1191_);
+							FTComponent comp = t.CreateDimensionText(ParentWnd._f11e2_._f1191_);
 							if (comp != null)
 							{
 								_f288_.Components.Add(comp);
@@ -2779,7 +2779,7 @@ namespace EvviVan
 								{
 									// Dimensions are recalculated after scaling. A failure leaves
 									// the value as it was.
-									try { t._f2abf_(); }
+									try { t.ApplyDimensionScale(); }
 									catch { }
 								}
 

@@ -125,9 +125,9 @@ namespace EvviVan
                             FTComponent[] found = null;
                             // When _f2785_ is set it takes precedence over the reference string.
                             if (target.GraphProps.text_box != null && target.GraphProps.text_box._f2785_ != null)
-                                found = FTCircuit._fb5a_(target.GraphProps.text_box._f2785_, this._f288_, project);
+                                found = FTCircuit.GetLinkedComponents(target.GraphProps.text_box._f2785_, this._f288_, project);
                             else
-                                found = FTCircuit._fb5a_(reference, this._f288_, project);
+                                found = FTCircuit.GetLinkedComponents(reference, this._f288_, project);
                             if (found != null)
                             {
                                 foreach (FTComponent match in found)

@@ -616,7 +616,7 @@ namespace EvviVan
             else if (e.KeyValue == 0x23) //End
             {
                 e.IsInputKey = true;
-                ParentWnd._f135b_(sender, e);
+                ParentWnd.fitToWindowToolStripMenuItem_Click(sender, e);
             }
             else if (e.KeyValue == 0x08) //Back(Rückwärtstaste)
             {

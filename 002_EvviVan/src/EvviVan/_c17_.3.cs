@@ -174,9 +174,9 @@ namespace EvviVan
                                             // removing the scroll offset and then dividing by
                                             // zoom. For example, mouse 300 with offset 100 at zoom
                                             // 2 gives 100.
-                                            if (_f296_ == default(_c17_.EditMode) && _f2b6_ != null && _f2b6_._f2633_ != null && _f2b6_._f2ae3_(ParentWnd._f809_, new PointD((mousePos.X - offset.X) / zoom, (mousePos.Y - offset.Y) / zoom)))
+                                            if (_f296_ == default(_c17_.EditMode) && _f2b6_ != null && _f2b6_._f2633_ != null && _f2b6_.IsManuallySwitchable(ParentWnd._f809_, new PointD((mousePos.X - offset.X) / zoom, (mousePos.Y - offset.Y) / zoom)))
                                                 _f32e_(_f2e1_);
-                                            else if (_f296_ == default(_c17_.EditMode) && _f2b6_ != null && _f2b6_._f2633_ != null && _f2b6_._f2ae4_())
+                                            else if (_f296_ == default(_c17_.EditMode) && _f2b6_ != null && _f2b6_._f2633_ != null && _f2b6_.HasAdjustableParameter())
                                                 _f32e_(_f2e2_);
                                             else if (_f2ae_ != null && (_f4ca_() || _f4cb_()))
                                             {
@@ -967,12 +967,12 @@ namespace EvviVan
                                                     if (_f296_ == _c17_.EditMode._e8_ && component.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
                                                     {
                                                         if (component._f26c6_ == FTObject.ObjectType._e13a_)
-                                                            component._f2abc_(true);
+                                                            component.UpdateDimensionValueString(true);
                                                         if (component._f2a35_ != null)
                                                         {
                                                             foreach (FTComponent child in component._f2a56_)
                                                                 if (child._f26c6_ == FTObject.ObjectType._e13a_)
-                                                                    child._f2abc_(true);
+                                                                    child.UpdateDimensionValueString(true);
                                                         }
                                                         string sizeText = string.Format(_f3a_, "{0:F2}:{1:F2}", component.GraphProps._f0_, component.GraphProps._f1_);
                                                         if (component._f26c6_ == FTObject.ObjectType._e135_)
@@ -1881,7 +1881,7 @@ namespace EvviVan
                                                 // _f293c_ is skipped when viewSettings has _f2c18_
                                                 // set, the same flag that fades lines.
                                                 if (viewSettings == null || !viewSettings._f2c18_)
-                                                    simComponent._f293c_(graphics, _f33e_, zoom, offset);
+                                                    simComponent.paint_numbers(graphics, _f33e_, zoom, offset);
                                                 Rectangle simBounds = simComponent.GraphProps._f276b_(0, 0, scale);
                                                 // Dynamic parts are culled with a fixed 100 px
                                                 // margin, and Static/Dynamic objects are never

@@ -60,8 +60,126 @@ namespace EvviVan
             if (_f1202_ != null) _f1202_.Focus();
         }
 
+        /// <summary>Set when a measuring tip is being placed; the block diagram then waits to be redrawn.</summary>
+        public bool block_diagram_modified;
+
+        /// <summary>True while a modal dialog of the program is open.</summary>
+        public bool dialog_open
+        {
+            get
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Modal) return true;
+                return false;
+            }
+        }
+
+        /// <summary>Shows the simulation time of the active circuit in the status bar.</summary>
+        public void show_time_status_text()
+        {
+            if (_f1202_ == null) return;
+            foreach (Timer tm in SimTimer)
+            {
+                _c1d4_._c1da_ sim = tm.Tag as _c1d4_._c1da_;
+                if (sim != null && sim._f531_.Contains(_f1202_._f288_))
+                {
+                    _f1355_(string.Format(SharedResources._f3a_, "t = {0:F2} s", sim._f203b_));
+                    return;
+                }
+            }
+        }
+
+        /// <summary>Back key in a circuit window: the view before the last zoom or scroll comes back.</summary>
+        public void _f135c_(object sender, System.EventArgs e)
+        {
+            if (_f1202_ != null && _f1202_._f2f5_) _f1202_._f2f4_();
+        }
+
+        /// <summary>A dock panel is shown only while a tool window is docked in it.</summary>
+        public void RecalculateDockLayout()
+        {
+            foreach (Panel panel in new Panel[] { _f7f1_, _f172e_ })
+            {
+                bool docked = false;
+                foreach (Control c in panel.Controls)
+                    if (c is Form && c.Visible) docked = true;
+                panel.Visible = docked;
+            }
+            PerformLayout();
+        }
+
+        /// <summary>
+        /// A tool window was resized by the user: docked, its panel takes the new width and the
+        /// window fills it again; floating, its place and size are kept for the next start.
+        /// </summary>
+        public void SnapWindow(Form frm)
+        {
+            Panel panel = frm.Parent as Panel;
+            if (panel != null)
+            {
+                panel.Width = frm.Width;
+                if (panel == _f7f1_) _f1273_ = panel.Width;
+                if (panel == _f172e_) _f1274_ = panel.Width;
+                frm.Dock = DockStyle.Fill;
+                RecalculateDockLayout();
+                return;
+            }
+            if (frm is _cb0_)
+            {
+                _f11e2_._f1181_ = frm.Location;
+                _f11e2_._f1182_ = frm.Size;
+            }
+            if (frm is ObjectBrowserWindow)
+            {
+                _f11e2_._f1185_ = frm.Location;
+                _f11e2_._f1186_ = frm.Size;
+            }
+        }
+
+        /// <summary>Opens the circuit in a window and shows the object selected there.</summary>
+        private void TargetCircuitWindowSelect(FTCircuit circ, System.Action select)
+        {
+            _c17_ wnd = _f13d2_(circ, 0, true);
+            if (wnd == null) return;
+            wnd._f288_._f3fb_();
+            select();
+            wnd.Activate();
+            wnd.InvalidateAllViews(false);
+            _f121a_();
+        }
+
+        public void TargetCircuitWindowSelectComponent(FTCircuit circ, FTComponent comp)
+        {
+            TargetCircuitWindowSelect(circ, comp.SelectObject);
+        }
+
+        public void TargetCircuitWindowSelectConnector(FTCircuit circ, FTConnector con)
+        {
+            TargetCircuitWindowSelect(circ, con.SelectObject);
+        }
+
+        public void TargetCircuitWindowSelectLine(FTCircuit circ, FTLine line)
+        {
+            TargetCircuitWindowSelect(circ, line.SelectObject);
+        }
+
+        /// <summary>"Go to object": the component is shown selected in the circuit that holds it, an open one or one of the project.</summary>
+        public void work_area_edit_sub_component(FTComponent comp)
+        {
+            FTCircuit circ = null;
+            foreach (_c17_ view in _f10b2_)
+                if (view._f288_ != null && view._f288_.Components.Contains(comp)) circ = view._f288_;
+            if (circ == null && _f10bf_ != null && _f10bf_._f32a9_ != null) _f10bf_._f3e2_(comp.ID, out circ);
+            if (circ != null) TargetCircuitWindowSelectComponent(circ, comp);
+        }
+
         public partial class _c88_
         {
+            /// <summary>A double click on a text attached to an object edits that object (only right after a click on the text).</summary>
+            public bool edit_owner_of_texts;
+            /// <summary>A double click on an attached text always edits its owner.</summary>
+            public bool edit_owner_always;
+
             /// <summary>Options with the compiled-in defaults only (the options dialog's reset of the text sizes).</summary>
             public _c88_()
             {
@@ -79,6 +197,39 @@ namespace EvviVan
             public bool _f1123_;
             /// <summary>Turns off the didactic text-box check of the circuit window.</summary>
             public bool _f1103_;
+        }
+    }
+
+    public partial class _c20_
+    {
+        /// <summary>The connector (ID) of a circuit window that the next symbol taken from the library is to be linked to.</summary>
+        private long link_target_connector;
+
+        /// <summary>True when the library shown takes no objects moved out of a circuit window: none is shown, or it is the program's own.</summary>
+        public bool _f73e_()
+        {
+            return shown == null || shown == _f6cb_;
+        }
+
+        /// <summary>
+        /// Paste into a circuit: the symbols copied from this window (_f73f_) are plain clones and
+        /// bring no project data, so there is nothing to merge.
+        /// </summary>
+        public bool _f733_(FTCircuit circ, ref FTProject paste_project)
+        {
+            return false;
+        }
+
+        /// <summary>A symbol dragged from this window was dropped into the circuit: the pick is released, so it is not placed twice.</summary>
+        public void _f732_(FTCircuit circ)
+        {
+            tree.SelectedNode = null;
+        }
+
+        /// <summary>A linked connector was picked in a circuit window: it becomes the link target of the next symbol.</summary>
+        public void _f735_(long connector_id)
+        {
+            link_target_connector = connector_id;
         }
     }
 

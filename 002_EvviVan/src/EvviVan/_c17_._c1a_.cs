@@ -135,7 +135,7 @@ namespace EvviVan
           foreach (string token in tokens)
             if (token.Length > 0 && !words.Contains(token)) words.Add(token);
           if (must_contain)
-            matches = speller._fc0d_(spell_words, words.ToArray(), 100);
+            matches = speller.FindSimilar(spell_words, words.ToArray(), 100);
           else
           {
             matches = new string[words.Count][];

@@ -539,19 +539,19 @@ namespace EvviVan
             char c = char.ToUpper(e.KeyChar);
             if (c == 'C')
             {
-                this.ParentWnd._f1632_(sender, e);
+                this.ParentWnd.SelectionMenuItemReplaceConnDescrParts_Click(sender, e);
             }
             else if (c == '>')
             {
-                this.ParentWnd._f1359_(sender, e);
+                this.ParentWnd.zoominToolStripMenuItem_Click(sender, e);
             }
             else if (c == '<')
             {
-                this.ParentWnd._f135a_(sender, e);
+                this.ParentWnd.zoomoutToolStripMenuItem_Click(sender, e);
             }
             else if (c == 'T')
             {
-                this.ParentWnd._f1631_(sender, e);
+                this.ParentWnd.SelectionMenuItemReplaceParts_Click(sender, e);
             }
             else if (c == 'N')
             {

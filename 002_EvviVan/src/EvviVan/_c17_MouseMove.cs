@@ -378,7 +378,7 @@ namespace EvviVan {
 																	string[] cableColorNames = null;
 																	// Builds a map from colour code to colour name, so
 																	// numeric cable colour values can be shown by name.
-																	if (cableList._f2d32_(parameter.name, ref cableColors, ref cableColorNames))
+																	if (cableList.GetValueRange(parameter.name, ref cableColors, ref cableColorNames))
 																		for (var index = 0; index < cableColors.Length; ++index) dictionary[cableColors[index].ToString()] = cableColorNames[index];
 																}
 																if (!(parameter is FTParameterCable) && !string.IsNullOrEmpty(parameter._f2def_())) {

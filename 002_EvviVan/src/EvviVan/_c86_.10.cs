@@ -429,7 +429,7 @@ namespace EvviVan
 
 				// While the circuit is not in Normal mode, delete is handed to the window's own
 				// handler and the undo step is never opened.
-				if (_f1202_ != null && _f1202_._f288_ == circ && circ._f203a_ != GalriVia.FTCircuit._f20e9_.Normal)
+				if (_f1202_ != null && _f1202_._f288_ == circ && circ._f203a_ != GalriVia.FTCircuit._f2039_.None)
 				{
 					_f1202_._f450_();
 					return;
@@ -1043,7 +1043,7 @@ namespace EvviVan
 
 						if (circ_prj != null)
 						{
-							circ_prj._ff73_(circ, fName, _f809_);
+							circ_prj._f10ea_(circ, fName, null, _f809_);
 							circ_prj._f2174_ = true;
 
 							prj_wnd._f13ec_(circ_prj);
@@ -1155,7 +1155,7 @@ namespace EvviVan
 					return;
 				string exec = (circ == null) ? prj._f13be_ : circ._f13be_;
 
-				string body = (circ == null) ? prj._f2161_ : circ._f2161_;
+				bool body = (circ == null) ? prj._ExportSkinTypes : circ._f2161_;
 			}
 			catch
 			{

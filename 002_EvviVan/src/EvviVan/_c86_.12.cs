@@ -416,8 +416,8 @@ namespace EvviVan
 								}
 								else
 								{
-									object[] oa1 = c1.PartsListSettings._f20b5_.ToArray();
-									object[] oa2 = circPartList.ToArray();
+									string[] oa1 = c1.PartsListSettings._f20b5_.ToArray();
+									string[] oa2 = circPartList.ToArray();
 									if (!GalriVia.FTCompare._f2fd8_(oa1, oa2))
 									{
 										c1._f2174_ = true;

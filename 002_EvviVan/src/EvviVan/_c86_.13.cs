@@ -52,7 +52,7 @@ namespace EvviVan
                         prj_wnd._f13ec_(Project);
                         new GalriVia._c1eb_(_f809_);
                         Project._f2174_ = true;
-                        Project._f32c5_(node, _f809_);
+                        Project._f32c5_(node, null, _f809_);
                         // The DK catalog is reassigned only when the language really changed,
                         // because loading a catalog may wait on the background worker.
                         if (circ_props._f1b30_ != node._f1112_)
@@ -80,7 +80,7 @@ namespace EvviVan
                             SharedResources._c11f_ loc = SharedResources._f25ae_(def_catalog, def_lang, (Project != null) ? Project.file_name : null);
                             Project._f32c8_(node, loc);
                         }
-                        Project._f2087_(node);
+                        Project._f10f9_(node);
                         _f147e_(Project); // Empty all component caches which belong to a changed circuit
 
                         try
@@ -154,7 +154,7 @@ namespace EvviVan
                     if (circ._f211a_) if ((circ = _f13d1_(circ)) == null) return;
                     FTProject Project = _f7d6_(circ);
                     // The dialog opens only for circuits in the _ea7_ state.
-                    if (circ._f1ba5_._f261b_ != FTCircuit._c101_._ea7_) return;
+                    if (circ._f1ba5_._f261b_ != 0) return;
                     circ._f21d5_(true);
                     // These values are snapshots taken before the dialog, used after OK to find
                     // out what changed.

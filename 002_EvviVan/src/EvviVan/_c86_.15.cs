@@ -224,7 +224,7 @@ namespace EvviVan
 							//---------------------------------
 							// remove unnecessary information in references
 							//---------------------------------
-							circ.Components = FTCircuit._f22d2_(circ.Components, circ, SharedResources._f11b2_, Project, hashLibRef, ref changed, libreg);
+							circ.Components = FTCircuit.UpdateTerminalInfo(circ.Components, circ, SharedResources._f11b2_, Project, hashLibRef, ref changed, libreg, null);
 							circ.Components = FTCircuit._f23fb_(circ.Components, circ, SharedResources._f11b2_, Project, hashLibRef, ref changed, libreg);
 							circ.Components = FTCircuit._f2402_(circ.Components, circ, ref changed);
 
@@ -275,7 +275,7 @@ namespace EvviVan
 
                             // The result is computed only after all component transforms are done,
                             // because it reads the final component list.
-                            circ._f2121_ = FTCircuit._f248a_(circ.Components, circ, Project, objectReferences, projectReferences, componentCircuits, circ.Layers, circ._f1254_);
+                            circ._f2121_ = FTCircuit._f248a_(circ.Components, circ, Project, objectReferences, projectReferences, componentCircuits, circ.Layers, circ._f1254_, null);
 
                         }
 					}
@@ -563,9 +563,9 @@ namespace EvviVan
                                 FTCircuit._f744_(circ, proj, _f809_);
                                 // The page origin is the tile offset minus the margin, scaled back
                                 // by zoom, so each page draws the next slice of the circuit.
-                                circ._f21f4_(e.Graphics, newViewExtent,
+                                circ.DrawCircuit(e.Graphics, newViewExtent,
                                     _f1475_ - new _s19_(e.MarginBounds.Left / zoom + xoff, e.MarginBounds.Top / zoom + yoff),
-                                    _f37e_ * zoom, false, _f147b_ != null, null, _f165d_(circ));
+                                    _f37e_ * zoom, false, _f147b_ != null, null, _f165d_(circ), null);
                             }
                             catch { }
 

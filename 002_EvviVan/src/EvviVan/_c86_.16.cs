@@ -163,7 +163,7 @@ namespace EvviVan {
                                 }
                                 if (prj != null && prj._f32a9_ != null && prj._f32a9_._f20b8_(circ))
                                 {
-                                    prj._ff73_(circ, circ.file_name, _f809_); // update copy of circ in project dir
+                                    prj._f10ea_(circ, circ.file_name, null, _f809_); // update copy of circ in project dir
                                     new _c1eb_(this._f809_);
                                     prj._f2174_ = true;
                                     prj_wnd._f13ec_(prj);

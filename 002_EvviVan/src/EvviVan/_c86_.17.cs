@@ -191,7 +191,7 @@ namespace EvviVan {
 					}
 					// Установить глобальные атрибуты для всех проектов
 					foreach (FTProject proj in this.Projects)
-						if (proj != null && proj._f32a9_ != null) proj._f2087_(proj._f32a9_);
+						if (proj != null && proj._f32a9_ != null) proj._f10f9_(proj._f32a9_);
 				}
 				if (GalriVia.SharedResources._f110e_ != _f11e2_._f110e_)
 					GalriVia.SharedResources._f110e_ = _f11e2_._f110e_;

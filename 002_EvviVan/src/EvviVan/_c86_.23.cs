@@ -164,7 +164,7 @@ namespace EvviVan
 															settin_str = null;
 															foreach (_c166_._c167_._c16a_ action in mo._f2d2c_)
 															{
-																mo._f2d32_(action, par_.name, ref value, ref text, ref unit, ref settin_str);
+																mo.GetValueRange(action, par_.name, ref value, ref text, ref unit, ref settin_str);
 
 																if (value != null) break;
 															}

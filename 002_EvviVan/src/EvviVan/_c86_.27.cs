@@ -334,8 +334,8 @@ namespace EvviVan
         private string _f165b_;
         private string _f169a_;
         private int _f1696_;
-        // Line style items of the pen style drop-down, and the start (_f1745_, _f1747_-_f174f_)
-        // and end (_f1746_, _f1750_-_f1758_) cap items of the line start and end drop-downs.
+        // Line style items of the pen style drop-down, and the start (_f1746_, _f1747_-_f174f_)
+        // and end (_f1745_, _f1750_-_f1758_) cap items of the line start and end drop-downs.
         private System.Windows.Forms.ToolStripMenuItem _f173d_, _f173e_, _f173f_, _f1740_;
         private System.Windows.Forms.ToolStripMenuItem _f1745_, _f1746_, _f1747_, _f1748_, _f1749_, _f174a_, _f174b_, _f174c_, _f174d_, _f174e_, _f174f_;
         private System.Windows.Forms.ToolStripMenuItem _f1750_, _f1751_, _f1752_, _f1753_, _f1754_, _f1755_, _f1756_, _f1757_, _f1758_;

@@ -495,7 +495,7 @@ namespace EvviVan
 							&& timer_tag._f3384_ != FTCircuit._f2039_.Reset;
 
 						if (will_make_step) 
-							timer_tag._f33a9_();
+							timer_tag.SendChangedValues();
 						
 						foreach (FTCircuit circ in timer_tag._f531_)
 						{
@@ -555,7 +555,7 @@ namespace EvviVan
 											|| ftcomp._f26c6_ == FTObject.ObjectType._e133_
 											)
 										{
-											if (ftcomp._f2646_())
+											if (ftcomp.RefreshSigAttributes())
 												need_calc = true;
 										}
 									}

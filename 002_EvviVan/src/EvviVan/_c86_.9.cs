@@ -222,7 +222,7 @@ namespace EvviVan
                         if(changed_connections)
                             args._f125a_ = true;
 
-                        args.components = GalriVia.FTCircuit._f22d2_(args.components, args.ref_circ, args._f11b2_, args._f124b_, IdToCompTable, ref ChangedAnypoints, symbol_definitions, worker);
+                        args.components = GalriVia.FTCircuit.UpdateTerminalInfo(args.components, args.ref_circ, args._f11b2_, args._f124b_, IdToCompTable, ref ChangedAnypoints, symbol_definitions, worker);
                         if(ChangedAnypoints)
                             args._f69_ = true;
                         if(ChangedAnypoints)
@@ -439,14 +439,14 @@ namespace EvviVan
             // Recovery snapshot step: runs whenever a snapshot with a non-negative index is
             // attached, even when no components were passed. It writes the diagram and,
             // optionally, its project to temporary files.
-            if(args._f1250_ != null && args._f1250_._f2157_ != null && 0 <= args._f1250_._f501_)
+            if(args._f1250_ != null && args._f1250_.Components != null && 0 <= args._f1250_.level)
             {
                 GalriVia._c1eb_ IO = new GalriVia._c1eb_(null);
                 IO._f254a_ = "FluidSIM";
                 IO._f13be_ = _f10ad_;
-                GalriVia.FTCircuit SimCirc = new GalriVia.FTCircuit(null, args._f1250_._f2157_);
-                SimCirc.description = args._f1250_._f2158_;
-                SimCirc._f1ddc_ = args._f1250_._f1389_;
+                GalriVia.FTCircuit SimCirc = new GalriVia.FTCircuit(null, args._f1250_.Components);
+                SimCirc.description = args._f1250_.description;
+                SimCirc._f1ddc_ = args._f1250_._f1ddc_;
                 if(worker.CancellationPending)
                     e.Cancel = true;
                 else
@@ -468,9 +468,9 @@ namespace EvviVan
                         }
                         e.Cancel = true;
                     }
-                    else if(args._f1250_._f2159_ != null)
+                    else if(args._f1250_._f214f_ != null)
                     {
-                        GalriVia.FTProject SimProj = new GalriVia.FTProject(args._f1250_._f2159_);
+                        GalriVia.FTProject SimProj = new GalriVia.FTProject(args._f1250_._f214f_._f32a9_);
                         SimProj._f14ef_ = true;
                         if(worker.CancellationPending)
                         {
@@ -690,7 +690,7 @@ namespace EvviVan
                                                 // the file can be found again later.
                                                 if(args._f1251_ != null)
                                                 {
-                                                    circ._f215b_(args._f1250_._f501_, args._f1251_, args._f1252_, args._f1250_._f1389_);
+                                                    circ._f215b_(args._f1250_.level, args._f1251_, args._f1252_, args._f1250_._f1ddc_);
                                                     try
                                                     {
                                                         Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(RegKeyRecover);
@@ -724,7 +724,7 @@ namespace EvviVan
                                                     {
                                                         pos = wnd.PointToClient(System.Windows.Forms.Cursor.Position);
                                                         System.Windows.Forms.Control sub = null;
-                                                        if(wnd._f288_._f1ba5_._f261b_ != GalriVia.FTControl.Mode.selection)
+                                                        if(wnd._f288_._f1ba5_._f261b_ != GalriVia._f2616_.Mode_Directed)
                                                         {
                                                             sub = wnd.GetChildAtPoint(pos);
                                                             if(sub != null)

@@ -578,10 +578,41 @@ namespace EvviVan
             this.ObjectBrowserTab2.CheckOnClick = true;
             this.ObjectBrowserTab2.CheckedChanged += new System.EventHandler(this.ObjectBrowserTab2_CheckedChanged);
             this.MenuItemViewObjectBrowser.Click += new System.EventHandler(this.MenuItemObjectBrowserTab_Click);
-            this.toolStripButtonRepair.Click += new System.EventHandler(this.toolStripMenuItemRepairModeActive_Click);
-            this.MenuItemActivateRepairMode.Click += new System.EventHandler(this.toolStripMenuItemRepairModeActive_Click);
+            this.toolStripButtonRepair.Click += new System.EventHandler(this._f16e7_);
+            this.MenuItemActivateRepairMode.Click += new System.EventHandler(this._f16e6_);
+            // Shows the texts' keys (language "XX") instead of their translations; made visible
+            // in Load when the key table is built.
+            this._f1797_ = new ToolStripMenuItem("~MenuItemShowTextKeys") { Checked = true, Visible = false };
+            this._f1797_.Click += new System.EventHandler(this.toolStripMenuItemRepairModeActive_Click);
             this.MenuItemEdit.DropDownItems.AddRange(new ToolStripItem[] { this.MenuItemSelectAll, this.MenuItemGroup, this.MenuItemUngroup, this.MenuItemAlign, this.MenuItemAlignLeft, this.MenuItemAlignHCenter, this.MenuItemAlignRight, this.MenuItemAlignTop, this.MenuItemAlignVCenter, this.MenuItemAlignBottom, this.MenuItemTransform, this.MenuItemProperties, this.MenuItemRotate, this.MenuItemMirror, this.MenuItemMirrorHorizontally, this.MenuItemMirrorVertically, this.MenuItemEnableScale, this.MenuItemEnableRotate, this.MenuItemEditPolyline, this.MenuItemProtectConnectorTexts, this.MenuItemConnectAutomatically, this.MenuItemGroupComponents, this.MenuItemGroupComponentsToolStripMenuItem, this.MenuItemRenumberAll, this.ReplacePartsMergeChildren, this.MenuItemRenumberProjectPages });
             this.MenuItemOptions.DropDownItems.AddRange(new ToolStripItem[] { this.MenuItemCustomize, this.MenuItemRestoreDefaults, this.MenuItemExpertMode, this.AlwaysOpenProjectInProjectFileBrowserWindowToolStripMenuItem, this.OptionsMenuCircuitDiagramAlwaysOnTop });
+            this.MenuItemOptions.DropDownItems.Add(this._f1797_);
+            // Last used circuits and projects (filled from the registry), and the connector modes.
+            this._f16f8_ = new ToolStripMenuItem("~MenuItemLastFiles") { Enabled = false };
+            this._f178b_ = new ToolStripMenuItem("~MenuItemLastProjects") { Enabled = false };
+            this.MenuItemFile.DropDownItems.AddRange(new ToolStripItem[] { this._f16f8_, this._f178b_ });
+            this._f1736_ = new ToolStripMenuItem("~MenuItemDeleteAutomaticConnectors", null, this._f1564_);
+            this._f177d_ = new ToolStripMenuItem("~MenuItemDefineConnector", null, this._f1566_);
+            // Product catalogue items: only their visibility follows the feature switch.
+            this._f172b_ = new ToolStripMenuItem();
+            this._f172c_ = new ToolStripMenuItem();
+            this.MenuItemTools.DropDownItems.AddRange(new ToolStripItem[] { this._f1736_, this._f177d_ });
+            // Items of the pen style, line end and line start drop-downs; each paints its sample.
+            foreach (ToolStripMenuItem item in new[] { this._f173d_ = new ToolStripMenuItem(), this._f173e_ = new ToolStripMenuItem(), this._f173f_ = new ToolStripMenuItem(), this._f1740_ = new ToolStripMenuItem() })
+            {
+                item.Paint += new PaintEventHandler(this.toolStripPenStyle_DropDown_Paint);
+                this.toolStripPenStyle.DropDownItems.Add(item);
+            }
+            foreach (ToolStripMenuItem item in new[] { this._f1745_ = new ToolStripMenuItem(), this._f1750_ = new ToolStripMenuItem(), this._f1751_ = new ToolStripMenuItem(), this._f1752_ = new ToolStripMenuItem(), this._f1753_ = new ToolStripMenuItem(), this._f1754_ = new ToolStripMenuItem(), this._f1755_ = new ToolStripMenuItem(), this._f1756_ = new ToolStripMenuItem(), this._f1757_ = new ToolStripMenuItem(), this._f1758_ = new ToolStripMenuItem() })
+            {
+                item.Paint += new PaintEventHandler(this.toolStripLineEnd_PaintItem);
+                this.toolStripLineEnd.DropDownItems.Add(item);
+            }
+            foreach (ToolStripMenuItem item in new[] { this._f1746_ = new ToolStripMenuItem(), this._f1747_ = new ToolStripMenuItem(), this._f1748_ = new ToolStripMenuItem(), this._f1749_ = new ToolStripMenuItem(), this._f174a_ = new ToolStripMenuItem(), this._f174b_ = new ToolStripMenuItem(), this._f174c_ = new ToolStripMenuItem(), this._f174d_ = new ToolStripMenuItem(), this._f174e_ = new ToolStripMenuItem(), this._f174f_ = new ToolStripMenuItem() })
+            {
+                item.Paint += new PaintEventHandler(this.toolStripDropDownButtonOutEnd_PaintItem);
+                this.toolStripLineStart.DropDownItems.Add(item);
+            }
             this.MenuItemFile.DropDownItems.AddRange(new ToolStripItem[] { this.MenuItemNewWindow, this.MenuItemOpenFile, this.MenuItemOpenProject, this.MenuItemNew, this.MenuItemProjectNew, this.MenuItemCloseFile, this.MenuItemProjectSave, this.MenuItemSaveProjectAsComponentLibrary, this.FileProjectsMenuPrint, this.FileProjectsMenuPrintPreview, this.FileProjectsMenuReport, this.FileProjectsMenuWwwProto, this.MenuItemProjectSaveAs, this.MenuItemTomakeBitmap });
             this._f16fa_.Items.AddRange(new ToolStripItem[] { this.ToolStripButtonNew, this.ToolStripButtonOpen, this.ToolStripButtonSave, this.ToolStripButtonPrint, this.ToolStripButtonCopy, this.ToolStripButtonPaste, this.ToolStripButtonCut, this.ToolStripButtonProjectProps });
             this._f1726_.Items.AddRange(new ToolStripItem[] { this.ToolStripButtonZoomIn, this.ToolStripButtonZoomOut, this.ToolStripButtonLastView, this.ToolStripButtonFitToWindow, this.ToolStripButtonNoZoom, this.ToolStripButtonViewGrid, this.ToolStripButtonViewPageBorders, this.ToolStripButtonZoomRect, this.ToolStripButtonViewRulers, this.ToolStripButtonViewPageDividers });
@@ -683,6 +714,17 @@ namespace EvviVan
             this._f172f_.MouseMove += new MouseEventHandler(this._f13a9_);
             this._f172f_.MouseUp += new MouseEventHandler(this._f13ab_);
             this.toolStripContainer1.ContentPanel.Controls.AddRange(new Control[] { this._f1707_, this._f7f1_, this._f172f_, this._f172e_ });
+            // Tabs of the open circuit windows, shown while there are any.
+            this._f1706_ = new TabControl { Dock = DockStyle.Top, Height = 24, Visible = false };
+            this._f1706_.SelectedIndexChanged += new System.EventHandler(this.tabControl2_SelectedIndexChanged);
+            this.toolStripContainer1.ContentPanel.Controls.Add(this._f1706_);
+            // Background recalculation of the active circuit (_f16fc_) and of the others (_f16fb_).
+            this._f16fc_ = new System.ComponentModel.BackgroundWorker { WorkerSupportsCancellation = true };
+            this._f16fc_.DoWork += new System.ComponentModel.DoWorkEventHandler(this._f1390_);
+            this._f16fc_.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this._f1392_);
+            this._f16fb_ = new System.ComponentModel.BackgroundWorker { WorkerSupportsCancellation = true };
+            this._f16fb_.DoWork += new System.ComponentModel.DoWorkEventHandler(this._f1390_);
+            this._f16fb_.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this._f1392_);
             // statusStrip1
             this._f177f_.Visible = false;
             this._f1780_.Visible = false;

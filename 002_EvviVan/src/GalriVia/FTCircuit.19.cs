@@ -457,13 +457,13 @@ namespace GalriVia
 		/// (_f2460_), then the extents of what changed (_f2438_). Null when cancelled.
 		/// </summary>
 		public static FTCircuit._cee_<FTComponent> _f744_(FTCircuit._cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj,
-				FTObject._c127_ references, FTProject._c1cd_ ref_tree, Hashtable objectMap, Dictionary<string, _c1a0_> specs,
+				FTObject._c127_ references, FTProject._c1cd_ ref_tree, Hashtable objectMap, Dictionary<long, FTCircuit> compCircuits,
 				_c166_ options, out bool changed, out bool updated, out bool modified,
 				ref bool allowed, BackgroundWorker worker = null)
 		{
 			changed = updated = modified = false;
 			if (!allowed || comps == null) return comps;
-			updated = _f241d_(specs ?? new Dictionary<string, _c1a0_>(), comps, ref_circ, new List<long>(),
+			updated = _f241d_(new Dictionary<string, _c1a0_>(), comps, ref_circ, new List<long>(),
 				prj, references, ref_tree, objectMap, worker);
 			comps = _f2460_(comps, out changed, worker);
 			if (comps == null) return null;

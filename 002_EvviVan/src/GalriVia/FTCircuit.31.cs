@@ -167,7 +167,7 @@ namespace GalriVia
 
         #region Stueckliste
         /// <summary>Parts list: page filter, listed attributes, grouping and text style.</summary>
-        public class _c100_ : _cf9_
+        public partial class _c100_ : _cf9_
         {
             public enum _f20ee_
             {

@@ -142,6 +142,12 @@ namespace GalriVia
 
     public static bool _f2525_ = false;
 
+    /// <summary>Kiosk mode: double clicks in circuit windows are ignored while a dialog is open.</summary>
+    public static bool kiosk_mode = false;
+
+    /// <summary>Set while the simulation's animation timer runs.</summary>
+    public static bool animation_timer_running = false;
+
     public static IntPtr PDF = new IntPtr(0);
 
     public static FTPDFlib._c294_ _f2526_ = null;

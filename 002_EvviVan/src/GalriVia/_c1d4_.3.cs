@@ -212,7 +212,7 @@ namespace GalriVia
 			public delegate void SimStateChangedDelegate(long circuitId);
 
 			#region SendChangedValues
-			private void SendChangedValues()
+			public void SendChangedValues()
 			{
 				// The lock on the worker serialises sends; if it is still busy the values stay
 				// pending and are sent on a later cycle instead of queuing a second run.

@@ -19,6 +19,9 @@ namespace ValdeVan.EvviVan.Table.Base
         public List<Column> Columns = new List<Column>();
         // text height in drawing units before FontSizeFactor
         public double FontSize = 3.5;
+        // values of the drawing frame's attributes shown in a title block (a DrawingFrameAttributeCollection)
+        [XmlIgnore]
+        public Dictionary<string, string> PropertyCollection;
 
         public Table2D()
         {
@@ -50,6 +53,21 @@ namespace ValdeVan.EvviVan.Table.Base
         }
 
         static readonly XmlSerializer serializer = new XmlSerializer(typeof(Table2D));
+
+        // the leading rows marked as header
+        public int GetNumberOfHeaderRows()
+        {
+            int n = 0;
+            while (n < Rows.Count && Rows[n].IsHeader) n++;
+            return n;
+        }
+
+        /// <summary>A table saved as a file of its own (a .tbl file: the table's XML).</summary>
+        public static Table2D CreateFromXmlFile(string filename)
+        {
+            using (FileStream stream = File.OpenRead(filename))
+                return (Table2D)serializer.Deserialize(stream);
+        }
 
         /// <summary>
         /// Writes the table as one element named by the circuit file's table tag, with Ident as
@@ -147,6 +165,7 @@ namespace ValdeVan.EvviVan.Table.Base
 
     public class Row
     {
+        public bool IsHeader;
         public double Height = 5;
         public List<CellBase> Cells = new List<CellBase>();
     }
@@ -208,6 +227,11 @@ namespace ValdeVan.EvviVan.FlexList.Base
         public string Ident;
         public string Name = "";
         public List<string> Columns = new List<string>();
+        // columns the list is sorted by, first one first
+        public List<string> SortColumns = new List<string>();
+
+        [XmlIgnore]
+        public FlexListView View { get { return new FlexListView(this); } }
 
         static readonly XmlSerializer serializer = new XmlSerializer(typeof(FlexListDefinition));
 
@@ -231,6 +255,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
                 FlexListDefinition read = (FlexListDefinition)serializer.Deserialize(reader);
                 Name = read.Name;
                 Columns = read.Columns;
+                SortColumns = read.SortColumns;
             }
         }
 
@@ -238,7 +263,28 @@ namespace ValdeVan.EvviVan.FlexList.Base
         {
             FlexListDefinition copy = (FlexListDefinition)MemberwiseClone();
             copy.Columns = new List<string>(Columns);
+            copy.SortColumns = new List<string>(SortColumns);
             return copy;
+        }
+    }
+
+    /// <summary>The layout of a list: the cells of a position (one entry) row.</summary>
+    public class FlexListView
+    {
+        readonly FlexListDefinition definition;
+
+        public FlexListView(FlexListDefinition definition)
+        {
+            this.definition = definition;
+        }
+
+        // an empty cell under each column
+        public List<ValdeVan.EvviVan.Table.Base.CellBase> GetPositionRowCells()
+        {
+            List<ValdeVan.EvviVan.Table.Base.CellBase> cells = new List<ValdeVan.EvviVan.Table.Base.CellBase>();
+            foreach (string column in definition.Columns)
+                cells.Add(new ValdeVan.EvviVan.Table.Base.CellBase());
+            return cells;
         }
     }
 }

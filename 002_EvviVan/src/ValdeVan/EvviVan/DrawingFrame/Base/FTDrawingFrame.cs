@@ -87,7 +87,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base
         public VerticalAlignment VAlign = VerticalAlignment.bottom;
     }
 
-    public class FTDrawingFrame
+    public partial class FTDrawingFrame
     {
         /// <summary>Description of the frame (a "~" key or plain text).</summary>
         public string Name;
@@ -95,13 +95,15 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base
         /// <summary>Size of the template the frame is made from.</summary>
         public FTDrawingSize Model = new FTDrawingSize();
         public FTPageDividerData PageDividerRowData = new FTPageDividerData { FixedNumber = 4, NumberingScheme = PageDivisionData.DividerCountMode._ea7_ };
-        public FTPageDividerData PageDividerColumnData = new FTPageDividerData { FixedNumber = 8, NumberingScheme = PageDivisionData.DividerCountMode._ea8_, FirstItem = "1" };
+        public FTPageDividerData PageDividerColumnData = new FTPageDividerData { FixedNumber = 8, NumberingScheme = PageDivisionData.DividerCountMode._ea6_, FirstItem = "1" };
         public bool ShowPageDivision = true;
         public bool SkipIOinPageDivision = true;
         public bool ShowEdgeMarks;
         public bool ShowCenteringMarks;
         public bool ShowFoldingMarks;
         public FTTitleBlockLocation TitleBlock = new FTTitleBlockLocation();
+        /// <summary>The table file (.tbl) the title block is made from.</summary>
+        public string TitleBlockTemplateFile = "";
         /// <summary>Outer and inner border lines.</summary>
         public FTBorderLine _f48f9_ = new FTBorderLine(), _f48fa_ = new FTBorderLine();
         /// <summary>Outer and inner border margins.</summary>

@@ -276,7 +276,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
             // Any mode other than the two letter modes shows as "1..99".
             switch (mode)
             {
-                case PageDivisionData.DividerCountMode._ea6_:
+                case PageDivisionData.DividerCountMode._ea8_:
                     return "a..z";
                 case PageDivisionData.DividerCountMode._ea7_:
                     return "A..Z";
@@ -292,12 +292,12 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
             switch (mode)
             {
                 case "a..z":
-                    return PageDivisionData.DividerCountMode._ea6_;
+                    return PageDivisionData.DividerCountMode._ea8_;
                 case "A..Z":
                     return PageDivisionData.DividerCountMode._ea7_;
                 case "1..99":
                 default:
-                    return PageDivisionData.DividerCountMode._ea8_;
+                    return PageDivisionData.DividerCountMode._ea6_;
             }
         }
 

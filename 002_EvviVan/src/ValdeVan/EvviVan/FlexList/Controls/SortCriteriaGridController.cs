@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using SourceGrid.Selection;
 
 namespace ValdeVan.EvviVan.FlexList.Controls
 {
