@@ -17,6 +17,8 @@ namespace EvviVan {
 		public string filename;
 		public string format = "TIF", defaultPath;
 		public bool exportCrossReferenceLinks = true, encodeUnicodeCharacters;
+		/// <summary>What the DXF writer takes from this dialog: texts with Unicode escapes.</summary>
+		public bool DxfOptions => encodeUnicodeCharacters;
 		public bool overrideLinkColor = true;
 		public Color linkColor = Color.MediumBlue;
 		public int colorDepth = 24;

@@ -456,7 +456,7 @@ namespace EvviVan
 							frm.WindowState = FormWindowState.Normal;
 						}
 					}
-					SetDiagramWindowsPos();
+					RecalculateDockLayout();
 					frm.FormBorderStyle = FormBorderStyle.SizableToolWindow;
 					// The floating position and size are stored after the border style change, so
 					// they reflect the tool-window frame.
@@ -768,6 +768,22 @@ namespace EvviVan
 			foreach (_c17_ w in _f10b2_)
 				if (w.Visible && w.RectangleToScreen(w.ClientRectangle).Contains(pos)) return w;
 			return null;
+		}
+	}
+
+	public partial class _c20_
+	{
+		// The wheel over the library window scrolls its tree, the system's number of rows per notch.
+		public void ProcessMouseWheel(MouseEventArgs e)
+		{
+			TreeNode top = tree.TopNode;
+			for (int n = e.Delta / 120 * SystemInformation.MouseWheelScrollLines; top != null && n != 0; n -= Math.Sign(n))
+			{
+				TreeNode next = n > 0 ? top.PrevVisibleNode : top.NextVisibleNode;
+				if (next == null) break;
+				top = next;
+			}
+			if (top != null) tree.TopNode = top;
 		}
 	}
 }

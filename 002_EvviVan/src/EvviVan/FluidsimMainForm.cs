@@ -362,7 +362,7 @@ namespace EvviVan
                         MenuItemViewFitToWindow.Enabled = ToolStripButtonFitToWindow.Enabled = (_f1202_._f288_.Components.Count > 0);
                         MenuItemViewZoomRect.Enabled = ToolStripButtonZoomRect.Enabled = (_f1202_._f288_.Components.Count > 0);
                         MenuItemViewZoomRect.Checked = ToolStripButtonZoomRect.Checked = _f1202_._f4d8_();
-                        MenuItemViewPreviousView.Enabled = ToolStripButtonLastView.Enabled = _f1202_.enable_last_view;
+                        MenuItemViewPreviousView.Enabled = ToolStripButtonLastView.Enabled = _f1202_._f2f5_;
                         // The no-zoom button counts as checked when the total zoom equals the DPI
                         // scale, which is the 100 % view on this display.
                         MenuItemViewNoZoom.Enabled = ToolStripButtonNoZoom.Enabled = true; ToolStripButtonNoZoom.Checked = GalriVia.FTCompare._f2c54_(_f1202_._f28d_(), GalriVia.SharedResources.dpi_scale);
@@ -726,10 +726,10 @@ namespace EvviVan
                     ToolStripButtonStop.Checked = ((_f1202_ != null) && (_f1202_._f288_ != null) && simulationStopped);
                     // Stepping back needs a snapshot index above 1, and forward needs one before
                     // the last snapshot. With 10 snapshots, index 9 disables Forward.
-                    if (_f1202_.simulation_snapshots != null)
+                    if (_f1202_._f2b1_ != null)
                     {
-                        MenuItemSimStepBack.Enabled = ToolStripButtonStepBack.Enabled = (_f1202_.simulation_snapshot_index > 1);
-                        MenuItemSimForward.Enabled = ToolStripButtonForward.Enabled = (_f1202_.simulation_snapshots != null) && (_f1202_.simulation_snapshot_index < _f1202_.simulation_snapshots.Length - 1);
+                        MenuItemSimStepBack.Enabled = ToolStripButtonStepBack.Enabled = (_f1202_._f2b2_ > 1);
+                        MenuItemSimForward.Enabled = ToolStripButtonForward.Enabled = (_f1202_._f2b1_ != null) && (_f1202_._f2b2_ < _f1202_._f2b1_.Length - 1);
                     } else
                     {
                         MenuItemSimForward.Enabled = MenuItemSimRewind.Enabled = false;
@@ -743,13 +743,13 @@ namespace EvviVan
                     ToolStripButtonPause.Checked = (terminal_simu_state == Didactic._fbbb_._e57_);
                     ToolStripButtonStop.Enabled = ToolStripButtonExecute.Enabled = ToolStripButtonPause.Enabled = true;
                     MenuItemSimStop.Enabled = MenuItemSimExecute.Enabled = MenuItemSimPause.Enabled = true;
-                    MenuItemSimStepBack.Enabled = ToolStripButtonStepBack.Enabled = (_f1202_.simulation_snapshot_index > 1);
-                    MenuItemSimForward.Enabled = ToolStripButtonForward.Enabled = (_f1202_.simulation_snapshots != null) && (_f1202_.simulation_snapshot_index < _f1202_.simulation_snapshots.Length - 1);
-                } else if ((_f1202_ != null) && (_f1202_.simulation_snapshots != null))
+                    MenuItemSimStepBack.Enabled = ToolStripButtonStepBack.Enabled = (_f1202_._f2b2_ > 1);
+                    MenuItemSimForward.Enabled = ToolStripButtonForward.Enabled = (_f1202_._f2b1_ != null) && (_f1202_._f2b2_ < _f1202_._f2b1_.Length - 1);
+                } else if ((_f1202_ != null) && (_f1202_._f2b1_ != null))
                 {
-                    MenuItemSimStepBack.Enabled = ToolStripButtonStepBack.Enabled = (_f1202_.simulation_snapshot_index > 1);
-                    MenuItemSimRewind.Enabled = ToolStripButtonRewind.Enabled = (_f1202_.simulation_snapshot_index > 1);
-                    MenuItemSimForward.Enabled = ToolStripButtonForward.Enabled = (_f1202_.simulation_snapshot_index < _f1202_.simulation_snapshots.Length - 1);
+                    MenuItemSimStepBack.Enabled = ToolStripButtonStepBack.Enabled = (_f1202_._f2b2_ > 1);
+                    MenuItemSimRewind.Enabled = ToolStripButtonRewind.Enabled = (_f1202_._f2b2_ > 1);
+                    MenuItemSimForward.Enabled = ToolStripButtonForward.Enabled = (_f1202_._f2b2_ < _f1202_._f2b1_.Length - 1);
                     ToolStripButtonStop.Checked = ToolStripButtonExecute.Checked = ToolStripButtonPause.Checked = ToolStripButtonForward.Checked = ToolStripButtonRewind.Checked = ToolStripButtonStepBack.Checked = ToolStripButtonStep.Checked = ToolStripButtonStateChange.Checked = false;
                     ToolStripButtonStop.Enabled = ToolStripButtonExecute.Enabled = ToolStripButtonPause.Enabled = ToolStripButtonStep.Enabled = ToolStripButtonStateChange.Enabled = false;
                     MenuItemSimStop.Enabled = MenuItemSimExecute.Enabled = MenuItemSimPause.Enabled = MenuItemSimStep.Enabled = MenuItemSimStateChange.Enabled = false;
@@ -894,6 +894,74 @@ namespace EvviVan
             } catch
             {
             }
+        }
+
+        // The second view of the active circuit when the window is split (null: not split).
+        private Form split_window;
+
+        // Tool windows beside the circuit windows (null: not shown); their panels hold the tools.
+        private ToolWindow tool_window_1, tool_window_2, tool_window_3;
+
+        private class ToolWindow : Form
+        {
+            public Panel tool_panel;
+        }
+
+        // Ends repair mode in the active circuit window: it goes back to normal editing.
+        private void deactivate_repair_mode()
+        {
+            if (_f1202_ != null && _f1202_._f4cc_()) _f1202_._f545_();
+        }
+
+        // The product-database entries of the insert menu can be used only with a circuit open;
+        // rebuild also refills them from the database files.
+        private void update_insert_menus(_c17_ window, bool rebuild)
+        {
+            if (rebuild) _f130a_();
+            foreach (ToolStripItem item in MenuItemInsertFromCustomDB.DropDownItems)
+                item.Enabled = window != null && window._f288_ != null && MenuItemInsertFromCustomDB.Enabled;
+        }
+
+        public partial class _c88_
+        {
+            // Circuit windows are not kept above the other windows.
+            public bool DisableAlwaysOnTop;
+            // A project opens in a new project window instead of the project file browser.
+            public bool NewProjectWindow;
+        }
+    }
+
+    public partial class _c17_
+    {
+        // Terminal descriptions are shown while the circuit shows connector descriptions.
+        public bool show_terminal_descriptions()
+        {
+            return _f288_ != null && _f288_._f2028_ != GalriVia.FTCircuit._f2027_.None;
+        }
+
+        // Dropping a part onto a connector connects it there while automatic connecting is on.
+        public bool connect_while_there_enabled()
+        {
+            return ParentWnd._f11e2_._f1145_;
+        }
+
+        // Closes the drop-downs left open on the window's tool strips.
+        public void close_all_title_bar_buttons()
+        {
+            foreach (Control c in Controls)
+                if (c is ToolStrip)
+                    foreach (ToolStripItem item in ((ToolStrip)c).Items)
+                        if (item is ToolStripDropDownItem) ((ToolStripDropDownItem)item).HideDropDown();
+        }
+    }
+
+    public partial class _c20_
+    {
+        // Library > Delete all components on the page: possible for a library the user opened that
+        // holds circuits. Callers only ask (only_check); the window deletes nothing itself.
+        public bool all_components_on_active_library_page_can_be_deleted(bool only_check)
+        {
+            return shown != null && shown != _f6cb_ && shown._f32a9_ != null && shown._f32a9_.AllCircuits.Count > 0;
         }
     }
 }

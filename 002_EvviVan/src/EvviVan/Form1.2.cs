@@ -826,27 +826,27 @@ namespace EvviVan
                             // A negative width means the conduction-line dialog has not been used
                             // yet, so it is seeded from the application settings. Later calls
                             // reuse the last accepted values.
-                            if (m_LastLineWidth < 0)
+                            if (_f157e_ < 0)
                             {
-                                m_LastLineWidth = AppSettings.DefaultLineWidth;
-                                m_LastImperial = AppSettings.ImperialUnit;
+                                _f157e_ = _f11e2_._f112e_(_f1202_._f288_._f1ddc_);
+                                _f157f_ = _f11e2_._f1119_;
                             }
 
-                            LineDiaDlg LineDlg = new LineDiaDlg(_f1202_.DrawPanel, false, true, false, m_LastConductionType, m_LastImperial, m_LastLineWidth, m_bSyncConductor, m_LastSwitchType, m_LastLengthType, m_LastXRatioType, m_MouseEventLengthType, m_iXDefault);
+                            FluidPropertyDlg LineDlg = new FluidPropertyDlg(_f1202_._f299_, false, true, false, _f157d_, _f157f_, _f157e_, _f1580_, _f1581_, _f1582_, _f1584_, _f1583_, _f1585_);
 
                             bool bOK = true;
 
                             if (LineDlg.ShowDialog(this) == DialogResult.OK)
                             {
-                                m_LastConductionType = LineDlg.ConductionTypeIndex;
-                                m_LastLineWidth = LineDlg.distance;
-                                m_LastImperial = LineDlg.unit;
-                                m_bSyncConductor = LineDlg.SyncConductor;
-                                m_LastSwitchType = LineDlg.SwitchTypeIndex;
-                                m_LastLengthType = LineDlg.LengthTypeIndex;
-                                m_MouseEventLengthType = LineDlg.MouseEditorLengthType;
-                                m_LastXRatioType = LineDlg.XRatioType;
-                                m_iXDefault = LineDlg.iXRatioDefault;
+                                _f157d_ = LineDlg.lineCount;
+                                _f157e_ = LineDlg.distance;
+                                _f157f_ = LineDlg.unit;
+                                _f1580_ = LineDlg.startStyle;
+                                _f1581_ = LineDlg.endStyle;
+                                _f1582_ = LineDlg.startShowId;
+                                _f1583_ = LineDlg.startCrossReference;
+                                _f1584_ = LineDlg.endShowId;
+                                _f1585_ = LineDlg.endCrossReference;
                             }
                             else
                                 bOK = false;
@@ -854,7 +854,7 @@ namespace EvviVan
                             // The line tool starts only when the dialog was confirmed. Cancelling
                             // keeps the previous remembered values.
                             if (bOK)
-                                _f1202_.AddConductionLine(LineDlg.ConductionType, LineDlg.iSwitchType);
+                                _f1202_.SetMode_AddComponent(LineDlg.connectionType, LineDlg.setMulti);
                         }
                         catch
                         {
@@ -1050,6 +1050,17 @@ namespace EvviVan
                 image_format = null;
                 return false;
             }
+        }
+    }
+
+    public partial class _c17_
+    {
+        // Set by Shift when a draw command is chosen: the next new object is placed flipped.
+        public bool flip_new;
+
+        public void FlipNew()
+        {
+            flip_new = !flip_new;
         }
     }
 }

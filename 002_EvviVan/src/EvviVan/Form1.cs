@@ -513,7 +513,7 @@ namespace EvviVan
                                         FTProject prj = _f7d6_(circ);
                                         if (prj != null)
                                         {
-                                            prj._ff73_(circ, n_circ, this._f809_);
+                                            prj._f10ea_(circ, n_circ, null, this._f809_);
                                             if (!changed_projects.Contains(prj))
                                                 changed_projects.Add(prj);
                                         }
@@ -613,7 +613,7 @@ namespace EvviVan
                 FTCircuit n_circ = _f13db_(ref o_circ.file_name, out services);
 
                 if (n_circ == null
-                    || !prj._ff73_(o_circ, n_circ, _f809_))
+                    || !prj._f10ea_(o_circ, n_circ, null, _f809_))
                     return null;
                 o_circ = n_circ;
                 prj_wnd._f13ec_(prj);

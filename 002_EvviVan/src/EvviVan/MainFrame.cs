@@ -156,6 +156,43 @@ namespace EvviVan
     {
     }
 
+    // Circuit files still to be checked by the debug check (null: none pending).
+    private List<string> circuit_files_to_check;
+    // The visual modes of the mode switch menu.
+    private bool OutInDoors_design_mode, OutInDoors_flowsim_mode, OutInDoors_maa_mode, OutInDoors_teardown_mode;
+    // The task assistant beside the circuit windows: messages and file name display.
+    private TaskAssistant TaskAssistant = new TaskAssistant();
+
+    // Closes every circuit window; each asks to save its changes as it closes.
+    private void MenuItemCloseAllDocuments_Click(object sender, EventArgs e)
+    {
+      foreach (_c17_ v in (System.Collections.ArrayList)_f10b2_.Clone()) v.Close();
+    }
+
+    // Checks the chosen mode item alone among its menu's items; the mode flags follow its name.
+    private void SetVisualMode(ToolStripMenuItem item)
+    {
+      if (item.Owner != null)
+        foreach (ToolStripItem i in item.Owner.Items)
+          if (i is ToolStripMenuItem) ((ToolStripMenuItem)i).Checked = i == item;
+      OutInDoors_design_mode = item.Name.Contains("Design");
+      OutInDoors_flowsim_mode = item.Name.Contains("FlowSim");
+      OutInDoors_maa_mode = item.Name.Contains("MachineApplications");
+      OutInDoors_teardown_mode = item.Name.Contains("Teardown");
+      _f121a_();
+    }
+
+    // A password-protected project file (and the circuit's own file) may be used only after its
+    // password is entered; no project means nothing to check.
+    private bool CheckProjectPassword(FTProject prj, FTCircuit circ)
+    {
+      _c1eb_ xml = new _c1eb_(_f809_);
+      foreach (string file_name in new string[] { prj == null ? null : prj.file_name, circ == null ? null : circ.file_name })
+        if (!string.IsNullOrEmpty(file_name) && File.Exists(file_name) && xml._f3730_(file_name) && _f13d8_(xml, file_name) == null)
+          return false;
+      return true;
+    }
+
     private void MenuItemDebugCheckAllCircuits_Click(object sender, EventArgs e)
     {
       try
@@ -226,7 +263,7 @@ namespace EvviVan
       OutInDoors_flowsim_mode = false;
       OutInDoors_maa_mode = false;
       OutInDoors_teardown_mode = false;
-      _f1202_.CmdDesignWithoutSimulation();
+      _f1202_._f545_();
     }
 
     private void MenuItemSwitchToDesignMode_Click(object sender, EventArgs e)
@@ -367,7 +404,8 @@ namespace EvviVan
 
     private void SelectionReplaceParts_Click(object sender, EventArgs e)
     {
-      CmdSelectedPartsToSingleParts(_f10c0_);
+      if (_f1202_ != null && _f1202_._f55e_(false)) _f1202_.InvalidateAllViews(false);
+      _f121a_();
     }
 
     private void SelectionMerge_Children_Click(object sender, EventArgs e)
@@ -377,7 +415,7 @@ namespace EvviVan
       if (ReplacePartsMergeChildren.Checked)
       {
         ReplacePartsMergeChildren.Checked = false;
-        _f1202_.CancelDistributogramGeneration();
+        _f1202_._f545_();
         _f121a_();
         return;
       }
@@ -385,14 +423,14 @@ namespace EvviVan
       {
         if (_f1202_ != null && _f1202_._f288_ != null)
         {
-          ComponentFilter dlg = new ComponentFilter(_f1202_.PNUModellBibliothek,false,false,true,0, TaskAssistant.ComponentFilterSettings ,TaskAssistant.GetComponentReplacementFilter(_f1202_._f288_.CircuitDesignMode),FTComponent.ComponentGraphics.eGraphSize.Undefined,  FTComponent.ComponentGraphics.eGraphSize.Undefined,false,false,false,false);
+          FluidPropertyDlg dlg = new FluidPropertyDlg(_f1202_._f299_,false,false,true,0, _f11e2_._f1119_ ,_f11e2_._f112e_(_f1202_._f288_._f1ddc_),FTComponent.ComponentGraphics._f2749_.Undefined,  FTComponent.ComponentGraphics._f2749_.Undefined,false,false,false,false);
           if (dlg.ShowDialog(this)==DialogResult.OK)
           {
-            _f1202_.CancelDistributogramGeneration();
+            _f1202_._f545_();
             // The merge runs only if the item was not checked in the meantime.
             if (!ReplacePartsMergeChildren.Checked)
             {
-              _f1202_.CmdMergePartsFromSelectionrecursively(dlg.selectiondata_filters, dlg.FilterCbxAKB);
+              _f1202_._f4d0_(dlg.connectionType, dlg.setMulti);
               _f1202_.InvalidateAllViews(false);
             }
             _f121a_();

@@ -489,7 +489,7 @@ namespace EvviVan
 				{
 					// Simulation stoppen
 					sp = (_c1d4_._c1da_)sp_timer.Tag;
-					sp._f339a_();
+					sp.StopSimulation();
 					// Taking the lock waits for a simulation step holding it to finish. The pause
 					// of 250 ms gives the stop request time to take effect before the timer is
 					// stopped.
@@ -497,7 +497,7 @@ namespace EvviVan
 						Thread.Sleep(250);
 					sp_timer.Stop();
 					sp._f3384_ = FTCircuit._f2039_.None;
-					sp._f33af_();
+					sp.AbortSimulation();
 					sp_timer.Tag = null;
 					SimTimer.Remove(sp_timer);
 					sp_timer.Dispose();
@@ -519,7 +519,7 @@ namespace EvviVan
 							InvalidateAllViews(circ, true);
 						}
 
-					_f1385_(sp);
+					UpdateSimulationTime(sp);
 					sp.Dispose();
 				}
 			}
@@ -614,7 +614,7 @@ namespace EvviVan
 					{
 						if (!Node._f32a2_(wnds[0]._f288_))
 							return false;
-						Project._f32c5_(Node, _f809_);
+						Project._f32c5_(Node, null, _f809_);
 						return true;
 					}
 
@@ -632,7 +632,7 @@ namespace EvviVan
 							_f14ea_(Project, file_name);
 
 						// in views laden
-						Project._f32c5_(Node, _f809_);
+						Project._f32c5_(Node, null, _f809_);
 
 						// auf View eintragen
 						_f16ac_(file_name, false);
@@ -932,7 +932,7 @@ namespace EvviVan
 						Project._f2174_ = true;
 						// Projektbaum neu laden
 						prj_wnd._f13ec_(Project);
-						Project._f32c5_(node, _f809_);
+						Project._f32c5_(node, null, _f809_);
 
 						_f141e_();
 						_f13e9_(circ, window_id);

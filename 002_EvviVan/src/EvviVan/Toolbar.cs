@@ -740,7 +740,7 @@ namespace EvviVan
                         {
                             // Symbols with an alternative name reuse its target, but never replace
                             // a key that already exists.
-                            foreach (_c166_._c167_ sym in _f809_._f2e09_)
+                            foreach (_c166_._c167_ sym in _f809_.ComponentTypes)
                                 if (!String.IsNullOrEmpty(sym._f2d22_) &&
                                         comp_jumps.ContainsKey(sym._f2d22_.ToLower()) &&
                                         !comp_jumps.ContainsKey(sym._f1239_.ToLower()))

@@ -86,8 +86,7 @@ namespace EvviVan
         private RadioButton radioButtonVTran2;
         private Button buttonRemoveImage;
         private NumericUpDown numericUpDownCutFrom;
-        private TabPage tabPageDesignatingSystem;
-        private Control _fa6e_;
+        private Control _fa6e_ = new Control();
         private double ps_bitmap_w;
         private double ps_bitmap_h;
         private double ps_point_w;

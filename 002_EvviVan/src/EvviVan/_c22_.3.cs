@@ -1979,7 +1979,8 @@ namespace EvviVan
 			circ._f2171_();
 			circ._f20a1_();
 
-			richTextBox1.Lines=null;
+			// An empty array rather than null: Mono's Lines setter does not accept null.
+			richTextBox1.Lines=new string[0];
 
 			// The attribute grid is cleared and rebuilt only when no message box is open.
 			if (!_f59_)

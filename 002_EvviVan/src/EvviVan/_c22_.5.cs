@@ -676,8 +676,8 @@ namespace EvviVan
         }
         private void comboBoxDesignatingSystem_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (tabControlProperties.TabPages.Contains(tabPageDesignatingSystem))
-                tabControlProperties.SelectedTab = tabPageDesignatingSystem;
+            if (tabControlProperties.TabPages.Contains(tabPageIdentification))
+                tabControlProperties.SelectedTab = tabPageIdentification;
         }
 
         public void _f7a_(object state, EventArgs myEventArgs)
@@ -867,7 +867,7 @@ namespace EvviVan
         private void textBoxDesignationFromParentObject_TextChanged(object sender, EventArgs e)
         {
             // If the designating-system tab is not shown, textBoxUserEditTextObjectID mirrors textBoxObjectID directly.
-            if (!tabControlProperties.TabPages.Contains(tabPageDesignatingSystem))
+            if (!tabControlProperties.TabPages.Contains(tabPageIdentification))
                 textBoxUserEditTextObjectID.Text = textBoxObjectID.Text;
 
             try

@@ -1439,7 +1439,6 @@ namespace EvviVan
       // DatagridViewUserdefined
       // 
       this.DatagridViewUserdefined.AllowUserToResizeRows = false;
-      this.DatagridViewUserdefined.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
       this.DatagridViewUserdefined.BackgroundColor = System.Drawing.SystemColors.Control;
       this.DatagridViewUserdefined.BorderStyle = System.Windows.Forms.BorderStyle.None;
       this.DatagridViewUserdefined.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
@@ -1448,6 +1447,8 @@ namespace EvviVan
             this.Value1,
             this.Display1,
             this.Comment});
+      // Set after the columns: Mono sizes a new column against the new-row line, which has no cell for it yet.
+      this.DatagridViewUserdefined.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
       this.DatagridViewUserdefined.Dock = System.Windows.Forms.DockStyle.Bottom;
       this.DatagridViewUserdefined.Location = new System.Drawing.Point(0, 28);
       this.DatagridViewUserdefined.Name = "DatagridViewUserdefined";
@@ -3066,7 +3067,6 @@ namespace EvviVan
       // dgridTerminals
       // 
       this.dgridTerminals.AllowUserToResizeRows = false;
-      this.dgridTerminals.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
       this.dgridTerminals.BackgroundColor = System.Drawing.SystemColors.Control;
       this.dgridTerminals.BorderStyle = System.Windows.Forms.BorderStyle.None;
       this.dgridTerminals.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
@@ -3077,6 +3077,8 @@ namespace EvviVan
             this.Column2,
             this.Column1,
             this.columnFindTerminalTarget});
+      // Set after the columns: Mono sizes a new column against the new-row line, which has no cell for it yet.
+      this.dgridTerminals.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
       this.dgridTerminals.Dock = System.Windows.Forms.DockStyle.Bottom;
       this.dgridTerminals.EditMode = System.Windows.Forms.DataGridViewEditMode.EditOnEnter;
       this.dgridTerminals.Location = new System.Drawing.Point(0, 28);

@@ -650,7 +650,7 @@
                             // runs.
                             if (!_f177d_.Checked)
                             {
-                                _f1202_._f4d0_(cd.connectionType, cd.lineCount);     // execute the command
+                                _f1202_._f4d0_(cd.connectionType, cd.setMulti);     // execute the command
                                 _f1202_.InvalidateAllViews(false);
                             }
 

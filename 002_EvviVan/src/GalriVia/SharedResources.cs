@@ -131,6 +131,21 @@ namespace GalriVia
 
     public static bool NoDiagramSamples = false;
 
+    /// <summary>View options of the main window's menus: the preview shows the real component, the filter the real fluid.</summary>
+    public static bool UseActualComponentForPreview = false, UseActualFluidForFilter = false;
+
+    /// <summary>The main window's tool windows are shown.</summary>
+    public static bool ShowToolWindows = false;
+
+    /// <summary>File names are shown with their extensions.</summary>
+    public static bool ShowFileExtensions = false;
+
+    /// <summary>Opening a demo project rebuilds it; batch conversions turn this off.</summary>
+    public static bool RebuildDemoProjects = true;
+
+    /// <summary>Arguments passed to the registration program.</summary>
+    public static string SuperVisorModeRegisterCommandLine = "";
+
     public static bool _f2522_ = false;
 
     /// <summary>

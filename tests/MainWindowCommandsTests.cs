@@ -1,0 +1,56 @@
+using System.IO;
+using System.Linq;
+using EvviVan;
+using GalriVia;
+using Xunit;
+
+// File > Export as DXF of the main window: the circuit's lines and designations written as DXF
+// entities, read back through GalriVia's DXF import.
+public class MainWindowCommandsTests
+{
+    static FTCircuit TwoConnectedSymbols()
+    {
+        var circ = new FTCircuit((_c166_)null);
+        FTComponent plug = FTCircuit._f24ac_(1, FTConnector._f2b1c_._e18f_, FTObject._c297_.Pneumatic, 1.0, false);
+        FTComponent exhaust = FTCircuit._f24ac_(1, FTConnector._f2b1c_._e194_, FTObject._c297_.Pneumatic, 1.0, false);
+        plug.GraphProps.origin = new PointD(10, 10);
+        exhaust.GraphProps.origin = new PointD(50, 10);
+        circ.Components.Add(plug);
+        circ.Components.Add(exhaust);
+        FTConnector a = plug._f2af3_(), b = exhaust._f2af3_();
+        a.Connect(b, new[] { a.Origin, b.Origin }, true, false);
+        return circ;
+    }
+
+    [Fact]
+    public void DxfExportWritesLinesThatImportReadsBack()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "evvivan-export.dxf");
+        try
+        {
+            Assert.True(new DxfImageExport(null, null).Open(file, TwoConnectedSymbols(), 1.0, null, 0, false));
+
+            string[] lines = File.ReadAllLines(file);
+            Assert.Contains("LINE", lines);
+            Assert.Equal("EOF", lines.Last());
+            Assert.NotNull(new _c15f_(null, null)._f2cbb_(file, null, 4, false, false, false));
+        }
+        finally { File.Delete(file); }
+    }
+
+    [Fact]
+    public void DxfTextsEscapeNonAsciiOnlyWhenAsked()
+    {
+        FTCircuit circ = TwoConnectedSymbols();
+        ((FTComponent)circ.Components[0]).designation = "Ä1";
+        string file = Path.Combine(Path.GetTempPath(), "evvivan-text.dxf");
+        try
+        {
+            new DxfImageExport(null, null).Open(file, circ, 1.0, null, 0, true);
+            Assert.Contains("\\U+00C41", File.ReadAllLines(file));
+            new DxfImageExport(null, null).Open(file, circ, 1.0, null, 0, false);
+            Assert.Contains("?1", File.ReadAllLines(file));
+        }
+        finally { File.Delete(file); }
+    }
+}
