@@ -1,11 +1,75 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using EvviVan;
 using GalriVia;
 using Xunit;
 
 // What the circuit properties dialog (_cdf_) writes through GalriVia when OK is pressed: the
 // sheet size, found again as a paper format when the dialog opens next, and the page division
-// labels of its count modes (list index 0 numbers, 1 capital letters, 2 small letters).
+// labels of its count modes (list index 0 numbers, 1 capital letters, 2 small letters). And the
+// dialogs themselves as the main window opens them (_c86_.19.cs, _c86_.13.cs), on a main window
+// that was not loaded (the licence check runs in its Load), its options made as _c86_.3.cs does.
 public class PropertyDialogsTests
 {
+    private static object Field(object owner, string name)
+    {
+        return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+    }
+
+    private static void Click(object button)
+    {
+        typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
+    }
+
+    private static _c86_ MainWindow()
+    {
+        var main = new _c86_(new string[0]);
+        main._f11e2_ = new _c86_._c88_(main, (string)null, (string)null);
+        return main;
+    }
+
+    [Fact]
+    public void ObjectPropertiesOkWritesTheDesignation()
+    {
+        var circ = new FTCircuit((_c166_)null);
+        var comp = new FTComponent(FTObject.ObjectType.Component);
+        circ.Components.Add(comp);
+        using (var dialog = new _c22_(circ, comp.ID, null, null, MainWindow(), null, null, _c22_._f82d_._e48_, null))
+        {
+            Assert.True(dialog._f72_());
+            ((TextBox)Field(dialog, "textBoxObjectID")).Text = "1V1";
+            Click(Field(dialog, "ButtonOK"));
+        }
+        Assert.Equal("1V1", comp.designation);
+    }
+
+    [Fact]
+    public void ObjectPropertiesOfARemovedComponentAreNotFilled()
+    {
+        var circ = new FTCircuit((_c166_)null);
+        var comp = new FTComponent(FTObject.ObjectType.Component);
+        circ.Components.Add(comp);
+        using (var dialog = new _c22_(circ, comp.ID, null, null, MainWindow(), null, null, _c22_._f82d_._e48_, null))
+        {
+            circ.Components.Remove(comp);
+            Assert.False(dialog._f72_());
+        }
+    }
+
+    [Fact]
+    public void CircuitPropertiesOkWritesTheDescription()
+    {
+        var circ = new FTCircuit((_c166_)null);
+        using (var dialog = new _cdf_(circ, null, null, null, MainWindow(), _cdf_._f82d_._e75_, null, null, null, null))
+        {
+            ((TextBox)Field(dialog, "_fa7_")).Text = "Press line";
+            Click(Field(dialog, "ButtonOK"));
+            Assert.Equal(DialogResult.OK, dialog.DialogResult);
+        }
+        Assert.Equal("Press line", circ.description);
+    }
+
     [Fact]
     public void SheetSizeIsFoundAgainAsPaperFormat()
     {
