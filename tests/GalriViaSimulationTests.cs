@@ -66,9 +66,10 @@ public class GalriViaSimulationTests
             Assert.Equal(0, sim.StartSimulation(out var missing, false, 0));
             Assert.Equal(2, sim.parameters.Count);
 
-            // a step runs on the worker up to the requested time
+            // a step runs on the worker up to the requested time; its completion comes through the
+            // message loop when the thread has one, as in the program
             Assert.True(sim._f3459_(0.05));
-            SpinWait.SpinUntil(() => sim.step_completed, 5000);
+            SpinWait.SpinUntil(() => { System.Windows.Forms.Application.DoEvents(); return sim.step_completed; }, 5000);
             Assert.Equal(0.05, sim._f203b_, 6);
             // the output got one sample per engine row, the last at the step's end
             var samples = comp._f2633_.Parameter["y"].Samples;

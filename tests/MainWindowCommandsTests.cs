@@ -1,13 +1,30 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using EvviVan;
 using GalriVia;
 using Xunit;
 
-// File > Export as DXF of the main window: the circuit's lines and designations written as DXF
-// entities, read back through GalriVia's DXF import.
+// The main window's commands: the menu state follows what is open (_f121a_), and File > Export
+// as DXF writes the circuit's lines and designations, read back through GalriVia's DXF import.
 public class MainWindowCommandsTests
 {
+    [Fact]
+    public void WithNoCircuitOpenTheCircuitCommandsAreOff()
+    {
+        using (var window = new _c86_(new string[0]))
+        {
+            window._f11e2_ = new _c86_._c88_(window, null, null);   // the options Load reads
+            window._f121a_();
+            foreach (string name in new[] { "MenuItemSimExecute", "MenuItemViewZoomIn", "MenuItemSelectAll", "MenuItemProjectProps", "MenuItemCloseWindow", "MenuItemCircuitProps" })
+            {
+                var item = (ToolStripMenuItem)typeof(_c86_).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window);
+                Assert.False(item.Enabled, name);
+            }
+        }
+    }
+
     static FTCircuit TwoConnectedSymbols()
     {
         var circ = new FTCircuit((_c166_)null);

@@ -69,8 +69,8 @@ namespace EvviVan
                     }
                     else
                     {
-                        // single circuit
-                        draw_collection.Add(new FTCircuit._cef_(active_circ, active_circ._f3e2_(_f1202_._f2a7_)));
+                        // single circuit; with no circuit window active (a save from the project) the whole circuit
+                        draw_collection.Add(new FTCircuit._cef_(active_circ, active_circ._f3e2_(_f1202_ != null ? _f1202_._f2a7_ : -1)));
                     }
 
                     int nr = 1;

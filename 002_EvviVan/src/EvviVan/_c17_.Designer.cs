@@ -589,6 +589,8 @@ namespace EvviVan
             //
             imageList1.ImageStream = (System.Windows.Forms.ImageListStreamer)resources.GetObject("imageList1.ImageStream");
             imageList1.TransparentColor = System.Drawing.Color.Transparent;
+            // the image stream is missing from the resources: six blank placeholders
+            for (int i = imageList1.Images.Count; i < 6; i++) imageList1.Images.Add(new System.Drawing.Bitmap(16, 16));
             imageList1.Images.SetKeyName(0, "tvfo0.bmp");
             imageList1.Images.SetKeyName(1, "tvfo1.bmp");
             imageList1.Images.SetKeyName(2, "tvfi0.bmp");

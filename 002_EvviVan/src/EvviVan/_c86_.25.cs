@@ -220,10 +220,11 @@ namespace EvviVan
                         CultureInfo culture = Thread.CurrentThread.CurrentCulture;
                         // RegionInfo is built from the LCID of the thread's formatting culture,
                         // not the interface culture used for the language above, so the two can
-                        // disagree. The constructor throws for a neutral or custom culture LCID,
-                        // and that throw ends the outer try here.
-                        RegionInfo region = new RegionInfo(culture.LCID);
-                        if (!region.IsMetric)
+                        // disagree. A culture without a region (neutral, invariant, custom) keeps
+                        // the default.
+                        RegionInfo region = null;
+                        try { region = new RegionInfo(culture.LCID); } catch (ArgumentException) { }
+                        if (region != null && !region.IsMetric)
                         {
                             if (culture.Name == "en-GB")
                                 _f112a_ = GalriVia._f25f4_._eae_;

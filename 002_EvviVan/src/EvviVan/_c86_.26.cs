@@ -241,40 +241,41 @@ namespace EvviVan
                         regKeyPath.SetValue(RegStringIgnoreValueRange, IgnoreValueRange);
                         regKeyPath.SetValue(RegStringEnableDDEConnection, _f11a7_);
                         regKeyPath.SetValue(RegStringDDEServerName, _f11a6_);
+                        // A unit GalriVia does not know has no unit string; it is stored empty.
                         regKeyPath.SetValue(RegStringPhysicalEnvironmentAmbientTempUnit,
-                            _f119d_._f335f_.unit.GetUnitString());
+                            _f119d_._f335f_.unit.GetUnitString() ?? "");
                         regKeyPath.SetValue(RegStringPhysicalEnvironmentAmbientTempValue,
                             _f119d_._f335f_._f2def_());
                         regKeyPath.SetValue(RegStringPhysicalEnvironmentAtmosPressUnit,
-                            _f119d_._f3360_.unit.GetUnitString());
+                            _f119d_._f3360_.unit.GetUnitString() ?? "");
                         regKeyPath.SetValue(RegStringPhysicalEnvironmentAtmosPressValue,
                             _f119d_._f3360_._f2def_());
                         regKeyPath.SetValue(RegStringPhysicalFluidInitTempUnit,
-                            _f119e_.init_temp.unit.GetUnitString());
+                            _f119e_.init_temp.unit.GetUnitString() ?? "");
                         regKeyPath.SetValue(RegStringPhysicalFluidInitTempValue,
                             _f119e_.init_temp._f2def_());
                         regKeyPath.SetValue(RegStringPhysicalFluidDensity40Unit,
-                            _f119e_.density40.unit.GetUnitString());
+                            _f119e_.density40.unit.GetUnitString() ?? "");
                         regKeyPath.SetValue(RegStringPhysicalFluidDensity40Value,
                             _f119e_.density40._f2def_());
                         regKeyPath.SetValue(RegStringPhysicalFluidDensity100Unit,
-                            _f119e_.density100.unit.GetUnitString());
+                            _f119e_.density100.unit.GetUnitString() ?? "");
                         regKeyPath.SetValue(RegStringPhysicalFluidDensity100Value,
                             _f119e_.density100._f2def_());
                         regKeyPath.SetValue(RegStringPhysicalFluidKinVisco40Unit,
-                            _f119e_.kin_visco40.unit.GetUnitString());
+                            _f119e_.kin_visco40.unit.GetUnitString() ?? "");
                         regKeyPath.SetValue(RegStringPhysicalFluidKinVisco40Value,
                             _f119e_.kin_visco40._f2def_());
                         regKeyPath.SetValue(RegStringPhysicalFluidKinVisco100Unit,
-                            _f119e_.kin_visco100.unit.GetUnitString());
+                            _f119e_.kin_visco100.unit.GetUnitString() ?? "");
                         regKeyPath.SetValue(RegStringPhysicalFluidKinVisco100Value,
                             _f119e_.kin_visco100._f2def_());
                         regKeyPath.SetValue(RegStringPhysicalFluidSpecHeatUnit,
-                            _f119e_.spec_heat.unit.GetUnitString());
+                            _f119e_.spec_heat.unit.GetUnitString() ?? "");
                         regKeyPath.SetValue(RegStringPhysicalFluidSpecHeatValue,
                             _f119e_.spec_heat._f2def_());
                         regKeyPath.SetValue(RegStringPhysicalFluidBulkModSimUnit,
-                            _f119e_.bulk_mod_sim.unit.GetUnitString());
+                            _f119e_.bulk_mod_sim.unit.GetUnitString() ?? "");
                         regKeyPath.SetValue(RegStringPhysicalFluidBulkModSimValue,
                             _f119e_.bulk_mod_sim._f2def_());
                         regKeyPath.SetValue(RegStringShowActuatedCloserAsOpener, _f119f_);

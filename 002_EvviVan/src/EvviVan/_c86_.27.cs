@@ -18,23 +18,24 @@ namespace EvviVan
 
         public partial class _c88_
         {
+            // Text options start empty, never null: SaveOptions writes each one to the registry.
             public bool _f10f8_;
             public bool _f1102_;
             public bool _f1104_;
-            public string _f1106_;
-            public string _f1107_;
-            public string _f1108_;
+            public string _f1106_ = "";
+            public string _f1107_ = "";
+            public string _f1108_ = "";
             public bool _f1109_;
             public bool _f110a_;
             public bool _f110b_;
             public bool _f110c_;
             public bool _f110d_;
-            public string _f110e_;
+            public string _f110e_ = "";
             public bool _f110f_;
             public string _f1110_;
             public string _f1112_;
-            public string _f1113_;
-            public string _f1114_;
+            public string _f1113_ = "";
+            public string _f1114_ = "";
             public bool _f1116_;
             public bool _f1118_;
             public bool _f111f_;
@@ -47,7 +48,7 @@ namespace EvviVan
             public bool _f1129_;
             public bool _f112b_;
             public bool _f112c_;
-            public string _f1138_;
+            public string _f1138_ = "";
             public bool _f1139_;
             public bool _f113a_;
             public bool _f113b_;
@@ -138,11 +139,11 @@ namespace EvviVan
             public bool _f11a3_;
             public bool _f11a4_;
             public bool _f11a5_;
-            public string _f11a6_;
+            public string _f11a6_ = "";
             public bool _f11a7_;
             public bool _f11a8_;
             public bool _f11a9_;
-            public string _f11aa_;
+            public string _f11aa_ = "";
             public int _f11ab_;
             public bool _f11ac_;
             public bool _f11b5_;
@@ -181,15 +182,15 @@ namespace EvviVan
             public double _f38c_;
             public bool _f391_;
             public int _f3ec_;
-            public string _f114c_;
-            public string _f114d_;
-            public string _f114e_;
-            public string _f114f_;
-            public string _f1150_;
-            public string _f1151_;
-            public string _f1152_;
-            public string _f1153_;
-            public string _f1154_;
+            public string _f114c_ = "";
+            public string _f114d_ = "";
+            public string _f114e_ = "";
+            public string _f114f_ = "";
+            public string _f1150_ = "";
+            public string _f1151_ = "";
+            public string _f1152_ = "";
+            public string _f1153_ = "";
+            public string _f1154_ = "";
 
             public bool _f11d0_;
             public bool _f1183_, _f1184_;

@@ -734,7 +734,7 @@ namespace EvviVan
             this.Controls.Add(this.toolStripContainer1);
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.menuStrip1);
-            this.IsMdiContainer = false;
+            this.IsMdiContainer = true;   // the circuit windows (_c17_) are its MDI children
             this.Text = "FluidSIM";
             this.Load += new System.EventHandler(this._f12c3_);
             this.FormClosing += new FormClosingEventHandler(this._f1443_);

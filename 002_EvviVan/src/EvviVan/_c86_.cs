@@ -561,6 +561,8 @@ namespace EvviVan {
             if (GalriVia.SharedResources._f257c_.Length == 2 && GalriVia.SharedResources._f257c_[1] == Path.VolumeSeparatorChar)
                 GalriVia.SharedResources._f257c_ = GalriVia.SharedResources._f257c_ + Path.DirectorySeparatorChar;
             if (File.Exists(Path.Combine(Path.Combine(GalriVia.SharedResources._f257c_, "bin"), "pdf.dll"))) GalriVia.SharedResources._f252b_ = true;
+            // Under Mono the PDF library is libpdf.so beside the program.
+            if (File.Exists(Path.Combine(GalriVia.SharedResources._f257c_, "libpdf.so"))) GalriVia.SharedResources._f252b_ = true;
 
             GalriVia.SharedResources._f257d_ = GalriVia.SharedResources._f257c_;
             try {

@@ -1111,6 +1111,8 @@ namespace EvviVan {
 			// 
 			this.imageList1.ImageStream=((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
 			this.imageList1.TransparentColor=System.Drawing.Color.Transparent;
+			// the image stream is missing from the resources: blank placeholders
+			for(int i=this.imageList1.Images.Count; i<8; i++) this.imageList1.Images.Add(new System.Drawing.Bitmap(16, 16));
 			this.imageList1.Images.SetKeyName(0, "TreeViewFolder1.bmp");
 			this.imageList1.Images.SetKeyName(1, "TreeViewFolder2.bmp");
 			this.imageList1.Images.SetKeyName(2, "TreeViewCircuit1.bmp");
@@ -1197,6 +1199,8 @@ namespace EvviVan {
 			// 
 			this.imageList2.ImageStream=((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList2.ImageStream")));
 			this.imageList2.TransparentColor=System.Drawing.Color.Transparent;
+			// the image stream is missing from the resources: blank placeholders
+			for(int i=this.imageList2.Images.Count; i<2; i++) this.imageList2.Images.Add(new System.Drawing.Bitmap(16, 16));
 			this.imageList2.Images.SetKeyName(0, "play.gif");
 			this.imageList2.Images.SetKeyName(1, "pause.gif");
 			// 

@@ -37,8 +37,9 @@ namespace GalriVia
 				/// Simulated.
 				/// </summary>
 				_f6c6_			= 3,
-				SelectedFirst	= 4,
-				SelectedSecond	= 5,
+				// the circuit window's rubber band marks with these names what its mouse-up reads as _f6c5_/_f6c6_
+				SelectedFirst	= _f6c5_,
+				SelectedSecond	= _f6c6_,
 				NA				= Normal
 			}
 
