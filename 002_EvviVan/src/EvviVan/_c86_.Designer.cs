@@ -694,7 +694,8 @@ namespace EvviVan
             // toolStripContainer1: the tool strips, simulation first
             this._f1723_.Items.AddRange(new ToolStripItem[] { this.ToolStripButtonExecute, this.ToolStripButtonPause, this.ToolStripButtonStop, this.ToolStripButtonRewind, this.ToolStripButtonStep });
             this.ToolStripButtonExecute.Click += new System.EventHandler(this._f1641_);
-            this.toolStripContainer1.Dock = DockStyle.Fill;
+            // a bar of tool strips above the MDI area of the circuit windows (its height follows the tool strips)
+            this.toolStripContainer1.Dock = DockStyle.Top;
             this.toolStripContainer1.TopToolStripPanel.Controls.AddRange(new Control[] { this._f17ab_, this._f176d_, this._f17a8_, this._f1770_, this._f173c_, this._f173a_, this._f1727_, this._f1726_, this._f1725_, this._f16fa_, this._f1723_ });
             // dock panels: left (_f7f1_) and right (_f172e_), each with its tab strip and a drag bar
             this._f7f1_.Dock = DockStyle.Left;
@@ -713,11 +714,11 @@ namespace EvviVan
             this._f172f_.MouseDown += new MouseEventHandler(this._f13aa_);
             this._f172f_.MouseMove += new MouseEventHandler(this._f13a9_);
             this._f172f_.MouseUp += new MouseEventHandler(this._f13ab_);
-            this.toolStripContainer1.ContentPanel.Controls.AddRange(new Control[] { this._f1707_, this._f7f1_, this._f172f_, this._f172e_ });
+            this.Controls.AddRange(new Control[] { this._f1707_, this._f7f1_, this._f172f_, this._f172e_ });
             // Tabs of the open circuit windows, shown while there are any.
             this._f1706_ = new TabControl { Dock = DockStyle.Top, Height = 24, Visible = false };
             this._f1706_.SelectedIndexChanged += new System.EventHandler(this.tabControl2_SelectedIndexChanged);
-            this.toolStripContainer1.ContentPanel.Controls.Add(this._f1706_);
+            this.Controls.Add(this._f1706_);
             // Background recalculation of the active circuit (_f16fc_) and of the others (_f16fb_).
             this._f16fc_ = new System.ComponentModel.BackgroundWorker { WorkerSupportsCancellation = true };
             this._f16fc_.DoWork += new System.ComponentModel.DoWorkEventHandler(this._f1390_);
