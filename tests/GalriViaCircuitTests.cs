@@ -7,7 +7,7 @@ using Xunit;
 // line between their pins, written to a circuit file and read back.
 public class GalriViaCircuitTests
 {
-    static FTCircuit TwoConnectedSymbols()
+    internal static FTCircuit TwoConnectedSymbols()
     {
         var circ = new FTCircuit((_c166_)null);
         FTComponent plug = FTCircuit._f24ac_(1, FTConnector._f2b1c_._e18f_, FTObject._c297_.Pneumatic, 1.0, false);

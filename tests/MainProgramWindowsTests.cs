@@ -48,7 +48,7 @@ public class MainProgramWindowsTests
     }
 
     // The main window as its Load builds it before the licence check: with its options object.
-    static _c86_ MainWindow()
+    internal static _c86_ MainWindow()
     {
         var window = new _c86_(new string[0]);
         window._f11e2_ = new _c86_._c88_(window, null, null);

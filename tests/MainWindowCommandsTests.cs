@@ -25,27 +25,13 @@ public class MainWindowCommandsTests
         }
     }
 
-    static FTCircuit TwoConnectedSymbols()
-    {
-        var circ = new FTCircuit((_c166_)null);
-        FTComponent plug = FTCircuit._f24ac_(1, FTConnector._f2b1c_._e18f_, FTObject._c297_.Pneumatic, 1.0, false);
-        FTComponent exhaust = FTCircuit._f24ac_(1, FTConnector._f2b1c_._e194_, FTObject._c297_.Pneumatic, 1.0, false);
-        plug.GraphProps.origin = new PointD(10, 10);
-        exhaust.GraphProps.origin = new PointD(50, 10);
-        circ.Components.Add(plug);
-        circ.Components.Add(exhaust);
-        FTConnector a = plug._f2af3_(), b = exhaust._f2af3_();
-        a.Connect(b, new[] { a.Origin, b.Origin }, true, false);
-        return circ;
-    }
-
     [Fact]
     public void DxfExportWritesLinesThatImportReadsBack()
     {
         string file = Path.Combine(Path.GetTempPath(), "evvivan-export.dxf");
         try
         {
-            Assert.True(new DxfImageExport(null, null).Open(file, TwoConnectedSymbols(), 1.0, null, 0, false));
+            Assert.True(new DxfImageExport(null, null).Open(file, GalriViaCircuitTests.TwoConnectedSymbols(), 1.0, null, 0, false));
 
             string[] lines = File.ReadAllLines(file);
             Assert.Contains("LINE", lines);
@@ -58,7 +44,7 @@ public class MainWindowCommandsTests
     [Fact]
     public void DxfTextsEscapeNonAsciiOnlyWhenAsked()
     {
-        FTCircuit circ = TwoConnectedSymbols();
+        FTCircuit circ = GalriViaCircuitTests.TwoConnectedSymbols();
         ((FTComponent)circ.Components[0]).designation = "Ä1";
         string file = Path.Combine(Path.GetTempPath(), "evvivan-text.dxf");
         try

@@ -22,20 +22,13 @@ public class PropertyDialogsTests
         typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
     }
 
-    private static _c86_ MainWindow()
-    {
-        var main = new _c86_(new string[0]);
-        main._f11e2_ = new _c86_._c88_(main, (string)null, (string)null);
-        return main;
-    }
-
     [Fact]
     public void ObjectPropertiesOkWritesTheDesignation()
     {
         var circ = new FTCircuit((_c166_)null);
         var comp = new FTComponent(FTObject.ObjectType.Component);
         circ.Components.Add(comp);
-        using (var dialog = new _c22_(circ, comp.ID, null, null, MainWindow(), null, null, _c22_._f82d_._e48_, null))
+        using (var dialog = new _c22_(circ, comp.ID, null, null, MainProgramWindowsTests.MainWindow(), null, null, _c22_._f82d_._e48_, null))
         {
             Assert.True(dialog._f72_());
             ((TextBox)Field(dialog, "textBoxObjectID")).Text = "1V1";
@@ -50,7 +43,7 @@ public class PropertyDialogsTests
         var circ = new FTCircuit((_c166_)null);
         var comp = new FTComponent(FTObject.ObjectType.Component);
         circ.Components.Add(comp);
-        using (var dialog = new _c22_(circ, comp.ID, null, null, MainWindow(), null, null, _c22_._f82d_._e48_, null))
+        using (var dialog = new _c22_(circ, comp.ID, null, null, MainProgramWindowsTests.MainWindow(), null, null, _c22_._f82d_._e48_, null))
         {
             circ.Components.Remove(comp);
             Assert.False(dialog._f72_());
@@ -61,7 +54,7 @@ public class PropertyDialogsTests
     public void CircuitPropertiesOkWritesTheDescription()
     {
         var circ = new FTCircuit((_c166_)null);
-        using (var dialog = new _cdf_(circ, null, null, null, MainWindow(), _cdf_._f82d_._e75_, null, null, null, null))
+        using (var dialog = new _cdf_(circ, null, null, null, MainProgramWindowsTests.MainWindow(), _cdf_._f82d_._e75_, null, null, null, null))
         {
             ((TextBox)Field(dialog, "_fa7_")).Text = "Press line";
             Click(Field(dialog, "ButtonOK"));

@@ -103,27 +103,8 @@ namespace GalriVia.OS
         public override string ToString()
         {
             // Flags are shown by the name of the enum value they cast to.
-            return this.x + ":" + this.y + ":" + this.cx + ":" + this.cy + ":" + ((_f2cc6_)this.flags).ToString();
+            return this.x + ":" + this.y + ":" + this.cx + ":" + this.cy + ":" + ((SetWindowPosFlags)this.flags).ToString();
         }
-    }
-
-    /// <summary>
-    /// Window position flags (SetWindowPos)
-    /// </summary>
-    [Flags]
-    public enum _f2cc6_ : uint
-    {
-        SWP_NOSIZE = 0x0001,
-        SWP_NOMOVE = 0x0002,
-        SWP_NOZORDER = 0x0004,
-        SWP_NOREDRAW = 0x0008,
-        SWP_NOACTIVATE = 0x0010,
-        SWP_FRAMECHANGED = 0x0020,
-        SWP_SHOWWINDOW = 0x0040,
-        SWP_HIDEWINDOW = 0x0080,
-        SWP_NOCOPYBITS = 0x0100,
-        SWP_NOOWNERZORDER = 0x0200,
-        SWP_NOSENDCHANGING = 0x0400
     }
 
     /// <summary>
