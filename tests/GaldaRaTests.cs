@@ -253,6 +253,41 @@ public class GaldaRaTests
         }
     }
 
+    // The usual order: the main program already runs when the tray program starts.
+    [Fact]
+    public void TrayStartedAfterTheMainProgramFollowsItsEndNewStartAndCommands()
+    {
+        using (var server = StartServer())
+        {
+            Registry.SetValue(RenveviaKey, "COMMAND", "");
+            Process main = StartFakeMainProgram();
+            TrayApp tray = null;
+            try
+            {
+                tray = StartTray();
+                Form login = OpenForm(f => f is LoginWindow);
+                Stop(main);
+                WaitUntil(() => Ui(() => login.IsDisposed));
+                main = StartFakeMainProgram();
+                login = OpenForm(f => f is LoginWindow && !f.IsDisposed);
+                Click(Ui(() => Find<Button>(login, "cancelButton")));
+                WaitUntil(() => (string)Registry.GetValue(FsimPKey, "CANCEL", null) == main.Id.ToString());
+                Assert.False(Ui(() => tray.Visible));
+
+                ChatWindow chatWindow = BehindLogin(tray);
+                Registry.SetValue(RenveviaKey, "COMMAND", "Messages");
+                WaitUntil(() => Ui(() => ((Form)Field(tray, "fMsgDisplay")).Visible));
+                Registry.SetValue(RenveviaKey, "COMMAND", "{P}Chat");
+                WaitUntil(() => Ui(() => chatWindow.Visible));
+            }
+            finally
+            {
+                Stop(main);
+                if (tray != null) CloseTray(tray);
+            }
+        }
+    }
+
     [Fact]
     public void PreferencesAreSavedToTheRegistry()
     {

@@ -179,7 +179,6 @@ namespace ClientTool {
 			}
 			fLoadStarted = true;
 			Visible = false;			
-			ShowInTaskbar = false;
 			
 			fChatTrayMenuItem = fTrayMenu.MenuItems.Add("~Start_Chat_With_Admin");
 			fChatTrayMenuItem.Tag = fChatTrayMenuItem.Text;
@@ -255,6 +254,13 @@ namespace ClientTool {
 			fFsimMenuCmdMonitor.Start();
 
 			base.OnLoad(e);
+		}
+		
+		// Mono shows the form once OnLoad returns, whatever OnLoad set: it is hidden again before
+		// it is drawn, and keeps its handle for the monitors' Invoke calls.
+		protected override void OnShown(EventArgs e) {
+			Visible = false;
+			base.OnShown(e);
 		}
 		
 		void TrayApp_FormClosing(object sender, FormClosingEventArgs e) {
@@ -1012,8 +1018,13 @@ namespace ClientTool {
 
 			try {
 				// NotifyIcon shows its menu only on right click, so its non-public ShowContextMenu
-				// is called through reflection to show it on left click as well.
-				typeof(NotifyIcon).GetMethod("ShowContextMenu", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fTrayIcon, null);
+				// is called through reflection to show it on left click as well. Mono's NotifyIcon
+				// has none: there the menu is shown at the pointer, as its right click does.
+				MethodInfo showContextMenu = typeof(NotifyIcon).GetMethod("ShowContextMenu", BindingFlags.Instance | BindingFlags.NonPublic);
+				if (showContextMenu != null)
+					showContextMenu.Invoke(fTrayIcon, null);
+				else
+					fTrayMenu.Show(this, PointToClient(MousePosition));
 			} catch (Exception ex) {
 				Log.WriteLine("Error in left click tray menu handler: {0}", ex);
 			}
@@ -1048,6 +1059,9 @@ namespace ClientTool {
 			this.AutoScaleMode = AutoScaleMode.Font;
 			this.ClientSize = new Size(284, 262);
 			this.Name = "TrayApp";
+			// Set before the handle exists: set later, Mono makes a new handle and loses it
+			// while the login waits in OnLoad.
+			this.ShowInTaskbar = false;
 			this.Text = "~FluidSIM_RENVEVIA_Tray";
 			this.ResumeLayout(false);
 		}
