@@ -1,0 +1,84 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EvviVan;
+using GalriVia;
+using Xunit;
+
+// The circuit window (_c17_) as File > New opens it in the main window: its drawing area fills the
+// window and takes shapes drawn with the mouse anywhere in it, and its paint handler draws the
+// circuit's components.
+public class CircuitWindowDrawingTests
+{
+    const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+    static object Field(object owner, string name) => owner.GetType().GetField(name, Any).GetValue(owner);
+    static void Call(object owner, string name, params object[] args) => owner.GetType().GetMethod(name, Any).Invoke(owner, args);
+
+    // Draw > Rectangle, then a drag in the middle of the window: the rectangle spans the drag.
+    [Fact]
+    public void RectangleDrawnByMouseIsAddedWhereTheMouseWent()
+    {
+        using (var window = MainProgramWindowsTests.MainWindow())
+        {
+            // on screen, behind the licence check: without the Load handler that holds it
+            window.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), window, "_f12c3_");
+            window.Size = new Size(1000, 700);
+            window.Show();
+            FTCircuit circ = window._f13a7_(null);
+            Application.DoEvents();
+            _c17_ view = (_c17_)window._f10b2_[0];
+            var panel = (Control)Field(view, "DrawPanel");
+            Call(window, "MenuItemDrawRectangle_Click", null, EventArgs.Empty);
+
+            Call(view, "_f4db_", panel, new MouseEventArgs(MouseButtons.Left, 1, 300, 200, 0));
+            Call(view, "_f403_", panel, new MouseEventArgs(MouseButtons.Left, 0, 420, 280, 0));
+            Call(view, "_f4f3_", panel, new MouseEventArgs(MouseButtons.Left, 1, 420, 280, 0));
+
+            FTComponent rect = Assert.Single(circ.Components.Cast<FTComponent>());
+            RectangleD box = rect.GraphProps._f276a_(0, 0, 1.0);
+            Assert.InRange(box.Left, 295, 305);
+            Assert.InRange(box.Top, 195, 205);
+            Assert.InRange(box.Right, 415, 425);
+            Assert.InRange(box.Bottom, 275, 285);
+        }
+    }
+
+    // A circuit with a component, painted by the window's paint handler into a bitmap: the
+    // component's lines are there as dark pixels, and nowhere far from it.
+    [Fact]
+    public void PaintingCircuitWithComponentDrawsItsPixels()
+    {
+        using (var window = MainProgramWindowsTests.MainWindow())
+        {
+            // the knowledge base, as Load reads it from the one shipped beside the program
+            window._f809_ = new _c1eb_(null)._f3914_(Path.Combine(Path.GetDirectoryName(typeof(_c86_).Assembly.Location), "kb", "compat.kb"));
+            FTCircuit circ = window._f13a7_(null);
+            _c17_ view = (_c17_)window._f10b2_[0];
+            var panel = (Control)Field(view, "DrawPanel");
+            FTComponent plug = FTCircuit._f24ac_(1, FTConnector._f2b1c_._e18f_, FTObject._c297_.Pneumatic, 1.0, false);
+            plug.GraphProps.origin = new PointD(200, 150);
+            circ.Components.Add(plug);
+
+            using (var bitmap = new Bitmap(panel.Width, panel.Height))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                    Call(view, "_f36a_", panel, new PaintEventArgs(g, new Rectangle(0, 0, bitmap.Width, bitmap.Height)));
+
+                Func<int, int, int, int, int> dark = (x0, y0, x1, y1) =>
+                {
+                    int n = 0;
+                    for (int x = x0; x < x1; x++)
+                        for (int y = y0; y < y1; y++)
+                            if (bitmap.GetPixel(x, y).GetBrightness() < 0.3f) n++;
+                    return n;
+                };
+                Assert.True(dark(190, 140, 215, 165) > 3);
+                Assert.Equal(0, dark(300, 250, 400, 350));
+            }
+        }
+    }
+}
