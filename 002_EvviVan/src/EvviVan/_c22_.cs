@@ -1542,7 +1542,8 @@ namespace EvviVan
                 if (component.GraphProps.text_box._f2780_ != null)
                     this.richTextBox1.Lines = component.GraphProps.text_box._f2780_;
                 else
-                    this.richTextBox1.Lines = component.GraphProps.text_box._f2230_;
+                    // a new text has no lines yet; Mono's text box does not take null lines
+                    this.richTextBox1.Lines = component.GraphProps.text_box._f2230_ ?? new string[0];
                 this.richTextBox1.Focus();
                 this.checkBox5.Checked = component.GraphProps.text_box._f278e_;
                 this.buttonBrowse.Enabled = component.GraphProps.text_box._f278e_;

@@ -120,7 +120,7 @@ namespace EvviVan
             public double _f118f_;
             public double _f1190_;
             public double _f1191_;
-            public double _f1192_;
+            public double _f1192_ = 10;   // text objects' height, as the options dialog starts it
             public double _f1193_;
             public double _f1194_;
             public double _f1195_;
