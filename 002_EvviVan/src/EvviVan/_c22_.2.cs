@@ -469,6 +469,7 @@ namespace EvviVan {
         _f3c_.Activate();
         Close();
       }
+      else if (ButtonOK.DialogResult == DialogResult.None) DialogResult = DialogResult.OK;
     }
     public void _f905_(Form ParentDlg) {
       // The _f59_ flag is raised only while the circuit properties are being opened, so code that

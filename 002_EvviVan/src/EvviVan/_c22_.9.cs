@@ -424,7 +424,9 @@ namespace EvviVan
       // ButtonOK
       // 
       this.ButtonOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-      this.ButtonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+      // Mono closes a modal form as soon as its DialogResult is set, before the button's Click
+      // handler (_f27_) has taken the entries: there _f27_ sets it once they are taken.
+      this.ButtonOK.DialogResult = System.Type.GetType("Mono.Runtime") != null ? System.Windows.Forms.DialogResult.None : System.Windows.Forms.DialogResult.OK;
       this.ButtonOK.Location = new System.Drawing.Point(250, 525);
       this.ButtonOK.Name = "ButtonOK";
       this.ButtonOK.Size = new System.Drawing.Size(75, 23);
