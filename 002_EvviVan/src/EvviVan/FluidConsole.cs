@@ -288,7 +288,9 @@ namespace EvviVan
 				frm.ShowInTaskbar = false;
 				frm.Dock = DockStyle.Fill;
 				if (!panel.Controls.Contains(frm)) panel.Controls.Add(frm);
-				frm.FormBorderStyle = FormBorderStyle.FixedToolWindow;
+				// Mono draws a child form's caption itself and loops when such a form is shown again in
+				// a panel that was hidden: there the docked form has none.
+				frm.FormBorderStyle = Type.GetType("Mono.Runtime") != null ? FormBorderStyle.None : FormBorderStyle.FixedToolWindow;
 				// The panel width is restored from the stored value before the form is sized to
 				// it.
 				if (panel == _f7f1_) panel.Width = _f1273_;
