@@ -279,14 +279,18 @@ namespace EvviVan
 			if (frm != null)
 			{
 				// An MDI parent makes the form non-top-level; a top-level form cannot be added to
-				// a panel's Controls.
-				frm.MdiParent = new _c86_.MdiContainerForm();
+				// a panel's Controls. Mono refuses a form with an MDI parent there: it is made
+				// non-top-level directly.
+				if (Type.GetType("Mono.Runtime") != null) frm.TopLevel = false;
+				else frm.MdiParent = new _c86_.MdiContainerForm();
 				panel.Controls.Add(frm);
 				frm.Parent = panel;
 				frm.ShowInTaskbar = false;
 				frm.Dock = DockStyle.Fill;
 				if (!panel.Controls.Contains(frm)) panel.Controls.Add(frm);
-				frm.FormBorderStyle = FormBorderStyle.FixedToolWindow;
+				// Mono draws a child form's caption itself and loops when such a form is shown again in
+				// a panel that was hidden: there the docked form has none.
+				frm.FormBorderStyle = Type.GetType("Mono.Runtime") != null ? FormBorderStyle.None : FormBorderStyle.FixedToolWindow;
 				// The panel width is restored from the stored value before the form is sized to
 				// it.
 				if (panel == _f7f1_) panel.Width = _f1273_;
