@@ -38,8 +38,7 @@ namespace GalriVia
 				int height = srcImage.Height;
 				BitmapData srcData = srcImage.LockBits(new Rectangle(0, 0, width, height),ImageLockMode.ReadOnly, srcImage.PixelFormat);
 
-				// The pointer goes through a 32-bit int, so this only holds in a 32-bit process.
-				IntPtr srcPtr = new IntPtr( Convert.ToInt32(srcData.Scan0.ToInt32()) );
+				IntPtr srcPtr = srcData.Scan0;
 				int stride = srcData.Stride;
 				int bytes  = stride * height;
 				byte[] pixels = new byte[bytes];
@@ -63,7 +62,7 @@ namespace GalriVia
                 {
                     Bitmap dstImg = new Bitmap(width, height, pixel_format);
                     BitmapData bmpData = dstImg.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadWrite, dstImg.PixelFormat);
-                    IntPtr dstPtr = new IntPtr(Convert.ToInt32(bmpData.Scan0.ToInt32()));
+                    IntPtr dstPtr = bmpData.Scan0;
                     Marshal.Copy(data, 0, dstPtr, data.Length);
                     dstImg.UnlockBits(bmpData);
 
@@ -95,7 +94,7 @@ namespace GalriVia
 		    BitmapData srcData = srcImage.LockBits(new Rectangle(0, 0, width, height),
 			    ImageLockMode.ReadOnly, srcImage.PixelFormat);
 
-		    IntPtr srcPtr = new IntPtr(Convert.ToInt32(srcData.Scan0.ToInt32()));
+		    IntPtr srcPtr = srcData.Scan0;
 		    int stride = srcData.Stride;
 		    int bytes  = stride * height;
 		    byte[] pixels = new byte[bytes];
@@ -578,7 +577,7 @@ namespace GalriVia
 		    BitmapData dstData = dstImg.LockBits(new Rectangle(0, 0, width, height),ImageLockMode.ReadWrite,dstImg.PixelFormat);
 
 		    IntPtr scan0 = dstData.Scan0;
-		    IntPtr dstPtr = new IntPtr( Convert.ToInt32(scan0.ToInt32()) );
+		    IntPtr dstPtr = scan0;
 		    ColorPalette pal = dstImg.Palette;
 
 		    // The default 1bpp palette may hold black at either index, so black's index is
@@ -590,7 +589,7 @@ namespace GalriVia
 		    byte[] dstValues = new byte[dstBytes];
 
 		    BitmapData srcData = srcImage.LockBits(new Rectangle(0, 0, width, height),ImageLockMode.ReadOnly,srcImage.PixelFormat);
-		    IntPtr srcPtr = new IntPtr( Convert.ToInt32(srcData.Scan0.ToInt32()) );
+		    IntPtr srcPtr = srcData.Scan0;
 		    int SrcStride = srcData.Stride;
 		    int srcbytes  = SrcStride * height;
 		    byte[] srcValues = new byte[srcbytes];
@@ -645,13 +644,13 @@ namespace GalriVia
 		    BitmapData dstData = dstImg.LockBits(new Rectangle(0, 0, width, height),ImageLockMode.ReadWrite,dstImg.PixelFormat);
 
 		    IntPtr scan0 = dstData.Scan0;
-		    IntPtr dstPtr = new IntPtr( Convert.ToInt32(scan0.ToInt32()) );
+		    IntPtr dstPtr = scan0;
 		    int DstStride = dstData.Stride;
 		    int dstBytes = DstStride * height;
 		    byte[] dstValues = new byte[dstBytes];
 
 		    BitmapData srcData = srcImage.LockBits(new Rectangle(0, 0, width, height),ImageLockMode.ReadOnly,srcImage.PixelFormat);
-		    IntPtr srcPtr = new IntPtr( Convert.ToInt32(srcData.Scan0.ToInt32()) );
+		    IntPtr srcPtr = srcData.Scan0;
 		    int SrcStride = srcData.Stride;
 		    int srcbytes  = SrcStride * height;
 		    byte[] srcValues = new byte[srcbytes];
@@ -715,13 +714,13 @@ namespace GalriVia
 		    BitmapData dstData = dstImg.LockBits(new Rectangle(0, 0, width, height),ImageLockMode.ReadWrite,dstImg.PixelFormat);
 
 		    IntPtr scan0 = dstData.Scan0;
-		    IntPtr dstPtr = new IntPtr( Convert.ToInt32(scan0.ToInt32()) );
+		    IntPtr dstPtr = scan0;
 		    int DstStride = dstData.Stride;
 		    int dstBytes = DstStride * height;
 		    byte[] dstValues = new byte[dstBytes];
 
 		    BitmapData srcData = srcImage.LockBits(new Rectangle(0, 0, width, height),ImageLockMode.ReadOnly,srcImage.PixelFormat);
-		    IntPtr srcPtr = new IntPtr( Convert.ToInt32(srcData.Scan0.ToInt32()) );
+		    IntPtr srcPtr = srcData.Scan0;
 		    int SrcStride = srcData.Stride;
 		    int srcbytes  = SrcStride * height;
 		    byte[] srcValues = new byte[srcbytes];

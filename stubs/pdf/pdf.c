@@ -1,16 +1,25 @@
 /* Stand-in for pdf.dll (the PDF document writer the export commands call), built as libpdf.so.
-   A document is a list of pages, each sized in centimetres, with a producer and a title. Saving
-   writes it as a PDF file: one empty page per page added, the producer and title in the document
-   information. Text arrives as UTF-16 (LPWStr); titles are written as UTF-16BE PDF strings and the
-   file name is converted to UTF-8. Saving returns 0, or 1 when the file cannot be written. */
+   A document is a list of pages, each sized in centimetres at the resolution the export draws at,
+   with a producer and a title. Each page holds a white canvas of that size in pixels (32-bit BGRA
+   rows, top down), on which GalriVia's picture recorder (_c14b_) plays back what the program draws
+   while the document is open. Saving writes the document as a PDF file: each page shows its canvas
+   as an RGB image (run-length encoded), the producer and title go in the document information.
+   Text arrives as UTF-16 (LPWStr); titles are written as UTF-16BE PDF strings and the file name is
+   converted to UTF-8. Saving returns 0, or 1 when the file cannot be written. */
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 
 typedef struct {
+	double width, height;   /* in points */
+	int px_width, px_height;
+	uint32_t *bits;
+} Page;
+
+typedef struct {
 	int pages;
-	double *width, *height;   /* in points */
+	Page *page;
 	uint16_t *producer, *title;
 } Pdf;
 
@@ -33,19 +42,25 @@ static uint16_t *wdup(const uint16_t *s)
 	return d;
 }
 
-static int add_page(Pdf *pdf, double width_cm, double height_cm)
+static int add_page(Pdf *pdf, int dpi, double width_cm, double height_cm)
 {
-	double *w = realloc(pdf->width, (pdf->pages + 1) * sizeof *w);
-	double *h;
-	if (!w)
+	Page *p = realloc(pdf->page, (pdf->pages + 1) * sizeof *p), *page;
+	size_t n;
+	if (!p)
 		return 0;
-	pdf->width = w;
-	h = realloc(pdf->height, (pdf->pages + 1) * sizeof *h);
-	if (!h)
+	pdf->page = p;
+	page = &p[pdf->pages];
+	page->width = width_cm / 2.54 * 72.0;
+	page->height = height_cm / 2.54 * 72.0;
+	page->px_width = (int)(width_cm / 2.54 * dpi + 0.5);
+	page->px_height = (int)(height_cm / 2.54 * dpi + 0.5);
+	if (page->px_width < 1 || page->px_height < 1)
+		page->px_width = page->px_height = 1;
+	n = (size_t)page->px_width * page->px_height;
+	page->bits = malloc(n * sizeof *page->bits);
+	if (!page->bits)
 		return 0;
-	pdf->height = h;
-	pdf->width[pdf->pages] = width_cm / 2.54 * 72.0;
-	pdf->height[pdf->pages] = height_cm / 2.54 * 72.0;
+	memset(page->bits, 0xFF, n * sizeof *page->bits);   /* white, opaque */
 	pdf->pages++;
 	return 1;
 }
@@ -53,8 +68,8 @@ static int add_page(Pdf *pdf, double width_cm, double height_cm)
 void *FTPDFcreatePDF(int dpi, double width_cm, double height_cm)
 {
 	Pdf *pdf = calloc(1, sizeof *pdf);
-	(void)dpi;
-	if (pdf && !add_page(pdf, width_cm, height_cm)) {
+	if (pdf && !add_page(pdf, dpi, width_cm, height_cm)) {
+		free(pdf->page);
 		free(pdf);
 		pdf = NULL;
 	}
@@ -63,20 +78,35 @@ void *FTPDFcreatePDF(int dpi, double width_cm, double height_cm)
 
 void *FTPDFnewPage(void *handle, int dpi, double width_cm, double height_cm)
 {
-	(void)dpi;
 	if (!handle)
 		return FTPDFcreatePDF(dpi, width_cm, height_cm);
-	add_page(handle, width_cm, height_cm);
+	add_page(handle, dpi, width_cm, height_cm);
 	return handle;
+}
+
+/* The canvas of the last page: its pixels (32-bit BGRA, rows of width * 4 bytes, top down) and
+   size; NULL without a document. */
+void *FTPDFgetPageBits(void *handle, int32_t *width, int32_t *height)
+{
+	Pdf *pdf = handle;
+	Page *page;
+	if (!pdf || pdf->pages < 1)
+		return NULL;
+	page = &pdf->page[pdf->pages - 1];
+	*width = page->px_width;
+	*height = page->px_height;
+	return page->bits;
 }
 
 void FTPDFdeletePDF(void *handle)
 {
 	Pdf *pdf = handle;
+	int i;
 	if (!pdf)
 		return;
-	free(pdf->width);
-	free(pdf->height);
+	for (i = 0; i < pdf->pages; i++)
+		free(pdf->page[i].bits);
+	free(pdf->page);
 	free(pdf->producer);
 	free(pdf->title);
 	free(pdf);
@@ -145,6 +175,54 @@ static void put_text(FILE *f, const char *key, const uint16_t *s)
 	fputs(">", f);
 }
 
+/* A page's canvas as an image object: RGB, 8 bits, run-length encoded (PDF RunLengthDecode:
+   a length byte n < 128 copies the next n + 1 bytes, n > 128 repeats the next byte 257 - n
+   times, 128 ends the data). */
+static void put_image(FILE *f, int object, const Page *page)
+{
+	size_t n = (size_t)page->px_width * page->px_height * 3, i = 0, start, length;
+	unsigned char *rgb = malloc(n), *rle = malloc(n + n / 128 + 2);
+	size_t o = 0, p;
+	if (!rgb || !rle) {
+		free(rgb);
+		free(rle);
+		fprintf(f, "%d 0 obj << /Type /XObject /Subtype /Image /Width 1 /Height 1 /ColorSpace /DeviceRGB /BitsPerComponent 8 /Length 3 >> stream\n\377\377\377\nendstream endobj\n", object);
+		return;
+	}
+	for (p = 0; p < n / 3; p++) {
+		uint32_t c = page->bits[p];
+		rgb[3 * p] = (unsigned char)(c >> 16);
+		rgb[3 * p + 1] = (unsigned char)(c >> 8);
+		rgb[3 * p + 2] = (unsigned char)c;
+	}
+	while (i < n) {
+		length = 1;
+		while (i + length < n && length < 128 && rgb[i + length] == rgb[i])
+			length++;
+		if (length > 1) {
+			rle[o++] = (unsigned char)(257 - length);
+			rle[o++] = rgb[i];
+			i += length;
+			continue;
+		}
+		start = i;
+		while (i < n && i - start < 128 && !(i + 1 < n && rgb[i + 1] == rgb[i]))
+			i++;
+		if (i == start)
+			i++;
+		rle[o++] = (unsigned char)(i - start - 1);
+		memcpy(rle + o, rgb + start, i - start);
+		o += i - start;
+	}
+	rle[o++] = 128;
+	fprintf(f, "%d 0 obj << /Type /XObject /Subtype /Image /Width %d /Height %d /ColorSpace /DeviceRGB /BitsPerComponent 8 /Filter /RunLengthDecode /Length %lu >> stream\n",
+		object, page->px_width, page->px_height, (unsigned long)o);
+	fwrite(rle, 1, o, f);
+	fputs("\nendstream endobj\n", f);
+	free(rgb);
+	free(rle);
+}
+
 int FTPDFsavePDF(void *handle, const uint16_t *filename, int32_t open_pdf)
 {
 	Pdf *pdf = handle;
@@ -160,8 +238,8 @@ int FTPDFsavePDF(void *handle, const uint16_t *filename, int32_t open_pdf)
 	free(name);
 	if (!f)
 		return 1;
-	/* 1 catalog, 2 page tree, 3 information, then per page: the page and its empty contents */
-	objects = 3 + 2 * pdf->pages;
+	/* 1 catalog, 2 page tree, 3 information, then per page: the page, its contents, its image */
+	objects = 3 + 3 * pdf->pages;
 	offset = calloc(objects + 1, sizeof *offset);
 	if (!offset) {
 		fclose(f);
@@ -173,7 +251,7 @@ int FTPDFsavePDF(void *handle, const uint16_t *filename, int32_t open_pdf)
 	offset[2] = ftell(f);
 	fputs("2 0 obj << /Type /Pages /Kids [", f);
 	for (i = 0; i < pdf->pages; i++)
-		fprintf(f, " %d 0 R", 4 + 2 * i);
+		fprintf(f, " %d 0 R", 4 + 3 * i);
 	fprintf(f, " ] /Count %d >> endobj\n", pdf->pages);
 	offset[3] = ftell(f);
 	fputs("3 0 obj <<", f);
@@ -181,11 +259,17 @@ int FTPDFsavePDF(void *handle, const uint16_t *filename, int32_t open_pdf)
 	put_text(f, "Title", pdf->title);
 	fputs(" >> endobj\n", f);
 	for (i = 0; i < pdf->pages; i++) {
-		offset[4 + 2 * i] = ftell(f);
-		fprintf(f, "%d 0 obj << /Type /Page /Parent 2 0 R /MediaBox [0 0 %.2f %.2f] /Contents %d 0 R >> endobj\n",
-			4 + 2 * i, pdf->width[i], pdf->height[i], 5 + 2 * i);
-		offset[5 + 2 * i] = ftell(f);
-		fprintf(f, "%d 0 obj << /Length 0 >> stream\n\nendstream endobj\n", 5 + 2 * i);
+		Page *page = &pdf->page[i];
+		char content[128];
+		int n = 4 + 3 * i;
+		snprintf(content, sizeof content, "q %.2f 0 0 %.2f 0 0 cm /Im0 Do Q\n", page->width, page->height);
+		offset[n] = ftell(f);
+		fprintf(f, "%d 0 obj << /Type /Page /Parent 2 0 R /MediaBox [0 0 %.2f %.2f] /Resources << /XObject << /Im0 %d 0 R >> >> /Contents %d 0 R >> endobj\n",
+			n, page->width, page->height, n + 2, n + 1);
+		offset[n + 1] = ftell(f);
+		fprintf(f, "%d 0 obj << /Length %d >> stream\n%sendstream endobj\n", n + 1, (int)strlen(content), content);
+		offset[n + 2] = ftell(f);
+		put_image(f, n + 2, page);
 	}
 	{
 		long xref = ftell(f);

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.Runtime.InteropServices;
 
 namespace GalriVia
 {
@@ -9,7 +11,9 @@ namespace GalriVia
     /// A recorded picture: drawing calls are kept with the transform in force and played back by
     /// Draw, shifted by the draw position minus reference_x/reference_y. zoom, color, the
     /// rotations and the scales are the keys its owners compare to see whether the picture still
-    /// fits; zoom 0 means it does not. Written from the calls its users make.
+    /// fits; zoom 0 means it does not. While a PDF document is open (SharedResources.PDF), Draw
+    /// plays the picture onto the canvas of its current page instead. Written from the calls its
+    /// users make.
     /// </summary>
     public class _c14b_
     {
@@ -41,10 +45,32 @@ namespace GalriVia
                 zoom = 0;
         }
 
+        [DllImport(SharedResources._f259b_, EntryPoint = "FTPDFgetPageBits", CallingConvention = CallingConvention.Cdecl)]
+        private static extern IntPtr FTPDFgetPageBits(IntPtr pdf, out int width, out int height);
+
         /// <summary>
         /// Plays the picture back with its origin at (x, y); a clip with a size limits it.
         /// </summary>
         public void Draw(Graphics g, int x, int y, RectangleD clip)
+        {
+            if (SharedResources.PDF != IntPtr.Zero)
+            {
+                IntPtr bits = FTPDFgetPageBits(SharedResources.PDF, out int width, out int height);
+                if (bits != IntPtr.Zero)
+                {
+                    using (Bitmap page = new Bitmap(width, height, width * 4, PixelFormat.Format32bppPArgb, bits))
+                    using (Graphics page_graphics = Graphics.FromImage(page))
+                    {
+                        page_graphics.SmoothingMode = g.SmoothingMode;
+                        Play(page_graphics, x, y, clip);
+                    }
+                    return;
+                }
+            }
+            Play(g, x, y, clip);
+        }
+
+        private void Play(Graphics g, int x, int y, RectangleD clip)
         {
             GraphicsState state = g.Save();
             try
