@@ -28,11 +28,44 @@ namespace GalriVia
         public int reference_x;
         public int reference_y;
 
-        private readonly List<KeyValuePair<Matrix, Action<Graphics>>> items = new List<KeyValuePair<Matrix, Action<Graphics>>>();
+        /// <summary>
+        /// While set, playing a picture back also adds the outline of each line, polyline, polygon,
+        /// rectangle and ellipse in it to this list, at the place it is drawn (the DXF export reads
+        /// the symbols' lines this way).
+        /// </summary>
+        public static List<PointF[]> Outlines;
 
-        private void Add(Matrix transform, Action<Graphics> paint)
+        private readonly List<Tuple<Matrix, Action<Graphics>, PointF[]>> items = new List<Tuple<Matrix, Action<Graphics>, PointF[]>>();
+
+        private void Add(Matrix transform, Action<Graphics> paint, params PointF[] outline)
         {
-            items.Add(new KeyValuePair<Matrix, Action<Graphics>>(transform == null || transform.IsIdentity ? null : transform.Clone(), paint));
+            items.Add(Tuple.Create(transform == null || transform.IsIdentity ? null : transform.Clone(), paint, outline.Length > 1 ? outline : null));
+        }
+
+        private static PointF[] Closed(PointF[] points)
+        {
+            PointF[] closed = new PointF[points.Length + 1];
+            points.CopyTo(closed, 0);
+            closed[points.Length] = points[0];
+            return closed;
+        }
+
+        private static PointF[] Box(RectangleF r)
+        {
+            return Closed(new PointF[] { r.Location, new PointF(r.Right, r.Top), new PointF(r.Right, r.Bottom), new PointF(r.Left, r.Bottom) });
+        }
+
+        private static PointF[] Oval(float x, float y, float w, float h)
+        {
+            PointF[] points = new PointF[37];
+            for (int i = 0; i <= 36; i++)
+                points[i] = new PointF(x + w / 2 * (1 + (float)Math.Cos(i * Math.PI / 18)), y + h / 2 * (1 + (float)Math.Sin(i * Math.PI / 18)));
+            return points;
+        }
+
+        private static PointF[] ToPointF(Point[] points)
+        {
+            return Array.ConvertAll(points, p => (PointF)p);
         }
 
         /// <summary>
@@ -78,12 +111,18 @@ namespace GalriVia
                 Matrix current = g.Transform;
                 if (clip.Width > 0 && clip.Height > 0)
                     g.SetClip(new RectangleF((float)clip.X, (float)clip.Y, (float)clip.Width, (float)clip.Height));
-                foreach (KeyValuePair<Matrix, Action<Graphics>> item in items)
+                foreach (Tuple<Matrix, Action<Graphics>, PointF[]> item in items)
                 {
-                    Matrix m = (item.Key ?? current).Clone();
+                    Matrix m = (item.Item1 ?? current).Clone();
                     m.Translate(x - reference_x, y - reference_y, MatrixOrder.Append);
                     g.Transform = m;
-                    item.Value(g);
+                    item.Item2(g);
+                    if (Outlines != null && item.Item3 != null)
+                    {
+                        PointF[] outline = (PointF[])item.Item3.Clone();
+                        m.TransformPoints(outline);
+                        Outlines.Add(outline);
+                    }
                 }
             }
             finally
@@ -94,12 +133,12 @@ namespace GalriVia
 
         public void AddLine(Pen pen, double x1, double y1, double x2, double y2, Matrix transform = null)
         {
-            Add(transform, g => g.DrawLine(pen, (float)x1, (float)y1, (float)x2, (float)y2));
+            Add(transform, g => g.DrawLine(pen, (float)x1, (float)y1, (float)x2, (float)y2), new PointF((float)x1, (float)y1), new PointF((float)x2, (float)y2));
         }
 
         public void AddLine(Pen pen, PointF p1, PointF p2)
         {
-            Add(null, g => g.DrawLine(pen, p1, p2));
+            Add(null, g => g.DrawLine(pen, p1, p2), p1, p2);
         }
 
         public void AddText(string text, Font font, Brush brush, double x, double y, StringFormat format, Matrix transform, bool outlined = false)
@@ -116,12 +155,12 @@ namespace GalriVia
         // open polyline
         public void _f2b86_(Pen pen, PointF[] points)
         {
-            Add(null, g => g.DrawLines(pen, points));
+            Add(null, g => g.DrawLines(pen, points), points);
         }
 
         public void _f2b86_(Pen pen, Point[] points)
         {
-            Add(null, g => g.DrawLines(pen, points));
+            Add(null, g => g.DrawLines(pen, points), ToPointF(points));
         }
 
         public void _f2b86_(Pen pen, double[] x, double[] y)
@@ -132,12 +171,12 @@ namespace GalriVia
         // polygon outline
         public void _f2b88_(Pen pen, PointF[] points)
         {
-            Add(null, g => g.DrawPolygon(pen, points));
+            Add(null, g => g.DrawPolygon(pen, points), Closed(points));
         }
 
         public void _f2b88_(Pen pen, Point[] points)
         {
-            Add(null, g => g.DrawPolygon(pen, points));
+            Add(null, g => g.DrawPolygon(pen, points), Closed(ToPointF(points)));
         }
 
         // filled triangle
@@ -154,7 +193,7 @@ namespace GalriVia
             {
                 using (LinearGradientBrush brush = new LinearGradientBrush(r, c1, c2, mode))
                     g.FillRectangle(brush, r);
-            });
+            }, Box(r));
         }
 
         // filled rectangle, by corners or as a rectangle
@@ -165,7 +204,7 @@ namespace GalriVia
 
         public void _f2b8e_(Brush brush, RectangleF rect, Matrix transform = null)
         {
-            Add(transform, g => g.FillRectangle(brush, rect));
+            Add(transform, g => g.FillRectangle(brush, rect), Box(rect));
         }
 
         // polygon filled with a gradient over bounds at angle degrees
@@ -176,18 +215,18 @@ namespace GalriVia
             {
                 using (LinearGradientBrush brush = new LinearGradientBrush(r, c1, c2, (float)angle))
                     g.FillPolygon(brush, points);
-            });
+            }, Closed(points));
         }
 
         // filled polygon
         public void _f2b92_(Brush brush, PointF[] points)
         {
-            Add(null, g => g.FillPolygon(brush, points));
+            Add(null, g => g.FillPolygon(brush, points), Closed(points));
         }
 
         public void _f2b92_(Brush brush, Point[] points)
         {
-            Add(null, g => g.FillPolygon(brush, points));
+            Add(null, g => g.FillPolygon(brush, points), Closed(ToPointF(points)));
         }
 
         public void _f2b92_(Brush brush, PointD[] points)
@@ -206,7 +245,7 @@ namespace GalriVia
         // filled ellipse in the box (x, y, w, h)
         public void _f2b95_(Brush brush, int x, int y, int w, int h)
         {
-            Add(null, g => g.FillEllipse(brush, x, y, w, h));
+            Add(null, g => g.FillEllipse(brush, x, y, w, h), Oval(x, y, w, h));
         }
 
         // bitmap with its top left corner at (x, y)
@@ -229,7 +268,7 @@ namespace GalriVia
 
         public void _f27c9_(Pen pen, Rectangle rect)
         {
-            Add(null, g => g.DrawRectangle(pen, rect));
+            Add(null, g => g.DrawRectangle(pen, rect), Box(rect));
         }
 
         public void _f27c9_(Pen pen, RectangleD rect)
@@ -240,7 +279,7 @@ namespace GalriVia
         // ellipse outline in the box (x, y, w, h)
         public void _f27cc_(Pen pen, int x, int y, int w, int h)
         {
-            Add(null, g => g.DrawEllipse(pen, x, y, w, h));
+            Add(null, g => g.DrawEllipse(pen, x, y, w, h), Oval(x, y, w, h));
         }
 
         private static PointF[] ToPoints(double[] x, double[] y)

@@ -7,8 +7,8 @@ using System.IO;
 namespace GalriVia
 {
     /// <summary>
-    /// DXF import: the LINE, LWPOLYLINE and CIRCLE entities of a drawing become the graphics of
-    /// one component of a new circuit, in millimetres with the y axis turned downwards.
+    /// DXF import: the LINE, LWPOLYLINE, CIRCLE and TEXT entities of a drawing become the graphics
+    /// of one component of a new circuit, in millimetres with the y axis turned downwards.
     /// </summary>
     public class _c15f_
     {
@@ -56,6 +56,7 @@ namespace GalriVia
 
             double scale = _c160_._f2c78_((int)units);
             List<PointD[]> shapes = new List<PointD[]>();   // open polylines
+            List<KeyValuePair<PointD[], string>> texts = new List<KeyValuePair<PointD[], string>>();   // anchor and height, text
             bool entities = false;
             for (int i = 0; i < pairs.Count; i++)
             {
@@ -67,7 +68,7 @@ namespace GalriVia
                 // the group codes of this entity, up to the next code 0
                 string type = pairs[i].Value;
                 List<double> xs = new List<double>(), ys = new List<double>();
-                double r = 0; int flags = 0;
+                double r = 0; int flags = 0; string text = null;
                 for (int j = i + 1; j < pairs.Count && pairs[j].Key != 0; j++)
                 {
                     int c = pairs[j].Key;
@@ -75,6 +76,7 @@ namespace GalriVia
                     else if (c == 20 || c == 21) ys.Add(-Num(pairs[j].Value) * scale);
                     else if (c == 40) r = Num(pairs[j].Value) * scale;
                     else if (c == 70) flags = (int)Num(pairs[j].Value);
+                    else if (c == 1) text = pairs[j].Value;
                 }
                 int n = Math.Min(xs.Count, ys.Count);
                 if (type == "CIRCLE" && n >= 1 && r > 0)
@@ -83,6 +85,11 @@ namespace GalriVia
                     for (int k = 0; k <= 36; k++)
                         pts[k] = new PointD(xs[0] + r * Math.Cos(k * Math.PI / 18), ys[0] + r * Math.Sin(k * Math.PI / 18));
                     shapes.Add(pts);
+                }
+                else if (type == "TEXT" && n >= 1 && text != null)
+                {
+                    texts.Add(new KeyValuePair<PointD[], string>(new[] { new PointD(xs[0], ys[0]), new PointD(r, r) }, text));
+                    shapes.Add(new[] { new PointD(xs[0], ys[0]) });
                 }
                 else if ((type == "LINE" && n == 2) || (type == "LWPOLYLINE" && n >= 2))
                 {
@@ -114,6 +121,13 @@ namespace GalriVia
                         SharedResources._f2545_, Color.Black, LineStyle.STY_STDLINE, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
                     prims.Add(prim);
                 }
+            foreach (KeyValuePair<PointD[], string> t in texts)
+            {
+                FTComponent.ComponentGraphics._c12c_._s23_ prim = new FTComponent.ComponentGraphics._c12c_._s23_();
+                prim.AddText(new PointD(t.Key[0].X - cx, t.Key[0].Y - cy), "Arial", FontStyle.Regular, t.Key[1].X > 0 ? t.Key[1].X : 3.5,
+                    ADJUSTMENTTYPE.ADJ_LEFT, ADJUSTMENTTYPE.ADJ_BASELINE, 0, Color.Black, Color.Transparent, new[] { t.Value });
+                prims.Add(prim);
+            }
             comp.GraphProps._f275e_("DXF")._f28aa_(prims);
 
             FTCircuit circ = new FTCircuit(kb);
