@@ -75,6 +75,12 @@ namespace EvviVan
         public SizeF _f1bb3_()
         {
             RectangleF area = document.DefaultPageSettings.PrintableArea;
+            // Mono gives no printable area: the paper less the hard margins, as the page handler takes it
+            if (area.Width <= 0 || area.Height <= 0)
+            {
+                PageSettings page = document.DefaultPageSettings;
+                area = new RectangleF(0, 0, page.PaperSize.Width - 2 * page.HardMarginX, page.PaperSize.Height - 2 * page.HardMarginY);
+            }
             return document.DefaultPageSettings.Landscape ? new SizeF(area.Height, area.Width) : area.Size;
         }
 
