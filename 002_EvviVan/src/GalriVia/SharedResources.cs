@@ -2810,6 +2810,9 @@ namespace GalriVia
       public string _f1fdc_;
 
       public static int Compare(_sd_ a, _sd_ b) => string.Compare(a.ident, b.ident, StringComparison.Ordinal);
+
+      /// <summary>The text the language lists show (_f1fdc_).</summary>
+      public override string ToString() => _f1fdc_;
     }
   }
 
