@@ -1,0 +1,198 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using EvviVan;
+using GalriVia;
+using Xunit;
+
+// File > Export of a two-symbol circuit as the main window runs it (_f1569_, behind the licence
+// check): a GIF (8 bit), a PDF page and a DXF drawing that File > Import DXF reads back; the
+// language choice from the shipped db/lang.db; the connector list of the Add-ons menu. Printing
+// needs an installed printer (none under Xvfb) and is not tested here.
+public class PrintExportTests
+{
+    const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+    static object Field(object owner, string name) => owner.GetType().GetField(name, Any).GetValue(owner);
+
+    static _c86_ MainWindow()
+    {
+        var window = new _c86_(new string[0]);
+        window._f11e2_ = new _c86_._c88_(window, null, null);
+        var worker = new BackgroundWorker { WorkerSupportsCancellation = true };   // the worker that writes exported pictures
+        worker.DoWork += (DoWorkEventHandler)Delegate.CreateDelegate(typeof(DoWorkEventHandler), window, "_f1345_");
+        worker.RunWorkerCompleted += (RunWorkerCompletedEventHandler)Delegate.CreateDelegate(typeof(RunWorkerCompletedEventHandler), window, "saveDiagramBackgroundWorker_RunWorkerCompleted");
+        typeof(_c86_).GetField("_f1245_", Any).SetValue(window, worker);
+        return window;
+    }
+
+    // Exports the two-symbol circuit in the format asked for to file, as File > Export does after its dialog.
+    static void Export(string format, int colorDepth, string file)
+    {
+        SynchronizationContext context = SynchronizationContext.Current;
+        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        try
+        {
+            using (_c86_ window = MainWindow())
+            {
+                SharedResources._f252b_ = true;   // libpdf.so is beside Tests.dll
+                FTCircuit circ = GalriViaCircuitTests.TwoConnectedSymbols();
+                var options = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+                RectangleD extent = circ.GetRealExtent(options);
+                extent.Inflate(4, 4);
+                var dialog = new ExportCircuitForm(null, (int)extent.Width, (int)extent.Height, circ, -1L, null, true) { res = 100, format = format, colorDepth = colorDepth };
+                dialog.UpdateSizes();
+                Assert.True((bool)typeof(_c86_).GetMethod("_f1569_", Any).Invoke(window, new object[] { circ, options, extent, null, dialog, file }));
+            }
+        }
+        finally
+        {
+            SharedResources._f252b_ = false;
+            SharedResources.PDF = IntPtr.Zero;
+            SynchronizationContext.SetSynchronizationContext(context);
+        }
+    }
+
+    [Fact]
+    public void GifExportOfACircuitShowsItsSymbols()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "evvivan-export.gif");
+        try
+        {
+            Export("GIF", 8, file);
+            using (var gif = new Bitmap(file))
+                Assert.Contains(Enumerable.Range(0, gif.Width * gif.Height), i => gif.GetPixel(i % gif.Width, i / gif.Width).GetBrightness() < 0.5);
+        }
+        finally { File.Delete(file); }
+    }
+
+    // The page's picture is a run-length encoded RGB image; what the circuit draws makes some of it dark.
+    [Fact]
+    public void PdfExportPageShowsWhatTheCircuitDraws()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "evvivan-export.pdf");
+        try
+        {
+            Export("PDF", 24, file);
+            string pdf = Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(file));
+            int length = int.Parse(pdf.Split(new[] { "/RunLengthDecode /Length " }, StringSplitOptions.None)[1].Split(' ')[0]);
+            int start = pdf.IndexOf("stream\n", pdf.IndexOf("/RunLengthDecode")) + 7;
+            bool dark = false;
+            for (int i = start; i < start + length && pdf[i] != 128; )
+            {
+                int n = pdf[i];
+                if (n < 128) { for (int k = 1; k <= n + 1; k++) dark |= pdf[i + k] < 128; i += n + 2; }
+                else { dark |= pdf[i + 1] < 128; i += 2; }
+            }
+            Assert.True(dark);
+        }
+        finally { File.Delete(file); }
+    }
+
+    // The drawing holds the symbols' own lines besides the connection line, and reads back as a
+    // component with those lines and the designations.
+    [Fact]
+    public void DxfExportHoldsTheSymbolLinesAndImportsBack()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "evvivan-symbols.dxf");
+        try
+        {
+            Export("DXF", 24, file);
+            Assert.True(File.ReadAllLines(file).Count(l => l == "LINE") >= 6);   // 5 of the two symbols, the connection
+
+            FTCircuit read = new _c15f_(null, null)._f2cbb_(file, null, 4, true, true, false);
+            var prims = read.Components[0].GraphProps.Layers.Last()._f28a7_;
+            Assert.True(prims.Length >= 8);
+            Assert.Contains(prims, p => p._f2230_ != null && p._f2230_.Contains(((FTComponent)GalriViaCircuitTests.TwoConnectedSymbols().Components[0]).designation));
+        }
+        finally { File.Delete(file); }
+    }
+
+    // Load reads the languages from db/lang.db; the options dialog lists them and switches to the one chosen.
+    [Fact]
+    public void LanguageChoiceListsTheShippedLanguagesAndSwitches()
+    {
+        string before = SharedResources._f1110_;
+        try
+        {
+            using (_c86_ window = MainWindow())
+            {
+                window._f11eb_ = new ManageDataBase._c8b_(null, null, null, null, null, null);   // as Load makes it, with the catalogue worker
+                var worker = new BackgroundWorker { WorkerSupportsCancellation = true };
+                worker.DoWork += (DoWorkEventHandler)Delegate.CreateDelegate(typeof(DoWorkEventHandler), window, "_f131a_");
+                worker.RunWorkerCompleted += (RunWorkerCompletedEventHandler)Delegate.CreateDelegate(typeof(RunWorkerCompletedEventHandler), window, "_f131b_");
+                typeof(_c86_).GetField("_f1244_", Any).SetValue(window, worker);
+                SharedResources.language_list = new _c1eb_(null)._f37ec_(Path.Combine(Path.GetDirectoryName(typeof(_c86_).Assembly.Location), "db", "lang.db"), out _cec_._sd_[] languages);
+                typeof(_c86_).GetField("Languages", Any).SetValue(window, languages);
+                string[] listed = null;
+                using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        _ca1_ dialog = Application.OpenForms.OfType<_ca1_>().FirstOrDefault();
+                        if (dialog == null) return;
+                        timer.Stop();
+                        var combo = (ComboBox)Field(dialog, "comboBoxProgramLanguage");
+                        listed = combo.Items.Cast<object>().Select(combo.GetItemText).ToArray();
+                        combo.SelectedItem = combo.Items.Cast<_cec_._sd_>().First(l => l.ident == "DE");
+                        ((Button)Field(dialog, "ButtonOK")).PerformClick();
+                    };
+                    timer.Start();
+                    window._f14ba_(window, _ca1_._f190e_._e48_);
+                }
+                Assert.Contains("~P_LANGUAGE_ISO_ENUS", listed);
+                Assert.Equal(6, listed.Length);
+                Assert.Equal("DE", SharedResources._f1110_);
+            }
+        }
+        finally { SharedResources._f1110_ = before; }
+    }
+
+    // Add-ons > connector list: one line "component:connector" per designated connector, written
+    // where the save dialog points.
+    [Fact]
+    public void ConnectorListNamesEachDesignatedConnector()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "evvivan-connectors.txt");
+        try
+        {
+            using (_c86_ window = MainWindow())
+            {
+                // the list is of the active circuit window: the window shown, without its Load (the licence loop)
+                window.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), window, "_f12c3_");
+                window.Show();
+                FTCircuit circ = window._f13a7_(null);
+                Application.DoEvents();
+                foreach (FTComponent c in GalriViaCircuitTests.TwoConnectedSymbols().Components.Cast<FTComponent>().ToList())
+                {
+                    c._f64e_ = true;   // as a circuit file reads a placed component
+                    foreach (FTConnector cn in c) cn.designation = "1";
+                    circ.Components.Add(c);
+                }
+                using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
+                        if (form == null) return;
+                        timer.Stop();
+                        object fileDialog = Field(form, "owner");
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(fileDialog)).Text = file;
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(fileDialog)).PerformClick();
+                    };
+                    timer.Start();
+                    typeof(_c86_).GetMethod("_f1671_", Any).Invoke(window, new object[] { null, EventArgs.Empty });
+                }
+                string[] lines = File.ReadAllLines(file);
+                Assert.Equal(2, lines.Length);
+                Assert.All(lines, l => Assert.EndsWith(":1", l));
+            }
+        }
+        finally { File.Delete(file); }
+    }
+}
