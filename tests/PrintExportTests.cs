@@ -12,7 +12,7 @@ using GalriVia;
 using Xunit;
 
 // File > Export of a two-symbol circuit as the main window runs it (_f1569_, behind the licence
-// check): a GIF (8 bit), a PDF page and a DXF drawing that File > Import DXF reads back; the
+// check): a GIF and a TIF below 16 bit, a PDF page and a DXF drawing that File > Import DXF reads back; the
 // language choice from the shipped db/lang.db; the connector list of the Add-ons menu. Printing
 // needs an installed printer (none under Xvfb) and is not tested here.
 public class PrintExportTests
@@ -58,15 +58,18 @@ public class PrintExportTests
         }
     }
 
-    [Fact]
-    public void GifExportOfACircuitShowsItsSymbols()
+    // An image export at fewer than 16 bits per pixel (GIF is always 8) opens with the symbols drawn dark on white.
+    [Theory]
+    [InlineData("GIF", 8)]
+    [InlineData("TIF", 4)]
+    public void LowColourImageExportShowsTheSymbols(string format, int colorDepth)
     {
-        string file = Path.Combine(Path.GetTempPath(), "evvivan-export.gif");
+        string file = Path.Combine(Path.GetTempPath(), "evvivan-export." + format);
         try
         {
-            Export("GIF", 8, file);
-            using (var gif = new Bitmap(file))
-                Assert.Contains(Enumerable.Range(0, gif.Width * gif.Height), i => gif.GetPixel(i % gif.Width, i / gif.Width).GetBrightness() < 0.5);
+            Export(format, colorDepth, file);
+            using (var image = new Bitmap(file))
+                Assert.Contains(Enumerable.Range(0, image.Width * image.Height), i => image.GetPixel(i % image.Width, i / image.Width).GetBrightness() < 0.5);
         }
         finally { File.Delete(file); }
     }

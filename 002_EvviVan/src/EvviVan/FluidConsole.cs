@@ -203,6 +203,17 @@ namespace EvviVan
 				}
 				else if (bmp != null)
 				{
+					// libgdiplus (Mono) writes no indexed TIFF: below 16 bit the picture goes through the
+					// program's own TIFF writer, as the strips do
+					if (format == "TIF" && _BitsPerPixel < 16 && Type.GetType("Mono.Runtime") != null)
+					{
+						using (MemoryStream strip = new MemoryStream())
+						{
+							bmp.Save(strip, System.Drawing.Imaging.ImageFormat.Bmp);
+							SaveTIFFFile(file_name, new List<MemoryStream> { strip }, bmp.Height, (int)bmp.VerticalResolution, _BitsPerPixel, format, false, bw);
+						}
+						return bmp;
+					}
 					if (_BitsPerPixel < 16)
 					{
 						try
