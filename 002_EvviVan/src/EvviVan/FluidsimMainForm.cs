@@ -222,7 +222,10 @@ namespace EvviVan
                     ToolStripSplitButtonRedo.Enabled = MenuItemRedo.Enabled = false;
                 }
 
-                if ((_f1202_ != null) && (_f1202_._f288_ != null))
+                // The library window, docked or floating, is no MDI child: it counts as the active
+                // one while it holds the focus.
+                bool libraryActive = (_f806_ != null) && _f806_.ContainsFocus;
+                if ((_f1202_ != null) && (_f1202_._f288_ != null) && !libraryActive)
                 {
                     if (simulationStopped && editAllowed)
                     {
@@ -271,7 +274,7 @@ namespace EvviVan
                         ToolStripButtonPaste.Enabled = MenuItemPaste.Enabled = false;
                         MenuItemDelete.Enabled = false;
                     }
-                } else if ((ActiveMdiChild != null) && (ActiveMdiChild == _f806_))
+                } else if (libraryActive)
                 {
                     // When the component library window is active, only Copy can be enabled, and
                     // only if a library component is selected.

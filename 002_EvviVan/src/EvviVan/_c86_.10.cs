@@ -855,8 +855,9 @@ namespace EvviVan
 
 		public void _f7c2_(Object sender, System.EventArgs e)
 		{
-			// edit.copy menu function
-			if (_f1202_ != null && _f1202_._f288_ != null)
+			// edit.copy menu function; the library window, docked or floating, is no MDI child of
+			// this window: it counts as the active one while it holds the focus
+			if (_f1202_ != null && _f1202_._f288_ != null && !(_f806_ != null && _f806_.ContainsFocus))
 			{
 				if (_f1202_._f288_._f2034_ || (_f1202_._f288_._f1ba5_._f261b_ & GalriVia._f2616_.WBT_NOEDIT) != 0)
 					return;
@@ -873,7 +874,7 @@ namespace EvviVan
 			}
 			else
 			{
-				if (ActiveMdiChild != null && ActiveMdiChild == _f806_)
+				if (_f806_ != null && _f806_.ContainsFocus)
 				{
 					if (_f806_._f7a0_())
 					{

@@ -832,6 +832,7 @@ namespace GalriVia
             circuit.Components = this.Clone(true, false, true);
             // Clean the deep copy, leaving tri-lines unjoined, so this circuit is not changed.
             circuit.Components = circuit._f21d9_(false, include_logo_box_comps);
+            if (circuit.Components == null) return null;
             _cee_<FTComponent> removed_comps = new _cee_<FTComponent>();
             foreach (FTComponent comp in circuit.Components)
             {

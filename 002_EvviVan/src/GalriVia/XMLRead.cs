@@ -45,7 +45,7 @@ namespace GalriVia
         private static string X_DESCRIPTION => _f3613_; private static string X_INFO => _f35ac_; private static string X_WIRE_COLOR => _f36ca_; private static string X_WIRE_TYPE => _f36cb_;
         private static string A_WIRE_VALUE => _f35d5_; private static string X_NEUTRAL_WIRE => _f36ce_; private static string X_SIGNAL_PLUG => _f35df_; private static string A_UNIT => _f3625_;
         private static string A_ORIG_TYPE => _f35d2_; private static string A_INHERITED => _f3626_;
-        private static string A_BMP_TYPE => _f3583_; private string X_CIRCUITTYPE_SYMBOLBAR => _f3719_; private static string X_SIMPLE_COMPONENT => _f35f0_;
+        private static string A_BMP_TYPE => _f3583_; private string X_CIRCUITTYPE_SYMBOLBAR => _f3719_; private static string X_SIMPLE_COMPONENT => _f3571_;
         // _f3889_ writes a parameter under its kind's name (_f2dda_), "parameter" for these.
         private const string X_RESET_PARAMS = "parameter";
 
