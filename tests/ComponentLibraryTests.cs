@@ -1,0 +1,106 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EvviVan;
+using GalriVia;
+using Xunit;
+
+// The knowledge base and symbol library the build puts beside the program, read as the start
+// reads them, in the library window (_c20_); a symbol chosen there goes into a circuit window
+// through Edit > Copy and Edit > Paste; copy and paste carry components between circuit windows.
+public class ComponentLibraryTests
+{
+    // The main window shown, with the shipped knowledge base and the library window docked left
+    // on the shipped symbol library, as Load sets them up (its licence loop does not run).
+    static _c86_ MainWindow()
+    {
+        var window = new _c86_(new string[0]);
+        SharedResources._f257c_ = AppDomain.CurrentDomain.BaseDirectory;   // the build's data folders
+        window._f11e2_ = new _c86_._c88_(window, null, null);
+        window._f809_ = new _c1eb_(null)._f3914_(Path.Combine(SharedResources._f2592_, "compat.kb"));
+        window._f806_ = new _c20_(window, null);
+        window.DockDiagram(window._f806_, window._f7f1_);
+        FTProject sym = window._f806_._f71c_(Path.Combine(SharedResources._f257c_, "sym", "sym5.lib"));
+        window._f806_._f6e4_(window._f11e2_._f1110_, sym);
+        window.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), window, "_f12c3_");   // its licence loop
+        window.Show();
+        Application.DoEvents();
+        return window;
+    }
+
+    static FTCircuit NewCircuit(_c86_ window)
+    {
+        ((ToolStripMenuItem)typeof(_c86_).GetField("MenuItemNew", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(window)).PerformClick();
+        Application.DoEvents();
+        return ((_c17_)window._f10b2_[window._f10b2_.Count - 1])._f288_;
+    }
+
+    static TreeNode Find(TreeNodeCollection nodes, string text) =>
+        nodes.Cast<TreeNode>().Select(n => n.Text == text ? n : Find(n.Nodes, text)).FirstOrDefault(n => n != null);
+
+    [Fact]
+    public void LibraryWindowShowsTheShippedSymbolsOfTheKnowledgeBaseTypes()
+    {
+        using (_c86_ window = MainWindow())
+        {
+            TreeView tree = window._f806_.Controls.OfType<TreeView>().Single();
+            Assert.NotNull(Find(tree.Nodes, "3/2-way valve"));
+            Assert.NotNull(Find(tree.Nodes, "Indicator lamp"));
+
+            FTCircuit valve = window._f806_._f750_("3/2-way valve");
+            FTComponent comp = valve.Components.Cast<FTComponent>().Single();
+            _c166_._c167_ type = window._f809_._f2e07_(comp);
+            Assert.Equal("Pneu.Valve", type._f1239_);
+            // kinds as the knowledge base file gives them
+            var kinds = type._f3936_();
+            Assert.Equal(_c166_._c167_._c194_._f2d7c_._e1a7_, kinds["qn"]._f2d7d_);
+            Assert.Equal(_c166_._c167_._c194_._f2d7c_.State, kinds["open"]._f2d7d_);
+            Assert.Equal(_c166_._c167_._c194_._f2d7c_.Output, kinds["q"]._f2d7d_);
+        }
+    }
+
+    [Fact]
+    public void SymbolCopiedInTheLibraryIsPastedIntoTheCircuit()
+    {
+        using (_c86_ window = MainWindow())
+        {
+            FTCircuit circ = NewCircuit(window);
+            TreeView tree = window._f806_.Controls.OfType<TreeView>().Single();
+            tree.SelectedNode = Find(tree.Nodes, "3/2-way valve");
+            tree.Focus();
+            Application.DoEvents();
+            window._f7c2_(null, EventArgs.Empty);   // Edit > Copy
+
+            ((_c17_)window._f10b2_[0]).DrawPanel.Focus();
+            Application.DoEvents();
+            window._f7c4_(null, EventArgs.Empty);   // Edit > Paste
+
+            Assert.Equal("Pneu.Valve", circ.Components.Cast<FTComponent>().Single()._f2633_.MoName);
+        }
+    }
+
+    [Fact]
+    public void ComponentsCopiedFromOneCircuitArePastedIntoAnother()
+    {
+        using (_c86_ window = MainWindow())
+        {
+            FTCircuit first = NewCircuit(window);
+            window._f13b6_(first);   // copy on an empty circuit copies nothing
+            foreach (string symbol in new[] { "3/2-way valve", "Single-acting cylinder" })
+            {
+                FTComponent comp = window._f806_._f750_(symbol).Clone(true, true, true)[0];
+                comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
+                first.Components.Add(comp);
+            }
+            window._f13b6_(first);   // Edit > Copy on the active circuit
+
+            FTCircuit second = NewCircuit(window);
+            window._f7c4_(null, EventArgs.Empty);   // Edit > Paste
+
+            Assert.Equal(new[] { "Pneu.Valve", "Pneu.Cylinder" }, second.Components.Cast<FTComponent>().Select(c => c._f2633_.MoName));
+            Assert.Equal(2, first.Components.Count);
+        }
+    }
+}
