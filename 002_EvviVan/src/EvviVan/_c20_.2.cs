@@ -34,6 +34,8 @@ namespace EvviVan
             Text = SharedResources.TransProg("~TitleComponentLibrary");
             tree.Dock = DockStyle.Fill;
             tree.HideSelection = false;
+            tree.MouseDown += new MouseEventHandler(tree_MouseDown);
+            tree.MouseMove += new MouseEventHandler(tree_MouseMove);
             Controls.Add(tree);
             _f6cb_ = new FTProject((string)null);
             _f6cb_._f32a9_ = new FTTreeNode(null);
@@ -358,6 +360,33 @@ namespace EvviVan
         private FTCircuit Selected()
         {
             return tree.SelectedNode != null ? tree.SelectedNode.Tag as FTCircuit : null;
+        }
+
+        // A symbol dragged out of the tree: over a circuit window its components are handed to
+        // that window (_f306_, marked as taken from the library, _f10ed_), which then takes the
+        // mouse and places them where it is released.
+        private FTCircuit dragged;
+
+        private void tree_MouseDown(object sender, MouseEventArgs e)
+        {
+            TreeNode node = tree.GetNodeAt(e.Location);
+            if (node != null) tree.SelectedNode = node;
+            dragged = Selected();
+        }
+
+        private void tree_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (dragged == null || (e.Button & MouseButtons.Left) == 0) { dragged = null; return; }
+            _c17_ win = owner._f1203_(Cursor.Position);
+            if (win == null) return;
+            dragged = null;
+            owner._f10ec_ = null;
+            owner._f10ed_ = true;
+            owner._f10ee_ = true;   // the press the window's release answers was made here
+            tree.Capture = false;
+            win.Activate();
+            win._f306_(_f73f_(), new System.Drawing.Point(0, 0), 1, false, false);
+            win.SetCapture(true);
         }
 
         public bool _f7a0_()
