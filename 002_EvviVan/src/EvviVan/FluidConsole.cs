@@ -279,10 +279,8 @@ namespace EvviVan
 			if (frm != null)
 			{
 				// An MDI parent makes the form non-top-level; a top-level form cannot be added to
-				// a panel's Controls. Mono refuses a form with an MDI parent there; it takes the form
-				// made non-top-level itself.
-				if (Type.GetType("Mono.Runtime") != null) frm.TopLevel = false;
-				else frm.MdiParent = new _c86_.MdiContainerForm();
+				// a panel's Controls.
+				frm.MdiParent = new _c86_.MdiContainerForm();
 				panel.Controls.Add(frm);
 				frm.Parent = panel;
 				frm.ShowInTaskbar = false;
