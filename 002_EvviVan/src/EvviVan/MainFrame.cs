@@ -649,7 +649,7 @@ namespace EvviVan
       try
       {
         bool do_register = true;
-        string registration_app_filename = Path.Combine(SharedResources._f2592_, "RegisterFluidSIM.exe");
+        string registration_app_filename = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "RegisterFluidSIM.exe");
         if (File.Exists(registration_app_filename))
         {
           if (only_if_not_registered)
