@@ -3,6 +3,9 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
+using EvviVan;
+using GalriVia;
 using Xunit;
 
 // Registration, didactics material, the update check and the database manager, as the main
@@ -33,5 +36,38 @@ public class RegistrationDidacticsTests
             Assert.False(Process.GetProcessById(registration.pid).HasExited);   // its form is up
         }
         finally { Process.GetProcessById(registration.pid).Kill(); }
+    }
+
+    // The main window behind the licence check (its Load never runs), on the program's folder,
+    // with the options and the worker that loads a file behind the wait dialog.
+    static _c86_ MainWindow()
+    {
+        var window = new _c86_(new string[0]);
+        SharedResources._f257c_ = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');   // the constructor set it to the runner's folder
+        window._f11e2_ = new _c86_._c88_(window, null, null);
+        var worker = new System.ComponentModel.BackgroundWorker { WorkerSupportsCancellation = true };
+        worker.DoWork += (System.ComponentModel.DoWorkEventHandler)Delegate.CreateDelegate(typeof(System.ComponentModel.DoWorkEventHandler), window, "_f1509_");
+        worker.RunWorkerCompleted += (System.ComponentModel.RunWorkerCompletedEventHandler)Delegate.CreateDelegate(typeof(System.ComponentModel.RunWorkerCompletedEventHandler), window, "_f150e_");
+        typeof(_c86_).GetField("_f1248_", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(window, worker);
+        return window;
+    }
+
+    [Fact]
+    public void DidacticsItemsOpenTheirShippedPagesInCircuitWindows()
+    {
+        SynchronizationContext context = SynchronizationContext.Current;
+        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        try
+        {
+            using (_c86_ window = MainWindow())
+                foreach (var (item, page, components) in new[] { ("MenuItemTutorial", "p1.ct", 3), ("MenuItemComponentLibrary", "p2.ct", 2), ("MenuItemDidacticsMaterial", "p3.ct", 2) })
+                {
+                    ((ToolStripMenuItem)typeof(_c86_).GetField(item, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(window)).PerformClick();
+                    FTCircuit opened = ((_c17_)window._f10b2_[window._f10b2_.Count - 1])._f288_;
+                    Assert.Equal(Path.Combine(SharedResources._f257c_, "dida", "pneu", "en", page), opened.file_name);
+                    Assert.Equal(components, opened.Components.Count);
+                }
+        }
+        finally { SynchronizationContext.SetSynchronizationContext(context); }
     }
 }
