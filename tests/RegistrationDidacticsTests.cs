@@ -2,10 +2,15 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using EvviVan;
 using GalriVia;
+using TortaTro;
 using Xunit;
 
 // Registration, didactics material, the update check and the database manager, as the main
@@ -69,5 +74,51 @@ public class RegistrationDidacticsTests
                 }
         }
         finally { SynchronizationContext.SetSynchronizationContext(context); }
+    }
+
+    // Options > update tab > check for updates, as the main window runs it (_f10d4_/_f10d2_): a
+    // check, and on "yes" a second check that downloads; against a local server in the template
+    // the program gives (product, date, version, notes, file, address, MD5, the caller's timestamp).
+    [Fact]
+    public void UpdateCheckThenCheckAndDownloadFetchesTheUpdate()
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        string root = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+        probe.Stop();
+        byte[] installer = Encoding.ASCII.GetBytes("the new installer");
+        string md5 = BitConverter.ToString(MD5.Create().ComputeHash(installer)).Replace("-", "").ToLower();
+        var server = new HttpListener();
+        server.Prefixes.Add(root);
+        server.Start();
+        new Thread(() =>
+        {
+            while (server.IsListening)
+            {
+                HttpListenerContext c;
+                try { c = server.GetContext(); } catch { return; }
+                byte[] body = c.Request.Url.AbsolutePath == "/check" ? Encoding.ASCII.GetBytes(string.Join("\n", "Product", "2026-12-01", "99.0.0.0",
+                    "notes", "update.bin", root + "update.bin", md5, c.Request.QueryString["timestamp"])) : installer;
+                c.Response.ProtocolVersion = HttpVersion.Version10;   // as an HTTP/1.0 server that closes each connection
+                c.Response.ContentLength64 = body.Length;
+                c.Response.OutputStream.Write(body, 0, body.Length);
+                c.Response.Close();
+            }
+        }) { IsBackground = true }.Start();
+        string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), url = root + "check?version={0}.{1}.{2}.{3}&timestamp={4}";
+        string template = (string)typeof(_c86_).GetField("ASUpdateReturnTemplate", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+        try
+        {
+            var updater = new AlroVor(null, typeof(AlroVor).Assembly.Location) { DownloadDirectory = dir };
+            AlroVor.AlroVoDownloadCompletedEventArgs done = null;
+            updater.AlroVoDownloadCompleted += (s, e) => done = e;
+            Assert.True(updater.CheckUpdateSync(url, template, out bool failed));
+            updater.CheckUpdateAsync(url, template, true);
+            for (DateTime end = DateTime.Now.AddSeconds(20); done == null && DateTime.Now < end; Thread.Sleep(10))
+                Application.DoEvents();
+            Assert.NotNull(done);
+            Assert.Equal(installer, File.ReadAllBytes(Path.Combine(dir, "update.bin")));
+        }
+        finally { server.Close(); }
     }
 }

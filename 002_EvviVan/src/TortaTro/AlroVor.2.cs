@@ -429,6 +429,8 @@ namespace TortaTro
 				//get stream
 				System.IO.StreamReader readerhttpResponse = new System.IO.StreamReader(httpResponse.GetResponseStream(), System.Text.Encoding.Default);
 				string retValue = readerhttpResponse.ReadToEnd();
+				// Mono frees the connection only when the response is closed; the download after two checks waits for one
+				httpResponse.Close();
 
 				if ((!(ReferenceEquals(retValue, null))) && (retValue.Length > 0) && retValue != "OK")
 				{
