@@ -121,4 +121,35 @@ public class RegistrationDidacticsTests
         }
         finally { server.Close(); }
     }
+
+    // The database manager (_f15fd_) lists the first product database in use, which the options
+    // keep (_c8b_, from the registry): here a product database of two products.
+    [Fact]
+    public void DatabaseManagerListsTheProductDatabaseInUse()
+    {
+        string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
+        var products = new System.Data.DataSet("Products");
+        System.Data.DataTable table = products.Tables.Add("~Products");
+        table.Columns.Add("PartNo");
+        table.Rows.Add("100"); table.Rows.Add("200");
+        products.WriteXml(file, System.Data.XmlWriteMode.WriteSchema);
+        using (_c86_ window = MainWindow())
+        {
+            window._f806_ = new _c20_(window, SharedResources.SymbolSpecification);   // the library window, as Load makes it
+            window._f11eb_ = new ManageDataBase._c8b_(null, null, null, null, null, null);
+            window._f11eb_._f11e7_.Add(file);
+            int listed = -1;
+            EventHandler idle = (s, e) =>
+            {
+                var manager = Application.OpenForms.OfType<ManageDataBase._c98_>().FirstOrDefault();
+                if (manager == null) return;
+                listed = ((DataGridView)manager.Controls[0]).Rows.Count;
+                manager.Close();
+            };
+            Application.Idle += idle;
+            try { typeof(_c86_).GetMethod("_f15fd_", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(window, new object[] { null, EventArgs.Empty }); }
+            finally { Application.Idle -= idle; File.Delete(file); }
+            Assert.Equal(2, listed);
+        }
+    }
 }

@@ -52,6 +52,11 @@ namespace ManageDataBase
             }
             if (maximized) WindowState = FormWindowState.Maximized;
             if (!string.IsNullOrEmpty(data_base_file)) OpenDataBase(data_base_file);
+            // none given: the first that reads of the product databases in use, as the options keep
+            // them in the registry
+            else if (data_bases != null)
+                foreach (string file in data_bases._f11e7_.ToArray())
+                    if (OpenDataBase(file)) break;
         }
 
         /// <summary>Reads the database file and shows its first table; false if it cannot be read.</summary>
