@@ -60,8 +60,9 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base
         {
             if (xml == null)
             {
+                // a new frame: the frame section of a circuit file, the element its reader keeps in _f25f2_
                 xml = new XmlDocument();
-                xml.LoadXml("<drawing-frame/>");
+                xml.AppendChild(xml.CreateElement(_c1eb_._f359b_)).Attributes.Append(xml.CreateAttribute(_c1eb_._f3577_)).Value = _c1eb_._f36ed_;
             }
             xml.DocumentElement.SetAttribute("description", Name ?? "");
             WriteSize(Get("drawing-size"), Drawing);
