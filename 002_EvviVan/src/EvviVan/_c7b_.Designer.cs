@@ -719,7 +719,6 @@ namespace EvviVan {
             // _f9ed_
             // 
             this._f9ed_.AllowUserToResizeRows = false;
-            this._f9ed_.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
             this._f9ed_.BackgroundColor = System.Drawing.SystemColors.Control;
             this._f9ed_.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this._f9ed_.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
@@ -728,6 +727,8 @@ namespace EvviVan {
             this.columnUserValue,
             this.columnUserDisplay,
             this.columnUserComment});
+            // Set after the columns: Mono sizes a new column against the new-row line, which has no cell for it yet.
+            this._f9ed_.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
             this._f9ed_.Dock = System.Windows.Forms.DockStyle.Bottom;
             this._f9ed_.Location = new System.Drawing.Point(0, 28);
             this._f9ed_.Name = "_f9ed_";
