@@ -31,8 +31,10 @@ namespace EvviVan
                 TreeNode node = treeViewReferences.Nodes.Add(c.description);
                 foreach (FTComponent comp in c.Components)
                     if (!string.IsNullOrEmpty(comp.designation))
-                        node.Nodes.Add(comp.designation);
+                        node.Nodes.Add(comp.designation).Tag = new object[] { c, comp };
             }
+            // a double-click edits the referenced object in its properties dialog
+            treeViewReferences.NodeMouseDoubleClick += (s, e) => { if (e.Node.Tag is object[] r) mainWindow._f4ed_((FTCircuit)r[0], (FTComponent)r[1]); };
             Button close = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
             close.Click += new EventHandler(ButtonClose_Click);
             Controls.Add(treeViewReferences);

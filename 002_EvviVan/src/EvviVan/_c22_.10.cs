@@ -85,7 +85,8 @@ namespace EvviVan
         private RadioButton radioButtonHTran2;
         private RadioButton radioButtonVTran2;
         private Button buttonRemoveImage;
-        private NumericUpDown numericUpDownCutFrom;
+        // the readable parts name the terminal count box of the terminals tab so
+        private NumericUpDown numericUpDownCutFrom => numberOfTerminals;
         private Control _fa6e_ = new Control();
         private double ps_bitmap_w;
         private double ps_bitmap_h;
