@@ -1,0 +1,177 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EvviVan;
+using GalriVia;
+using ValdeVan.EvviVan.DrawingFrame.Controls;
+using Xunit;
+using Point = System.Drawing.Point;
+
+// The property dialogs as the circuit window opens them while a new circuit is edited (a
+// double-click on a component, a line, a connector), and the project jobs behind the Project
+// menu: the drawing frame shipped in frm/, the parts-list view, terminal strips and cross
+// references. The main window is built behind the licence check with its knowledge base, options,
+// library window, database settings and catalogue worker, as Load makes them; property dialogs are modeless, so they are found among its pop-ups.
+public class PropertyDialogsEditingTests
+{
+    const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+    static object Field(object owner, string name) => owner.GetType().GetField(name, Any).GetValue(owner);
+    static object Call(object owner, string name, params object[] args)
+    {
+        try { return owner.GetType().GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(owner, args); }
+        catch (TargetInvocationException e) { throw e.InnerException; }
+    }
+    static T Popup<T>() where T : Form => Application.OpenForms.OfType<T>().Single();
+
+    static _c86_ MainWindow()
+    {
+        var window = MainProgramWindowsTests.MainWindow();
+        typeof(_c86_).GetField("_f809_", Any).SetValue(window, new _c1eb_(null)._f3914_(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "kb", "compat.kb")));
+        window._f806_ = new _c20_(window, SharedResources.SymbolSpecification);
+        window._f11eb_ = new ManageDataBase._c8b_(null, null, null, null, null, null);
+        typeof(_c86_).GetField("_f1244_", Any).SetValue(window, new System.ComponentModel.BackgroundWorker());
+        return window;
+    }
+
+    // A new circuit in its window with a 3/2-way valve and a cylinder of the shipped library,
+    // joined by a line on the drawing layer (points relative to the first connector's centre).
+    static FTCircuit ValveAndCylinder(_c86_ window, out FTComponent valve, out FTComponent cylinder)
+    {
+        FTCircuit circ = window._f13a7_(null);
+        FTProject lib = new _c1eb_(null)._f3879_(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fs5_lib", "pneumatics.lib"), null);
+        FTComponent[] parts = lib._f32a9_.Cast<FTCircuit>().Select(c => c.Components.Cast<FTComponent>().First().Clone(true, true, true)).ToArray();
+        valve = parts[0]; cylinder = parts[1];
+        valve.GraphProps.origin = new PointD(60, 60);
+        cylinder.GraphProps.origin = new PointD(200, 60);
+        circ.Components.Add(valve);
+        circ.Components.Add(cylinder);
+        FTConnector a = valve._f2af3_(), b = cylinder._f2af3_();
+        double up = 30 - a.Center.Y;
+        a.Connect(b, new[] { new PointD(0, 0), new PointD(0, up), new PointD(b.Center.X - a.Center.X, up), new PointD(b.Center.X - a.Center.X, b.Center.Y - a.Center.Y) }, true, false)
+            .GraphProps.layer = 1;
+        return circ;
+    }
+
+    // A double-click at a circuit point of the window at zoom 1.
+    static void DoubleClick(_c86_ window, double x, double y)
+    {
+        var view = (_c17_)window._f10b2_[0];
+        var panel = (Control)Field(view, "DrawPanel");
+        Point offset = (Point)view.GetType().GetProperty("_f2fb_", Any).GetValue(view);
+        Call(view, "_f54d_", panel, new MouseEventArgs(MouseButtons.Left, 2, (int)x + offset.X, (int)y + offset.Y, 0));
+    }
+
+    [Fact]
+    public void ComponentDoubleClickedWhileEditingTakesItsNewDesignation()
+    {
+        using (var window = MainWindow())
+        {
+            FTCircuit circ = ValveAndCylinder(window, out FTComponent valve, out _);
+            DoubleClick(window, 80, 66);
+            _c22_ dialog = Popup<_c22_>();
+            Assert.Equal("V", ((TextBox)Field(dialog, "textBoxObjectID")).Text);
+            ((TextBox)Field(dialog, "textBoxObjectID")).Text = "1V7";
+            ((Button)Field(dialog, "ButtonOK")).PerformClick();
+            Assert.Equal("1V7", circ._f3e2_(valve.ID).designation);
+        }
+    }
+
+    [Fact]
+    public void LineDoubleClickedWhileEditingTakesItsNewDesignation()
+    {
+        using (var window = MainWindow())
+        {
+            FTCircuit circ = ValveAndCylinder(window, out FTComponent valve, out _);
+            DoubleClick(window, 140, 30);
+            _c7b_ dialog = Popup<_c7b_>();
+            ((TextBox)Field(dialog, "textBoxDesignation")).Text = "P1";
+            ((Button)Field(dialog, "ButtonOK")).PerformClick();
+            Assert.Equal("P1", circ._f3e2_(valve.ID)._f2af4_().First(c => c.line != null).line.designation);
+        }
+    }
+
+    [Fact]
+    public void ConnectorDoubleClickedWhileEditingOpensItsDialog()
+    {
+        using (var window = MainWindow())
+        {
+            ValveAndCylinder(window, out _, out FTComponent cylinder);
+            FTConnector connector = cylinder._f2af4_()[0];
+            DoubleClick(window, connector.Center.X, connector.Center.Y);
+            _c25_ dialog = Popup<_c25_>();
+            try { Assert.Equal(connector.ID, dialog._f5d_); }
+            finally { dialog.Close(); }
+        }
+    }
+
+    // The shipped frame as the page properties apply it: its components on the page, and the
+    // page division drawn by the main window's _f12af_ (joined as Load joins it).
+    [Fact]
+    public void ShippedDrawingFrameIsEditableAndDrawsThePageDivision()
+    {
+        SharedResources._f12af_ = _c86_._f12af_;
+        FTProject frames = new _c1eb_(null)._f3879_(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "frm", "frames.prj"), null);
+        FTCircuit frame = frames._f32a9_.Cast<FTCircuit>().Single();
+        Assert.True(DrawingFrameEditor.IsEditable(frame.file_name));
+
+        var page = new FTCircuit((_c166_)null);
+        page.SetDrawingFrameComponents(frame.Components, frame._f2125_._f25f2_);
+        FTComponent ruler = page.Components.Cast<FTComponent>().Single(c => c.designation == "$DIV_RULER_COMP");
+        Assert.True(ruler.GraphProps.Layers[0].get_prim_count > 0);
+    }
+
+    [Fact]
+    public void PartsListViewListsTheComponents()
+    {
+        using (var window = MainWindow())
+        {
+            FTCircuit circ = ValveAndCylinder(window, out _, out _);
+            var view = (_c17_)window._f10b2_[0];
+            window._f10e5_[circ._f2141_(null)] = new System.Collections.Generic.List<_c1eb_._c1f1_>();   // its catalogue, as Load's worker loads it (none ships)
+            view._f31d_(_c17_._f29f_._e36_, true);   // View > Parts list (_f1471_) on the active window
+            Assert.NotNull(view._f2ec_);
+        }
+    }
+
+    [Fact]
+    public void NewTerminalStripIsListedAndItsTerminalsFill()
+    {
+        using (var window = MainWindow())
+        using (var timer = new Timer { Interval = 100 })
+        {
+            FTCircuit circ = ValveAndCylinder(window, out _, out _);
+            var strips = new ManageTerminalStrips(circ, null, window, false);
+            strips.Show();
+            timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f is _c9d_ d) { timer.Stop(); d.AcceptButton.PerformClick(); return; } };
+            timer.Start();
+            strips.Controls.OfType<Button>().First(b => b.Text == SharedResources.TransProg("~ButtonNew")).PerformClick();
+
+            FTComponent strip = (FTComponent)strips.Controls.OfType<ListBox>().Single().Items.Cast<object>().Single();
+            Assert.Equal(8, strip.TerminalStrip.terminals.Length);
+            using (var props = new _c22_(circ, strip.ID, null, window._f809_, window, window._f806_, null, _c22_._f82d_._e49_, null))
+                Assert.True(props._f72_());
+            strips.Close();
+        }
+    }
+
+    [Fact]
+    public void CrossReferenceDoubleClickedOpensItsObject()
+    {
+        using (var window = MainWindow())
+        {
+            FTCircuit circ = ValveAndCylinder(window, out FTComponent valve, out _);
+            var project = new FTProject("plant.prj") { _f32a9_ = new FTTreeNode(null) };
+            project._f32a9_._f32a2_(circ);
+            var references = new ManageCrossReferences(project, window);
+            references.Show();
+            TreeView tree = references.Controls.OfType<TreeView>().Single();
+            TreeNode node = tree.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == valve.designation);
+            tree.GetType().GetMethod("OnNodeMouseDoubleClick", Any).Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
+            _c22_ dialog = Popup<_c22_>();
+            try { Assert.Equal(valve.ID, dialog._f5d_); }
+            finally { dialog.Close(); references.Close(); }
+        }
+    }
+}
