@@ -110,10 +110,14 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base
             double[] rows = TabStops(Find("rows")), cols = TabStops(Find("columns"));
             string[] row_labels = Labels(Find("rows"), rows.Length - 1, skip_i_o);
             string[] col_labels = Labels(Find("columns"), cols.Length - 1, skip_i_o);
-            double width = Drawing._fWidthMM, height = Drawing._fHeightMM;
-            double left = MM(_f48fb_.Left, _f48fb_.Unit), top = MM(_f48fb_.Top, _f48fb_.Unit);
-            double right = width - MM(_f48fb_.Right, _f48fb_.Unit), bottom = height - MM(_f48fb_.Bottom, _f48fb_.Unit);
-            double strip_x = MM(_f48fc_.Left, _f48fc_.Unit), strip_y = MM(_f48fc_.Top, _f48fc_.Unit);
+            // in drawing units (4 to the mm), as the tab stops come; the sheet turned as the page
+            // division's caller turns a landscape sheet, whose margins it gives from that size
+            const double u = 4;
+            double sheet_w = Drawing.IsLandscape ? Drawing._fHeightMM : Drawing._fWidthMM, sheet_h = Drawing.IsLandscape ? Drawing._fWidthMM : Drawing._fHeightMM;
+            double left = u * MM(_f48fb_.Left, _f48fb_.Unit), top = u * MM(_f48fb_.Top, _f48fb_.Unit);
+            double right = u * (sheet_w - MM(_f48fb_.Right, _f48fb_.Unit)), bottom = u * (sheet_h - MM(_f48fb_.Bottom, _f48fb_.Unit));
+            double strip_x = u * MM(_f48fc_.Left, _f48fc_.Unit), strip_y = u * MM(_f48fc_.Top, _f48fc_.Unit);
+            double width = right, height = bottom;
 
             FTComponent comp = new FTComponent(FTObject.ObjectType.Text);
             comp.GraphProps.origin = new PointD(0.0, 0.0);
