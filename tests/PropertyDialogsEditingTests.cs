@@ -174,4 +174,27 @@ public class PropertyDialogsEditingTests
             finally { dialog.Close(); references.Close(); }
         }
     }
+
+    // A terminal's properties (the cable and dimension dialogs are filled the same way): OK writes
+    // the designation back, Cancel leaves it.
+    [Fact]
+    public void TerminalPropertiesOkWritesAndCancelKeeps()
+    {
+        using (var window = MainWindow())
+        {
+            FTCircuit circ = window._f13a7_(null);
+            var terminal = new FTComponent(FTObject.ObjectType.Terminal) { designation = "X1:1" };
+            circ.Components.Add(terminal);
+            foreach (var (label, answer) in new[] { ("X2:1", "~ButtonOK"), ("X9:9", "~ButtonCancel") })
+            {
+                window._f4ed_(circ, terminal);
+                _cdb_ dialog = Popup<_cdb_>();
+                TextBox designation = dialog.Controls.OfType<TextBox>().ElementAt(1);
+                Assert.Equal(circ._f3e2_(terminal.ID).designation, designation.Text);
+                designation.Text = label;
+                dialog.Controls.OfType<Button>().Single(b => b.Text == SharedResources.TransProg(answer)).PerformClick();
+            }
+            Assert.Equal("X2:1", circ._f3e2_(terminal.ID).designation);
+        }
+    }
 }

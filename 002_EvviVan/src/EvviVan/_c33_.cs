@@ -31,8 +31,7 @@ namespace EvviVan {
 		}
 
 		public void _f72_() {
-			FTComponent obj = circ._f3e2_(componentId);
-			if (obj == null) { Close(); return; }
+			_cdb_.FillLabels(this, circ, componentId, parentWindow);
 		}
 	}
 }
