@@ -81,6 +81,9 @@ namespace EvviVan
             this._f1730_ = new ToolStrip();
             this._f1714_ = new System.Drawing.Printing.PrintDocument();
             this._f1716_ = new PageSetupDialog();
+            this.printPreview = new PrintPreviewDialog();
+            this._f1714_.BeginPrint += new System.Drawing.Printing.PrintEventHandler(this._f148e_);
+            this._f1714_.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this._f1484_);
             // The other menu items and tool strip buttons of the window, each wired to its command;
             // menu texts and tool tips are "~" keys that TranslateControls replaces.
             this.toolStripSeparator2 = new ToolStripSeparator();
