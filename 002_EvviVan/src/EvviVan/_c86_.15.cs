@@ -832,8 +832,8 @@ namespace EvviVan
         }
 
         //------------------------------------------------------------------
-        // edit-menu
-        //  mirror horizontal
+        // view-menu
+        //  parts list
         //
         private void _f1471_(object sender, System.EventArgs e)
         {   
@@ -845,8 +845,8 @@ namespace EvviVan
         }
 
         //------------------------------------------------------------------
-        // edit-menu
-        //  mirror vertical
+        // view-menu
+        //  circuit diagram
         //
         private void _f1472_(object sender, System.EventArgs e)
         {   

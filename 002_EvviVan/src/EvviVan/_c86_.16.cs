@@ -33,7 +33,7 @@ namespace EvviVan {
             } catch {}
         }
 
-        // zoom style to fit
+        // no zoom (100 %)
         public void _f1491_(object sender, System.EventArgs e) {
             _c17_ circuit_wnd = _f1202_;
             if (circuit_wnd != null) {
@@ -47,7 +47,7 @@ namespace EvviVan {
             }
         }
 
-        // zoom style to width
+        // properties of the selection
         public void _f1492_(object sender, System.EventArgs e) {
             _c17_ circuit_wnd = _f1202_;
             if (circuit_wnd != null) {
