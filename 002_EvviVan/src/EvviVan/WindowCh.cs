@@ -664,7 +664,7 @@ namespace EvviVan
             _f288_._f220a_("~ActionGroupObjects", true);
           _f288_.SetChangedFlag();
 
-          FTComponent group = new FTComponent(FTObject.ObjectType.Group, _f288_._f3e2_(_f2a7_));
+          FTComponent group = new FTComponent(FTObject.ObjectType._e134_, _f288_._f3e2_(_f2a7_));
           group._f2a35_ = components;
           group.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
           if (create_macro || cross_reference)
@@ -680,6 +680,7 @@ namespace EvviVan
           _f288_.Components.Add(group);
           // The list is re-sorted after the group is added, and update_members runs after that.
           FTCircuit.sort_components(_f288_.Components);
+          group._f2490_();
           group._f2a61_();
           InvalidateAllViews(false);
           return true;

@@ -676,6 +676,11 @@ namespace EvviVan
             this.MenuItemSimForward.Click += new System.EventHandler(this._f1659_);
             this.MenuItemSimStateChange.Click += new System.EventHandler(this._f1658_);
             this.MenuItemCustomize.Click += new System.EventHandler(this._f14bd_);
+            this.toolStripButtonEditMode.Click += new System.EventHandler(this.MenuItemSelectMode_Click);
+            this.MenuItemPresentation.Click += new System.EventHandler(this._f1685_);
+            this.MenuItemExtPresentation.Click += new System.EventHandler(this._f168b_);
+            this.MenuItemSampleCircuits.Click += new System.EventHandler(this._f1698_);
+            this.MenuItemComponentDescription.Click += new System.EventHandler(this._f169b_);
             this.FileProjectsMenuPrint.Click += new System.EventHandler(this._f147c_);
             this.FileProjectsMenuPrintPreview.Click += new System.EventHandler(this._f1473_);
             this.MenuItemNewWindow.Click += new System.EventHandler(this.fileToolStripMenuItem_Click1);
@@ -768,6 +773,8 @@ namespace EvviVan
             this._f1768_.Click += new System.EventHandler(this.diagramZoomComboClick);
             this._f1768_.KeyPress += new KeyPressEventHandler(this.diagramZoomComboKeyPress);
             this._f1768_.LostFocus += new System.EventHandler(this.diagramZoomComboLostFocus);
+            this._f17a9_.SelectedIndexChanged += new System.EventHandler(this._f16d8_);
+            this._f17ac_.SelectedIndexChanged += new System.EventHandler(this._f16eb_);
             this.ToolStripSplitButtonUndo.ButtonClick += new System.EventHandler(this._f978_);
             this.ToolStripSplitButtonRedo.ButtonClick += new System.EventHandler(this._f979_);
             this.ToolStripButtonForward.Click += new System.EventHandler(this._f1659_);

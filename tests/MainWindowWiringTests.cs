@@ -1,0 +1,136 @@
+using System.Reflection;
+using System.Windows.Forms;
+using EvviVan;
+using GalriVia;
+using Xunit;
+
+// The main window's menu items and tool buttons run the jobs they are joined to in _ff_ (the
+// window built behind the licence check, a new circuit with three plugs, all selected as the
+// circuit window selects them): what each job leaves in the circuit or its window is read back.
+public class MainWindowWiringTests
+{
+    static readonly FieldInfo[] Fields = typeof(_c86_).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+    static void Click(_c86_ window, string item)
+    {
+        foreach (FieldInfo f in Fields) if (f.Name == item) ((ToolStripItem)f.GetValue(window)).PerformClick();
+    }
+
+    // The window shown (its Load, the licence loop, left out) with a new circuit active in it.
+    static FTCircuit Circuit(_c86_ window, params double[] xy)
+    {
+        window.Load -= (System.EventHandler)System.Delegate.CreateDelegate(typeof(System.EventHandler), window, "_f12c3_");
+        window.Show();
+        FTCircuit circ = window._f13a7_(null);
+        Application.DoEvents();
+        for (int i = 0; i < xy.Length; i += 2)
+        {
+            FTComponent plug = FTCircuit._f24ac_(1, FTConnector._f2b1c_._e18f_, FTObject._c297_.Pneumatic, 1.0, false);
+            plug.GraphProps.origin = new PointD(xy[i], xy[i + 1]);
+            plug.GraphProps.layer = circ._f2097_;   // on the active layer, where the window inserts
+            plug.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
+            plug.GraphProps._f272a_();
+            circ.Components.Add(plug);
+        }
+        window._f121a_();   // the items' state follows the selection, as after a click in the circuit
+        return circ;
+    }
+
+    static double X(FTCircuit circ, int i) => ((FTComponent)circ.Components[i]).GraphProps.origin.X;
+
+    [Fact]
+    public void AlignLeftLinesTheSelectionUpOnItsLeftmost()
+    {
+        using (_c86_ window = MainProgramWindowsTests.MainWindow())
+        {
+            FTCircuit circ = Circuit(window, 100, 100, 200, 130, 300, 170);
+            Click(window, "ToolStripButtonAlignLeft");
+            Assert.Equal(new[] { 100.0, 100.0, 100.0 }, new[] { X(circ, 0), X(circ, 1), X(circ, 2) });
+            Click(window, "MenuItemAlignBottom");
+            Assert.Equal(((FTComponent)circ.Components[2]).GraphProps.origin.Y, ((FTComponent)circ.Components[0]).GraphProps.origin.Y);
+        }
+    }
+
+    [Fact]
+    public void MirrorFlipsTheSelectionInPlace()
+    {
+        using (_c86_ window = MainProgramWindowsTests.MainWindow())
+        {
+            FTCircuit circ = Circuit(window, 100, 100);
+            FTComponent plug = (FTComponent)circ.Components[0];
+            Click(window, "MenuItemMirrorHorizontally");
+            Assert.Equal(-1.0, plug.GraphProps._f0_);
+            Assert.Equal(1.0, plug.GraphProps._f1_);
+            Assert.Equal(100.0, plug.GraphProps.origin.X, 6);
+            Assert.Equal(FTCircuit._f2123_.Circuit, circ._f2124_);   // the circuit view stays
+            plug.GraphProps._f272a_();
+            window._f121a_();
+            Click(window, "ToolStripButtonVMirror");
+            Assert.Equal(-1.0, plug.GraphProps._f1_);
+        }
+    }
+
+    [Fact]
+    public void GridRulersBordersAndDividersToggleOnTheCircuitWindow()
+    {
+        using (_c86_ window = MainProgramWindowsTests.MainWindow())
+        {
+            Circuit(window);
+            _c17_ view = window._f1202_;
+            bool grid = view._f2dd_, rulers = view._f2de_, borders = view._f2dc_, dividers = view._f2df_;
+            Click(window, "MenuItemShowGrid");
+            Click(window, "ToolStripButtonViewRulers");
+            Click(window, "MenuItemShowPageBorders");
+            Click(window, "ToolStripButtonViewPageDividers");
+            Assert.Equal(new[] { !grid, !rulers, !borders, !dividers }, new[] { view._f2dd_, view._f2de_, view._f2dc_, view._f2df_ });
+            Click(window, "ToolStripButtonViewGrid");
+            Assert.Equal(grid, view._f2dd_);
+        }
+    }
+
+    [Fact]
+    public void GroupThenUngroup()
+    {
+        using (_c86_ window = MainProgramWindowsTests.MainWindow())
+        {
+            FTCircuit circ = Circuit(window, 100, 100, 200, 100);
+            Click(window, "MenuItemGroup");
+            Assert.Equal(3, circ.Components.Count);
+            FTComponent group = (FTComponent)circ.Components[2];
+            Assert.Same(group, ((FTComponent)circ.Components[0]).GroupParent);
+            group.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
+            window._f121a_();
+            Click(window, "MenuItemUngroup");
+            Assert.Null(((FTComponent)circ.Components[0]).GroupParent);
+        }
+    }
+
+    [Fact]
+    public void ZoomRectangleConnectorDescriptionsAndDirectionArrows()
+    {
+        using (_c86_ window = MainProgramWindowsTests.MainWindow())
+        {
+            FTCircuit circ = Circuit(window);
+            Click(window, "ToolStripButtonZoomRect");
+            Assert.True(window._f1202_._f4d8_());
+            Click(window, "MenuItemDisplayConnectorDescriptionsNone");
+            Assert.Equal(FTCircuit._f2027_.None, circ._f2028_);
+            Click(window, "ViewMenuDirectionArrowsForAllTerminals");
+            Assert.Equal(FTCircuit._f2027_.All, circ._f2029_);
+        }
+    }
+
+    [Fact]
+    public void ScaleAndRotateModesExcludeEachOther()
+    {
+        using (_c86_ window = MainProgramWindowsTests.MainWindow())
+        {
+            Circuit(window);
+            FieldInfo scale = typeof(_c86_).GetField("_f10e8_", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            FieldInfo rotate = typeof(_c86_).GetField("_f10e9_", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            Click(window, "ToolStripButtonEnableScale");
+            Assert.True((bool)scale.GetValue(window));
+            Click(window, "MenuItemEnableRotate");
+            Assert.Equal(new[] { false, true }, new[] { (bool)scale.GetValue(window), (bool)rotate.GetValue(window) });
+        }
+    }
+}
