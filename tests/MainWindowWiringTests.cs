@@ -101,6 +101,7 @@ public class MainWindowWiringTests
             window._f121a_();
             Click(window, "MenuItemUngroup");
             Assert.Null(((FTComponent)circ.Components[0]).GroupParent);
+            Assert.DoesNotContain(group, circ.Components);
         }
     }
 

@@ -422,6 +422,8 @@ namespace EvviVan
             // 
             this.imageList1.ImageStream = ((ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
             this.imageList1.TransparentColor = Color.Transparent;
+            // the image stream is missing from the resources: blank placeholders
+            for (int i = this.imageList1.Images.Count; i < 3; i++) this.imageList1.Images.Add(new Bitmap(16, 16));
             this.imageList1.Images.SetKeyName(0, "TreeViewFolder1.bmp");
             this.imageList1.Images.SetKeyName(1, "TreeViewFolder2.bmp");
             this.imageList1.Images.SetKeyName(2, "TreeViewFrame.bmp");

@@ -677,6 +677,10 @@ namespace EvviVan
             this.MenuItemSimStateChange.Click += new System.EventHandler(this._f1658_);
             this.MenuItemCustomize.Click += new System.EventHandler(this._f14bd_);
             this.toolStripButtonEditMode.Click += new System.EventHandler(this.MenuItemSelectMode_Click);
+            // The preview of a circuit drawn in the tool tip of the last-files and window items.
+            this._f641_.OwnerDraw = true;
+            this._f641_.Popup += new PopupEventHandler(this._f1336_);
+            this._f641_.Draw += new DrawToolTipEventHandler(this._f1337_);
             this.MenuItemPresentation.Click += new System.EventHandler(this._f1685_);
             this.MenuItemExtPresentation.Click += new System.EventHandler(this._f168b_);
             this.MenuItemSampleCircuits.Click += new System.EventHandler(this._f1698_);

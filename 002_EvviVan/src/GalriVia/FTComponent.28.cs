@@ -19,7 +19,7 @@ namespace GalriVia
         private static int _f2956_ = 0;
 
         /// <summary>
-        /// Enumerates the connectors of every layer, then, for a group (_e134_), its member
+        /// Enumerates the connectors of every layer, then, for an _e6a_ object, its member
         /// components, as 003's copy of this class does.
         /// </summary>
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
@@ -30,7 +30,7 @@ namespace GalriVia
                         foreach (FTConnector con in layer._f2884_)
                             if (con != null)
                                 yield return con;
-            if (_f26c6_ == FTObject.ObjectType._e134_ && _f2a35_ != null)
+            if (_f26c6_ == FTObject.ObjectType._e6a_ && _f2a35_ != null)
                 foreach (FTComponent s in _f2a35_)
                     yield return s;
         }
