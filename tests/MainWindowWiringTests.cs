@@ -19,6 +19,9 @@ public class MainWindowWiringTests
     static FTCircuit Circuit(_c86_ window, params double[] xy)
     {
         window.Load -= (System.EventHandler)System.Delegate.CreateDelegate(typeof(System.EventHandler), window, "_f12c3_");
+        // The tool strips stay off the screen (their buttons click all the same): under Xvfb, Mono
+        // scrolls the text of their combo boxes with an X call that can wait for ever.
+        foreach (FieldInfo f in Fields) if (f.Name == "toolStripContainer1") window.Controls.Remove((Control)f.GetValue(window));
         window.Show();
         FTCircuit circ = window._f13a7_(null);
         Application.DoEvents();
