@@ -279,8 +279,10 @@ namespace EvviVan
 			if (frm != null)
 			{
 				// An MDI parent makes the form non-top-level; a top-level form cannot be added to
-				// a panel's Controls.
-				frm.MdiParent = new _c86_.MdiContainerForm();
+				// a panel's Controls. Mono refuses a form with an MDI parent there: it is made
+				// non-top-level directly.
+				if (Type.GetType("Mono.Runtime") != null) frm.TopLevel = false;
+				else frm.MdiParent = new _c86_.MdiContainerForm();
 				panel.Controls.Add(frm);
 				frm.Parent = panel;
 				frm.ShowInTaskbar = false;

@@ -99,7 +99,7 @@ namespace EvviVan
             public Size _f1176_;
             public bool _f1177_;
             public bool _f1178_;
-            public bool _f1179_;
+            public bool _f1179_ = true;   // the library docked left, as the settings read it when no value is stored
             public bool _f117a_;
             public bool _f117b_;
             public Point _f117c_;
@@ -109,8 +109,8 @@ namespace EvviVan
             public bool _f1180_;
             public Point _f1181_;
             public Size _f1182_;
-            public int _f1187_;
-            public int _f1188_;
+            public int _f1187_ = 200;   // the dock panels' widths, as the layout gives the panels
+            public int _f1188_ = 200;
             public int _f1189_;
             public int _f118a_;
             public double _f118b_;

@@ -812,14 +812,15 @@ namespace EvviVan
             // a bar of tool strips above the MDI area of the circuit windows (its height follows the tool strips)
             this.toolStripContainer1.Dock = DockStyle.Top;
             this.toolStripContainer1.TopToolStripPanel.Controls.AddRange(new Control[] { this._f17ab_, this._f176d_, this._f17a8_, this._f1770_, this._f173c_, this._f173a_, this._f1727_, this._f1726_, this._f1725_, this._f16fa_, this._f1723_ });
-            // dock panels: left (_f7f1_) and right (_f172e_), each with its tab strip and a drag bar
+            // dock panels: left (_f7f1_) and right (_f172e_) hold only the docked windows; each has a
+            // drag bar and, at the window's edge, its tab strip (shown while the panel holds a window)
             this._f7f1_.Dock = DockStyle.Left;
-            this._f7f1_.Controls.Add(this._f1702_);
+            this._f1702_.Dock = DockStyle.Left;
             this._f1707_.Dock = DockStyle.Left;
             this._f1707_.Width = 4;
             this._f1707_.Cursor = Cursors.VSplit;
             this._f172e_.Dock = DockStyle.Right;
-            this._f172e_.Controls.Add(this._f1730_);
+            this._f1730_.Dock = DockStyle.Right;
             this._f172f_.Dock = DockStyle.Right;
             this._f172f_.Width = 4;
             this._f172f_.Cursor = Cursors.VSplit;
@@ -829,7 +830,7 @@ namespace EvviVan
             this._f172f_.MouseDown += new MouseEventHandler(this._f13aa_);
             this._f172f_.MouseMove += new MouseEventHandler(this._f13a9_);
             this._f172f_.MouseUp += new MouseEventHandler(this._f13ab_);
-            this.Controls.AddRange(new Control[] { this._f1707_, this._f7f1_, this._f172f_, this._f172e_ });
+            this.Controls.AddRange(new Control[] { this._f1707_, this._f7f1_, this._f1702_, this._f172f_, this._f172e_, this._f1730_ });
             // Tabs of the open circuit windows, shown while there are any.
             this._f1706_ = new TabControl { Dock = DockStyle.Top, Height = 24, Visible = false };
             this._f1706_.SelectedIndexChanged += new System.EventHandler(this.tabControl2_SelectedIndexChanged);
@@ -851,6 +852,7 @@ namespace EvviVan
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.menuStrip1);
             this.IsMdiContainer = true;   // the circuit windows (_c17_) are its MDI children
+            this.ClientSize = new System.Drawing.Size(992, 673);   // the 1000 x 700 window the options start with
             this.Text = "FluidSIM";
             this.Load += new System.EventHandler(this._f12c3_);
             this.FormClosing += new FormClosingEventHandler(this._f1443_);
