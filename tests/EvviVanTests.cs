@@ -96,7 +96,8 @@ public class EvviVanTests
                 Assert.Equal(p[0] + "=" + p[1], p[0] + "=" + Click(Field<ToolStripItem>(window, p[0])));
             }
             // The items the layout adds without a field of their own.
-            foreach (string[] item in new[] { new[] { "MenuItemProject", "~MenuItemManageTerminalStrips", "_f160d_" }, new[] { "MenuItemDiagnosis", "~MenuItemFailureConfigurations", "_f16ec_" } })
+            foreach (string[] item in new[] { new[] { "MenuItemProject", "~MenuItemManageTerminalStrips", "_f160d_" }, new[] { "MenuItemDiagnosis", "~MenuItemFailureConfigurations", "_f16ec_" },
+                new[] { "MenuItemLibrary", "~MenuItemOpenLibrary", "_f1311_" }, new[] { "MenuItemLibrary", "~MenuItemNewLibrary", "_f1317_" }, new[] { "MenuItemLibrary", "~MenuItemShowLibraryFolder", "_f1314_" }, new[] { "MenuItemLibrary", "~MenuItemManageDataBase", "_f15fd_" } })
                 Assert.Equal(item[2], Click(System.Linq.Enumerable.Single(Field<ToolStripMenuItem>(window, item[0]).DropDownItems.Cast(), i => i.Text == item[1])));
         }
     }
