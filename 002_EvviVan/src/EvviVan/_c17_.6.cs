@@ -805,7 +805,7 @@ namespace EvviVan
      if(_f296_==EditMode._e4_ && _f28e_!=null)
      {
       // No drop while the circuit under the pointer is not stopped.
-      if(moveWnd!=null && moveWnd._f288_._f203a_!=FTCircuit._f2039_.Stop) return;
+      if(moveWnd!=null && moveWnd._f288_._f203a_!=FTCircuit._f2039_.None) return;
       // Coming back over the source window without Shift drops the pending selection and returns
       // to mode _e3_.
       if(!((Control.ModifierKeys & (Keys)Keys.Shift) == (Keys)Keys.Shift) && moveWnd==this && ParentWnd._f10ec_!=null && ParentWnd._f10ec_._f288_==_f288_)

@@ -260,9 +260,9 @@ namespace EvviVan {
         /// <param name="circ">Stromlaufplan</param>
         /// <param name="comp">Sequential</param>
         public void _f153e_(GalriVia.FTCircuit circ, GalriVia.FTComponent comp) {
-            // Property windows open only while the circuit is in the Start state; in any other
-            // state the call does nothing.
-            if (circ._f203a_ != FTCircuit._f2039_.Start)
+            // Property windows open only while the circuit is edited (None); while it simulates
+            // the call does nothing.
+            if (circ._f203a_ != FTCircuit._f2039_.None)
                 return;
             if (comp != null && comp._f26ec_) {
                 // At most one window per element: an open window with the same ID is brought
@@ -293,7 +293,7 @@ namespace EvviVan {
         /// <param name="circ">Stromlaufplan</param>
         /// <param name="comp">Stepelement</param>
         public void _f153f_(GalriVia.FTCircuit circ, GalriVia.FTComponent comp) {
-            if (circ._f203a_ != FTCircuit._f2039_.Start)
+            if (circ._f203a_ != FTCircuit._f2039_.None)
                 return;
             if (comp != null && comp._f26ed_) {
                 foreach (Form form in _f10f1_) {
@@ -319,7 +319,7 @@ namespace EvviVan {
         /// <param name="circ">Stromlaufplan</param>
         /// <param name="comp">Grafcet-Bedingung</param>
         public void _f1540_(GalriVia.FTCircuit circ, GalriVia.FTComponent comp) {
-            if (circ._f203a_ != FTCircuit._f2039_.Start)
+            if (circ._f203a_ != FTCircuit._f2039_.None)
                 return;
             if (comp != null && comp._f26ee_) {
                 foreach (Form form in _f10f1_) {
@@ -345,7 +345,7 @@ namespace EvviVan {
         /// <param name="circ">Stromlaufplan</param>
         /// <param name="comp">Grafcet-Aktion</param>
         public void _f1541_(GalriVia.FTCircuit circ, GalriVia.FTComponent comp) {
-            if (circ._f203a_ != FTCircuit._f2039_.Start)
+            if (circ._f203a_ != FTCircuit._f2039_.None)
                 return;
             if (comp != null && comp._f26f0_) {
                 foreach (Form form in _f10f1_) {
@@ -372,7 +372,7 @@ namespace EvviVan {
         /// <param name="circ">Stromlaufplan</param>
         /// <param name="comp">Bauteil</param>
         public void _f1542_(GalriVia.FTCircuit circ, GalriVia.FTComponent comp) {
-            if (circ._f203a_ != FTCircuit._f2039_.Start)
+            if (circ._f203a_ != FTCircuit._f2039_.None)
                 return;
             if (comp != null && comp._f2a47_) {
                 foreach (Form form in _f10f1_) {
@@ -400,7 +400,7 @@ namespace EvviVan {
         public void _f1543_(GalriVia.FTCircuit circ, GalriVia.FTComponent comp) {
             try {
                 if (SharedResources._f2517_(SharedResources._f2511_.Diagnosis)) {
-                    if (circ._f203a_ != FTCircuit._f2039_.Start) return;
+                    if (circ._f203a_ != FTCircuit._f2039_.None) return;
                     if (comp != null && comp._f26c6_ == FTObject.ObjectType._e13c_) {
 
                         foreach (Form form in _f10f1_) {
@@ -432,7 +432,7 @@ namespace EvviVan {
         /// <param name="circ">Stromlaufplan</param>
         /// <param name="con">Anschluss</param>
         public void _f4ee_(GalriVia.FTCircuit circ, GalriVia.FTConnector con) {
-            if (circ._f203a_ != FTCircuit._f2039_.Start)
+            if (circ._f203a_ != FTCircuit._f2039_.None)
                 return;
             // Terminal connectors and Grafcet connectors get no connector window.
             if (con != null && con.component._f26c6_ != FTObject.ObjectType.Terminal) {
@@ -464,7 +464,7 @@ namespace EvviVan {
         public void _f1544_(GalriVia.FTCircuit circ, GalriVia.FTConnector con) {
             // Same rules as the connector window above, but opens the other connector window
             // class, chosen by the caller.
-            if (circ._f203a_ != FTCircuit._f2039_.Start)
+            if (circ._f203a_ != FTCircuit._f2039_.None)
                 return;
             if (con != null && con.component._f26c6_ != FTObject.ObjectType.Terminal) {
                 if (con._f1d68_ == FTObject._c297_.Grafcet)
@@ -553,14 +553,14 @@ namespace EvviVan {
                 if (c._f26ef_)
                     return;
 
-                // These components also open their own drawing window, before the Start check and
+                // These components also open their own drawing window, before the edit-state check and
                 // the other windows below.
                 if (c._f37f_ || c._f380_)
-                    if (circ._f203a_ == FTCircuit._f2039_.Start) {
+                    if (circ._f203a_ == FTCircuit._f2039_.None) {
                         _f1546_(c);
                     }
 
-                if (circ._f203a_ != FTCircuit._f2039_.Start)
+                if (circ._f203a_ != FTCircuit._f2039_.None)
                     return;
 
                 if (c != null)
@@ -834,7 +834,7 @@ namespace EvviVan {
         }
         public void _f552_(GalriVia.FTCircuit circ, GalriVia.FTLine l, _c7b_._f82d_ tab) {
             try {
-                if (circ._f203a_ != FTCircuit._f2039_.Start)
+                if (circ._f203a_ != FTCircuit._f2039_.None)
                     return;
                 if (l != null) {
                     // Lines with either of these flags open the function window; all other lines

@@ -44,7 +44,7 @@ namespace EvviVan
                     else
                     {
                         //Simulation started
-                        if (_f1202_._f288_._f203a_ == FTCircuit._f2039_.Stop)
+                        if (_f1202_._f288_._f203a_ == FTCircuit._f2039_.None)
                         {
                             // The memory check runs before any bitmap or project work, so a
                             // low-memory refusal leaves the circuit untouched.
@@ -534,7 +534,7 @@ namespace EvviVan
 
                 //Cautious bitmap cleanup - for all invisible OpenCircuits / Didactics
                 foreach (FTCircuit circ in allLoadedCircs)
-                    if (circ._f203a_ == FTCircuit._f2039_.Stop)
+                    if (circ._f203a_ == FTCircuit._f2039_.None)
                     {
                         foreach (FTComponent comp in circ.Components)
                             if (comp._f2633_ != null && comp._f2633_.Parameter != null)
@@ -603,7 +603,7 @@ namespace EvviVan
                         || !_f1202_._f365_()) return;
                     _f121a_();
                 }
-                else if (_f1202_._f288_._f203a_ != FTCircuit._f2039_.Stop)
+                else if (_f1202_._f288_._f203a_ != FTCircuit._f2039_.None)
                     _f1654_(_f1202_._f288_);
             }
         }
@@ -707,12 +707,12 @@ namespace EvviVan
                 }
                 else if (_f1202_._f288_._f203a_ == FTCircuit._f2039_._e57_)
                     _f1641_(sender, e);
-                else if (_f1202_._f288_._f203a_ == FTCircuit._f2039_.Stop)
+                else if (_f1202_._f288_._f203a_ == FTCircuit._f2039_.None)
                 {
                     _f1641_(sender, e);
                     // When the start from the stopped state worked, the new run is paused at once,
                     // so this action begins in the paused state.
-                    if (_f1202_._f288_._f203a_ != FTCircuit._f2039_.Stop)
+                    if (_f1202_._f288_._f203a_ != FTCircuit._f2039_.None)
                     {
                         foreach (Timer d in SimTimer)
                             if (d.Tag is  _c1d4_._c1da_)
@@ -741,7 +741,7 @@ namespace EvviVan
             if (_f1202_ != null)
             {
                 if (_f1202_._f2b1_ != null && _f1202_._f2b2_ > 1) _f1202_._f608_(1);
-                else if (_f1202_._f288_._f203a_ != FTCircuit._f2039_.Stop)
+                else if (_f1202_._f288_._f203a_ != FTCircuit._f2039_.None)
                 {
                     foreach (Timer d in SimTimer)
                         if (d.Tag is  _c1d4_._c1da_)
@@ -796,16 +796,16 @@ namespace EvviVan
                     _f1202_._f288_._f203a_ = FTCircuit._f2039_.Step;
                     _f121a_();
                 }
-                else if (_f1202_._f288_._f203a_ == FTCircuit._f2039_.Stop)
+                else if (_f1202_._f288_._f203a_ == FTCircuit._f2039_.None)
                 {
                     _f1641_(sender, e);
-                    if (_f1202_._f288_._f203a_ != FTCircuit._f2039_.Stop)
+                    if (_f1202_._f288_._f203a_ != FTCircuit._f2039_.None)
                         _f1202_._f288_._f203a_ = FTCircuit._f2039_.Step;
                 }
                 else if (_f1202_._f288_._f203a_ == FTCircuit._f2039_._e57_)
                 {
                     _f1641_(sender, e);
-                    if (_f1202_._f288_._f203a_ != FTCircuit._f2039_.Stop)
+                    if (_f1202_._f288_._f203a_ != FTCircuit._f2039_.None)
                         _f1202_._f288_._f203a_ = FTCircuit._f2039_.Step;
                 }
             }            
@@ -836,16 +836,16 @@ namespace EvviVan
                     _f1202_._f288_._f203a_ = FTCircuit._f2039_._e9e_;
                     _f121a_();
                 }
-                else if (_f1202_._f288_._f203a_ == FTCircuit._f2039_.Stop)
+                else if (_f1202_._f288_._f203a_ == FTCircuit._f2039_.None)
                 {
                     _f1641_(sender, e);
-                    if (_f1202_._f288_._f203a_ != FTCircuit._f2039_.Stop)
+                    if (_f1202_._f288_._f203a_ != FTCircuit._f2039_.None)
                         _f1202_._f288_._f203a_ = FTCircuit._f2039_._e9e_;
                 }
                 else if (_f1202_._f288_._f203a_ == FTCircuit._f2039_._e57_)
                 {
                     _f1641_(sender, e);
-                    if (_f1202_._f288_._f203a_ != FTCircuit._f2039_.Stop)
+                    if (_f1202_._f288_._f203a_ != FTCircuit._f2039_.None)
                         _f1202_._f288_._f203a_ = FTCircuit._f2039_._e9e_;
                 }
             }

@@ -1,0 +1,40 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EvviVan;
+using GalriVia;
+using Xunit;
+
+// The simulation as the main window (_c86_, behind the licence check) runs it, and what it rests
+// on: the circuit state (_f203a_) of a new and a stopped circuit, the domains built from the
+// chosen technologies, the memory check before a start.
+public class SimulationFromMainWindowTests
+{
+    const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+    static object Field(object owner, string name) => owner.GetType().GetField(name, Any).GetValue(owner);
+    static object Call(object owner, string name, params object[] args)
+    {
+        try { return owner.GetType().GetMethod(name, Any).Invoke(owner, args); }
+        catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); return null; }
+    }
+
+    // A new circuit is edited: a component's properties dialog opens on it, with OK enabled.
+    [Fact]
+    public void NewCircuitIsEditedItsPropertiesDialogOpens()
+    {
+        using (_c86_ window = MainProgramWindowsTests.MainWindow())
+        {
+            window._f806_ = new _c20_(window, SharedResources.SymbolSpecification);   // the library window, as Load makes it
+            window._f11eb_ = new ManageDataBase._c8b_(null, null, null, null, null, null);
+            FTCircuit circ = window._f13a7_(null);
+            var comp = new FTComponent(FTObject.ObjectType.Component);
+            circ.Components.Add(comp);
+
+            window._f4ed_(circ, comp);
+            _c22_ dialog = Application.OpenForms.OfType<_c22_>().Single();
+            try { Assert.True(((Button)Field(dialog, "ButtonOK")).Enabled); }
+            finally { dialog.Close(); }
+        }
+    }
+}
