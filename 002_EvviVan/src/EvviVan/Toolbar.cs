@@ -311,7 +311,7 @@ namespace EvviVan
             {
                 string default_ctdomains_dir = Path.Combine(SharedResources._f1684_, domain);
                 if (DomainPaths.ContainsKey(domain))
-                    default_ctdomains_dir = Path.GetFullPath(DomainPaths[domain] + "\\..\\..\\ppx\\" + domain);
+                    default_ctdomains_dir = Path.GetFullPath(Path.Combine(DomainPaths[domain], "..", "..", "ppx", domain));
 
                 string temp = Path.Combine(default_ctdomains_dir, SharedResources._f1110_.ToLower());
                 if (!Directory.Exists(temp))
@@ -680,7 +680,7 @@ namespace EvviVan
                 {
                     // Circuit folders sit two levels above each domain path. They are lower-cased
                     // so that duplicates differing only in case are dropped.
-                    String t = Path.GetFullPath(domain_path + "\\..\\..\\circ").ToLower();
+                    String t = Path.GetFullPath(Path.Combine(domain_path, "..", "..", "circ")).ToLower();
                     if (!dirs.Contains(t)) dirs.Add(t);
                 }
             }

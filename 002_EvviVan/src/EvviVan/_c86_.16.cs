@@ -343,7 +343,7 @@ namespace EvviVan {
             // lookups and pass 6 becomes the fallback.
             int list_count = 2;
 
-            if (File.Exists(Path.Combine(SharedResources._f257c_, "sym\\sym5.lib"))) list_count = 7;
+            if (File.Exists(Path.Combine(SharedResources._f257c_, Path.Combine("sym", "sym5.lib")))) list_count = 7;
 
             foreach (_c1eb_._c1f1_ entry in res_list) {
                 // A one-element array holding null makes the loop over defs run once with def ==

@@ -722,7 +722,7 @@ namespace EvviVan
                 // when sym5.lib is present. Otherwise the loop covers only the plain id1 and id2
                 // tries.
                 int attempts = 2;
-                if (File.Exists(Path.Combine(GalriVia.SharedResources._f257c_, "sym\\sym5.lib")))
+                if (File.Exists(Path.Combine(GalriVia.SharedResources._f257c_, Path.Combine("sym", "sym5.lib"))))
                 {
                     attempts = 7;
                 }

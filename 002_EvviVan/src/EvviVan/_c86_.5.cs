@@ -2009,7 +2009,7 @@ namespace EvviVan
             }
 
 
-            string viewSym = System.IO.Path.Combine(SharedResources._f257c_, "sym\\sym5.lib");
+            string viewSym = System.IO.Path.Combine(SharedResources._f257c_, System.IO.Path.Combine("sym", "sym5.lib"));
             if (System.IO.File.Exists(viewSym))
             {
                 FTProject prj = _f806_._f72e_(viewSym);

@@ -145,7 +145,7 @@ namespace EvviVan
 		private static void _f1302_(string RegKeyFluidSIM, string dir, string sub_dir, 
 			List<string> domains, Dictionary<string, string> DomainPaths, string domain) {
 			try {
-				string path = System.IO.Path.Combine(GalriVia.SharedResources._f257c_, dir + "\\" + sub_dir);
+				string path = System.IO.Path.Combine(GalriVia.SharedResources._f257c_, System.IO.Path.Combine(dir, sub_dir));
 				if (System.IO.Directory.Exists(path)) {
 					domains.Add(domain);
 					// Dictionary.Add throws when sub_dir is already present; the outer catch then
@@ -169,7 +169,7 @@ namespace EvviVan
 						regKey.Close();
 						instDirLfn = System.IO.Path.GetFullPath(instDirLfn);
 						if (!string.IsNullOrEmpty(instDirLfn) && System.IO.Directory.Exists(instDirLfn)) {
-							string didaDir = System.IO.Path.GetFullPath(System.IO.Path.Combine(instDirLfn, dir + "\\" + sub_dir));
+							string didaDir = System.IO.Path.GetFullPath(System.IO.Path.Combine(instDirLfn, System.IO.Path.Combine(dir, sub_dir)));
 							if (System.IO.Directory.Exists(didaDir)) {
 								domains.Add(domain);
 								DomainPaths.Add(sub_dir, didaDir);
@@ -198,7 +198,7 @@ namespace EvviVan
 					// Comparison is case-insensitive because both sides are lowered; the first
 					// domain path that is a prefix of the file's folder decides the result.
 					if (System.IO.Path.GetDirectoryName(file_name).ToLower().StartsWith(domainPath.ToLower())) {
-						int pos = domainPath.LastIndexOf("\\dida", StringComparison.OrdinalIgnoreCase);
+						int pos = domainPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar + "dida", StringComparison.OrdinalIgnoreCase);
 						// Returns the part of the folder after "\dida" plus the separator (6
 						// characters). Example: "C:\X\dida\pneu\a" gives "pneu\a". Returns null
 						// when no domain matches or "\dida" is missing.

@@ -554,8 +554,8 @@ namespace EvviVan {
             if (!File.Exists("ad_kb.dll")) GalriVia.SharedResources._f257c_ = Path.GetDirectoryName(Application.ExecutablePath);
             // A trailing "\bin" is stripped so the base is the install root; for example,
             // C:\Prog\bin becomes C:\Prog.
-            if (GalriVia.SharedResources._f257c_.EndsWith("\\bin", StringComparison.InvariantCultureIgnoreCase))
-                GalriVia.SharedResources._f257c_ = GalriVia.SharedResources._f257c_.Remove(GalriVia.SharedResources._f257c_.LastIndexOf("\\bin", StringComparison.InvariantCultureIgnoreCase));
+            if (GalriVia.SharedResources._f257c_.EndsWith(Path.DirectorySeparatorChar + "bin", StringComparison.InvariantCultureIgnoreCase))
+                GalriVia.SharedResources._f257c_ = GalriVia.SharedResources._f257c_.Remove(GalriVia.SharedResources._f257c_.LastIndexOf(Path.DirectorySeparatorChar + "bin", StringComparison.InvariantCultureIgnoreCase));
             // A bare drive such as "C:" gets a separator appended, because "C:" alone means the
             // current folder on that drive.
             if (GalriVia.SharedResources._f257c_.Length == 2 && GalriVia.SharedResources._f257c_[1] == Path.VolumeSeparatorChar)

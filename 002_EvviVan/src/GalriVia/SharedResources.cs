@@ -963,10 +963,10 @@ namespace GalriVia
 
       lock (TemplateFiles)
       {
-        file_name = file_name.ToLower();
+        string key = file_name.ToLower();
 
-        if (SharedResources.TemplateFiles.ContainsKey(file_name))
-          return SharedResources.TemplateFiles[file_name];
+        if (SharedResources.TemplateFiles.ContainsKey(key))
+          return SharedResources.TemplateFiles[key];
         else if (File.Exists(file_name))
           return File.ReadAllLines(file_name);
         else
@@ -986,7 +986,7 @@ namespace GalriVia
                     reader.Close();
                     stream.Close();
                     string[] res = data.ToArray();
-                    SharedResources.TemplateFiles.Add(file_name, res);
+                    SharedResources.TemplateFiles.Add(key, res);
                     return res;
                   }
             }
