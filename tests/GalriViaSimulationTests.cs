@@ -53,9 +53,9 @@ public class GalriViaSimulationTests
         {
             _c166_ kb = LoadLibrary(dir);
             _c166_._c167_ valve = kb._f2e07_("Valve");
-            // kinds by the words SetKind compares; in a library file they come from hidden element names
-            valve._f2dd9_("x", "state", true, false);
-            valve._f2dd9_("y", "output", true, false);
+            // kinds by the file format's element keys, as the library reader passes them
+            valve._f2dd9_("x", _c1eb_._f35e7_, true, false);
+            valve._f2dd9_("y", _c1eb_._f35e8_, true, false);
             var circ = new FTCircuit(kb);
             var comp = new FTComponent(FTObject.ObjectType.Component);
             comp._f2633_.MoName = valve._f1239_;

@@ -3313,11 +3313,11 @@ namespace GalriVia
 				}
 				public string _f2dda_()
 				{
-					if (_f2d7d_ == _f2d7c_.Output) return "output";
-					if (_f2d7d_ == _f2d7c_._e1a8_) return "const";
-					if (_f2d7d_ == _f2d7c_.Static) return "static";
-					if (_f2d7d_ == _f2d7c_._e1a7_) return "parameter";
-					if (_f2d7d_ == _f2d7c_.State) return "state";
+					if (_f2d7d_ == _f2d7c_.Output) return _c1eb_._f35e8_;
+					if (_f2d7d_ == _f2d7c_._e1a8_) return _c1eb_._f35dd_;
+					if (_f2d7d_ == _f2d7c_.Static) return _c1eb_._f35de_;
+					if (_f2d7d_ == _f2d7c_._e1a7_) return _c1eb_._f35dc_;
+					if (_f2d7d_ == _f2d7c_.State) return _c1eb_._f35e7_;
 					return "VAR";
 				}
 				/// <summary>
@@ -3388,11 +3388,12 @@ namespace GalriVia
 				}
 				public void SetKind(string tag_str)
 				{
-					if (tag_str == "output") _f2d7d_ = _f2d7c_.Output;
-					else if (tag_str == "const") _f2d7d_ = _f2d7c_._e1a8_;
-					else if (tag_str == "static") _f2d7d_ = _f2d7c_.Static;
-					else if (tag_str == "parameter") _f2d7d_ = _f2d7c_._e1a7_;
-					else if (tag_str == "state") _f2d7d_ = _f2d7c_.State;
+					// the kinds by the file format's element keys (the reader passes the element name)
+					if (tag_str == _c1eb_._f35e8_) _f2d7d_ = _f2d7c_.Output;
+					else if (tag_str == _c1eb_._f35dd_) _f2d7d_ = _f2d7c_._e1a8_;
+					else if (tag_str == _c1eb_._f35de_) _f2d7d_ = _f2d7c_.Static;
+					else if (tag_str == _c1eb_._f35dc_) _f2d7d_ = _f2d7c_._e1a7_;
+					else if (tag_str == _c1eb_._f35e7_) _f2d7d_ = _f2d7c_.State;
 					else _f2d7d_ = _f2d7c_.Variable;
 				}
 			}
