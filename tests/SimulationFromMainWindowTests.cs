@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -36,5 +37,13 @@ public class SimulationFromMainWindowTests
             try { Assert.True(((Button)Field(dialog, "ButtonOK")).Enabled); }
             finally { dialog.Close(); }
         }
+    }
+
+    // The memory check before a start finds room under Mono (kernel32 is not there).
+    [Fact]
+    public void MemoryCheckLetsASimulationStart()
+    {
+        using (_c86_ window = MainProgramWindowsTests.MainWindow())
+            Assert.True((bool)Call(window, "_f164f_", window._f13a7_(null)));
     }
 }

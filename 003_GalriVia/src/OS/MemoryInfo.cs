@@ -48,6 +48,19 @@ namespace GalriVia
             }
             catch
             {
+                // Without kernel32 (Mono on Linux) the same figure is the memory still available
+                // plus the free swap, from /proc/meminfo (in kB).
+                try
+                {
+                    long kb = 0;
+                    foreach (string line in System.IO.File.ReadAllLines("/proc/meminfo"))
+                        if (line.StartsWith("MemAvailable:") || line.StartsWith("SwapFree:"))
+                            kb += long.Parse(line.Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries)[1]);
+                    return kb * 1024;
+                }
+                catch
+                {
+                }
             }
             return -1;
         }
