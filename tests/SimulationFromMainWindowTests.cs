@@ -46,4 +46,29 @@ public class SimulationFromMainWindowTests
         using (_c86_ window = MainProgramWindowsTests.MainWindow())
             Assert.True((bool)Call(window, "_f164f_", window._f13a7_(null)));
     }
+
+    // The technologies chosen give the domains found under dida/, and with several of them the
+    // Didactics menu gets a submenu each.
+    [Fact]
+    public void ChosenTechnologiesBuildTheDomainsAndTheirMenus()
+    {
+        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
+        Directory.CreateDirectory(Path.Combine(root, "dida", "pneu"));
+        Directory.CreateDirectory(Path.Combine(root, "dida", "et"));
+        try
+        {
+            using (_c86_ window = MainProgramWindowsTests.MainWindow())
+            {
+                SharedResources._f257c_ = root;   // the install root, which the window sets when made
+                var didactics = (ToolStripMenuItem)Field(window, "MenuItemDidactics");
+                int items = didactics.DropDownItems.Count;
+                window.GetType().GetField("_f1285_", Any).SetValue(window, new[] { "pneu", "hyd", "et" });
+                window._f1308_();
+
+                Assert.Equal(new[] { "et", "pneu" }, window.DomainPaths.Keys.OrderBy(k => k));
+                Assert.Equal(items + 2, didactics.DropDownItems.Count);
+            }
+        }
+        finally { SharedResources._f257c_ = old; Directory.Delete(root, true); }
+    }
 }

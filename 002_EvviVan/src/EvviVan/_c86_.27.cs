@@ -301,7 +301,7 @@ namespace EvviVan
         // Background timer (100 ms): starts the background calculations of changed circuits (_f7a_).
         private System.Windows.Forms.Timer _fe78_ = new System.Windows.Forms.Timer();
         // Technologies installed (pneu, hyd, et, auto).
-        private string[] _f1301_ = new string[0];
+        private string[] _f1301_;
 
         // Step in drawing units by which pasted parts are offset and generated parts spaced.
         private const double _f2ed_ = 4.0;
