@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using EvviVan;
 using GalriVia;
@@ -37,6 +38,40 @@ public class SimulationFromMainWindowTests
             try { Assert.True(((Button)Field(dialog, "ButtonOK")).Enabled); }
             finally { dialog.Close(); }
         }
+    }
+
+    // Simulation > Execute runs a new circuit on the engine; Stop brings it back to editing, and
+    // it runs again.
+    [Fact]
+    public void ExecuteRunsStopEndsAndExecuteRunsAgain()
+    {
+        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
+        Directory.CreateDirectory(Path.Combine(root, "bin"));
+        Directory.CreateDirectory(Path.Combine(root, "kb"));
+        File.Copy(Path.Combine(Path.GetDirectoryName(typeof(_c86_).Assembly.Location), "kb", "aslib5.mo"), Path.Combine(root, "kb", "aslib5.mo"));
+        try
+        {
+            using (_c86_ window = MainProgramWindowsTests.MainWindow())
+            {
+                SharedResources._f257c_ = root;   // the install root, which the window sets when made
+                window.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), window, "_f12c3_");   // its licence check
+                window.Show();   // the active circuit window is its active MDI child
+                FTCircuit circ = window._f13a7_(null);
+                Application.DoEvents();
+                Action execute = () => Call(window, "_f1641_", window, EventArgs.Empty), stop = () => Call(window, "_f1653_", window, EventArgs.Empty);   // Execute's and Stop's handlers
+
+                execute();
+                Assert.Equal(FTCircuit._f2039_.Start, circ._f203a_);
+                stop();   // the running timer's next tick ends it
+                SpinWait.SpinUntil(() => { Application.DoEvents(); return circ._f203a_ == FTCircuit._f2039_.None; }, 5000);
+                Assert.Equal(FTCircuit._f2039_.None, circ._f203a_);
+                execute();
+                Assert.Equal(FTCircuit._f2039_.Start, circ._f203a_);
+                stop();
+                SpinWait.SpinUntil(() => { Application.DoEvents(); return circ._f203a_ == FTCircuit._f2039_.None; }, 5000);
+            }
+        }
+        finally { SharedResources._f257c_ = old; Directory.Delete(root, true); }
     }
 
     // The memory check before a start finds room under Mono (kernel32 is not there).

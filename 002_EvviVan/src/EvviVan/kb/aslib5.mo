@@ -1,0 +1,2 @@
+package ASLIB
+end ASLIB;
