@@ -40,35 +40,71 @@ public class SimulationFromMainWindowTests
         }
     }
 
+    // The main window shown (its Load, which holds the licence check, detached) on an install root
+    // with the program folder and the shipped model library, and a new circuit in it.
+    static _c86_ Shown(string root, out FTCircuit circ)
+    {
+        Directory.CreateDirectory(Path.Combine(root, "bin"));
+        Directory.CreateDirectory(Path.Combine(root, "kb"));
+        File.Copy(Path.Combine(Path.GetDirectoryName(typeof(_c86_).Assembly.Location), "kb", "aslib5.mo"), Path.Combine(root, "kb", "aslib5.mo"));
+        _c86_ window = MainProgramWindowsTests.MainWindow();
+        SharedResources._f257c_ = root;   // the install root, which the window sets when made
+        window.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), window, "_f12c3_");
+        window.Show();   // the active circuit window is its active MDI child
+        circ = window._f13a7_(null);
+        Application.DoEvents();
+        return window;
+    }
+
+    static void Until(Func<bool> done) => SpinWait.SpinUntil(() => { Application.DoEvents(); return done(); }, 5000);
+
     // Simulation > Execute runs a new circuit on the engine; Stop brings it back to editing, and
     // it runs again.
     [Fact]
     public void ExecuteRunsStopEndsAndExecuteRunsAgain()
     {
         string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
-        Directory.CreateDirectory(Path.Combine(root, "bin"));
-        Directory.CreateDirectory(Path.Combine(root, "kb"));
-        File.Copy(Path.Combine(Path.GetDirectoryName(typeof(_c86_).Assembly.Location), "kb", "aslib5.mo"), Path.Combine(root, "kb", "aslib5.mo"));
         try
         {
-            using (_c86_ window = MainProgramWindowsTests.MainWindow())
+            using (_c86_ window = Shown(root, out FTCircuit circ))
             {
-                SharedResources._f257c_ = root;   // the install root, which the window sets when made
-                window.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), window, "_f12c3_");   // its licence check
-                window.Show();   // the active circuit window is its active MDI child
-                FTCircuit circ = window._f13a7_(null);
-                Application.DoEvents();
                 Action execute = () => Call(window, "_f1641_", window, EventArgs.Empty), stop = () => Call(window, "_f1653_", window, EventArgs.Empty);   // Execute's and Stop's handlers
 
                 execute();
                 Assert.Equal(FTCircuit._f2039_.Start, circ._f203a_);
                 stop();   // the running timer's next tick ends it
-                SpinWait.SpinUntil(() => { Application.DoEvents(); return circ._f203a_ == FTCircuit._f2039_.None; }, 5000);
+                Until(() => circ._f203a_ == FTCircuit._f2039_.None);
                 Assert.Equal(FTCircuit._f2039_.None, circ._f203a_);
                 execute();
                 Assert.Equal(FTCircuit._f2039_.Start, circ._f203a_);
                 stop();
-                SpinWait.SpinUntil(() => { Application.DoEvents(); return circ._f203a_ == FTCircuit._f2039_.None; }, 5000);
+                Until(() => circ._f203a_ == FTCircuit._f2039_.None);
+            }
+        }
+        finally { SharedResources._f257c_ = old; Directory.Delete(root, true); }
+    }
+
+    // A press on a component of a running circuit registers it with the simulation, whose
+    // release then handles it (switching, pop-ups).
+    [Fact]
+    public void PressOnAComponentWhileSimulatingRegistersIt()
+    {
+        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
+        try
+        {
+            using (_c86_ window = Shown(root, out FTCircuit circ))
+            {
+                window._f809_ = new _c1eb_(null)._f3914_(Path.Combine(Path.GetDirectoryName(typeof(_c86_).Assembly.Location), "kb", "compat.kb"));
+                var comp = new FTComponent(FTObject.ObjectType.Component);
+                comp.GraphProps.state = FTComponent.ComponentGraphics.State.Normal;
+                circ.Components.Add(comp);
+                Call(window, "_f1641_", window, EventArgs.Empty);
+                var sim = (_c1d4_._c1da_)((System.Collections.Generic.List<System.Windows.Forms.Timer>)typeof(_c86_).GetField("SimTimer", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))[0].Tag;
+
+                window._f1664_(circ, comp, null, 0, -1);   // the circuit window's press
+                Assert.Contains(comp, sim._f3380_);
+                Call(window, "_f1653_", window, EventArgs.Empty);
+                Until(() => circ._f203a_ == FTCircuit._f2039_.None);
             }
         }
         finally { SharedResources._f257c_ = old; Directory.Delete(root, true); }

@@ -28,16 +28,6 @@ namespace EvviVan
         /// <summary>Designations (_f1582_, _f1584_) and cross references (_f1583_, _f1585_) at the start and end of a connection line.</summary>
         public bool _f1582_, _f1583_, _f1584_, _f1585_;
 
-        /// <summary>
-        /// A click on a component of a simulated circuit: it is handed to the simulation's click
-        /// handling. Returns false when no component was hit.
-        /// </summary>
-        public bool _f1664_(FTCircuit circ, FTComponent comp, FTLine line, int segment, int index)
-        {
-            if (comp == null) return false;
-            _f1668_(circ, comp);
-            return true;
-        }
 
         /// <summary>
         /// Makes the main window the owner of a floating tool window (project window, object

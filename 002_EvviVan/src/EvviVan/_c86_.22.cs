@@ -297,7 +297,7 @@ namespace EvviVan
         /// <param name="line_segment"> the line segment where the line was clicked </param>
         /// <param name="repairToBeSelected"> the defect that was chosen to be repaired, or -1 </param>
         /// <returns></returns>
-        public bool _CheckSimulation(GalriVia.FTCircuit fTCircuit, FTComponent xcomp, GalriVia.FTLine _line, int line_segment, int repairToBeSelected = -1)
+        public bool _f1664_(GalriVia.FTCircuit fTCircuit, FTComponent xcomp, GalriVia.FTLine _line, int line_segment, int repairToBeSelected = -1)
         {
             bool falseDefect = false;
             try
@@ -366,7 +366,7 @@ namespace EvviVan
                                     var props = _f809_._f2e07_(xcomp);
 
                                     // Error search time?
-                                    if (SharedResources._f2517_(SharedResources._f2511_.Diagnosis) && (_f1202_._f288_._f203a_ != FTCircuit._f2039_.Stop && _f1202_._f288_._f203a_ != FTCircuit._f2039_.None) && xcomp._f26c6_ == FTObject.ObjectType.Component)
+                                    if (SharedResources._f2517_(SharedResources._f2511_.Diagnosis) && (_f1202_._f288_._f203a_ != FTCircuit._f2039_.Stop && _f1202_._f288_._f203a_ != FTCircuit._f2039_.None) && xcomp._f26c6_ == FTObject.ObjectType.Component && xsimtick._f337f_ != null)
                                     {
                                         if (xsimtick._f337f_ != null)
                                         {
