@@ -361,10 +361,10 @@ namespace GalriVia
 				foreach (long _l in parameters.Keys)
 				{
 					_c166_._c167_._c194_ p = parameters[_l];
-					// Each parameter is reset and given this object's shared value; the two lists
+					// Each parameter is reset, and one that records samples is given this object's shared value; the two lists
 					// built above are not sent.
 					p.Reset();
-					p._f20b9_._f2db2_ = this._f2db2_;
+					if (p._f20b9_ != null) p._f20b9_._f2db2_ = this._f2db2_;
 				}
 			}
 

@@ -18,8 +18,8 @@ namespace GalriVia
             public string _f17e1_;
             /// <summary>The failure configurations.</summary>
             public List<_c15c_> _f2c27_ = new List<_c15c_>();
-            /// <summary>More than one failure configuration to choose from.</summary>
-            public bool multiple => _f2c27_.Count > 1;
+            /// <summary>A choice that may be "no failure": several failure configurations, or none (a circuit without any simulates as it is).</summary>
+            public bool multiple => _f2c27_.Count != 1;
 
             /// <summary>A copy with its own list of failure configurations.</summary>
             public _c15b_ Clone()
