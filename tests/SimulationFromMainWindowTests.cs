@@ -68,7 +68,10 @@ public class SimulationFromMainWindowTests
         {
             using (_c86_ window = Shown(root, out FTCircuit circ))
             {
-                Action execute = () => Call(window, "_f1641_", window, EventArgs.Empty), stop = () => Call(window, "_f1653_", window, EventArgs.Empty);   // Execute's and Stop's handlers
+                Call(window, "_f121a_");   // the menus as the main window updates them
+                var executeItem = (ToolStripMenuItem)Field(window, "MenuItemSimExecute");
+                Assert.True(executeItem.Enabled);
+                Action execute = executeItem.PerformClick, stop = ((ToolStripMenuItem)Field(window, "MenuItemSimStop")).PerformClick;
 
                 execute();
                 Assert.Equal(FTCircuit._f2039_.Start, circ._f203a_);
@@ -103,6 +106,40 @@ public class SimulationFromMainWindowTests
 
                 window._f1664_(circ, comp, null, 0, -1);   // the circuit window's press
                 Assert.Contains(comp, sim._f3380_);
+                Call(window, "_f1653_", window, EventArgs.Empty);
+                Until(() => circ._f203a_ == FTCircuit._f2039_.None);
+            }
+        }
+        finally { SharedResources._f257c_ = old; Directory.Delete(root, true); }
+    }
+
+    // A press on an oscilloscope of a running circuit opens its pop-up, which draws the course
+    // of the scope's quantity.
+    [Fact]
+    public void PressOnAScopeWhileSimulatingOpensItsPopUp()
+    {
+        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
+        try
+        {
+            using (_c86_ window = Shown(root, out FTCircuit circ))
+            {
+                window._f809_ = new _c1eb_(null)._f3914_(Path.Combine(Path.GetDirectoryName(typeof(_c86_).Assembly.Location), "kb", "compat.kb"));
+                window.DomainPaths["et"] = root;   // the domain the chosen technology gives; the classes it
+                typeof(_c86_).GetField("allowed_classes", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);   // allows are found once a run
+                _c166_._c167_ type = window._f809_._f2e07_("Elec.Oscilloscope");
+                var scope = new FTComponent(FTObject.ObjectType.Component);
+                scope._f2633_.MoName = type._f1239_;
+                scope._f2633_.Parameter = type._f3936_();
+                circ.Components.Add(scope);
+                Call(window, "_f1641_", window, EventArgs.Empty);
+                Assert.Equal(FTCircuit._f2039_.Start, circ._f203a_);
+
+                window._f1664_(circ, scope, null, 0, -1);   // the circuit window's press and release
+                window._f1668_(circ, scope);
+                OscilloscopePopUpDlg popUp = Application.OpenForms.OfType<OscilloscopePopUpDlg>().Single();
+                Until(() => scope._f2633_.Parameter["v"].Samples.Count > 1);
+                Assert.True(scope._f2633_.Parameter["v"].Samples.Count > 1);
+                popUp.Close();
                 Call(window, "_f1653_", window, EventArgs.Empty);
                 Until(() => circ._f203a_ == FTCircuit._f2039_.None);
             }

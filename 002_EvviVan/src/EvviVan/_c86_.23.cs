@@ -279,6 +279,16 @@ namespace EvviVan
 													_c166_._c167_._c19a_ invert_ch3 = (_c166_._c167_._c19a_)comp._f2633_._f9bb_("invert_ch4");
 													_c166_._c167_._c19a_ invert_ch4 = (_c166_._c167_._c19a_)comp._f2633_._f9bb_("invert_ch4");
 
+													// A scope without a second channel's position has the one-channel
+													// window.
+													if (position_y2 == null)
+													{
+														OscilloscopePopUpDlg popUp1 = new OscilloscopePopUpDlg(_f166f_(comp), comp.ID, this, sim, circ, P, position_x, position_y, range_x, range_y, trigger_value, trigger_mode, trigger_active, MousePosition);
+														popUp1.Show(_f1202_);
+														scopeHandled = true;
+														break;
+													}
+
 													_c166_._c167_.FTParameterReal vn_ch2 = null;
 													_c166_._c167_.FTParameterReal v0_ch2 = null;
 													string title_ch2 = "";
@@ -294,6 +304,15 @@ namespace EvviVan
 														if (flag_ch2) draw_ch2.SetValue(false);
 													}
 
+
+													// Without a third channel's position it has the two-channel window.
+													if (position_y3 == null)
+													{
+														Oscilloscope2ChPopUpDlg popUp2 = new Oscilloscope2ChPopUpDlg(_f166f_(comp) + title_ch2, comp.ID, id_ch2, this, sim, circ, P, vn_ch2, position_x, position_y, range_x, range_y, trigger_value, trigger_mode, trigger_active, position_y2, range_y2, trigger_active2, color_ch1, color_ch2, color_add, color_xy, draw_ch1, draw_ch2, draw_add, draw_xy, invert_ch2, MousePosition);
+														popUp2.Show(_f1202_);
+														scopeHandled = true;
+														break;
+													}
 
 													_c166_._c167_.FTParameterReal vn_ch3 = null;
 													_c166_._c167_.FTParameterReal v0_ch3 = null;
