@@ -147,6 +147,41 @@ public class SimulationFromMainWindowTests
         finally { SharedResources._f257c_ = old; Directory.Delete(root, true); }
     }
 
+    // A value at the EasyPort box's input (the stand-in wires its output port to it) reaches the
+    // EasyPort input component of the running circuit.
+    [Fact]
+    public void EasyPortInputValueReachesTheCircuit()
+    {
+        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
+        try
+        {
+            using (_c86_ window = Shown(root, out FTCircuit circ))
+            {
+                EasyPort.EPInterface._default_install_path = Path.GetDirectoryName(typeof(EasyPort.EPInterface).Assembly.Location);   // the driver's folder, as Load sets it
+                window._f809_ = new _c1eb_(null)._f3914_(Path.Combine(Path.GetDirectoryName(typeof(_c86_).Assembly.Location), "kb", "compat.kb"));
+                window.DomainPaths["et"] = root;   // as in the scope test
+                typeof(_c86_).GetField("allowed_classes", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                _c166_._c167_ type = window._f809_._f2e07_("ET.IO.DDEIn");
+                var input = new FTComponent(FTObject.ObjectType.Component);
+                input._f2633_.MoName = type._f1239_;
+                input._f2633_.Parameter = type._f3936_();
+                circ.Components.Add(input);
+                Call(window, "_f1641_", window, EventArgs.Empty);
+                var sim = (_c1d4_._c1da_)((System.Collections.Generic.List<System.Windows.Forms.Timer>)typeof(_c86_).GetField("SimTimer", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))[0].Tag;
+                EasyPort.EPInterface.EasyPortDevice box = sim.parameter_easyport_inputs.Values.Single();
+
+                var commands = (System.Collections.Generic.List<string>)typeof(EasyPort.EPInterface.EasyPortDevice).GetField("_commands_list", Any).GetValue(box);
+                lock (commands) commands.Add("MAB1.0=05");
+                box._SendQueuedCommands();
+                Until(() => input._f2633_.Parameter["BITMASK"]._f2def_() == "5");
+                Assert.Equal("5", input._f2633_.Parameter["BITMASK"]._f2def_());
+                Call(window, "_f1653_", window, EventArgs.Empty);
+                Until(() => circ._f203a_ == FTCircuit._f2039_.None);
+            }
+        }
+        finally { SharedResources._f257c_ = old; Directory.Delete(root, true); }
+    }
+
     // The memory check before a start finds room under Mono (kernel32 is not there).
     [Fact]
     public void MemoryCheckLetsASimulationStart()

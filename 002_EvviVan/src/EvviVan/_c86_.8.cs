@@ -494,6 +494,8 @@ namespace EvviVan
 						bool will_make_step = timer_tag._f3384_ != FTCircuit._f2039_.Stop
 							&& timer_tag._f3384_ != FTCircuit._f2039_.Reset;
 
+						// The boards' inputs are read and their outputs written on every tick.
+						timer_tag.UpdateEasyportIO();
 						if (will_make_step) 
 							timer_tag.SendChangedValues();
 						

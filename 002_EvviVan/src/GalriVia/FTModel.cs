@@ -603,7 +603,7 @@ namespace GalriVia
                                                 // byte. Any other value, or none, selects the first.
                                                 if (comp._f2633_._f2a21_("EZP_BYTE", out byte_val) && byte_val == 1)
                                                 {
-                                                    byte new_value = eio._modules_used[module_no]._digital_in2._current;
+                                                    byte new_value = eio._modules_used[module_no]._digital_in2._Pop();
                                                     if (new_value >= 0 && new_value < 256 && param_int._f2de3_ != (int)new_value)
                                                     {
                                                         param_int._f2de3_ = new_value;
@@ -612,7 +612,7 @@ namespace GalriVia
                                                 }
                                                 else
                                                 {
-                                                    byte new_value = eio._modules_used[module_no]._digital_in1._current;
+                                                    byte new_value = eio._modules_used[module_no]._digital_in1._Pop();
                                                     if (new_value >= 0 && new_value < 256 && param_int._f2de3_ != (int)new_value)
                                                     {
                                                         param_int._f2de3_ = new_value;

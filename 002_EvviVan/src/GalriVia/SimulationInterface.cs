@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -600,6 +601,11 @@ namespace GalriVia
                 this._f203b_ = 0;
 
                 InitParameters();
+
+                // The boards in use are set up for the ports the circuit uses (inputs report their
+                // changes), as the gamepads are below.
+                foreach (EasyPort.EPInterface.EasyPortDevice board in new HashSet<EasyPort.EPInterface.EasyPortDevice>(parameter_easyport_inputs.Values.Concat(parameter_easyport_outputs.Values)))
+                    board._Init();
 
                 if (gamepad_parameters.Count > 0 || gamepad_outputs.Count > 0)
                     _c1a1_.InitDevice();
