@@ -41,9 +41,12 @@ public class SimulationFromMainWindowTests
     }
 
     // The main window shown (its Load, which holds the licence check, detached) on an install root
-    // with the program folder and the shipped model library, and a new circuit in it.
+    // with the program folder and the shipped model library, and a new circuit in it; the edition
+    // without fault diagnosis (whose mode list Mono's combo box scrolls into a wait under Xvfb).
+    static readonly SharedResources._f2511_ Features = SharedResources._f251d_;
     static _c86_ Shown(string root, out FTCircuit circ)
     {
+        SharedResources._f251d_ = Features & ~SharedResources._f2511_.Diagnosis;
         Directory.CreateDirectory(Path.Combine(root, "bin"));
         Directory.CreateDirectory(Path.Combine(root, "kb"));
         File.Copy(Path.Combine(Path.GetDirectoryName(typeof(_c86_).Assembly.Location), "kb", "aslib5.mo"), Path.Combine(root, "kb", "aslib5.mo"));
@@ -84,7 +87,7 @@ public class SimulationFromMainWindowTests
                 Until(() => circ._f203a_ == FTCircuit._f2039_.None);
             }
         }
-        finally { SharedResources._f257c_ = old; Directory.Delete(root, true); }
+        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Directory.Delete(root, true); }
     }
 
     // A press on a component of a running circuit registers it with the simulation, whose
@@ -110,7 +113,7 @@ public class SimulationFromMainWindowTests
                 Until(() => circ._f203a_ == FTCircuit._f2039_.None);
             }
         }
-        finally { SharedResources._f257c_ = old; Directory.Delete(root, true); }
+        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Directory.Delete(root, true); }
     }
 
     // A press on an oscilloscope of a running circuit opens its pop-up, which draws the course
@@ -144,7 +147,7 @@ public class SimulationFromMainWindowTests
                 Until(() => circ._f203a_ == FTCircuit._f2039_.None);
             }
         }
-        finally { SharedResources._f257c_ = old; Directory.Delete(root, true); }
+        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Directory.Delete(root, true); }
     }
 
     // A value at the EasyPort box's input (the stand-in wires its output port to it) reaches the
@@ -179,7 +182,7 @@ public class SimulationFromMainWindowTests
                 Until(() => circ._f203a_ == FTCircuit._f2039_.None);
             }
         }
-        finally { SharedResources._f257c_ = old; Directory.Delete(root, true); }
+        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Directory.Delete(root, true); }
     }
 
     // The memory check before a start finds room under Mono (kernel32 is not there).
