@@ -47,7 +47,7 @@ namespace GalriVia
         private static string A_ORIG_TYPE => _f35d2_; private static string A_INHERITED => _f3626_;
         private static string A_BMP_TYPE => _f3583_; private string X_CIRCUITTYPE_SYMBOLBAR => _f3719_; private static string X_SIMPLE_COMPONENT => _f35f0_;
         // _f3889_ writes a parameter under its kind's name (_f2dda_), "parameter" for these.
-        private const string X_RESET_PARAMS = "parameter";
+        private static string X_RESET_PARAMS => _f35dc_;   // the parameter kind's element, as _f3889_ writes it
 
 
 
