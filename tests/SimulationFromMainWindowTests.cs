@@ -182,7 +182,7 @@ public class SimulationFromMainWindowTests
                 Until(() => circ._f203a_ == FTCircuit._f2039_.None);
             }
         }
-        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Directory.Delete(root, true); }
+        finally { EasyPort.EPInterface.CloseAllEasyPorts(); SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Directory.Delete(root, true); }   // as the next start does
     }
 
     // The memory check before a start finds room under Mono (kernel32 is not there).
