@@ -87,7 +87,7 @@ public class SimulationFromMainWindowTests
                 Until(() => circ._f203a_ == FTCircuit._f2039_.None);
             }
         }
-        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Directory.Delete(root, true); }
+        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
     }
 
     // A press on a component of a running circuit registers it with the simulation, whose
@@ -113,7 +113,7 @@ public class SimulationFromMainWindowTests
                 Until(() => circ._f203a_ == FTCircuit._f2039_.None);
             }
         }
-        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Directory.Delete(root, true); }
+        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
     }
 
     // A press on an oscilloscope of a running circuit opens its pop-up, which draws the course
@@ -147,7 +147,7 @@ public class SimulationFromMainWindowTests
                 Until(() => circ._f203a_ == FTCircuit._f2039_.None);
             }
         }
-        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Directory.Delete(root, true); }
+        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
     }
 
     // A value at the EasyPort box's input (the stand-in wires its output port to it) reaches the
@@ -182,7 +182,7 @@ public class SimulationFromMainWindowTests
                 Until(() => circ._f203a_ == FTCircuit._f2039_.None);
             }
         }
-        finally { EasyPort.EPInterface.CloseAllEasyPorts(); SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Directory.Delete(root, true); }   // as the next start does
+        finally { EasyPort.EPInterface.CloseAllEasyPorts(); SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }   // as the next start does
     }
 
     // The memory check before a start finds room under Mono (kernel32 is not there).
