@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using EvviVan;
 using GalriVia;
@@ -37,6 +38,151 @@ public class SimulationFromMainWindowTests
             try { Assert.True(((Button)Field(dialog, "ButtonOK")).Enabled); }
             finally { dialog.Close(); }
         }
+    }
+
+    // The main window shown (its Load, which holds the licence check, detached) on an install root
+    // with the program folder and the shipped model library, and a new circuit in it; the edition
+    // without fault diagnosis (whose mode list Mono's combo box scrolls into a wait under Xvfb).
+    static readonly SharedResources._f2511_ Features = SharedResources._f251d_;
+    static _c86_ Shown(string root, out FTCircuit circ)
+    {
+        SharedResources._f251d_ = Features & ~SharedResources._f2511_.Diagnosis;
+        Directory.CreateDirectory(Path.Combine(root, "bin"));
+        Directory.CreateDirectory(Path.Combine(root, "kb"));
+        File.Copy(Path.Combine(Path.GetDirectoryName(typeof(_c86_).Assembly.Location), "kb", "aslib5.mo"), Path.Combine(root, "kb", "aslib5.mo"));
+        _c86_ window = MainProgramWindowsTests.MainWindow();
+        SharedResources._f257c_ = root;   // the install root, which the window sets when made
+        window.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), window, "_f12c3_");
+        window.Show();   // the active circuit window is its active MDI child
+        circ = window._f13a7_(null);
+        Application.DoEvents();
+        return window;
+    }
+
+    static void Until(Func<bool> done) => SpinWait.SpinUntil(() => { Application.DoEvents(); return done(); }, 5000);
+
+    // Simulation > Execute runs a new circuit on the engine; Stop brings it back to editing, and
+    // it runs again.
+    [Fact]
+    public void ExecuteRunsStopEndsAndExecuteRunsAgain()
+    {
+        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
+        try
+        {
+            using (_c86_ window = Shown(root, out FTCircuit circ))
+            {
+                Call(window, "_f121a_");   // the menus as the main window updates them
+                var executeItem = (ToolStripMenuItem)Field(window, "MenuItemSimExecute");
+                Assert.True(executeItem.Enabled);
+                Action execute = executeItem.PerformClick, stop = ((ToolStripMenuItem)Field(window, "MenuItemSimStop")).PerformClick;
+
+                execute();
+                Assert.Equal(FTCircuit._f2039_.Start, circ._f203a_);
+                stop();   // the running timer's next tick ends it
+                Until(() => circ._f203a_ == FTCircuit._f2039_.None);
+                Assert.Equal(FTCircuit._f2039_.None, circ._f203a_);
+                execute();
+                Assert.Equal(FTCircuit._f2039_.Start, circ._f203a_);
+                stop();
+                Until(() => circ._f203a_ == FTCircuit._f2039_.None);
+            }
+        }
+        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
+    }
+
+    // A press on a component of a running circuit registers it with the simulation, whose
+    // release then handles it (switching, pop-ups).
+    [Fact]
+    public void PressOnAComponentWhileSimulatingRegistersIt()
+    {
+        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
+        try
+        {
+            using (_c86_ window = Shown(root, out FTCircuit circ))
+            {
+                window._f809_ = new _c1eb_(null)._f3914_(Path.Combine(Path.GetDirectoryName(typeof(_c86_).Assembly.Location), "kb", "compat.kb"));
+                var comp = new FTComponent(FTObject.ObjectType.Component);
+                comp.GraphProps.state = FTComponent.ComponentGraphics.State.Normal;
+                circ.Components.Add(comp);
+                Call(window, "_f1641_", window, EventArgs.Empty);
+                var sim = (_c1d4_._c1da_)((System.Collections.Generic.List<System.Windows.Forms.Timer>)typeof(_c86_).GetField("SimTimer", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))[0].Tag;
+
+                window._f1664_(circ, comp, null, 0, -1);   // the circuit window's press
+                Assert.Contains(comp, sim._f3380_);
+                Call(window, "_f1653_", window, EventArgs.Empty);
+                Until(() => circ._f203a_ == FTCircuit._f2039_.None);
+            }
+        }
+        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
+    }
+
+    // A press on an oscilloscope of a running circuit opens its pop-up, which draws the course
+    // of the scope's quantity.
+    [Fact]
+    public void PressOnAScopeWhileSimulatingOpensItsPopUp()
+    {
+        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
+        try
+        {
+            using (_c86_ window = Shown(root, out FTCircuit circ))
+            {
+                window._f809_ = new _c1eb_(null)._f3914_(Path.Combine(Path.GetDirectoryName(typeof(_c86_).Assembly.Location), "kb", "compat.kb"));
+                window.DomainPaths["et"] = root;   // the domain the chosen technology gives; the classes it
+                typeof(_c86_).GetField("allowed_classes", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);   // allows are found once a run
+                _c166_._c167_ type = window._f809_._f2e07_("Elec.Oscilloscope");
+                var scope = new FTComponent(FTObject.ObjectType.Component);
+                scope._f2633_.MoName = type._f1239_;
+                scope._f2633_.Parameter = type._f3936_();
+                circ.Components.Add(scope);
+                Call(window, "_f1641_", window, EventArgs.Empty);
+                Assert.Equal(FTCircuit._f2039_.Start, circ._f203a_);
+
+                window._f1664_(circ, scope, null, 0, -1);   // the circuit window's press and release
+                window._f1668_(circ, scope);
+                OscilloscopePopUpDlg popUp = Application.OpenForms.OfType<OscilloscopePopUpDlg>().Single();
+                Until(() => scope._f2633_.Parameter["v"].Samples.Count > 1);
+                Assert.True(scope._f2633_.Parameter["v"].Samples.Count > 1);
+                popUp.Close();
+                Call(window, "_f1653_", window, EventArgs.Empty);
+                Until(() => circ._f203a_ == FTCircuit._f2039_.None);
+            }
+        }
+        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
+    }
+
+    // A value at the EasyPort box's input (the stand-in wires its output port to it) reaches the
+    // EasyPort input component of the running circuit.
+    [Fact]
+    public void EasyPortInputValueReachesTheCircuit()
+    {
+        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
+        try
+        {
+            using (_c86_ window = Shown(root, out FTCircuit circ))
+            {
+                EasyPort.EPInterface._default_install_path = Path.GetDirectoryName(typeof(EasyPort.EPInterface).Assembly.Location);   // the driver's folder, as Load sets it
+                window._f809_ = new _c1eb_(null)._f3914_(Path.Combine(Path.GetDirectoryName(typeof(_c86_).Assembly.Location), "kb", "compat.kb"));
+                window.DomainPaths["et"] = root;   // as in the scope test
+                typeof(_c86_).GetField("allowed_classes", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                _c166_._c167_ type = window._f809_._f2e07_("ET.IO.DDEIn");
+                var input = new FTComponent(FTObject.ObjectType.Component);
+                input._f2633_.MoName = type._f1239_;
+                input._f2633_.Parameter = type._f3936_();
+                circ.Components.Add(input);
+                Call(window, "_f1641_", window, EventArgs.Empty);
+                var sim = (_c1d4_._c1da_)((System.Collections.Generic.List<System.Windows.Forms.Timer>)typeof(_c86_).GetField("SimTimer", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))[0].Tag;
+                EasyPort.EPInterface.EasyPortDevice box = sim.parameter_easyport_inputs.Values.Single();
+
+                var commands = (System.Collections.Generic.List<string>)typeof(EasyPort.EPInterface.EasyPortDevice).GetField("_commands_list", Any).GetValue(box);
+                lock (commands) commands.Add("MAB1.0=05");
+                box._SendQueuedCommands();
+                Until(() => input._f2633_.Parameter["BITMASK"]._f2def_() == "5");
+                Assert.Equal("5", input._f2633_.Parameter["BITMASK"]._f2def_());
+                Call(window, "_f1653_", window, EventArgs.Empty);
+                Until(() => circ._f203a_ == FTCircuit._f2039_.None);
+            }
+        }
+        finally { EasyPort.EPInterface.CloseAllEasyPorts(); SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }   // as the next start does
     }
 
     // The memory check before a start finds room under Mono (kernel32 is not there).
