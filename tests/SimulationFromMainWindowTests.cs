@@ -151,7 +151,8 @@ public class SimulationFromMainWindowTests
     }
 
     // A value at the EasyPort box's input (the stand-in wires its output port to it) reaches the
-    // EasyPort input component of the running circuit.
+    // EasyPort input component of the running circuit. The box keeps its ports for the whole run,
+    // so the test sets its output back to 0 at the end.
     [Fact]
     public void EasyPortInputValueReachesTheCircuit()
     {
@@ -178,6 +179,8 @@ public class SimulationFromMainWindowTests
                 box._SendQueuedCommands();
                 Until(() => input._f2633_.Parameter["BITMASK"]._f2def_() == "5");
                 Assert.Equal("5", input._f2633_.Parameter["BITMASK"]._f2def_());
+                lock (commands) commands.Add("MAB1.0=00");
+                box._SendQueuedCommands();
                 Call(window, "_f1653_", window, EventArgs.Empty);
                 Until(() => circ._f203a_ == FTCircuit._f2039_.None);
             }
