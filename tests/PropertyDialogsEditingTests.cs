@@ -197,4 +197,61 @@ public class PropertyDialogsEditingTests
             Assert.Equal("X2:1", circ._f3e2_(terminal.ID).designation);
         }
     }
+    // A cross reference to a component, as Insert cross reference makes it: its own link, so OK
+    // writes the reference label to it.
+    [Fact]
+    public void CrossReferenceTextPropertiesOkWritesItsLabel()
+    {
+        using (var window = MainWindow())
+        {
+            FTCircuit circ = ValveAndCylinder(window, out FTComponent valve, out _);
+            var text = new FTComponent(FTObject.ObjectType.Text) { is_cross_reference_object = true, _f2a75_ = valve };
+            text.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(new[] { "V/1" }, "Arial", 5, System.Drawing.FontStyle.Regular, 0, System.Drawing.Color.Black,
+                FTComponent.ComponentGraphics._f273a_.Left, FTComponent.ComponentGraphics._f273b_.Top, FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
+            circ.Components.Add(text);
+            window._f4ed_(circ, text);
+            _c2a_ dialog = Popup<_c2a_>();
+            ((TextBox)Field(dialog, "textBoxReferenceLabel")).Text = "P7";
+            ((Button)Field(dialog, "ButtonOK")).PerformClick();
+            Assert.Equal("P7", circ._f3e2_(text.ID)._f26e1_);
+        }
+    }
+
+    [Fact]
+    public void GrafcetStepPropertiesOkWritesItsName()
+    {
+        using (var window = MainWindow())
+        {
+            FTCircuit circ = window._f13a7_(null);
+            var step = new FTComponent(FTObject.ObjectType.Component);
+            step._f2633_.MoName = "Grafcet.Step";
+            step._f2633_.Parameter = new[] { "name", "flags", "enclosedSubs" }.ToDictionary(n => n, n => (_c166_._c167_._c194_)new _c166_._c167_._c199_(n, null, ""));
+            circ.Components.Add(step);
+            window._f4ed_(circ, step);
+            _c67_ dialog = Popup<_c67_>();
+            ((GrafcetUserControl.StepUserControl)Field(dialog, "PropGrafcetStepDisplay")).Stepname = "S7";
+            dialog.ButtonOK.PerformClick();
+            Assert.Equal("S7", circ._f3e2_(step.ID)._f2633_._f2a22_("name"));
+        }
+    }
+
+    // The dialog fills itself when activated (the test raises it as the window system does on show).
+    [Fact]
+    public void SwitchingElementsTablePropertiesOkWritesItsRotation()
+    {
+        using (var window = MainWindow())
+        {
+            FTCircuit circ = window._f13a7_(null);
+            var table = new FTComponent(FTObject.ObjectType.Table);
+            table.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(new[] { "K1SwitchingElementsTable" }, "Arial", 5, System.Drawing.FontStyle.Regular, 0, System.Drawing.Color.Black,
+                FTComponent.ComponentGraphics._f273a_.Center, FTComponent.ComponentGraphics._f273b_.Top, FTComponent.ComponentGraphics.FTTextBox.TextType.SwitchingElementsTable);
+            circ.Components.Add(table);
+            window._f4ed_(circ, table);
+            var dialog = Popup<SwitchingElementsTablePropsDialog>();
+            Call(dialog, "OnActivated", EventArgs.Empty);
+            ((TextBox)Field(dialog, "textBoxRotation")).Text = "90";
+            dialog.ButtonOK.PerformClick();
+            Assert.Equal(90, circ._f3e2_(table.ID).GraphProps.rotation);
+        }
+    }
 }

@@ -284,7 +284,8 @@ namespace EvviVan
                 c.GraphProps.layer = l;
 
                 FTComponent target = c._f29e5_();
-                FTComponent link = c._f29e6_();
+                // A single text with a text box is its own link, as _f72_ shows it.
+                FTComponent link = c._f29e6_() ?? (c.GraphProps.text_box != null ? c : null);
 
                 if (target != null) {
                     if (target.GraphProps.text_box._f278e_) {
