@@ -87,8 +87,11 @@ public class PropertyDialogsEditingTests
             DoubleClick(window, 140, 30);
             _c7b_ dialog = Popup<_c7b_>();
             ((TextBox)Field(dialog, "textBoxDesignation")).Text = "P1";
+            ((CheckBox)Field(dialog, "checkBoxShowDesignation")).Checked = true;
             ((Button)Field(dialog, "ButtonOK")).PerformClick();
-            Assert.Equal("P1", circ._f3e2_(valve.ID)._f2af4_().First(c => c.line != null).line.designation);
+            FTLine line = circ._f3e2_(valve.ID)._f2af4_().First(c => c.line != null).line;
+            Assert.Equal("P1", line.designation);
+            Assert.True(line._f2645_.GraphProps.text_box.height > 0);   // its label is drawn
         }
     }
 

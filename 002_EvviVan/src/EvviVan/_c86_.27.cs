@@ -114,7 +114,7 @@ namespace EvviVan
             public int _f1189_;
             public int _f118a_;
             public double _f118b_;
-            public double _f118c_;
+            public double _f118c_ = 8;   // line designations' height, as the options dialog starts it
             public double _f118d_;
             public double _f118e_;
             public double _f118f_;
