@@ -185,6 +185,49 @@ public class SimulationFromMainWindowTests
         finally { EasyPort.EPInterface.CloseAllEasyPorts(); SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }   // as the next start does
     }
 
+    // With DDE enabled in the options, a DDE client on this machine writes a value to the item of
+    // the running circuit's DDE input component, and it reaches the component.
+    [Fact]
+    public void DdeClientValueReachesTheCircuit()
+    {
+        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
+        string service = "SIMDDE" + System.Diagnostics.Process.GetCurrentProcess().Id;
+        try
+        {
+            using (_c86_ window = Shown(root, out FTCircuit circ))
+            {
+                window._f809_ = new _c1eb_(null)._f3914_(Path.Combine(Path.GetDirectoryName(typeof(_c86_).Assembly.Location), "kb", "compat.kb"));
+                window.DomainPaths["et"] = root;   // as in the scope test
+                typeof(_c86_).GetField("allowed_classes", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                window._f11e2_._f11a7_ = true;   // the options dialog's "enable DDE" and server name, then OK
+                window._f11e2_._f11a6_ = service;
+                Call(window, "_f14bc_", window);
+                _c166_._c167_ type = window._f809_._f2e07_("ET.IO.DDEIn");
+                var input = new FTComponent(FTObject.ObjectType.Component);
+                input._f2633_.MoName = type._f1239_;
+                input._f2633_.Parameter = type._f3936_();
+                input._f2633_._f2a24_("DDEMode", true);   // as its properties dialog stores them
+                input._f2633_._f2a24_("DDE_TOPIC", "Plant");
+                input._f2633_._f2a24_("DDE_NAME", "Valve");
+                circ.Components.Add(input);
+                Call(window, "_f1641_", window, EventArgs.Empty);
+
+                DDEManager.DDEConnection.Initialize(null);
+                var written = System.Threading.Tasks.Task.Run(() =>
+                {
+                    using (var client = new DDEManager.DDEConnection(service, "Plant", 1, false))
+                        return client.Write("Valve", "5", 5000);
+                });
+                Until(() => input._f2633_.Parameter["BITMASK"]._f2def_() == "5");
+                Assert.True(written.Result);
+                Assert.Equal("5", input._f2633_.Parameter["BITMASK"]._f2def_());
+                Call(window, "_f1653_", window, EventArgs.Empty);
+                Until(() => circ._f203a_ == FTCircuit._f2039_.None);
+            }
+        }
+        finally { SharedResources._f250e_(); SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
+    }
+
     // The memory check before a start finds room under Mono (kernel32 is not there).
     [Fact]
     public void MemoryCheckLetsASimulationStart()
