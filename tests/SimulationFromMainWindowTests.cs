@@ -220,6 +220,7 @@ public class SimulationFromMainWindowTests
                 });
                 Until(() => input._f2633_.Parameter["BITMASK"]._f2def_() == "5");
                 Assert.True(written.Result);
+                SpinWait.SpinUntil(() => { Application.DoEvents(); return false; }, 1000);   // the engine's next steps keep it
                 Assert.Equal("5", input._f2633_.Parameter["BITMASK"]._f2def_());
                 Call(window, "_f1653_", window, EventArgs.Empty);
                 Until(() => circ._f203a_ == FTCircuit._f2039_.None);
