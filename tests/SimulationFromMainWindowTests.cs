@@ -59,6 +59,10 @@ public class SimulationFromMainWindowTests
         return window;
     }
 
+    // The knowledge base that ships beside the program, as Load reads it.
+    static _c166_ ShippedKnowledgeBase() => new _c1eb_(null)._f3914_(Path.Combine(Path.GetDirectoryName(typeof(_c86_).Assembly.Location), "kb", "compat.kb"));
+    // The simulation the main window's first simulation timer runs.
+    static _c1d4_._c1da_ RunningSimulation() => (_c1d4_._c1da_)((System.Collections.Generic.List<System.Windows.Forms.Timer>)typeof(_c86_).GetField("SimTimer", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))[0].Tag;
     static void Until(Func<bool> done) => SpinWait.SpinUntil(() => { Application.DoEvents(); return done(); }, 5000);
 
     // Simulation > Execute runs a new circuit on the engine; Stop brings it back to editing, and
@@ -100,12 +104,12 @@ public class SimulationFromMainWindowTests
         {
             using (_c86_ window = Shown(root, out FTCircuit circ))
             {
-                window._f809_ = new _c1eb_(null)._f3914_(Path.Combine(Path.GetDirectoryName(typeof(_c86_).Assembly.Location), "kb", "compat.kb"));
+                window._f809_ = ShippedKnowledgeBase();
                 var comp = new FTComponent(FTObject.ObjectType.Component);
                 comp.GraphProps.state = FTComponent.ComponentGraphics.State.Normal;
                 circ.Components.Add(comp);
                 Call(window, "_f1641_", window, EventArgs.Empty);
-                var sim = (_c1d4_._c1da_)((System.Collections.Generic.List<System.Windows.Forms.Timer>)typeof(_c86_).GetField("SimTimer", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))[0].Tag;
+                var sim = RunningSimulation();
 
                 window._f1664_(circ, comp, null, 0, -1);   // the circuit window's press
                 Assert.Contains(comp, sim._f3380_);
@@ -126,7 +130,7 @@ public class SimulationFromMainWindowTests
         {
             using (_c86_ window = Shown(root, out FTCircuit circ))
             {
-                window._f809_ = new _c1eb_(null)._f3914_(Path.Combine(Path.GetDirectoryName(typeof(_c86_).Assembly.Location), "kb", "compat.kb"));
+                window._f809_ = ShippedKnowledgeBase();
                 window.DomainPaths["et"] = root;   // the domain the chosen technology gives; the classes it
                 typeof(_c86_).GetField("allowed_classes", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);   // allows are found once a run
                 _c166_._c167_ type = window._f809_._f2e07_("Elec.Oscilloscope");
@@ -162,7 +166,7 @@ public class SimulationFromMainWindowTests
             using (_c86_ window = Shown(root, out FTCircuit circ))
             {
                 EasyPort.EPInterface._default_install_path = Path.GetDirectoryName(typeof(EasyPort.EPInterface).Assembly.Location);   // the driver's folder, as Load sets it
-                window._f809_ = new _c1eb_(null)._f3914_(Path.Combine(Path.GetDirectoryName(typeof(_c86_).Assembly.Location), "kb", "compat.kb"));
+                window._f809_ = ShippedKnowledgeBase();
                 window.DomainPaths["et"] = root;   // as in the scope test
                 typeof(_c86_).GetField("allowed_classes", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
                 _c166_._c167_ type = window._f809_._f2e07_("ET.IO.DDEIn");
@@ -171,7 +175,7 @@ public class SimulationFromMainWindowTests
                 input._f2633_.Parameter = type._f3936_();
                 circ.Components.Add(input);
                 Call(window, "_f1641_", window, EventArgs.Empty);
-                var sim = (_c1d4_._c1da_)((System.Collections.Generic.List<System.Windows.Forms.Timer>)typeof(_c86_).GetField("SimTimer", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))[0].Tag;
+                var sim = RunningSimulation();
                 EasyPort.EPInterface.EasyPortDevice box = sim.parameter_easyport_inputs.Values.Single();
 
                 var commands = (System.Collections.Generic.List<string>)typeof(EasyPort.EPInterface.EasyPortDevice).GetField("_commands_list", Any).GetValue(box);
@@ -199,7 +203,7 @@ public class SimulationFromMainWindowTests
         {
             using (_c86_ window = Shown(root, out FTCircuit circ))
             {
-                window._f809_ = new _c1eb_(null)._f3914_(Path.Combine(Path.GetDirectoryName(typeof(_c86_).Assembly.Location), "kb", "compat.kb"));
+                window._f809_ = ShippedKnowledgeBase();
                 window.DomainPaths["et"] = root;   // as in the scope test
                 typeof(_c86_).GetField("allowed_classes", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
                 window._f11e2_._f11a7_ = true;   // the options dialog's "enable DDE" and server name, then OK
