@@ -121,7 +121,8 @@ public class SimulationFromMainWindowTests
     }
 
     // A press on an oscilloscope of a running circuit opens its pop-up, which draws the course
-    // of the scope's quantity.
+    // of the scope's quantity; the course stays recorded while the run goes on (its memory limit
+    // comes from the machine's memory, which under Mono is not read from kernel32).
     [Fact]
     public void PressOnAScopeWhileSimulatingOpensItsPopUp()
     {
@@ -144,8 +145,10 @@ public class SimulationFromMainWindowTests
                 window._f1664_(circ, scope, null, 0, -1);   // the circuit window's press and release
                 window._f1668_(circ, scope);
                 OscilloscopePopUpDlg popUp = Application.OpenForms.OfType<OscilloscopePopUpDlg>().Single();
-                Until(() => scope._f2633_.Parameter["v"].Samples.Count > 1);
+                Until(() => RunningSimulation()._f203b_ > 2);
+                popUp.Refresh();
                 Assert.True(scope._f2633_.Parameter["v"].Samples.Count > 1);
+                Assert.True(((System.Collections.ICollection)Field(popUp, "polyline")).Count > 1);
                 popUp.Close();
                 Call(window, "_f1653_", window, EventArgs.Empty);
                 Until(() => circ._f203a_ == FTCircuit._f2039_.None);

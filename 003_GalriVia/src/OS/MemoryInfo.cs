@@ -28,9 +28,19 @@ namespace GalriVia
             }
             catch 
             {
+                // Without kernel32 (Mono on Linux) the same figure is the total memory from
+                // /proc/meminfo (in kB).
+                try
+                {
+                    foreach (string line in System.IO.File.ReadAllLines("/proc/meminfo"))
+                        if (line.StartsWith("MemTotal:"))
+                            return long.Parse(line.Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries)[1]) * 1024;
+                }
+                catch
+                {
+                }
             }
-            // Returns -1 only when an exception is thrown; the API's own return value is not
-            // checked.
+            // -1 when the figure cannot be read; the API's own return value is not checked.
             return -1;
         }
 
