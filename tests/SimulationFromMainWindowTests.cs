@@ -236,6 +236,48 @@ public class SimulationFromMainWindowTests
         finally { SharedResources._f250e_(); SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
     }
 
+    // An OPC client writes a value to the item of the OPC server that a running circuit's input
+    // component reads (set to OPC in its properties dialog), and it reaches the component. The run
+    // is stopped even when the value does not come, so no later test finds its timer.
+    [Fact]
+    public void OpcItemValueReachesTheCircuit()
+    {
+        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
+        try
+        {
+            using (_c86_ window = Shown(root, out FTCircuit circ))
+            {
+                window._f809_ = ShippedKnowledgeBase();
+                window.DomainPaths["et"] = root;   // as in the scope test
+                typeof(_c86_).GetField("allowed_classes", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                _c166_._c167_ type = window._f809_._f2e07_("ET.IO.DDEIn");
+                var input = new FTComponent(FTObject.ObjectType.Component);
+                input._f2633_.MoName = type._f1239_;
+                input._f2633_.Parameter = type._f3936_();
+                input._f2633_._f2a24_("OPCMode", true);   // as its properties dialog stores them
+                input._f2633_._f2a24_("OPC_SERVER", "StandIn.OPCDA.1");
+                input._f2633_._f2a24_("OPC_ITEM", "Plant.Speed");
+                circ.Components.Add(input);
+                Call(window, "_f1641_", window, EventArgs.Empty);
+                try
+                {
+                    var client = new Softing.OPCToolbox.Client.DaSession("opcda:///StandIn.OPCDA.1");
+                    client.Connect(true, false, null);
+                    client.Write(new[] { "Plant.Speed" }, null, new[] { new Softing.OPCToolbox.ValueQT((short)6, Softing.OPCToolbox.EnumQuality.GOOD, DateTime.Now) }, out int[] results, null);
+                    Softing.OPCToolbox.Client.Application.Instance.RemoveDaSession(client);
+                    Until(() => input._f2633_.Parameter["BITMASK"]._f2def_() == "6");
+                    Assert.Equal("6", input._f2633_.Parameter["BITMASK"]._f2def_());
+                }
+                finally
+                {
+                    Call(window, "_f1653_", window, EventArgs.Empty);
+                    Until(() => circ._f203a_ == FTCircuit._f2039_.None);
+                }
+            }
+        }
+        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
+    }
+
     // The memory check before a start finds room under Mono (kernel32 is not there).
     [Fact]
     public void MemoryCheckLetsASimulationStart()

@@ -1,7 +1,8 @@
 // Stand-in for the Softing OPC Toolbox .NET (namespaces Softing.OPCToolbox and
 // Softing.OPCToolbox.Client), the OPC DA client toolkit used by the OPC browser controls.
-// It serves one OPC DA server of its own on this machine, with a small address space; only the
-// members the controls call are here. Without a licence key the toolkit runs in its demo mode,
+// It serves one OPC DA server of its own on this machine, with a small address space whose items
+// keep the values their clients write; only the members the controls and the simulation's OPC
+// link call are here. Without a licence key the toolkit runs in its demo mode,
 // as the real one does: Activate refuses every key.
 using System;
 using System.Collections.Generic;
@@ -15,6 +16,23 @@ namespace Softing.OPCToolbox
 
     [Flags]
     public enum EnumAccessRights { READABLE = 1, WRITEABLE = 2, READWRITEABLE = 3 }
+
+    public enum EnumQuality { BAD = 0x00, GOOD = 0xC0 }
+
+    /// <summary>A value with its quality and time stamp.</summary>
+    public class ValueQT
+    {
+        public object Data { get; }
+        public EnumQuality Quality { get; }
+        public DateTime TimeStamp { get; }
+
+        public ValueQT(object data, EnumQuality quality, DateTime timeStamp)
+        {
+            Data = data;
+            Quality = quality;
+            TimeStamp = timeStamp;
+        }
+    }
 
     public static class ResultCode
     {
@@ -74,13 +92,14 @@ namespace Softing.OPCToolbox.Client
             public Type DataType;
             public EnumAccessRights Rights;
             public Node[] Children;
+            public object Value;
             public bool IsItem { get { return Children == null; } }
         }
 
         static Node Branch(string name, params Node[] children) { return new Node { Name = name, Children = children }; }
         static Node Item(string name, Type type, EnumAccessRights rights, string description)
         {
-            return new Node { Name = name, DataType = type, Rights = rights, Description = description };
+            return new Node { Name = name, DataType = type, Rights = rights, Description = description, Value = Activator.CreateInstance(type) };
         }
 
         public static readonly Node Root = Branch("",
@@ -181,6 +200,37 @@ namespace Softing.OPCToolbox.Client
         {
             CurrentState = EnumObjectState.DISCONNECTED;
             return ResultCode.S_OK;
+        }
+
+        /// <summary>Reads the items' values; an item that is not there or not readable fails.</summary>
+        public int Read(uint maxAge, string[] itemIDs, string[] itemPaths, out ValueQT[] values, out int[] results, ExecutionOptions executionOptions)
+        {
+            values = new ValueQT[itemIDs.Length];
+            results = new int[itemIDs.Length];
+            if (CurrentState == EnumObjectState.DISCONNECTED) return ResultCode.E_FAIL;
+            for (int i = 0; i < itemIDs.Length; i++)
+            {
+                LocalServer.Node node = LocalServer.Find(itemIDs[i]);
+                if (node == null || !node.IsItem || (node.Rights & EnumAccessRights.READABLE) == 0) { results[i] = ResultCode.E_FAIL; continue; }
+                lock (node) values[i] = new ValueQT(node.Value, EnumQuality.GOOD, DateTime.Now);
+            }
+            return results.All(ResultCode.SUCCEEDED) ? ResultCode.S_OK : ResultCode.E_FAIL;
+        }
+
+        /// <summary>Writes the values, converted to the items' data types; an item that is not there,
+        /// not writable or cannot take the value fails.</summary>
+        public int Write(string[] itemIDs, string[] itemPaths, ValueQT[] values, out int[] results, ExecutionOptions executionOptions)
+        {
+            results = new int[itemIDs.Length];
+            if (CurrentState == EnumObjectState.DISCONNECTED) return ResultCode.E_FAIL;
+            for (int i = 0; i < itemIDs.Length; i++)
+            {
+                LocalServer.Node node = LocalServer.Find(itemIDs[i]);
+                if (node == null || !node.IsItem || (node.Rights & EnumAccessRights.WRITEABLE) == 0) { results[i] = ResultCode.E_FAIL; continue; }
+                try { lock (node) node.Value = Convert.ChangeType(values[i].Data, node.DataType, System.Globalization.CultureInfo.InvariantCulture); }
+                catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException) { results[i] = ResultCode.E_INVALIDARG; }
+            }
+            return results.All(ResultCode.SUCCEEDED) ? ResultCode.S_OK : ResultCode.E_FAIL;
         }
 
         public int RemoveDaSubscription(DaSubscription subscription)

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using Softing.OPCToolbox;
 using Softing.OPCToolbox.Client;
 
@@ -7,19 +6,18 @@ namespace GalriVia
 {
     /// <summary>
     /// One OPC DA item of a server, read and written by the simulation. The session is opened
-    /// through the OPC toolbox; _f2bda_ tells whether the server accepted it. Item values are kept
-    /// per server and item, so an item written by one component is read back by the others.
+    /// through the OPC toolbox; _f2bda_ tells whether the server accepted it. The values are the
+    /// server's, so an item written by one client is read back by the others.
     /// </summary>
     public class cOPCDAReadWrite : IDisposable
     {
-        private static readonly Dictionary<string, string> item_values = new Dictionary<string, string>();
         private DaSession session;
-        private readonly string key;
+        private readonly string item;
         public bool _f2bda_;
 
         public cOPCDAReadWrite(string server, string item, bool active)
         {
-            key = server + "|" + item;
+            this.item = item;
             try
             {
                 session = new DaSession(server);
@@ -45,30 +43,27 @@ namespace GalriVia
         }
 
         /// <summary>
-        /// The item's current value ("0" until written); null when not connected.
+        /// The item's current value as the server reads it; null when not connected or not read.
         /// </summary>
         public string GetValue(bool sync)
         {
-            if (!_f2bda_) return null;
-            lock (item_values)
-            {
-                string v;
-                return item_values.TryGetValue(key, out v) ? v : "0";
-            }
+            ValueQT[] values;
+            int[] results;
+            if (!_f2bda_ || !ResultCode.SUCCEEDED(session.Read(0, new[] { item }, null, out values, out results, new ExecutionOptions()))) return null;
+            return Convert.ToString(values[0].Data, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         public bool SetValue(string value, bool sync)
         {
-            if (!_f2bda_) return false;
-            lock (item_values)
-                item_values[key] = value;
-            return true;
+            int[] results;
+            return _f2bda_ && ResultCode.SUCCEEDED(session.Write(new[] { item }, null, new[] { new ValueQT(value, EnumQuality.GOOD, DateTime.Now) }, out results, new ExecutionOptions()));
         }
 
         public void Dispose()
         {
             if (session != null && _f2bda_)
                 session.Disconnect(new ExecutionOptions());
+            if (session != null) Application.Instance.RemoveDaSession(session);
             _f2bda_ = false;
         }
     }
