@@ -17,21 +17,14 @@ namespace Softing.OPCToolbox
     [Flags]
     public enum EnumAccessRights { READABLE = 1, WRITEABLE = 2, READWRITEABLE = 3 }
 
-    public enum EnumQuality { BAD = 0x00, GOOD = 0xC0 }
+    public enum EnumQuality { GOOD = 0xC0 }
 
-    /// <summary>A value with its quality and time stamp.</summary>
+    /// <summary>A value with its quality and time stamp (only the value is read here).</summary>
     public class ValueQT
     {
         public object Data { get; }
-        public EnumQuality Quality { get; }
-        public DateTime TimeStamp { get; }
 
-        public ValueQT(object data, EnumQuality quality, DateTime timeStamp)
-        {
-            Data = data;
-            Quality = quality;
-            TimeStamp = timeStamp;
-        }
+        public ValueQT(object data, EnumQuality quality, DateTime timeStamp) { Data = data; }
     }
 
     public static class ResultCode
