@@ -31,7 +31,7 @@ namespace EvviVan
                 //-----------------------------------------------
                 _f147e_(_f10c0_);
                 // A new print dialog object is built for every print job and handed the current
-                // circuit when one is open; it is disposed and cleared again after printing.
+                // circuit when one is open; it is disposed and cleared again after printing or Cancel.
                 _f147b_ = new _cad_(this,_f10c0_, _f1202_ != null ? _f1202_._f288_ : null);
                 // The dialog and the print page handler share this PrintDocument, so settings
                 // chosen in the dialog reach the page events.
@@ -127,6 +127,11 @@ namespace EvviVan
                         _f6da_.SetValue(100);
                         _f6da_.Close();
                     }
+                }
+                else
+                {
+                    _f147b_.Dispose();
+                    _f147b_ = null;
                 }
 
                 if (_f1202_ != null
