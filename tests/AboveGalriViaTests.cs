@@ -152,7 +152,7 @@ public class AboveGalriViaTests
 
             // Reset takes the shown (fluidics) tab and every check box back to the defaults.
             Press(control, "resetButton");
-            Assert.Equal("", control._f3ade_());
+            Assert.Equal("[%CM%]", control._f3ade_());
             Assert.Equal("[=%LC%]", control._f3adf_());
             Assert.Equal(GalriVia.FTConst._f2fb1_, control._f3ad9_);
             Assert.Equal(GalriVia.FTConst._f2fb4_, control._f3adc_);

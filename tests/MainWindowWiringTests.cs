@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using EvviVan;
@@ -120,6 +121,26 @@ public class MainWindowWiringTests
             Assert.Equal(FTCircuit._f2027_.None, circ._f2028_);
             Click(window, "ViewMenuDirectionArrowsForAllTerminals");
             Assert.Equal(FTCircuit._f2027_.All, circ._f2029_);
+        }
+    }
+
+    // Renumber all: the settings dialog and each proposed designation taken with OK; the plugs
+    // (own part "X") are numbered in the default fluidic designation format.
+    [Fact]
+    public void RenumberAllNumbersThePlugs()
+    {
+        using (_c86_ window = MainProgramWindowsTests.MainWindow())
+        using (var timer = new Timer { Interval = 100 })
+        {
+            FTCircuit circ = Circuit(window, 100, 100, 200, 100, 300, 100);
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) if ((f is _cbc_ || f is _cba_) && f.Visible) f.DialogResult = DialogResult.OK;
+            };
+            timer.Start();
+            Click(window, "MenuItemRenumberAll");
+            timer.Stop();
+            Assert.Equal(new[] { "X1", "X2", "X3" }, new[] { 0, 1, 2 }.Select(i => ((FTComponent)circ.Components[i]).designation));
         }
     }
 
