@@ -461,9 +461,9 @@ namespace EvviVan
 			return false;
 		}
 		/// <summary>
-		/// Returns true when no circuit is loaded. With a circuit, it is true only in one of the
-		/// four listed edit modes, while _f2170_ is not set and _f203a_ is None. Exceptions give
-		/// false.
+		/// Returns true when no circuit is loaded. With a circuit, it is true only in normal mode or
+		/// one of the four listed edit modes, while _f2170_ is not set and _f203a_ is None.
+		/// Exceptions give false.
 		/// </summary>
 		public bool _f2fe_()
 		{
@@ -471,7 +471,7 @@ namespace EvviVan
 			{
 				if (_f288_ != null)
 				{
-					if (_f296_ == EditMode._ee_ || _f296_ == EditMode._ed_ || _f296_ == EditMode._ec_ || _f296_ == EditMode._ef_)
+					if (_f296_ == EditMode.NormalMode || _f296_ == EditMode._ee_ || _f296_ == EditMode._ed_ || _f296_ == EditMode._ec_ || _f296_ == EditMode._ef_)
 						if (!_f288_._f2170_ && _f288_._f203a_ == FTCircuit._f2039_.None)
 							return true;
 				}

@@ -267,7 +267,8 @@ namespace EvviVan
             public List<long> _f125e_;
 
             /// <summary>
-            /// Lets go of the window, circuit, project and component copy it holds.
+            /// Lets go of the window, circuit, project and component copy it holds, and of the
+            /// switches and results of the last run, which the next run starts without.
             /// </summary>
             public void Clear()
             {
@@ -277,6 +278,9 @@ namespace EvviVan
                 components = null;
                 Layers = null;
                 _f1250_ = null;
+                _f124c_ = _f1254_ = _f1257_ = _f11b1_ = _f11b2_ = _f1255_ = _f1256_ = false;
+                _f124d_ = _f125a_ = _f125b_ = _f1259_ = _f125d_ = _f69_ = false;
+                _f124e_ = _f124f_ = 0; _f1251_ = _f1252_ = null; _f1253_ = default; _f125c_ = null; _f125e_ = null;
             }
         }
 
