@@ -63,6 +63,32 @@ public class PropertyDialogsEditingTests
         Call(view, "_f54d_", panel, new MouseEventArgs(MouseButtons.Left, 2, (int)x + offset.X, (int)y + offset.Y, 0));
     }
 
+    // A click on empty paper ends the edit mode the double-click left; then the main window's
+    // timer tick (_f7a_) hands the changed circuit to a background recalculation (bw1 for the
+    // active window, bw2 for the others), whose end, posted to this thread, puts its result into
+    // the circuit.
+    static void ClickAndRecalculate(_c86_ window)
+    {
+        var context = System.Threading.SynchronizationContext.Current;
+        System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        try
+        {
+            var view = (_c17_)window._f10b2_[0];
+            var panel = (Control)Field(view, "DrawPanel");
+            Point offset = (Point)view.GetType().GetProperty("_f2fb_", Any).GetValue(view);
+            var click = new MouseEventArgs(MouseButtons.Left, 1, 300 + offset.X, 300 + offset.Y, 0);
+            Call(view, "_f4db_", panel, click);
+            Call(view, "_f4f3_", panel, click);
+            bool done = false;
+            foreach (string worker in new[] { "_f16fc_", "_f16fb_" })
+                ((System.ComponentModel.BackgroundWorker)Field(window, worker)).RunWorkerCompleted += (s, e) => done = true;
+            Call(window, "_f7a_", null, EventArgs.Empty);
+            for (int i = 0; i < 500 && !done; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+            Assert.True(done);
+        }
+        finally { System.Threading.SynchronizationContext.SetSynchronizationContext(context); }
+    }
+
     [Fact]
     public void ComponentDoubleClickedWhileEditingTakesItsNewDesignation()
     {
@@ -73,8 +99,13 @@ public class PropertyDialogsEditingTests
             _c22_ dialog = Popup<_c22_>();
             Assert.Equal("V", ((TextBox)Field(dialog, "textBoxObjectID")).Text);
             ((TextBox)Field(dialog, "textBoxObjectID")).Text = "1V7";
+            ((CheckBox)Field(dialog, "modifyParentOnly")).Checked = true;   // show the designation
             ((Button)Field(dialog, "ButtonOK")).PerformClick();
             Assert.Equal("1V7", circ._f3e2_(valve.ID).designation);
+            FTComponent label = circ._f3e2_(valve.ID)._f2645_;
+            Assert.True(label.GraphProps.text_box.height > 0);
+            ClickAndRecalculate(window);
+            Assert.Equal(new[] { "1V7" }, circ._f3e2_(label.ID).GraphProps.text_box._f2230_);
         }
     }
 
@@ -92,6 +123,9 @@ public class PropertyDialogsEditingTests
             FTLine line = circ._f3e2_(valve.ID)._f2af4_().First(c => c.line != null).line;
             Assert.Equal("P1", line.designation);
             Assert.True(line._f2645_.GraphProps.text_box.height > 0);   // its label is drawn
+            long label = line._f2645_.ID;
+            ClickAndRecalculate(window);
+            Assert.Equal(new[] { "P1" }, circ._f3e2_(label).GraphProps.text_box._f2230_);   // showing the designation, not its reference
         }
     }
 

@@ -113,7 +113,7 @@ namespace EvviVan
             public int _f1188_ = 200;
             public int _f1189_;
             public int _f118a_;
-            public double _f118b_;
+            public double _f118b_ = 10;   // component designations' height, as the options dialog starts it
             public double _f118c_ = 8;   // line designations' height, as the options dialog starts it
             public double _f118d_;
             public double _f118e_;

@@ -453,8 +453,9 @@ namespace GalriVia
 		}
 
 		/// <summary>
-		/// Update line wires of component list: cross references first (_f241d_), then the wires
-		/// (_f2460_), then the extents of what changed (_f2438_). Null when cancelled.
+		/// Update line wires of component list: cross references first (_f241d_), the labels'
+		/// texts (_f220e_), then the wires (_f2460_), then the extents of what changed (_f2438_).
+		/// Null when cancelled.
 		/// </summary>
 		public static FTCircuit._cee_<FTComponent> _f744_(FTCircuit._cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj,
 				FTObject._c127_ references, FTProject._c1cd_ ref_tree, Hashtable objectMap, Dictionary<long, FTCircuit> compCircuits,
@@ -462,9 +463,23 @@ namespace GalriVia
 				ref bool allowed, BackgroundWorker worker = null)
 		{
 			changed = updated = modified = false;
-			if (!allowed || comps == null) return comps;
+			if (comps == null) return comps;
 			updated = _f241d_(new Dictionary<string, _c1a0_>(), comps, ref_circ, new List<long>(),
 				prj, references, ref_tree, objectMap, worker);
+			// Labels show what their reference texts (_f2783_) resolve to, e.g. "P1" + _f2f9d_
+			// shows the designation of the line P1.
+			foreach (FTComponent comp in comps)
+				if (comp.GraphProps.text_box != null && comp.GraphProps.text_box._f278e_ && comp.GraphProps.text_box._f2783_ != null)
+				{
+					string[] texts = _f220e_(references, comp, comp.GraphProps.text_box._f2783_, null, ref_circ._f213d_(prj),
+						ref_circ._f2143_(prj), ref_circ._f2144_(prj), ref_circ._f2145_(prj), ref comp.GraphProps.text_box._f2785_);
+					if (texts != null && string.Join("\n", texts) != string.Join("\n", comp.GraphProps.text_box._f2230_ ?? new string[0]))
+					{
+						comp.GraphProps.text_box._f2230_ = texts;
+						if (comp.GraphProps.text_box._f277c_) comp.GraphProps._f2759_();
+						updated = true;
+					}
+				}
 			comps = _f2460_(comps, out changed, worker);
 			if (comps == null) return null;
 			if (changed || updated)

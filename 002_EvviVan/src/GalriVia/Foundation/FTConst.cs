@@ -50,8 +50,10 @@ namespace GalriVia
         public const string _f2f99_ = "_f2f99_";
         public const string _f2f9a_ = "_f2f9a_";
         public const string _f2f9b_ = "_f2f9b_";
-        public const string _f2f9c_ = "_f2f9c_";
-        public const string _f2f9d_ = "_f2f9d_";
+        // Id of the designation attribute; a label refers to a designation as "K1" + _f2f9d_, as
+        // to any attribute as "K1." + id (".~DKIType" is swapped with _f2f9d_ in _c22_).
+        public const string _f2f9c_ = "~DKIDesignation";
+        public const string _f2f9d_ = "." + _f2f9c_;
         public const string _f2f9e_ = "_f2f9e_";
         public const string _f2f9f_ = "_f2f9f_";
         public const string _f2fa0_ = "_f2fa0_";
