@@ -137,4 +137,32 @@ public class MainWindowWiringTests
             Assert.Equal(new[] { false, true }, new[] { (bool)scale.GetValue(window), (bool)rotate.GetValue(window) });
         }
     }
+
+    // Simulation > next page and rewind step through a presentation (a .shw file: its description,
+    // then one page a line), opened as File > Open opens it; rewind goes back to the first page.
+    [Fact]
+    public void PresentationGoesToTheNextPageAndRewindsToTheFirst()
+    {
+        string dida = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "dida", "pneu", "en");
+        string shw = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".shw");
+        System.IO.File.WriteAllLines(shw, new[] { "Basics", System.IO.Path.Combine(dida, "p1.ct"), System.IO.Path.Combine(dida, "p2.ct"), System.IO.Path.Combine(dida, "p3.ct") });
+        try
+        {
+            using (_c86_ window = RegistrationDidacticsTests.MainWindow())
+            {
+                Circuit(window);
+                window._f13e2_(shw, out bool open, false, true);
+                ToolStripItem rewind = (ToolStripItem)typeof(_c86_).GetField("ToolStripButtonRewind", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(window);
+                Assert.False(rewind.Enabled);   // on the first page
+                Click(window, "MenuItemSimForward");
+                Assert.Equal(System.IO.Path.Combine(dida, "p2.ct"), window._f1202_._f288_.file_name);
+                window._f121a_();
+                Assert.True(rewind.Enabled);
+                rewind.PerformClick();
+                Assert.Equal(System.IO.Path.Combine(dida, "p1.ct"), window._f1202_._f288_.file_name);
+                Assert.Equal(1, window._f1202_._f2b2_);
+            }
+        }
+        finally { System.IO.File.Delete(shw); }
+    }
 }

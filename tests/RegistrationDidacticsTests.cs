@@ -45,7 +45,7 @@ public class RegistrationDidacticsTests
 
     // The main window behind the licence check (its Load never runs), on the program's folder,
     // with the options and the worker that loads a file behind the wait dialog.
-    static _c86_ MainWindow()
+    internal static _c86_ MainWindow()
     {
         var window = new _c86_(new string[0]);
         SharedResources._f257c_ = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');   // the constructor set it to the runner's folder

@@ -727,11 +727,11 @@ namespace EvviVan
                     ToolStripButtonStateChange.Checked = ((_f1202_ != null) && (_f1202_._f288_ != null) && (_f1202_._f288_._f203a_ == GalriVia.FTCircuit._f2039_._e9e_));
                     ToolStripButtonPause.Checked = ((_f1202_ != null) && (_f1202_._f288_ != null) && (_f1202_._f288_._f203a_ == GalriVia.FTCircuit._f2039_._e57_));
                     ToolStripButtonStop.Checked = ((_f1202_ != null) && (_f1202_._f288_ != null) && simulationStopped);
-                    // Stepping back needs a snapshot index above 1, and forward needs one before
-                    // the last snapshot. With 10 snapshots, index 9 disables Forward.
+                    // Stepping back and rewinding need a page index above 1, and forward needs one
+                    // before the last page. With 10 lines, index 9 disables Forward.
                     if (_f1202_._f2b1_ != null)
                     {
-                        MenuItemSimStepBack.Enabled = ToolStripButtonStepBack.Enabled = (_f1202_._f2b2_ > 1);
+                        MenuItemSimStepBack.Enabled = ToolStripButtonStepBack.Enabled = MenuItemSimRewind.Enabled = ToolStripButtonRewind.Enabled = (_f1202_._f2b2_ > 1);
                         MenuItemSimForward.Enabled = ToolStripButtonForward.Enabled = (_f1202_._f2b1_ != null) && (_f1202_._f2b2_ < _f1202_._f2b1_.Length - 1);
                     } else
                     {
