@@ -42,17 +42,19 @@ public class SimulationFromMainWindowTests
 
     // The main window shown (its Load, which holds the licence check, detached) on an install root
     // with the program folder and the shipped model library, and a new circuit in it; the edition
-    // without fault diagnosis (whose mode list Mono's combo box scrolls into a wait under Xvfb).
+    // without fault diagnosis (whose mode list Mono's combo box scrolls into a wait under Xvfb), or
+    // with it and the tool strips, which hold that list, off the screen.
     static readonly SharedResources._f2511_ Features = SharedResources._f251d_;
-    static _c86_ Shown(string root, out FTCircuit circ)
+    static _c86_ Shown(string root, out FTCircuit circ, bool diagnosis = false)
     {
-        SharedResources._f251d_ = Features & ~SharedResources._f2511_.Diagnosis;
+        SharedResources._f251d_ = diagnosis ? Features : Features & ~SharedResources._f2511_.Diagnosis;
         Directory.CreateDirectory(Path.Combine(root, "bin"));
         Directory.CreateDirectory(Path.Combine(root, "kb"));
         File.Copy(Path.Combine(Path.GetDirectoryName(typeof(_c86_).Assembly.Location), "kb", "aslib5.mo"), Path.Combine(root, "kb", "aslib5.mo"));
         _c86_ window = MainProgramWindowsTests.MainWindow();
         SharedResources._f257c_ = root;   // the install root, which the window sets when made
         window.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), window, "_f12c3_");
+        if (diagnosis) window.Controls.Remove((Control)Field(window, "toolStripContainer1"));
         window.Show();   // the active circuit window is its active MDI child
         circ = window._f13a7_(null);
         Application.DoEvents();
@@ -113,6 +115,39 @@ public class SimulationFromMainWindowTests
 
                 window._f1664_(circ, comp, null, 0, -1);   // the circuit window's press
                 Assert.Contains(comp, sim._f3380_);
+                Call(window, "_f1653_", window, EventArgs.Empty);
+                Until(() => circ._f203a_ == FTCircuit._f2039_.None);
+            }
+        }
+        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
+    }
+
+    // With fault diagnosis, a circuit carrying a failure configuration that is repaired by
+    // replacing the component runs with it, and Tools > repair mode puts its window in repair mode.
+    [Fact]
+    public void RepairModeOfARunningFailureConfigurationSwitchesTheCircuitWindow()
+    {
+        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
+        try
+        {
+            using (_c86_ window = Shown(root, out FTCircuit circ, true))
+            {
+                window._f809_ = ShippedKnowledgeBase();
+                window.DomainPaths["pneu"] = root;   // as in the scope test
+                typeof(_c86_).GetField("allowed_classes", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                _c166_._c167_ type = window._f809_._f2e07_("Pneu.Valve");
+                var valve = new FTComponent(FTObject.ObjectType.Component);
+                valve._f2633_.MoName = type._f1239_;
+                valve._f2633_.Parameter = type._f3936_();
+                circ.Components.Add(valve);
+                var failure = new _c15a_._c15b_._c15c_("Valve defective") { _f2c19_ = _c15a_._c15b_._c15c_.RepairMode._e195_ };
+                failure._f2c25_.Add(new _c15a_._c15b_._c15c_._c15d_ { ID = valve.ID });
+                circ._f2033_._f2c27_.Add(failure);
+                Call(window, "_f121a_");   // stopped: the mode list is filled, its first mode chosen
+                Call(window, "_f1641_", window, EventArgs.Empty);
+                Call(window, "_f121a_");
+                ((ToolStripMenuItem)Field(window, "MenuItemActivateRepairMode")).PerformClick();
+                Assert.True(window._f1202_._f4cc_());
                 Call(window, "_f1653_", window, EventArgs.Empty);
                 Until(() => circ._f203a_ == FTCircuit._f2039_.None);
             }
