@@ -70,8 +70,8 @@ namespace GalriVia
         public const string _f2fac_ = "_f2fac_";
         public const string _f2fad_ = "_f2fad_";
         public const string _f2fae_ = "[%CM%]";   // default fluidic designation format: the component part alone, as _c137_._f2a80_ expands it
-        public const string _f2faf_ = "_f2faf_";
-        public const string _f2fb0_ = "_f2fb0_";
+        public const string _f2faf_ = "[%CM%]";   // default electric designation format, expanded the same way
+        public const string _f2fb0_ = "[%CM%]";   // default user-defined designation format, expanded the same way
         // Switches read as bools by their callers; no value is shown anywhere, so they are off.
         public const bool _f2fb1_ = false;
         public const bool _f2fb2_ = false;
