@@ -142,6 +142,8 @@ namespace EvviVan
             // 
             this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
+            // the image stream is missing from the resources: five blank placeholders
+            for (int i = this.imageList1.Images.Count; i < 5; i++) this.imageList1.Images.Add(new System.Drawing.Bitmap(16, 16));
             this.imageList1.Images.SetKeyName(0, "TreeViewFolder1.bmp");
             this.imageList1.Images.SetKeyName(1, "TreeViewFolder2.bmp");
             this.imageList1.Images.SetKeyName(2, "TreeViewCircuit1.bmp");
