@@ -155,6 +155,49 @@ public class SimulationFromMainWindowTests
         finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
     }
 
+    // Tools > Diagnosis > failure configurations edits the circuit's own configuration: a repair
+    // mode chosen in the editor and confirmed with OK is the one the simulation then reads.
+    [Fact]
+    public void FailureConfigurationEditedInTheDialogReachesTheCircuit()
+    {
+        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
+        try
+        {
+            using (_c86_ window = Shown(root, out FTCircuit circ, true))
+            using (var listTimer = new System.Windows.Forms.Timer { Interval = 100 })
+            using (var editorTimer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                var failure = new _c15a_._c15b_._c15c_("Valve defective");
+                circ._f2033_._f2c27_.Add(failure);
+                circ._f201a_ = failure.Title;   // the configuration chosen in the main window's list
+                editorTimer.Tick += (s, e) =>
+                {
+                    FailureConfigurations editor = Application.OpenForms.OfType<FailureConfigurations>().FirstOrDefault(f => f.Visible);
+                    if (editor == null) return;
+                    editorTimer.Stop();
+                    ((RadioButton)Field(editor, "radioButtonModeReplaceEntireComponent")).Checked = true;
+                    ((Button)Field(editor, "ButtonOK")).PerformClick();
+                };
+                listTimer.Tick += (s, e) =>
+                {
+                    _c97_ list = Application.OpenForms.OfType<_c97_>().FirstOrDefault(f => f.Visible);
+                    if (list == null) return;
+                    listTimer.Stop();
+                    ((ListBox)Field(list, "listBoxConfigurations")).SelectedIndex = 0;
+                    editorTimer.Start();
+                    Call(list, "ButtonEdit_Click", list, EventArgs.Empty);
+                    list.AcceptButton.PerformClick();
+                };
+                listTimer.Start();
+                Call(window, "_f16ec_", window, EventArgs.Empty);
+
+                Assert.Equal(_c15a_._c15b_._c15c_.RepairMode._e195_, failure._f2c19_);
+                Assert.Same(failure, window._f16e9_(circ));
+            }
+        }
+        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
+    }
+
     // A press on an oscilloscope of a running circuit opens its pop-up, which draws the course
     // of the scope's quantity; the course stays recorded while the run goes on (its memory limit
     // comes from the machine's memory, which under Mono is not read from kernel32).

@@ -323,14 +323,16 @@ namespace EvviVan
 
 									// Entries are merged by raw Title, so equal titles from
 									// different circuits become one entry whose _f2c25_ list
-									// collects all their items. Duplicates are kept. The first
-									// occurrence is cloned before later ones are appended.
+									// collects all their items. Duplicates are kept. A title
+									// found in one circuit only is that circuit's own entry, so
+									// the failure configurations dialog edits the circuit; a
+									// later occurrence is appended to a copy.
 									if (dic.ContainsKey(bc.Title)) {
-										dbi = dic[bc.Title];
+										dbi = boardInfo._f2c27_[boardInfo._f2c27_.IndexOf(dic[bc.Title])] = dic[bc.Title] = dic[bc.Title].Clone();
 										dbi._f2c25_.AddRange(bc._f2c25_);
 									}
 									else {
-										dbi = bc.Clone();
+										dbi = bc;
 										boardInfo._f2c27_.Add(dbi);
 										dic[bc.Title] = dbi;
 									}
