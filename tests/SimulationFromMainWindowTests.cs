@@ -198,6 +198,65 @@ public class SimulationFromMainWindowTests
         finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
     }
 
+    // The shipped 3/2-way valve can be made defective: the failure configurations editor offers it
+    // (its type has an error_mode), adds it with a failure case its type names, and a run gives the
+    // simulation's valve that case.
+    [Fact]
+    public void ShippedValveMadeDefectiveInTheEditorRunsWithItsFailureCase()
+    {
+        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
+        try
+        {
+            using (_c86_ window = Shown(root, out FTCircuit circ, true))
+            using (var listTimer = new System.Windows.Forms.Timer { Interval = 100 })
+            using (var editorTimer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                window._f809_ = ShippedKnowledgeBase();
+                window.DomainPaths["pneu"] = root;   // as in the scope test
+                typeof(_c86_).GetField("allowed_classes", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                _c166_._c167_ type = window._f809_._f2e07_("Pneu.Valve");
+                var valve = new FTComponent(FTObject.ObjectType.Component) { designation = "V" };
+                valve._f2633_.MoName = type._f1239_;
+                valve._f2633_.Parameter = type._f3936_();
+                circ.Components.Add(valve);
+                var failure = new _c15a_._c15b_._c15c_("Valve defective");
+                circ._f2033_._f2c27_.Add(failure);
+                circ._f201a_ = failure.Title;
+                editorTimer.Tick += (s, e) =>
+                {
+                    FailureConfigurations editor = Application.OpenForms.OfType<FailureConfigurations>().FirstOrDefault(f => f.Visible);
+                    if (editor == null) return;
+                    editorTimer.Stop();
+                    ((DataGridView)Field(editor, "dataGridViewNonDefectiveParts")).Rows[0].Selected = true;
+                    ((Button)Field(editor, "buttonAddDefective")).PerformClick();
+                    var failureCase = (DataGridViewComboBoxCell)((DataGridView)Field(editor, "dataGridViewDefectiveParts")).Rows[0].Cells[3];
+                    failureCase.Value = failureCase.Items[1];
+                    ((Button)Field(editor, "ButtonOK")).PerformClick();
+                };
+                listTimer.Tick += (s, e) =>
+                {
+                    _c97_ list = Application.OpenForms.OfType<_c97_>().FirstOrDefault(f => f.Visible);
+                    if (list == null) return;
+                    listTimer.Stop();
+                    ((ListBox)Field(list, "listBoxConfigurations")).SelectedIndex = 0;
+                    editorTimer.Start();
+                    Call(list, "ButtonEdit_Click", list, EventArgs.Empty);
+                    list.AcceptButton.PerformClick();
+                };
+                listTimer.Start();
+                Call(window, "_f16ec_", window, EventArgs.Empty);
+                Assert.Equal(valve.ID, failure._f2c25_.Single().ID);
+
+                Call(window, "_f1641_", window, EventArgs.Empty);
+                Assert.True(((FTComponent)RunningSimulation().objects[valve.ID])._f2633_._f2a21_("error_mode", out int mode));
+                Assert.Equal(1, mode);
+                Call(window, "_f1653_", window, EventArgs.Empty);
+                Until(() => circ._f203a_ == FTCircuit._f2039_.None);
+            }
+        }
+        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
+    }
+
     // A press on an oscilloscope of a running circuit opens its pop-up, which draws the course
     // of the scope's quantity; the course stays recorded while the run goes on (its memory limit
     // comes from the machine's memory, which under Mono is not read from kernel32).
