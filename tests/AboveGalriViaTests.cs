@@ -308,9 +308,12 @@ public class AboveGalriViaTests
                 Assert.Equal(DialogResult.OK, editor.DialogResult);
                 Assert.Equal(file, editor.FileName);
             }
-            var frame = ValdeVan.EvviVan.DrawingFrame.Base.FTDrawingFrame.FromXml(new GalriVia._c1eb_(null)._f384a_(file, null)._f2125_._f25f2_);
+            var saved = new GalriVia._c1eb_(null)._f384a_(file, null);
+            var frame = ValdeVan.EvviVan.DrawingFrame.Base.FTDrawingFrame.FromXml(saved._f2125_._f25f2_);
             Assert.Equal("C", frame.PageDividerRowData.FirstItem);
             Assert.Equal(420, frame.Drawing.Width);
+            // the page division a page takes from the frame circuit follows the entry
+            Assert.Equal(new[] { "C", "D", "E", "F" }, saved._f2126_._f25e0_);
         }
         finally { System.IO.File.Delete(file); System.IO.File.Delete(plain); }
     }

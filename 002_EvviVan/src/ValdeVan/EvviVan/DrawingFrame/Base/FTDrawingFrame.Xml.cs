@@ -199,10 +199,31 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base
             d.IsDescendingOrder = Bool(e, "descending-order", false);
         }
 
-        // fields of a fixed number, or as many of the given size as fit (at least one), over length from start
+        /// <summary>
+        /// This frame's rows and columns as a page division over the outer border, in drawing units (4 to
+        /// the mm), as the frame circuit carries it: a page takes its division from there (FTCircuit._f218b_).
+        /// </summary>
+        public void WritePageDivision(PageDivisionData pd)
+        {
+            double w = Drawing._fWidthMM - MM(_f48fb_.Left, _f48fb_.Unit) - MM(_f48fb_.Right, _f48fb_.Unit), h = Drawing._fHeightMM - MM(_f48fb_.Top, _f48fb_.Unit) - MM(_f48fb_.Bottom, _f48fb_.Unit);
+            FTPageDividerData r = PageDividerRowData, c = PageDividerColumnData;
+            pd._f25df_ = PageDivisionData.MakeNumberRange(Count(r, h) + 1, 4 * h);
+            pd._f25e1_ = PageDivisionData.MakeNumberRange(Count(c, w) + 1, 4 * w);
+            pd._f25e0_ = PageDivisionData.MakeEnumStrings(Count(r, h), r.FirstItem, r.NumberingScheme, r.IsDescendingOrder, SkipIOinPageDivision);
+            pd._f25e2_ = PageDivisionData.MakeEnumStrings(Count(c, w), c.FirstItem, c.NumberingScheme, c.IsDescendingOrder, SkipIOinPageDivision);
+            pd._f25ea_ = r.IsDescendingOrder; pd._f25e9_ = c.IsDescendingOrder; pd._f1ec3_ = SkipIOinPageDivision;
+        }
+
+        // a fixed number of fields, or as many of the given size as fit (at least one) over length
+        static int Count(FTPageDividerData d, double length)
+        {
+            return d.FixedNumber > 0 ? d.FixedNumber : Math.Max(1, (int)Math.Round(length / Math.Max(1e-6, MM(d.Dimension, d.Unit))));
+        }
+
+        // the fields over length from start
         static void WriteDivider(XmlElement e, FTPageDividerData d, double start, double length)
         {
-            int count = d.FixedNumber > 0 ? d.FixedNumber : Math.Max(1, (int)Math.Round(length / Math.Max(1e-6, MM(d.Dimension, d.Unit))));
+            int count = Count(d, length);
             List<string> stops = new List<string>();
             foreach (double p in PageDivisionData.MakeNumberRange(count + 1, length))
                 stops.Add((start + p).ToString(inv));

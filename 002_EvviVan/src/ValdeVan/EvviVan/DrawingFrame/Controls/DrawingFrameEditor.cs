@@ -143,10 +143,11 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
             }
         }
 
-        /// <summary>Writes the frame into the circuit and the circuit to the file.</summary>
+        /// <summary>Writes the frame and its page division into the circuit and the circuit to the file.</summary>
         internal bool Save(string file)
         {
             m_circuit._f2125_._f25f2_ = m_frame.ToXml();
+            m_frame.WritePageDivision(m_circuit._f2126_);
             if (!new _c1eb_(null)._f389a_(file, m_circuit, null, false, false, false, null))
                 return false;
             FileName = file;
