@@ -159,6 +159,26 @@ public class MainWindowWiringTests
         }
     }
 
+    // File > new window: a second window on the active circuit at its zoom, near what the first
+    // shows (a new window has no stored view to restore when it takes the circuit view).
+    [Fact]
+    public void NewWindowShowsTheCircuitAtItsZoom()
+    {
+        using (_c86_ window = MainProgramWindowsTests.MainWindow())
+        {
+            FTCircuit circ = Circuit(window, 100, 100);
+            _c17_ first = window._f1202_;
+            first._f315_(2, new PointD(0, 0));
+            Click(window, "MenuItemNewWindow");
+            _c17_ second = window._f1202_;
+            Assert.NotSame(first, second);
+            Assert.Same(circ, second._f288_);
+            Assert.Equal(2.0, second._f28d_());
+            Assert.InRange(-second._f2fa_.X, 0, second.DrawPanel.ClientSize.Width);
+            Assert.InRange(-second._f2fa_.Y, 0, second.DrawPanel.ClientSize.Height);
+        }
+    }
+
     // Simulation > next page and rewind step through a presentation (a .shw file: its description,
     // then one page a line), opened as File > Open opens it; rewind goes back to the first page.
     [Fact]

@@ -335,6 +335,8 @@ namespace EvviVan
 		public void _f2f4_()                                // restore the stored drawing state
 		{
 			_s0_ state = _f2f3_;
+			// A stored zoom of 0: no state was copied yet (a new window), so there is none to restore.
+			if (state.zoom == 0) return;
 			// The stored origin is negated before it is passed on, which undoes the negative sign
 			// of the scroll position.
 			_f315_(state.zoom, new PointD(-state._f2f2_.X, -state._f2f2_.Y));
