@@ -678,9 +678,8 @@ namespace EvviVan
             {
                 foreach (String domain_path in DomainPaths.Values)
                 {
-                    // Circuit folders sit two levels above each domain path. They are lower-cased
-                    // so that duplicates differing only in case are dropped.
-                    String t = Path.GetFullPath(Path.Combine(domain_path, "..", "..", "circ")).ToLower();
+                    // Circuit folders sit two levels above each domain path; the same folder twice is dropped.
+                    String t = Path.GetFullPath(Path.Combine(domain_path, "..", "..", "circ"));
                     if (!dirs.Contains(t)) dirs.Add(t);
                 }
             }
