@@ -172,6 +172,46 @@ public class PropertyDialogsEditingTests
         }
     }
 
+    // Project > parts-list properties: listing only the designation and a user attribute, OK,
+    // leaves the view with just those columns, one row per part (those shown in parts lists).
+    [Fact]
+    public void PartsListPropertiesChoiceReachesTheView()
+    {
+        using (var window = MainWindow())
+        using (var timer = new Timer { Interval = 100 })
+        {
+            FTCircuit circ = ValveAndCylinder(window, out FTComponent valve, out FTComponent cylinder);
+            valve._f64e_ = cylinder._f64e_ = true;   // "display in parts lists", as the properties dialog writes it
+            valve._f2ae9_ = new System.Collections.Generic.List<FTComponent.ComponentAttribute> { new FTComponent.ComponentAttribute("Supplier", "ACME", "") };
+            circ.SetChangedFlag();
+            ClickAndRecalculate(window);   // the attribute table the list reads
+            var view = (_c17_)window._f10b2_[0];
+            window._f10e5_[circ._f2141_(null)] = new System.Collections.Generic.List<_c1eb_._c1f1_>();
+            view._f31d_(_c17_._f29f_._e36_, true);
+            var list = (ListView)Field(view._f2ec_, "list");
+            Assert.Contains("Supplier", list.Columns.Cast<ColumnHeader>().Select(c => c.Text));
+            Assert.True(list.Columns.Count > 2);
+
+            timer.Tick += (s, e) =>
+            {
+                var d = Application.OpenForms.OfType<_ca8_>().FirstOrDefault();
+                if (d == null) return;
+                timer.Stop();
+                ((RadioButton)Field(d, "_f1b58_")).Checked = true;
+                var box = (CheckedListBox)Field(d, "checkedListBoxAttributes");
+                for (int i = 0; i < box.Items.Count; i++) box.SetItemChecked(i, new[] { FTConst._f2f9c_, "Supplier" }.Contains((string)Field(box.Items[i], "str")));
+                d.ButtonOK.PerformClick();
+            };
+            timer.Start();
+            // what Project > parts-list properties (_f1444_) calls on the active window
+            Assert.True(window._ca8_(circ.PartsListSettings, view._f2ec_, circ, null, EvviVan._ca8_._f1b31_._e75_));
+
+            Assert.Equal(new[] { SharedResources._f25b8_(FTConst._f2f9c_, circ._f2141_(null)), "Supplier" }, list.Columns.Cast<ColumnHeader>().Select(c => c.Text));
+            Assert.Equal(new[] { valve.designation + ",ACME", cylinder.designation + "," },
+                list.Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + "," + i.SubItems[1].Text));
+        }
+    }
+
     [Fact]
     public void NewTerminalStripIsListedAndItsTerminalsFill()
     {

@@ -234,6 +234,7 @@ namespace GalriVia
             /// <summary>
             /// The attribute names the list shows and, in components, the pages it covers: the own
             /// page, or with a project every page (_ea0_, _ea1_) or the selected pages (_ea2_). The
+            /// names are the columns of each page's attribute table (_f2121_, made by _f248a_). The
             /// row number comes first and _f2f8b_ last; selected attributes are ordered as in
             /// _f20f0_, the others follow only when all attributes are listed.
             /// </summary>
@@ -248,9 +249,9 @@ namespace GalriVia
                 foreach (FTCircuit current in circuits)
                 {
                     if (projectWide && _f20b3_ == _f20b2_._ea2_ && !_f20b8_(current, project)) continue;
-                    if (current._f2122_._f209e_ == null) continue;
+                    if (current._f2121_._f209e_ == null) continue;
                     components.Add(current);
-                    foreach (_s13_ attr in current._f2122_._f209e_)
+                    foreach (_s10_ attr in current._f2121_._f209e_)
                     {
                         if (_f20ef_ != _f20ee_._ea3_ && !selected(attr.text) && !selected(attr._f91d_)) continue;
                         // _f91d_, when present, is the display key; the text is the fallback.

@@ -22,7 +22,8 @@ namespace PartsListCtrl
 	public delegate void SetChangedFlagCallBackDelegate();
 
 	/// <summary>
-	/// The parts list of a circuit: one row per component with its designation and description.
+	/// The parts list of a circuit: the attributes its settings list (settings._f20fc_) as columns,
+	/// one row per component of the pages they cover with the values of its attribute table.
 	/// </summary>
 	public class _c205_ : UserControl
 	{
@@ -47,6 +48,7 @@ namespace PartsListCtrl
 		private List<GalriVia._c1eb_._c1f1_> dkidb_list;
 		private SharedResources._c11f_ setup_info;
 		private ListView list;
+		private List<string[]> rows = new List<string[]>();
 
 		#endregion
 
@@ -73,8 +75,6 @@ namespace PartsListCtrl
 			list.View = View.Details;
 			list.FullRowSelect = true;
 			list.Dock = DockStyle.Fill;
-			list.Columns.Add(SharedResources.TransProg("~Designation"), 150);
-			list.Columns.Add(SharedResources.TransProg("~Description"), 300);
 			Controls.Add(list);
 		}
 
@@ -89,23 +89,57 @@ namespace PartsListCtrl
 			_f3fc_();
 		}
 
-		/// <summary>Fills the list again from the circuit.</summary>
+		/// <summary>
+		/// Fills the list again from the circuit: the columns settings._f20fc_ gives (without the
+		/// find-target entry _f2f8b_), titled and sized as the parts-list tables are, and a row per
+		/// component of the covered pages, read from their attribute tables (_f2121_, whose cells
+		/// start with a "+" or "-" mark). The row number column _f2f95_ counts the rows.
+		/// </summary>
 		public void _f3fc_()
 		{
+			list.BeginUpdate();
 			list.Items.Clear();
-			if (circ == null)
-				return;
-			foreach (string[] row in Rows())
+			list.Columns.Clear();
+			rows = new List<string[]>();
+			if (circ != null && settings != null)
+			{
+				string lang = circ._f2141_(prj);
+				List<FTCircuit> circuits;
+				List<string> keys = settings._f20fc_(circ, prj, lang, out circuits);
+				keys.Remove(FTConst._f2f8b_);
+				foreach (string key in keys)
+				{
+					string title = SharedResources._f25b8_(key, lang);
+					if (setup_info != null && setup_info._f1917_.ContainsKey(key)) title = setup_info._f1917_[key].Trim(new char[] { '\t' });
+					int width;
+					if (settings.parts_list_column_width == null || !settings.parts_list_column_width.TryGetValue(key, out width)) width = 120;
+					list.Columns.Add(title, width);
+				}
+				foreach (FTCircuit c in circuits)
+				{
+					Dictionary<string, int> index = new Dictionary<string, int>();
+					for (int i = 0; i < c._f2121_._f209e_.Length; i++)
+					{
+						if (!string.IsNullOrEmpty(c._f2121_._f209e_[i].text)) index[c._f2121_._f209e_[i].text] = i;
+						if (!string.IsNullOrEmpty(c._f2121_._f209e_[i]._f91d_)) index[c._f2121_._f209e_[i]._f91d_] = i;
+					}
+					foreach (FTCircuit._sf_ line in c._f2121_.lines)
+					{
+						if (!(line._f209b_ is FTComponent)) continue;
+						string[] row = new string[keys.Count];
+						for (int k = 0; k < keys.Count; k++)
+						{
+							int i;
+							string cell = index.TryGetValue(keys[k], out i) ? line.columns[i] : null;
+							row[k] = keys[k] == FTConst._f2f95_ ? (rows.Count + 1).ToString() : string.IsNullOrEmpty(cell) ? "" : cell.Substring(1);
+						}
+						rows.Add(row);
+					}
+				}
+			}
+			foreach (string[] row in rows)
 				list.Items.Add(new ListViewItem(row));
-		}
-
-		private List<string[]> Rows()
-		{
-			List<string[]> rows = new List<string[]>();
-			foreach (FTComponent c in circ.Components)
-				if (!string.IsNullOrEmpty(c.designation))
-					rows.Add(new string[] { c.designation, c.DKI != null ? c.DKI.description : "" });
-			return rows;
+			list.EndUpdate();
 		}
 
 		/// <summary>
@@ -116,14 +150,22 @@ namespace PartsListCtrl
 		{
 			StringBuilder sb = new StringBuilder();
 			if (header)
-				AppendRow(sb, new string[] { list.Columns[0].Text, list.Columns[1].Text }, quotation, delimiter);
+				AppendRow(sb, Titles(), quotation, delimiter);
 			foreach (ListViewItem item in list.Items)
 				if (!selected_only || item.Selected || list.SelectedItems.Count == 0)
-					AppendRow(sb, new string[] { item.SubItems[0].Text, item.SubItems[1].Text }, quotation, delimiter);
+					AppendRow(sb, rows[item.Index], quotation, delimiter);
 			if (file_name == null)
 				Clipboard.SetText(sb.ToString());
 			else
 				File.WriteAllText(file_name, sb.ToString(), encoding);
+		}
+
+		private string[] Titles()
+		{
+			string[] titles = new string[list.Columns.Count];
+			for (int i = 0; i < titles.Length; i++)
+				titles[i] = list.Columns[i].Text;
+			return titles;
 		}
 
 		private static void AppendRow(StringBuilder sb, string[] cells, bool quotation, char delimiter)
@@ -142,7 +184,6 @@ namespace PartsListCtrl
 		/// </summary>
 		public bool _f2107_(FTCircuit._c100_ settings, string title, Graphics g, ref int x, ref int y, Rectangle page, double zoom, bool skip_indicator_windows)
 		{
-			List<string[]> rows = circ == null ? new List<string[]>() : Rows();
 			using (Font font = new Font(FontFamily.GenericSansSerif, (float)(10.0 * zoom)))
 			{
 				float line = font.GetHeight(g);
@@ -152,13 +193,23 @@ namespace PartsListCtrl
 					g.DrawString(title, font, Brushes.Black, page.Left, top);
 					top += 2 * line;
 				}
-				float column = page.Width / 3f;
+				// The columns share the page width in the proportion of their widths in the list.
+				float[] left = new float[list.Columns.Count];
+				float total = 0;
+				foreach (ColumnHeader column in list.Columns)
+					total += column.Width;
+				for (int i = 1; i < left.Length; i++)
+					left[i] = left[i - 1] + page.Width * list.Columns[i - 1].Width / total;
+				string[] titles = Titles();
+				for (int i = 0; i < titles.Length; i++)
+					g.DrawString(titles[i], font, Brushes.Black, page.Left + left[i], top);
+				top += line;
 				while (y < rows.Count)
 				{
 					if (top + line > page.Bottom)
 						return true;
-					g.DrawString(rows[y][0], font, Brushes.Black, page.Left, top);
-					g.DrawString(rows[y][1], font, Brushes.Black, page.Left + column, top);
+					for (int i = 0; i < rows[y].Length; i++)
+						g.DrawString(rows[y][i], font, Brushes.Black, page.Left + left[i], top);
 					top += line;
 					y++;
 				}
