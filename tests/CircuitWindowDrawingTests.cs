@@ -47,6 +47,40 @@ public class CircuitWindowDrawingTests
         }
     }
 
+    // A valve and a cylinder of the shipped library; a drag from the valve's port to the
+    // cylinder's port joins the two with a connection line.
+    [Fact]
+    public void DragFromConnectorToConnectorConnectsThem()
+    {
+        using (var window = MainProgramWindowsTests.MainWindow())
+        {
+            window.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), window, "_f12c3_");
+            window.Size = new Size(1000, 700);
+            window.Show();
+            FTCircuit circ = window._f13a7_(null);
+            Application.DoEvents();
+            _c17_ view = (_c17_)window._f10b2_[0];
+            var panel = (Control)Field(view, "DrawPanel");
+            FTProject lib = new _c1eb_(null)._f3879_(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fs5_lib", "pneumatics.lib"), null);
+            FTComponent[] parts = lib._f32a9_.Cast<FTCircuit>().Select(c => c.Components.Cast<FTComponent>().First().Clone(true, true, true)).ToArray();
+            for (int i = 0; i < 2; i++)
+            {
+                parts[i].GraphProps.origin = new PointD(100 + 200 * i, 100 + 100 * i);
+                parts[i].GraphProps.layer = circ._f2097_;
+                circ.Components.Add(parts[i]);
+            }
+            FTConnector from = parts[0]._f2af3_(), to = parts[1]._f2af3_();
+
+            Call(view, "_f4db_", panel, new MouseEventArgs(MouseButtons.Left, 1, (int)from.Center.X, (int)from.Center.Y, 0));
+            Call(view, "_f403_", panel, new MouseEventArgs(MouseButtons.Left, 0, (int)to.Center.X, (int)to.Center.Y, 0));
+            Call(view, "_f4f3_", panel, new MouseEventArgs(MouseButtons.Left, 1, (int)to.Center.X, (int)to.Center.Y, 0));
+
+            Assert.Same(to, from.connection);
+            Assert.Same(from, to.connection);
+            Assert.NotNull(from.line);
+        }
+    }
+
     // A circuit with a component, painted by the window's paint handler into a bitmap: the
     // component's lines are there as dark pixels, and nowhere far from it.
     [Fact]

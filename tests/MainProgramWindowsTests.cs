@@ -90,7 +90,7 @@ public class MainProgramWindowsTests
             FTComponent plug = AddPlug(circ, 100, 100);
             var panel = (Control)Field(view, "DrawPanel");
 
-            Call(view, "_f4db_", panel, new MouseEventArgs(MouseButtons.Left, 1, 101, 101, 0));
+            Call(view, "_f4db_", panel, new MouseEventArgs(MouseButtons.Left, 1, 90, 90, 0));
             Call(view, "_f403_", panel, new MouseEventArgs(MouseButtons.Left, 0, 131, 121, 0));
             Call(view, "_f4f3_", panel, new MouseEventArgs(MouseButtons.Left, 1, 131, 121, 0));
             Assert.Equal(FTComponent.ComponentGraphics.State.Selected, plug.GraphProps.state);

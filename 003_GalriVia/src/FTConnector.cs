@@ -30,7 +30,8 @@ namespace GalriVia
 		public FTComponent _f2b1b_;
 		public _f2b1c_ _f2b1d_;
 		public bool _f2b1e_;
-		public bool _f2b06_;
+		// the circuit window starts and ends connection lines only on such a connector
+		public bool _f2b06_ = true;
 		public bool _f2b09_;
 		public bool _f2b0a_;
 		public bool _f2b0b_;
