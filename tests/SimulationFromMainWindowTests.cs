@@ -122,6 +122,43 @@ public class SimulationFromMainWindowTests
         finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
     }
 
+    // A press on a switch of the shipped knowledge base while its circuit runs switches it (its
+    // press handler), and a second press switches it back.
+    [Fact]
+    public void PressOnASwitchWhileSimulatingSwitchesIt()
+    {
+        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
+        try
+        {
+            using (_c86_ window = Shown(root, out FTCircuit circ))
+            {
+                window._f809_ = ShippedKnowledgeBase();
+                window.DomainPaths["et"] = root;   // as in the scope test
+                typeof(_c86_).GetField("allowed_classes", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                _c166_._c167_ type = window._f809_._f2e07_("Elec.Switch");
+                var sw = new FTComponent(FTObject.ObjectType.Component);
+                sw._f2633_.MoName = type._f1239_;
+                sw._f2633_.Parameter = type._f3936_();
+                circ.Components.Add(sw);
+                Call(window, "_f1641_", window, EventArgs.Empty);
+                try
+                {
+                    window._f1664_(circ, sw, null, 0, -1);   // the circuit window's press and release
+                    window._f1668_(circ, sw);
+                    Assert.True(sw._f2633_._f2a1f_("closed"));
+                    window._f1664_(circ, sw, null, 0, -1);
+                    Assert.False(sw._f2633_._f2a1f_("closed"));
+                }
+                finally
+                {
+                    Call(window, "_f1653_", window, EventArgs.Empty);
+                    Until(() => circ._f203a_ == FTCircuit._f2039_.None);
+                }
+            }
+        }
+        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
+    }
+
     // With fault diagnosis, a circuit carrying a failure configuration that is repaired by
     // replacing the component runs with it, and Tools > repair mode puts its window in repair mode.
     [Fact]
