@@ -65,7 +65,7 @@ namespace EvviVan
             public FTUnitLength _f1146_;
             public bool _f1147_;
             public int _f1148_;
-            public double _f1149_;
+            public double _f1149_ = 1;   // dimension scale: the measured value times 1 (at 0 every dimension read 0)
             public bool _f114a_;
             public int _f114b_;
             public bool _f1155_;
@@ -119,7 +119,7 @@ namespace EvviVan
             public double _f118e_;
             public double _f118f_;
             public double _f1190_;
-            public double _f1191_;
+            public double _f1191_ = 8;   // dimension texts' height, as the options dialog starts it
             public double _f1192_ = 10;   // text objects' height, as the options dialog starts it
             public double _f1193_;
             public double _f1194_;

@@ -464,6 +464,9 @@ namespace GalriVia
 		{
 			changed = updated = modified = false;
 			if (comps == null) return comps;
+			// Dimensions first: their value strings (~DimensionValueString), which their texts show.
+			foreach (FTComponent comp in comps)
+				if (comp._f26c6_ == FTObject.ObjectType._e13a_) comp.UpdateDimensionValueString(true);
 			updated = _f241d_(new Dictionary<string, _c1a0_>(), comps, ref_circ, new List<long>(),
 				prj, references, ref_tree, objectMap, worker);
 			// Labels show what their reference texts (_f2783_) resolve to, e.g. "P1" + _f2f9d_
