@@ -212,6 +212,41 @@ public class PropertyDialogsEditingTests
         }
     }
 
+    // Draw > dimension H with the mouse (two points, then the dimension line's height): its text
+    // shows the measured length, 240 units = 60 mm, and its properties dialog shows the value and
+    // takes one of its own.
+    [Fact]
+    public void DimensionDrawnByMouseShowsItsValueAndItsDialogChangesIt()
+    {
+        using (var window = MainWindow())
+        {
+            // on screen (the Draw menu draws in the active circuit window), behind the licence check
+            window.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), window, "_f12c3_");
+            window.Show();
+            FTCircuit circ = window._f13a7_(null);
+            Application.DoEvents();
+            var view = (_c17_)window._f10b2_[0];
+            var panel = (Control)Field(view, "DrawPanel");
+            Point offset = (Point)view.GetType().GetProperty("_f2fb_", Any).GetValue(view);
+            Call(window, "MenuItemDimH_Click", null, EventArgs.Empty);
+            foreach (var (x, y) in new[] { (120, 204), (360, 204), (360, 168) })
+                foreach (string handler in new[] { "_f403_", "_f4db_", "_f4f3_" })
+                    Call(view, handler, panel, new MouseEventArgs(MouseButtons.Left, handler == "_f403_" ? 0 : 1, x + offset.X, y + offset.Y, 0));
+            FTComponent dimension = circ.Components.Cast<FTComponent>().Single(c => c._f26c6_ == FTObject.ObjectType._e13a_);
+            FTComponent text = dimension.GetAttributeTextComponent("~DimensionValueString");
+            Assert.Equal(new[] { "60" }, text.GraphProps.text_box._f2230_);
+            Assert.True(text.GraphProps.text_box.height > 0);
+
+            window._f4ed_(circ, dimension);
+            _c33_ dialog = Popup<_c33_>();
+            TextBox value = dialog.Controls.OfType<TextBox>().Last();
+            Assert.Equal("60", value.Text);
+            value.Text = "45";
+            dialog.Controls.OfType<Button>().Single(b => b.Text == SharedResources.TransProg("~ButtonOK")).PerformClick();
+            Assert.Equal(new[] { "45" }, circ._f3e2_(text.ID).GraphProps.text_box._f2230_);
+        }
+    }
+
     // A terminal's properties (the cable and dimension dialogs are filled the same way): OK writes
     // the designation back, Cancel leaves it.
     [Fact]

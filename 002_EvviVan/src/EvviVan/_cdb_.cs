@@ -36,9 +36,9 @@ namespace EvviVan {
 		/// <summary>
 		/// Fills a dialog of this kind with the object's designation and description; OK writes
 		/// them back as one undo step, Cancel closes without writing. The dimension and cable
-		/// dialogs (_c33_, _c5_) are filled the same way.
+		/// dialogs (_c33_, _c5_) are filled the same way; write writes their own fields in the same step.
 		/// </summary>
-		internal static void FillLabels(Form dlg, FTCircuit circ, long id, _c86_ main) {
+		internal static void FillLabels(Form dlg, FTCircuit circ, long id, _c86_ main, Action<FTComponent> write = null) {
 			FTComponent obj = circ._f3e2_(id);
 			if (obj == null) { dlg.Close(); return; }
 			dlg.Text = obj.designation + "  " + SharedResources.TransProg("~TitleObjectProperties");
@@ -54,6 +54,7 @@ namespace EvviVan {
 				if (c != null) {
 					c.designation = designation.Text;
 					c.DKI.description = description.Text;
+					if (write != null) write(c);
 					c.changed = true;
 					circ._f220a_("~ActionEditComponentProperties", true);
 					circ.SetChangedFlag();
