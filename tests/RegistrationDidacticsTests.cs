@@ -76,28 +76,21 @@ public class RegistrationDidacticsTests
         finally { SynchronizationContext.SetSynchronizationContext(context); }
     }
 
-    // Didactics > sample circuits lists the circuits of the program's circ folder, found under its
-    // path as spelt (the tests' folder bin/Debug has capitals).
+    // Didactics > sample circuits lists the circuits of the program's circ folder (the shipped
+    // sample), found under its path as spelt (the tests' folder bin/Debug has capitals).
     [Fact]
     public void SampleCircuitsListTheCircuitsOfTheCircFolder()
     {
-        string circ = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "circ"), sample = Path.Combine(circ, "sample.circ");
-        Directory.CreateDirectory(circ);
-        try
+        using (_c86_ window = MainWindow())
         {
-            using (_c86_ window = MainWindow())
-            {
-                File.Copy(Path.Combine(SharedResources._f257c_, "dida", "pneu", "en", "p1.ct"), sample, true);
-                typeof(_c86_).GetField("_f1285_", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(window, new[] { "pneu" });
-                window._f1308_();
-                ((ToolStripMenuItem)typeof(_c86_).GetField("MenuItemSampleCircuits", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(window)).PerformClick();
-                Form list = (Form)typeof(_c86_).GetField("SelectFilePreview", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(window);
-                object view = list.GetType().GetField("fileView", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(list);
-                Assert.Equal(new[] { Path.GetFullPath(sample) }, (string[])view.GetType().GetField("_fe24_").GetValue(view));
-                list.Close();
-            }
+            typeof(_c86_).GetField("_f1285_", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(window, new[] { "pneu" });
+            window._f1308_();
+            ((ToolStripMenuItem)typeof(_c86_).GetField("MenuItemSampleCircuits", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(window)).PerformClick();
+            Form list = (Form)typeof(_c86_).GetField("SelectFilePreview", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(window);
+            object view = list.GetType().GetField("fileView", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(list);
+            Assert.Equal(new[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "circ", "sample.circ") }, (string[])view.GetType().GetField("_fe24_").GetValue(view));
+            list.Close();
         }
-        finally { Directory.Delete(circ, true); }
     }
 
     // Options > update tab > check for updates, as the main window runs it (_f10d4_/_f10d2_): a
