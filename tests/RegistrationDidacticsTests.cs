@@ -93,6 +93,57 @@ public class RegistrationDidacticsTests
         }
     }
 
+    // Didactics > presentation: the pages of the shipped pack dida/pneu/en/pneu.bin chosen in the
+    // presentation dialog and saved as a presentation; its first page opens, next step the second.
+    [Fact]
+    public void PresentationOpensThePagesChosenFromTheDidacticsPackAndStepsThroughThem()
+    {
+        const System.Reflection.BindingFlags Any = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
+        string shw = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".shw");
+        try
+        {
+            using (_c86_ window = MainWindow())
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            using (var saveTimer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                typeof(_c86_).GetField("_f1285_", Any).SetValue(window, new[] { "pneu" });
+                window._f1308_();
+                window.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), window, "_f12c3_");   // shown without its Load (the licence loop): the pages open as its active children
+                window.Show();
+                saveTimer.Tick += (s, e) =>
+                {
+                    Form save = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
+                    if (save == null) return;
+                    saveTimer.Stop();
+                    object fileDialog = save.GetType().GetField("owner", Any).GetValue(save);
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(fileDialog)).Text = shw;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(fileDialog)).PerformClick();
+                };
+                timer.Tick += (s, e) =>
+                {
+                    _c4c_ dialog = Application.OpenForms.OfType<_c4c_>().FirstOrDefault(f => f.Visible);
+                    if (dialog == null) return;
+                    timer.Stop();
+                    var tree = (TreeView)typeof(_c4c_).GetField("treeViewAvailable", Any).GetValue(dialog);
+                    foreach (TreeNode page in tree.Nodes[1].Nodes)
+                    {
+                        tree.SelectedNode = page;
+                        ((Button)typeof(_c4c_).GetField("buttonAdd", Any).GetValue(dialog)).PerformClick();
+                    }
+                    saveTimer.Start();   // the save dialog's own loop runs it: this tick waits for it
+                    dialog.ButtonOK.PerformClick();
+                };
+                timer.Start();
+                ((ToolStripMenuItem)typeof(_c86_).GetField("MenuItemPresentation", Any).GetValue(window)).PerformClick();
+                Assert.Equal(new[] { "", "p1.ct", "p2.ct", "p3.ct" }, File.ReadAllLines(shw));
+                Assert.Equal(Path.Combine(SharedResources._f257c_, "dida", "pneu", "en", "p1.ct"), window._f1202_._f288_.file_name);
+                ((ToolStripMenuItem)typeof(_c86_).GetField("MenuItemSimForward", Any).GetValue(window)).PerformClick();
+                Assert.Equal(Path.Combine(SharedResources._f257c_, "dida", "pneu", "en", "p2.ct"), window._f1202_._f288_.file_name);
+            }
+        }
+        finally { File.Delete(shw); }
+    }
+
     // Options > update tab > check for updates, as the main window runs it (_f10d4_/_f10d2_): a
     // check, and on "yes" a second check that downloads; against a local server in the template
     // the program gives (product, date, version, notes, file, address, MD5, the caller's timestamp).

@@ -116,8 +116,8 @@ namespace EvviVan
                     // Takes the part of the archive folder before its last "\dida\". If that
                     // marker is missing, LastIndexOf gives -1 and Substring throws. This ends the
                     // whole lookup with null, because the outer catch takes it.
-                    string parent = ci._f3159_.Substring(0, ci._f3159_.LastIndexOf("\\dida\\"));
-                    string testpath = parent + "\\" + text;
+                    string parent = ci._f3159_.Substring(0, ci._f3159_.LastIndexOf(System.IO.Path.DirectorySeparatorChar + "dida" + System.IO.Path.DirectorySeparatorChar));
+                    string testpath = parent + System.IO.Path.DirectorySeparatorChar + text;
                     // The first pass accepts an archive only when the entry's path, joined to the
                     // archive's parent, is exactly the archive folder plus the file name, compared
                     // case-insensitively.
@@ -140,7 +140,7 @@ namespace EvviVan
                         {
                             // The same "\dida\" cut as above, but here a missing marker only skips
                             // this archive, because of the inner catch.
-                            string qq = System.IO.Path.Combine(ci._f3159_.Substring(0, ci._f3159_.LastIndexOf("\\dida\\")), lines[index].TrimStart(System.IO.Path.DirectorySeparatorChar));
+                            string qq = System.IO.Path.Combine(ci._f3159_.Substring(0, ci._f3159_.LastIndexOf(System.IO.Path.DirectorySeparatorChar + "dida" + System.IO.Path.DirectorySeparatorChar)), lines[index].TrimStart(System.IO.Path.DirectorySeparatorChar));
                             if(System.IO.File.Exists(qq))
                             {
                                 return qq;
