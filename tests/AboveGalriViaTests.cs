@@ -134,7 +134,7 @@ public class AboveGalriViaTests
             Assert.True(control._f3ce2_());
 
             Press(control, "ff_ResetButton");
-            Assert.Equal("", control._f3add_());
+            Assert.Equal("[%ID%]", control._f3add_());
             Assert.Equal(GalriVia.FTConst._f2fb6_, control._f3ce2_());
         }
     }

@@ -77,7 +77,7 @@ namespace GalriVia
         public const bool _f2fb2_ = false;
         public const bool _f2fb3_ = false;
         public const bool _f2fb4_ = false;
-        public const string _f2fb5_ = "_f2fb5_";
+        public const string _f2fb5_ = "[%ID%]";   // default cross-reference format: the referenced designation alone, as _f2421_ gives it for no format
         public const bool _f2fb6_ = false;
         public const string _f2fb7_ = "_f2fb7_";
         public const string _f2fb8_ = "_f2fb8_";
