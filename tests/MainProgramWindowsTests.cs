@@ -143,6 +143,25 @@ public class MainProgramWindowsTests
         }
     }
 
+    // Options > Options on a first start (nothing stored): each text size starts at a value its box
+    // takes, so OK keeps it and the one changed; the designation format stays the shared default.
+    [Fact]
+    public void OptionsDialogOkOnFirstStartKeepsDefaultSizesAndFormats()
+    {
+        using (var window = MainWindow())
+        {
+            window._f11eb_ = new ManageDataBase._c8b_(null, null, null, null, null, null);   // as Load makes it
+            var defaults = new _c86_._c88_();
+            Assert.True(Confirm<_ca1_, bool>(() => window._f14ba_(window, _ca1_._f190e_._e48_),
+                dialog => ((NumericUpDown)Field(dialog, "numericPartsList")).Value = 14));
+
+            Assert.Equal(14, window._f11e2_._f1193_);
+            foreach (string size in new[] { "_f118b_", "_f118c_", "_f118d_", "_f118e_", "_f118f_", "_f1190_", "_f1191_", "_f1192_", "_f1194_", "_f1195_", "_f1196_", "_f1199_", "_f11ab_" })
+                Assert.Equal((size, Field(defaults, size)), (size, Field(window._f11e2_, size)));
+            Assert.Equal(FTConst._f2fae_, SharedResources._f1106_);
+        }
+    }
+
     // The project window (_cb0_) as the main window fills it: a tab per project listing its
     // circuits; a double click on a circuit opens it in a circuit window.
     [Fact]

@@ -18,19 +18,19 @@ namespace EvviVan
 
         public partial class _c88_
         {
-            // Text options start empty, never null: SaveOptions writes each one to the registry.
+            // Text options start empty or at their defaults, never null: SaveOptions writes each one to the registry.
             public bool _f10f8_;
             public bool _f1102_;
             public bool _f1104_;
-            public string _f1106_ = "";
-            public string _f1107_ = "";
-            public string _f1108_ = "";
+            public string _f1106_ = GalriVia.FTConst._f2fae_;   // the designation formats, as the shared ones start
+            public string _f1107_ = GalriVia.FTConst._f2faf_;
+            public string _f1108_ = GalriVia.FTConst._f2fb0_;
             public bool _f1109_;
             public bool _f110a_;
             public bool _f110b_;
             public bool _f110c_;
             public bool _f110d_;
-            public string _f110e_ = "";
+            public string _f110e_ = GalriVia.FTConst._f2fb5_;   // the cross-reference format, as the shared one starts
             public bool _f110f_;
             public string _f1110_;
             public string _f1112_;
@@ -115,19 +115,19 @@ namespace EvviVan
             public int _f118a_;
             public double _f118b_ = 10;   // component designations' height, as the options dialog starts it
             public double _f118c_ = 8;   // line designations' height, as the options dialog starts it
-            public double _f118d_;
-            public double _f118e_;
-            public double _f118f_;
-            public double _f1190_;
+            public double _f118d_ = 10;   // connector descriptions', terminal strips' and attribute values' heights, as the options dialog starts them
+            public double _f118e_ = 10;
+            public double _f118f_ = 10;
+            public double _f1190_ = 8;   // cross references' height, as the options dialog starts it
             public double _f1191_ = 8;   // dimension texts' height, as the options dialog starts it
             public double _f1192_ = 10;   // text objects' height, as the options dialog starts it
-            public double _f1193_;
-            public double _f1194_;
-            public double _f1195_;
-            public double _f1196_;
-            public double _f1197_;
-            public double _f1198_;
-            public double _f1199_;
+            public double _f1193_ = 10;   // the lists' and tables' text heights, as the options dialog starts them
+            public double _f1194_ = 10;
+            public double _f1195_ = 10;
+            public double _f1196_ = 10;
+            public double _f1197_ = 10;   // tube and wiring lists, which the dialog does not show, as the cable list
+            public double _f1198_ = 10;
+            public double _f1199_ = 10;
             public GalriVia._c1d4_._c1d5_ _f119b_ = new GalriVia._c1d4_._c1d5_();
             public GalriVia._c1d4_._c1d6_ _f119c_ = new GalriVia._c1d4_._c1d6_();
             public GalriVia._c1d4_._c1d7_ _f119d_ = new GalriVia._c1d4_._c1d7_();
@@ -139,12 +139,12 @@ namespace EvviVan
             public bool _f11a3_;
             public bool _f11a4_;
             public bool _f11a5_;
-            public string _f11a6_ = "";
+            public string _f11a6_ = GalriVia.SharedResources._f2523_;   // the DDE server name, as the shared one starts
             public bool _f11a7_;
             public bool _f11a8_;
             public bool _f11a9_;
             public string _f11aa_ = "";
-            public int _f11ab_;
+            public int _f11ab_ = 1;   // accessory text fields at most: the options dialog's minimum
             public bool _f11ac_;
             public bool _f11b5_;
             public bool _f11b6_;
@@ -179,7 +179,7 @@ namespace EvviVan
             public bool _f2dd_;
             public bool _f2df_;
             public bool _f36d_;
-            public double _f38c_;
+            public double _f38c_ { get { return GridSpacing; } set { GridSpacing = value; } }   // the grid width the options dialog edits is the grid's spacing
             public bool _f391_;
             public int _f3ec_;
             public string _f114c_ = "";
