@@ -66,34 +66,92 @@ public class SimulationFromMainWindowTests
     // The simulation the main window's first simulation timer runs.
     static _c1d4_._c1da_ RunningSimulation() => (_c1d4_._c1da_)((System.Collections.Generic.List<System.Windows.Forms.Timer>)typeof(_c86_).GetField("SimTimer", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))[0].Tag;
     static void Until(Func<bool> done) => SpinWait.SpinUntil(() => { Application.DoEvents(); return done(); }, 5000);
+    // A test on the main window shown on a new install root; then its own clean-up, if any, the
+    // shared install root and edition restored and the root deleted.
+    static void OnShown(Action<_c86_, FTCircuit, string> test, bool diagnosis = false, Action cleanUp = null)
+    {
+        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
+        try
+        {
+            using (_c86_ window = Shown(root, out FTCircuit circ, diagnosis))
+                test(window, circ, root);
+        }
+        finally { cleanUp?.Invoke(); SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
+    }
+    // The shipped knowledge base in the window, the root as the domain the chosen technology gives;
+    // the classes it allows are found once a run.
+    static void UseShippedKnowledgeBase(_c86_ window, string domain, string root)
+    {
+        window._f809_ = ShippedKnowledgeBase();
+        window.DomainPaths[domain] = root;
+        typeof(_c86_).GetField("allowed_classes", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+    }
+    // A new component of the window's knowledge-base type of that name: its model and parameters.
+    static FTComponent OfType(_c86_ window, string name)
+    {
+        _c166_._c167_ type = window._f809_._f2e07_(name);
+        var comp = new FTComponent(FTObject.ObjectType.Component);
+        comp._f2633_.MoName = type._f1239_;
+        comp._f2633_.Parameter = type._f3936_();
+        return comp;
+    }
+    // Simulation > Stop; the running timer's next tick ends the run.
+    static void StopRun(_c86_ window, FTCircuit circ)
+    {
+        Call(window, "_f1653_", window, EventArgs.Empty);
+        Until(() => circ._f203a_ == FTCircuit._f2039_.None);
+    }
+    // Tools > Diagnosis > failure configurations: the list's first configuration opened in the
+    // editor, which the edit given changes and closes, then the list confirmed.
+    static void EditFailureConfiguration(_c86_ window, Action<FailureConfigurations> edit)
+    {
+        using (var listTimer = new System.Windows.Forms.Timer { Interval = 100 })
+        using (var editorTimer = new System.Windows.Forms.Timer { Interval = 100 })
+        {
+            editorTimer.Tick += (s, e) =>
+            {
+                FailureConfigurations editor = Application.OpenForms.OfType<FailureConfigurations>().FirstOrDefault(f => f.Visible);
+                if (editor == null) return;
+                editorTimer.Stop();
+                edit(editor);
+            };
+            listTimer.Tick += (s, e) =>
+            {
+                _c97_ list = Application.OpenForms.OfType<_c97_>().FirstOrDefault(f => f.Visible);
+                if (list == null) return;
+                listTimer.Stop();
+                ((ListBox)Field(list, "listBoxConfigurations")).SelectedIndex = 0;
+                editorTimer.Start();
+                Call(list, "ButtonEdit_Click", list, EventArgs.Empty);
+                list.AcceptButton.PerformClick();
+            };
+            listTimer.Start();
+            Call(window, "_f16ec_", window, EventArgs.Empty);
+        }
+    }
 
     // Simulation > Execute runs a new circuit on the engine; Stop brings it back to editing, and
     // it runs again.
     [Fact]
     public void ExecuteRunsStopEndsAndExecuteRunsAgain()
     {
-        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
-        try
+        OnShown((window, circ, root) =>
         {
-            using (_c86_ window = Shown(root, out FTCircuit circ))
-            {
-                Call(window, "_f121a_");   // the menus as the main window updates them
-                var executeItem = (ToolStripMenuItem)Field(window, "MenuItemSimExecute");
-                Assert.True(executeItem.Enabled);
-                Action execute = executeItem.PerformClick, stop = ((ToolStripMenuItem)Field(window, "MenuItemSimStop")).PerformClick;
+            Call(window, "_f121a_");   // the menus as the main window updates them
+            var executeItem = (ToolStripMenuItem)Field(window, "MenuItemSimExecute");
+            Assert.True(executeItem.Enabled);
+            Action execute = executeItem.PerformClick, stop = ((ToolStripMenuItem)Field(window, "MenuItemSimStop")).PerformClick;
 
-                execute();
-                Assert.Equal(FTCircuit._f2039_.Start, circ._f203a_);
-                stop();   // the running timer's next tick ends it
-                Until(() => circ._f203a_ == FTCircuit._f2039_.None);
-                Assert.Equal(FTCircuit._f2039_.None, circ._f203a_);
-                execute();
-                Assert.Equal(FTCircuit._f2039_.Start, circ._f203a_);
-                stop();
-                Until(() => circ._f203a_ == FTCircuit._f2039_.None);
-            }
-        }
-        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
+            execute();
+            Assert.Equal(FTCircuit._f2039_.Start, circ._f203a_);
+            stop();   // the running timer's next tick ends it
+            Until(() => circ._f203a_ == FTCircuit._f2039_.None);
+            Assert.Equal(FTCircuit._f2039_.None, circ._f203a_);
+            execute();
+            Assert.Equal(FTCircuit._f2039_.Start, circ._f203a_);
+            stop();
+            Until(() => circ._f203a_ == FTCircuit._f2039_.None);
+        });
     }
 
     // A press on a component of a running circuit registers it with the simulation, whose
@@ -101,25 +159,19 @@ public class SimulationFromMainWindowTests
     [Fact]
     public void PressOnAComponentWhileSimulatingRegistersIt()
     {
-        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
-        try
+        OnShown((window, circ, root) =>
         {
-            using (_c86_ window = Shown(root, out FTCircuit circ))
-            {
-                window._f809_ = ShippedKnowledgeBase();
-                var comp = new FTComponent(FTObject.ObjectType.Component);
-                comp.GraphProps.state = FTComponent.ComponentGraphics.State.Normal;
-                circ.Components.Add(comp);
-                Call(window, "_f1641_", window, EventArgs.Empty);
-                var sim = RunningSimulation();
+            window._f809_ = ShippedKnowledgeBase();
+            var comp = new FTComponent(FTObject.ObjectType.Component);
+            comp.GraphProps.state = FTComponent.ComponentGraphics.State.Normal;
+            circ.Components.Add(comp);
+            Call(window, "_f1641_", window, EventArgs.Empty);
+            var sim = RunningSimulation();
 
-                window._f1664_(circ, comp, null, 0, -1);   // the circuit window's press
-                Assert.Contains(comp, sim._f3380_);
-                Call(window, "_f1653_", window, EventArgs.Empty);
-                Until(() => circ._f203a_ == FTCircuit._f2039_.None);
-            }
-        }
-        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
+            window._f1664_(circ, comp, null, 0, -1);   // the circuit window's press
+            Assert.Contains(comp, sim._f3380_);
+            StopRun(window, circ);
+        });
     }
 
     // A press on a switch of the shipped knowledge base while its circuit runs switches it (its
@@ -127,36 +179,22 @@ public class SimulationFromMainWindowTests
     [Fact]
     public void PressOnASwitchWhileSimulatingSwitchesIt()
     {
-        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
-        try
+        OnShown((window, circ, root) =>
         {
-            using (_c86_ window = Shown(root, out FTCircuit circ))
+            UseShippedKnowledgeBase(window, "et", root);
+            var sw = OfType(window, "Elec.Switch");
+            circ.Components.Add(sw);
+            Call(window, "_f1641_", window, EventArgs.Empty);
+            try
             {
-                window._f809_ = ShippedKnowledgeBase();
-                window.DomainPaths["et"] = root;   // as in the scope test
-                typeof(_c86_).GetField("allowed_classes", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-                _c166_._c167_ type = window._f809_._f2e07_("Elec.Switch");
-                var sw = new FTComponent(FTObject.ObjectType.Component);
-                sw._f2633_.MoName = type._f1239_;
-                sw._f2633_.Parameter = type._f3936_();
-                circ.Components.Add(sw);
-                Call(window, "_f1641_", window, EventArgs.Empty);
-                try
-                {
-                    window._f1664_(circ, sw, null, 0, -1);   // the circuit window's press and release
-                    window._f1668_(circ, sw);
-                    Assert.True(sw._f2633_._f2a1f_("closed"));
-                    window._f1664_(circ, sw, null, 0, -1);
-                    Assert.False(sw._f2633_._f2a1f_("closed"));
-                }
-                finally
-                {
-                    Call(window, "_f1653_", window, EventArgs.Empty);
-                    Until(() => circ._f203a_ == FTCircuit._f2039_.None);
-                }
+                window._f1664_(circ, sw, null, 0, -1);   // the circuit window's press and release
+                window._f1668_(circ, sw);
+                Assert.True(sw._f2633_._f2a1f_("closed"));
+                window._f1664_(circ, sw, null, 0, -1);
+                Assert.False(sw._f2633_._f2a1f_("closed"));
             }
-        }
-        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
+            finally { StopRun(window, circ); }
+        });
     }
 
     // With fault diagnosis, a circuit carrying a failure configuration that is repaired by
@@ -164,32 +202,21 @@ public class SimulationFromMainWindowTests
     [Fact]
     public void RepairModeOfARunningFailureConfigurationSwitchesTheCircuitWindow()
     {
-        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
-        try
+        OnShown((window, circ, root) =>
         {
-            using (_c86_ window = Shown(root, out FTCircuit circ, true))
-            {
-                window._f809_ = ShippedKnowledgeBase();
-                window.DomainPaths["pneu"] = root;   // as in the scope test
-                typeof(_c86_).GetField("allowed_classes", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-                _c166_._c167_ type = window._f809_._f2e07_("Pneu.Valve");
-                var valve = new FTComponent(FTObject.ObjectType.Component);
-                valve._f2633_.MoName = type._f1239_;
-                valve._f2633_.Parameter = type._f3936_();
-                circ.Components.Add(valve);
-                var failure = new _c15a_._c15b_._c15c_("Valve defective") { _f2c19_ = _c15a_._c15b_._c15c_.RepairMode._e195_ };
-                failure._f2c25_.Add(new _c15a_._c15b_._c15c_._c15d_ { ID = valve.ID });
-                circ._f2033_._f2c27_.Add(failure);
-                Call(window, "_f121a_");   // stopped: the mode list is filled, its first mode chosen
-                Call(window, "_f1641_", window, EventArgs.Empty);
-                Call(window, "_f121a_");
-                ((ToolStripMenuItem)Field(window, "MenuItemActivateRepairMode")).PerformClick();
-                Assert.True(window._f1202_._f4cc_());
-                Call(window, "_f1653_", window, EventArgs.Empty);
-                Until(() => circ._f203a_ == FTCircuit._f2039_.None);
-            }
-        }
-        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
+            UseShippedKnowledgeBase(window, "pneu", root);
+            var valve = OfType(window, "Pneu.Valve");
+            circ.Components.Add(valve);
+            var failure = new _c15a_._c15b_._c15c_("Valve defective") { _f2c19_ = _c15a_._c15b_._c15c_.RepairMode._e195_ };
+            failure._f2c25_.Add(new _c15a_._c15b_._c15c_._c15d_ { ID = valve.ID });
+            circ._f2033_._f2c27_.Add(failure);
+            Call(window, "_f121a_");   // stopped: the mode list is filled, its first mode chosen
+            Call(window, "_f1641_", window, EventArgs.Empty);
+            Call(window, "_f121a_");
+            ((ToolStripMenuItem)Field(window, "MenuItemActivateRepairMode")).PerformClick();
+            Assert.True(window._f1202_._f4cc_());
+            StopRun(window, circ);
+        }, diagnosis: true);
     }
 
     // Tools > Diagnosis > failure configurations edits the circuit's own configuration: a repair
@@ -197,42 +224,20 @@ public class SimulationFromMainWindowTests
     [Fact]
     public void FailureConfigurationEditedInTheDialogReachesTheCircuit()
     {
-        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
-        try
+        OnShown((window, circ, root) =>
         {
-            using (_c86_ window = Shown(root, out FTCircuit circ, true))
-            using (var listTimer = new System.Windows.Forms.Timer { Interval = 100 })
-            using (var editorTimer = new System.Windows.Forms.Timer { Interval = 100 })
+            var failure = new _c15a_._c15b_._c15c_("Valve defective");
+            circ._f2033_._f2c27_.Add(failure);
+            circ._f201a_ = failure.Title;   // the configuration chosen in the main window's list
+            EditFailureConfiguration(window, editor =>
             {
-                var failure = new _c15a_._c15b_._c15c_("Valve defective");
-                circ._f2033_._f2c27_.Add(failure);
-                circ._f201a_ = failure.Title;   // the configuration chosen in the main window's list
-                editorTimer.Tick += (s, e) =>
-                {
-                    FailureConfigurations editor = Application.OpenForms.OfType<FailureConfigurations>().FirstOrDefault(f => f.Visible);
-                    if (editor == null) return;
-                    editorTimer.Stop();
-                    ((RadioButton)Field(editor, "radioButtonModeReplaceEntireComponent")).Checked = true;
-                    ((Button)Field(editor, "ButtonOK")).PerformClick();
-                };
-                listTimer.Tick += (s, e) =>
-                {
-                    _c97_ list = Application.OpenForms.OfType<_c97_>().FirstOrDefault(f => f.Visible);
-                    if (list == null) return;
-                    listTimer.Stop();
-                    ((ListBox)Field(list, "listBoxConfigurations")).SelectedIndex = 0;
-                    editorTimer.Start();
-                    Call(list, "ButtonEdit_Click", list, EventArgs.Empty);
-                    list.AcceptButton.PerformClick();
-                };
-                listTimer.Start();
-                Call(window, "_f16ec_", window, EventArgs.Empty);
+                ((RadioButton)Field(editor, "radioButtonModeReplaceEntireComponent")).Checked = true;
+                ((Button)Field(editor, "ButtonOK")).PerformClick();
+            });
 
-                Assert.Equal(_c15a_._c15b_._c15c_.RepairMode._e195_, failure._f2c19_);
-                Assert.Same(failure, window._f16e9_(circ));
-            }
-        }
-        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
+            Assert.Equal(_c15a_._c15b_._c15c_.RepairMode._e195_, failure._f2c19_);
+            Assert.Same(failure, window._f16e9_(circ));
+        }, diagnosis: true);
     }
 
     // The shipped 3/2-way valve can be made defective: the failure configurations editor offers it
@@ -241,57 +246,30 @@ public class SimulationFromMainWindowTests
     [Fact]
     public void ShippedValveMadeDefectiveInTheEditorRunsWithItsFailureCase()
     {
-        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
-        try
+        OnShown((window, circ, root) =>
         {
-            using (_c86_ window = Shown(root, out FTCircuit circ, true))
-            using (var listTimer = new System.Windows.Forms.Timer { Interval = 100 })
-            using (var editorTimer = new System.Windows.Forms.Timer { Interval = 100 })
+            UseShippedKnowledgeBase(window, "pneu", root);
+            var valve = OfType(window, "Pneu.Valve");
+            valve.designation = "V";
+            circ.Components.Add(valve);
+            var failure = new _c15a_._c15b_._c15c_("Valve defective");
+            circ._f2033_._f2c27_.Add(failure);
+            circ._f201a_ = failure.Title;
+            EditFailureConfiguration(window, editor =>
             {
-                window._f809_ = ShippedKnowledgeBase();
-                window.DomainPaths["pneu"] = root;   // as in the scope test
-                typeof(_c86_).GetField("allowed_classes", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-                _c166_._c167_ type = window._f809_._f2e07_("Pneu.Valve");
-                var valve = new FTComponent(FTObject.ObjectType.Component) { designation = "V" };
-                valve._f2633_.MoName = type._f1239_;
-                valve._f2633_.Parameter = type._f3936_();
-                circ.Components.Add(valve);
-                var failure = new _c15a_._c15b_._c15c_("Valve defective");
-                circ._f2033_._f2c27_.Add(failure);
-                circ._f201a_ = failure.Title;
-                editorTimer.Tick += (s, e) =>
-                {
-                    FailureConfigurations editor = Application.OpenForms.OfType<FailureConfigurations>().FirstOrDefault(f => f.Visible);
-                    if (editor == null) return;
-                    editorTimer.Stop();
-                    ((DataGridView)Field(editor, "dataGridViewNonDefectiveParts")).Rows[0].Selected = true;
-                    ((Button)Field(editor, "buttonAddDefective")).PerformClick();
-                    var failureCase = (DataGridViewComboBoxCell)((DataGridView)Field(editor, "dataGridViewDefectiveParts")).Rows[0].Cells[3];
-                    failureCase.Value = failureCase.Items[1];
-                    ((Button)Field(editor, "ButtonOK")).PerformClick();
-                };
-                listTimer.Tick += (s, e) =>
-                {
-                    _c97_ list = Application.OpenForms.OfType<_c97_>().FirstOrDefault(f => f.Visible);
-                    if (list == null) return;
-                    listTimer.Stop();
-                    ((ListBox)Field(list, "listBoxConfigurations")).SelectedIndex = 0;
-                    editorTimer.Start();
-                    Call(list, "ButtonEdit_Click", list, EventArgs.Empty);
-                    list.AcceptButton.PerformClick();
-                };
-                listTimer.Start();
-                Call(window, "_f16ec_", window, EventArgs.Empty);
-                Assert.Equal(valve.ID, failure._f2c25_.Single().ID);
+                ((DataGridView)Field(editor, "dataGridViewNonDefectiveParts")).Rows[0].Selected = true;
+                ((Button)Field(editor, "buttonAddDefective")).PerformClick();
+                var failureCase = (DataGridViewComboBoxCell)((DataGridView)Field(editor, "dataGridViewDefectiveParts")).Rows[0].Cells[3];
+                failureCase.Value = failureCase.Items[1];
+                ((Button)Field(editor, "ButtonOK")).PerformClick();
+            });
+            Assert.Equal(valve.ID, failure._f2c25_.Single().ID);
 
-                Call(window, "_f1641_", window, EventArgs.Empty);
-                Assert.True(((FTComponent)RunningSimulation().objects[valve.ID])._f2633_._f2a21_("error_mode", out int mode));
-                Assert.Equal(1, mode);
-                Call(window, "_f1653_", window, EventArgs.Empty);
-                Until(() => circ._f203a_ == FTCircuit._f2039_.None);
-            }
-        }
-        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
+            Call(window, "_f1641_", window, EventArgs.Empty);
+            Assert.True(((FTComponent)RunningSimulation().objects[valve.ID])._f2633_._f2a21_("error_mode", out int mode));
+            Assert.Equal(1, mode);
+            StopRun(window, circ);
+        }, diagnosis: true);
     }
 
     // A press on an oscilloscope of a running circuit opens its pop-up, which draws the course
@@ -300,35 +278,24 @@ public class SimulationFromMainWindowTests
     [Fact]
     public void PressOnAScopeWhileSimulatingOpensItsPopUp()
     {
-        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
-        try
+        OnShown((window, circ, root) =>
         {
-            using (_c86_ window = Shown(root, out FTCircuit circ))
-            {
-                window._f809_ = ShippedKnowledgeBase();
-                window.DomainPaths["et"] = root;   // the domain the chosen technology gives; the classes it
-                typeof(_c86_).GetField("allowed_classes", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);   // allows are found once a run
-                _c166_._c167_ type = window._f809_._f2e07_("Elec.Oscilloscope");
-                var scope = new FTComponent(FTObject.ObjectType.Component);
-                scope._f2633_.MoName = type._f1239_;
-                scope._f2633_.Parameter = type._f3936_();
-                circ.Components.Add(scope);
-                Call(window, "_f1641_", window, EventArgs.Empty);
-                Assert.Equal(FTCircuit._f2039_.Start, circ._f203a_);
+            UseShippedKnowledgeBase(window, "et", root);
+            var scope = OfType(window, "Elec.Oscilloscope");
+            circ.Components.Add(scope);
+            Call(window, "_f1641_", window, EventArgs.Empty);
+            Assert.Equal(FTCircuit._f2039_.Start, circ._f203a_);
 
-                window._f1664_(circ, scope, null, 0, -1);   // the circuit window's press and release
-                window._f1668_(circ, scope);
-                OscilloscopePopUpDlg popUp = Application.OpenForms.OfType<OscilloscopePopUpDlg>().Single();
-                Until(() => RunningSimulation()._f203b_ > 2);
-                popUp.Refresh();
-                Assert.True(scope._f2633_.Parameter["v"].Samples.Count > 1);
-                Assert.True(((System.Collections.ICollection)Field(popUp, "polyline")).Count > 1);
-                popUp.Close();
-                Call(window, "_f1653_", window, EventArgs.Empty);
-                Until(() => circ._f203a_ == FTCircuit._f2039_.None);
-            }
-        }
-        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
+            window._f1664_(circ, scope, null, 0, -1);   // the circuit window's press and release
+            window._f1668_(circ, scope);
+            OscilloscopePopUpDlg popUp = Application.OpenForms.OfType<OscilloscopePopUpDlg>().Single();
+            Until(() => RunningSimulation()._f203b_ > 2);
+            popUp.Refresh();
+            Assert.True(scope._f2633_.Parameter["v"].Samples.Count > 1);
+            Assert.True(((System.Collections.ICollection)Field(popUp, "polyline")).Count > 1);
+            popUp.Close();
+            StopRun(window, circ);
+        });
     }
 
     // A value at the EasyPort box's input (the stand-in wires its output port to it) reaches the
@@ -337,36 +304,25 @@ public class SimulationFromMainWindowTests
     [Fact]
     public void EasyPortInputValueReachesTheCircuit()
     {
-        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
-        try
+        OnShown((window, circ, root) =>
         {
-            using (_c86_ window = Shown(root, out FTCircuit circ))
-            {
-                EasyPort.EPInterface._default_install_path = Path.GetDirectoryName(typeof(EasyPort.EPInterface).Assembly.Location);   // the driver's folder, as Load sets it
-                window._f809_ = ShippedKnowledgeBase();
-                window.DomainPaths["et"] = root;   // as in the scope test
-                typeof(_c86_).GetField("allowed_classes", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-                _c166_._c167_ type = window._f809_._f2e07_("ET.IO.DDEIn");
-                var input = new FTComponent(FTObject.ObjectType.Component);
-                input._f2633_.MoName = type._f1239_;
-                input._f2633_.Parameter = type._f3936_();
-                circ.Components.Add(input);
-                Call(window, "_f1641_", window, EventArgs.Empty);
-                var sim = RunningSimulation();
-                EasyPort.EPInterface.EasyPortDevice box = sim.parameter_easyport_inputs.Values.Single();
+            EasyPort.EPInterface._default_install_path = Path.GetDirectoryName(typeof(EasyPort.EPInterface).Assembly.Location);   // the driver's folder, as Load sets it
+            UseShippedKnowledgeBase(window, "et", root);
+            var input = OfType(window, "ET.IO.DDEIn");
+            circ.Components.Add(input);
+            Call(window, "_f1641_", window, EventArgs.Empty);
+            var sim = RunningSimulation();
+            EasyPort.EPInterface.EasyPortDevice box = sim.parameter_easyport_inputs.Values.Single();
 
-                var commands = (System.Collections.Generic.List<string>)typeof(EasyPort.EPInterface.EasyPortDevice).GetField("_commands_list", Any).GetValue(box);
-                lock (commands) commands.Add("MAB1.0=05");
-                box._SendQueuedCommands();
-                Until(() => input._f2633_.Parameter["BITMASK"]._f2def_() == "5");
-                Assert.Equal("5", input._f2633_.Parameter["BITMASK"]._f2def_());
-                lock (commands) commands.Add("MAB1.0=00");
-                box._SendQueuedCommands();
-                Call(window, "_f1653_", window, EventArgs.Empty);
-                Until(() => circ._f203a_ == FTCircuit._f2039_.None);
-            }
-        }
-        finally { EasyPort.EPInterface.CloseAllEasyPorts(); SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }   // as the next start does
+            var commands = (System.Collections.Generic.List<string>)typeof(EasyPort.EPInterface.EasyPortDevice).GetField("_commands_list", Any).GetValue(box);
+            lock (commands) commands.Add("MAB1.0=05");
+            box._SendQueuedCommands();
+            Until(() => input._f2633_.Parameter["BITMASK"]._f2def_() == "5");
+            Assert.Equal("5", input._f2633_.Parameter["BITMASK"]._f2def_());
+            lock (commands) commands.Add("MAB1.0=00");
+            box._SendQueuedCommands();
+            StopRun(window, circ);
+        }, cleanUp: EasyPort.EPInterface.CloseAllEasyPorts);   // as the next start does
     }
 
     // With DDE enabled in the options, a DDE client on this machine writes a value to the item of
@@ -374,43 +330,32 @@ public class SimulationFromMainWindowTests
     [Fact]
     public void DdeClientValueReachesTheCircuit()
     {
-        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
         string service = "SIMDDE" + System.Diagnostics.Process.GetCurrentProcess().Id;
-        try
+        OnShown((window, circ, root) =>
         {
-            using (_c86_ window = Shown(root, out FTCircuit circ))
-            {
-                window._f809_ = ShippedKnowledgeBase();
-                window.DomainPaths["et"] = root;   // as in the scope test
-                typeof(_c86_).GetField("allowed_classes", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-                window._f11e2_._f11a7_ = true;   // the options dialog's "enable DDE" and server name, then OK
-                window._f11e2_._f11a6_ = service;
-                Call(window, "_f14bc_", window);
-                _c166_._c167_ type = window._f809_._f2e07_("ET.IO.DDEIn");
-                var input = new FTComponent(FTObject.ObjectType.Component);
-                input._f2633_.MoName = type._f1239_;
-                input._f2633_.Parameter = type._f3936_();
-                input._f2633_._f2a24_("DDEMode", true);   // as its properties dialog stores them
-                input._f2633_._f2a24_("DDE_TOPIC", "Plant");
-                input._f2633_._f2a24_("DDE_NAME", "Valve");
-                circ.Components.Add(input);
-                Call(window, "_f1641_", window, EventArgs.Empty);
+            UseShippedKnowledgeBase(window, "et", root);
+            window._f11e2_._f11a7_ = true;   // the options dialog's "enable DDE" and server name, then OK
+            window._f11e2_._f11a6_ = service;
+            Call(window, "_f14bc_", window);
+            var input = OfType(window, "ET.IO.DDEIn");
+            input._f2633_._f2a24_("DDEMode", true);   // as its properties dialog stores them
+            input._f2633_._f2a24_("DDE_TOPIC", "Plant");
+            input._f2633_._f2a24_("DDE_NAME", "Valve");
+            circ.Components.Add(input);
+            Call(window, "_f1641_", window, EventArgs.Empty);
 
-                DDEManager.DDEConnection.Initialize(null);
-                var written = System.Threading.Tasks.Task.Run(() =>
-                {
-                    using (var client = new DDEManager.DDEConnection(service, "Plant", 1, false))
-                        return client.Write("Valve", "5", 5000);
-                });
-                Until(() => input._f2633_.Parameter["BITMASK"]._f2def_() == "5");
-                Assert.True(written.Result);
-                SpinWait.SpinUntil(() => { Application.DoEvents(); return false; }, 1000);   // the engine's next steps keep it
-                Assert.Equal("5", input._f2633_.Parameter["BITMASK"]._f2def_());
-                Call(window, "_f1653_", window, EventArgs.Empty);
-                Until(() => circ._f203a_ == FTCircuit._f2039_.None);
-            }
-        }
-        finally { SharedResources._f250e_(); SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
+            DDEManager.DDEConnection.Initialize(null);
+            var written = System.Threading.Tasks.Task.Run(() =>
+            {
+                using (var client = new DDEManager.DDEConnection(service, "Plant", 1, false))
+                    return client.Write("Valve", "5", 5000);
+            });
+            Until(() => input._f2633_.Parameter["BITMASK"]._f2def_() == "5");
+            Assert.True(written.Result);
+            SpinWait.SpinUntil(() => { Application.DoEvents(); return false; }, 1000);   // the engine's next steps keep it
+            Assert.Equal("5", input._f2633_.Parameter["BITMASK"]._f2def_());
+            StopRun(window, circ);
+        }, cleanUp: SharedResources._f250e_);
     }
 
     // An OPC client writes a value to the item of the OPC server that a running circuit's input
@@ -419,40 +364,26 @@ public class SimulationFromMainWindowTests
     [Fact]
     public void OpcItemValueReachesTheCircuit()
     {
-        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), old = SharedResources._f257c_;
-        try
+        OnShown((window, circ, root) =>
         {
-            using (_c86_ window = Shown(root, out FTCircuit circ))
+            UseShippedKnowledgeBase(window, "et", root);
+            var input = OfType(window, "ET.IO.DDEIn");
+            input._f2633_._f2a24_("OPCMode", true);   // as its properties dialog stores them
+            input._f2633_._f2a24_("OPC_SERVER", "StandIn.OPCDA.1");
+            input._f2633_._f2a24_("OPC_ITEM", "Plant.Speed");
+            circ.Components.Add(input);
+            Call(window, "_f1641_", window, EventArgs.Empty);
+            try
             {
-                window._f809_ = ShippedKnowledgeBase();
-                window.DomainPaths["et"] = root;   // as in the scope test
-                typeof(_c86_).GetField("allowed_classes", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-                _c166_._c167_ type = window._f809_._f2e07_("ET.IO.DDEIn");
-                var input = new FTComponent(FTObject.ObjectType.Component);
-                input._f2633_.MoName = type._f1239_;
-                input._f2633_.Parameter = type._f3936_();
-                input._f2633_._f2a24_("OPCMode", true);   // as its properties dialog stores them
-                input._f2633_._f2a24_("OPC_SERVER", "StandIn.OPCDA.1");
-                input._f2633_._f2a24_("OPC_ITEM", "Plant.Speed");
-                circ.Components.Add(input);
-                Call(window, "_f1641_", window, EventArgs.Empty);
-                try
-                {
-                    var client = new Softing.OPCToolbox.Client.DaSession("opcda:///StandIn.OPCDA.1");
-                    client.Connect(true, false, null);
-                    client.Write(new[] { "Plant.Speed" }, null, new[] { new Softing.OPCToolbox.ValueQT((short)6, Softing.OPCToolbox.EnumQuality.GOOD, DateTime.Now) }, out int[] results, null);
-                    Softing.OPCToolbox.Client.Application.Instance.RemoveDaSession(client);
-                    Until(() => input._f2633_.Parameter["BITMASK"]._f2def_() == "6");
-                    Assert.Equal("6", input._f2633_.Parameter["BITMASK"]._f2def_());
-                }
-                finally
-                {
-                    Call(window, "_f1653_", window, EventArgs.Empty);
-                    Until(() => circ._f203a_ == FTCircuit._f2039_.None);
-                }
+                var client = new Softing.OPCToolbox.Client.DaSession("opcda:///StandIn.OPCDA.1");
+                client.Connect(true, false, null);
+                client.Write(new[] { "Plant.Speed" }, null, new[] { new Softing.OPCToolbox.ValueQT((short)6, Softing.OPCToolbox.EnumQuality.GOOD, DateTime.Now) }, out int[] results, null);
+                Softing.OPCToolbox.Client.Application.Instance.RemoveDaSession(client);
+                Until(() => input._f2633_.Parameter["BITMASK"]._f2def_() == "6");
+                Assert.Equal("6", input._f2633_.Parameter["BITMASK"]._f2def_());
             }
-        }
-        finally { SharedResources._f257c_ = old; SharedResources._f251d_ = Features; Application.DoEvents(); Directory.Delete(root, true); }
+            finally { StopRun(window, circ); }
+        });
     }
 
     // The memory check before a start finds room under Mono (kernel32 is not there).
