@@ -227,8 +227,32 @@ public class PropertyDialogsEditingTests
 
             FTComponent strip = (FTComponent)strips.Controls.OfType<ListBox>().Single().Items.Cast<object>().Single();
             Assert.Equal(8, strip.TerminalStrip.terminals.Length);
+
+            // Draw > terminals with the strip X1 and auto numbering from 1 (what its dialog hands on),
+            // then two clicks on empty paper of the window on screen (behind the licence check): each
+            // terminal takes the strip's next slot and the next number, and the strip's table lists them
+            window.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), window, "_f12c3_");
+            window.Show();
+            Application.DoEvents();
+            var view = (_c17_)window._f10b2_[0];
+            var panel = (Control)Field(view, "DrawPanel");
+            Point offset = (Point)view.GetType().GetProperty("_f2fb_", Any).GetValue(view);
+            view._f491_();
+            view._f49a_(strip.designation, "1", true, false, false, 1, true, true);
+            view.SetMode_AddConMultiplicity();
+            foreach (int x in new[] { 300, 360 })
+            {
+                var click = new MouseEventArgs(MouseButtons.Left, 1, x + offset.X, 300 + offset.Y, 0);
+                Call(view, "_f403_", panel, new MouseEventArgs(MouseButtons.None, 0, x + offset.X, 300 + offset.Y, 0));
+                Call(view, "_f4db_", panel, click);
+                Call(view, "_f4f3_", panel, click);
+            }
             using (var props = new _c22_(circ, strip.ID, null, window._f809_, window, window._f806_, null, _c22_._f82d_._e49_, null))
+            {
                 Assert.True(props._f72_());
+                var grid = (DataGridView)Field(props, "dgridTerminals");
+                Assert.Equal(new[] { "1", "2", "" }, grid.Rows.Cast<DataGridViewRow>().Take(3).Select(r => "" + r.Cells[1].Value));
+            }
             strips.Close();
         }
     }

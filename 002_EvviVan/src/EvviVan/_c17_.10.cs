@@ -1094,7 +1094,7 @@ namespace EvviVan
 									t.Terminal._f658_ = _f499_;
 									t.GraphProps.layer = _f497_;
 									// Set external reference
-									_f288_._f205a_(_f492_, t, ParentWnd._f7d6_(_f288_), ParentWnd._f11e2_._f118d_, ParentWnd._f11e2_._f118e_, _f498_, _f493_, _f494_, _f495_);
+									_f288_._f205a_(_f492_, t, ParentWnd._f7d6_(_f288_), ParentWnd._f11e2_._f118d_, ParentWnd._f11e2_._f118e_, _f498_, ref _f493_, _f494_, _f495_);
 								}
 
 								_f29e_ = _f298_.NormalMode;

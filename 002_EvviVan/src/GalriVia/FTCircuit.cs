@@ -743,9 +743,10 @@ namespace GalriVia
         /// <summary>
         /// Moves a terminal onto the strip named stripName and then updates its designation and
         /// label texts. The strip steps run only when the name actually changes. The text steps run
-        /// on every call, so shown/hidden state is always reapplied.
+        /// on every call, so shown/hidden state is always reapplied. With auto numbering,
+        /// nextDesignation is counted on for the caller's next terminal.
         /// </summary>
-        public void _f205a_(string stripName, FTComponent term, FTProject prj, double designationFontSize, double labelFontSize, bool autoNumber, string nextDesignation, bool showDesignation, bool showLabel)
+        public void _f205a_(string stripName, FTComponent term, FTProject prj, double designationFontSize, double labelFontSize, bool autoNumber, ref string nextDesignation, bool showDesignation, bool showLabel)
         {
             if (term.Terminal._f2a99_ != stripName)
             {
