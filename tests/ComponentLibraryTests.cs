@@ -103,4 +103,43 @@ public class ComponentLibraryTests
             Assert.Equal(2, first.Components.Count);
         }
     }
+
+    // A component pressed in the circuit window and moved onto a shown state-diagram dialog
+    // (beside the main window) is handed to the dialog, and listed in it when released there.
+    [Fact]
+    public void ComponentDraggedOntoAStateDiagramIsListedInIt()
+    {
+        using (_c86_ window = MainWindow())
+        {
+            window.Bounds = new System.Drawing.Rectangle(0, 0, 400, 400);
+            FTCircuit circ = NewCircuit(window);
+            FTComponent valve = window._f806_._f750_("3/2-way valve").Clone(true, true, true)[0];
+            valve.GraphProps.origin = new PointD(40, 40);
+            valve.GraphProps.layer = circ._f2097_;
+            valve.GraphProps._f272a_();
+            circ.Components.Add(valve);
+            var diagram = new FTComponent(FTObject.ObjectType._e13b_);
+            diagram.GraphProps._e13b_ = new FTCircuit._cfa_();
+            circ.Components.Add(diagram);
+            var dialog = new _cd5_(circ, diagram.ID, window);
+            dialog._f72_();
+            dialog.Show();
+            dialog.Location = new System.Drawing.Point(450, 0);
+            Application.DoEvents();
+
+            _c17_ view = (_c17_)window._f10b2_[0];
+            var any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            var offset = (System.Drawing.Point)typeof(_c17_).GetProperty("_f2fb_", any).GetValue(view);
+            double zoom = (double)typeof(_c17_).GetField("zoom", any).GetValue(view);
+            var press = new System.Drawing.Point(offset.X + (int)(48 * zoom), offset.Y + (int)(52 * zoom));
+            var over = view.DrawPanel.PointToClient(new System.Drawing.Point(dialog.Left + 200, dialog.Top + 200));
+            typeof(_c17_).GetMethod("_f4db_", any).Invoke(view, new object[] { view.DrawPanel, new MouseEventArgs(MouseButtons.Left, 1, press.X, press.Y, 0) });
+            typeof(_c17_).GetMethod("_f403_", any).Invoke(view, new object[] { view.DrawPanel, new MouseEventArgs(MouseButtons.Left, 0, over.X, over.Y, 0) });
+            typeof(_cd5_).GetMethod("StateView_MouseUp", any).Invoke(dialog, new object[] { dialog, new MouseEventArgs(MouseButtons.Left, 1, 200, 200, 0) });
+
+            TreeView rows = (TreeView)typeof(_cd5_).GetField("StateView", any).GetValue(dialog);
+            Assert.Equal(valve.ID, ((FTCircuit._cfa_._cfb_)rows.Nodes.Cast<TreeNode>().Single().Tag)._f5a_);
+            dialog.Close();
+        }
+    }
 }

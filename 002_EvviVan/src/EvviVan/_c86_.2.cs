@@ -266,13 +266,10 @@ namespace EvviVan
 		{
 			try
 			{
-				global::System.Drawing.Point point = p;
-				// Native hit testing also finds windows that do not belong to this form. A form
-				// matches when its own handle or any nested control's handle is the one hit.
-				IntPtr intPtr = _c1e7_.WindowFromPoint(point);
+				// A form matches when it is shown and the screen point lies on it.
 				foreach (Form item in this._f10f1_)
 				{
-					if (item is _cd5_ && (item.Handle == intPtr || this._f120d_(intPtr, item)))
+					if (item is _cd5_ && item.Visible && item.Bounds.Contains(p))
 					{
 						return (_cd5_)item;
 					}
