@@ -48,6 +48,10 @@ namespace GalriVia {
 
                 #endregion
 
+                // A state diagram draws its table of curves (it has no model).
+                if (_f26c6_ == FTObject.ObjectType._e13b_ && GraphProps._e13b_ != null)
+                    _f295b_(g, engine_3d, zoom, center, is_screen, drawing_phase, circ);
+
                 // Every overlay in this block is chosen by the model name, so a component without
                 // one gets only the text graphics at the end.
                 if (_f2633_.MoName != null) {
