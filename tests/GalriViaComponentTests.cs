@@ -41,4 +41,24 @@ public class GalriViaComponentTests
         Assert.False(_c1a9_.Eval("(1 + 2", out _));
         Assert.False(_c1a9_.Eval("1 / 0", out _));
     }
+
+    // A state diagram has no model; drawing it draws its table in the diagram's colour.
+    [Fact]
+    public void StateDiagramDrawsItsTable()
+    {
+        var diagram = new FTComponent(FTObject.ObjectType._e13b_);
+        diagram.GraphProps._e13b_ = new FTCircuit._cfa_();
+        diagram.GraphProps.origin = new PointD(10, 10);
+        diagram.GraphProps.extent = new _s19_(200, 100);
+        using (var bitmap = new System.Drawing.Bitmap(300, 200))
+        using (var g = System.Drawing.Graphics.FromImage(bitmap))
+        {
+            diagram._f2911_(g, null, null, 1, 1, new System.Drawing.Point(0, 0), true, FTCircuit._f2039_.None, default(FTCircuit._f202a_), null);
+            bool blue = false;
+            for (int x = 0; x < 300 && !blue; x++)
+                for (int y = 0; y < 200 && !blue; y++)
+                    blue = bitmap.GetPixel(x, y).ToArgb() == System.Drawing.Color.Blue.ToArgb();
+            Assert.True(blue);
+        }
+    }
 }
