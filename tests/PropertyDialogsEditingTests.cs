@@ -253,6 +253,22 @@ public class PropertyDialogsEditingTests
                 var grid = (DataGridView)Field(props, "dgridTerminals");
                 Assert.Equal(new[] { "1", "2", "" }, grid.Rows.Cast<DataGridViewRow>().Take(3).Select(r => "" + r.Cells[1].Value));
             }
+
+            // Draw > terminal assignment diagram, a click below, its dialog on the strip X1 (Activated raised, as a
+            // window manager's focus would), OK, and the window's update: the table of the shipped template is
+            // placed as one table group whose cells name the strip and its terminals
+            SharedResources._f257c_ = AppDomain.CurrentDomain.BaseDirectory;   // the build's tpl folder
+            Call(window, "miInsertList_Click", Field(window, "MenuItemDrawTerminalAssignmentDiagram"), EventArgs.Empty);
+            var at = new MouseEventArgs(MouseButtons.Left, 1, 300 + offset.X, 400 + offset.Y, 0);
+            Call(view, "_f403_", panel, new MouseEventArgs(MouseButtons.None, 0, at.X, at.Y, 0));
+            Call(view, "_f4db_", panel, at);
+            Call(view, "_f4f3_", panel, at);
+            _cda_ diagram = Popup<_cda_>();
+            Call(diagram, "OnActivated", EventArgs.Empty);
+            diagram.ButtonOK.PerformClick();
+            FTCircuit._f2247_(circ.Components, circ, null, out _, SharedResources._f25ae_(circ, null), null, window._f11e2_._f1199_);   // the window's update after an edit
+            FTComponent table = circ.Components.Cast<FTComponent>().Single(c => c._f2a4b_);
+            Assert.Equal(new[] { "X1", "1", "2" }, table._f2a35_.Select(c => string.Concat(c.GraphProps.text_box._f2230_)).Where(t => t != "").Take(3));
             strips.Close();
         }
     }

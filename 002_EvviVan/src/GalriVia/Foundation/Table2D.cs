@@ -122,7 +122,8 @@ namespace ValdeVan.EvviVan.Table.Base
 
         /// <summary>
         /// The rows from StartRow (NumberOfRows of them, or all when 0) as a circuit of text
-        /// boxes, one per cell, in circuit file form. Null when no row is exported.
+        /// boxes, one per cell, members of one table group (_f2a4b_, the part a caller places), in
+        /// circuit file form. Null when no row is exported.
         /// </summary>
         public MemoryStream ToCirc(ref ToCircExportParams exportParams)
         {
@@ -130,7 +131,10 @@ namespace ValdeVan.EvviVan.Table.Base
             int end = exportParams.NumberOfRows > 0 ? exportParams.StartRow + exportParams.NumberOfRows : Rows.Count;
             if (end > Rows.Count) end = Rows.Count;
             FTCircuit circ = new FTCircuit(null);
-            double y = 0;
+            FTComponent table = new FTComponent(FTObject.ObjectType._e134_);
+            table._f2a4b_ = true;
+            table._f2a35_ = new FTCircuit._cee_<FTComponent>();
+            double y = 0, tableWidth = 0;
             double font = FontSize * (exportParams.FontSizeFactor > 0 ? exportParams.FontSizeFactor : 1) * exportParams.ScaleY;
             for (int r = exportParams.StartRow; r >= 0 && r < end; r++)
             {
@@ -147,12 +151,17 @@ namespace ValdeVan.EvviVan.Table.Base
                     text.GraphProps.origin = new PointD(x, y);
                     text.GraphProps.extent = new _s19_(width, height);
                     circ.Components.Add(text);
+                    table._f2a35_.Add(text);
+                    text.GroupParent = table;
                     x += width;
                 }
+                if (x > tableWidth) tableWidth = x;
                 y += height;
                 exportParams.NumberOfExportedRows++;
             }
             if (exportParams.NumberOfExportedRows == 0) return null;
+            table.GraphProps.extent = new _s19_(tableWidth, y);
+            circ.Components.Add(table);
             string file = Path.GetTempFileName();
             try
             {
