@@ -105,7 +105,7 @@ public class ComponentLibraryTests
     }
 
     // A component pressed in the circuit window and moved onto a shown state-diagram dialog
-    // (beside the main window) is handed to the dialog, and listed in it when released there.
+    // (the library's state diagram, beside the main window) is handed to the dialog, and listed in it when released there.
     [Fact]
     public void ComponentDraggedOntoAStateDiagramIsListedInIt()
     {
@@ -118,8 +118,7 @@ public class ComponentLibraryTests
             valve.GraphProps.layer = circ._f2097_;
             valve.GraphProps._f272a_();
             circ.Components.Add(valve);
-            var diagram = new FTComponent(FTObject.ObjectType._e13b_);
-            diagram.GraphProps._e13b_ = new FTCircuit._cfa_();
+            FTComponent diagram = window._f806_._f750_("State diagram").Clone(true, true, true)[0];   // the shipped one
             circ.Components.Add(diagram);
             var dialog = new _cd5_(circ, diagram.ID, window);
             dialog._f72_();
