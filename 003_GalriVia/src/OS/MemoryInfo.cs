@@ -29,19 +29,26 @@ namespace GalriVia
             catch 
             {
                 // Without kernel32 (Mono on Linux) the same figure is the total memory from
-                // /proc/meminfo (in kB).
-                try
-                {
-                    foreach (string line in System.IO.File.ReadAllLines("/proc/meminfo"))
-                        if (line.StartsWith("MemTotal:"))
-                            return long.Parse(line.Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries)[1]) * 1024;
-                }
-                catch
-                {
-                }
+                // /proc/meminfo; -1 when it cannot be read. The API's own return value is not checked.
+                return MemInfoBytes("MemTotal:");
             }
-            // -1 when the figure cannot be read; the API's own return value is not checked.
-            return -1;
+        }
+
+        // The sum of the named lines of /proc/meminfo in bytes; -1 when it cannot be read.
+        private static long MemInfoBytes(params string[] names)
+        {
+            try
+            {
+                long kb = 0;
+                foreach (string line in System.IO.File.ReadAllLines("/proc/meminfo"))
+                    if (System.Array.Exists(names, line.StartsWith))
+                        kb += long.Parse(line.Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries)[1]);
+                return kb * 1024;
+            }
+            catch
+            {
+                return -1;
+            }
         }
 
         /// <summary>
@@ -59,20 +66,9 @@ namespace GalriVia
             catch
             {
                 // Without kernel32 (Mono on Linux) the same figure is the memory still available
-                // plus the free swap, from /proc/meminfo (in kB).
-                try
-                {
-                    long kb = 0;
-                    foreach (string line in System.IO.File.ReadAllLines("/proc/meminfo"))
-                        if (line.StartsWith("MemAvailable:") || line.StartsWith("SwapFree:"))
-                            kb += long.Parse(line.Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries)[1]);
-                    return kb * 1024;
-                }
-                catch
-                {
-                }
+                // plus the free swap, from /proc/meminfo.
+                return MemInfoBytes("MemAvailable:", "SwapFree:");
             }
-            return -1;
         }
 
         /// <summary>
