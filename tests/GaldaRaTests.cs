@@ -304,6 +304,12 @@ public class GaldaRaTests
                 Find<CheckBox>(dlg, "chatMsgSoundCheckBox").Checked = false;
                 Find<CheckBox>(dlg, "bringToFgCheckBox").Checked = true;
             });
+            // OK and Cancel lie inside the dialog, under no other control, where a user clicks them.
+            foreach (var b in Ui(() => new[] { Find<Button>(dlg, "okButton"), Find<Button>(dlg, "cancelButton") }))
+            {
+                WaitUntil(() => Ui(() => b.CanSelect));
+                Assert.True(Ui(() => dlg.ClientRectangle.Contains(b.Bounds) && dlg.GetChildAtPoint(new System.Drawing.Point(b.Left + 5, b.Top + 5)) == b));
+            }
             Click(Ui(() => Find<Button>(dlg, "okButton")));
             Assert.Equal("DE", Registry.GetValue(RenveviaKey, "Language", null));
             Assert.Equal("False", Registry.GetValue(RenveviaKey + @"\Chat", "SoundOnChatMsg", null));

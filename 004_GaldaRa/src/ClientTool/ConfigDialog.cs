@@ -143,7 +143,6 @@ namespace ClientTool
             // 
             // okButton
             // 
-            this.okButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.okButton.Location = new System.Drawing.Point(146, 164);
             this.okButton.Margin = new System.Windows.Forms.Padding(3, 3, 3, 5);
@@ -156,7 +155,6 @@ namespace ClientTool
             // 
             // cancelButton
             // 
-            this.cancelButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.cancelButton.Location = new System.Drawing.Point(227, 164);
             this.cancelButton.Margin = new System.Windows.Forms.Padding(3, 3, 5, 5);
