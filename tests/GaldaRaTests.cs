@@ -394,6 +394,28 @@ public class GaldaRaTests
         }
     }
 
+    // The client sends its files with empty text: such a message shows on the other side.
+    [Fact]
+    public void FileSentWithoutTextShowsInTheChat()
+    {
+        using (var server = StartServer())
+        {
+            TrayApp tray = StartTray();
+            try
+            {
+                ChatWindow chatWindow = BehindLogin(tray);
+                string error = null, file = TempFile("no-text.txt", "file only");
+                Admin().QueryServer<JsonReply>(null, new JsonSendChatAttachmentQuery(new List<string> { "user-token" }, "Admin", "", "no-text.txt", file, 9),
+                    Technology.Pneumatics, "sendmessage.pl", "admin-token", "admin-secret", file, true, ref error);
+                WaitUntil(() => Ui(() => chatWindow.Controls.Find("ChatControl", true).Cast<ChatControl>().Any(c => c.chatOutput.Text.Contains("file:#1"))));
+            }
+            finally
+            {
+                CloseTray(tray);
+            }
+        }
+    }
+
     [Fact]
     public void CommandsFromTheMainProgramOpenTheirWindows()
     {

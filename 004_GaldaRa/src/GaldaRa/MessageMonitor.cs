@@ -310,7 +310,8 @@ namespace GaldaRa
                                 tInfo.Token, tInfo.Secret, tInfo.Tech, null));
                         }
 
-                        if (!string.IsNullOrEmpty(item.ChatMessage))
+                        // A file is sent with empty text, so a message with attachments is kept too.
+                        if (!string.IsNullOrEmpty(item.ChatMessage) || (item.FileAttachments != null && item.FileAttachments.Count > 0))
                         {
                             List<FileAttachment> files = null;
 
