@@ -386,6 +386,25 @@ public class SimulationFromMainWindowTests
         });
     }
 
+    // The electrics domain ships beside the program (dida/et) with pneumatics, so with the
+    // technologies chosen both are installed and an electric part passes the start's domain check.
+    [Fact]
+    public void ShippedElectricsDomainLetsAnElectricPartStart()
+    {
+        using (_c86_ window = RegistrationDidacticsTests.MainWindow())   // on the program's folder
+        {
+            window._f809_ = ShippedKnowledgeBase();
+            typeof(_c86_).GetField("allowed_classes", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            window.GetType().GetField("_f1285_", Any).SetValue(window, new[] { "pneu", "hyd", "et" });
+            window._f1308_();
+            Assert.Equal(new[] { "et", "pneu" }, window.DomainPaths.Keys.OrderBy(k => k));
+            FTCircuit circ = window._f13a7_(null);
+            circ.Components.Add(OfType(window, "Elec.Oscilloscope"));
+            Assert.False(window._f150f_(circ));   // nothing marked unlicensed
+        }
+        typeof(_c86_).GetField("allowed_classes", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+    }
+
     // The memory check before a start finds room under Mono (kernel32 is not there).
     [Fact]
     public void MemoryCheckLetsASimulationStart()
