@@ -109,6 +109,26 @@ public class PropertyDialogsEditingTests
         }
     }
 
+    // The shipped valve's properties dialog lists the parameter a user edits, and a value changed
+    // there is written to the component with OK.
+    [Fact]
+    public void ShippedValveParameterIsListedAndAChangedValueWritten()
+    {
+        using (var window = MainWindow())
+        {
+            FTCircuit circ = window._f13a7_(null);
+            FTProject lib = new _c1eb_(window._f809_)._f3879_(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sym", "sym5.lib"), null);
+            FTComponent valve = lib._f32a9_.Circuits.Single(c => c.file_name.EndsWith("valve.ct")).Components.Cast<FTComponent>().Single().Clone(true, true, true);
+            circ.Components.Add(valve);
+            window._f4ed_(circ, valve);
+            _c22_ dialog = Popup<_c22_>();
+            DataGridViewRow qn = ((DataGridView)Field(dialog, "DatagridviewDKIBehaviour")).Rows.Cast<DataGridViewRow>().Single();
+            qn.Cells[1].Value = "250";
+            ((Button)Field(dialog, "ButtonOK")).PerformClick();
+            Assert.Equal("250", circ._f3e2_(valve.ID)._f2633_.Parameter["qn"]._f2def_());
+        }
+    }
+
     [Fact]
     public void LineDoubleClickedWhileEditingTakesItsNewDesignation()
     {
