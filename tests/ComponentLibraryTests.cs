@@ -61,6 +61,21 @@ public class ComponentLibraryTests
         }
     }
 
+    // View > connector descriptions > all shows the designations of a shipped symbol's connectors.
+    [Fact]
+    public void ConnectorDescriptionsShowTheShippedDesignations()
+    {
+        using (_c86_ window = MainWindow())
+        {
+            FTCircuit circ = NewCircuit(window);
+            FTComponent lamp = window._f806_._f750_("Indicator lamp").Clone(true, true, true)[0];
+            circ.Components.Add(lamp);
+            object all = typeof(_c86_).GetField("MenuItemDisplayConnectorDescriptionsAll", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window);
+            window.SelectionMenuItemReplaceConnDescrParts_Click(all, EventArgs.Empty);
+            Assert.Equal(new[] { "1", "2" }, lamp.Cast<FTConnector>().Select(c => c._f2b1b_.GraphProps.visible ? c._f2b1b_.GraphProps.text_box._f2230_[0] : null));
+        }
+    }
+
     [Fact]
     public void SymbolCopiedInTheLibraryIsPastedIntoTheCircuit()
     {
