@@ -405,6 +405,31 @@ public class SimulationFromMainWindowTests
         typeof(_c86_).GetField("allowed_classes", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
     }
 
+    // The shipped sample circuit carries a failure configuration for its valve: Tools > Diagnosis >
+    // failure configurations lists it, and its editor opens with the valve among the defective parts.
+    [Fact]
+    public void SampleCircuitFailureConfigurationOpensInItsEditor()
+    {
+        OnShown((window, circ, root) =>
+        {
+            UseShippedKnowledgeBase(window, "pneu", root);
+            FTCircuit sample = new _c1eb_(window._f809_)._f384a_(Path.Combine(Path.GetDirectoryName(typeof(_c86_).Assembly.Location), "circ", "sample.circ"), null);
+            var view = new _c17_(window, sample);   // its window, as opening the file makes it
+            window._f10b2_.Add(view);
+            view.Show();
+            view.Activate();
+            Application.DoEvents();
+            DataGridViewRow valve = null;
+            EditFailureConfiguration(window, editor =>
+            {
+                valve = ((DataGridView)Field(editor, "dataGridViewDefectiveParts")).Rows.Cast<DataGridViewRow>().Single();
+                ((Button)Field(editor, "ButtonOK")).PerformClick();
+            });
+            Assert.Equal("Valve does not switch", window._f1202_._f288_._f2033_._f2c27_.Single().Title);
+            Assert.NotNull(valve);
+        }, diagnosis: true);
+    }
+
     // The memory check before a start finds room under Mono (kernel32 is not there).
     [Fact]
     public void MemoryCheckLetsASimulationStart()
