@@ -61,6 +61,21 @@ public class ComponentLibraryTests
         }
     }
 
+    // The library holds a symbol of a knowledge-base type for each part the jobs place: the
+    // scopes, the outside links (the DDE input read in its mode, which the writer writes as True)
+    // and a Grafcet step.
+    [Fact]
+    public void LibraryHoldsTheScopesOutsideLinksAndGrafcetStep()
+    {
+        using (_c86_ window = MainWindow())
+        {
+            foreach (var (symbol, type) in new[] { ("Oscilloscope", "Elec.Oscilloscope"), ("2-channel oscilloscope", "Elec.Oscilloscope2"), ("DDE input", "ET.IO.DDEIn"),
+                ("OPC input", "ET.IO.DDEIn"), ("EasyPort input", "ET.IO.DDEIn"), ("DDE output", "ET.IO.DDEOut"), ("Grafcet step", "Grafcet.Step") })
+                Assert.Equal(type, window._f809_._f2e07_(window._f806_._f750_(symbol).Components.Cast<FTComponent>().Single())._f1239_);
+            Assert.True(window._f806_._f750_("DDE input").Components.Cast<FTComponent>().Single()._f2633_._f2a1f_("DDEMode"));
+        }
+    }
+
     // View > connector descriptions > all shows the designations of a shipped symbol's connectors.
     [Fact]
     public void ConnectorDescriptionsShowTheShippedDesignations()

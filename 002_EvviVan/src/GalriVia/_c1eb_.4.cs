@@ -572,7 +572,8 @@ namespace GalriVia
 
 				    if( param is _c166_._c167_._c19a_ )
 				    {
-					param.SetValue( _f3791_( _f35e1_, false ) );
+					// the text the writer gives it (_f2def_: True or False)
+					param.SetValue( _f3775_( _f35e1_, "" ), s_units );
 				    }
 
 				    if( param is _c166_._c167_._c199_ )
