@@ -298,6 +298,24 @@ public class SimulationFromMainWindowTests
         });
     }
 
+    // A press on the shipped 2-channel oscilloscope (its type has the second channel's position)
+    // of a running circuit opens the two-channel pop-up.
+    [Fact]
+    public void PressOnATwoChannelScopeWhileSimulatingOpensItsPopUp()
+    {
+        OnShown((window, circ, root) =>
+        {
+            UseShippedKnowledgeBase(window, "et", root);
+            var scope = OfType(window, "Elec.Oscilloscope2");
+            circ.Components.Add(scope);
+            Call(window, "_f1641_", window, EventArgs.Empty);
+            window._f1664_(circ, scope, null, 0, -1);   // the circuit window's press and release
+            window._f1668_(circ, scope);
+            Application.OpenForms.OfType<Oscilloscope2ChPopUpDlg>().Single().Close();
+            StopRun(window, circ);
+        });
+    }
+
     // A value at the EasyPort box's input (the stand-in wires its output port to it) reaches the
     // EasyPort input component of the running circuit. The box keeps its ports for the whole run,
     // so the test sets its output back to 0 at the end.
