@@ -61,6 +61,36 @@ public class ComponentLibraryTests
         }
     }
 
+    // The library holds a symbol of a knowledge-base type for each part the jobs place: the
+    // scopes, the outside links (the DDE input read in its mode, which the writer writes as True)
+    // and a Grafcet step.
+    [Fact]
+    public void LibraryHoldsTheScopesOutsideLinksAndGrafcetStep()
+    {
+        using (_c86_ window = MainWindow())
+        {
+            foreach (var (symbol, type) in new[] { ("Oscilloscope", "Elec.Oscilloscope"), ("2-channel oscilloscope", "Elec.Oscilloscope2"), ("DDE input", "ET.IO.DDEIn"),
+                ("OPC input", "ET.IO.DDEIn"), ("EasyPort input", "ET.IO.DDEIn"), ("DDE output", "ET.IO.DDEOut"), ("Grafcet step", "Grafcet.Step") })
+                Assert.Equal(type, window._f809_._f2e07_(window._f806_._f750_(symbol).Components.Cast<FTComponent>().Single())._f1239_);
+            Assert.True(window._f806_._f750_("DDE input").Components.Cast<FTComponent>().Single()._f2633_._f2a1f_("DDEMode"));
+        }
+    }
+
+    // View > connector descriptions > all shows the designations of a shipped symbol's connectors.
+    [Fact]
+    public void ConnectorDescriptionsShowTheShippedDesignations()
+    {
+        using (_c86_ window = MainWindow())
+        {
+            FTCircuit circ = NewCircuit(window);
+            FTComponent lamp = window._f806_._f750_("Indicator lamp").Clone(true, true, true)[0];
+            circ.Components.Add(lamp);
+            object all = typeof(_c86_).GetField("MenuItemDisplayConnectorDescriptionsAll", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window);
+            window.SelectionMenuItemReplaceConnDescrParts_Click(all, EventArgs.Empty);
+            Assert.Equal(new[] { "1", "2" }, lamp.Cast<FTConnector>().Select(c => c._f2b1b_.GraphProps.visible ? c._f2b1b_.GraphProps.text_box._f2230_[0] : null));
+        }
+    }
+
     [Fact]
     public void SymbolCopiedInTheLibraryIsPastedIntoTheCircuit()
     {

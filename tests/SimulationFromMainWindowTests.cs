@@ -298,6 +298,24 @@ public class SimulationFromMainWindowTests
         });
     }
 
+    // A press on the shipped 2-channel oscilloscope (its type has the second channel's position)
+    // of a running circuit opens the two-channel pop-up.
+    [Fact]
+    public void PressOnATwoChannelScopeWhileSimulatingOpensItsPopUp()
+    {
+        OnShown((window, circ, root) =>
+        {
+            UseShippedKnowledgeBase(window, "et", root);
+            var scope = OfType(window, "Elec.Oscilloscope2");
+            circ.Components.Add(scope);
+            Call(window, "_f1641_", window, EventArgs.Empty);
+            window._f1664_(circ, scope, null, 0, -1);   // the circuit window's press and release
+            window._f1668_(circ, scope);
+            Application.OpenForms.OfType<Oscilloscope2ChPopUpDlg>().Single().Close();
+            StopRun(window, circ);
+        });
+    }
+
     // A value at the EasyPort box's input (the stand-in wires its output port to it) reaches the
     // EasyPort input component of the running circuit. The box keeps its ports for the whole run,
     // so the test sets its output back to 0 at the end.
@@ -384,6 +402,50 @@ public class SimulationFromMainWindowTests
             }
             finally { StopRun(window, circ); }
         });
+    }
+
+    // The electrics domain ships beside the program (dida/et) with pneumatics, so with the
+    // technologies chosen both are installed and an electric part passes the start's domain check.
+    [Fact]
+    public void ShippedElectricsDomainLetsAnElectricPartStart()
+    {
+        using (_c86_ window = RegistrationDidacticsTests.MainWindow())   // on the program's folder
+        {
+            window._f809_ = ShippedKnowledgeBase();
+            typeof(_c86_).GetField("allowed_classes", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            window.GetType().GetField("_f1285_", Any).SetValue(window, new[] { "pneu", "hyd", "et" });
+            window._f1308_();
+            Assert.Equal(new[] { "et", "pneu" }, window.DomainPaths.Keys.OrderBy(k => k));
+            FTCircuit circ = window._f13a7_(null);
+            circ.Components.Add(OfType(window, "Elec.Oscilloscope"));
+            Assert.False(window._f150f_(circ));   // nothing marked unlicensed
+        }
+        typeof(_c86_).GetField("allowed_classes", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+    }
+
+    // The shipped sample circuit carries a failure configuration for its valve: Tools > Diagnosis >
+    // failure configurations lists it, and its editor opens with the valve among the defective parts.
+    [Fact]
+    public void SampleCircuitFailureConfigurationOpensInItsEditor()
+    {
+        OnShown((window, circ, root) =>
+        {
+            UseShippedKnowledgeBase(window, "pneu", root);
+            FTCircuit sample = new _c1eb_(window._f809_)._f384a_(Path.Combine(Path.GetDirectoryName(typeof(_c86_).Assembly.Location), "circ", "sample.circ"), null);
+            var view = new _c17_(window, sample);   // its window, as opening the file makes it
+            window._f10b2_.Add(view);
+            view.Show();
+            view.Activate();
+            Application.DoEvents();
+            DataGridViewRow valve = null;
+            EditFailureConfiguration(window, editor =>
+            {
+                valve = ((DataGridView)Field(editor, "dataGridViewDefectiveParts")).Rows.Cast<DataGridViewRow>().Single();
+                ((Button)Field(editor, "ButtonOK")).PerformClick();
+            });
+            Assert.Equal("Valve does not switch", window._f1202_._f288_._f2033_._f2c27_.Single().Title);
+            Assert.NotNull(valve);
+        }, diagnosis: true);
     }
 
     // The memory check before a start finds room under Mono (kernel32 is not there).
