@@ -106,7 +106,7 @@ namespace EvviVan
             public Size _f117d_;
             public int _f117e_;
             public bool _f117f_;
-            public bool _f1180_;
+            public bool _f1180_ = true;   // the project window docked right, as the settings read it when no value is stored
             public Point _f1181_;
             public Size _f1182_;
             public int _f1187_ = 200;   // the dock panels' widths, as the layout gives the panels

@@ -629,8 +629,14 @@ namespace EvviVan {
 		}
 
 		private void ProjectForm_ResizeEnd(object sender, EventArgs e) {
+			if(this.DockedWithoutFrame) return;
 			this._sim.SnapWindow(this);
 		}
+
+		// Docked under Mono the window has no frame (DockDiagram), so the user cannot move or size
+		// it; Mono still raises ResizeBegin/ResizeEnd on it when it lays the panel out, with a
+		// width X never gave it, which must not undock it nor become the panel's width.
+		private bool DockedWithoutFrame { get { return this.Parent is Panel && this.FormBorderStyle==FormBorderStyle.None; } }
 
 		/// <summary>
 		/// Repaints immediately rather than waiting for the next idle paint.
@@ -644,6 +650,7 @@ namespace EvviVan {
 		/// Undocks the fill layout so the user can resize the window freely.
 		/// </summary>
 		private void ProjectForm_ResizeBegin(object sender, EventArgs e) {
+			if(this.DockedWithoutFrame) return;
 			this.Dock=DockStyle.None;
 		}
 
