@@ -530,6 +530,11 @@ namespace EvviVan
             SaveProject(_f10c0_);
         }
 
+        private void SaveProjectListAs(object sender, EventArgs e)
+        {
+            _f13fb_(_f10c0_);
+        }
+
         void SaveProject(FTProject Project)
         {
             try
@@ -664,7 +669,7 @@ namespace EvviVan
                         // only after a successful write.
                         DialogResult res = MessageBox.Show(GalriVia.SharedResources.TransProg("~QuestionAddNewLibraryToLibraryWindow"), "FluidSIM", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                         if (res == DialogResult.Yes)
-                            _f806_._f71c_(datei);
+                            _f806_._f72b_(_f806_._f71c_(datei));
                     }
                 }
             }

@@ -8,7 +8,7 @@ namespace EvviVan
 {
     /// <summary>
     /// The component library window: the open libraries (projects whose tree holds symbol
-    /// circuits) in a tree, the library shown (_f724_) and the symbol picked in it. _f6cb_ is the
+    /// circuits), one picked above (_f724_) and shown in a tree, and the symbol picked in it. _f6cb_ is the
     /// program's own library, _f6cc_ the technologies the symbols are filtered by (null: all).
     /// </summary>
     public partial class _c20_ : Form
@@ -23,6 +23,7 @@ namespace EvviVan
         private List<FTProject> node_libraries = new List<FTProject>();
         private FTProject shown;
         private TreeView tree = new TreeView();
+        private ComboBox picker = new ComboBox();
         // Symbols found by name and ident codes assembled, kept until _f7c0_ / _f7d1_.
         private Dictionary<string, FTCircuit> symbol_cache = new Dictionary<string, FTCircuit>(StringComparer.OrdinalIgnoreCase);
         private Dictionary<string, FTCircuit._cee_<FTComponent>> ident_cache = new Dictionary<string, FTCircuit._cee_<FTComponent>>();
@@ -37,6 +38,10 @@ namespace EvviVan
             tree.MouseDown += new MouseEventHandler(tree_MouseDown);
             tree.MouseMove += new MouseEventHandler(tree_MouseMove);
             Controls.Add(tree);
+            picker.Dock = DockStyle.Top;
+            picker.DropDownStyle = ComboBoxStyle.DropDownList;
+            picker.SelectionChangeCommitted += delegate { if (picker.SelectedIndex >= 0) _f72b_(libraries[picker.SelectedIndex]); };
+            Controls.Add(picker);
             _f6cb_ = new FTProject((string)null);
             _f6cb_._f32a9_ = new FTTreeNode(null);
             _f6cb_._f32a9_.text = Text;
@@ -235,10 +240,14 @@ namespace EvviVan
 
         /// <summary>
         /// Builds the tree anew: the library shown, its folders and the symbols that pass the
-        /// technology filter.
+        /// technology filter; the list above names the open libraries.
         /// </summary>
         public void _f7a3_()
         {
+            picker.Items.Clear();
+            foreach (FTProject lib in libraries)
+                picker.Items.Add(lib._f32a9_ != null && !string.IsNullOrEmpty(lib._f32a9_.text) ? SharedResources.TransProg(lib._f32a9_.text) : Path.GetFileNameWithoutExtension(lib.file_name ?? ""));
+            picker.SelectedIndex = libraries.IndexOf(shown);
             tree.BeginUpdate();
             tree.Nodes.Clear();
             if (shown != null && shown._f32a9_ != null)
@@ -260,14 +269,21 @@ namespace EvviVan
             return tn;
         }
 
-        // With technologies set, a symbol is shown when its file lies below one of them
-        // (e.g. ...\pneu\valve.ct for "pneu").
+        // With technologies set, a symbol is shown when a connector of it is of one of them
+        // (pneumatic "pneu", hydraulic "hyd", electric "et"), or when none is of a technology
+        // (texts, state diagrams).
         private bool PassesFilter(FTCircuit circ)
         {
-            if (_f6cc_ == null || circ.file_name == null) return true;
-            foreach (string tech in _f6cc_)
-                if (circ.file_name.IndexOf(tech, StringComparison.OrdinalIgnoreCase) >= 0) return true;
-            return false;
+            if (_f6cc_ == null) return true;
+            bool of_technology = false;
+            foreach (FTComponent comp in circ.Components)
+                foreach (FTConnector con in comp)
+                {
+                    string tech = con._f1d68_ == FTObject._c297_.Pneumatic ? "pneu" : con._f1d68_ == FTObject._c297_.Hydraulic ? "hyd" : con._f1d68_ == FTObject._c297_.Electric ? "et" : null;
+                    if (tech != null && Array.IndexOf(_f6cc_, tech) >= 0) return true;
+                    of_technology |= tech != null;
+                }
+            return !of_technology;
         }
 
         private static string SymbolName(FTCircuit circ)

@@ -670,6 +670,7 @@ namespace EvviVan {
 			_f6da_.Show(this);
 			_f6da_.SetValue(0);
 			_f130e_();
+			OpenShippedLibraries();
 			_f141e_();
 			_f6da_.SetValue(100);
 			_f6da_.Close();

@@ -2009,21 +2009,7 @@ namespace EvviVan
             }
 
 
-            string viewSym = System.IO.Path.Combine(SharedResources._f257c_, System.IO.Path.Combine("sym", "sym5.lib"));
-            if (System.IO.File.Exists(viewSym))
-            {
-                FTProject prj = _f806_._f72e_(viewSym);
-                if (prj == null) prj = _f806_._f71c_(viewSym);
-                if (prj != null)
-                    _f806_._f6e4_(_f11e2_._f1110_, prj);
-            }
-
-            string viewFSC = System.IO.Path.Combine(SharedResources._f257c_, "fs5_lib");
-            if (System.IO.Directory.Exists(viewFSC))
-            {
-                FTProject prj = _f806_._f72e_(viewFSC);
-                if (prj == null) prj = _f806_._f71c_(viewFSC);
-            }
+            OpenShippedLibraries();
 
             _f806_._f71d_(_f1285_);
 
@@ -2175,5 +2161,27 @@ namespace EvviVan
 
 
 
+        /// <summary>
+        /// Opens the shipped symbol library (sym/sym5.lib), shown in the library window, and the
+        /// component libraries of fs5_lib, into a library window made anew (Load, restore defaults).
+        /// </summary>
+        private void OpenShippedLibraries()
+        {
+            string viewSym = System.IO.Path.Combine(SharedResources._f257c_, System.IO.Path.Combine("sym", "sym5.lib"));
+            if (System.IO.File.Exists(viewSym))
+            {
+                FTProject prj = _f806_._f72e_(viewSym);
+                if (prj == null) prj = _f806_._f71c_(viewSym);
+                if (prj != null)
+                    _f806_._f6e4_(_f11e2_._f1110_, prj);
+            }
+
+            string viewFSC = System.IO.Path.Combine(SharedResources._f257c_, "fs5_lib");
+            if (System.IO.Directory.Exists(viewFSC))
+            {
+                FTProject prj = _f806_._f72e_(viewFSC);
+                if (prj == null) prj = _f806_._f71c_(viewFSC);
+            }
+        }
     }
 }

@@ -580,7 +580,7 @@ namespace EvviVan
 
 			if (result == System.Windows.Forms.DialogResult.OK) {
 				this._f1310_(fileName);
-				_f806_._f71c_(fileName);
+				_f806_._f72b_(_f806_._f71c_(fileName));
 			}
 		}
 
@@ -590,7 +590,7 @@ namespace EvviVan
 				if (_fdc7_.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
 					string path = _fdc7_.SelectedPath;
 					if (System.IO.Directory.Exists(path)) {
-						_f806_._f71c_(path);
+						_f806_._f72b_(_f806_._f71c_(path));
 						_f121a_();
 					}
 				}
@@ -643,7 +643,7 @@ namespace EvviVan
 							System.Windows.Forms.MessageBox.Show(fileName + "\n" + GalriVia.SharedResources.TransProg("~MessageFailedToSaveFile"),
 								"FluidSIM", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 
-						_f806_._f71c_(fileName);
+						_f806_._f72b_(_f806_._f71c_(fileName));
 						_f121a_();
 					}
 				} catch { }

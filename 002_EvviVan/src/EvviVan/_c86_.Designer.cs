@@ -689,6 +689,8 @@ namespace EvviVan
             this.FileProjectsMenuPrintPreview.Click += new System.EventHandler(this._f1473_);
             this.MenuItemNewWindow.Click += new System.EventHandler(this.fileToolStripMenuItem_Click1);
             this.MenuItemProjectSave.Click += new System.EventHandler(this.SaveProjectList);
+            this.MenuItemProjectSaveAs.Click += new System.EventHandler(this.SaveProjectListAs);
+            this.MenuItemInsertObjects.Click += new System.EventHandler(this._f14af_);
             this.MenuItemCloseAllWindows.Click += new System.EventHandler(this._f15f5_);
             this.MenuItemCheckForUpdates.Click += new System.EventHandler(this.MenuItemCheckInternetConnection_Click);
             this.ToolStripButtonEnableScale.CheckOnClick = true;   // _f1469_/_f146a_ read the state after the click
