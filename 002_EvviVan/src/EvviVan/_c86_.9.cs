@@ -948,7 +948,9 @@ namespace EvviVan
             _f139d_ = true;
             if(width < 1)
             {
-                if(0 < panel.Width)
+                // A hidden panel is closed already: its width is not remembered (under Mono a
+                // panel set to 0 wide reads back 1, which a later open would restore).
+                if(panel.Visible && 0 < panel.Width)
                 {
                     if(panel == _f7f1_)
                         _f1273_ = panel.Width;
