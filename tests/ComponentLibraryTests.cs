@@ -141,4 +141,38 @@ public class ComponentLibraryTests
             dialog.Close();
         }
     }
+
+    // Library > open library shows the library opened; a user's symbol whose file name names no
+    // technology is kept by the technology filter through its pneumatic connectors.
+    [Fact]
+    public void LibraryOpenedByTheUserIsShownWithItsSymbols()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "evvivan-user.lib");
+        using (_c86_ window = MainWindow())
+        using (var timer = new Timer { Interval = 100 })
+        {
+            var lib = new FTProject(file) { _f32a9_ = new FTTreeNode(null) { text = "Mine" }, _f14ef_ = true };
+            var lift = new FTCircuit(window._f809_) { file_name = "lift.ct", description = "Lift" };
+            lift.Components.Add(window._f806_._f750_("3/2-way valve").Clone(true, true, true)[0]);
+            lib._f32a9_._f32a2_(lift);
+            Assert.True(new _c1eb_(window._f809_)._f38b0_(file, lib, false, null));
+            window._f806_._f71d_(new[] { "pneu" });
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
+                if (form == null) return;
+                timer.Stop();
+                object dialog = form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = file;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
+            };
+            timer.Start();
+            ((ToolStripMenuItem)typeof(_c86_).GetField("MenuItemLibrary", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(window))
+                .DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "~MenuItemOpenLibrary").PerformClick();
+
+            Assert.Equal(file, window._f806_._f724_().file_name);
+            Assert.NotNull(Find(window._f806_.Controls.OfType<TreeView>().Single().Nodes, "Lift"));
+        }
+        File.Delete(file);
+    }
 }

@@ -56,14 +56,14 @@ public class EvviVanTests
         MenuItemDrawTerminalAssignmentDiagram=miInsertList_Click MenuItemDrawTerms=MenuItemDrawTerms_Click MenuItemDrawText=MenuItemDrawText_Click
         MenuItemDrawTubeList=miInsertList_Click MenuItemDrawWiringList=miInsertList_Click MenuItemEditPolyline=_f146f_ MenuItemEnableRotate=_f1468_
         MenuItemEnableScale=_f1467_ MenuItemExpertMode=_f168c_ MenuItemExportCircuit=_f1568_ MenuItemExtPresentation=_f168b_ MenuItemGroup=_f1451_
-        MenuItemGroupComponents=_f1451_ MenuItemGroupComponentsToolStripMenuItem=_f1451_ MenuItemImportDXF=_f1567_ MenuItemInsertFromCustomDB=_f14c6_
+        MenuItemGroupComponents=_f1451_ MenuItemGroupComponentsToolStripMenuItem=_f1451_ MenuItemImportDXF=_f1567_ MenuItemInsertFromCustomDB=_f14c6_ MenuItemInsertObjects=_f14af_
         MenuItemInsertVirtualCurrentMeter=_f16df_ MenuItemInsertVirtualFlowMeter=_f16e3_ MenuItemInsertVirtualPressureMeter=_f16e1_
         MenuItemInsertVirtualUniversalMeter=_f16e5_ MenuItemInsertVirtualVoltageMeter=_f16dd_ MenuItemManageCables=_f1611_
         MenuItemManageCrossReferences=_f1613_ MenuItemMirrorHorizontally=_f1463_ MenuItemMirrorVertically=_f1464_ MenuItemNew=_f13a6_
         MenuItemNewWindow=fileToolStripMenuItem_Click1 MenuItemOpenFile=fileToolStripMenuItem_Click MenuItemOpenProject=_f1403_
         MenuItemPagePreview=_f1473_ MenuItemPageSetup=_f1490_ MenuItemPaperSize=_f1503_ MenuItemPartsListProps=_f1444_ MenuItemPaste=_f7c4_
         MenuItemPresentation=_f1685_ MenuItemPrintFile=_f147c_ MenuItemProjectNew=_f1401_ MenuItemProjectProps=_f1446_
-        MenuItemProjectSave=SaveProjectList MenuItemProperties=_f1492_ MenuItemProtectConnectorTexts=_f146b_ MenuItemRedo=_f979_
+        MenuItemProjectSave=SaveProjectList MenuItemProjectSaveAs=SaveProjectListAs MenuItemProperties=_f1492_ MenuItemProtectConnectorTexts=_f146b_ MenuItemRedo=_f979_
         MenuItemRemoveActiveLibrary=_f1316_ MenuItemRemoveActiveWindowFromProject=_f13f9_ MenuItemRenameActiveLibrary=_f1315_
         MenuItemRenumberAll=_f1608_ MenuItemRenumberProjectPages=_f1609_ MenuItemRestoreDefaults=_f127e_ MenuItemRotate=_f1462_
         MenuItemSampleCircuits=_f1698_ MenuItemSaveFile=_f13c9_ MenuItemSaveFileAs=_f13ca_ MenuItemSaveProjectAsComponentLibrary=SaveProjectAsLibrary

@@ -269,4 +269,92 @@ public class MainWindowCommandJobsTests
         }
         finally { File.Delete(file); }
     }
+
+    // The main window as Load makes it for projects: the library and project windows, the worker
+    // that reads a project behind the wait dialog, the progress window; a project file with one
+    // circuit written in it; the project window docked right.
+    static _c86_ ProjectWindow(string file)
+    {
+        _c86_ window = MainWindow();
+        window._f806_ = new _c20_(window, null);
+        Worker(window, "_f1404_", "_f1405_", "_f1406_");
+        window.GetType().GetField("prj_wnd", Any).SetValue(window, new _cb0_(window));
+        window.GetType().GetField("_f6da_", Any).SetValue(window, new _c1ca_(""));
+        window.GetType().GetField("_f1274_", Any).SetValue(window, 200);
+        var tree = new FTTreeNode(null) { text = "Demo" };
+        tree._f32a2_(new FTCircuit(window._f809_) { file_name = Path.Combine(Path.GetDirectoryName(file), "first.ct") });
+        Assert.True(new _c1eb_(window._f809_)._f38b0_(file, new FTProject(tree) { _f14ef_ = true }, false, null));
+        window.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), window, "_f12c3_");   // its licence loop
+        window.Show();
+        Application.DoEvents();
+        return window;
+    }
+
+    static string ProjectFolder()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        Directory.CreateDirectory(dir);
+        return dir;
+    }
+
+    // A project closed with its window docked and opened again is listed, and its window keeps
+    // the panel's width (Mono's resize events on the docked window undid both).
+    [Fact]
+    public void ProjectClosedAndOpenedAgainIsListed()
+    {
+        string dir = ProjectFolder(), file = Path.Combine(dir, "demo.prj");
+        SynchronizationContext context = SynchronizationContext.Current;
+        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        try
+        {
+            using (_c86_ window = ProjectWindow(file))
+            {
+                window._f1421_((FTProject)Call(window, "_f1407_", file));
+                for (int i = 0; i < 20; i++) { Application.DoEvents(); Thread.Sleep(10); }
+                Call(window, "_f1407_", file);
+                Application.DoEvents();
+
+                var projects = (Form)Field(window, "prj_wnd");
+                TabControl tabs = (TabControl)Field(projects, "tabControl1");
+                Assert.Equal("first", ((TreeView)tabs.TabPages.Cast<TabPage>().Single().Tag).Nodes[0].Nodes.Cast<TreeNode>().Single().Text.Split(' ').Last());
+                Assert.Equal(window._f172e_.Width, projects.Width);
+                Assert.True(projects.Width < 1000);
+            }
+        }
+        finally { SynchronizationContext.SetSynchronizationContext(context); Directory.Delete(dir, true); }
+    }
+
+    // File > save project as writes the active project under the name chosen, and that opens.
+    [Fact]
+    public void ProjectSavedUnderANewNameOpensUnderIt()
+    {
+        string dir = ProjectFolder(), file = Path.Combine(dir, "demo.prj"), renamed = Path.Combine(dir, "renamed.prj");
+        SynchronizationContext context = SynchronizationContext.Current;
+        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        try
+        {
+            using (_c86_ window = ProjectWindow(file))
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                Call(window, "_f1407_", file);
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                        if (form.GetType().Name == "DialogForm")   // the file dialog
+                        {
+                            object dialog = Field(form, "owner");
+                            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = renamed;
+                            ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dialog)).PerformClick();
+                        }
+                        else if (form is _cdf_) form.Close();   // the new project's properties
+                };
+                timer.Start();
+                ((ToolStripMenuItem)Field(window, "MenuItemProjectSaveAs")).PerformClick();
+
+                Assert.Equal(renamed, window.Projects.Cast<FTProject>().Single().file_name);
+                Assert.Equal("Demo", new _c1eb_(window._f809_)._f3879_(renamed, null)._f32a9_.text);
+            }
+        }
+        finally { SynchronizationContext.SetSynchronizationContext(context); Directory.Delete(dir, true); }
+    }
 }
