@@ -388,7 +388,7 @@ namespace EvviVan
 
         private void _f977_(object sender, EventArgs e)
         {
-            // update
+            // select all
             if (_f1202_ != null && _f1202_._f288_ != null)
             {
                 try
@@ -397,7 +397,7 @@ namespace EvviVan
                 }
                 catch { }
 
-                // Views are redrawn and files are checked even when the update throws.
+                // Views are redrawn and files are checked even when selecting throws.
                 _f1202_.InvalidateAllViews(false);
                 _f121a_();
             }

@@ -35,11 +35,11 @@ namespace EvviVan
             this.MenuItemPageSetup = new ToolStripMenuItem("~MenuItemPageSetup", null, this._f1490_);
             this.MenuItemImportDXF = new ToolStripMenuItem("~MenuItemImportDXF", null, this._f1567_);
             this.MenuItemExportCircuit = new ToolStripMenuItem("~MenuItemExportCircuit", null, this._f1568_);
-            this.MenuItemUndo = new ToolStripMenuItem("~MenuItemUndo", null, this._f978_);
-            this.MenuItemRedo = new ToolStripMenuItem("~MenuItemRedo", null, this._f979_);
-            this.MenuItemCut = new ToolStripMenuItem("~MenuItemCut", null, this._f976_);
-            this.MenuItemCopy = new ToolStripMenuItem("~MenuItemCopy", null, this._f7c2_);
-            this.MenuItemPaste = new ToolStripMenuItem("~MenuItemPaste", null, this._f7c4_);
+            this.MenuItemUndo = new ToolStripMenuItem("~MenuItemUndo", null, this._f978_) { ShortcutKeys = Keys.Control | Keys.Z };
+            this.MenuItemRedo = new ToolStripMenuItem("~MenuItemRedo", null, this._f979_) { ShortcutKeys = Keys.Control | Keys.Y };
+            this.MenuItemCut = new ToolStripMenuItem("~MenuItemCut", null, this._f976_) { ShortcutKeys = Keys.Control | Keys.X };
+            this.MenuItemCopy = new ToolStripMenuItem("~MenuItemCopy", null, this._f7c2_) { ShortcutKeys = Keys.Control | Keys.C };
+            this.MenuItemPaste = new ToolStripMenuItem("~MenuItemPaste", null, this._f7c4_) { ShortcutKeys = Keys.Control | Keys.V };
             this.MenuItemDelete = new ToolStripMenuItem("~MenuItemDelete", null, this._f7c3_);
             this.MenuItemViewZoomIn = new ToolStripMenuItem("~MenuItemViewZoomIn", null, this.zoominToolStripMenuItem_Click);
             this.MenuItemProjectProps = new ToolStripMenuItem("~MenuItemProjectProps", null, this._f1446_);
@@ -91,7 +91,7 @@ namespace EvviVan
             this.toolStripSeparator20 = new ToolStripSeparator();
             this.toolStripSeparator3 = new ToolStripSeparator();
             this.toolStripSeparator4 = new ToolStripSeparator();
-            this.MenuItemSelectAll = new ToolStripMenuItem("~MenuItemSelectAll");
+            this.MenuItemSelectAll = new ToolStripMenuItem("~MenuItemSelectAll", null, this._f977_) { ShortcutKeys = Keys.Control | Keys.A };
             this.MenuItemCustomize = new ToolStripMenuItem("~MenuItemCustomize");
             this.toolStripMenuItem10 = new ToolStripMenuItem("~toolStripMenuItem10");
             this.toolStripMenuItem11 = new ToolStripMenuItem("~toolStripMenuItem11");
