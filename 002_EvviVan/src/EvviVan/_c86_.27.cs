@@ -11,9 +11,9 @@ namespace EvviVan
     {
         public enum _f10f5_
         {
-            Line,
             Point,
-            Cross
+            Cross,
+            Line
         }
 
         public partial class _c88_
@@ -465,9 +465,14 @@ namespace EvviVan
         private void DoSaveCheck()
         {
             bool changed = _f1202_ != null && _f1202_._f288_ != null && _f1202_._f288_._f2174_;
-            string title = Text.TrimEnd('*', ' ');
+            // Mono's Text of an MDI window ends with its maximized child's caption (" - [caption]"),
+            // which it adds again to every Text set: that part is left out here.
+            string own = Text;
+            if (ActiveMdiChild != null && own.EndsWith(" - [" + ActiveMdiChild.Text + "]"))
+                own = own.Substring(0, own.Length - ActiveMdiChild.Text.Length - 5);
+            string title = own.TrimEnd('*', ' ');
             string shown = changed ? title + " *" : title;
-            if (Text != shown) Text = shown;
+            if (own != shown) Text = shown;
         }
 
         /// <summary>
