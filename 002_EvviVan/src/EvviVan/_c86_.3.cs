@@ -600,11 +600,13 @@ namespace EvviVan {
 			toolStripContainer1.AutoSize = true;
 			// Mono's tool-strip panel keeps a row for a hidden strip too, and the container does not
 			// grow with the rows: the shown strips go first, and the container is as high as their rows.
+			// A strip shown just now (expert mode) still has the width it had hidden: it gets its
+			// own before the panel looks for a row with room for it.
 			if(Type.GetType("Mono.Runtime")!=null)
 				{ToolStripPanel top=toolStripContainer1.TopToolStripPanel;
 				 List<Control> strips=top.Controls.Cast<Control>().OrderBy(c=>_f1278_((ToolStrip)c)?0:1).ToList();
 				 top.Controls.Clear();
-				 foreach(Control ts in strips)top.Controls.Add(ts);
+				 foreach(Control ts in strips){ts.Width=ts.GetPreferredSize(Size.Empty).Width;top.Controls.Add(ts);}
 				 toolStripContainer1.Height=top.Rows.Where(r=>r.Controls.Any(c=>_f1278_((ToolStrip)c))).Select(r=>r.Bounds.Bottom).DefaultIfEmpty(0).Max();
 				}
 			if (!SharedResources._f2517_(SharedResources._f2511_.Diagnosis))
