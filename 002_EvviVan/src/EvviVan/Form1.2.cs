@@ -596,16 +596,15 @@ namespace EvviVan
                 }
                 else
                 {
+                    // Drawn at 24 bpp at every depth (libgdiplus draws on no 16 bpp bitmap);
+                    // SaveImage reduces it when writing.
                     PixelFormat pxF = PixelFormat.Format24bppRgb;
-                    if(Dlg.colorDepth == 16)
-                        pxF = PixelFormat.Format16bppRgb555;
 
                     while(true) {
                         try {
                             // Bitmaps over 1e8 pixels are drawn as horizontal strips so that no
                             // single bitmap has to hold the whole image. For example, 20000 x
-                            // 10000 = 2e8 pixels, which takes this path. Strips are always 24 bpp,
-                            // even when 16 bpp was requested.
+                            // 10000 = 2e8 pixels, which takes this path.
                             if(sections < 2 && width * height > 1e8)
                             {
                                 pxF = PixelFormat.Format24bppRgb;
