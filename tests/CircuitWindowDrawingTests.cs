@@ -81,6 +81,33 @@ public class CircuitWindowDrawingTests
         }
     }
 
+    // The grid of an empty page in each style of the options: Point draws black dots, Cross grey
+    // crosses, Line grey lines across the page (rows of the bitmap mostly grey).
+    [Theory]
+    [InlineData(_c86_._f10f5_.Point, true, false)]
+    [InlineData(_c86_._f10f5_.Cross, false, false)]
+    [InlineData(_c86_._f10f5_.Line, false, true)]
+    public void GridDrawsInTheStyleOfTheOptions(_c86_._f10f5_ style, bool black, bool lines)
+    {
+        using (var window = MainProgramWindowsTests.MainWindow())
+        {
+            window._f13a7_(null);
+            _c17_ view = (_c17_)window._f10b2_[0];
+            var panel = (Control)Field(view, "DrawPanel");
+            window._f11e2_._f111a_ = style;
+            view._f2dd_ = true;    // grid shown
+            view._f2dc_ = false;   // no page border
+            using (var bitmap = new Bitmap(panel.Width, panel.Height))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                    Call(view, "_f36a_", panel, new PaintEventArgs(g, new Rectangle(0, 0, bitmap.Width, bitmap.Height)));
+                Func<int, int, bool> grey = (x, y) => { Color c = bitmap.GetPixel(x, y); return c.R == c.G && c.G == c.B && c.R < 240; };
+                Assert.Equal(black, Enumerable.Range(0, bitmap.Width * bitmap.Height).Any(i => bitmap.GetPixel(i % bitmap.Width, i / bitmap.Width).GetBrightness() < 0.3f));
+                Assert.Equal(lines, Enumerable.Range(0, bitmap.Height).Any(y => Enumerable.Range(0, bitmap.Width).Count(x => grey(x, y)) > bitmap.Width / 2));
+            }
+        }
+    }
+
     // A circuit with a component, painted by the window's paint handler into a bitmap: the
     // component's lines are there as dark pixels, and nowhere far from it.
     [Fact]

@@ -91,6 +91,27 @@ public class MainWindowWiringTests
         }
     }
 
+    // Ctrl+A in the circuit window (the key as the window processes it) runs Edit > select all;
+    // Edit > delete then removes every object.
+    [Fact]
+    public void CtrlASelectsEveryObjectAndDeleteRemovesThem()
+    {
+        using (_c86_ window = MainProgramWindowsTests.MainWindow())
+        {
+            FTCircuit circ = Circuit(window, 100, 100, 200, 130, 300, 170);
+            foreach (FTComponent c in circ.Components) c.GraphProps.state = FTComponent.ComponentGraphics.State.Normal;
+            window._f121a_();
+            var panel = (Control)window._f1202_.GetType().GetField("DrawPanel", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(window._f1202_);
+            var key = Message.Create(panel.Handle, 0x100, (System.IntPtr)Keys.A, System.IntPtr.Zero);   // WM_KEYDOWN
+            object[] args = { key, Keys.Control | Keys.A };
+            Assert.True((bool)typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, args));
+            Assert.All(circ.Components.Cast<FTComponent>(), c => Assert.Equal(FTComponent.ComponentGraphics.State.Selected, c.GraphProps.state));
+            window._f121a_();
+            Click(window, "MenuItemDelete");
+            Assert.Empty(circ.Components);
+        }
+    }
+
     [Fact]
     public void GroupThenUngroup()
     {

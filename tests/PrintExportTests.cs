@@ -39,7 +39,11 @@ public class PrintExportTests
         try
         {
             using (_c86_ window = MainWindow())
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
             {
+                // a failure message (~MessageFailedToSaveFile) is answered with Cancel: the export returns false
+                timer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.DialogResult = DialogResult.Cancel; };
+                timer.Start();
                 SharedResources._f252b_ = true;   // libpdf.so is beside Tests.dll
                 FTCircuit circ = GalriViaCircuitTests.TwoConnectedSymbols();
                 var options = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
@@ -58,11 +62,13 @@ public class PrintExportTests
         }
     }
 
-    // An image export at fewer than 16 bits per pixel (GIF is always 8) opens with the symbols drawn dark on white.
+    // An image export at 16 bits per pixel or fewer (GIF is always 8) opens with the symbols drawn
+    // dark on white; at 16 bits it is drawn at 24 and reduced when written (libgdiplus draws on no 16-bit bitmap).
     [Theory]
     [InlineData("GIF", 8)]
     [InlineData("TIF", 4)]
-    public void LowColourImageExportShowsTheSymbols(string format, int colorDepth)
+    [InlineData("BMP", 16)]
+    public void ReducedColourImageExportShowsTheSymbols(string format, int colorDepth)
     {
         string file = Path.Combine(Path.GetTempPath(), "evvivan-export." + format);
         try
