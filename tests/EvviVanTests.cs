@@ -66,7 +66,7 @@ public class EvviVanTests
         MenuItemProjectSave=SaveProjectList MenuItemProperties=_f1492_ MenuItemProtectConnectorTexts=_f146b_ MenuItemRedo=_f979_
         MenuItemRemoveActiveLibrary=_f1316_ MenuItemRemoveActiveWindowFromProject=_f13f9_ MenuItemRenameActiveLibrary=_f1315_
         MenuItemRenumberAll=_f1608_ MenuItemRenumberProjectPages=_f1609_ MenuItemRestoreDefaults=_f127e_ MenuItemRotate=_f1462_
-        MenuItemSampleCircuits=_f1698_ MenuItemSaveFile=_f13c9_ MenuItemSaveFileAs=_f13ca_ MenuItemSaveProjectAsComponentLibrary=SaveProjectAsLibrary
+        MenuItemSampleCircuits=_f1698_ MenuItemSaveFile=_f13c9_ MenuItemSaveFileAs=_f13ca_ MenuItemSaveProjectAsComponentLibrary=SaveProjectAsLibrary MenuItemSelectAll=_f977_
         MenuItemShowDiagnosisToolStrip=_f16db_ MenuItemShowGrid=_f15d9_ MenuItemShowPageBorders=_f15d8_ MenuItemShowPageDividers=_f15de_
         MenuItemShowRulers=_f15dd_ MenuItemSimExecute=_f1641_ MenuItemSimForward=_f1659_ MenuItemSimPause=_f1655_ MenuItemSimRewind=_f1656_
         MenuItemSimStateChange=_f1658_ MenuItemSimStep=_f1657_ MenuItemSimStepBack=StepBackOrSimulate_Click MenuItemSimStop=_f1653_
