@@ -404,6 +404,7 @@ public class GaldaRaTests
             try
             {
                 ChatWindow chatWindow = BehindLogin(tray);
+                Ui(() => Call(tray, "OpenChat", Technology.Pneumatics, null));
                 string error = null, file = TempFile("no-text.txt", "file only");
                 Admin().QueryServer<JsonReply>(null, new JsonSendChatAttachmentQuery(new List<string> { "user-token" }, "Admin", "", "no-text.txt", file, 9),
                     Technology.Pneumatics, "sendmessage.pl", "admin-token", "admin-secret", file, true, ref error);
