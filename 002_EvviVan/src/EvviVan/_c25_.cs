@@ -136,7 +136,6 @@ namespace EvviVan
 					FTComponent comp2 = null;
 					FTComponent comp3 = null;
 					FTComponent comp4 = null;
-					FTComponent comp5 = null;
 					FTComponent comp7 = null;
 					FTComponent comp8 = null;
 					FTComponent comp9 = null;
@@ -180,7 +179,6 @@ namespace EvviVan
 							conn._f2b25_(comp2, circ.Components);
 							conn._f2b25_(comp3, circ.Components);
 							conn._f2b25_(comp4, circ.Components);
-							conn._f2b25_(comp5, circ.Components);
 							conn._f2b25_(comp7, circ.Components);
 							conn._f2b25_(comp8, circ.Components);
 							conn._f2b25_(comp9, circ.Components);
