@@ -17,15 +17,27 @@ namespace GalriVia
 
         /// <summary>
         /// Adds one parts list row per designated main component of circ, each component once
-        /// (ht); a row has one cell per column and the component ID as hidden last cell. When
-        /// two keys sharing a column hold different values, both are added to splitKeys and false
-        /// is returned, so the caller builds the columns again without merging them.
+        /// (ht), its cells from the circuit's attribute table; a row has one cell per column and
+        /// the component ID as hidden last cell. When two keys sharing a column hold different
+        /// values, both are added to splitKeys and false is returned, so the caller builds the
+        /// columns again without merging them.
         /// </summary>
         private static bool _f2211_(FTCircuit circ, int columns, Dictionary<string, int> key_cols, Hashtable ht,
             List<string[]> rows, List<_c1eb_._c1f1_> parts, string lang, bool _f20f5_, bool user_attribs_override_catalog_data,
             SharedResources._c11f_ translations, bool translate, Dictionary<string, bool> splitKeys)
         {
             bool ok = true;
+            // The cells come from the circuit's attribute table (_f2121_) as the parts-list view
+            // reads them: columns by text or id, a row per component ID, past the +/- mark.
+            Dictionary<string, int> index = new Dictionary<string, int>();
+            Dictionary<long, string[]> cells = new Dictionary<long, string[]>();
+            for (int i = 0; circ._f2121_._f209e_ != null && i < circ._f2121_._f209e_.Length; i++)
+            {
+                if (!string.IsNullOrEmpty(circ._f2121_._f209e_[i].text)) index[circ._f2121_._f209e_[i].text] = i;
+                if (!string.IsNullOrEmpty(circ._f2121_._f209e_[i]._f91d_)) index[circ._f2121_._f209e_[i]._f91d_] = i;
+            }
+            foreach (FTCircuit._sf_ line in circ._f2121_.lines ?? new FTCircuit._sf_[0])
+                if (line._f209b_ is FTComponent) cells[line._f209b_.ID] = line.columns;
             foreach (FTComponent comp in circ.Components)
             {
                 if (!comp._f26d3_ || string.IsNullOrEmpty(comp.designation) || ht.ContainsKey(comp.ID)) continue;
@@ -34,8 +46,9 @@ namespace GalriVia
                 Dictionary<int, string> filled_by = new Dictionary<int, string>();
                 foreach (KeyValuePair<string, int> key in key_cols)
                 {
-                    string value = comp.GetAttributeValue(key.Key);
+                    string value = cells.TryGetValue(comp.ID, out string[] line) && index.TryGetValue(key.Key, out int i) ? line[i] : null;
                     if (string.IsNullOrEmpty(value)) continue;
+                    value = value.Substring(1);
                     if (translate && value.StartsWith("~")) value = SharedResources._f25b8_(value, lang);
                     if (row[key.Value] != null && row[key.Value] != value)
                     {
