@@ -201,6 +201,10 @@ namespace EvviVan
             // the end.
             try
             {
+                // A drawing tool's points follow the pointer's moves (_f403_). Under Mono a move
+                // queued before the press can carry the pointer's later place, so the press first
+                // sets the point at its own place, as a move there does.
+                if (_f29e_ != _c17_._f298_.NormalMode) _f403_(sender, new MouseEventArgs(MouseButtons.None, 0, e.X, e.Y, 0));
                 Point rect_start_point = _f2fb_;
                 int x = e.X - rect_start_point.X, y = e.Y - rect_start_point.Y;
                 // This reassigns rect_start_point after x and y have already been computed, so the
