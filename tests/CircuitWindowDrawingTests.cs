@@ -18,7 +18,8 @@ public class CircuitWindowDrawingTests
     static object Field(object owner, string name) => owner.GetType().GetField(name, Any).GetValue(owner);
     static void Call(object owner, string name, params object[] args) => owner.GetType().GetMethod(name, Any).Invoke(owner, args);
 
-    // Draw > Rectangle, then a drag in the middle of the window: the rectangle spans the drag.
+    // Draw > Rectangle, then a drag in the middle of the window: the rectangle spans the drag, also
+    // when a move before the press reports the pointer's later place (as Mono may hand it on).
     [Fact]
     public void RectangleDrawnByMouseIsAddedWhereTheMouseWent()
     {
@@ -34,6 +35,7 @@ public class CircuitWindowDrawingTests
             var panel = (Control)Field(view, "DrawPanel");
             Call(window, "MenuItemDrawRectangle_Click", null, EventArgs.Empty);
 
+            Call(view, "_f403_", panel, new MouseEventArgs(MouseButtons.None, 0, 420, 280, 0));
             Call(view, "_f4db_", panel, new MouseEventArgs(MouseButtons.Left, 1, 300, 200, 0));
             Call(view, "_f403_", panel, new MouseEventArgs(MouseButtons.Left, 0, 420, 280, 0));
             Call(view, "_f4f3_", panel, new MouseEventArgs(MouseButtons.Left, 1, 420, 280, 0));

@@ -143,6 +143,46 @@ public class PropertyDialogsEditingTests
         }
     }
 
+    [Fact]
+    public void FreeConnectorDoubleClickedWhileEditingOpensItsDialog()
+    {
+        using (var window = MainWindow())
+        {
+            ValveAndCylinder(window, out FTComponent valve, out _);
+            FTConnector connector = valve._f2af4_().First(c => c.connection == null);
+            DoubleClick(window, connector.Center.X, connector.Center.Y);
+            _c25_ dialog = Popup<_c25_>();
+            try { Assert.Equal(connector.ID, dialog._f5d_); }
+            finally { dialog.Close(); }
+        }
+    }
+
+    // Draw > parts list, a click on the page, and the window's update: the table placed there has a
+    // row per part, naming it.
+    [Fact]
+    public void PartsListDrawnByAClickListsTheComponents()
+    {
+        using (var window = MainWindow())
+        {
+            window.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), window, "_f12c3_");
+            window.Show();   // on screen, behind the licence check
+            FTCircuit circ = ValveAndCylinder(window, out FTComponent valve, out FTComponent cylinder);
+            Application.DoEvents();
+            circ.SetChangedFlag();
+            ClickAndRecalculate(window);   // the attribute table the list reads
+            var view = (_c17_)window._f10b2_[0];
+            var panel = (Control)Field(view, "DrawPanel");
+            Point offset = (Point)view.GetType().GetProperty("_f2fb_", Any).GetValue(view);
+            Call(window, "MenuItemDrawPartsList_Click", null, EventArgs.Empty);
+            var at = new MouseEventArgs(MouseButtons.Left, 1, 100 + offset.X, 300 + offset.Y, 0);
+            Call(view, "_f4db_", panel, at);
+            Call(view, "_f4f3_", panel, at);
+            ClickAndRecalculate(window);
+            FTComponent table = circ.Components.Cast<FTComponent>().Single(c => c.GraphProps.text_box != null && c.GraphProps.text_box._f278f_);
+            Assert.Equal(new[] { valve.designation, cylinder.designation }, table.GraphProps.text_box._f2230_.Skip(1).Select(row => row.Split('\t')[1]));
+        }
+    }
+
     // The shipped frame as the page properties apply it: its components on the page, and the
     // page division drawn by the main window's _f12af_ (joined as Load joins it).
     [Fact]
