@@ -135,13 +135,40 @@ public class RegistrationDidacticsTests
                 };
                 timer.Start();
                 ((ToolStripMenuItem)typeof(_c86_).GetField("MenuItemPresentation", Any).GetValue(window)).PerformClick();
-                Assert.Equal(new[] { "", "p1.ct", "p2.ct", "p3.ct" }, File.ReadAllLines(shw));
+                Assert.Equal(new[] { "", "p1.ct", "p2.ct", "p3.ct" }.Select(p => p == "" ? p : Path.DirectorySeparatorChar + Path.Combine("dida", "pneu", "en", p)), File.ReadAllLines(shw));
                 Assert.Equal(Path.Combine(SharedResources._f257c_, "dida", "pneu", "en", "p1.ct"), window._f1202_._f288_.file_name);
                 ((ToolStripMenuItem)typeof(_c86_).GetField("MenuItemSimForward", Any).GetValue(window)).PerformClick();
                 Assert.Equal(Path.Combine(SharedResources._f257c_, "dida", "pneu", "en", "p2.ct"), window._f1202_._f288_.file_name);
             }
         }
         finally { File.Delete(shw); }
+    }
+
+    // Didactics > presentation with pneumatics and electrics installed: the electrics pack
+    // dida/et/en/et.bin opens beside pneu.bin and the dialog lists its pages as a group of their own.
+    [Fact]
+    public void PresentationListsThePagesOfTheElectricsPack()
+    {
+        const System.Reflection.BindingFlags Any = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
+        using (_c86_ window = MainWindow())
+        using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+        {
+            typeof(_c86_).GetField("_f1285_", Any).SetValue(window, new[] { "pneu", "et" });
+            window._f1308_();
+            string[] pages = null;
+            timer.Tick += (s, e) =>
+            {
+                _c4c_ dialog = Application.OpenForms.OfType<_c4c_>().FirstOrDefault(f => f.Visible);
+                if (dialog == null) return;
+                timer.Stop();
+                var tree = (TreeView)typeof(_c4c_).GetField("treeViewAvailable", Any).GetValue(dialog);
+                pages = tree.Nodes.Cast<TreeNode>().Skip(2).SelectMany(n => n.Nodes.Cast<TreeNode>()).Select(n => (string)n.Tag.GetType().GetField("file").GetValue(n.Tag)).ToArray();
+                dialog.DialogResult = DialogResult.Cancel;
+            };
+            timer.Start();
+            ((ToolStripMenuItem)typeof(_c86_).GetField("MenuItemPresentation", Any).GetValue(window)).PerformClick();
+            Assert.Equal(new[] { "p1.ct", "p2.ct", "p3.ct" }.Select(p => Path.Combine(SharedResources._f257c_, "dida", "et", "en", p)), pages);
+        }
     }
 
     // Options > update tab > check for updates, as the main window runs it (_f10d4_/_f10d2_): a

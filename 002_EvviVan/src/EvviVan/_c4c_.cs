@@ -201,11 +201,11 @@ namespace EvviVan
                     }
 
                     string groupName = GalriVia.SharedResources.TransProg("~TechnologyPneumatics");
-                    // Group name comes from substrings of the library folder: "\hyd" gives
-                    // hydraulics, "\et" gives electrics, anything else pneumatics. The "\et" check
+                    // Group name comes from substrings of the library folder: a separator and "hyd"
+                    // gives hydraulics, a separator and "et" electrics, anything else pneumatics. The "et" check
                     // runs last and wins if both appear.
-                    if (bdbFolder.Contains(@"\hyd")) groupName = GalriVia.SharedResources.TransProg("~TechnologyHydraulics");
-                    if (bdbFolder.Contains(@"\et")) groupName = GalriVia.SharedResources.TransProg("~TechnologyElectricsElectronics");
+                    if (bdbFolder.Contains(Path.DirectorySeparatorChar + "hyd")) groupName = GalriVia.SharedResources.TransProg("~TechnologyHydraulics");
+                    if (bdbFolder.Contains(Path.DirectorySeparatorChar + "et")) groupName = GalriVia.SharedResources.TransProg("~TechnologyElectricsElectronics");
                     TreeNode tnGroup = new TreeNode(groupName);
                     foreach (PresentationItem item in AllDomainTopicItems[bdbFolder])
                     {
@@ -615,7 +615,7 @@ namespace EvviVan
                                 if (string.Compare(Path.Combine(bdb._f3159_, Path.GetFileName(item.file)), item.file, true) == 0)
                                 {
                                     found_with_directory = true;
-                                    lines.Add(bdb._f3159_.Substring(bdb._f3159_.LastIndexOf(@"\dida\")) + @"\" + Path.GetFileName(item.file));
+                                    lines.Add(bdb._f3159_.Substring(bdb._f3159_.LastIndexOf(Path.DirectorySeparatorChar + "dida" + Path.DirectorySeparatorChar)) + Path.DirectorySeparatorChar + Path.GetFileName(item.file));
                                 }
                             // Placeholder and user-file rows have an empty file and are skipped,
                             // so they never reach the file.

@@ -71,13 +71,15 @@ namespace GalriVia
             return data == null ? null : new System.Drawing.Bitmap(new MemoryStream(data));
         }
 
-        // names of the entries matching a file pattern with * and ?
+        // the entries matching a file pattern with * and ?, in the folder asked for (as
+        // Directory.GetFiles gives them), so that pages of several packs stay apart; bare
+        // names when no folder is given
         public string[] GetFiles(string path, string pattern)
         {
             Regex match = new Regex("^" + Regex.Escape(pattern).Replace("\\*", ".*").Replace("\\?", ".") + "$", RegexOptions.IgnoreCase);
             List<string> files = new List<string>();
             foreach (string name in entries.Keys)
-                if (match.IsMatch(name)) files.Add(name);
+                if (match.IsMatch(name)) files.Add(path == null ? name : Path.Combine(path, name));
             files.Sort(StringComparer.OrdinalIgnoreCase);
             return files.ToArray();
         }
