@@ -557,6 +557,10 @@ namespace GalriVia
 		    if (srcImage == null)
 			    return null;
 
+		    // At 16 bit a 24 bpp picture becomes RGB 555 (libgdiplus keeps 24 bpp).
+		    if (destDepth == 16 && srcImage.PixelFormat == PixelFormat.Format24bppRgb)
+			    return srcImage.Clone(new Rectangle(0, 0, srcImage.Width, srcImage.Height), PixelFormat.Format16bppRgb555);
+
 		    if (destDepth > 8 || srcImage.PixelFormat != PixelFormat.Format24bppRgb)
 			    return (Bitmap)srcImage.Clone();
 

@@ -220,11 +220,8 @@ namespace EvviVan
 						{
 							// The converted bitmap replaces bmp and the original is disposed, so
 							// the caller must only use the returned bitmap. The resolution is
-							// copied so the saved file keeps its DPI. At 16 bit a 24 bpp picture
-							// becomes RGB 555 (libgdiplus keeps 24 bpp).
-							Bitmap bmp_tmp = (_BitsPerPixel == 16 && bmp.PixelFormat == System.Drawing.Imaging.PixelFormat.Format24bppRgb)
-								? bmp.Clone(new Rectangle(0, 0, bmp.Width, bmp.Height), System.Drawing.Imaging.PixelFormat.Format16bppRgb555)
-								: GalriVia._c164_.ReduceColorDepth(bmp, _BitsPerPixel);
+							// copied so the saved file keeps its DPI.
+							Bitmap bmp_tmp = GalriVia._c164_.ReduceColorDepth(bmp, _BitsPerPixel);
 							if (bmp_tmp != null && bmp_tmp != bmp)
 							{
 								bmp_tmp.SetResolution(bmp.HorizontalResolution, bmp.VerticalResolution);
