@@ -247,6 +247,18 @@ namespace GalriVia
 
 			public _sf_[] lines;
 
+			// Each column by its text and by its id; when two columns share a key, the later wins.
+			public System.Collections.Generic.Dictionary<string, int> ColumnIndex()
+			{
+				System.Collections.Generic.Dictionary<string, int> index = new System.Collections.Generic.Dictionary<string, int>();
+				for (int i = 0; _f209e_ != null && i < _f209e_.Length; i++)
+				{
+					if (!string.IsNullOrEmpty(_f209e_[i].text)) index[_f209e_[i].text] = i;
+					if (!string.IsNullOrEmpty(_f209e_[i]._f91d_)) index[_f209e_[i]._f91d_] = i;
+				}
+				return index;
+			}
+
 			public static bool _f209f_(System.Collections.Generic.Dictionary<string, bool> added_headers, string text)
 			{
 				return (added_headers.ContainsKey(text));

@@ -29,13 +29,8 @@ namespace GalriVia
             bool ok = true;
             // The cells come from the circuit's attribute table (_f2121_) as the parts-list view
             // reads them: columns by text or id, a row per component ID, past the +/- mark.
-            Dictionary<string, int> index = new Dictionary<string, int>();
+            Dictionary<string, int> index = circ._f2121_.ColumnIndex();
             Dictionary<long, string[]> cells = new Dictionary<long, string[]>();
-            for (int i = 0; circ._f2121_._f209e_ != null && i < circ._f2121_._f209e_.Length; i++)
-            {
-                if (!string.IsNullOrEmpty(circ._f2121_._f209e_[i].text)) index[circ._f2121_._f209e_[i].text] = i;
-                if (!string.IsNullOrEmpty(circ._f2121_._f209e_[i]._f91d_)) index[circ._f2121_._f209e_[i]._f91d_] = i;
-            }
             foreach (FTCircuit._sf_ line in circ._f2121_.lines ?? new FTCircuit._sf_[0])
                 if (line._f209b_ is FTComponent) cells[line._f209b_.ID] = line.columns;
             foreach (FTComponent comp in circ.Components)

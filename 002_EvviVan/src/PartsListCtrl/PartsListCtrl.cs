@@ -117,12 +117,7 @@ namespace PartsListCtrl
 				}
 				foreach (FTCircuit c in circuits)
 				{
-					Dictionary<string, int> index = new Dictionary<string, int>();
-					for (int i = 0; i < c._f2121_._f209e_.Length; i++)
-					{
-						if (!string.IsNullOrEmpty(c._f2121_._f209e_[i].text)) index[c._f2121_._f209e_[i].text] = i;
-						if (!string.IsNullOrEmpty(c._f2121_._f209e_[i]._f91d_)) index[c._f2121_._f209e_[i]._f91d_] = i;
-					}
+					Dictionary<string, int> index = c._f2121_.ColumnIndex();
 					foreach (FTCircuit._sf_ line in c._f2121_.lines)
 					{
 						if (!(line._f209b_ is FTComponent)) continue;
