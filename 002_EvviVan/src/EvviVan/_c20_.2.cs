@@ -40,7 +40,7 @@ namespace EvviVan
             Controls.Add(tree);
             picker.Dock = DockStyle.Top;
             picker.DropDownStyle = ComboBoxStyle.DropDownList;
-            picker.SelectionChangeCommitted += delegate { if (picker.SelectedIndex >= 0) _f72b_(libraries[picker.SelectedIndex]); };
+            picker.SelectedIndexChanged += delegate { if (picker.SelectedIndex >= 0 && libraries[picker.SelectedIndex] != shown) _f72b_(libraries[picker.SelectedIndex]); };
             Controls.Add(picker);
             _f6cb_ = new FTProject((string)null);
             _f6cb_._f32a9_ = new FTTreeNode(null);
