@@ -272,6 +272,102 @@ public class PropertyDialogsEditingTests
         }
     }
 
+    // A parts-list table drawn on the page of the window on screen (behind the licence check),
+    // recalculated, and opened as its double-click opens it: its window (_ca6_) with the list of
+    // the table's settings.
+    static _ca6_ PartsListTableWindow(_c86_ window, out FTCircuit circ, out FTComponent valve)
+    {
+        window.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), window, "_f12c3_");
+        window.Show();
+        circ = ValveAndCylinder(window, out valve, out _);
+        valve._f2ae9_ = new System.Collections.Generic.List<FTComponent.ComponentAttribute> { new FTComponent.ComponentAttribute("Supplier", "ACME", "") };
+        Application.DoEvents();
+        circ.SetChangedFlag();
+        ClickAndRecalculate(window);
+        var view = (_c17_)window._f10b2_[0];
+        Point offset = (Point)view.GetType().GetProperty("_f2fb_", Any).GetValue(view);
+        Call(window, "MenuItemDrawPartsList_Click", null, EventArgs.Empty);
+        var at = new MouseEventArgs(MouseButtons.Left, 1, 100 + offset.X, 300 + offset.Y, 0);
+        Call(view, "_f4db_", Field(view, "DrawPanel"), at);
+        Call(view, "_f4f3_", Field(view, "DrawPanel"), at);
+        ClickAndRecalculate(window);
+        window._f10e5_[circ._f2141_(null)] = new System.Collections.Generic.List<_c1eb_._c1f1_>();   // its catalogue, as Load's worker loads it (none ships)
+        window._f4ed_(circ, circ.Components.Cast<FTComponent>().Single(c => c.GraphProps.text_box != null && c.GraphProps.text_box._f278f_));   // what its double-click calls
+        return Popup<_ca6_>();
+    }
+
+    static ToolStripItem Command(ListView list, string key) => list.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == SharedResources.TransProg(key));
+
+    // The table window's properties command: listing only the designation and a user attribute,
+    // OK, leaves the window's list and, recalculated, the table with just those columns.
+    [Fact]
+    public void PartsListTableWindowOpensTheTableSettings()
+    {
+        using (var window = MainWindow())
+        using (var timer = new Timer { Interval = 100 })
+        using (_ca6_ table_window = PartsListTableWindow(window, out FTCircuit circ, out FTComponent valve))
+        {
+            var list = (ListView)Field(table_window._f2ec_, "list");
+            timer.Tick += (s, e) =>
+            {
+                var d = Application.OpenForms.OfType<_ca8_>().FirstOrDefault();
+                if (d == null) return;
+                timer.Stop();
+                ((RadioButton)Field(d, "_f1b58_")).Checked = true;
+                var box = (CheckedListBox)Field(d, "checkedListBoxAttributes");
+                for (int i = 0; i < box.Items.Count; i++) box.SetItemChecked(i, new[] { FTConst._f2f9c_, "Supplier" }.Contains((string)Field(box.Items[i], "str")));
+                d.ButtonOK.PerformClick();
+            };
+            timer.Start();
+            Command(list, "~MenuItemPartsListProps").PerformClick();
+
+            string[] titles = { SharedResources._f25b8_(FTConst._f2f9c_, circ._f2141_(null)), "Supplier" };
+            Assert.Equal(titles, list.Columns.Cast<ColumnHeader>().Select(c => c.Text));
+            ClickAndRecalculate(window);
+            FTComponent table = circ.Components.Cast<FTComponent>().Single(c => c.GraphProps.text_box != null && c.GraphProps.text_box._f278f_);
+            Assert.Equal(string.Join("\t", titles), table.GraphProps.text_box._f2230_[0]);
+            Assert.Equal(valve.designation + "\tACME", table.GraphProps.text_box._f2230_[1]);
+        }
+    }
+
+    // The table window's export command: the file named in the save dialog, OK in the export
+    // options, holds the list's rows.
+    [Fact]
+    public void PartsListTableWindowExportsItsList()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "evvivan-parts-list.txt");
+        File.Delete(file);
+        try
+        {
+            using (var window = MainWindow())
+            using (var timer = new Timer { Interval = 100 })
+            using (_ca6_ table_window = PartsListTableWindow(window, out _, out _))
+            {
+                var list = (ListView)Field(table_window._f2ec_, "list");
+                timer.Tick += (s, e) =>
+                {
+                    Form save = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
+                    if (save != null)
+                    {
+                        object fileDialog = Field(save, "owner");
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(fileDialog)).Text = file;
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(fileDialog)).PerformClick();
+                    }
+                    EvviVan._ca7_ options = Application.OpenForms.OfType<EvviVan._ca7_>().FirstOrDefault();
+                    if (options == null) return;
+                    timer.Stop();
+                    ((Button)options.AcceptButton).PerformClick();
+                };
+                timer.Start();
+                Command(list, "~MenuItemExportCircuit").PerformClick();
+
+                Assert.Equal(list.Items.Cast<ListViewItem>().Select(i => string.Join(window._f11e2_._f11b7_.ToString(), i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text))),
+                    File.ReadAllLines(file));
+            }
+        }
+        finally { File.Delete(file); }
+    }
+
     [Fact]
     public void NewTerminalStripIsListedAndItsTerminalsFill()
     {

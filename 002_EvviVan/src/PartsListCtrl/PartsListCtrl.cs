@@ -75,6 +75,13 @@ namespace PartsListCtrl
 			list.View = View.Details;
 			list.FullRowSelect = true;
 			list.Dock = DockStyle.Fill;
+			// The list's commands, as the main window has them for the parts-list view: the
+			// settings (of the parts-list component id, or of the circuit when id names none),
+			// the export to a text file, and the circuit view.
+			list.ContextMenuStrip = new ContextMenuStrip();
+			list.ContextMenuStrip.Items.Add(SharedResources.TransProg("~MenuItemPartsListProps"), null, delegate { props(settings, this, circ, circ._f3e2_(this.id)); });
+			list.ContextMenuStrip.Items.Add(SharedResources.TransProg("~MenuItemExportCircuit"), null, delegate { export(this, circ); });
+			list.ContextMenuStrip.Items.Add(SharedResources.TransProg("~MenuItemViewCircuitDiagram"), null, delegate { set_circuit_view(circ); update_menu(); });
 			Controls.Add(list);
 		}
 
