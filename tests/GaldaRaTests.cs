@@ -22,35 +22,13 @@ public class GaldaRaTests
     const string RenveviaKey = @"HKEY_CURRENT_USER\Software\Zallevia Didactic\RENVEVIA";
     const string FsimPKey = @"HKEY_CURRENT_USER\Software\Zallevia Didactic\FLUIDSIM_P5";
 
-    // The tray program of the running test: like Main, each runs its own message loop.
+    // The tray program of the running test: like Main, each runs its own message loop, the only
+    // one in the process (two loops reading one X display at once crash Mono in XFilterEvent).
     static Control Sync;
     static Thread TrayThread;
 
-    // Mono posts every WindowsFormsSynchronizationContext (BackgroundWorker and WebClient events)
-    // to one control, made on the thread that first used the class, which may be gone: a control
-    // on a thread that outlives the tests takes its place.
-    static readonly Thread ContextThread = StartContextThread();
-
-    static Thread StartContextThread()
-    {
-        var ready = new ManualResetEvent(false);
-        var thread = new Thread(() =>
-        {
-            var invoker = new Control();
-            invoker.CreateControl();
-            typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic)?.SetValue(null, invoker);
-            ready.Set();
-            Application.Run();
-        }) { IsBackground = true };
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.Start();
-        ready.WaitOne();
-        return thread;
-    }
-
     static TrayApp StartTray()
     {
-        GC.KeepAlive(ContextThread);
         TrayApp tray = null;
         var created = new ManualResetEvent(false);
         var thread = new Thread(() =>
@@ -58,10 +36,15 @@ public class GaldaRaTests
             var sync = new Control();
             sync.CreateControl();
             Sync = sync;
+            // Mono posts every WindowsFormsSynchronizationContext (BackgroundWorker and WebClient
+            // events) to one control, made on the thread that first used the class, which may be
+            // gone: this thread's control takes its place, as Main's thread is the program's. It
+            // is not disposed: a post after the loop ends then lies unread, where a disposed
+            // control would make its window anew on the posting thread.
+            typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic)?.SetValue(null, sync);
             tray = new TrayApp();
             created.Set();
             Application.Run(tray);
-            sync.Dispose();
         }) { IsBackground = true };
         thread.SetApartmentState(ApartmentState.STA);
         thread.Start();
