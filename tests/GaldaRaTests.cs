@@ -335,6 +335,34 @@ public class GaldaRaTests
         }
     }
 
+    // Two messages bring the vertical scroll bar: each still fits beside it (no horizontal bar),
+    // so its X shows where a click reaches it.
+    [Fact]
+    public void HistoryMessagesFitBesideTheScrollBarAndOneClosesByItsButton()
+    {
+        TrayApp tray = StartTray();
+        try
+        {
+            var history = (MessageHistoryDisplay)Field(tray, "fMsgDisplay");
+            var panel = Ui(() => Find<FlowLayoutPanel>(history, "messagesPanel"));
+            Ui(() =>
+            {
+                history.AddMessage("Admin", "Server restart at noon");
+                history.AddMessage("Admin", "Save your circuits");
+                ((MenuItem)Field(tray, "fMessagesTrayMenuItem")).PerformClick();
+            });
+            WaitUntil(() => Ui(() => panel.VerticalScroll.Visible));
+            Assert.False(Ui(() => panel.HorizontalScroll.Visible));
+
+            Ui(() => Find<Button>(panel.Controls[0], "closeButton").PerformClick());
+            Assert.Equal("Save your circuits", Ui(() => Find<RichTextBox>(panel.Controls.Cast<Control>().Single(), "messageBox").Text));
+        }
+        finally
+        {
+            CloseTray(tray);
+        }
+    }
+
     [Fact]
     public void ChatSendsTextAndFileAndDownloadsTheAdminsAttachment()
     {

@@ -18,6 +18,9 @@ namespace GaldaRa
         {
             InitializeComponent();
             ASLang.Translate(this);
+            // Windows resizes the panel when its vertical scroll bar comes or goes; Mono only lays
+            // it out, so the messages follow the bar from there too.
+            messagesPanel.Layout += messagesPanel_Resize;
         }
 
 
@@ -36,9 +39,9 @@ namespace GaldaRa
             msgBox.CloseButtonClicked += msgBox_CloseButtonClicked;
             messagesPanel.Controls.Add(msgBox);
 
-            // The width is set after the control is added, so it matches the panel's current
-            // client width.
-            msgBox.Width = messagesPanel.ClientSize.Width;
+            // The width is set after the control is added, so it matches the width the panel
+            // shows now.
+            msgBox.Width = ShownWidth;
 
             // scroll to last.
             NativeMethods.SendMessage(messagesPanel.Handle, Globals.WM_VSCROLL, (IntPtr)
@@ -49,6 +52,8 @@ namespace GaldaRa
         {
             // The control is only taken out of the panel; it is not disposed here.
             messagesPanel.Controls.Remove((sender as MessageControl));
+            // Mono raises Layout before it hides a scroll bar that is no longer needed.
+            messagesPanel_Resize(messagesPanel, EventArgs.Empty);
         }
 
 
@@ -81,6 +86,10 @@ namespace GaldaRa
             Hide();
         }
 
+        // The width the panel shows beside its vertical scroll bar: Windows leaves the bar out of
+        // the client size, Mono counts it in; the panel has no border.
+        int ShownWidth => messagesPanel.Width - (messagesPanel.VerticalScroll.Visible ? SystemInformation.VerticalScrollBarWidth : 0);
+
         private void messagesPanel_Resize(object sender, EventArgs e)
         {
             // Layout is held back while every message is resized, so the panel lays out once
@@ -88,8 +97,8 @@ namespace GaldaRa
             messagesPanel.SuspendLayout();
             foreach (Control c in messagesPanel.Controls)
             {
-                // One pixel narrower than the client area, unlike the width set in AddMessage.
-                c.Width = messagesPanel.ClientSize.Width - 1;
+                // One pixel narrower than the width shown, unlike the width set in AddMessage.
+                c.Width = ShownWidth - 1;
             }
             messagesPanel.ResumeLayout();
         }
