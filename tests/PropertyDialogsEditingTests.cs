@@ -232,6 +232,23 @@ public class PropertyDialogsEditingTests
         }
     }
 
+    // Answers the parts-list settings dialog (_ca8_) once it shows: only the designation and the
+    // user attribute "Supplier" listed, OK.
+    static void ChooseDesignationAndSupplier(Timer timer)
+    {
+        timer.Tick += (s, e) =>
+        {
+            var d = Application.OpenForms.OfType<_ca8_>().FirstOrDefault();
+            if (d == null) return;
+            timer.Stop();
+            ((RadioButton)Field(d, "_f1b58_")).Checked = true;
+            var box = (CheckedListBox)Field(d, "checkedListBoxAttributes");
+            for (int i = 0; i < box.Items.Count; i++) box.SetItemChecked(i, new[] { FTConst._f2f9c_, "Supplier" }.Contains((string)Field(box.Items[i], "str")));
+            d.ButtonOK.PerformClick();
+        };
+        timer.Start();
+    }
+
     // Project > parts-list properties: listing only the designation and a user attribute, OK,
     // leaves the view with just those columns, one row per part (those shown in parts lists).
     [Fact]
@@ -252,17 +269,7 @@ public class PropertyDialogsEditingTests
             Assert.Contains("Supplier", list.Columns.Cast<ColumnHeader>().Select(c => c.Text));
             Assert.True(list.Columns.Count > 2);
 
-            timer.Tick += (s, e) =>
-            {
-                var d = Application.OpenForms.OfType<_ca8_>().FirstOrDefault();
-                if (d == null) return;
-                timer.Stop();
-                ((RadioButton)Field(d, "_f1b58_")).Checked = true;
-                var box = (CheckedListBox)Field(d, "checkedListBoxAttributes");
-                for (int i = 0; i < box.Items.Count; i++) box.SetItemChecked(i, new[] { FTConst._f2f9c_, "Supplier" }.Contains((string)Field(box.Items[i], "str")));
-                d.ButtonOK.PerformClick();
-            };
-            timer.Start();
+            ChooseDesignationAndSupplier(timer);
             // what Project > parts-list properties (_f1444_) calls on the active window
             Assert.True(window._ca8_(circ.PartsListSettings, view._f2ec_, circ, null, EvviVan._ca8_._f1b31_._e75_));
 
@@ -308,17 +315,7 @@ public class PropertyDialogsEditingTests
         using (_ca6_ table_window = PartsListTableWindow(window, out FTCircuit circ, out FTComponent valve))
         {
             var list = (ListView)Field(table_window._f2ec_, "list");
-            timer.Tick += (s, e) =>
-            {
-                var d = Application.OpenForms.OfType<_ca8_>().FirstOrDefault();
-                if (d == null) return;
-                timer.Stop();
-                ((RadioButton)Field(d, "_f1b58_")).Checked = true;
-                var box = (CheckedListBox)Field(d, "checkedListBoxAttributes");
-                for (int i = 0; i < box.Items.Count; i++) box.SetItemChecked(i, new[] { FTConst._f2f9c_, "Supplier" }.Contains((string)Field(box.Items[i], "str")));
-                d.ButtonOK.PerformClick();
-            };
-            timer.Start();
+            ChooseDesignationAndSupplier(timer);
             Command(list, "~MenuItemPartsListProps").PerformClick();
 
             string[] titles = { SharedResources._f25b8_(FTConst._f2f9c_, circ._f2141_(null)), "Supplier" };
