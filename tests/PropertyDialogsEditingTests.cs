@@ -190,15 +190,7 @@ public class PropertyDialogsEditingTests
             Application.DoEvents();
             circ.SetChangedFlag();
             ClickAndRecalculate(window);   // the attribute table the list reads
-            var view = (_c17_)window._f10b2_[0];
-            var panel = (Control)Field(view, "DrawPanel");
-            Point offset = (Point)view.GetType().GetProperty("_f2fb_", Any).GetValue(view);
-            Call(window, "MenuItemDrawPartsList_Click", null, EventArgs.Empty);
-            var at = new MouseEventArgs(MouseButtons.Left, 1, 100 + offset.X, 300 + offset.Y, 0);
-            Call(view, "_f4db_", panel, at);
-            Call(view, "_f4f3_", panel, at);
-            ClickAndRecalculate(window);
-            FTComponent table = circ.Components.Cast<FTComponent>().Single(c => c.GraphProps.text_box != null && c.GraphProps.text_box._f278f_);
+            FTComponent table = DrawPartsListTable(window, circ);
             Assert.Equal(new[] { valve.designation, cylinder.designation }, table.GraphProps.text_box._f2230_.Skip(1).Select(row => row.Split('\t')[1]));
         }
     }
@@ -279,6 +271,21 @@ public class PropertyDialogsEditingTests
         }
     }
 
+    // Draw > parts list, a click on the page of the first circuit window and the window's update:
+    // gives the table placed there.
+    static FTComponent DrawPartsListTable(_c86_ window, FTCircuit circ)
+    {
+        var view = (_c17_)window._f10b2_[0];
+        var panel = (Control)Field(view, "DrawPanel");
+        Point offset = (Point)view.GetType().GetProperty("_f2fb_", Any).GetValue(view);
+        Call(window, "MenuItemDrawPartsList_Click", null, EventArgs.Empty);
+        var at = new MouseEventArgs(MouseButtons.Left, 1, 100 + offset.X, 300 + offset.Y, 0);
+        Call(view, "_f4db_", panel, at);
+        Call(view, "_f4f3_", panel, at);
+        ClickAndRecalculate(window);
+        return circ.Components.Cast<FTComponent>().Single(c => c.GraphProps.text_box != null && c.GraphProps.text_box._f278f_);
+    }
+
     // A parts-list table drawn on the page of the window on screen (behind the licence check),
     // recalculated, and opened as its double-click opens it: its window (_ca6_) with the list of
     // the table's settings.
@@ -291,15 +298,9 @@ public class PropertyDialogsEditingTests
         Application.DoEvents();
         circ.SetChangedFlag();
         ClickAndRecalculate(window);
-        var view = (_c17_)window._f10b2_[0];
-        Point offset = (Point)view.GetType().GetProperty("_f2fb_", Any).GetValue(view);
-        Call(window, "MenuItemDrawPartsList_Click", null, EventArgs.Empty);
-        var at = new MouseEventArgs(MouseButtons.Left, 1, 100 + offset.X, 300 + offset.Y, 0);
-        Call(view, "_f4db_", Field(view, "DrawPanel"), at);
-        Call(view, "_f4f3_", Field(view, "DrawPanel"), at);
-        ClickAndRecalculate(window);
+        FTComponent table = DrawPartsListTable(window, circ);
         window._f10e5_[circ._f2141_(null)] = new System.Collections.Generic.List<_c1eb_._c1f1_>();   // its catalogue, as Load's worker loads it (none ships)
-        window._f4ed_(circ, circ.Components.Cast<FTComponent>().Single(c => c.GraphProps.text_box != null && c.GraphProps.text_box._f278f_));   // what its double-click calls
+        window._f4ed_(circ, table);   // what its double-click calls
         return Popup<_ca6_>();
     }
 
