@@ -163,7 +163,7 @@ namespace RegCtrl
             {
                 string strRegex = @"^([a-zA-Z0-9_\-\.]+)@((\[[0-9]{1,3}" +
                     @"\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([a-zA-Z0-9\-]+\" +
-                    @".)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$";
+                    @".)+))([a-zA-Z]{2,}|[0-9]{1,3})(\]?)$";
                 System.Text.RegularExpressions.Regex re = new System.Text.RegularExpressions.Regex(strRegex);
                 if (re.IsMatch(inputEmail))
                     return (true);
