@@ -32,6 +32,7 @@ public sealed class DDEConnection : IDisposable
    private EventHandler                fEvDC;
 
    private DdeClient                   fDdeClient;
+   private bool                        fDisposed = false;
 
    /// <summary>
    /// Unread results per upper-cased item name, each capped at fDataBufCapacity; guarded by locking
@@ -556,6 +557,10 @@ public sealed class DDEConnection : IDisposable
 
       lock(fActiveClients)
       {
+         if(fDisposed)
+            return;
+         fDisposed = true;
+
          // The last owner disposes the client; earlier owners only detach their subscriptions and
          // pending requests.
          fActiveClients[this.fDdeClient]--;
@@ -661,7 +666,19 @@ public sealed class DDEConnection : IDisposable
       }
 
       // Unlike Read, the bytes keep their trailing NULs here; fAppendToReadData trims them.
-      fAppendToReadData(req.Item, fEncoding.GetString(fDdeClient.EndRequest(ar)));
+      byte[]  response;
+      try
+      {
+         response = fDdeClient.EndRequest(ar);
+      }
+      catch(Exception e)
+      {
+         if(e is ArgumentException || e is ArgumentNullException || e is DdeException)
+            return;
+         throw;
+      }
+
+      fAppendToReadData(req.Item, fEncoding.GetString(response));
    }
 
 
