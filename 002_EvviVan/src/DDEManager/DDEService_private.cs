@@ -208,7 +208,9 @@ internal sealed class DDEService_private : DdeServer
 					default:
 						// keepLastData leaves the final entry in place. With buffer A,B, three
 						// requests return A, B, B.
-						ret = fGetNextData(fServerData, topic, item, /*keepLastData*/true);
+						ret = fIsReservedItem(item)
+							? null
+							: fGetNextData(fServerData, topic, item, /*keepLastData*/true);
 						break;
 				}
 
