@@ -371,11 +371,11 @@ namespace DsgnCtrl {
           compDesignation = parsed;
           // An inherit box stays checked only if the parsed part equals the inherited value just
           // shown. A part that differs becomes an own value.
-          if (textBoxInstallation.Text != parsed._f668_ && checkBoxInheritInstallation.Checked) checkBoxInheritInstallation.Checked = false;
+          if (textBoxInstallation.Text != parsed._f668_ || !checkBoxInheritInstallation.Checked) checkBoxInheritInstallation.Checked = false;
           else checkBoxInheritInstallation.Checked = true;
-          if (textBoxCircuit.Text != parsed._f66a_ && checkBoxInheritCircuit.Checked) checkBoxInheritCircuit.Checked = false;
+          if (textBoxCircuit.Text != parsed._f66a_ || !checkBoxInheritCircuit.Checked) checkBoxInheritCircuit.Checked = false;
           else checkBoxInheritCircuit.Checked = true;
-          if (textBoxLocation.Text != parsed._f669_ && checkBoxInheritLocation.Checked) checkBoxInheritLocation.Checked = false;
+          if (textBoxLocation.Text != parsed._f669_ || !checkBoxInheritLocation.Checked) checkBoxInheritLocation.Checked = false;
           else checkBoxInheritLocation.Checked = true;
           textBoxInstallation.Text = parsed._f668_;
           textBoxCircuit.Text = parsed._f66a_;
