@@ -1490,6 +1490,8 @@ namespace EasyPort
                             // input mode
                             if ((_modules_used[pad]._detect & AttachedObjects.DigitalIn1) == AttachedObjects.DigitalIn1 || (_modules_used[pad]._detect & AttachedObjects.DigitalIn2) == AttachedObjects.DigitalIn2)
                             {
+                                bool earlier_ok = success;
+
                                 if ((_modules_used[pad]._detect & AttachedObjects.DigitalIn1) == AttachedObjects.DigitalIn1)
                                 {
                                     // Turns on change reports for port 1; the reply carries the
@@ -1504,8 +1506,8 @@ namespace EasyPort
 
                                         if (iStart >= 0)
                                         {
-                                            // Success is set back to true here, which also clears
-                                            // a failure from earlier setup steps.
+                                            // Success is set back to true here; a failure from
+                                            // earlier setup steps is restored after the probe.
                                             success = true;
 
                                             string ss = this._txBuffer.ToString().Substring(iStart + sub.Length, 2);
@@ -1541,6 +1543,9 @@ namespace EasyPort
                                         }
                                     }
                                 }
+
+                                success = success && earlier_ok;
+                                earlier_ok = success;
 
                                 if ((_modules_used[pad]._detect & AttachedObjects.DigitalIn2) == AttachedObjects.DigitalIn2)
                                 {
@@ -1589,6 +1594,8 @@ namespace EasyPort
                                     }
                                 }
                                 
+
+                                success = success && earlier_ok;
 
                                 // Mode 01 switches the module to report its inputs.
                                 if (!_CheckCommand("MT" + module_str + "=01", "T" + module_str + "=01"))  // input mode 
@@ -1647,8 +1654,7 @@ namespace EasyPort
                             _feedback_thread.RunWorkerAsync();
                         }
 
-                        // Success only reflects the last steps that set it, since later successes
-                        // overwrite earlier failures.
+                        // Success is false if any setup step failed.
                         return success;
                     }
                 }
