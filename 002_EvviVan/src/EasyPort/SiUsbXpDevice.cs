@@ -115,9 +115,14 @@ namespace EasyPort
 		public Boolean Close()
 		{
 			// With no handle there is nothing to close, so this reports false rather than success.
-			// The field is not reset afterwards, so IsOpen stays true after a successful close.
+			// The field is reset after a successful close, so IsOpen then reports false.
 			if (this.handle != IntPtr.Zero)
-				return SI_Close(this.handle) == 0;
+			{
+				Boolean closed = SI_Close(this.handle) == 0;
+				if (closed)
+					this.handle = IntPtr.Zero;
+				return closed;
+			}
 			return false;
 		}
 
