@@ -56,6 +56,7 @@ namespace EvviVan
 		private static TreeNode GetSubTree(int root, string[] files, ref int index, _c1bb_ pb, Dictionary<string, string> trans_dic)
 		{
 			var a = new TreeNode();
+			var start = index;
 			try
 			{	byte[] bytes;
 				_c1a4_._s37_ info;
@@ -100,7 +101,7 @@ namespace EvviVan
 					a.SelectedImageIndex = 3;
 				}
 			} catch
-			{
+			{	if(index==start) index++;
 			}
 			// When reading a page fails, a partly filled node is still returned, and the caller
 			// adds it like any other.
