@@ -212,10 +212,9 @@ namespace EvviVan
             {
                 double thickness = -1;
 
-                // Assigned before the component loop because the mixed-value return inside it
-                // leaves before the lines are fetched. In that case the caller gets an empty line
-                // list.
-                sel_lines = new List<FTLine>();
+                // Fetched before the component loop so that the mixed-value return inside it
+                // still hands the caller the selected lines.
+                sel_lines = _f1202_._f288_._f24c7_(-1);
 
                 sel_comps = _f1202_._f288_._f24ca_(-1);
                 if (sel_comps.Count > 0)
@@ -232,7 +231,6 @@ namespace EvviVan
                         }
                 }
 
-                sel_lines = _f1202_._f288_._f24c7_(-1);
                 if (sel_lines.Count > 0)
                 {
                     foreach (var l in sel_lines)
@@ -402,7 +400,7 @@ namespace EvviVan
             {
                 LineStyle LineStyle = LineStyle.STY_NO_VALUE;
 
-                sel_lines = new List<FTLine>();
+                sel_lines = _f1202_._f288_._f24c7_(-1);
 
                 sel_comps = _f1202_._f288_._f24ca_(-1);
                 if (sel_comps.Count > 0)
@@ -418,7 +416,6 @@ namespace EvviVan
                             else if (LineStyle != in_graph[0].style) return LineStyle.STY_NO_VALUE;
                         }
                 }
-                sel_lines = _f1202_._f288_._f24c7_(-1);
                 if (sel_lines.Count > 0)
                 {
                     foreach (var l in sel_lines)
@@ -574,7 +571,7 @@ namespace EvviVan
             {
                 Color sel_color = Color.Transparent;
 
-                sel_lines = new List<FTLine>();
+                sel_lines = _f1202_._f288_._f24c7_(-1);
 
                 sel_comps = _f1202_._f288_._f24cb_(-1);
                 if (sel_comps.Count > 0)
@@ -601,7 +598,6 @@ namespace EvviVan
                     }
                 }
 
-                sel_lines = _f1202_._f288_._f24c7_(-1);
                 if (sel_lines.Count > 0)
                 {
                     foreach (var l in sel_lines)
