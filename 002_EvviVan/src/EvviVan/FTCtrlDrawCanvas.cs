@@ -397,10 +397,10 @@ namespace EvviVan
 					}
 				}
 
-				// Integer division truncates, and the result is then doubled. For example, 23.7
-				// becomes 23 / 5 * 10 = 40, and -7.9 becomes -7 / 5 * 10 = -10.
-				min_y = (int)min_y / 5 * 10;
-				max_y = (int)max_y / 5 * 10;
+				// The limits are rounded outward to multiples of 5. For example, a maximum of 23.7
+				// becomes 25, and a minimum of -7.9 becomes -10.
+				min_y = Math.Floor(min_y / 5) * 5;
+				max_y = Math.Ceiling(max_y / 5) * 5;
 				double min_value = GalriVia.FTConvert._f302c_(100,
 					GalriVia.FTConvert._f302a_(unitstr_F));
 				// The axis span is kept at least as wide as 100 in the force unit. It grows by
@@ -465,12 +465,12 @@ namespace EvviVan
 					FTConvert._f3006_(unitstr_tp));
 				// Keeps the time axis at least 0.001 in the tp unit wide. This also covers the
 				// case where no points were parsed.
-				if (max_x < min_x) max_x = max_x + min_x;
+				if (max_x < min_x) max_x = min_x;
 
-				// The same truncate-and-double rounding as for the force profile. For example,
-				// 12.4 becomes 20.
-				min_y = (int)min_y / 5 * 10;
-				max_y = (int)max_y / 5 * 10;
+				// The same outward rounding as for the force profile. For example, a maximum of
+				// 12.4 becomes 15.
+				min_y = Math.Floor(min_y / 5) * 5;
+				max_y = Math.Ceiling(max_y / 5) * 5;
 				double min_value = GalriVia.FTConvert._f3050_(100,
 					GalriVia.FTConvert._f304e_(unitstr_up));
 				if (max_y - min_y < min_value)
