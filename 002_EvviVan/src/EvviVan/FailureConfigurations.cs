@@ -464,7 +464,7 @@ namespace EvviVan
                 #endregion component
                 #region connectors
                     // Lines are found through the connectors of each component. A line connected
-                    // to several components may be added more than once. The shared try block
+                    // to several components is added only once. The shared try block
                     // means one failing component also skips its lines.
                     foreach (FTConnector con in comp)
                         if (con.line != null && !error_objs.ContainsKey(con.line.ID) &&
@@ -490,6 +490,7 @@ namespace EvviVan
                                     row.Tag = con.line;
 
                                     rows.Add(row);
+                                    error_objs[con.line.ID] = true;
                                 }
                             }
                         }
