@@ -197,7 +197,11 @@ namespace EvviVan
 			{
 				if (_image_list != null)
 				{
-					SaveTIFFFile(file_name, _image_list, lines, (int)bmp.VerticalResolution, _BitsPerPixel, format, alpha, bw);
+					if (!SaveTIFFFile(file_name, _image_list, lines, (int)bmp.VerticalResolution, _BitsPerPixel, format, alpha, bw))
+					{
+						bmp.Dispose();
+						return null;
+					}
 					// A cancelled export leaves a partial file, so it is removed.
 					if (bw != null && bw.CancellationPending) File.Delete(file_name);
 				}
@@ -210,7 +214,11 @@ namespace EvviVan
 						using (MemoryStream strip = new MemoryStream())
 						{
 							bmp.Save(strip, System.Drawing.Imaging.ImageFormat.Bmp);
-							SaveTIFFFile(file_name, new List<MemoryStream> { strip }, bmp.Height, (int)bmp.VerticalResolution, _BitsPerPixel, format, false, bw);
+							if (!SaveTIFFFile(file_name, new List<MemoryStream> { strip }, bmp.Height, (int)bmp.VerticalResolution, _BitsPerPixel, format, false, bw))
+							{
+								bmp.Dispose();
+								return null;
+							}
 						}
 						return bmp;
 					}
@@ -245,6 +253,8 @@ namespace EvviVan
 			}
 			catch
 			{
+				if (bmp != null) bmp.Dispose();
+				bmp = null;
 			}
 			return bmp;
 		}
