@@ -117,7 +117,7 @@ namespace EvviVan
 			// The label option is only preselected while it is visible. Otherwise _e1d4_ falls
 			// through to Pneumatic.
 			if (connectionType == FTObject._c297_.Electric) radioButtonElectric.Checked = true;
-			else if (radioButtonElectricLabel.Visible && connectionType == FTObject._c297_._e1d4_) radioButtonElectricLabel.Checked = true;
+			else if (!isLine && !isPotential && connectionType == FTObject._c297_._e1d4_) radioButtonElectricLabel.Checked = true;
 			else if (connectionType == FTObject._c297_.Hydraulic) radioButtonHydraulic.Checked = true;
 			else if (connectionType == FTObject._c297_.Digital) radioButtonDigital.Checked = true;
 			else if (connectionType == FTObject._c297_.Grafcet) radioButtonGrafcet.Checked = true;
