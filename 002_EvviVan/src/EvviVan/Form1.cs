@@ -40,6 +40,7 @@ namespace EvviVan
                 }
             }
 
+            FTProject orig_prj = prj;
             RegistryKey key = _c1af_.OpenSubKey(
                 Path.Combine(RegKeyCustomOptions, "AutoSaveTiff"));
             if (key != null)
@@ -123,6 +124,7 @@ namespace EvviVan
 
             // The PDF block is checked on its own, after the TIFF block. Both files can be written
             // for one save.
+            prj = orig_prj;
             key = _c1af_.OpenSubKey(
                 Path.Combine(RegKeyCustomOptions, "AutoSavePdf"));
             if (key != null)
