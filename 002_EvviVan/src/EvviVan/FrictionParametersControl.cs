@@ -98,10 +98,10 @@ namespace EvviVan
 				this.materialComboBox.Enabled = false;
 				this.materialComboBox.SelectedIndex = 0;
 				for (int i = 0; i < this.MuExtVals.Count; i++) {
-					// Only the static value is compared, with a 1e-8 tolerance. A stored 0.6
-					// selects the wood-on-wood preset whatever the sliding value is. With no match
-					// the control stays in manual mode.
-					if (Math.Abs (this.muBExt.GetMoUnitValue () - this.MuExtVals [i].B) < 0.00000001) {
+					// Both the static and sliding values are compared, with a 1e-8 tolerance. A
+					// preset is selected only when both match. With no match the control stays in
+					// manual mode.
+					if (Math.Abs (this.muBExt.GetMoUnitValue () - this.MuExtVals [i].B) < 0.00000001 && Math.Abs (this.muMExt.GetMoUnitValue () - this.MuExtVals [i].M) < 0.00000001) {
 						this.materialComboBox.Enabled = true;
 						this.materialComboBox.SelectedIndex = i;
 						// This raises CheckedChanged, but the handler returns early while loading
