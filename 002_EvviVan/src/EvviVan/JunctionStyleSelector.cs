@@ -26,7 +26,7 @@ namespace EvviVan
 		public bool _f1f59_ = true;
 		public bool showJunction = true;
 
-		private static bool done = false;
+		private bool done = false;
 		private System.ComponentModel.IContainer components;
 		private RadioButton radioSNW;
 		private RadioButton radioNSW;
@@ -427,8 +427,8 @@ namespace EvviVan
 		}
 
 		/// <summary>
-		/// The Click handlers are attached from the timer, not here. done is static, so it is
-		/// shared by every instance of this control, and each Load resets it.
+		/// The Click handlers are attached from the timer, not here. done belongs to each
+		/// instance of this control, and each Load resets it.
 		/// </summary>
 		private void Selector_Load(object sender, EventArgs e)
 		{
