@@ -1094,7 +1094,7 @@ namespace EvviVan {
       this.openToolStripMenuItem.Name = "openToolStripMenuItem";
       this.openToolStripMenuItem.Size = new System.Drawing.Size(237, 22);
       this.openToolStripMenuItem.Text = "~ButtonOpenTargetPage";
-      this.openToolStripMenuItem.Click += new System.EventHandler(this.UpdateProps);
+      this.openToolStripMenuItem.Click += new System.EventHandler(this.MenuItemOpenTargetPage_Click);
       // 
       // toolStripSeparator1
       // 
@@ -1135,7 +1135,7 @@ namespace EvviVan {
       this.toolStripMenuItemProperties.Name = "toolStripMenuItemProperties";
       this.toolStripMenuItemProperties.Size = new System.Drawing.Size(237, 22);
       this.toolStripMenuItemProperties.Text = "~MenuItemProperties";
-      this.toolStripMenuItemProperties.Click += new System.EventHandler(this.MenuItemOpenTargetPage_Click);
+      this.toolStripMenuItemProperties.Click += new System.EventHandler(this.UpdateProps);
       // 
       // toolStripSeparator2
       // 
@@ -1147,6 +1147,7 @@ namespace EvviVan {
       this.menuItemToggleWindowAlwaysOnTop.Name = "menuItemToggleWindowAlwaysOnTop";
       this.menuItemToggleWindowAlwaysOnTop.Size = new System.Drawing.Size(237, 22);
       this.menuItemToggleWindowAlwaysOnTop.Text = "~OptionWindowAlwaysOnTop";
+      this.menuItemToggleWindowAlwaysOnTop.Click += new System.EventHandler(this.menuItemToggleWindowAlwaysOnTop_Click);
       // 
       // imageList1
       // 
@@ -1454,6 +1455,7 @@ namespace EvviVan {
       this.menuItemToggleWindowAlwaysOnTop2.Name = "menuItemToggleWindowAlwaysOnTop2";
       this.menuItemToggleWindowAlwaysOnTop2.Size = new System.Drawing.Size(252, 22);
       this.menuItemToggleWindowAlwaysOnTop2.Text = "~OptionWindowAlwaysOnTop";
+      this.menuItemToggleWindowAlwaysOnTop2.Click += new System.EventHandler(this.menuItemToggleWindowAlwaysOnTop_Click);
       // 
       // contextMenuStripProperties
       // 
