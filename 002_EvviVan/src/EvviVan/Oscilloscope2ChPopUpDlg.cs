@@ -414,10 +414,10 @@ namespace EvviVan
                 componentId2 = id2;
             }
 
-            param2Name = p.name;
-            ch2VPosName = py2.name;
-            ch2VoltRangeName = sy2.name;
-            triggerCh2Name = tra2.name;
+            param2Name = p2?.name;
+            ch2VPosName = py2?.name;
+            ch2VoltRangeName = sy2?.name;
+            triggerCh2Name = tra2?.name;
 
             Text = title;
             parentWindow._f10f1_.Add(this);
@@ -531,7 +531,7 @@ namespace EvviVan
                         // startTime, reporting the extremes through m2 and m1. error_limit is one
                         // tenth of a time base spread over the pixel width; for example 0.1 s over
                         // 500 px gives 2e-5 s.
-                        GalriVia.FTCircuit._cfa_._f20e4_(points, param._f20b9_, startTime - 0 - x_offset * 100, startTime + 3 * TimeBase,
+                        GalriVia.FTCircuit._cfa_._f20e4_(points, param._f20b9_, startTime - 0 - Math.Max(0, x_offset) * 100, startTime + 3 * TimeBase,
                             error_limit, out m2, out m1);
                         // On the first draw with no samples, the window keeps halving to at most
                         // 0.1 s until data appears.
@@ -641,7 +641,7 @@ namespace EvviVan
                             // Autoscale makes range the full span and offset the negated midpoint,
                             // which centres the signal. In Add mode both channels take twice the
                             // span so the sum fits.
-                            range = m1 - m2;
+                            if (m1 > m2) range = m1 - m2;
                             offset = -(m1 + m2) / 2;
                             if (displayMode == DisplayMode.Add && param2 != null)
                             {

@@ -283,7 +283,7 @@ long id, _c86_ parent_wnd,
                         // px gives a step of about 3.5e-5 s.
                         step = timeRange / 10 / width;
 
-                        GalriVia.FTCircuit._cfa_._f20e4_(points, param._f20b9_, interval_start - 0 - this.x_offset * 100, interval_start + 3 * timeRange, step, out minY, out maxY);
+                        GalriVia.FTCircuit._cfa_._f20e4_(points, param._f20b9_, interval_start - 0 - Math.Max(0, this.x_offset) * 100, interval_start + 3 * timeRange, step, out minY, out maxY);
 
                         // On first paint, an empty result with a range above 10 ms halves the
                         // range, capped at 0.1 s, and tries again.
