@@ -413,8 +413,9 @@ long id, _c86_ parent_wnd,
                             {
                                 autoVertical = false;
                                 // Fits the full swing and centres it. For example, 0..5 V gives a
-                                // 5 V range and an offset of -2.5 V.
-                                voltRange = maxY - minY;
+                                // 5 V range and an offset of -2.5 V. A flat trace keeps the
+                                // current range.
+                                if (maxY > minY) voltRange = maxY - minY;
                                 y_offset = -(maxY + minY) / 2;
                             }
 
