@@ -283,14 +283,13 @@ namespace EvviVan
                 {
                     Object selectedNodeTag = (SelectedNode == null) ? null : SelectedNode.Tag;
                     Object topNodeTag = (TopNode == null) ? null : TopNode.Tag;
-                    // Only collapsed nodes are stored, keyed by their Tag. Since Add throws on a
-                    // duplicate key, two collapsed nodes sharing an equal Tag make the outer catch
-                    // return false without rebuilding.
+                    // Only collapsed nodes are stored, keyed by their Tag. Collapsed nodes sharing
+                    // an equal Tag are stored once under that key.
                     Hashtable ExpandTab = new Hashtable();
                     //Remember all explicitly collapsed nodes in ExpandTab
                     foreach (TreeNode node in this)
                         if ((node.Tag != null) && (!node.IsExpanded))
-                            ExpandTab.Add(node.Tag, true);
+                            ExpandTab[node.Tag] = true;
                     if (nodeImages != null) ImageList = nodeImages;
                     TreeNode[] sub_list = BuildSubTree(project._f32a9_, project.file_name);
                     string project_name = ((project._f32a9_.description != null) && (project._f32a9_.description.Length > 0)) ? project._f32a9_.description : Path.GetFileName(project.file_name);
