@@ -258,7 +258,7 @@ namespace EvviVan
 
                 // Only the selected tab raises TabCloseClicked, and only when the release is
                 // inside its close box.
-                if (hoverindex >= 0 && hoverindex == tc.SelectedIndex && r.Contains(p))
+                if (hoverindex >= 0 && hoverindex == tc.SelectedIndex && r.Contains(p) && OnTabCanClose(TabPages[hoverindex]))
                     OnTabCloseClicked(hoverindex);
             }
             catch { }
