@@ -47,6 +47,7 @@ namespace EvviVan
 			List<GalriVia.FTLine> sel_lines = _f288_._f24c7_(-1);
 			if (sel_lines != null && sel_lines.Count > 0)
 			{
+				_f288_._f21d5_();
 				bool something_happened = false;
 				foreach (GalriVia.FTLine ft_line in sel_lines)
 				{
