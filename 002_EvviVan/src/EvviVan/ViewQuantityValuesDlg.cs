@@ -189,6 +189,7 @@ namespace EvviVan {
                 GalriVia.SharedResources._f2560_ = GetDisplayMode(comboBoxCurrentDisplay);
                 GalriVia.SharedResources._f2561_ = GetDisplayMode(comboBoxDigitalDisplay);
                 GalriVia.SharedResources._f2563_ = GalriVia.FTConvert._f301e_(comboBoxVelocityUnit.Text);
+                GalriVia.SharedResources._f2564_ = GalriVia.FTConvert._f3024_(comboBoxAccelerationUnit.Text);
                 GalriVia.SharedResources.default_F_unit = GalriVia.FTConvert._f302a_(comboBoxForceUnit.Text);
                 GalriVia.SharedResources._f2565_ = GalriVia.FTConvert._f3036_(comboBoxPressureUnit.Text);
                 GalriVia.SharedResources._f2566_ = GalriVia.FTConvert._f303c_(comboBoxPneumaticFlowUnit.Text);
