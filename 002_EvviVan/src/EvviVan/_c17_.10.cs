@@ -588,6 +588,7 @@ namespace EvviVan
 					if (vals.Length > 1)
 					{
 						List<_cc1_._cc2_> list = new List<_cc1_._cc2_>();
+						List<String> list_vals = new List<String>();
 						foreach (String h in vals)
 						{
 							// Ids are looked up in this circuit first, and then in the whole
@@ -605,6 +606,7 @@ namespace EvviVan
 									{
 										FTComponent comp = (FTComponent)obj;
 										list.Add(new _cc1_._cc2_(comp.GetBitmap(null, 64, 64, 1), comp.designation, comp.DKI.description));
+										list_vals.Add(h);
 									}
 								}
 							}
@@ -625,7 +627,7 @@ namespace EvviVan
 							// The chosen entry is moved to index 0, so that the lookup below
 							// handles a single reference and a picked one the same way. Cancelling
 							// the dialog abandons the release.
-							if (ok == DialogResult.OK) vals[0] = vals[t_dialog._f1ced_];
+							if (ok == DialogResult.OK) vals[0] = list_vals[t_dialog._f1ced_];
 							else return;
 						}
 					}
@@ -2369,6 +2371,9 @@ namespace EvviVan
 							bool changed1 = false;
 							FTCircuit._cfa_ t_instModel = t_selectedComp.GraphProps._e13b_;
 
+							_f288_._f21d8_();
+							_f288_._f21d5_();
+
 							// Loop over circuit components and collect input parameters for the instrument card
 							foreach (FTComponent t_comp in _f288_._f24ca_())
 							{
@@ -2392,10 +2397,8 @@ namespace EvviVan
 									}
 								}
 							}
-							// _f21d8_ is called before anything is changed. If nothing changes,
-							// _f220d_ removes the step again.
-							_f288_._f21d8_();
-
+							// _f21d5_ takes the undo snapshot before anything is changed. If nothing
+							// changes, _f220d_ drops it again.
 							if (changed1)
 							{
 								undo_id = _f288_._f220a_("~ActionEditComponentProperties", true);
