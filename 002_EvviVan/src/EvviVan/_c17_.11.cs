@@ -100,7 +100,7 @@ namespace EvviVan
                                 // If _f278e_ is false, the first line of the source's text box is
                                 // used instead of the "Reference" attribute, or "" when there is
                                 // none.
-                                if (!sourceRef.GraphProps.text_box._f278e_)
+                                if (sourceRef.GraphProps.text_box != null && !sourceRef.GraphProps.text_box._f278e_)
                                 {
                                     reference = (sourceRef.GraphProps.text_box != null && sourceRef.GraphProps.text_box._f2230_ != null && sourceRef.GraphProps.text_box._f2230_.Length > 0) ? sourceRef.GraphProps.text_box._f2230_[0] : "";
                                 }
