@@ -343,8 +343,9 @@ namespace EvviVan
 				if(prj != null && prj._f32a9_ != null && new_symbols.Count > 0 && (object)prj == (object)ParentWnd._f806_._f724_())
 					ParentWnd._f806_._f7d7_(new_symbols, prj._f32a9_);
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message, "FluidSIM", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
@@ -587,7 +588,7 @@ namespace EvviVan
 								if (index == 1)
 								{
 									line.GraphProps._f104b_++;
-									line.GraphProps.point.Insert(0, new PointD (0, 0));
+									line.GraphProps.point.Insert(0, line.GraphProps._f2674_[0]);
 								}
 							}
 						}
