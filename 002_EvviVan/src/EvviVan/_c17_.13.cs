@@ -55,7 +55,7 @@ namespace EvviVan
                     Dictionary<long, FTComponent> comps_list = new Dictionary<long, FTComponent>(_f288_.Components.Count);
 
                     //Zusammenstellung der Components
-                    _f5ce_(use_all, use_electric, use_fluidthellian, use_userdefined, renumber_autom, done_comps, Components, comps_list);
+                    _f5ce_(_f288_, use_all, use_electric, use_fluidthellian, use_userdefined, renumber_autom, done_comps, Components, comps_list);
 
                     try
                     {
@@ -203,7 +203,7 @@ namespace EvviVan
                                     {
                                         List<FTDomainTools._s2_> Components_temp = new List<FTDomainTools._s2_>();
                                         Dictionary<long, FTComponent> comps_list_temp = new Dictionary<long, FTComponent>(other_circuit.Components.Count);
-                                        _f5ce_(use_all, use_electric, use_fluidthellian, use_userdefined, renumber_autom, done_comps_temp, Components_temp, comps_list_temp);
+                                        _f5ce_(other_circuit, use_all, use_electric, use_fluidthellian, use_userdefined, renumber_autom, done_comps_temp, Components_temp, comps_list_temp);
                                     }
                                     else
                                         done_comps_temp.AddRange(other_circuit.Components);
@@ -490,11 +490,11 @@ namespace EvviVan
         }
 
         //machen Zusammenstellung der FTComponent
-        private void _f5ce_(bool use_all, bool use_electric, bool use_fluidthellian, bool use_userdefined, bool renumber_autom, FTCircuit._cee_<FTComponent> done_comps, List<FTDomainTools._s2_> Components, Dictionary<long, FTComponent> comps_list)
+        private void _f5ce_(FTCircuit circ, bool use_all, bool use_electric, bool use_fluidthellian, bool use_userdefined, bool renumber_autom, FTCircuit._cee_<FTComponent> done_comps, List<FTDomainTools._s2_> Components, Dictionary<long, FTComponent> comps_list)
         {
             try
             {
-                foreach (FTComponent c0 in _f288_.Components)
+                foreach (FTComponent c0 in circ.Components)
                 {
                     // Non-reference components are taken whenever "all" is chosen; reference
                     // components only if their designating system matches a selected option or is
@@ -538,7 +538,7 @@ namespace EvviVan
                     // marked not editable, so locked content is never renumbered.
                     int layer = c0.GraphProps.layer;
                     if (layer == 0 || layer < 0 || layer > 255 ||
-                        (_f288_.Layers[layer] != null && !_f288_.Layers[layer].editable))
+                        (circ.Layers[layer] != null && !circ.Layers[layer].editable))
                         use_comp = false;
 
                     if (use_comp)
