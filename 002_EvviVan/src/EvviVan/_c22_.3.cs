@@ -1695,7 +1695,7 @@ namespace EvviVan
 										comp_pos._f64e_=false;
 										comp_pos._f2633_.MoName="Mech.FS3.DistanceRule";
 										_c166_._c167_ lc=_f809_._f2e07_(comp_pos);
-										if (lc==null) break;
+										if (lc==null) {comp_pos=null; break;}
 										comp_pos._f2633_.Parameter=lc._f3936_();
 										comp_pos._f26fb_=new FTComponent._c128_();
 										comp_pos._f26fb_._f26f9_=comp.ID;
