@@ -383,16 +383,22 @@ namespace EvviVan
                 return;
               }
             }
+            pp._fc74_ = true;
+            setter._fc69_ (pp);
             if (c._f2633_.MoName == "Pneu.Sensor.FlowSensor1A2D")
               _f8f6_ (true);
             try
             {
               bool vv;
-              if (bool.TryParse (pp.Value, out vv))
+              if (pp.Value == "1" || pp.Value == "0")
+                _f8ef_ (c, param.name, pp.Value == "1" ? 1 : 0, true);
+              else if (bool.TryParse (pp.Value, out vv))
                 _f8ef_ (c, param.name, vv ? 1 : 0, true);
             }
             catch
             { }
+            _f83d_ (c);
+            return;
           }
           else if (param is _c199_)
           {
