@@ -165,9 +165,9 @@ namespace EvviVan
                         foreach (string dbfile in array)
                         {
                             string thisdbfile = dbfile;
-                            // Dictionary.Add throws on a duplicate lower-cased name, and the outer
-                            // catch then silently stops loading the rest of the dialog.
-                            dbfile2bdb.Add(thisdbfile.ToLower(), bdb);
+                            // The first library holding a lower-cased name keeps it; later
+                            // duplicates are not added again.
+                            if (!dbfile2bdb.ContainsKey(thisdbfile.ToLower())) dbfile2bdb.Add(thisdbfile.ToLower(), bdb);
                             string title = null;
                             byte[] data = bdb._f3160_(thisdbfile);
                             if (data != null)
@@ -247,10 +247,11 @@ namespace EvviVan
                                 {
                                     foreach (GalriVia._c1bb_ bdb in databases)
                                     {
-                                        // Assumes every library folder contains "\dida\";
-                                        // otherwise LastIndexOf returns -1, Substring throws and
-                                        // the whole load is abandoned by the catch.
-                                        string startpath = bdb._f3159_.Substring(0, bdb._f3159_.LastIndexOf(@"\dida\"));
+                                        // A library folder without "\dida\" is skipped in pass 0
+                                        // and only tried by file name in the later passes.
+                                        int didaIndex = bdb._f3159_.LastIndexOf(@"\dida\");
+                                        if (didaIndex < 0 && zzz == 0) continue;
+                                        string startpath = didaIndex < 0 ? bdb._f3159_ : bdb._f3159_.Substring(0, didaIndex);
                                         string zieltext2 = (startpath + text).ToLower();
                                         if (zzz > 0)
                                         {
@@ -263,7 +264,7 @@ namespace EvviVan
                                         // libraries could hold similar paths.
                                         if (dbfile2bdb.ContainsKey(zieltext2) && dbfile2bdb[zieltext2] == bdb)
                                         {
-                                            text2 = startpath + text;
+                                            text2 = zzz > 0 ? startpath + @"\" + Path.GetFileName(text) : startpath + text;
                                             byte[] data = bdb._f3160_(text2);
                                             if (data != null)
                                             {
