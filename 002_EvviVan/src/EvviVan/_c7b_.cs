@@ -770,6 +770,7 @@ namespace EvviVan {
 			} catch { }
             // Ad special db attribs to list
 			foreach (DataGridViewRow row in _f9eb_.Rows) {
+				if (!(row.Tag is FTComponent.ComponentAttribute)) continue;
 				string sAttributeId = ((FTComponent.ComponentAttribute)row.Tag).id;
 				FTComponent.ComponentAttribute attrib = line.DKI._f2ab3_(sAttributeId);
 				if (attrib == null) {
@@ -869,7 +870,7 @@ namespace EvviVan {
 			line.GraphProps.layer = ilayer;
 			if (line._f2654_)
 				if (checkBoxBridge.Checked) {
-					line._f2687_ = new FTLine._c125_();
+					line._f2687_ = new FTLine._c125_ { _f2686_ = line._f2687_ != null && line._f2687_._f2686_ };
 					// A cable bridge always stores level 0. A plug stores the combo index plus
 					// one, which gives levels 1 to 4. If no level is chosen, the level keeps its
 					// default.
