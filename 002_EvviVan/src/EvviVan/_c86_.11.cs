@@ -73,6 +73,7 @@ namespace EvviVan
                     dlg.Dispose();
                     if (result != DialogResult.OK)
                     {
+                        _f59_ = false;
                         return false;
                     }
 
@@ -85,6 +86,7 @@ namespace EvviVan
                             if (p.file_name.ToLower() == new_file_name.ToLower())
                             {
                                 if (_f1421_(p)) break;
+                                _f59_ = false;
                                 return false;
                             }
                     }
@@ -712,7 +714,6 @@ namespace EvviVan
                         // load circuits from disk
 
                         foreach (FTCircuit circ in new_project._f32a9_)
-                            if (!circ._f2125_._f25f3_)
                             {
                                 GalriVia._c1eb_ circuit_loader = new GalriVia._c1eb_(_f809_);
                                 FTCircuit src_circuit = null;
