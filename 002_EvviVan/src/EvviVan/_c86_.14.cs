@@ -639,9 +639,6 @@ namespace EvviVan
 												if (comp_c.GraphProps.layer != 0)		/* for the root circuit itself, we don't need to do this */
 													comp_c.GraphProps.origin.Offset (-min_x_pos + org_comp_offset [comp_c.ID] + new_tab_offset, 0);
 
-											orig_conn_dic.Clear ();
-											new_conn_dic.Clear ();
-
 											/* ------------ create a new cluster (and potentially for OR) circ clones, pointing to the new objects (important for ObjectSet) */
 											FTCircuit._cee_<FTComponent> clone_comps
 												= new_circ.Clone (true,
