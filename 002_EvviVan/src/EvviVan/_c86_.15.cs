@@ -89,7 +89,17 @@ namespace EvviVan
                             saveFileDialog.Dispose();
                             // Cancelling the save dialog ends the whole print command without
                             // printing.
-                            if (res != DialogResult.OK) return;
+                            if (res != DialogResult.OK)
+                            {
+                                _f147b_.Dispose();
+                                _f147b_ = null;
+                                if (_f1202_ != null && _f1202_._f288_ != null)
+                                {
+                                    _f1202_._f288_._f1570_ = currentpage;
+                                    _f1202_._f288_.SetChangedFlag();
+                                }
+                                return;
+                            }
 
                             _f1714_.PrinterSettings.PrintFileName = saveFileDialog._f3134_.FileName;
                         }
