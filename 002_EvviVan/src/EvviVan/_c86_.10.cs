@@ -734,7 +734,6 @@ namespace EvviVan
 						_f1202_._f288_._f21d5_();
 
 						Point pos = System.Windows.Forms.Cursor.Position;
-						pos = this.PointToScreen(pos);
 						pos = _f1202_.DrawPanel.PointToClient(pos);
 
 						// The cursor position is divided by the magnification to get circuit

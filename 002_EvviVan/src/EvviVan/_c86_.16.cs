@@ -172,7 +172,7 @@ namespace EvviVan {
                             }
                             else circ.file_name = old_fname;
                         }
-                        else if (prj._f14ef_&& !string.IsNullOrEmpty(circ.description))
+                        else if (prj != null && prj._f14ef_&& !string.IsNullOrEmpty(circ.description))
                         {
                             try
                             {
@@ -322,7 +322,6 @@ namespace EvviVan {
             _f1202_._f288_._f21d5_();
             _f1202_._f3fb_();
             Point pp = Cursor.Position;
-            pp = this.PointToScreen(pp);
             pp = this._f1202_.DrawPanel.PointToClient(pp);
             // The panel pixel position is divided by _f28d_ to give diagram units, so 300 px with
             // a factor of 1.5 becomes 200.
@@ -706,7 +705,6 @@ namespace EvviVan {
                             _f1202_._f288_._f21d5_();
                             _f1202_._f3fb_();
                             Point pp = Cursor.Position;
-                            pp = this.PointToScreen(pp);
                             pp = this._f1202_.DrawPanel.PointToClient(pp);
                             double x0 = pp.X / _f1202_._f28d_();
                             double y0 = pp.Y / _f1202_._f28d_();
