@@ -686,7 +686,6 @@ namespace EvviVan
                 double insertY = 20.0;
                 double rowBottom = 10.0;
                 Point point = Cursor.Position;
-                point = base.PointToScreen(point);
                 point = cwnd.DrawPanel.PointToClient(point);
                 // Without mouse tracking, the components go to the fixed client point (10,10)
                 // instead of the cursor.
