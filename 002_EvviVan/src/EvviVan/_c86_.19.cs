@@ -55,13 +55,12 @@ namespace EvviVan {
                             string[] columns = s.Split(new char[] {
                                 '\t'
                             });
-                            // Only rows with more than two tab-separated columns are used, yet
-                            // columns[4] is read as well; a row with three or four columns throws
-                            // and ends the whole import through the outer catch.
+                            // Only rows with more than two tab-separated columns are used; the
+                            // fifth column is read only when present, otherwise it stays empty.
                             if (columns.Length > 2) {
                                 rs9[i]._f1537_ = columns[0];
                                 rs9[i].descr = columns[2];
-                                rs9[i]._f1538_ = columns[4];
+                                rs9[i]._f1538_ = columns.Length > 4 ? columns[4] : string.Empty;
                                 // Artikelliste parsen
                                 string[] fields = basketParts[0].Split(new char[] {
                                     '\t'
@@ -72,10 +71,10 @@ namespace EvviVan {
                                         ht.Add(fields[index], index);
                                 }
                                 foreach (string line in basketParts) {
-                                    // Parts are matched to the basket row by prefix, so a key that
-                                    // is the start of another key also collects that key's parts.
+                                    // Parts are matched to the basket row by their first column,
+                                    // which must equal the key followed by a tab.
                                     // The header line itself is also tested here.
-                                    if (line.StartsWith(rs9[i]._f1537_)) {
+                                    if (line.StartsWith(rs9[i]._f1537_ + "\t")) {
                                         try {
                                             GalriVia._c1eb_._c1f1_ part = new GalriVia._c1eb_._c1f1_();
                                             String[] values = line.Split(new char[] {
