@@ -326,11 +326,9 @@ namespace EvviVan
                                                 foreach (FTCircuit cc in sim._f531_)
                                                 {
                                                     FTComponent scope = cc._f3e2_(id);
-                                                    // The single-channel case checks only the first
-                                                    // circuit, because the loop always exits on its
-                                                    // first pass; a scope in a later circuit is not
-                                                    // bound.
-                                                    if (scope == null) break;
+                                                    // The single-channel case searches every circuit
+                                                    // and binds the first scope found.
+                                                    if (scope == null) continue;
                                                     ((OscilloscopePopUpDlg)f)._f19d5_(sim, _f166f_(scope));
                                                     break;
                                                 }
