@@ -276,7 +276,7 @@ namespace EvviVan
 													_c166_._c167_._c19a_ draw_xy = (_c166_._c167_._c19a_)comp._f2633_._f9bb_("draw_xy");
 													_c166_._c167_._c19a_ draw_xyz = (_c166_._c167_._c19a_)comp._f2633_._f9bb_("draw_xyz");
 													_c166_._c167_._c19a_ invert_ch2 = (_c166_._c167_._c19a_)comp._f2633_._f9bb_("invert_ch2");
-													_c166_._c167_._c19a_ invert_ch3 = (_c166_._c167_._c19a_)comp._f2633_._f9bb_("invert_ch4");
+													_c166_._c167_._c19a_ invert_ch3 = (_c166_._c167_._c19a_)comp._f2633_._f9bb_("invert_ch3");
 													_c166_._c167_._c19a_ invert_ch4 = (_c166_._c167_._c19a_)comp._f2633_._f9bb_("invert_ch4");
 
 													// A scope without a second channel's position has the one-channel
