@@ -354,7 +354,7 @@ namespace EvviVan
 
 					// The array holds one slot for every file, but the loop can break early.
 					// Example: with 20 files and a limit of 10, eleven items (index 0 to 10) are
-					// filled and the rest stay null when passed to AddRange.
+					// filled and the array is trimmed to them before AddRange.
 					items = new System.Windows.Forms.ToolStripItem[_f11eb_._f11e7_.Count];
 
 					int index = 0;
@@ -369,6 +369,7 @@ namespace EvviVan
 							break;
 						}
 					}
+					if (index < items.Length) Array.Resize(ref items, index);
 
 					this.MenuItemInsertFromCustomDB.DropDownItems.AddRange(items);
 					this.MenuItemInsertFromCustomDB.Enabled = true;
@@ -713,19 +714,24 @@ namespace EvviVan
 		private void _f131a_(object sender, System.ComponentModel.DoWorkEventArgs e) {
 			string lang = (string)e.Argument;
 			e.Result = null;
-			e.Result = new object[] { lang, this.ReadDkiDb(lang) };
+			try {
+				e.Result = new object[] { lang, this.ReadDkiDb(lang) };
+			} catch (Exception ex) {
+				ex.Data["lang"] = lang;
+				throw;
+			}
 		}
 
 		private void _f131b_(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) {
-			// e.Result is read before e.Cancelled and e.Error are checked.
-			object[] result = (object[])(e.Result);
-			string lang = (string)result[0];
+			// e.Result is read only when the work was neither cancelled nor failed.
+			object[] result = (e.Cancelled || e.Error != null) ? null : (object[])(e.Result);
+			string lang = result != null ? (string)result[0] : (e.Error != null ? e.Error.Data["lang"] as string : null);
 
 			if (e.Cancelled) {
-				if (_f10e5_.ContainsKey(lang))
+				if (lang != null && _f10e5_.ContainsKey(lang))
 					_f10e5_.Remove(lang);
 			} else if (e.Error != null) {
-				if (_f10e5_.ContainsKey(lang))
+				if (lang != null && _f10e5_.ContainsKey(lang))
 					_f10e5_.Remove(lang);
 			} else {
 				try {
