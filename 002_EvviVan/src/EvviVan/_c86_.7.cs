@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
@@ -1101,9 +1102,10 @@ namespace EvviVan
 										{
 											string text = row.ItemArray[ordinal].ToString();
 											double number;
-											// The number is parsed with the current culture. Text
-											// that does not parse is kept as an ordinary property.
-											if (double.TryParse(text, out number))
+											// The number is parsed with the invariant culture first,
+											// then with the current culture. Text that does not
+											// parse is kept as an ordinary property.
+											if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out number) || double.TryParse(text, out number))
 											{
 												entry._f14cb_ = number;
 											}
