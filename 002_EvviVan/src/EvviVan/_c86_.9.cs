@@ -548,7 +548,13 @@ namespace EvviVan
                                                     // computed from an outdated list, so it is dropped
                                                     // without being applied.
                                                     if(circComponents.Count != args._f124e_)
-                                                        return;
+                                                    {
+                                                        TextChanged = true;
+                                                        if(args._f1251_ != null && System.IO.File.Exists(args._f1251_))
+                                                            System.IO.File.Delete(args._f1251_);
+                                                        if(args._f1252_ != null && System.IO.File.Exists(args._f1252_))
+                                                            System.IO.File.Delete(args._f1252_);
+                                                    }
                                                     // The worker's copies hold the graphics state from
                                                     // when the job started. Copying the current state
                                                     // back keeps any state changes made in the meantime
