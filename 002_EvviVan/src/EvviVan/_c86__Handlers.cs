@@ -223,7 +223,9 @@ namespace EvviVan {
 									return;
 							}
 						}
-					} catch { }
+					} catch {
+						return;
+					}
 				} else {
 					return;
 				}
