@@ -490,7 +490,7 @@ namespace EvviVan
                 tabControl.SelectedIndex = 0;
             }
 
-            if (GalriVia.SharedResources._f2517_(GalriVia.SharedResources._f2511_._f4ef_))
+            if (GalriVia.SharedResources._f2517_(GalriVia.SharedResources._f2511_._f4ef_) || GalriVia.SharedResources._f2518_(GalriVia.SharedResources._f2511_._f4ef_))
             {
                 checkBoxSameTypeOnly.Checked = options._f36d_;
                 checkBoxPneumaticHorizontal.Checked = options._f113b_;
@@ -847,6 +847,14 @@ namespace EvviVan
             catch
             {
                 options._f118f_ = 10.0;
+            }
+            try
+            {
+                options._f118f_ = double.Parse(textBoxTypeFontSize.Text);
+            }
+            catch
+            {
+                // ignore
             }
 
             try
