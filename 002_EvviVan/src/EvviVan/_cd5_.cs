@@ -801,7 +801,7 @@ namespace EvviVan
         // lists components already in the tree.
         if (temp_prj._f32a9_ != null)
         {
-          foreach (FTCircuit circ in prj._f32a9_)
+          foreach (FTCircuit circ in temp_prj._f32a9_)
           {
             foreach (FTComponent comp in circ.Components)
               if ((comp._f2633_ != null) && (comp._f2633_.Parameter != null))
@@ -1045,7 +1045,7 @@ namespace EvviVan
             circ._f216f_();
             FTCircuit._cee_<FTComponent> comps = circ._f24ca_();
             foreach (FTComponent comp in comps)
-              if (comp._f2633_.Parameter != null)
+              if ((comp._f2633_ != null) && (comp._f2633_.Parameter != null))
                 dict.Add(comp.ID, comp.Clone(false, false, true));
             circ._f2171_();
             circ._f220d_();
