@@ -286,7 +286,7 @@ namespace EvviVan
             if (found_index >= 0)
                 comboBoxReference.SelectedIndex = found_index;
             else if (!string.IsNullOrEmpty(terminal_strip_id_str))
-                comboBoxReference.Text = terminal_strip_id_str;
+                comboBoxReference.SelectedIndex = comboBoxReference.Items.Add(terminal_strip_id_str);
             else if (comboBoxReference.Items.Count > 0)
                 comboBoxReference.SelectedIndex = 0;
 
@@ -321,7 +321,7 @@ namespace EvviVan
             if (found_index >= 0)
                 comboBoxReference.SelectedIndex = found_index;
             else if (!string.IsNullOrEmpty(text_str))
-                comboBoxReference.Text = text_str;
+                comboBoxReference.SelectedIndex = comboBoxReference.Items.Add(text_str);
             else if (comboBoxReference.Items.Count > 0)
                 comboBoxReference.SelectedIndex = 0;
 
