@@ -147,9 +147,9 @@ namespace EvviVan
 				// is used only when the lookup returns null.
 				if (circ != null) table = GalriVia.SharedResources._f25ae_(circ, prj);
 				else table = GalriVia.SharedResources._f25ae_(node, prj);
-				// Storing the result also clears Tag when the lookup returns null, so the next
-				// call finds no table there.
-				_f1ee6_.Tag = table;
+				// Storing the result also clears a table from Tag when the lookup returns null,
+				// while an association read from Tag is kept.
+				_f1ee6_.Tag = (table != null) ? (object)table : asso;
 
 				if (table != null)
 				{
@@ -227,9 +227,9 @@ namespace EvviVan
 				string t = _fab1_.Text;
 				if (_fab1_.SelectedItem != null && _fab1_.SelectedItem is GalriVia._cec_._sd_) t = ((GalriVia._cec_._sd_)_fab1_.SelectedItem)._f1fdb_;
 
-				// The circuit's file name is used when it is set, otherwise the node's. A project
-				// with that member overrides both.
-				string cf = (circ != null && !string.IsNullOrEmpty(circ.file_name)) ? circ.file_name : node.file_name;
+				// The circuit's file name is used when it is set, otherwise the node's if there is
+				// one. A project with that member overrides both.
+				string cf = (circ != null && !string.IsNullOrEmpty(circ.file_name)) ? circ.file_name : (node != null ? node.file_name : circ.file_name);
 				if (prj != null && prj._f32a9_ != null) cf = prj.file_name;
 
 				// A table is preferred. An association is stored only when there is no table, and
