@@ -637,12 +637,13 @@ namespace EvviVan
                 FTComponent comp = circ._f3e2_(_f5d_);
                 if (comp == null)
                 { Close(); return; }
-                // The callback removes the probe from the live meter. The settings are then copied
-                // back into the object this window edits, so that a later Apply does not bring the
-                // removed probe back. In tool-window mode this clones the live settings onto
-                // themselves.
+                // The callback removes the probe from the live meter and resets its instrument id.
+                // Both are then copied back into the object this window edits, so that a later
+                // Apply does not bring the removed probe back. In tool-window mode this copies the
+                // live values onto themselves.
                 setProbeCallback(comp, -1);
-                GetComponent()._e13c_ = comp._e13c_.Clone();
+                GetComponent()._e13c_._f2ad2_[0] = comp._e13c_._f2ad2_[0];
+                GetComponent()._e13c_._f2900_ = comp._e13c_._f2900_;
                 buttonDeleteProbe1.Enabled = false;
             }
             catch { }
@@ -657,7 +658,8 @@ namespace EvviVan
                 if (comp == null)
                 { Close(); return; }
                 setProbeCallback(comp, -2);
-                GetComponent()._e13c_ = comp._e13c_.Clone();
+                GetComponent()._e13c_._f2ad2_[1] = comp._e13c_._f2ad2_[1];
+                GetComponent()._e13c_._f2900_ = comp._e13c_._f2900_;
                 buttonDeleteProbe2.Enabled = false;
             }
             catch { }
@@ -672,7 +674,8 @@ namespace EvviVan
                 if (comp == null)
                 { Close(); return; }
                 setProbeCallback(comp, -3);
-                GetComponent()._e13c_ = comp._e13c_.Clone();
+                GetComponent()._e13c_._f2ad2_[2] = comp._e13c_._f2ad2_[2];
+                GetComponent()._e13c_._f2900_ = comp._e13c_._f2900_;
                 buttonDeleteProbe3.Enabled = false;
             }
             catch { }
