@@ -182,6 +182,7 @@ namespace EvviVan
 							var watcher = new FileSystemWatcher (path);
 							watcher.NotifyFilter = (NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.LastWrite);
 							watcher.IncludeSubdirectories = true;
+							watcher.SynchronizingObject = this;
 							watcher.Changed += new FileSystemEventHandler (this.OnFolderChanged);
 							watcher.Created += new FileSystemEventHandler (this.OnFolderChanged);
 							watcher.Deleted += new FileSystemEventHandler (this.OnFolderChanged);
