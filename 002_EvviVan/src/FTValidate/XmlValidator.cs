@@ -21,8 +21,8 @@ namespace FTValidate
         /// <summary>
         /// Returns one entry per schema violation, each formatted as "message Line: n Position: m".
         /// A null stream gives an empty array. Any exception, such as an unloadable schema or
-        /// malformed XML, stops validation without a throw and returns only the errors collected so
-        /// far.
+        /// malformed XML, stops validation without a throw and returns the errors collected so far
+        /// followed by one entry with the exception message.
         /// </summary>
         public string[] Validate(MemoryStream ms)
         {
@@ -64,7 +64,7 @@ namespace FTValidate
                 }
 
             }
-            catch { /* ignore exception */ }
+            catch (System.Exception ex) { m_ValidationResults.Add(ex.Message); }
 
             return m_ValidationResults.ToArray();
         }
