@@ -1326,6 +1326,7 @@ namespace GalriVia
                     // accepts null.
                     partno_raw = value;
                     partno_up = value.ToUpperInvariant();
+                    partno_ns = null;
                     // The no-separator form is written only when a '-' or '/' is present; a new
                     // item given a value without them returns null from partno_nosep.
                     if (partno_up.IndexOfAny("-/".ToCharArray()) >= 0)
@@ -1349,7 +1350,8 @@ namespace GalriVia
                 set
                 {
                     sym_raw = value;
-                    // A null symbol clears sym_up; sym_ns is not touched.
+                    // A null symbol clears sym_up and sym_ns.
+                    sym_ns = null;
                     if (sym_raw == null)
                     {
                         sym_up = null;
@@ -1382,6 +1384,7 @@ namespace GalriVia
                 {
                     type_raw = value;
                     type_up = value.ToUpperInvariant();
+                    type_ns = null;
                     if (type_up.IndexOfAny("-/".ToCharArray()) >= 0)
                         type_ns = type_up.Replace("-", "").Replace("/", "");
                 }
@@ -1421,6 +1424,7 @@ namespace GalriVia
                 {
                     xref_raw = value;
                     xref_up = value.ToUpperInvariant();
+                    xref_ns = null;
                     if (xref_up.IndexOfAny("-/".ToCharArray()) >= 0)
                         xref_ns = xref_up.Replace("-", "").Replace("/", "");
                 }
@@ -1443,6 +1447,7 @@ namespace GalriVia
                 {
                     item_raw = value;
                     item_up = value.ToUpperInvariant();
+                    item_ns = null;
                     if (item_up.IndexOfAny("-/".ToCharArray()) >= 0)
                         item_ns = item_up.Replace("-", "").Replace("/", "");
                 }
