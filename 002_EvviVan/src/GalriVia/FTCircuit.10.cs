@@ -1010,6 +1010,7 @@ namespace GalriVia
                     {
                         if (_f2398_ != null && _f2398_.CancellationPending) return null;
                         PointD target = comp.GraphProps.center;
+                        dir = vertical ? FTConnector.Pos.Left : FTConnector.Pos.Bottom;
                         if (!vertical && comp._f2633_ != null && comp._f2633_.MoName != null &&
                             comp._f2633_.MoName == "ET.Relay.FlasherUnit") dir = FTConnector.Pos.Left;
                         move = true;
