@@ -140,10 +140,11 @@ namespace GalriVia
 
         public static System.Collections.Generic.List<FTConnector> _f22a0_(FTConnector con, System.Collections.Hashtable cache, System.Collections.Hashtable visited, string term_stip, int level, int found_level, System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<FTComponent>> potentials)
         {
-            // The key omits found_level, so the first result for a connector, strip and level is
-            // reused whatever found_level later calls pass. Connector 17, strip "A", level 2 gives
-            // "17\tA\t2". A hit returns the stored list object itself.
-            string cons_id = con.ID.ToString() + "\t" + term_stip + "\t" + level.ToString();
+            // The key includes the found_level passed in, so a result is reused only for the same
+            // connector, strip, level and found_level. Connector 17, strip "A", level 2,
+            // found_level -1 gives "17\tA\t2\t-1". A hit returns the stored list object itself.
+            int start_found_level = found_level;
+            string cons_id = con.ID.ToString() + "\t" + term_stip + "\t" + level.ToString() + "\t" + start_found_level.ToString();
             if (cache.ContainsKey(cons_id))
                 return (System.Collections.Generic.List<FTConnector>)cache[cons_id];
             System.Collections.Generic.List<FTConnector> result = new System.Collections.Generic.List<FTConnector>();
@@ -216,7 +217,7 @@ namespace GalriVia
             // Results, empty ones included, are cached on every normal exit. An exception skips
             // caching and returns what was collected.
             end:
-                cons_id = con.ID.ToString() + "\t" + term_stip + "\t" + level.ToString();
+                cons_id = con.ID.ToString() + "\t" + term_stip + "\t" + level.ToString() + "\t" + start_found_level.ToString();
                 if (!cache.ContainsKey(cons_id)) cache.Add(cons_id, result);
             }
             catch
