@@ -29,6 +29,7 @@ namespace GalriVia
                 {
                     if (comp._f2633_._f29fb_ && comp._f2633_._f2a1c_ == 0)
                     {
+                        bool changedBefore = changed;
                         // Set before the only_check exit, so a check-only call can report that
                         // work is pending without changing anything.
                         changed = true;
@@ -96,7 +97,7 @@ namespace GalriVia
                                 break;
                         }
                         else
-                            changed = false;
+                            changed = changedBefore;
                     }
 
                     // The blocks for the other motor types follow the same pattern. A component
@@ -104,6 +105,7 @@ namespace GalriVia
                     // nonzero result, because every block tests _f2a1c_ == 0.
                     if (comp._f2633_._f29ff_ && comp._f2633_._f2a1c_ == 0)
                     {
+                        bool changedBefore = changed;
                         changed = true;
                         if (only_check) return null;
 
@@ -147,11 +149,12 @@ namespace GalriVia
                                 break;
                         }
                         else
-                            changed = false;
+                            changed = changedBefore;
                     }
 
                     if (comp._f2633_._f2a03_ && comp._f2633_._f2a1c_ == 0)
                     {
+                        bool changedBefore = changed;
                         changed = true;
                         if (only_check) return null;
 
@@ -190,11 +193,12 @@ namespace GalriVia
                                 break;
                         }
                         else
-                            changed = false;
+                            changed = changedBefore;
                     }
 
                     if (comp._f2633_._f2a07_ && comp._f2633_._f2a1c_ == 0)
                     {
+                        bool changedBefore = changed;
                         changed = true;
                         if (only_check) return null;
 
@@ -235,11 +239,12 @@ namespace GalriVia
                                 break;
                         }
                         else
-                            changed = false;
+                            changed = changedBefore;
                     }
 
                     if (comp._f2633_._f2a0f_ && comp._f2633_._f2a1c_ == 0)
                     {
+                        bool changedBefore = changed;
                         changed = true;
                         if (only_check) return null;
 
@@ -277,11 +282,12 @@ namespace GalriVia
                                 break;
                         }
                         else
-                            changed = false;
+                            changed = changedBefore;
                     }
 
                     if (comp._f2633_._f2a0b_ && comp._f2633_._f2a1c_ == 0)
                     {
+                        bool changedBefore = changed;
                         changed = true;
                         if (only_check) return null;
 
@@ -334,12 +340,13 @@ namespace GalriVia
                                 break;
                         }
                         else
-                            changed = false;
+                            changed = changedBefore;
                     }
 
                     // asynchronous motor
                     if (comp._f2633_._f2a13_ && comp._f2633_._f2a1c_ == 0)
                     {
+                        bool changedBefore = changed;
                         changed = true;
                         if (only_check) return null;
 
@@ -390,12 +397,13 @@ namespace GalriVia
                                 break;
                         }
                         else
-                            changed = false;
+                            changed = changedBefore;
                     }
 
                     // synchronous motor
                     if (comp._f2633_._f2a17_ && comp._f2633_._f2a1c_ == 0)
                     {
+                        bool changedBefore = changed;
                         changed = true;
                         if (only_check) return null;
 
@@ -453,7 +461,7 @@ namespace GalriVia
                                 break;
                         }
                         else
-                            changed = false;
+                            changed = changedBefore;
                     }
 
                     // Cancellation is checked once per component, after all of its motor blocks
