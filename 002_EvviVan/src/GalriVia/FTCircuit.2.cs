@@ -58,7 +58,7 @@ namespace GalriVia
 
 				c.GraphProps._f272a_();
 
-				if(c._f2633_.MoName!=null && c._f2633_.MoName.StartsWith("Pneu.Sensor.Flowmeter"))
+				if(c._f2633_!=null && c._f2633_.MoName!=null && c._f2633_.MoName.StartsWith("Pneu.Sensor.Flowmeter"))
 				{
 					string s = c._f2adf_("MEASURE_VOL");
 					bool showVolume = !string.IsNullOrEmpty(s) && s.ToUpper().StartsWith("T");
@@ -411,6 +411,16 @@ namespace GalriVia
 					if(cam!=null)
 						if(c._f2a46_ || c._f2a45_)
 							c.GraphProps._f2764_(cam);
+
+					if(!applyChanges)
+					{
+						int pa, pi;
+						if(c._f2633_._f2a21_("posNoActuated", out pa) && c._f2633_._f2a21_("posNoInit", out pi) && pa>0 && pa!=pi)
+						{
+							applyChanges = true;
+							return Components;
+						}
+					}
 
 					ResetActuatedPosition(c);
 
