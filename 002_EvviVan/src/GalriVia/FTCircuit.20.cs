@@ -509,7 +509,7 @@ namespace GalriVia
 
                     gate = c._f2afc_("GC_S_A");
 
-                    var action_con = gate.connection;
+                    var action_con = gate != null ? gate.connection : null;
 
                     if (gate != null && action_con != null)
                     {
@@ -608,7 +608,7 @@ namespace GalriVia
 
                     var gate = c._f2afc_("GC_T_A");
 
-                    var action_peer = gate.connection;
+                    var action_peer = gate != null ? gate.connection : null;
 
                     if (gate != null && action_peer != null)
                     {
