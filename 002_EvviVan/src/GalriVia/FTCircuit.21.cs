@@ -1077,7 +1077,9 @@ namespace GalriVia
                                             bool attached = false;
                                             // A connector sitting on the point where the line ends
                                             // is joined there, not crossed by the line.
-                                            Point end_pos = grid_positions[con.connection];
+                                            Point end_pos;
+                                            if (!grid_positions.TryGetValue(con.connection, out end_pos))
+                                                end_pos = con.connection.Origin.ToInt();
                                             if (open_connectors.ContainsKey(end_pos))
                                                 attached = open_connectors[end_pos].Contains(other_con);
                                             if (attached)
