@@ -754,9 +754,12 @@ namespace GalriVia
 									new string[] { des + "." + name },
 									"Arial", _f118f_, FontStyle.Regular, 0, Color.Black, FTComponent.ComponentGraphics._f273a_.Center,
 									FTComponent.ComponentGraphics._f273b_.Top, FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
-							circuit.Components.Add(textcomp);
-							oldattr._f2a30_ = textcomp;
-							textcomp._f2a75_ = obj;
+							if (oldattr != null)
+							{
+								circuit.Components.Add(textcomp);
+								oldattr._f2a30_ = textcomp;
+								textcomp._f2a75_ = obj;
+							}
 						}
 					}
 				}
