@@ -876,7 +876,10 @@ namespace GalriVia {
 					// calculate by the left and right positions
 					//
 					if (Math.Abs(xr - x) < 0.00000001)
+                    {
+                        yl = yr;
                         return;
+                    }
 
                     double delt = xr - xl;
 					if (delt != 0) {
