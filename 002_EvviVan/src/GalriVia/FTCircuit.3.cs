@@ -124,10 +124,9 @@ namespace GalriVia
                                     comp._f2a86_._f2a7d_ = source._f2a86_._f2a7d_;
                                     comp._f2a86_._f2a7e_ = source._f2a86_._f2a7e_;
                                     comp._f2a86_._f802_ = source._f2a86_._f802_;
-                                    // The copied value is the source's stored parent designation,
-                                    // not the recomputed parent_designation used in the comparison
-                                    // above, so a mismatch there can report a change on every run.
-                                    comp._f2a86_._f2a77_ = source._f2a86_._f2a77_;
+                                    // The copied value is the recomputed parent_designation used
+                                    // in the comparison above.
+                                    comp._f2a86_._f2a77_ = parent_designation;
                                     comp._f2a86_._f2a78_ = source._f2a86_._f2a78_;
                                     comp.changed = changed = true;
                                 }
@@ -750,7 +749,7 @@ namespace GalriVia
                 foreach ( FTConnector con in comp )
                 {
                     FTConnector con_of_line = con;
-                    if ( con_of_line.line != null && con_of_line.line.GraphProps.point != null )
+                    if ( con_of_line.connection != null && con_of_line.line != null && con_of_line.line.GraphProps.point != null )
                     {
                         PointD con_drr_on_tri_hood = con._f2b37_;
                         FTConnector con_of_tri = con_of_line.connection;
