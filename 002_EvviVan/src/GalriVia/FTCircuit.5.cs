@@ -49,7 +49,8 @@ namespace GalriVia
                           if (c.line != null) {
                               // Each segment is offset by the connector origin and then by 5 on
                               // both axes before its endpoints widen the box.
-                              foreach (_s17_ p in c.line) {
+                              foreach (_s17_ seg in c.line) {
+                                  _s17_ p = seg;
                                   p.Offset(c.Origin);
                                   p.Offset(  5,
                                       5    );
@@ -286,6 +287,7 @@ namespace GalriVia
                             if (_f2ae9_ == null)
                                 _f2ae9_ = new List<FTComponent.ComponentAttribute>();
                             _f2ae9_.Add(new FTComponent.ComponentAttribute(attr_name, "", ""));
+                            attr_names_dict.Add(attr_name, true);
                         }
                 }
             }
