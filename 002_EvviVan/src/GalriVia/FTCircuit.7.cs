@@ -49,7 +49,7 @@ namespace GalriVia
                     FTConnector connector = moved_comps[0]._f2af3_();
                     if (connector != null)
                     {
-                        PointD refPoint = connector._f2b37_ + new _s19_(offsetX, offsetY);
+                        PointD refPoint = connector._f2b37_;
                         int posX = (int)(refPoint.X * 10000.0);
                         int posY = (int)(refPoint.Y * 10000.0);
                         refX = posX;
