@@ -74,7 +74,7 @@ namespace GalriVia
 							}
 							try
 							{
-								if (prj != null && prj._f32a9_ != null && !prj._f32a9_._f20b8_(ref_circ))
+								if (prj == null || prj._f32a9_ == null || !prj._f32a9_._f20b8_(ref_circ))
 									if (comp.GraphProps.text_box.PartsListSettings._f20b5_.Contains(ref_circ._f211c_) || comp.GraphProps.text_box.PartsListSettings._f20b5_.Contains(ref_circ.description))
 										comp.GraphProps.text_box.PartsListSettings._f20b4_.Add(ref_circ.ID);
 							}
