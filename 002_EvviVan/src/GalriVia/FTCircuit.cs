@@ -299,7 +299,7 @@ namespace GalriVia
                     startNumber = prj._f32c3_() + 1;
                     Match match = Regex.Match(fTCircuit._f211d_, "^(?<pre>[^\\d]*)(?<d>\\d+)(?<post>[^\\d]*)$");
                     string value;
-                    if (match.Groups.Count == 4)
+                    if (match.Success)
                     {
                         value = match.Groups[2].ToString();
                         prefix = match.Groups[1].ToString();
@@ -315,7 +315,7 @@ namespace GalriVia
                     // 5 and digitCount 2.
                     match = Regex.Match(fTCircuit._f211d_, "^(?<pre>\\d+[^\\d]+)(?<d>\\d+)(?<post>[^\\d]*)$");
                     string value2;
-                    if (match.Groups.Count == 4)
+                    if (match.Success)
                     {
                         value2 = match.Groups[2].ToString();
                         prefix = match.Groups[1].ToString();
@@ -326,7 +326,7 @@ namespace GalriVia
                         return true;
                     }
                     match = Regex.Match(fTCircuit._f211d_, "^(?<pre>[^\\d]+\\d+[^\\d]+)(?<d>\\d+)(?<post>[^\\d]*)$");
-                    if (match.Groups.Count == 4)
+                    if (match.Success)
                     {
                         string value3 = match.Groups[2].ToString();
                         prefix = match.Groups[1].ToString();
