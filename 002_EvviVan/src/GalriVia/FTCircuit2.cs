@@ -285,7 +285,7 @@ namespace GalriVia
                         // torque agree within 0.1, the power factor changes less than 0.01 between
                         // steps and the speed is within 1 rpm of the target.
                         if (count > 100
-                            && Math.Abs(power - torque) < 0.1
+                            && Math.Abs(power * 30 / (Math.PI * speed) - torque) < 0.1
                             && Math.Abs(lastCos - cosPhi) < 0.01
                             && Math.Abs(speed - rpm_ref) < 1)
                         {
