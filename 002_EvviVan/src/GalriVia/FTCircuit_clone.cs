@@ -94,7 +94,7 @@ namespace GalriVia
                         // circuit, point at its clone, register it with _f24b7_ under the
                         // referring object's ID, and set the clone's _f2a75_ back to the referrer.
                         // A target from outside is set to null.
-                        if (conn2._f2b1b_ != null && conn2._f2b1b_._f26c4_ != null)
+                        if (conn2._f2b1b_ != null)
                         {
                             if (dict.ContainsKey(conn2._f2b1b_.ID))
                             {
@@ -542,8 +542,9 @@ namespace GalriVia
                                     Components.Remove(c);
                                     removed = true;
                                     again = true;
+                                    break;
                                 }
-                                break;
+                                continue;
                             }
 
                             if (c._f24c5_(conn1, conn2))
@@ -553,8 +554,9 @@ namespace GalriVia
                                     Components.Remove(c);
                                     removed = true;
                                     again = true;
+                                    break;
                                 }
-                                break;
+                                continue;
                             }
                         }
                         catch
@@ -564,8 +566,9 @@ namespace GalriVia
                                 Components.Remove(c);
                                 removed = true;
                                 again = true;
+                                break;
                             }
-                            break;
+                            continue;
                         }
                     }
 
