@@ -545,7 +545,7 @@ namespace GalriVia {
 							return true;
 				} else if (this._f26c6_ == FTObject.ObjectType._e134_ && _f2a35_ != null) {
 					foreach (FTComponent c in _f2a35_)
-						if (c._f2a6f_)
+						if (c._f2a6d_)
 							return true;
 				}
 				return false;
@@ -559,7 +559,7 @@ namespace GalriVia {
 							return true;
 				} else if (this._f26c6_ == FTObject.ObjectType._e134_ && _f2a35_ != null) {
 					foreach (FTComponent c in _f2a35_)
-						if (c._f2a6f_)
+						if (c._f2a6e_)
 							return true;
 				}
 				return false;
