@@ -311,6 +311,7 @@ namespace GalriVia
           if ( copy_text_strings )
           {
             fttb._f278a_ = null;
+            fttb._f2798_ = new _s21_();
             fttb.font_name = this.font_name;
             if (_f2230_ != null)
             {
