@@ -271,7 +271,7 @@ namespace GalriVia
                           
                         // The return sense is the same as in the unmirrored branch: true stops the
                         // loop with a change.
-                        if (_f26ff_(this, useMotionUnits, i, px * Math.Abs(cyl.GraphProps._f0_) - stroke_min * px * Math.Abs(cyl.GraphProps._f0_) / prStroke.GetMoUnitValue(), px * Math.Abs(cyl.GraphProps._f0_) - stroke_max * px * Math.Abs(cyl.GraphProps._f0_) / prStroke.GetMoUnitValue(), lbl, -stroke_sign, rebuild, draw_lines, odd, adjtype, fontname))
+                        if (_f26ff_(this, useMotionUnits, i, px * Math.Abs(cyl.GraphProps._f0_) * scale - stroke_min * px * Math.Abs(cyl.GraphProps._f0_) * scale / prStroke.GetMoUnitValue(), px * Math.Abs(cyl.GraphProps._f0_) * scale - stroke_max * px * Math.Abs(cyl.GraphProps._f0_) * scale / prStroke.GetMoUnitValue(), lbl, -stroke_sign, rebuild, draw_lines, odd, adjtype, fontname))
                         {
                           changed = true;
                           return true;
