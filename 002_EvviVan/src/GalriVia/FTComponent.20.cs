@@ -275,10 +275,14 @@ namespace GalriVia
 										pdy0 = FTObject.RotateCoordinate(0, c_rotation, tempx0 + shadow_offset.X, tempy0 + shadow_offset.Y) - shadow_offset.Y;
 										pdx1 = FTObject.RotateCoordinate(1, c_rotation, tempx1 + shadow_offset.X, tempy1 + shadow_offset.Y) - shadow_offset.X;
 										pdy1 = FTObject.RotateCoordinate(0, c_rotation, tempx1 + shadow_offset.X, tempy1 + shadow_offset.Y) - shadow_offset.Y;
-										pdx2 = FTObject.RotateCoordinate(1, c_rotation, tempx0 + shadow_offset.X, tempy1 + shadow_offset.Y) - shadow_offset.X;
-										pdy2 = FTObject.RotateCoordinate(0, c_rotation, tempx0 + shadow_offset.X, tempy1 + shadow_offset.Y) - shadow_offset.Y;
-										pdx3 = FTObject.RotateCoordinate(1, c_rotation, tempx1 + shadow_offset.X, tempy0 + shadow_offset.Y) - shadow_offset.X;
-										pdy3 = FTObject.RotateCoordinate(0, c_rotation, tempx1 + shadow_offset.X, tempy0 + shadow_offset.Y) - shadow_offset.Y;
+										double tempx2 = pdx2;
+										double tempy2 = pdy2;
+										double tempx3 = pdx3;
+										double tempy3 = pdy3;
+										pdx2 = FTObject.RotateCoordinate(1, c_rotation, tempx2 + shadow_offset.X, tempy2 + shadow_offset.Y) - shadow_offset.X;
+										pdy2 = FTObject.RotateCoordinate(0, c_rotation, tempx2 + shadow_offset.X, tempy2 + shadow_offset.Y) - shadow_offset.Y;
+										pdx3 = FTObject.RotateCoordinate(1, c_rotation, tempx3 + shadow_offset.X, tempy3 + shadow_offset.Y) - shadow_offset.X;
+										pdy3 = FTObject.RotateCoordinate(0, c_rotation, tempx3 + shadow_offset.X, tempy3 + shadow_offset.Y) - shadow_offset.Y;
 									}
 									// Only an unrotated rectangle is drawn as a GDI+ rectangle;
 									// any rotation takes the polygon branch. pw and ph are
@@ -513,10 +517,14 @@ namespace GalriVia
 										y10 = FTObject.RotateCoordinate(0, c_rotation, tempx0, tempy0);
 										x11 = FTObject.RotateCoordinate(1, c_rotation, tempx1, tempy1);
 										y11 = FTObject.RotateCoordinate(0, c_rotation, tempx1, tempy1);
-										x12 = FTObject.RotateCoordinate(1, c_rotation, tempx0, tempy1);
-										y12 = FTObject.RotateCoordinate(0, c_rotation, tempx0, tempy1);
-										x13 = FTObject.RotateCoordinate(1, c_rotation, tempx1, tempy0);
-										y13 = FTObject.RotateCoordinate(0, c_rotation, tempx1, tempy0);
+										double tempx2 = x12;
+										double tempy2 = y12;
+										double tempx3 = x13;
+										double tempy3 = y13;
+										x12 = FTObject.RotateCoordinate(1, c_rotation, tempx2, tempy2);
+										y12 = FTObject.RotateCoordinate(0, c_rotation, tempx2, tempy2);
+										x13 = FTObject.RotateCoordinate(1, c_rotation, tempx3, tempy3);
+										y13 = FTObject.RotateCoordinate(0, c_rotation, tempx3, tempy3);
 									}
 
 
@@ -775,6 +783,9 @@ namespace GalriVia
 
 
 									}
+									if (g_temp != null) g_temp.Dispose();
+									// A recorded picture keeps the bitmap and draws it later.
+									if (SharedResources._f252d_ == null) bmp_image.Dispose();
 									return true;
 
 								case _f27b7_.Ellipse:
