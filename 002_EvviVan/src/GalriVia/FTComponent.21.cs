@@ -458,7 +458,7 @@ namespace GalriVia
 
                             #region CASE_CIRCLE_OR_ARC
 
-                            // Only the component rotation is undone on the input line. Circle and
+                            // The component rotation, then the tilt, is undone on the input line. Circle and
                             // Arc are both intersected as the full closed curve here. Each
                             // candidate is then passed to _f2841_, which decides the result.
                             case _f27b7_.Circle:
@@ -477,6 +477,22 @@ namespace GalriVia
                                            y2 - refY - shift_y) + refX + shift_x;
                                         double ny2 = FTObject._f26ca_(0, -rot, x2 - refX - shift_x,
                                            y2 - refY - shift_y) + refY + shift_y;
+                                        x = nx;
+                                        y = ny;
+                                        x2 = nx2;
+                                        y2 = ny2;
+                                    }
+                                    if ((int)(_f27be_ * FTObject._f271d_) != 0)
+                                    {
+                                        double nx = FTObject._f26ca_(1, -_f27be_, x - refX - x1 -
+                                           shift_x, y - refY - y1 - shift_y) + refX + x1 + shift_x;
+                                        double ny = FTObject._f26ca_(0, -_f27be_, x - refX - x1 -
+                                           shift_x, y - refY - y1 - shift_y) + refY + y1 + shift_y;
+
+                                        double nx2 = FTObject._f26ca_(1, -_f27be_, x2 - refX -
+                                           x1 - shift_x, y2 - refY - y1 - shift_y) + refX + x1 + shift_x;
+                                        double ny2 = FTObject._f26ca_(0, -_f27be_, x2 - refX -
+                                           x1 - shift_x, y2 - refY - y1 - shift_y) + refY + y1 + shift_y;
                                         x = nx;
                                         y = ny;
                                         x2 = nx2;
@@ -578,29 +594,13 @@ namespace GalriVia
                             #endregion
 
                             #region CASE_ELLIPSE
-                            // Input is undone first by the tilt about the element point, then by
-                            // the component rotation. Crossings are later sent forward in that
-                            // same order.
+                            // Input is undone first by the component rotation, then by the tilt
+                            // about the element point. Crossings are later sent forward in the
+                            // reverse order.
                             case _f27b7_.Ellipse:
                             case _f27b7_._e160_:
                                 {
                                     #region TRANSLATE_IN
-                                    if ((int)(_f27be_ * FTObject._f271d_) != 0)
-                                    {
-                                        double nx = FTObject._f26ca_(1, -_f27be_, x - refX - x1 -
-                                           shift_x, y - refY - y1 - shift_y) + refX + x1 + shift_x;
-                                        double ny = FTObject._f26ca_(0, -_f27be_, x - refX - x1 -
-                                           shift_x, y - refY - y1 - shift_y) + refY + y1 + shift_y;
-
-                                        double nx2 = FTObject._f26ca_(1, -_f27be_, x2 - refX -
-                                           x1 - shift_x, y2 - refY - y1 - shift_y) + refX + x1 + shift_x;
-                                        double ny2 = FTObject._f26ca_(0, -_f27be_, x2 - refX -
-                                           x1 - shift_x, y2 - refY - y1 - shift_y) + refY + y1 + shift_y;
-                                        x = nx;
-                                        y = ny;
-                                        x2 = nx2;
-                                        y2 = ny2;
-                                    }
                                     if ((int)(rot * FTObject._f271d_) != 0)
                                     {
                                         double nx = FTObject._f26ca_(1, -rot, x - refX -
@@ -620,6 +620,22 @@ namespace GalriVia
                                         x2 = nx2;
                                         y2 = ny2;
 
+                                    }
+                                    if ((int)(_f27be_ * FTObject._f271d_) != 0)
+                                    {
+                                        double nx = FTObject._f26ca_(1, -_f27be_, x - refX - x1 -
+                                           shift_x, y - refY - y1 - shift_y) + refX + x1 + shift_x;
+                                        double ny = FTObject._f26ca_(0, -_f27be_, x - refX - x1 -
+                                           shift_x, y - refY - y1 - shift_y) + refY + y1 + shift_y;
+
+                                        double nx2 = FTObject._f26ca_(1, -_f27be_, x2 - refX -
+                                           x1 - shift_x, y2 - refY - y1 - shift_y) + refX + x1 + shift_x;
+                                        double ny2 = FTObject._f26ca_(0, -_f27be_, x2 - refX -
+                                           x1 - shift_x, y2 - refY - y1 - shift_y) + refY + y1 + shift_y;
+                                        x = nx;
+                                        y = ny;
+                                        x2 = nx2;
+                                        y2 = ny2;
                                     }
                                     #endregion
                                     #region IF_USER_LOCATION
