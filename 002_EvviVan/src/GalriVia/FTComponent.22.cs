@@ -193,8 +193,8 @@ namespace GalriVia
 								// changes the result.
 								if ((int)(_f27be_ * _f271d_) != 0)
 								{
-									double rotatedX = _f26ca_(1, -_f27be_, px - refX - _f5dc_ - ox, py - refY - _f5eb_ - oy) + refX + _f5dc_ + ox;
-									double rotatedY = _f26ca_(0, -_f27be_, px - refX - _f5dc_ - ox, py - refY - _f5eb_ - oy) + refY + _f5eb_ + oy;
+									double rotatedX = _f26ca_(1, -_f27be_, px - refX - _f5dc_ * sx - ox, py - refY - _f5eb_ * sy - oy) + refX + _f5dc_ * sx + ox;
+									double rotatedY = _f26ca_(0, -_f27be_, px - refX - _f5dc_ * sx - ox, py - refY - _f5eb_ * sy - oy) + refY + _f5eb_ * sy + oy;
 									px = rotatedX;
 									py = rotatedY;
 								}
@@ -430,8 +430,8 @@ namespace GalriVia
 							{
 								if ((int)(_f27be_ * _f271d_) != 0)
 								{
-									double rotatedX = _f26ca_(1, -_f27be_, px - refX - x1 - ox, py - refY - y1 - oy) + refX + x1 + ox;
-									double rotatedY = _f26ca_(0, -_f27be_, px - refX - x1 - ox, py - refY - y1 - oy) + refY + y1 + oy;
+									double rotatedX = _f26ca_(1, -_f27be_, px - refX - x1 * sx - ox, py - refY - y1 * sy - oy) + refX + x1 * sx + ox;
+									double rotatedY = _f26ca_(0, -_f27be_, px - refX - x1 * sx - ox, py - refY - y1 * sy - oy) + refY + y1 * sy + oy;
 									px = rotatedX;
 									py = rotatedY;
 								}
@@ -657,11 +657,11 @@ namespace GalriVia
 										hitX = ax;
 										if (py <= Math.Min(ay, by))
 										{
-											hitY = ay;
+											hitY = Math.Min(ay, by);
 										}
 										else if (py >= Math.Max(ay, by))
 										{
-											hitY = by;
+											hitY = Math.Max(ay, by);
 										}
 										else
 										{
@@ -743,7 +743,7 @@ namespace GalriVia
 											hitY = py;
 										}
 									}
-									else if (FTCompare._f2fec_(point, new PointD(hitX, top)) < FTCompare._f2fec_(point, new PointD(hitX, bottom)))
+									else if (FTCompare._f2fec_(new PointD(px, py), new PointD(hitX, top)) < FTCompare._f2fec_(new PointD(px, py), new PointD(hitX, bottom)))
 									{
 										hitY = top;
 									}
@@ -791,11 +791,11 @@ namespace GalriVia
 										// candidates.
 										dx = px - centerX;
 										dy = Math.Sqrt(radius * radius * (1.0 - dx * dx / (radius * radius)));
-										double upperX = dx - point.X + centerX;
-										double upperY = dy - point.Y + centerY;
-										double lowerX = dx - point.X + centerX;
-										double lowerY = -dy - point.Y + centerY;
-										if (FTCompare._f2fec_(new PointD(lowerX + centerX, lowerY + centerY), point) < FTCompare._f2fec_(new PointD(upperX + centerX, upperY + centerY), point))
+										double upperX = dx - px + centerX;
+										double upperY = dy - py + centerY;
+										double lowerX = dx - px + centerX;
+										double lowerY = -dy - py + centerY;
+										if (FTCompare._f2fec_(new PointD(lowerX + centerX, lowerY + centerY), new PointD(px, py)) < FTCompare._f2fec_(new PointD(upperX + centerX, upperY + centerY), new PointD(px, py)))
 										{
 											dy = -dy;
 										}
@@ -808,8 +808,8 @@ namespace GalriVia
 								{
 									if ((int)(_f27be_ * _f271d_) != 0)
 									{
-										double rotatedX = _f26ca_(1, -_f27be_, px - refX - x1 - ox, py - refY - y1 - oy) + refX + x1 + ox;
-										double rotatedY = _f26ca_(0, -_f27be_, px - refX - x1 - ox, py - refY - y1 - oy) + refY + y1 + oy;
+										double rotatedX = _f26ca_(1, -_f27be_, px - refX - x1 * sx - ox, py - refY - y1 * sy - oy) + refX + x1 * sx + ox;
+										double rotatedY = _f26ca_(0, -_f27be_, px - refX - x1 * sx - ox, py - refY - y1 * sy - oy) + refY + y1 * sy + oy;
 										px = rotatedX;
 										py = rotatedY;
 									}
