@@ -890,8 +890,8 @@ namespace GalriVia
                                     // start and end angles by the same amount.
                                     double angle2 = _f21bf_ + angle,
                                         angle3 = end + angle;
-                                    while (_f21bf_ >= 360) _f21bf_ -= 360;
-                                    while (end >= 360) end -= 360;
+                                    while (angle2 >= 360) angle2 -= 360;
+                                    while (angle3 >= 360) angle3 -= 360;
                                     _f27cd_(new PointD(tx, ty), r1,
                                         angle2, angle3,
                                         thickness, _f2503_, _f20c7_,
