@@ -183,13 +183,12 @@ namespace GalriVia {
 			public Terminal[] terminals = new Terminal[] {};	// pin list
 
 			/// <summary>
-			/// Only the array is copied; both clones hold the same Terminal objects, so editing one
-			/// pin changes it in both.
+			/// The pins are copied too, so editing a pin of the clone leaves this element unchanged.
 			/// </summary>
 			public CircuitElement Clone() {
 				CircuitElement	c_e = (CircuitElement)MemberwiseClone();
 				if(terminals != null)
-					c_e.terminals = (Terminal[])terminals.Clone();
+					c_e.terminals = Array.ConvertAll(terminals, t => t == null ? null : new Terminal { designation = t.designation, line_id = t.line_id, term_guid = t.term_guid, show_desig = t.show_desig });
 				return c_e;
 			}
 

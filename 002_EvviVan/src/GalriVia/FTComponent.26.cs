@@ -106,7 +106,7 @@ namespace GalriVia
         // deep copy
         _c13b_ copy = (_c13b_)MemberwiseClone();
 
-        if (terminals != null) copy.terminals = (FTComponent._c13b_._c13c_[])terminals.Clone();
+        if (terminals != null) copy.terminals = Array.ConvertAll(terminals, t => t == null ? null : new FTComponent._c13b_._c13c_ { _f2a9e_ = t._f2a9e_, _f7c_ = t._f7c_, _f95_ = t._f95_, _f2a9f_ = t._f2a9f_ });
 
         return copy;
       }
