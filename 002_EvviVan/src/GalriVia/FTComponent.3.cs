@@ -733,9 +733,9 @@ namespace GalriVia
 					double scaleX = GraphProps._f0_;
 					double scaleY = GraphProps._f1_;
 					double rotation = GraphProps.rotation;
-					// Scale and rotation are reset while the geometry is built and restored only
-					// on the success path. If fewer than two connectors exist, or an exception is
-					// thrown, they stay at 1, 1 and 0.
+					// Scale and rotation are reset while the geometry is built and restored when
+					// the geometry code is left, whether it succeeds, finds too few connectors or
+					// throws.
 					GraphProps._f0_ = 1.0;
 					GraphProps._f1_ = 1.0;
 					GraphProps.rotation = 0.0;
@@ -804,6 +804,12 @@ namespace GalriVia
 					}
 					catch
 					{
+					}
+					finally
+					{
+						GraphProps._f0_ = scaleX;
+						GraphProps._f1_ = scaleY;
+						GraphProps.rotation = rotation;
 					}
 				}
 			}
