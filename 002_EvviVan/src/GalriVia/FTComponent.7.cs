@@ -72,10 +72,10 @@ namespace GalriVia
                     {
                         if (!string.IsNullOrEmpty(text))
                         {
-                            // The measured width is widened by 10, so the returned size is never
+                            // The measured width is narrowed by 10, so the returned size is never
                             // the bare measurement.
                             SizeF a = g.MeasureString(text, drawFont);
-                            a.Width += 10f;
+                            a.Width -= 10f;
                             return new _s19_(a.Width, a.Height);
                         }
                     }
