@@ -495,11 +495,14 @@ namespace GalriVia
                             StringBuilder sb = new StringBuilder();
                             int count;
                             byte[] buf = new byte[1000];
+                            Decoder dec = Encoding.UTF8.GetDecoder();
+                            char[] chars = new char[Encoding.UTF8.GetMaxCharCount(buf.Length)];
                             while (true)
                             {
                                 count = gs.Read(buf, 0, buf.Length);
+                                int n = dec.GetChars(buf, 0, count, chars, 0, count == 0);
+                                sb.Append(chars, 0, n);
                                 if (count == 0) break;
-                                sb.Append(Encoding.UTF8.GetString(buf, 0, count));
                             }
 
                             string[] f;
@@ -830,15 +833,15 @@ namespace GalriVia
                                             allAttribRows[r.Index, i] = c.Value.ToString();
                                 }
                             }
-                        // A row is written only when every column has text. A selected row with
-                        // any empty cell is dropped whole.
+                        // A row is written when any column has text; empty cells are written as
+                        // empty fields.
                         for (int r = 0; r < dataGridAttribs.RowCount; r++)
                         {
-                            bool write = true;
+                            bool write = false;
                             for (int c = 0; c < dataGridAttribs.ColumnCount; c++)
-                                if (allAttribRows[r, c] == null)
+                                if (allAttribRows[r, c] != null)
                                 {
-                                    write = false;
+                                    write = true;
                                     break;
                                 }
                             if (write)
