@@ -44,7 +44,7 @@ namespace GalriVia
                                         matches.Add(this.Layers[0]._f28a7_[index]);
                                 }
                             }
-                            if (prim._f2675_ == _f2e9c_.CAP_BLIND_PLUG0 || prim._f2676_ == _f2e9c_.CAP_BLIND_PLUG1)
+                            if (prim._f2675_ == _f2e9c_.CAP_BLIND_PLUG0 || prim._f2675_ == _f2e9c_.CAP_BLIND_PLUG1)
                             {
                                 if (Math.Abs(prim.x2 - conOrigin.X) < 0.0001 && Math.Abs(prim.y2 - conOrigin.Y) < 0.0001 && (conOrigin.X < 0.0 && conOrigin.X > prim.x1 || conOrigin.X > 0.0 && conOrigin.X < prim.x1))
                                     matches.Add(this.Layers[0]._f28a7_[index]);
@@ -470,7 +470,7 @@ namespace GalriVia
                 // Absolute values keep mirrored, negative scales from giving a negative size.
                 double num1 = Math.Abs(_f272e_);
                 double num2 = Math.Abs(_f272f_);
-                return FTCompare._f2c54_(_f272e_, 1.0f) && FTCompare._f2c54_(_f272f_, 1.0f) ? new RectangleD(this._f2720_.X * zoom + dx, this._f2720_.Y * zoom + dy, this._f2721_.Width * zoom, this._f2721_.Height * zoom) : new RectangleD((this._f2720_.X + ((double)this._f2721_.Width - (double)this._f2721_.Width * num1) / 2.0) * zoom + dx, (this._f2720_.Y + ((double)this.extent.Height - (double)this.extent.Height * num2) / 2.0) * zoom + dy, (double)this._f2721_.Width * num1 * zoom, (double)this._f2721_.Height * num2 * zoom);
+                return FTCompare._f2c54_(_f272e_, 1.0f) && FTCompare._f2c54_(_f272f_, 1.0f) ? new RectangleD(this._f2720_.X * zoom + dx, this._f2720_.Y * zoom + dy, this._f2721_.Width * zoom, this._f2721_.Height * zoom) : new RectangleD((this._f2720_.X + ((double)this._f2721_.Width - (double)this._f2721_.Width * num1) / 2.0) * zoom + dx, (this._f2720_.Y + ((double)this._f2721_.Height - (double)this._f2721_.Height * num2) / 2.0) * zoom + dy, (double)this._f2721_.Width * num1 * zoom, (double)this._f2721_.Height * num2 * zoom);
             }
             public RectangleD _f276a_()
             {
@@ -506,14 +506,14 @@ namespace GalriVia
             // this sets realextent property for objects that need it
             public void _f276d_()
             {
+                double oldRotation = this.rotation;
+                double oldScaleX = this._f0_;
+                double oldScaleY = this._f1_;
                 try
                 {
                     // Rotation and both scales are set to identity, and the layers refreshed, so
                     // GetRealExtent measures the bare drawing. They are restored before the old
                     // extent is compared.
-                    double oldRotation = this.rotation;
-                    double oldScaleX = this._f0_;
-                    double oldScaleY = this._f1_;
                     this.rotation = 0.0;
                     this._f0_ = 1.0;
                     this._f1_ = 1.0;
@@ -561,6 +561,9 @@ namespace GalriVia
                 }
                 catch
                 {
+                    this._f0_ = oldScaleX;
+                    this._f1_ = oldScaleY;
+                    this.rotation = oldRotation;
                 }
             }
             #region Set Methods
