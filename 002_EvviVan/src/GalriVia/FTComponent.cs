@@ -275,6 +275,8 @@ namespace GalriVia
 
                 // The merged wire keeps lineA's designation unless that is empty or still a "?"
                 // placeholder, in which case lineB's is used.
+                if (conA == null)
+                    return false;
                 literal = conA.line.designation;
 
                 if ((con2.line != null) && (con2.line.GraphProps.point != null))
@@ -285,6 +287,8 @@ namespace GalriVia
                     reverse2 = true;
                 }
 
+                if (conB == null)
+                    return false;
                 if (string.IsNullOrEmpty(literal) || literal.StartsWith("?"))
                     literal = conB.line.designation;
 
@@ -486,7 +490,7 @@ namespace GalriVia
                                         same_flag = true;
                                 }
                                 if (same_flag) {
-                                    if (_f26db_(coni.component.GraphProps._f1100_ == GraphProps._f1100_ ? false : true, line_con.component, _f17d7_, circ, prj)) {
+                                    if (_f26db_(coni.component.GraphProps._f1100_ == GraphProps._f1100_ ? false : true, coni.component, _f17d7_, circ, prj)) {
                                         coni.component.GraphProps._f1100_ = GraphProps._f1100_;
                                         // The neighbour is walked only after its orientation is
                                         // updated, so it passes the new value on.
