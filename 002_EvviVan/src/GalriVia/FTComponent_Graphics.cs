@@ -182,8 +182,8 @@ namespace GalriVia
                                 //  2. 要素の回転を考慮
                                 if ((int)(_f27be_ * _f271d_) != 0)
                                 {
-                                    var xc = x2 + x1 + offsetX;
-                                    var yc = y2 + y1 + offsetY;
+                                    var xc = x2 + x1 * scaleX + offsetX;
+                                    var yc = y2 + y1 * scaleY + offsetY;
                                     // (x, y) から (xc, yc) へのオフセットを再度回転
                                     var prex = _f26ca_(1, -_f27be_, x - xc, y - yc) + xc;
                                     var prey = _f26ca_(0, -_f27be_, x - xc, y - yc) + yc;
