@@ -1916,6 +1916,19 @@ namespace GalriVia
 				{
 				} // end try..catch
 
+				try
+				{
+					if (old_brush != null)
+					{
+						Brush anim_brush = pen.Brush;
+						pen.Brush = old_brush;
+						anim_brush.Dispose();
+					} // end if
+				} // end try
+				catch
+				{
+				} // end try..catch
+
 				#region Grafcet direction arrows
 				if (SharedResources._f2517_(SharedResources._f2511_.Grafcet))
 				{
