@@ -354,7 +354,7 @@ namespace GalriVia
 												cC2 = cDevTo.Terminal.designation;
 											// Flipped lines exchange the from and to columns,
 											// while the connector objects stay as they are.
-											if (ln.GraphProps._f266d_ || ln.Wire._f1d88_)
+											if (ln.GraphProps._f266d_ || (ln.Wire != null && ln.Wire._f1d88_))
 											{
 												//swap
 												string tmp = cDevFromNaming;
