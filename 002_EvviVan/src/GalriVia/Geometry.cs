@@ -120,6 +120,8 @@ namespace GalriVia
             // false.
             try
                 {
+                if(r.Contains(p1) || r.Contains(p2))
+                    return true;
                 if(
                     FTCompare._f2fef_(p1, p2, new PointD(r.Left, r.Top),
                         new PointD(r.Right, r.Top))
