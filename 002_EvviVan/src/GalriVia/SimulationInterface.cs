@@ -804,7 +804,7 @@ namespace GalriVia
                     catch (Exception e)
                     {
                         System.IO.File.WriteAllText(Path.Combine(Path.GetTempPath(), "sim.err"), e.ToString());
-                        return err;
+                        return err != 0 ? err : -1;
                     }
                 }
 
