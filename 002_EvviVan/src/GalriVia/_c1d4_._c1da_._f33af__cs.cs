@@ -20,9 +20,7 @@ namespace GalriVia
             /// </summary>
             public void AbortSimulation()
             {
-                // Shared across all circuits and keyed by "componentID.paramName", so a key
-                // repeated in a later circuit makes Add throw and aborts the restore of the
-                // remaining circuits.
+                // Keyed by "componentID.paramName" and cleared at the start of each circuit.
                 Dictionary<string, _c166_._c167_._c194_._c196_> visual_parameters = new Dictionary<string, _c166_._c167_._c194_._c196_>();
 
                 // Abort current simulation
@@ -93,6 +91,7 @@ namespace GalriVia
                     foreach( FTCircuit circ in _f531_ )
                     {
                         circ._f216f_();
+                        visual_parameters.Clear();
                         bool changed = false;
                         circ._f203a_ = FTCircuit._f2039_.None;
 
@@ -153,7 +152,7 @@ namespace GalriVia
 
                                     foreach( FTConnector con in c )
                                         if( con.line != null && con.line.GraphProps._f267b_( FTLine._c124_._f2670_._e9f_ ) )
-                                            visual_lines.Add( con.line.ID, FTLine._c124_._f2670_._e9f_ );
+                                            visual_lines[con.line.ID] = FTLine._c124_._f2670_._e9f_;
                                 }
 
                             Dictionary<long, PointD> visual_vi_points = new Dictionary<long, PointD>();
