@@ -170,7 +170,10 @@ namespace GalriVia
 
                 ulong k1 = (s1 << 32) | s2;
 
-                if (!this.owner.Nogoods.ContainsKey(k1))
+                bool known;
+                lock (this.owner.Nogoods)
+                    known = this.owner.Nogoods.ContainsKey(k1);
+                if (!known)
                 {
                     bool l = true;
                     for (int j = n; j > 0; j--)
