@@ -198,7 +198,7 @@ namespace GalriVia
 										&& !item._f90f_)
 									{
 										string key = item.image_link;
-										if (!binaryreferencelist.bin_ref.ContainsKey(key))
+										if (key != null && !binaryreferencelist.bin_ref.ContainsKey(key))
 										{
 											foreach (string existingKey in binaryreferencelist.bin_ref.Keys)
 											{

@@ -761,7 +761,7 @@ namespace GalriVia
                     // its index in bin_ref. When neither applies, no image reference is written.
                     if (prim._f90f_) _f376b_(_f359e_, prim.image_link); // is external or link image
 
-                    else if (bin_ref != null && bin_ref.ContainsKey(prim.image_link))
+                    else if (bin_ref != null && prim.image_link != null && bin_ref.ContainsKey(prim.image_link))
                         _f376b_(_f367e_, _f3681_ + bin_ref[prim.image_link].ToString());
 
                     output.WriteEndElement();
