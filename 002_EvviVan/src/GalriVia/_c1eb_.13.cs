@@ -905,7 +905,7 @@ namespace GalriVia
                             _c166_._c167_.FTEventHandler._c16f_ item = new _c166_._c167_.FTEventHandler._c16f_();
                             // Only groups that end up holding at least one condition or subgroup
                             // are attached. Empty groups are dropped.
-                            if (this._f38e6_(item, input, enum_mapping))
+                            if (!input.IsEmptyElement && this._f38e6_(item, input, enum_mapping))
                             {
                                 if (node.nodes == null)
                                 {
@@ -917,7 +917,7 @@ namespace GalriVia
                         else if (input.Name == "or")
                         {
                             _c166_._c167_.FTEventHandler._c16f_ item = new _c166_._c167_.FTEventHandler._c16f_();
-                            if (this._f38e6_(item, input, enum_mapping))
+                            if (!input.IsEmptyElement && this._f38e6_(item, input, enum_mapping))
                             {
                                 // The flag is set only on "or" groups. "And" groups leave it at
                                 // its default.
