@@ -297,6 +297,7 @@ namespace GalriVia {
 									do {
 										group.attribs.Add(input.Name, input.Value);
 									} while (input.MoveToNextAttribute());
+									input.MoveToElement();
 								}
 							}
 							// An empty group element is dropped, since only groups with a child
@@ -390,7 +391,7 @@ namespace GalriVia {
 					var component = _f809_._f2e07_(element_name, current_class, ver, true);
 					// An existing component with a higher version than this definition (default
 					// 100) wins, and this definition is ignored.
-					if (component.version > ver) return;
+					if (component.version > ver) { _f3873_(); return; }
 					string elname = _f3775_(_f35db_, "");
 					if (elname != null && elname.Length > 0) component._f1239_ = elname;
 
