@@ -324,7 +324,7 @@ namespace GalriVia {
                     if (input.NodeType == XmlNodeType.Element) {
                       // Raw XML is kept per key and only parsed when a component asks for it. An
                       // empty key is still stored under "".
-                      if (input.Name == _f3700_) { if (!input.IsEmptyElement) { string key = _f3775_(_f35d0_, ""); graphics_xml[key] = input.ReadOuterXml(); } }
+                      if (input.Name == _f3700_) { if (!input.IsEmptyElement) { string key = _f3775_(_f35d0_, ""); using (XmlReader sub_reader = input.ReadSubtree()) { sub_reader.Read(); graphics_xml[key] = sub_reader.ReadOuterXml(); } } }
                       else _f3873_(); // skip unknown element
                     } else if (input.NodeType == XmlNodeType.EndElement) break;
                   }
@@ -333,7 +333,7 @@ namespace GalriVia {
                 if (!input.IsEmptyElement) {
                   while (input.Read()) {
                     if (input.NodeType == XmlNodeType.Element) {
-                      if (input.Name == _f370a_) { if (!input.IsEmptyElement) { string key = _f3775_(_f35d0_, ""); template_xml[key] = input.ReadOuterXml(); } }
+                      if (input.Name == _f370a_) { if (!input.IsEmptyElement) { string key = _f3775_(_f35d0_, ""); using (XmlReader sub_reader = input.ReadSubtree()) { sub_reader.Read(); template_xml[key] = sub_reader.ReadOuterXml(); } } }
                       else _f3873_(); // skip unknown element
                     } else if (input.NodeType == XmlNodeType.EndElement) break;
                   }
@@ -826,7 +826,7 @@ namespace GalriVia {
                   }
                 }
               } else if (input.Name == _f359b_ && _f3775_(_f3577_, "") == "evaluation") {
-                evaluation = input.ReadInnerXml();
+                using (XmlReader sub_reader = input.ReadSubtree()) { sub_reader.Read(); evaluation = sub_reader.ReadInnerXml(); }
               } else if (_f372b_()) {
                 if (filename != null) {
                   _f254a_ = _f3775_(_f3597_, "");
