@@ -290,7 +290,8 @@ namespace GrafcetUserControl
                         sb.Append(step+", ");
                     // Drops the trailing separator. For example, "X1, X2, X3, " becomes "X1, X2,
                     // X3".
-                    sb.Remove(sb.Length - 2, 2);
+                    if (sb.Length >= 2)
+                        sb.Remove(sb.Length - 2, 2);
                     textBoxSteps.Text = sb.ToString();
                 }
 
