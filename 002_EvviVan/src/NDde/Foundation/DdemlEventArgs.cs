@@ -12,9 +12,9 @@ internal abstract class DdemlEventArgs : System.EventArgs
 	foreach (System.Reflection.PropertyInfo property in properties)
 	{
 		if (str.Length == 0)
-			str += property.Name+"="+property.GetValue(this, null).ToString();
+			str += property.Name+"="+property.GetValue(this, null);
 		else
-			str += " "+property.Name+"="+property.GetValue(this, null).ToString();
+			str += " "+property.Name+"="+property.GetValue(this, null);
 	}
 	return str;
 	}					
