@@ -484,6 +484,7 @@ namespace OPCDAItemSearchControl {
         private void RefreshTreeView(string urlServer) {
             #region Testing client version
             try {
+                this.DisposeOPC();
                 this.m_exOps = new Softing.OPCToolbox.Client.ExecutionOptions();
                 this.m_exOps.ExecutionContext = 0;
 
@@ -537,7 +538,15 @@ namespace OPCDAItemSearchControl {
                         TreeNode node = new TreeNode(
                             addressSpaceElement[i].Name, 2, 2);
                         node.Tag = addressSpaceElement[i];
-                        root.Nodes.Add(node);
+                        if(!addressSpaceElement[i].IsItem)
+                            root.Nodes.Add(node);
+                        else {
+                            if(this.m_hashItemNodes == null)
+                                this.m_hashItemNodes = new System.Collections.Hashtable();
+                            if(!this.m_hashItemNodes.ContainsKey(root))
+                                this.m_hashItemNodes.Add(root, new List<string>());
+                            ((List<string>)this.m_hashItemNodes[root]).Add(addressSpaceElement[i].Name);
+                        }
                     }
                 }
 
@@ -601,6 +610,8 @@ namespace OPCDAItemSearchControl {
                     Softing.OPCToolbox.Client.DaAddressSpaceElement[] daAddresSpaceElement = null;
 
                     node.Nodes.Clear();
+                    if(this.m_hashItemNodes != null)
+                        this.m_hashItemNodes.Remove(node);
 
                     if(node.Tag is Softing.OPCToolbox.Client.DaAddressSpaceElement) {
                         Softing.OPCToolbox.Client.DaAddressSpaceElement root = (Softing.OPCToolbox.Client.DaAddressSpaceElement)node.Tag;
@@ -792,7 +803,8 @@ namespace OPCDAItemSearchControl {
                     // with Root > Plant > Tank selected and "Level" picked in the list, the result
                     // is "Plant.Tank.Level". The root name is never part of the path.
                     do {
-                        itemName = node.Text + "." + itemName;
+                        if(node.Parent != null)
+                            itemName = node.Text + "." + itemName;
                         if(node.Parent != null && node.Parent.Text != this.treeNodeNameRoot) {
                             node = node.Parent;
                         }
