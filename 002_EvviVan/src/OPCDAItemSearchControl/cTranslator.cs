@@ -527,7 +527,7 @@ namespace OPCDAItemSearchControl
                     // The resource name is built from the control's namespace followed by
                     // "OPCDAServerSearchControl." and the file name. Renaming the namespace or the
                     // resource breaks this lookup.
-                    Stream languageStream = assembly.GetManifestResourceStream(typeof(OPCDAItemSearchControl).Namespace + "OPCDAServerSearchControl." + FILENAME_LANGUAGE);
+                    Stream languageStream = assembly.GetManifestResourceStream(typeof(OPCDAItemSearchControl).Namespace + ".OPCDAServerSearchControl." + FILENAME_LANGUAGE);
                     xr = XmlReader.Create(languageStream);
                 }
 
@@ -592,7 +592,7 @@ namespace OPCDAItemSearchControl
                                 string msgTranslated = xr.GetAttribute(languageShortCut);
 
                                 // For duplicate idents, the first occurrence wins.
-                                if (!dicTranslations.ContainsKey(ident))
+                                if (msgTranslated != null && !dicTranslations.ContainsKey(ident))
                                     dicTranslations.Add(ident, msgTranslated);
 
                             }
