@@ -109,7 +109,7 @@ namespace OPCDAServerSearchControl
 		{
 			if (m_dicTranslations.ContainsKey(tildeVariable))
 				{
-				return (m_dicTranslations[tildeVariable]).ToString();
+				return m_dicTranslations[tildeVariable] ?? tildeVariable;
 				}
 			else
 				{
