@@ -161,11 +161,12 @@ namespace ParamSliderCtrl
 
                     value = param.GetValue(newUnit);
                     label_max_min.Text = "(" + param.GetMinMaxString(newUnit, 6) + ")";
+                    // This must precede the text updates below, because their TextChanged handlers
+                    // scale through param.unit.
+                    param.unit.SetUnit(newUnit);
+                    param_value_textBox.Text = value2ScaledString(value, 5, false);
                     param_sliderMin_text_box.Text = value2ScaledString(param.GetSliderMinValue(newUnit), 6, false);
                     param_sliderMax_text_box.Text = value2ScaledString(param.GetSliderMaxValue(newUnit), 6, true);
-                    // This must precede the text update below, because its TextChanged handler
-                    // scales through param.unit.
-                    param.unit.SetUnit(newUnit);
                 }
 
                 if (assigned)
