@@ -100,14 +100,16 @@ public class _c22c_ : UserControl
 
     if (formatDesignation != null)
     {
-      // Only the first four slots are cleared and set back to the blank item before parsing.
-      pre1.Text = pre2.Text =  pre3.Text = pre4.Text  = "";
-      post1.Text = post2.Text = post3.Text = post4.Text = "";
+      // All six slots are cleared and set back to the blank item before parsing.
+      pre1.Text = pre2.Text =  pre3.Text = pre4.Text  = pre5.Text = pre6.Text = "";
+      post1.Text = post2.Text = post3.Text = post4.Text = post5.Text = post6.Text = "";
 
       combo1.SelectedIndex =
       combo2.SelectedIndex =
       combo3.SelectedIndex =
-      combo4.SelectedIndex = 0;
+      combo4.SelectedIndex =
+      combo5.SelectedIndex =
+      combo6.SelectedIndex = 0;
 
       int count = 0;
       // This finds each innermost bracket pair in order. The count picks the slot, so the segment
