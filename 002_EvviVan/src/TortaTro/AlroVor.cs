@@ -37,7 +37,7 @@ namespace TortaTro
                 // The Tag keeps the untranslated tilde text, so a later call after loading another
                 // wordbook looks up the original key and not the previous translation.
                 if (TagIsEmpty(f.Tag)) f.Tag = f.Text;
-                f.Text = GetMessageText(f.Text);
+                f.Text = GetMessageText(f.Tag.ToString());
                 foreach (Control control in f.Controls) Translate(control, toolTip);
             }
             else if (obj is Button)
@@ -367,11 +367,11 @@ namespace TortaTro
                                 string translation = xr.GetAttribute(languageShortCut);
 
                                 AlroVor.ASSERT((String.IsNullOrEmpty(tildetext) == false) && (translation != null), "GetXMLTranslation: Tildetext or translation is null or empty");
-                                AlroVor.ASSERT(!dicTranslations.ContainsKey(translation), "Double definition for translation: " + tildetext);
+                                AlroVor.ASSERT(!dicTranslations.ContainsKey(tildetext), "Double definition for translation: " + tildetext);
 
                                 // For a repeated ident the first definition wins and later ones
                                 // are dropped.
-                                if (!dicTranslations.ContainsKey(tildetext)) dicTranslations.Add(tildetext, translation);
+                                if (translation != null && !dicTranslations.ContainsKey(tildetext)) dicTranslations.Add(tildetext, translation);
                             }
                             else if (xr.Name == "translation")
                             {
