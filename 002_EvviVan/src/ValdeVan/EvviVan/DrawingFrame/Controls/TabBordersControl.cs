@@ -217,18 +217,18 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 
                 comboBoxOuterMarginUnit.SelectedItem = FTConvert.GetUnitLengthStr(DrawingFrame._f48fb_.Unit);
                 // Value must lie within the control's Minimum..Maximum, which the designer leaves
-                // at the defaults of 0 to 100. An out-of-range margin throws, and the catch leaves
-                // this and all later controls showing their previous values.
-                numericOuterLeft.Value = (decimal)DrawingFrame._f48fb_.Left;
-                numericOuterTop.Value = (decimal)DrawingFrame._f48fb_.Top;
-                numericOuterRight.Value = (decimal)DrawingFrame._f48fb_.Right;
-                numericOuterBottom.Value = (decimal)DrawingFrame._f48fb_.Bottom;
+                // at the defaults of 0 to 100. SetMarginValue widens that range when a margin lies
+                // outside it, so every control shows what the frame holds.
+                SetMarginValue(numericOuterLeft, DrawingFrame._f48fb_.Left);
+                SetMarginValue(numericOuterTop, DrawingFrame._f48fb_.Top);
+                SetMarginValue(numericOuterRight, DrawingFrame._f48fb_.Right);
+                SetMarginValue(numericOuterBottom, DrawingFrame._f48fb_.Bottom);
 
                 comboBoxInnerMarginUnit.SelectedItem = FTConvert.GetUnitLengthStr(DrawingFrame._f48fc_.Unit);
-                numericInnerLeft.Value = (decimal)DrawingFrame._f48fc_.Left;
-                numericInnerTop.Value = (decimal)DrawingFrame._f48fc_.Top;
-                numericInnerRight.Value = (decimal)DrawingFrame._f48fc_.Right;
-                numericInnerBottom.Value = (decimal)DrawingFrame._f48fc_.Bottom;
+                SetMarginValue(numericInnerLeft, DrawingFrame._f48fc_.Left);
+                SetMarginValue(numericInnerTop, DrawingFrame._f48fc_.Top);
+                SetMarginValue(numericInnerRight, DrawingFrame._f48fc_.Right);
+                SetMarginValue(numericInnerBottom, DrawingFrame._f48fc_.Bottom);
 
                 checkBoxEdgeMarks.Checked = DrawingFrame.ShowEdgeMarks;
                 checkBoxCenteringMarks.Checked = DrawingFrame.ShowCenteringMarks;
@@ -244,6 +244,17 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
             // the handlers. The early return on a null frame never sets the flag, so nothing is
             // left set there.
             isUpdating = false;
+        }
+
+        /// <summary>
+        /// Shows a margin in a number box, widening the box's range if the margin lies outside it.
+        /// </summary>
+        private static void SetMarginValue(NumericUpDown box, double margin)
+        {
+            decimal value = (decimal)margin;
+            if (value > box.Maximum) box.Maximum = value;
+            if (value < box.Minimum) box.Minimum = value;
+            box.Value = value;
         }
 
         /// <summary>
