@@ -154,12 +154,12 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
                     numericUpDownRows.Value = this.DrawingFrame.PageDividerRowData.FixedNumber;
                 else
                 {
-                    // The text is rewritten only when it holds a valid number that differs from
-                    // the stored one. A red (invalid) entry is left for the user to correct, and
+                    // The text is rewritten when it holds no valid number or a number that differs
+                    // from the stored one. A red (invalid) entry is left for the user to correct, and
                     // an entry that parses to the stored value keeps its text as typed. For
                     // example, "5." stays as it is while the stored value is 5.
-                    if (textBoxRowHeight.ForeColor != Color.Red && TryGetRowHeight(out dbRowHeight)
-                        && dbRowHeight != this.DrawingFrame.PageDividerRowData.Dimension)
+                    if (textBoxRowHeight.ForeColor != Color.Red && (!TryGetRowHeight(out dbRowHeight)
+                        || dbRowHeight != this.DrawingFrame.PageDividerRowData.Dimension))
                         textBoxRowHeight.Text = this.DrawingFrame.PageDividerRowData.Dimension.ToString();
                     comboBoxUnitRowHeight.SelectedItem = FTConvert.GetUnitLengthStr(this.DrawingFrame.PageDividerRowData.Unit);
                 }
@@ -180,8 +180,8 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
                     numericUpDownColumns.Value = this.DrawingFrame.PageDividerColumnData.FixedNumber;
                 else
                 {
-                    if (textBoxColumnWidth.ForeColor != Color.Red && TryGetColumnWidth(out dbColumnWidth)
-                        && dbColumnWidth != this.DrawingFrame.PageDividerColumnData.Dimension)
+                    if (textBoxColumnWidth.ForeColor != Color.Red && (!TryGetColumnWidth(out dbColumnWidth)
+                        || dbColumnWidth != this.DrawingFrame.PageDividerColumnData.Dimension))
                         textBoxColumnWidth.Text = this.DrawingFrame.PageDividerColumnData.Dimension.ToString();
                     comboBoxUnitColumnsWidth.SelectedItem = FTConvert.GetUnitLengthStr(this.DrawingFrame.PageDividerColumnData.Unit);
                 }
