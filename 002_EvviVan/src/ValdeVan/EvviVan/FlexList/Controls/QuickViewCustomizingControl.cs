@@ -229,6 +229,8 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                 _numericUpDownAdditionalLineSpacing.Value = (decimal)(Math.Round(AdditionalLineSpaceFactor * 100.0, 0));
                 _numericUpDownAdditionalCellSpacing.Value = (decimal)(Math.Round(AdditionalCellSpaceFactor * 100.0, 0));
 
+                if (_numberOfLinesPerPage > _numericUpDownLinesPerPage.Maximum)
+                    _numericUpDownLinesPerPage.Maximum = _numberOfLinesPerPage;
                 _numericUpDownLinesPerPage.Value = _numberOfLinesPerPage;
                 _numericUpDownLinesPerPage.Enabled = _checkBoxLinesPerPages.Checked;
 
