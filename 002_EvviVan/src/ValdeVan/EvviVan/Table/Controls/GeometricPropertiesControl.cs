@@ -24,8 +24,8 @@ namespace ValdeVan.EvviVan.Table.Controls
 
         private bool m_AnchorRight ;
         private bool m_AnchorBottom ;
-        private double m_ScaleX;
-        private double m_ScaleY;
+        private double m_ScaleX = 1;
+        private double m_ScaleY = 1;
         private double m_RotationAngleInDegrees;
 
         private const double c_MinimumScaleFactor = 0.01;
@@ -226,6 +226,7 @@ namespace ValdeVan.EvviVan.Table.Controls
             try
             {
                 Anchor_Bottom = this.radioButtonBottomVerticalAlignment.Checked;
+                OnChanged();
             }
             catch (Exception)
             {
@@ -241,6 +242,7 @@ namespace ValdeVan.EvviVan.Table.Controls
             try
             {
                 Anchor_Right = this.radioButtonRightHorizontalAlignment.Checked;
+                OnChanged();
             }
             catch (Exception)
             {
