@@ -306,18 +306,18 @@ namespace f_in_box__lib
             /// The size of the struct in bytes.
             /// </summary>
             public int cbSize;
-            public int szExtraInfo;
+            public IntPtr szExtraInfo;
             public STGMEDIUM stgmedData;
             public int grfBindInfoF;
             public int dwBindVerb;
-            public int szCustomVerb;
+            public IntPtr szCustomVerb;
             public int cbstgmedData;
             public int dwOptions;
             public int dwOptionsFlags;
             public int dwCodePage;
             public SECURITY_ATTRIBUTES securityAttributes;
             public System.Guid iid;
-            public int pUnk;
+            public IntPtr pUnk;
             public int dwReserved;
         }
 
@@ -347,7 +347,7 @@ namespace f_in_box__lib
             /// <summary>
             /// The bits pointer used as the source address of each row in GetBitmap.
             /// </summary>
-            public int bmBits;
+            public IntPtr bmBits;
         }
         #endregion
 
@@ -1797,7 +1797,7 @@ namespace f_in_box__lib
                 byte[] trans = new byte[stcObj.bmWidthBytes * stcObj.bmHeight];
                 for (int i = 0; i < stcObj.bmHeight; ofsSrc += stcObj.bmWidthBytes, ofsDest -= stcObj.bmWidthBytes, i++)
                 {
-                    Marshal.Copy(new IntPtr(stcObj.bmBits + ofsSrc), trans, 0, stcObj.bmWidthBytes);
+                    Marshal.Copy(new IntPtr(stcObj.bmBits.ToInt64() + ofsSrc), trans, 0, stcObj.bmWidthBytes);
                     // The destination stride is taken to be equal to bmWidthBytes. For a 32bpp
                     // bitmap both are width * 4, so no padding differs.
                     Marshal.Copy(trans, 0, new IntPtr(bmpData.Scan0.ToInt64() + ofsDest), stcObj.bmWidthBytes);
