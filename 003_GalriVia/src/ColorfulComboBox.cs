@@ -48,13 +48,13 @@ namespace GalriVia
       // get the item at the current drawing position.
       try
       {
-        // A negative index (no item) or an out-of-range one falls to the empty string, which then
-        // reaches the hex parse below.
+        // A negative index (no item) or an out-of-range one leaves nothing to draw past the
+        // background.
         selected_item = ((ComboBox)sender).Items[e.Index].ToString();
       }
       catch
       {
-        selected_item = "";
+        return;
       }
       // if item starts with "~" then draw it as a string
       if (selected_item.StartsWith("~"))
