@@ -131,15 +131,15 @@ namespace GalriVia
 
                                     // For a vertical segment the slope cannot be used, so y is
                                     // clamped into the segment's y range instead. When y3 is below
-                                    // both ends yt gets _y1, which is the lower end only if _y1 <=
-                                    // _y2.
+                                    // both ends yt gets the lower end, and above both the upper
+                                    // end.
                                     if (FunctionsBase._DL(_x1, _x2))
                                     {
                                         xt = _x1;
                                         if (y3 <= Math.Min(_y1, _y2))
-                                            yt = _y1;
+                                            yt = Math.Min(_y1, _y2);
                                         else if (y3 >= Math.Max(_y1, _y2))
-                                            yt = _y2;
+                                            yt = Math.Max(_y1, _y2);
                                         else
                                             yt = y3;
                                     }
@@ -209,9 +209,9 @@ namespace GalriVia
                                     }
                                     else
                                     {
-                                        // This distance is measured from the original, unrotated
-                                        // point and not from the rotated x3,y3.
-                                        if (FunctionsBase.llength(point, new PointD(xt, _y1)) < FunctionsBase.llength(point, new PointD(xt, _y2)))
+                                        // This distance is measured from x3,y3, the point with
+                                        // the drawing rotation undone.
+                                        if (FunctionsBase.llength(new PointD(x3, y3), new PointD(xt, _y1)) < FunctionsBase.llength(new PointD(x3, y3), new PointD(xt, _y2)))
                                             yt = _y1;
                                         else
                                             yt = _y2;
@@ -264,13 +264,13 @@ namespace GalriVia
                                     {
                                         // Within the horizontal extent the point's x is kept, and
                                         // y is ±sqrt(r²-dx²). For example r=5 and dx=3 give y=±4.
-                                        // The sign nearer the original point is chosen.
+                                        // The sign nearer the point x3,y3 is chosen.
                                         _x5 = x3 - _x1;
                                         _y5 = Math.Sqrt(bt_rad1 * bt_rad1 * (1 - _x5 * _x5 / (bt_rad1 * bt_rad1)));
-                                        _x3 = _x5 - point.X + _x1; _y3 = _y5 - point.Y + _y1;
-                                        _x4 = _x5 - point.X + _x1; _y4 = -_y5 - point.Y + _y1;
-                                        if (FunctionsBase.llength(new PointD(_x4 + _x1, _y4 + _y1), point) <
-                                            FunctionsBase.llength(new PointD(_x3 + _x1, _y3 + _y1), point))
+                                        _x3 = _x5 - x3 + _x1; _y3 = _y5 - y3 + _y1;
+                                        _x4 = _x5 - x3 + _x1; _y4 = -_y5 - y3 + _y1;
+                                        if (FunctionsBase.llength(new PointD(_x4 + _x1, _y4 + _y1), new PointD(x3, y3)) <
+                                            FunctionsBase.llength(new PointD(_x3 + _x1, _y3 + _y1), new PointD(x3, y3)))
                                         { _x3 = _x4; _y5 = -_y5; }
                                     }
 
@@ -288,21 +288,22 @@ namespace GalriVia
 
 
                                     // _f1457_ is used here as the shape's own rotation around its
-                                    // centre (X+x1, Y+y1). It is undone before the drawing
+                                    // scaled centre. It is undone after the drawing
                                     // rotation is undone.
-                                    if ((int)(_f1457_ * 100) != 0)
-                                    {
-                                        ts_x = MultMove(1, -_f1457_, x3 - X - x1 - utx, y3 - Y - y1 - uty) + X + x1 + utx;
-                                        ts_y = MultMove(0, -_f1457_, x3 - X - x1 - utx, y3 - Y - y1 - uty) + Y + y1 + uty;
-                                        x3 = ts_x; y3 = ts_y;
-                                    }
-
-
                                     if ((int)(angle * 100) != 0)
                                     {
                                         a_sx = MultMove(1, -angle, x3 - X - utx, y3 - Y - uty) + X + utx;
                                         a_sy = MultMove(0, -angle, x3 - X - utx, y3 - Y - uty) + Y + uty;
                                         x3 = a_sx; y3 = a_sy;
+                                    }
+                                    double p3x = x3, p3y = y3;
+
+
+                                    if ((int)(_f1457_ * 100) != 0)
+                                    {
+                                        ts_x = MultMove(1, -_f1457_, x3 - X - x1 * kfshx - utx, y3 - Y - y1 * kfshy - uty) + X + x1 * kfshx + utx;
+                                        ts_y = MultMove(0, -_f1457_, x3 - X - x1 * kfshx - utx, y3 - Y - y1 * kfshy - uty) + Y + y1 * kfshy + uty;
+                                        x3 = ts_x; y3 = ts_y;
                                     }
 
 
@@ -355,12 +356,12 @@ namespace GalriVia
                                             // The sign nearer the point is picked after the
                                             // candidate is rotated by _f1457_.
                                             csy = Math.Sqrt(ds_rad * ds_rad * (1 - csx * csx / (bt_rad * bt_rad)));
-                                            _ssx = MultMove(1, _f1457_, csx, csy) - point.X + _x1;
-                                            _ssy = MultMove(0, _f1457_, csx, csy) - point.Y + _y1;
-                                            _sfx = MultMove(1, _f1457_, csx, -csy) - point.X + _x1;
-                                            _sfy = MultMove(0, _f1457_, csx, -csy) - point.Y + _y1;
-                                            if (FunctionsBase.llength(new PointD(_sfx + _x1, _sfy + _y1), point) <
-                                                FunctionsBase.llength(new PointD(_ssx + _x1, _ssy + _y1), point))
+                                            _ssx = MultMove(1, _f1457_, csx, csy) - p3x + _x1;
+                                            _ssy = MultMove(0, _f1457_, csx, csy) - p3y + _y1;
+                                            _sfx = MultMove(1, _f1457_, csx, -csy) - p3x + _x1;
+                                            _sfy = MultMove(0, _f1457_, csx, -csy) - p3y + _y1;
+                                            if (FunctionsBase.llength(new PointD(_sfx + _x1, _sfy + _y1), new PointD(p3x, p3y)) <
+                                                FunctionsBase.llength(new PointD(_ssx + _x1, _ssy + _y1), new PointD(p3x, p3y)))
                                             { _ssx = _sfx; csy = -csy; }
 
 
@@ -385,12 +386,12 @@ namespace GalriVia
                                                 break;
                                             }
                                             fsy = Math.Sqrt(ds_rad * ds_rad * (1 - fsx * fsx / (bt_rad * bt_rad)));
-                                            _ssx = MultMove(1, _f1457_, fsx, fsy) - point.X + _x1;
-                                            _ssy = MultMove(0, _f1457_, fsx, fsy) - point.Y + _y1;
-                                            _sfx = MultMove(1, _f1457_, fsx, -fsy) - point.X + _x1;
-                                            _sfy = MultMove(0, _f1457_, fsx, -fsy) - point.Y + _y1;
-                                            if (FunctionsBase.llength(new PointD(_sfx + _x1, _sfy + _y1), point) <
-                                                FunctionsBase.llength(new PointD(_ssx + _x1, _ssy + _y1), point))
+                                            _ssx = MultMove(1, _f1457_, fsx, fsy) - p3x + _x1;
+                                            _ssy = MultMove(0, _f1457_, fsx, fsy) - p3y + _y1;
+                                            _sfx = MultMove(1, _f1457_, fsx, -fsy) - p3x + _x1;
+                                            _sfy = MultMove(0, _f1457_, fsx, -fsy) - p3y + _y1;
+                                            if (FunctionsBase.llength(new PointD(_sfx + _x1, _sfy + _y1), new PointD(p3x, p3y)) <
+                                                FunctionsBase.llength(new PointD(_ssx + _x1, _ssy + _y1), new PointD(p3x, p3y)))
                                             { _ssx = _sfx; fsy = -fsy; }
                                             fy = _ssx;
                                             dfdx = (fy - fx) / delta;
