@@ -396,6 +396,12 @@ namespace GalriVia
                 else
                 {
                   // simple
+                  startPoint = (_cc1_._f1854_(radiusX,radiusY) ?
+                                 _f14b4_(_ffef_,_f18f_,_f190_) : // circular
+                                 _f14ab_(_ffef_,_f18f_,_f190_,false)); // elliptical
+                  endPoint = (_cc1_._f1854_(radiusX,radiusY) ?
+                                 _f14b4_(end,_f18f_,_f190_) : // circular
+                                 _f14ab_(end,_f18f_,_f190_,false)); // elliptical
                   if(_ffef_ <= end)
                   {
                     // non wrap around arc
@@ -1317,7 +1323,7 @@ namespace GalriVia
                           {
                             break;
                           }
-                          row.Cells[2].Value = fields[3];
+                          row.Cells[2].Value = fields[2];
                           break;
 
                         }
@@ -1363,7 +1369,7 @@ namespace GalriVia
                       cells[1].Value = fields[1];
                       if(fields.Length > 3)
                       {
-                        cells[2].Value = fields[3];
+                        cells[2].Value = fields[2];
                       }
                     }
                     else

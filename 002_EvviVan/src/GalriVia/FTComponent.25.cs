@@ -513,6 +513,10 @@ namespace GalriVia
 									// end points plus every axis extreme the sweep passes. Y is
 									// flipped, so 90 degrees is the top (Y1 - _Yr) and 270 degrees
 									// the bottom.
+									_start = FTCompare._f2c54_(_Xr, _Yr)? this._f2830_(this._f21bf_, scaleX, scaleY):
+										this._f2827_(this._f21bf_, scaleX, scaleY, false);
+									_end = FTCompare._f2c54_(_Xr, _Yr)? this._f2830_(this.end, scaleX, scaleY):
+										this._f2827_(this.end, scaleX, scaleY, false);
 									if(this._f21bf_ <= this.end)
 									{
 										// Example: start 150 and end 200 cross 180, so the left

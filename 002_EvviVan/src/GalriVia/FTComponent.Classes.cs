@@ -891,7 +891,7 @@ namespace GalriVia
                     if (Clipboard.ContainsText())
                     {
                         // A grid with fewer than four columns has no check-box column. Its third
-                        // column takes clipboard field 3, and field 2 is skipped.
+                        // column takes clipboard field 2.
                         bool no_scale = dataGridAttribs.ColumnCount < 4;
                         var s = Clipboard.GetText();
                         if (s.Length > 0)
@@ -922,7 +922,7 @@ namespace GalriVia
                                                 if (no_scale)
                                                 {
                                                     if (cl.Length <= 3) break;
-                                                    row.Cells[2].Value = cl[3];
+                                                    row.Cells[2].Value = cl[2];
                                                     break;
                                                 }
                                                 // Field 2 sets the check box only for "true" or
@@ -958,7 +958,7 @@ namespace GalriVia
                                             Cells[1].Tag = cl[1];
                                             Cells[1].Value = cl[1];
                                             if (cl.Length > 3)
-                                                Cells[2].Value = cl[3];
+                                                Cells[2].Value = cl[2];
                                         }
                                         else
                                         {
