@@ -227,7 +227,8 @@ namespace GalriVia
 			if (_f159b_)
             {	_f15b4_(scale_x,scale_y,angle,center_x,center_y,comps);
             }
-			// _f1598_ is used here without a null check.
+			// A component without a child list has no children to transform.
+			if (_f1598_ != null)
 			foreach (FTComponent child in _f1598_)
 			{	bool transform = (child._f15bc_ == null);
 				child._f15ab_(this,scale_x,scale_y,angle,center_x,center_y,transform,transform);
@@ -768,9 +769,9 @@ namespace GalriVia
 			// dir follows the sign of the vertical scale. The label is placed on the side of shape
 			// 2 away from the symbol.
 			double dir = Math.Sign(self._f138f_._f190_),offset_x = 0,offset_y = 0;
-			if (self._f138f_.Layers != null && self._f138f_.Layers.Length > 0)
+			if (self._f138f_.Layers != null && self._f138f_.Layers.Length > 0 && self._f138f_.Layers[0]._f1525_.Length > 2)
 			{	FTComponent._c87_._c89_._s1f_[] shapes = self._f138f_.Layers[0]._f1525_;
-				// shapes[2] is read before the Length check below.
+				// shapes[2] is read only when the first layer holds at least three shapes.
 				if (shapes[2]._f1455_ == FTComponent._c87_._c89_._s1f_._f144e_.Line)
 				{	offset_y = shapes[2].y1*dir;
 					if (shapes.Length > 2 && shapes[2].y1 < 0) dir *= -1;
