@@ -501,6 +501,10 @@ namespace GalriVia
 					_c88_ clone = (_c88_)( MemberwiseClone() );
 					if( copy_text_strings )
 					{
+						// A text clone gets its own empty render cache, so it never shares a
+						// cached bitmap with the original.
+						clone._f1423_ = ( _c5b_._f101e_ ) ? ( new _ca4_() ) : ( null );
+						clone._f143b_ = new _s1e_();
 						clone.font_name = font_name;
 						if( _f1232_ != null )
 						{
@@ -534,10 +538,6 @@ namespace GalriVia
 							clone._f142f_ = _f142f_.Clone();
 						if( SwitchingElementsTable != null )
 							clone.SwitchingElementsTable = SwitchingElementsTable.Clone();
-						// A text clone gets its own empty render cache, so it never shares a
-						// cached bitmap with the original.
-						clone._f1423_ = ( _c5b_._f101e_ ) ? ( new _ca4_() ) : ( null );
-						clone._f143b_ = new _s1e_();
 					}
 					return clone;
 				}
@@ -637,9 +637,9 @@ namespace GalriVia
 								// The x scale is fixed at 1.0 here, so only the alignment picks
 								// the anchor. Example: right-aligned text of width 80 at x 10
 								// starts at -70.
-								if( height >= 0.0 && _f1431_ == _f13ee_.Left || transformScaleX < 0.0 && _f1431_ == _f13ee_.Right )
+								if( transformScaleX >= 0.0 && _f1431_ == _f13ee_.Left || transformScaleX < 0.0 && _f1431_ == _f13ee_.Right )
 									x = pointX;
-								else if( height >= 0.0 && _f1431_ == _f13ee_.Right || transformScaleX < 0.0 && _f1431_ == _f13ee_.Left )
+								else if( transformScaleX >= 0.0 && _f1431_ == _f13ee_.Right || transformScaleX < 0.0 && _f1431_ == _f13ee_.Left )
 									x = pointX - w;
 								else
 									x = pointX - w / 2.0;

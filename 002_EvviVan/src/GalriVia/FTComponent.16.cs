@@ -491,12 +491,11 @@ namespace GalriVia
                 double old_y = point.Y;
                 double x_scale = 1.0;
 
-                // x_scale stays 1.0 here, so only the height >= 0.0 tests can pick the left or
-                // right case.
-                if ((height >= 0.0 && _f278c_ == _f273a_.Left) ||
+                // x_scale stays 1.0 here, so only the alignment picks the left or right case.
+                if ((x_scale >= 0.0 && _f278c_ == _f273a_.Left) ||
                   (x_scale < 0.0 && _f278c_ == _f273a_.Right))
                     x = old_x;
-                else if ((height >= 0.0 && _f278c_ == _f273a_.Right) ||
+                else if ((x_scale >= 0.0 && _f278c_ == _f273a_.Right) ||
                   (x_scale < 0.0 && _f278c_ == _f273a_.Left))
                     x = old_x - width;
                 else
