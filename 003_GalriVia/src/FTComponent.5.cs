@@ -366,7 +366,7 @@ namespace GalriVia
 				}
 
 				/// <summary>
-				/// Selects shapes whose rotated, scaled box, moved by the offset, intersects rect;
+				/// Selects shapes whose rotated, scaled box, moved by the reference point and offset, intersects rect;
 				/// the g and o parameters are not used.
 				/// </summary>
 				public ArrayList _f153d_(System.Drawing.Graphics g, _se_ rect,
@@ -382,8 +382,8 @@ namespace GalriVia
 							box = primitive._f11d2_(rotation, _f18f_, _f190_);
 							if (rect.IntersectsWith(
 								new _se_(
-									box.X + _f1bd_,
-									box.Y + _f1c5_,
+									box.X + reference_x + _f1bd_,
+									box.Y + reference_y + _f1c5_,
 									box.Width, box.Height)))
 							{
 
