@@ -528,6 +528,11 @@ namespace GalriVia {
                                         }
                                     }
                                     double x = x1 + colX;
+                                    if (alignHoriz == _c87_._f13ee_.Right) {
+                                        x += Math.Abs(colWidth);
+                                    } else if (alignHoriz == _c87_._f13ee_.Center) {
+                                        x += Math.Abs(colWidth) / 2d;
+                                    }
                                     for (int row = 0; row < rows; row++) {
                                         if (cells[row].Length > col && cells[row][col].Length > 0) {
                                             // The width passed in is the sum of the cell's

@@ -689,6 +689,10 @@ namespace GalriVia
 										}
 
 										double col_x1 = x1 + wj;
+										if (_f278c_ == _f273a_.Right)
+											col_x1 += Math.Abs(sx);
+										else if (_f278c_ == _f273a_.Center)
+											col_x1 += Math.Abs(sx) / 2;
 										for (int i = 0; i < num_lines; i++)
 										{
 											if (text_usv[i].Length > j && text_usv[i][j].Length > 0)
