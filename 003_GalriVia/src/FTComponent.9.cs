@@ -632,10 +632,10 @@ namespace GalriVia
                                                 // after this block.
                                                 PointD __sep = _f14ab_(_ffef_, scale_x, scale_y, false);
                                                 PointD __eep = _f14ab_(end, scale_x, scale_y, false);
-                                                double start_x = __sep.X * scale_x;
-                                                double start_y = __sep.Y * scale_y;
-                                                double end_x = __eep.X * scale_x;
-                                                double end_y = __eep.Y * scale_y;
+                                                double start_x = __sep.X;
+                                                double start_y = __sep.Y;
+                                                double end_x = __eep.X;
+                                                double end_y = __eep.Y;
                                                 if (_cc1_._f185b_(new PointD(start_x + cpx, start_y + cpy), new PointD(x, y))
                                                     < _cc1_._f185b_(new PointD(end_x + cpx, end_y + cpy), new PointD(x, y)))
                                                 { nearestX = start_x; nearestY = start_y; }

@@ -515,11 +515,11 @@ namespace GalriVia
 										if (!check_outside && type != _f27b7_.Ellipse && (pointAngle < startAngle || pointAngle > endAngle) && (startAngle <= endAngle || (pointAngle < startAngle && pointAngle > endAngle)))
 										{
 											PointD startPoint = _f2827_(_f21bf_, sx, sy, false);
-											double startX = startPoint.X * sx;
-											double startY = startPoint.Y * sy;
+											double startX = startPoint.X;
+											double startY = startPoint.Y;
 											PointD endPoint = _f2827_(end, sx, sy, false);
-											double endX = endPoint.X * sx;
-											double endY = endPoint.Y * sy;
+											double endX = endPoint.X;
+											double endY = endPoint.Y;
 											if (FTCompare._f2fec_(new PointD(startX + centerX, startY + centerY), new PointD(px, py)) < FTCompare._f2fec_(new PointD(endX + centerX, endY + centerY), new PointD(px, py)))
 											{
 												dx = startX;
