@@ -1028,10 +1028,10 @@ namespace GalriVia
             c.graphics.origin.X = x - ddx - c.graphics.extent.Width / 2;
             c.graphics.origin.Y = y - ddy - c.graphics.extent.Height / 2;
 
-            if (children != null)
-                foreach (FTComponent t in children)
+            if (c.children != null)
+                foreach (FTComponent t in c.children)
                 {
-                    t.rotate_child(this, d);
+                    rotate_child(t, d);
                 }
         }
     }
