@@ -97,8 +97,8 @@ namespace GalriVia
 						GraphicsState state = null;
 						Matrix matrix = null;
 
-						// Rotated or mirrored boxes go through a transform matrix; only unrotated
-						// mirrored boxes are normalised in the else branch.
+						// Rotated or mirrored boxes go through a transform matrix; the text
+						// routine mirrors a negative width or height itself.
 						if (!_cc1_._f1854_(rotation, 0f) || w < 0d || h < 0d)
 						{
 							matrix = new Matrix();
@@ -301,6 +301,7 @@ namespace GalriVia
 											(int)((y1 + h / 2d - bound_h / 2d) * zoom + offset.Y));
 									}
 								}
+								if (_f1423_ == null) bmp.Dispose();
 							}
 
 							//frame of the box
@@ -717,7 +718,7 @@ namespace GalriVia
 					//originall this method recreates the array each time a new prim is added
 					//so, when adding many prims, the time needed rises exponentially
 					//thats why this method was created
-					if (_f1508_ == null || _f1508_.Length < add_count)
+					if (_f1508_ == null || _f1508_.Length != add_count)
 						_f1508_ = new _s1f_[add_count];
 					for (int n = 0; n < add_count; n++)
 					{

@@ -325,6 +325,7 @@ namespace GalriVia
                                         g.DrawImage(bitmap, image_x, image_y);
                                         }
                                     }
+                                if (_f33e_ == null) bitmap.Dispose();
                                 }
 
                             // text box border (rectangle or ellipse)
