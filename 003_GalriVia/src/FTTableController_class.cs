@@ -705,7 +705,7 @@ namespace GalriVia
                 {
                     if (comp._f13cf_ != _c84_._f13cd_._e6f_) continue;
                     // Cables whose number is marked as already set are never renumbered.
-                    if (comp._e6f_ == null || comp._e6f_._f15ec_)
+                    if (comp._e6f_ != null && comp._e6f_._f15ec_)
                     {
                         continue; // 如果已经设定了序列号, 不再调整
                     }

@@ -827,7 +827,7 @@ namespace GalriVia
                     // Cables with the _f2aa7_ flag are skipped completely, so their designation
                     // and attributes are left as they are.
                     if (comp._f26c6_ == FTObject.ObjectType.Cable &&
-                        comp.Cable != null && !comp.Cable._f2aa7_)
+                        (comp.Cable == null || !comp.Cable._f2aa7_))
                     {
                         bool found = false;
 
@@ -845,8 +845,6 @@ namespace GalriVia
                                 foreach (FTComponent._c140_._c141_ ci in orgTable._e139_.cables)
                                     if (ci._f7c_ == comp.ID)
                                     {
-                                        // This cannot be null here, because the outer condition
-                                        // already requires Cable to be set.
                                         if (comp.Cable == null)
                                             comp.Cable = new FTComponent._c13e_();
                                         // A table with _f2a7f_ builds the cable designation from
