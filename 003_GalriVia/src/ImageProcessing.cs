@@ -265,7 +265,7 @@ namespace GalriVia
 			    int max = points.Count;
 			    list = new ArrayList();
 
-			    int num2 = 0;
+			    int num2 = -1;
 			    Point point = new Point(-1, -1);
 			    for(int i=0; i<max-2; i+=3) {
 				    Point point2;
@@ -614,7 +614,7 @@ namespace GalriVia
 				    // of the bitmap's default palette.
 				    byte p  = (destDepth <= 1) ?
 					    ToMonochromeIndex(blackIndex, color) : FindPaletteIndex(pal, color);
-				    SetPixelIndex(i, j, p, dstValues, DstStride, width, destDepth);
+				    SetPixelIndex(i, j, p, dstValues, DstStride, width, Image.GetPixelFormatSize(palettedFormat));
 			    }
 		    }
 
