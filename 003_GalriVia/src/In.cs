@@ -387,20 +387,25 @@ public class In
     public static string ReadLine()
     {
         System.Text.StringBuilder sb = new System.Text.StringBuilder();
-        // Stops at '\r' and consumes one more character, assumed to be '\n'. Lines ended by '\n'
-        // alone are not split.
+        // Stops at '\r' or '\n'; after '\r' a following '\n' is consumed, any other character is
+        // kept for the next read.
         char ch = Read();
 
         success = (ch != EOF);
 
-        while (ch != EOF && ch != '\r')
+        while (ch != EOF && ch != '\r' && ch != '\n')
         {
             sb.Append(ch);
             ch = Read();
         }
         // now skip over new line
-        ch = Read();
-        unboundedC = UNDEFINED;
+        if (ch == '\r')
+        {
+            ch = Read();
+            unboundedC = (ch == '\n') ? UNDEFINED : ch;
+        }
+        else
+            unboundedC = UNDEFINED;
         return sb.ToString();
     }
 
@@ -412,9 +417,8 @@ public class In
         System.Text.StringBuilder sb = new System.Text.StringBuilder();
         char ch = Read();
 
-        // Loops until Read sets success false at EOF, which also means the EOF character is not
-        // appended.
-        while (success)
+        // Loops until Read returns EOF, so the EOF character is not appended.
+        while (ch != EOF)
         {
             sb.Append(ch);
             ch = Read();
