@@ -118,7 +118,7 @@ namespace GalriVia
                 {
                     // A null Value or a bad width number throws and is ignored, leaving only the
                     // base painting.
-                    string text = this.Value.ToString();
+                    string text = value.ToString();
                     // see if we are drawing the comment i.e. first row
                     if (text.StartsWith("~"))
                     {
