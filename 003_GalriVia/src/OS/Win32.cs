@@ -107,12 +107,12 @@ namespace GalriVia.OS
         /// <returns></returns>
         public static int HIWORD(IntPtr ptr)
         {
-            // ToInt32 throws OverflowException on a 64-bit process if the value does not fit in 32
-            // bits.
-            int dwValue = ptr.ToInt32();
-            // Shift first, then mask, so a negative value does not leak sign bits; for 0x00780000
-            // this gives 0x78 = 120.
-            return dwValue >> 16 & 0XFFFF;
+            // Keep only the low 32 bits, so a 64-bit value that does not fit in 32 bits still
+            // yields its words.
+            int dwValue = unchecked((int)ptr.ToInt64());
+            // Shift, then read the high word as a signed 16-bit value; for 0x00780000 this gives
+            // 0x78 = 120, and for 0xFF880000 it gives -120.
+            return (short)(dwValue >> 16);
         }
         /// <summary>
         /// Gets the low-order word of the value.
@@ -121,7 +121,7 @@ namespace GalriVia.OS
         /// <returns></returns>
         public static int LOWORD(IntPtr ptr)
         {
-            int dwValue = ptr.ToInt32();
+            int dwValue = unchecked((int)ptr.ToInt64());
             // Masking keeps only bits 0 to 15; for 0x00780005 this gives 5.
             return dwValue & 0XFFFF;
         }
