@@ -104,6 +104,7 @@ namespace GalriVia
 		public _c60_ Clone(bool new_id)
 		{
 			_c60_ ret = (_c60_)this.MemberwiseClone();
+			ret._f1094_ = new _c62_(ret);
 
 			if (Circuits != null)
 			{
@@ -130,6 +131,7 @@ namespace GalriVia
 				foreach (_c60_ tn in _f1093_)
 				{
 					_c60_ new_tn = tn.Clone(new_id);
+					new_tn.Parent = ret;
 					ret._f1093_.Add(new_tn);
 				}
 			}
@@ -647,9 +649,9 @@ namespace GalriVia
 													#endregion
 												}
 											}
-											// _f1368_ is dereferenced here without a null check,
-											// unlike in the test above.
-											if (comp._f1368_._f15f4_ != null) foreach (FTComponent._c90_ sg in comp._f1368_._f15f4_)
+											// _f1368_ is checked for null here, as in the test
+											// above.
+											if (comp._f1368_ != null && comp._f1368_._f15f4_ != null) foreach (FTComponent._c90_ sg in comp._f1368_._f15f4_)
 												{
 													string atr_name;
 
@@ -1722,10 +1724,9 @@ namespace GalriVia
 		{
 			try
 			{
-				// insert_before is the position after the removal. An index past the end makes
-				// Insert throw, which returns false, but only after the circuit has already been
-				// taken out of the list.
-				if (circ == null || this.Circuits == null || !this.Circuits.Contains(circ) || insert_before < 0)
+				// insert_before is the position after the removal. An index past the end returns
+				// false before the circuit is taken out of the list.
+				if (circ == null || this.Circuits == null || !this.Circuits.Contains(circ) || insert_before < 0 || insert_before >= this.Circuits.Count)
 					return false;
 				this.Circuits.Remove(circ);
 				this.Circuits.Insert(insert_before, circ);

@@ -92,6 +92,7 @@ namespace GalriVia
 			// other allowed-modification objects and the format objects stay shared between the
 			// copy and the source.
 			var res = (FTTreeNode)this.MemberwiseClone();
+			res.AllCircuits = new CircuitCollection(res);
 			if (this.allowed_modifications_host != null)
 				res.allowed_modifications_host = this.allowed_modifications_host.Clone();
 			if (this.Circuits != null)
@@ -120,15 +121,13 @@ namespace GalriVia
 				res._f3262_ = new List<FTTreeNode>(this._f3262_.Count);
 				foreach (var node in this._f3262_)
 				{
-					// Child nodes are cloned recursively. Their Parent still points at the
-					// original child's parent, not at the new copy, because Parent comes from the
-					// memberwise copy.
+					// Child nodes are cloned recursively and hang under the new copy.
 					var new_node = node.Clone(new_id);
+					new_node.Parent = res;
 					res._f3262_.Add(new_node);
 				}
 			}
-			// The clone keeps the source ID, and AllCircuits still wraps the source node, so its
-			// Count reports the source tree's circuits.
+			// The clone keeps the source ID.
 			return res;
 		}
 		public FTTreeNode _f3267_
@@ -2161,9 +2160,8 @@ namespace GalriVia
 			try
 			{
 				// insert_before is taken after the removal, so it indexes the shortened list. A
-				// value above the new count makes Insert throw, the catch returns false, and the
-				// circuit is then missing from the list.
-				if (circ == null || this.Circuits == null || !this.Circuits.Contains(circ) || insert_before < 0)
+				// value above the new count returns false before the circuit is taken out.
+				if (circ == null || this.Circuits == null || !this.Circuits.Contains(circ) || insert_before < 0 || insert_before >= this.Circuits.Count)
 					return false;
 				this.Circuits.Remove(circ);
 				this.Circuits.Insert(insert_before, circ);
