@@ -47,7 +47,7 @@ namespace GalriVia {
 					if (single._f1612_ == 1) {
 						var single_pin = single._f1615_();
 						if (single_pin != null) {
-							var p = single_pin._f163a_ + new _sd_(dx, dy);
+							var p = single_pin._f163a_;
 							var x = (Int32)(p.X * 10000);
 							var y = (Int32)(p.Y * 10000);
 							snx = x;
