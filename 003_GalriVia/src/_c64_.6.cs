@@ -32,6 +32,7 @@ namespace GalriVia {
 							return false;
 
 						string sId = v._f110f_;
+						var sOldId = v._f110e_;
 						// Re-resolve the entry only when its stored ID is unset, unknown, or
 						// points to neither a component nor a connector; the key text and referer
 						// list are then used to find the target again.
@@ -88,7 +89,7 @@ namespace GalriVia {
 									_c9c_ c = (_c9c_)_fa67_[v._f110e_];
 									// The connector already links to an existing target, so this
 									// entry is dropped rather than shown.
-									if (c._f1624_._f6c_ > 0 && _fa67_.ContainsKey(c._f1624_._f6c_)) {
+									if (c._f1624_ != null && c._f1624_._f6c_ > 0 && _fa67_.ContainsKey(c._f1624_._f6c_)) {
 										v._f110e_ = 0;
 									} else {
 										FTComponent obj = c.component;
@@ -111,9 +112,9 @@ namespace GalriVia {
 							v._f110e_ = 0;
 						}
 						// An entry left unresolved counts as changed only when its key text
-						// differs from the value it had before this pass.
+						// or its ID differs from the value it had before this pass.
 						if (v._f110e_ < 1) {
-							if (sId != v._f110f_) {
+							if (sId != v._f110f_ || sOldId > 0) {
 								changed = true;
 								lock (v)
 									v._f10e0_ = true;

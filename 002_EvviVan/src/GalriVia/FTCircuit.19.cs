@@ -51,6 +51,7 @@ namespace GalriVia
 							if (worker != null && worker.CancellationPending) return false;
 
 							string old_dsc = dsp._f201e_;
+							long old_id = dsp._f201d_;
 							// A display whose target is missing, or is neither component nor
 							// connector, is re-linked by name through references; the first
 							// referenced component wins.
@@ -153,7 +154,7 @@ namespace GalriVia
 							}
 							else
 								dsp._f201d_ = 0;
-							if (dsp._f201d_ < 1 && old_dsc != dsp._f201e_)
+							if (dsp._f201d_ < 1 && (old_dsc != dsp._f201e_ || old_id > 0))
 							{
 								changed = true;
 								lock (dsp) { dsp._f2174_ = true; }
