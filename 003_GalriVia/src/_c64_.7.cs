@@ -849,7 +849,7 @@ namespace GalriVia
 				}
 				}
 			
-		_f977_ = false;	
+		_f977_ = _f977_ && _f53_;	
 		return comps;
 		
 		}
