@@ -254,10 +254,9 @@ namespace GalriVia
                     {
                         if (cc.line != null)
                         {
-                            // Hashtable.Add throws on a duplicate key. A line seen from two
-                            // connectors would throw, and the outer catch would then return the
-                            // list unchanged.
-                            ht_cons.Add(cc.line, true);
+                            // A line seen from two connectors is recorded once; the indexer does
+                            // not throw on a duplicate key.
+                            ht_cons[cc.line] = true;
                         }
                     }
                 }

@@ -476,7 +476,7 @@ namespace GalriVia
 					t.Add(child, true);
 					foreach (FTConnector conn in child)
 						if (conn.line != null)
-							hl.Add(conn.line, true);
+							hl[conn.line] = true;
 				}
 				foreach (FTComponent child in comps)
 				{
