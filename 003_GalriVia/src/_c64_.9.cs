@@ -762,10 +762,10 @@ namespace GalriVia
                         // A LineEnd with neither side connected is removed outright.
                         if (conn1 == null && conn2 == null)
                         {
-                            // A LineEnd with _f1599_ is never removed, and reaching one ends the
-                            // current pass.
+                            // A LineEnd with _f1599_ is never removed, and the scan moves on to
+                            // the next component.
                             if (comp._f1599_ != null)
-                                break;
+                                continue;
                             this._f30a_.Remove(comp);
                             deleted = true;
                             repeat = true;
@@ -778,7 +778,7 @@ namespace GalriVia
                             if (this._f1350_(comp, con1, con2))
                             {
                                 if (comp._f1599_ != null)
-                                    break;
+                                    continue;
                                 this._f30a_.Remove(comp);
                                 deleted = true;
                                 repeat = true;
@@ -820,6 +820,8 @@ namespace GalriVia
                 {
                     con = conn1;
                 }
+                if (con == null)
+                    return false;
                 string link_designation = con.line.designation;
                 // On the far side the rule is opposite: a line owned by conn2 runs towards the
                 // LineEnd, so it is reversed to continue from the junction.
