@@ -375,6 +375,9 @@ namespace GalriVia
 							return null;
 						}
 						parent_prefix = null;
+						string comp_exchange = default_exchange;
+						string comp_mark = default_mark;
+						string comp_uc = default_uc;
 						// A parent is looked up only when _f49f_ is positive and _f15d0_ returns
 						// false. In every other case the stored prefix is cleared.
 						if (component._f15cf_._f49f_ > 0 && !component._f15d0_(circ, prj))
@@ -409,18 +412,17 @@ namespace GalriVia
 								}
 								if (component._f15cf_._f15c4_)
 								{
-									// This overwrites the shared default, so later components in
-									// the loop see the parent's value instead of the circuit's
-									// value.
-									default_exchange = parent._f15d1_(parent_circ, prj);
+									// This sets only this component's value, so later components
+									// in the loop still see the circuit's value.
+									comp_exchange = parent._f15d1_(parent_circ, prj);
 								}
 								if (component._f15cf_._f15c6_)
 								{
-									default_mark = parent._f15d2_(parent_circ, prj);
+									comp_mark = parent._f15d2_(parent_circ, prj);
 								}
 								if (component._f15cf_._f15c5_)
 								{
-									default_uc = parent._f15d3_(parent_circ, prj);
+									comp_uc = parent._f15d3_(parent_circ, prj);
 								}
 							}
 							component._f15cf_._f15c0_ = parent_prefix;
@@ -438,11 +440,11 @@ namespace GalriVia
 						{
 							pattern = format._f110d_;
 						}
-						string exchange = (component._f15cf_._f15c4_ ? default_exchange : component._f15cf_._f109a_);
-						string mark = (component._f15cf_._f15c6_ ? default_mark : component._f15cf_._f109c_);
+						string exchange = (component._f15cf_._f15c4_ ? comp_exchange : component._f15cf_._f109a_);
+						string mark = (component._f15cf_._f15c6_ ? comp_mark : component._f15cf_._f109c_);
 						string prefix = component._f15cf_._f15c0_;
 						string position = component._f15cf_._f15c2_;
-						string uc = (component._f15cf_._f15c5_ ? default_uc : component._f15cf_._f109b_);
+						string uc = (component._f15cf_._f15c5_ ? comp_uc : component._f15cf_._f109b_);
 						if (prefix != null)
 						{
 							uc = null;
@@ -853,12 +855,11 @@ namespace GalriVia
 			}
 			foreach (_c9c_ term in comp)
 			{
-				if (term.line != null && term.line._f138f_.point != null)
+				if (term.line != null && term.connection != null && term.line._f138f_.point != null)
 				{
 					PointD offset = term._f163a_;
 					_c9c_ other = term.connection;
-					// This assumes every terminal with a line also has a connection. If it does
-					// not, the exception is not caught here.
+					// Terminals with a line but no connection are skipped.
 					PointD other_offset = other._f163a_;
 					PointD end = term.line._f138f_.point[term.line._f138f_.point.Count - 1];
 					// dx and dy are the offset between this terminal's anchor (origin minus
