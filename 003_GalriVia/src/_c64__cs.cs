@@ -1203,6 +1203,10 @@ namespace GalriVia
                         else
                         {
                             att = this.FindAttributeByName(name, old_lines);
+                            if (att != null && !ids.Contains(att.ID))
+                            {
+                                att2.ID = att.ID;
+                            }
                         }
 
                         // Collected IDs decide which old labels survive the cleanup at the end.
