@@ -760,7 +760,7 @@ namespace GalriVia {
 					{
 						points0.Add(_f138f_.point[0]);
 						for(int i = 0; i < _f138f_.point.Count - 1; ++i) {
-							var current = Point(i);
+							var current = points0[i];
 							var next = Point(i + 1);
 							// A diagonal step is squared off by moving the next point along its
 							// shorter axis. For example, going from (0,0) to (3,10) gives (0,10),

@@ -2254,7 +2254,7 @@ namespace GalriVia
 					// longer distance
 					for (int i = 0; i < GraphProps.point.Count - 1; i++)
 					{
-						PointD p1 = this.Point(i);
+						PointD p1 = new_points[i];
 						PointD p2 = this.Point(i + 1);
 
 						// if it is not horizontal or vertical
