@@ -566,7 +566,7 @@ else if(input.Name == _cda_._f1982_ && input.HasAttributes)
 				double[] ycoord = _f1b7c_(binary_data,number_of_points,number_of_points);
 				// Two identical points would give a zero-length segment, so that case is dropped;
 				// three or more points are always kept.
-				if(number_of_points > 2 || !_cc1_._f1854_(xcoord[0],xcoord[1]) || !_cc1_._f1854_(ycoord[0],ycoord[1]))
+				if(number_of_points > 2 || (number_of_points == 2 && (!_cc1_._f1854_(xcoord[0],xcoord[1]) || !_cc1_._f1854_(ycoord[0],ycoord[1]))))
 					graphicselement._f145d_(xcoord,ycoord,thickness,color,fillcolor,linestyle,startcap,endcap);
 			}
 		}
