@@ -511,7 +511,10 @@ public partial class _cda_
 		  
 		  // ReadConnector returns at the first EndElement, which is the end of the connector-data
 		  // element. The connector element's own end tag is left for the break below.
-		  ReadConnector(con);
+		  if (input.IsEmptyElement == false)
+		  {
+		    ReadConnector(con);
+		  }
                 }
 	        else 
 	        {
@@ -707,8 +710,7 @@ public partial class _cda_
 	if (input.HasAttributes == true)
   	{
 	  string child_ident = _f1ae0_(_f19c9_, "");
-	  // Children without an identifier are skipped. They are not consumed, so the following loop
-	  // iterations walk through their content.
+	  // Children without an identifier are skipped together with their content.
 	  if (child_ident != null && child_ident.Length>0)
           {
 	    // Recursion makes children register themselves in DKI_to_DEP and in list, in addition to
@@ -721,7 +723,9 @@ public partial class _cda_
 	    }	    
 	    component._f1598_.Add(child);	    
           }     
+	  else _f1b6a_();
         }      
+	else _f1b6a_();
        
       } else _f1b6a_();	       
     }

@@ -409,7 +409,8 @@ namespace GalriVia
 						{
 						    if( conn._f2b19_ == null )
 							conn._f2b19_ = new FTConnector._c144_();
-						    _f37d1_( conn );
+						    if( !input.IsEmptyElement )
+							_f37d1_( conn );
 						}
 						else
 						    _f3873_();
@@ -750,8 +751,11 @@ namespace GalriVia
 					    obj._f2a35_ = new FTCircuit._cee_<FTComponent>();
 					obj._f2a35_.Add( child );
 				    }
-
+				    else
+					_f3873_();
 				}
+				else
+				    _f3873_();
 			    }
 			    else
 				_f3873_(); // Ignore unknown elements
