@@ -336,7 +336,8 @@ namespace GalriVia
 				}
 			// The reader is closed and cleared on success and on error, so the next call must open
 			// the file again.
-			input.Close();
+			if (input != null)
+				input.Close();
 			input = null;
 
 			// Languages are sorted only after reading, so the order in the file does not matter.

@@ -658,7 +658,7 @@ namespace GalriVia
         lang_list = null;
       }
 
-      input.Close();
+      if (input != null) input.Close();
       input = null;
       
       if (languages != null && languages.Length > 1) {
