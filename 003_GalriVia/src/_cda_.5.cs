@@ -1610,6 +1610,7 @@ namespace GalriVia
 				 _cc1_._f1843_( _f1aa9_, "1.6.21.0" ) < 0 ) {
 				// Scale background layers.
 				foreach ( FTComponent comp in result._f30a_ ) {
+					if ( comp._f138f_.Layers != null )
 					foreach ( FTComponent._c87_._c89_ layer in comp._f138f_.Layers ) {
 						layer.reference_x *= result._f1098_;
 						layer.reference_y *= result._f1098_;
