@@ -533,7 +533,7 @@ namespace GalriVia
             {
                 path = file_name.Substring (baseDir.Length);
             }
-            else if (path.StartsWith(_c5b_._f1034_ + "\\", StringComparison.InvariantCultureIgnoreCase))
+            else if (_c5b_._f1034_ != null && path.StartsWith(_c5b_._f1034_ + "\\", StringComparison.InvariantCultureIgnoreCase))
             {
                 path = file_name.Substring (_c5b_._f1034_.Length);
             }
@@ -1192,6 +1192,13 @@ namespace GalriVia
                                     h = (int)((bitmap.Height * w) / bitmap.Width);
                                 else
                                     w = (int)((bitmap.Width * h) / bitmap.Height);
+                            }
+                            else
+                            {
+                                // A size that is not positive gives no image; the file is
+                                // released all the same.
+                                bitmap.Dispose();
+                                return null;
                             }
 
                             Bitmap dest = new Bitmap(bitmap, w, h);
