@@ -518,7 +518,10 @@ public partial class  _cda_{
                 byte[] buffer;
                 do{
                   buffer = new byte[chunk];
-                  len = gz.Read(buffer, 0, buffer.Length);
+                  len = 0;
+                  int n;
+                  while(len < buffer.Length && (n = gz.Read(buffer, len, buffer.Length - len)) > 0)
+                    len += n;
                   if(len > 0){
                     totalLength += len;
                     lst.Add(buffer);
