@@ -255,10 +255,17 @@ namespace GalriVia
                     // iterating.
                     if ((AbsSum(f0r, f0i) < TOL10) || (AbsSum(f1r, f1i) < TOL10))
                     {
-                        x1r = x0r;
-                        x1i = x0i;
-                        f2r = f0r;
-                        f2i = f0i;
+                        if (AbsSum(f0r, f0i) < AbsSum(f1r, f1i))
+                        {
+                            x1r = x0r;
+                            x1i = x0i;
+                            f1r = f0r;
+                            f1i = f0i;
+                        }
+                        x2r = x1r;
+                        x2i = x1i;
+                        f2r = f1r;
+                        f2i = f1i;
                         break;
                     }
 
