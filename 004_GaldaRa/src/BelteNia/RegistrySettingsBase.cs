@@ -36,9 +36,13 @@ namespace BelteNia
 					{
 						// Values that cannot be converted to the property type keep the property's
 						// current value.
-						pi.SetValue(this, Convert.ChangeType(val, pi.PropertyType), null);
+						pi.SetValue(this, pi.PropertyType.IsEnum && val is string
+							? Enum.Parse(pi.PropertyType, (string)val)
+							: Convert.ChangeType(val, pi.PropertyType), null);
 					}
 					catch (InvalidCastException)
+					{ }
+					catch (ArgumentException)
 					{ }
 				}
 			}
