@@ -275,7 +275,7 @@ namespace GaldaRa
             List<TextMessage> chatMsgs = new List<TextMessage>();
 
             JsonGetMessagesReply jr = m.fWebCl.QueryServer<JsonGetMessagesReply>(
-                m.fSyncObj.FindForm(),
+                (m.fSyncObj != null) ? m.fSyncObj.FindForm() : null,
                 jq, tInfo.Tech, SRV_MESSAGE_FUNC, tInfo.Token, tInfo.Secret, null, true, ref error);
 
             // AdminOnline counts administrators; any count above zero means online. The status is
@@ -342,7 +342,7 @@ namespace GaldaRa
             {
                 // The timer is rearmed only if monitoring is still on; after Stop or Dispose the
                 // entry stays stopped.
-                if (m.fIsStarted) m.fStartTechTimer(tInfo);
+                if (m.fIsStarted && m.fTechDataList.Contains(tInfo)) m.fStartTechTimer(tInfo);
             }
         }
 
