@@ -59,6 +59,23 @@ public class LowerLibrariesDdeEasyPortTests
         }
     }
 
+    // A client asking a published topic for a reserved system item is refused, and the service
+    // goes on serving.
+    [Fact]
+    public void DdeServiceRefusesASystemItemOnAPublishedTopicAndGoesOn()
+    {
+        using (var service = new DDEService(Service + "C", null))
+        {
+            Assert.True(service.RegisterItem("Plant", "Level", "1", 4, 4));
+            DDEConnection.Initialize(null);
+            using (var conn = new DDEConnection(Service + "C", "plant", 4, false))
+            {
+                Assert.Null(conn.Read("SysItems", 5000));
+                Assert.Equal("1", conn.Read("level", 5000));
+            }
+        }
+    }
+
     private const EPInterface.EasyPortDevice.AttachedObjects InAndOut =
         EPInterface.EasyPortDevice.AttachedObjects.DigitalIn1 | EPInterface.EasyPortDevice.AttachedObjects.DigitalOut1;
 
