@@ -560,4 +560,18 @@ public class PropertyDialogsEditingTests
             Assert.Equal(90, circ._f3e2_(table.ID).GraphProps.rotation);
         }
     }
+
+    // A saved static friction equal to a material's (wood on wood, 0.6) beside a sliding friction
+    // of its own: opening the friction settings keeps the saved sliding friction.
+    [Fact]
+    public void FrictionSettingsKeepASavedSlidingFrictionBesideAMaterialsStaticOne()
+    {
+        var staticFriction = new _c166_._c167_.FTParameterReal("mu_B_ext", "", 0.6, 0, 2);
+        var slidingFriction = new _c166_._c167_.FTParameterReal("mu_M_ext", "", 0.4, 0, 2);
+        using (var control = new FrictionParametersControl { mu_B_ext = staticFriction, mu_M_ext = slidingFriction })
+        {
+            Call(control, "UserControl1_Load", control, EventArgs.Empty);
+            Assert.Equal(0.4, slidingFriction.GetMoUnitValue(), 8);
+        }
+    }
 }
