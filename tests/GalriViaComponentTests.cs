@@ -61,4 +61,14 @@ public class GalriViaComponentTests
             Assert.True(blue);
         }
     }
+
+    [Fact]
+    public void CopiedTerminalStripKeepsItsOwnTerminals()
+    {
+        var strip = new FTComponent(FTObject.ObjectType.TerminalStrip) { TerminalStrip = new FTComponent._c13b_() };
+        strip.TerminalStrip.terminals = new[] { new FTComponent._c13b_._c13c_ { _f2a9e_ = "1" } };
+        FTComponent copy = strip.Clone(true, true, true);
+        copy.TerminalStrip.terminals[0]._f2a9e_ = "2";
+        Assert.Equal("1", strip.TerminalStrip.terminals[0]._f2a9e_);
+    }
 }
