@@ -252,7 +252,7 @@ public class LowerLibrariesTests
         TreeView tree;
         Assert.Equal("Plant.Speed", BrowseItem(false, "Plant.Speed", out tree));
         TreeNode root = tree.Nodes[0];
-        Assert.Equal(new[] { "Plant", "Counter" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+        Assert.Equal(new[] { "Plant" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
         Assert.Equal("Tank", root.Nodes[0].Nodes[0].Text);
     }
 
