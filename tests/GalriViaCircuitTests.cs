@@ -43,6 +43,25 @@ public class GalriViaCircuitTests
         finally { File.Delete(file); }
     }
 
+    // An embedded image item whose picture never loaded has no link; the circuit still saves.
+    [Fact]
+    public void CircuitWithAnImageWithoutPictureSaves()
+    {
+        FTCircuit circ = TwoConnectedSymbols();
+        var image = new FTComponent.ComponentGraphics._c12c_._s23_();
+        image._f27ca_("picture.png", new PointD(0, 0), new _s19_(10, 10), true);
+        image._f90f_ = false;
+        Assert.Null(image.image_link);
+        Assert.True(circ.Components[0].GraphProps.Layers[0]._f28ac_(image));
+        string file = Path.Combine(Path.GetTempPath(), "galrivia-image.ct");
+        try
+        {
+            Assert.True(new _c1eb_(null)._f389a_(file, circ, null, false, false, false, null));
+            Assert.NotNull(new _c1eb_(null)._f384a_(file, null));
+        }
+        finally { File.Delete(file); }
+    }
+
     // The shell's part of the Explorer thumbnail plug-in: it asks the provider for a thumbnail of
     // a circuit file and saves the image.
     [Fact]
