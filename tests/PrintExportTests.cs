@@ -162,6 +162,16 @@ public class PrintExportTests
         finally { SharedResources._f1110_ = before; }
     }
 
+    // A language file that is empty reads as no list; the reader does not throw.
+    [Fact]
+    public void EmptyLanguageFileReadsAsNoList()
+    {
+        string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".db");
+        File.WriteAllText(file, "");
+        try { Assert.Null(new _c1eb_(null)._f37ec_(file, out _cec_._sd_[] languages)); }
+        finally { File.Delete(file); }
+    }
+
     // Add-ons > connector list: one line "component:connector" per designated connector, written
     // where the save dialog points.
     [Fact]
