@@ -83,4 +83,17 @@ public class GalriViaFoundationTests
             File.Delete(locked);
         }
     }
+
+    // A text read line by line whose lines end in a bare newline gives one line per call.
+    [Fact]
+    public void InReadsLinesEndedByNewlineOnly()
+    {
+        In.Open(new MemoryStream(Encoding.ASCII.GetBytes("10 10 0 0\nLINE 0 0 10 10\n")));
+        try
+        {
+            Assert.Equal("10 10 0 0", In.ReadLine());
+            Assert.Equal("LINE 0 0 10 10", In.ReadLine());
+        }
+        finally { In.Close(); }
+    }
 }

@@ -108,4 +108,21 @@ public class GalriViaProjectFileTests
         }
         finally { SharedResources._f257c_ = old; }
     }
+
+    // Moving a page to the folder's count (past the end once it is taken out, as the running
+    // index of new pages can give) leaves the page in its folder instead of dropping it.
+    [Fact]
+    public void PageMovedPastTheEndStaysInItsFolder()
+    {
+        var kb = new _c166_();
+        var tree = new FTTreeNode(null);
+        var first = new FTCircuit(kb) { file_name = "a.ct" };
+        tree._f32a2_(first);
+        tree._f32a2_(new FTCircuit(kb) { file_name = "b.ct" });
+
+        tree._f32a0_(first, 2);
+
+        Assert.Equal(2, tree.Circuits.Count);
+        Assert.Contains(first, tree.Circuits);
+    }
 }
