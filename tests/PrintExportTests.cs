@@ -172,6 +172,21 @@ public class PrintExportTests
         finally { File.Delete(file); }
     }
 
+    // A catalogue read that fails in the background still ends in the completion handler: it
+    // closes the waiting box instead of throwing on the missing result.
+    [Fact]
+    public void FailedCatalogueReadClosesTheWaitingBox()
+    {
+        using (_c86_ window = MainWindow())
+        using (var box = new _c1e5_("~TitlePleaseWait"))
+        {
+            typeof(_c86_).GetField("_f10d8_", Any).SetValue(window, box);
+            var done = new RunWorkerCompletedEventArgs(null, new IOException("xdki_EN.db"), false);
+            typeof(_c86_).GetMethod("_f131b_", Any).Invoke(window, new object[] { window, done });
+            Assert.Equal(DialogResult.OK, box.DialogResult);
+        }
+    }
+
     // Add-ons > connector list: one line "component:connector" per designated connector, written
     // where the save dialog points.
     [Fact]
