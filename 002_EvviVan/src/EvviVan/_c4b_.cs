@@ -7,7 +7,7 @@ namespace EvviVan {
 	/// <summary>
 	/// Asks whether the offered drawing frame (the option text) is edited; _fc98_ is set when the
 	/// user declines it, and the circuit's embedded frame is edited instead. No file of the tree
-	/// declares it; written from its caller in _cdf_.4.cs.
+	/// declares it; written from its caller in _cdf_.FormAndFrameHandlers.cs.
 	/// </summary>
 	public class _c4b_ : Form {
 		private CheckBox option;
