@@ -175,7 +175,7 @@ public class MainProgramWindowsTests
             project._f32a9_._f32a2_(circ);
             window.Projects.Add(project);
             var projects = new _cb0_(window);
-            window.GetType().GetField("prj_wnd", Any).SetValue(window, projects);   // as Load makes it (_c86_.5.cs)
+            window.GetType().GetField("prj_wnd", Any).SetValue(window, projects);   // as Load makes it (_c86_.Load.cs)
             projects._f188b_(project);
 
             var tree = (TreeView)((TabControl)Field(projects, "tabControl1")).SelectedTab.Tag;

@@ -8,8 +8,8 @@ using Xunit;
 // What the circuit properties dialog (_cdf_) writes through GalriVia when OK is pressed: the
 // sheet size, found again as a paper format when the dialog opens next, and the page division
 // labels of its count modes (list index 0 numbers, 1 capital letters, 2 small letters). And the
-// dialogs themselves as the main window opens them (_c86_.19.cs, _c86_.13.cs), on a main window
-// that was not loaded (the licence check runs in its Load), its options made as _c86_.3.cs does.
+// dialogs themselves as the main window opens them (_c86_.OpenObjectWindows.cs, _c86_.PropertyDialogsAndClosing.cs), on a main window
+// that was not loaded (the licence check runs in its Load), its options made as _c86_.ViewsToolbarsAndDefaults.cs does.
 public class PropertyDialogsTests
 {
     private static object Field(object owner, string name)

@@ -5,7 +5,7 @@ using GalriVia;
 namespace EvviVan {
 	/// <summary>
 	/// Properties dialog of a cable. No file of the tree declares it; written from its callers in the properties
-	/// dispatcher (_c86_.19.cs, _c86_.20.cs): it registers with the main window's open dialogs,
+	/// dispatcher (_c86_.OpenObjectWindows.cs, _c86_.ObjectDialogsAndCommands.cs): it registers with the main window's open dialogs,
 	/// is found again by _f5d_, and closes when its object is gone.
 	/// </summary>
 	public class _c5_ : Form {

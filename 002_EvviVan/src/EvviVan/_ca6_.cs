@@ -6,7 +6,7 @@ namespace EvviVan {
 	/// <summary>
 	/// Window of a parts list placed in a circuit: it shows the parts-list control _f2ec_ that
 	/// the caller has set up. No file of the tree declares it; written from its callers
-	/// (_c86_.20.cs, _c86_.3.cs): it registers with the main window's open dialogs and is found
+	/// (_c86_.ObjectDialogsAndCommands.cs, _c86_.ViewsToolbarsAndDefaults.cs): it registers with the main window's open dialogs and is found
 	/// again by _f5d_.
 	/// </summary>
 	public class _ca6_ : Form {
