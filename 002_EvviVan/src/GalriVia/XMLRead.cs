@@ -20,7 +20,7 @@ namespace GalriVia
     public partial class _c1eb_
     {
         // The element and attribute names these readable parts use are entries of the _f3511_
-        // table. Where the circuit reader (_c1eb_.8) or FTFileWrite reads or writes the same
+        // table. Where the circuit reader (_c1eb_.CircuitReader) or FTFileWrite reads or writes the same
         // element with the table's getter, the name below is that getter.
         private static string A_INHERIT => _f3627_; private static string A_CONSTANT_VALUE => _f36af_; private static string A_SI_UNIT => _f3686_; private static string X_DISTANCE => _f36ad_;
         private static string X_TARGET_FRAME => _f361a_; private static string A_FILENAME => _f359e_; private static string X_DEFAULT_COMP => _f35b4_; private static string X_GRAFCET_SETTINGS => _f35ba_;
@@ -30,7 +30,7 @@ namespace GalriVia
         private static string X_DICTLIST_FILE => _f3693_; private static string X_LIBRARY_FILE => _f35fc_; private static string A_FORMAT_FLUIDIC => _f352c_; private static string A_FORMAT_ELECTRIC => _f352d_;
         private static string A_FORMAT_FILENAME => _f3534_; private static string A_FORMAT_STMTLIST => _f3628_; private static string A_FORMAT_BOM => _f3629_; private static string A_FORMAT_WIRELIST => _f362a_;
         private static string A_FORMAT_CONNDIAG => _f362b_; private static string A_VALUE => _f35e1_;
-        // The others are the slots that the writers (FTFileWrite, _c1eb_.12) write for the same
+        // The others are the slots that the writers (FTFileWrite, _c1eb_.CircuitWriter) write for the same
         // element or attribute, so what they write this file reads back.
         private static string A_MODELL_VB => _f35b5_; private static string A_MODELL_PIPE => _f35b6_; private static string A_LINE_LEAKAGE => _f35b7_; private static string A_LINE_LEAKAGE2 => _f35b8_;
         private static string A_LINE_V_LEAKAGE => _f35c4_; private static string A_LINE_HEAT_TRANS => _f35c5_; private static string A_HEAT_EXCHANGER => _f35c6_; private static string A_LINE_THERMAL_EXCHANGE => _f35c7_;
