@@ -10,7 +10,7 @@ namespace GalriVia
     /// </summary>
     public partial class FTComponent : FTObject, System.Collections.IEnumerable
     {
-        // The native point buffer of _f295a_/_f2959_ (FTComponent.7): _f2954_ holds _f2956_
+        // The native point buffer of _f295a_/_f2959_ (FTComponent.PointBufferAndTextSize): _f2954_ holds _f2956_
         // doubles (x, y pairs) in a block of _f2955_ doubles, grown by _f2953_ doubles at a time.
         // It starts empty and is shared, as drawing runs on one thread.
         private static IntPtr _f2954_ = IntPtr.Zero;
@@ -35,7 +35,7 @@ namespace GalriVia
                     yield return s;
         }
 
-        // Text overloads that FTComponent.5 calls: the explicit font size or the alignment without
+        // Text overloads that FTComponent.LiveOverlays calls: the explicit font size or the alignment without
         // a back colour or with the back colour only, with the defaults of the other _f28e3_ overloads (window back colour,
         // black text, flipped position, no outline, no frame).
         private void _f28e3_(Graphics g, _c14b_ recorder, double zoom, double scale, Point base_offset, string text, PointD offset, ComponentGraphics._f273a_ h_align, ComponentGraphics._f273b_ v_align)
@@ -116,7 +116,7 @@ namespace GalriVia
             private static bool _f2758_ = true;
 
             /// <summary>
-            /// The value kept in _f2738_: Normal, _e13d_ (set by FTComponent.9) and _e13e_.
+            /// The value kept in _f2738_: Normal, _e13d_ (set by FTComponent.SymbolPictureAndCylinder) and _e13e_.
             /// </summary>
             public enum _f2736_
             {
@@ -154,7 +154,7 @@ namespace GalriVia
             }
         }
 
-        // Overlay switches of _f2911_ (FTComponent.5): each part of the live overlay can be
+        // Overlay switches of _f2911_ (FTComponent.LiveOverlays): each part of the live overlay can be
         // turned off on its own; all are on.
         public static bool DRAW_CAMS = true;
         public static bool DRAW_CAMS_IF_ACTUATED = true;

@@ -7,7 +7,7 @@ using System.Text;
 namespace GalriVia
 {
     /// <summary>
-    /// The rich text of a text box (FTComponent.17): an RTF string shown in a box of the given
+    /// The rich text of a text box (FTComponent.TextBoxDrawAndLayers): an RTF string shown in a box of the given
     /// size. _f32d9_ loads it, zoom sets the scale, print draws it and _f32e8_ renders it to a
     /// bitmap, kept by its owner in _f32cf_. The text is drawn plain, line by line, in the
     /// default face; _f32d2_ holds the link boxes, of which plain text has none. Written from
