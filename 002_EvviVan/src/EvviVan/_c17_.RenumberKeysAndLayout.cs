@@ -44,8 +44,8 @@ namespace EvviVan
                 {
                     //get settings from PDlg:
                     bool use_all = PDlg._f5bd_;
-                    bool use_electric = PDlg._f5be_;
-                    bool use_fluidthellian = PDlg._f5bf_;
+                    bool use_fluidic = PDlg._f5be_;
+                    bool use_electric = PDlg._f5bf_;
                     bool use_userdefined = PDlg._f5c0_;
                     bool renumber_autom = PDlg._f5c1_;
                     bool done_to_end = PDlg._f5c2_;
@@ -55,7 +55,7 @@ namespace EvviVan
                     Dictionary<long, FTComponent> comps_list = new Dictionary<long, FTComponent>(_f288_.Components.Count);
 
                     //Zusammenstellung der Components
-                    _f5ce_(_f288_, use_all, use_electric, use_fluidthellian, use_userdefined, renumber_autom, done_comps, Components, comps_list);
+                    _f5ce_(_f288_, use_all, use_fluidic, use_electric, use_userdefined, renumber_autom, done_comps, Components, comps_list);
 
                     try
                     {
@@ -203,7 +203,7 @@ namespace EvviVan
                                     {
                                         List<FTDomainTools._s2_> Components_temp = new List<FTDomainTools._s2_>();
                                         Dictionary<long, FTComponent> comps_list_temp = new Dictionary<long, FTComponent>(other_circuit.Components.Count);
-                                        _f5ce_(other_circuit, use_all, use_electric, use_fluidthellian, use_userdefined, renumber_autom, done_comps_temp, Components_temp, comps_list_temp);
+                                        _f5ce_(other_circuit, use_all, use_fluidic, use_electric, use_userdefined, renumber_autom, done_comps_temp, Components_temp, comps_list_temp);
                                     }
                                     else
                                         done_comps_temp.AddRange(other_circuit.Components);
@@ -490,7 +490,7 @@ namespace EvviVan
         }
 
         //machen Zusammenstellung der FTComponent
-        private void _f5ce_(FTCircuit circ, bool use_all, bool use_electric, bool use_fluidthellian, bool use_userdefined, bool renumber_autom, FTCircuit._cee_<FTComponent> done_comps, List<FTDomainTools._s2_> Components, Dictionary<long, FTComponent> comps_list)
+        private void _f5ce_(FTCircuit circ, bool use_all, bool use_fluidic, bool use_electric, bool use_userdefined, bool renumber_autom, FTCircuit._cee_<FTComponent> done_comps, List<FTDomainTools._s2_> Components, Dictionary<long, FTComponent> comps_list)
         {
             try
             {
@@ -502,8 +502,8 @@ namespace EvviVan
                     bool use_comp = use_all && !c0._f2a86_._f2a7f_;
                     use_comp |= use_all && c0._f2a86_._f2a7f_ && c0._f2a86_.designating_system == FTComponent.DesignatingSystem.None;
 
-                    use_comp |= use_electric && c0._f2a86_._f2a7f_ && c0._f2a86_.designating_system == FTComponent.DesignatingSystem._e16b_;
-                    use_comp |= use_fluidthellian && c0._f2a86_._f2a7f_ && c0._f2a86_.designating_system == FTComponent.DesignatingSystem.Electric;
+                    use_comp |= use_fluidic && c0._f2a86_._f2a7f_ && c0._f2a86_.designating_system == FTComponent.DesignatingSystem._e16b_;
+                    use_comp |= use_electric && c0._f2a86_._f2a7f_ && c0._f2a86_.designating_system == FTComponent.DesignatingSystem.Electric;
                     use_comp |= use_userdefined && c0._f2a86_._f2a7f_ && c0._f2a86_.designating_system == FTComponent.DesignatingSystem.UserDefined;
 
                     if (c0._f26c6_ == FTObject.ObjectType.Terminal)
