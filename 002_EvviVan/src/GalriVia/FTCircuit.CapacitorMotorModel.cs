@@ -111,7 +111,7 @@ namespace GalriVia
 
             /// <summary>
             /// Runs one native calculation with the given parameter set and load x and returns one
-            /// output: 2 selects torque, 3 current, 4 power factor, and any other code speed.
+            /// output: 2 selects current, 3 power factor, 4 S, and any other code speed.
             /// </summary>
             private double f(
                 int out_param,
@@ -119,11 +119,11 @@ namespace GalriVia
                 double a, double b, double c, double d, double e
                 )
             {
-                double N, T, I, Cos;
-                _f23a0_(_f22e5_, P, U_ref, freq, B_m, C_m, a, b, c, d, e, x, out N, out T, out I, out Cos);
-                if (out_param == 2) return T;
-                else if (out_param == 3) return I;
-                else if (out_param == 4) return Cos;
+                double N, I, Cos, S;
+                _f23a0_(_f22e5_, P, U_ref, freq, B_m, C_m, a, b, c, d, e, x, out N, out I, out Cos, out S);
+                if (out_param == 2) return I;
+                else if (out_param == 3) return Cos;
+                else if (out_param == 4) return S;
 
                 return N;
             }
