@@ -639,8 +639,8 @@ namespace EvviVan
                         {
                             autoScale = false;
                             // Autoscale makes range the full span and offset the negated midpoint,
-                            // which centres the signal. In Add mode both channels take twice the
-                            // span so the sum fits.
+                            // which centres the signal; a flat trace keeps the current range. In
+                            // Add mode both channels take twice the range so the sum fits.
                             if (m1 > m2) range = m1 - m2;
                             offset = -(m1 + m2) / 2;
                             if (displayMode == DisplayMode.Add && param2 != null)
