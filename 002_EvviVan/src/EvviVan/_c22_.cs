@@ -1365,16 +1365,16 @@ namespace EvviVan
                         this._f81a_._f1fbb_.Checked = component._f2633_._f2a1f_("repeat");
                         FTParameterReal up_param = (FTParameterReal)component._f2633_._f9bb_("up").Clone();
 
-                        var forces = GetWaveformGeneratorVoltageProfile(component, "profile_x", "profile_y", out double profile_time_max, out double profile_min, out double profile_max);
+                        var profile_points = GetWaveformGeneratorVoltageProfile(component, "profile_x", "profile_y", out double profile_time_max, out double profile_min, out double profile_max);
                         
                         // A voltage profile with fewer than two points is replaced by a flat zero
                         // line over 0 to 10, so the chart always has a segment to draw.
-                        if (forces.Count < 2)
+                        if (profile_points.Count < 2)
                         {
-                            forces.Add(new Canvas._c14_(0.0, 0.0));
-                            forces.Add(new Canvas._c14_(10.0, 0.0));
+                            profile_points.Add(new Canvas._c14_(0.0, 0.0));
+                            profile_points.Add(new Canvas._c14_(10.0, 0.0));
                         }
-                        this._f81a_._f1fb8_._f120_(forces);
+                        this._f81a_._f1fb8_._f120_(profile_points);
                         // The time axis runs to 1.5 times the largest profile time, which leaves
                         // room after the last point.
                         this._f81a_._f1fb8_._f233_(0.0, profile_time_max * 1.5, profile_min, profile_max);
