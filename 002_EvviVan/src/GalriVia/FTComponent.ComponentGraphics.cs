@@ -470,7 +470,7 @@ namespace GalriVia
                 // Absolute values keep mirrored, negative scales from giving a negative size.
                 double num1 = Math.Abs(_f272e_);
                 double num2 = Math.Abs(_f272f_);
-                return FTCompare._f2c54_(_f272e_, 1.0f) && FTCompare._f2c54_(_f272f_, 1.0f) ? new RectangleD(this._f2720_.X * zoom + dx, this._f2720_.Y * zoom + dy, this._f2721_.Width * zoom, this._f2721_.Height * zoom) : new RectangleD((this._f2720_.X + ((double)this._f2721_.Width - (double)this._f2721_.Width * num1) / 2.0) * zoom + dx, (this._f2720_.Y + ((double)this._f2721_.Height - (double)this._f2721_.Height * num2) / 2.0) * zoom + dy, (double)this._f2721_.Width * num1 * zoom, (double)this._f2721_.Height * num2 * zoom);
+                return FTCompare._f2c54_(_f272e_, 1.0f) && FTCompare._f2c54_(_f272f_, 1.0f) ? new RectangleD(this._f2720_.X * zoom + dx, this._f2720_.Y * zoom + dy, this._f2721_.Width * zoom, this._f2721_.Height * zoom) : new RectangleD((this._f2720_.X + (this._f2721_.Width - this._f2721_.Width * num1) / 2.0) * zoom + dx, (this._f2720_.Y + (this._f2721_.Height - this._f2721_.Height * num2) / 2.0) * zoom + dy, this._f2721_.Width * num1 * zoom, this._f2721_.Height * num2 * zoom);
             }
             public RectangleD _f276a_()
             {
