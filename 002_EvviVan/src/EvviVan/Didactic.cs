@@ -101,7 +101,8 @@ namespace EvviVan
 					a.SelectedImageIndex = 3;
 				}
 			} catch
-			{	if(index==start) index++;
+			{
+				if (index == start) index++;
 			}
 			// When reading a page fails, a partly filled node is still returned, and the caller
 			// adds it like any other.
