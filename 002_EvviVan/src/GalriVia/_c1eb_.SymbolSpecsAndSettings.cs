@@ -364,7 +364,7 @@ namespace GalriVia {
 							// Mode _f3661_ means the child values are not read. Any other content
 							// switches to _ea2_, even if no usable value follows.
 							if (!input.IsEmptyElement && (my_config._f20b3_ == FTCircuit._c100_._f20b2_._ea1_)) _f3873_();
-							else if (!input.IsEmptyElement && (my_config._f20b3_ != FTCircuit._c100_._f20b2_._ea1_)) {
+							else if (!input.IsEmptyElement) {
 								my_config._f20b3_ = FTCircuit._c100_._f20b2_._ea2_;
 								while (input.Read()) {
 									if (input.NodeType == XmlNodeType.Element) {
@@ -682,7 +682,7 @@ namespace GalriVia {
 								if (filter_mode == _f3661_) my_list._f20eb_._f20b3_ = FTCircuit._cf9_._f20b2_._ea1_;
 							}
 							if (!input.IsEmptyElement && (my_list._f20eb_._f20b3_ == FTCircuit._cf9_._f20b2_._ea1_)) _f3873_();
-							else if (!input.IsEmptyElement && (my_list._f20eb_._f20b3_ != FTCircuit._cf9_._f20b2_._ea1_)) {
+							else if (!input.IsEmptyElement) {
 								my_list._f20eb_._f20b3_ = FTCircuit._cf9_._f20b2_._ea2_;
 								while (input.Read()) {
 									if (input.NodeType == XmlNodeType.Element) {
@@ -747,7 +747,7 @@ namespace GalriVia {
 								if (filter_mode == _f3661_) my_flex_list._f20ad_._f20b3_ = FTCircuit._cf9_._f20b2_._ea1_;
 							}
 							if (!input.IsEmptyElement && (my_flex_list._f20ad_._f20b3_ == FTCircuit._cf9_._f20b2_._ea1_)) _f3873_();
-							else if (!input.IsEmptyElement && (my_flex_list._f20ad_._f20b3_ != FTCircuit._cf9_._f20b2_._ea1_)) {
+							else if (!input.IsEmptyElement) {
 								my_flex_list._f20ad_._f20b3_ = FTCircuit._cf9_._f20b2_._ea2_;
 								while (input.Read()) {
 									if (input.NodeType == XmlNodeType.Element) {
