@@ -229,7 +229,7 @@ namespace EvviVan
 
 				// The circuit's file name is used when it is set, otherwise the node's if there is
 				// one. A project with that member overrides both.
-				string cf = (circ != null && !string.IsNullOrEmpty(circ.file_name)) ? circ.file_name : (node != null ? node.file_name : circ.file_name);
+				string cf = (circ != null && !string.IsNullOrEmpty(circ.file_name)) ? circ.file_name : (node != null ? node.file_name : circ?.file_name);
 				if (prj != null && prj._f32a9_ != null) cf = prj.file_name;
 
 				// A table is preferred. An association is stored only when there is no table, and
