@@ -96,4 +96,29 @@ public class GalriViaCircuitTests
         Assert.Same(circ, owner);
         Assert.Null(project._f3e2_(-5, out owner));
     }
+
+    // A polyline on a shifted layer snaps where that layer draws it, as a line on it does.
+    [Fact]
+    public void PolylineSnapPointsFollowTheirLayerOffset()
+    {
+        var comp = new FTComponent(FTObject.ObjectType.Component);
+        comp.GraphProps.extent = new _s19_(40, 40);
+        var layer = comp.GraphProps._f275e_("default");
+        layer.reference_x = 20;
+        layer.reference_y = 10;
+        var line = default(FTComponent.ComponentGraphics._c12c_._s23_);
+        line.AddLine(0, 0, 10, 5, 1, System.Drawing.Color.Black, LineStyle.STY_STDLINE, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
+        var polyline = default(FTComponent.ComponentGraphics._c12c_._s23_);
+        polyline._f27c8_(new[] { new PointD(0, 0), new PointD(10, 5) }, 1, System.Drawing.Color.Black, System.Drawing.Color.Transparent, LineStyle.STY_STDLINE, _f2e9c_.CAP_NONE, _f2e9c_.CAP_NONE);
+
+        PointD[] SnapPoints(FTComponent.ComponentGraphics._c12c_._s23_ prim)
+        {
+            var points = new System.Collections.Generic.Dictionary<PointD, bool>();
+            typeof(FTCircuit).GetMethod("_f21be_", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(new FTCircuit((_c166_)null),
+                new object[] { FTCircuit._f2037_.EndPoint, new System.Collections.Generic.Dictionary<int, bool>(), new System.Collections.Generic.Dictionary<int, bool>(), points,
+                    new System.Collections.Generic.List<FTComponent.ComponentGraphics._c12c_._s23_>(), comp, layer, prim });
+            return points.Keys.ToArray();
+        }
+        Assert.Equal(SnapPoints(line), SnapPoints(polyline));
+    }
 }

@@ -184,6 +184,13 @@ namespace GalriVia
                                 double Y1 = prim._f27c4_[i];
                                 double X2 = prim._f27c3_[i + 1];
                                 double Y2 = prim._f27c4_[i + 1];
+                                if (l != null)
+                                {
+                                    X1 += l.reference_x;
+                                    Y1 += l.reference_y;
+                                    X2 += l.reference_x;
+                                    Y2 += l.reference_y;
+                                }
                                 if ((mode & _f2037_.Intersection) != 0)
                                 {
                                     AddSegment(c, X1, Y1, X2, Y2, segments);
