@@ -71,4 +71,20 @@ public class GalriViaComponentTests
         copy.TerminalStrip.terminals[0]._f2a9e_ = "2";
         Assert.Equal("1", strip.TerminalStrip.terminals[0]._f2a9e_);
     }
+
+    // A turned ellipse's box corner snaps at the turned corner, which is where it is stored.
+    [Fact]
+    public void TurnedEllipseSnapsToItsTurnedCorner()
+    {
+        var ellipse = default(FTComponent.ComponentGraphics._c12c_._s23_);
+        ellipse._f27cc_(new PointD(0, 0), 10, 5, 90, 1, System.Drawing.Color.Black, System.Drawing.Color.Transparent, LineStyle.STY_STDLINE);
+        var plain = new FTComponent.ComponentGraphics._c12c_._c12f_(false, false, false, false, false, false, false);
+        var corners = new List<PointD>();
+        ellipse._f2859_(new PointD(100, 100), new PointD(0, 0), 0, 0, 0, 1, 1, out _, corners, 0, 1, plain);
+
+        Assert.True(ellipse._f2859_(corners[0], new PointD(0, 0), 0, 0, 0, 1, 1, out PointD hit, new List<PointD>(), 0, 1, plain));
+        Assert.Equal(corners[0].X, hit.X, 6);
+        Assert.Equal(corners[0].Y, hit.Y, 6);
+    }
+
 }

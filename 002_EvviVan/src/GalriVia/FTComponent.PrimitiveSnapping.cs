@@ -671,9 +671,9 @@ namespace GalriVia
 									hpy = hpy2;
 								}
 								points.Add(new PointD(ex + hpx, ey + hpy));
-								// The test compares the unturned corner with point as passed,
-								// while the stored and returned offset is the turned one.
-								if (FTCompare._f2fec_(point, new PointD(ex + r1e, ey + r2e)) < tolerance)
+								// The test compares the turned corner, as stored and returned,
+								// with point as passed.
+								if (FTCompare._f2fec_(point, new PointD(ex + hpx, ey + hpy)) < tolerance)
 								{
 									hpx1 = hpx;
 									hpy1 = hpy;
@@ -688,7 +688,7 @@ namespace GalriVia
 									hpy = hpy2;
 								}
 								points.Add(new PointD(ex + hpx, ey + hpy));
-								if (FTCompare._f2fec_(point, new PointD(ex + r1e, ey - r2e)) < tolerance)
+								if (FTCompare._f2fec_(point, new PointD(ex + hpx, ey + hpy)) < tolerance)
 								{
 									hpx1 = hpx;
 									hpy1 = hpy;
@@ -703,7 +703,7 @@ namespace GalriVia
 									hpy = hpy2;
 								}
 								points.Add(new PointD(ex + hpx, ey + hpy));
-								if (FTCompare._f2fec_(point, new PointD(ex - r1e, ey + r2e)) < tolerance)
+								if (FTCompare._f2fec_(point, new PointD(ex + hpx, ey + hpy)) < tolerance)
 								{
 									hpx1 = hpx;
 									hpy1 = hpy;
@@ -718,7 +718,7 @@ namespace GalriVia
 									hpy = hpy2;
 								}
 								points.Add(new PointD(ex + hpx, ey + hpy));
-								if (FTCompare._f2fec_(point, new PointD(ex - r1e, ey - r2e)) < tolerance)
+								if (FTCompare._f2fec_(point, new PointD(ex + hpx, ey + hpy)) < tolerance)
 								{
 									hpx1 = hpx;
 									hpy1 = hpy;
