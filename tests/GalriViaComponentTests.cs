@@ -87,4 +87,16 @@ public class GalriViaComponentTests
         Assert.Equal(corners[0].Y, hit.Y, 6);
     }
 
+    // The box of a signed value grows with zoom as its height does.
+    [Fact]
+    public void SignedValueBoxScalesWithZoom()
+    {
+        var comp = new FTComponent(FTObject.ObjectType.Component);
+        comp.GraphProps.extent = new _s19_(100, 100);
+        System.Drawing.PointF[] one = comp.GetBoundsToCenter_X(0, 1, 5, 1, 1, 0, 0, true);
+        System.Drawing.PointF[] two = comp.GetBoundsToCenter_X(0, 1, 5, 1, 2, 0, 0, true);
+        Assert.Equal(45, one[2].X - one[1].X, 3);
+        Assert.Equal(90, two[2].X - two[1].X, 3);
+        Assert.Equal(2 * (one[0].Y - one[1].Y), two[0].Y - two[1].Y, 3);
+    }
 }

@@ -411,7 +411,7 @@ namespace GalriVia
                 if (pos_neg)
                 {
                     c = (18 * bit - 72 + 18) * font_size * GraphProps._f0_ * zoom;
-                    xo = 12.0 * amplitude * GraphProps._f0_ - 15.0 * GraphProps._f0_;
+                    xo = (12.0 * amplitude * GraphProps._f0_ - 15.0 * GraphProps._f0_) * zoom * font_size;
                 }
 
                 double f = 15.0 * y_factor * font_size;
