@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using GalriVia;
@@ -85,5 +86,25 @@ public class GalriViaSimulationTests
             Assert.Equal(0.05, sim._f203b_, 6);
         }
         finally { SharedResources._f257c_ = old; }
+    }
+
+    // A falling-to condition of an AND rule holds only on the step where the value fell to the
+    // target, not while it stays there.
+    [Fact]
+    public void FallingToUnderAndHoldsOnlyOnTheStepThatReachesTheTarget()
+    {
+        var p = new _c166_._c167_.FTParameterReal("p", "", 5, 0, 10);
+        var parameters = new Dictionary<string, _c166_._c167_._c194_> { { "p", p } };
+        var handler = new _c166_._c167_.FTEventHandler("ValueChanged");
+        var node = new _c166_._c167_.FTEventHandler._c16f_ { _f2d3f_ = new List<_c166_._c167_.FTEventHandler._c16d_> {
+            new _c166_._c167_.FTEventHandler._c16d_("p", _c166_._c167_.FTEventHandler._f2d3c_._e198_, "5") } };
+        var rule = new _c166_._c167_.FTEventHandler._c170_ { condition = node };
+        bool handled;
+
+        p.SetValue(5.0);
+        Assert.False(handler.Eval(false, rule, node, parameters, new PointD(0, 0), null, 1, 1, new PointD(0, 0), 0, null, null, out handled, null));
+        p.SetValue(6.0);
+        p.SetValue(5.0);
+        Assert.True(handler.Eval(false, rule, node, parameters, new PointD(0, 0), null, 1, 1, new PointD(0, 0), 0, null, null, out handled, null));
     }
 }

@@ -720,11 +720,11 @@ namespace GalriVia
 										// FallingTo fires only on the step that reaches the target
 										// from above: previous > target and current equal to
 										// target. RisingTo is the mirror case.
-										if (own_prev_value > eval_value && _perf_if_values_equal(FTCompare._f2c54_(own_value, eval_value), out eval, node._f2d3e_)) break;
+										if (_perf_if_values_equal(own_prev_value > eval_value && FTCompare._f2c54_(own_value, eval_value), out eval, node._f2d3e_)) break;
 									}
 									else if (x.op == _f2d3c_._e199_)
 									{
-										if (own_prev_value < eval_value && _perf_if_values_equal(FTCompare._f2c54_(own_value, eval_value), out eval, node._f2d3e_)) break;
+										if (_perf_if_values_equal(own_prev_value < eval_value && FTCompare._f2c54_(own_value, eval_value), out eval, node._f2d3e_)) break;
 									}
 									else if (x.op == _f2d3c_._e19a_)
 									{
