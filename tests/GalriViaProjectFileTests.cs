@@ -125,4 +125,22 @@ public class GalriViaProjectFileTests
         Assert.Equal(2, tree.Circuits.Count);
         Assert.Contains(first, tree.Circuits);
     }
+
+    // The parts catalogue keeps a part's accessory numbers beside its pair group.
+    [Fact]
+    public void CataloguePartWithAccessoriesAndPairsReadsBack()
+    {
+        var part = new _c1eb_._c1f1_();
+        part._fb44_();
+        part.partno = "100";
+        part.accessory_part_nos = "200;300";
+        part._f14cd_ = new List<string[]> { new[] { "n", "v" } };
+        string file = Path.Combine(TempDir(), "parts.db");
+
+        Assert.True(new _c1eb_(null)._f3821_(new List<_c1eb_._c1f1_> { part }, null, file));
+        _c1eb_._c1f1_ back = Assert.Single(new _c1eb_(null)._f391b_(file, false, false, null));
+
+        Assert.Equal("200;300", back.accessory_part_nos);
+        Assert.Equal("v", Assert.Single(back._f14cd_)[1]);
+    }
 }

@@ -1077,6 +1077,10 @@ namespace GalriVia
                   _f376b_ (_f3623_, string.Join(";", ids));
                 }
 
+              if (! string.IsNullOrEmpty(part.accessory_part_nos)) {
+                _f376b_ (_f36d5_, part.accessory_part_nos);
+              }
+
               if (part._f14cd_ != null && part._f14cd_.Count > 0) {
                 _f376e_ (_f35e0_);
 
@@ -1121,10 +1125,6 @@ namespace GalriVia
                 }
 
                 output.WriteEndElement();
-              }
-
-              if (! string.IsNullOrEmpty(part.accessory_part_nos)) {
-                _f376b_ (_f36d5_, part.accessory_part_nos);
               }
 
               output.WriteEndElement();
