@@ -165,6 +165,22 @@ public class MainWindowWiringTests
         }
     }
 
+    // A circuit window whose circuit is let go (as its closing leaves it) counts as one with no
+    // circuit: the rest of the update still runs and turns Delete off.
+    [Fact]
+    public void CircuitWindowWithoutItsCircuitTurnsDeleteOff()
+    {
+        using (_c86_ window = MainProgramWindowsTests.MainWindow())
+        {
+            Circuit(window, 100, 100);
+            var delete = (ToolStripMenuItem)Fields.Single(f => f.Name == "MenuItemDelete").GetValue(window);
+            Assert.True(delete.Enabled);
+            window._f1202_._f288_ = null;
+            window._f121a_();
+            Assert.False(delete.Enabled);
+        }
+    }
+
     [Fact]
     public void ScaleAndRotateModesExcludeEachOther()
     {

@@ -74,9 +74,8 @@ namespace EvviVan
                 bool editAllowed = ((_f1202_ == null) || (_f1202_._f288_ == null) || ((!_f1202_._f288_._f2034_) && ((_f1202_._f288_._f1ba5_._f261b_ & GalriVia._f2616_.WBT_NOEDIT) == 0)));
                 // The Execute button image is reset to its normal picture whenever the simulation
                 // is not in Start. The image is compared first so it is not reassigned needlessly.
-                // This test does not check the circuit for null; it reads it whenever a diagram
-                // exists.
-                if ((_f1202_ == null) || (_f1202_._f288_._f203a_ != GalriVia.FTCircuit._f2039_.Start))
+                // A diagram without a circuit counts as not started.
+                if ((_f1202_ == null) || (_f1202_._f288_ == null) || (_f1202_._f288_._f203a_ != GalriVia.FTCircuit._f2039_.Start))
                     if (ToolStripButtonExecute.Image != play_norm_bmp) ToolStripButtonExecute.Image = play_norm_bmp;
 
                 // Querying the installed printers can throw. The empty catch keeps the rest of the
