@@ -541,6 +541,31 @@ public class PropertyDialogsEditingTests
         }
     }
 
+    // A transition without target info keeps its outgoing line when OK writes its properties.
+    [Fact]
+    public void GrafcetTransitionPropertiesOkKeepsItsOutgoingLine()
+    {
+        using (var window = MainWindow())
+        {
+            FTCircuit circ = window._f13a7_(null);
+            FTComponent transition = FTCircuit._f24ac_(1, FTConnector._f2b1c_._e18f_, FTObject._c297_.Pneumatic, 1.0, false);
+            FTComponent step = FTCircuit._f24ac_(1, FTConnector._f2b1c_._e18f_, FTObject._c297_.Pneumatic, 1.0, false);
+            transition._f2633_.MoName = "Grafcet.Transition";
+            step.GraphProps.origin = new PointD(0, 40);
+            circ.Components.Add(transition);
+            circ.Components.Add(step);
+            FTConnector a = transition._f2af3_(), b = step._f2af3_();
+            a._f2b21_ = "GrafcetTransitionOut";
+            Assert.NotNull(a.Connect(b, new[] { a.Origin, b.Origin }, true, false));
+            using (var dialog = new GrafcetPropsDlg(circ, transition.ID, window))
+            {
+                dialog.Show();
+                dialog.ButtonOK.PerformClick();
+            }
+            Assert.Same(b, a.connection);
+        }
+    }
+
     // The dialog fills itself when activated (the test raises it as the window system does on show).
     [Fact]
     public void SwitchingElementsTablePropertiesOkWritesItsRotation()

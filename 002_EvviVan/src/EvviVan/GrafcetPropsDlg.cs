@@ -442,13 +442,13 @@ namespace EvviVan
 					string target_info = transitionPage.TargetInfo.Trim();					
 					comp._f2633_._f2a24_("target-info", target_info);                    
 					
-					// This method also runs on preview clones, so the connector here is hidden and
-					// unlinked on the clone as well as on the real component.
+					// This method also runs on preview clones, so with target info the connector
+					// here is hidden and unlinked on the clone as well as on the real component.
 					FTConnector in1 = comp._f2afc_("GrafcetTransitionOut");
 					if(in1 != null) 
 					{
 						in1.GraphProps.visible = String.IsNullOrEmpty(target_info);
-						if (in1.connection != null)
+						if (!in1.GraphProps.visible && in1.connection != null)
 							in1._f2b41_();
 					}
 
