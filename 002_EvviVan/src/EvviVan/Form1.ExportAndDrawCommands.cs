@@ -716,7 +716,7 @@ namespace EvviVan
                         else if (bmp != null)
                             bmp.Dispose();
 
-                        // Requests cancellation whenever the cancel button has not been pressed.
+                        // Waits in the box until the save closes it; the user's cancel there cancels the save.
                         if (!_f149c_(ref _f10db_))
                             _f1245_.CancelAsync();
                     }

@@ -373,7 +373,7 @@ namespace EvviVan
           circ._f2028_ = FTCircuit._f2027_.All;
         }
         FTCircuit._f2027_ sel = circ._f2028_;
-        // For All, the non-virtual components and replacement parts of every component are
+        // For All, the connector designation labels that components do not hold yet are
         // gathered in a separate list first. They are appended after the loop because adding while
         // iterating Components would change the collection being enumerated.
         if (sel == FTCircuit._f2027_.All)
