@@ -19,6 +19,16 @@ public class GalriViaFoundationTests
         Assert.Equal(0.0, box.IntersectsWith(new _s17_(0, 20, 10, 20)));
     }
 
+    // Vertical edges at one x meet only where their y ranges overlap.
+    [Fact]
+    public void QuadranglesWithVerticalEdgesAtOneXApartDoNotMeet()
+    {
+        var upper = new[] { new PointD(0, 100), new PointD(10, 100), new PointD(10, 110), new PointD(0, 110) };
+        var lower = new[] { new PointD(10, -5), new PointD(20, -5), new PointD(20, 5), new PointD(10, 5) };
+        Assert.False(FTCompare.PolygonsIntersect(upper, lower));
+        Assert.False(FTCompare.PolygonIntersects(upper, new RectangleD(10, -5, 10, 10)));
+    }
+
     [Fact]
     public void RotationHitsQuarterTurnsExactlyAndTransformsInvert()
     {

@@ -348,6 +348,10 @@ namespace GalriVia
         {
             if (_f2c54_(p2a.X, p2b.X))
             {
+                if (_f2c54_(p1a.X, p1b.X))
+                    return _f2c54_(p1a.X, p2a.X)
+                        && Math.Min(p1a.Y, p1b.Y) <= Math.Max(p2a.Y, p2b.Y)
+                        && Math.Max(p1a.Y, p1b.Y) >= Math.Min(p2a.Y, p2b.Y);
                 double yy = p2a.X * slope1 + intercept1;
                 return Math.Min(p1a.X, p1b.X) <= p2a.X
                     && Math.Max(p1a.X, p1b.X) >= p2a.X
@@ -385,6 +389,10 @@ namespace GalriVia
         {
             if (_f2c54_(p2a.X, p2b.X))
             {
+                if (_f2c54_(p1a.X, p1b.X))
+                    return _f2c54_(p1a.X, p2a.X)
+                        && Math.Min(p1a.Y, p1b.Y) <= Math.Max(p2a.Y, p2b.Y)
+                        && Math.Max(p1a.Y, p1b.Y) >= Math.Min(p2a.Y, p2b.Y);
                 double yy = p2a.X * slope1 + intercept1;
                 return Math.Min(p1a.X, p1b.X) <= p2a.X
                     && Math.Max(p1a.X, p1b.X) >= p2a.X
