@@ -46,6 +46,7 @@ public class GalriViaFoundationTests
     {
         Assert.Equal(25.4, FTConvert.Value2Value(1, FTUnitLength.Unit_in, FTUnitLength.Unit_mm), 9);
         Assert.Equal(3.0, FTConvert.Value2Value(30, FTUnitLength.Unit_mm, FTUnitLength.Unit_cm), 9);
+        Assert.Equal(1500.0, FTConvert.Value2Value(1.5, FTUnitLength.Unit_m, FTUnitLength.Unit_mm), 9);
         Assert.Equal(FTUnitLength.Unit_Modul, FTConvert.GetFTUnitLength("M"));
         Assert.Equal(FTUnitLength.Unit_m, FTConvert.GetFTUnitLength(" m "));
         Assert.Equal("in", FTConvert.GetUnitLengthStr(FTConvert.GetFTUnitLength("IN")));

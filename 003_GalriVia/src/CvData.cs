@@ -132,7 +132,7 @@ namespace GalriVia {
         public static double _f3000_(double value, FTUnitLength unit) {
             if (unit == FTUnitLength.Unit_mm) { return value; }
             if (unit == FTUnitLength.Unit_cm) { return value * 10.0; }
-            if (unit == FTUnitLength.Unit_m) { return value * 100.0; }
+            if (unit == FTUnitLength.Unit_m) { return value * 1000.0; }
             if (unit == FTUnitLength.Unit_in) { return value * 25.4; }
             // One foot is 25.4 × 12 = 304.8 mm.
             if (unit == FTUnitLength.Unit_ft) { return value * 25.4 * 12.0; }
@@ -144,7 +144,7 @@ namespace GalriVia {
         public static double _f3001_(double value, FTUnitLength unit) {
             if (unit == FTUnitLength.Unit_mm) { return value; }
             if (unit == FTUnitLength.Unit_cm) { return value / 10.0; }
-            if (unit == FTUnitLength.Unit_m) { return value / 100.0; }
+            if (unit == FTUnitLength.Unit_m) { return value / 1000.0; }
             if (unit == FTUnitLength.Unit_in) { return value / 25.4; }
             if (unit == FTUnitLength.Unit_ft) { return value / 25.4 / 12.0; }
             Ast.Error("unit");
@@ -157,7 +157,7 @@ namespace GalriVia {
             if (unit == FTUnitLength.Unit_ft) { return value * 12.0; }
             // Each branch divides by 25.4 mm per inch, scaled to the unit. For example, 50.8 mm /
             // 25.4 = 2 in.
-            if (unit == FTUnitLength.Unit_m) { return value / 0.254; }
+            if (unit == FTUnitLength.Unit_m) { return value / 0.0254; }
             if (unit == FTUnitLength.Unit_cm) { return value / 2.54; }
             if (unit == FTUnitLength.Unit_mm) { return value / 25.4; }
             Ast.Error("unit");
@@ -168,7 +168,7 @@ namespace GalriVia {
         public static double _f3003_(double value, FTUnitLength unit) {
             if (unit == FTUnitLength.Unit_mm) { return value / 4.0; }
             if (unit == FTUnitLength.Unit_cm) { return value / 40.0; }
-            if (unit == FTUnitLength.Unit_m) { return value / 400.0; }
+            if (unit == FTUnitLength.Unit_m) { return value / 4000.0; }
             // The value is quartered and then converted. For example, 101.6 mm gives 25.4 mm,
             // which is 1 in.
             if (unit == FTUnitLength.Unit_in) { return value / 4.0 / 25.4; }
@@ -181,7 +181,7 @@ namespace GalriVia {
         public static double Value2PX(double value, FTUnitLength unit) {
             if (unit == FTUnitLength.Unit_mm) { return value * 4.0; }
             if (unit == FTUnitLength.Unit_cm) { return value * 40.0; }
-            if (unit == FTUnitLength.Unit_m) { return value * 400.0; }
+            if (unit == FTUnitLength.Unit_m) { return value * 4000.0; }
             // This is the inverse of _f3003_. For example, 1 in × 4 × 25.4 = 101.6
             // mm.
             if (unit == FTUnitLength.Unit_in) { return value * 4.0 * 25.4; }
