@@ -25,6 +25,23 @@ public class GalriViaConnectorGeometryTests
         Assert.False(line.Contains(12, 50, 2));
     }
 
+    // The detour search finds a component in a grid cell off the diagonal (x 1248..2502,
+    // y -2..1252) and moves the line's vertical run beside it.
+    [Fact]
+    public void DetourMovesLineOffComponentInOffDiagonalCell()
+    {
+        var comp = new FTComponent(FTObject.ObjectType.Component);
+        comp.GraphProps.origin = new PointD(0, 0);
+        comp.GraphProps.extent = new _s19_(10, 10);
+        var con = new FTConnector(FTObject._c297_.Pneumatic) { component = comp, layer = new FTComponent.ComponentGraphics._c12c_(), line = new FTLine() };
+        // the line points are relative to the connector, 5 units off its origin (0,0)
+        con.line.GraphProps.point = new System.Collections.Generic.List<PointD> { new PointD(1295, 45), new PointD(1845, 45), new PointD(1845, 395), new PointD(2395, 395) };
+        var body = new RectangleD(1800, 150, 100, 100);
+        Assert.True(con._f2b70_(s => { }, new System.Collections.Generic.List<RectangleD> { body }));
+        double x = con.line.GraphProps.point[1].X + 5;
+        Assert.True(x < body.X || x > body.X + body.Width, "vertical run at x = " + x);
+    }
+
     [Fact]
     public void MovingRectKeepsItsSize()
     {

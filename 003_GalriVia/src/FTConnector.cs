@@ -2696,13 +2696,13 @@ namespace GalriVia
 						{
 							if (rect.IntersectsWith(cell_dim))
 							{
-								// Cells are filled as x + 8*y, while the search reads them in the
-								// order x*8 + y. The two orders agree only for the diagonal cells.
-								if (rects_grid[x + 8 * y] == null)
+								// Cells are filled as x*8 + y, the order in which the search
+								// reads them.
+								if (rects_grid[x * 8 + y] == null)
 								{
-									rects_grid[x + 8 * y] = new List<RectangleD>();
+									rects_grid[x * 8 + y] = new List<RectangleD>();
 								}
-								rects_grid[x + 8 * y].Add(rect);
+								rects_grid[x * 8 + y].Add(rect);
 							}
 						}
 					}
