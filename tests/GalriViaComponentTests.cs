@@ -62,6 +62,21 @@ public class GalriViaComponentTests
         }
     }
 
+    // A rectangle is drawn turned by its own angle about its corner, then by the component's
+    // angle; the cursor on its drawn centre snaps to that centre.
+    [Fact]
+    public void TurnedRectangleInTurnedComponentSnapsToItsDrawnCentre()
+    {
+        var rect = new FTComponent.ComponentGraphics._c12c_._s23_();
+        rect._f27c9_(new PointD(10, 0), new _s19_(20, 10), 1, System.Drawing.Color.Black, System.Drawing.Color.White, LineStyle.STY_STDLINE);
+        rect._f27be_ = 90;
+        PointD turned = FTObject._f26cc_(90, new PointD(20, 5), new PointD(10, 0));
+        PointD drawn = FTObject._f26cc_(30, turned, new PointD(0, 0));
+        var options = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, false);
+        Assert.True(rect._f2853_(drawn, new PointD(0, 0), 30, 0, 0, 1, 1, false, out PointD hit, new List<PointD>(), 0, 0.5, options));
+        Assert.True(FTCompare._f2c54_(turned, hit));
+    }
+
     [Fact]
     public void CopiedTerminalStripKeepsItsOwnTerminals()
     {

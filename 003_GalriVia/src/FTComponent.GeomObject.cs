@@ -148,9 +148,17 @@ namespace GalriVia
 
                             double _x, _y;
                             // A rectangle or text box has its own rotation about the point
-                            // (_f31f_, _f32e_). The cursor and the target are both turned back by
-                            // that angle first, so the box can be tested as axis-aligned. The
-                            // overall rotation _a is undone afterwards.
+                            // (_f31f_, _f32e_). The overall rotation _a is undone on the cursor
+                            // first. The cursor and the target are then both turned back by the
+                            // own angle, so the box can be tested as axis-aligned.
+                            if ((int)(_a * 100) != 0)
+                            {
+                                xt = HelperFunctions.XRotTransform(1, -_a, xtmp - xref - _m, ytmp - yref - _n) + xref + _m;
+                                yt = HelperFunctions.XRotTransform(0, -_a, xtmp - xref - _m, ytmp - yref - _n) + yref + _n;
+                                xtmp = xt;
+                                ytmp = yt;
+                            }
+
                             if ((int)(_f1457_ * 100) != 0)
                             {
                                 _x = HelperFunctions.XRotTransform(1, -_f1457_, xtmp - xref - _f31f_ - _m, ytmp - yref - _f32e_ - _n) + xref + _f31f_ + _m;
@@ -161,14 +169,6 @@ namespace GalriVia
                                 _y = HelperFunctions.XRotTransform(0, -_f1457_, _xp - xref - _f31f_ - _m, _yp - yref - _f32e_ - _n) + yref + _f32e_ + _n;
                                 _xp = _x;
                                 _yp = _y;
-                            }
-
-                            if ((int)(_a * 100) != 0)
-                            {
-                                xt = HelperFunctions.XRotTransform(1, -_a, xtmp - xref - _m, ytmp - yref - _n) + xref + _m;
-                                yt = HelperFunctions.XRotTransform(0, -_a, xtmp - xref - _m, ytmp - yref - _n) + yref + _n;
-                                xtmp = xt;
-                                ytmp = yt;
                             }
 
                             double x1 = xref + this.x1 * _SFx + _m;

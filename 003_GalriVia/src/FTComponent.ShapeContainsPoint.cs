@@ -555,19 +555,19 @@ namespace GalriVia
                                 double _tx, _ty;
                                 // Here the shape's own rotation turns around (X+_f31f_, Y+_f32e_),
                                 // which is not the point the ellipse code uses.
-                                if ((int)(_f1457_ * 100) != 0)
-                                {
-                                    _tx = MultMove(1, -_f1457_, x3 - X - _f31f_ - utx, y3 - Y - _f32e_ - uty) + X + _f31f_ + utx;
-                                    _ty = MultMove(0, -_f1457_, x3 - X - _f31f_ - utx, y3 - Y - _f32e_ - uty) + Y + _f32e_ + uty;
-                                    x3 = _tx; y3 = _ty;
-                                }
-
-
                                 if ((int)(angle * 100) != 0)
                                 {
                                     ax = MultMove(1, -angle, x3 - X - utx, y3 - Y - uty) + X + utx;
                                     ay = MultMove(0, -angle, x3 - X - utx, y3 - Y - uty) + Y + uty;
                                     x3 = ax; y3 = ay;
+                                }
+
+
+                                if ((int)(_f1457_ * 100) != 0)
+                                {
+                                    _tx = MultMove(1, -_f1457_, x3 - X - _f31f_ - utx, y3 - Y - _f32e_ - uty) + X + _f31f_ + utx;
+                                    _ty = MultMove(0, -_f1457_, x3 - X - _f31f_ - utx, y3 - Y - _f32e_ - uty) + Y + _f32e_ + uty;
+                                    x3 = _tx; y3 = _ty;
                                 }
 
 
@@ -722,19 +722,19 @@ namespace GalriVia
 
                             case SType.NoFillFigure:
                                 double _fxx, _fyy;
-                                if ((int)(_f1457_ * 100) != 0)
-                                {
-                                    _fxx = MultMove(1, -_f1457_, x3 - X - x1 - utx, y3 - Y - y1 - uty) + X + x1 + utx;
-                                    _fyy = MultMove(0, -_f1457_, x3 - X - x1 - utx, y3 - Y - y1 - uty) + Y + y1 + uty;
-                                    x3 = _fxx; y3 = _fyy;
-                                }
-
-
                                 if ((int)(angle * 100) != 0)
                                 {
                                     x48 = MultMove(1, -angle, x3 - X - utx, y3 - Y - uty) + X + utx;
                                     y48 = MultMove(0, -angle, x3 - X - utx, y3 - Y - uty) + Y + uty;
                                     x3 = x48; y3 = y48;
+                                }
+
+
+                                if ((int)(_f1457_ * 100) != 0)
+                                {
+                                    _fxx = MultMove(1, -_f1457_, x3 - X - x1 - utx, y3 - Y - y1 - uty) + X + x1 + utx;
+                                    _fyy = MultMove(0, -_f1457_, x3 - X - x1 - utx, y3 - Y - y1 - uty) + Y + y1 + uty;
+                                    x3 = _fxx; y3 = _fyy;
                                 }
 
 

@@ -321,24 +321,24 @@ namespace GalriVia
                             case _f144e_._e83_:
                             case _f144e_.Text:
                             {
-                                // This removes the shape's own tilt first, around its pivot
-                                // (_f31f_, _f32e_), and only then removes the canvas rotation.
-                                // This undoes the two rotations in reverse order of how they are
-                                // applied when drawing.
-                                if ((int)(_f1457_ * 100) != 0)
-                                {
-                                    double _ax = x - xcenter - _f31f_ - _xcenter;
-                                    double _ay = y - ycenter - _f32e_ - _ycenter;
-                                    double _xlocal = _c84_._f13d4_(1, -_f1457_, _ax, _ay) + xcenter + _f31f_ + _xcenter;
-                                    double _ylocal = _c84_._f13d4_(0, -_f1457_, _ax, _ay) + ycenter + _f32e_ + _ycenter;
-                                    x = _xlocal; y = _ylocal;
-                                }
+                                // This removes the canvas rotation first, and only then the
+                                // shape's own tilt around its pivot (_f31f_, _f32e_). This undoes
+                                // the two rotations in reverse order of how they are applied when
+                                // drawing.
                                 if (((int)(rot * 100) != 0))
                                 {
                                     double _ax = x - xcenter - _xcenter;
                                     double _ay = y - ycenter - _ycenter;
                                     double _xlocal = _c84_._f13d4_(1, -rot, _ax, _ay) + xcenter + _xcenter;
                                     double _ylocal = _c84_._f13d4_(0, -rot, _ax, _ay) + ycenter + _ycenter;
+                                    x = _xlocal; y = _ylocal;
+                                }
+                                if ((int)(_f1457_ * 100) != 0)
+                                {
+                                    double _ax = x - xcenter - _f31f_ - _xcenter;
+                                    double _ay = y - ycenter - _f32e_ - _ycenter;
+                                    double _xlocal = _c84_._f13d4_(1, -_f1457_, _ax, _ay) + xcenter + _f31f_ + _xcenter;
+                                    double _ylocal = _c84_._f13d4_(0, -_f1457_, _ax, _ay) + ycenter + _f32e_ + _ycenter;
                                     x = _xlocal; y = _ylocal;
                                 }
 
@@ -546,21 +546,21 @@ namespace GalriVia
                             {
                                 // This is the same two-step inverse as for rectangles, but the
                                 // tilt pivot here is the ellipse centre (x1, y1), unscaled.
-                                if ((int)(_f1457_ * 100) != 0)
-                                {
-                                    double _ax = x - xcenter - this.x1 - _xcenter;
-                                    double _ay = y - ycenter - this.y1 - _ycenter;
-                                    double _xlocal = _c84_._f13d4_(1, -_f1457_, _ax, _ay) + xcenter + this.x1 + _xcenter;
-                                    double _ylocal = _c84_._f13d4_(0, -_f1457_, _ax, _ay) + ycenter + this.y1 + _ycenter;
-                                    x = _xlocal; y = _ylocal;
-                                }
-
                                 if ((int)(rot * 100) != 0)
                                 {
                                     double _ax = x - xcenter - _xcenter;
                                     double _ay = y - ycenter - _ycenter;
                                     double _xlocal = _c84_._f13d4_(1, -rot, _ax, _ay) + xcenter + _xcenter;
                                     double _ylocal = _c84_._f13d4_(0, -rot, _ax, _ay) + ycenter + _ycenter;
+                                    x = _xlocal; y = _ylocal;
+                                }
+
+                                if ((int)(_f1457_ * 100) != 0)
+                                {
+                                    double _ax = x - xcenter - this.x1 - _xcenter;
+                                    double _ay = y - ycenter - this.y1 - _ycenter;
+                                    double _xlocal = _c84_._f13d4_(1, -_f1457_, _ax, _ay) + xcenter + this.x1 + _xcenter;
+                                    double _ylocal = _c84_._f13d4_(0, -_f1457_, _ax, _ay) + ycenter + this.y1 + _ycenter;
                                     x = _xlocal; y = _ylocal;
                                 }
 

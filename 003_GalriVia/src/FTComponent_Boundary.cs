@@ -105,24 +105,24 @@ namespace GalriVia
 							case FTRectBoundaryType.Oval:
 							case FTRectBoundaryType.Text:
 								
-								// The shape's own rotation _f1457_ about its pivot (_f31f_,
-								// _f32e_) is undone first. The view rotation about pref is undone
+								// The view rotation about pref is undone first. The shape's own
+								// rotation _f1457_ about its pivot (_f31f_, _f32e_) is undone
 								// after that, which reverses the order in which they were applied.
-								if ((int)(_f1457_ * 100) != 0)
-								{
-									xcurs = GraphicEx.RotateCoordinate(1, -_f1457_, (x - cx - _f31f_ - xoff), (y - cy - _f32e_ - yoff))
-										+ cx + _f31f_ + xoff;
-									ycurs = GraphicEx.RotateCoordinate(0, -_f1457_, (x - cx - _f31f_ - xoff), (y - cy - _f32e_ - yoff))
-										+ cy + _f32e_ + yoff;
-									x = xcurs;
-									y = ycurs;
-								}
 								if ((int)(angle * 100) != 0)
 								{
 									xcurs = GraphicEx.RotateCoordinate(1, -angle, (x - cx - xoff), (y - cy - yoff))
 										+ cx + xoff;
 									ycurs = GraphicEx.RotateCoordinate(0, -angle, (x - cx - xoff), (y - cy - yoff))
 										+ cy + yoff;
+									x = xcurs;
+									y = ycurs;
+								}
+								if ((int)(_f1457_ * 100) != 0)
+								{
+									xcurs = GraphicEx.RotateCoordinate(1, -_f1457_, (x - cx - _f31f_ - xoff), (y - cy - _f32e_ - yoff))
+										+ cx + _f31f_ + xoff;
+									ycurs = GraphicEx.RotateCoordinate(0, -_f1457_, (x - cx - _f31f_ - xoff), (y - cy - _f32e_ - yoff))
+										+ cy + _f32e_ + yoff;
 									x = xcurs;
 									y = ycurs;
 								}

@@ -188,20 +188,20 @@ namespace GalriVia
 							case _f27b7_._e15f_:
 							case _f27b7_.Text:
 							{
-								// The shape's own angle _f27be_ is taken out first, then the
-								// component angle. The two use different pivots, so their order
+								// The component angle is taken out first, then the shape's own
+								// angle _f27be_. The two use different pivots, so their order
 								// changes the result.
-								if ((int)(_f27be_ * _f271d_) != 0)
-								{
-									double rotatedX = _f26ca_(1, -_f27be_, px - refX - _f5dc_ * sx - ox, py - refY - _f5eb_ * sy - oy) + refX + _f5dc_ * sx + ox;
-									double rotatedY = _f26ca_(0, -_f27be_, px - refX - _f5dc_ * sx - ox, py - refY - _f5eb_ * sy - oy) + refY + _f5eb_ * sy + oy;
-									px = rotatedX;
-									py = rotatedY;
-								}
 								if ((int)(angle * _f271d_) != 0)
 								{
 									double rotatedX = _f26ca_(1, -angle, px - refX - ox, py - refY - oy) + refX + ox;
 									double rotatedY = _f26ca_(0, -angle, px - refX - ox, py - refY - oy) + refY + oy;
+									px = rotatedX;
+									py = rotatedY;
+								}
+								if ((int)(_f27be_ * _f271d_) != 0)
+								{
+									double rotatedX = _f26ca_(1, -_f27be_, px - refX - _f5dc_ * sx - ox, py - refY - _f5eb_ * sy - oy) + refX + _f5dc_ * sx + ox;
+									double rotatedY = _f26ca_(0, -_f27be_, px - refX - _f5dc_ * sx - ox, py - refY - _f5eb_ * sy - oy) + refY + _f5eb_ * sy + oy;
 									px = rotatedX;
 									py = rotatedY;
 								}
@@ -428,17 +428,17 @@ namespace GalriVia
 							case _f27b7_.Ellipse:
 							case _f27b7_._e160_:
 							{
-								if ((int)(_f27be_ * _f271d_) != 0)
-								{
-									double rotatedX = _f26ca_(1, -_f27be_, px - refX - x1 * sx - ox, py - refY - y1 * sy - oy) + refX + x1 * sx + ox;
-									double rotatedY = _f26ca_(0, -_f27be_, px - refX - x1 * sx - ox, py - refY - y1 * sy - oy) + refY + y1 * sy + oy;
-									px = rotatedX;
-									py = rotatedY;
-								}
 								if ((int)(angle * _f271d_) != 0)
 								{
 									double rotatedX = _f26ca_(1, -angle, px - refX - ox, py - refY - oy) + refX + ox;
 									double rotatedY = _f26ca_(0, -angle, px - refX - ox, py - refY - oy) + refY + oy;
+									px = rotatedX;
+									py = rotatedY;
+								}
+								if ((int)(_f27be_ * _f271d_) != 0)
+								{
+									double rotatedX = _f26ca_(1, -_f27be_, px - refX - x1 * sx - ox, py - refY - y1 * sy - oy) + refX + x1 * sx + ox;
+									double rotatedY = _f26ca_(0, -_f27be_, px - refX - x1 * sx - ox, py - refY - y1 * sy - oy) + refY + y1 * sy + oy;
 									px = rotatedX;
 									py = rotatedY;
 								}
@@ -806,17 +806,17 @@ namespace GalriVia
 								case _f27b7_.Ellipse:
 								case _f27b7_._e160_:
 								{
-									if ((int)(_f27be_ * _f271d_) != 0)
-									{
-										double rotatedX = _f26ca_(1, -_f27be_, px - refX - x1 * sx - ox, py - refY - y1 * sy - oy) + refX + x1 * sx + ox;
-										double rotatedY = _f26ca_(0, -_f27be_, px - refX - x1 * sx - ox, py - refY - y1 * sy - oy) + refY + y1 * sy + oy;
-										px = rotatedX;
-										py = rotatedY;
-									}
 									if ((int)(angle * _f271d_) != 0)
 									{
 										double rotatedX = _f26ca_(1, -angle, px - refX - ox, py - refY - oy) + refX + ox;
 										double rotatedY = _f26ca_(0, -angle, px - refX - ox, py - refY - oy) + refY + oy;
+										px = rotatedX;
+										py = rotatedY;
+									}
+									if ((int)(_f27be_ * _f271d_) != 0)
+									{
+										double rotatedX = _f26ca_(1, -_f27be_, px - refX - x1 * sx - ox, py - refY - y1 * sy - oy) + refX + x1 * sx + ox;
+										double rotatedY = _f26ca_(0, -_f27be_, px - refX - x1 * sx - ox, py - refY - y1 * sy - oy) + refY + y1 * sy + oy;
 										px = rotatedX;
 										py = rotatedY;
 									}

@@ -347,15 +347,32 @@ namespace GalriVia
 
                             #region CASE_RECTANGLE
 
-                            // The line is undone first by the element's own tilt _f27be_ about
-                            // refX+_f5dc_, refY+_f5eb_ (plus offset), then by the component
-                            // rotation. Swapping the two steps changes the result when the pivots
+                            // The line is undone first by the component rotation, then by the
+                            // element's own tilt _f27be_ about refX+_f5dc_, refY+_f5eb_ (plus
+                            // offset). Swapping the two steps changes the result when the pivots
                             // differ.
                             case _f27b7_.Rectangle:
                             case _f27b7_._e15f_:
                             case _f27b7_.Text:
                                 {
                                     #region TRANSLATE_REFORMING
+                                    if ((int)(rot * FTObject._f271d_) != 0)
+                                    {
+                                        double nx = FTObject._f26ca_(1, -rot, x - refX -
+                                           shift_x, y - refY - shift_y) + refX + shift_x;
+                                        double ny = FTObject._f26ca_(0, -rot, x - refX - shift_x,
+                                           y - refY - shift_y) + refY + shift_y;
+
+                                        double nx2 = FTObject._f26ca_(1, -rot, x2 - refX - shift_x,
+                                           y2 - refY - shift_y) + refX + shift_x;
+                                        double ny2 = FTObject._f26ca_(0, -rot, x2 - refX - shift_x,
+                                           y2 - refY - shift_y) + refY + shift_y;
+                                        x = nx;
+                                        y = ny;
+                                        x2 = nx2;
+                                        y2 = ny2;
+
+                                    }
                                     if ((int)(_f27be_ * FTObject._f271d_) != 0)
                                     {
                                         double nx = FTObject._f26ca_(1, -_f27be_, x - refX -
@@ -370,23 +387,6 @@ namespace GalriVia
                                         double ny2 = FTObject._f26ca_(0, -_f27be_,
                                            x2 - refX - _f5dc_ - shift_x,
                                            y2 - refY - _f5eb_ - shift_y) + refY + _f5eb_ + shift_y;
-                                        x = nx;
-                                        y = ny;
-                                        x2 = nx2;
-                                        y2 = ny2;
-
-                                    }
-                                    if ((int)(rot * FTObject._f271d_) != 0)
-                                    {
-                                        double nx = FTObject._f26ca_(1, -rot, x - refX -
-                                           shift_x, y - refY - shift_y) + refX + shift_x;
-                                        double ny = FTObject._f26ca_(0, -rot, x - refX - shift_x,
-                                           y - refY - shift_y) + refY + shift_y;
-
-                                        double nx2 = FTObject._f26ca_(1, -rot, x2 - refX - shift_x,
-                                           y2 - refY - shift_y) + refX + shift_x;
-                                        double ny2 = FTObject._f26ca_(0, -rot, x2 - refX - shift_x,
-                                           y2 - refY - shift_y) + refY + shift_y;
                                         x = nx;
                                         y = ny;
                                         x2 = nx2;

@@ -258,9 +258,16 @@ namespace GalriVia
                                 PointD hit_point2_ = new PointD(target.X, target.Y); // clone
                                 double hp2_x = hit_point2_.X;
                                 double hp2_y = hit_point2_.Y;
-                                // With a rotated frame, both the cursor and the target are turned
-                                // back by −_f27be_ about the anchor, so the edges can be treated
-                                // as axis-aligned.
+                                // The cursor is first turned back by −rot. With a rotated frame,
+                                // both the cursor and the target are then turned back by −_f27be_
+                                // about the anchor, so the edges can be treated as axis-aligned.
+                                if ((int)(rot * _f271d_) != 0)
+                                {
+                                    x = FTObject._f26ca_(1, -rot, point_x - pref_x - dx, point_y - pref_y - dy) + pref_x + dx;
+                                    y = FTObject._f26ca_(0, -rot, point_x - pref_x - dx, point_y - pref_y - dy) + pref_y + dy;
+                                    point_x = x;
+                                    point_y = y;
+                                }
                                 if ((int)(_f27be_ * _f271d_) != 0)
                                 {
                                     double tx = FTObject._f26ca_(1, -_f27be_, point_x - pref_x - _f5dc_ - dx, point_y - pref_y - _f5eb_ - dy) + pref_x + _f5dc_ + dx;
@@ -271,13 +278,6 @@ namespace GalriVia
                                     double ty2 = FTObject._f26ca_(0, -_f27be_, hp2_x - pref_x - _f5dc_ - dx, hp2_y - pref_y - _f5eb_ - dy) + pref_y + _f5eb_ + dy;
                                     hp2_x = tx2;
                                     hp2_y = ty2;
-                                }
-                                if ((int)(rot * _f271d_) != 0)
-                                {
-                                    x = FTObject._f26ca_(1, -rot, point_x - pref_x - dx, point_y - pref_y - dy) + pref_x + dx;
-                                    y = FTObject._f26ca_(0, -rot, point_x - pref_x - dx, point_y - pref_y - dy) + pref_y + dy;
-                                    point_x = x;
-                                    point_y = y;
                                 }
                                 // Screen-space bounds of the frame. A negative w or h only swaps
                                 // the two edges, which the Min/Max tests below allow for.

@@ -101,19 +101,19 @@ namespace GalriVia
 							case _f27b7_.Rectangle:
 							case _f27b7_._e15f_:
 							case _f27b7_.Text:
-								// Two steps in this order: first undo _f27be_ about
-								// (ot+_f5dc_+off, ot+_f5eb_+off), then undo rotat about (ot+off).
-								if ((int)(this._f27be_ * _f271d_) != 0)
-								{
-									double p1x = _f26ca_(1, -_f27be_, px - ot_x - _f5dc_ - _offx, py - ot_y - _f5eb_ - _offy) + ot_x + _f5dc_ + _offx;
-									double p1y = _f26ca_(0, -_f27be_, px - ot_x - _f5dc_ - _offx, py - ot_y - _f5eb_ - _offy) + ot_y + _f5eb_ + _offy;
-									px = p1x;
-									py = p1y;
-								}
+								// Two steps in this order: first undo rotat about (ot+off), then
+								// undo _f27be_ about (ot+_f5dc_+off, ot+_f5eb_+off).
 								if ((int)(rotat * _f271d_) != 0)
 								{
 									double p1x = _f26ca_(1, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_x + _offx;
 									double p1y = _f26ca_(0, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_y + _offy;
+									px = p1x;
+									py = p1y;
+								}
+								if ((int)(this._f27be_ * _f271d_) != 0)
+								{
+									double p1x = _f26ca_(1, -_f27be_, px - ot_x - _f5dc_ - _offx, py - ot_y - _f5eb_ - _offy) + ot_x + _f5dc_ + _offx;
+									double p1y = _f26ca_(0, -_f27be_, px - ot_x - _f5dc_ - _offx, py - ot_y - _f5eb_ - _offy) + ot_y + _f5eb_ + _offy;
 									px = p1x;
 									py = p1y;
 								}
@@ -231,17 +231,17 @@ namespace GalriVia
 								}
 								break;
 							case _f27b7_._e160_:
-								if ((int)(this._f27be_ * _f271d_) != 0)
-								{
-									double p1x = _f26ca_(1, -_f27be_, px - ot_x - x1 - _offx, py - ot_y - y1 - _offy) + ot_x + x1 + _offx;
-									double p1y = _f26ca_(0, -_f27be_, px - ot_x - x1 - _offx, py - ot_y - y1 - _offy) + ot_y + y1 + _offy;
-									px = p1x;
-									py = p1y;
-								}
 								if ((int)(rotat * _f271d_) != 0)
 								{
 									double p1x = _f26ca_(1, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_x + _offx;
 									double p1y = _f26ca_(0, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_y + _offy;
+									px = p1x;
+									py = p1y;
+								}
+								if ((int)(this._f27be_ * _f271d_) != 0)
+								{
+									double p1x = _f26ca_(1, -_f27be_, px - ot_x - x1 - _offx, py - ot_y - y1 - _offy) + ot_x + x1 + _offx;
+									double p1y = _f26ca_(0, -_f27be_, px - ot_x - x1 - _offx, py - ot_y - y1 - _offy) + ot_y + y1 + _offy;
 									px = p1x;
 									py = p1y;
 								}
@@ -381,17 +381,17 @@ namespace GalriVia
 							case _f27b7_.Rectangle:
 							case _f27b7_._e15f_:
 							case _f27b7_.Text:
-								if ((int)(this._f27be_ * _f271d_) != 0)
-								{
-									double p1x = _f26ca_(1, -_f27be_, px - ot_x - _f5dc_ - _offx, py - ot_y - _f5eb_ - _offy) + ot_x + _f5dc_ + _offx;
-									double p1y = _f26ca_(0, -_f27be_, px - ot_x - _f5dc_ - _offx, py - ot_y - _f5eb_ - _offy) + ot_y + _f5eb_ + _offy;
-									px = p1x;
-									py = p1y;
-								}
 								if ((int)(rotat * _f271d_) != 0)
 								{
 									double p1x = _f26ca_(1, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_x + _offx;
 									double p1y = _f26ca_(0, -rotat, px - ot_x - _offx, py - ot_y - _offy) + ot_y + _offy;
+									px = p1x;
+									py = p1y;
+								}
+								if ((int)(this._f27be_ * _f271d_) != 0)
+								{
+									double p1x = _f26ca_(1, -_f27be_, px - ot_x - _f5dc_ - _offx, py - ot_y - _f5eb_ - _offy) + ot_x + _f5dc_ + _offx;
+									double p1y = _f26ca_(0, -_f27be_, px - ot_x - _f5dc_ - _offx, py - ot_y - _f5eb_ - _offy) + ot_y + _f5eb_ + _offy;
 									px = p1x;
 									py = p1y;
 								}
