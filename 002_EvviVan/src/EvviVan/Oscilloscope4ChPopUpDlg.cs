@@ -196,7 +196,7 @@ namespace EvviVan {
 				if(comp2!=null){
 					param2=(FTParameterReal)comp2._f2633_._f9bb_(name_param2);
 
-					v0_ch2=(FTParameterReal)comp._f2633_._f9bb_("vn");
+					v0_ch2=(FTParameterReal)comp2._f2633_._f9bb_("vn");
 					
 					par_y_offset2=(FTParameterReal)comp._f2633_._f9bb_(name_y_offset2);
 					
@@ -218,7 +218,7 @@ namespace EvviVan {
 				if(comp3!=null){
 					param3=(FTParameterReal)comp3._f2633_._f9bb_(name_param3);
 
-					v0_ch3=(FTParameterReal)comp._f2633_._f9bb_("vn");
+					v0_ch3=(FTParameterReal)comp3._f2633_._f9bb_("vn");
 					
 					par_y_offset3=(FTParameterReal)comp._f2633_._f9bb_(name_y_offset3);
 					
@@ -237,7 +237,7 @@ namespace EvviVan {
 				if(comp4!=null){
 					param4=(FTParameterReal)comp4._f2633_._f9bb_(name_param4);
 
-					v0_ch4=(FTParameterReal)comp._f2633_._f9bb_("vn");
+					v0_ch4=(FTParameterReal)comp4._f2633_._f9bb_("vn");
 					
 					par_y_offset4=(FTParameterReal)comp._f2633_._f9bb_(name_y_offset4);
 					
