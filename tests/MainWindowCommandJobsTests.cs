@@ -177,6 +177,27 @@ public class MainWindowCommandJobsTests
         }
     }
 
+    // Edit > Align left on a selection with static objects among it, one of them the first: the
+    // others go to the leftmost edge of those that may move, and the static ones stay where they are.
+    [Fact]
+    public void AlignLeftMovesNeitherStaticObjectsNorToThem()
+    {
+        using (_c86_ window = MainWindow())
+        {
+            FTCircuit circ = NewCircuit(window);
+            FTComponent[] plugs = { Plug(10), Plug(60), Plug(120), Plug(90) };
+            foreach (FTComponent plug in plugs)
+            {
+                plug.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
+                circ.Components.Add(plug);
+            }
+            plugs[0].GraphProps._f2747_ = plugs[2].GraphProps._f2747_ = FTComponent.ComponentGraphics._f273c_.Static;
+
+            ((_c17_)window._f10b2_[window._f10b2_.Count - 1])._f55a_(_c17_._f559_.Left);
+            Assert.Equal(new[] { 10.0, 60, 120, 60 }, plugs.Select(p => Math.Round(p.GraphProps.origin.X, 6)));
+        }
+    }
+
     [Fact]
     public void ToolbarLookChosenInItsDialogIsAppliedAndKeptInTheRegistry()
     {

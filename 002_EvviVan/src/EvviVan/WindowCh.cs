@@ -516,9 +516,9 @@ namespace EvviVan
 
           FTComponent.ComponentGraphics._c12c_._c12f_ options =
             new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
-          // The bounds are seeded from the first component's extent, and the loop below only
-          // widens them.
-          RectangleD first = components[0].GraphProps.GetRealExtent(options);
+          // The bounds are seeded from the first alignable component's extent, and the loop
+          // below only widens them.
+          RectangleD first = components.Find(is_alignable).GraphProps.GetRealExtent(options);
           double left = first.Left;
           double right = left + first.Width;
           double top = first.Top;
@@ -544,6 +544,8 @@ namespace EvviVan
 
           foreach (FTComponent comp in components)
           {
+            if (!is_alignable(comp))
+              continue;
             RectangleD ext = comp.GraphProps.GetRealExtent(options);
             double l = ext.Left;
             double r = l + ext.Width;
