@@ -481,6 +481,49 @@ public class PropertyDialogsEditingTests
         }
     }
 
+    // Draw > Line with the mouse from (100, 100) to (300, 100), i.e. 25 mm to 75 mm; in its
+    // properties dialog the end point is given in cm, the start point in mm. An angle typed turns
+    // the line about its middle (50 mm) and writes each point in its own box's unit.
+    [Fact]
+    public void LineAngleTypedWritesEachPointInItsOwnUnit()
+    {
+        using (var window = MainWindow())
+        {
+            window.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), window, "_f12c3_");
+            window.Show();
+            FTCircuit circ = window._f13a7_(null);
+            Application.DoEvents();
+            var view = (_c17_)window._f10b2_[0];
+            var panel = (Control)Field(view, "DrawPanel");
+            Point offset = (Point)view.GetType().GetProperty("_f2fb_", Any).GetValue(view);
+            Call(window, "tbEditorLineObject_Click", null, EventArgs.Empty);
+            foreach (var (x, y) in new[] { (100, 100), (300, 100) })
+                foreach (string handler in new[] { "_f403_", "_f4db_", "_f4f3_" })
+                    Call(view, handler, panel, new MouseEventArgs(MouseButtons.Left, handler == "_f403_" ? 0 : 1, x + offset.X, y + offset.Y, 0));
+            FTComponent line = circ.Components.Cast<FTComponent>().Single(c => c._f26c6_ == FTObject.ObjectType._e138_);
+
+            window._f4ed_(circ, line);
+            _c22_ dialog = Popup<_c22_>();
+            try
+            {
+                foreach (var (unit, box, text) in new[] { ("comboBoxLeftUnit", "textBoxLeftPosition", "25"), ("comboBoxTopUnit", "textBoxTopPosition", "25"), ("comboBoxWidth", "textBoxWidth", "7.5"), ("comboBoxHeight", "textBoxHeight", "2.5") })
+                {
+                    ((ComboBox)Field(dialog, unit)).Text = text == "25" ? "mm" : "cm";
+                    ((TextBox)Field(dialog, box)).Text = text;
+                }
+                var angle = (TextBox)Field(dialog, "textBoxRotationDegree");
+                dialog.Activate();
+                angle.Focus();
+                Application.DoEvents();
+                Assert.True(angle.Focused);
+                angle.Text = "90";
+                Assert.Equal("50", ((TextBox)Field(dialog, "textBoxLeftPosition")).Text);
+                Assert.Equal("5", ((TextBox)Field(dialog, "textBoxWidth")).Text);
+            }
+            finally { dialog.Close(); }
+        }
+    }
+
     // A terminal's properties (the cable and dimension dialogs are filled the same way): OK writes
     // the designation back, Cancel leaves it.
     [Fact]

@@ -729,10 +729,10 @@ namespace EvviVan
                         double ny0 = cy + FTObject._f26ca_(0, a, -d / 2, 0);
                         double nx1 = cx + FTObject._f26ca_(1, a, d / 2, 0);
                         double ny1 = cy + FTObject._f26ca_(0, a, d / 2, 0);
-                        textBoxLeftPosition.Text = _f872_(nx0, comboBoxWidth);
-                        textBoxTopPosition.Text = _f872_(ny0, comboBoxWidth);
+                        textBoxLeftPosition.Text = _f872_(nx0, comboBoxLeftUnit);
+                        textBoxTopPosition.Text = _f872_(ny0, comboBoxTopUnit);
                         textBoxWidth.Text = _f872_(nx1, comboBoxWidth);
-                        textBoxHeight.Text = _f872_(ny1, comboBoxWidth);
+                        textBoxHeight.Text = _f872_(ny1, comboBoxHeight);
                     }
                     else if (!textBoxRotationDegree.Focused)
                     {
