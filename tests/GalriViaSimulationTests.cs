@@ -107,4 +107,35 @@ public class GalriViaSimulationTests
         p.SetValue(5.0);
         Assert.True(handler.Eval(false, rule, node, parameters, new PointD(0, 0), null, 1, 1, new PointD(0, 0), 0, null, null, out handled, null));
     }
+
+    // A transition's condition names a part's label after its first word; the label becomes the
+    // part's model path once, even where that path (here through the part's type name) holds the
+    // label itself.
+    [Fact]
+    public void TransitionConditionLabelIsReplacedOnce()
+    {
+        string dir = TempDir(), old = SharedResources._f257c_;
+        Directory.CreateDirectory(Path.Combine(dir, "bin"));
+        SharedResources._f257c_ = dir;
+        try
+        {
+            _c166_ kb = LoadLibrary(dir);
+            var circ = new FTCircuit(kb);
+            var sensor = new FTComponent(FTObject.ObjectType.Component) { designation = "S1", _f26c5_ = "sensor B1 top" };
+            sensor._f2633_.MoName = "Valve";
+            sensor._f2633_.Parameter = kb._f2e07_("Valve")._f3936_();
+            sensor._f2633_.Parameter["y"]._f9d4_ = "B1";
+            var transition = new FTComponent(FTObject.ObjectType.Component);
+            transition._f2633_.MoName = "Grafcet.Transition";
+            transition._f2633_.Parameter = new System.Collections.Generic.Dictionary<string, _c166_._c167_._c194_> {
+                { "condition", new _c166_._c167_._c199_("condition", "", "X1 and X2 and B1") { _f2d7d_ = _c166_._c167_._c194_._f2d7c_.Static, _f2d82_ = true } } };
+            circ.Components.Add(sensor);
+            circ.Components.Add(transition);
+
+            var sim = new _c1d4_._c1da_(circ, kb, null, null) { _f3387_ = new _c1d4_._c1d5_() };
+            Assert.True(sim._f33db_(out string[] mo, out _, out _, out _, 1, _c1d4_._c1da_._f33d8_.None));
+            Assert.Contains(mo, line => line.Contains("condition=\"X1 and X2 and circ_" + circ.ID + ".O" + sensor.ID + "_sensor B1 top.y\""));
+        }
+        finally { SharedResources._f257c_ = old; }
+    }
 }

@@ -1173,7 +1173,7 @@ namespace GalriVia {
                                                                                                         foreach (String element in sims[label]) {
                                                                                                             if (element.Contains(sub_grafcet_name2)) {
                                                                                                                 str = str.Substring(0, found) + element + str.Substring(end);
-                                                                                                                start += element.Length - 1;
+                                                                                                                start = found + element.Length - 1;
                                                                                                                 break;
                                                                                                             }
                                                                                                         }
@@ -1181,7 +1181,7 @@ namespace GalriVia {
                                                                                                     else {
                                                                                                         String rep = (String)sims[label][0];
                                                                                                         str = str.Substring(0, found) + rep + str.Substring(end);
-                                                                                                        start += rep.Length - 1;
+                                                                                                        start = found + rep.Length - 1;
                                                                                                     }
                                                                                                 }
                                                                                             }
