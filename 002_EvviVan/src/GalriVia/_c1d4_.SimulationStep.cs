@@ -273,8 +273,8 @@ public partial class _c1d4_ {
                                                             EasyPort.EPInterface.EasyPortDevice easyport_output=parameter_easyport_outputs[data_index];
                                                             // Many parameters can map to one EasyPort, OPC or
                                                             // DDE output object. The dictionaries collect each
-                                                            // object only once, so each gets a single write
-                                                            // after the loop.
+                                                            // object only once; an EasyPort gets a single write
+                                                            // after the loop, OPC and DDE were written by the call.
                                                             if(!easyport_updates_processed.ContainsKey(easyport_output)) easyport_updates_processed.Add(easyport_output,true); //Sicherheitsabfrage sind evtl. auch zwei EasyPort-Outputs vorhanden
                                                         } else if(_f3456_(data_index,parameter.name,param.GetMoUnitValue())) { //OPC Output
                                                             cOPCDAReadWrite opc=parameter_opc_outputs[data_index];
