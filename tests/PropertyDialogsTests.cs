@@ -38,6 +38,28 @@ public class PropertyDialogsTests
     }
 
     [Fact]
+    public void ObjectPropertiesPartNumberRowFillsThePartNumberNotTheDesignation()
+    {
+        var circ = new FTCircuit((_c166_)null);
+        var comp = new FTComponent(FTObject.ObjectType.Component);
+        comp.designation = "1V1";
+        comp.SetAttribute(FTConst._f2f74_, "P1", "");
+        circ.Components.Add(comp);
+        using (var dialog = new _c22_(circ, comp.ID, null, null, MainProgramWindowsTests.MainWindow(), null, null, _c22_._f82d_._e48_, null))
+        {
+            Assert.True(dialog._f72_());
+            var grid = (DataGridView)Field(dialog, "DatagridViewUserdefined");
+            foreach (DataGridViewRow row in grid.Rows)
+                if ((row.Cells[0].Tag as string) == FTConst._f2f74_)
+                    row.Cells[1].Value = "P2";
+            Assert.Equal("P2", ((TextBox)Field(dialog, "textBoxRefNumber")).Text);
+            Click(Field(dialog, "ButtonOK"));
+        }
+        Assert.Equal("1V1", comp.designation);
+        Assert.Equal("P2", comp.DKI.part_nr);
+    }
+
+    [Fact]
     public void ObjectPropertiesOfARemovedComponentAreNotFilled()
     {
         var circ = new FTCircuit((_c166_)null);

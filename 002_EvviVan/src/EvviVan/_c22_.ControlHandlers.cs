@@ -625,15 +625,15 @@ namespace EvviVan
         {
             try
             {
-                // Editing the value column of the designation or ID attribute keeps the matching
-                // text box in step.
+                // Editing the value column of the designation or part number attribute keeps the
+                // matching text box in step.
                 if (((e.RowIndex >= 0) && (e.ColumnIndex == 1)) &&
                     (this.DatagridViewUserdefined.Rows[e.RowIndex].Cells[0].Tag is string))
                 {
                     string name = (string)this.DatagridViewUserdefined.Rows[e.RowIndex].Cells[0].Tag;
                     string value = (string)this.DatagridViewUserdefined.Rows[e.RowIndex].Cells[1].Value;
                     if (name == FTConst._f2f74_)
-                        textBoxObjectID.Text = value;
+                        textBoxRefNumber.Text = value;
                     else
                         if (name == FTConst._f2f79_)
                         this.textBoxDescription.Text = value;
