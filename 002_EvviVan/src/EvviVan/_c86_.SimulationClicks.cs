@@ -174,9 +174,9 @@ namespace EvviVan
                                         if (gx.ContainsKey(cx.ID))
                                         {
                                             PointD gpx = gx[cx.ID];
-                                            // The line is taken off the clipboard before moving
-                                            // and added back only when its connector actually
-                                            // moved.
+                                            // The line's points are saved before moving; its end
+                                            // is shifted and its route tidied only when its
+                                            // connector actually moved.
                                             px.line._f26c3_();
                                             if (!(GalriVia.FTCompare._f2c54_(cx.Center.X, gpx.X) && GalriVia.FTCompare._f2c54_(cx.Center.Y, gpx.Y)))
                                             {
