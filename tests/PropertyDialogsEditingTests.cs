@@ -273,6 +273,24 @@ public class PropertyDialogsEditingTests
 
     // Draw > parts list, a click on the page of the first circuit window and the window's update:
     // gives the table placed there.
+    // On screen (the Draw menu draws in the active circuit window), behind the licence check: a new
+    // circuit, the tool's handler, then press, move and release at each point on its panel.
+    static FTCircuit DrawByMouse(_c86_ window, string tool, params (int x, int y)[] points)
+    {
+        window.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), window, "_f12c3_");
+        window.Show();
+        FTCircuit circ = window._f13a7_(null);
+        Application.DoEvents();
+        var view = (_c17_)window._f10b2_[0];
+        var panel = (Control)Field(view, "DrawPanel");
+        Point offset = (Point)view.GetType().GetProperty("_f2fb_", Any).GetValue(view);
+        Call(window, tool, null, EventArgs.Empty);
+        foreach (var (x, y) in points)
+            foreach (string handler in new[] { "_f403_", "_f4db_", "_f4f3_" })
+                Call(view, handler, panel, new MouseEventArgs(MouseButtons.Left, handler == "_f403_" ? 0 : 1, x + offset.X, y + offset.Y, 0));
+        return circ;
+    }
+
     static FTComponent DrawPartsListTable(_c86_ window, FTCircuit circ)
     {
         var view = (_c17_)window._f10b2_[0];
@@ -454,18 +472,7 @@ public class PropertyDialogsEditingTests
     {
         using (var window = MainWindow())
         {
-            // on screen (the Draw menu draws in the active circuit window), behind the licence check
-            window.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), window, "_f12c3_");
-            window.Show();
-            FTCircuit circ = window._f13a7_(null);
-            Application.DoEvents();
-            var view = (_c17_)window._f10b2_[0];
-            var panel = (Control)Field(view, "DrawPanel");
-            Point offset = (Point)view.GetType().GetProperty("_f2fb_", Any).GetValue(view);
-            Call(window, "MenuItemDimH_Click", null, EventArgs.Empty);
-            foreach (var (x, y) in new[] { (120, 204), (360, 204), (360, 168) })
-                foreach (string handler in new[] { "_f403_", "_f4db_", "_f4f3_" })
-                    Call(view, handler, panel, new MouseEventArgs(MouseButtons.Left, handler == "_f403_" ? 0 : 1, x + offset.X, y + offset.Y, 0));
+            FTCircuit circ = DrawByMouse(window, "MenuItemDimH_Click", (120, 204), (360, 204), (360, 168));
             FTComponent dimension = circ.Components.Cast<FTComponent>().Single(c => c._f26c6_ == FTObject.ObjectType._e13a_);
             FTComponent text = dimension.GetAttributeTextComponent("~DimensionValueString");
             Assert.Equal(new[] { "60" }, text.GraphProps.text_box._f2230_);
@@ -489,17 +496,7 @@ public class PropertyDialogsEditingTests
     {
         using (var window = MainWindow())
         {
-            window.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), window, "_f12c3_");
-            window.Show();
-            FTCircuit circ = window._f13a7_(null);
-            Application.DoEvents();
-            var view = (_c17_)window._f10b2_[0];
-            var panel = (Control)Field(view, "DrawPanel");
-            Point offset = (Point)view.GetType().GetProperty("_f2fb_", Any).GetValue(view);
-            Call(window, "tbEditorLineObject_Click", null, EventArgs.Empty);
-            foreach (var (x, y) in new[] { (100, 100), (300, 100) })
-                foreach (string handler in new[] { "_f403_", "_f4db_", "_f4f3_" })
-                    Call(view, handler, panel, new MouseEventArgs(MouseButtons.Left, handler == "_f403_" ? 0 : 1, x + offset.X, y + offset.Y, 0));
+            FTCircuit circ = DrawByMouse(window, "tbEditorLineObject_Click", (100, 100), (300, 100));
             FTComponent line = circ.Components.Cast<FTComponent>().Single(c => c._f26c6_ == FTObject.ObjectType._e138_);
 
             window._f4ed_(circ, line);
