@@ -553,8 +553,9 @@ namespace GalriVia
                             case SType.Folder:
                             case SType.Text:
                                 double _tx, _ty;
-                                // Here the shape's own rotation turns around (X+_f31f_, Y+_f32e_),
-                                // which is not the point the ellipse code uses.
+                                // The component rotation is undone first; the shape's own rotation
+                                // then turns around (X+_f31f_, Y+_f32e_), which is not the point
+                                // the ellipse code uses.
                                 if ((int)(angle * 100) != 0)
                                 {
                                     ax = MultMove(1, -angle, x3 - X - utx, y3 - Y - uty) + X + utx;
