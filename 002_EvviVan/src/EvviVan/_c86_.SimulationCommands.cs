@@ -576,10 +576,10 @@ namespace EvviVan
                 procMem = currProc.PrivateMemorySize64;
                 pageMem = _c1ad_._f30e0_();
 
-                // Start is allowed when private memory is above 200000000 bytes, or when the
+                // Start is allowed when private memory is below 200000000 bytes, or when the
                 // helper's value is more than 1.5 times private memory. Any exception counts as
                 // not enough memory.
-                if (200000000 < procMem || 1.5 * procMem < pageMem) return true;
+                if (procMem < 200000000 || 1.5 * procMem < pageMem) return true;
             }
             catch { }
             return false;
