@@ -1005,8 +1005,9 @@ namespace EvviVan
 
 				if (dlgres == DialogResult.OK)
 				{
-					// The old file name is passed to _f16a9_ before the new one is set, since
-					// circ.file_name changes in _f13d0_.
+					// The old file's lock is released; circ.file_name keeps the old name until
+					// _f389a_ below has written the new file, so the description check compares
+					// with the old name.
 					_f16a9_(oldfilename);
 
 					_f13d0_(fName, circ);
