@@ -17,6 +17,7 @@ public class GalriViaFoundationTests
         var box = new RectangleD(0, 0, 10, 10);
         Assert.Equal(6.0, box.IntersectsWith(new _s17_(5, 4, 5, 15)));
         Assert.Equal(0.0, box.IntersectsWith(new _s17_(0, 20, 10, 20)));
+        Assert.Equal(0.0, box.IntersectsWith(new _s17_(2, 5, 8, 9))); // a diagonal line counts 0
     }
 
     // Vertical edges at one x meet only where their y ranges overlap.

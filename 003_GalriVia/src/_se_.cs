@@ -175,7 +175,7 @@ namespace GalriVia
 				}
 			} else {
 				// With neither X nor Y equal at both ends the line is diagonal and counts as 0.
-				if (FTCompare._f2c54_ (l.p1.X, l.p2.X))
+				if (!FTCompare._f2c54_ (l.p1.Y, l.p2.Y))
 					return 0;
 				if (l.p1.Y - 0.0f > Y && l.p1.Y + 0.0f < Y + Height) {
 					pxl = Math.Min (l.p1.X, l.p2.X);
