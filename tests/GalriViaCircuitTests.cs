@@ -43,6 +43,22 @@ public class GalriViaCircuitTests
         finally { File.Delete(file); }
     }
 
+    // A mechanical interface reads back as an interface, as the other domains' interfaces do.
+    [Fact]
+    public void MechanicalInterfaceReadsBackAsInterface()
+    {
+        FTCircuit circ = TwoConnectedSymbols();
+        circ.Components[0]._f2633_.MoName = FTObject._f26c8_(FTObject.ObjectType._e67_, FTObject._c297_.Mechanical);
+        string file = Path.Combine(Path.GetTempPath(), "galrivia-mech.ct");
+        try
+        {
+            Assert.True(new _c1eb_(null)._f389a_(file, circ, null, false, false, false, null));
+            FTCircuit read = new _c1eb_(null)._f384a_(file, null);
+            Assert.Equal(FTObject.ObjectType._e67_, read.Components.Cast<FTComponent>().Single(c => c._f2633_.MoName == "Mech.Interface.MultiPin")._f26c6_);
+        }
+        finally { File.Delete(file); }
+    }
+
     // An embedded image item whose picture never loaded has no link; the circuit still saves.
     [Fact]
     public void CircuitWithAnImageWithoutPictureSaves()

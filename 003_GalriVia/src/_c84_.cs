@@ -192,8 +192,8 @@ namespace GalriVia
         }
 
         /// <summary>
-        /// Mech.Interface.MultiPin is not listed here, so that name maps to Component and does not
-        /// round-trip with _f26c8_.
+        /// The interface symbol names of _f26c8_ map back to _e67_; any other name maps to
+        /// Component.
         /// </summary>
         public static FTObject.ObjectType _f26c9_(string name)
         {
@@ -205,6 +205,7 @@ namespace GalriVia
                     case "ET.Interface.MultiPin":
                     case "Pneu.Interface.MultiPin":
                     case "Hyd.Interface.MultiPin":
+                    case "Mech.Interface.MultiPin":
                         return FTObject.ObjectType._e67_;
                 }
             }
