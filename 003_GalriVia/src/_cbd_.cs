@@ -625,7 +625,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 								if (fto._f26c5_ != null && (fto._f26c5_=="REF1" || fto._f26c5_=="REF2") && fto.GroupParent != null)
 								{
 									fto.GroupParent._f26e1_ = splitstr[4];
-									FTComponent fc = fto.GroupParent._f2a35_[2];
+									FTComponent fc = fto.GroupParent._f2a35_[1];
 									if(fc._f26c6_ == FTObject.ObjectType.Text && fc.GraphProps.text_box != null) {
 										fc.GraphProps.text_box._f2230_ = new String[] { splitstr[4] };
 									}
@@ -635,7 +635,7 @@ public static FTCircuit._cee_<FTComponent> _f2ebd_(string filename, _c166_ Kb, F
 							{
 								if (fto._f26c5_ != null && (fto._f26c5_=="REF1" || fto._f26c5_=="REF2") && fto.GroupParent != null)
 								{
-									FTComponent fc = fto.GroupParent._f2a35_[1];
+									FTComponent fc = fto.GroupParent._f2a35_[2];
 									if(fc._f26c6_ == FTObject.ObjectType.Text && fc.GraphProps.text_box != null) {
 										string tx = splitstr[4];
 										for(int ii=5; ii<splitstr.Length; ii++) {
