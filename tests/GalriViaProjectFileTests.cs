@@ -126,6 +126,30 @@ public class GalriViaProjectFileTests
         Assert.Contains(first, tree.Circuits);
     }
 
+    // A layout update gives a folder's own drawing frame to its pages at any depth of the tree.
+    [Fact]
+    public void LayoutUpdateGivesNestedFolderItsOwnFrame()
+    {
+        var kb = new _c166_();
+        string frame = Path.Combine(TempDir(), "frame.ct");
+        var frameCircuit = new FTCircuit(kb);
+        frameCircuit.Components.Add(FTCircuit._f24ac_(1, FTConnector._f2b1c_._e18f_, FTObject._c297_.Pneumatic, 1.0, false));
+        Assert.True(new _c1eb_(kb)._f389a_(frame, frameCircuit, null, false, false, false, null));
+        var root = new FTTreeNode(null);
+        var folder = new FTTreeNode(root);
+        var subfolder = new FTTreeNode(folder);
+        root._f3262_ = new List<FTTreeNode> { folder };
+        folder._f3262_ = new List<FTTreeNode> { subfolder };
+        subfolder._f2125_.file_name = frame;
+        var page = new FTCircuit(kb);
+        page._f2125_._f25f3_ = true;
+        subfolder._f32a2_(page);
+
+        new FTProject(root)._f10f7_(null, kb);
+
+        Assert.Contains(page.Components, c => c.GraphProps.layer == 0);
+    }
+
     // The parts catalogue keeps a part's accessory numbers beside its pair group.
     [Fact]
     public void CataloguePartWithAccessoriesAndPairsReadsBack()

@@ -931,17 +931,17 @@ namespace GalriVia
 			{
 				if (node != null)
 				{
-					this._f32c5_(node, old_kb, ft_KB);
+					// The root and every node whose flag is false, at any depth, apply themselves
+					// to their own flagged descendants.
+					if (node == this._f32a9_ || !node._f2125_._f25f3_)
+					{
+						this._f32c5_(node, old_kb, ft_KB);
+					}
 					if (node._f3262_ != null)
 					{
 						foreach (FTTreeNode child in node._f3262_)
 						{
-							// Only direct children whose flag is false are updated, and each of
-							// those applies itself to its own flagged descendants.
-							if (!child._f2125_._f25f3_)
-							{
-								this._f32c5_(child, old_kb, ft_KB);
-							}
+							this.UpdateNode(child, old_kb, ft_KB);
 						}
 					}
 				}
