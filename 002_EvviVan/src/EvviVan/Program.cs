@@ -324,7 +324,8 @@ namespace EvviVan
         {
             if (_f10d9_ != null)
             {
-                // The dialog result tells _f1291_ whether args[0] now holds a result.
+                // Cancel tells _f1291_ that args[0] holds no result. A job that threw also ends
+                // with OK and args[0] still the delegate, which each caller's cast reads as none.
                 if (e.Cancelled)
                     _f10d9_.DialogResult = DialogResult.Cancel;
                 else
