@@ -76,6 +76,25 @@ public class ComponentLibraryTests
         }
     }
 
+    // The shipped Grafcet step keeps its symbol shown when its dialog makes it an initial step
+    // (the dialog shows only the Static and flag-named layers; the initial frame comes from the flags).
+    [Fact]
+    public void GrafcetStepKeepsItsSymbolWhenMadeInitial()
+    {
+        using (_c86_ window = MainWindow())
+        {
+            FTCircuit circ = NewCircuit(window);
+            FTComponent step = window._f806_._f750_("Grafcet step").Clone(true, true, true)[0];
+            circ.Components.Add(step);
+            window._f4ed_(circ, step);
+            _c67_ dialog = Application.OpenForms.OfType<_c67_>().Single();
+            ((GrafcetUserControl.StepUserControl)typeof(_c67_).GetField("PropGrafcetStepDisplay", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).grafstp = GrafcetUserControl.Steps.Initial;
+            dialog.ButtonOK.PerformClick();
+            Assert.Equal("initial", step._f2633_._f2a22_("flags"));
+            Assert.All(step.GraphProps.Layers, l => Assert.True(l.visible));
+        }
+    }
+
     // View > connector descriptions > all shows the designations of a shipped symbol's connectors.
     [Fact]
     public void ConnectorDescriptionsShowTheShippedDesignations()
