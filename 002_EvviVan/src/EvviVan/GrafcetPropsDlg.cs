@@ -419,8 +419,8 @@ namespace EvviVan
 					comp._f2633_._f2a24_("show-alloc-descr", actionPage.ShowActionDescription);                    
 					comp._f2633_._f2a24_("actionType", tmp);
 
-					// These type-specific layers are all hidden here and nothing in this method
-					// turns one back on.
+					// The action type's mark is drawn from actionType (FTComponent._f28f2_), so
+					// these type-specific layers all stay hidden and the mark is not drawn twice.
 					foreach (FTComponent.ComponentGraphics._c12c_ l in comp.GraphProps.Layers) 
 					{
 						if (l.name == "OnActivation")
