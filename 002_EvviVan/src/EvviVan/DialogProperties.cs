@@ -262,8 +262,9 @@ namespace EvviVan {
 
           string new_description = (circ.description != null && circ.description.Length > 0) ? circ.description : circ.file_name;
           FTTreeNode projectNode = (node != null) ? node._f3267_ : null;
-          // dom_root is null when there is no tree node or project node. Renames then run over the
-          // drawing's components instead of the project tree.
+          // dom_root is null when the drawing has no tree node (it is in no project tree); a tree
+          // node always has a project node, its root. Renames then run over the drawing's
+          // components instead of the project tree.
           string dom_root = (projectNode != null) ? projectNode._f3293_(node) : null;
           if (old_description != new_description) {
             if (dom_root != null) {
