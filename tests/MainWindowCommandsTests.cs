@@ -25,6 +25,19 @@ public class MainWindowCommandsTests
         }
     }
 
+    // The direction-arrow items stay on with no circuit open; a click on one leaves the window as it is.
+    [Fact]
+    public void WithNoCircuitOpenADirectionArrowsClickDoesNothing()
+    {
+        using (var window = new _c86_(new string[0]))
+        {
+            window._f11e2_ = new _c86_._c88_(window, null, null);
+            var item = (ToolStripMenuItem)typeof(_c86_).GetField("ViewMenuDirectionArrowsForAllTerminals", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window);
+            item.PerformClick();
+            Assert.Null(window._f1202_);
+        }
+    }
+
     [Fact]
     public void DxfExportWritesLinesThatImportReadsBack()
     {

@@ -335,9 +335,9 @@ namespace EvviVan
         {
           circ._f2029_ = FTCircuit._f2027_.All;
         }
+        _f121a_();
+        _f1202_.InvalidateAllViews(false);
       }
-      _f121a_();
-      _f1202_.InvalidateAllViews(false);
     }
 
     /// <summary>
