@@ -113,6 +113,18 @@ public class GalriViaCircuitTests
         Assert.Null(project._f3e2_(-5, out owner));
     }
 
+    // Each placed circuit of a project gives its own place in the project as its page number.
+    [Fact]
+    public void ProjectReferencesGiveEachCircuitItsPageNumber()
+    {
+        var project = new FTProject(new FTTreeNode(null));
+        var circuits = new[] { "a", "b", "c" }.Select(n => new FTCircuit((_c166_)null) { description = n }).ToArray();
+        foreach (FTCircuit c in circuits) project._f32a2_(c);
+
+        project.CollectReferences(circuits[1], out FTProject._c1cd_ tree, out FTObject._c127_ references, true, true, true, true, true, false, false);
+        Assert.Equal("2", ((System.Collections.Generic.List<FTObject._c126_>)references[FTConst.VarPageNo]).Single().text);
+    }
+
     // A polyline on a shifted layer snaps where that layer draws it, as a line on it does.
     [Fact]
     public void PolylineSnapPointsFollowTheirLayerOffset()

@@ -693,9 +693,8 @@ namespace GalriVia
 					}
 					//page number
 					string page_no = FTConst.VarPageNo;
-					// The default is 1 when the circuit is not in the project. Otherwise it is the
-					// number of placed circuits in the whole project, not this circuit's position
-					// in it.
+					// The default is 1 when the circuit is not in the project. Otherwise it is this
+					// circuit's position among the placed circuits of the project.
 					int _page_no = 1;
 					try
 					{
@@ -703,8 +702,12 @@ namespace GalriVia
 						{
 							_page_no = 0;
 							foreach (FTCircuit c in (System.Collections.IEnumerable)prj._f32a9_)
+							{
 								if (!c._f2020_)
 									_page_no++;
+								if (object.ReferenceEquals(c, circ))
+									break;
+							}
 						}
 					}
 					catch
