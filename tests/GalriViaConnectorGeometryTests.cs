@@ -25,6 +25,14 @@ public class GalriViaConnectorGeometryTests
         Assert.False(line.Contains(12, 50, 2));
     }
 
+    [Fact]
+    public void NearlyVerticalLineHoldsPointsBesideIt()
+    {
+        var line = new _s17_(10, 0, 10.01, 100);
+        Assert.True(line.Contains(10.5, 50, 2));
+        Assert.False(line.Contains(12, 50, 2));
+    }
+
     // The detour search finds a component in a grid cell off the diagonal (x 1248..2502,
     // y -2..1252) and moves the line's vertical run beside it.
     [Fact]

@@ -201,9 +201,9 @@ namespace GalriVia
                     return Math.Abs(end.X - p.X) < offset;
                 double m = (end.Y - start.Y) / (end.X - start.X);
                 double b = start.Y - m * start.X;
-                // Vertical error from the line y = m·x + b, not perpendicular distance, so steep
-                // lines test a tighter band than flat ones.
-                return Math.Abs(m * p.X + b - p.Y) < offset;
+                // Perpendicular distance from the line y = m·x + b, so steep lines test the same
+                // band as flat ones.
+                return Math.Abs(m * p.X + b - p.Y) / Math.Sqrt(1 + m * m) < offset;
                 }
             return false;
             }
