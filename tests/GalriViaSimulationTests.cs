@@ -138,4 +138,34 @@ public class GalriViaSimulationTests
         }
         finally { SharedResources._f257c_ = old; }
     }
+
+    // An unnamed signal terminal, alone on its part, takes the part's designation; when that names
+    // a cylinder's position label, the terminal is connected to the cylinder's position.
+    [Fact]
+    public void UnnamedSignalTerminalJoinsThePositionLabelOfItsPartsDesignation()
+    {
+        string dir = TempDir(), old = SharedResources._f257c_;
+        Directory.CreateDirectory(Path.Combine(dir, "bin"));
+        SharedResources._f257c_ = dir;
+        try
+        {
+            _c166_ kb = LoadLibrary(dir);
+            var circ = new FTCircuit(kb);
+            var cylinder = new FTComponent(FTObject.ObjectType.Component);
+            cylinder._f2633_.MoName = "Pneu.Actuator.Cylinder";
+            cylinder._f2633_.Parameter = new Dictionary<string, _c166_._c167_._c194_> { { "pos_label", new _c166_._c167_._c199_("pos_label", "", "Y1") } };
+            var part = new FTComponent(FTObject.ObjectType.Component) { designation = "Y1" };
+            part._f2633_.MoName = "Valve";
+            part._f2633_.Parameter = kb._f2e07_("Valve")._f3936_();
+            var terminal = new FTConnector(FTObject._c297_._e1d6_) { component = part, _f2b21_ = "x" };
+            part.GraphProps.Layers = new[] { new FTComponent.ComponentGraphics._c12c_ { _f2884_ = new[] { terminal } } };
+            circ.Components.Add(cylinder);
+            circ.Components.Add(part);
+
+            var sim = new _c1d4_._c1da_(circ, kb, null, null) { _f3387_ = new _c1d4_._c1d5_() };
+            Assert.True(sim._f33db_(out string[] mo, out _, out _, out _, 1, _c1d4_._c1da_._f33d8_.None));
+            Assert.Contains(mo, line => line.Contains("circ_" + circ.ID + "." + cylinder._f2631_ + ".M, circ_" + circ.ID + "." + part._f2631_ + ".x"));
+        }
+        finally { SharedResources._f257c_ = old; }
+    }
 }

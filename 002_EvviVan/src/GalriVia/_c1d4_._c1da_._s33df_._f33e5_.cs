@@ -2351,10 +2351,10 @@ namespace GalriVia {
                                         if (!String.IsNullOrEmpty(des_name)) {
                                             if (sensor_label_ports.ContainsKey(_f2042_(des_name)))
                                                 _f33d9_(params_def, connected_pairs, sensor_label_ports[_f2042_(des_name)], circuit_name_prefix + comp._f2631_ + "." + cl._f2b21_, cl);
-                                            else if (grafcet_var_out_track.ContainsKey(_f2042_(cl.designation))) {
+                                            else if (grafcet_var_out_track.ContainsKey(_f2042_(des_name))) {
                                                 String ref_name = circuit_name_prefix + comp._f2631_ + "." + cl._f2b21_;
-                                                if (grafcet_var_out_track[_f2042_(cl.designation)] != ref_name)
-                                                    _f33d9_(params_def, connected_pairs, grafcet_var_out_track[_f2042_(cl.designation)], ref_name, cl);
+                                                if (grafcet_var_out_track[_f2042_(des_name)] != ref_name)
+                                                    _f33d9_(params_def, connected_pairs, grafcet_var_out_track[_f2042_(des_name)], ref_name, cl);
                                             }
                                         }
 
