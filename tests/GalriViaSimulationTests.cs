@@ -108,6 +108,25 @@ public class GalriViaSimulationTests
         Assert.True(handler.Eval(false, rule, node, parameters, new PointD(0, 0), null, 1, 1, new PointD(0, 0), 0, null, null, out handled, null));
     }
 
+    // A condition whose value is "*name" compares the parameter with the named one, for bool and
+    // string parameters as for numbers.
+    [Fact]
+    public void StarReferenceConditionComparesWithTheNamedParameter()
+    {
+        var parameters = new Dictionary<string, _c166_._c167_._c194_> {
+            { "a", new _c166_._c167_._c19a_("a", "", true) }, { "b", new _c166_._c167_._c19a_("b", "", true) },
+            { "s", new _c166_._c167_._c199_("s", "", "OPEN") }, { "t", new _c166_._c167_._c199_("t", "", "OPEN") } };
+        var handler = new _c166_._c167_.FTEventHandler("ValueChanged");
+        bool handled;
+        foreach (var condition in new[] { new _c166_._c167_.FTEventHandler._c16d_("a", _c166_._c167_.FTEventHandler._f2d3c_.Equals, "*b"),
+                                          new _c166_._c167_.FTEventHandler._c16d_("s", _c166_._c167_.FTEventHandler._f2d3c_.Equals, "*t") })
+        {
+            var node = new _c166_._c167_.FTEventHandler._c16f_ { _f2d3f_ = new List<_c166_._c167_.FTEventHandler._c16d_> { condition } };
+            var rule = new _c166_._c167_.FTEventHandler._c170_ { condition = node };
+            Assert.True(handler.Eval(false, rule, node, parameters, new PointD(0, 0), null, 1, 1, new PointD(0, 0), 0, null, null, out handled, null));
+        }
+    }
+
     // A transition's condition names a part's label after its first word; the label becomes the
     // part's model path once, even where that path (here through the part's type name) holds the
     // label itself.

@@ -661,21 +661,20 @@ namespace GalriVia
 											if (own_param is _c199_)
 											{
 												string str = null;
-												// A value starting with "*" names another parameter.
-												// For strings, that parameter's text replaces the
-												// own value rather than being compared against it.
+												// A value starting with "*" names another parameter,
+												// whose text the own value is compared against.
 												if (x.value.StartsWith("*"))
 												{
 													_c194_ compare_param = parameters[x.value.Substring(1)];
 													if (compare_param != null && compare_param is _c199_)
 														str = compare_param._f2def_();
 												}
-												else str = own_param._f2def_();
+												else str = x.value;
 
 												// Only Equals is supported for string and bool
 												// parameters; other operators leave eval untouched
 												// and move on to the next condition.
-												if (x.op == _f2d3c_.Equals && _perf_if_values_equal(str == x.value, out eval, node._f2d3e_)) break;
+												if (x.op == _f2d3c_.Equals && _perf_if_values_equal(own_param._f2def_() == str, out eval, node._f2d3e_)) break;
 												continue;
 											}
 											if (own_param is _c19a_)
@@ -687,9 +686,9 @@ namespace GalriVia
 													if (compare_param != null && compare_param is _c19a_)
 														_f2de2_ = ((_c19a_)compare_param)._f2de2_;
 												}
-												else _f2de2_ = ((_c19a_)own_param)._f2de2_;
+												else _f2de2_ = bool.Parse(x.value);
 
-												if (x.op == _f2d3c_.Equals && _perf_if_values_equal(_f2de2_ == bool.Parse(x.value), out eval, node._f2d3e_)) break;
+												if (x.op == _f2d3c_.Equals && _perf_if_values_equal(((_c19a_)own_param)._f2de2_ == _f2de2_, out eval, node._f2d3e_)) break;
 												continue;
 											}
 											if (own_param is FTParameterReal || own_param is FTParameterInt)
