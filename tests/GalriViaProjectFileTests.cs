@@ -55,6 +55,22 @@ public class GalriViaProjectFileTests
         Assert.Equal(Path.Combine(dir, "sub.ct"), Assert.Single(back._f32a9_.Circuits).file_name);
     }
 
+    // Read in the old way (two passes over the root's groups, split by their names), a group
+    // whose name is a single letter goes to the pass with the progress bar.
+    [Fact]
+    public void OldWayReadTakesRootGroupWithOneLetterName()
+    {
+        var kb = new _c166_();
+        var tree = new FTTreeNode(null) { text = "Root" };
+        tree._f3262_ = new List<FTTreeNode> { new FTTreeNode(tree) { text = "A" } };
+        string file = Path.Combine(TempDir(), "p.prj");
+
+        Assert.True(new _c1eb_(kb)._f38b0_(file, new FTProject(tree), false, null));
+        FTProject back = new _c1eb_(kb)._f3879_(file, null, null, v => { }, true);
+
+        Assert.Equal("A", Assert.Single(back._f32a9_._f3262_).text);
+    }
+
     [Fact]
     public void ReadOnlyTargetIsNotOverwrittenAndMissingFileReadsNull()
     {

@@ -614,7 +614,7 @@ namespace GalriVia
                             {
                                 string _txt = _f3775_(A_NAME, "");
                                 int _n_check = 0;
-                                if (!int.TryParse(_txt.Substring(0, 2), out _n_check))
+                                if (!int.TryParse(_txt.Substring(0, Math.Min(2, _txt.Length)), out _n_check))
                                 {
                                     foreach (char _c in _txt)
                                         _n_check ^= _c;
