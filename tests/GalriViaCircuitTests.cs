@@ -59,6 +59,23 @@ public class GalriViaCircuitTests
         finally { File.Delete(file); }
     }
 
+    // A circuit file cut off after its first component fails to load, instead of giving the part
+    // read so far as the circuit.
+    [Fact]
+    public void CircuitFileCutOffPartWayReadsNull()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "galrivia-cut.ct");
+        try
+        {
+            Assert.True(new _c1eb_(null)._f389a_(file, TwoConnectedSymbols(), null, false, false, false, null));
+            string xml = File.ReadAllText(file);
+            File.WriteAllText(file, xml.Substring(0, xml.IndexOf("</_f3571_>") + "</_f3571_>".Length));
+
+            Assert.Null(new _c1eb_(null)._f384a_(file, null));
+        }
+        finally { File.Delete(file); }
+    }
+
     // An embedded image item whose picture never loaded has no link; the circuit still saves.
     [Fact]
     public void CircuitWithAnImageWithoutPictureSaves()

@@ -15,9 +15,9 @@ namespace GalriVia {
     /// <summary>
     /// Loads a circuit either from the named file or, when filename is null, from the reader
     /// already open on input. Returns null when the file is missing, the reader is empty, the
-    /// worker asks for cancellation, or nothing loadable was found. Object references in the file
-    /// are string IDs; they are collected during reading and resolved to the IDs of the new objects
-    /// only after all elements are read.
+    /// worker asks for cancellation, reading fails part way, or nothing loadable was found. Object
+    /// references in the file are string IDs; they are collected during reading and resolved to
+    /// the IDs of the new objects only after all elements are read.
     /// </summary>
     public FTCircuit _f384a_(
         string filename,                                                                    // name of the file to load
@@ -740,8 +740,8 @@ namespace GalriVia {
                                       line._f2687_ = template._f2687_;
                                       if (!string.IsNullOrEmpty(template.designation)) line.designation = template.designation;
                                       // Dictionary.Add throws when a second connection uses the
-                                      // same template ID. The load catch then ends reading early
-                                      // and returns what was read so far.
+                                      // same template ID. The load catch then ends reading, and
+                                      // the load fails with null.
                                       lines_by_id.Add(template_id, line);
                                       if (template._f2633_ != null) line._f2633_ = template._f2633_;
 
@@ -864,6 +864,12 @@ namespace GalriVia {
 
           }
         } catch {
+          // Reading that fails part way is a failed load: null, as for a missing file. A reader
+          // opened here is closed first.
+          if (filename != null) {
+            input.Close(); input = null;
+          }
+          return null;
         }
 
         if (filename != null) {
