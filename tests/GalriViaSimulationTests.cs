@@ -29,6 +29,22 @@ public class GalriViaSimulationTests
         return dir;
     }
 
+    // The model text of the circuit that draw builds on the test library.
+    static string[] ModelOf(System.Func<_c166_, FTCircuit> draw)
+    {
+        string dir = TempDir(), old = SharedResources._f257c_;
+        Directory.CreateDirectory(Path.Combine(dir, "bin"));
+        SharedResources._f257c_ = dir;
+        try
+        {
+            _c166_ kb = LoadLibrary(dir);
+            var sim = new _c1d4_._c1da_(draw(kb), kb, null, null) { _f3387_ = new _c1d4_._c1d5_() };
+            Assert.True(sim._f33db_(out string[] mo, out _, out _, out _, 1, _c1d4_._c1da_._f33d8_.None));
+            return mo;
+        }
+        finally { SharedResources._f257c_ = old; }
+    }
+
     [Fact]
     public void ComponentTypeAndParametersComeFromLibraryFile()
     {
@@ -133,14 +149,12 @@ public class GalriViaSimulationTests
     [Fact]
     public void TransitionConditionLabelIsReplacedOnce()
     {
-        string dir = TempDir(), old = SharedResources._f257c_;
-        Directory.CreateDirectory(Path.Combine(dir, "bin"));
-        SharedResources._f257c_ = dir;
-        try
+        FTCircuit circ = null;
+        FTComponent sensor = null;
+        string[] mo = ModelOf(kb =>
         {
-            _c166_ kb = LoadLibrary(dir);
-            var circ = new FTCircuit(kb);
-            var sensor = new FTComponent(FTObject.ObjectType.Component) { designation = "S1", _f26c5_ = "sensor B1 top" };
+            circ = new FTCircuit(kb);
+            sensor = new FTComponent(FTObject.ObjectType.Component) { designation = "S1", _f26c5_ = "sensor B1 top" };
             sensor._f2633_.MoName = "Valve";
             sensor._f2633_.Parameter = kb._f2e07_("Valve")._f3936_();
             sensor._f2633_.Parameter["y"]._f9d4_ = "B1";
@@ -150,12 +164,9 @@ public class GalriViaSimulationTests
                 { "condition", new _c166_._c167_._c199_("condition", "", "X1 and X2 and B1") { _f2d7d_ = _c166_._c167_._c194_._f2d7c_.Static, _f2d82_ = true } } };
             circ.Components.Add(sensor);
             circ.Components.Add(transition);
-
-            var sim = new _c1d4_._c1da_(circ, kb, null, null) { _f3387_ = new _c1d4_._c1d5_() };
-            Assert.True(sim._f33db_(out string[] mo, out _, out _, out _, 1, _c1d4_._c1da_._f33d8_.None));
-            Assert.Contains(mo, line => line.Contains("condition=\"X1 and X2 and circ_" + circ.ID + ".O" + sensor.ID + "_sensor B1 top.y\""));
-        }
-        finally { SharedResources._f257c_ = old; }
+            return circ;
+        });
+        Assert.Contains(mo, line => line.Contains("condition=\"X1 and X2 and circ_" + circ.ID + ".O" + sensor.ID + "_sensor B1 top.y\""));
     }
 
     // An unnamed signal terminal, alone on its part, takes the part's designation; when that names
@@ -163,28 +174,24 @@ public class GalriViaSimulationTests
     [Fact]
     public void UnnamedSignalTerminalJoinsThePositionLabelOfItsPartsDesignation()
     {
-        string dir = TempDir(), old = SharedResources._f257c_;
-        Directory.CreateDirectory(Path.Combine(dir, "bin"));
-        SharedResources._f257c_ = dir;
-        try
+        FTCircuit circ = null;
+        FTComponent cylinder = null;
+        FTComponent part = null;
+        string[] mo = ModelOf(kb =>
         {
-            _c166_ kb = LoadLibrary(dir);
-            var circ = new FTCircuit(kb);
-            var cylinder = new FTComponent(FTObject.ObjectType.Component);
+            circ = new FTCircuit(kb);
+            cylinder = new FTComponent(FTObject.ObjectType.Component);
             cylinder._f2633_.MoName = "Pneu.Actuator.Cylinder";
             cylinder._f2633_.Parameter = new Dictionary<string, _c166_._c167_._c194_> { { "pos_label", new _c166_._c167_._c199_("pos_label", "", "Y1") } };
-            var part = new FTComponent(FTObject.ObjectType.Component) { designation = "Y1" };
+            part = new FTComponent(FTObject.ObjectType.Component) { designation = "Y1" };
             part._f2633_.MoName = "Valve";
             part._f2633_.Parameter = kb._f2e07_("Valve")._f3936_();
             var terminal = new FTConnector(FTObject._c297_._e1d6_) { component = part, _f2b21_ = "x" };
             part.GraphProps.Layers = new[] { new FTComponent.ComponentGraphics._c12c_ { _f2884_ = new[] { terminal } } };
             circ.Components.Add(cylinder);
             circ.Components.Add(part);
-
-            var sim = new _c1d4_._c1da_(circ, kb, null, null) { _f3387_ = new _c1d4_._c1d5_() };
-            Assert.True(sim._f33db_(out string[] mo, out _, out _, out _, 1, _c1d4_._c1da_._f33d8_.None));
-            Assert.Contains(mo, line => line.Contains("circ_" + circ.ID + "." + cylinder._f2631_ + ".M, circ_" + circ.ID + "." + part._f2631_ + ".x"));
-        }
-        finally { SharedResources._f257c_ = old; }
+            return circ;
+        });
+        Assert.Contains(mo, line => line.Contains("circ_" + circ.ID + "." + cylinder._f2631_ + ".M, circ_" + circ.ID + "." + part._f2631_ + ".x"));
     }
 }
