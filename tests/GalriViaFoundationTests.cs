@@ -54,6 +54,13 @@ public class GalriViaFoundationTests
     }
 
     [Fact]
+    public void SortKeyPadsNumbersAndKeepsTheTextAroundThem()
+    {
+        Assert.Equal("ab00000001cd", FTConvert.PadNumbersForSort("ab1cd"));
+        Assert.Equal("abc00000012d", FTConvert.PadNumbersForSort("abc12d"));
+    }
+
+    [Fact]
     public void ComparisonsUseTheirTolerances()
     {
         Assert.True(FTCompare._f2c54_(1.0, 1.00005));

@@ -288,10 +288,11 @@ namespace GalriVia {
                 // comparison orders numbers by value. For example, "a5" becomes "a00000005", which
                 // sorts after "a00000004".
                 MatchCollection numerical = Regex.Matches(s, @"\d*", RegexOptions.Compiled); //数字の部分にマッチ
-                MatchCollection other = Regex.Matches(s, @"\D*", RegexOptions.Compiled);     //数字以外の部分にマッチ
-                // \d* also matches empty at every non-digit position, which keeps the two match
-                // lists aligned by index. A non-empty number match is emitted padded; otherwise
-                // the non-digit match at the same index is emitted.
+                MatchCollection other = Regex.Matches(s, @"\D|\d+", RegexOptions.Compiled);  //数字以外の1文字または数字の部分にマッチ
+                // \d* matches each digit run whole and empty at every non-digit character, and
+                // \D|\d+ matches that same run or character, which keeps the two match lists
+                // aligned by index. A non-empty number match is emitted padded; otherwise the
+                // non-digit character at the same index is emitted.
                 for (int i = 0; i < numerical.Count; i++) {
                     if (numerical[i].Length > 0) {
                         // A digit run too large for Int32, such as eleven digits, throws here. The
