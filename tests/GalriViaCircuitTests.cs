@@ -142,6 +142,24 @@ public class GalriViaCircuitTests
         Assert.Equal("2", ((System.Collections.Generic.List<FTObject._c126_>)references[FTConst.VarPageNo]).Single().text);
     }
 
+    // A junction part with no designation or attributes, listed through its designated pin, does
+    // not stop the hierarchical reference build when it is ordered below its parent part.
+    [Fact]
+    public void HierarchicalReferencesTakeUnnamedJunctionPartListedByItsPin()
+    {
+        FTCircuit circ = TwoConnectedSymbols();
+        FTComponent parent = (FTComponent)circ.Components[0], junction = (FTComponent)circ.Components[1];
+        junction.designation = "";
+        junction._f2af4_().Single().designation = "1";
+        junction._f2a86_._f2a7f_ = true;
+        junction._f2a86_._f802_ = parent.ID;
+        var project = new FTProject(new FTTreeNode(null));
+        project._f32a2_(circ);
+
+        project.CollectReferences(circ, out FTProject._c1cd_ tree, out FTObject._c127_ references, true, true, true, true, true, false, true);
+        Assert.NotNull(references);
+    }
+
     // A polyline on a shifted layer snaps where that layer draws it, as a line on it does.
     [Fact]
     public void PolylineSnapPointsFollowTheirLayerOffset()

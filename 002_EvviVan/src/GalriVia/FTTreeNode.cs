@@ -994,6 +994,7 @@ namespace GalriVia
 														if (!comp_tree_added)
 														{
 															circ_tree._f10e3_.Add(comp_tree);
+															comp_tree.ParentNode = circ_tree;
 															comp_tree_added = true;
 														}
 														comp_tree._f10e3_.Add(pin_tree);
