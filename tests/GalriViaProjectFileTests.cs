@@ -142,6 +142,20 @@ public class GalriViaProjectFileTests
         Assert.Contains(first, tree.Circuits);
     }
 
+    // The same for a subfolder moved to its parent's count: it stays in its parent.
+    [Fact]
+    public void FolderMovedPastTheEndStaysInItsParent()
+    {
+        var tree = new FTTreeNode(null);
+        var first = new FTTreeNode(tree);
+        tree._f3262_ = new List<FTTreeNode> { first, new FTTreeNode(tree) };
+
+        tree.ModifyNodeInsertBefore(first, 2);
+
+        Assert.Equal(2, tree._f3262_.Count);
+        Assert.Contains(first, tree._f3262_);
+    }
+
     // A layout update gives a folder's own drawing frame to its pages at any depth of the tree.
     [Fact]
     public void LayoutUpdateGivesNestedFolderItsOwnFrame()

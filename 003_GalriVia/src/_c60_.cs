@@ -1739,7 +1739,7 @@ namespace GalriVia
 		{
 			try
 			{
-				if (node == null || this._f1093_ == null || !this._f1093_.Contains(node) || insert_before < 0)
+				if (node == null || this._f1093_ == null || !this._f1093_.Contains(node) || insert_before < 0 || insert_before >= this._f1093_.Count)
 					return false;
 				this._f1093_.Remove(node);
 				this._f1093_.Insert(insert_before, node);

@@ -2181,7 +2181,7 @@ namespace GalriVia
 		{
 			try
 			{
-				if (node == null || this._f3262_ == null || !this._f3262_.Contains(node) || insert_before < 0)
+				if (node == null || this._f3262_ == null || !this._f3262_.Contains(node) || insert_before < 0 || insert_before >= this._f3262_.Count)
 					return false;
 				this._f3262_.Remove(node);
 				this._f3262_.Insert(insert_before, node);
