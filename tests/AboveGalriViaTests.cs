@@ -457,4 +457,19 @@ public class AboveGalriViaTests
             Assert.Equal(7.5, param.GetMoUnitValue());
         }
     }
+
+    // With its settings taken away, the hatching control's browse button still opens the dialog.
+    [Fact]
+    public void HatchingControlWithoutSettingsOpensTheDialog()
+    {
+        using (var control = new FTHatchingControl.HatchingControl())
+        using (var timer = new Timer { Interval = 100 })
+        {
+            control._f448a_ = null;
+            timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f is FTHatchingControl.HatchingDialog d) { timer.Stop(); d.DialogResult = DialogResult.Cancel; return; } };
+            timer.Start();
+            Press(control, "BrowseHatchingSettingsButton");
+            Assert.False(timer.Enabled);
+        }
+    }
 }

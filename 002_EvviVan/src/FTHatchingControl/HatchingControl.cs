@@ -76,8 +76,9 @@ namespace FTHatchingControl
             if (_f39ed_ != null) _f39ed_(true);
 
             HatchingDialog dlg = new HatchingDialog();
-            // The dialog edits a clone, so Cancel leaves the current settings untouched.
-            dlg.settings = this._f448a_.Clone();
+            // The dialog edits a clone, so Cancel leaves the current settings untouched. Without
+            // settings it starts from the defaults.
+            dlg.settings = (this._f448a_ ?? new _c1a3_()).Clone();
             if (dlg.ShowDialog(this) == DialogResult.OK)
             {
                 this._f448a_ = dlg.settings;
