@@ -114,4 +114,19 @@ public class GalriViaComponentTests
         Assert.Equal(90, two[2].X - two[1].X, 3);
         Assert.Equal(2 * (one[0].Y - one[1].Y), two[0].Y - two[1].Y, 3);
     }
+
+    // An output expression naming "p" and "p2" takes each parameter's value by its whole name.
+    [Fact]
+    public void OutputExpressionTakesEachParameterByItsWholeName()
+    {
+        var comp = new FTComponent(FTObject.ObjectType.Component);
+        var output = new _c166_._c167_.FTParameterReal("y", null, 0, 0, 10) { _f2d7d_ = _c166_._c167_._c194_._f2d7c_.Output, _f2d81_ = "p + p2" };
+        comp._f2633_ = new FTComponent._c132_ { MoName = "M", Parameter = new Dictionary<string, _c166_._c167_._c194_> { { "y", output } } };
+        var layer = comp.GraphProps._f275e_("default");
+        layer.Animations = new FTComponent.ComponentGraphics._c12c_._c12d_();
+        layer.Animations._f27b4_ = new FTComponent.ComponentGraphics._c12c_._s22_ { _f27b3_ = "y", Multiplier = 1 };
+
+        Assert.True(comp._f26f1_((c, name) => name == "p" ? "1" : name == "p2" ? "2" : null));
+        Assert.Equal(3, layer._f3dc_, 9);
+    }
 }

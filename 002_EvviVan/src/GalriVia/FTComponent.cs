@@ -626,10 +626,9 @@ namespace GalriVia
                                 }
                             }
                             string s = par._f2d81_;
-                            // Plain text replacement: a name that is part of a longer name is also
-                            // replaced inside it.
-                            foreach (string nm in vars.Keys)
-                                s = s.Replace(nm, vars[nm].ToString());
+                            // Each whole token is replaced, so a name that is part of a longer
+                            // name leaves the longer one as it is.
+                            s = System.Text.RegularExpressions.Regex.Replace(s, @"[^+\-*/ ()\t]+", m => vars.ContainsKey(m.Value) ? vars[m.Value] : m.Value);
 
                             double d;
                             if (_c1a9_.Eval(s, out d)) {
