@@ -197,4 +197,21 @@ public class GalriViaProjectFileTests
         Assert.Equal("200;300", back.accessory_part_nos);
         Assert.Equal("v", Assert.Single(back._f14cd_)[1]);
     }
+
+    // A group whose language dictionary root element has an end tag of its own reads on past it.
+    [Fact]
+    public void GroupReadsOnPastItsDictionaryRootEndTag()
+    {
+        var kb = new _c166_();
+        var tree = new FTTreeNode(null) { _f1113_ = "R" };
+        tree._f32a2_(new FTCircuit(kb) { file_name = "a.ct" });
+        string file = Path.Combine(TempDir(), "p.prj");
+        Assert.True(new _c1eb_(kb)._f38b0_(file, new FTProject(tree), false, null));
+        File.WriteAllText(file, File.ReadAllText(file).Replace("_f35d0_=\"R\" />", "_f35d0_=\"R\"></_f3692_>"));
+
+        FTProject back = new _c1eb_(kb)._f3879_(file, null);
+
+        Assert.Equal("R", back._f32a9_._f1113_);
+        Assert.Equal("a.ct", Assert.Single(back._f32a9_.Circuits).file_name);
+    }
 }

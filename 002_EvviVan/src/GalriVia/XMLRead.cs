@@ -499,6 +499,7 @@ namespace GalriVia
                         if (input.Name == X_DICTLIST_ROOT)
                         {
                             node._f1113_ = _f3775_(A_ID, null);
+                            _f3873_();
                         }
                         else
                         if (input.Name == X_DICTLIST)
