@@ -214,4 +214,14 @@ public class GalriViaProjectFileTests
         Assert.Equal("R", back._f32a9_._f1113_);
         Assert.Equal("a.ct", Assert.Single(back._f32a9_.Circuits).file_name);
     }
+
+    // Language texts embedded in a component keep their umlauts.
+    [Fact]
+    public void EmbeddedLanguageTextsKeepTheirUmlauts()
+    {
+        var de = new SharedResources._c11e_();
+        Assert.True(new _c1eb_(null)._f37ec_("<_f3594_><text-strings><_f3569_ _f35d0_=\"~Size\" DE=\"Gr\u00f6\u00dfe\" /></text-strings></_f3594_>",
+            new Dictionary<string, SharedResources._c11e_> { { "DE", de } }));
+        Assert.Equal("Gr\u00f6\u00dfe", de["~Size"]);
+    }
 }

@@ -166,9 +166,9 @@ namespace GalriVia
 
     /// <summary>
     /// Merges strings from an XML text into the given tables. Only languages that already have a
-    /// table are filled, and an existing key is never overwritten. Encoding.ASCII turns any
-    /// non-ASCII character into '?', so values only survive unchanged if the text is ASCII. Returns
-    /// true once the reader opens, even if parsing stops early on an exception.
+    /// table are filled, and an existing key is never overwritten. The text is read as UTF-8, so
+    /// umlauts and other non-ASCII letters are kept. Returns true once the reader opens, even if
+    /// parsing stops early on an exception.
     /// </summary>
     public bool _f37ec_(
       string embedded_str,
@@ -176,7 +176,7 @@ namespace GalriVia
     {
       try {
         System.IO.MemoryStream stream = new
-        System.IO.MemoryStream(System.Text.Encoding.ASCII.GetBytes(embedded_str));
+        System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(embedded_str));
 
         if ((stream != null) && _f3740_(stream)) {
           try {
