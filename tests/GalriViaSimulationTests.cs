@@ -194,4 +194,26 @@ public class GalriViaSimulationTests
         });
         Assert.Contains(mo, line => line.Contains("circ_" + circ.ID + "." + cylinder._f2631_ + ".M, circ_" + circ.ID + "." + part._f2631_ + ".x"));
     }
+
+    // A Grafcet action of type 6 whose other arguments are written already gets its sub-grafcet
+    // allocation as one more argument, behind a comma.
+    [Fact]
+    public void AllocationOfActionTypeSixFollowsTheOtherArgumentsBehindAComma()
+    {
+        string[] mo = ModelOf(kb =>
+        {
+            var circ = new FTCircuit(kb);
+            var action = new FTComponent(FTObject.ObjectType.Component);
+            kb._f2e07_("Grafcet.Action", kb.root, 0, true);
+            action._f2633_.MoName = "Grafcet.Action";
+            action._f2633_.Parameter = new Dictionary<string, _c166_._c167_._c194_> {
+                { "var", new _c166_._c167_._c199_("var", "", "X3") { _f2d7d_ = _c166_._c167_._c194_._f2d7c_.Static, _f2d82_ = true } },
+                { "actionType", new _c166_._c167_.FTParameterInt("actionType", "", 6, 0, 10) },
+                { "sub-grafcet", new _c166_._c167_._c199_("sub-grafcet", "", "2") },
+                { "steps", new _c166_._c167_._c199_("steps", "", "X1") } };
+            circ.Components.Add(action);
+            return circ;
+        });
+        Assert.Contains(mo, line => line.Contains(", allocation=\"G2 {X1}\");"));
+    }
 }

@@ -1550,6 +1550,8 @@ namespace GalriVia {
                                                         String lSubGrafcetName = comp._f2633_._f2a22_("sub-grafcet");
                                                         String lSubGrafcetTansitions = comp._f2633_._f2a22_("steps");
                                                         if (lSubGrafcetName != null && lSubGrafcetTansitions != null) {
+                                                            if (!comp_def.ToString().EndsWith("(") && !comp_def.ToString().EndsWith(", "))
+                                                                comp_def.Append(", ");
                                                             comp_def.Append("allocation=\"G" + lSubGrafcetName + " {" + lSubGrafcetTansitions + "}\", ");
                                                         }
                                                     }
