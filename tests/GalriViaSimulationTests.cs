@@ -216,4 +216,30 @@ public class GalriViaSimulationTests
         });
         Assert.Contains(mo, line => line.Contains(", allocation=\"G2 {X1}\");"));
     }
+
+    // The line colour (_f2503_) of the one primitive in layer "L" after the rule's then-command
+    // ran on it, where the primitive's line is black and its fill has the colour fill.
+    static System.Drawing.Color LineColourAfter(_c166_._c167_.FTEventHandler._c16e_ command, System.Drawing.Color fill)
+    {
+        var prim = new FTComponent.ComponentGraphics._c12c_._s23_ { _f2503_ = System.Drawing.Color.Black, _f20c7_ = fill };
+        var layer = new FTComponent.ComponentGraphics._c12c_ { name = "L" };
+        layer._f28aa_(new[] { prim });
+        var g = new FTComponent.ComponentGraphics { Layers = new[] { layer } };
+        var node = new _c166_._c167_.FTEventHandler._c16f_ { _f2d3f_ = new List<_c166_._c167_.FTEventHandler._c16d_> {
+            new _c166_._c167_.FTEventHandler._c16d_("", _c166_._c167_.FTEventHandler._f2d3c_.True, "") } };
+        var rule = new _c166_._c167_.FTEventHandler._c170_ { condition = node, _f2d40_ = new List<_c166_._c167_.FTEventHandler._c16e_> { command } };
+        bool handled;
+        Assert.True(new _c166_._c167_.FTEventHandler("ValueChanged").Eval(true, rule, node, new Dictionary<string, _c166_._c167_._c194_>(),
+            new PointD(0, 0), g, 1, 1, new PointD(0, 0), 0, null, null, out handled, new _c1d4_._c1d5_()));
+        return layer._f28a7_[0]._f2503_;
+    }
+
+    // A colour command sets the line colour from its first field even where the fill has that
+    // colour already.
+    [Fact]
+    public void ColourCommandSetsTheLineColourThatTheFillHasAlready()
+    {
+        var red = _c1a4_._f2ea3_(255, 1);
+        Assert.Equal(red.ToArgb(), LineColourAfter(new _c166_._c167_.FTEventHandler._c16e_("L", _c166_._c167_.FTEventHandler.Action._e1a5_, "255;1;-1;1"), red).ToArgb());
+    }
 }

@@ -927,9 +927,9 @@ namespace GalriVia
 									}
 									else if (x.action == Action._e1a5_)
 									{
-										// The value has four ";"-separated fields: fill colour
-										// index, fill alpha, outline colour index and outline
-										// alpha. Each may be a "*" parameter reference. Any other
+										// The value has four ";"-separated fields: line colour
+										// index, line alpha, fill colour index and fill alpha.
+										// Each may be a "*" parameter reference. Any other
 										// field count ignores the command.
 										string[] xx = x.value.Split(";".ToCharArray());
 										if (xx != null && xx.Length == 4)
@@ -977,7 +977,7 @@ namespace GalriVia
 															if (i >= 0)
 															{
 																Color new_c = _c1a4_._f2ea3_(i, a);
-																if (!FTCompare._f2fe3_(layer._f28a7_[k]._f20c7_, new_c))
+																if (!FTCompare._f2fe3_(layer._f28a7_[k]._f2503_, new_c))
 																{
 																	cmd_true = true;
 																	layer._f28a7_[k]._f2503_ = new_c;
