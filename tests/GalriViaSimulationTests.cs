@@ -242,4 +242,13 @@ public class GalriViaSimulationTests
         var red = _c1a4_._f2ea3_(255, 1);
         Assert.Equal(red.ToArgb(), LineColourAfter(new _c166_._c167_.FTEventHandler._c16e_("L", _c166_._c167_.FTEventHandler.Action._e1a5_, "255;1;-1;1"), red).ToArgb());
     }
+
+    // A line animation command sets the line colour for the pressure even where the fill has that
+    // colour already (pressure 0 takes _f334e_).
+    [Fact]
+    public void LineAnimationCommandSetsTheLineColourThatTheFillHasAlready()
+    {
+        var low = new _c1d4_._c1d5_()._f334e_;
+        Assert.Equal(low.ToArgb(), LineColourAfter(new _c166_._c167_.FTEventHandler._c16e_("L", _c166_._c167_.FTEventHandler.Action._e1a6_, "0;0;pneumatic;1"), low).ToArgb());
+    }
 }

@@ -1033,7 +1033,7 @@ namespace GalriVia
 													if (layer.name.ToLower() == ss.ToLower() || ss == "*")
 														for (int k = 0; k < layer.get_prim_count; k++)
 														{
-															if (!FTCompare._f2fe3_(layer._f28a7_[k]._f20c7_, fill_c))
+															if (!FTCompare._f2fe3_(layer._f28a7_[k]._f2503_, fill_c))
 															{
 																cmd_true = true;
 																layer._f28a7_[k]._f2503_ = fill_c;
