@@ -291,6 +291,24 @@ public class MainWindowCommandJobsTests
         finally { File.Delete(file); }
     }
 
+    // A changed project circuit whose window closes while no circuit window is active closes with
+    // no prompt: its project keeps it.
+    [Fact]
+    public void ChangedProjectCircuitClosesWithNoWindowActive()
+    {
+        using (_c86_ window = MainWindow())
+        {
+            FTCircuit circ = NewCircuit(window);
+            var project = new FTProject(Path.Combine(Path.GetTempPath(), "evvivan-close.prj")) { _f32a9_ = new FTTreeNode(null) };
+            project._f32a9_._f32a2_(circ);
+            window.Projects.Add(project);
+            circ._f2174_ = true;
+
+            Assert.Null(window._f1202_);
+            Assert.True(window._f13b7_((_c17_)window._f10b2_[0]));
+        }
+    }
+
     // The main window as Load makes it for projects: the library and project windows, the worker
     // that reads a project behind the wait dialog, the progress window; a project file with one
     // circuit written in it; the project window docked right.

@@ -928,7 +928,7 @@ namespace EvviVan
 					else
 					{
 						// last circuit tab in window
-						if (_f7d6_(_f1202_._f288_) != null)
+						if (_f7d6_(_f1204_._f288_) != null)
 						{
 							return true;
 						}
