@@ -309,6 +309,29 @@ public class MainWindowCommandJobsTests
         }
     }
 
+    // The fatal-only check of a drawing of 500 plugs 5 apart (checked on the worker behind the
+    // wait box) marks none of them as superimposed, which is no fatal fault.
+    [Fact]
+    public void FatalOnlyCheckOfALargeDrawingMarksNoSuperimposedObjects()
+    {
+        SynchronizationContext context = SynchronizationContext.Current;
+        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        try
+        {
+            using (_c86_ window = MainWindow())
+            {
+                Worker(window, "_f1247_", "_f1505_", "_f1507_");
+                FTCircuit circ = NewCircuit(window);
+                for (int i = 0; i < 500; i++)
+                    circ.Components.Add(Plug(10 + 5 * i));
+
+                WithDialog<_c3b_>(() => Call(window, "_f152f_", circ, false, false, true, false), dialog => dialog.Close());
+                Assert.DoesNotContain(circ.Components.Cast<FTComponent>(), c => c.GraphProps._f267b_(FTComponent.ComponentGraphics._f2670_.Intersect));
+            }
+        }
+        finally { SynchronizationContext.SetSynchronizationContext(context); }
+    }
+
     // The main window as Load makes it for projects: the library and project windows, the worker
     // that reads a project behind the wait dialog, the progress window; a project file with one
     // circuit written in it; the project window docked right.

@@ -162,13 +162,13 @@ namespace EvviVan
             try
             {
                 // The argument array order must match the RunWorkerAsync call in _f152f_:
-                // components, circuit, algorithm, project or null.
+                // components, circuit, algorithm, project or null, message set.
                 var data = (object[])e.Argument;
                 var components = (FTCircuit._cee_<FTComponent>)data[0];
                 var circ = (FTCircuit)data[1];
                 var local_alg = (_s19_)data[2];
                 var path_proj = (FTProject)data[3];
-                FTCircuit._f243f_(components, circ, _f10b3_, local_alg, path_proj, new FTCircuit._c11a_(), worker);
+                FTCircuit._f243f_(components, circ, _f10b3_, local_alg, path_proj, (FTCircuit._c11a_)data[4], worker);
             }
             catch
             {
@@ -637,6 +637,21 @@ namespace EvviVan
 
                     this.Update();
 
+                    // Drawings under 500 components check with this message set, and larger ones
+                    // in fatal-only mode too. In fatal-only mode, a message stays enabled only when
+                    // its component mask overlaps _f2671_. Connector and line masks are ignored
+                    // here, unlike in _f152e_.
+                    var vinfo = new FTCircuit._c11a_();
+                    foreach (var m in vinfo._f245f_) m._f2441_ = true;
+                    if (only_fatals)
+                    {
+                        foreach (var m in vinfo._f245f_)
+                            if (((int)m._f2444_ & FTComponent.ComponentGraphics._f2671_) == 0)
+                                m._f2441_ = false;
+                            else
+                                m._f2441_ = true;
+                    }
+
                     // Drawings with 500 or more components, or projects with 500 or more entries,
                     // are checked on the background worker behind a progress dialog. Smaller ones
                     // are checked synchronously on the UI thread.
@@ -644,20 +659,6 @@ namespace EvviVan
                     if (circ.Components.Count < TOL &&
                         (!big_project || path_proj._f32a9_._f3297_().Length < TOL))
                     {
-                        var vinfo = new FTCircuit._c11a_();
-                        // In fatal-only mode, a message stays enabled only when its component mask
-                        // overlaps _f2671_. Connector and line masks are ignored here, unlike in
-                        // _f152e_.
-                        foreach (var m in vinfo._f245f_) m._f2441_ = true;
-                        if (only_fatals)
-                        {
-                            foreach (var m in vinfo._f245f_)
-                                if (((int)m._f2444_ & FTComponent.ComponentGraphics._f2671_) == 0)
-                                    m._f2441_ = false;
-                                else
-                                    m._f2441_ = true;
-                        }
-
                         FTCircuit._f243f_(circ.Components, circ, _f10b3_, circ._f1ba5_._f2620_(), big_project ? path_proj : null, vinfo, null);
                     }
                     else
@@ -675,7 +676,7 @@ namespace EvviVan
                         // the OK and cancel paths. Any new exit between them must also call
                         // _f2171_.
                         circ._f216f_();
-                        _f1247_.RunWorkerAsync(new object[] { circ.Components, circ, circ._f1ba5_._f2620_(), big_project ? path_proj : null });
+                        _f1247_.RunWorkerAsync(new object[] { circ.Components, circ, circ._f1ba5_._f2620_(), big_project ? path_proj : null, only_fatals ? vinfo : new FTCircuit._c11a_() });
                         if (!_f149c_(ref _f10dc_))
                         {
                             _f1247_.CancelAsync();
