@@ -80,6 +80,31 @@ public class PrintExportTests
         finally { File.Delete(file); }
     }
 
+    // A parts list whose PDF export fails (its editor here has no parts list control) tells of it
+    // in the failure message, and drops the DrawPanel the export made.
+    [Fact]
+    public void FailedPartsListPdfExportTellsOfItAndDropsItsDrawPanel()
+    {
+        int messages = 0;
+        using (_c86_ window = MainWindow())
+        using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+        {
+            timer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) { messages++; box.DialogResult = DialogResult.Cancel; } };
+            timer.Start();
+            FTCircuit circ = GalriViaCircuitTests.TwoConnectedSymbols();
+            circ._f2124_ = FTCircuit._f2123_._ea6_;
+            var options = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+            var dialog = new ExportCircuitForm(null, 100, 100, circ, -1L, null, true) { res = 100, format = "PDF" };
+            typeof(_c86_).GetMethod("_f1569_", Any).Invoke(window, new object[] { circ, options, new RectangleD(0, 0, 100, 100), null, dialog, Path.Combine(Path.GetTempPath(), "evvivan-partslist.pdf") });
+        }
+        try
+        {
+            Assert.Equal(1, messages);
+            Assert.Null(SharedResources._f252d_);
+        }
+        finally { SharedResources._f252d_ = null; SharedResources.PDF = IntPtr.Zero; }
+    }
+
     // The page's picture is a run-length encoded RGB image; what the circuit draws makes some of it dark.
     [Fact]
     public void PdfExportPageShowsWhatTheCircuitDraws()

@@ -221,6 +221,9 @@ namespace EvviVan
                             {
                                 using (_c17_ editor = new _c17_(this, circ))
                                 {
+                                    // Double buffering and the shared DrawPanel are forced on for
+                                    // PDF output and restored after the page loop, or on a failure.
+                                    bool double_buffering = SharedResources._f2525_;
                                     try
                                     {
                                         int dpi = Dlg.res;
@@ -244,10 +247,6 @@ namespace EvviVan
 
                                             using (Graphics gr = Graphics.FromImage(bm))
                                             {
-                                                // Double buffering and the shared DrawPanel are
-                                                // forced on for PDF output and restored after the
-                                                // page loop.
-                                                bool double_buffering = SharedResources._f2525_;
                                                 if (pdf_multiple_pages)
                                                 {
                                                     SharedResources._f2525_ = true;
@@ -339,12 +338,25 @@ namespace EvviVan
                                     }
                                     catch
                                     {
+                                        if (pdf_multiple_pages)
+                                        {
+                                            SharedResources._f2525_ = double_buffering;
+                                            SharedResources._f252d_ = null;
+                                        }
+                                        // The failure is reported as DrawCircuit reports it;
+                                        // Cancel stops the export.
+                                        if (MessageBox.Show(current_file + "\n" + SharedResources.TransProg("~MessageFailedToSaveFile"), "FluidSIM",
+                                                            MessageBoxButtons.OKCancel, MessageBoxIcon.Hand) == DialogResult.Cancel)
+                                            aborted = true;
                                     }
                                 }
 
                                 FTCircuit._f744_(circ, _f7d6_(circ), _f809_);
                                 circ.SetChangedFlag();
                                 InvalidateAllViews(circ, true);
+
+                                if (aborted)
+                                    break;
                             }
 
                             // Progress advances per circuit. With 4 circuits it reads 0, 25, 50,
