@@ -105,6 +105,33 @@ public class PrintExportTests
         finally { SharedResources._f252d_ = null; SharedResources.PDF = IntPtr.Zero; }
     }
 
+    // A parts list exported to PNG writes its page with the list's column titles drawn, and stays a parts list.
+    [Fact]
+    public void PartsListPngExportWritesItsPage()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "evvivan-partslist.png");
+        try
+        {
+            using (_c86_ window = MainWindow())
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.DialogResult = DialogResult.Cancel; };
+                timer.Start();
+                window._f806_ = new _c20_(window, null);   // the library window, which the parts list control looks up
+                FTCircuit circ = GalriViaCircuitTests.TwoConnectedSymbols();
+                circ._f2124_ = FTCircuit._f2123_._ea6_;
+                window._f10e5_[circ._f2141_(null)] = new System.Collections.Generic.List<_c1eb_._c1f1_>();   // its catalogue language, read
+                var options = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+                var dialog = new ExportCircuitForm(null, 100, 100, circ, -1L, null, true) { res = 100, format = "PNG" };
+                typeof(_c86_).GetMethod("_f1569_", Any).Invoke(window, new object[] { circ, options, new RectangleD(0, 0, 100, 100), null, dialog, file });
+                Assert.Equal(FTCircuit._f2123_._ea6_, circ._f2124_);
+            }
+            using (var image = new Bitmap(file))
+                Assert.Contains(Enumerable.Range(0, image.Width * image.Height), i => image.GetPixel(i % image.Width, i / image.Width).GetBrightness() < 0.5);
+        }
+        finally { File.Delete(file); }
+    }
+
     // The page's picture is a run-length encoded RGB image; what the circuit draws makes some of it dark.
     [Fact]
     public void PdfExportPageShowsWhatTheCircuitDraws()

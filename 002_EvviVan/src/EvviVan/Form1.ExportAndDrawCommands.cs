@@ -235,7 +235,7 @@ namespace EvviVan
                                         {
                                             bm.SetResolution(dpi, dpi);
 
-                                            editor._f31d_(_c17_._f29f_._e35_, false);
+                                            editor._f31d_(_c17_._f29f_._e36_, false);
                                             _f1476_ = 0;
                                             _f1477_ = 0;
                                             rect.Inflate(4, 4);
