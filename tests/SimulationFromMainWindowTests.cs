@@ -316,6 +316,36 @@ public class SimulationFromMainWindowTests
         });
     }
 
+    // A 4-channel pop-up on a scope whose channels 2 to 4 are the given components' "v", each with
+    // its own zero "vn"; the scope's own parameters give positions, ranges, trigger and colours.
+    static Oscilloscope4ChPopUpDlg FourChannelScope(_c86_ window, FTComponent scope, FTComponent[] ch)
+    {
+        FTCircuit circ = window._f13a7_(null);
+        scope._f2633_.Parameter = new System.Collections.Generic.Dictionary<string, _c166_._c167_._c194_>();
+        foreach (string n in "v vn position_x position_y range_x range_y trigger_value position_y2 position_y3 position_y4 range_y2 range_y3 range_y4".Split(' '))
+            scope._f2633_.Parameter[n] = new _c166_._c167_.FTParameterReal(n, "", 1, 0, 10);
+        foreach (string n in "trigger_mode color_ch1 color_ch2 color_ch3 color_ch4 color_add color_xy color_xyz".Split(' '))
+            scope._f2633_.Parameter[n] = new _c166_._c167_.FTParameterInt(n, "", 0, 0, 15);
+        foreach (string n in "trigger_active trigger_active2 draw_ch1 draw_ch2 draw_ch3 draw_ch4 draw_add draw_xy draw_xyz invert_ch2 invert_ch3 invert_ch4".Split(' '))
+            scope._f2633_.Parameter[n] = new _c166_._c167_._c19a_(n, "", false);
+        circ.Components.Add(scope);
+        for (int i = 0; i < 3; i++)
+        {
+            ch[i] = new FTComponent(FTObject.ObjectType.Component);
+            ch[i]._f2633_.Parameter = new[] { "v", "vn" }.ToDictionary(n => n, n => (_c166_._c167_._c194_)new _c166_._c167_.FTParameterReal(n, "", 1, 0, 10));
+        }
+        Func<string, _c166_._c167_.FTParameterReal> R = n => (_c166_._c167_.FTParameterReal)scope._f2633_.Parameter[n];
+        Func<string, _c166_._c167_.FTParameterInt> I = n => (_c166_._c167_.FTParameterInt)scope._f2633_.Parameter[n];
+        Func<string, _c166_._c167_._c19a_> B = n => (_c166_._c167_._c19a_)scope._f2633_.Parameter[n];
+        Func<int, string, _c166_._c167_.FTParameterReal> C = (i, n) => (_c166_._c167_.FTParameterReal)ch[i]._f2633_.Parameter[n];
+
+        return new Oscilloscope4ChPopUpDlg("Scope", scope.ID, ch[0].ID, ch[1].ID, ch[2].ID, window, null, circ, R("v"), C(0, "v"), C(1, "v"), C(2, "v"),
+            R("vn"), C(0, "vn"), C(1, "vn"), C(2, "vn"), R("position_x"), R("position_y"), R("range_x"), R("range_y"), R("trigger_value"), I("trigger_mode"), B("trigger_active"),
+            R("position_y2"), R("position_y3"), R("position_y4"), R("range_y2"), R("range_y3"), R("range_y4"), B("trigger_active2"),
+            I("color_ch1"), I("color_ch2"), I("color_ch3"), I("color_ch4"), I("color_add"), I("color_xy"), I("color_xyz"),
+            B("draw_ch1"), B("draw_ch2"), B("draw_ch3"), B("draw_ch4"), B("draw_add"), B("draw_xy"), B("draw_xyz"), B("invert_ch2"), B("invert_ch3"), B("invert_ch4"), System.Drawing.Point.Empty);
+    }
+
     // The 4-channel pop-up, brought up to date for a new run, takes the zero of channels 2 to 4
     // from each channel's own component ("vn"), as it did when it opened; the positions and ranges
     // stay the scope's own.
@@ -324,38 +354,34 @@ public class SimulationFromMainWindowTests
     {
         using (_c86_ window = MainProgramWindowsTests.MainWindow())
         {
-            FTCircuit circ = window._f13a7_(null);
             var scope = new FTComponent(FTObject.ObjectType.Component);
-            scope._f2633_.Parameter = new System.Collections.Generic.Dictionary<string, _c166_._c167_._c194_>();
-            foreach (string n in "v vn position_x position_y range_x range_y trigger_value position_y2 position_y3 position_y4 range_y2 range_y3 range_y4".Split(' '))
-                scope._f2633_.Parameter[n] = new _c166_._c167_.FTParameterReal(n, "", 1, 0, 10);
-            foreach (string n in "trigger_mode color_ch1 color_ch2 color_ch3 color_ch4 color_add color_xy color_xyz".Split(' '))
-                scope._f2633_.Parameter[n] = new _c166_._c167_.FTParameterInt(n, "", 0, 0, 15);
-            foreach (string n in "trigger_active trigger_active2 draw_ch1 draw_ch2 draw_ch3 draw_ch4 draw_add draw_xy draw_xyz invert_ch2 invert_ch3 invert_ch4".Split(' '))
-                scope._f2633_.Parameter[n] = new _c166_._c167_._c19a_(n, "", false);
-            circ.Components.Add(scope);
             FTComponent[] ch = new FTComponent[3];
-            for (int i = 0; i < 3; i++)
-            {
-                ch[i] = new FTComponent(FTObject.ObjectType.Component);
-                ch[i]._f2633_.Parameter = new[] { "v", "vn" }.ToDictionary(n => n, n => (_c166_._c167_._c194_)new _c166_._c167_.FTParameterReal(n, "", 1, 0, 10));
-            }
-            Func<string, _c166_._c167_.FTParameterReal> R = n => (_c166_._c167_.FTParameterReal)scope._f2633_.Parameter[n];
-            Func<string, _c166_._c167_.FTParameterInt> I = n => (_c166_._c167_.FTParameterInt)scope._f2633_.Parameter[n];
-            Func<string, _c166_._c167_._c19a_> B = n => (_c166_._c167_._c19a_)scope._f2633_.Parameter[n];
-            Func<int, string, _c166_._c167_.FTParameterReal> C = (i, n) => (_c166_._c167_.FTParameterReal)ch[i]._f2633_.Parameter[n];
-
-            using (var popUp = new Oscilloscope4ChPopUpDlg("Scope", scope.ID, ch[0].ID, ch[1].ID, ch[2].ID, window, null, circ, R("v"), C(0, "v"), C(1, "v"), C(2, "v"),
-                R("vn"), C(0, "vn"), C(1, "vn"), C(2, "vn"), R("position_x"), R("position_y"), R("range_x"), R("range_y"), R("trigger_value"), I("trigger_mode"), B("trigger_active"),
-                R("position_y2"), R("position_y3"), R("position_y4"), R("range_y2"), R("range_y3"), R("range_y4"), B("trigger_active2"),
-                I("color_ch1"), I("color_ch2"), I("color_ch3"), I("color_ch4"), I("color_add"), I("color_xy"), I("color_xyz"),
-                B("draw_ch1"), B("draw_ch2"), B("draw_ch3"), B("draw_ch4"), B("draw_add"), B("draw_xy"), B("draw_xyz"), B("invert_ch2"), B("invert_ch3"), B("invert_ch4"), System.Drawing.Point.Empty))
+            using (var popUp = FourChannelScope(window, scope, ch))
             {
                 popUp._f19d5_(null, "Scope", ch[0].ID, ch[0], ch[1].ID, ch[1], ch[2].ID, ch[2]);
-                Assert.Same(C(0, "vn"), Field(popUp, "v0_ch2"));
-                Assert.Same(C(1, "vn"), Field(popUp, "v0_ch3"));
-                Assert.Same(C(2, "vn"), Field(popUp, "v0_ch4"));
-                Assert.Same(R("position_y2"), Field(popUp, "par_y_offset2"));
+                Assert.Same(ch[0]._f2633_.Parameter["vn"], Field(popUp, "v0_ch2"));
+                Assert.Same(ch[1]._f2633_.Parameter["vn"], Field(popUp, "v0_ch3"));
+                Assert.Same(ch[2]._f2633_.Parameter["vn"], Field(popUp, "v0_ch4"));
+                Assert.Same(scope._f2633_.Parameter["position_y2"], Field(popUp, "par_y_offset2"));
+            }
+        }
+    }
+
+    // Brought up to date without a channel 3 component, the pop-up drops channel 3's trace, as it
+    // does for channels 2 and 4, so no stale trace is drawn.
+    [Fact]
+    public void FourChannelScopeUpdateWithoutChannel3ClearsItsTrace()
+    {
+        using (_c86_ window = MainProgramWindowsTests.MainWindow())
+        {
+            var scope = new FTComponent(FTObject.ObjectType.Component);
+            FTComponent[] ch = new FTComponent[3];
+            using (var popUp = FourChannelScope(window, scope, ch))
+            {
+                var trace = (System.Collections.Generic.List<System.Drawing.PointF>)Field(popUp, "screen_ch3");
+                trace.AddRange(new[] { new System.Drawing.PointF(0, 10), new System.Drawing.PointF(50, 20) });
+                popUp._f19d5_(null, "Scope", ch[0].ID, ch[0], 0, null, ch[2].ID, ch[2]);
+                Assert.Empty(trace);
             }
         }
     }

@@ -230,7 +230,7 @@ namespace EvviVan {
 					par_scale_y3=null;
 					
 					points_ch3.Clear();
-					screen_combined.Clear();
+					screen_ch3.Clear();
 				}
 				comp_id4=id4;
 				GalriVia.FTComponent comp4=c4;
