@@ -85,6 +85,21 @@ public class PropertyDialogsTests
         Assert.Equal("Press line", circ.description);
     }
 
+    // A3 chosen together with one row more: the row borders span the new sheet's height (A3
+    // landscape: 297 mm, in quarter millimetres), not the old A4's 210 mm.
+    [Fact]
+    public void PageDividerRowsSpanThePaperFormatChosenWithThem()
+    {
+        var circ = new FTCircuit((_c166_)null);
+        using (var dialog = new _cdf_(circ, null, null, null, MainProgramWindowsTests.MainWindow(), _cdf_._f82d_._e75_, null, null, null, null))
+        {
+            ((ComboBox)Field(dialog, "_ff7b_")).SelectedIndex = 2;
+            ((NumericUpDown)Field(dialog, "_f1b02_")).Value = circ._f2126_._f25e0_.Length + 1;
+            Click(Field(dialog, "ButtonOK"));
+        }
+        Assert.Equal(297 * 4, circ._f2126_._f25df_[circ._f2126_._f25df_.Length - 1], 6);
+    }
+
     [Fact]
     public void SheetSizeIsFoundAgainAsPaperFormat()
     {

@@ -295,34 +295,6 @@ namespace EvviVan {
             } else if (FTCircuit._f217a_(circ.Components, new_description + "." + oldname, new_description + "." + newname))
               save_schematics = true;
           }
-
-          // Seiteneingeilung
-          if (SharedResources._f2517_(SharedResources._f2511_.PageDivider)) {
-            _f1af1_ = (int)_f1b02_.Value;
-            _f1af2_ = GalriVia.PageDivisionData.DividerCountMode._ea6_;
-            if (_f1b05_.SelectedIndex == 1) _f1af2_ = GalriVia.PageDivisionData.DividerCountMode._ea7_;
-            else if (_f1b05_.SelectedIndex == 2) _f1af2_ = GalriVia.PageDivisionData.DividerCountMode._ea8_;
-            _f1af3_ = _f1b07_.Text;
-            _f5ff_ = _f1b0a_.Checked;
-            _f1af4_ = (int)_f1b01_.Value;
-            _f1af5_ = GalriVia.PageDivisionData.DividerCountMode._ea6_;
-            if (_f1b06_.SelectedIndex == 1) _f1af5_ = GalriVia.PageDivisionData.DividerCountMode._ea7_;
-            else if (_f1b06_.SelectedIndex == 2) _f1af5_ = GalriVia.PageDivisionData.DividerCountMode._ea8_;
-            _f1af6_ = _f1b08_.Text;
-            _f5fc_ = _f1b09_.Checked;
-            // This chained assignment stores the checkbox both in the field and in the page
-            // divider.
-            _f1ec3_ = circ._f2126_._f1ec3_ = _f1f2c_.Checked;
-            if (_f1f19_.Checked) circ._f2126_._f25e4_ = GalriVia.PageDivisionData._f25e3_._ea9_;
-            else if (_f1f18_.Checked) circ._f2126_._f25e4_ = GalriVia.PageDivisionData._f25e3_._eaa_;
-            else circ._f2126_._f25e4_ = GalriVia.PageDivisionData._f25e3_.None;
-
-            if (_f1af7_ || _f1af1_ != circ._f2126_._f25e0_.Length) circ._f2126_._f25df_ = GalriVia.PageDivisionData.MakeNumberRange(_f1af1_ + 1, circ._f1ba5_._f2619_ ? circ._f1ba5_._ff66_ : circ._f1ba5_._ff67_);
-            circ._f2126_._f25e0_ = GalriVia.PageDivisionData.MakeEnumStrings(_f1af1_, _f1af3_, _f1af2_, _f5ff_, _f1ec3_);
-
-            if (_f1af7_ || _f1af4_ != circ._f2126_._f25e2_.Length) circ._f2126_._f25e1_ = GalriVia.PageDivisionData.MakeNumberRange(_f1af4_ + 1, circ._f1ba5_._f2619_ ? circ._f1ba5_._ff67_ : circ._f1ba5_._ff66_);
-            circ._f2126_._f25e2_ = GalriVia.PageDivisionData.MakeEnumStrings(_f1af4_, _f1af6_, _f1af5_, _f5fc_, _f1ec3_);
-          } // of if PageDivider available
         } else { // if project / circuit tree node
           // This branch runs for a project or tree node without a drawing. An empty name falls
           // back to the project file name without extension.
@@ -579,6 +551,34 @@ namespace EvviVan {
           // Orientation is stored separately from the size values above.
           circ._f1ba5_._f2619_ = _ff7e_.Checked;
           circ._f1ba5_._f261a_ = _f1ef7_.Checked;
+
+          // Seiteneingeilung
+          if (SharedResources._f2517_(SharedResources._f2511_.PageDivider)) {
+            _f1af1_ = (int)_f1b02_.Value;
+            _f1af2_ = GalriVia.PageDivisionData.DividerCountMode._ea6_;
+            if (_f1b05_.SelectedIndex == 1) _f1af2_ = GalriVia.PageDivisionData.DividerCountMode._ea7_;
+            else if (_f1b05_.SelectedIndex == 2) _f1af2_ = GalriVia.PageDivisionData.DividerCountMode._ea8_;
+            _f1af3_ = _f1b07_.Text;
+            _f5ff_ = _f1b0a_.Checked;
+            _f1af4_ = (int)_f1b01_.Value;
+            _f1af5_ = GalriVia.PageDivisionData.DividerCountMode._ea6_;
+            if (_f1b06_.SelectedIndex == 1) _f1af5_ = GalriVia.PageDivisionData.DividerCountMode._ea7_;
+            else if (_f1b06_.SelectedIndex == 2) _f1af5_ = GalriVia.PageDivisionData.DividerCountMode._ea8_;
+            _f1af6_ = _f1b08_.Text;
+            _f5fc_ = _f1b09_.Checked;
+            // This chained assignment stores the checkbox both in the field and in the page
+            // divider.
+            _f1ec3_ = circ._f2126_._f1ec3_ = _f1f2c_.Checked;
+            if (_f1f19_.Checked) circ._f2126_._f25e4_ = GalriVia.PageDivisionData._f25e3_._ea9_;
+            else if (_f1f18_.Checked) circ._f2126_._f25e4_ = GalriVia.PageDivisionData._f25e3_._eaa_;
+            else circ._f2126_._f25e4_ = GalriVia.PageDivisionData._f25e3_.None;
+
+            if (_f1af7_ || _f1af1_ != circ._f2126_._f25e0_.Length) circ._f2126_._f25df_ = GalriVia.PageDivisionData.MakeNumberRange(_f1af1_ + 1, circ._f1ba5_._f2619_ ? circ._f1ba5_._ff66_ : circ._f1ba5_._ff67_);
+            circ._f2126_._f25e0_ = GalriVia.PageDivisionData.MakeEnumStrings(_f1af1_, _f1af3_, _f1af2_, _f5ff_, _f1ec3_);
+
+            if (_f1af7_ || _f1af4_ != circ._f2126_._f25e2_.Length) circ._f2126_._f25e1_ = GalriVia.PageDivisionData.MakeNumberRange(_f1af4_ + 1, circ._f1ba5_._f2619_ ? circ._f1ba5_._ff67_ : circ._f1ba5_._ff66_);
+            circ._f2126_._f25e2_ = GalriVia.PageDivisionData.MakeEnumStrings(_f1af4_, _f1af6_, _f1af5_, _f5fc_, _f1ec3_);
+          } // of if PageDivider available
 
           // Einheiten
           if (SharedResources._f2517_(SharedResources._f2511_.BasicUnitLength)) {
