@@ -80,23 +80,31 @@ public class PrintExportTests
         finally { File.Delete(file); }
     }
 
+    // Exports the circuit as a parts list through the export command in the given format,
+    // answering each message with Cancel; returns how many messages came.
+    static int ExportPartsList(_c86_ window, FTCircuit circ, string format, string file)
+    {
+        int messages = 0;
+        using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+        {
+            timer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) { messages++; box.DialogResult = DialogResult.Cancel; } };
+            timer.Start();
+            circ._f2124_ = FTCircuit._f2123_._ea6_;
+            var options = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+            var dialog = new ExportCircuitForm(null, 100, 100, circ, -1L, null, true) { res = 100, format = format };
+            typeof(_c86_).GetMethod("_f1569_", Any).Invoke(window, new object[] { circ, options, new RectangleD(0, 0, 100, 100), null, dialog, file });
+        }
+        return messages;
+    }
+
     // A parts list whose PDF export fails (its editor here has no parts list control) tells of it
     // in the failure message, and drops the DrawPanel the export made.
     [Fact]
     public void FailedPartsListPdfExportTellsOfItAndDropsItsDrawPanel()
     {
-        int messages = 0;
+        int messages;
         using (_c86_ window = MainWindow())
-        using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
-        {
-            timer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) { messages++; box.DialogResult = DialogResult.Cancel; } };
-            timer.Start();
-            FTCircuit circ = GalriViaCircuitTests.TwoConnectedSymbols();
-            circ._f2124_ = FTCircuit._f2123_._ea6_;
-            var options = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
-            var dialog = new ExportCircuitForm(null, 100, 100, circ, -1L, null, true) { res = 100, format = "PDF" };
-            typeof(_c86_).GetMethod("_f1569_", Any).Invoke(window, new object[] { circ, options, new RectangleD(0, 0, 100, 100), null, dialog, Path.Combine(Path.GetTempPath(), "evvivan-partslist.pdf") });
-        }
+            messages = ExportPartsList(window, GalriViaCircuitTests.TwoConnectedSymbols(), "PDF", Path.Combine(Path.GetTempPath(), "evvivan-partslist.pdf"));
         try
         {
             Assert.Equal(1, messages);
@@ -113,17 +121,11 @@ public class PrintExportTests
         try
         {
             using (_c86_ window = MainWindow())
-            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
             {
-                timer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.DialogResult = DialogResult.Cancel; };
-                timer.Start();
                 window._f806_ = new _c20_(window, null);   // the library window, which the parts list control looks up
                 FTCircuit circ = GalriViaCircuitTests.TwoConnectedSymbols();
-                circ._f2124_ = FTCircuit._f2123_._ea6_;
                 window._f10e5_[circ._f2141_(null)] = new System.Collections.Generic.List<_c1eb_._c1f1_>();   // its catalogue language, read
-                var options = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
-                var dialog = new ExportCircuitForm(null, 100, 100, circ, -1L, null, true) { res = 100, format = "PNG" };
-                typeof(_c86_).GetMethod("_f1569_", Any).Invoke(window, new object[] { circ, options, new RectangleD(0, 0, 100, 100), null, dialog, file });
+                ExportPartsList(window, circ, "PNG", file);
                 Assert.Equal(FTCircuit._f2123_._ea6_, circ._f2124_);
             }
             using (var image = new Bitmap(file))
